@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.InteropServices;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
+
+namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
+    {
+    /// <summary>
+    /// Client master reply: response header, message type, record count, then a single embedded
+    /// client record.
+    /// </summary>
+    [Serializable()]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Ansi, Pack = 4)]
+    public struct INT_CLIENT_MASTER_RESP
+        {
+        public INT_RESP_HEADER IntRespHeader;
+
+        [MarshalAs(UnmanagedType.U1)]
+        public char MsgType;
+
+        [MarshalAs(UnmanagedType.I2)]
+        public Int16 NumOfRecords;
+
+        public SUB_CLIENT_MASTER CLientMaster;
+
+        /// <summary>
+        /// Only the header is swapped here. NumOfRecords and CLientMaster are left in the byte
+        /// order they arrived in.
+        /// </summary>
+        public INT_CLIENT_MASTER_RESP twiddle()
+            {
+            if (ConstantVariables.InteractiveTwiddle == false)
+                {
+                return this;
+                }
+            IntRespHeader.Twiddle();
+            return this;
+            }
+
+        }
+    }

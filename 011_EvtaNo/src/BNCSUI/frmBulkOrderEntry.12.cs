@@ -1,0 +1,638 @@
+namespace EvtaNo.BNCSUI
+{
+    using RaldeVia.MiraVex;
+    using System;
+    using System.Data;
+    using System.Drawing.Drawing2D;
+    using System.IO.Compression;
+    using System.Resources;
+    using System.Runtime.CompilerServices;
+    using System.Windows.Forms;
+    using System.Xml.Serialization;
+    using Microsoft.VisualBasic;
+    using Microsoft.VisualBasic.CompilerServices;
+
+    public partial class frmBulkOrderEntry : Form
+    {
+
+        /// <summary>
+        /// Reloads one saved offline order by serial number into grid row `row`, then re-enables
+        /// the order actions. The source table depends on the segment combo and on `mkttype`: "NL"
+        /// reads the single-security tables, "SS" the spread-combination master. Errors are logged
+        /// and swallowed, so on failure the grid may be left hidden.
+        /// </summary>
+        private void RefreshOrder(int orderserialno, int row, string instrument, string mkttype)
+        {
+            string str = string.Empty;
+            string str2 = string.Empty;
+            int rowindex = 0;
+            DataTable ordTbl;
+            string str4 = string.Empty;
+            string str5 = string.Empty;
+            string str6 = string.Empty;
+            string str7 = string.Empty;
+            try
+            {
+                // The exchange combo decides which column feeds the auction-number slot. BSE uses
+                // its notice number, while NSE and MCX use the auction number. For any other
+                // exchange, including "ALL", `str` stays empty. The query then selects the literal
+                // '' in that position.
+                if (!this.cboExchange.Text.Equals("BSE"))
+                {
+                    if (this.cboExchange.Text.Equals("NSE"))
+                    {
+                        str = "ORDO_AUCTION_NO";
+                    }
+                    else if (this.cboExchange.Text.Equals("MCX"))
+                    {
+                        str = "ORDO_AUCTION_NO";
+                    }
+                }
+                else
+                {
+                    str = "ORDO_BSE_NOTICE_NUM";
+                }
+                // Any segment outside EQUITY, DERIVATIVE, CURRENCY, COMMODITY and ALL leaves
+                // `str2` empty, and the empty query is still sent. The same happens when `mkttype`
+                // is neither "NL" nor "SS".
+                if (!this.cboSegment.Text.Equals("EQUITY"))
+                {
+                    if (this.cboSegment.Text.Equals("DERIVATIVE"))
+                    {
+                        // Every branch must select the same column aliases in the same roles. The
+                        // grid-filling code below reads the first row only by these names, so a
+                        // renamed alias throws and lands in the catch.
+                        if (mkttype.Equals("NL"))
+                        {
+                            str2 = string.Empty;
+                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            str2 = str2 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            str2 = str2 + " STRIKE_PRICE,OPTION_TYPE,";
+                            // Zero trigger price, AON flag, min-fill quantity and good-till days
+                            // are shown as '---' rather than 0. The CASE mixes a string with a
+                            // number, which is why the trigger price is cast to string.
+                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str2 = str2 + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            // `str` is spliced in as a quoted literal, not as a column reference.
+                            // For BSE, for example, the query selects the text
+                            // 'ORDO_BSE_NOTICE_NUM' under an unnamed column, not the column's
+                            // value.
+                            object[] objArray1 = new object[] { str2, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            str2 = string.Concat(objArray1);
+                        }
+                        else if (mkttype.Equals("SS"))
+                        {
+                            str2 = string.Empty;
+                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            // Spread rows take instrument, symbol, strike and option type from the
+                            // first leg of the combination, and expiry from the combined expiry.
+                            // The order matches only when both leg security ids match the
+                            // combination's two legs.
+                            str2 = str2 + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
+                            str2 = str2 + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
+                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str2 = str2 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            // Spread orders have no auction number, so '---' is returned under
+                            // that alias. This branch also selects ORDO_ERR_MSG, which the NL
+                            // branch does not.
+                            str2 = str2 + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
+                            str2 = str2 + " FROM  ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
+                            str2 = str2 + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
+                            str2 = str2 + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
+                        }
+                        // "ALL" exchanges means no exchange filter. Otherwise the exchange text is
+                        // quoted with single quotes doubled, so a stray quote cannot end the
+                        // literal early.
+                        if (!this.cboExchange.Text.Equals("ALL"))
+                        {
+                            str2 = str2 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                        }
+                    }
+                    else if (this.cboSegment.Text.Equals("CURRENCY"))
+                    {
+                        if (mkttype.Equals("NL"))
+                        {
+                            str2 = string.Empty;
+                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            str2 = str2 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            str2 = str2 + " STRIKE_PRICE,OPTION_TYPE,";
+                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str2 = str2 + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            // Currency orders are read from CDX_ORDERS_OFFLINE with the same
+                            // column layout as derivatives.
+                            object[] objArray2 = new object[] { str2, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CDX_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            str2 = string.Concat(objArray2);
+                        }
+                        else if (mkttype.Equals("SS"))
+                        {
+                            str2 = string.Empty;
+                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            str2 = str2 + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
+                            str2 = str2 + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
+                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str2 = str2 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            str2 = str2 + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
+                            str2 = str2 + " FROM  CDX_ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
+                            str2 = str2 + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
+                            str2 = str2 + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
+                        }
+                        if (!this.cboExchange.Text.Equals("ALL"))
+                        {
+                            str2 = str2 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                        }
+                    }
+                    else if (this.cboSegment.Text.Equals("COMMODITY"))
+                    {
+                        if (mkttype.Equals("NL"))
+                        {
+                            str2 = string.Empty;
+                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            str2 = str2 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            str2 = str2 + " STRIKE_PRICE,OPTION_TYPE,";
+                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str2 = str2 + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            // Commodity orders are read from CMD_ORDERS_OFFLINE.
+                            object[] objArray3 = new object[] { str2, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CMD_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            str2 = string.Concat(objArray3);
+                        }
+                        else if (mkttype.Equals("SS"))
+                        {
+                            str2 = string.Empty;
+                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            str2 = str2 + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
+                            str2 = str2 + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
+                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str2 = str2 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            str2 = str2 + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
+                            str2 = str2 + " FROM  CMD_ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
+                            str2 = str2 + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
+                            str2 = str2 + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
+                        }
+                        if (!this.cboExchange.Text.Equals("ALL"))
+                        {
+                            str2 = str2 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                        }
+                    }
+                    else if (this.cboSegment.Text.Equals("ALL"))
+                    {
+                        // With segment "ALL", the table comes from the `instrument` argument
+                        // instead of the segment combo, and `mkttype` is ignored. Equity goes to
+                        // the equity table, segment "F" to currency, "G" to commodity, and
+                        // anything else to the derivative table.
+                        if (instrument.Equals("EQUITY"))
+                        {
+                            str4 = string.Empty;
+                            str4 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            // Equity has no open/close, cover, expiry, strike, option, leg or
+                            // order type, so '---' placeholders keep the aliases the grid expects.
+                            // Only the equity query also selects ORDO_SERIES and ORDO_MKTPROT.
+                            str4 = str4 + "'---' as ORDO_OPEN_CLOSE,'---' as ORDO_COVER_UNCOVER,";
+                            str4 = str4 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,'---' as EXPIRY_DATE, ";
+                            str4 = str4 + "'---' as STRIKE_PRICE,'---' as OPTION_TYPE,";
+                            str4 = str4 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str4 = str4 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str4 = str4 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str4 = str4 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str4 = str4 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str4 = str4 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            object[] objArray4 = new object[] { str4, " '", str, "','---' as ORDO_LEG_NO,'---' as ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_SERIES,ORDO_Settlement_Type,ORDO_MKTPROT ", " FROM  EQUITY_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            str4 = string.Concat(objArray4);
+                            if (!this.cboExchange.Text.Equals("ALL"))
+                            {
+                                str4 = str4 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                            }
+                            str2 = str4;
+                        }
+                        else if (clsBALCommon.gobjclsVariable.GetSegment[instrument] == "F")
+                        {
+                            str6 = string.Empty;
+                            str6 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str6 = str6 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            str6 = str6 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            str6 = str6 + " STRIKE_PRICE,OPTION_TYPE,";
+                            str6 = str6 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str6 = str6 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str6 = str6 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str6 = str6 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str6 = str6 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str6 = str6 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            object[] objArray5 = new object[] { str6, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CDX_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            str6 = string.Concat(objArray5);
+                            if (!this.cboExchange.Text.Equals("ALL"))
+                            {
+                                str6 = str6 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                            }
+                            str2 = str6;
+                        }
+                        else if (clsBALCommon.gobjclsVariable.GetSegment[instrument] == "G")
+                        {
+                            str7 = string.Empty;
+                            str7 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str7 = str7 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            str7 = str7 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            str7 = str7 + " STRIKE_PRICE,OPTION_TYPE,";
+                            str7 = str7 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str7 = str7 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str7 = str7 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str7 = str7 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str7 = str7 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str7 = str7 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            object[] objArray6 = new object[] { str7, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CMD_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            str7 = string.Concat(objArray6);
+                            if (!this.cboExchange.Text.Equals("ALL"))
+                            {
+                                str7 = str7 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                            }
+                            str2 = str7;
+                        }
+                        else
+                        {
+                            str5 = string.Empty;
+                            str5 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str5 = str5 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            str5 = str5 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            str5 = str5 + " STRIKE_PRICE,OPTION_TYPE,";
+                            str5 = str5 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str5 = str5 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str5 = str5 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str5 = str5 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str5 = str5 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str5 = str5 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            object[] objArray7 = new object[] { str5, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            str5 = string.Concat(objArray7);
+                            if (!this.cboExchange.Text.Equals("ALL"))
+                            {
+                                str5 = str5 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                            }
+                            str2 = str5;
+                        }
+                    }
+                }
+                else
+                {
+                	// This is the equity-segment query. It matches the "ALL"/EQUITY branch, so
+                	// both paths feed the same grid columns.
+                	str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            str2 += "'---' as ORDO_OPEN_CLOSE,'---' as ORDO_COVER_UNCOVER,";
+                            str2 += "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,'---' as EXPIRY_DATE, ";
+                            str2 += "'---' as STRIKE_PRICE,'---' as OPTION_TYPE,";
+                            str2 += "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            str2 += "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            str2 += "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            str2 += "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            str2 += "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            str2 += "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            str2 = str2 + " '" + str + "','---' as ORDO_LEG_NO,'---' as ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_SERIES,ORDO_Settlement_Type,ORDO_MKTPROT ";
+                            str2 += " FROM  EQUITY_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ";
+                            str2 += " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ";
+                            str2 = str2 + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
+                    if (!this.cboExchange.Text.Equals("ALL"))
+                    {
+                        str2 = str2 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                    }
+                }
+                // Only the first returned row is used. The serial number is expected to identify
+                // one order within the chosen table.
+                ordTbl = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQuery(str2);
+                if ((ordTbl != null) && (ordTbl.Rows.Count > 0))
+                {
+                    // The order is shown only if its side matches the first letter of the buy/sell
+                    // combo ("B" or "S"), or the combo reads "ALL". A non-matching order leaves
+                    // the grid and buttons untouched and gives no message.
+                    if (ordTbl.Rows[0]["ORDO_BUY_SELL_IND"].ToString().Equals(this.cboBuySell.Text.Substring(0, 1)) || this.cboBuySell.Text.Equals("ALL"))
+                    {
+                        // The grid is hidden while cells are written, and shown again at the end.
+                        // If an exception is thrown in between, it stays hidden.
+                        this.fpsBulkOrder.Visible = false;
+                        rowindex = row;
+                        // This grows the sheet so that `rowindex` exists. For example, with 3 rows
+                        // and row 5 it adds one row at index 5. Only one row is added, so a larger
+                        // gap would still leave the index out of range.
+                        if (this.fpsBulkOrder_Sheet1.RowCount < (rowindex + 1))
+                        {
+                            this.fpsBulkOrder_Sheet1.Rows.Add(rowindex,1);
+                        }
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, 1].Value = ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, 2].Value = ordTbl.Rows[0]["ORDO_BUY_SELL_IND"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, 3].Value = ordTbl.Rows[0]["ORDO_OPEN_CLOSE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, 4].Value = ordTbl.Rows[0]["ORDO_COVER_UNCOVER"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, 5].Value = ordTbl.Rows[0]["ORDO_INSTRUMENT_NAME"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, SecurityID].Value = ordTbl.Rows[0]["ORDO_SYMBOL"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex,7].Value = ordTbl.Rows[0]["EXPIRY_DATE"].ToString();
+                        // Option instruments of segment "F" show strike with four decimals, for
+                        // example 82.5 becomes "82.5000". All others use two, for example "82.50".
+                        // A '---' strike passes through ConvertToDouble, whose handling of
+                        // non-numeric text is not shown here.
+                        if (clsBALCommon.gobjclsVariable.coll_OPTIONS.ContainsKey(ordTbl.Rows[0]["ORDO_INSTRUMENT_NAME"].ToString().Trim()))
+                        {
+                            if (clsBALCommon.gobjclsVariable.coll_OPTIONS[ordTbl.Rows[0]["ORDO_INSTRUMENT_NAME"].ToString().Trim()])
+                            {
+                                if (clsBALCommon.gobjclsVariable.GetSegment[ordTbl.Rows[0]["ORDO_INSTRUMENT_NAME"].ToString().Trim()] == "F")
+                                {
+                                    this.fpsBulkOrder_Sheet1.Cells[rowindex, 8].Value = clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["STRIKE_PRICE"].ToString()).ToString("f4");
+                                }
+                                else
+                                {
+                                    this.fpsBulkOrder_Sheet1.Cells[rowindex, 8].Value = clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["STRIKE_PRICE"].ToString()).ToString("f2");
+                                }
+                            }
+                            else
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, 8].Value = clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["STRIKE_PRICE"].ToString()).ToString("f2");
+                            }
+                        }
+                        else
+                        {
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, 8].Value = clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["STRIKE_PRICE"].ToString()).ToString("f2");
+                        }
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, 9].Value = ordTbl.Rows[0]["OPTION_TYPE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, OrderQty].Value = ordTbl.Rows[0]["ORDO_QTY_ORIGINAL"].ToString();
+                        // Column 6 gets the symbol again. This relies on `SecurityID` being column
+                        // 6; otherwise the symbol appears in two columns.
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, 6].Value = ordTbl.Rows[0]["ORDO_SYMBOL"].ToString();
+                        // A zero order price is shown as "MKT", meaning a market order. Any other
+                        // price goes into the column named ORD_PRICE, while the MKT case writes to
+                        // `Price`. The two must be the same column, or the two cases land in
+                        // different cells.
+                        if (clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["ORDO_ORDER_PRICE"].ToString()) == 0.0)
+                        {
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, Price].Value = "MKT";
+                        }
+                        else
+                        {
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, this.fpsBulkOrder_Sheet1.Columns["ORD_PRICE"].Index].Value = "";
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, this.fpsBulkOrder_Sheet1.Columns["ORD_PRICE"].Index].Value = ordTbl.Rows[0]["ORDO_ORDER_PRICE"].ToString();
+                        }
+                        if (instrument.Equals("EQUITY"))
+                        {
+                            // For BSE equity orders, a market-protection value of -1 is shown as
+                            // '---'. Non-equity orders always show '---' here, because only the
+                            // equity queries select ORDO_MKTPROT.
+                            if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("BSE") && clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["ORDO_MKTPROT"].ToString()).Equals(-1.0))
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, MProt].Value = "---";
+                            }
+                            else
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, MProt].Value = ordTbl.Rows[0]["ORDO_MKTPROT"].ToString();
+                            }
+                        }
+                        else
+                        {
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, MProt].Value = "---";
+                        }
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, TrgPrice].Text = ordTbl.Rows[0]["TRIGGER_PRICE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Pro_Client].Value = ordTbl.Rows[0]["ORDO_PRO_CLIENT"].ToString();
+                        // DataTable column lookup ignores case, so "Client_Id" finds the CLIENT_ID
+                        // alias. The query has already turned a 'Dealer' client into 'PRO'.
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, ClientID].Value = ordTbl.Rows[0]["Client_Id"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, 16].Value = ordTbl.Rows[0]["ORDO_BTM_EMM_MKT_TYPE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Book].Value = ordTbl.Rows[0]["ORDO_BTM_BOOK_TYPE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, AON].Value = ordTbl.Rows[0]["AON_FLG"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, MFQty].Value = ordTbl.Rows[0]["MIN_FILL_QTY"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, OrderTime].Value = ordTbl.Rows[0]["ORDO_ORDER_TIME"].ToString();
+                        // A counter-broker code of "CB" is shown blank.
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, CounterBroker].Value = ordTbl.Rows[0]["ORDO_COUNTER_BROKER_CODE"].ToString().Equals("CB") ? string.Empty : ordTbl.Rows[0]["ORDO_COUNTER_BROKER_CODE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value = ordTbl.Rows[0]["ORDO_GOOD_TILL_DATE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDays].Value = ordTbl.Rows[0]["GOOD_TILL_DAYS"].ToString();
+                        // A zero disclosed quantity is shown as '---'.
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, DiscQty].Value = ordTbl.Rows[0]["QTY_DISC"].ToString().Equals("0") ? "---" : ordTbl.Rows[0]["QTY_DISC"].ToString();
+                        // The settler is written only for non-PRO orders. On a reused row, a PRO
+                        // order keeps whatever settler value the cell already held.
+                        if (!ordTbl.Rows[0]["ORDO_PRO_CLIENT"].ToString().Equals("PRO"))
+                        {
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, Settler].Value = ordTbl.Rows[0]["ORDO_SETTLER"].ToString();
+                        }
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Remarks].Value = ordTbl.Rows[0]["ORDO_REMARKS"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, SRNO].Value = ordTbl.Rows[0]["ORDO_SERIAL_NO"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, OrdType].Value = ordTbl.Rows[0]["ORDO_ORDER_TYPE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Product].Value = ordTbl.Rows[0]["ORDO_PRODUCTID"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Session].Value = ordTbl.Rows[0]["SESSION_TYPE"].ToString();
+                        // The leg-type column repeats the order type, not ORDO_LEG_NO.
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, LegType].Value = ordTbl.Rows[0]["ORDO_ORDER_TYPE"].ToString();
+                        // Series is mapped only for equity. The tests run in this order: any
+                        // occurrence of T, Z or BE (case-insensitive) gives "Trade for Trade",
+                        // before EQ or IL are checked. So a series containing T, such as "ST", is
+                        // labelled Trade for Trade, and any unmatched series is shown as it is.
+                        if (instrument.Equals("EQUITY") && !ordTbl.Rows[0]["ORDO_SERIES"].ToString().Equals(string.Empty))
+                        {
+                            if (Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "T", CompareMethod.Text) != 0 || Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "Z", CompareMethod.Text) != 0 || Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "BE", CompareMethod.Text) != 0)
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, Series].Value = "Trade for Trade";
+                            }
+                            else if (Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "EQ", CompareMethod.Text) != 0)
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, Series].Value = "Normal";
+                            }
+                            else if (Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "IL", CompareMethod.Text) != 0)
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, Series].Value = "Institutional";
+                            }
+                            else
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, Series].Value = ordTbl.Rows[0]["ORDO_SERIES"].ToString();
+                            }
+                        }
+                        // The settlement-type code is converted to an int and then shown as its
+                        // display string.
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Settlement_Type].Value = clsBALCommon.gobjclsFunction.GetSettlementTypeString(clsBALCommon.gobjclsFunction.ConvertToInt(ordTbl.Rows[0]["ORDO_Settlement_Type"].ToString()));
+                        // Rows are coloured only for NSE, BSE, MCX and NCDEX. Any other exchange
+                        // keeps the row's previous colour. The colour is applied as the row's text
+                        // colour, even though the settings are the buy and sell back colours.
+                        if (ordTbl.Rows[0]["ORDO_BUY_SELL_IND"].ToString().Equals("B"))
+                        {
+                            if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("NSE"))
+                            {
+                                this.fpsBulkOrder_Sheet1.Rows[rowindex].ForeColor = clsBALCommon.gobjclsVariable.UserBuyBackColor;
+                            }
+                            else if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("BSE"))
+                            {
+                                this.fpsBulkOrder_Sheet1.Rows[rowindex].ForeColor = clsBALCommon.gobjclsVariable.UserBuyBackColor;
+                            }
+                            else if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("MCX"))
+                            {
+                                this.fpsBulkOrder_Sheet1.Rows[rowindex].ForeColor = clsBALCommon.gobjclsVariable.UserBuyBackColor;
+                            }
+                            else if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("NCDEX"))
+                            {
+                                this.fpsBulkOrder_Sheet1.Rows[rowindex].ForeColor = clsBALCommon.gobjclsVariable.UserBuyBackColor;
+                            }
+                        }
+                        else if (ordTbl.Rows[0]["ORDO_BUY_SELL_IND"].ToString().Equals("S"))
+                        {
+                            if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("NSE"))
+                            {
+                                this.fpsBulkOrder_Sheet1.Rows[rowindex].ForeColor = clsBALCommon.gobjclsVariable.UserSellBackColor;
+                            }
+                            else if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("BSE"))
+                            {
+                                this.fpsBulkOrder_Sheet1.Rows[rowindex].ForeColor = clsBALCommon.gobjclsVariable.UserSellBackColor;
+                            }
+                            else if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("MCX"))
+                            {
+                                this.fpsBulkOrder_Sheet1.Rows[rowindex].ForeColor = clsBALCommon.gobjclsVariable.UserSellBackColor;
+                            }
+                            else if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("NCDEX"))
+                            {
+                                this.fpsBulkOrder_Sheet1.Rows[rowindex].ForeColor = clsBALCommon.gobjclsVariable.UserSellBackColor;
+                            }
+                        }
+                        // For E-MARGIN orders, the good-till value is read as yyyyMMdd. It moves
+                        // to the e-margin date column as dd/MM/yyyy (for example 20240115 becomes
+                        // 15/01/2024) and the good-till cell becomes '---'. Values of six
+                        // characters or fewer give '---' in both cells. A null cell value would
+                        // throw on ToString.
+                        if ("E-MARGIN".Equals(this.fpsBulkOrder_Sheet1.Cells[rowindex, Product].Value))
+                        {
+                            if (!((string.IsNullOrEmpty(this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString()) || (this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString().Length <= 6))))
+                            {
+                                string str8 = this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString();
+                                string str3 = Strings.Mid(str8, 7, 2) + "/" + Strings.Mid(str8, 5, 2) + "/" + Strings.Mid(str8, 1, 4);
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, EMarginDate].Value = str3;
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value = "---";
+                            }
+                            else
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, EMarginDate].Value = "---";
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value = "---";
+                            }
+                        }
+                        else
+                        {
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, EMarginDate].Value = "---";
+                            // For other products, a good-till value longer than nine characters is
+                            // parsed as a date using the current culture and rewritten as
+                            // dd/MM/yyyy. Shorter values are left as they are. Text that cannot be
+                            // parsed throws and ends in the catch.
+                            if (!((string.IsNullOrEmpty(this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString()) || (this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString().Length <= 9))))
+                            {
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value = Convert.ToDateTime(this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString()).ToString("dd/MM/yyyy").Replace('-', '/');
+                            }
+                        }
+                        // Order types are loaded from the table matching the segment, or from its
+                        // BSO_ counterpart when bulk square-off is on. "ALL" loads all four
+                        // tables.
+                        if (this.cboSegment.Text.Equals("EQUITY"))
+                        {
+                            if (!clsBALCommon.gobjclsVariable.gbBulkSqrOff)
+                            {
+                                this.Order_Type("EQUITY_ORDERS_OFFLINE");
+                            }
+                            else
+                            {
+                                this.Order_Type("BSO_EQUITY_ORDERS_OFFLINE");
+                            }
+                        }
+                        else if (this.cboSegment.Text.Equals("DERIVATIVE"))
+                        {
+                            if (!clsBALCommon.gobjclsVariable.gbBulkSqrOff)
+                            {
+                                this.Order_Type("ORDERS_OFFLINE");
+                            }
+                            else
+                            {
+                                this.Order_Type("BSO_ORDERS_OFFLINE");
+                            }
+                        }
+                        else if (this.cboSegment.Text.Equals("COMMODITY"))
+                        {
+                            if (!clsBALCommon.gobjclsVariable.gbBulkSqrOff)
+                            {
+                                this.Order_Type("CMD_ORDERS_OFFLINE");
+                            }
+                            else
+                            {
+                                this.Order_Type("BSO_CMD_ORDERS_OFFLINE");
+                            }
+                        }
+                        else if (this.cboSegment.Text.Equals("CURRENCY"))
+                        {
+                            if (!clsBALCommon.gobjclsVariable.gbBulkSqrOff)
+                            {
+                                this.Order_Type("CDX_ORDERS_OFFLINE");
+                            }
+                            else
+                            {
+                                this.Order_Type("BSO_CDX_ORDERS_OFFLINE");
+                            }
+                        }
+                        else if (this.cboSegment.Text.Equals("ALL"))
+                        {
+                            if (!clsBALCommon.gobjclsVariable.gbBulkSqrOff)
+                            {
+                                this.Order_Type("EQUITY_ORDERS_OFFLINE");
+                                this.Order_Type("ORDERS_OFFLINE");
+                                this.Order_Type("CDX_ORDERS_OFFLINE");
+                                this.Order_Type("CMD_ORDERS_OFFLINE");
+                            }
+                            else
+                            {
+                                this.Order_Type("BSO_EQUITY_ORDERS_OFFLINE");
+                                this.Order_Type("BSO_ORDERS_OFFLINE");
+                                this.Order_Type("BSO_CDX_ORDERS_OFFLINE");
+                                this.Order_Type("BSO_CMD_ORDERS_OFFLINE");
+                            }
+                        }
+                        // This counts every row in the sheet, not just this order.
+                        this.lblMsg.Text = this.fpsBulkOrder_Sheet1.RowCount.ToString() + " records found.";
+                        this.fpsBulkOrder.Visible = true;
+                        this.btnOrdCancel.Enabled = true;
+                        this.btnOrdModify.Enabled = true;
+                        this.btnSave.Enabled = true;
+                        this.btnSend.Enabled = true;
+                        this.fpsBulkOrder.Enabled = true;
+                    }
+                }
+                else
+                {
+                    // When no row is found, the whole sheet is cleared, not just this row. For
+                    // equity, the offline list is then repopulated for the current exchange, side
+                    // and market type.
+                    this.lblMsg.Text = "No records found for privileged exchange(s) ";
+                    this.fpsBulkOrder_Sheet1.Rows.Clear();
+                    if (instrument.Equals("EQUITY"))
+                    {
+                        this.Populate_Offline(this.cboExchange.Text, this.cboBuySell.Text, mkttype);
+                    }
+                }
+            }
+            catch (Exception exception1)
+            {
+                Exception Exp = exception1;
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Trace, string.Empty, " RefreshOrder", Exp, string.Empty, clsConstantsEnums.EnumCriticality.Moderate, clsConstantsEnums.EnumRespOutputColor.none, DateTime.Now.ToString(), clsConstantsEnums.EnumRequestType.OrderEntry);
+            }
+        }
+
+
+    }
+}

@@ -1,0 +1,44 @@
+#region namespace
+using System;
+using System.Windows.Forms;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
+using MiraVex.AdminValidation;
+using FarPoint.Win.Spread;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.ExtendedControls;
+using MarketWatch;
+using FarPoint.Win.Spread.CellType;
+using BNCSDataAccessLayer;
+using System.Drawing.Imaging;
+using FarPoint.PDF;
+using FarPoint.Win.Spread.Model;
+using RaldeVia.DrataVex.BcastLib;
+#endregion
+namespace EvtaNo.BNCSUI
+{
+    public partial class frmMBP : System.Windows.Forms.Form
+    {
+        #region Fields
+/// <summary>
+/// Matches a method taking raw received bytes, so it can be marshalled to the UI thread with
+/// Invoke.
+/// </summary>
+delegate void PopulateMBPResp(byte[] pRelayDataReceived);
+        /// <summary>
+        /// Static, so every grid and window that uses this text cell format shares one instance;
+        /// changing its properties affects all of them.
+        /// </summary>
+        private static FarPoint.Win.Spread.CellType.TextCellType textCellType = new FarPoint.Win.Spread.CellType.TextCellType();
+		/// <summary>
+		/// Static, so one lock object is shared by every frmMBP instance; updates serialized on it
+		/// never run at the same time across windows, not just within one window.
+		/// </summary>
+		private static Object mbpThread = new Object();
+        #endregion
+        #region Delegates
+        public delegate void ORSResp(INT_MBP_BCAST MBP);
+        public delegate void ORSResp1(INT_MKT_PIC_DETAIL_BCAST_BSE MKT_PIC);
+        public delegate void ORSSprResp(INT_SPREAD_MBP_BCAST MBP);
+        #endregion
+    }
+}

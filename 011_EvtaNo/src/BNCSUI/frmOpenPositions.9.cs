@@ -1,0 +1,29 @@
+using MiraVex;
+using RaldeVia.DrataVex.BroadcastLib.PacketClasses;
+using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.MarketWatch;
+using FarPoint.Win.Spread;
+using System;
+using System.Net.Sockets;
+using System.Windows.Forms;
+
+namespace EvtaNo.BNCSUI
+{
+    public partial class frmOpenPositions : Form
+    {
+        #region Private Delegate
+        /// <summary>
+        /// Delegate signatures for marshalling work back onto the form's UI thread with Invoke,
+        /// because position, order-server and conversion replies arrive on other threads.
+        /// </summary>
+        private delegate void DelegateCrossThreading(string key);
+        /// <summary>
+        /// Each reply delegate carries the raw received bytes unchanged.
+        /// </summary>
+        private delegate void PopulateOpenPositionResp(byte[] pOpenPos);
+        private delegate void ORSResp(byte[] pRelayDataReceived);
+        private delegate void EmarginDeliveryConvertResp(byte[] dConvert);
+
+        #endregion
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvtaNo.BNCSUI
+{
+    partial class frmPendingOrders
+    {
+    }
+}
