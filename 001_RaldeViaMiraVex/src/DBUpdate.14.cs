@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELDataAccessLayer.Data;
 
 namespace RaldeVia.MiraVex
 {

@@ -8,7 +8,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using FarPoint.Win.Spread;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 
 #endregion

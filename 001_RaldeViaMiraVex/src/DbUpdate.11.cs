@@ -1,8 +1,7 @@
 using System;
 using System.Data;
-using RaldeVia.TormeDex;
+using TormeDex;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 

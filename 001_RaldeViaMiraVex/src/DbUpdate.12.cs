@@ -1,13 +1,12 @@
 using RaldeVia.MiraVex;
-using BRAVERELDataAccessLayer;
 
 using System;
 using System.Data;
 using System.Security.Cryptography;
 using System.Linq;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Xml.Serialization;
 using TormeDex;
 namespace RaldeVia.MiraVex

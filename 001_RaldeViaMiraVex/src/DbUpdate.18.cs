@@ -6,7 +6,6 @@ namespace RaldeVia.MiraVex
     using System.Runtime.CompilerServices;
     using System.Text;
     using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-    using RaldeVia.InteractiveStructure;
 
     public partial class DbUpdate
     {

@@ -2,10 +2,9 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Text;
-using RaldeVia.BRAVERELDataAccessLayer.DataAccess;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using clsConstantsEnums = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.clsConstantsEnums;
+using clsConstantsEnums = RaldeVia.MiraVex.clsConstantsEnums;
 namespace RaldeVia.MiraVex
 {
     public partial class DbUpdate

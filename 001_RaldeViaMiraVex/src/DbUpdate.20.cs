@@ -1,7 +1,7 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System;
 using System.Data;
-using static RaldeVia.BRAVERELComponentLayer.constants.clsConstantsEnums;
+using static RaldeVia.MiraVex.clsConstantsEnums;
 
 namespace RaldeVia.MiraVex
 {

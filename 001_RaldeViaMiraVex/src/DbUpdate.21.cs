@@ -2,10 +2,8 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Text;
-using NSE.INF.CHAT.PRESERVICES;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.MiraVex.Stream;
 
 namespace RaldeVia.MiraVex
 {

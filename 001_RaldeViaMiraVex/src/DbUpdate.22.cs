@@ -1,23 +1,17 @@
 using System;
 using System.Linq;
 using System.Text;
-using RaldeVia.BRAVERELComponentLayer.CustMessagesLib;
 using System.Net.Sockets;
 using System.Data;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.BroadcastStructure;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.BroadcastParsing;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.ServiceProcess;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.ClientCommandLib;
 using System.Net.Mail;
-using RaldeVia.BRAVERELComponentLayer.CommLib; 
 using System.Web;
-using ADODB;
 
 namespace RaldeVia.MiraVex
 {

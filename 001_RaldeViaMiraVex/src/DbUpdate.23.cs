@@ -5,8 +5,6 @@ using RaldeVia.MiraVex;
 using System.Linq;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using OfflineUI.BLL;
-using BRAVERELDataAccess;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace RaldeVia.MiraVex
@@ -28,8 +26,8 @@ namespace RaldeVia.MiraVex
             object ret;
             DataTable orders = new DataTable();
             DataRow ordersRow = null;
-            BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER objOrdStructure = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER();
-            objOrdStructure = BRAVERELComponentLayer.InterLib.StructureFactory<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER>.GetStructure(dbDataReceived.pbyteReceived);
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER objOrdStructure = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER();
+            objOrdStructure = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER>.GetStructure(dbDataReceived.pbyteReceived);
             objOrdStructure.Twiddle();
             try
             {

@@ -5,11 +5,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.MiraVex.BroadcastClasses;
-using RaldeVia.MiraVex.Masters;
-using RaldeVia.MiraVex.Transactions;
-using RaldeVia.MiraVex.Utility;
 
 using FarPoint.Win;
 using FarPoint.Win.Spread;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.DataLib;
 using RaldeVia.BRAVERELComponentLayer;
 
 namespace RaldeVia.MiraVex {

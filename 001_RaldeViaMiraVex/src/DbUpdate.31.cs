@@ -3,12 +3,10 @@ using System.Data.SqlClient;
 using System.Data;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
-using InteractiveStrucLib;
-using RaldeVia.BRAVERELInterface;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Data.Sql;
 using System.Windows.Forms;
-using OIHandler;
+using TormeDex;
 
 namespace RaldeVia.MiraVex
 {

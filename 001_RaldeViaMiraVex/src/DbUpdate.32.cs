@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using RaldeVia.BRAVERELDataAccessLayer.DataAccessLayer;
 
 namespace RaldeVia.MiraVex
 {

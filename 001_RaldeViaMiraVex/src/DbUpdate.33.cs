@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data;
 
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
 using RKLib.ExportData;
 

@@ -2,7 +2,6 @@
 using System;
 using System.Linq;
 using System.Data;
-using RaldeVia.BRAVERELDataAccessLayer;
 using System.Windows.Forms;
 #endregion
 namespace RaldeVia.MiraVex

@@ -1,9 +1,7 @@
 using System;
 using System.Data;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELComponentLayer.BSEClasses;
 
 namespace RaldeVia.MiraVex
 {

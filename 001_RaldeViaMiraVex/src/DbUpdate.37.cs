@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using BRAVERELDataAccessLayer;
 
 namespace RaldeVia.MiraVex
 {

@@ -2,14 +2,14 @@ namespace RaldeVia.MiraVex
 {
     using System.Data;
 
-    public class DbUpdate
+    public partial class DbUpdate
     {
         private static string EscapeLiteral(object value)
         {
             return value == null ? string.Empty : value.ToString().Replace("'", "''");
         }
 
-        public struct COV_ORDERS
+        public partial struct COV_ORDERS
         {
             public double ORD_ORDER_NO;
             public int ORD_SERIAL_NO;
@@ -106,7 +106,7 @@ namespace RaldeVia.MiraVex
             }
         }
 
-        public struct CDX_ORDERS
+        public partial struct CDX_ORDERS
         {
             public double ORD_ORDER_NO;
             public double ORD_SERIAL_NO;

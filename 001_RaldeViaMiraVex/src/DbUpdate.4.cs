@@ -1,7 +1,6 @@
 using TormeDex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELDataAccessLayer;
 using System;
 using System.Linq;
 using static RaldeVia.MiraVex.clsConstantsEnums;
@@ -13,7 +12,7 @@ namespace RaldeVia.MiraVex
         private void InsertOrders(dbEntry dbDataReceived)
         {
             InteractiveStructure.OE_RESPONSE oe_RESPONSEs = new InteractiveStructure.OE_RESPONSE();
-            oe_RESPONSEs = BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.OE_RESPONSE>.GetStructure(dbDataReceived.pbyteReceived);
+            oe_RESPONSEs = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.OE_RESPONSE>.GetStructure(dbDataReceived.pbyteReceived);
             oe_RESPONSEs.Twiddle();
             clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.LOGTWS, "DbUpdate: InsertOrders ", clsBALCommon.gobjclsFunction.StructureToString(oe_RESPONSEs));
             string str;

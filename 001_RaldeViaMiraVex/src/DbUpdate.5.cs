@@ -8,7 +8,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace RaldeVia.MiraVex
 {

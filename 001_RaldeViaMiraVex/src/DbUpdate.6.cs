@@ -2,11 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Net.Mail;
-using RaldeVia.BRAVERELDataAccessLayer;
-using Interop.Excel;
 
-using RaldeVia.BRAVERELComponentLayer.ExtendTrade;
-using RaldeVia.BRAVERELComponentLayer.CommonStructure;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 namespace RaldeVia.MiraVex

@@ -4,10 +4,8 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.MessageStructure;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.MiraVex.clsConstantsEnums;
-using Interactive;
+using RaldeVia.DrataVex.BcastLib;
+using static RaldeVia.MiraVex.clsConstantsEnums;
 using System.Reflection;
 
 namespace RaldeVia.MiraVex

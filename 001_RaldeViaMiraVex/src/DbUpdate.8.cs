@@ -15,7 +15,7 @@ namespace RaldeVia.MiraVex
 		/// exchange message code that caused it. A reply with D2C1Flag "Y" changes nothing. A
 		/// failure is retried once after 500 ms, and a second failure is rethrown to the caller.
 		/// </summary>
-		private void TrdCanUpdate(BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MS_TRADE_CONF_RESP trdResp)
+		private void TrdCanUpdate(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MS_TRADE_CONF_RESP trdResp)
 		{
 			int i = 0;
 
@@ -143,8 +143,8 @@ namespace RaldeVia.MiraVex
 			string strSql = "";
 			object[] arrParams;
 
-			BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER ord = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER();
-			ord = BRAVERELComponentLayer.InterLib.StructureFactory<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER>.GetStructure(dbDataReceived.pbyteReceived);
+			RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER ord = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER();
+			ord = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER>.GetStructure(dbDataReceived.pbyteReceived);
 			ord.Twiddle();
 
 			try
@@ -504,8 +504,8 @@ namespace RaldeVia.MiraVex
 			string strSql;
 			string strSelSql;
 
-			BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER ord = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER();
-			ord = BRAVERELComponentLayer.InterLib.StructureFactory<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER>.GetStructure(dbDataReceived.pbyteReceived);
+			RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER ord = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER();
+			ord = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER>.GetStructure(dbDataReceived.pbyteReceived);
 			ord.Twiddle();
 
 

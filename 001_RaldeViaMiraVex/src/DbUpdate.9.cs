@@ -2,9 +2,8 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System;
 using System.Data;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace RaldeVia.MiraVex
 {

@@ -1,8 +1,5 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELDataAccessLayer.EntityLayer;
-using Renci.SshNet.Messages.Authentication;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

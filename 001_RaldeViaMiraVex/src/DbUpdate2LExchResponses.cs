@@ -2,12 +2,11 @@ using System;
 using System.Linq;
 using System.Text;
 using RaldeVia.BRAVERELComponentLayer;
-using constantsAndEnums = RaldeVia.BRAVERELComponentLayer.clsConstantsEnums;
+using constantsAndEnums = RaldeVia.MiraVex.clsConstantsEnums;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using System.Data;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.MiraVex.OIHandler;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace RaldeVia.MiraVex
 {

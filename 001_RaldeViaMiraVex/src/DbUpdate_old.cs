@@ -3,15 +3,12 @@ using System.Linq;
 using System.Data;
 
 
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using BroadcastStructure;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using TormeDex;
-using BRAVERELDataAccessLayer;
 using FarPoint.Win.Spread;
-using Renci.SshNet.Common;
 
 using Excel = Microsoft.Office.Interop.Excel;
 

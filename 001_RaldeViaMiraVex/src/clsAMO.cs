@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Windows;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace RaldeVia.MiraVex
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Text;
-using RaldeVia.BRAVERELDataAccessLayer;
 using System.Data.SqlClient;
 
 namespace RaldeVia.MiraVex

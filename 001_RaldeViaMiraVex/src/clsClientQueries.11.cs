@@ -2,9 +2,6 @@
 using System;
 using System.Text;
 using Microsoft.VisualBasic;
-using RaldeVia.BRAVERELDataAccessLayer.COMMON;
-using RaldeVia.BRAVERELComponentLayer.COMMON;
-using RaldeVia.BRAVERELDataAccessLayer.SQL;
 using System.Collections.Generic;
 #endregion
 

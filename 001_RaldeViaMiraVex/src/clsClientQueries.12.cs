@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using RaldeVia.MiraVex; //clsConstantsEnums
-using RaldeVia.MiraVex.BRAVERELOrderEntry;
 
 namespace RaldeVia.MiraVex
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Globalization;
 using System.Text;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELDataAccessLayer.BNCSDBCommon;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace RaldeVia.MiraVex

@@ -1,9 +1,5 @@
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.GlobalConstants;
-using RaldeVia.BRAVERELComponentLayer.GlobalVariables;
-using RaldeVia.BRAVERELComponentLayer.Ticker;
-using RaldeVia.BRAVERELDataAccessLayer.DataAccessLayer;
 using FarPoint.Win.Spread;
 using System;
 using System.Text;

@@ -1,9 +1,6 @@
 using System;
 using System.Text;
-using RaldeVia.BRAVERELProject;
 using System.Windows.Forms;
-using Excel;
-using BRAVERELDataAccessLayer;
 using RKLib.ExportData;
 
 namespace RaldeVia.MiraVex

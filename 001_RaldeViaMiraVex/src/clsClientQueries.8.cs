@@ -1,17 +1,7 @@
-using RKLib.LogFile;
 using System;
 using System.Data.SqlClient;
 using System.Text;
-using RaldeVia.BRAVERELDataAccessLayer.DLModels;
-using RaldeVia.MiraVex.BLModels;
-using RaldeVia.BRAVERELComponentLayer.Forms.WatchListEquity;
-using RaldeVia.BRAVERELComponentLayer.Forms.WatchListCurrency;
-using RaldeVia.BRAVERELComponentLayer.Forms.WatchListOption;
-using RaldeVia.BRAVERELComponentLayer.Forms.WatchListCommodity;
-using RaldeVia.BRAVERELComponentLayer.Forms.WatchList;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.Constants;
-using RaldeVia.BRAVERELComponentLayer.Block;
 namespace RaldeVia.MiraVex
 {
     public partial class clsClientQueries

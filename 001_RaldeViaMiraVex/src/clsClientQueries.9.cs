@@ -1,10 +1,9 @@
 using System;
 using System.Text; 
 using System.Data.SqlClient;
-using RaldeVia.BRAVERELDataAccessLayer;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace RaldeVia.MiraVex
 {

@@ -5,20 +5,17 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Net.NetworkInformation;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.Json;
-using RaldeVia.BRAVERELDataAccessLayer;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;
 using System.Runtime.Remoting.Channels;
 using System.Net.Sockets;
 using FarPoint.Win.Spread;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Net.Mail;
 using System.Reflection.Emit;
-using RaldeVia.BRAVERELComponentLayer.BroadcastProviders;
 
 
 namespace RaldeVia.MiraVex

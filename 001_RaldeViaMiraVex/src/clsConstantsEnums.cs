@@ -12,10 +12,7 @@ using FarPoint.Win.Spread;
 using System.Xml;
 using RKLib.ExportData;
 using System.Security.Principal;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELDataAccessLayer;
-using OrderInstructDataset = RaldeVia.BRAVERELDataAccessLayer.OrderInstructDataset;
-using CDXOrderInstructDataset = RaldeVia.BRAVERELDataAccessLayer.CDXOrderInstructDataset;
+using RaldeVia.DrataVex.BcastLib;
 using TormeDex;
 
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;

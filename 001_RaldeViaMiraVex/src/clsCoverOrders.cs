@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using RaldeVia.BRAVERELComponentLayer.SocketHandler;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 namespace RaldeVia.MiraVex
@@ -135,10 +134,10 @@ namespace RaldeVia.MiraVex
         {
             try
             {
-                BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DETAILS_RESP objRcvdBankDetails = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DETAILS_RESP();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DETAILS_RESP objRcvdBankDetails = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DETAILS_RESP();
                 // The raw bytes are mapped onto the response struct's layout before its byte order
                 // is fixed.
-                objRcvdBankDetails = (BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DETAILS_RESP)clsBALCommon.ConvertByteTOStructure(data, objRcvdBankDetails.GetType());
+                objRcvdBankDetails = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DETAILS_RESP)clsBALCommon.ConvertByteTOStructure(data, objRcvdBankDetails.GetType());
                 // Twiddle must run after the conversion so numeric fields are in host order before
                 // they are read.
                 objRcvdBankDetails.Twiddle();

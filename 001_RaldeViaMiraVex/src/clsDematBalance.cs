@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.SocketHandler;
 
 namespace RaldeVia.MiraVex
 {
@@ -85,7 +84,7 @@ namespace RaldeVia.MiraVex
             byte[] bytes = null;
             try
             {
-                BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_DP_HOLD_REQUEST objDpHold = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_DP_HOLD_REQUEST();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_DP_HOLD_REQUEST objDpHold = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_DP_HOLD_REQUEST();
                 //Set Header
                 objDpHold.IntReqHeader.ExcgId = "NSE".PadRight(6).ToCharArray();
                 // This builds a hold request but uses the release-detail transaction code.
@@ -200,7 +199,7 @@ namespace RaldeVia.MiraVex
         /// <returns></returns>
         public byte[] GetShowDetailsReq()
         {
-            BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_TCP_DP_ACC_DETAILS_REQ objHldReq = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_TCP_DP_ACC_DETAILS_REQ();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_TCP_DP_ACC_DETAILS_REQ objHldReq = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_TCP_DP_ACC_DETAILS_REQ();
             // The exchange is padded to 6 characters to fill the fixed-width header field.
             objHldReq.IntReqHeader.ExcgId = Exchange.PadRight(6).ToCharArray();
             objHldReq.IntReqHeader.InternalTransCode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_DP_HOLD_DETAILS_REQ);

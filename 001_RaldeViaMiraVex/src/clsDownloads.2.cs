@@ -1,7 +1,5 @@
-using BRAVERELComponentLayer;
-using BRAVERELComponentLayer.InteractiveLib;
-using BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using BRAVERELDataAccessLayer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System;
 using System.Collections.Generic;

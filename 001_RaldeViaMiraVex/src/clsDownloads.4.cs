@@ -5,8 +5,7 @@ using System.Windows.Forms;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveTransCode;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace RaldeVia.MiraVex
 {

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 

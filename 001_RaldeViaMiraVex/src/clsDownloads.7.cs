@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.TormeDex;
+using TormeDex;
 using System.Security.Cryptography;
-using RaldeVia.BroadcastLib;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.MiraVex;
 using System.Windows.Forms;
 

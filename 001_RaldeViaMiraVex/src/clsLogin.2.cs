@@ -1,5 +1,4 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELDataAccessLayer;
 using Microsoft.VisualBasic;
 using System;
 using System.Data;

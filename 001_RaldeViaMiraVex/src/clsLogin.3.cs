@@ -1,4 +1,4 @@
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 using System;

@@ -11,9 +11,8 @@ using System.Data.SqlClient;
 using System.Data;
 
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 

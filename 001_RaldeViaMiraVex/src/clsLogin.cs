@@ -1,9 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using TormeDex;
-using BRAVERELDataAccessLayer;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 

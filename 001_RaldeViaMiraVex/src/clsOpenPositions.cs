@@ -1,4 +1,3 @@
-using BRAVERELDataAccessLayer;
 using System;
 using System.Data;
 using System.Text;

@@ -7,10 +7,7 @@ using System.Data;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.SpreadControl;
-using TormeDex.DataStructures;
 namespace RaldeVia.MiraVex
 {
     public partial class clsOrderBlotter

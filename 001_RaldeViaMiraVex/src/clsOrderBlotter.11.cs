@@ -96,7 +96,7 @@ namespace RaldeVia.MiraVex
         /// <returns></returns>
         public byte[] SendVWAPReq(double InternalOINumber, Int16 SerialNumber, string segment)
         {
-            var objVWAPRequest = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_VWAP_UPDATE_REQ();
+            var objVWAPRequest = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_VWAP_UPDATE_REQ();
 
             byte[] requestBytes = null;
             try

@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 namespace RaldeVia.MiraVex
 {
     #region Order Blotter Business Layer
 
-    public class clsOrderBlotter
+    public partial class clsOrderBlotter
     {
         private const string NO_DATA_FOUND = "Data Not Found";
 
@@ -918,7 +918,7 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public byte[] SendOrderRequest()
         {
-            BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.AT_ORD_ENTRY structOrdEntry = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.AT_ORD_ENTRY();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.AT_ORD_ENTRY structOrdEntry = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.AT_ORD_ENTRY();
             structOrdEntry.IntReqHeader.SeqNo = 1000;
             structOrdEntry.IntReqHeader.InternalTransCode = 3345;
             // LoginID must hold an integer string; a non-numeric value throws FormatException, and

@@ -3,9 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Diagnostics;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveConstants;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELDataAccessLayer;
 using System.Runtime.InteropServices;
 namespace RaldeVia.MiraVex
 {

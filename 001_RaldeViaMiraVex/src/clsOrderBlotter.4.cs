@@ -1,9 +1,8 @@
 using System;
 using System.Data;
 using System.Collections.Generic;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using TormeDex;
-using BRAVERELDataAccessLayer;
 using System.Windows.Forms;
 using System.Linq;
 using System.Collections;

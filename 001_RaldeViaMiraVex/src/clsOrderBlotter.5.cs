@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using BRAVERELComponentLayer.BroadcastLib;
-using BRAVERELDataAccessLayer;
+using RaldeVia.DrataVex.BcastLib;
 using Microsoft.VisualBasic;
 
 namespace RaldeVia.MiraVex

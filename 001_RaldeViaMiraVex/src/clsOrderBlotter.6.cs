@@ -1,14 +1,7 @@
 #region Import List
 
-using BRAVERELDataAccessLayer;
 using TormeDex;
-using RaldeVia.MiraVex.Classes;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELPresentationLayer.AddinForms;
-using RaldeVia.BRAVERELPresentationLayer.UserControl;
-using RaldeVia.BRAVERELSingletonLayer;
-using InteractiveStruc;
-using InteractiveStruc.Classes;
 using RKLib.ExportData;
 using System;
 using System.Collections;
@@ -22,16 +15,9 @@ using Microsoft.VisualBasic;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsVariables;
 using Excel = Microsoft.Office.Interop.Excel;
-using RaldeVia.BRAVERELComponentLayer.BroadCast;
 
-using RaldeVia.BRAVERELPresentationLayer.frmBSE;
 
-using TormeDex.Router2000;
-using TormeDex.StructsAndEnums;
-using TormeDex.Router2000Classes;
-using TormeDex.Classes;
 using static System.Windows.Forms.AxHost;
-using RaldeVia.MiraVex.LogFiles;
 using System.Xml.Schema;
 #endregion
 

@@ -1,8 +1,6 @@
 #region
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.BOL;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELDataAccessLayer;
+using RaldeVia.DrataVex.BcastLib;
 using System;
 using System.Collections;
 using System.Collections.Generic;

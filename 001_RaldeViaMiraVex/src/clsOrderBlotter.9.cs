@@ -1,13 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using RaldeVia.BNCSBusinessEntities;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.Common;
-using RaldeVia.DrataVex.DataEntryGrids;
-using RaldeVia.DataAccessLayer;
-using RaldeVia.DataAccessLayer.Common;
-using PCUtility;
 using TormeDex;
 namespace RaldeVia.MiraVex
 {

@@ -1,12 +1,9 @@
-using RaldeVia.BRAVERELCommonLibrary;
-using RaldeVia.BRAVERELDataAccessLayer;
 using System;
 using System.Linq;
 using RaldeVia.BRAVERELComponentLayer;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia;
-using RaldeVia.BRAVERELExceptionLayer;
 using System.Xml.Serialization;
 
 

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.FormEventHandler;
-using RaldeVia.MiraVex.ErrorOrders;
 
 namespace RaldeVia.MiraVex
 {

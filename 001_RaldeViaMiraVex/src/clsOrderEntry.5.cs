@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using RaldeVia.BRAVERELDataAccessLayer.Classes;
 
 namespace RaldeVia.MiraVex
 {
@@ -128,7 +127,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception e)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertDrvUploadOrders", e, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumCriticality.Information, BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRespOutputColor.Red, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertDrvUploadOrders", e, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
 
@@ -243,7 +242,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception e)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertDrvUploadOrders", e, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumCriticality.Information, BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRespOutputColor.Red, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertDrvUploadOrders", e, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
 
@@ -350,7 +349,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception e)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertDrvUploadOrders", e, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumCriticality.Information, BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRespOutputColor.Red, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertDrvUploadOrders", e, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
 
@@ -539,7 +538,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception e)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertIntoEquityUploadOrders", e, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumCriticality.Information, BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRespOutputColor.Red, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertIntoEquityUploadOrders", e, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
 
@@ -639,7 +638,7 @@ namespace RaldeVia.MiraVex
 
             catch (Exception e)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertEquUploadOrders", e, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumCriticality.Information, BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRespOutputColor.Red, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_InsertEquUploadOrders", e, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
             return nRetVal;
         }
@@ -765,7 +764,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception e)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_UpdateEqOffLineOrdOrdEntry", e, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumCriticality.Information, BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRespOutputColor.Red, "", BRAVERELDataAccessLayer.Classes.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_UpdateEqOffLineOrdOrdEntry", e, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
 

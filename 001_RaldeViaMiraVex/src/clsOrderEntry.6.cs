@@ -7,7 +7,7 @@ using System.Text;
 namespace RaldeVia.MiraVex
 {
     [Serializable()]
-    public class clsOrderEntry
+    public partial class clsOrderEntry
     {
         public string Origin
         {
@@ -412,7 +412,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_UpdateEqOffLineOrdOrdEntry", ex, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumCriticality.Information, RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_UpdateEqOffLineOrdOrdEntry", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
             return strSql;
@@ -583,7 +583,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_UpdateDrvOfflineOrdRecalulateWeightageForModSec", ex, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumCriticality.Information, RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_UpdateDrvOfflineOrdRecalulateWeightageForModSec", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
             return strSql;
@@ -684,7 +684,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_UpdateEquOrdOfflineBtnSend", ex, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumCriticality.Information, RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_UpdateEquOrdOfflineBtnSend", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
         }
 
@@ -742,7 +742,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_SelectQueryEquOrdOffline", ex, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumCriticality.Information, RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_SelectQueryEquOrdOffline", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
             return strSql;
@@ -805,7 +805,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_SelectQueryEquOrdOffline", ex, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumCriticality.Information, RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_SelectQueryEquOrdOffline", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
             return strSql;
@@ -867,7 +867,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_SelectQueryEquOrdOffline", ex, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumCriticality.Information, RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_SelectQueryEquOrdOffline", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
             return strSql;
@@ -946,7 +946,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_PopulateOffLineEqu", ex, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumCriticality.Information, RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_PopulateOffLineEqu", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
             return strSql;
@@ -1022,7 +1022,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_PopulateOffLineDrv", ex, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumCriticality.Information, RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.BRAVERELDataAccessLayer.EnumBOSpecific.clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.LOGTWS, "clsOrders", "clsOrders_PopulateOffLineDrv", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Information, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.Red, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
 
             return strSql;

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using RaldeVia.BRAVERELDataAccesslayer;
 
 
 namespace RaldeVia.MiraVex

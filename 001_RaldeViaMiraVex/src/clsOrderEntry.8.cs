@@ -3,13 +3,12 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using BRAVERELDataAccessLayer;
 using Excel = Microsoft.Office.Interop.Excel;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.BroadcastStructure;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 namespace RaldeVia.MiraVex
 {

@@ -6,7 +6,7 @@ using System.Text;
 namespace RaldeVia.MiraVex
 {
     [Serializable()]
-    public class clsOrderEntry
+    public partial class clsOrderEntry
     {
         public char OrdStatus { get; set; }
         public string OrderEntryDate { get; set; }

@@ -1,8 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace RaldeVia.MiraVex
 {

@@ -1,4 +1,4 @@
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System;
 using System.Data;
 using System.Linq;

@@ -3,11 +3,9 @@ using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using BRAVERELDataAccessLayer;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.Grid;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 namespace RaldeVia.MiraVex
 {
     public  class clsSIPOrders

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Text;
 using System.Text.RegularExpressions;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace RaldeVia.MiraVex
 {

@@ -1,9 +1,7 @@
 using System;
 using System.Text;
-using BRAVERELDataAccessLayer;
-using MiraVex;
-using BRAVERELComponentLayer;
-using BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.MiraVex;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace RaldeVia.MiraVex
 {

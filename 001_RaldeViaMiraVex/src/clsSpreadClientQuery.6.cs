@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using FarPoint;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace RaldeVia.MiraVex
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace RaldeVia.MiraVex
 {

@@ -1,9 +1,7 @@
-using BRAVERELDataAccessLayer;
 using System;
 using System.Linq;
 using System.Text;
-using BRAVERELComponentLayer;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;
 
 namespace RaldeVia.MiraVex

@@ -1,14 +1,13 @@
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.GlobalHandler.DataBase;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System;
 using System.CodeDom;
 using System.Data;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace RaldeVia.MiraVex
 {

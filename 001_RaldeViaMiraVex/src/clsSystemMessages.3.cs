@@ -1,5 +1,4 @@
 using System;
-using RaldeVia.BRAVERELComponentLayer.DBHandler;
 using System.Windows.Forms;
 
 namespace RaldeVia.MiraVex
@@ -63,45 +62,45 @@ namespace RaldeVia.MiraVex
                 // here leaves status as the record's default.
                 switch (dataReceived.transcode)
                 {
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY_RSP:
                         Var_record.status = "SENT TO EXCHANGE";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_RSP:
                         Var_record.status = "MODIFIED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_RSP:
                         Var_record.status = "CANCELLED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_ENTRY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_ENTRY_RSP:
                         Var_record.status = "SENT TO EXCHANGE";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_MODIFY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_MODIFY_RSP:
                         Var_record.status = "MODIFIED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_CANCEL_RSP:
-                        Var_record.status = "CANCELLED";
-                        break;
-
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OE_RESP:
-                        Var_record.status = "SENT TO EXCHANGE";
-                        break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OM_RESP:
-                        Var_record.status = "MODIFIED";
-                        break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OC_RESP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_CANCEL_RSP:
                         Var_record.status = "CANCELLED";
                         break;
 
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_ENTRY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OE_RESP:
                         Var_record.status = "SENT TO EXCHANGE";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_MODIFY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OM_RESP:
                         Var_record.status = "MODIFIED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_CANCEL_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OC_RESP:
                         Var_record.status = "CANCELLED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_NOT_SEND:
+
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_ENTRY_RSP:
+                        Var_record.status = "SENT TO EXCHANGE";
+                        break;
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_MODIFY_RSP:
+                        Var_record.status = "MODIFIED";
+                        break;
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_CANCEL_RSP:
+                        Var_record.status = "CANCELLED";
+                        break;
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_NOT_SEND:
                         Var_record.status = "MODIFIED BUT NOT SENT";
                         break;
 
@@ -178,45 +177,45 @@ namespace RaldeVia.MiraVex
                 // This status mapping has to stay identical to the old-layout switch.
                 switch (dataReceived.transcode)
                 {
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY_RSP:
                         Var_record.status = "SENT TO EXCHANGE";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_RSP:
                         Var_record.status = "MODIFIED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_RSP:
                         Var_record.status = "CANCELLED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_ENTRY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_ENTRY_RSP:
                         Var_record.status = "SENT TO EXCHANGE";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_MODIFY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_MODIFY_RSP:
                         Var_record.status = "MODIFIED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_CANCEL_RSP:
-                        Var_record.status = "CANCELLED";
-                        break;
-
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OE_RESP:
-                        Var_record.status = "SENT TO EXCHANGE";
-                        break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OM_RESP:
-                        Var_record.status = "MODIFIED";
-                        break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OC_RESP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CMD_ORDER_CANCEL_RSP:
                         Var_record.status = "CANCELLED";
                         break;
 
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_ENTRY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OE_RESP:
                         Var_record.status = "SENT TO EXCHANGE";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_MODIFY_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OM_RESP:
                         Var_record.status = "MODIFIED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_CANCEL_RSP:
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_NSE_OC_RESP:
                         Var_record.status = "CANCELLED";
                         break;
-                    case RaldeVia.BRAVERELComponentLayer.BLTradeLib.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_NOT_SEND:
+
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_ENTRY_RSP:
+                        Var_record.status = "SENT TO EXCHANGE";
+                        break;
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_MODIFY_RSP:
+                        Var_record.status = "MODIFIED";
+                        break;
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDER_CANCEL_RSP:
+                        Var_record.status = "CANCELLED";
+                        break;
+                    case RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_NOT_SEND:
                         Var_record.status = "MODIFIED BUT NOT SENT";
                         break;
 

@@ -2,9 +2,7 @@
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.ExchAPI;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.Constants_Enums;
 using static RaldeVia.MiraVex.clsBALCommon;
 
 

@@ -6,7 +6,6 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.DLLHandler;
 namespace RaldeVia.MiraVex
 {
     public partial class clsSystemMessages

@@ -1,4 +1,3 @@
-using RaldeVia.BRAVERELDataAccessLayer;
 using System;
 using System.Data;
 

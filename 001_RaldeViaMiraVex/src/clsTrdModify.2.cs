@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 namespace RaldeVia.MiraVex

@@ -1,8 +1,5 @@
 using System;
-using clsBRAVERELComUDTs;
 using System.Data;
-using clsBRAVERELDataModel;
-using clsBRAVERELDataAccess;
 
 namespace RaldeVia.MiraVex
 {

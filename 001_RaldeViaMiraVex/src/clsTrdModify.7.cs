@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using RaldeVia.BRAVERELDataAccessLayer;
 using FarPoint.Win.Spread;
 
 namespace RaldeVia.MiraVex

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Text;
 using System.Data;
-using RaldeVia.TormeDex;
+using TormeDex;
 namespace RaldeVia.MiraVex
 {
     public partial class clsTrdModify

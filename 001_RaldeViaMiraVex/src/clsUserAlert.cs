@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using RaldeVia;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace RaldeVia.MiraVex
 {

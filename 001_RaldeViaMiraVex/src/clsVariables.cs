@@ -143,7 +143,7 @@ namespace RaldeVia.MiraVex
         public string gsPreOpenStatus = "N";
 
 
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.SEGMENT_EXCHANGE seg_exch; //A3 DR Point-7
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.SEGMENT_EXCHANGE seg_exch; //A3 DR Point-7
 
 
         //User settings
@@ -409,9 +409,9 @@ namespace RaldeVia.MiraVex
 
         #region "Old common file"
 
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Privilege[] structProdPriv;
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Alert[] structAlerts;
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails[] ExchUserDetail;
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Privilege[] structProdPriv;
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Alert[] structAlerts;
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails[] ExchUserDetail;
 
         private string lintMulticastGroup;
         private clsConstantsEnums.EnumNetworkMode lblnNetworkMode;
@@ -8588,20 +8588,20 @@ namespace RaldeVia.MiraVex
         public static Dictionary<string, int> Streamer_SpaceBar_RegUnReg_Coll = new Dictionary<string, int>();
         public static Dictionary<string, int> Streamer_Buffer_RegUnReg_Coll = new Dictionary<string, int>();
 
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerEqNSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerEqBSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerDrvNSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerCDXNSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerDrvBSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerDrvSPREADTokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerCDXSPREADTokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerCDXUNDTokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerEqNSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerEqBSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerDrvNSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerCDXNSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerDrvBSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-        public static BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerCDXUNDSymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerEqNSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerEqBSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerDrvNSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerCDXNSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerDrvBSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerDrvSPREADTokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerCDXSPREADTokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[] BulkStreamerCDXUNDTokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerEqNSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerEqBSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerDrvNSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerCDXNSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerDrvBSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[] BulkStreamerCDXUNDSymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
 
         public System.Data.DataTable gdtCustodianOrders = new System.Data.DataTable();
 
@@ -8737,7 +8737,7 @@ namespace RaldeVia.MiraVex
 
         #endregion
 
-        public static List<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.SUB_ORDER_TRAIL_DETAILS_RESPONSE> lstTrailDtlResp = new List<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.SUB_ORDER_TRAIL_DETAILS_RESPONSE>();
+        public static List<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.SUB_ORDER_TRAIL_DETAILS_RESPONSE> lstTrailDtlResp = new List<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.SUB_ORDER_TRAIL_DETAILS_RESPONSE>();
         public static int lstTrailDtlRespCount = 0;
         
 
@@ -8875,7 +8875,7 @@ namespace RaldeVia.MiraVex
 
         public static bool isOIAutoSorted = false;
 
-        public static List<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OMS_ALGO_OIB_DLOAD_DATA_RESP> mlstAlgoOIB1 = new List<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OMS_ALGO_OIB_DLOAD_DATA_RESP>(); //Ref QN0176 - 24-Oct-2012
+        public static List<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OMS_ALGO_OIB_DLOAD_DATA_RESP> mlstAlgoOIB1 = new List<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OMS_ALGO_OIB_DLOAD_DATA_RESP>(); //Ref QN0176 - 24-Oct-2012
 
         public static List<double> AlgoOINo = new List<double>();
 
@@ -8887,9 +8887,9 @@ namespace RaldeVia.MiraVex
         public static string gstrOWSClientType = "";
         public static ClientDBInCacheMemory gdtRemoteClientMaster = new ClientDBInCacheMemory();
 
-        public static Dictionary<string, BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivInstMaster = new Dictionary<string, BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage>();
-        public static Dictionary<string, BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivInstMasterBuy = new Dictionary<string, BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage>();
-        public static Dictionary<string, BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivInstMasterSell = new Dictionary<string, BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage>();
+        public static Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivInstMaster = new Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage>();
+        public static Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivInstMasterBuy = new Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage>();
+        public static Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivInstMasterSell = new Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage>();
 
         #region NewUI
 

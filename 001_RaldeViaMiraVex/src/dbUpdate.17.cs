@@ -10,7 +10,7 @@ namespace RaldeVia.MiraVex
     /// <summary>
     /// This class acts as interface between business layer and database layer class.
     /// </summary>
-    public class DbUpdate
+    public partial class DbUpdate
     {
         #region OI
         /// <summary>
@@ -21,7 +21,7 @@ namespace RaldeVia.MiraVex
         /// <param name="blotterDetail">Blotter Detail object passed by reference</param>
         /// <returns>Boolean isInserted</returns>
         public bool InsertOIToDatabase(
-            BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.FIX_LOCAL_OI_RESP fixLocalOIResponse,
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.FIX_LOCAL_OI_RESP fixLocalOIResponse,
             string oistatus, out BlotterDetail blotterDetail)
         {
             bool isInserted = false;

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.BcastLib;
-using RaldeVia.MiraVex.BALOfflineTrading;
-using RaldeVia.MiraVex.INIFileHandling;
 
 
 

@@ -5,15 +5,9 @@ using System.Threading;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.BOs;
-using RaldeVia.MiraVex.XML;
-using RaldeVia.MiraVex.ClientServer;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.CellType;
-using GrapeCity.Spreadsheet.Data;
-using GrapeCity.Spreadsheet;
-using RaldeVia.DrataVex.MarketMovers;
 
 namespace RaldeVia.DrataVex.MarketWatch
 {

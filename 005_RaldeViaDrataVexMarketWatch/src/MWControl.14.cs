@@ -11,7 +11,7 @@ using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
 #endregion
 

@@ -9,7 +9,6 @@ using RaldeVia.MiraVex;
 
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
-using RaldeVia.DrataVex.BcastLib.Delegates;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

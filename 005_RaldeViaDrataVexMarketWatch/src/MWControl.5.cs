@@ -7,13 +7,10 @@ using FarPoint.Win.Spread;
 using System.Threading;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.MiraVex.ScripMaster;
-using RaldeVia.DrataVex.Common;
-using DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System.Drawing.Drawing2D;
 
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using RaldeVia.DrataVex.ExchangeIndices;
 
 namespace RaldeVia.DrataVex.MarketWatch
 {

@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;

@@ -3,17 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.BALMarketWatch;
 using System.Timers;
 using System.Windows.Forms.VisualStyles;
-using RaldeVia.MiraVex.BALMasters;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.MiraVex.BrCastTranEvents;
+using RaldeVia.DrataVex.BcastLib;
 using System.Threading;
-using FarPoint.Win.Spread.TipText;
-using RaldeVia.DrataVex.ORSResponseLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
 namespace RaldeVia.DrataVex.MarketWatch

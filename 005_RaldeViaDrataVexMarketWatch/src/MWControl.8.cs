@@ -8,7 +8,6 @@ using System.Threading;
 using FarPoint.Win.Spread;
 using FarPoint.Win;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.CellType.NumberCellTypePackage;
 using BcastLib = RaldeVia.DrataVex.BcastLib;
 using MiraVex = RaldeVia.MiraVex;
 using RaldeVia.MiraVex;

@@ -6,7 +6,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.BcastLib;
-using RaldeVia.DrataVex.BcastLib.BroadcastEnums;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 

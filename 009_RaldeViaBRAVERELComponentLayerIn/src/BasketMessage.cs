@@ -41,7 +41,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         {
             // When the setting is off, the bytes stay in host order and the struct comes back
             // unchanged.
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             // The nested header is a field of this struct, so its swap happens in place before
@@ -75,7 +75,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public BASKET_ORDER_CREATION_RESP Twiddle()
         {
 
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             IntRespHeader.Twiddle();
@@ -224,7 +224,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         /// </summary>
         public BASKET_ORDER_REQ Twiddle()
         {
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             intReqHeader.Twiddle();
@@ -334,7 +334,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public BASKET_ORDER_RESP Twiddle()
         {
 
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             intRespHeader.Twiddle();

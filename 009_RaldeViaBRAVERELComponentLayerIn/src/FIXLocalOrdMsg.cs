@@ -103,7 +103,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public SUB_OI_DATA Twiddle()
         {
 
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             InternalOINumber = BitConverter.Int64BitsToDouble(System.Net.IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(InternalOINumber)));
@@ -172,7 +172,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         {
         
 
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             SalesTraderId = System.Net.IPAddress.HostToNetworkOrder(SalesTraderId);
@@ -203,7 +203,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         /// </summary>
         public INT_BULK_REASSGN_CMPLT_REQ Twiddle()
         {
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             IntReqHeader.Twiddle();
@@ -226,7 +226,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
     
         public INT_BULK_REASSGN_CMPLT_RESP Twiddle()
         {
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
                              
             IntRespHeader.Twiddle();
@@ -252,7 +252,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         /// </summary>
         public FIX_LOCAL_OI_REQ Twiddle()
         {
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             IntReqHeader.Twiddle();
@@ -274,7 +274,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
 
         public FIX_LOCAL_OI_RESP Twiddle()
         {
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             IntRespHeader.Twiddle();
@@ -297,7 +297,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
 
         public FIX_OI_REQUEST Twiddle()
         {
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             IntRespHeader.Twiddle();
@@ -372,7 +372,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public FIX_OI_RESP_ACK_REJ Twiddle()
         {
 
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
                         
             IntRespHeader.Twiddle();
@@ -404,7 +404,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
       
         public FIX_OI_DONE_FOR_THE_DAY_REQ Twiddle()
         {
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             IntReqHeader.Twiddle();
@@ -432,7 +432,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
           public FIX_OI_DONE_FOR_THE_DAY_RESP Twiddle()
         {
 
-            if (!BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
+            if (!RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle)
                 return this;
 
             IntRespHeader.Twiddle();

@@ -2,14 +2,12 @@ using System;
 using System.Collections.Generic;
 
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.ExtendedControlsLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using System.Data;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using InteractiveStructure = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using FarPoint.Win;
-using CustomControl;
 using static RaldeVia.MiraVex.clsBALCommon;
 
 namespace EvtaNo

@@ -1,7 +1,6 @@
 using System;
 using System.Data.SQLite;
 using System.Security.Cryptography;
-using RaldeVia.DrataVex.Broadcast;
 using System.Runtime.CompilerServices;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic;

@@ -2,7 +2,7 @@ using System.Data.SQLite;
 
 namespace TorteNix
 {
-    class NSEUtilities
+    partial class NSEUtilities
     {
         public NSEUtilities()
         {

@@ -12,35 +12,19 @@ namespace EvtaNo.BNCSUI
 
 	using RKLib.ExportData;
 	
-	using BRAVERELComponentLayer;
-	using BNCSBLStruct;
-	using BNCSBLException;
-	using BNCSBLUtility;
-    using BNCSBLConstants;
 	
-	using InteractiveStrucLib;	
-	using MiraVex;
-    using BRAVERELOrderSocket;
+	using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;	
+	using RaldeVia.MiraVex;
 	
 	using FarPoint.Win.Spread;
 	using FarPoint.Win.Spread.CellType;
 	
-	using BRAVERELComponentLayer.CacheServices;
-    using BRAVERELComponentLayer.BRAVERELLogWriter;
-	using BRAVERELComponentLayer.ExtendedControls;	
+	using RaldeVia.BRAVERELComponentLayer.ExtendedControls;	
 	
 	using System.Runtime.InteropServices;
 
-    using BRAVERELDataShare.Parameters;
 	
-	using TormeDex.Models;
-	using TormeDex.DAL;
-	using TormeDex.SocketData;
 	
-	using GrapeCity.Spreadsheet.Data;
-	using GrapeCity.Spreadsheet;
-	using SpreadNamespace = GrapeCity.Spreadsheet;
-	using TormeDex.BL;
 	
 	public partial class frmMultiOrdCreate : Form
 	{

@@ -1,6 +1,6 @@
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;

@@ -10,7 +10,7 @@ using System.Drawing.Printing;
 using RaldeVia.MiraVex;
 
 using EnumLogFOR = RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR;
-using BroadcastLib = RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using BroadcastLib = RaldeVia.DrataVex.BcastLib;
 using BRAVERELOrs = RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 #endregion
 

@@ -1,14 +1,13 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using System;
 using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
-using GrapeCity.Spreadsheet.Data;
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;
 
 

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using InteractiveClient;
 
 namespace EvtaNo.BNCSUI
 {

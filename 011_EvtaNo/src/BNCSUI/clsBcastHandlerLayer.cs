@@ -2,8 +2,8 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.MarketWatch;
 using System.Threading;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;

@@ -2,12 +2,10 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.InteractiveLib.StructLib;
-using RaldeVia.DrataVex.InteractiveLib.StructureLib;
-using RaldeVia.DrataVex.InteractiveLib.ConstantVariable;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace EvtaNo.BNCSUI
 {

@@ -3,8 +3,6 @@ using System.Text;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.MiraVex;
 using System.Windows.Forms;
-using BRAVERELComponentLayer.BRAVERELMarketData;
-using RaldeVia.BNCSDALayer.BroadcastLib;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;

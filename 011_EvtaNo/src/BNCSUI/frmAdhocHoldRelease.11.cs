@@ -1,18 +1,16 @@
-using EvtaNo.BNCSBAL;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using Microsoft.VisualBasic;
 using System;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using System.Drawing;
-using BRAVERELDataAccessLayer;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmAdhocHoldRelease : Form

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using EvtaNo.BRAVERELComponents;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread;

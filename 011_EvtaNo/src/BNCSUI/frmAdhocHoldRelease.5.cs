@@ -4,17 +4,16 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 using RaldeVia.DrataVex;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.InterLib;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using EvtaNo;
 using static RaldeVia.MiraVex.clsBALCommon;
 using System.Linq;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Runtime.CompilerServices;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using TormeDex.Model;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,6 +1,6 @@
 using RaldeVia.MiraVex;
 
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Data;
 using FarPoint.Win.Spread;
 using System.Drawing;
-using RaldeVia.MiraVex.Properties;
 namespace EvtaNo.BNCSUI
 {
     /// <summary>

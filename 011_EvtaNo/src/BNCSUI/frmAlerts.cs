@@ -33,7 +33,7 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// Set by Activate and read by the exchange change handler when the exchange is "NSE".
         /// </summary>
-        RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot _mktWatchSnapshot;
+        RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot _mktWatchSnapshot;
         private int _totalCount = 0;
         private double _securityID;
         private const int ABSINDEX = 0;
@@ -904,7 +904,7 @@ namespace EvtaNo.BNCSUI
             }
 
         }
-        public void Activate(string exch, string instr, string secId, string ltp, RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot snapshot)
+        public void Activate(string exch, string instr, string secId, string ltp, RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot snapshot)
         {
             // Order matters here. Setting the exchange or the instrument type clears the security,
             // and setting the security clears the reference price. Each field is therefore written
@@ -2409,7 +2409,7 @@ namespace EvtaNo.BNCSUI
         /// Same flow as the order-snapshot overload, using market-watch fields and no open-interest
         /// number.
         /// </summary>
-        public void ShowClick(RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot snapShot)
+        public void ShowClick(RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot snapShot)
         {
             try
             {

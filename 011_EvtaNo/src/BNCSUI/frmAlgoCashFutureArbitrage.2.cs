@@ -2,12 +2,8 @@ using System;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BNCSOrdersSocket;
-using RaldeVia.DrataVex.BNCSOrdersSocket.BNCSOrderStructure;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.ComLib;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.CommonExtensions;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace EvtaNo.BNCSUI
 {

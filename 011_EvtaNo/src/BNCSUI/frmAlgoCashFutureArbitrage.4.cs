@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace EvtaNo.BNCSUI
 {

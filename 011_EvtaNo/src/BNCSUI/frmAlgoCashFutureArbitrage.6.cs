@@ -3,11 +3,10 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using System.Data.SqlClient;
 using System.Runtime.InteropServices;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.OrsSocket;
 
 
 namespace EvtaNo.BNCSUI

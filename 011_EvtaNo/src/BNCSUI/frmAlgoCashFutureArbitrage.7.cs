@@ -2,13 +2,11 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using EvtaNo.BNCSUI.BRAVERELForms;
 using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 using Microsoft.VisualBasic;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.MiraVex.SignalR;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using System.Runtime.InteropServices.ComTypes;
 using System.Security.Policy;
 

@@ -5,7 +5,6 @@ using Microsoft.VisualBasic;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,13 +1,13 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.MiraVex;
 using System.Runtime.InteropServices;
 using FarPoint.Win.Spread;
 using Microsoft.VisualBasic;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
 
 
@@ -66,7 +66,7 @@ namespace EvtaNo.BNCSUI
 
             string orderType, start, stop;
 
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.ALGO_ORD_ENTRY structure = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.ALGO_ORD_ENTRY();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ALGO_ORD_ENTRY structure = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ALGO_ORD_ENTRY();
             byte[] bytes;
 
             string sHour1, sHour2, sHour3, sEndHour1, sEndHour2, sEndHour3;
@@ -445,8 +445,8 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void UnSubscribeEvents()
         {
-            mobjSocketLayer.TC_INT_ALGO_REJECT_Received -= new RaldeVia.DrataVex.BNCSOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_ALGO_REJECT_Received);
-            mobjSocketLayer.TC_INT_ALGO_INTERNAL_REJECT_Received -= new RaldeVia.DrataVex.BNCSOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_ALGO_INTERNAL_REJECT_Received);
+            mobjSocketLayer.TC_INT_ALGO_REJECT_Received -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_ALGO_REJECT_Received);
+            mobjSocketLayer.TC_INT_ALGO_INTERNAL_REJECT_Received -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_ALGO_INTERNAL_REJECT_Received);
         }
 
         /// <summary>

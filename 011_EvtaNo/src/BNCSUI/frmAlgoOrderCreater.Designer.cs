@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Owf.Controls;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
-using RaldeVia.MiraVex.OrderEntryComponents;
 
 namespace EvtaNo.BNCSUI
 {

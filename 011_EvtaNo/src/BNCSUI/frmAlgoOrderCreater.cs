@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI.MainBoard;
 
 
 namespace EvtaNo.BNCSUI

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using RKLib.ExportData;
-using MiraVex;
+using RaldeVia.MiraVex;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmAlgoPreferences : Form

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace EvtaNo.BNCSUI
 {

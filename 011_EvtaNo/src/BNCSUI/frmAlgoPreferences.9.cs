@@ -1,10 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Algorithmic;
-using RaldeVia.MiraVex.Algorithmic.AlgoPreference;
-using RaldeVia.MiraVex.AlgoPreference;
-using RaldeVia.BRAVERELClientLayer;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.Controls;
+using RaldeVia.DrataVex.BcastLib;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

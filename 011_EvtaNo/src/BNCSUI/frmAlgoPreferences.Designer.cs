@@ -1,8 +1,6 @@
-using EvtaNo.MiraVex;
-using EvtaNo.BRAVERELDataAccessLayer;
+using RaldeVia.MiraVex;
 using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread.CellType;
-using SecurityTradingServices;
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;

@@ -1,14 +1,5 @@
 using EvtaNo;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using EvtaNo.BNCSUI.Blotter;
-using EvtaNo.BNCSUI.MarketWatch;
-using EvtaNo.BNCSUI.UIAlogs.ColorManager;
-using EvtaNo.Library.BLManager;
-using EvtaNo.Library.CacheManager;
-using EvtaNo.Library.Common;
-using EvtaNo.Library.Common.DatastructLib;
-using EvtaNo.Library.common.InteractiveStrucLib;
-using EvtaNo.Library.Interfaces;
 using FarPoint.Win.Spread;
 using Microsoft.VisualBasic;
 using System.ComponentModel;

@@ -4,11 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Security.Permissions;
 using RaldeVia.MiraVex;
-using RegexMatching;
-using BRAVERELDataAccessLayer;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using BRAVERELComponent.MarketWatchLib;
 namespace EvtaNo.BNCSUI
 {
     /// <summary>

@@ -7,9 +7,7 @@ using RaldeVia.MiraVex;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BNCSBLManager;
 using EvtaNo.BNCSUI;
-using EvtaNo.BNCSUI.Settings;
 
 namespace EvtaNo.BNCSUI
 {

@@ -679,7 +679,7 @@ namespace EvtaNo.BNCSUI
                 this.Location = Point.Add(dragFormPoint, new Size(dif));
             }
         }
-        public void BcastFixHealth(BRAVERELComponentLayer.BcastLib.BroadcastStructures.BCAST_CONNECT_STATUS lobjStruct)
+        public void BcastFixHealth(RaldeVia.DrataVex.BcastLib.BroadcastStructures.BCAST_CONNECT_STATUS lobjStruct)
         {
             string Reserved = string.Empty;
             try

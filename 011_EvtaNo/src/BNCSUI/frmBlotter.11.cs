@@ -1,7 +1,5 @@
 using System.Windows.Forms;
-using BRAVERELTradingWorkstation;
-using BRAVERELWorkstation.BNCSUI;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,34 +1,21 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using Owf.Controls.DigitalDisplayControl;
 using EvtaNo;
-using EvtaNo.BNCSBC;
-using RaldeVia.BNCSBC.MarketWatchXMLorderBook.Recv;
-using RaldeVia.BNCSBC.Nest_BC_TWS;
 using RaldeVia.MiraVex;
-using EvtaNo.MiraVex;
-using RaldeVia.BNCSBC;
-using RaldeVia.BNCSBC.Nest_BC_Square_off;
-using RaldeVia.DrataVex.Logging;
-using RaldeVia.MiraVex.FrameWork;
-using RaldeVia.BNCSUI.PopUps;
-using CustomControls;
+using RaldeVia.MiraVex;
 using System.Net.Sockets;
 using System.IO.Compression;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 using System.Drawing.Printing;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using BNCSBridge;
-using RaldeVia.BNCSBC.Nest_BC_Square_off.BNCS_BC;
 using RKLib.ExportData;
 using FarPoint.Win.Spread.CellType;
-using OWF.EXCEL;
 using HLP = RaldeVia.MiraVex.clsConstantsEnums.SheetColumns;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 
 namespace EvtaNo.BNCSUI
 {

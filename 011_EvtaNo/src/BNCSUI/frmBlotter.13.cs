@@ -1,11 +1,10 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BNCSUI;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.MarketWatch;
+using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using owf_Control;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;

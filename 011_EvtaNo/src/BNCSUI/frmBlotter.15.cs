@@ -3,7 +3,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using Owf.Controls;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -13,7 +12,7 @@ using System.Security.Policy;
 using System.Threading;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

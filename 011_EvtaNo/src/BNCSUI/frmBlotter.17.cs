@@ -9,7 +9,6 @@ using RKLib.ExportData;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.DrawingSpace;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win;
 
@@ -20,7 +19,7 @@ using RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI
 {
-    public class frmBlotter : Form
+    public partial class frmBlotter : Form
     {
         /// <summary>
         /// Maps an order number to the tag of its row in the sheet. The tag is the key used with

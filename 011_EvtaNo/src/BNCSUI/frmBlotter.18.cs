@@ -1,7 +1,6 @@
-using MiraVex;
+using RaldeVia.MiraVex;
 using TormeDex;
 using RaldeVia.MiraVex;
-using CustomControl;
 using System;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
@@ -9,16 +8,11 @@ using System.IO.Compression;
 using System.Linq;
 using System.Resources;
 using System.Windows.Forms;
-using GrapeCity.Spreadsheet;
 using FarPoint.Win;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
-using FarPoint.Win.Spread.UndoRedo;
-using FarPoint.PDF.Exporter;
-using FarPoint.PDF;
 using FpExcel = FarPoint.Win.Spread;
-using gcsp=GrapeCity.Spreadsheet;
 
 namespace EvtaNo.BNCSUI
 {

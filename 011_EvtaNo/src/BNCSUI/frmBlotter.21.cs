@@ -7,25 +7,13 @@ using System.Windows.Forms;
 using EvtaNo;
 using EvtaNo.BNCSUI;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.ExtendedControls.GROUPBOX;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.ExtendedControls.UPDOWN;
-using CustomControl;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.ExtendedControls.TEXTBOX;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.StructDefinitions;
-using DigitalDisplayControl.Owf.Controls.Extended;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.ExtendedControls.COLORCHOOSER;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.ExtendedControls.COMBOBOX;
-using ORS.BRAVERELStructLib.StructDefinition;
 using FarPoint.Win.Spread.Model;
 using Microsoft.VisualBasic;
 using RKLib.ExportData;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.Application;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.StructDefinitions.Broadcast_Structs;
-using TraderWS.BRAVERELComponentLayer.ExtendedControls;
 
 #endregion
 

@@ -3,7 +3,6 @@
 using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Owf.Controls;
 using System;
 using System.Data;
 using System.IO.Compression;

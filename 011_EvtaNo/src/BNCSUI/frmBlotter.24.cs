@@ -10,16 +10,13 @@ using System.IO;
 
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using EvtaNo.MiraVex;
-using Log;
+using RaldeVia.MiraVex;
 using Microsoft;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RKLib.ExportData;
 using FarPoint.Win;
-using FarPoint.Win.Spread.UndoRedo;
 using System.Runtime.InteropServices;
-using Owf.Controls;
 using System.Threading;
 using System.Linq;
 namespace EvtaNo.BNCSUI

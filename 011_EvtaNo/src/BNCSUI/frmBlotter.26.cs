@@ -1,14 +1,11 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELUserCtrl;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using GrapeCity.Spreadsheet;
 using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Concurrent;
 using System.Windows.Forms;
-using FarPoint.PrintLayout;
 
 namespace EvtaNo.BNCSUI
 {

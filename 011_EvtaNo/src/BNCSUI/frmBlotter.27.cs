@@ -3,7 +3,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 using System;

@@ -11,7 +11,6 @@ using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic;
 using RKLib.ExportData;
 using System.Threading;
-using FarPoint.Win.Spread.Drawing;
 
 using System.Collections.Concurrent;
 using System.Security.Cryptography;

@@ -4,17 +4,13 @@ using System.Drawing.Drawing2D;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
-using InteractiveStrucLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.MiraVex.Utilities;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.ExionTypes;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread;
-using RaldeVia.Algo;
 using static RaldeVia.MiraVex.clsVariables;
 
 namespace EvtaNo.BNCSUI

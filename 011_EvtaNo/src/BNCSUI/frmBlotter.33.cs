@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using RaldeVia.MiraVex;
-using GrapeCity.Spreadsheet;
 
 
 namespace EvtaNo.BNCSUI

@@ -4,10 +4,8 @@ using System.Drawing;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex;
 using System.Collections.Generic;
-using BNCSDataAccessLayer;
-using Galtelix.OIBusinessLayer;
 using System.Timers;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using TraderWorkstation.Resources;
 
 namespace EvtaNo.BNCSUI

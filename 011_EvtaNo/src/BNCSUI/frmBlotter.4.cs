@@ -1,21 +1,15 @@
 #region Namespaces.
 
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUIHelper;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using RaldeVia.Properties;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.MarketWatch;
-using IBATSDataStructure;
-using BNCSDataAccess;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
-using RaldeVia.BNCSUITemplate;
-using BNCSDataAccessLayer;
 using System.IO.Compression;
 using FarPoint.Win.Spread.Model;
 

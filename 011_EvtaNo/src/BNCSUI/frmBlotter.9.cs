@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using System.Linq;
 using System.Threading;
 namespace EvtaNo.BNCSUI

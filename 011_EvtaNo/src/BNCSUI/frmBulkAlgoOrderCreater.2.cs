@@ -5,8 +5,8 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,7 +1,6 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InterLib;
-using BulkAlgo;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic;

@@ -7,7 +7,6 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.MiraVex.Exceptions;
 using System.Security.Permissions;
 
 

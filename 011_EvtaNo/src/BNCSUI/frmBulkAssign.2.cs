@@ -2,9 +2,6 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.Properties;
-using RaldeViaClient.BRAVERELDataAccessLayer;
-using RaldeViaClient.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
 namespace EvtaNo.BNCSUI
 {

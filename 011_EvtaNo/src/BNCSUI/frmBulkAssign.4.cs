@@ -1,7 +1,7 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;

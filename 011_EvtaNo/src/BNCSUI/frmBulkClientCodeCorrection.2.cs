@@ -5,8 +5,7 @@ using System.Data;
 
 using RaldeVia.MiraVex;
 
-using InteractiveStructLib;
-using RaldeVia.BRAVERELComponentLayer.OrsSocket;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 #endregion

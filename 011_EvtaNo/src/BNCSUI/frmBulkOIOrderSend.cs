@@ -10,7 +10,6 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using EvtaNo.BNCSUI.Helper;
 using MiraVex = RaldeVia.MiraVex;
 using BRAVERELComponentLayer = RaldeVia.BRAVERELComponentLayer;
 
@@ -98,7 +97,7 @@ namespace EvtaNo.BNCSUI
         #endregion
 
         #region Variable Declaration
-        RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.clsSocketLayer mobjSocket;
+        EvtaNo.BNCSUI.clsSocketLayer mobjSocket;
         /// <summary>
         /// CellClick compares the header cell type with this instance by reference, so the header
         /// has to be given this same object.
@@ -117,7 +116,7 @@ namespace EvtaNo.BNCSUI
         #endregion
 
         #region Form Events
-        public frmBulkOIOrderSend(BRAVERELComponentLayer.BRAVERELOrsSocket.clsSocketLayer pobjSocket)
+        public frmBulkOIOrderSend(EvtaNo.BNCSUI.clsSocketLayer pobjSocket)
         {
             // Settings errors are logged and the form is still built.
             try
@@ -127,7 +126,7 @@ namespace EvtaNo.BNCSUI
                 // GetFormSettings takes a ref Form, and this cannot be passed by ref, so a local
                 // copy of the reference is used.
                 Form mobjfrmBulkOIOrderSend = this;
-                BNCSUI.Helper.clsUICommon.GetFormSettings(ref mobjfrmBulkOIOrderSend, MiraVex.clsConstantsEnums.EnumFormWindowType.DefaultWindow);
+                EvtaNo.BNCSUI.clsUICommon.GetFormSettings(ref mobjfrmBulkOIOrderSend, MiraVex.clsConstantsEnums.EnumFormWindowType.DefaultWindow);
                 SettingsManager.LoadSettings(clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
                 // Needs InitializeComponent to have created the sheet first. Column settings are
                 // read under "BulkOIOrderSend", the same key SaveSpreadSettings writes.
@@ -190,9 +189,9 @@ namespace EvtaNo.BNCSUI
                     // methods. That works because delegate equality compares target and method.
                     // Both lists have to stay matched, or the shared socket keeps calling a closed
                     // form.
-                    mobjSocket.TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved);
-                    mobjSocket.TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved);
-                    mobjSocket.TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved);
+                    mobjSocket.TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved);
+                    mobjSocket.TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved);
+                    mobjSocket.TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved);
                 }
             }
             catch (Exception x)
@@ -1018,9 +1017,9 @@ namespace EvtaNo.BNCSUI
             {
                 if (mobjSocket != null)
                 {
-                    mobjSocket.TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved -= new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved);
-                    mobjSocket.TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved -= new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved);
-                    mobjSocket.TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved -= new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved);
+                    mobjSocket.TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved);
+                    mobjSocket.TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved);
+                    mobjSocket.TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved);
                 }
             }
             catch (Exception x)
@@ -1696,7 +1695,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND intErrorResponse = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND intErrorResponse = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
                 // Socket callbacks arrive off the UI thread. Invoke re-enters this method on the
                 // UI thread and blocks the socket thread until it returns.
                 if (this.InvokeRequired)
@@ -1704,7 +1703,7 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new ORSResp(mobjSocket_TC_INT_ERROR_RSP_BULKOI_SEND_ORDER_Recieved), new object[] { pbyteReceived });
                     return;
                 }
-                intErrorResponse = (BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)MiraVex.clsBALCommon.ConvertByteTOStructure(pbyteReceived, intErrorResponse.GetType());
+                intErrorResponse = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)MiraVex.clsBALCommon.ConvertByteTOStructure(pbyteReceived, intErrorResponse.GetType());
                 intErrorResponse.Twiddle();
                 // Only the reply for the order being waited on releases btnSend_Click. Zeroing the
                 // sequence number stops a later reply with the same number from matching again.
@@ -1740,8 +1739,8 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new ORSResp(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved), new object[] { pbyteReceived });
                     return;
                 }
-                BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE orderResponse = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE();
-                orderResponse = StructureFactory<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE>.GetStructure(pbyteReceived);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE orderResponse = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE();
+                orderResponse = StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE>.GetStructure(pbyteReceived);
                 orderResponse.Twiddle();
                 // A matching reply releases the wait in btnSend_Click.
                 if (orderResponse.IntRespHeader.SeqNo == clsVariables.BulkOIOederSendSeqNo)
@@ -1764,7 +1763,7 @@ namespace EvtaNo.BNCSUI
         /// populates spread after order is sent successfuly
         /// </summary>
         /// <param name="orderResponse"></param>
-        private void PopulateSpreadAfterBulkSendResp(BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE orderResponse)
+        private void PopulateSpreadAfterBulkSendResp(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE orderResponse)
         {
             try
             {
@@ -1797,8 +1796,8 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new ORSResp(mobjSocket_TC_INT_DRV_ORDER_ENTRY_RSP_BulkOI_OrderSend_Recieved), new object[] { pbyteReceived });
                     return;
                 }
-                BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE orderResponse = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE();
-                orderResponse = StructureFactory<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE>.GetStructure(pbyteReceived);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE orderResponse = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE();
+                orderResponse = StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE>.GetStructure(pbyteReceived);
                 orderResponse.Twiddle();
                 // A matching reply releases the wait in btnSend_Click. The removal below runs for
                 // every order reply.

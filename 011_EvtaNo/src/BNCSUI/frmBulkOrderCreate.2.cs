@@ -1,6 +1,5 @@
 #region && NAME SPACE
-using MiraVex;
-using BRAVERELDataAccessLayer;
+using RaldeVia.MiraVex;
 using RaldeVia.MiraVex;
 using Microsoft.VisualBasic;
 using System;

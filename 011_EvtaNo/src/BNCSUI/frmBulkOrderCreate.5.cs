@@ -1,8 +1,6 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELDataAccess;
-using CustomControl;
 using FarPoint.Win.Spread;
 using Microsoft.VisualBasic;
 using System;

@@ -3,7 +3,6 @@ using System.Security.Permissions;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.MarketWatchService;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.VisualBasic;
 using static RaldeVia.MiraVex.clsConstantsEnums;

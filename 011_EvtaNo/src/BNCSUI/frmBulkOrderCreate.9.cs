@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
-using MiraVex;
+using RaldeVia.MiraVex;
 using System.IO.Compression;
 using System.Data.OleDb;
 using FarPoint.Win.Spread.Model;
 using FarPoint.Win.Spread.CellType;
-using ExtendedControls;
-using BRAVERELDataAccessLayer;
 using TormeDex;
 using System.Security.Cryptography;
-using MWUserInterface;
 
 namespace EvtaNo.BNCSUI
 {

@@ -9,7 +9,6 @@ using FarPoint.Win.Spread;
 using RKLib.ExportData;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Threading;
-using BRAVERELDataAccessLayer;
 using System.Data.SqlClient;
 
 namespace EvtaNo.BNCSUI

@@ -8,8 +8,6 @@ namespace EvtaNo.BNCSUI
   using System.Text;
   using System.Windows.Forms;
   using RaldeVia.MiraVex;
-  using RaldeVia.MiraVex.Common.ApplicationLayer;
-  using RaldeVia.BRAVERELComponentLayer.InteractiveLib.Connection;
   using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
   #endregion
   public partial class frmBulkOrderEntry : Form

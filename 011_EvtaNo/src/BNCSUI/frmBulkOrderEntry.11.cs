@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using RaldeVia;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccess;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmBulkOrderEntry : System.Windows.Forms.Form

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using Microsoft.VisualBasic;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

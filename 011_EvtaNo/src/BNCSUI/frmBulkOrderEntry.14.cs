@@ -7,11 +7,8 @@ using System.Windows.Forms;
 using System.IO;
 using System.IO.Compression;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.OrsSocketLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.MiraVex.TraderHost;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Net;
-using CustomControl;
 
 namespace EvtaNo.BNCSUI
 {

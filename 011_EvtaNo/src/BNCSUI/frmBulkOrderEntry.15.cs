@@ -5,11 +5,10 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.clsBAL;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.FenreNor;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 
 
 using static RaldeVia.MiraVex.clsVariables;

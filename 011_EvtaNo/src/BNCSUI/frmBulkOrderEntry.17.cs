@@ -189,8 +189,8 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
 
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP lRandomTokenResponse = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP();
-                lRandomTokenResponse = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP)clsVariables.RawDeserialize(data, 0, lRandomTokenResponse.GetType());
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP lRandomTokenResponse = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP();
+                lRandomTokenResponse = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP)clsVariables.RawDeserialize(data, 0, lRandomTokenResponse.GetType());
                 // Fields are read only after Twiddle has run on the deserialized struct.
                 lRandomTokenResponse.Twiddle();
                 // A reply with any other sequence number is ignored and leaves tokenRecieved

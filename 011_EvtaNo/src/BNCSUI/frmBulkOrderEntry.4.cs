@@ -2,7 +2,7 @@ using RaldeVia.MiraVex;
 using System;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -4,14 +4,12 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI.MarketWatch;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using InteractiveStrucLib;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.IO;
-using WorkFlow;
 using System.IO.Compression;
 using Microsoft.VisualBasic;
 

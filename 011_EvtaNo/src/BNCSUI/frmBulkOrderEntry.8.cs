@@ -8,16 +8,13 @@ using FarPoint.Win.Spread;
 
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.r_Script;
-using RaldeVia.BRAVERELComponentLayer.Metadata;
 
 
-using RaldeVia.BRAVERELComponentLayer.FOInteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 
 
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -4,10 +4,9 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using CustomControl;
+using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 
 namespace EvtaNo.BNCSUI

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using EvtaNo.BNCSUI.Common;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic;
 using EvtaNo.BNCSUI;
 using System.Data.OleDb;
 using System.Linq;
-using RaldeVia.StructLayer;
 using TormeDex;
 using System.IO.Compression;
 

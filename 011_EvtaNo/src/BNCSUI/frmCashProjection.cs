@@ -8,8 +8,8 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -1,7 +1,7 @@
 using RaldeVia.MiraVex;
 using System;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

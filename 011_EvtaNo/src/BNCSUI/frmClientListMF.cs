@@ -5,8 +5,7 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocketLib;
+using RaldeVia.DrataVex.BcastLib;
 
 
 namespace EvtaNo.BNCSUI

@@ -5,10 +5,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Data;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Common;
-using RaldeVia.MiraVex.MWApplication;
-using RaldeVia.MiraVex.ORSMessage;
-using RaldeVia.MiraVex.Blotter;
 #endregion
 
 namespace EvtaNo.BNCSUI

@@ -6,8 +6,6 @@ using System.Linq;
 using RaldeVia.MiraVex;
 using System.Diagnostics;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using BNCSDBFactory;
-using BL_Export;
 using RKLib.ExportData;
 #endregion
 

@@ -13,7 +13,6 @@ using FarPoint.Win.Spread;
 
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win;
-using FarPoint.Win.Spread.UndoRedoActions;
 #endregion Namespaces
 
 namespace EvtaNo.BNCSUI

@@ -1,7 +1,7 @@
 namespace EvtaNo.BNCSUI
 {
     using RaldeVia.MiraVex;
-    using RaldeVia.BNCSUI;
+    using EvtaNo.BNCSUI;
     using FarPoint.Win.Spread;
     using System;
     using System.Windows.Forms;

@@ -5,7 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
 namespace EvtaNo.BNCSUI

@@ -3,12 +3,12 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using static RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchPackets;
-using static BRAVERELDataAccessLayer.clsConstant;
+using RaldeVia.DrataVex.BcastLib;
+using static RaldeVia.DrataVex.MarketWatch.MarketWatchPackets;
+using static RaldeVia.BRAVERELDataAccessLayer.clsConstant;
 using System.Data.OleDb;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 

@@ -1,14 +1,14 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic;
-using INT_COM_COLLATERAL_DTLS_RESP = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_COM_COLLATERAL_DTLS_RESP;
-using INT_COM_COLLATERAL_REL_DTLS_RESP = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_COM_COLLATERAL_REL_DTLS_RESP;
-using INT_COM_COLLATERAL_WITHDRAWAL_RESP = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_COM_COLLATERAL_WITHDRAWAL_RESP;
+using INT_COM_COLLATERAL_DTLS_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_COM_COLLATERAL_DTLS_RESP;
+using INT_COM_COLLATERAL_REL_DTLS_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_COM_COLLATERAL_REL_DTLS_RESP;
+using INT_COM_COLLATERAL_WITHDRAWAL_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_COM_COLLATERAL_WITHDRAWAL_RESP;
 
 namespace EvtaNo.BNCSUI
 {

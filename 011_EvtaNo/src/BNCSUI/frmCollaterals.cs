@@ -4,8 +4,6 @@ using System;
 using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using BNCSUIStructures;
-using RaldeVia.BRAVERELUsefulFunctionLayer;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -13,8 +11,6 @@ using RaldeVia.MiraVex;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.MiraVex.BOInstruments;
-using RaldeVia.MiraVex.ObjModules.NSEEQModule;
 
 
 #endregion

@@ -8,10 +8,10 @@ using System.Windows.Forms;
 using System.Threading;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Runtime.InteropServices;
 

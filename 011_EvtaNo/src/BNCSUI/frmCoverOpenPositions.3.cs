@@ -15,8 +15,8 @@ using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Data;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.MarketWatch;
 
 
 #endregion

@@ -5,8 +5,8 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

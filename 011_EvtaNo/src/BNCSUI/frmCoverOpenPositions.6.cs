@@ -8,7 +8,7 @@ using System.Data;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 

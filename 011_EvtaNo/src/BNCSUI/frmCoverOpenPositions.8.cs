@@ -10,9 +10,8 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.InteractiveStructLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using TormeDex.Common.DataContracts;
 #endregion
 
 namespace EvtaNo.BNCSUI

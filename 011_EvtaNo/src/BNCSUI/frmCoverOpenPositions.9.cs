@@ -1,30 +1,12 @@
-using MiraVex;
-using BNCSComponentLayer.BNCSOrsSocket;
-using RaldeVia.MiraVex.Commodity.Orders;
-using RaldeVia.MiraVex.Property;
-using RaldeVia.MiraVex.Stock.Orders;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using EvtaNo.BNCSUI.Commodity.CommodityOrder;
-using EvtaNo.BNCSUI.SecurityLookUp;
+using RaldeVia.MiraVex;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using GrapeCity.Spreadsheet;
 using RKLib.ExportData;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using WS.MiraVex.Security;
-using WS.MiraVex.Security.Orders;
-using WS.BNCSComponentLayer.BNCSOrsSocket;
-using WS.BNCSComponentLayer.BroadcastLib;
-using WS.BNCSComponentLayer.ExtendedControls;
-using WS.BNCSDataAccessLayer;
-using WS.BNCSDataAccessLayer.Commodity.Orders;
-using WS.BNCSDataAccessLayer.DAO;
-using WS.BNCSDataAccessLayer.Security;
-using WS.BNCSDataAccessLayer.Security.Orders;
-using WS.TormeDex;
-using WS.TormeDexConstantLib;
 
 namespace EvtaNo.BNCSUI {
     public partial class frmCoverOpenPositions : Form {

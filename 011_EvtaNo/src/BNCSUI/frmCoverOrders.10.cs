@@ -4,9 +4,8 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsBALCommon;
-using MiraVex.Classes;
-using RaldeVia.DrataVex.ExtendedControls;
-using InteractiveStructLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RKLib.ExportData;
 
 namespace EvtaNo.BNCSUI

@@ -3,8 +3,7 @@ namespace EvtaNo.BNCSUI
     #region Using NameSpaces
     using RaldeVia.MiraVex;
     using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-    using RaldeVia.BNCSUI;
-    using CommonControlLibrary.Controls;
+    using EvtaNo.BNCSUI;
     using RKLib.ExportData;
     using System;
     using System.Runtime.InteropServices;

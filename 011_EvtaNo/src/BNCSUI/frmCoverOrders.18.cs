@@ -86,7 +86,7 @@ namespace EvtaNo.BNCSUI
 				string strExchId = string.Empty;
 				string strInstType = string.Empty;
 
-				BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ structClientBankDpReq = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ();
+				RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ structClientBankDpReq = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ();
 				// The done flags are cleared before sending, so that they only become true again
 				// for replies to these requests.
 				MiraVex.clsVariables.gblnOWSCliBankDone = false;

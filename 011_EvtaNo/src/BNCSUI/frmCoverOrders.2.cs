@@ -3,7 +3,7 @@ namespace EvtaNo.BNCSUI
     using System;
     using System.Windows.Forms;
     using RaldeVia.MiraVex;
-    using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+    using RaldeVia.DrataVex.BcastLib;
     using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
     // This code implements the form for placing cover orders.

@@ -7,7 +7,7 @@ using RaldeVia.BRAVERELComponentLayer.InterLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 #endregion NameSpaces
 namespace EvtaNo.BNCSUI
 {

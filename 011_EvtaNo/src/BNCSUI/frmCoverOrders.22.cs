@@ -1,16 +1,8 @@
 #region USING DIRECTIVES
 using System.Windows.Forms;
-using EvtaNo.BNCSBLL;
-using EvtaNo.BNCSBLL.MarketWatch;
-using EvtaNo.BRAVERELComponentLayer.BroadCastLib;
-using EvtaNo.BRAVERELComponentLayer.BRAVERELOrsSocket;
-using EvtaNo.BNCSBLL.StrucLib;
-using EvtaNo.BNCSBLL.OI;
-using EvtaNo.BNCSBLL.ORS;
-using RiskValidations;
-using EvtaNo.BRAVERELComponentLayer.ExtendedControls;
-using AspectsLoggerNameSpace;
-using EvtaNo.Login;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 
 #endregion

@@ -6,7 +6,7 @@ using System.Data;
 using System.Resources;
 using System.Reflection;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using System.Linq;
 
 #endregion 'Using Directives

@@ -1,11 +1,8 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using MarketWatch;
-using BroadCastLib;
 using System.Net.Sockets;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Distributors;
 using MiraVex = RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI

@@ -3,10 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.ApplicationSetttings;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

@@ -6,7 +6,7 @@ using System.Timers;
 using System.Windows.Forms;
 using EvtaNo.BNCSUI;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace EvtaNo.BNCSUI {
 	public partial class frmCoverOrders : Form {

@@ -1,15 +1,5 @@
-using Owf.Controls;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.BALCommon;
-using RaldeVia.MiraVex.BALMarketClient;
-using RaldeVia.MiraVex.BALOrderEntry;
-using RaldeVia.MiraVex.BALPortfolio;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELDataAccessLayer.DALOrderEntry;
-using RaldeVia.BRAVERELDataAccessLayer.DALPortfolio;
-using RaldeVia.MiraVex.BALAccountsReports;
-using RaldeVia.BRAVERELComponentLayer.TW_CustomControls;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using System;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.IO;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.MiraVex.DataLayer;
 
 namespace EvtaNo.BNCSUI
 {

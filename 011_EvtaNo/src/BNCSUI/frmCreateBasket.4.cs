@@ -3,16 +3,8 @@ using FarPoint.Win.Spread;
 using System.Xml.Serialization;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.Chart;
-using RaldeVia.BRAVERELDataAccessLayer.DataControl;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.Opportunity;
-using RaldeVia.MiraVex.BusinessControl.ClientSpecificInfo.ClientParameters;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.ExportData;
 using System.Drawing.Printing;
-using RaldeVia.MiraVex.BusinessControl.Application.Configuration;
 using static RaldeVia.BRAVERELDataAccessLayer.DataControl.BussinessObjects.Alert;
-using RaldeVia.BRAVERELDataAccessLayer.DataControl.BussinessObjects;
-using RaldeVia.MiraVex.BusinessControl.UIDataPackets;
 
 namespace EvtaNo.BNCSUI
 {

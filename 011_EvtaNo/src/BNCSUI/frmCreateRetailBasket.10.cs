@@ -1,6 +1,3 @@
-using EvtaNo.BRAVERELMessageBox;
-using EvtaNo.BRAVERELResources;
-using RaldeVia.BRAVERELSocketLayer;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -9,10 +6,7 @@ using System.Linq;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.MiraVex.BRAVERELCommonViewModel;
-using RaldeVia.BNCSUI.BSCM;
 using TraderWorkstation;
-using RaldeVia.BRAVERELCriBeInterface;
 
 namespace EvtaNo.BNCSUI
 {

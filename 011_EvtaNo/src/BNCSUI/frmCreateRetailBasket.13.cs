@@ -1,6 +1,5 @@
-using BRAVERELHelperLayer;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;

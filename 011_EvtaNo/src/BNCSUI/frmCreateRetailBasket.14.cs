@@ -1,5 +1,4 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.FormLib;
 
 using FarPoint.Win;
 using FarPoint.Win.Spread;
@@ -8,11 +7,6 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System;
 using System.Windows.Forms;
-using RaldeVia.MiraVex.Helper;
-using TormeDex.Models;
-using TormeDex.ModelsValidation;
-using CustomControl;
-using FarPoint.Excel;
 using System.Drawing.Printing;
 
 namespace EvtaNo.BNCSUI

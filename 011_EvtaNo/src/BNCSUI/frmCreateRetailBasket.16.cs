@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using BRAVERELComponentLayer.MiraVex;
-using EvtaNo.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

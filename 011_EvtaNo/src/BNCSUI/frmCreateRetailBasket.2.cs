@@ -2,14 +2,11 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSDataLayer;
 using System.Diagnostics;
 
-using RaldeVia.BNCSDataLayer.SingleUser;
 using System.Net.Mail;
 using FarPoint.Win.Spread;
 
-using RaldeVia.BNCSUIDataLayer;
 using FarPoint.Win.Spread.CellType;
 namespace EvtaNo.BNCSUI
 {

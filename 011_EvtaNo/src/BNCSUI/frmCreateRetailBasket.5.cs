@@ -3,7 +3,7 @@ using System.IO;
 using System.Net;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.MiraVex;
 namespace EvtaNo.BNCSUI
 {
@@ -23,10 +23,10 @@ namespace EvtaNo.BNCSUI
 
                 byte[] lbyteBasketCreation = null;
 
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ lRequest = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ lRequest = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ();
                 // The structure is built over a zero-filled buffer of its own marshalled size, so
                 // every field the code below does not set goes out as zero bytes.
-                lRequest = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ>.GetStructure(new byte[Marshal.SizeOf(lRequest)]);
+                lRequest = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ>.GetStructure(new byte[Marshal.SizeOf(lRequest)]);
 
                 lRequest.intReqHeader.SeqNo = (int)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetOrderSequenceNumber();
                 // The length is the full marshalled size of the structure, whatever NoOfRecord
@@ -218,8 +218,8 @@ namespace EvtaNo.BNCSUI
 
                 bool isBasketSelected = false;
 
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ lRequest = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ();
-                lRequest = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ>.GetStructure(new byte[Marshal.SizeOf(lRequest)]);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ lRequest = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ();
+                lRequest = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ>.GetStructure(new byte[Marshal.SizeOf(lRequest)]);
 
                 lRequest.intReqHeader.SeqNo = (int)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetOrderSequenceNumber();
                 lRequest.intReqHeader.MsgLength = (short)Marshal.SizeOf(lRequest);

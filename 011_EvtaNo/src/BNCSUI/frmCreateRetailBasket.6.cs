@@ -4,22 +4,15 @@ using System.IO;
 using System.Data;
 using RKLib.ExportData;
 
-using Owf.Controls;
-using EvtaNo.BNCSUI.ExtendedControls;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Linq;
-using EvtaNo.BNCSUIServices;
 
 
-using RaldeVia.BNCSDataAccess;
-using FarPoint.Excel;
-using FDS.Logging;
 
-using BNCSFramework.Utility;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
 namespace EvtaNo.BNCSUI
 {

@@ -9,7 +9,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 using clsVariables = RaldeVia.MiraVex.clsVariables;
-using RaldeVia.BNCSUI.Market_Watch.ResultManager;
 using clsFunction = RKLib.ExportData.clsFunction;
 
 using FarPoint.Win.Spread;
@@ -17,9 +16,7 @@ using System.Collections.Concurrent;
 using static RKLib.ExportData.clsFunction;
 using clsLoginMgt = RaldeVia.MiraVex.clsVariables.clsLoginMgt;
 using System.Linq;
-using RaldeVia.MiraVex.EventBroadcast;
 using Microsoft.VisualBasic;
-using RaldeVia.BRAVERELComponentLayer.FO;
 
 namespace EvtaNo.BNCSUI
 {

@@ -2,9 +2,9 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
 

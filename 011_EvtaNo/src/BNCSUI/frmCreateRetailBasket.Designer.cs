@@ -1,4 +1,4 @@
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 namespace EvtaNo.BNCSUI
 {
     partial class frmCreateRetailBasket
@@ -45,7 +45,7 @@ namespace EvtaNo.BNCSUI
             FarPoint.Win.Spread.CellType.TextCellType textCellType8 = new FarPoint.Win.Spread.CellType.TextCellType();
             this.grpBasketDetails = new System.Windows.Forms.GroupBox();
             this.lblEmarginDate = new System.Windows.Forms.Label();
-            this.dtEmargineDate = new RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx();
+            this.dtEmargineDate = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx();
             this.cboSettlementType = new System.Windows.Forms.ComboBox();
             this.cboBasketId = new System.Windows.Forms.ComboBox();
             this.lblSettlementType = new System.Windows.Forms.Label();
@@ -64,7 +64,7 @@ namespace EvtaNo.BNCSUI
             this.btnUpload = new System.Windows.Forms.Button();
             this.btnReset = new System.Windows.Forms.Button();
             this.btnClearRow = new System.Windows.Forms.Button();
-            this.tbCOB = new RaldeVia.DrataVex.ExtendedControls.TabControlEx();
+            this.tbCOB = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TabControlEx();
             this.tbBasketManagement = new System.Windows.Forms.TabPage();
             this.btnDownloadTemplate = new System.Windows.Forms.Button();
             this.pnlBM = new System.Windows.Forms.Panel();
@@ -1296,7 +1296,7 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.Label lblClientId;
         private System.IO.FileSystemWatcher fileSystemWatcher1;
         private System.Windows.Forms.GroupBox grpButton;
-        private RaldeVia.DrataVex.ExtendedControls.TabControlEx tbCOB;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.TabControlEx tbCOB;
         private System.Windows.Forms.TabPage tbBasketManagement;
         private System.Windows.Forms.Panel pnlBM;
         private System.Windows.Forms.TabPage tbBasketPlacement;
@@ -1365,7 +1365,7 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.Button btnDownloadTemplate;
         private System.Windows.Forms.MaskedTextBox txtExpDt1;
         private System.Windows.Forms.MaskedTextBox txtExpDt2;
-        private RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx dtEmargineDate;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx dtEmargineDate;
         private System.Windows.Forms.Label lblNote;
     }
 }

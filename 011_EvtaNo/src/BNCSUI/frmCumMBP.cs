@@ -11,11 +11,11 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

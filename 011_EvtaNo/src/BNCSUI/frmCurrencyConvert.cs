@@ -1,8 +1,7 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.ExtLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -7,7 +7,7 @@ using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace EvtaNo.BNCSUI
 {

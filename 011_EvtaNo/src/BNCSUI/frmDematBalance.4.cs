@@ -1,4 +1,3 @@
-using BRAVERELComponentLayer.NotifyCustomizer;
 using RaldeVia;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;

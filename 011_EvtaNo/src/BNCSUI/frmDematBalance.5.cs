@@ -7,12 +7,8 @@ using System.Drawing;
 using System.Drawing.Printing;
 using System.IO.Compression;
 using System.Windows.Forms;
-using EvtaNo.BRAVERELComponentLayer;
-using EvtaNo.BRAVERELDataAccessLayer;
-using EvtaNo.BRAVERELObjectLayer;
 using EvtaNo.BNCSUI;
-using EvtaNo.BNCSUI.BRAVERELComponents;
-using EvtaNo.MiraVex;
+using RaldeVia.MiraVex;
 
 #endregion Namespaces
 

@@ -5,12 +5,12 @@ using System.Windows.Forms;
 using System.Data;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Runtime.InteropServices;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System.Reflection;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using static RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using static RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 #endregion
 
 namespace EvtaNo.BNCSUI
@@ -28,7 +28,7 @@ namespace EvtaNo.BNCSUI
         private clsStreamerBCast mobjStreamerBCast;
 
         // snapshot of marketwatch which contains all details real time.
-        public RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot mstrSnapShot;
+        public RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot mstrSnapShot;
 
         // object for selected exchange security id
         public string mstrSelExchSecId;
@@ -179,7 +179,7 @@ namespace EvtaNo.BNCSUI
         }
 
         //To get/set snapshot of terminal
-        public RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot GetSetSnapShot
+        public RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot GetSetSnapShot
         {
             get { return mstrSnapShot; }
             set { mstrSnapShot = value; }
@@ -956,7 +956,7 @@ namespace EvtaNo.BNCSUI
         #region Public Methods
 
         // Activate function to show depth bar corresponding to sec ID or Security Name
-        public void Activate(RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot mwSnapShot)
+        public void Activate(RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot mwSnapShot)
         {
             try
             {
@@ -1024,7 +1024,7 @@ namespace EvtaNo.BNCSUI
         /// Method to Show the MBP data for snapshot
         /// </summary>
         /// <param name="mbpSnapShot"></param>
-        public void ShowMBPData(RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot mbpSnapShot)
+        public void ShowMBPData(RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot mbpSnapShot)
         {
             try
             {

@@ -1,10 +1,8 @@
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.MarketWatch;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.SocketLib;
 using FarPoint.Win.Spread;
 using System;
 using System.Data;

@@ -6,7 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using EvtaNo.BNCSUI;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 namespace EvtaNo.BNCSUI
 {

@@ -230,7 +230,7 @@ namespace EvtaNo.BNCSUI
 						string strSegment= String.Empty;
 
 						#region ClientBankDetailReq
-						BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ objPacket = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ();
+						RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ objPacket = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ();
 
 						// Reset before sending, so the loop below waits for the reply to this
 						// request rather than an earlier one.
@@ -655,9 +655,9 @@ namespace EvtaNo.BNCSUI
 					this.BeginInvoke(new ORSResp(ITS_Token_Received), new object[] { data });
 					return;
 				}
-				BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP lstruct = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP();
+				RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP lstruct = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP();
 
-				lstruct = (BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP)BusinessLayer.clsVariables.RawDeserialize(data, 0, lstruct.GetType());
+				lstruct = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP)BusinessLayer.clsVariables.RawDeserialize(data, 0, lstruct.GetType());
 				lstruct.Twiddle();
 				// Responses with a different sequence number are ignored, and tokenRecieved stays
 				// false, so the wait in btnShow_Click continues.

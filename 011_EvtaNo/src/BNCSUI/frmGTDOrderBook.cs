@@ -10,9 +10,8 @@ using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.Security;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

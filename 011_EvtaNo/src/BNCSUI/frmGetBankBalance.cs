@@ -9,7 +9,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Runtime.InteropServices;
 using System.IO.Compression;
 using System.Diagnostics;
-using RaldeVia.BRAVERELRiskManagement;
 using INT_OWS_CLIENT_BANK_DP_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_BANK_DP_REQ;
 using RANDOM_TOKEN_GEN_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP;
 

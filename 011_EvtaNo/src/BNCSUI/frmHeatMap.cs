@@ -7,7 +7,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 #endregion
 
 namespace EvtaNo.BNCSUI

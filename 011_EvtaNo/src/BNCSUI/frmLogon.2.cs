@@ -7,10 +7,10 @@ using Microsoft.Win32;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
 using FarPoint.Win.Spread;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsVariables;
 
 namespace EvtaNo.BNCSUI

@@ -318,12 +318,12 @@ namespace EvtaNo.BNCSUI
                 if (rdoLinux.Checked == true)
                 {
                     RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle = false;
-                    RaldeVia.BRAVERELComponentLayer.BcastLib.BroadCastConstantVariables.BCastTwiddle = false;
+                    RaldeVia.DrataVex.BcastLib.BroadCastConstantVariables.BCastTwiddle = false;
                 }
                 else if (rdoUnix.Checked == true)
                 {
                     RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle = true;
-                    RaldeVia.BRAVERELComponentLayer.BcastLib.BroadCastConstantVariables.BCastTwiddle = true;
+                    RaldeVia.DrataVex.BcastLib.BroadCastConstantVariables.BCastTwiddle = true;
                 }
 
                 if (rbtnPublicBroadCast.Checked == true)

@@ -25,7 +25,7 @@ namespace EvtaNo.BNCSUI
         /// Fills the depth grids, the day statistics and, for futures, the buy and sell carry cost
         /// from one broadcast packet. Only the record for the selected security is used.
         /// </summary>
-        public void UpdateFromNSECdxAssetBroadcast(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MBP_BCAST lobjMBP)
+        public void UpdateFromNSECdxAssetBroadcast(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST lobjMBP)
         {
             try
             {

@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 namespace EvtaNo.BNCSUI
 {

@@ -2,15 +2,11 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
-using MiraVex.AdminValidation;
 using FarPoint.Win.Spread;
 using RaldeVia.DrataVex.BcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
-using MarketWatch;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread.CellType;
-using BNCSDataAccessLayer;
 using System.Drawing.Imaging;
-using FarPoint.PDF;
 using FarPoint.Win.Spread.Model;
 using RaldeVia.DrataVex.BcastLib;
 #endregion

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RKLib.ExportData;
 using System.Runtime.InteropServices;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 namespace EvtaNo.BNCSUI
 {

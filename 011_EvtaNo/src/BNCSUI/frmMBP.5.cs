@@ -6,17 +6,11 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.MiraVex.BusLayerMarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.MiraVex.BusLayerStrategyPowerSher;
-using RaldeVia.MiraVex.BusLayerGeneral;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 using System.Windows.Forms;
-using RaldeVia.MiraVex.BusLayerMarketWatch;
-using RaldeVia.MiraVex.BusLayerRegularOrderEntry;
-using RaldeVia.MiraVex.BusLayerSwiftTrader;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 

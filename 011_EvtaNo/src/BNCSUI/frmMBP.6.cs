@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

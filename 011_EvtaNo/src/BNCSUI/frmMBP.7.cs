@@ -1,12 +1,10 @@
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using RaldeVia.MiraVex.Entities.Member;
-using RaldeVia.MiraVex.Common;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Linq;
 
 namespace EvtaNo.BNCSUI
@@ -19,7 +17,7 @@ namespace EvtaNo.BNCSUI
         /// exception is logged and the screen keeps whatever values were already drawn before the
         /// failure.
         /// </summary>
-        private void LoadExchDataNew(RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_MBP_RESP_NEW lobjMBP, string lstrExchID)
+        private void LoadExchDataNew(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MBP_RESP_NEW lobjMBP, string lstrExchID)
         {
             int lintCounter = 0;
             int lintSellerCounter = 5;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using FarPoint.Win.Spread;
 
 namespace EvtaNo.BNCSUI

@@ -8,7 +8,7 @@ namespace EvtaNo.BNCSUI
     public partial class frmMBP : Form
     {
         // UPDATE FROM NSE BROADCAST
-        public void UpdateFromNSEBroadcast(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MBP_BCAST lobjMBP)
+        public void UpdateFromNSEBroadcast(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST lobjMBP)
         {
             // Any exception in this handler is logged to the broadcast log, not rethrown, so one
             // bad packet cannot stop later broadcasts from updating the screen.

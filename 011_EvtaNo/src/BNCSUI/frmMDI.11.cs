@@ -1,7 +1,6 @@
-using MiraVex;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELDataLayer;
+using RaldeVia.MiraVex;
+using RaldeVia.DrataVex.MarketWatch;
 using RKLib.ExportData;
 using System;
 using System.Collections.Generic;
@@ -9,19 +8,12 @@ using System.Windows.Forms;
 using System.Data;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
-using RaldeVia.BNCSUI.BRAVEREL_Screens;
-using RaldeVia.BNCSUI.BRAVERELControls;
-using RaldeVia.BNCSUI.BRAVERELScreeners;
 using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread.CellType;
-using EvtaNo.Utilities;
-using RaldeVia.BRAVERELComponentLayer.OtherComponents;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveRequestResponse;
-using BRAVERELApi;
 
 
 namespace EvtaNo.BNCSUI

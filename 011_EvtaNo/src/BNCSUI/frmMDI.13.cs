@@ -4,7 +4,6 @@ using FarPoint.Win.Spread;
 using System.Windows.Forms;
 using System.IO;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RKLib.ExportData;
 using RaldeVia.BRAVERELComponentLayer;
 using System.Collections.Generic;
@@ -14,13 +13,11 @@ using System.Xml.Serialization;
 using Microsoft.VisualBasic;
 using System.Net.Sockets;
 using System.Net;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using CustomControl;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
 using System.IO.Compression;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using static System.Net.WebRequestMethods;
-using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.InteractiveLib.InteractiveSocketLib;
 
 namespace EvtaNo.BNCSUI
 {

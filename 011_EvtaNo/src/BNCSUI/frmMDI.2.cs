@@ -1,24 +1,13 @@
 namespace EvtaNo.BNCSUI
 {
-	using EvtaNo.BNCSBLCore;
-	using EvtaNo.MiraVex;
-	using EvtaNo.MiraVex.BLCore;
-	using EvtaNo.BRAVERELComponentLayer.BroadcastLib;
-	using EvtaNo.BRAVERELComponentLayer.ExtendedControls;
-	using EvtaNo.BRAVERELComponentLayer.MarketWatch;
-	using EvtaNo.BRAVERELComponentLayer.MarketWatchBase;
-	using EvtaNo.BRAVERELComponentLayer.UIUtilityComponent;
-	using EvtaNo.BRAVERELSession;
-	using EvtaNo.BRAVERELValidationPath;
-	using EvtaNo.BSEConstants;
+	using RaldeVia.MiraVex;
+	using RaldeVia.DrataVex.BcastLib;
+	using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+	using RaldeVia.DrataVex.MarketWatch;
 	using FarPoint.Win.Spread;
 	using System.Windows.Forms;
-	using GrapeCity.Spreadsheet.UI.Dialog;
     using Microsoft.VisualBasic.MyServices.Internal;
-    using Owf.Controls;
-    using ProjectSendSocket;
 	using RKLib.ExportData;
-	using TickerConnectivity;
 
 	public partial class frmMDI : Form
 	{

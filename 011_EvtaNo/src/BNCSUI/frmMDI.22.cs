@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System.Net.Sockets;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Xml.XPath;
 using Size = System.Drawing.Size;
 
@@ -37,7 +37,7 @@ namespace EvtaNo.BNCSUI
             else
             {
                 InteractiveStructure.FIX_OI_RESP_ACK_REJ structResAckOR = new InteractiveStructure.FIX_OI_RESP_ACK_REJ();
-                structResAckOR = RaldeVia.DrataVex.InterLib.StructureFactory<InteractiveStructure.FIX_OI_RESP_ACK_REJ>.GetStructure(data);
+                structResAckOR = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.FIX_OI_RESP_ACK_REJ>.GetStructure(data);
 
                 // Twiddle is called on every received structure before any field is read; the
                 // fields are not usable until it has run.
@@ -80,7 +80,7 @@ namespace EvtaNo.BNCSUI
             else
             {
                 InteractiveStructure.FIX_OI_DONE_FOR_THE_DAY_RESP structResDFD = new InteractiveStructure.FIX_OI_DONE_FOR_THE_DAY_RESP();
-                structResDFD = RaldeVia.DrataVex.InterLib.StructureFactory<InteractiveStructure.FIX_OI_DONE_FOR_THE_DAY_RESP>.GetStructure(data);
+                structResDFD = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.FIX_OI_DONE_FOR_THE_DAY_RESP>.GetStructure(data);
 
                 structResDFD.Twiddle();
 
@@ -129,7 +129,7 @@ namespace EvtaNo.BNCSUI
             {
                 InteractiveStructure.FIX_OI_REQUEST structResOR = new InteractiveStructure.FIX_OI_REQUEST();
 
-                structResOR = RaldeVia.DrataVex.InterLib.StructureFactory<InteractiveStructure.FIX_OI_REQUEST>.GetStructure(data);
+                structResOR = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.FIX_OI_REQUEST>.GetStructure(data);
 
                 structResOR.Twiddle();
 
@@ -186,7 +186,7 @@ namespace EvtaNo.BNCSUI
             {
                 InteractiveStructure.FIX_LOCAL_OI_RESP structResOICONF = new InteractiveStructure.FIX_LOCAL_OI_RESP();
 
-                structResOICONF = RaldeVia.DrataVex.InterLib.StructureFactory<InteractiveStructure.FIX_LOCAL_OI_RESP>.GetStructure(data);
+                structResOICONF = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.FIX_LOCAL_OI_RESP>.GetStructure(data);
 
                 structResOICONF.Twiddle();
 
@@ -247,7 +247,7 @@ namespace EvtaNo.BNCSUI
             {
                 InteractiveStructure.INT_ERRORRESPONCESEND structResError = new InteractiveStructure.INT_ERRORRESPONCESEND();
 
-                structResError = RaldeVia.DrataVex.InterLib.StructureFactory<InteractiveStructure.INT_ERRORRESPONCESEND>.GetStructure(data);
+                structResError = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.INT_ERRORRESPONCESEND>.GetStructure(data);
 
                 structResError.Twiddle();
 

@@ -11,15 +11,14 @@ using System.IO.Compression;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELDataAccessLayer;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
 using OISettings = RaldeVia.MiraVex.TormeDex.OIAgent.OISettings;
 using OISessionSettings = RaldeVia.MiraVex.TormeDex.OIAgent.OISessionSettings;
 using OIExceptionHandler = RaldeVia.MiraVex.TormeDex.OIExceptionHandlerCommon.OIException;
 
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using BCastComm = RaldeVia.BRAVERELComponentLayer.BNCSBCastComm.BCastComm;
 using INT_MKT_WATCH_UPD_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP;

@@ -4,11 +4,9 @@ using System.Data;
 using System.Windows.Forms;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.Fix.Handler;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.LiteLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 
 using Microsoft.VisualBasic;
 

@@ -3,11 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.InterActiveBAL;
-using RaldeVia.MiraVex.MarketWatchBusinessLayer;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace EvtaNo.BNCSUI
 {
@@ -65,14 +63,14 @@ namespace EvtaNo.BNCSUI
             uint lngTradeNo = 0;
             int intTradeSeries = 0;
             int intSerNo = 0;
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MS_TRADE_CONF_RESP objMS_TRADE_CONF_RESP = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MS_TRADE_CONF_RESP();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MS_TRADE_CONF_RESP objMS_TRADE_CONF_RESP = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MS_TRADE_CONF_RESP();
 
             try
             {
                 // The raw bytes are mapped onto the fixed-layout structure first. twiddle() must
                 // run next, before any numeric field is read, because it converts those fields
                 // into host form. Reading them earlier gives wrong values.
-                objMS_TRADE_CONF_RESP = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MS_TRADE_CONF_RESP)clsBALCommon.ConvertByteTOStructure(data, objMS_TRADE_CONF_RESP.GetType());
+                objMS_TRADE_CONF_RESP = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MS_TRADE_CONF_RESP)clsBALCommon.ConvertByteTOStructure(data, objMS_TRADE_CONF_RESP.GetType());
                 objMS_TRADE_CONF_RESP.twiddle();
 
                 //Variables used in both Update & Insert to update DB

@@ -3,25 +3,20 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.MarketWatchLib;
 
 using RaldeVia.MiraVex;
 using System.Diagnostics;
 using System.Net.NetworkInformation;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 using System.Runtime.InteropServices;
 
-using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocketLib.Structures;
-using RaldeVia.BRAVERELComponentLayer.ExtensionLib;
 using Microsoft.VisualBasic;
 
-using RaldeVia.BNCSGDFLayer.BNCSOIHELPER;
 
 using System.Xml.Serialization;
-using RaldeVia.EvtaNo.BNCSUI;
 
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 

@@ -1,9 +1,5 @@
-using MiraVex;
-using RaldeVia.BL;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
-using BroadCast_Lib;
-using MarketWatch;
+using RaldeVia.MiraVex;
 using System;
 using System.Data;
 using System.Net.Sockets;

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using RKLib.ExportData;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : Form

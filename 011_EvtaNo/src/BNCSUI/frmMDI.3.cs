@@ -1,14 +1,8 @@
-using BRAVERELComponentLayer;
 using RaldeVia;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.OrderMessage;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELDataAccessLayer.Constants.Components;
-using RaldeVia.BNCSUI;
+using RaldeVia.DrataVex.MarketWatch;
+using EvtaNo.BNCSUI;
 using Microsoft.VisualBasic;
-using Owf.Controls;
-using TraderWorkstation.BNCSUI;
 using TraderWorkstation.Forms;
 
 namespace EvtaNo.BNCSUI

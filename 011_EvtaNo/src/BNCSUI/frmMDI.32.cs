@@ -1,13 +1,13 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using ClsConstantsEnums = RaldeVia.MiraVex.clsConstantsEnums;
-using INT_DOWNLOAD_COMMON_RESP_HDR = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_DOWNLOAD_COMMON_RESP_HDR;
-using SUB_TRADE_ALLOCATION_REQ = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.SUB_TRADE_ALLOCATION_REQ;
-using INT_ORDERS_UPD_RESP = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ORDERS_UPD_RESP;
+using INT_DOWNLOAD_COMMON_RESP_HDR = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_DOWNLOAD_COMMON_RESP_HDR;
+using SUB_TRADE_ALLOCATION_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.SUB_TRADE_ALLOCATION_REQ;
+using INT_ORDERS_UPD_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ORDERS_UPD_RESP;
 
 namespace EvtaNo.BNCSUI
 {

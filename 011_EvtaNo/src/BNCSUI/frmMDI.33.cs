@@ -7,25 +7,16 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.CommonHelper;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.OIHandler;
-using CustomControl.CustomControl;
-using GrapeCity.Spreadsheet;
-using Hotkeys;
-using InteractiveStrucLib.EInteractiveStructure;
-using InteractiveStrucLib.InteractiveStructure;
+using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using TormeDex;
-using RaldeVia.MiraVex.TradingServices;
-using BRAVERELDataAccessLayer;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : System.Windows.Forms.Form

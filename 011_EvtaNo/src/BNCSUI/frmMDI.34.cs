@@ -3,30 +3,23 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using System.Net.Sockets;
-using RaldeVia.Configuration;
 using EvtaNo.BNCSUI;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.ExtendedSpread;
-using RaldeVia.Forms.frmSelectClient;
 using FarPoint.Win.Spread;
-using BSE.BusinessLogic;
 using System.IO.Compression;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELMessaging;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELExceptionHandling;
 using System.IO.Compression;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using FarPoint.PDF;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace EvtaNo.BNCSUI
 {

@@ -10,7 +10,7 @@ namespace EvtaNo.BNCSUI
     using System.Windows.Forms;
 
     using RaldeVia.MiraVex;
-    using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+    using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
     using static RaldeVia.MiraVex.clsUpdate;
 
     #endregion
@@ -261,7 +261,7 @@ namespace EvtaNo.BNCSUI
         /// whose threshold is crossed. Broadcasts that arrive off the UI thread are re-posted with
         /// BeginInvoke, because this method touches forms and menu state.
         /// </summary>
-        private void mobjBcastSocketLayer_OnMKTPICBcastArrival(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MKT_PIC_DETAIL_BCAST_BSE pTrade_Structure)
+        private void mobjBcastSocketLayer_OnMKTPICBcastArrival(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MKT_PIC_DETAIL_BCAST_BSE pTrade_Structure)
         {
             try
             {
@@ -393,7 +393,7 @@ namespace EvtaNo.BNCSUI
         /// NSE market-by-price counterpart of the BSE handler. It uses the same matching and
         /// threshold rules, but it does not refresh the alert query window.
         /// </summary>
-        private void mobjBcastSocketLayer_OnMBPBcastArrival(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MBP_BCAST pTrade_Structure)
+        private void mobjBcastSocketLayer_OnMBPBcastArrival(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST pTrade_Structure)
         {
             try
             {

@@ -4,24 +4,21 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using FarPoint.Win.Spread;
 using System.Security.Cryptography;
 using System.Data;
-using RaldeVia.BNCSUI.Controls;
 using System.Reflection.Emit;
-using Owf.Controls.DigitalDisplayControl;
 using RKLib.ExportData;
 using RaldeVia.BRAVERELComponentLayer;
-using OIHandler;
+using TormeDex;
 using System.IO.Compression;
 using System.ComponentModel.Design;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using FarPoint.Win;
-using FarPoint.Win.Spread.UnitTypes;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using BRAVERELComponentLayer.InteractiveStrucLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,12 +7,9 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
-using BRAVERELSecurities.Utilities;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.MiraVex.Shortcut;
-using RaldeVia.MiraVex.FormLayout;
 using System.Security.Cryptography;
 using INT_UPDATE_COMMON_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_UPDATE_COMMON_REQ;
 

@@ -1,18 +1,11 @@
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Interface;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.BroadcastStructure;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.OI;
-using RaldeVia.BNCSUI.FrmTokenList;
-using RaldeVia.Properties;
 using EvtaNo;
-using EvtaNo.MiraVex;
+using RaldeVia.MiraVex;
 using EvtaNo.BNCSUI;
-using GrapeCity.Spreadsheet;
-using GrapeCity.Spreadsheet.PrintLayout;
-using GrapeCity.Spreadsheet.WinForm;
 using RKLib.ExportData;
 using System;
 using System.Collections.Concurrent;
@@ -27,7 +20,7 @@ using System.Windows.Forms;
 
 namespace EvtaNo.BNCSUI
 {
-	public class frmMDI : Form
+	public partial class frmMDI : Form
 	{
 		private clsBcastHandlerLayer mobjBcastSocketLayer;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using InteractiveStructLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
@@ -9,8 +9,6 @@ using System.IO.Compression;
 using Microsoft.Win32;
 using System.IO.Ports;
 using System.Windows.Forms.VisualStyles;
-using OWSComponentLayer;
-using Owf.Controls;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,10 +1,7 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELDataAccessLayer;
-using BRAVERELDataAccessLayer;
-using CustomControl;
 using FarPoint.Win.Spread;
 using RKLib.ExportData;
 using System;

@@ -3,18 +3,14 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using System.Data;
-using eCApp.BNCSBO;
 using FarPoint.Win.Spread;
-using RaldeVia.BRAVERELComponentLayer.XBRKReport;
-using eCApp.Fram;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using RaldeVia.BRAVERELComponentLayer.ClientOIUpdateLib;
 
 namespace EvtaNo.BNCSUI
 {

@@ -16,21 +16,16 @@ using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
-using RaldeVia.BRAVERELComponentLayer.InteractiveHandler;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 
-using GrapeCity.Spreadsheet;
-using Owf.Controls;
 using RKLib.ExportData;
 using Microsoft.Win32;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using BRAVEREL.OI.Handler;
-using CustomControls;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
 

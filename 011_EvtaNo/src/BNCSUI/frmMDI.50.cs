@@ -9,9 +9,9 @@ using System.Security.Principal;
 using Microsoft.Win32;
 using RKLib.ExportData;
 using System.Timers;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
 #endregion
 

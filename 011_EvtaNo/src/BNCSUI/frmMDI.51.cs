@@ -1,9 +1,6 @@
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.SGXDC;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BNCSUI.CustomControls;
 using Microsoft.VisualBasic;
 using System;
 using System.Data;

@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using System;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
@@ -397,7 +397,7 @@ namespace EvtaNo.BNCSUI
         /// BeginInvoke and returns at once, so delivery is asynchronous and the caller never waits
         /// for the message to be shown.
         /// </summary>
-        public void BroadCastRMSMessages(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INTERNAL_BCAST outInternalBcast, int transcode)
+        public void BroadCastRMSMessages(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INTERNAL_BCAST outInternalBcast, int transcode)
         {
             try
             {
@@ -485,7 +485,7 @@ namespace EvtaNo.BNCSUI
         /// type; there is no per-user recipient list here. Calls from other threads are re-posted
         /// to the UI thread, as in BroadCastRMSMessages.
         /// </summary>
-        public void BroadCastGroupRMSMessages(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INTERNAL_BCAST_GROUP outInternalBcastGroup, int transcode)
+        public void BroadCastGroupRMSMessages(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INTERNAL_BCAST_GROUP outInternalBcastGroup, int transcode)
         {
             try
             {

@@ -8,11 +8,11 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

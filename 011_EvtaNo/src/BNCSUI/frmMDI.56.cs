@@ -1,8 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.WindowsTab;
-using RaldeVia.BNCSUI;
-using EvtaNo.BRAVERELComponentLayer.WindowsTab;
-using ETCWorkstation;
+using EvtaNo.BNCSUI;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;

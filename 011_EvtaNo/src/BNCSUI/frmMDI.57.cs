@@ -8,25 +8,14 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using RaldeVia;
 using RaldeVia.DrataVex;
-using RaldeVia.BNCSUI;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using EvtaNo.BNCSUI;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.BNCSBEUserPreference;
-using RaldeVia.DrataVex.ExtendedControls;
-using RaldeVia.MiraVex.BNCSBEFunction;
-using RaldeVia.DrataVex.BNCSCommunication;
-using RaldeVia.FenreNor.TCPInterface;
-using RaldeVia.MiraVex.BNCSBEAlert;
-using RaldeVia.MiraVex.BNCSBEOrderBook;
-using RaldeVia.MiraVex.BNCSBEOrderEntry;
-using RaldeVia.MiraVex.BNCSBERequestBook;
-using RaldeVia.MiraVex.BNCSBESecGetQuote;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
-using CustomControl;
-using Owf.Controls;
 using MiraVex = RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI
@@ -41,7 +30,7 @@ namespace EvtaNo.BNCSUI
 			try
 			{
 				INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP_HDR objArrBrokeDetails = default(INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP_HDR);
-				objArrBrokeDetails = RaldeVia.DrataVex.InterLib.StructureFactory<INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP_HDR>.GetStructure(data);
+				objArrBrokeDetails = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP_HDR>.GetStructure(data);
 				objArrBrokeDetails.Twiddle();
 				// An empty, error-free header means the server has no brokerage records, so the
 				// history is marked done with zero rows for today.
@@ -63,7 +52,7 @@ namespace EvtaNo.BNCSUI
 			{
 				INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP objArrBrokeDetails = default(INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP);
 
-				objArrBrokeDetails = RaldeVia.DrataVex.InterLib.StructureFactory<INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP>.GetStructure(data);
+				objArrBrokeDetails = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP>.GetStructure(data);
 				objArrBrokeDetails.Twiddle();
 
 				// Records carrying an error are dropped without logging.

@@ -8,7 +8,7 @@ using System;
 using System.Windows.Forms;
 
 
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 using RaldeVia.MiraVex;
 

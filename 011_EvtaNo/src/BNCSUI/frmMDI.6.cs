@@ -4,17 +4,12 @@ using System.Data;
 using System.Linq;
 
 using System.Windows.Forms;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.InteractiveLib.INTERACTIVETCPSOCKET;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 
-using RaldeVia.DrataVex.BNCSORSSOCKET;
-using RaldeVia.DrataVex.INTERACTIVEORSSOCKET;
 
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using RaldeVia.BNCSUI.Extended_Controls;
-using RaldeVia.Properties;
 
 
 namespace EvtaNo.BNCSUI

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

@@ -29,7 +29,7 @@ namespace EvtaNo.BNCSUI
                         {
                             if (clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsValue(objActiveMdiChild))
                             {
-                                RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot objMWsnapshot = ((frmMarketWatch)objActiveMdiChild).mwControl1.GetDetailsOfCurrentRow();
+                                RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot objMWsnapshot = ((frmMarketWatch)objActiveMdiChild).mwControl1.GetDetailsOfCurrentRow();
 
                                 if (objMWsnapshot.SecurityID != String.Empty && objMWsnapshot.SecurityID != null)
                                 {
@@ -39,7 +39,7 @@ namespace EvtaNo.BNCSUI
                                     if(!clsBALCommon.gobjclsVariable.coll_FUTURES[objMWsnapshot.InstrumentType.Trim()])
                                     {
                                         clsBALCommon.gobjclsFunction.MessageBoxShow("This facility is not available for " + objMWsnapshot.InstrumentType, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                        objMWsnapshot = new RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot();
+                                        objMWsnapshot = new RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot();
 
                                         return;
                                     }
@@ -47,7 +47,7 @@ namespace EvtaNo.BNCSUI
                                     if (objMWsnapshot.MktType == "SS")
                                     {
                                         clsBALCommon.gobjclsFunction.MessageBoxShow("This facility is not available for Spread Lot", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                        objMWsnapshot = new RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot();
+                                        objMWsnapshot = new RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot();
                                         return;
                                     }
                                 }
@@ -328,7 +328,7 @@ namespace EvtaNo.BNCSUI
 
             if (clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsValue(objActiveMdiChild))
             {
-                RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot objMWsnapshot = ((frmMarketWatch)objActiveMdiChild).mwControl1.GetDetailsOfCurrentRow();
+                RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot objMWsnapshot = ((frmMarketWatch)objActiveMdiChild).mwControl1.GetDetailsOfCurrentRow();
                 if (objMWsnapshot.InstrumentType == String.Empty)
                 {
                     OpenPutCallParity();

@@ -2,14 +2,12 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using System.Runtime.InteropServices;
-using RaldeVia.MiraVex.FileHandling;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using CustomControlLib;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,14 +1,11 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI.frmMarketWatch;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RKLib.ExportData;
-using RaldeVia.MiraVex.CustomStreamer;
 using RaldeVia.BRAVERELComponentLayer;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using RaldeVia.MiraVex.DataStruct;
 using System.Runtime.Remoting.Messaging;
 using System.Text;
 

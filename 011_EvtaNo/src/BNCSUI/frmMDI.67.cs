@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using MiraVex = RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI

@@ -4,8 +4,8 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.MarketWatch;
 using System.IO.Compression;
 using BRAVERELComponentLayer = RaldeVia.BRAVERELComponentLayer;
 
@@ -33,12 +33,12 @@ namespace EvtaNo.BNCSUI
             }
 
             Form ActiveChildForm = clsMain.gobjFrmMdi.ActiveMdiChild;
-            BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_UPD_RESP objStreamerLTPStructResp = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_UPD_RESP();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_UPD_RESP objStreamerLTPStructResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_UPD_RESP();
             string[] gsarr = new string[100];
             int gsarrCounter = 0;
             try
             {
-                objStreamerLTPStructResp = BRAVERELComponentLayer.InterLib.StructureFactory<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_UPD_RESP>.GetStructure(data);
+                objStreamerLTPStructResp = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_UPD_RESP>.GetStructure(data);
                 objStreamerLTPStructResp.Twiddle();
                 // The loop stops on != rather than <, so it expects NoOfRecords to be zero or a
                 // positive count. A zero count decodes nothing and updates no window.
@@ -170,7 +170,7 @@ namespace EvtaNo.BNCSUI
         /// <param name="count">current row being read</param>
         /// <param name="gsarrCounter">column number</param>
         /// <returns>array of values to update the price information</returns>
-        private string[] FillArrayWithResponseValueforBulk(BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_UPD_RESP WatchMktTcp, int count, out int gsarrCounter)
+        private string[] FillArrayWithResponseValueforBulk(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_UPD_RESP WatchMktTcp, int count, out int gsarrCounter)
         {
             string[] gsarr = new string[100];
             Int16 prec;
@@ -262,7 +262,7 @@ namespace EvtaNo.BNCSUI
         /// <param name="count">current row being read</param>
         /// <param name="gsarrCounter">column number</param>
         /// <returns>array of values to update the price information</returns>
-        private string[] FillArrayWithResponseValueforBulkSpread(BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_SPREAD_BULK_MKT_WATCH_LTP WatchMktTcp, int count, out int gsarrCounter)
+        private string[] FillArrayWithResponseValueforBulkSpread(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_SPREAD_BULK_MKT_WATCH_LTP WatchMktTcp, int count, out int gsarrCounter)
         {
             string[] gsarr = new string[100];
             gsarrCounter = 0;
@@ -354,14 +354,14 @@ namespace EvtaNo.BNCSUI
                 return;
             }
             Form ActiveChildForm = clsMain.gobjFrmMdi.ActiveMdiChild;
-            BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_SPREAD_BULK_MKT_WATCH_LTP objStreamerLTPStructResp = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_SPREAD_BULK_MKT_WATCH_LTP();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_SPREAD_BULK_MKT_WATCH_LTP objStreamerLTPStructResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_SPREAD_BULK_MKT_WATCH_LTP();
 
             string[] gsarr = new string[100];
             int gsarrCounter = 0;
 
             try
             {
-                objStreamerLTPStructResp = BRAVERELComponentLayer.InterLib.StructureFactory<BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_SPREAD_BULK_MKT_WATCH_LTP>.GetStructure(data);
+                objStreamerLTPStructResp = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_SPREAD_BULK_MKT_WATCH_LTP>.GetStructure(data);
                 objStreamerLTPStructResp.Twiddle();
 
                 for (int count = 0; count != objStreamerLTPStructResp.NoOfRecords; count++)
@@ -526,17 +526,17 @@ namespace EvtaNo.BNCSUI
             clsVariables.StreamerDrvBSESymbolArr = new string[10];
             clsVariables.StreamerCDXUNDSymbolArr = new string[10];
 
-            clsVariables.BulkStreamerEqNSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-            clsVariables.BulkStreamerEqBSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-            clsVariables.BulkStreamerDrvNSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-            clsVariables.BulkStreamerDrvBSETokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-            clsVariables.BulkStreamerDrvSPREADTokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-            clsVariables.BulkStreamerCDXUNDTokenArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
-            clsVariables.BulkStreamerEqNSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-            clsVariables.BulkStreamerEqBSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-            clsVariables.BulkStreamerDrvNSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-            clsVariables.BulkStreamerDrvBSESymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
-            clsVariables.BulkStreamerCDXUNDSymbolArr = new BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+            clsVariables.BulkStreamerEqNSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+            clsVariables.BulkStreamerEqBSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+            clsVariables.BulkStreamerDrvNSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+            clsVariables.BulkStreamerDrvBSETokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+            clsVariables.BulkStreamerDrvSPREADTokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+            clsVariables.BulkStreamerCDXUNDTokenArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH_TOKEN[10];
+            clsVariables.BulkStreamerEqNSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+            clsVariables.BulkStreamerEqBSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+            clsVariables.BulkStreamerDrvNSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+            clsVariables.BulkStreamerDrvBSESymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
+            clsVariables.BulkStreamerCDXUNDSymbolArr = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.STREAMER_BULK_MKT_WATCH[10];
             clsVariables.liStreamerEqNSECnt = 0;
             clsVariables.liStreamerDrvNSECnt = 0;
             clsVariables.liStreamerCDXNSECnt = 0;

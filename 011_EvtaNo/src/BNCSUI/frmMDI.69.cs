@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System;
 
 

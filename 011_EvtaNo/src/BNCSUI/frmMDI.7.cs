@@ -1,19 +1,16 @@
-using BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELDataAccessLayer;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using OWF.Controls.News;
 using System.IO.Compression;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
-using Owf.Controls.DigitalDisplayControl;
 
 namespace EvtaNo.BNCSUI
 {

@@ -9,21 +9,10 @@ using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchECA;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchEDA;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchFCA;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchFDA;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchFOP;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchFUT;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchIRD;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchOPT;
+using RaldeVia.DrataVex.MarketWatch;
 
-using RaldeVia.BRAVERELComponentLayer.AuctionLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.BidInfoStructure;
+using RaldeVia.DrataVex.BcastLib;
 
-using EvtaNo.BRAVERELApplication;
 
 using RaldeVia.MiraVex;
 using System.IO.Compression;
@@ -460,7 +449,7 @@ namespace EvtaNo.BNCSUI
         }
         #endregion
 
-        private void mobjBcastSocketLayer_OnMULTIPLE_INDEX_BSE_BCAST_BcastArrival(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_COMBINED_INDEX_BCAST BSE_MB_BCAST)
+        private void mobjBcastSocketLayer_OnMULTIPLE_INDEX_BSE_BCAST_BcastArrival(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_COMBINED_INDEX_BCAST BSE_MB_BCAST)
         {
             // Broadcasts arrive on a socket thread; the handler posts itself to the UI thread with
             // BeginInvoke and returns, since toolbar controls may only be changed on the thread

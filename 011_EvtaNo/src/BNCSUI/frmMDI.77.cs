@@ -1,8 +1,7 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.InterLib;
-using EvtaNo.BNCSDataLayer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using System;
 using System.Collections.Generic;
 using System.IO;

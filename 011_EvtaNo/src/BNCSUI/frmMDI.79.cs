@@ -7,12 +7,10 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.OIHandler;
-using InteractiveStructure = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using FarPoint.Win;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using BNCSDataAccessLayer;
 
 namespace EvtaNo.BNCSUI
 {

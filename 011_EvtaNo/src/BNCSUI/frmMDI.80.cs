@@ -2,7 +2,6 @@
 
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELComponentLayer.Broadcast;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System;
 using System.IO;
@@ -13,7 +12,7 @@ using System.Xml.Schema;
 using System.Xml.Xsl;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 #endregion
 
 namespace EvtaNo.BNCSUI

@@ -4,10 +4,8 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using Excel = GrapeCity.Spreadsheet.Win;
-using GrapeCity.Spreadsheet.Win;
 
 namespace EvtaNo.BNCSUI
 {

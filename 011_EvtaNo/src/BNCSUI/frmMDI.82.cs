@@ -12,9 +12,7 @@ using System.Collections.Generic;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
-using EvtaNo.BNCSUI.ClientUCs;
-using EvtaNo.BNCSUI.Classes;
-using BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
 #endregion
 

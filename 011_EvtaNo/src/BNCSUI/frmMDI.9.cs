@@ -1,10 +1,8 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.Broadcast;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InteractiveLib.Client;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.FenreNor;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using System;
 using System.Collections.Generic;
 using System.Data;

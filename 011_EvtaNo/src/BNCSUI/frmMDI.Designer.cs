@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.BNCSUI;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using EvtaNo.BNCSUI;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using InteractiveStrucLib;
-using EvtaNo.CustomMethods;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,28 +7,19 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using EvtaNo;
-using EvtaNo.MiraVex;
-using EvtaNo.BNCSComponentLayer.BNCSOrsSocket;
-using EvtaNo.BNCSComponentLayer.ProxyLib;
-using EvtaNo.BNCSUI.Forms;
-using EvtaNo.CustomControls;
-using EvtaNo.BNCSDataAccessLayer;
+using RaldeVia.MiraVex;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using TormeDex;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.FenreNor;
-using RaldeVia.BNCSUI.Forms;
-using RaldeVia.CustomControls;
-using EvtaNo.MiraVex;
-using EvtaNo.BNCSComponentLayer.BroadcastLib;
-using TradingModels;
-using TraderWorkstation.Business;
+using RaldeVia.MiraVex;
+using RaldeVia.DrataVex.BcastLib;
 using TraderWorkstation.Forms;
 using System.ComponentModel;
-using RKLib.Report;
 using static RaldeVia.MiraVex.clsConstants;
 using System.Windows.Forms;
 using RaldeVia.DrataVex;
@@ -323,7 +314,7 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// Decimal scale used to turn price fields into display values.
         /// </summary>
-        int ldDecOne = BNCSDataAccessLayer.clsConstants.DECIMAL_TO_ONE;
+        int ldDecOne = RaldeVia.BRAVERELDataAccessLayer.clsConstants.DECIMAL_TO_ONE;
 
 
         /// <summary>
@@ -788,7 +779,7 @@ namespace EvtaNo.BNCSUI
 
         public frmDividendBookQuery _frmDividendBookQuery;
 
-        private TraderWorkstation.Forms.frmNriMaxHldLimit _frmNriMaxHldLimit;
+        private EvtaNo.BNCSUI.frmNriMaxHldLimit _frmNriMaxHldLimit;
 
         private frmETF _frmETF;
 
@@ -798,7 +789,7 @@ namespace EvtaNo.BNCSUI
 
         private TraderWorkstation.Forms.frmReportProgress _frmReportProgress;
 
-        private TraderWorkstation.Forms.frmCostOfCarry _frmCostOfCarry;
+        private EvtaNo.BNCSUI.frmCostOfCarry _frmCostOfCarry;
 
         private TraderWorkstation.Forms.frmMessagePopup _frmMessagePopup;
 
@@ -1211,7 +1202,7 @@ namespace EvtaNo.BNCSUI
         /// before the call, or the call fails.
         /// </summary>
         [DllImport("user32.dll")]
-        private static extern bool GetLastInputInfo(ref RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.LASTINPUTINFO plii);
+        private static extern bool GetLastInputInfo(ref RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LASTINPUTINFO plii);
         #endregion
     }
 }

@@ -5,8 +5,8 @@ using System.Data;
 using System.Net.Sockets;
 using RaldeVia.MiraVex;
 using System.Text.RegularExpressions;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace EvtaNo.BNCSUI
 {
@@ -28,11 +28,11 @@ namespace EvtaNo.BNCSUI
 
                 bool funvalue = false;
 
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND IntErrorResp;
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND IntErrorResp;
 
-                IntErrorResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
+                IntErrorResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
 
-                IntErrorResp = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)
+                IntErrorResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)
                     clsVariables.RawDeserialize(data, 0, IntErrorResp.GetType());
                 // The raw bytes are mapped onto the structure first, and Twiddle is run before any
                 // field is read. The header fields compared below are used only after this step.
@@ -256,11 +256,11 @@ namespace EvtaNo.BNCSUI
 
                 bool funvalue = false;
 
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND IntErrorResp;
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND IntErrorResp;
 
-                IntErrorResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
+                IntErrorResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
 
-                IntErrorResp = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)
+                IntErrorResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)
                     clsVariables.RawDeserialize(data, 0, IntErrorResp.GetType());
                 IntErrorResp.Twiddle();
 

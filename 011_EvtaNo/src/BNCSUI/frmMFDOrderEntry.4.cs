@@ -1,6 +1,5 @@
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELDataAccessLayer;
 using FarPoint.Win.Spread;
 using System;
 using System.Text.RegularExpressions;

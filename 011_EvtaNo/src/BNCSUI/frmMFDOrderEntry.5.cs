@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread.CellType;
 using System.IO;
 using System.Net;

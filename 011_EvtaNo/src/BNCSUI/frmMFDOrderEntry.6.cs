@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex;
-using RaldeVia.BNCSIntegrationLayer;
 using System.Windows.Forms;
 
 
@@ -10,7 +9,6 @@ using System.Data.Common;
 using System.Net.Sockets;
 using TormeDex;
 using RKLib.ExportData;
-using RaldeVia.DrataVex.ExtendedControls.Blotter;
 
 namespace EvtaNo.BNCSUI
 {

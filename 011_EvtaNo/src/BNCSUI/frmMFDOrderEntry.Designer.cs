@@ -197,7 +197,7 @@ namespace EvtaNo.BNCSUI
 
         public void ITS_Token_Received(byte[] data)
         {
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP RandomTokenResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP RandomTokenResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP();
             string lsClientCode = string.Empty;
             string lsTokenClientId = string.Empty;
             try
@@ -208,7 +208,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    RandomTokenResp = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP)clsVariables.RawDeserialize(data, 0, RandomTokenResp.GetType());
+                    RandomTokenResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP)clsVariables.RawDeserialize(data, 0, RandomTokenResp.GetType());
                     RandomTokenResp.Twiddle();
                     if (RandomTokenResp.RespHeader.SeqNo == OrderSequenceNo)
                     {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using RaldeVia.MiraVex;
-using BRAVERELDataAccessLayer;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
 namespace EvtaNo.BNCSUI

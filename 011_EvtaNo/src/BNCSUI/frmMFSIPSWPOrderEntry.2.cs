@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.MSComm;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using InteractiveStrucLib.Password;
-using RaldeVia.DrataVex.ExtendedControls;
-using FarPoint.Win.SuperEdit;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace EvtaNo.BNCSUI
 {
@@ -774,14 +771,14 @@ namespace EvtaNo.BNCSUI
                 // run each handler twice per reply.
                 if (mobjMatrixSock != null)
                 {
-                    mobjMatrixSock.OnInternalErrorReceived += new RaldeVia.DrataVex.BNCSOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnInternalErrorReceived);
-                    mobjMatrixSock.OnInternalOrderConfReceived += new RaldeVia.DrataVex.BNCSOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnInternalOrderConfReceived);
-                    mobjMatrixSock.OnExchangeModCanConfReceived += new RaldeVia.DrataVex.BNCSOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnExchangeModCanConfReceived);
+                    mobjMatrixSock.OnInternalErrorReceived += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnInternalErrorReceived);
+                    mobjMatrixSock.OnInternalOrderConfReceived += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnInternalOrderConfReceived);
+                    mobjMatrixSock.OnExchangeModCanConfReceived += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnExchangeModCanConfReceived);
 
                     // Offline order entry and modify replies are routed to the MF SIP instruction
                     // handlers.
-                    mobjMatrixSock.TC_INT_EQU_OFFLINE_ORDER_ENTRY_RSP_Received += new RaldeVia.DrataVex.BNCSOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_MF_OFFLINE_SIP_ORDER_INSTR_RSP_Received);
-                    mobjMatrixSock.TC_INT_EQU_OFFLINE_ORDER_MODIFY_RSP_Received += new RaldeVia.DrataVex.BNCSOrsSocket.clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_MF_OFFLINE_SIP_ORDER_INSTR_MODIFY_RSP_Received);
+                    mobjMatrixSock.TC_INT_EQU_OFFLINE_ORDER_ENTRY_RSP_Received += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_MF_OFFLINE_SIP_ORDER_INSTR_RSP_Received);
+                    mobjMatrixSock.TC_INT_EQU_OFFLINE_ORDER_MODIFY_RSP_Received += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_MF_OFFLINE_SIP_ORDER_INSTR_MODIFY_RSP_Received);
                     mobjMatrixSock.OnInternalOrderConfReceivedXSIP += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnInternalOrderConfReceivedXSIP);
                     mobjMatrixSock.TC_INT_OFF_MF_XSIP_OE_RESP_Received += new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_OFF_MF_XSIP_OE_RESP_Received);
                     mobjMatrixSock.TC_INT_MANDATE_QRY_RESP_Received += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_MANDATE_QRY_RESP_Received);

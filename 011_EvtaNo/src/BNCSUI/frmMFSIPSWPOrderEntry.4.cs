@@ -3,16 +3,12 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Structures;
-using RaldeVia.MiraVex.DataBaseCommunication;
-using BNCSMarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using InteractiveStrucLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Net.Sockets;
 using System.Timers;
 using System.Text.RegularExpressions;
-using LoginClient;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using System.Data.SqlClient;
 
 namespace EvtaNo.BNCSUI

@@ -1,11 +1,6 @@
-using EvtaNo.BNCSUI.ClsValidation;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.Socket;
-using RaldeVia.BRAVERELComponentLayer.Socketprocess;
-using RaldeVia.BRAVERELComponentLayer.WebAPIJson;
-using CustomControl;
 using System;
 using System.Data;
 using System.IO.Compression;

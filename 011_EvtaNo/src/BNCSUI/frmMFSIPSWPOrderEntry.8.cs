@@ -6,8 +6,8 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 #endregion Using Directives
 

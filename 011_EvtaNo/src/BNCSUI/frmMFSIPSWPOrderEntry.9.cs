@@ -6,15 +6,14 @@ using System.Windows.Forms;
 
 using FarPoint.Win.Spread;
 
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
 
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread.CellType;
 using System.ComponentModel;
-using GrapeCity.Spreadsheet.Win;
-using MiraVex;
+using RaldeVia.MiraVex;
 
 #endregion
 

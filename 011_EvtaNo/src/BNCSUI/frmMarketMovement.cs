@@ -8,12 +8,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.IO.Compression;
 using RKLib.ExportData;

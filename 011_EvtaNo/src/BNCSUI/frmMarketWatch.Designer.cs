@@ -14,7 +14,7 @@ namespace EvtaNo.BNCSUI
           private System.Windows.Forms.ToolStripMenuItem mnuDeleteSecurity;
           private System.Windows.Forms.ToolStripMenuItem mnuCustomizeScreen;
           private System.Windows.Forms.CheckBox chkBlockPopup;
-          public RaldeVia.BRAVERELComponentLayer.MarketWatch.MWControl mwControl1;
+          public RaldeVia.DrataVex.MarketWatch.MWControl mwControl1;
           private System.Windows.Forms.ContextMenuStrip cmnuMarketWatch;
           private System.Windows.Forms.ToolStripMenuItem mnuAddModifySecurity;
           private System.Windows.Forms.ToolStripMenuItem mnuAddMultipleSecurities;
@@ -96,7 +96,7 @@ namespace EvtaNo.BNCSUI
             this.mnuDeleteSecurity = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuCustomizeScreen = new System.Windows.Forms.ToolStripMenuItem();
             this.chkBlockPopup = new System.Windows.Forms.CheckBox();
-            this.mwControl1 = new RaldeVia.BRAVERELComponentLayer.MarketWatch.MWControl();
+            this.mwControl1 = new RaldeVia.DrataVex.MarketWatch.MWControl();
             this.cmnuMarketWatch = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.mnuAddToExcel = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuMWBasedOrderEntry = new System.Windows.Forms.ToolStripMenuItem();

@@ -4,12 +4,12 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
  
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using System.Globalization;
 using System.Runtime.InteropServices;
 using System.Data;
@@ -17,7 +17,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Xml;
-using BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.VisualBasic;
 #endregion

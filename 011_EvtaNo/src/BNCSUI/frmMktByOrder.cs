@@ -8,11 +8,10 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using EvtaNo;
 using System.Runtime.InteropServices;
-using Utilities;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 namespace EvtaNo.BNCSUI
@@ -65,7 +64,7 @@ namespace EvtaNo.BNCSUI
 		/// Signature matches the broadcast handler so that handler can re-post itself through
 		/// BeginInvoke.
 		/// </summary>
-		public delegate void ORSResp(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.MS_MBO_MBP_BCAST MBP );
+		public delegate void ORSResp(RaldeVia.DrataVex.BcastLib.BroadcastStructures.MS_MBO_MBP_BCAST MBP );
 
 		#endregion
 
@@ -242,7 +241,7 @@ namespace EvtaNo.BNCSUI
 
 		#region Receive Section
 
-		private void mobjBroadCastSocket_OnMBO_MBP_BcastArrival(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.MS_MBO_MBP_BCAST MBP)
+		private void mobjBroadCastSocket_OnMBO_MBP_BcastArrival(RaldeVia.DrataVex.BcastLib.BroadcastStructures.MS_MBO_MBP_BCAST MBP)
 		{
 			try
 			{
@@ -269,7 +268,7 @@ namespace EvtaNo.BNCSUI
         //contains the UI That updation which is called from broadcast arraival and collection 
         //so that no seperate locks are needed
 
-        public void UpdateFromBroadcast(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.MS_MBO_MBP_BCAST MBP)
+        public void UpdateFromBroadcast(RaldeVia.DrataVex.BcastLib.BroadcastStructures.MS_MBO_MBP_BCAST MBP)
         {
             try
             {

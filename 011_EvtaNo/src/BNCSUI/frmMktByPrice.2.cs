@@ -3,9 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
-using Owf.Controls;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI.CommonUI;
 
 namespace EvtaNo.BNCSUI
 {

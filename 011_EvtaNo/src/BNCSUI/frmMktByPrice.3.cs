@@ -3,8 +3,8 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using System.Threading;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
-using InteractiveStrucLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Linq;
 
 namespace EvtaNo.BNCSUI
@@ -321,7 +321,7 @@ namespace EvtaNo.BNCSUI
 		/// This fills the NSE buy and sell grids and the summary fields from a market-by-price
 		/// packet.
 		/// </summary>
-		public void UpdateFromNSEBroadcast(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MBP_BCAST lobjMBP)
+		public void UpdateFromNSEBroadcast(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST lobjMBP)
 		{
 			try
 			{

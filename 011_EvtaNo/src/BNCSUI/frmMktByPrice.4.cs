@@ -5,13 +5,9 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI.TradingApp.UserDesigndControl;
 using RKLib.ExportData;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.NSEMDLib;
-using RaldeVia.BRAVERELComponentLayer.BSEMDLib;
-using RaldeVia.BRAVERELComponentLayer.Infra_func;
 
 
 namespace EvtaNo.BNCSUI

@@ -1,9 +1,7 @@
 namespace EvtaNo.BNCSUI
 {
-    using BaseUI;
-    using BRAVERELComponentLayer.BroadcastLib;
+    using RaldeVia.DrataVex.BcastLib;
     using RaldeVia.MiraVex;
-    using CustomControl;
     using FarPoint.Win.Spread;
     using FarPoint.Win.Spread.CellType;
     using System;

@@ -14,8 +14,8 @@ namespace EvtaNo.BNCSUI
         /// Static: a single lock object serves every open market-by-price window.
         /// </summary>
         private static object mbpThread = new object();
-        public delegate void ORSResp(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MBP_BCAST MBP);
-        public delegate void ORSResp1(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MKT_PIC_DETAIL_BCAST_BSE MKT_PIC);
+        public delegate void ORSResp(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST MBP);
+        public delegate void ORSResp1(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MKT_PIC_DETAIL_BCAST_BSE MKT_PIC);
         private delegate void PopulateMBPResp(byte[] pRelayDataReceived);
     }
 }

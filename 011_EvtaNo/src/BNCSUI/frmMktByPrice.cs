@@ -22,7 +22,7 @@ namespace EvtaNo.BNCSUI
 		public string mstrBSEExchSecID;
 
 		// Market Watch Snapshot class
-		private RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot mktSnapShot;
+		private RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot mktSnapShot;
 
 		//Blotter
 		private BlotterSnapShot blotterSnapShot;
@@ -183,7 +183,7 @@ namespace EvtaNo.BNCSUI
 		#region Public Properties
 
 		//Snapshot class object
-		public RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot MktSnapShot
+		public RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot MktSnapShot
 		{
 			set
 			{

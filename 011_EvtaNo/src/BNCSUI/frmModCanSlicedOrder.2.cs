@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Collections.Generic;
 using FarPoint.Win.Spread;
 

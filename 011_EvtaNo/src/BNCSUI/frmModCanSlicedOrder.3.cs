@@ -1,5 +1,4 @@
 using RaldeVia.MiraVex;
-using ClientSurveillanceHandler;
 using FarPoint.Win.Spread;
 using System;
 using System.Collections.Generic;

@@ -8,8 +8,6 @@ using System.Data;
 using System.Globalization;
 using System.Collections.Generic;
 using System.Linq;
-using FarPoint.Win.Spread.PrintingEvent;
-using FarPoint.Win.Spread.ExportExcelUtility;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,19 +1,12 @@
-using Owf.Controls;
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.ExtendedControls;
 using FarPoint.Win.Spread;
 using Microsoft.VisualBasic;
 using FarPoint.Win.Spread.CellType;
-using Owf.Chart;
 using System.Security.Cryptography;
 using System.Security.Policy;
-using GrapeCity.Spreadsheet.Win;
-using GrapeCity.Documents.Excel;
 using RKLib.ExportData;
-using BNCSDataAccessLayer;
-using WorkFlow;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,10 +1,7 @@
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELDataAccessLayer.Response;
-using EvtaNo.BRAVERELDataAccessLayer.Response;
+using RaldeVia.DrataVex.MarketWatch;
 using EvtaNo.BNCSUI;
 using Microsoft.VisualBasic;
 using System;

@@ -1,10 +1,9 @@
 using System;
 using System.Diagnostics;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Windows.Forms;
-using MarketWatch = RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using MarketWatch = RaldeVia.DrataVex.MarketWatch;
 using System.ComponentModel;
 using Microsoft.VisualBasic;
 using System.Threading;

@@ -1,17 +1,13 @@
 using EvtaNo.BNCSUI;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELCommon;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELController;
-using RaldeVia.BNCSUI;
-using RaldeVia.BNCSVOB;
+using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;
 using System.Data.SqlTypes;
 using System.IO.Compression;
 using System.Windows.Forms;
-using TraderWorkStation;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
 namespace EvtaNo.BNCSUI

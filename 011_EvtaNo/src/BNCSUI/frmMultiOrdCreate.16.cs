@@ -5,15 +5,12 @@ using System.Windows.Forms;
 using System.Data;
 using System.ComponentModel;
 using FarPoint.Win.Spread;
-using RaldeVia.BNCSBALWrapper;
-using RaldeVia.BRAVERELComponentLayer.DateConstruct;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex; 
 
-using Owf.Controls;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System.Collections.Concurrent;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 #endregion

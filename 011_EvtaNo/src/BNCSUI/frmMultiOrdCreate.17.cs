@@ -2,15 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI.MarketWatch;
-using RaldeVia.BNCSUI.User;
-using RaldeVia.BusinessLogicLayer;
 using Microsoft.VisualBasic;
 using static RaldeVia.MiraVex.clsBALCommon;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.ClsConstants;
 using static RaldeVia.MiraVex.Globalization;
-using static RaldeVia.BNCSUI.User.UOMSetting;
+using static EvtaNo.BNCSUI.User.UOMSetting;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,14 +1,10 @@
 #region using..
 using System.Windows.Forms;
 
-using EvtaNo.BRAVERELComponent.TormeDex.OIDataFeed;
-using EvtaNo.BRAVERELComponentLayer.BroadcastLib.BRAVERELBroadcast;
 using FarPoint.Win.Spread;
 using RKLib.ExportData;
-using MiraVex;
-using BRAVERELDataAccessLayer;
-using BRAVERELConstants = MiraVex.BRAVERELConstants;
-using EvtaNo.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.MiraVex;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 #endregion
 
 namespace EvtaNo.BNCSUI

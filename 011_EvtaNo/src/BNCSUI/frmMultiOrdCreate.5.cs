@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using Microsoft.VisualBasic;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 namespace EvtaNo.BNCSUI
 {
 	public partial class frmMultiOrdCreate : Form

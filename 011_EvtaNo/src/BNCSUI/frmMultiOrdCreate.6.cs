@@ -3,16 +3,11 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.Broadcastlibrary;
 using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-using CustomControl;
 
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELComponentLayer.TormeDex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using GrapeCity.Spreadsheet;
 
 namespace EvtaNo.BNCSUI
 {

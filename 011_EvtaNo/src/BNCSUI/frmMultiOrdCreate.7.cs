@@ -3,10 +3,9 @@ using System.Data;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELCustomControl;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace EvtaNo.BNCSUI

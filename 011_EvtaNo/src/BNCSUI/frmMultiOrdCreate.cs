@@ -11,7 +11,6 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
 
-using Owf.Controls;
 
 
 namespace EvtaNo.BNCSUI

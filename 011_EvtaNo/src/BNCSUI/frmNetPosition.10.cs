@@ -7,17 +7,14 @@ using System.Data.SqlClient;
 using FarPoint.Win.Spread;
 using System.Runtime.InteropServices;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RKLib.ExportData;
 using System.Linq.Expressions;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using CustomControl;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.DSP;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using TormeDex.TormeDexLogger;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using Microsoft.VisualBasic;
 
 namespace EvtaNo.BNCSUI

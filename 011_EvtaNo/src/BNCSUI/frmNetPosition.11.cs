@@ -4,7 +4,6 @@ using RaldeVia.MiraVex;
 using FarPoint.Win.Spread.CellType;
 using System.Text;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using Owf.Controls;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,6 +1,6 @@
 using System.Threading;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 namespace EvtaNo.BNCSUI {
     public partial class frmNetPosition : Form {

@@ -2,16 +2,12 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.UILayer;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.ORSLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using static RaldeVia.BNCSUI.clsUICommon;
+using static EvtaNo.BNCSUI.clsUICommon;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.MiraVex.Database;
-using RaldeVia.BNCSDAL.BRAVERELOrderBookDB;
 #endregion
 namespace EvtaNo.BNCSUI
 {

@@ -8,16 +8,16 @@
 // C:\Windows\Microsoft.NET\Framework\v4.0.30319\System.Data.dll
 #endregion
 
-#region Assembly RaldeVia.BRAVERELComponentLayer.BroadcastLib, Version=5.0.0.0
-// ..\BNCSWindowsUI\BRAVERELComponentLayer\BroadcastLib\bin\RaldeVia.BRAVERELComponentLayer.BroadcastLib.dll
+#region Assembly RaldeVia.DrataVex.BcastLib, Version=5.0.0.0
+// ..\BNCSWindowsUI\BRAVERELComponentLayer\BroadcastLib\bin\RaldeVia.DrataVex.BcastLib.dll
 #endregion
 
 #region Assembly FarPoint.Win.Spread, Version=7.0.20063.2180, Culture=neutral, PublicKeyToken=327c5d658921b89b
 // ..\BNCSWindowsUI\BRAVERELComponentLayer\FarPoint.Win.Spread.DLL
 #endregion
 
-#region Assembly RaldeVia.BRAVERELComponentLayer.MarketWatch, Version=5.0.0.0
-// ..\BNCSWindowsUI\BRAVERELComponentLayer\MarketWatch\bin\RaldeVia.BRAVERELComponentLayer.MarketWatch.dll
+#region Assembly RaldeVia.DrataVex.MarketWatch, Version=5.0.0.0
+// ..\BNCSWindowsUI\BRAVERELComponentLayer\MarketWatch\bin\RaldeVia.DrataVex.MarketWatch.dll
 #endregion
 
 #region Assembly System.Drawing, Version=4.0.0.0
@@ -30,16 +30,11 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
-using RaldeVia.MiraVex.Logon;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Preferences;
-using RaldeVia.MiraVex.ORSManager;
-using RaldeVia.MiraVex.OrdBookManager;
 using FarPoint.Win.Spread;
-using RaldeVia.BNCSUI.CustomControl;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
 #endregion
 
 namespace EvtaNo.BNCSUI

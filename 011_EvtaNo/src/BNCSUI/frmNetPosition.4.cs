@@ -10,7 +10,6 @@ using System.Runtime.InteropServices;
 using FarPoint.Win.Spread;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 #endregion
 

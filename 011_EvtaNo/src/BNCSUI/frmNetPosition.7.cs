@@ -7,7 +7,6 @@ using FarPoint.Win;
 using Microsoft.VisualBasic;
 using System.Linq;
 using System.Data.SqlClient;
-using BRAVERELDataAccessLayer;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmNetPosition : Form

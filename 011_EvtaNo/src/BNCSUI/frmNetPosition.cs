@@ -4,8 +4,8 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using EvtaNo.BNCSUI;
+using RaldeVia.DrataVex.BcastLib;
 using BSEStructDeclaration = RaldeVia.BRAVERELComponentLayer.InteractiveLib.BSEInteractiveStructure;
 using DriveStruct = RaldeVia.BRAVERELComponentLayer.InteractiveLib.INT_PRODUCT_DRIVSTRUCT;
 using NSEStructDeclaration = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
@@ -144,7 +144,7 @@ namespace EvtaNo.BNCSUI
            
             
         }
-        public RaldeVia.BRAVERELComponentLayer.BroadcastLib.clsBcastHandlerLayer MobjBroadcastSocketLayer { get => mobjBroadcastSocketLayer; set => mobjBroadcastSocketLayer = value; }
+        public EvtaNo.BNCSUI.clsBcastHandlerLayer MobjBroadcastSocketLayer { get => mobjBroadcastSocketLayer; set => mobjBroadcastSocketLayer = value; }
 
         RaldeVia.MiraVex.clsStreamerBCast mobjStreamerBCastSocket;
         public RaldeVia.MiraVex.clsStreamerBCast MobjStreamerBCastSocket { get => mobjStreamerBCastSocket; set => mobjStreamerBCastSocket = value; }

@@ -2,16 +2,14 @@ using TormeDex;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using CustomControl;
+using RaldeVia.DrataVex.MarketWatch;
 using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer;
-using Owf.Controls;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using static RaldeVia.BRAVERELComponentLayer.BroadcastLib.BroadcastStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using static RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 namespace EvtaNo.BNCSUI
 {

@@ -6,12 +6,11 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using BRAVERELComponentLayerSubSystem.MarketWatch.BroadcastLib;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

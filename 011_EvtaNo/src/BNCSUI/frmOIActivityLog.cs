@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.BRAVERELBroadcast;
 using EvtaNo.BNCSUI;
 using RKLib.ExportData;
 using Control = System.Windows.Forms.Control;

@@ -10,7 +10,7 @@ using System.Security.Permissions;
 using FarPoint.Win.Spread;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Linq;
 namespace EvtaNo.BNCSUI

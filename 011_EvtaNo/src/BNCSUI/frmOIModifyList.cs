@@ -1,7 +1,6 @@
 using EvtaNo.BNCSUI;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using Component.FarPoint.ExtGridSettings;
 using FarPoint.Win.Spread;
 using System;
 using System.Data;

@@ -4,7 +4,6 @@ namespace EvtaNo.BNCSUI
     using RaldeVia.BRAVERELComponentLayer;
     using FarPoint.Win.Spread;
     using FarPoint.Win.Spread.CellType;
-    using GrapeCity.Spreadsheet.Win;
     using System;
     using System.ComponentModel;
     using System.Data;
@@ -79,7 +78,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 Form targetForm = this;
-                BNCSUI.clsUICommon.GetFormSettings(ref targetForm, clsConstantsEnums.EnumFormWindowType.Fixed);
+                EvtaNo.BNCSUI.clsUICommon.GetFormSettings(ref targetForm, clsConstantsEnums.EnumFormWindowType.Fixed);
                 SettingsManager.SetFormPosition(this, clsConstantsEnums.EnumFormPosition.LeftTop);
                 // An empty view exists before any data loads, so a filter can be applied even when
                 // the query returned nothing.

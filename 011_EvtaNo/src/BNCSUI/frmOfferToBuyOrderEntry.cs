@@ -9,8 +9,8 @@ using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using MiraVex = RaldeVia.MiraVex;
 using BNCSComponentLayer = RaldeVia.DrataVex;
 
@@ -3195,7 +3195,7 @@ namespace EvtaNo.BNCSUI
             this.btnHold = new System.Windows.Forms.Button();
             this.cboSettType = new System.Windows.Forms.ComboBox();
             this.cboDPDetails = new System.Windows.Forms.ComboBox();
-            this.txtClientId = new RaldeVia.DrataVex.ExtendedControls.TextBoxEx();
+            this.txtClientId = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx();
             this.lblSettType = new System.Windows.Forms.Label();
             this.lblClientID = new System.Windows.Forms.Label();
             this.lblDPName = new System.Windows.Forms.Label();
@@ -3216,13 +3216,13 @@ namespace EvtaNo.BNCSUI
             this.lblFacilitatorCode = new System.Windows.Forms.Label();
             this.grpOrderDetails = new System.Windows.Forms.GroupBox();
             this.lblOfferValue = new System.Windows.Forms.Label();
-            this.txtOfferValue = new RaldeVia.DrataVex.ExtendedControls.TextBoxEx();
+            this.txtOfferValue = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx();
             this.lblPrice = new System.Windows.Forms.Label();
-            this.txtRemarks = new RaldeVia.DrataVex.ExtendedControls.TextBoxEx();
-            this.txtPriceI = new RaldeVia.DrataVex.ExtendedControls.TextBoxEx();
-            this.txtFacilitatorCode = new RaldeVia.DrataVex.ExtendedControls.TextBoxEx();
+            this.txtRemarks = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx();
+            this.txtPriceI = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx();
+            this.txtFacilitatorCode = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx();
             this.lblOfferQty = new System.Windows.Forms.Label();
-            this.txtOfferQty = new RaldeVia.DrataVex.ExtendedControls.TextBoxEx();
+            this.txtOfferQty = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx();
             this.lblRemarks = new System.Windows.Forms.Label();
             this.pnlOfferDetails.SuspendLayout();
             this.grpOnlineHold.SuspendLayout();

@@ -7,8 +7,7 @@ using System.Runtime.InteropServices;
 
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using Owf.Controls;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 

@@ -4,12 +4,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using BRAVERELComponentLayer;
-using BRAVERELComponentLayer.Broadcast;
-using Data_Access_Layer;
-using InteractiveDataManager.ApplicationMessages;
 using System.Text.RegularExpressions;
-using GrapeCity.Spreadsheet.Export;
 using FarPoint.Win.Spread;
 using RKLib.ExportData;
 

@@ -1,5 +1,4 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.ExtendedUserControls;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;

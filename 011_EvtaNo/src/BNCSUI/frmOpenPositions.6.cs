@@ -3,29 +3,17 @@ namespace EvtaNo.BNCSUI
     using System;
     using System.Collections.Generic;
     using System.Windows.Forms;
-    using RaldeVia.Common;
 
-    using QuameNo;
-    using EvtaNo.DAL;
-    using EvtaNo.GlobalLib;
-    using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-    using EvtaNo.MiraVex;
+    using RaldeVia.DrataVex.MarketWatch;
+    using RaldeVia.MiraVex;
     using EvtaNo.BNCSUI;
     using RaldeVia.BRAVERELComponentLayer.InterLib;
     using RaldeVia.MiraVex;
-    using MiraVex;
-    using QuameNo.OISocketLibrary;
+    using RaldeVia.MiraVex;
     
-	using EvtaNo.BNCSUI.USControl;
     using System.Runtime.InteropServices;
-    using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-    using RaldeVia.UIInteractions;
+    using RaldeVia.DrataVex.BcastLib;
     using FarPoint.Win.Spread;
-    using RaldeVia.DAL;
-    using RaldeVia.MiraVex.Interactive;
-    using SolriLia_BRAVEREL.BRAVERELComponentLayer;
-    using EvtaNo.WebSocket;
-    using EvtaNo.OCO;
 
 	public partial class frmOpenPositions : Form
     {
@@ -38,7 +26,7 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         public void OpenPosition_Multi_LTP_Req()
         {
-            RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot m_MktPackage = new RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot(); 
+            RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot m_MktPackage = new RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot(); 
 
             string strKey = string.Empty;
             Dictionary<string, string> NoDataToBeSent = new Dictionary<string, string>();

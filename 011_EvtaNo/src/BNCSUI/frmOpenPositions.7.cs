@@ -229,7 +229,7 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void mobjBroadcastSocketLayer_OnMBPBcastArrival(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MBP_BCAST MBP)
+        private void mobjBroadcastSocketLayer_OnMBPBcastArrival(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST MBP)
         {
             try
             {
@@ -298,7 +298,7 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void mobjBroadcastSocketLayer_OnMKTWatchCdxBcastArrival(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MKT_BCAST MBP)
+        private void mobjBroadcastSocketLayer_OnMKTWatchCdxBcastArrival(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MKT_BCAST MBP)
         {
             try
             {
@@ -349,7 +349,7 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void mobjBroadcastSocketLayer_OnMKTBSEPICBcastArrival(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MKT_WATCH_DETAIL_BCAST_BSE MBP)
+        private void mobjBroadcastSocketLayer_OnMKTBSEPICBcastArrival(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MKT_WATCH_DETAIL_BCAST_BSE MBP)
         {
             try
             {
@@ -405,7 +405,7 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void mobjBroadcastSocketLayer_OnMKTBcastArrival(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.INT_MKT_BCAST MBP)
+        private void mobjBroadcastSocketLayer_OnMKTBcastArrival(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MKT_BCAST MBP)
         {
             try
             {

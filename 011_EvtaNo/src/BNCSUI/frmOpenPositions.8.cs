@@ -6,8 +6,8 @@ using RaldeVia.MiraVex;
 using System.Text;
 using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BNCSUI;
+using RaldeVia.DrataVex.BcastLib;
+using EvtaNo.BNCSUI;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,6 +1,5 @@
-using MiraVex;
-using RaldeVia.DrataVex.BroadcastLib.PacketClasses;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.MiraVex;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 using System;

@@ -17,7 +17,7 @@ namespace EvtaNo.BNCSUI
         {
             this.components = new System.ComponentModel.Container();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.dtpExpiryDate = new RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx();
+            this.dtpExpiryDate = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx();
             this.cboCheck = new System.Windows.Forms.ComboBox();
             this.cboProduct = new System.Windows.Forms.ComboBox();
             this.cboOptType = new System.Windows.Forms.ComboBox();

@@ -6,9 +6,6 @@ using FarPoint.Win.Spread;
 using System.Threading;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Structure;
-using RaldeVia.MiraVex.ConstantsEnums;
-using RaldeVia.MiraVex.Resources;
 #endregion
 
 namespace EvtaNo.BNCSUI

@@ -1,22 +1,18 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using MessageStructure;
 
 
-using RaldeVia.Data.CollectionClasses;
-using RaldeVia.BRAVERELComponentLayer.LogInfo;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 using System.Runtime.InteropServices;
-using RaldeVia.Data.StructClasses;
 using System.IO.Compression;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsVariables;
 using static RaldeVia.MiraVex.clsBALCommon;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.DrataVex.BcastLib;
 using System.Data.SqlClient;
 using System.Security.Policy;
 

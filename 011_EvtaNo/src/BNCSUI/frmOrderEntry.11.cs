@@ -1,21 +1,18 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RKLib.ExportData;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.MiraVex;
 using System.Data.SqlClient;
 using FarPoint.Win.Spread;
 using FarPoint.Win;
-using RaldeVia.BRAVERELDataAccessLayer;
-using Owf.Controls;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using Microsoft.VisualBasic;
 using System.Linq;
-using FarPoint.PDF;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
-using RaldeVia.TormeDex;
+using TormeDex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 

@@ -7,12 +7,8 @@ using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia;
-using RaldeVia.BRAVERELComponentLayer.otherclass;
-using RaldeVia.BRAVERELComponentLayer.Broadcast;
-using RaldeVia.BRAVERELComponentLayer.Structure;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.MiraVex.BNCSBALInterface;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,17 +1,15 @@
 using System;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.MiraVex;
 using FarPoint.Win.Spread.CellType;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.Properties;
 using System.Net.Sockets;
 using System.Xml.Serialization;
-using RaldeVia.BRAVERELComponentLayer.Socket;
 using System.Data;
 
 namespace EvtaNo.BNCSUI

@@ -3,12 +3,10 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using MiraVex;
+using RaldeVia.MiraVex;
 using System.Threading;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Drawing;
-using CustomControl;
-using GrapeCity.Spreadsheet;
 
 
 namespace EvtaNo.BNCSUI

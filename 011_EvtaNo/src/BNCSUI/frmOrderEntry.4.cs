@@ -1,9 +1,7 @@
-using BRAVERELCustomUIControl;
 using EvtaNo.BNCSUI;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BNCSUI;
+using RaldeVia.DrataVex.MarketWatch;
+using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;

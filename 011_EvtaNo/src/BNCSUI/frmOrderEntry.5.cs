@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Owf.Controls;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;

@@ -1,4 +1,4 @@
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
@@ -588,11 +588,11 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new ORSResp(mobjMatrixSock_TC_EQU_REG_IND_MSG_RESP), new object[] { data });
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.EQU_REG_IND_MSG_RESP objEQU_OPT_MSG_RESP = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.EQU_REG_IND_MSG_RESP();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EQU_REG_IND_MSG_RESP objEQU_OPT_MSG_RESP = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EQU_REG_IND_MSG_RESP();
                 // Both branches decode and byte-swap the response the same way.
                 if (RaldeVia.MiraVex.clsVariables.oldORS == 1)
                 {
-                    objEQU_OPT_MSG_RESP = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.EQU_REG_IND_MSG_RESP>.GetStructure(data);
+                    objEQU_OPT_MSG_RESP = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EQU_REG_IND_MSG_RESP>.GetStructure(data);
                     // Twiddle is called before SeqNo is read, so the header fields are compared in
                     // host order.
                     objEQU_OPT_MSG_RESP.Twiddle();
@@ -608,7 +608,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    objEQU_OPT_MSG_RESP = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.EQU_REG_IND_MSG_RESP>.GetStructure(data);
+                    objEQU_OPT_MSG_RESP = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EQU_REG_IND_MSG_RESP>.GetStructure(data);
                     objEQU_OPT_MSG_RESP.Twiddle();
                     if (RaldeVia.MiraVex.clsVariables.SeqNoForEq == objEQU_OPT_MSG_RESP.IntRespHeader.SeqNo)
                     {

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.MiraVex;
 using System.Data;
 using Microsoft.VisualBasic;

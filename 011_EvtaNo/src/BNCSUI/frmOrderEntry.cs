@@ -1,13 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Owf.Controls.DigitalDisplayControl;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.WatchLib;
-using RaldeVia.BRAVERELComponentLayer.ExchConnectLib;
 using System.Security.Permissions;
 using System.IO.Compression;
 using System.Threading;

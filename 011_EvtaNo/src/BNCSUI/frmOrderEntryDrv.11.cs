@@ -8,11 +8,10 @@ using System.Diagnostics;
 using RKLib.ExportData;
 
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.GTW;
 using RaldeVia.FenreNor;
 
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 using static RaldeVia.MiraVex.clsConstantsEnums;
 

@@ -1,10 +1,7 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BRAVERELBroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.BRAVERELMarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
 using System;
 using System.Data;

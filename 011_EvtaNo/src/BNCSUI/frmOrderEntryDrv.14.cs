@@ -1,7 +1,7 @@
 namespace EvtaNo.BNCSUI
 {
     using RaldeVia.MiraVex;
-    using RaldeVia.DrataVex.ExtendedControls;
+    using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
     using FarPoint.Win.Spread;
     using Microsoft.VisualBasic;
     using System;

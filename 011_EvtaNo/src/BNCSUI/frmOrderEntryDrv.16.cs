@@ -3,8 +3,6 @@ using System;
 using System.Windows.Forms;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELCore;
-using RaldeVia.BRAVERELComp.MarketWatch;
 
 namespace EvtaNo.BNCSUI
 {

@@ -3,21 +3,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 
 
 
 
-using InteractiveLib.Structure;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.StaticData;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.MiraVex.CommonFunctions;
-using BRAVERELApplication;
 using RKLib.ExportData;
 using System.Net.Sockets;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.Structure;
 using FarPoint.Win.Spread.CellType;
 
 using System.IO.Ports;

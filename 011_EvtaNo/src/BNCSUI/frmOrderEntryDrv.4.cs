@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using BNCSOMS;
 namespace EvtaNo.BNCSUI
 {
 	public partial class frmOrderEntryDrv : System.Windows.Forms.Form

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using Owf.Controls;
 
 namespace EvtaNo.BNCSUI
 {

@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
 using Microsoft.VisualBasic;
-using RaldeVia.MiraVex.Transcodes;
-using RaldeVia.MiraVex.EventArgClasses;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmOrderEntryDrv : Form
@@ -246,7 +244,7 @@ namespace EvtaNo.BNCSUI
         private void GetSetMasterData(clsConstantsEnums.EnumOrderSide enumOrderSide)
         {
             Form objActiveform = clsMain.gobjFrmMdi.ActiveMdiChild;
-            RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot objMarketWatchSnapShot = default(RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot);
+            RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot objMarketWatchSnapShot = default(RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot);
             try
             {
                 // This works only if the active MDI child is a registered market watch. Other

@@ -5,7 +5,6 @@ using Microsoft.VisualBasic;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.MiraVex;
 using System.Runtime.InteropServices;
-using Owf.Controls;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI

@@ -1,6 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Modules;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.VisualBasic;
 using System;
 using System.Data;

@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -2,8 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using RaldeVia.Utility;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI

@@ -2,21 +2,16 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.LoginChangeManager;
 using System.Diagnostics;
-using RaldeVia.MiraVex.Authentication;
-using RaldeVia.BNCSUI.Common;
 
 
 using System.Security.Cryptography;
 
-using RaldeVia.MiraVex.RealTimeManager;
 
-using RaldeVia.MiraVex.TradingManager;
 
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using System.Text.RegularExpressions;
 
 namespace EvtaNo.BNCSUI
@@ -84,8 +79,8 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
                 
-                    RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP objOrderResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP();
-                    objOrderResp = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP)clsVariables.RawDeserialize(data, 0, objOrderResp.GetType());
+                    RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP objOrderResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP();
+                    objOrderResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RANDOM_TOKEN_GEN_RESP)clsVariables.RawDeserialize(data, 0, objOrderResp.GetType());
 
                     // The fields are used only after Twiddle, so the sequence number and error ID
                     // are compared in the form Twiddle leaves them.
@@ -167,10 +162,10 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new DelegateCrosThreading(mobjMatrixSock_OnInternalOrderConfReceived), new object[] { data });
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY objOrderResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY objOrderResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY();
                 // The raw bytes are laid over the reply structure, and Twiddle is then called on
                 // it before any field is read.
-                objOrderResp = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY)clsBALCommon.ConvertByteTOStructure(data, objOrderResp.GetType());
+                objOrderResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY)clsBALCommon.ConvertByteTOStructure(data, objOrderResp.GetType());
                 objOrderResp.Twiddle();
 
                 // Replies for other orders are dropped. On a match, the unload timer is stopped
@@ -225,10 +220,10 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new ORSResp(mobjMatrixSock_OnInternalErrorReceived), new object[] { data });
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND objOrderResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND objOrderResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
                 // This is deserialised from offset 0 and twiddled before the header is read, like
                 // the other replies.
-                objOrderResp = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)clsVariables.RawDeserialize(data, 0, objOrderResp.GetType());
+                objOrderResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)clsVariables.RawDeserialize(data, 0, objOrderResp.GetType());
                 objOrderResp.Twiddle();
 
                 if (objOrderResp.IntRespHeader.SeqNo == OrderSequenceNo)
@@ -532,8 +527,8 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new DelegateCrosThreading(mobjSocketLayer_TC_INT_MF_OFFLINE_ORDER_RSP_Received), new object[] { data });
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY objOrderResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY();
-                objOrderResp = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY)clsBALCommon.ConvertByteTOStructure(data, objOrderResp.GetType());
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY objOrderResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY();
+                objOrderResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY)clsBALCommon.ConvertByteTOStructure(data, objOrderResp.GetType());
                 objOrderResp.Twiddle();
                 // Only replies in segment 'M' are handled. The segment is checked before the
                 // sequence number.
@@ -586,8 +581,8 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new DelegateCrosThreading(mobjSocketLayer_TC_INT_MF_OFFLINE_MODIFY_ORDER_RSP_Received), new object[] { data });
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY objOrderResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY();
-                objOrderResp = (RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_MF_REPLY)clsBALCommon.ConvertByteTOStructure(data, objOrderResp.GetType());
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY objOrderResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY();
+                objOrderResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_MF_REPLY)clsBALCommon.ConvertByteTOStructure(data, objOrderResp.GetType());
                 objOrderResp.Twiddle();
                 // The same segment and sequence filtering as the offline order reply applies to
                 // modifications.

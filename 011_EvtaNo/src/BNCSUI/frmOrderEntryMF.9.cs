@@ -5,10 +5,8 @@ using System.Runtime.InteropServices;
 
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch.Sockets;
 using clsMarketScanner = RaldeVia.MiraVex.clsMarketScanner;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BNCSUI.Controls;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace EvtaNo.BNCSUI
 {

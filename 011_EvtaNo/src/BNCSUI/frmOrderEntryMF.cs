@@ -3,7 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.ContractNotes;
 using EvtaNo.BNCSUI;
 namespace EvtaNo.BNCSUI
 {

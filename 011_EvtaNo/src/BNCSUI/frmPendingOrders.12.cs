@@ -1,10 +1,7 @@
 #region Using
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BRAVERELExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BNCSUILogic;
-using CustomControl;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

@@ -3,13 +3,10 @@ using System.Diagnostics;
 using System.Net.Sockets;
 using System.Security.Authentication;
 using RaldeVia.MiraVex;
-using RaldeVia.Common;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.BroadcastLib;
-using InteractiveStructLib;
-using BroadcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.Model;
 

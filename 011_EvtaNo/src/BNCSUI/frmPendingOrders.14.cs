@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using RKLib.ExportData;
 using System;
 using System.Drawing.Printing;
@@ -7,13 +7,10 @@ using System.Windows;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using FarPoint.Win.Spread;
-using BRAVERELDataAccessLayer;
 using System.IO.Compression;
 using System.Drawing.Imaging;
-using GrapeCity.Spreadsheet.Win;
-using FarPoint.PDF.SpreadPrint;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 
 namespace EvtaNo.BNCSUI
 {

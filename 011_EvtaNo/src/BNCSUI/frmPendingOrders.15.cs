@@ -5,10 +5,8 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.OnlineHoldRelease;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using BRAVERELStruc;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 

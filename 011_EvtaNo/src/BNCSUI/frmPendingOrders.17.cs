@@ -3,22 +3,11 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 
 using RKLib.ExportData;
-using RKLib.ExportToExcel;
 
-using BRAVERELSocket;
 
-using BRAVERELCommon;
-using BRAVERELCommon.Enumerators;
 
-using BRAVERELOrder;
-using BRAVERELOrder.Order;
-using BRAVERELOrder.Organisation;
 
-using BRAVERELSettingsCache;
 
-using EvtaNo.BNCSBLL;
-using EvtaNo.BNCSUI.Enumerations;
-using EvtaNo.BNCSUI.Generic_Classes;
 
 namespace EvtaNo.BNCSUI
 {

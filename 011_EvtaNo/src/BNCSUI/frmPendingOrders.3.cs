@@ -5,11 +5,10 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using RaldeVia;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BNCSUI;
-using RaldeVia.BNCSUI.CommonUI;
+using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
 
 namespace EvtaNo.BNCSUI

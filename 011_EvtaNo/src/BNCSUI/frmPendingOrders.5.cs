@@ -3,9 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELUtility;
-using RaldeVia.BRAVERELUtility.BRAVERELEncryption;
 using FarPoint.Win.Spread;
 namespace EvtaNo.BNCSUI
 {

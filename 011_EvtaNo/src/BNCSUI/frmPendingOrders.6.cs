@@ -3,9 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using OIHandler;
-using RaldeVia.MiraVex.Messages;
-using RaldeVia.BRAVERELEntity;
+using TormeDex;
 using FarPoint.Win.Spread;
 
 namespace EvtaNo.BNCSUI

@@ -2,14 +2,10 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RKLib.ExportData;
-using RKLib.ExportData.Grid;
-using RKLib.ExportData.Excel;
-using RKLib.ExportData.Pdf;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.IO.Pipes;
 using System.IO.Compression;
 

@@ -10,7 +10,6 @@ using FarPoint.Win.Spread;
 using FarPoint.Win;
 
 using RKLib.ExportData;
-using BRAVERELDataAccessLayer;
 
 namespace EvtaNo.BNCSUI
 {

@@ -10,9 +10,7 @@ using FarPoint.Win.Spread.Model;
 using System.Runtime.InteropServices;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.AMIBROKERSymbologyLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.BroadcastStructures;
-using RaldeVia.MiraVex.Reports;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 namespace EvtaNo.BNCSUI
 {

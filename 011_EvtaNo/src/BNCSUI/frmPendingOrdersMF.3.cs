@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread;
 using RKLib.ExportData;
 using System.IO.Compression;
 
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
 namespace EvtaNo.BNCSUI
 {

@@ -2,13 +2,11 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
-using MiraVex;
-using EvtaNo.BNCSComponentLayer.MarketWatch;
-using EvtaNo.BNCSComponentLayer.BroadcastLib;
-using EvtaNo.BNCSComponentLayer.BNCSOrsSocket;
-using Owf.Controls;
+using RaldeVia.MiraVex;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using FarPoint.Win;
-using BNCSDataAccessLayer;
 
 namespace EvtaNo.BNCSUI
 {

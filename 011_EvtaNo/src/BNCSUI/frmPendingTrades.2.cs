@@ -1,16 +1,13 @@
 using System;
 using System.Windows.Forms;
-using DataAccessLayer;
-using RaldeVia.BRAVERELCharts;
 using RaldeVia.MiraVex;
 using System.Drawing.Printing;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using RKLib.ExportData;
 using System.Data;
 using System.Text;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 namespace EvtaNo.BNCSUI
 {

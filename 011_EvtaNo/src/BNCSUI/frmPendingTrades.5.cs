@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
-using Owf.Controls;
 using RKLib.ExportData;
 using RaldeVia.MiraVex;
 

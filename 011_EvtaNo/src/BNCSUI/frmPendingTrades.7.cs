@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using GrapeCity.Spreadsheet;
 using RKLib.ExportData;
 using FarPoint.Win.Spread;
 

@@ -1,12 +1,8 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.OrderStatusLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib.TradeLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.InteractiveStrucLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BRAVERELComponentLayer.OISocket;
-using RaldeVia.BRAVERELDataAccessLayer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.DrataVex.MarketWatch;
 using Microsoft.VisualBasic;
 using System;
 using System.Collections;

@@ -1,8 +1,5 @@
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using GrapeCity.Spreadsheet;
-using GrapeCity.Spreadsheet.Data;
+using RaldeVia.DrataVex.BcastLib;
 using System.Windows.Forms;
 
 namespace EvtaNo.BNCSUI

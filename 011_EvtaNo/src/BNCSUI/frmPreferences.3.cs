@@ -13,7 +13,7 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.MiraVex;
 using RaldeVia.FenreNor;

@@ -7,9 +7,6 @@ using System.Drawing.Drawing2D;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using RaldeVia;
-using MarketWatch;
-using BCastLib;
-using InteractiveStruc;
 using System.ComponentModel;
 
 

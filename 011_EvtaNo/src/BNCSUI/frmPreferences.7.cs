@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using XmlHelper;
 using RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace EvtaNo.BNCSUI

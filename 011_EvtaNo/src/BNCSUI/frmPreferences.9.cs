@@ -6,10 +6,6 @@ using System.Security.Permissions;
 using System.Xml;
 using System.IO;
 using Microsoft.VisualBasic;
-using WindowsFormsApplication1;
-using EvtaNo.BusinessEntity;
-using RaldeVia.BusinessLayer;
-using RaldeVia.BusinessEntity;
 using System.Resources;
 using RaldeVia.MiraVex;
 

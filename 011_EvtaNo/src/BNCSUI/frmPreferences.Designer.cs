@@ -145,9 +145,9 @@ namespace EvtaNo.BNCSUI
             }
             //-AutoSort
 
-            foreach (RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags lenuTags in System.Enum.GetValues(typeof(RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags)))
+            foreach (RaldeVia.DrataVex.MarketWatch.HeaderTags lenuTags in System.Enum.GetValues(typeof(RaldeVia.DrataVex.MarketWatch.HeaderTags)))
             {
-                if (lenuTags == RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags.DayDirection)
+                if (lenuTags == RaldeVia.DrataVex.MarketWatch.HeaderTags.DayDirection)
                 {
                     if (TagStringToIndexMap.ContainsKey(lenuTags))
                     {
@@ -241,9 +241,9 @@ namespace EvtaNo.BNCSUI
                 }
                 //-AutoSort
 
-                foreach (RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags lenuTags in System.Enum.GetValues(typeof(RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags)))
+                foreach (RaldeVia.DrataVex.MarketWatch.HeaderTags lenuTags in System.Enum.GetValues(typeof(RaldeVia.DrataVex.MarketWatch.HeaderTags)))
                 {
-                    if (lenuTags == RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags.DayDirection)
+                    if (lenuTags == RaldeVia.DrataVex.MarketWatch.HeaderTags.DayDirection)
                     {
                         if (!TagStringToIndexMap.ContainsKey(lenuTags))
                         {
@@ -403,13 +403,13 @@ namespace EvtaNo.BNCSUI
             if (RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsValue(ref_frmMarketWatch))
             {
                 clsMain.gobjFrmMdi.gobjfrmPreferences.ActiveMktWatch(ref_frmMarketWatch);
-                foreach (RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags lenuTags in System.Enum.GetValues(typeof(RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags)))
+                foreach (RaldeVia.DrataVex.MarketWatch.HeaderTags lenuTags in System.Enum.GetValues(typeof(RaldeVia.DrataVex.MarketWatch.HeaderTags)))
                 {
                     if (TagStringToIndexMap.ContainsKey(lenuTags))
                     {
                         if (chklstbxColumns.GetItemChecked(TagStringToIndexMap[lenuTags]))
                         {
-                            if (lenuTags == RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags.AskQty || lenuTags == RaldeVia.BRAVERELComponentLayer.MarketWatch.HeaderTags.BidQty)
+                            if (lenuTags == RaldeVia.DrataVex.MarketWatch.HeaderTags.AskQty || lenuTags == RaldeVia.DrataVex.MarketWatch.HeaderTags.BidQty)
                             {
                                 if (RaldeVia.MiraVex.clsVariables.RegistryBCastMode == RaldeVia.MiraVex.clsConstantsEnums.EnumBCastMode.MCAST || RaldeVia.MiraVex.clsVariables.RegistryBCastMode == RaldeVia.MiraVex.clsConstantsEnums.EnumBCastMode.UDP)
                                 {

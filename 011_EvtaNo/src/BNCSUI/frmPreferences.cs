@@ -1,16 +1,8 @@
-using MiraVex.Login;
-using MiraVex.Logon;
-using MiraVex.MarketWatch;
-using MiraVex.MBP;
-using MiraVex.Process;
-using MiraVex.Services;
-using BRAVERELDataAccessLayer.Login;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic.CompilerServices;
-using Owf.Controls;
 using RKLib.ExportData;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,12 +1,10 @@
-using BRAVERELDataAccessLayer;
 using TormeDex;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.DMS;
 using RaldeVia.BRAVERELComponentLayer;
 using System;
 using System.Text;
 using System.Windows.Forms;
-using static BRAVERELDataAccessLayer.dtsSpreadTradeDataTableAdapters;
+using static RaldeVia.BRAVERELDataAccessLayer.dtsSpreadTradeDataTableAdapters;
 using BRAVEREL = RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI

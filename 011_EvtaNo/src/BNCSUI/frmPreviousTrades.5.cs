@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Net.Sockets;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 
 
 namespace EvtaNo.BNCSUI

@@ -5,7 +5,6 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Owf.Controls.DigitalDisplayControl.Library;
 
 namespace EvtaNo.BNCSUI
 {

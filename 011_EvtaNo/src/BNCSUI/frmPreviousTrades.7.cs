@@ -4,13 +4,12 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-using RaldeVia.BRAVERELComponentLayer.InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RKLib.ExportData;
 
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.IncrementalClass;
+using RaldeVia.DrataVex.BcastLib;
 using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread.Model;
 

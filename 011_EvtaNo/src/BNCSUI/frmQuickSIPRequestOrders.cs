@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RaldeVia.F_Reflection;
 
 namespace EvtaNo.BNCSUI
 {

@@ -4,23 +4,18 @@ using System.Drawing;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using RaldeVia.Properties;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Trading;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.GreenPenLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.ExtendedControls;
-using static RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsVariables;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsBALCommon;
 using static RaldeVia.MiraVex.clsVariables.MarketAlert;
 using static RaldeVia.MiraVex.clsConstantsEnums.PreOpenState;
-using Icon = RaldeVia.Properties.Resources;
-using RaldeVia.DrataVex.Common;
 
 namespace EvtaNo.BNCSUI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using RaldeVia.MiraVex;
-using RaldeVia.BNCSBALMF;
 
 namespace EvtaNo.BNCSUI
 {

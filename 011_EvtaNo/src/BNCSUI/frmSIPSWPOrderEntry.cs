@@ -8,7 +8,6 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.BRAVERELComponentLayer.clsLibCommon;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
 namespace EvtaNo.BNCSUI

@@ -7,7 +7,6 @@ using System.Security.Permissions;
 using System.Text.RegularExpressions;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatchLib;
 
 namespace EvtaNo.BNCSUI
 {

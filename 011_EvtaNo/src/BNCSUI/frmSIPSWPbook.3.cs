@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib.BroadcastStructure;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
 using RKLib.ExportData;

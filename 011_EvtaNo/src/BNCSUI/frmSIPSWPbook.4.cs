@@ -21,16 +21,13 @@ using FarPoint.Win.Spread.Model;
 
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.OrsSocket;
-using RaldeVia.DrataVex.ExtendedControls;
-using Owf.Controls;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 #endregion
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsBALMFD;
-using Owf.Controls.DigitalDisplayControl;
 using System.Diagnostics;
 
 namespace EvtaNo.BNCSUI

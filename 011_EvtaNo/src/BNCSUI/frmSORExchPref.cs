@@ -1,7 +1,7 @@
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

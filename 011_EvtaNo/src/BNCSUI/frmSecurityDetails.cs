@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsVariables;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.BRAVERELComponentLayer.InterLib;
 using FarPoint.Win.Spread;
 using System.Collections.Generic;

@@ -4,12 +4,9 @@ using System.Drawing;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
-using BRAVERELExtendedControls;
-using RaldeVia.BRAVERELDataLayer;
 using FarPoint.Win;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
-using TraderWorkstation.UICore;
 
 namespace EvtaNo.BNCSUI
 {

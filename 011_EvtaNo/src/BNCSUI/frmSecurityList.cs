@@ -3,13 +3,9 @@ using System.Data;
 using System.Collections;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataLayer;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System.Linq;
-using TraderWorkstation.BALCore;
-using TraderWorkstation.UICore;
-using UICore.UIAbstraction;
 
 namespace EvtaNo.BNCSUI
 {

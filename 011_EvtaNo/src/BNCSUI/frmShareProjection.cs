@@ -9,7 +9,6 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using CustomControl;
 
 namespace EvtaNo.BNCSUI
 {

@@ -4,9 +4,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures;
-using RaldeVia.MiraVex.MasterStruct;
-using RaldeVia.MiraVex.EnumStruct;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using FarPoint.Win.Spread;
 namespace EvtaNo.BNCSUI
 {
@@ -71,7 +69,7 @@ namespace EvtaNo.BNCSUI
         string msOrderOutQty = string.Empty;
         string msLimitPrice = string.Empty;
         string msExchangeInConsideration = string.Empty;
-        public RaldeVia.BRAVERELComponentLayer.MarketWatch.MarketWatchSnapShot MktSnapShot { set; get; }
+        public RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot MktSnapShot { set; get; }
         public RaldeVia.MiraVex.BlotterSnapShot BlotterSnapShot { set; get; }
         public RaldeVia.MiraVex.BlotterQuantity BlotterQty { set; get; }
         const short colDisplay1 = 0;
@@ -857,20 +855,20 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void SubscribeEvents()
         {
-            mobjSocket.TC_INT_EQU_MBP_RESP += new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
-                mobjSocket.TC_INT_EQU_MBP_RESP_NEW += new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP_NEW);
-                mobjSocket.TC_INT_DRV_MBP_RESP_NEW += new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP_NEW);
+            mobjSocket.TC_INT_EQU_MBP_RESP += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
+                mobjSocket.TC_INT_EQU_MBP_RESP_NEW += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP_NEW);
+                mobjSocket.TC_INT_DRV_MBP_RESP_NEW += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP_NEW);
             
-                mobjSocket.TC_INT_DRV_MBP_RESP += new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
-                mobjSocket.TC_INT_CMD_MBP_RESP += new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
+                mobjSocket.TC_INT_DRV_MBP_RESP += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
+                mobjSocket.TC_INT_CMD_MBP_RESP += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
 
-                mobjSocket.TC_INT_DRV_SPREAD_MBP_RESP += new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_DRV_SPREAD_MBP_RESP);
+                mobjSocket.TC_INT_DRV_SPREAD_MBP_RESP += new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_DRV_SPREAD_MBP_RESP);
 
                 
-                mobjBroadCastSocket.OnMBPBcastArrival += new RaldeVia.MiraVex.clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBroadCastSocket_OnMBPBcastArrival);
-                 mobjBroadCastSocket.OnMKTPICBcastArrival += new RaldeVia.MiraVex.clsBcastHandlerLayer.TC_EQU_BSE_MARKET_PIC_BCAST_EventHandler(mobjBroadCastSocket_OnMKTPICBcastArrival);
+                mobjBroadCastSocket.OnMBPBcastArrival += new EvtaNo.BNCSUI.clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBroadCastSocket_OnMBPBcastArrival);
+                 mobjBroadCastSocket.OnMKTPICBcastArrival += new EvtaNo.BNCSUI.clsBcastHandlerLayer.TC_EQU_BSE_MARKET_PIC_BCAST_EventHandler(mobjBroadCastSocket_OnMKTPICBcastArrival);
                 mobjBroadCastSocket.OnMBPAssetBcastArrival +=
-                    new RaldeVia.MiraVex.clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(
+                    new EvtaNo.BNCSUI.clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(
                         mobjBroadCastSocket_OnMBPAssetBcastArrival);
         }
 
@@ -882,19 +880,19 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void UnSubscribeEvents()
         {
-            mobjSocket.TC_INT_EQU_MBP_RESP -= new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
-                mobjSocket.TC_INT_EQU_MBP_RESP_NEW -= new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP_NEW);
-                mobjSocket.TC_INT_DRV_MBP_RESP_NEW -= new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP_NEW);
+            mobjSocket.TC_INT_EQU_MBP_RESP -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
+                mobjSocket.TC_INT_EQU_MBP_RESP_NEW -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP_NEW);
+                mobjSocket.TC_INT_DRV_MBP_RESP_NEW -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP_NEW);
             
-                mobjSocket.TC_INT_DRV_MBP_RESP -= new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
-                mobjSocket.TC_INT_CMD_MBP_RESP -= new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
-                mobjSocket.TC_INT_DRV_SPREAD_MBP_RESP -= new RaldeVia.MiraVex.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_DRV_SPREAD_MBP_RESP);
+                mobjSocket.TC_INT_DRV_MBP_RESP -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
+                mobjSocket.TC_INT_CMD_MBP_RESP -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_MBP_RESP);
+                mobjSocket.TC_INT_DRV_SPREAD_MBP_RESP -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_DRV_SPREAD_MBP_RESP);
 
                 
-                mobjBroadCastSocket.OnMBPBcastArrival -= new RaldeVia.MiraVex.clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBroadCastSocket_OnMBPBcastArrival);
-                 mobjBroadCastSocket.OnMKTPICBcastArrival -= new RaldeVia.MiraVex.clsBcastHandlerLayer.TC_EQU_BSE_MARKET_PIC_BCAST_EventHandler(mobjBroadCastSocket_OnMKTPICBcastArrival);
+                mobjBroadCastSocket.OnMBPBcastArrival -= new EvtaNo.BNCSUI.clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBroadCastSocket_OnMBPBcastArrival);
+                 mobjBroadCastSocket.OnMKTPICBcastArrival -= new EvtaNo.BNCSUI.clsBcastHandlerLayer.TC_EQU_BSE_MARKET_PIC_BCAST_EventHandler(mobjBroadCastSocket_OnMKTPICBcastArrival);
                 mobjBroadCastSocket.OnMBPAssetBcastArrival -=
-                    new RaldeVia.MiraVex.clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(
+                    new EvtaNo.BNCSUI.clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(
                         mobjBroadCastSocket_OnMBPAssetBcastArrival);
         }
 

@@ -5,8 +5,7 @@ using RaldeVia.BRAVERELComponentLayer;
 using System.Windows.Forms;
 
 
-using CustomControl;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 namespace EvtaNo.BNCSUI

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using RaldeVia.MiraVex;
 using System.Windows.Forms;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
@@ -10,9 +10,7 @@ using System.Drawing.Printing;
 using Microsoft.Win32;
 using System.Security.AccessControl;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using GrapeCity.Spreadsheet;
-using GrapeCity.Spreadsheet.Data;
+using RaldeVia.DrataVex.MarketWatch;
 
 
 

@@ -6,9 +6,9 @@ namespace EvtaNo.BNCSUI
   using System.Windows.Forms;
   using RaldeVia.MiraVex;
   using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
-  using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+  using RaldeVia.DrataVex.BcastLib;
   using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-  using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+  using RaldeVia.DrataVex.MarketWatch;
   using FarPoint.Win.Spread;
 
   public partial class frmSimultaneousOrderEntry : System.Windows.Forms.Form

@@ -3,19 +3,15 @@ using System.Data;
 using System.Windows.Forms;
 
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELComponentLayer.LoginLib;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.Broadcast;
 
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.CRYSTAL9REPORT.EQUITIES;
 using RKLib.ExportData;
 using Microsoft.VisualBasic;
 
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using BRAVERELComponentLayer.FrontEndLib;
 using TormeDex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
@@ -150,11 +146,11 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                mobjSocket.TC_INT_SIMUL_ORDER_VALID_RESP -= new RaldeVia.BRAVERELComponentLayer.InteractiveLib.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_SIMUL_ORDER_VALID_RESP);
-                mobjSocket.TC_INT_EQU_ORDER_ENTRY_RSP_Recieved -= new RaldeVia.BRAVERELComponentLayer.InteractiveLib.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved);
-                mobjSocket.TC_INT_ERROR_RSP_Received -= new RaldeVia.BRAVERELComponentLayer.InteractiveLib.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_ERROR_RSP_Received);
-                mobjSocket.TC_INT_EQU_ORDER_ENTRY_RSP_Recieved -= new RaldeVia.BRAVERELComponentLayer.InteractiveLib.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved);
-                mobjSocket.TC_INT_LTP_NETPOSITION_RESP -= new RaldeVia.BRAVERELComponentLayer.InteractiveLib.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_LTP_NETPOSITION_RESP);
+                mobjSocket.TC_INT_SIMUL_ORDER_VALID_RESP -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_SIMUL_ORDER_VALID_RESP);
+                mobjSocket.TC_INT_EQU_ORDER_ENTRY_RSP_Recieved -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved);
+                mobjSocket.TC_INT_ERROR_RSP_Received -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_ERROR_RSP_Received);
+                mobjSocket.TC_INT_EQU_ORDER_ENTRY_RSP_Recieved -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved);
+                mobjSocket.TC_INT_LTP_NETPOSITION_RESP -= new EvtaNo.BNCSUI.clsSocketLayer.DataReceivedEventHandler(mobjSocket_TC_INT_LTP_NETPOSITION_RESP);
             }
             catch (Exception ex)
             {

@@ -2,14 +2,11 @@
 
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Data.SqlClient;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.MiraVex.clsORS;
-using RaldeVia.BRAVERELComponentLayer.BNCSRT;
 
 #endregion 
 

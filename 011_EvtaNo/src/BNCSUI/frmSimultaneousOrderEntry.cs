@@ -1,11 +1,9 @@
 using System;
 using System.Windows.Forms;
 
-using EvtaNo.BNCSDAL;
 using EvtaNo;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using EvtaNo.BNCSBAL;
 
 using RaldeVia.MiraVex;
 using Client = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Client;

@@ -1,8 +1,6 @@
-using EvtaNo.BNCSBLL.BLL;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using RaldeVia.BNCSUI.UTILITY;
+using RaldeVia.DrataVex.MarketWatch;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

@@ -6,8 +6,8 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using RaldeVia.DrataVex.BroadcastLib;
-using InteractiveStrucLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 #endregion

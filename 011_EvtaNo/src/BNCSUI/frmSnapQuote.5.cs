@@ -7,7 +7,7 @@ using BNCSUI;
 using System.Web;
 using System.Security.Cryptography;
 using System.Security;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 
 
 namespace EvtaNo.BNCSUI

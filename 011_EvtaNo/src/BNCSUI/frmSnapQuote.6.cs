@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
-using RaldeVia.BRAVERELComponentLayer.BcastLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
-using MiraVex;
-using BRAVERELComponentLayer.BcastLib;
+using RaldeVia.MiraVex;
+using RaldeVia.DrataVex.BcastLib;
 using System.Threading;
 
 namespace EvtaNo.BNCSUI
@@ -18,7 +18,7 @@ namespace EvtaNo.BNCSUI
         /// Handles a market-watch broadcast for the quoted security. It can be raised off the UI
         /// thread, so it re-posts itself to the form's thread before touching the grid.
         /// </summary>
-        private void mobjBroadCastSocket_UpdateHMapSQuotefromMktWatch(RaldeVia.BRAVERELComponentLayer.BcastLib.BroadcastStructures.MS_MKTWATCH_BCAST MKTWATCH)
+        private void mobjBroadCastSocket_UpdateHMapSQuotefromMktWatch(RaldeVia.DrataVex.BcastLib.BroadcastStructures.MS_MKTWATCH_BCAST MKTWATCH)
         {
             try
             {

@@ -1,13 +1,12 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
-using InteractiveStructLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.FenreNor;
 using System.Threading;
 using System.Data;
 using FarPoint.Win.Spread;
-using Owf.Controls;
 using Microsoft.VisualBasic;
 namespace EvtaNo.BNCSUI
 {

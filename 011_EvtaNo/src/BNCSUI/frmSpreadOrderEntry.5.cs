@@ -3,8 +3,6 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Order_Entry;
-using RaldeVia.MiraVex.Order_Entry.Commodities;
 #endregion
 namespace EvtaNo.BNCSUI
 {

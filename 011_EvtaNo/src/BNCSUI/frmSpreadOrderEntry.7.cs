@@ -7,18 +7,15 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using Microsoft.VisualBasic;
 using FarPoint.Win.Spread.CellType;
 using System.Data.OleDb;
-using RaldeVia.clsMiscellaneous;
 using RaldeVia.MiraVex;
 using System.Net.NetworkInformation;
 using System.Security.Cryptography;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System.Net.Mail;
-using RaldeVia.MiraVex.Models;
-using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.BRAVERELSocketLayer;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 #endregion
 

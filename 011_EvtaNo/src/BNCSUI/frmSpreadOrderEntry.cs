@@ -7,8 +7,8 @@ using RKLib.ExportData;
 using System.Data;
 
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 #endregion
 namespace EvtaNo.BNCSUI

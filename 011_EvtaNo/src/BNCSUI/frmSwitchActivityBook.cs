@@ -3,13 +3,9 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using com.SS.BRAVEREL.Marketdata.Utils;
 
-using RaldeVia.MiraVex.Model;
-using RaldeVia.BNCSAReportLayer;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using Common.TormeDex;
 #endregion
 
 namespace EvtaNo.BNCSUI

@@ -1,4 +1,4 @@
-using BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread;

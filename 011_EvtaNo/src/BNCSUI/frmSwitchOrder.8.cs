@@ -1,4 +1,3 @@
-using EvtaNo.Handlers;
 using System.Windows.Forms;
 
 namespace EvtaNo.BNCSUI

@@ -1,12 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using EvtaNo.MiraVex;
-using RaldeVia.BNCSUI.Common;
+using RaldeVia.MiraVex;
 using static System.Net.Mime.MediaTypeNames;
 using System.Threading;
 using System.Diagnostics.Contracts;
-using FarPoint.Win.Spread.DesignInfo;
 using FarPoint.Win.Spread.Model;
 
 namespace EvtaNo.BNCSUI

@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System;
 using System.Collections.Generic;
@@ -11,8 +11,7 @@ using FarPoint.Win.Spread.CellType;
 using System.Text.RegularExpressions;
 using System.Drawing.Text;
 using System.Collections;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
-using BRAVERELDataAccessLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using INT_MFD_QRY_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MFD_QRY_REQ;
 using INT_RESP_HEADER = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER;
 using INT_MFE_SWITCH_ORDER_QRY_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MFE_SWITCH_ORDER_QRY_RESP;

@@ -6,9 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using BinaryLib;
-using RaldeVia.BRAVERELComponentLayer.dtOrsLib;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System.Net.Sockets;
 
 using System.Xml.XPath;

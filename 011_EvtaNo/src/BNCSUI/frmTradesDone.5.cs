@@ -1,5 +1,3 @@
-using CustomControl;
-using DynamicClassCreator;
 using System;
 using System.IO.Compression;
 using System.Linq;
@@ -8,21 +6,15 @@ using System.Reflection.Emit;
 using System.Threading;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.BNCSORSSocket;
-using RaldeVia.BRAVERELComponentLayer.BroadCastLib;
-using RaldeVia.BRAVERELComponentLayer.BroadCastLib.BroadcastHandler;
-using RaldeVia.BRAVERELComponentLayer.BroadCastLib.BroadcastStructure;
-using RaldeVia.BRAVERELComponentLayer.BroadCastLib.MsgConfiguration;
-using RaldeVia.BRAVERELComponentLayer.BroadCastLib.SocketCommunication;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
-using FarPoint.PDF;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic;
-using GrapeCity.Spreadsheet;
-using RaldeVia.TormeDex;
+using TormeDex;
 namespace EvtaNo.BNCSUI
 {
 	partial class frmTradesDone

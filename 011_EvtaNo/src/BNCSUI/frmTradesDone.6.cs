@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Data.OleDb;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using FarPoint.PDF;
 using System.IO.Compression;
 
 namespace EvtaNo.BNCSUI

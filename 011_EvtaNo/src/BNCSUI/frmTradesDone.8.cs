@@ -6,10 +6,8 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using System.Net.NetworkInformation;
 using System.Security.AccessControl;
-using RaldeVia.MiraVex.BRAVERELExchangeResponses;
 using System.Data.OleDb;
 using RaldeVia.BRAVERELComponentLayer;
 

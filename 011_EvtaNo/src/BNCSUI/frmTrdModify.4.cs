@@ -4,7 +4,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Data;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.DataAccessLayer;
 
 
 namespace EvtaNo.BNCSUI

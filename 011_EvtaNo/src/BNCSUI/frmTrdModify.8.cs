@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Net.Sockets;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.CommonStructures;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {

@@ -2,9 +2,7 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using System.Data.SqlClient;
-using RaldeVia.DrataVex.InteractiveLib.Classes;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.MiraVex.DataStructures;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

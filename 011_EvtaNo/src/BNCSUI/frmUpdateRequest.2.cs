@@ -1,6 +1,5 @@
 #region Application Specific Namespaces
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.COperation;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

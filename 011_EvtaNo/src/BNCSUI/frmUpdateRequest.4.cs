@@ -1,13 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EvtaNo.BProxy;
 using FarPoint.Win.Spread;
 using System.Runtime.InteropServices;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BNCSUI;
+using EvtaNo.BNCSUI;
 
 namespace EvtaNo.BNCSUI
 {

@@ -6,8 +6,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.InteractiveLib.UDP;
-using RaldeVia.BRAVERELDataAccessLayer;
 using System.Runtime.InteropServices;
 namespace EvtaNo.BNCSUI
 {

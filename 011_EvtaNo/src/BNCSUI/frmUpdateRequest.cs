@@ -4,8 +4,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 
 using RaldeVia.MiraVex;
-using BRAVERELDataAccessLayer;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using TormeDex;
 

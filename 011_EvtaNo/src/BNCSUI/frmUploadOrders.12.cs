@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using System.Data;
 using System.Data.SqlClient;
-using Owf.Controls;
 using RKLib.ExportData;
 using System.IO.Compression;
 

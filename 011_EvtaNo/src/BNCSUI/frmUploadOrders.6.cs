@@ -3,7 +3,7 @@ using RaldeVia.MiraVex;
 using System;
 using System.Linq;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmUploadOrders : Form

@@ -1,5 +1,4 @@
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls.Library;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic;

@@ -7,8 +7,6 @@ using RaldeVia.MiraVex;
 using Microsoft.VisualBasic;
 using System.Globalization;
 using System.IO.Compression;
-using BNCSOrsSocketCommonLibGlobal;
-using RaldeVia.BNCSUI.BNCSGBCClientSetting;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,8 +1,6 @@
 using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.OnLineOrderLib.OnLineStructure;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.MiraVex;
 using System;
 using System.Drawing.Imaging;

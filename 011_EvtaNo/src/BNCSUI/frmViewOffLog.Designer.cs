@@ -2,7 +2,6 @@ using RaldeVia.MiraVex;
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using RaldeVia.MiraVex.FileConfiguration;
 using TraderWorkstation.Resources;
 using static DigitalDisplayControl.PublicVariable;
 namespace EvtaNo.BNCSUI

@@ -3,15 +3,11 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.ExceptionHandling;
 using TraderWorkstation.Resources;
-using RaldeVia.MiraVex.FileConfiguration;
-using RaldeVia.MiraVex.ControllerLayer;
 using System.Data.SqlClient;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread;
-using RaldeVia.MiraVex.AuthenticationService;
 
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsBALCommon;

@@ -8,14 +8,10 @@ using System.Collections.Generic;
 using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread.CellType;
-using Owf.Controls;
 using FarPoint.Win;
 using System.Linq;
-using GrapeCity.Spreadsheet.Constants;
-using BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using TormeDex;
-using BNCSORSSocketNetDSA;
 using System.IO.Compression;
 
 namespace EvtaNo.BNCSUI

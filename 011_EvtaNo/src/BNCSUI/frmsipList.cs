@@ -4,7 +4,6 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELDataAccessLayer;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Linq;
 #endregion

@@ -1,10 +1,10 @@
 using System;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Data;
 using System.Collections.Generic;
 using static RaldeVia.MiraVex.clsConstantsEnums;
@@ -12,10 +12,10 @@ using static RaldeVia.MiraVex.clsVariables;
 using static RaldeVia.MiraVex.clsBALCommon;
 using System.Text;
 using System.Linq;
-using INT_TCP_UDP_RESP_HEADER = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_TCP_UDP_RESP_HEADER;
-using INT_RESP_HEADER = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_RESP_HEADER;
+using INT_TCP_UDP_RESP_HEADER = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_TCP_UDP_RESP_HEADER;
+using INT_RESP_HEADER = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public class clsSelectiveBcast
     {
@@ -82,11 +82,11 @@ namespace EvtaNo.CYVANIX
             {
                 if (gbPublicChk)
                 {
-                    mobjSelectiveSock = new Winsock(RaldeVia.DrataVex.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
+                    mobjSelectiveSock = new Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
                 }
                 else
                 {
-                    mobjSelectiveSock = new Winsock(RaldeVia.DrataVex.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
+                    mobjSelectiveSock = new Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
                 }
                 mobjSelectiveSock.Connected += new IWinsock.ConnectedEventHandler(mobjSelectiveSock_Connected);
                 mobjSelectiveSock.DataArrival += new IWinsock.DataArrivalEventHandler(mobjSelectiveSock_DataArrival);
@@ -141,11 +141,11 @@ namespace EvtaNo.CYVANIX
 
                 if (gbPublicChk)
                 {
-                    mobjSelectiveSock = new Winsock(RaldeVia.DrataVex.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
+                    mobjSelectiveSock = new Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
                 }
                 else
                 {
-                    mobjSelectiveSock = new Winsock(RaldeVia.DrataVex.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
+                    mobjSelectiveSock = new Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
                 }
                 mobjSelectiveSock.Connected += new IWinsock.ConnectedEventHandler(mobjSelectiveSock_Connected);
                 mobjSelectiveSock.DataArrival += new IWinsock.DataArrivalEventHandler(mobjSelectiveSock_DataArrival);

@@ -1,6 +1,6 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.CYVANIX;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using EvtaNo.BNCSUI;
 using System;
 using System.Linq;
 using System.Net.Sockets;
@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using BNCSComponentLayer = RaldeVia.DrataVex;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class clsSocketLayer
     {
@@ -31,30 +31,30 @@ namespace EvtaNo.CYVANIX
                     // the second argument true; every other case passes false.
                     if ("HSL".Equals(clsVariables.gstrOrganisation) || "SBI".Equals(clsVariables.gstrOrganisation))
                     {
-                        mobjMartixSock = new BNCSComponentLayer.BNCSOrsSocket.Winsock(BNCSComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, true);
+                        mobjMartixSock = new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, true);
                     }
                     else
                     {
-                        mobjMartixSock = new BNCSComponentLayer.BNCSOrsSocket.Winsock(BNCSComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
+                        mobjMartixSock = new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
                     }
                 }
                 else
                 {
-                    mobjMartixSock = new BNCSComponentLayer.BNCSOrsSocket.Winsock(BNCSComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
+                    mobjMartixSock = new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
                 }
 
                 // Handlers are attached only when the socket is first created, so later calls on
                 // the same socket do not attach them twice.
-                mobjMartixSock.Connected += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.ConnectedEventHandler(mobjMartixSock_Connected);
-                mobjMartixSock.DataArrival += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.DataArrivalEventHandler(mobjMartixSock_DataArrival);
-                mobjMartixSock.Disconnected += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
-                mobjMartixSock.ErrorReceived += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.ErrorReceivedEventHandler(mobjMartixSock_ErrorReceived);
+                mobjMartixSock.Connected += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.ConnectedEventHandler(mobjMartixSock_Connected);
+                mobjMartixSock.DataArrival += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.DataArrivalEventHandler(mobjMartixSock_DataArrival);
+                mobjMartixSock.Disconnected += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
+                mobjMartixSock.ErrorReceived += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.ErrorReceivedEventHandler(mobjMartixSock_ErrorReceived);
 
             }
             // The logon request is kept in mbyte so that mobjMartixSock_Connected can send it once
             // a connection that is still pending completes.
             mbyte = pbtLogonRequest;
-            if (mobjMartixSock.State == BNCSComponentLayer.BNCSOrsSocket.WinsockStates.Connected)
+            if (mobjMartixSock.State == RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockStates.Connected)
             {
                 if (clsVariables.RegistryBCastMode == EnumBCastMode.Encryption)
                 {
@@ -67,23 +67,23 @@ namespace EvtaNo.CYVANIX
                 else
                     mobjMartixSock.Send(pbtLogonRequest);
             }
-            else if (mobjMartixSock.State == BNCSComponentLayer.BNCSOrsSocket.WinsockStates.Error || mobjMartixSock.State == BNCSComponentLayer.BNCSOrsSocket.WinsockStates.Closed)
+            else if (mobjMartixSock.State == RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockStates.Error || mobjMartixSock.State == RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockStates.Closed)
             {
                 // The Disconnected handler is detached while the socket is closed and disposed,
                 // then attached again, so closing a socket that is already in the Error or Closed
                 // state does not raise the handler. In this branch no new connection is started
                 // and the logon is not sent.
-                mobjMartixSock.Disconnected -= new BNCSComponentLayer.BNCSOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
+                mobjMartixSock.Disconnected -= new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
                 mobjMartixSock.Close();
                 mobjMartixSock.Dispose();
-                mobjMartixSock.Disconnected += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
+                mobjMartixSock.Disconnected += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
             }
             else
             {
                 // Any state other than Connected, Error or Closed starts a new TCP connection; the
                 // logon in mbyte is sent later from mobjMartixSock_Connected.
                 mobjMartixSock.LegacySupport = true;
-                mobjMartixSock.Protocol = BNCSComponentLayer.BNCSOrsSocket.WinsockProtocol.Tcp;
+                mobjMartixSock.Protocol = RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockProtocol.Tcp;
                 mobjMartixSock.RemoteHost = clsBALCommon.gobjclsLogin.IPAddr;
                 mobjMartixSock.RemotePort = clsBALCommon.gobjclsLogin.RmiPort;
                 mobjMartixSock.Connect();
@@ -106,21 +106,21 @@ namespace EvtaNo.CYVANIX
             {
                 if (clsVariables.gbPublicChk == true)
                 {
-                    mobjMartixSock = new BNCSComponentLayer.BNCSOrsSocket.Winsock(BNCSComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, true);
+                    mobjMartixSock = new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, true);
                 }
                 else
                 {
-                    mobjMartixSock = new BNCSComponentLayer.BNCSOrsSocket.Winsock(BNCSComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
+                    mobjMartixSock = new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.Winsock(RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle, false);
                 }
                 
-                mobjMartixSock.Connected += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.ConnectedEventHandler(mobjMartixSock_Connected);
-                mobjMartixSock.DataArrival += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.DataArrivalEventHandler(mobjMartixSock_DataArrival);
-                mobjMartixSock.Disconnected += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
-                mobjMartixSock.ErrorReceived += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.ErrorReceivedEventHandler(mobjMartixSock_ErrorReceived);
+                mobjMartixSock.Connected += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.ConnectedEventHandler(mobjMartixSock_Connected);
+                mobjMartixSock.DataArrival += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.DataArrivalEventHandler(mobjMartixSock_DataArrival);
+                mobjMartixSock.Disconnected += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
+                mobjMartixSock.ErrorReceived += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.ErrorReceivedEventHandler(mobjMartixSock_ErrorReceived);
 
             }
             mbyte = pbtLogonRequest;
-            if (mobjMartixSock.State == BNCSComponentLayer.BNCSOrsSocket.WinsockStates.Connected)
+            if (mobjMartixSock.State == RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockStates.Connected)
             {
                 if (clsVariables.RegistryBCastMode == EnumBCastMode.Encryption)
                 {
@@ -133,17 +133,17 @@ namespace EvtaNo.CYVANIX
                     mobjMartixSock.Send(pbtLogonRequest);
                 }
             }
-            else if (mobjMartixSock.State == BNCSComponentLayer.BNCSOrsSocket.WinsockStates.Error || mobjMartixSock.State == BNCSComponentLayer.BNCSOrsSocket.WinsockStates.Closed)
+            else if (mobjMartixSock.State == RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockStates.Error || mobjMartixSock.State == RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockStates.Closed)
             {
-                mobjMartixSock.Disconnected -= new BNCSComponentLayer.BNCSOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
+                mobjMartixSock.Disconnected -= new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
                 mobjMartixSock.Close();
                 mobjMartixSock.Dispose();
-                mobjMartixSock.Disconnected += new BNCSComponentLayer.BNCSOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
+                mobjMartixSock.Disconnected += new RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.IWinsock.DisconnectedEventHandler(mobjMartixSock_Disconnected);
             }
             else
             {
                 mobjMartixSock.LegacySupport = true;
-                mobjMartixSock.Protocol = BNCSComponentLayer.BNCSOrsSocket.WinsockProtocol.Tcp;
+                mobjMartixSock.Protocol = RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockProtocol.Tcp;
                 mobjMartixSock.RemoteHost = IP;
                 mobjMartixSock.RemotePort = port;
                 mobjMartixSock.Connect();
@@ -176,7 +176,7 @@ namespace EvtaNo.CYVANIX
             clsBALCommon.gobjclsLogin.ProxyDataReceived(lByteReceived);
         }
 
-        private void mobjMartixSock_Connected(object sender, BNCSComponentLayer.BNCSOrsSocket.WinsockConnectedEventArgs e)
+        private void mobjMartixSock_Connected(object sender, RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockConnectedEventArgs e)
         {
             var connID = string.Empty;
             clsVariables.LoginParameters loginParameters = new clsVariables.LoginParameters();
@@ -261,7 +261,7 @@ namespace EvtaNo.CYVANIX
         /// <summary>	
         /// This event will fire when data is arraived from ORS,it needs to be proccessed to get meaningfull result	
         /// </summary>	
-        private void mobjMartixSock_DataArrival(object sender, BNCSComponentLayer.BNCSOrsSocket.WinsockDataArrivalEventArgs e)
+        private void mobjMartixSock_DataArrival(object sender, RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockDataArrivalEventArgs e)
         {
             try
             {
@@ -332,8 +332,8 @@ namespace EvtaNo.CYVANIX
 
                             System.Array.Copy(lbytTemp, OffSet, objTempHeader, 0, 32);
 
-                            BNCSComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER objRespHeader = new BNCSComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER();
-                            objRespHeader = (BNCSComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER)clsBALCommon.ConvertByteTOStructure(objTempHeader, objRespHeader.GetType());
+                            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER objRespHeader = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER();
+                            objRespHeader = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER)clsBALCommon.ConvertByteTOStructure(objTempHeader, objRespHeader.GetType());
                             // Twiddle is called on the header right after it is read from bytes,
                             // before any field such as MsgCode or MsgLength is compared or used.
                             objRespHeader.Twiddle();

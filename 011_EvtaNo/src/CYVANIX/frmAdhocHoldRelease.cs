@@ -3,17 +3,15 @@ using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.SocketLib;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.InputMap;
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmAdhocHoldRelease : System.Windows.Forms.Form
     {

@@ -4,15 +4,14 @@ using System.Windows.Forms;
 using RaldeVia.DrataVex;
 using RaldeVia.MiraVex;
 using RKLib.ExportData;
-using RaldeVia.MiraVex.SpreadAutomation;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.VisualBasic;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using System.Security.Cryptography;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmAlgoCashFutureArbitrage : Form
     {

@@ -1,10 +1,5 @@
-using BNCSAdapter;
-using MiraVex;
-using BNCSComponentLayer.BNCSOrsSocket;
-using BNCSComponentLayer.Tokenization.BSETokenize;
-using BNCSComponentLayer.Tokenization.NSETokenize;
-using BNCSDataAccessLayer;
-using CustomControl;
+using RaldeVia.MiraVex;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,7 +10,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmAlgoOrderCreater : Form
     {
@@ -2899,8 +2894,8 @@ namespace EvtaNo.CYVANIX
             this.lblOrderType = new Label();
             this.cboOrderType = new ComboBox();
             this.gbRollOverTime = new GroupBox();
-            this.dtEndTime = new RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx();
-            this.dtStartTime = new RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx();
+            this.dtEndTime = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx();
+            this.dtStartTime = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx();
             this.chkRollOverTime = new CheckBox();
             this.lblROStartTime = new Label();
             this.lblROEndTime = new Label();

@@ -3,7 +3,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
     {

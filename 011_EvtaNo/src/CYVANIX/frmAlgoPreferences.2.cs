@@ -2,7 +2,7 @@ using RaldeVia.MiraVex;
 using System;
 using System.Windows.Forms;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmAlgoPreferences : Form
     {

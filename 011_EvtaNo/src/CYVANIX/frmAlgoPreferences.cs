@@ -3,7 +3,7 @@ using System;
 using System.Windows.Forms;
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmAlgoPreferences : System.Windows.Forms.Form
     {

@@ -6,9 +6,8 @@ using RaldeVia.MiraVex;
 using RKLib.ExportData;
 using TormeDex;
 using System.Data.OleDb;
-using GrapeCity;
 using FarPoint.Win.Spread;
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {    
     /// <summary>
     /// Blotter form to track:

@@ -7,15 +7,12 @@ using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 using System.Threading;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.CYVANIX.DataBroadCasting;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.ExtendedControls;
-using EvtaNo.CYVANIX;
-using RaldeVia.DrataVex.Market;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using EvtaNo.BNCSUI;
 using RKLib.ExportData;
-using RaldeVia.CYVANIX.OMS.OrderBlotter;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBlotter : Form
     {

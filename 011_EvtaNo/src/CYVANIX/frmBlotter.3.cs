@@ -4,19 +4,16 @@ using System.Data.OleDb;
 using System.Drawing;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.ExtendedControls;
-using EvtaNo.BNCSCommon;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread;
-using RaldeVia.MiraVex.OIEvents;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using Microsoft.VisualBasic;
 using FarPoint.Win;
 using TormeDex;
-using FarPoint.Export.PDF;
 using System.IO.Compression;
 using FarPoint.Win.Spread.Model;
 
-namespace EvtaNo.CYVANIX {
+namespace EvtaNo.BNCSUI {
 	public partial class frmBlotter : Form {
 		#region Methods
         //To display Algo Average Price

@@ -1,20 +1,20 @@
 using System;
 using System.Collections.Generic;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.MiraVex;
 using System.Data;
 using System.Windows.Forms;
-using RaldeVia.CYVANIX;
-using RaldeVia.DrataVex.BroadcastLib.BroadcastStructures;
-using RaldeVia.DrataVex.BroadcastLib;
+using EvtaNo.BNCSUI;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.MarketWatch;
 using System.Runtime.InteropServices;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Threading;
 using FarPoint.Win.Spread;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBlotter : Form
     {

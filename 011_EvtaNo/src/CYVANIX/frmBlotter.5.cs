@@ -3,16 +3,13 @@ using System.Data;
 using System.IO.Compression;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.FenreNor;
-using RaldeVia.TormeDex;
+using TormeDex;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using GCM.MessageBuilder;
-using InteractiveLib;
-using OPT.ExceptionHandling;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBlotter : Form
     {

@@ -1,17 +1,11 @@
-using RaldeVia.BNCSAuditLog;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadCastLib;
-using RaldeVia.DrataVex.ExtendedControls;
-using RaldeVia.BNCSDataLayer;
-using RaldeVia.BNCSOrderManagement;
-using RaldeVia.CYVANIX;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using EvtaNo.BNCSUI;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using FarPoint.Win.Spread.KeyboardHandler;
 using FarPoint.Win.Spread.Model;
-using GrapeCity.Spreadsheet;
-using GrapeCity.Spreadsheet.Data;
 using System;
 using System.Data;
 using System.Data.OleDb;
@@ -22,7 +16,7 @@ using System.Windows.Forms;
 using DataTable = System.Data.DataTable;
 using Row = FarPoint.Win.Spread.Row;
 using Timer = System.Windows.Forms.Timer;
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBlotter : Form
     {
@@ -415,8 +409,8 @@ namespace EvtaNo.CYVANIX
             string _NewDemat = string.Empty;
             double _OI_No = 0;
             string Status = string.Empty;
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.FIX_SERIES_CHANGE_REQUEST InputData;
-            InputData = default(RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.FIX_SERIES_CHANGE_REQUEST);
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.FIX_SERIES_CHANGE_REQUEST InputData;
+            InputData = default(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.FIX_SERIES_CHANGE_REQUEST);
 
             byte[] _Data;
             double lngOutQty = 0.0;

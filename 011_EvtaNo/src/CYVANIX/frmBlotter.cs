@@ -6,7 +6,6 @@ using System.IO.Compression;
 using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
-using Owf.Controls;
 using Timer = System.Timers.Timer;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
@@ -16,10 +15,10 @@ using TormeDex;
 using System.Linq;
 using RaldeVia.DrataVex.MarketWatch;
 using RKLib.ExportData;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Runtime.InteropServices;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBlotter : Form
     {

@@ -3,15 +3,13 @@ using System.Data;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using RaldeVia.DrataVex.ExtendedControls;
-using BNCSComponentLayer;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using static TraderWorkstation.DataAccessLayer.AlgoCacheCollection.AlgoCacheService;
 using System.Collections.Generic;
 using System.Threading;
 using System.Linq;
-using BNCSDataAccessLayer;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBulkAlgoOrderCreater : Form
     {

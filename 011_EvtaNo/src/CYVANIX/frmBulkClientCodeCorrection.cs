@@ -4,11 +4,10 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.BNCSDALayer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread.Model;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBulkClientCodeCorrection : Form
     {

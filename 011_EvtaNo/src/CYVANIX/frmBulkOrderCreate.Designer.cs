@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBulkOrderCreate
     {

@@ -4,8 +4,8 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-namespace EvtaNo.CYVANIX
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+namespace EvtaNo.BNCSUI
 {
     public partial class frmBulkOrderEntry : System.Windows.Forms.Form
     {

@@ -1,4 +1,4 @@
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     partial class frmClientAuthentication
     {
@@ -45,7 +45,7 @@ namespace EvtaNo.CYVANIX
             this.lblBankAccNum = new System.Windows.Forms.Label();
             this.lblDPAccNum = new System.Windows.Forms.Label();
             this.lblPANId = new System.Windows.Forms.Label();
-            this.dateTimePicker1 = new RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx();
+            this.dateTimePicker1 = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx();
             this.btnSubmit = new System.Windows.Forms.Button();
             this.btnClear = new System.Windows.Forms.Button();
             this.btnClose = new System.Windows.Forms.Button();
@@ -509,7 +509,7 @@ namespace EvtaNo.CYVANIX
         private System.Windows.Forms.Label lblBankAccNum;
         private System.Windows.Forms.Label lblDPAccNum;
         private System.Windows.Forms.Label lblPANId;
-        private RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx dateTimePicker1;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx dateTimePicker1;
         private System.Windows.Forms.Button btnSubmit;
         private System.Windows.Forms.Button btnClear;
         private System.Windows.Forms.Button btnClose;

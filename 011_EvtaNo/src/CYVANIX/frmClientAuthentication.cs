@@ -4,13 +4,13 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.ExtendedControls;
-using INT_OWS_CLIENT_REGISTRATION_REQ = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_REGISTRATION_REQ;
-using INT_OWS_CLIENT_ANSWER_REQ = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_ANSWER_REQ;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using INT_OWS_CLIENT_REGISTRATION_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_REGISTRATION_REQ;
+using INT_OWS_CLIENT_ANSWER_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_CLIENT_ANSWER_REQ;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmClientAuthentication : System.Windows.Forms.Form
     {

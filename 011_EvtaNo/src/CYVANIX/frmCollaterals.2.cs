@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread;
 using static System.Convert;
 using static System.DateTime;
@@ -10,9 +10,9 @@ using static RaldeVia.MiraVex.clsBALCommon;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsFunctions;
 using static RaldeVia.MiraVex.clsVariables;
-using static RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmCollaterals : Form
     {

@@ -2,17 +2,12 @@ using System;
 using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread;
-using RaldeVia.DrataVex.AMOLib;
 using RaldeVia.MiraVex;
-using RaldeVia.CYVANIX.Custom;
-using RaldeVia.DrataVex.RetailAppLib;
 using System.Text;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.MiraVex.ExportPrint;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Xml.Serialization;
-using RaldeVia.CYVANIX.Print;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmCollaterals : System.Windows.Forms.Form
     {

@@ -1,14 +1,12 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using ColumnSettingLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.CYVANIX.Resources;
 using FarPoint.Win.Spread.Model;
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmCollaterals
        : System.Windows.Forms.Form

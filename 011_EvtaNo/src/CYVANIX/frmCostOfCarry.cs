@@ -5,14 +5,14 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Runtime.InteropServices;
-using INT_MKT_WATCH_UPD_REQ = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_REQ;
-using INT_MKT_WATCH_UPD_RESP = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP;
-using INT_MKT_WATCH_UPD_RESP_NEW = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP_NEW;
-using UTIL_INDEX_VAL_REQ = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.UTIL_INDEX_VAL_REQ;
+using INT_MKT_WATCH_UPD_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_REQ;
+using INT_MKT_WATCH_UPD_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP;
+using INT_MKT_WATCH_UPD_RESP_NEW = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP_NEW;
+using UTIL_INDEX_VAL_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.UTIL_INDEX_VAL_REQ;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmCostOfCarry : Form
     {
@@ -491,7 +491,7 @@ namespace EvtaNo.CYVANIX
                 {
                     INT_MKT_WATCH_UPD_RESP MktWatchUpdResp;
                     MktWatchUpdResp = new INT_MKT_WATCH_UPD_RESP();
-                    MktWatchUpdResp = RaldeVia.DrataVex.InterLib.StructureFactory<INT_MKT_WATCH_UPD_RESP>.GetStructure(data);
+                    MktWatchUpdResp = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<INT_MKT_WATCH_UPD_RESP>.GetStructure(data);
                     // Fields are read only after twiddle has been applied to the structure built
                     // from the raw bytes.
                     MktWatchUpdResp.twiddle();
@@ -620,7 +620,7 @@ namespace EvtaNo.CYVANIX
                 {
                     INT_MKT_WATCH_UPD_RESP_NEW MktWatchUpdResp;
                     MktWatchUpdResp = new INT_MKT_WATCH_UPD_RESP_NEW();
-                    MktWatchUpdResp = RaldeVia.DrataVex.InterLib.StructureFactory<INT_MKT_WATCH_UPD_RESP_NEW>.GetStructure(data);
+                    MktWatchUpdResp = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<INT_MKT_WATCH_UPD_RESP_NEW>.GetStructure(data);
                     MktWatchUpdResp.twiddle();
 
                     double futPrice = 0;

@@ -1,11 +1,11 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using TraderWorkstation.Forms;
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	public partial class frmCoverOrders : System.Windows.Forms.Form
 	{

@@ -8,7 +8,7 @@ using RKLib.ExportData;
 using RaldeVia.MiraVex;
 using RaldeVia.FenreNor;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	public partial class frmCoverOrders : System.Windows.Forms.Form
 	{

@@ -2,9 +2,9 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using System.IO;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmCreateRetailBasket : Form
     {

@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.VisualBasic;
 using System;
 using System.Data;
@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using EvtaNo;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmCreateRetailBasket : Form
     {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Data.SqlTypes;
 using System.Media;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmCreateRetailBasket : Form
     {

@@ -1,18 +1,13 @@
 using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.DrataVex.InterLib.MapSymbols;
 using System.Collections.Concurrent;
-using RaldeVia.DrataVex.InterLib.MapIndicesParams;
-using RaldeVia.DrataVex.InterLib.MapIndexValues;
-using RaldeVia.DrataVex.InterLib.MapAggrResult;
-using RaldeVia.DrataVex.InterLib.MapOBPUPD;
 using System.Data;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmDematBalance : System.Windows.Forms.Form
     {

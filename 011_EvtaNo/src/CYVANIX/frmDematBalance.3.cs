@@ -1,5 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;
@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsVariables;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmDematBalance : Form
     {

@@ -1,6 +1,5 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using DataAccessLayer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;
@@ -11,8 +10,8 @@ using System.Linq;
 using System.Security.Permissions;
 using System.Text;
 using System.Windows.Forms;
-using static RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-namespace EvtaNo.CYVANIX
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+namespace EvtaNo.BNCSUI
 {
     public partial class frmDematBalance: Form
     {

@@ -1,6 +1,6 @@
 #pragma warning disable 1591
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	partial class frmFixDirect
 	{

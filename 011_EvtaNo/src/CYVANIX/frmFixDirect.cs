@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using System.Xml;
 
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-namespace EvtaNo.CYVANIX
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+namespace EvtaNo.BNCSUI
 {
 	public partial class frmFixDirect : Form
 	{

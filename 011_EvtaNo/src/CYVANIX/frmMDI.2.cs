@@ -6,7 +6,7 @@ using RaldeVia.DrataVex;
 using RaldeVia;
 using System.Diagnostics;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : Form
     {

@@ -6,11 +6,11 @@ using System.Drawing.Printing;
 using RaldeVia.DrataVex;
 using System.Diagnostics;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : Form
     {

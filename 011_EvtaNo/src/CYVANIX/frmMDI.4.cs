@@ -3,15 +3,11 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.Constructs;
-using RaldeVia.ServiceLayer;
-using RaldeVia.Common;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System.Linq;
-using RaldeVia.BusinessLayer.Constructs;
 using System.Security.Cryptography;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	public partial class frmMDI : System.Windows.Forms.Form
 	{

@@ -8,20 +8,16 @@ using FarPoint.Win.Spread;
 
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Runtime.InteropServices;
-using RaldeVia.BNCSDataAccess;
-using Owf.Controls;
-using TormeDex.BNCSSocket;
-using GrapeCity.Spreadsheet;
 using System.IO.Compression;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Main mdi form

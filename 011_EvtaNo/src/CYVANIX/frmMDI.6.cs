@@ -8,16 +8,15 @@ using System.Net.Sockets;
 using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using InteractiveStrucLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using FarPoint.Win.Spread;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using BNCSDataAccessLayer;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : System.Windows.Forms.Form
     {

@@ -4,28 +4,18 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Windows.Forms;
-using MiraVex;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.FOLib;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.MiraVex;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.DrataVex.MarketWatch;
-using EvtaNo.CYVANIX.ConditionalOrder;
-using EvtaNo.CYVANIX.MarketWatch;
-using EvtaNo.CYVANIX.Options;
-using EvtaNo.CYVANIX.Recommendations;
-using EvtaNo.CYVANIX.User;
-using EvtaNo.CYVANIX.User.UsrMgmtDB;
-using EvtaNo.CYVANIX.User.UsrMgmtInUse;
-using InteractiveStrucLib;
-using CommonUI;
-using TraderWorkstation.EvtaNo.CYVANIX.Trades;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static System.String;
 
 #endregion
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : Form
     {

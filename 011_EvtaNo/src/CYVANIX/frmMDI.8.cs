@@ -5,12 +5,12 @@ using System.Threading;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using INT_TIMESTAMP = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_TIMESTAMP;
-using INT_REPORT_COMMON_RESP_HDR = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_REPORT_COMMON_RESP_HDR;
-using INT_REPORT_REQ = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_REPORT_REQ;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using INT_TIMESTAMP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_TIMESTAMP;
+using INT_REPORT_COMMON_RESP_HDR = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_REPORT_COMMON_RESP_HDR;
+using INT_REPORT_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_REPORT_REQ;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : Form
     {

@@ -1,7 +1,7 @@
 #region Namespaces
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.DrataVex.MarketWatch;
 using System;
 using System.Data;
@@ -10,7 +10,7 @@ using System.Windows.Forms;
 #endregion
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : Form
     {

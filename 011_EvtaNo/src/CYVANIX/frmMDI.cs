@@ -5,18 +5,15 @@ using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
 using System.Data.SqlClient;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InteractiveLib.FfConstantStructure;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.ExtendedControls;
-using RaldeVia.MiraVex.BALInteractive;
-using RaldeVia.DrataVex.TuxLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.Win32;
 using System.Linq;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	/// <summary>
 	/// Summary description for Workstation Main Form.

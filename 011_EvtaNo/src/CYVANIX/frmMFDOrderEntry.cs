@@ -1,16 +1,16 @@
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     #region using
 
     using RaldeVia.MiraVex;
     using RaldeVia.DrataVex;
-    using RaldeVia.DrataVex.ExtendedControls;
-    using RaldeVia.DrataVex.InteractiveLib;
+    using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+    using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
     using System;
     using System.Data;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using static RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+    using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
     #endregion
 
     public partial class frmMFDOrderEntry : Form

@@ -1,4 +1,4 @@
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     #region USING DIRECTIVES
 
@@ -7,7 +7,7 @@ namespace EvtaNo.CYVANIX
     using System.Text;
     using System.Windows.Forms;
     using RaldeVia.MiraVex;
-    using RaldeVia.DrataVex.InteractiveLib;
+    using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
     using System.Runtime.InteropServices;
     using static RaldeVia.MiraVex.clsConstantsEnums;
 

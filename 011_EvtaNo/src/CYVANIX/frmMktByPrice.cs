@@ -3,17 +3,14 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System.Runtime.InteropServices;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.MiraVex.DataSetTableAdapters;
-using RaldeVia.DrataVex.OIHandler;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Threading;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.ExtendedControls;
-using RaldeVia.DrataVex.OrsSocketLibary;
-using static RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using MiraVex = RaldeVia.MiraVex;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Summary description for frmMktByPrice.

@@ -5,7 +5,7 @@ using System.Data;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmModCanSlicedOrder : Form
     {

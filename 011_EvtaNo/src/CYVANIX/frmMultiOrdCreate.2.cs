@@ -2,10 +2,10 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmMultiOrdCreate : Form
     {

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
-using RaldeVia.BRAVERELComponentLayer.MarketWatch;
+using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	public partial class frmMultiOrdCreate : System.Windows.Forms.Form
     {

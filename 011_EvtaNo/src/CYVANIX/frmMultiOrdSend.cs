@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Dealer screen over ORDER_SLICING. It lists the slices that are due and lets the dealer send,
@@ -2647,8 +2647,8 @@ namespace EvtaNo.CYVANIX
                     this.Invoke(new ORSResp(TC_INT_ERROR_RSP_Received), data);
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND message = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
-                message = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND>.GetStructure(data);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND message = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
+                message = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND>.GetStructure(data);
                 message.Twiddle();
                 double oINumber;
 
@@ -2677,8 +2677,8 @@ namespace EvtaNo.CYVANIX
                     this.Invoke(new ORSResp(TC_INT_EQU_ORDER_ENTRY_RSP_Recieved), data);
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_RESPONSE message = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_RESPONSE();
-                message = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_RESPONSE>.GetStructure(data);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE message = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE();
+                message = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE>.GetStructure(data);
                 message.Twiddle();
 
                 OrderResponse(message.IntRespHeader.SeqNo, message.InternalRefID);
@@ -2701,8 +2701,8 @@ namespace EvtaNo.CYVANIX
                     this.Invoke(new ORSResp(TC_INT_DRV_SPREAD_ORDER_ENTRY_RSP_Recieved), data);
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_RESPONSE_SPREAD_2L message = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_RESPONSE_SPREAD_2L();
-                message = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.OE_RESPONSE_SPREAD_2L>.GetStructure(data);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE_SPREAD_2L message = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE_SPREAD_2L();
+                message = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_RESPONSE_SPREAD_2L>.GetStructure(data);
                 message.Twiddle();
                 if (clsBALCommon.gobjclsVariable.MultiOrdSeqNum == message.IntRespHeader.SeqNo)
                 {
@@ -2743,8 +2743,8 @@ namespace EvtaNo.CYVANIX
                     this.Invoke(new ORSResp(TC_INT_DRV_2L_ERROR_RSP_Received), data);
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND message = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
-                message = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND>.GetStructure(data);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND message = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
+                message = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND>.GetStructure(data);
                 message.Twiddle();
                 if (clsBALCommon.gobjclsVariable.MultiOrdSeqNum == message.IntRespHeader.SeqNo)
                 {

@@ -4,11 +4,10 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.FenreNor;
-using RaldeVia.CYVANIX.Class;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using EnumOIValues = RaldeVia.MiraVex.clsConstantsEnums.EnumOIValues;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmNewOrderInstruction : Form
     {

@@ -5,9 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Form to create new order instruction

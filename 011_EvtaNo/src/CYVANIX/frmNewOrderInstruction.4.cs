@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Frame to capture or modify the active order.

@@ -5,17 +5,16 @@ using System.Data;
 using System.Windows.Forms;
 
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using RaldeVia.DrataVex.BNCSOrsSocket.StructClass;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 #endregion
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmNewOrderInstruction : System.Windows.Forms.Form
     {

@@ -5,15 +5,12 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib.CommonInformation;
 using System.IO.Compression;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.BroadcastLib.Output;
-using RaldeVia.DrataVex.BroadcastLib.Output.InterActive;
+using RaldeVia.DrataVex.BcastLib;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmOIPopup : Form
     {

@@ -7,10 +7,10 @@ using System.Data;
 using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Shows a client's securities held for buy offers. It sends one limits request per Go click

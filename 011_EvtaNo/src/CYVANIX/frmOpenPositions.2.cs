@@ -1,10 +1,10 @@
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     using RaldeVia.MiraVex;
     using RaldeVia.DrataVex;
-    using RaldeVia.DrataVex.BroadcastLib;
-    using RaldeVia.DrataVex.InteractiveLib;
-    using RaldeVia.DrataVex.ExtendedControls;
+    using RaldeVia.DrataVex.BcastLib;
+    using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+    using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
     using FarPoint.Win.Spread;
     using System;
     using System.Collections.Generic;

@@ -4,12 +4,12 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using System.Runtime.InteropServices;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InterLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using INT_EMARGIN_DELIVERY_CONVERT_REQ = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_EMARGIN_DELIVERY_CONVERT_REQ;
-using INT_DRV_CUMM_POSITION_RESP = RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_DRV_CUMM_POSITION_RESP;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using INT_EMARGIN_DELIVERY_CONVERT_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_EMARGIN_DELIVERY_CONVERT_REQ;
+using INT_DRV_CUMM_POSITION_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_DRV_CUMM_POSITION_RESP;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmOpenPositions : Form
     {

@@ -3,19 +3,17 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using System.Data.SqlClient;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.ExtendedControls;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.MiraVex.Common;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
-using EvtaNo.BNCSComponentLayer.Generic;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsVariables;
 using FarPoint.Win.Spread.CellType;
 using System.Resources;
 using System.Security.Cryptography;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Description : Open Positions

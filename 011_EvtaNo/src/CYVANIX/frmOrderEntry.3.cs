@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.BroadcastLib;
-using InteractiveStrucLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmOrderEntry : Form
     {
@@ -24,7 +24,7 @@ namespace EvtaNo.CYVANIX
 
             try
             {
-                Dictionary<string,RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.ProductPrivilage> objprodpriv = new Dictionary<string, RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.ProductPrivilage>();
+                Dictionary<string,RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> objprodpriv = new Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage>();
                 // This maps each product shown on screen to the privilege flag that governs it. A
                 // new product must be added both here and as a case in the switch below, or it is
                 // always refused.

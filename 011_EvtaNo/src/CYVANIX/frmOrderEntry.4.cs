@@ -2,15 +2,13 @@ using System;
 using System.Data;
 using System.Diagnostics;
 using System.Windows.Forms;
-using Broadcast;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.FenreNor;
-using RaldeVia.TormeDex.OrderStatus;
 using FarPoint.Win.Spread;
 using RKLib.ExportData;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	public partial class frmOrderEntry : System.Windows.Forms.Form
 	{

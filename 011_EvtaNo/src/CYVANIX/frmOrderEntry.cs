@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmOrderEntry : Form
     {

@@ -1,12 +1,11 @@
 using RaldeVia.MiraVex;
-using CustomControl;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System;
 using System.Windows.Forms;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmOrderEntryDrv : Form
     {

@@ -3,17 +3,11 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.OrderRoutingSocketLib;
-using RaldeVia.DrataVex.BroadcastSocketLib;
-using InteractiveStrucLib;
-using ProjInImp;
-using OrsMsgStr;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RKLib.ExportData;
-using RKLib.ReportViewer;
-using static InteractiveStrucLib.clsInteractiveStruc;
+using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.clsInteractiveStruc;
 using System.IO.Compression;
 using Microsoft.VisualBasic;
-using Matrix.Exchange;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
@@ -21,7 +15,7 @@ using static RaldeVia.MiraVex.clsConstantsEnums;
 using System.Threading;
 using System.Security.Cryptography;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmOrderEntryMF : System.Windows.Forms.Form
     {

@@ -5,9 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	/// <summary>
 	/// Watch group screen. It has a view mode (the group list and its securities) and an edit mode

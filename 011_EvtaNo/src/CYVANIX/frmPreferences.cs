@@ -3,19 +3,17 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
-using CSMarketWatch;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using System.Data;
 using System.IO.Compression;
-using Owf.Controls.DigitalDisplayControl;
 using FarPoint.Win.Spread;
 using FarPoint.Win;
 using System.Linq;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmPreferences : System.Windows.Forms.Form
     {

@@ -1,19 +1,14 @@
 using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using MiraVex;
-using BNCSDataAccessLayer;
-using CustomControl;
+using RaldeVia.MiraVex;
 using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using EvtaNo.CYVANIX;
-using BNCSComponent.BroadCastProtocol;
-using BNCSComponent.BroadCastLib;
+using EvtaNo.BNCSUI;
 using System.IO.Compression;
-using Common.Constants;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmPreviousTrades : Form
     {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using FarPoint.Win.Spread;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmPreviousTrades : Form
     {

@@ -1,5 +1,5 @@
 using RaldeVia.DrataVex;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.DrataVex.BcastLib;
 using System;
 using System.Data;
 using System.Drawing;
@@ -10,17 +10,17 @@ using FarPoint.Win.Spread.CellType;
 using System.Net;
 using System.IO;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.ComponentModel;
 using TormeDex;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Security.Permissions;
 using System.Text;
 using RaldeVia.FenreNor;
 using FarPoint.Win.Spread.Model;
 using System.Text.RegularExpressions;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public class frmQueryUnitHolding : System.Windows.Forms.Form
     {

@@ -1,4 +1,4 @@
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     partial class frmResearchCalls
     {
@@ -28,7 +28,7 @@ namespace EvtaNo.CYVANIX
         /// </summary>
         private void InitializeComponent()
         {
-            this.tbResearchCalls = new RaldeVia.DrataVex.ExtendedControls.TabControlEx();
+            this.tbResearchCalls = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TabControlEx();
             this.tbpFundamentalCalls = new System.Windows.Forms.TabPage();
             this.fpsFundamentalCalls = new FarPoint.Win.Spread.FpSpread();
             this.fpsFundamentalCalls_Sheet1 = new FarPoint.Win.Spread.SheetView();
@@ -37,14 +37,14 @@ namespace EvtaNo.CYVANIX
             this.fpsTechnicalCalls_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.gbFilterCalls = new System.Windows.Forms.GroupBox();
             this.lblErrorMessage = new System.Windows.Forms.Label();
-            this.btnRefresh = new RaldeVia.DrataVex.ExtendedControls.ButtonEx();
-            this.btnClose = new RaldeVia.DrataVex.ExtendedControls.ButtonEx();
-            this.btnFilter = new RaldeVia.DrataVex.ExtendedControls.ButtonEx();
-            this.dtExpiryDate = new RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx();
-            this.cboOptionType = new RaldeVia.DrataVex.ExtendedControls.ComboBoxEx();
-            this.cboInstrument = new RaldeVia.DrataVex.ExtendedControls.ComboBoxEx();
-            this.txtStrikePrice = new RaldeVia.DrataVex.ExtendedControls.TextBoxEx();
-            this.txtSecurityID = new RaldeVia.DrataVex.ExtendedControls.TextBoxEx();
+            this.btnRefresh = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.ButtonEx();
+            this.btnClose = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.ButtonEx();
+            this.btnFilter = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.ButtonEx();
+            this.dtExpiryDate = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx();
+            this.cboOptionType = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.ComboBoxEx();
+            this.cboInstrument = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.ComboBoxEx();
+            this.txtStrikePrice = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx();
+            this.txtSecurityID = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx();
             this.lblOptionType = new System.Windows.Forms.Label();
             this.lblStrikePrice = new System.Windows.Forms.Label();
             this.lblExpiryDate = new System.Windows.Forms.Label();
@@ -442,7 +442,7 @@ namespace EvtaNo.CYVANIX
 
         #endregion
 
-        private RaldeVia.DrataVex.ExtendedControls.TabControlEx tbResearchCalls;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.TabControlEx tbResearchCalls;
         private System.Windows.Forms.TabPage tbpFundamentalCalls;
         private System.Windows.Forms.TabPage tbpTechnicalCalls;
         private System.Windows.Forms.GroupBox gbFilterCalls;
@@ -451,18 +451,18 @@ namespace EvtaNo.CYVANIX
         private System.Windows.Forms.Label lblExpiryDate;
         private System.Windows.Forms.Label lblInstrument;
         private System.Windows.Forms.Label lblSecurityID;
-        private RaldeVia.DrataVex.ExtendedControls.TextBoxEx txtStrikePrice;
-        private RaldeVia.DrataVex.ExtendedControls.TextBoxEx txtSecurityID;
-        private RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx dtExpiryDate;
-        private RaldeVia.DrataVex.ExtendedControls.ComboBoxEx cboOptionType;
-        private RaldeVia.DrataVex.ExtendedControls.ComboBoxEx cboInstrument;
-        private RaldeVia.DrataVex.ExtendedControls.ButtonEx btnClose;
-        private RaldeVia.DrataVex.ExtendedControls.ButtonEx btnFilter;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx txtStrikePrice;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.TextBoxEx txtSecurityID;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx dtExpiryDate;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.ComboBoxEx cboOptionType;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.ComboBoxEx cboInstrument;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.ButtonEx btnClose;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.ButtonEx btnFilter;
         private FarPoint.Win.Spread.FpSpread fpsFundamentalCalls;
         private FarPoint.Win.Spread.SheetView fpsFundamentalCalls_Sheet1;
         private FarPoint.Win.Spread.FpSpread fpsTechnicalCalls;
         private FarPoint.Win.Spread.SheetView fpsTechnicalCalls_Sheet1;
-        private RaldeVia.DrataVex.ExtendedControls.ButtonEx btnRefresh;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.ButtonEx btnRefresh;
         private System.Windows.Forms.Label lblErrorMessage;
         private System.ComponentModel.BackgroundWorker bwFileRefresh;
         private System.ComponentModel.BackgroundWorker bwPopulateSpread;

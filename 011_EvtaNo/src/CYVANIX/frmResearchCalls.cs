@@ -8,7 +8,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.DrataVex;
 using FarPoint.Win.Spread.CellType;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmResearchCalls : Form
     {

@@ -7,11 +7,10 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
 using EvtaNo;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
-using EvtaNo.CYVANIX.Common;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmSIPSWPbook : System.Windows.Forms.Form
     {

@@ -6,13 +6,11 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
-using RaldeVia.MiraVex.BusinessLogic;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.FenreNor.MarketView;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Entry form for a systematic transfer order. It moves money from the loaded source scheme to
@@ -341,7 +339,7 @@ namespace EvtaNo.CYVANIX
             try
             {
                 Form frmSTP = this;
-                RaldeVia.MiraVex.BusinessLogic.clsUICommon.GetFormSettings(ref frmSTP, RaldeVia.MiraVex.clsConstantsEnums.EnumFormWindowType.Form);
+                EvtaNo.BNCSUI.clsUICommon.GetFormSettings(ref frmSTP, RaldeVia.MiraVex.clsConstantsEnums.EnumFormWindowType.Form);
                 SettingsManager.SetFormPosition(this, RaldeVia.MiraVex.clsConstantsEnums.EnumFormPosition.Centre);
                 grpTransferFrom.BackColor = Color.FromArgb(175, 218, 250);
                 grpTransferTo.BackColor = Color.FromArgb(253, 176, 176);

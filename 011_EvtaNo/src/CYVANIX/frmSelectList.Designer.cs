@@ -5,7 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	public class frmSelectList : System.Windows.Forms.Form
 	{

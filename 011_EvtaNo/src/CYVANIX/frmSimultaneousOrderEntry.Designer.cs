@@ -1,4 +1,4 @@
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmSimultaneousOrderEntry
     {

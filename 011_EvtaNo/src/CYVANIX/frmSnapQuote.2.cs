@@ -4,7 +4,7 @@ using System.Linq;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
 using System.Text.RegularExpressions;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 
 using FarPoint.Win.Spread;
@@ -12,7 +12,7 @@ using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmSnapQuote : Form
     {

@@ -5,14 +5,9 @@ using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using System.Xml.Serialization;
-using OrderStructures;
-using RaldeVia.DrataVex.OrsSocketLib;
 using RaldeVia.DrataVex.BcastLib;
-using RaldeVia.MiraVex.StructureFiles;
-using RaldeVia.MiraVex.FAStructure;
-using RaldeVia.DrataVex.ORsSocketsComponent;
 using FarPoint.Win.Spread;
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmSnapQuote : Form
     {

@@ -5,22 +5,18 @@ using System.Data;
 using System.Linq;
 using System.Timers;
 using System.Windows.Forms;
-using AdminModule.BNCSEDataAccessLayer;
 using RaldeVia.MiraVex;
-using RaldeVia.CYVANIX;
+using EvtaNo.BNCSUI;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.BroadcastLib;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
-using RaldeVia.DrataVex.InteractiveLib;
-using STRUCTURE_LIB;
-using RaldeVia.BusinessLayer;
-using RaldeVia.CYVANIX.DealingModules.Reports;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Xml.XPath;
-using RaldeVia.DrataVex.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmSnapQuote : System.Windows.Forms.Form
     {
@@ -51,7 +47,7 @@ namespace EvtaNo.CYVANIX
         private System.Windows.Forms.Label lblOpt;
         private FarPoint.Win.Spread.FpSpread fpSnapQuote;
         private FarPoint.Win.Spread.SheetView fpSnapQuote_Sheet1;
-        private RaldeVia.DrataVex.ExtendedControls.DateTimePickerEx dtpExpiryDate;
+        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx dtpExpiryDate;
         private System.Windows.Forms.Label lblErrormsg;
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button btnOK;

@@ -9,9 +9,9 @@ using System.Windows.Forms ;
 using System.Runtime.InteropServices ;
 
 using RaldeVia.DrataVex ;
-using RaldeVia.DrataVex.BroadcastLib ;
-using RaldeVia.DrataVex.InteractiveLib ;
-using RaldeVia.DrataVex.InterLib;
+using RaldeVia.DrataVex.BcastLib ;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib ;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 
 using RaldeVia.MiraVex ;
 
@@ -20,7 +20,7 @@ using RaldeVia.MiraVex ;
 #endregion
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmSnapQuote : Form
     {
@@ -30,7 +30,7 @@ namespace EvtaNo.CYVANIX
         public void SendExchId(string lsExch)
         {
             // Variable declaration
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_SNAP_REQ stINT_SNAP_REQ = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_SNAP_REQ();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_SNAP_REQ stINT_SNAP_REQ = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_SNAP_REQ();
             byte[] aMsg = null ;
              
             try
@@ -114,8 +114,8 @@ namespace EvtaNo.CYVANIX
 
             try
             {
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_SNAP_RESP objSndRsp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_SNAP_RESP();
-                objSndRsp = StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.INT_SNAP_RESP>.GetStructure(snapresp);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_SNAP_RESP objSndRsp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_SNAP_RESP();
+                objSndRsp = StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_SNAP_RESP>.GetStructure(snapresp);
                 objSndRsp.twiddle();
 
                 // ErrorId 440 returns before the label is cleared and before the grid is touched,

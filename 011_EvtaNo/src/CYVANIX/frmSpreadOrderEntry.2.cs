@@ -1,17 +1,15 @@
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.DrataVex.ExtendedControls;
-using RaldeVia.DrataVex.InterLib;
-using CustomControl;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using FarPoint.Win.Spread;
-using Owf.Controls;
 using RKLib.ExportData;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmSpreadOrderEntry : Form
     {
@@ -560,11 +558,11 @@ namespace EvtaNo.CYVANIX
             try
             {
                 byte[] bytes;
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lReqLtp;
-                lReqLtp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lReqLtp;
+                lReqLtp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
 
 
-                lReqLtp = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[System.Runtime.InteropServices.Marshal.SizeOf(lReqLtp)]);
+                lReqLtp = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[System.Runtime.InteropServices.Marshal.SizeOf(lReqLtp)]);
 
 
                 lReqLtp.IntReqHeader.SeqNo = 1000;

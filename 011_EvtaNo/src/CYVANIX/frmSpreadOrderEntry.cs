@@ -3,7 +3,7 @@ using System.Data;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// class frmSpreadOrderEntry
@@ -575,7 +575,7 @@ namespace EvtaNo.CYVANIX
                     if (txtExpDt1.Text == "")
                     {
                         MessageBox.Show("Contracts are not available for the second leg", "Error", MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        clsMain.gobjFrmMdi.ShowOrderEntry("SS", "", "", EvtaNo.CYVANIX.frmMDI.EnumLoadUnload.Unload, clsConstantsEnums.EnumOrderSide.SpreadBuy);
+                        clsMain.gobjFrmMdi.ShowOrderEntry("SS", "", "", EvtaNo.BNCSUI.frmMDI.EnumLoadUnload.Unload, clsConstantsEnums.EnumOrderSide.SpreadBuy);
                         return;
                     }
                 }

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using MiraVex = RaldeVia.MiraVex;
 using BNCSComponentLayer = RaldeVia.DrataVex;
 
@@ -14,7 +14,7 @@ using BNCSComponentLayer = RaldeVia.DrataVex;
 
 
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmSwitchOrder : System.Windows.Forms.Form
     {
@@ -680,7 +680,7 @@ namespace EvtaNo.CYVANIX
             try
             {
 
-                BNCSComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_REQ structFolioDetReq = new BNCSComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_REQ();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_REQ structFolioDetReq = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_REQ();
                 string strClientId = string.Empty;
                 strClientId = txtClientId.Text.Trim();
                 string strSchemeId = string.Empty;
@@ -692,7 +692,7 @@ namespace EvtaNo.CYVANIX
                 structFolioDetReq.IntReqHeader.ExcgId = "BSE".PadRight(6).ToCharArray();
                 // MsgLength is the marshalled size of the whole request struct, so the server
                 // reads exactly that many bytes.
-                structFolioDetReq.IntReqHeader.MsgLength = (short)(Marshal.SizeOf(typeof(BNCSComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_REQ)));
+                structFolioDetReq.IntReqHeader.MsgLength = (short)(Marshal.SizeOf(typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_REQ)));
                 structFolioDetReq.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 structFolioDetReq.IntReqHeader.SeqNo = 1;
                 structFolioDetReq.IntReqHeader.UserIdOrLogPktId = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsVariable.LoginID);
@@ -761,10 +761,10 @@ namespace EvtaNo.CYVANIX
                     return;
                 }
 
-                BNCSComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER structIntRespHeader = new BNCSComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER();
-                BNCSComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_RESP structFolioResp = new BNCSComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_RESP();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER structIntRespHeader = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER();
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_RESP structFolioResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_RESP();
 
-                structIntRespHeader = (BNCSComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER)clsVariables.RawDeserialize(data, 0, structIntRespHeader.GetType());
+                structIntRespHeader = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER)clsVariables.RawDeserialize(data, 0, structIntRespHeader.GetType());
                 // The header is byte-swapped with Twiddle before MsgCode is read; comparing the
                 // raw field would test the wrong byte order.
                 structIntRespHeader = structIntRespHeader.Twiddle();
@@ -772,7 +772,7 @@ namespace EvtaNo.CYVANIX
                 // Replies that share this callback but carry any other message code are ignored
                 // here, so only the folio query reply (-9113) reaches the folio parsing below.
                 if (structIntRespHeader.MsgCode != -9113) return; //table response check codec
-                structFolioResp = (BNCSComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_RESP)clsVariables.RawDeserialize(data, 0, structFolioResp.GetType());
+                structFolioResp = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MFD_FOLIO_QUERY_RESP)clsVariables.RawDeserialize(data, 0, structFolioResp.GetType());
                 structFolioResp = structFolioResp.Twiddle();
 
                 // An error or an empty reply ends the flow here without setting

@@ -5,7 +5,7 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using System.IO;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.IO.Compression;
 using RKLib;
 using RKLib.ExportData;
@@ -13,7 +13,7 @@ using static RaldeVia.MiraVex.clsConstantsEnums;
 using Microsoft.Win32;
 #endregion
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmTradesDone : Form
     {

@@ -2,15 +2,12 @@ using System;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex;
-using RaldeVia.DrataVex.ExtendedControls;
-using RaldeVia.BNCSPresentationLayer;
-using BNCSApplicationLogging;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Net.Sockets;
-using RaldeVia.DrataVex.BNCSOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using System.Xml.XPath;
-using RaldeVia.MiraVex.BNCSTelem;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmTradesDone : Form
     {

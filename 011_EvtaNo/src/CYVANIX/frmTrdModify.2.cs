@@ -4,17 +4,13 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
-using RaldeVia.DrataVex.BroadcastLib;
-using RaldeVia.CYVANIX.UTIL;
-using RaldeVia.CYVANIX.Style;
-using InteractiveStrucLib;
-using RaldeVia.CYVANIX.Mail_Utility;
-using RaldeVia.CYVANIX.PostTradeReports;
-using RaldeVia.DrataVex.BNCSOrsSocket;
-using RaldeVia.DrataVex.InteractiveLib;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.DrataVex.BcastLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmTrdModify : Form
     {

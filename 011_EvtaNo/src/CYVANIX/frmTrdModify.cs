@@ -3,9 +3,9 @@ using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.DrataVex.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {   
     public partial class frmTrdModify : System.Windows.Forms.Form
     {

@@ -5,7 +5,7 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
 	public partial class frmUploadOrders : Form
 	{

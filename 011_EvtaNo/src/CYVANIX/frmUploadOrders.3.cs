@@ -6,7 +6,7 @@ using EvtaNo;
 using RaldeVia.MiraVex;
 using Microsoft.VisualBasic;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmUploadOrders : Form
     {

@@ -1,14 +1,13 @@
 using System;
 using System.Windows.Forms;
-using RaldeVia.DrataVex.ExtendedControls;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.IO;
 using RaldeVia.MiraVex;
-using RaldeVia.MiraVex.BusinessEntities;
 using Microsoft.VisualBasic;
 using RaldeVia.FenreNor;
 using Microsoft.VisualBasic.CompilerServices;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmUploadOrders : Form
     {

@@ -10,7 +10,7 @@ using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using System.Runtime.InteropServices;
 using RaldeVia.DrataVex.MarketWatch;
 
-namespace EvtaNo.CYVANIX
+namespace EvtaNo.BNCSUI
 {
     public partial class frmViewNetPositionDetails : Form
     {
@@ -975,11 +975,11 @@ namespace EvtaNo.CYVANIX
             noOfResreceivedInM2M = 0;
             string lstrInstrument = string.Empty;
             //Create NSE STructure
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lstrctMultiLtpNSE = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lstrctMultiLtpNSE = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
             // The structure is built from a zero-filled buffer of its marshalled size, so every
             // field not set below starts at zero. MsgLength is always the full marshalled size,
             // however many records are filled in.
-            lstrctMultiLtpNSE = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpNSE)]);
+            lstrctMultiLtpNSE = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpNSE)]);
             // Responses are processed only when their SeqNo is 1001 (see
             // mobjMatrixSock_TC_INT_LTP_NETPOSITION_RESP), so this value must stay the same in
             // both places and in every rebuilt request below.
@@ -992,8 +992,8 @@ namespace EvtaNo.CYVANIX
             lstrctMultiLtpNSE.IntReqHeader.ExcgId = ("NSE").PadRight(24).ToCharArray();
             lstrctMultiLtpNSE.IntReqHeader.Segment = ("E").PadRight(1).ToCharArray();
             lstrctMultiLtpNSE.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MULTI_SEC_LTP_REQ;
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lstrctMultiLtpBSE = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-            lstrctMultiLtpBSE = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpBSE)]);
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lstrctMultiLtpBSE = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+            lstrctMultiLtpBSE = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpBSE)]);
             lstrctMultiLtpBSE.IntReqHeader.SeqNo = 1001;
             lstrctMultiLtpBSE.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpBSE);
             lstrctMultiLtpBSE.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1002,8 +1002,8 @@ namespace EvtaNo.CYVANIX
             lstrctMultiLtpBSE.IntReqHeader.Segment = ("E").PadRight(1).ToCharArray();
             lstrctMultiLtpBSE.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MULTI_SEC_LTP_REQ;
 
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lstrctMultiLtpD = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-            lstrctMultiLtpD = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpD)]);
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lstrctMultiLtpD = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+            lstrctMultiLtpD = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpD)]);
             lstrctMultiLtpD.IntReqHeader.SeqNo = 1001;
             lstrctMultiLtpD.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpD);
             lstrctMultiLtpD.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1012,8 +1012,8 @@ namespace EvtaNo.CYVANIX
             lstrctMultiLtpD.IntReqHeader.Segment = ("D").PadRight(1).ToCharArray();
             lstrctMultiLtpD.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MULTI_SEC_LTP_REQ;
 
-            RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lstrctMultiLtpF = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-            lstrctMultiLtpF = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpF)]);
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ lstrctMultiLtpF = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+            lstrctMultiLtpF = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpF)]);
             lstrctMultiLtpF.IntReqHeader.SeqNo = 1001;
             lstrctMultiLtpF.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpF);
             lstrctMultiLtpF.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1138,8 +1138,8 @@ namespace EvtaNo.CYVANIX
                                     byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpBSE);
                                     clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                     sndNosFBSE = 0;
-                                    lstrctMultiLtpBSE = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                    lstrctMultiLtpBSE = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpBSE)]);
+                                    lstrctMultiLtpBSE = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                    lstrctMultiLtpBSE = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpBSE)]);
                                     lstrctMultiLtpBSE.IntReqHeader.SeqNo = 1001;
                                     lstrctMultiLtpBSE.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpBSE);
                                     lstrctMultiLtpBSE.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1164,8 +1164,8 @@ namespace EvtaNo.CYVANIX
                                         byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpNSE);
                                         clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                         sndNosE = 0;
-                                        lstrctMultiLtpNSE = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                        lstrctMultiLtpNSE = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpNSE)]);
+                                        lstrctMultiLtpNSE = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                        lstrctMultiLtpNSE = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpNSE)]);
                                         lstrctMultiLtpNSE.IntReqHeader.SeqNo = 1001;
                                         lstrctMultiLtpNSE.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpNSE);
                                         lstrctMultiLtpNSE.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1188,8 +1188,8 @@ namespace EvtaNo.CYVANIX
                                         byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpD);
                                         clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                         sndNosD = 0;
-                                        lstrctMultiLtpD = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                        lstrctMultiLtpD = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpD)]);
+                                        lstrctMultiLtpD = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                        lstrctMultiLtpD = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpD)]);
                                         lstrctMultiLtpD.IntReqHeader.SeqNo = 1001;
                                         lstrctMultiLtpD.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpD);
                                         lstrctMultiLtpD.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1212,8 +1212,8 @@ namespace EvtaNo.CYVANIX
                                         byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpF);
                                         clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                         sndNosF = 0;
-                                        lstrctMultiLtpF = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                        lstrctMultiLtpF = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpF)]);
+                                        lstrctMultiLtpF = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                        lstrctMultiLtpF = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpF)]);
                                         lstrctMultiLtpF.IntReqHeader.SeqNo = 1001;
                                         lstrctMultiLtpF.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpF);
                                         lstrctMultiLtpF.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1242,8 +1242,8 @@ namespace EvtaNo.CYVANIX
                                     byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpBSE);
                                     clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                     sndNosFBSE = 0;
-                                    lstrctMultiLtpBSE = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                    lstrctMultiLtpBSE = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpBSE)]);
+                                    lstrctMultiLtpBSE = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                    lstrctMultiLtpBSE = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpBSE)]);
                                     lstrctMultiLtpBSE.IntReqHeader.SeqNo = 1001;
                                     lstrctMultiLtpBSE.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpBSE);
                                     lstrctMultiLtpBSE.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1269,8 +1269,8 @@ namespace EvtaNo.CYVANIX
                                     byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpNSE);
                                     clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                     sndNosE = 0;
-                                    lstrctMultiLtpNSE = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                    lstrctMultiLtpNSE = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpNSE)]);
+                                    lstrctMultiLtpNSE = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                    lstrctMultiLtpNSE = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpNSE)]);
                                     lstrctMultiLtpNSE.IntReqHeader.SeqNo = 1001;
                                     lstrctMultiLtpNSE.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpNSE);
                                     lstrctMultiLtpNSE.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1293,8 +1293,8 @@ namespace EvtaNo.CYVANIX
                                     byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpD);
                                     clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                     sndNosD = 0;
-                                    lstrctMultiLtpD = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                    lstrctMultiLtpD = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpD)]);
+                                    lstrctMultiLtpD = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                    lstrctMultiLtpD = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpD)]);
                                     lstrctMultiLtpD.IntReqHeader.SeqNo = 1001;
                                     lstrctMultiLtpD.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpD);
                                     lstrctMultiLtpD.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1317,8 +1317,8 @@ namespace EvtaNo.CYVANIX
                                     byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpF);
                                     clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                     sndNosF = 0;
-                                    lstrctMultiLtpF = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                    lstrctMultiLtpF = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpF)]);
+                                    lstrctMultiLtpF = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                    lstrctMultiLtpF = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpF)]);
                                     lstrctMultiLtpF.IntReqHeader.SeqNo = 1001;
                                     lstrctMultiLtpF.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpF);
                                     lstrctMultiLtpF.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1358,8 +1358,8 @@ namespace EvtaNo.CYVANIX
                                 byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpBSE);
                                 clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                 sndNosFBSE = 0;
-                                lstrctMultiLtpBSE = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                lstrctMultiLtpBSE = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpBSE)]);
+                                lstrctMultiLtpBSE = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                lstrctMultiLtpBSE = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpBSE)]);
                                 lstrctMultiLtpBSE.IntReqHeader.SeqNo = 1001;
                                 lstrctMultiLtpBSE.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpBSE);
                                 lstrctMultiLtpBSE.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1385,8 +1385,8 @@ namespace EvtaNo.CYVANIX
                                 byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpNSE);
                                 clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                 sndNosE = 0;
-                                lstrctMultiLtpNSE = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                lstrctMultiLtpNSE = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpNSE)]);
+                                lstrctMultiLtpNSE = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                lstrctMultiLtpNSE = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpNSE)]);
                                 lstrctMultiLtpNSE.IntReqHeader.SeqNo = 1001;
                                 lstrctMultiLtpNSE.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpNSE);
                                 lstrctMultiLtpNSE.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1409,8 +1409,8 @@ namespace EvtaNo.CYVANIX
                                 byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpD);
                                 clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                 sndNosD = 0;
-                                lstrctMultiLtpD = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                lstrctMultiLtpD = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpD)]);
+                                lstrctMultiLtpD = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                lstrctMultiLtpD = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpD)]);
                                 lstrctMultiLtpD.IntReqHeader.SeqNo = 1001;
                                 lstrctMultiLtpD.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpD);
                                 lstrctMultiLtpD.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1433,8 +1433,8 @@ namespace EvtaNo.CYVANIX
                                 byte[] bufNSE = clsBALCommon.RawSerialize(lstrctMultiLtpF);
                                 clsMain.gobjFrmMdi.SendDataToOrs(bufNSE);
                                 sndNosF = 0;
-                                lstrctMultiLtpF = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
-                                lstrctMultiLtpF = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpF)]);
+                                lstrctMultiLtpF = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ();
+                                lstrctMultiLtpF = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_REQ>.GetStructure(new byte[Marshal.SizeOf(lstrctMultiLtpF)]);
                                 lstrctMultiLtpF.IntReqHeader.SeqNo = 1001;
                                 lstrctMultiLtpF.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(lstrctMultiLtpF);
                                 lstrctMultiLtpF.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
@@ -1590,8 +1590,8 @@ namespace EvtaNo.CYVANIX
                     this.Invoke(new ORSResp(mobjMatrixSock_TC_INT_LTP_NETPOSITION_RESP), new object[] { data });
                     return;
                 }
-                RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_RESP ltpResp = new RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_RESP();
-                ltpResp = RaldeVia.DrataVex.InterLib.StructureFactory<RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_RESP>.GetStructure(data);
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_RESP ltpResp = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_RESP();
+                ltpResp = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_RESP>.GetStructure(data);
                 // Twiddle is applied before any field is read, matching the Twiddle call made on
                 // each request before it is serialised.
                 ltpResp.Twiddle();
@@ -1612,7 +1612,7 @@ namespace EvtaNo.CYVANIX
         /// Stores the price of every record in one LTP response and then recomputes M2M. It runs on
         /// the UI thread when called from the socket handler above.
         /// </summary>
-        public void CalculateM2MnetPosition(RaldeVia.DrataVex.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_RESP ltpResp)
+        public void CalculateM2MnetPosition(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.MULTI_SEC_LTP_RESP ltpResp)
         {
             try
             {

@@ -4,7 +4,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using Microsoft.VisualBasic;
 
-namespace MiraVex.Classess
+namespace RaldeVia.MiraVex.Classess
 {
     /// <summary>
     /// Refreshes the local brokerage scheme table from server responses and stamps the refresh in

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvtaNo.BNCSUI;
-using InteractiveClient;
 using System.Security.Permissions;
 namespace RaldeVia.MiraVex
 {

@@ -9,7 +9,7 @@ namespace TraderWorkstation.Resources {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "2.0.0.0")]
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    public class rsPelvaTec {
+    public partial class rsPelvaTec {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
