@@ -12,7 +12,6 @@ using FarPoint.Win.Spread.CellType;
 
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
-using Excel = Microsoft.Office.Interop.Excel;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 

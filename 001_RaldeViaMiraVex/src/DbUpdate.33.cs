@@ -6,7 +6,6 @@ using System.Data;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.DrataVex.BcastLib;
 
-using RKLib.ExportData;
 
 namespace RaldeVia.MiraVex
 {

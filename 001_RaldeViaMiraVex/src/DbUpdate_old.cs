@@ -10,7 +10,6 @@ using RaldeVia.BRAVERELComponentLayer.InterLib;
 using TormeDex;
 using FarPoint.Win.Spread;
 
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace RaldeVia.MiraVex
 {

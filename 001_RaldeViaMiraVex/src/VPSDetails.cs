@@ -1,5 +1,4 @@
 using System;
-using RKLib.ExportData;
 namespace RaldeVia.MiraVex
 {
     /// <summary>
@@ -512,7 +511,9 @@ namespace RaldeVia.MiraVex
 
     public enum ResearchCallType
     {
-        FundamentalCalls, TechnicalCalls
+        FundamentalCalls, TechnicalCalls,
+        FUNDAMENTAL = 2,
+        TECHNICAL = 3,
     }
 
     /// <summary>

@@ -8,42 +8,9 @@ namespace RaldeVia.MiraVex
     {
         #region User Defined Variable Declarations
 
-        private DataTable _dtBuyPendOrd;
-        private DataTable _dtBuyActivityLog;
-        private DataTable _dtSellActivityLog;
-        private DataTable _dtSellPendOrd;
-        private DataTable _dtBuyPendTrade;
-        private DataTable _dtSellPendTrade;
-        private DataTable _dtNetPosition;
-        public long TotGrossQty;
-        public double TotGrossValue;
-        public long TotNetQuantity;
-        public double TotNetValue;
-        public long TotBuyQty;
-        public double TotBuyVal;
-        public double TotPendingBuyVWAP;
-        public double TotPendingSellVWAP;
-        public long TotBuyQtyPendingOrders;
-        public double TotBuyValPendingOrders;
-        public long TotSellQtyPendingOrders;
-        public double TotSellValPendingOrders;
-        public long TotSellQty;
-        public double TotSellVal;
-
-        public const string colPendORD_EXPIRY_DATE = "EXPIRY_DATE";
-        public const string colPendORD_QTY_ORIGINAL = "ORD_QTY_ORIGINAL";
-        public const string colPendORD_QTY_REMAINING = "ORD_QTY_REMAINING";
-        public const string colPendORD_ORDER_PRICE = "ORD_ORDER_PRICE";
-        public const string colPendORD_QTY_DISC_REMAINING = "ORD_QTY_DISC_REMAINING";
-        public const string colPendORD_MULTI_FACTOR = "MULTIPLIER_FACTOR";
-        public const string colPendORD_GTC_FLG = "ORD_GTC_FLG";
-        public const string colPendORD_ALGO_FLAG = "ORD_ALGO_FLAG";
-        public const string colPendORD_GT_DATE_COL = "ORD_GOOD_TILL_DATE";
-
         #endregion User Defined Variable Declarations
 
         #region Properties
-        public bool IsBooleanPendingTrade { get; set; }
         #endregion Properties
 
 

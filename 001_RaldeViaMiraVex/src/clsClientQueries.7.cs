@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using RKLib.ExportData;
 
 namespace RaldeVia.MiraVex
 {

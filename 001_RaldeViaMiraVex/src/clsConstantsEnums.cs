@@ -10,7 +10,6 @@ using System.Data.Sql;
 using System.Data.SqlClient;
 using FarPoint.Win.Spread;
 using System.Xml;
-using RKLib.ExportData;
 using System.Security.Principal;
 using RaldeVia.DrataVex.BcastLib;
 using TormeDex;

@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using RaldeVia.DrataVex.BcastLib;
-using RKLib.ExportData;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;
 using System.Security.Permissions;

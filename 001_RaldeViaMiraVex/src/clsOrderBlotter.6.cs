@@ -2,7 +2,6 @@
 
 using TormeDex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using RKLib.ExportData;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -14,7 +13,6 @@ using System.Linq;
 using Microsoft.VisualBasic;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsVariables;
-using Excel = Microsoft.Office.Interop.Excel;
 
 
 using static System.Windows.Forms.AxHost;

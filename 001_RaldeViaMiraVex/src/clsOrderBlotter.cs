@@ -104,8 +104,6 @@ namespace RaldeVia.MiraVex
         #endregion
 
 
-        private const string NO_DATA_FOUND = "Data Not Found";
-
         /// <summary>
         /// Doubles each single quote so the value can sit inside a quoted SQL literal, e.g. O'Neil
         /// becomes O''Neil. A null passes through, and concatenating it yields an empty literal ''.

@@ -5,17 +5,6 @@ namespace RaldeVia.MiraVex
 {
     public partial class clsOrderEntry
     {
-        /// <summary>
-        /// Doubles single quotes so a text value can be placed inside a quoted SQL literal
-        /// </summary>
-        private static string EscapeSql(string value)
-        {
-            // A null value stays null, and appending null to a StringBuilder adds nothing, so a
-            // null field ends up as an empty literal ''. For example, O'Neil becomes O''Neil,
-            // which SQL reads back as the original single quote.
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         #region Drv
         /// <summary>
         /// save Drv Upload Orders to SQLLite DB  floppy_orders_log table

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows;
 using System.Windows.Forms;
 using TormeDex;
-using RKLib.ExportData;
 using System.Xml.Serialization;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 

@@ -602,14 +602,5 @@ namespace RaldeVia.MiraVex
             }
 
         }
-
-        /// <summary>
-        /// Doubles single quotes so that the value can sit inside a quoted SQL literal. Null is
-        /// passed through unchanged.
-        /// </summary>
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

@@ -5,11 +5,6 @@ namespace RaldeVia.MiraVex
 {
     public partial class clsTrdModify
     {
-        private static string EscapeSqlText(string lsValue)
-        {
-            return (lsValue ?? String.Empty).Replace("'", "''");
-        }
-
         public Int32 InsertOrdUnsolicitedTrdModify(DataTable ldtObj, Int32 lOrdSerialNo, string lTRD_CLIENT_ID, string lTrd_Settler, Int32 lTrdSerialNo, string lTrdQty, Int32 lTransCode)
         {
             string lsSQLQuery = String.Empty;

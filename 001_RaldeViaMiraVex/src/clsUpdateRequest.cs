@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Xml;
 using System.Security.Permissions;
 using Microsoft.VisualBasic;
-using RKLib.ExportData;
 using System.Data.OleDb;
 
 

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.OracleClient;
 using System.Data.SQLite;
 using System.Diagnostics;
 using System.Reflection;
@@ -42,17 +43,52 @@ namespace RaldeVia.FenreNor
         /// </summary>
         public object dbLock = new object();
         private int fileCounter = 1;
+        private OracleConnection cnOracle;
 
 
 
         public clsDBManager(string database, string uid, string pwd)
         {
+            try
+            {
+                // Only the connection string is set here; nothing opens the connection yet.
+                cnOracle = new OracleConnection("Data Source=" + database + ";User Id=" + uid + ";Password=" + pwd + ";");
+            }
+            catch (Exception ex)
+            {
+                LogInformation("clsDBManager", "clsDBManager(string database, string uid, string pwd)", ex, "Error has occurred", "Logging");
+                throw;
+            }
         }
         public void OpenConnection()
         {
+            try
+            {
+                if (cnOracle.State != ConnectionState.Open)
+                {
+                    cnOracle.Open();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogInformation("clsDBManager", "OpenConnection", ex, "Error has occurred", "Logging");
+                throw;
+            }
         }
         public void Close()
         {
+            try
+            {
+                if (cnOracle.State != ConnectionState.Closed)
+                {
+                    cnOracle.Close();
+                }
+            }
+            catch (Exception ex)
+            {
+                LogInformation("clsDBManager", "Close", ex, "Error has occurred", "Logging");
+                throw;
+            }
         }
         public void Dispose()
         {

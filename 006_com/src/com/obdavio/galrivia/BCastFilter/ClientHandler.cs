@@ -156,7 +156,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 		private const int TC_NBCAST_CDX_ADD_DRV_TOKEN_REQ = 109;
 		private const int TC_NBCAST_CDX_ADD_DRV_TOKEN_RESP = 149;
 
-		private const int TC_NBCAST_CDX_REMOVE_DRV_TOKEN_REQ = 150;
+		private const int TC_NBCAST_CDX_REMOVE_DRV_TOKEN_REQ = 76;
 		private const int TC_NBCAST_CDX_REMOVE_DRV_TOKEN_RESP = 116;
 
 		private const int TC_NBCAST_ENABLE_CDX_DRV_GENERAL_MESSAGE_REQ = 43;
@@ -1975,7 +1975,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 
 			public string HandleRequest (string[] tokens) {
 				try {
-					home.NSESLBMFilter.DisableNSESLBMAuctionBroadcast();
+					home.nseEquFilter.DisableNseEqAuctionBroadcast();
 
 					return new StringBuilder().Append(TC_NBCAST_DISABLE_NSE_EQ_AUCTION_RESP).Append(DELIMITER).Append(OK).ToString();
 				} catch(Exception e) {

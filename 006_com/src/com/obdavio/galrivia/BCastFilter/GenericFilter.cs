@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using System.IO;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace com.obdavio.galrivia.BCastFilter
 {

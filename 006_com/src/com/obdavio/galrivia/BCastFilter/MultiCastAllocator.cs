@@ -4,6 +4,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Diagnostics;
+using RaldeVia.DrataVex.MarketWatch;
 
 namespace com.obdavio.galrivia.BCastFilter
 {
@@ -59,6 +60,9 @@ namespace com.obdavio.galrivia.BCastFilter
             // not the received length, and must finish with or copy the data before returning.
             buffer = new byte[2048];
             workerThread = new Thread(new ThreadStart(this.Worker));
+            // Background, like UDPAllocator's, so the receive loop that never ends does not keep
+            // the service's process alive after stop.
+            workerThread.IsBackground = true;
             // Receiving starts in the constructor, so datagrams that arrive before a handler
             // subscribes are dropped.
             workerThread.Start();
