@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace RaldeVia.MiraVex
 {

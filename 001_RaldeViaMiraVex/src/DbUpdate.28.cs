@@ -5,6 +5,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using InteractiveStruct = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Threading;
 using TormeDex;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace RaldeVia.MiraVex
 {

@@ -5,6 +5,7 @@ using System.Net.Mail;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace RaldeVia.MiraVex
 {
     public partial class DbUpdate

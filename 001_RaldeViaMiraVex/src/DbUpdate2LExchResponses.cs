@@ -7,6 +7,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using System.Data;
 using RaldeVia.DrataVex.BcastLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace RaldeVia.MiraVex
 {

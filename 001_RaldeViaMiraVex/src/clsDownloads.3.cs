@@ -4,6 +4,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer;
 using System.Data.Odbc;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 namespace RaldeVia.MiraVex

@@ -3,6 +3,7 @@ using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsBALCommon;
 using System;
 using System.Runtime.InteropServices;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace RaldeVia.MiraVex
 {

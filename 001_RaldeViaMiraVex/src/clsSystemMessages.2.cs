@@ -1,6 +1,7 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System;
 using System.Data;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace RaldeVia.MiraVex
 {

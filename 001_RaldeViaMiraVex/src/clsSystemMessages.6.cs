@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 namespace RaldeVia.MiraVex

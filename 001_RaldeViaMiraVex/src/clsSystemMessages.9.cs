@@ -6,6 +6,7 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace RaldeVia.MiraVex
 {
     public partial class clsSystemMessages

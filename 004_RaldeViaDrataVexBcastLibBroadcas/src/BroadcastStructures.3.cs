@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
 {
@@ -182,13 +183,13 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     // BCS_BSE_SESSION_STRUCT_ITS
     [Serializable()]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct INT_BSE_SESSION_CHANGE_BCAST_ITS
+    public struct INT_BSE_SESSION_CHANGE_BCAST
     {
         public BCAST_HEADER_ITS bHeader;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
         public char[] CurSession;
 
-        public INT_BSE_SESSION_CHANGE_BCAST_ITS Twiddle()
+        public INT_BSE_SESSION_CHANGE_BCAST Twiddle()
         {
             if (!BroadCastConstantVariables.BCastTwiddle) return this;
 
@@ -306,7 +307,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     // SUB_MBP_DATA_ITS
     [Serializable()]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct SUB_MBP_DATA_ITS
+    public struct SUB_MBP_DATA
     {
         public int BuyQty;
         public double BuyPrice;
@@ -320,7 +321,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// <summary>
         /// BbBuySellFlg is a single character and is not swapped.
         /// </summary>
-        public SUB_MBP_DATA_ITS Twiddle()
+        public SUB_MBP_DATA Twiddle()
         {
             if (!BroadCastConstantVariables.BCastTwiddle) return this;
 
@@ -366,7 +367,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// A fixed five-level depth. This array must have exactly five elements to marshal.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
-        public SUB_MBP_DATA_ITS[] MBPRecords;
+        public SUB_MBP_DATA[] MBPRecords;
 
         public SUB_MBO_MBP_BCAST_ITS Twiddle()
         {
@@ -502,7 +503,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     // DRV_SUB_BEST_RATE_DETAIL_ITS
     [Serializable()]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct DRV_SUB_BEST_RATE_DETAIL_ITS
+    public struct DRV_SUB_BEST_RATE_DETAIL
     {
         public int BestBuyPrice;
         public int BestBuyQty;
@@ -512,7 +513,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// <summary>
         /// Prices here are ints, not doubles, so a plain 32-bit swap covers them.
         /// </summary>
-        public DRV_SUB_BEST_RATE_DETAIL_ITS Twiddle()
+        public DRV_SUB_BEST_RATE_DETAIL Twiddle()
         {
             if (!BroadCastConstantVariables.BCastTwiddle) return this;
 
@@ -551,7 +552,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     // DRV_SUB_MKT_PIC_DETAIL_BCAST_ITS
     [Serializable()]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct DRV_SUB_MKT_PIC_DETAIL_BCAST_ITS
+    public struct DRV_SUB_MKT_PIC_DETAIL_BCAST
     {
         public int SeriesId;
         public double LastTradePrice;
@@ -567,7 +568,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         public int SellQuantity;
         public int NoOfTrade;
 
-        public DRV_SUB_MKT_PIC_DETAIL_BCAST_ITS Twiddle()
+        public DRV_SUB_MKT_PIC_DETAIL_BCAST Twiddle()
         {
             if (!BroadCastConstantVariables.BCastTwiddle) return this;
 
@@ -597,7 +598,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// This record has no broadcast header, unlike most others in this file.
         /// </summary>
         public byte structure_type;
-        public DRV_SUB_MKT_PIC_DETAIL_BCAST_ITS mktpicture;
+        public DRV_SUB_MKT_PIC_DETAIL_BCAST mktpicture;
         public UInt32 TotalVolume;
         public double WeightedAverage;
         public int TradeCount;
@@ -606,7 +607,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// Five best-rate entries. NoOfBBO gives the count that is valid.
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
-        public DRV_SUB_BEST_RATE_DETAIL_ITS[] MktBest;
+        public DRV_SUB_BEST_RATE_DETAIL[] MktBest;
         public DRV_SUB_MKT_DEPTH_DETAIL MktDepth;
 
         public INT_DRV_MKT_PIC_DETAIL_BCAST_ITS Twiddle()
@@ -630,10 +631,10 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     // SUB_SPD_MBP_DATA_BCAST_ITS
     [Serializable()]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct SUB_SPREAD_MBP_DATA_ITS
+    public struct SUB_SPREAD_MBP_DATA
     {
         /// <summary>
-        /// The field order here differs from SUB_MBP_DATA_ITS (count before quantity), so the two
+        /// The field order here differs from SUB_MBP_DATA (count before quantity), so the two
         /// layouts cannot be swapped for one another.
         /// </summary>
         public short BuyNoOfOrders;
@@ -643,7 +644,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         public int SellQty;
         public double SellPrice;
 
-        public SUB_SPREAD_MBP_DATA_ITS Twiddle()
+        public SUB_SPREAD_MBP_DATA Twiddle()
         {
             if (!BroadCastConstantVariables.BCastTwiddle) return this;
 

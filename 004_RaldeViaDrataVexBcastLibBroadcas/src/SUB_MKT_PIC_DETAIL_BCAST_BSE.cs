@@ -45,5 +45,11 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
        /// </summary>
        [MarshalAs(UnmanagedType.ByValArray , SizeConst =5)]
        public SUB_BEST_RATE_DETAIL[] MBPRecords;
+       /// <summary>
+       /// Read by the market-by-price screens. The wire market picture carries neither, so both
+       /// stay 0 after mapping.
+       /// </summary>
+       public int LastTradedTime;
+       public double TotalTradedValue;
    }
 }

@@ -80,10 +80,10 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         public Int32 LastUpdatedTime;
         /// <summary>
         /// contain mbp buy and sell data.
-        /// <para><br/>Datatype ="SUB_SPREAD_MBP_DATA_ITS[]"; size = 5.<br/></para>
+        /// <para><br/>Datatype ="SUB_SPREAD_MBP_DATA[]"; size = 5.<br/></para>
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
-        public SUB_SPREAD_MBP_DATA_ITS[] SpreadMBPRecords;
+        public SUB_SPREAD_MBP_DATA[] SpreadMBPRecords;
         /// <summary>
         /// Reverses the byte order of every numeric field in place and returns the modified copy.
         /// Callers must use the returned value, because a struct method works on its own copy of

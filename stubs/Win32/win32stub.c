@@ -253,14 +253,14 @@ static XID x_toplevel(void *d, XID w, int map)
     return w;
 }
 
-/* Raises the window's top-level and gives the window the keyboard focus. */
+/* Raises the window's top-level and gives the window the keyboard focus (X window ids fit in 32 bits: some callers pass an int). */
 int32_t SetForegroundWindow(uintptr_t hWnd)
 {
     void *d = x_begin();
     if (!d)
         return 0;
-    x.RaiseWindow(d, x_toplevel(d, (XID)hWnd, 0));
-    x.SetInputFocus(d, (XID)hWnd, 2 /* RevertToParent */, 0 /* CurrentTime */);
+    x.RaiseWindow(d, x_toplevel(d, (XID)(uint32_t)hWnd, 0));
+    x.SetInputFocus(d, (XID)(uint32_t)hWnd, 2 /* RevertToParent */, 0 /* CurrentTime */);
     return x_end(d);
 }
 
@@ -272,7 +272,7 @@ int32_t ShowWindow(uintptr_t hWnd, int32_t nCmdShow)
     void *d = x_begin();
     if (!d)
         return 0;
-    x.RaiseWindow(d, x_toplevel(d, (XID)hWnd, 1));
+    x.RaiseWindow(d, x_toplevel(d, (XID)(uint32_t)hWnd, 1));
     return x_end(d);
 }
 

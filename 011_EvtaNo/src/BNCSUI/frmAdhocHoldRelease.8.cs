@@ -631,11 +631,6 @@ namespace EvtaNo.BNCSUI
 		private System.Windows.Forms.Label lblPasswordDP;
 		private System.Windows.Forms.TextBox txtPasswordDP;
 
-        /// <summary>
-        /// The grid column indexes for the quantity to release and the hold type. Other columns are
-        /// addressed by literal index.
-        /// </summary>
-        private const int col_dpqtytobereleased = 10;
         private const int col_dpholdtype = 11;
         #endregion
 
@@ -645,18 +640,6 @@ namespace EvtaNo.BNCSUI
         private bool refreshRequired;
         private string segment;
 
-        private clsSocketLayer socketLayer = null;
-        private bool isResFromORS = false;
-        private bool isResFromITS = false;
 
-        /// <summary>
-        /// Generated per token request and passed to Send_ITS_Token_Req.
-        /// </summary>
-        private short OrderSequenceNo;
-        /// <summary>
-        /// Reset to 0 before each token request and sent as RT_TOKEN.
-        /// </summary>
-        private long RandomTokenGen;
-        private bool tokenRecieved = false;
     }
 }

@@ -53,37 +53,21 @@ namespace EvtaNo.BNCSUI
         private const int col_dpISIN = 7;
         private const int col_dpqtyblocked = 8;
         private const int col_dpreleasable = 9;
-        private const int col_dpqtytobereleased = 10;
-        private const int col_dpholdtype = 11;
 
         private List<string> bankAcc = new List<string>();
         private List<string> bankCode = new List<string>();
         private List<string> accCustId = new List<string>();
-        private string strategy;
         private List<string> strategyType = new List<string>();
         private string strategySeg;
-        private bool dPHold;
-        private bool bankHold;
-        private bool bankRelease;
-        private bool dPRelease;
         private InteractiveStructure.SUB_DP_HOLD_RESP[] dPHoldResp;
         private long dPCounter = 0L;
-        private double hairCutPct;
-        private bool refreshRequired = false;
         private string exch;
-        private string segment;
         private List<string> dPAcc = new List<string>();
         private List<string> dPCode = new List<string>();
         private InteractiveStructure.ProductPrivilage prodPrivs;
         public bool formUnload = false;
 
-        private clsSocketLayer socketLayer = null;
-        private bool isResFromORS = false;
-        private bool isResFromITS = false;
-        private short OrderSequenceNo;
-        private long RandomTokenGen;
         private string resFromORSorITS = string.Empty;
-        private bool tokenRecieved = false;
         private Progress<clsConstantsEnums.ApiProgressModel> apiRespProgress = new Progress<clsConstantsEnums.ApiProgressModel>();
 
         public frmAdhocHoldRelease()

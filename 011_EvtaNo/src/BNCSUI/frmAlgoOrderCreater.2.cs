@@ -14,7 +14,6 @@ namespace EvtaNo.BNCSUI
     {
         #region "Class instance varaible"
 
-        clsSocketLayer mobjSocketLayer = null;
         #endregion
 
         #region "Subscription related methods"

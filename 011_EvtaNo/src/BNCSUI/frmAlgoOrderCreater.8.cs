@@ -242,135 +242,23 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
 
     }
 
-    /// <summary>
-    /// Enter handlers select the whole text so the next keystroke replaces it. The percentage
-    /// filters rely on this, because any selection lets a key through.
-    /// </summary>
-    private void txtSymbol_Enter(object sender, System.EventArgs e)
-    {
 
-        this.txtSymbol.SelectAll();
 
-    }
 
-    private void txtInst_Enter(object sender, System.EventArgs e)
-    {
 
-        this.txtInst.SelectAll();
 
-    }
 
-    private void txtSide_Enter(object sender, System.EventArgs e)
-    {
 
-        this.txtSide.SelectAll();
 
-    }
 
-    private void txtTotalQty_Enter(object sender, System.EventArgs e)
-    {
 
-        this.txtTotalQty.SelectAll();
 
-    }
 
-    private void txtLimitPrice_Enter(object sender, System.EventArgs e)
-    {
 
-        this.txtLimitPrice.SelectAll();
 
-    }
 
-    private void txtTWAPSliceInterval_Enter(object sender, System.EventArgs e)
-    {
 
-        this.txtTWAPSliceInterval.SelectAll();
 
-    }
-
-    private void txtPOVTargetPerVolume_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtPOVTargetPerVolume.SelectAll();
-
-    }
-
-    private void txtNSEQty_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtNSEQty.SelectAll();
-
-    }
-
-    private void txtNSEQtyPer_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtNSEQtyPer.SelectAll();
-
-    }
-
-    private void txtBSEQty_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtBSEQty.SelectAll();
-
-    }
-
-    private void txtBSEQtyPer_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtBSEQtyPer.SelectAll();
-
-    }
-
-    private void txtPOVMaxOrderQty_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtPOVMaxOrderQty.SelectAll();
-
-    }
-
-    private void txtPOVMaxOrderQtyPer_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtPOVMaxOrderQtyPer.SelectAll();
-
-    }
-
-    private void txtPOVSliceInterval_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtPOVSliceInterval.SelectAll();
-
-    }
-
-    private void txtPOVAggressionMonitoringInterval_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtPOVAggressionMonitoringInterval.SelectAll();
-
-    }
-
-    private void txtPOVTickSize_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtPOVTickSize.SelectAll();
-
-    }
-
-    private void txtPOVRandomness_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtPOVRandomness.SelectAll();
-
-    }
-
-    private void txtTWAPMaxPerVolume_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtTWAPMaxPerVolume.SelectAll();
-
-    }
 
     private void txtTWAPMaxOrderQty_Enter(object sender, System.EventArgs e)
     {
@@ -379,33 +267,9 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
 
     }
 
-    private void txtTWAPMaxOrderQtyPer_Enter(object sender, System.EventArgs e)
-    {
 
-        this.txtTWAPMaxOrderQtyPer.SelectAll();
 
-    }
 
-    private void txtTWAPAggressionMonitoringInterval_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtTWAPAggressionMonitoringInterval.SelectAll();
-
-    }
-
-    private void txtTWAPTickSize_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtTWAPTickSize.SelectAll();
-
-    }
-
-    private void txtTWAPRandomness_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtTWAPRandomness.SelectAll();
-
-    }
 
     /// <summary>
     /// Iceberg max order percentage: 0 to 100 with at most two decimals, the same key rules as the
@@ -629,12 +493,6 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
 
     }
 
-    private void txtIcebergMaxOrderQty_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtIcebergMaxOrderQty.SelectAll();
-
-    }
 
     /// <summary>
     /// Rejects a max order qty above Total Qty. Setting the percentage to "100" fires its
@@ -655,12 +513,6 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
         }
     }
 
-    private void txtIcebergMaxOrderQtyPer_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtIcebergMaxOrderQtyPer.SelectAll();
-
-    }
 
     /// <summary>
     /// Same percentage-to-quantity rule as the POV max order percentage, applied to the iceberg max
@@ -753,15 +605,7 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
 
     }
 
-    private void txtICEBERGBulkTrdQtyToBeExcluded_Enter(object sender, EventArgs e)
-    {
-        this.txtICEBERGBulkTrdQtyToBeExcluded.SelectAll();
-    }
 
-    private void txtPOVBulkTrdQtyToBeExcluded_Enter(object sender, EventArgs e)
-    {
-        this.txtPOVBulkTrdQtyToBeExcluded.SelectAll();
-    }
 
     private void txtTWAPBulkTrdQtyToBeExcluded_Enter(object sender, EventArgs e)
     {
@@ -798,26 +642,8 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
         }
     }
 
-    private void txtIcebergMinDisclosedQty_Enter(object sender, System.EventArgs e)
-    {
 
-        this.txtIcebergMinDisclosedQty.SelectAll();
 
-    }
-
-    private void txtIcebergSliceInterval_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtIcebergSliceInterval.SelectAll();
-
-    }
-
-    private void txtIcebergMaxPerVolume_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtIcebergMaxPerVolume.SelectAll();
-
-    }
 
     private void txtIcebergAggressionMonitoringInterval_Enter(object sender, System.EventArgs e)
     {
@@ -826,12 +652,6 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
 
     }
 
-    private void txtIcebergTicksize_Enter(object sender, System.EventArgs e)
-    {
-
-        this.txtIcebergTicksize.SelectAll();
-
-    }
 
     /// <summary>
     /// Empty, "0", or no max order qty skips the check. A value above max order qty is wiped, and

@@ -386,12 +386,6 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void txtTWAPMktProtPct_Enter(object sender, EventArgs e)
-        {
-            // Selecting all on entry lets the first keystroke replace the old value rather than
-            // being blocked by the length rules.
-            txtTWAPMktProtPct.SelectAll();
-        }
 
         private void txtTWAPMktProtPct_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -453,10 +447,6 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void txtIcebergMktProtPct_Enter(object sender, EventArgs e)
-        {
-            txtIcebergMktProtPct.SelectAll();
-        }
 
         private void txtIcebergMktProtPct_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -507,10 +497,6 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void txtVWAPMktProtPct_Enter(object sender, EventArgs e)
-        {
-            txtVWAPMktProtPct.SelectAll();
-        }
 
         private void txtVWAPMktProtPct_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -561,10 +547,6 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void txtPOVMktProtPct_Enter(object sender, EventArgs e)
-        {
-            txtPOVMktProtPct.SelectAll();
-        }
 
         private void txtPOVMktProtPct_KeyPress(object sender, KeyPressEventArgs e)
         {

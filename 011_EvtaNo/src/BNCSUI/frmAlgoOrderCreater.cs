@@ -59,7 +59,6 @@ namespace EvtaNo.BNCSUI
         #endregion
 
         #region "Controls"
-        private System.ComponentModel.IContainer components;
         private Label lblAlgoOrderCreator;
         private Panel panel1;
         private GroupBox gbRollOverTime;
@@ -72,7 +71,6 @@ namespace EvtaNo.BNCSUI
         private TextBox txtPOVRandomness;
         private TextBox txtPOVBulkTrdQtyToBeExcluded;
         private Label lblPOVBulkTrdQtyToBeExcluded;
-        private TextBox txtPOVTickSize;
         private Label lblPOVAgressivenessLevel;
         private TextBox txtPOVSliceInterval;
         private Label lblPOVSliceInterval;
@@ -86,7 +84,6 @@ namespace EvtaNo.BNCSUI
         private Label lblOrderType;
         private TextBox txtSide;
         private TextBox txtTotalQty;
-        private TextBox txtLimitPrice;
         private Label lblLimitPrice;
         private Label lblTotalQty;
         private Label lblSide;
@@ -117,7 +114,6 @@ namespace EvtaNo.BNCSUI
         private Label lblTargetVWAPPrice;
         private TextBox txtVWAPMaxPerVolume;
         private ComboBox cboTargetVWAP;
-        private TextBox txtVWAPTickSize;
         private Label lblVWAPTickSize;
         private ComboBox cboVWAPAggressiveness;
         private Label lblVWAPAggressiveness;
@@ -147,7 +143,6 @@ namespace EvtaNo.BNCSUI
         private ComboBox cboTWAPRefPriceLevel;
         private CheckBox chkTWAPRandomness;
         private TextBox txtTWAPRandomness;
-        private TextBox txtTWAPTickSize;
         private Label lblRefPriceLevel;
         private TextBox txtTWAPMaxOrderQty;
         private Label lblTWAPMaxOrderQty;
@@ -163,7 +158,6 @@ namespace EvtaNo.BNCSUI
         private Label lblIcebergAggressionMonitoringInterval;
         private ComboBox cboIcebergRefPriceLevel;
         private CheckBox chkIcebergRandomnessFlag;
-        private TextBox txtIcebergTicksize;
         private TextBox txtIcebergAggressionMonitoringInterval;
         private Label lblIcebergRefPriceLevel;
         private TextBox txtIcebergSliceInterval;
@@ -210,8 +204,6 @@ namespace EvtaNo.BNCSUI
         private Button btnAcceptManual;
         private Button btnCreate;
         private Button btnCancel;
-        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx dtStartTime;
-        private RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx dtEndTime;
         #endregion
 
         #region Constructor and Destructor

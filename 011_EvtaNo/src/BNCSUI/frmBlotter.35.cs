@@ -633,7 +633,6 @@ namespace EvtaNo.BNCSUI
             public double internalOINumber;
         }
 
-        private delegate void ORSRespSpread(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_SPREAD_MBP_BCAST MBP);
         private delegate void TImerCick(object sender, System.Timers.ElapsedEventArgs e);
         private delegate bool UIThreadResp();
         private delegate void UpdateBLotter();
@@ -665,8 +664,6 @@ namespace EvtaNo.BNCSUI
             IncrPrice
         }
 
-        private delegate void broadCastDelegate(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST MBP);
-        private delegate void broadCastDelegate1(RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MKT_PIC_DETAIL_BCAST_BSE MKT_PIC);
         private delegate void delShowPopup(string lsstr);
         private delegate void delegateToAvoidCrossThread();
 

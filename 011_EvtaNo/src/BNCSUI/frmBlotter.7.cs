@@ -12,44 +12,21 @@ namespace EvtaNo.BNCSUI
     public partial class frmBlotter : Form
     {
         Dictionary<string, List<string>> token2tagMap;
-        Dictionary<double, string> tag2tagMap;
         string userDefFontFamily;
         float userDefFontSize;
         FontStyle userDefFonStyle;
         #region "private constant"
 
-        // Session
-        const string OINumber = "OIB_INT_ORDINSTRUCT_ID";
-        const string Instrument = "OIB_INSTRUMENT";
-        const string OrderQuantity = "OIB_QUANTITY";
         const string PreviousQuantity = "OIB_PREV_EXEC_QTY";
-        const string Source = "OIB_SOURCE_FLAG";
         const string NSEBaseVolume = "OIB_NSEBASE_VOL";
         const string BSEBaseVolume = "OIB_BSEBASE_VOL";
         const string ExecutedQty = "OIB_TOT_EXEC_QTY";
         const string OrdOutQty = "OrdOutQty";
-        const string VwapType = "OIB_VWAP_TYPE";
         const string VwapStart = "OIB_VWAPST";
         const string VwapEnd = "OIB_VWAPET";
-        const string CarryForward = "OIB_CARRY_FORWARD";
-        const string ExchangeId = "OIB_EXCHANGE_ID";
 
-        const string SPREAD_IND = "OIB_SPREAD_IND";
-        // Market Data Columns
-        const string NSEBidQuantity = "NSEBidQuantity";
-        const string NSEBidPrice = "NSEBidPrice";
-        const string NSEAskPrice = "NSEAskPrice";
-        const string NSEAskQuantity = "NSEAskQuantity";
-        const string NSELtp = "NSELtp";
-        const string NSEVolume = "NSEVolume";
         const string NSEValue = "NSEValue";
 
-        const string BSEBidQuantity = "BSEBidQuantity";
-        const string BSEBidPrice = "BSEBidPrice";
-        const string BSEAskPrice = "BSEAskPrice";
-        const string BSEAskQuantity = "BSEAskQuantity";
-        const string BSELtp = "BSELtp";
-        const string BSEVolume = "BSEVolume";
         const string BSEValue = "BSEValue";
 
         const string NseIncrementalVol = "NseIncrementalVol";
@@ -65,13 +42,11 @@ namespace EvtaNo.BNCSUI
         #region "private member"
 
         private FarPoint.Win.Spread.FpSpread fpMainSpread;
-        private FarPoint.Win.Spread.SheetView fpMainSheet;
 
         #endregion
 
         #region "private Spread event"
 
-        static object blotterThread;
         private void PaintDataForSpread(string exchange, string exchangeSecuityId,
             string marketType, double buyPrice, int buyQuantity, double sellPrice, int sellQuantity,
             double lastTradedPrice, double volume, double averageTradedPrice)

@@ -20,7 +20,6 @@ namespace EvtaNo.BNCSUI
     {
         #region Private_Variables
 
-        static object _lock = new object();
         FarPoint.Win.Spread.Model.DefaultSheetDataModel model = null;
         private INT_MBP_BS_RESP MBP_ACROSS_EXCH_DATA;
         private INT_MBP_RESP MBP_RESP_DATA;
@@ -35,8 +34,6 @@ namespace EvtaNo.BNCSUI
         private int _widht;
         private int _height;
 
-        Dictionary<string, List<string>> token2tagMap;
-        Dictionary<double, string> tag2tagMap;
         Dictionary<double, List<string>> tag2tokenMap;
 
         Dictionary<double, double> listAvailableQty;
@@ -75,40 +72,15 @@ namespace EvtaNo.BNCSUI
         private const string StatusText = "OIB_STATUS";
         private const string AlgoStatusText = "OIB_ALGO_STATUS";
         private const string AlgoAvgPrice = "OIB_ALGO_AVG_PRICE";
-        private const string OINumber = "OIB_INT_ORDINSTRUCT_ID";
-        private const string SecurityName = "OIB_SYMBOL";
-        private const string Instrument = "OIB_INSTRUMENT";
-        private const string ExpiryDate = "OIB_EXPDATE";
-        private const string OptionType = "OIB_OPTION_TYPE";
-        private const string StrikePrice = "OIB_STRIKE_PRICE";
-        private const string Side = "OIB_SIDE";
-        private const string SideText = "SideText";
-        private const string ClientID = "OIB_CLIENT_ID";
-        private const string Status = "OIB_STATUS";
-        private const string OrderQuantity = "OIB_QUANTITY";
-        private const string PreviousQuantity = "OIB_PREV_EXEC_QTY";
-        private const string OrderType = "OIB_ORDER_TYPE";
-        private const string LimitPrice = "OIB_PRICE";
         private const string SourceText = "SourceText";
-        private const string Source = "OIB_SOURCE_FLAG";
         private const string Picture = "Picture";
-        private const string OMSId = "OIB_CLORD_ID";
-        private const string DealerId = "OIB_DEALER_ID";
         private const string ClientName = "ClientName";
-        private const string ProductId = "OIB_PRODUCT";
-        private const string SecurityId = "OIB_SECURITY_ID";
-        private const string NSEBaseVolume = "OIB_NSEBASE_VOL";
-        private const string BSEBaseVolume = "OIB_BSEBASE_VOL";
         private const string NSEBaseAvgPrice = "OIB_NSEBASE_AVG_PRICE";
         private const string BSEBaseAvgPrice = "OIB_BSEBASE_AVG_PRICE";
 
-        private const string OrderReceiptTime = "OIB_ORDER_RECEIPT_TIME";
-        private const string DealingInstruction = "OIB_DEALING_INSTRUCTION";
         private const string NSEOutQty = "OIB_NSE_OUT_QTY";
         private const string BSEOutQty = "OIB_BSE_OUT_QTY";
 
-        private const string ExecutedQty = "OIB_TOT_EXEC_QTY";
-        private const string AveragePrice = "OIB_AVG_PRICE";
         private const string ExecutedQtyPer = "ExecutedQtyPer";
         private const string OutStandingQty = "OutStandingQty";
         private const string TotalOutAtExchange = "TotalOutAtExchange";
@@ -117,21 +89,12 @@ namespace EvtaNo.BNCSUI
         private const string OriginalLot = "OriginalLot";
         private const string OutStandingLot = "OutStandingLot";
         private const string OrdLot = "OrdLot";
-        private const string OrdOutQty = "OrdOutQty";
 
-        private const string VwapType = "OIB_VWAP_TYPE";
         private const string VwapStartDate = "OIB_VWAP_START_DATE";
-        private const string VwapStart = "OIB_VWAPST";
-        private const string VwapEnd = "OIB_VWAPET";
-        private const string D2 = "OIB_D2";
-        private const string CarryForward = "OIB_CARRY_FORWARD";
 
-        private const string ExchangeId = "OIB_EXCHANGE_ID";
         private const string MKTType = "MKTType";
-        private const string TokenId = "TokenId";
         private const string Transcode = "OIB_TRANSCODE";
 
-        private const string SPREAD_IND = "OIB_SPREAD_IND";//Identify order is spreed or legs
         private const string SECURITY_ID1 = "OIB_SECURITY_ID1";//Spread Id
         private const string EXPDATE1 = "OIB_EXPDATE1";//Expiry date of far leg
         private const string COMB_EXPDATE = "OIB_COMB_EXPDATE";//Combination of 2 legs of Spread
@@ -139,35 +102,14 @@ namespace EvtaNo.BNCSUI
         private const string AVG_PRICE1 = "OIB_AVG_PRICE1";//Avg Price of far leg
         private const string AVG_PRICE2 = "OIB_AVG_PRICE2";//Avg Price of Back and Far Leg
 
-        private const string NSEBidQuantity = "NSEBidQuantity";
-        private const string NSEBidPrice = "NSEBidPrice";
-        private const string NSEAskPrice = "NSEAskPrice";
-        private const string NSEAskQuantity = "NSEAskQuantity";
-        private const string NSELtp = "NSELtp";
-        private const string NSEVolume = "NSEVolume";
-        private const string NSEValue = "NSEValue";
-        private const string BSEBidQuantity = "BSEBidQuantity";
-        private const string BSEBidPrice = "BSEBidPrice";
-        private const string BSEAskPrice = "BSEAskPrice";
-        private const string BSEAskQuantity = "BSEAskQuantity";
-        private const string BSELtp = "BSELtp";
-        private const string BSEVolume = "BSEVolume";
-        private const string BSEValue = "BSEValue";
 
         private const string NseOpenPrice = "NseOpenPrice";
         private const string BseOpenPrice = "BseOpenPrice";
-        private const string NseIncrementalVol = "NseIncrementalVol";
-        private const string BseIncrementalVol = "BseIncrementalVol";
-        private const string AllIncrementalVol = "AllIncrementalVol";
         private const string NseIncrementalVolPer = "NseIncrementalVolPer";
         private const string BseIncrementalVolPer = "BseIncrementalVolPer";
         private const string AllIncrementalVolPer = "AllIncrementalVolPer";
-        private const string NseVwap = "OIB_dNseVWAvgPrice";
-        private const string BseVwap = "OIB_dBseVWAvgPrice";
-        private const string AllVwap = "OIB_dAllVWAvgPrice";
         private const string nseStopVol = "OIB_NSE_STOP_VOL";
         private const string bseStopVol = "OIB_BSE_STOP_VOL";
-        public const string fixAlgoOI = "OIB_FIX_ALGO_FLG";
         private int rowIndex, colIndex;
 
         double SwapOiNumber;
@@ -175,9 +117,6 @@ namespace EvtaNo.BNCSUI
         private bool _showHorizontalGridLine;
         Dictionary<int, string> BlotterReassignOI;
 
-        string userDefFontFamily;
-        float userDefFontSize;
-        FontStyle userDefFonStyle;
         private bool _showVerticalGridLine;
 
         public bool isMarketRespReceived =false;
@@ -185,8 +124,6 @@ namespace EvtaNo.BNCSUI
         private bool IsDSAOIModification = false;
 
         private System.ComponentModel.IContainer components;
-        private FarPoint.Win.Spread.FpSpread fpMainSpread;
-        private FarPoint.Win.Spread.SheetView fpMainSheet;
         private ContextMenuStrip mnuBlotter;
         private ToolStripMenuItem mnuAcceptRequest;
         private ToolStripMenuItem mnuRejectRequest;
@@ -214,8 +151,6 @@ namespace EvtaNo.BNCSUI
         private ToolStripMenuItem mnuReleaseVWAPBSE;
         private ToolStripMenuItem mnuReleaseVWAPNSE;
         private ToolStripMenuItem mnuReleaseVWAPALL;
-        private ToolStripMenuItem mnuTradeAggregation;
-        private ToolStripMenuItem mnuModTrdAggregationType;
         private ToolStripMenuItem mnuModifyAlgo;
         private ToolStripMenuItem mnuCancelAlgo;
         private System.Windows.Forms.Timer tmrAlgo;
@@ -236,11 +171,9 @@ namespace EvtaNo.BNCSUI
         private ToolStripMenuItem mnuROLLOVERModify;
         private ToolStripMenuItem mnuSWITCHModify;
         private System.Windows.Forms.Timer tmrReassign;
-        private ToolStripMenuItem mnuSaveAlgoBlotterSettingsToolStripMenuItem;
         private ToolStripMenuItem mnuOIDetails;
         private ToolStripMenuItem mnuExporttoExcel;
         private ToolStripMenuItem mnuAlgoBlotter;
-        private ToolStripMenuItem mnuAlgoActivityLog;
 
         /// <summary>
         /// Keeps the flag and the sheet's HorizontalGridLine in step. The getter reports the last

@@ -12,12 +12,6 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmBulkAlgoOrderCreater : Form
     {
-        /// <summary>
-        /// Shared by every instance of this form and used as the lock object for the error-report
-        /// grid. Monitor is re-entrant, so the nested Enter calls made by the same thread through
-        /// AddNewBlankRow and GetNonEmptyRows do not block.
-        /// </summary>
-        private static object bulkalgoThread = null;
 
         #region BulkAlgo
         /// <summary>

@@ -15,7 +15,6 @@ namespace EvtaNo.BNCSUI
     public partial class frmBulkClientCodeCorrection : Form
     {
         #region VARIABLES
-        private System.Windows.Forms.ComboBox cboNewClientType;
         #endregion
 
 

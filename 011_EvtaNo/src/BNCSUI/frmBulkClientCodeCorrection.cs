@@ -93,7 +93,6 @@ namespace EvtaNo.BNCSUI
         private GroupBox grpSecCli;
         private TextBox txtSecId;
         private Timer tmrBulkClientCodeCorr;
-        private IContainer components;
         private Label lblInstOMSId;
         private ComboBox cboInstOmsId;
         private GroupBox grpOMSId;

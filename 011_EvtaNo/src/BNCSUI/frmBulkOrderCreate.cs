@@ -191,9 +191,6 @@ namespace EvtaNo.BNCSUI
         private TextBoxEx txtPTOrdBSE;
         private TextBoxEx txtPTNoOrdNSE;
         private TextBoxEx txtPTPerNSE;
-        private RadioButtonEx rdbPTNoOrdCond;
-        private RadioButtonEx rdbPTPerQtyCond;
-        private RadioButtonEx rdbPTQtyCond;
         private CheckBoxEx chkPTSendDirect;
         private CheckBoxEx chkPTAutoGen;
         private Label lblPTPTStrategy;

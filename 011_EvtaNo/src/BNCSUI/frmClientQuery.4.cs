@@ -9,8 +9,6 @@ namespace EvtaNo.BNCSUI
     {
         #region Variable
 
-        private ComboBox cboStatus;
-        private ComboBox cboOrderType;
 
         #endregion Variable
 

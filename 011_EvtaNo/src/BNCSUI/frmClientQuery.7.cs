@@ -9,7 +9,6 @@ namespace EvtaNo.BNCSUI
     {
         #region variables
 
-        private ComboBox cboOrderType;
 
         #endregion variables
 

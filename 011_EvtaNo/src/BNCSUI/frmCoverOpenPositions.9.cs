@@ -36,10 +36,6 @@ namespace EvtaNo.BNCSUI {
 
         #region Nested type: PopulateOpenCoverPositionResp
 
-        /// <summary>
-        /// Takes the raw open-position bytes as a single argument.
-        /// </summary>
-        private delegate void PopulateOpenCoverPositionResp(byte[] pOpenPos);
 
         #endregion
     }

@@ -109,7 +109,6 @@ namespace EvtaNo.BNCSUI {
 			}
 		}
 
-		private double TrailAmount;
 
 		public int ordSerNum;
 		public bool isDataFromOrderBook;
@@ -130,7 +129,6 @@ namespace EvtaNo.BNCSUI {
 		private System.Windows.Forms.TextBox txtCustId;
 		private System.Windows.Forms.TextBox txtClientId;
 		private System.Windows.Forms.ComboBox cboProClient;
-		private System.Windows.Forms.TextBox txtTriggerPrice;
 		private System.Windows.Forms.TextBox txtLeg2Price;
 		private System.Windows.Forms.TextBox txtLeg1Price;
 		private System.Windows.Forms.ComboBox cboLeg2ValidTill;
@@ -138,14 +136,9 @@ namespace EvtaNo.BNCSUI {
 		private System.Windows.Forms.TextBox txtDisclQty;
 		private System.Windows.Forms.TextBox txtQty;
 		private System.Windows.Forms.TextBox txtExpDate;
-		public System.Windows.Forms.TextBox txtSecurityId;
-		private System.Windows.Forms.ComboBox cboInstrument;
 		private System.Windows.Forms.ComboBox cboBookType;
-		private System.Windows.Forms.ComboBox cboExchId;
 		private System.Windows.Forms.ComboBox cboBuySell;
-		private System.Windows.Forms.ComboBox cboOrdType;
 		private System.Windows.Forms.Label lblSession;
-		private System.Windows.Forms.Label lblErrMsg;
 		private System.Windows.Forms.Label lblBankDetails;
 		private System.Windows.Forms.Label lblBankName;
 		private System.Windows.Forms.Label lblSettlementType;
@@ -177,21 +170,13 @@ namespace EvtaNo.BNCSUI {
 		private System.Windows.Forms.GroupBox grpBoxCover;
 		private System.Windows.Forms.TextBox txtTrlLeg1Price;
 		private System.Windows.Forms.Label lblTrlLeg1Price;
-		private System.Windows.Forms.TextBox txtTrlTgPrice;
-		private System.Windows.Forms.Label lblTrlLeg2Price;
 		private System.Windows.Forms.Label lblTrlTgPrice;
-		private System.Windows.Forms.TextBox txtTrailAmt;
-		private System.Windows.Forms.TextBox txtTrlLeg2Price;
 		private System.Windows.Forms.Label lblTrailAmt;
-		private System.Windows.Forms.TextBox txtLtp;
 		private System.Windows.Forms.Label lblLtp;
-		private System.Windows.Forms.TextBox txtBookProfit;
 		private System.Windows.Forms.Label lblBookProfit;
 		private System.Windows.Forms.GroupBox grpBoxTrailingSL;
 		private DateTimePickerEx dtEmargineDate;
 		private System.Windows.Forms.Label lblEmarginDate;
-		private CheckBoxEx ckbTrlType;
-		private CheckBoxEx ckbModifyMkt;
 		private System.Windows.Forms.Label lblPassword;
 		private System.Windows.Forms.TextBox txtPassword;
 		private System.Windows.Forms.Label lblDpDetails;

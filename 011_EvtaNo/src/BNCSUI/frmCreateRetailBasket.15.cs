@@ -526,15 +526,5 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            // components holds designer-created resources. It is disposed only on an explicit
-            // Dispose and only if it was created.
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -90,7 +90,6 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         public delegate void InvalidEntry(string msg, EnumOrderValidation invalidBy);
         private delegate void ORSResp(byte[] pRelayDataReceived);
-        public delegate void PopulateBankDpDetails();
 
     }
 }

@@ -18,14 +18,6 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmDematBalance : Form
     {
-        /// <summary>
-        /// Hold is 1 and Release is 2. Only Hold is acted on by the switch button.
-        /// </summary>
-        public enum HoldReleaseFlag
-        {
-            Hold = 1,
-            Release = 2,
-        }
 #region Hold
 
         private void btnHoldLimit_Click(object sender, EventArgs e)

@@ -10,7 +10,7 @@ using System.Reflection;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using static RaldeVia.DrataVex.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 #endregion
 
 namespace EvtaNo.BNCSUI

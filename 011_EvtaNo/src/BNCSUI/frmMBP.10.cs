@@ -11,11 +11,8 @@ namespace EvtaNo.BNCSUI
 
         #region "Variable Declaration"
         #region "private"
-        private static FarPoint.Win.Spread.CellType.TextCellType textCellType;
         #endregion "private"
         #region "static"
-        //objects to lock the resources-critical operation done so single thread is given acess at one time
-        static private Object mbpThread = new Object();
         #endregion "static"
         #endregion
         #region methods/subs

@@ -10,7 +10,6 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmMBP : Form
     {
-        private static TextCellType textCellType;
         private static object mbpThread = new object();
 
         /// <summary>

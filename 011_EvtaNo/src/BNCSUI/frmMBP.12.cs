@@ -20,16 +20,6 @@ namespace EvtaNo.BNCSUI
 /// Invoke.
 /// </summary>
 delegate void PopulateMBPResp(byte[] pRelayDataReceived);
-        /// <summary>
-        /// Static, so every grid and window that uses this text cell format shares one instance;
-        /// changing its properties affects all of them.
-        /// </summary>
-        private static FarPoint.Win.Spread.CellType.TextCellType textCellType = new FarPoint.Win.Spread.CellType.TextCellType();
-		/// <summary>
-		/// Static, so one lock object is shared by every frmMBP instance; updates serialized on it
-		/// never run at the same time across windows, not just within one window.
-		/// </summary>
-		private static Object mbpThread = new Object();
         #endregion
         #region Delegates
         public delegate void ORSResp(INT_MBP_BCAST MBP);

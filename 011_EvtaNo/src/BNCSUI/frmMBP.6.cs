@@ -11,11 +11,7 @@ namespace EvtaNo.BNCSUI
 	{
 		private string mstrNSEIntSecID;
 		private string mstrBSEIntSecID;
-        private short mintDecimalCount;
 
-        private string msSecID;
-        private string buyString;
-        private string sellString;
 
         /// <summary>
         /// A single static cell type is shared by every frmMBP instance and every "ATO" cell.

@@ -276,10 +276,5 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        /// <summary>
-        /// This cell type is static, so it is shared by every instance of the form. It is applied
-        /// to price cells that show "ATO".
-        /// </summary>
-        private static FarPoint.Win.Spread.CellType.TextCellType textCellType;
     }
 }

@@ -51,8 +51,6 @@ namespace EvtaNo.BNCSUI
         private string mstrSelExpDt;
         private string mstrSelOpt;
         private string mstrSelSec;
-        private string mstrNSEIntSecID;
-        private string mstrBSEIntSecID;
         private string mstrNSEExchSecID;
         private string mstrBSEExchSecID;
         private string mstrMCXIntSecID;

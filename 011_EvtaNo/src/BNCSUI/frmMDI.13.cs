@@ -24,8 +24,6 @@ namespace EvtaNo.BNCSUI
     public partial class frmMDI : System.Windows.Forms.Form
     {
         #region "variable declaration"
-        public string ClientId;
-        private List<INT_ORD_MOD_CAN_QRY_RESP> mlstModCanRespData;
 
         #endregion
 

@@ -8,7 +8,6 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : Form
     {
-        public String ClientId;
         #region "EQ Modification Confirmation"
         /// <summary>
         /// Records an unsolicited trade modification against the matching order of its segment.

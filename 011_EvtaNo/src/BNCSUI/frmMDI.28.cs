@@ -15,9 +15,6 @@ namespace EvtaNo.BNCSUI
         public System.Data.DataTable gdtTcpDownloads;
 
 
-        public frmAlgoOrderBlotter gobjfrmAlgoOrderBlotter { get; set; }
-        public frmBlotter gobjfrmBlotter { get; set; }
-        public frmPreferences gobjfrmPreferences { get; set; }
 
         public void ChangeUISettings()
         {

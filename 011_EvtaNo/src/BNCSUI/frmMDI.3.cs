@@ -21,7 +21,6 @@ namespace EvtaNo.BNCSUI
             set { _frmMandateRegistration = value; }
         }
 
-        private string _UnitHold_Servlet;
         public string UnitHold_Servlet
         {
             get { return _UnitHold_Servlet; }
@@ -64,7 +63,6 @@ namespace EvtaNo.BNCSUI
             set { this._gbIsMFSchemeListLoaded = value; }
         }
 
-        private string _SecondHolder;
         public string SecondHolder
         {
             get { return _SecondHolder; }
@@ -77,7 +75,6 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private string _ThirdHolder;
         public string ThirdHolder
         {
             get { return _ThirdHolder; }

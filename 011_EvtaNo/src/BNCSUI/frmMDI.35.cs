@@ -18,45 +18,11 @@ namespace EvtaNo.BNCSUI
     public partial class frmMDI : Form
     {
         #region Private DataMember
-        private clsSelectiveBcast mobjSelectiveBcast = null;
         public clsUpdate mclsUpdate = null;
-        public DownladStatus mblnVWAPEqOIDone = DownladStatus.FREE;
-        public DownladStatus mblnVWAPDrvOIDone = DownladStatus.FREE;
 
-        public DownladStatus mblnNseEqOrdFTPDone = DownladStatus.FREE;
-        public DownladStatus mblnBseEqOrdFTPDone = DownladStatus.FREE;
-        public DownladStatus mblnNseDrvOrdFTPDone = DownladStatus.FREE;
-        public DownladStatus mblnBseDrvOrdFTPDone = DownladStatus.FREE;
-        public DownladStatus mblnSystemMsgDone = DownladStatus.FREE;
-        public DownladStatus mblnDontKnowMsgDone = DownladStatus.FREE;
-        private DownladStatus mblnNseDrvExcsDone = DownladStatus.FREE;
-        private DownladStatus mblnBseDrvExcsDone = DownladStatus.FREE;
-        public DownladStatus mblnEqOIDone = DownladStatus.FREE;
-        public DownladStatus mblnDrvOIDone = DownladStatus.FREE;
-        public DownladStatus mblnEqOIJnDone = DownladStatus.FREE;
-        public DownladStatus mblnDrvOIJnDone = DownladStatus.FREE;
-        private DownladStatus mblnEqBskOrdBook = DownladStatus.FREE;
-        private DownladStatus mblnDrvBskOrdBook = DownladStatus.FREE;
-        private DownladStatus mblnEqBskMst = DownladStatus.FREE;
-        private DownladStatus mblnDrvBskMst = DownladStatus.FREE;
-        private DownladStatus mblnEqBskDtls = DownladStatus.FREE;
-        private DownladStatus mblnDrvBskDtls = DownladStatus.FREE;
-        public DownladStatus mblnNseCDXOrdFTPDone = DownladStatus.FREE;
-        public DownladStatus mblnBseCDXOrdFTPDone = DownladStatus.FREE;
-        public DownladStatus mblnNseFileDrvOrdDone = DownladStatus.FREE;
-        public DownladStatus mblnBseFileDrvOrdDone = DownladStatus.FREE;
-        public DownladStatus mblnNseFileEqOrdDone = DownladStatus.FREE;
-        public DownladStatus mblnBseFileEqOrdDone = DownladStatus.FREE;
-        public DownladStatus mblnNseFileCdxOrdDone = DownladStatus.FREE;
-        public DownladStatus mblnBseFileCdxOrdDone = DownladStatus.FREE;
-        public DownladStatus mblnMcxFileCmdOrdDone = DownladStatus.FREE;
-        public DownladStatus mblnNCdexFileCmdOrdDone = DownladStatus.FREE;
         #endregion
         #region Public DataMember
          private ToolStripMenuItem mnuAlerts;
-        public frmAlertQuery gobjfrmAlertQuery { get; set; }
-        public Dictionary<string, clsUserAlert> gobjdicUserAlerts = new Dictionary<string, clsUserAlert>();
-        public DownladStatus mblnTrdAllocDnload = DownladStatus.FREE;
         #endregion
 
         /// <summary>

@@ -17,20 +17,13 @@ namespace EvtaNo.BNCSUI
     public partial class frmMDI : Form
     {
         #region Variable Declaration
-        clsSocketLayer mobjSocketLayer = null;
-        clsBcastHandlerLayer mobjBcastSocketLayer = null;
         clsStreamerBCast mobjStreamerBCast = null;
 
-        //For Alerts
-        ToolStripMenuItem mnuAlerts;
         public Dictionary<string, clsUserAlert> gobjdicUserAlerts = new Dictionary<string, clsUserAlert>();
 
         #endregion
         #region Properties
 
-        public frmAlerts gobjfrmAlerts { get; set; }
-        public frmAlertQuery gobjfrmAlertQuery { get; set; }
-        public frmAlertPopup gobjfrmAlertPopup { get; set; }
 
         #endregion
 

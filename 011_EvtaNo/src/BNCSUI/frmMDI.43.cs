@@ -19,22 +19,8 @@ namespace EvtaNo.BNCSUI
     {
         private const string _clientOrderBook = "ORDER_INSTRUCTION";
 
-        public frmViewOffLog gobjfrmViewOffLog { get; set; }
-        public frmAllSystemMessages gobjfrmAllSystemMessages { get; set; }
-        public frmOfflineOrderLog gobjfrmOfflineOrderLog { get; set; }
-        public frmAlgoOrderBlotter gobjfrmAlgoOrderBlotter { get; set; }
-        public frmBlotter gobjfrmBlotter { get; set; }
 
-        public DownladStatus mblnNseEqOrdFTPDone;
-        public DownladStatus mblnBseEqOrdFTPDone;
-        public DownladStatus mblnNseDrvOrdFTPDone;
-        public DownladStatus mblnBseDrvOrdFTPDone;
-        public DownladStatus mblnEqAlgoOIDone;
-        public DownladStatus mblnDrvAlgoOIDone;
-        public DownladStatus mblnEqOIDone;
-        public DownladStatus mblnDrvOIDone;
         private System.Windows.Forms.Timer tmr_ReConnect_UpdateOrdersTrades;
-        public DownladStatus mblnTrdAllocDnload;
         /// <summary>
         /// Kills every running process with this name, then starts the bundled executable, if it is
         /// present, in a hidden window. Any failure is logged at low criticality and ignored.

@@ -22,9 +22,7 @@ namespace EvtaNo.BNCSUI
 {
 	public partial class frmMDI : Form
 	{
-		private clsBcastHandlerLayer mobjBcastSocketLayer;
 
-		public frmBlotter gobjfrmBlotter { get; set; }
 
 		/// <summary>
 		/// Clears other entities' orders for the selected segments, asks the order routing server

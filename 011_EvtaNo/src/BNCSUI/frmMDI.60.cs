@@ -11,20 +11,6 @@ namespace EvtaNo.BNCSUI
                 
   
         #region Variables
-        private clsSocketLayer mobjSocketLayer;
-        public String ClientId;
-        public frmMKTWatch gobjfrmMKTWatch { get; set; }
-        public frmOrderEntryMF gobjfrmOrderEntryMF { get; set; }
-        public frmQuery gobjfrmQueryMF { get; set; }
-        public frmPendingOrdersMF gobjfrmPendingOrdersMF { get; set; }
-        public frmPlaceRequest gobjfrmPlaceRequestMF { get; set; }
-        public frmMFDOrderEntry gobjfrmMFDOrderEntryMF { get; set; }
-        public frmSIPSWPQuery gobjfrmSIPSWPQueryMF { get; set; }
-        public frmSIPSWPbook gobjfrmSIPSWPbookMF { get; set; }
-        public frmSwitchOrderQuery gobjfrmSwitchOrderQueryMF { get; set; }
-        public frmSwitchOrderBook gobjfrmSwitchOrderBookMF { get; set; }
-        public frmSTPOrderQuery gobjfrmSTPOrderQueryMF { get; set; }
-        public frmSTPOrderBook gobjfrmSTPOrderBookMF { get; set; }
         #endregion Variables
 
         #region FormEvents

@@ -14,13 +14,7 @@ namespace EvtaNo.BNCSUI
     public partial class frmMDI : Form
     {
         #region Global Variables
-        public frmNetPosition gobjfrmNetPosition { get; set; }
-        public frmPendingOrders gobjfrmPendingOrder { get; set; }
-        public frmReconnect gobjfrmReconnect { get; set; }
-        public frmGTDOrderBook gobjfrmGTDOrderBook { get; set; }
-        clsSocketLayer mobjSocketLayer;
         clsSelectiveBcast mobjSelectiveBcast;
-        clsStreamerBCast mobjStreamerBCast;
         #endregion
         #region Cross Threading and Delegates
         /// <summary>

@@ -15,22 +15,13 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI
     {
-        public frmSysLock gobjfrmSysLock { get; set; } = null;
 
-        [DllImport("user32.dll")]
-        static extern bool GetLastInputInfo(ref InteractiveStructure.LASTINPUTINFO plii);
 
-        public frmClientAuthSuccess gobjfrmClientAuthSuccess { get; set; } = null;
        
-        public frmFundTransfer gobjfrmFundTransfer { get; set; } = null;
 
-        public frmDOB gobjfrmDOB { get; set; } = null;
 
-        public frmProxyDetails gobjfrmProxyDetails { get; set; } = null;
 
-        public frmFATCA gobjfrmFATCA { get; set; } = null;
 
-        public frmGTDOrderBook gobjfrmGTDOrderBook { get; set; }= null;
 
         /// <summary>
         /// Handles speedex DOB Validation Response

@@ -13,18 +13,7 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI : Form
     {
-        private clsSocketLayer mobjSocketLayer;
-        private clsSelectiveBcast mobjSelectiveBcast;
 
-        public frmSystemMessages gobjfrmSystemMessages { get; set; }
-        public frmAlerts gobjfrmAlerts { get; set; }
-        public frmSecDet gobjfrmSecDtl { get; set; }
-        public frmDematBalance gobjfrmDematBalance { get; set; }
-        public frmPortfolioInterface gobjfrmPortfolioInterface { get; set; }
-        public frmOfferToBuy gobjfrmOfferToBuy { get; set; }
-        public frmOfferToBuyOrderBook gobjfrmOfferToBuyOrderBook { get; set; }
-        public frmOfferToBuyQuery gobjfrmOfferToBuyQuery { get; set; }
-        public frmOfferToBuyOrderEntry gobjfrmOfferToBuyOrderEntry { get; set; }
 
         #region Selective Error Response
 

@@ -12,7 +12,7 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
-using static RaldeVia.DrataVex.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsDeclaration;
 using FarPoint.Win;

@@ -50,7 +50,6 @@ namespace EvtaNo.BNCSUI
         Dictionary<int, string> mdctReqCollection = new Dictionary<int, string>();
         public Dictionary<string, string> dictLtpValues = new Dictionary<string, string>();
         public List<frmMarketWatch> OpenMarketWatchLilst = new List<frmMarketWatch>();
-        public Dictionary<string, RaldeVia.MiraVex.clsUserAlert> gobjdicUserAlerts = new Dictionary<string, RaldeVia.MiraVex.clsUserAlert>();
         
         //Setting Values in Trade Book Grid
         string lsClient = string.Empty;

@@ -55,16 +55,12 @@ namespace EvtaNo.BNCSUI
         /// Starts off. While false, the low priority sound alert should stay silent.
         /// </summary>
         public bool soundEnabled = false; //added on 12-08-2019 for LOW PRIO
-        clsSocketLayer mobjSocketLayer;
         clsBBSockLayer mobjBBSocketLayer;
-        clsBcastHandlerLayer mobjBcastSocketLayer;
         /// <summary>
         /// Static, so the single broadcast queue is shared by every form and outlives any one
         /// window instance.
         /// </summary>
         public static BCastQ mobjBCastQ;
-        clsSelectiveBcast mobjSelectiveBcast;//added for selective socket on 18MAY2016
-        clsStreamerBCast mobjStreamerBCast;
         //added for BSE Server Login Issue ON 18-01-2018
         Thread thread;
         /// <summary>
@@ -136,7 +132,6 @@ namespace EvtaNo.BNCSUI
         /// events can be reached directly.
         /// </summary>
         private MdiClient ctlMDI;
-        public clsUpdate mclsUpdate;
 
         /// <summary>
         /// Process id and native handle of the external clock process. They stay at zero until that
@@ -145,11 +140,6 @@ namespace EvtaNo.BNCSUI
         int ClockProcessId = 0;
         IntPtr ClockProcessHandle = (IntPtr)0;
 
-        /// <summary>
-        /// Public tables shared with other forms. They stay null until their downloads finish, so a
-        /// caller must test for null.
-        /// </summary>
-        public DataTable gdtTcpDownloads = null;
         public DataTable gdtCtclCertificate = null;
         public bool _isSkip = false;
         private bool isFocusOntoolStrip = false;
@@ -714,7 +704,6 @@ namespace EvtaNo.BNCSUI
 
         private frmOfferToBuyViewLimits _frmOfferToBuyViewLimits;
 
-        private frmMandateRegistration _frmMandateRegistration;
 
         /// <summary>
         /// Holder and servlet fields start as the mask symbol rather than null, so string
@@ -722,93 +711,46 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private string _UnitHold_Servlet = BNCSConstants.gsMskSymbol;
 
-        /// <summary>
-        /// True while mutual fund query results are being fetched page by page.
-        /// </summary>
-        private bool _Pagination = false;
 
-        private bool _gbIsMFSchemeListLoaded;
 
         //Added for BSE Change
         private string _SecondHolder = BNCSConstants.gsMskSymbol;
         private string _ThirdHolder = BNCSConstants.gsMskSymbol;
-        //Added for BSE Change
-        private bool _PublicChk = false;
-        private bool _SelectiveChk = false;
 
-        private frmCollaterals _frmCollaterals;
 
-        private frmSIPRequest _frmSipRequest;
 
-        private frmSIPRequestBook _frmSipRequestBook;
 
-        private frmSIPRequestDetails _frmSipRequestDetails;
 
-        private frmSIPRequestOrders _frmSipRequestOrders;
 
-        private frmSIPList _frmSiplist;
 
-        private frmQuickSIPTemplate _frmQuickSIPTemplate;
 
-        private frmQuickSIPOrderEntry _frmQuickSIPOrderEntry;
 
-        private frmQuickSIPRequestBook _frmQuickSipRequestBook;
 
-        private frmQuickSIPRequestOrders _frmQuickSipRequestOrders;
 
-        private frmOverdraft _frmOverdraft;
 
-        private frmMargin _frmMargin;
 
-        private frmCoverOrders _frmCoverOrders;
 
-        private frmCoverOpenPositions _frmCoverOpenPositions;
-        private frmCashProjection _frmCashProjection;
 
-        private frmShareProjection _frmShareProjection;
 
-        private frmOpenPositions _frmOpenPositions;
 
-        private frmPreviousOpenPositionDetails _frmPreviousOpenPositionDetails;//added for open position details
 
-        private frmSnapQuote _frmSnapQuote;
 
-        private frmCashFlow _frmCashFlow;
 
-        private frmSelectList _frmSelectList;
 
-        public frmDividendBookQuery _frmDividendBookQuery;
 
-        private EvtaNo.BNCSUI.frmNriMaxHldLimit _frmNriMaxHldLimit;
 
-        private frmETF _frmETF;
 
-        private TraderWorkstation.Forms.frmBrokerageDetails _frmBrokerageDetails;
 
-        private frmGraph _frmGraph;
 
-        private TraderWorkstation.Forms.frmReportProgress _frmReportProgress;
 
-        private EvtaNo.BNCSUI.frmCostOfCarry _frmCostOfCarry;
 
-        private TraderWorkstation.Forms.frmMessagePopup _frmMessagePopup;
 
-        private TraderWorkstation.Forms.frmTrailingOrderDetails _frmTrailingOrderDetails;
-        public frmDormantClient _frmDormantClient;
 
-        public frmResearchCalls _frmResearchCalls;
 
-        public frmResearchCallNotification _frmResearchCallNotification;
 
-        public frmChangeLogDisplay _frmChangeLog;
 
-        private TraderWorkstation.Forms.frmMissedTrades _frmMissedTrades;
 
-        string _buySell;
 
-        private frmViewNetPositionDetails _frmViewNetPositionDetails = null;//added for open position details
-        private frmMandateRegistration _frmMandateReg;
-        private frmMandateStatus _frmMandateStatus;
 
         #endregion
 
@@ -826,7 +768,6 @@ namespace EvtaNo.BNCSUI
         private const string _ordersTradesC = "CDX_ORDERS";
         private const string _securityMaster = "SECURITY_EXCH_MAP";
         private const string _spreadMaster = "SPREAD_CMB_MASTER";
-        private const string _clientOrderBook = "ORDER_INSTRUCTION";
         private const string _tradeAllocs = "TRD_ALLOCS";
         private const string _drvPositions = "DRV_POSITIONS";
         // Added For MLB Position
@@ -976,7 +917,6 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.ToolStripMenuItem mnuBulkOrderEntry;
         private System.Windows.Forms.ToolStripMenuItem mnuMultipleIndexInquiry;
         private System.Windows.Forms.ToolStripMenuItem mnuUploadOrders;
-        private System.Windows.Forms.ToolStripMenuItem mnuAlerts;
         private System.Windows.Forms.ToolStripMenuItem mnuSetAlert;
         private System.Windows.Forms.ToolStripMenuItem mnuModifyCancelAlert;
         private System.Windows.Forms.ToolStripMenuItem mnuCreateBasket;
@@ -1059,7 +999,6 @@ namespace EvtaNo.BNCSUI
         private ToolStripMenuItem mnuMessages;
         private ToolStripMenuItem mnuSecurity;
         private ToolStripMenuItem mnuReports;
-        private System.Windows.Forms.Timer tmr_ReConnect_UpdateOrdersTrades;
         private ToolStripMenuItem mnuPortfolioMaster;
         private ToolStripMenuItem mnuDealerClientDetails;
         private ToolStripStatusLabel tslblMessage;

@@ -12,60 +12,16 @@ namespace EvtaNo.BNCSUI
         #endregion
 
         #region [ Properties ]
-        /// <summary>
-        /// Net Position Property
-        /// </summary>
-        public frmNetPosition gobjfrmNetPosition { get; set; }
 
-        /// <summary>
-        /// Activity Log - Property
-        /// </summary>
-        public frmActivityLog gobjfrmActivityLog { get; set; }
 
-        /// <summary>
-        /// Previous Trades - Property
-        /// </summary>
-        public frmPreviousTrades gobjfrmPreviousTrades { get; set; }
 
-        /// <summary>
-        /// Pending Orders - Property
-        /// </summary>
-        public frmPendingOrders gobjfrmPendingOrder { get; set; }
 
-        /// <summary>
-        /// Pending Trades - Property
-        /// </summary>
-        public frmPendingTrades gobjfrmPendingTrades { get; set; }
 
-        /// <summary>
-        /// Message Box - Property
-        /// </summary>
-        public frmMessageBox gobjfrmMessageBox { get; set; }
 
-        /// <summary>
-        /// frmMktByPrice - Property
-        /// </summary>
-        public frmMktByPrice gobjfrmMktByPrice { get; set; }
 
-        /// <summary>
-        /// frmMBP - Property
-        /// </summary>
-        public frmMBP gobjfrmMBP { get; set; }
 
-        /// <summary>
-        /// frmMktByOrder -  Property
-        /// </summary>
-        public frmMktByOrder gobjfrmMktByOrder { get; set; }
 
-        /// <summary>
-        /// frmMktByOrderQuery -  Property
-        /// </summary>
-        public frmMktByOrderQuery gobjfrmMktByOrderQuery { get; set; }
 
-        /// <summary>
-        /// frmMBPQuery - Property
-        /// </summary>
-        public frmMBPQuery gobjfrmMBPQuery { get; set; }
         #endregion
 
         #region [ Functions ]

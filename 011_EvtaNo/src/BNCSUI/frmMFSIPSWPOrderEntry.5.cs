@@ -16,8 +16,6 @@ namespace EvtaNo.BNCSUI
         private bool mbHoldClicked = false;
         #endregion Variable
         #region Properties
-        public string PropUnits { get; set; }
-        public string PropAmount { get; set; }
         #endregion Properties
         #region Controls
         public System.Windows.Forms.ComboBox cboSIPSWP;

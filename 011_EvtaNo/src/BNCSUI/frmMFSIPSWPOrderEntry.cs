@@ -17,49 +17,36 @@ namespace EvtaNo.BNCSUI
     public partial class frmMFSIPSWPOrderEntry : Form
     {
         private short OrderSequenceNo = 0;
-        private string NRISettID;
         bool isNRIClient = false;
         public double lnOrderNo, lnQtyAmt;
         public short lnSerNum;
         public string AMCID;
         public double ldFreshPurAmtMul;
         string lsExchClientId = string.Empty;
-        public double ldRedempQtyMul;
         string _AMCID;
         bool tokenRecieved = false;
 
         long RandomTokenGen = 0;
         string msMode = string.Empty;
-        bool mbHoldClicked = false;
 
         private clsSocketLayer mobjMatrixSock;
         private DataTable dtGetEndTime = new DataTable();
 
         private IContainer components;
-        public ComboBox cboSIPSWP;
         private Label lblSIPSWP;
-        public TextBox txtClientId;
         private Label lblClientId;
-        private Button btnSIPSWP;
-        private Button btnCancel;
-        public Label lblErrMsg;
-        private Timer tmrOrderUnload;
         private Label blSchemeName;
         public TextBox txtSchemeName;
         private TextBox txtCutoff;
         private Label lblcutoff;
         private Panel pnlPurchase;
-        private TextBox txtMinPurAmt;
         private Label lblMinAmt;
-        private TextBox txtPurchaseMultiple;
         private Label label1;
         private Label lblAmount;
         private TextBox txtNAV;
         private Label lblNAV;
-        public TextBox txtAmount;
         private Label lblNavDate;
         public TextBox txtNavDate;
-        public TextBox txtSchID;
         private Label lblSchId;
         private TextBox txtFaceVal;
         private Label lblFaceValue;
@@ -69,28 +56,18 @@ namespace EvtaNo.BNCSUI
         private RadioButton rdAmount;
         private RadioButton rdUnits;
         private Panel pnlAmount;
-        private TextBox txtRdmAmt;
-        private TextBox txtMinRdmAmt;
         private Label label4;
         private Label label2;
         private Panel pnlUnits;
-        public TextBox txtUnits;
         private Label label5;
-        private TextBox txtMinUnits;
         private Label label3;
-        public ComboBox cmbFrequency;
         private Label label6;
         private Label label7;
-        public ComboBox cboSIPStartDate;
-        public ComboBox cmbPeriod;
         private Label lblPeriodMonths;
         private DateTimePicker dtSWPPicker;
-        public ComboBox cboSettType;
         private Label lblSettType;
         private Label lblExitloadName;
         private Label lblExitLoad;
-        private CheckBox chkRetain;
-        public ComboBox cboExch;
         private Label lblExchange;
         private TextBox txtKYC;
         private TextBox txtExchClientId;
@@ -101,7 +78,6 @@ namespace EvtaNo.BNCSUI
         public TextBox txtFacilitatorCode;
         private Label lblFacilator;
         public Label lblSession;
-        private TextBox txtMaxPurAmt;
         private Label lblMaxAmt;
         private Label lblEndDate;
         private DateTimePickerEx dtpSIPEndDate;
@@ -123,13 +99,10 @@ namespace EvtaNo.BNCSUI
         private Label lblTxnMode;
         private Button cmdHold;
         private Label lblDPName;
-        private ComboBox cboDPName;
         private Label lblBankName;
         private Label lblDPDetails;
         private ComboBox cboDPDetails;
         private Label lblBankDetails;
-        private ComboBox cboBankDetails;
-        private ComboBox cboBankName;
 
         #region " Constructors "
         /// <summary>

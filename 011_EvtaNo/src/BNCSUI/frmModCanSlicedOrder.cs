@@ -468,10 +468,6 @@ namespace EvtaNo.BNCSUI
             return absDisc;
         }
 
-        private void btnExit_Click(object sender, EventArgs e)
-        {
-            this.Close();
-        }
 
         private void rdoOI_CheckedChanged(object sender, EventArgs e)
         {

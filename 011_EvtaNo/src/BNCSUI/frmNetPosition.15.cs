@@ -20,7 +20,6 @@ namespace EvtaNo.BNCSUI {
             Cancel
         }
 
-        private delegate void ORSResp(byte[] pRelayDataReceived);
 
         private delegate void ORSResp1(INT_MKT_WATCH_DETAIL_BCAST_BSE MKT_PIC);
 
@@ -28,7 +27,6 @@ namespace EvtaNo.BNCSUI {
 
         private delegate void ORSRespMKT(INT_MKT_BCAST MBP);
 
-        private delegate void PopulateNetPositionResp(byte[] pNetPos);
 
         #endregion
     }

@@ -12,14 +12,6 @@ namespace EvtaNo.BNCSUI
     public partial class frmNetPosition : Form
     {
         private clsClientQueries mobjQuery;
-        private FpSpread fpNetPosition;
-        private SheetView fpNetPosition_Sheet1;
-        private Label lblErrorMsg;
-        private Panel pnlNetPosition;
-        private FpSpread fpSellSpread;
-        private SheetView fpSellSpread_Sheet1;
-        private FpSpread fpBuySpread;
-        private SheetView fpBuySpread_Sheet1;
         private bool buyGridSelected = false;
         private bool sellGridSelected = false;
         private bool netpositionGridSelected = false;
@@ -28,23 +20,6 @@ namespace EvtaNo.BNCSUI
         private const int frmNetPosition_mnCOL_NET_M2M = 0x15;
         private const int frmNetPosition_mnCOL_ORD_SETTLEMENT_TYPE = 0x16;
         private const int frmNetPosition_mnCOL_NET_BOOK_NO = 0x18;
-        private string lstrExchange;
-        private string lstrClientId;
-        private string lstrInstrument;
-        private string lstrSecurityId;
-        private string lstrProductId;
-        private string lstrSymbol;
-        private string lstrExpiryDt;
-        private string bookType;
-        private string lsClientId;
-        private string lsStrikePrice;
-        private string lsOptType;
-        private string lsSett;
-        private string ldQty;
-        private Dictionary<string, double> dictM2MLtpValuesNetPos;
-        private Dictionary<string, List<int>> SecList;
-        private List<string> BCastNetPosSubList;
-        private Dictionary<string, double> dictOLDM2MLtpValuesNetPos;
 
         private void bwNetPosition_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {

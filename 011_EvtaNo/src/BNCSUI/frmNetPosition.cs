@@ -20,7 +20,6 @@ namespace EvtaNo.BNCSUI
     {
         #region Variable Declaration
 
-        RaldeVia.MiraVex.clsClientQueries mobjQuery;  //Business Layer Object 
         RaldeVia.MiraVex.clsSpreadClientQuery mobjQuerySpread;
         clsSocketLayer mobjSocket;
         RaldeVia.MiraVex.clsStreamerBCast mobjStreamerBCast;
@@ -82,9 +81,6 @@ namespace EvtaNo.BNCSUI
         private OrdersQuerySnapShot QuerySnapshot;
         private bool buySheetSelected;
         private bool sellSheetSelected;
-        private bool buyGridSelected;
-        private bool sellGridSelected;
-        private bool netpositionGridSelected;
         private DataTable dtPendingOrders = new DataTable();
         private string SortingList = string.Empty;
         //Column indexes of the net position spread
@@ -103,16 +99,11 @@ namespace EvtaNo.BNCSUI
         private const int frmNetPosition_mnCOL_NET_SELL_AVGPRICE = 12;
         private const int frmNetPosition_mnCOL_NET_SELL_QTY = 13;
         private const int frmNetPosition_mnCOL_NET_SELL_VALUE = 14;
-        private const int frmNetPosition_mnCOL_NET_NETQTY = 15;
         private const int frmNetPosition_mnCOL_NET_NETVALUE = 16;
         private const int frmNetPosition_mnCOL_NET_NETAVGPRICE = 17;
-        private const int frmNetPosition_mnCOL_NET_BOOK_TYPE = 18;
         private const int frmNetPosition_mnCOL_NET_GROSSQTY = 19;
         private const int frmNetPosition_mnCOL_NET_GROSSVALUE = 20;
-        private const int frmNetPosition_mnCOL_NET_M2M = 21;
-        private const int frmNetPosition_mnCOL_ORD_SETTLEMENT_TYPE = 22;
         private const int frmNetPosition_mnCOL = 23;
-        private const int frmNetPosition_mnCOL_NET_BOOK_NO = 24;
         private const int frmNetPosition_mnCOL_NET_MUL_FACTOR = 25;
         private const int frmNetPosition_mnCOL_LTP = 28;
         #endregion

@@ -493,13 +493,5 @@ namespace EvtaNo.BNCSUI
                                                             "", clsConstantsEnums.EnumRequestType.SERVICEREQUEST);
                 }
             }
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

@@ -9,7 +9,7 @@ using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using static RaldeVia.DrataVex.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 namespace EvtaNo.BNCSUI
 {

@@ -386,7 +386,6 @@ namespace EvtaNo.BNCSUI
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.OPERATOR, "frmOpenPositions", "RemoveSpaceRequest", ex);
             }
         }
-        delegate void PopulateOpenPositionResp(byte[] data);
 
         private void mobjSocketLayer_TC_INT_EQU_DRV_MKT_WATCH_RESP_Received(byte[] data)
         {

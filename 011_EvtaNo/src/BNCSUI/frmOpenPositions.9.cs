@@ -16,10 +16,6 @@ namespace EvtaNo.BNCSUI
         /// because position, order-server and conversion replies arrive on other threads.
         /// </summary>
         private delegate void DelegateCrossThreading(string key);
-        /// <summary>
-        /// Each reply delegate carries the raw received bytes unchanged.
-        /// </summary>
-        private delegate void PopulateOpenPositionResp(byte[] pOpenPos);
         private delegate void ORSResp(byte[] pRelayDataReceived);
         private delegate void EmarginDeliveryConvertResp(byte[] dConvert);
 

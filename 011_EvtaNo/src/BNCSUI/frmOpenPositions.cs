@@ -61,7 +61,6 @@ namespace EvtaNo.BNCSUI
         #endregion
 
         #region Controls
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Panel panel1;
         private System.Windows.Forms.Panel panel_spread;
         private System.Windows.Forms.Label lblClientID;

@@ -20,8 +20,6 @@ namespace EvtaNo.BNCSUI
         public double BookProfit;
         public short ATOrderType;
         public double TrailingOrderRefID;
-        private char HandleInst;
-        public char TrlAtMktFlag;
         #region ---Event Handlers---
         public void SendKnowYourMarginReq()
         {

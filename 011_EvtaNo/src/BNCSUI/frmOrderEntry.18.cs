@@ -29,7 +29,6 @@ namespace EvtaNo.BNCSUI
         delegate void DelegateCrosThreading(byte[] data);
         delegate void ORSResp(byte[] pRelayDataReceived);
         delegate void MainUI();
-        public delegate void PopulateBankDpDetails();
 
         #region Designer
 

@@ -14,11 +14,8 @@ namespace EvtaNo.BNCSUI
     {
         #region "Declaration"
 
-        public clsOrderEntry mobjOrder;
-        public static EventWaitHandle _go;
         private bool _CheckOrder = false;
         private clsVariables.StrutForAddBulk structAdd = new clsVariables.StrutForAddBulk();
-        public bool ProCli { get; set; }
         private clsConstantsEnums.EnumInternalTranscode transcode;
         private ComboBox cboBuySell;
         public TextBox txtSecId;
@@ -52,7 +49,6 @@ namespace EvtaNo.BNCSUI
         private Label lblBankName;
         private Label lblBankxDetals;
         private DateTimePicker dateTimePickerGTD;
-        private string _resp;
         #endregion
 
         #region Constants

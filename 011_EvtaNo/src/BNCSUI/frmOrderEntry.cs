@@ -134,7 +134,6 @@ namespace EvtaNo.BNCSUI
                 blotterQty = value;
             }
         }
-        private bool _CheckOrder = false;
 
         /// <summary>
         /// Exposes the error label text so that other screens can show or clear messages on this
@@ -441,8 +440,6 @@ namespace EvtaNo.BNCSUI
         public clsOrderEntry mobjOrder = new clsOrderEntry();
         private clsSocketLayer mobjMatrixSock;
         private clsVariables.StructForModifyBulk structMod;
-        private clsVariables.StrutForAddBulk structAdd;
-        private clsConstantsEnums.EnumInternalTranscode transcode;
         private int _top;
         private int _left;
         private double _msfilledQty = 0;
@@ -472,12 +469,6 @@ namespace EvtaNo.BNCSUI
         private string gsRetainFICust = string.Empty;
         private string gsRetainCust = string.Empty;
 
-        public double Leg2Price;
-        public double TrailPrice;
-        public double TrailAmt;
-        public double BookProfit;
-        public short ATOrderType = 0;
-        public double TrailingOrderRefID = 0;
         private string prodFromOP;
 
         public char TrlAtMktFlag = 'N';
@@ -494,24 +485,13 @@ namespace EvtaNo.BNCSUI
         System.Progress<clsConstantsEnums.ApiProgressModel> apiRespProgress = new System.Progress<clsConstantsEnums.ApiProgressModel>();
 
         private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.ComboBox cboBuySell;
-        public System.Windows.Forms.TextBox txtSecId;
         private System.Windows.Forms.Label lblSecurityId;
         private System.Windows.Forms.Label lblBuySell;
         private System.Windows.Forms.Label lblOrdType;
-        private System.Windows.Forms.ComboBox cboProduct;
         private System.Windows.Forms.Label lblProduct1;
         private System.Windows.Forms.Label lblExch;
-        private System.Windows.Forms.ComboBox cboExchange;
         private System.Windows.Forms.Label lblBook;
-        private System.Windows.Forms.TextBox txtClientId;
-        private System.Windows.Forms.ComboBox cboBook;
-        private System.Windows.Forms.ComboBox cboProCli;
-        private System.Windows.Forms.TextBox txtMProt;
         private System.Windows.Forms.Label lblInstrument;
-        public System.Windows.Forms.TextBox txtPrice;
-        private System.Windows.Forms.ComboBox cboInstrument;
-        private System.Windows.Forms.TextBox txtQty;
         private System.Windows.Forms.Label lblQuantity;
         private System.Windows.Forms.Label lblPrice;
         private System.Windows.Forms.CheckBox chkMProt;
@@ -519,42 +499,23 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.Label lblProCli;
         private System.Windows.Forms.Label lblClientId;
         private System.Windows.Forms.Label lblTrgrPrice;
-        private System.Windows.Forms.TextBox txtTrgrPrice;
         private System.Windows.Forms.Label lblDQQuantity;
-        private System.Windows.Forms.TextBox txtDQQty;
-        private System.Windows.Forms.TextBox txtOINo;
         private System.Windows.Forms.CheckBox chkBuyBack;
         private System.Windows.Forms.Label lblExchCliId;
-        private System.Windows.Forms.CheckBox chkRetain;
         private System.Windows.Forms.Label lblRemark;
-        private System.Windows.Forms.TextBox txtRemark;
-        private System.Windows.Forms.Button btnKYM;
-        private System.Windows.Forms.Button btnBuy;
-        private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Label lblCustId;
-        private System.Windows.Forms.ComboBox cboOrdType;
         private System.Windows.Forms.Label lblOINo;
         private System.Windows.Forms.Label lblSession;
-        private System.Windows.Forms.TextBox txtCustID;
         private System.Windows.Forms.Label lblSettType;
-        private System.Windows.Forms.ComboBox cboSettType;
-        private System.Windows.Forms.Label lblErrMsg;
         private System.Windows.Forms.Label lblTerms;
         private System.Windows.Forms.ComboBox cboTerms;
         private System.Windows.Forms.Label lblMFQty;
-        private System.Windows.Forms.TextBox txtMFQty;
-        private System.Windows.Forms.Timer tmrResp;
         private System.Windows.Forms.TextBox txtExchCliId;
         private System.Windows.Forms.Label lblDisplayExchId;
         private System.Windows.Forms.CheckBox chkBSEBlDealOrd;
         private System.Windows.Forms.Label lblbookid;
         private System.Windows.Forms.Label lblFreezeErr;
         private System.Windows.Forms.Timer tmr_PostCloseBSE;
-        private System.Windows.Forms.ComboBox cboBankName;
-        private System.Windows.Forms.ComboBox cboBankDetails;
-        private System.Windows.Forms.Button btnHold;
-        private System.Windows.Forms.Label lblBankName;
-        private System.Windows.Forms.Label lblBankxDetals;
         private System.Windows.Forms.ComboBox cboDpName;
         private System.Windows.Forms.Label lblDpName;
         private System.Windows.Forms.ComboBox cboDpDetails;
@@ -562,7 +523,6 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.Label lblEmarginDate;
         private DateTimePickerEx dtEmarginDate;
         private DateTimePickerEx dtEmargineDate;
-        private System.Windows.Forms.DateTimePicker dateTimePickerGTD;
         private System.Windows.Forms.Label lblGTDDate;
         private System.Windows.Forms.Label lblPassword;
         private System.Windows.Forms.TextBox txtPassword;

@@ -11,8 +11,6 @@ namespace EvtaNo.BNCSUI
 {
 	public partial class frmOrderEntryDrv : Form
 	{
-		public static string contractId;
-		public static string validLimitPrice;
 		/// <summary>
 		/// Rounds the cover-order limit price away from the trigger onto the contract's tick. With
 		/// tick 0.05, trigger 100 and LmtPct 1.03, a sell gives 98.97, which is floored to 98.95,

@@ -16,7 +16,6 @@ namespace EvtaNo.BNCSUI
         /// one signal never wakes two waiters; static, so all instances share it.
         /// </summary>
         public static System.Threading.EventWaitHandle _go = new System.Threading.AutoResetEvent(false);
-        public static string contractId = string.Empty;
         public static string validLimitPrice = string.Empty;
 
         /// <summary>

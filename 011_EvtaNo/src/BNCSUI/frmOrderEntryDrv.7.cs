@@ -666,7 +666,6 @@ namespace EvtaNo.BNCSUI
                 }
             }
         }
-		public static EventWaitHandle _go;
         private void SetFocusOnPrice()
         {
             // WaitingForResp calls this from a worker thread. Control access is marshalled to the

@@ -46,7 +46,6 @@ namespace EvtaNo.BNCSUI
         internal System.Windows.Forms.Button btnViewDetails;
         private System.Windows.Forms.TextBox txtPwd;
         private System.Windows.Forms.Label lblPwd;
-        private FarPoint.Win.Spread.CellType.CheckBoxCellType lchkType = null;
 
         #endregion Variable Declaration
 

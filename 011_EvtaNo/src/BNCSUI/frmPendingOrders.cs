@@ -13,7 +13,6 @@ namespace EvtaNo.BNCSUI
     {
     
         #region "Private Variable"
-        private clsClientQueries mobjQuery;
         private clsSpreadClientQuery mobjSpreadClientQuery;
         private clsSocketLayer mobjMatrixSock;
         private bool buyGridSelected;
@@ -45,37 +44,15 @@ namespace EvtaNo.BNCSUI
 
         #region "Controls"
         private System.ComponentModel.IContainer components;
-        internal System.Windows.Forms.Button cmdOrderModify;
-        internal System.Windows.Forms.Button cmdOrderCancel;
-        internal System.Windows.Forms.Button cmdRefresh;
         internal System.Windows.Forms.Button cmdClose;
         internal System.Windows.Forms.Label lblBuyCnt;
         internal System.Windows.Forms.Label lblSellCnt;
-        internal System.Windows.Forms.Label lblErrMsg;
         internal System.Windows.Forms.Button cmdQuery;
-        internal System.Windows.Forms.Label lblSellVal;
-        internal System.Windows.Forms.Label txtTotalBuyQty;
-        internal System.Windows.Forms.Label lblTotSellQty;
-        internal System.Windows.Forms.Label lblBuyVal;
-        internal System.Windows.Forms.Label lblTotBuyValue;
         internal System.Windows.Forms.Label lblTotalBuyQty;
-        internal System.Windows.Forms.Label lblSellValue;
         internal System.Windows.Forms.Label lblSellQty;
-        private FarPoint.Win.Spread.FpSpread fpBuy;
-        private FarPoint.Win.Spread.SheetView fpBuy_Sheet1;
-        private FarPoint.Win.Spread.FpSpread fpSell;
-        private FarPoint.Win.Spread.SheetView fpSell_Sheet1;
-        internal System.Windows.Forms.Button btnLinkOI;
-        private System.Windows.Forms.Panel pnlButtons;
         internal System.Windows.Forms.Label lblAvgBuyprice;
         internal System.Windows.Forms.Label lblAvgSellprice;
-        internal System.Windows.Forms.Label txtAvgBuyPrice;
-        internal System.Windows.Forms.Label txtAvgSellPrice;
         private System.ComponentModel.BackgroundWorker bwPendingOrders;
-        internal System.Windows.Forms.Button btnActivityLog;
-        internal System.Windows.Forms.Button btnViewDetails;
-        private System.Windows.Forms.TextBox txtPwd;
-        private System.Windows.Forms.Label lblPwd;
         private System.Windows.Forms.Timer tmrAutoRefresh;
         internal System.Windows.Forms.Button btnViewTrail;
         internal System.Windows.Forms.Button btnExport;

@@ -24,8 +24,6 @@ namespace EvtaNo.BNCSUI
 		#region Variable Declaration
 		private clsClientQueries mobjQuery;
 		private clsSpreadClientQuery mobjSpreadQuery;
-		private Boolean BuySpreadSelected;
-		private Boolean SellSpreadSelected;
 		private PendingOrdersSnapShot PendingRefreshOrders;
 		private const string colTrdORD_EXCH_ID = "ORD_EXCH_ID";
 		private const string colTrdORD_PROD_ID = "ORD_PRODUCTID";

@@ -11,8 +11,6 @@ namespace EvtaNo.BNCSUI
         private clsSocketLayer mobjSocket;
 
         public DataView dvBuy, dvSell;
-        private RaldeVia.MiraVex.clsClientQueries mobjQuery;
-        private RaldeVia.MiraVex.clsSpreadClientQuery mobjSpreadQuery;
 
         private string mHandInst = string.Empty;
 
@@ -24,22 +22,13 @@ namespace EvtaNo.BNCSUI
         private int _top;
         private int _left;
 
-        private RaldeVia.MiraVex.PendingOrdersSnapShot PendingRefreshOrders;
         private RaldeVia.MiraVex.OrdersQuerySnapShot QuerySnapshot;
         private RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.TRD_MOD_RESP tradeModifyResp;
 
         #region Define Column Name in Datatable
-        private const string colTrdORD_EXCH_ID = "ORD_EXCH_ID";
         private const string colTrdORD_CLIENT_ID = "ORD_CLIENT_ID";
         private const string colTrdORD_ORDSETTLER = "ORD_SETTLER";
-        private const string colTrdORD_PROD_ID = "ORD_PRODUCTID";
         private const string colTrdORD_SECURITY_ID = "ORD_SEM_SMST_SECURITY_ID";
-        private const string colTrdORD_INSTR = "INSTRUMENT";
-        private const string colTrdORD_SYMBOL = "SYMBOL";
-        private const string colTrdORD_OPTTYPE = "OPTION_TYPE";
-        private const string colTrdORD_EXP_DATE = "EXPIRY_DATE";
-        private const string colTrdORD_STRIKEPRICE = "STRIKE_PRICE";
-        private const string colTrdORD_BTM_BOOK_TYPE = "ORD_BTM_BOOK_TYPE";
         private const string colTrdORD_TM_EMM_MKT_TYPE = "ORD_BTM_EMM_MKT_TYPE";
         private const string colTrdORD_TRD_QTY = "ORD_TRADE_QTY";
         private const string colTrdORD_TRD_PRICE = "ORD_TRADE_PRICE";
@@ -48,11 +37,8 @@ namespace EvtaNo.BNCSUI
         private const string colTrdORD_INT_REF_ID = "ORD_INTERNALREFID";
         private const string colTrdORD_TRD_NO = "ORD_TRD_EXCH_TRADE_NO";
         private const string colTrdORD_ORD_NO = "ORD_ORDER_NO";
-        private const string colTrdORD_TRD_STATUS = "ORD_TRADE_STATUS";
         private const string colTrdORD_TRD_OPENCLOSE = "TRD_OPEN_CLOSE";
         private const string colTrdORD_TRD_COVERUNCOVER = "TRD_COVER_UNCOVER";
-        private const string colTrdORD_TRD_SERIAL_NO = "ORD_TRD_SERIAL_NO";
-        private const string colTrdORD_ORD_EXCH_ORD_NO = "ORD_EXCH_ORDER_NO";
         private const string colTrdORD_ORD_ACC_CODE = "ORD_ACC_CODE";
         private const string colTrdORD_CA_CLIENT_TYPE = "ORD_CA_CLIENT_TYPE";
         private const string colTrdORD_ORD_CLIENT_SETT_TYPE = "ORD_CLIENT_SETTLEMENT_TYPE";
@@ -66,9 +52,7 @@ namespace EvtaNo.BNCSUI
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.Button btnQuery;
         private FarPoint.Win.Spread.FpSpread fpSpreadBuy;
-        private FarPoint.Win.Spread.SheetView fpSpreadBuy_Sheet1;
         private FarPoint.Win.Spread.FpSpread fpSpreadSell;
-        private FarPoint.Win.Spread.SheetView fpSpreadSell_Sheet1;
         private System.Windows.Forms.TextBox txtBuyQty;
         private System.Windows.Forms.TextBox txtSellQty;
         private System.Windows.Forms.Label lblBuyQty;

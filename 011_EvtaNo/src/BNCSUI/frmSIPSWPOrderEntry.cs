@@ -41,7 +41,6 @@ namespace EvtaNo.BNCSUI
 
         #region .. Controls ..
 
-        private System.ComponentModel.IContainer components;
         public System.Windows.Forms.ComboBox cboSIPSWP;
         private System.Windows.Forms.Label lblSIPSWP;
         public System.Windows.Forms.TextBox txtClientId;
@@ -134,13 +133,6 @@ namespace EvtaNo.BNCSUI
 
         #region .. Public Properties ..
 
-        /// <summary>
-        /// Gets or sets the prop amc id.
-        /// </summary>
-        /// <value>
-        /// The prop amc id.
-        /// </value>
-        public string PropAMCId { get; set; }
 
         /// <summary>
         /// Gets or sets the prop units.

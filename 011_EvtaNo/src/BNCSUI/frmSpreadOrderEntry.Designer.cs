@@ -7,7 +7,6 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private System.ComponentModel.IContainer components = null;
         private double ltp = 0.0;
-        public double LTP { get => ltp; set => ltp = value; }
         private void mobjMatrixSock_TC_INT_LTP_NETPOSITION_RESP(byte[] data)
         {
             try

@@ -42,7 +42,6 @@ namespace EvtaNo.BNCSUI
         private bool tokenRecieved;
         private short OrderSequenceNo;
         private double fundsorQuantity;
-        private IContainer components;
         private ComboBox cboOptType;
         private Label lblOptType;
         private ComboBox cboBuySell;

@@ -255,14 +255,5 @@ namespace EvtaNo.BNCSUI
         {
         }
 
-        protected override void Dispose(bool disposing)
-        {
-            // Components are released only on an explicit Dispose, not during finalization.
-            if (disposing && (this.components != null))
-            {
-                this.components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
     }
 }

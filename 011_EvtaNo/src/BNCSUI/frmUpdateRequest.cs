@@ -116,7 +116,6 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private bool[] secMastExch = new bool[9];
 
-        private System.ComponentModel.IContainer components;
         private FarPoint.Win.Spread.FpSpread fpSpread1;
         private System.Windows.Forms.Button btnUpdate;
         private System.Windows.Forms.Button btnClose;

@@ -13,8 +13,6 @@ namespace EvtaNo.BNCSUI
     public partial class frmUploadOrders : Form
     {
         private bool canceluplaod;
-        private Label lblErrMsg;
-        private ComboBox cboSegment;
         #region "function called at loading"
         /// <summary>
         /// Populates the ComboBox with Segments depending upon what the user is licensed to Trade.

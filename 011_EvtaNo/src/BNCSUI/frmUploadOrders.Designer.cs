@@ -270,7 +270,6 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.Button btnUploadOrders;
         private System.Windows.Forms.Button btnViewOrders;
         private System.Windows.Forms.Button btnClose;
-        private System.Windows.Forms.Label lblErrMsg;
         private System.Windows.Forms.Button btnViewPortfolio;
         private System.Windows.Forms.GroupBox grpFileUplaod;
         private System.Windows.Forms.RadioButton rdoNSEDRV;
@@ -280,7 +279,6 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.Button btnOfflineUpload;
         private System.Windows.Forms.Button btnViewLog;
         private System.Windows.Forms.Button btnViewOffLog;
-        private System.Windows.Forms.ComboBox cboSegment;
         private System.Windows.Forms.Label lblSegment;
         private System.Windows.Forms.Button btnClearLog;
     }

@@ -11,28 +11,12 @@ namespace EvtaNo.BNCSUI
     {
         List<clsOrderEntry> muploadOrderList = new List<clsOrderEntry>();
         clsOrderEntry mobjOrder = new clsOrderEntry();
-        private bool canceluplaod;
         private int equtycount;
         private int drvcount;
         private int cdxcount;
         private int cmdcount;
-        private System.ComponentModel.IContainer components;
-        private Button btnUploadOrders;
-        private Button btnViewOrders;
-        private Button btnClose;
         private Label lblErrMsg;
-        private Button btnViewPortfolio;
-        private GroupBox grpFileUplaod;
-        private RadioButton rdoNSEDRV;
-        private RadioButton rdoNSEEQ;
-        private RadioButton rdoBSEEQ;
-        private RadioButton rdoDRVSPREAD;
-        private Button btnOfflineUpload;
-        private Button btnViewLog;
-        private Button btnViewOffLog;
         private ComboBox cboSegment;
-        private Label lblSegment;
-        private Button btnClearLog;
 
         protected override CreateParams CreateParams
         {

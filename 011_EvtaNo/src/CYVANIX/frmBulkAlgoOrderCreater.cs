@@ -2014,273 +2014,18 @@ namespace EvtaNo.BNCSUI
         }
         #endregion
         #region EVENTS
-        private void btnSend_Click(object sender, EventArgs e)
-        {
-            _menuSelected = "SND";
-
-            string strResult = "";
-
-            if (Validate())
-            {
-                {
-
-                    if (strSymbol == "")
-                        Validate();
-
-                }
-
-                if (_strAlgoType == "POV")
-                {
-                    // GetExtracts must return at least one extract, since index 0 is used without
-                    // a check. Only that first extract's quantity is set to "1".
-                    AlgoOrderExtract[] P_Extracts = CacheAlgoTable.GetExtracts("POV",_strToken, _strAlgoType);
-                    P_Extracts[0].XOrderQty = "1";
-                    CacheAlgoTable.UpdateExtract(P_Extracts[0]);
-                   
-                }
-                else if (_strAlgoType == "TWAP")
-                { 
-                    AlgoOrderExtract[] T_Extracts = CacheAlgoTable.GetExtracts("TWAP",_strToken, _strAlgoType);
-
-                    T_Extracts[0].XOrderQty = "1";
-                    CacheAlgoTable.UpdateExtract(T_Extracts[0]);
-                }
-                else if (_strAlgoType == "ICEBERG")
-                {
-                    AlgoOrderExtract[] T_Extracts = CacheAlgoTable.GetExtracts("ICEBERG",_strToken, _strAlgoType);
-
-                    T_Extracts[0].XOrderQty = "1";
-                    CacheAlgoTable.UpdateExtract(T_Extracts[0]);
-                }
-
-                DataSet staticSetValue = CacheAlgoTable.GetStaticAlgoSetting();
-                // With non-mandatory unchecked, the factory-setting flag is raised. With it
-                // checked, the set-variables flag is raised. Restore and preferred-screen flags
-                // are zeroed in both cases.
-                if (chkNonMandatory.Checked == false)
-                {
-                    // Row 0 of table 0 must exist in the static settings DataSet; it is indexed
-                    // directly.
-                    staticSetValue.Tables[0].Rows[0]["UpdatedFlagFactorySetting"] = 1;
-                    staticSetValue.Tables[0].Rows[0]["UpdatedFlagRestoreSetting"] = 0;
-                    staticSetValue.Tables[0].Rows[0]["PreferedSettingScreen"] = 0;
-                    staticSetValue.Tables[0].Rows[0]["SetVariablesgUpdateSettingFlag"] = 0;
-                }
-                else
-                {
-                    staticSetValue.Tables[0].Rows[0]["UpdatedFlagFactorySetting"] = 0;
-                    staticSetValue.Tables[0].Rows[0]["UpdatedFlagRestoreSetting"] = 0;
-                    staticSetValue.Tables[0].Rows[0]["PreferedSettingScreen"] = 0;
-                    staticSetValue.Tables[0].Rows[0]["SetVariablesgUpdateSettingFlag"] = 1;
-                }
-
-                CacheAlgoTable.UpdateAlgoStaticSetting(Convert.ToInt32(staticSetValue.Tables[0].Rows[0]["UpdatedFlagFactorySetting"]),
-                  Convert.ToInt32(staticSetValue.Tables[0].Rows[0]["UpdatedFlagRestoreSetting"]), Convert.ToInt32(staticSetValue.Tables[0].Rows[0]["PreferedSettingScreen"]),
-                  Convert.ToInt32(staticSetValue.Tables[0].Rows[0]["SetVariablesgUpdateSettingFlag"]));
-                if (_strAlgoType == "VWAP")
-                {
-                    // For VWAP the token is looked up as a client ID and passed in the strSymbol
-                    // slot. Other types pass strSymbol.
-                    string strClientID = CommonFunctions.GetID(TokenTable.tokenClientAccountTable, _strToken);
-
-                    _frmCaller.frm_SendOrder(strSymbol: strClientID, strConfirm: "N", blnCheckBypass: false, _strAlgoType);
-                }
-                else
-                    _frmCaller.frm_SendOrder(strSymbol: strSymbol, strConfirm: "N", blnCheckBypass: false, _strAlgoType);
-
-                // A result containing "Leg 2:" is split. Text before it goes to the label; the
-                // rest, minus its last character, goes into cell [0,1] of a new first row.
-                if (strResult.Contains("Leg 2"))
-                {
-                    int nIndex = strResult.IndexOf("Leg 2:");
-                    lblErrorMsg.Text = strResult.Substring(0, nIndex);
-
-                    fpsErrorReport_Sheet.AddRows(0, 1);
-                    fpsErrorReport_Sheet.Cells[0, 1].Text = strResult.Substring(nIndex, strResult.Length - (nIndex + 1));
-                }
-                else
-                {
-                    // The <xmp> markers are removed and each closing marker becomes a line break.
-                    lblErrorMsg.Text = strResult.Replace("<xmp>", "").Replace("</xmp>", "\r\n");
-                    _frmCaller._mdlPublic.PopUp = "";
-                    // The form closes unless the message starts with "Error". An empty result
-                    // therefore closes it.
-                    if (!lblErrorMsg.Text.StartsWith("Error"))
-                        this.Close();
-                }
-            }
-        }
-
-        private void txtNSE_Enter(object sender, EventArgs e)
-        {
-            ((TextBox)sender).SelectionStart = 0;
-            ((TextBox)sender).SelectionLength = ((TextBox)sender).Text.Length;
-        }
-
-        private void txtNSE_Leave(object sender, EventArgs e)
-        {
-            if (txtNSE.Text == "")
-                txtNSE.Text = "0";
-            long nTemp;
-
-            // Whole numbers are rewritten without leading zeros, so "007" becomes "7". Blank
-            // becomes "0" first.
-            if (long.TryParse(txtNSE.Text, out nTemp))
-                txtNSE.Text = nTemp.ToString();
-        }
-
-        private void btnCancel_Click_1(object sender, EventArgs e)
-        {
-            try
-            {
-                // The caller's token selection is restored before closing. On an exception the
-                // form stays open and only a log entry is written.
-                _frmCaller.SelectToken(_actLastClient, _actLastPro, _lsatBroker, EntryClient: _frmCaller.EntryClient, EntryPro: _frmCaller.EntryPro);
-                this.Close();
-            }
-            catch (Exception ex)
-            {
-                _miscFunction.LogUserActivity("Close", "frmAlgoOrderCreater", "btnCancel_Click_1()", ex.Message);
-            }
 
 
 
 
-        }
-        private void chkNonMandatory_CheckedChanged(object sender, EventArgs e)
-        {
-            string strCtr;
-            foreach (Control con in gbNonMandatory.Controls)
-            {
-                if (con is ComboBoxEx)
-                {
-                    ((ComboBoxEx)con).Enabled = ((CheckBox)sender).Checked;
-                    // Each field is coloured by its validity in both states. Invalid ones turn
-                    // MistyRose even while disabled.
-                    if (ValidateData(con.AccessibleDescription, con, out strCtr))
-                        ((ComboBoxEx)con).BackColor = SystemColors.Window;
-                    else
-                        ((ComboBoxEx)con).BackColor = Color.MistyRose;
-                }
-                else if (con is TextBox && !((con as TextBox).AccessibleDescription == "Empty"))
-                {
-                    ((TextBox)con).Enabled = ((CheckBox)sender).Checked;
-                    if (ValidateData(con.AccessibleDescription, con, out strCtr))
-                        ((TextBox)con).BackColor = SystemColors.Window;
-                    else
-                        ((TextBox)con).BackColor = Color.MistyRose;
-                }
-            }
-            // For every type but VWAP, toggling clears the TWAP randomness and reference price
-            // selection. Any earlier choice there is lost.
-            if (_strAlgoType != "VWAP")
-            {
-                chkTWAPRandomness.Checked = false;
-                cboTWAPRefPriceType.SelectedIndex = -1;
-                txtTWAPRandomness.Text = "";
-            }
-        }
 
 
 
-        private void fpsErrorReport_CellClick(object sender, FarPoint.Win.Spread.CellClickEventArgs e)
-        {
-            //row 0 = leg 1
-            //row 1 = leg 2
-            //column 1 = band detail of leg 2
-            if (e.Row == 0 && e.Column == 0)
-            {
-                // Row 0 is leg 1 and row 1 is leg 2. Column 0 deletes and resends that leg and
-                // closes the form. Column 1 only opens band details and keeps the form open.
-                _frmCaller.DelResendOrder("L1");
-                this.Close();
-                return;
 
-            }
-            else if (e.Column == 1)
-            {
-                _frmCaller.GetBandDetails(e.Row == 0 ? "L1" : "L2");
-                return;
 
-            }
-            else if (e.Row == 1 && e.Column == 0)
-            {
-                _frmCaller.DelResendOrder("L2");
-                this.Close();
-                return;
-            }
-        }
-        private void txtIcebergTicksize_Leave(object sender, EventArgs e)
-        {
-
-            // This handler reads and writes the TWAP tick box, not the iceberg one.
-            if (txtTWAPTickSize.Text.Trim() == "")
-            {
-                txtTWAPTickSize.Text = "0";
-            }
-            try
-            {
-
-                decimal d_TickSize;
-                decimal dTemp;
-
-                if (decimal.TryParse(txtTWAPTickSize.Text.Trim(), out dTemp))
-                {
-                    txtTWAPTickSize.Text = dTemp.ToString();
-
-                    // Values outside 1 to 5000 are reset to 1 silently. Whole numbers in range are
-                    // kept. A fraction in range, such as 2.5, is reset to 1 with a message.
-                    if (dTemp < 1 || dTemp > 5000)
-                    {
-                        d_TickSize = 1;
-                        txtTWAPTickSize.Text = d_TickSize.ToString();
-                    }
-                    else if (dTemp % 1 != 0)
-                    {
-                        d_TickSize = 1;
-                        txtTWAPTickSize.Text = d_TickSize.ToString();
-                        MessageBox.Show("Tick size should be multiple of minimum exchange tick size");
-                    }
-                }
-            }
-            catch (Exception ex)
-            {
-                _miscFunction.LogUserActivity("Create", "frmAlgoOrderCreater", "txtIcebergTicksize_Leave()", ex.Message);
-            }
-        }
-
-        private void txtIcebergTicksize_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            // Only one '.' is allowed. Characters above '9' are blocked except backspace.
-            // Characters below '0', such as '-', are let through.
-            if (e.KeyChar == 46)
-                e.Handled = (sender as TextBox).Text.Contains(".");
-            else
-                e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
-        }
-
-        private void txtIcebergTicksize_Enter(object sender, EventArgs e)
-        {
-
-            ((TextBox)sender).SelectionStart = 0;
-            ((TextBox)sender).SelectionLength = ((TextBox)sender).Text.Length;
-        }
-
-        private void tmr_Unload_Tick(object sender, EventArgs e)
-        {
-            lblErrorMsg.Text = "";
-            // This is a one-shot timer. With the 15000 ms interval, the error text and grid rows
-            // clear 15 seconds after it is enabled.
-            tmr_Unload.Enabled = false;
-            fpsErrorReport_Sheet.Rows.Clear();
-        }
 
         #region CACHING AND RELATED FUNCTIONS
 
-        private void txtIcebergMaxPerVolume_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            NumericOnly_KeyPress(sender, e);
-        }
 
         private void NumericOnly_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -2322,52 +2067,11 @@ namespace EvtaNo.BNCSUI
         #endregion
         #endregion
         #region MISC
-        private void frmBulkAlgoOrderCreater_FormClosed(object sender, FormClosedEventArgs e)
-        {
-            // This tells the order ticket the bulk algo window has closed, whichever way it was
-            // closed.
-            _frmCaller._oOrderTicket.BulkAlgoOrderLogStatus = true;
-        }
-        private void txtTWAPMaxOrderQtyPer_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtTWAPMaxPerVolume_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (e.KeyChar == 46)
-                e.Handled = (sender as TextBox).Text.Contains(".");
-            else
-                e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
-        }
 
-        private void txtTWAPMaxPerVolume_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void frmBulkAlgoOrderCreater_Load(object sender, EventArgs e)
-        {
-            // The form is kept above other windows from load onward, and again on every
-            // activation.
-            TopMost = true;
-            Cursor.Current = Cursors.WaitCursor;
-            _miscFunction.LogUserActivity("Algo", "frmAlgoOrderCreater_Load", "", "");            
-        }
 
-        private void txtIcebergMktProtPct_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (!txtTWAPBulkTrdQtyToBeExcluded.Text.Contains(Convert.ToString(e.KeyChar)))
-                e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
-        }
 
-        private void txtIcebergMktProtPct_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
         private void txtICEBERGBulkTrdQtyToBeExcluded_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -2386,65 +2090,12 @@ namespace EvtaNo.BNCSUI
 
         }
 
-        private void cboIcebergRefPriceLevel_Enter(object sender, EventArgs e)
-        {
-            FillCombo(sender as ComboBox, "Ref.Price Level");
-        }
 
-        private void txtIcebergMaxOrderQtyPer_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (!txtTWAPBulkTrdQtyToBeExcluded.Text.Contains(Convert.ToString(e.KeyChar)))
-                e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
-        }
 
-        private void txtIcebergMaxOrderQtyPer_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void dtStartTime_Enter(object sender, EventArgs e)
-        {
-            // Tab is sent on entry, so focus never rests on the time pickers. Values change only
-            // through code or the roll-over box.
-            SendKeys.Send("{TAB}");
 
-        }
 
-        private void dtEndTime_Enter(object sender, EventArgs e)
-        {
-            SendKeys.Send("{TAB}");
-        }
-        private void chkRollOverTime_CheckedChanged(object sender, EventArgs e)
-        {
-            if (((CheckBox)sender).Checked)
-            {
-                // With the box ticked, start is frozen at the moment of ticking. Unticking
-                // re-enables the picker but keeps that value.
-                dtStartTime.Value = DateTime.Now;
-                dtStartTime.Enabled = false;
-            }
-            else
-            {
-                dtStartTime.Enabled = true;
-            }
-        }
-        private void panel1_MouseMove(object sender, MouseEventArgs e)
-        {
-            // Every mouse move over the panel sends a Tab, so focus advances while the pointer
-            // moves.
-            SendKeys.Send("{TAB}");
-        }
 
-        private void txtTWAPSliceInterval_TextChanged(object sender, EventArgs e)
-        {
-            SetRandomnessRange(sender as TextBox);
-        }
-
-        private void txtTWAPRandomness_TextChanged(object sender, EventArgs e)
-        {
-            SetRandomnessRange(sender as TextBox);
-        }
 
         /// <summary>
         /// Slice interval changed random- sliceinterval-1
@@ -2476,36 +2127,7 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void txtTWAPMaxOrderQtyPer_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (!txtTWAPBulkTrdQtyToBeExcluded.Text.Contains(Convert.ToString(e.KeyChar)))
-                e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
-        }
 
-        private void txtTWAPMktProtPct_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (!txtTWAPBulkTrdQtyToBeExcluded.Text.Contains(Convert.ToString(e.KeyChar)))
-                e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
-        }
-        private void txtTWAPMktProtPct_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
-        private void txtTWAPAggressionMonitoringInterval_TextChanged(object sender, EventArgs e)
-        {
-            SetRandomnessRange(sender as TextBox);
-        }
-        private void txtTWAPAggressionMonitoringInterval_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
-        private void txtTWAPSliceInterval_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
         private void txtPOVMaxPerVolume_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -2521,56 +2143,14 @@ namespace EvtaNo.BNCSUI
             (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
         }
 
-        private void txtPOVAggressionMonitoringInterval_TextChanged(object sender, EventArgs e)
-        {
-            SetPOVRandomnessRange(sender as TextBox);
-        }
 
-        private void txtPOVAggressionMonitoringInterval_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtPOVMktProtPct_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (!txtPOVMktProtPct.Text.Contains(Convert.ToString(e.KeyChar)))
-                e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
-        }
 
-        private void txtPOVMktProtPct_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtPOVSliceInterval_TextChanged(object sender, EventArgs e)
-        {
-            SetPOVRandomnessRange(sender as TextBox);
-        }
 
-        private void txtPOVSliceInterval_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtPOVMaxOrderQty_KeyPress(object sender, KeyPressEventArgs e)
-        {
-            if (!txtTWAPBulkTrdQtyToBeExcluded.Text.Contains(Convert.ToString(e.KeyChar)))
-                e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
-        }
 
-        private void txtPOVMaxOrderQty_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtPOVRandomness_TextChanged(object sender, EventArgs e)
-        {
-            SetPOVRandomnessRange(sender as TextBox);
-        }
 
         /// <summary>
         /// slice interval changed Randomness will check sliceinterval and randomness which should be >1
@@ -2592,11 +2172,6 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void txtPOVRandomness_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
         private void txtPOVTargetPerVolume_KeyPress(object sender, KeyPressEventArgs e)
         {
@@ -2604,11 +2179,6 @@ namespace EvtaNo.BNCSUI
                 e.Handled = (e.KeyChar > 57 && e.KeyChar != 8);
         }
 
-        private void txtPOVBulkTrdQtyToBeExcluded_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
         /// <summary>
         /// validate the data and based on enable and disable of controls and showing tick and control
@@ -2631,30 +2201,12 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void frmBulkAlgoOrderCreater_Activated(object sender, EventArgs e)
-        {
-            if (sender == null) return;
-            (sender as Form).TopLevel = true;
-            TopMost = true;
-        }
 
         private void dtStartTime_ValueChanged(object sender, EventArgs e)
         {
         }
 
-        private void txtIcebergMinDisclosedQty_TextChanged(object sender, EventArgs e)
-        {
-            SetRandomnessRange((sender as TextBox));
-        }
 
-        private void frmBulkAlgoOrderCreater_KeyDown(object sender, KeyEventArgs e)
-        {
-            // Ctrl+X reloads the cached defaults and overwrites anything typed.
-            if (e.Control && e.KeyCode.Equals(Keys.X))
-            {
-                SetRestore();
-            }
-        }
 
         /// <summary>
         /// validate the start date and time for vwap
@@ -2707,10 +2259,6 @@ namespace EvtaNo.BNCSUI
             return false;
         }
 
-        private void txtVWAPSliceInterval_EnabledChanged(object sender, EventArgs e)
-        {
-            SetSubSliceIntervalRange((sender as TextBox));
-        }
 
         /// <summary>
         /// Method used to set tick size
@@ -2837,17 +2385,7 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private void txtVWAPQtyRandomness_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtVWAPTimeRandomness_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
         /// <summary>
         /// setting the start time stop time to default values for vwap
@@ -2870,40 +2408,11 @@ namespace EvtaNo.BNCSUI
             txtVWAPSliceInterval.Focus();
         }
 
-        private void txtVWAPTickSize_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtTargetVWAP_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtVWAPMaxPerVolume_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtVWAPAggressionMonitoringInterval_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void txtVWAPSubSliceInterval_Enter(object sender, EventArgs e)
-        {
-            (sender as TextBox).SelectionStart = 0;
-            (sender as TextBox).SelectionLength = (sender as TextBox).Text.Length;
-        }
 
-        private void cboVWAPRefPriceLevel_Enter(object sender, EventArgs e)
-        {
-            FillCombo(sender as ComboBox, "Ref.Price Level");
-        }
         /// <summary>
         /// vwap validation
         /// </summary>
@@ -2981,21 +2490,7 @@ namespace EvtaNo.BNCSUI
                 txtVWAPQtyRandomness.Enabled = false;
         }
 
-        private void frmBulkAlgoOrderCreater_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
-        {
-            // Every mouse move over the form sends a Tab, the same as the panel handler.
-            SendKeys.Send("{TAB}");
-        }
 
-        private void chkTWAPRandomness_CheckedChanged(object sender, EventArgs e)
-        {
-           
-                if (chkTWAPRandomness.Checked == true)
-                    txtTWAPRandomness.Enabled = true;
-                else
-                    txtTWAPRandomness.Enabled = false;
-            
-        }
 
 
 

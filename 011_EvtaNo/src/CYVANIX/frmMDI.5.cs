@@ -24,11 +24,6 @@ namespace EvtaNo.BNCSUI
     /// </summary>
     public partial class frmMDI : Form
     {
-        /// <summary>
-        /// Holds the date-of-birth dialog once Load_Dob has created it. While it is non-null,
-        /// Load_Dob does not open a second one.
-        /// </summary>
-        public frmDOB gobjfrmDOB { get; set; }
 
         #region Client Authentication Events
 

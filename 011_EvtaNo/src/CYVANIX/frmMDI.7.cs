@@ -20,8 +20,6 @@ namespace EvtaNo.BNCSUI
     public partial class frmMDI : Form
     {
         #region declare variables
-        public frmNetPosition gobjfrmNetPosition { get; set; }
-        public frmPendingOrders gobjfrmPendingOrder { get; set; }
         #endregion
 
 

@@ -548,7 +548,6 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        delegate void PopulateOpenPositionResp(byte[] data);
         
         /// <summary>
         /// Socket callbacks can arrive on a non-UI thread, so the call is re-posted to the form's

@@ -9,7 +9,6 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmOrderEntryDrv : Form
     {
-        private RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode transcode;
         private ComboBox cboOptType;
         private ComboBox cboBuySell;
         private TextBox txtStkPrc;
@@ -46,7 +45,6 @@ namespace EvtaNo.BNCSUI
         private Label lblUpiId;
         private TextBox txtUpiId;
 
-        public clsOrderEntry mobjOrder;
 
         /// <summary>
         /// Sets the editable state of the entry controls as a group. Operator users always keep
@@ -139,7 +137,6 @@ namespace EvtaNo.BNCSUI
             }
         }
 
-        private string _resp;
 
         /// <summary>
         /// Locks the form, sends the order and shows the response in the error label. When the

@@ -17,11 +17,21 @@ namespace FarPoint.Win.Spread
 
         public GridLine(GridLineType type, Color color) { Type = type; Color = color.IsEmpty ? Color.LightGray : color; }
 
+        /// <summary>With the colours of a raised or lowered edge and a width, kept; the line is drawn flat in the first colour.</summary>
+        public GridLine(GridLineType type, Color color, Color highlightColor, Color shadowColor, int width) : this(type, color)
+        {
+            HighlightColor = highlightColor; ShadowColor = shadowColor; Width = width;
+        }
+
+        public Color HighlightColor { get; }
+        public Color ShadowColor { get; }
+        public int Width { get; } = 1;
+
         /// <summary>A pen for the line, or null where no line is drawn.</summary>
         internal Pen CreatePen()
         {
             if (Type == GridLineType.None) return null;
-            Pen p = new Pen(Color);
+            Pen p = new Pen(Color, Math.Max(1, Width));
             if (Type == GridLineType.Dashed) p.DashStyle = DashStyle.Dash;
             return p;
         }

@@ -276,7 +276,7 @@ namespace FarPoint.Win.Spread
         public override string ToString() => Label;
     }
 
-    public class Rows
+    public class Rows : IEnumerable<Row>
     {
         private readonly SheetView sheet;
         private readonly SheetArea area;
@@ -332,6 +332,13 @@ namespace FarPoint.Win.Spread
         }
 
         public void Clear() => Count = 0;
+
+        public IEnumerator<Row> GetEnumerator()
+        {
+            for (int r = 0; r < Count; r++) yield return this[r];
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class Columns

@@ -254,6 +254,8 @@ namespace FarPoint.Win.Spread
             Changed();
         }
 
+        public void SetColumnVisible(int column, bool visible) => Columns[column].Visible = visible;
+
         public void SetColumnLabel(int row, int column, string label) => ColumnHeader.Cells[row, column].Value = label;
 
         public void SetRowHeight(int row, int height) => Rows[row].Height = height;
@@ -526,9 +528,13 @@ namespace FarPoint.Win.Spread
             return ascending ? c : -c;
         }
 
+        /// <summary>The column last sorted by AutoSortColumn (or a header click), -1 before any.</summary>
+        public int ColumnAutoSorted { get; private set; } = -1;
+
         /// <summary>Sorts all rows by the column and marks the column header with the direction.</summary>
         public void AutoSortColumn(int column, bool ascending, bool showIndicator)
         {
+            ColumnAutoSorted = column;
             SortRows(0, RowCount, new[] { new SortInfo(column, ascending) });
             lock (Sync)
                 for (int c = 0; c < cols.Count; c++)

@@ -123,14 +123,22 @@ namespace FarPoint.Win.Spread.CellType
         internal override bool Accepts(string text)
         {
             if (string.IsNullOrWhiteSpace(text)) return true;
-            return Parse(text) is double d && d >= MinimumValue && d <= MaximumValue;
+            return Parse(text) is double d && d >= Minimum && d <= Maximum;
         }
+
+        internal virtual double Minimum => MinimumValue;
+        internal virtual double Maximum => MaximumValue;
     }
 
     /// <summary>A number shown with the culture's currency symbol and digit grouping.</summary>
     public class CurrencyCellType : NumberCellType
     {
         public bool ShowCurrencySymbol { get; set; } = true;
+        public new decimal MaximumValue { get; set; } = 99999999999999;
+        public new decimal MinimumValue { get; set; } = -99999999999999;
+
+        internal override double Minimum => (double)MinimumValue;
+        internal override double Maximum => (double)MaximumValue;
 
         public CurrencyCellType() { ShowSeparator = true; }
 
@@ -241,6 +249,7 @@ namespace FarPoint.Win.Spread.CellType
         public int BoxWidth { get; set; } = 16;
         public ColorPickerStyle Style { get; set; }
         public string UnknownText { get; set; } = string.Empty;
+        public bool SolidColorOnly { get; set; }
 
         public override string Format(object value)
         {

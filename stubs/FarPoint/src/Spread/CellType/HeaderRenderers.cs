@@ -47,16 +47,13 @@ namespace FarPoint.Win.Spread.CellType
 
         public EnhancedColumnHeaderRenderer() { }
 
-        public EnhancedColumnHeaderRenderer(Color normalGridLineColor, Color activeBackgroundColor, Color selectedBackgroundColor,
-                                            Color selectedActiveBackgroundColor, Color selectedGridLineColor, Color backColor2)
+        /// <summary>Six colours of the header's states, kept in the order given.</summary>
+        public EnhancedColumnHeaderRenderer(Color c1, Color c2, Color c3, Color c4, Color c5, Color c6)
         {
-            NormalGridLineColor = normalGridLineColor;
-            ActiveBackgroundColor = activeBackgroundColor;
-            SelectedBackgroundColor = selectedBackgroundColor;
-            SelectedActiveBackgroundColor = selectedActiveBackgroundColor;
-            SelectedGridLineColor = selectedGridLineColor;
-            BackColor2 = backColor2;
+            Colors = new[] { c1, c2, c3, c4, c5, c6 };
         }
+
+        public Color[] Colors { get; } = new Color[0];
     }
 
     public class EnhancedRowHeaderRenderer : EnhancedColumnHeaderRenderer { }

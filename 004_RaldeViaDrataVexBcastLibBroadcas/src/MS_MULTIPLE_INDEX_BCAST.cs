@@ -7,7 +7,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
 {
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack=1)]
-    public struct MS_MULTIPLE_INDEX_BCAST_ITS
+    public struct MS_MULTIPLE_INDEX_BCAST
     {
         public BCAST_HEADER_ITS bHeader;
 
@@ -21,7 +21,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// The header is swapped in place through its own Twiddle. The two floats are swapped by
         /// their raw bits.
         /// </summary>
-        public MS_MULTIPLE_INDEX_BCAST_ITS Twiddle()
+        public MS_MULTIPLE_INDEX_BCAST Twiddle()
         {
             if (!BroadCastConstantVariables.BCastTwiddle)
             {

@@ -6,7 +6,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
 {
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    public struct AUTO_FTP_DOWNLOAD_BCAST_ITS
+    public struct AUTO_FTP_DOWNLOAD_BCAST
     {
 
         /// BCAST_HEADER_ITS
@@ -23,7 +23,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// <summary>
         /// Only ftpFileNo is swapped; the header and Reserved are left as received.
         /// </summary>
-        public AUTO_FTP_DOWNLOAD_BCAST_ITS Twiddle()
+        public AUTO_FTP_DOWNLOAD_BCAST Twiddle()
         {
             if (!BroadCastConstantVariables.BCastTwiddle)
                 return this;        // If Input read directly no need for swapping

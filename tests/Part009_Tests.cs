@@ -1,0 +1,52 @@
+using System.Linq;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    public class Part009_Tests
+    {
+        [Fact]
+        public void RequestAndResponse_AreTwiddledToNetworkOrder_SerializedAndReadBack()
+        {
+            bool twiddle = ConstantVariables.InteractiveTwiddle;
+            ConstantVariables.InteractiveTwiddle = true;
+            try
+            {
+                INT_UPDATE_FILE_WISE_REQ request = new INT_UPDATE_FILE_WISE_REQ
+                {
+                    IntReqHeader = new INT_REQUEST_HEADER { SeqNo = 12345, InternalTransCode = 301, ExcgId = new char[ConstantVariables.EXCH_LEN], UserTypeOrLogInfoType = new[] { 'T' }, Segment = new[] { 'E' } },
+                    LastUpdTime = new INT_TIMESTAMP { Century = (char)20, Year = (char)24, month = (char)5, Day = (char)17, Hour = (char)9, Minute = (char)30, Filler = 'Z' },
+                    EntityID = new char[12], Operation = 'A', OiNo = 4711.5, Exch = "NSE\0\0\0".ToCharArray(), Reserved1 = new char[30]
+                };
+                byte[] wire = StructureFactory<INT_UPDATE_FILE_WISE_REQ>.ConvertStructureTOByte(request.Twiddle());
+                Assert.Equal(new byte[] { 0, 0, 0x30, 0x39 }, wire.Take(4));
+                int time = System.Runtime.InteropServices.Marshal.OffsetOf(typeof(INT_UPDATE_FILE_WISE_REQ), "LastUpdTime").ToInt32();
+                Assert.Equal(new byte[] { 20, 24, 5, 17, 9, 30, 0, (byte)'Z' }, wire.Skip(time).Take(8));
+
+                INT_UPDATE_FILE_WISE_REQ readRequest = StructureFactory<INT_UPDATE_FILE_WISE_REQ>.GetStructure(wire).Twiddle();
+                Assert.Equal(12345, readRequest.IntReqHeader.SeqNo);
+                Assert.Equal(301, readRequest.IntReqHeader.InternalTransCode);
+                Assert.Equal(4711.5, readRequest.OiNo);
+                Assert.Equal((char)24, readRequest.LastUpdTime.Year);
+
+                CONNECT_STATUS_RESP response = new CONNECT_STATUS_RESP { IntRespHeader = new INT_RESP_HEADER { MsgLength = 72, ErrorId = 0, ExcgId = new char[6] }, CStatus = new CONNECT_STATUS_T[5] };
+                for (int i = 0; i < response.CStatus.Length; i++)
+                    response.CStatus[i] = new CONNECT_STATUS_T { NseEqu = new[] { 'Y' }, NseDrv = new[] { i == 1 ? 'N' : 'Y' }, BseEqu = new[] { 'Y' }, BseDrv = new[] { 'Y' }, Fix = new[] { 'Y' }, Reserved1 = new[] { 'Y' }, Reserved2 = new[] { 'Y' }, Reserved3 = new[] { 'Y' } };
+                wire = StructureFactory<CONNECT_STATUS_RESP>.ConvertStructureTOByte(response.Twiddle());
+                Assert.Equal(new byte[] { 0, 72 }, wire.Skip(4).Take(2));
+
+                CONNECT_STATUS_RESP readResponse = StructureFactory<CONNECT_STATUS_RESP>.GetStructure(wire).Twiddle();
+                Assert.Equal(72, readResponse.IntRespHeader.MsgLength);
+                Assert.Equal("N", new string(readResponse.CStatus[1].NseDrv));
+                Assert.Equal("Y", new string(readResponse.CStatus[4].Reserved3));
+            }
+            finally
+            {
+                ConstantVariables.InteractiveTwiddle = twiddle;
+            }
+        }
+    }
+}
