@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using TormeDex;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 
 namespace RaldeVia.MiraVex

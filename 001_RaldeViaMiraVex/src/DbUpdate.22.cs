@@ -7,7 +7,6 @@ using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.ServiceProcess;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Net.Mail;

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using RaldeVia.MiraVex;
 using System.Linq;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace RaldeVia.MiraVex

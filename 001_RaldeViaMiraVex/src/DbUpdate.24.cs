@@ -10,7 +10,6 @@ using FarPoint.Win;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;

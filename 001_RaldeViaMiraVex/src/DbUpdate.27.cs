@@ -5,7 +5,6 @@ using System.Data;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.VisualBasic;
 using Microsoft.Win32;
 

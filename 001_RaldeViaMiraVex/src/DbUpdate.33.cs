@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using System.Data;
 
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.DrataVex.BcastLib;
 
 

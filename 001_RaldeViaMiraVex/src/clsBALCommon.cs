@@ -58,7 +58,7 @@ namespace RaldeVia.MiraVex
         /// The logon request and the session keys sent in it, filled by clsLogin before sending.
         /// </summary>
         public static LOGON_REQ gobjStructLogonRequest = new LOGON_REQ();
-        public static InteractiveStructure.DESSTRUCT gobjStructureDesstruct = new InteractiveStructure.DESSTRUCT();
+        public static DESSTRUCT gobjStructureDesstruct = new DESSTRUCT();
         /// <summary>
         /// The local client database; null until CreateLogUserLocalDB has opened it.
         /// </summary>

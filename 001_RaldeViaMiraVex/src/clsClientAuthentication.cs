@@ -7,7 +7,6 @@ using System.Data;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace RaldeVia.MiraVex
 {

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Text;
 using RaldeVia.DrataVex.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace RaldeVia.MiraVex
 {

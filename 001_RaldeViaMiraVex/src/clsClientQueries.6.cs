@@ -1,5 +1,4 @@
 using RaldeVia.DrataVex.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win.Spread;
 using System;
 using System.Text;

@@ -14,7 +14,6 @@ using System.Security.Principal;
 using RaldeVia.DrataVex.BcastLib;
 using TormeDex;
 
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace RaldeVia.MiraVex
 {

@@ -8,19 +8,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using Microsoft.VisualBasic;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveEnums;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.Broadcast;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.Counters;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.Dealer;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.Fund;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.Margin;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.MarketData;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.NewTradingSignatures;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.Order;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.RMS;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.Trade;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.InteractiveStructure.UI;
 
 namespace RaldeVia.MiraVex {
     public class clsDormantClient {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer;
 using System.Data.Odbc;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;

@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.DrataVex.BcastLib;
 
 namespace RaldeVia.MiraVex

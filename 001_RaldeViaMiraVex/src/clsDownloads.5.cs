@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data.Odbc;
 using RaldeVia.DrataVex.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

@@ -58,7 +58,7 @@ namespace RaldeVia.MiraVex
         /// <summary>
         /// The session keys of the last logon request.
         /// </summary>
-        public InteractiveStructure.DESSTRUCT SessionKeys;
+        public DESSTRUCT SessionKeys;
         #endregion
 
         public clsFunctions()

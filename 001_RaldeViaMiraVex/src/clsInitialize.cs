@@ -3,7 +3,6 @@ using System.Data.SQLite;
 using System.Net.Mail;
 using System.Net.Mime;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace RaldeVia.MiraVex
 {

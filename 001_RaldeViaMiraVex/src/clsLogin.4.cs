@@ -11,7 +11,6 @@ using System.Data.SqlClient;
 using System.Data;
 
 using RaldeVia.BRAVERELComponentLayer;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 

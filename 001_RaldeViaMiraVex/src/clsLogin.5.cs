@@ -9,7 +9,6 @@ namespace RaldeVia.MiraVex
     using System.Security.Principal;
     using System.Windows.Forms;
     using System.Xml;
-    using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
     using System.Linq;
     #endregion Namespace
     public partial class clsLogin

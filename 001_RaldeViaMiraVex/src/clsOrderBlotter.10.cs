@@ -4,7 +4,6 @@ using RaldeVia;
 using System.Windows.Forms;
 using System.Data.SqlClient;
 using System.Data;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.MiraVex;

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Diagnostics;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Runtime.InteropServices;
 namespace RaldeVia.MiraVex

@@ -1,7 +1,6 @@
 #region Import List
 
 using TormeDex;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Forms;
 using TormeDex;
 using System.Xml.Serialization;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 namespace RaldeVia.MiraVex
 {

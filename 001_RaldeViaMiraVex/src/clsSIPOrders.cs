@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.DrataVex.BcastLib;
 namespace RaldeVia.MiraVex
 {

@@ -1,5 +1,4 @@
 using RaldeVia.DrataVex.BcastLib;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Security.Cryptography;
-using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Windows.Forms;
 using RaldeVia.MiraVex;

@@ -411,7 +411,7 @@ namespace RaldeVia.MiraVex
 
         public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Privilege[] structProdPriv;
         public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Alert[] structAlerts;
-        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails[] ExchUserDetail;
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EXCH_USER_DETAILS[] ExchUserDetail;
 
         private string lintMulticastGroup;
         private clsConstantsEnums.EnumNetworkMode lblnNetworkMode;

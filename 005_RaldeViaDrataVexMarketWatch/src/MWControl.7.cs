@@ -26,7 +26,6 @@ namespace RaldeVia.DrataVex.MarketWatch
         private Dictionary<string, List<string>> MKTWatch_BPS_Map;
         private string Token = null;
         public SheetView fpMainSheet;
-        private static object _lock = new object();
         #endregion
 
         #region Color Reset

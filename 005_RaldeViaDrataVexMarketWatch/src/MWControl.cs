@@ -24,20 +24,15 @@ using System.Security.Permissions;
 
         private Dictionary<string, string> ltag2tagMap;
 
-        public delegate void OpenMktWatch(DataSet pobjTokenSet);
         public event OpenMktWatch RaiseEventMktWtch;
 
         
-        public delegate void DelegateForSystemMsgs(object sender, string strParam);
         public event DelegateForSystemMsgs RaiseForSystemMessages;
 
-        public delegate void AddBPStoken(System.Collections.Generic.List<BcastEntry> listOfTokens);
         public event AddBPStoken RaiseEventAddBPStoken;
 
-        public delegate void ActivateMktWatch(object sender, System.EventArgs e);
         public event ActivateMktWatch OnActivateMktWatch;
 
-        public delegate void KeyPreviewMktWatch(object sender, System.Windows.Forms.KeyEventArgs e);
         public event KeyPreviewMktWatch OnKeyPreviewMktWatch;
 
         public event System.Windows.Forms.KeyEventHandler MWKeyDown;
@@ -48,10 +43,8 @@ using System.Security.Permissions;
         public event FarPoint.Win.Spread.SelectionChangedEventHandler MWSelectionChanged;
         public event FarPoint.Win.Spread.CellClickEventHandler MWCellClick;
 
-        public delegate void SendBytestoStreamer(string strSender, byte[] pMessage);
         public event SendBytestoStreamer RaiseEventSendBytestoStreamer;
 
-        public delegate void OnMktWatchName(string pstrTWSName);
 
         public event SubscribeAdditionalTokens SubscribeTokens;
 
@@ -71,16 +64,12 @@ using System.Security.Permissions;
         }
         public event OnMktWatchName RaiseEventMktWatchName;
 
-        private Dictionary<string, List<string>> token2tagMap;
         private int counter;
 
-        private Dictionary<string, List<string>> MKTWatch_BPS_Map;
 
-        public frmToolTip gobjfrmToolTip;
         private int mintHoldCol;
         private int mintHoldRow;
 
-        private string Token;
 
         [Category("Custom Properties"),
         Description("The background color when the value appreciates."),
@@ -194,9 +183,6 @@ using System.Security.Permissions;
 
         private string _twsDateTimeFormat;
 
-        private Dictionary<string, int> rowLastRefreshTime;
-        private Dictionary<int, System.Timers.Timer> colColorReserTimer;
-        private Dictionary<System.Timers.Timer, int> timerToIndex;
         private System.Timers.Timer m_ColorResetTimer;
         public int _formleft=-5;
         public int _formtop=355;
@@ -205,8 +191,6 @@ using System.Security.Permissions;
         public int _formtopRetail = 20;
         public int _formheightRetail = 400;
         public FarPoint.Win.Spread.FpSpread fpMainSpread;
-        public FarPoint.Win.Spread.SheetView fpMainSheet;
-        private int RowOnMouse;
         private int ColOnMouse;
         private RaldeVia.MiraVex.clsStreamerBCast mobjStreamerBCast;
         private int rowIndex;

@@ -202,7 +202,7 @@ namespace TorteNix
             public long totalbuy;
             public long ltq;
             public double pclose;
-            public double Pchg;
+            public string Pchg;
         }
     }
 }

@@ -47,7 +47,7 @@ namespace TorteNix
         /// Accumulates in a long, so a first byte of 0x80 or more stays positive; the result always
         /// lies in 0 to 4294967295.
         /// </summary>
-        private double byteArrayTolong(byte a, byte b, byte c, byte d)
+        private long byteArrayTolong(byte a, byte b, byte c, byte d)
         {
             long i = 0;
             i |= a;

@@ -8,6 +8,7 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.MarketWatch;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
@@ -141,7 +142,7 @@ namespace TorteNix
         byte[] buffer;
         public delegate void BCastDataHandler(byte[] data);
         public BCastDataHandler OnBCastDataArrival;
-        ServiceInteractionClass clsSIC = new ServiceInteractionClass();
+        ServiceInteractionClass clsSIC = ServiceInteractionClass.GetInstance(1);
         private static Dictionary<int, bool> resourceMap;
         private object clsMBP = new NSEUtilities();
         private string gsLDBPassword;
@@ -1772,15 +1773,15 @@ namespace TorteNix
                             if (String.Equals(Exch, "NSE"))
                             {
                                 if (string.Equals(Instrument, "EQUITY"))
-                                    clsSIC.AddNseEquToken(lsToken, "DUMMY");
+                                    clsSIC.AddNseEquToken(lsToken);
                                 else
                                 {
-                                    clsSIC.AddNseDrvToken(lsToken, "DUMMY");
+                                    clsSIC.AddNseDrvToken(lsToken);
                                 }
                             }
                             else
                             {
-                                clsSIC.AddBseEquToken(lsToken, "DUMMY");
+                                clsSIC.AddBseEquToken(lsToken);
                             }
                         }
                         clogger.log("Token already present " + lsToken, lPath);
@@ -1816,16 +1817,16 @@ namespace TorteNix
                                 if (string.Equals(Instrument, "EQUITY"))
                                 {
                                     clogger.log("Instrument identified as EQUITY", lPath);
-                                    clsSIC.AddNseEquToken(lsToken, "DUMMY");
+                                    clsSIC.AddNseEquToken(lsToken);
                                 }
                                 else
                                 {
-                                    clsSIC.AddNseDrvToken(lsToken, "DUMMY");
+                                    clsSIC.AddNseDrvToken(lsToken);
                                 }
                             }
                             else
                             {
-                                clsSIC.AddBseEquToken(lsToken, "DUMMY");
+                                clsSIC.AddBseEquToken(lsToken);
                             }
                         }
                         clogger.log("Token added successfully " + lsToken, lPath);
@@ -1958,15 +1959,15 @@ namespace TorteNix
                             if (String.Equals(Ticker.Exch, "NSE"))
                             {
                                 if (string.Equals(Ticker.Inst, "EQUITY"))
-                                    clsSIC.RemoveNseEquToken(Ticker.Ticker, "DUMMY");
+                                    clsSIC.RemoveNseEquToken(Ticker.Ticker);
                                 else
                                 {
-                                    clsSIC.RemoveNseDrvToken(Ticker.Ticker, "DUMMY");
+                                    clsSIC.RemoveNseDrvToken(Ticker.Ticker);
                                 }
                             }
                             else
                             {
-                                clsSIC.RemoveBseEquToken(Ticker.Ticker, "DUMMY");
+                                clsSIC.RemoveBseEquToken(Ticker.Ticker);
                             }
                         }
                         else

@@ -9,11 +9,9 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 using clsVariables = RaldeVia.MiraVex.clsVariables;
-using clsFunction = RKLib.ExportData.clsFunction;
 
 using FarPoint.Win.Spread;
 using System.Collections.Concurrent;
-using static RKLib.ExportData.clsFunction;
 using clsLoginMgt = RaldeVia.MiraVex.clsVariables.clsLoginMgt;
 using System.Linq;
 using Microsoft.VisualBasic;
