@@ -1,5 +1,6 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System;
+using DateTime = System.DateTime;
 using System.Data;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 

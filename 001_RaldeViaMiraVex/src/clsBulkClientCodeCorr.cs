@@ -1,77 +1,80 @@
+using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Text;
 
 namespace RaldeVia.MiraVex
 {
     /// <summary>
-    /// Look-ups of the bulk client code correction screen: the trades of the day by client,
-    /// security or OMS id (the order's internal reference), equity from ORDERS and derivatives
-    /// from DRV_ORDERS, with the client name and the contract of each trade.
+    /// The trades offered for bulk client code correction: the clients, securities and OMS ids
+    /// that have trades on an exchange, and the trades themselves (equity from ORDERS, the other
+    /// instruments from DRV_ORDERS). A trade row is one with a trade serial number.
     /// </summary>
     public class clsBulkClientCodeCorr
     {
-        private static string TradeTable(string pstrInstrument)
+        private const string ALL = "ALL";
+
+        private static bool IsEquity(bool pblnOmsMode, string pstrOmsInst, string pstrInstrument)
         {
-            return pstrInstrument == "EQU" || pstrInstrument == "EQUITY" || string.IsNullOrEmpty(pstrInstrument) ? "ORDERS" : "DRV_ORDERS";
+            return pblnOmsMode ? pstrOmsInst == "EQU" : (pstrInstrument == "EQUITY" || pstrInstrument == string.Empty);
+        }
+
+        private static bool Given(string pstrValue)
+        {
+            return !string.IsNullOrEmpty(pstrValue) && pstrValue != ALL;
         }
 
         /// <summary>
-        /// The distinct securities ("SEC"), clients ("CLI") or values of the named column of the
-        /// traded orders of an exchange.
+        /// The distinct clients ("CLI"), securities ("SEC") or OMS ids (any other name, e.g.
+        /// ORD_INTERNALREFID) that have trades on the exchange.
         /// </summary>
-        public DataTable ResOMSId(string pstrKind, string pstrExch, bool pblnByOms, string pstrOmsInstrument, string pstrInstrument)
+        public DataTable ResOMSId(string pstrWhat, string pstrExch, bool pblnOmsMode, string pstrOmsInst, string pstrInstrument)
         {
-            string strColumn = pstrKind == "SEC" ? "ORD_SEM_SMST_SECURITY_ID" : pstrKind == "CLI" ? "ORD_CLIENT_ID" : pstrKind;
-            string strTable = TradeTable(pblnByOms ? pstrOmsInstrument : pstrInstrument);
-            object[] objValues = { pstrExch };
-            return clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("BulkCCC_ResOMSId:" + strTable + strColumn,
-                "select distinct " + strColumn + " from " + strTable + " where ORD_EXCH_ID = @exch and ORD_TRADE_QTY > 0 order by " + strColumn, ref objValues);
+            string lstrColumn = pstrWhat == "CLI" ? "ORD_CLIENT_ID" : pstrWhat == "SEC" ? "ORD_SEM_SMST_SECURITY_ID" : "ORD_INTERNALREFID";
+            string lstrTable = IsEquity(pblnOmsMode, pstrOmsInst, pstrInstrument) ? "ORDERS" : "DRV_ORDERS";
+            object[] lobjValues = new object[] { pstrExch };
+            return clsBALCommon.gobjSqlLiteDB.ExecuteReader("BulkCCC_" + lstrTable + lstrColumn,
+                "SELECT DISTINCT " + lstrColumn + " FROM " + lstrTable + " WHERE ORD_EXCH_ID = @EXCH AND ORD_TRD_SERIAL_NO > 0 ORDER BY " + lstrColumn, ref lobjValues);
         }
 
-        public DataTable GetBulkTrades(string pstrExch, string pstrClientId, string pstrSecurityId, string pstrOmsId, bool pblnByOms)
+        public DataTable GetBulkTrades(string pstrExch, string pstrClientId, string pstrSecurityId, string pstrOmsId, bool pblnOmsMode)
         {
-            return Trades("ORDERS", pstrExch, pstrClientId, pstrSecurityId, pstrOmsId, pblnByOms, null, null, null, null);
+            return GetTrades("ORDERS", pstrExch, pstrClientId, pstrSecurityId, pstrOmsId, pblnOmsMode, null);
         }
 
-        public DataTable GetBulkTradesDrv(string pstrExch, string pstrClientId, string pstrSecurityId, string pstrOmsId, bool pblnByOms,
-            string pstrInstrument, string pstrExpiry, string pstrStrikePrice, string pstrOptionType)
+        public DataTable GetBulkTradesDrv(string pstrExch, string pstrClientId, string pstrSecurityId, string pstrOmsId, bool pblnOmsMode, string pstrInstrument, string pstrExpiryDate, string pstrStrikePrice, string pstrOptionType)
         {
-            return Trades("DRV_ORDERS", pstrExch, pstrClientId, pstrSecurityId, pstrOmsId, pblnByOms, pstrInstrument, pstrExpiry, pstrStrikePrice, pstrOptionType);
+            return GetTrades("DRV_ORDERS", pstrExch, pstrClientId, pstrSecurityId, pstrOmsId, pblnOmsMode, new string[] { pstrInstrument, pstrExpiryDate, pstrStrikePrice, pstrOptionType });
         }
 
         /// <summary>
-        /// "ALL" or an empty choice leaves a filter out.
+        /// The trades of the exchange with their client name and contract details; a filter left
+        /// empty or "ALL" is not applied, and the OMS id only counts in OMS id mode.
         /// </summary>
-        private static DataTable Trades(string pstrTable, string pstrExch, string pstrClientId, string pstrSecurityId, string pstrOmsId, bool pblnByOms,
-            string pstrInstrument, string pstrExpiry, string pstrStrikePrice, string pstrOptionType)
+        private DataTable GetTrades(string pstrTable, string pstrExch, string pstrClientId, string pstrSecurityId, string pstrOmsId, bool pblnOmsMode, string[] pstrContract)
         {
-            StringBuilder sbSql = new StringBuilder();
-            sbSql.Append("select 'N' as SELECTBOX, o.*, c.CM_NAME as cm_name, s.INSTRUMENT_NAME, s.SYMBOL, s.OPTION_TYPE, s.EXPIRY_DATE, s.STRIKE_PRICE,");
-            sbSql.Append(" o.ORD_TRADE_QTY as TRADE_QTY, o.ORD_TRADE_PRICE as TRADE_PRICE from " + pstrTable + " o");
-            sbSql.Append(" left join CLIENT_MASTER c on c.CM_ENTITY_ID = o.ORD_CLIENT_ID");
-            sbSql.Append(" left join SECURITY_EXCH_MAP s on s.SEM_SMST_SECURITY_ID = o.ORD_SEM_SMST_SECURITY_ID and s.SEM_EXM_EXCH_ID = o.ORD_EXCH_ID");
-            sbSql.Append(" where o.ORD_EXCH_ID = @exch and o.ORD_TRADE_QTY > 0 and ( @client = 'ALL' or o.ORD_CLIENT_ID = @client )");
-            sbSql.Append(" and ( @security = 'ALL' or o.ORD_SEM_SMST_SECURITY_ID = @security )");
-            sbSql.Append(pblnByOms ? " and ( @oms = 'ALL' or o.ORD_INTERNALREFID = @oms )" : " and @oms = @oms");
-            object[] objValues;
-            if (pstrInstrument == null)
+            List<object> lobjValues = new List<object> { pstrExch };
+            StringBuilder sb = new StringBuilder();
+            sb.Append("SELECT a.*, c.cm_name, b.INSTRUMENT_NAME, b.SYMBOL, b.OPTION_TYPE, b.EXPIRY_DATE, b.STRIKE_PRICE, ");
+            sb.Append("a.ORD_TRADE_QTY AS TRADE_QTY, a.ORD_TRADE_PRICE AS TRADE_PRICE, a.ORD_TRADE_QTY AS ORD_TRD_TRADE_QTY, a.ORD_TRADE_PRICE AS ORD_TRD_TRADE_PRICE ");
+            sb.Append("FROM " + pstrTable + " a LEFT JOIN SECURITY_EXCH_MAP b ON b.SEM_SMST_SECURITY_ID = a.ORD_SEM_SMST_SECURITY_ID AND b.SEM_EXM_EXCH_ID = a.ORD_EXCH_ID ");
+            sb.Append("LEFT JOIN CLIENT_MASTER c ON c.CM_ENTITY_ID = a.ORD_CLIENT_ID ");
+            sb.Append("WHERE a.ORD_EXCH_ID = @EXCH AND a.ORD_TRD_SERIAL_NO > 0");
+            if (Given(pstrClientId)) { sb.Append(" AND a.ORD_CLIENT_ID = @CLIENT"); lobjValues.Add(pstrClientId); }
+            if (Given(pstrSecurityId)) { sb.Append(" AND a.ORD_SEM_SMST_SECURITY_ID = @SECID"); lobjValues.Add(pstrSecurityId); }
+            if (pblnOmsMode && Given(pstrOmsId)) { sb.Append(" AND a.ORD_INTERNALREFID = @OMSID"); lobjValues.Add(pstrOmsId); }
+            if (pstrContract != null)
             {
-                objValues = new object[] { pstrExch, AllIfEmpty(pstrClientId), AllIfEmpty(pstrSecurityId), AllIfEmpty(pstrOmsId) };
+                string[] lstrColumns = { "INSTRUMENT_NAME", "EXPIRY_DATE", "STRIKE_PRICE", "OPTION_TYPE" };
+                for (int i = 0; i < lstrColumns.Length; i++)
+                {
+                    if (Given(pstrContract[i])) { sb.Append(" AND b." + lstrColumns[i] + " = @P" + i); lobjValues.Add(pstrContract[i]); }
+                }
             }
-            else
-            {
-                sbSql.Append(" and ( @instr = 'ALL' or s.INSTRUMENT_NAME = @instr ) and ( @expiry = 'ALL' or s.EXPIRY_DATE = @expiry )");
-                sbSql.Append(" and ( @strike = 'ALL' or s.STRIKE_PRICE = @strike ) and ( @opt = 'ALL' or s.OPTION_TYPE = @opt )");
-                objValues = new object[] { pstrExch, AllIfEmpty(pstrClientId), AllIfEmpty(pstrSecurityId), AllIfEmpty(pstrOmsId),
-                    AllIfEmpty(pstrInstrument), AllIfEmpty(pstrExpiry), AllIfEmpty(pstrStrikePrice), AllIfEmpty(pstrOptionType) };
-            }
-            sbSql.Append(" order by o.ORD_TRD_EXCH_TRADE_NO ");
-            return clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("BulkCCC_Trades:" + pstrTable + pblnByOms + (pstrInstrument == null), sbSql.ToString(), ref objValues);
-        }
-
-        private static string AllIfEmpty(string pstrValue)
-        {
-            return string.IsNullOrEmpty(pstrValue) ? "ALL" : pstrValue.Trim();
+            sb.Append(" ORDER BY a.ORD_ORDER_NO, a.ORD_TRD_SERIAL_NO");
+            object[] lobjParams = lobjValues.ToArray();
+            string lstrSql = sb.ToString();
+            return clsBALCommon.gobjSqlLiteDB.ExecuteReader("BulkCCC_" + lstrSql.GetHashCode(), lstrSql, ref lobjParams);
         }
     }
 }

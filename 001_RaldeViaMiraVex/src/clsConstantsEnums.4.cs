@@ -2106,5 +2106,20 @@ namespace RaldeVia.MiraVex
             failed = 18,
             waiting = 19,
         }
+        /// <summary>
+        /// Message codes of the order server's confirmations for bracket, margin plus and switch
+        /// orders. The stand-in order server sends the same values from this enum.
+        /// </summary>
+        public enum EnumTransCode
+        {
+            NEW_AT_BRACKET_ORDER_CONFIRMATION = 7001,
+            MODIFY_AT_BRACKET_ORDER_CONFIRMATION = 7002,
+            CANCEL_AT_BRACKET_ORDER_CONFIRMATION = 7003,
+            MARGIN_PLUS_ORDER_CONFIRMATION = 7004,
+            MODIFY_MARGIN_PLUS_ORDER_CONFIRMATION = 7005,
+            CANCEL_MARGIN_PLUS_ORDER_CONFIRMATION = 7006,
+            SWITCH_ORDER_CONFIRMATION = 7007,
+            SWITCH_ORDER_REJECTION = 7008
+        }
     }
 }

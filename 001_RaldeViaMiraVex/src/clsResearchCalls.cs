@@ -1,4 +1,5 @@
 using RaldeVia.DrataVex.BcastLib;
+using BroadcastStructures = RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using System;
 using System.Data;
 using System.Linq;

@@ -15,7 +15,7 @@ namespace RaldeVia.DrataVex.MarketWatch
     {
         #region BroadcastUpdateMktWatch
 
-        public void UpdateMktWatch(BroadcastStructures.INT_MKT_BCAST MKT)
+        public void UpdateMktWatch(BcastLib.BroadcastStructures.INT_MKT_BCAST MKT)
         {
             // PrevClose and Change are shared across every row in the loop. Each row recomputes
             // them before use, so no value carries over from the previous row.

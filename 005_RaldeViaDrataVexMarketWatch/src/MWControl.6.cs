@@ -561,7 +561,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                         // other indicator swaps them.
                         if (newValue > dOldValue)
                         {
-                            if (Indicator == BuySellIndicator.BUY)
+                            if (Indicator == BuySellIndicator.Buy)
                             {
                                 // rnRow is a model row, so it is mapped to the current view row;
                                 // after a sort the two differ.
@@ -577,7 +577,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                         }
                         else
                         {
-                            if (Indicator == BuySellIndicator.BUY)
+                            if (Indicator == BuySellIndicator.Buy)
                             {
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(rnRow), Col].BackColor = MiraVex.clsVariables.ColorSchemeLow;
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(rnRow), Col].ForeColor = MiraVex.clsVariables.ForeColorSchemeLow;

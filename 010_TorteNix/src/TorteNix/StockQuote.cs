@@ -467,7 +467,7 @@ namespace TorteNix
         }
 
         /// <summary>
-        /// Startup reads AppConfig.xml from the folder named by the machine-level
+        /// Startup reads AppConfig.xml from the folder named by the process's
         /// RTDBroadcastService variable. It builds the local data path from the InfoPath and
         /// Version entries, reads login and feed settings, starts the exchange requests and the UDP
         /// listener, registers the paint handlers, and loads the security tables.
@@ -490,7 +490,7 @@ namespace TorteNix
                     // No resolver is set, so external entities and DTD references in the config
                     // file are not fetched.
                     objConfigDocument.XmlResolver = null;
-                    string lstrRTDFilePath = Environment.GetEnvironmentVariable("RTDBroadcastService", EnvironmentVariableTarget.Machine);
+                    string lstrRTDFilePath = Environment.GetEnvironmentVariable("RTDBroadcastService");
                     FileStream RTDFile = new FileStream(lstrRTDFilePath + "\\AppConfig.xml", FileMode.Open, FileAccess.Read);
 
                     objConfigDocument.Load(RTDFile);
@@ -567,14 +567,15 @@ namespace TorteNix
 
                 StreamReader objReader = new StreamReader(objFs);
 
-                // The feed file must hold four integer ports in this order: NSE equity, BSE
-                // equity, derivatives, then the CAS/CDX port. A missing or non-numeric line
-                // throws, and the outer catch then returns 0 so Excel treats the server as failed
-                // to start.
+                // The feed file holds integer ports in this order: NSE equity, BSE equity,
+                // derivatives, BSE derivatives (skipped), then the CAS/CDX port. A missing or
+                // non-numeric line throws, and the outer catch then returns 0 so Excel treats the
+                // server as failed to start.
                 int liNseEquPort = int.Parse(objReader.ReadLine());
                 int liBseEquPort = int.Parse(objReader.ReadLine());
 
                 int liDrvPort = int.Parse(objReader.ReadLine());
+                objReader.ReadLine();
                 int liCASPort = int.Parse(objReader.ReadLine());
 
                 objReader.Close();

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -26,6 +26,10 @@ namespace EvtaNo.BNCSUI
         DATA_RECEIVED = 3,
         ERROR = 4,
         DONE = 5,
+        INITIALIZE = 6,
+        NOTDONE = 7,
+        NotStarted = 8,
+        UNKNOWN = 9,
     }
     /// <summary>
     /// All fields, expiry and strike included, are held as strings as received.

@@ -7,6 +7,7 @@ using RaldeVia.DrataVex.MarketWatch;
 using System.Threading;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using BroadcastStructures = RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 #endregion USING DIRECTIVES
 

@@ -6,6 +6,7 @@ using Microsoft.VisualBasic;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Drawing.Drawing2D;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 namespace EvtaNo.BNCSUI

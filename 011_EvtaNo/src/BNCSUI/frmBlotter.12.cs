@@ -16,6 +16,7 @@ using RKLib.ExportData;
 using FarPoint.Win.Spread.CellType;
 using HLP = RaldeVia.MiraVex.clsConstantsEnums.SheetColumns;
 using EvtaNo.BNCSUI;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

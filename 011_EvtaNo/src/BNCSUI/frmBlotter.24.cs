@@ -19,6 +19,7 @@ using FarPoint.Win;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Linq;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmBlotter : Form

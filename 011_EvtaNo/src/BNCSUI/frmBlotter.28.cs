@@ -19,6 +19,7 @@ using RKLib.ExportData;
 using Scripting = Microsoft.VisualBasic.FileSystem;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI {
 	public partial class frmBlotter : Form {

@@ -13,6 +13,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RKLib.ExportData;
 using System.Linq;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmBlotter : Form

@@ -5,6 +5,7 @@ using FarPoint.Win.Spread;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

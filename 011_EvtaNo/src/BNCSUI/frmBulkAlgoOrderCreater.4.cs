@@ -7,6 +7,8 @@ using Microsoft.VisualBasic;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace EvtaNo.BNCSUI
 {

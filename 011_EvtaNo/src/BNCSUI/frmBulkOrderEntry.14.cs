@@ -9,6 +9,7 @@ using System.IO.Compression;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Net;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -12,6 +12,7 @@ using EvtaNo.BNCSUI;
 
 
 using static RaldeVia.MiraVex.clsVariables;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -15,6 +15,7 @@ using System.Text;
 using System.Net;
 using Microsoft.Win32;
 using System.IO;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

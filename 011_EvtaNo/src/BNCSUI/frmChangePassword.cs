@@ -10,6 +10,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -13,6 +13,7 @@ using FarPoint.Win.Spread;
 
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using FarPoint.Win;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 #endregion Namespaces
 
 namespace EvtaNo.BNCSUI

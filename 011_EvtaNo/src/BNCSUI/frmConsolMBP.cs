@@ -14,6 +14,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Runtime.InteropServices;
+using BroadcastStructures = RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 #endregion
 

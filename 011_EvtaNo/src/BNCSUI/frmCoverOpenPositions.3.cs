@@ -17,6 +17,7 @@ using System.Data;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.MarketWatch;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 #endregion

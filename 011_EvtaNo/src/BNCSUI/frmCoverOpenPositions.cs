@@ -14,6 +14,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Data.OleDb;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,3 +1,4 @@
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     using System;

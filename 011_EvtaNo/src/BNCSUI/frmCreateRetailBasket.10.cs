@@ -7,6 +7,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using TraderWorkstation;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

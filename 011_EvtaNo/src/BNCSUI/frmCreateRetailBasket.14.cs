@@ -8,6 +8,7 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

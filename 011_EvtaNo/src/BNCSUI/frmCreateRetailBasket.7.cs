@@ -15,6 +15,7 @@ using System.Collections.Concurrent;
 using clsLoginMgt = RaldeVia.MiraVex.clsVariables.clsLoginMgt;
 using System.Linq;
 using Microsoft.VisualBasic;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -12,6 +12,7 @@ using cMessagebox = RaldeVia.MiraVex.clsMessageBox;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System.Security.Policy;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using EvtaNo.BNCSUI;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

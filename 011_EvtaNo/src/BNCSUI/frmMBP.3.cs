@@ -6,6 +6,7 @@ using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 using System;
 using System.Windows.Forms;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

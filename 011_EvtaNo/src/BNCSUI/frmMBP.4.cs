@@ -4,6 +4,7 @@ using RaldeVia.MiraVex;
 using RKLib.ExportData;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

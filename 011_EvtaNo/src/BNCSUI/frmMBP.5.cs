@@ -13,6 +13,7 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 namespace EvtaNo.BNCSUI

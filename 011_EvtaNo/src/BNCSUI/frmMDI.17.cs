@@ -14,6 +14,7 @@ using System.Collections.Concurrent;
 using System.Security;
 using System.Security.Cryptography;
 using System.IO.Compression;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 #endregion Imports
 

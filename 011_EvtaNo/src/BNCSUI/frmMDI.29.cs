@@ -5,6 +5,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using Microsoft.VisualBasic;
 using System.IO.Compression;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI 
 {
@@ -90,7 +91,7 @@ namespace EvtaNo.BNCSUI
                                 // and FTPOrdersFile is not called.
                                 if (intNoOfRec == 0)
                                 {
-                                    this.mblnNseEqOrdFTPDone = frmMDI.DownladStatus.DONE;
+                                    this.mblnNseEqOrdFTPDone = DownladStatus.DONE;
                                     clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseEqOrdFTPDone : " + this.mblnNseEqOrdFTPDone.ToString() + " tolNoOfRec " + intNoOfRec.ToString());
                                 }
                                 else
@@ -111,7 +112,7 @@ namespace EvtaNo.BNCSUI
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "EqOrders(BSE) update (FTP) received", "EqOrders(BSE) update (FTP) Response successful. No Of Records : " + intNoOfRec.ToString());
                                 if (intNoOfRec == 0)
                                 {
-                                    this.mblnBseEqOrdFTPDone = frmMDI.DownladStatus.DONE;
+                                    this.mblnBseEqOrdFTPDone = DownladStatus.DONE;
                                     clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseEqOrdFTPDone : " + this.mblnBseEqOrdFTPDone.ToString() + " tolNoOfRec " + intNoOfRec.ToString());
                                 }
                                 else
@@ -180,7 +181,7 @@ namespace EvtaNo.BNCSUI
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "DrvOrders(NSE) update (FTP) received", "DrvOrders(NSE) update (FTP) Response  successful. No Of Records : " + intNoOfRec.ToString());
                                 if (intNoOfRec == 0)
                                 {
-                                    this.mblnNseDrvOrdFTPDone = frmMDI.DownladStatus.DONE;
+                                    this.mblnNseDrvOrdFTPDone = DownladStatus.DONE;
                                     clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseDrvOrdFTPDone : " + this.mblnNseDrvOrdFTPDone.ToString() + " tolNoOfRec " + intNoOfRec.ToString());
                                 }
                                 else
@@ -199,7 +200,7 @@ namespace EvtaNo.BNCSUI
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "DrvOrders(BSE) update (FTP) received", "DrvOrders(BSE) update (FTP) Response  successful. No Of Records : " + intNoOfRec.ToString());
                                 if (intNoOfRec == 0)
                                 {
-                                    this.mblnBseDrvOrdFTPDone = frmMDI.DownladStatus.DONE;
+                                    this.mblnBseDrvOrdFTPDone = DownladStatus.DONE;
                                     clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseDrvOrdFTPDone : " + this.mblnBseDrvOrdFTPDone.ToString() + " tolNoOfRec " + intNoOfRec.ToString());
                                 }
                                 else
@@ -261,7 +262,7 @@ namespace EvtaNo.BNCSUI
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "CDXOrders(NSE) update (FTP) received", "CDXOrders(NSE) update (FTP) Response  successful. No Of Records : " + intNoOfRec.ToString());
                                 if (intNoOfRec == 0)
                                 {
-                                    this.mblnNseCDXOrdFTPDone = frmMDI.DownladStatus.DONE;
+                                    this.mblnNseCDXOrdFTPDone = DownladStatus.DONE;
                                     clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseCDXOrdFTPDone : " + this.mblnNseCDXOrdFTPDone.ToString() + " tolNoOfRec " + intNoOfRec.ToString());
                                 }
                                 else
@@ -280,7 +281,7 @@ namespace EvtaNo.BNCSUI
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "CDXOrders(BSE) update (FTP) received", "CDXOrders(BSE) update (FTP) Response  successful. No Of Records : " + intNoOfRec.ToString());
                                 if (intNoOfRec == 0)
                                 {
-                                    this.mblnBseCDXOrdFTPDone = frmMDI.DownladStatus.DONE;
+                                    this.mblnBseCDXOrdFTPDone = DownladStatus.DONE;
                                     clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseCDXOrdFTPDone : " + this.mblnBseCDXOrdFTPDone.ToString() + " tolNoOfRec " + intNoOfRec.ToString());
                                 }
                                 else
@@ -311,14 +312,14 @@ namespace EvtaNo.BNCSUI
                         case -8849:
                             if (exchange == "NSE")
                             {
-                                this.mblnNseEqOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                                this.mblnNseEqOrdFTPDone = DownladStatus.ERROR;
                                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseEqOrdFTPDone : " + this.mblnNseEqOrdFTPDone.ToString());
                                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("EqOrders(NSE) update (FTP) Response failed.");
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "EqOrders(NSE) update (FTP) received", "EqOrders(NSE) update (FTP) Response failed.");
                             }
                             else if (exchange == "BSE")
                             {
-                                this.mblnBseEqOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                                this.mblnBseEqOrdFTPDone = DownladStatus.ERROR;
                                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseEqOrdFTPDone : " + this.mblnBseEqOrdFTPDone.ToString());
                                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("EqOrders(BSE) update (FTP) Response failed.");
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "EqOrders(BSE) update (FTP) received", "EqOrders(BSE) update (FTP) Response failed.");
@@ -345,14 +346,14 @@ namespace EvtaNo.BNCSUI
                         case -8845:
                             if (exchange == "NSE")
                             {
-                                this.mblnNseDrvOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                                this.mblnNseDrvOrdFTPDone = DownladStatus.ERROR;
                                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseDrvOrdFTPDone : " + this.mblnNseDrvOrdFTPDone.ToString());
                                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("DrvOrders(NSE) update (FTP) Response failed.");
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "DrvOrders(NSE) update (FTP) received", "DrvOrders(NSE) update (FTP) Response failed.");
                             }
                             else if (exchange == "BSE")
                             {
-                                this.mblnBseDrvOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                                this.mblnBseDrvOrdFTPDone = DownladStatus.ERROR;
                                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseDrvOrdFTPDone : " + this.mblnBseDrvOrdFTPDone.ToString());
                                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("DrvOrders(BSE) update (FTP) Response failed.");
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "DrvOrders(BSE) update (FTP) received", "DrvOrders(BSE) update (FTP) Response failed.");
@@ -377,12 +378,12 @@ namespace EvtaNo.BNCSUI
                         case -2666:
                             if (exchange == "NSE")
                             {
-                                this.mblnNseCDXOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                                this.mblnNseCDXOrdFTPDone = DownladStatus.ERROR;
                                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseCDXOrdFTPDone : " + this.mblnNseCDXOrdFTPDone.ToString());
                                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("CDXOrders(NSE) STupdate (FTP) Response failed.");
                                 if (intNoOfRec == 0)
                                 {
-                                    this.mblnNseCDXOrdFTPDone = frmMDI.DownladStatus.DONE;
+                                    this.mblnNseCDXOrdFTPDone = DownladStatus.DONE;
                                     clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseCDXOrdFTPDone : " + this.mblnNseCDXOrdFTPDone.ToString() + " tolNoOfRec " + intNoOfRec.ToString());
                                 }
                                 else
@@ -392,12 +393,12 @@ namespace EvtaNo.BNCSUI
                             }
                             else if (exchange == "BSE")
                             {
-                                this.mblnBseCDXOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                                this.mblnBseCDXOrdFTPDone = DownladStatus.ERROR;
                                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseCDXOrdFTPDone : " + this.mblnBseCDXOrdFTPDone.ToString());
                                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("CDXOrders(BSE) STupdate (FTP) Response failed.");
                                 if (intNoOfRec == 0)
                                 {
-                                    this.mblnBseCDXOrdFTPDone = frmMDI.DownladStatus.DONE;
+                                    this.mblnBseCDXOrdFTPDone = DownladStatus.DONE;
                                     clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseCDXOrdFTPDone : " + this.mblnBseCDXOrdFTPDone.ToString() + " tolNoOfRec " + intNoOfRec.ToString());
                                 }
                                 else
@@ -459,14 +460,14 @@ namespace EvtaNo.BNCSUI
                 case -8849:
                     if (exchange == "NSE")
                     {
-                        this.mblnNseEqOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                        this.mblnNseEqOrdFTPDone = DownladStatus.ERROR;
                         clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseEqOrdFTPDone : " + this.mblnNseEqOrdFTPDone.ToString());
                         clsBALCommon.gobjclsSystemMessages.SendSystemMessage("Exception EqOrders(NSE) update (FTP) Response failed.");
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "EqOrders(NSE) update (FTP) received", "EqOrders(NSE) update (FTP) Response failed.");
                     }
                     else if (exchange == "BSE")
                     {
-                        this.mblnBseEqOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                        this.mblnBseEqOrdFTPDone = DownladStatus.ERROR;
                         clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseEqOrdFTPDone : " + this.mblnBseEqOrdFTPDone.ToString());
                         clsBALCommon.gobjclsSystemMessages.SendSystemMessage("Exception EqOrders(BSE) update (FTP) Response failed.");
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "EqOrders(BSE) update (FTP) received", "EqOrders(BSE) update (FTP) Response failed.");
@@ -477,14 +478,14 @@ namespace EvtaNo.BNCSUI
                 case -8845:
                     if (exchange == "NSE")
                     {
-                        this.mblnNseDrvOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                        this.mblnNseDrvOrdFTPDone = DownladStatus.ERROR;
                         clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseDrvOrdFTPDone : " + this.mblnNseDrvOrdFTPDone.ToString());
                         clsBALCommon.gobjclsSystemMessages.SendSystemMessage("Exception DrvOrders(NSE) update (FTP) Response failed.");
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "DrvOrders(NSE) update (FTP) received", "DrvOrders(NSE) update (FTP) Response failed.");
                     }
                     else if (exchange == "BSE")
                     {
-                        this.mblnBseDrvOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                        this.mblnBseDrvOrdFTPDone = DownladStatus.ERROR;
                         clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseDrvOrdFTPDone : " + this.mblnBseDrvOrdFTPDone.ToString());
                         clsBALCommon.gobjclsSystemMessages.SendSystemMessage("Exception DrvOrders(BSE) update (FTP) Response failed.");
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "DrvOrders(BSE) update (FTP) received", "DrvOrders(BSE) update (FTP) Response failed.");
@@ -493,14 +494,14 @@ namespace EvtaNo.BNCSUI
                 case -2666:
                     if (exchange == "NSE")
                     {
-                        this.mblnNseCDXOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                        this.mblnNseCDXOrdFTPDone = DownladStatus.ERROR;
                         clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnNseCDXOrdFTPDone : " + this.mblnNseCDXOrdFTPDone.ToString());
                         clsBALCommon.gobjclsSystemMessages.SendSystemMessage("Exception CDXOrders(NSE) update (FTP) Response failed.");
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "CDXOrders(NSE) update (FTP) received", "CDXOrders(NSE) update (FTP) Response failed.");
                     }
                     else if (exchange == "BSE")
                     {
-                        this.mblnBseCDXOrdFTPDone = frmMDI.DownladStatus.ERROR;
+                        this.mblnBseCDXOrdFTPDone = DownladStatus.ERROR;
                         clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received :  clsMain.gobjFrmMdi.mblnBseCDXOrdFTPDone : " + this.mblnBseCDXOrdFTPDone.ToString());
                         clsBALCommon.gobjclsSystemMessages.SendSystemMessage("Exception CDXOrders(BSE) update (FTP) Response failed.");
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSUI, "CDXOrders(BSE) update (FTP) received", "CDXOrders(BSE) update (FTP) Response failed.");

@@ -39,7 +39,7 @@ namespace EvtaNo.BNCSUI
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_TRD_ALLOCATION_DLOAD_HDR_RESP:
             // The status moves to HDR_RECEIVED before the zero-record check. An empty download
             // therefore passes through HDR_RECEIVED and ends as DONE within this one call.
-            this.mblnTrdAllocDnload = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnTrdAllocDnload = DownladStatus.HDR_RECEIVED;
             // The list is created only if it is missing, so records already collected are kept
             // when a header repeats.
             if (this.mlstTrdAllocResp == null)
@@ -52,7 +52,7 @@ namespace EvtaNo.BNCSUI
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
               row["IsDownLoadComplete"] = (object) "Y";
-              this.mblnTrdAllocDnload = frmMDI.DownladStatus.DONE;
+              this.mblnTrdAllocDnload = DownladStatus.DONE;
               // The history for this download is stamped with the current CM date from login, not
               // the wall clock. No upload starts here for an empty trade allocation download.
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("TRD_ALLOC", true, 0, clsBALCommon.gobjclsLogin.CurrentCmDate.ToString());
@@ -75,12 +75,12 @@ namespace EvtaNo.BNCSUI
             // changing a status.
             if (clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "NSE")
             {
-              this.mblnNseDrvOrdDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnNseDrvOrdDone = DownladStatus.HDR_RECEIVED;
               row["Exch"] = (object) "NSE";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
-                this.mblnNseDrvOrdDone = frmMDI.DownladStatus.DONE;
+                this.mblnNseDrvOrdDone = DownladStatus.DONE;
                 // NSE and BSE write the same history key here, so an empty download on either
                 // exchange updates the same history entry.
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._ordersTradesD, true, 0, DateTime.Now.ToString());
@@ -97,12 +97,12 @@ namespace EvtaNo.BNCSUI
             // breaks out of the switch.
             if (!(clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "BSE"))
               break;
-            this.mblnBseDrvOrdDone = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnBseDrvOrdDone = DownladStatus.HDR_RECEIVED;
             row["Exch"] = (object) "BSE";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
               row["IsDownLoadComplete"] = (object) "Y";
-              this.mblnBseDrvOrdDone = frmMDI.DownladStatus.DONE;
+              this.mblnBseDrvOrdDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._ordersTradesD, true, 0, DateTime.Now.ToString());
               this.StartDrvOrdUpload();
             }
@@ -115,12 +115,12 @@ namespace EvtaNo.BNCSUI
             row["Seg"] = (object) "D";
             if (clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "NSE")
             {
-              this.mblnNseDrvExcsDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnNseDrvExcsDone = DownladStatus.HDR_RECEIVED;
               row["Exch"] = (object) "NSE";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
-                this.mblnNseDrvExcsDone = frmMDI.DownladStatus.DONE;
+                this.mblnNseDrvExcsDone = DownladStatus.DONE;
                 // Exercise history is stamped with the current derivative date from login rather
                 // than with DateTime.Now.
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("DRV_EXERCISE", true, 0, clsBALCommon.gobjclsLogin.CurrentDrvDate.ToString());
@@ -133,12 +133,12 @@ namespace EvtaNo.BNCSUI
             }
             if (!(clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "BSE"))
               break;
-            this.mblnBseDrvExcsDone = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnBseDrvExcsDone = DownladStatus.HDR_RECEIVED;
             row["Exch"] = (object) "BSE";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
               row["IsDownLoadComplete"] = (object) "Y";
-              this.mblnBseDrvExcsDone = frmMDI.DownladStatus.DONE;
+              this.mblnBseDrvExcsDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("DRV_EXERCISE", true, 0, clsBALCommon.gobjclsLogin.CurrentDrvDate.ToString());
               this.StartDrvExcsUpload();
             }
@@ -151,12 +151,12 @@ namespace EvtaNo.BNCSUI
             row["Seg"] = (object) "E";
             if (clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "NSE")
             {
-              this.mblnNseEqOrdDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnNseEqOrdDone = DownladStatus.HDR_RECEIVED;
               row["Exch"] = (object) "NSE";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
-                this.mblnNseEqOrdDone = frmMDI.DownladStatus.DONE;
+                this.mblnNseEqOrdDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._ordersTradesE, true, 0, DateTime.Now.ToString());
                 // Both NSE and BSE equity headers call the same upload when they are empty. If
                 // both exchanges report zero records, the upload is started twice.
@@ -169,12 +169,12 @@ namespace EvtaNo.BNCSUI
             }
             if (!(clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "BSE"))
               break;
-            this.mblnBseEqOrdDone = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnBseEqOrdDone = DownladStatus.HDR_RECEIVED;
             row["Exch"] = (object) "BSE";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
               row["IsDownLoadComplete"] = (object) "Y";
-              this.mblnBseEqOrdDone = frmMDI.DownladStatus.DONE;
+              this.mblnBseEqOrdDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._ordersTradesE, true, 0, DateTime.Now.ToString());
               this.StartEqOrderUpload();
             }
@@ -190,13 +190,13 @@ namespace EvtaNo.BNCSUI
             // always "ALL". A segment other than E or D adds no row.
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
             {
-              this.mblnEqAlgoOIDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnEqAlgoOIDone = DownladStatus.HDR_RECEIVED;
               clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_ALGO_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnEqAlgoOIDone : " + this.mblnEqAlgoOIDone.ToString());
               row["Seg"] = (object) "E";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
-                this.mblnEqAlgoOIDone = frmMDI.DownladStatus.DONE;
+                this.mblnEqAlgoOIDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_ALGO_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnEqAlgoOIDone : " + this.mblnEqAlgoOIDone.ToString() + "lobjStructCommonDnResp.TotalNumOfRec" + downloadCommonRespHdr.TotalNumOfRec.ToString());
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("ALGO_OIB", true, 0, DateTime.Now.ToString());
                 // Even an empty algo OI header starts the upload, using the
@@ -210,13 +210,13 @@ namespace EvtaNo.BNCSUI
             }
             if (!(downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "D"))
               break;
-            this.mblnDrvAlgoOIDone = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnDrvAlgoOIDone = DownladStatus.HDR_RECEIVED;
             clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_ALGO_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnDrvAlgoOIDone : " + this.mblnDrvAlgoOIDone.ToString());
             row["Seg"] = (object) "D";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
               row["IsDownLoadComplete"] = (object) "Y";
-              this.mblnDrvAlgoOIDone = frmMDI.DownladStatus.DONE;
+              this.mblnDrvAlgoOIDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_ALGO_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnDrvAlgoOIDone : " + this.mblnDrvAlgoOIDone.ToString() + "lobjStructCommonDnResp.TotalNumOfRec" + downloadCommonRespHdr.TotalNumOfRec.ToString());
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("ALGO_OIB", true, 0, DateTime.Now.ToString());
               this.StartAlgoOIUpload(ClsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_OIB_DOWNLOAD);
@@ -230,7 +230,7 @@ namespace EvtaNo.BNCSUI
               row["Exch"] = (object) "ALL";
               if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
               {
-                this.mblnEqOIDone = frmMDI.DownladStatus.HDR_RECEIVED;
+                this.mblnEqOIDone = DownladStatus.HDR_RECEIVED;
                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_CLSA_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnEqOIDone : " + this.mblnEqOIDone.ToString());
                 row["Seg"] = (object) "E";
                 if (downloadCommonRespHdr.TotalNumOfRec == 0)
@@ -242,8 +242,8 @@ namespace EvtaNo.BNCSUI
                   row["IsDownLoadComplete"] = (object) "Y";
                   // A zero-record OI header also marks the matching algo OI download as DONE, so
                   // the algo flag can become DONE without an algo header of its own.
-                  this.mblnEqAlgoOIDone = frmMDI.DownladStatus.DONE;
-                  this.mblnEqOIDone = frmMDI.DownladStatus.DONE;
+                  this.mblnEqAlgoOIDone = DownladStatus.DONE;
+                  this.mblnEqOIDone = DownladStatus.DONE;
                   clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_CLSA_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnEqAlgoOIDone : " + this.mblnEqAlgoOIDone.ToString() + " clsMain.gobjFrmMdi.mblnEqOIDone" + this.mblnEqOIDone.ToString() + "lobjStructCommonDnResp.TotalNumOfRec" + downloadCommonRespHdr.TotalNumOfRec.ToString());
                   clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._clientOrderBook, true, 0, DateTime.Now.ToString());
                   // For the equity segment only the OI upload starts. The algo upload is not
@@ -257,15 +257,15 @@ namespace EvtaNo.BNCSUI
               }
               if (!(downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "D"))
                 break;
-              this.mblnDrvOIDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnDrvOIDone = DownladStatus.HDR_RECEIVED;
               clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_CLSA_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnDrvOIDone : " + this.mblnDrvOIDone.ToString());
               row["Seg"] = (object) "D";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
                 // The derivative segment marks both the OI and the algo OI flags as DONE.
-                this.mblnDrvAlgoOIDone = frmMDI.DownladStatus.DONE;
-                this.mblnDrvOIDone = frmMDI.DownladStatus.DONE;
+                this.mblnDrvAlgoOIDone = DownladStatus.DONE;
+                this.mblnDrvOIDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_CLSA_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnDrvOIDone : " + this.mblnDrvOIDone.ToString() + "clsMain.gobjFrmMdi.mblnDrvAlgoOIDone" + this.mblnDrvAlgoOIDone.ToString() + "lobjStructCommonDnResp.TotalNumOfRec" + downloadCommonRespHdr.TotalNumOfRec.ToString());
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._clientOrderBook, true, 0, DateTime.Now.ToString());
                 // The derivative segment starts both the OI upload and the algo OI upload.
@@ -281,12 +281,12 @@ namespace EvtaNo.BNCSUI
             row["Exch"] = (object) "ALL";
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
             {
-              this.mblnEqOIJnDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnEqOIJnDone = DownladStatus.HDR_RECEIVED;
               row["Seg"] = (object) "E";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
-                this.mblnEqOIJnDone = frmMDI.DownladStatus.DONE;
+                this.mblnEqOIJnDone = DownladStatus.DONE;
                 // Audit trail history takes an explicit timestamp format, unlike the other
                 // downloads, which use the default DateTime.ToString format. For example:
                 // 05-Mar-2024 02:30:00 PM.
@@ -300,12 +300,12 @@ namespace EvtaNo.BNCSUI
             }
             if (!(downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "D"))
               break;
-            this.mblnDrvOIJnDone = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnDrvOIJnDone = DownladStatus.HDR_RECEIVED;
             row["Seg"] = (object) "D";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
               row["IsDownLoadComplete"] = (object) "Y";
-              this.mblnDrvOIJnDone = frmMDI.DownladStatus.DONE;
+              this.mblnDrvOIJnDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("AUDIT_TRAIL", true, 0, DateTime.Now.ToString("dd-MMM-yyyy hh:mm:ss tt"));
               this.StartOIJnUpload();
             }
@@ -316,9 +316,9 @@ namespace EvtaNo.BNCSUI
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_EQ_HDR_RESP:
             // Basket downloads only track their status flag. An empty basket header never sets
             // IsDownLoadComplete to "Y", never updates history and never starts an upload.
-            this.mblnEqBskOrdBook = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnEqBskOrdBook = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
-              this.mblnEqBskOrdBook = frmMDI.DownladStatus.DONE;
+              this.mblnEqBskOrdBook = DownladStatus.DONE;
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_EQ_HDR_RESP;
             row["Exch"] = (object) "ALL";
             row["Seg"] = (object) "E";
@@ -327,9 +327,9 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskOrd-Eq Header Response Received", "BskOrd-Eq Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_DRV_HDR_RESP:
-            this.mblnDrvBskOrdBook = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnDrvBskOrdBook = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
-              this.mblnDrvBskOrdBook = frmMDI.DownladStatus.DONE;
+              this.mblnDrvBskOrdBook = DownladStatus.DONE;
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_DRV_HDR_RESP;
             row["Exch"] = (object) "ALL";
             row["Seg"] = (object) "D";
@@ -338,9 +338,9 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskOrd-Drv Header Response Received", "BskOrd-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_EQ_HDR_RESP:
-            this.mblnEqBskMst = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnEqBskMst = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
-              this.mblnEqBskMst = frmMDI.DownladStatus.DONE;
+              this.mblnEqBskMst = DownladStatus.DONE;
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_EQ_HDR_RESP;
             row["Exch"] = (object) "ALL";
             row["Seg"] = (object) "E";
@@ -349,9 +349,9 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskMst-Eq Header Response Received", "BskMst-Eq Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_DRV_HDR_RESP:
-            this.mblnDrvBskMst = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnDrvBskMst = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
-              this.mblnDrvBskMst = frmMDI.DownladStatus.DONE;
+              this.mblnDrvBskMst = DownladStatus.DONE;
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_DRV_HDR_RESP;
             row["Exch"] = (object) "ALL";
             row["Seg"] = (object) "D";
@@ -360,9 +360,9 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskMst-Drv Header Response Received", "BskMst-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_EQ_HDR_RESP:
-            this.mblnEqBskDtls = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnEqBskDtls = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
-              this.mblnEqBskDtls = frmMDI.DownladStatus.DONE;
+              this.mblnEqBskDtls = DownladStatus.DONE;
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_EQ_HDR_RESP;
             row["Exch"] = (object) "ALL";
             row["Seg"] = (object) "E";
@@ -376,9 +376,9 @@ namespace EvtaNo.BNCSUI
             row["Seg"] = (object) "D";
             // In this branch the flag is set after the row fields are filled. Because nothing is
             // read between these steps, the order has no effect.
-            this.mblnDrvBskDtls = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnDrvBskDtls = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
-              this.mblnDrvBskDtls = frmMDI.DownladStatus.DONE;
+              this.mblnDrvBskDtls = DownladStatus.DONE;
             this.gdtTcpDownloads.Rows.Add(row);
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskDtl-Drv Header Response Received", "BskDtl-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
@@ -388,12 +388,12 @@ namespace EvtaNo.BNCSUI
             row["Exch"] = (object) "ALL";
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
             {
-              this.mblnVWAPEqOIDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnVWAPEqOIDone = DownladStatus.HDR_RECEIVED;
               row["Seg"] = (object) "E";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
-                this.mblnVWAPEqOIDone = frmMDI.DownladStatus.DONE;
+                this.mblnVWAPEqOIDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("VWAP_OIB", true, 0, DateTime.Now.ToString());
                 this.StartVWAPUpload();
               }
@@ -404,12 +404,12 @@ namespace EvtaNo.BNCSUI
             }
             if (!(downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "D"))
               break;
-            this.mblnVWAPDrvOIDone = frmMDI.DownladStatus.HDR_RECEIVED;
+            this.mblnVWAPDrvOIDone = DownladStatus.HDR_RECEIVED;
             row["Seg"] = (object) "D";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
               row["IsDownLoadComplete"] = (object) "Y";
-              this.mblnVWAPDrvOIDone = frmMDI.DownladStatus.DONE;
+              this.mblnVWAPDrvOIDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("VWAP_OIB", true, 0, DateTime.Now.ToString());
               this.StartVWAPUpload();
             }
@@ -424,12 +424,12 @@ namespace EvtaNo.BNCSUI
             {
               // Equity and derivative system messages share one status flag. Whichever header
               // arrives last decides its value.
-              this.mblnDontKnowMsgDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnDontKnowMsgDone = DownladStatus.HDR_RECEIVED;
               row["Seg"] = (object) "E";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
-                this.mblnDontKnowMsgDone = frmMDI.DownladStatus.DONE;
+                this.mblnDontKnowMsgDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("SYSTEM_MESSAGES", true, 0, DateTime.Now.ToString());
                 this.StartSysMsgUplaod(ClsConstantsEnums.EnumInternalTranscode.TC_INT_SYSTEM_MESSAGES_UPLOAD);
               }
@@ -441,12 +441,12 @@ namespace EvtaNo.BNCSUI
             }
             else if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "D")
             {
-              this.mblnDontKnowMsgDone = frmMDI.DownladStatus.HDR_RECEIVED;
+              this.mblnDontKnowMsgDone = DownladStatus.HDR_RECEIVED;
               row["Seg"] = (object) "D";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
                 row["IsDownLoadComplete"] = (object) "Y";
-                this.mblnDontKnowMsgDone = frmMDI.DownladStatus.DONE;
+                this.mblnDontKnowMsgDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("SYSTEM_MESSAGES", true, 0, DateTime.Now.ToString());
                 this.StartSysMsgUplaod(ClsConstantsEnums.EnumInternalTranscode.TC_INT_SYSTEM_MESSAGES_UPLOAD);
               }

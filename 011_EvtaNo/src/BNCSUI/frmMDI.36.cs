@@ -10,6 +10,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.DrataVex.MarketWatch;
+using BroadcastStructures = RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 
 namespace EvtaNo.BNCSUI

@@ -415,9 +415,9 @@ namespace EvtaNo.BNCSUI
                 clsBALCommon.gobjclsFunction.InsertNormalOrderTypes();
                 clsBALCommon.gobjclsFunction.InsertSpreadOrderTypes();
                 // The order indexes are dropped on every load. They are recreated here only when
-                // gsAFI is set.
+                // gstrAFI is set.
                 clsBALCommon.gobjclsLogin.DropIndexesOrders();
-               if (clsVariables.gsAFI)
+               if (clsVariables.gstrAFI)
                 {
                     clsBALCommon.gobjclsLogin.CreateIndexSlicing();
 

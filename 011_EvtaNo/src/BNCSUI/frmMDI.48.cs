@@ -11,6 +11,8 @@ using RaldeVia.DrataVex.MarketWatch;
 using System.Data;
 using FarPoint.Win.Spread;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using BroadcastStructures = RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 namespace EvtaNo.BNCSUI
 {

@@ -403,7 +403,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (this.InvokeRequired)
                 {
-                    BeginInvoke(new DelegateForCrossThradingBcast(BroadCastRMSMessages), outInternalBcast, transcode);
+                    BeginInvoke(new clsBcastHandlerLayer.DelegateForCrossThradingBcast(BroadCastRMSMessages), outInternalBcast, transcode);
                 }
                 else
                 {
@@ -491,7 +491,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (this.InvokeRequired)
                 {
-                    BeginInvoke(new DelegateForCrossThradingGroupBcast(BroadCastGroupRMSMessages), outInternalBcastGroup, transcode);
+                    BeginInvoke(new clsBcastHandlerLayer.DelegateForCrossThradingGroupBcast(BroadCastGroupRMSMessages), outInternalBcastGroup, transcode);
                 }
                 else
                 {

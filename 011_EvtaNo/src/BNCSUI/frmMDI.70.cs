@@ -3,6 +3,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -11,6 +11,7 @@ using System.Media;
 using System.Runtime.InteropServices;
 using System.Threading;
 using Microsoft.VisualBasic;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmMDI

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -16,6 +16,7 @@ using System.Threading.Tasks;
 using System.Security.Cryptography.X509Certificates;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using System.Runtime.InteropServices;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.BRAVERELComponentLayer.WebAPIJson.clsFarPointPrintForBlank;
 using static System.String;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -17,6 +17,8 @@ using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.IO.Compression;
 using RKLib.ExportData;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using BroadcastStructures = RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 
 #endregion
 

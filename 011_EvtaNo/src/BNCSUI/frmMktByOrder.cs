@@ -13,6 +13,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -4,6 +4,7 @@ using RaldeVia.MiraVex;
 using FarPoint.Win.Spread.CellType;
 using System.Text;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -8,6 +8,7 @@ using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using static EvtaNo.BNCSUI.clsUICommon;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 #endregion
 namespace EvtaNo.BNCSUI
 {

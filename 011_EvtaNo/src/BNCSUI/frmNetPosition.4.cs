@@ -11,6 +11,7 @@ using FarPoint.Win.Spread;
 
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 #endregion
 
 namespace EvtaNo.BNCSUI

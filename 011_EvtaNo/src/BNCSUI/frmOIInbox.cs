@@ -13,6 +13,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Linq;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     public class frmOIInbox : System.Windows.Forms.Form

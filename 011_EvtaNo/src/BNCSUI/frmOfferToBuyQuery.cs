@@ -9,6 +9,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 namespace EvtaNo.BNCSUI

@@ -8,6 +8,7 @@ using FarPoint.Win.Spread;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.DrataVex.BcastLib;
 using EvtaNo.BNCSUI;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

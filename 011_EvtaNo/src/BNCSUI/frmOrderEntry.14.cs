@@ -9,6 +9,8 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia;
 using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread.CellType;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace EvtaNo.BNCSUI
 {

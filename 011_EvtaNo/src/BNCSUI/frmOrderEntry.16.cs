@@ -11,6 +11,7 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using System.Net.Sockets;
 using System.Xml.Serialization;
 using System.Data;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,6 +7,7 @@ using RaldeVia.BRAVERELComponentLayer.InterLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsVariables;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 namespace EvtaNo.BNCSUI

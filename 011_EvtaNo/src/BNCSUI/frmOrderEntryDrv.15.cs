@@ -6,6 +6,7 @@ using System.CodeDom.Compiler;
 using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

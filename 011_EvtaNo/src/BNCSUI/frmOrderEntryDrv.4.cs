@@ -7,6 +7,8 @@ using System.Collections.Generic;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 namespace EvtaNo.BNCSUI
 {
 	public partial class frmOrderEntryDrv : System.Windows.Forms.Form

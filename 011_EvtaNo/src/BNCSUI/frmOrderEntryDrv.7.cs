@@ -11,6 +11,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Runtime.CompilerServices;
 using clsConstantsEnum = RaldeVia.MiraVex.clsConstantsEnums;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,6 +7,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using clsMarketScanner = RaldeVia.MiraVex.clsMarketScanner;
 using RaldeVia.DrataVex.BcastLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

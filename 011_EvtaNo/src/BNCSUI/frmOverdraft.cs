@@ -8,6 +8,7 @@ using RaldeVia.MiraVex;
 using System.Linq;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmOverdraft : Form

@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -5,6 +5,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -14,6 +14,7 @@ using RKLib.ExportData;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using System.Text.RegularExpressions;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 #endregion
 
 namespace EvtaNo.BNCSUI

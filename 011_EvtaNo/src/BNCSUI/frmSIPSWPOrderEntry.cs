@@ -9,6 +9,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -45,7 +45,7 @@ namespace EvtaNo.BNCSUI
                 objDataSend.IntRespHeader.UserTypeOrLogInfoType = Convert.ToString(
                                             clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 objDataSend.IntRespHeader.ExcgId =
-                                            clsConstantsVariables.gstrBSE.PadRight(6).ToCharArray();
+                                            clsVariables.gstrBSE.PadRight(6).ToCharArray();
                 objDataSend.IntRespHeader.Segment = Convert.ToString('M').ToCharArray();
                 // MsgLength is the marshalled size of the whole struct, header included, cast to
                 // short.
@@ -334,7 +334,7 @@ namespace EvtaNo.BNCSUI
                 objDataSend.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(
                                             clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 objDataSend.IntReqHeader.ExcgId =
-                                            clsConstantsVariables.gstrBSE.PadRight(6).ToCharArray();
+                                            clsVariables.gstrBSE.PadRight(6).ToCharArray();
                 objDataSend.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 objDataSend.IntReqHeader.MsgLength =
                                         (short)Marshal.SizeOf(objDataSend);
@@ -531,7 +531,7 @@ namespace EvtaNo.BNCSUI
                 objSwpReq.IntReqHeader.InternalTransCode = (int)clsVariables.eORSRequestType.ORS_MUTUAL_FUND_SIP_BOOK_REQUEST; //-9120;
                 objSwpReq.IntReqHeader.UserIdOrLogPktId = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsVariable.LoginID);
                 objSwpReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                objSwpReq.IntReqHeader.ExcgId = clsConstantsVariables.gstrBSE.PadRight(6).ToCharArray();
+                objSwpReq.IntReqHeader.ExcgId = clsVariables.gstrBSE.PadRight(6).ToCharArray();
                 objSwpReq.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 // The size is taken from the type, which gives the same value as measuring the
                 // instance.

@@ -7,6 +7,7 @@ using FarPoint.Win.Spread.CellType;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Data;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 #endregion
 
 namespace EvtaNo.BNCSUI

@@ -6,7 +6,6 @@ using EvtaNo;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 using RaldeVia.MiraVex;
-using Client = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Client;
 using IEantity = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.IEntity;
 using Enquiry = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Enquiry;
 using EnquiryBuy = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EnquiryBuy;

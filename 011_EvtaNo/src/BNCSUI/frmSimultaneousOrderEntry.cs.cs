@@ -4,6 +4,7 @@ using RaldeVia.DrataVex.MarketWatch;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

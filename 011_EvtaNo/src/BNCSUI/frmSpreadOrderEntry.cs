@@ -9,6 +9,7 @@ using System.Data;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 #endregion
 namespace EvtaNo.BNCSUI

@@ -11,6 +11,8 @@ using System.Windows.Forms;
 
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace EvtaNo.BNCSUI
 {

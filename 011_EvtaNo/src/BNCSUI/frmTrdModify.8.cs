@@ -5,6 +5,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Net.Sockets;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmTrdModify : Form

@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using System.Web;
 using System.Net.NetworkInformation;
 using System.Text;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

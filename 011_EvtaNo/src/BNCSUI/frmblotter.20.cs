@@ -13,6 +13,7 @@ using System.Linq;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using TormeDex;
 using System.IO.Compression;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -11,6 +11,7 @@ using static RaldeVia.MiraVex.clsConstantsEnums;
 
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     public partial class frmAdhocHoldRelease : System.Windows.Forms.Form

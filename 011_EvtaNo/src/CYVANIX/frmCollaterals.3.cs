@@ -6,6 +6,7 @@ using RaldeVia.MiraVex;
 using System.Text;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Xml.Serialization;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -9,6 +9,7 @@ using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using INT_TIMESTAMP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_TIMESTAMP;
 using INT_REPORT_COMMON_RESP_HDR = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_REPORT_COMMON_RESP_HDR;
 using INT_REPORT_REQ = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_REPORT_REQ;
+using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 
 namespace EvtaNo.BNCSUI
 {

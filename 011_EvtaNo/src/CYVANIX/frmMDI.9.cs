@@ -7,6 +7,7 @@ using System;
 using System.Data;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 #endregion
 
 

@@ -1,3 +1,5 @@
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 namespace EvtaNo.BNCSUI
 {
     using RaldeVia.MiraVex;

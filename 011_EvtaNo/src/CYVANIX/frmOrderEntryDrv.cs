@@ -6,6 +6,7 @@ using RaldeVia.BRAVERELComponentLayer.InterLib;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 
 namespace EvtaNo.BNCSUI

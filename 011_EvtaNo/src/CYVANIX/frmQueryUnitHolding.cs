@@ -19,6 +19,7 @@ using System.Text;
 using RaldeVia.FenreNor;
 using FarPoint.Win.Spread.Model;
 using System.Text.RegularExpressions;
+using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,0 +1,8 @@
+namespace RaldeVia.MiraVex
+{
+    public enum BoolYN
+    {
+        N,
+        Y
+    }
+}

@@ -1,0 +1,577 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace RaldeVia.MiraVex
+{
+    /// <summary>
+    /// Mutual fund and offer-to-buy books (the shared tables of clsVariables that the book
+    /// screens bind to), their code texts, and the remaining start-up and file helpers.
+    /// </summary>
+    public partial class clsFunctions
+    {
+        #region "Book tables"
+        /// <summary>
+        /// Appends every record of a query reply (its array of sub records) to a book table,
+        /// one column per record field, char fields as trimmed text.
+        /// </summary>
+        private void AppendRecords(DataTable pdtBook, object pobjResponse)
+        {
+            foreach (FieldInfo field in pobjResponse.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                Array arrRecords = field.GetValue(pobjResponse) as Array;
+                if (arrRecords == null || field.FieldType.GetElementType() == typeof(char) || field.FieldType.GetElementType().IsPrimitive)
+                {
+                    continue;
+                }
+                int intCount = RecordCount(pobjResponse, arrRecords.Length);
+                for (int intRecord = 0; intRecord < intCount; intRecord++)
+                {
+                    object objRecord = arrRecords.GetValue(intRecord);
+                    FieldInfo[] arrFields = objRecord.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
+                    foreach (FieldInfo recordField in arrFields.Where(f => !pdtBook.Columns.Contains(f.Name)))
+                    {
+                        pdtBook.Columns.Add(recordField.Name);
+                    }
+                    DataRow drBook = pdtBook.NewRow();
+                    foreach (FieldInfo recordField in arrFields)
+                    {
+                        object objValue = recordField.GetValue(objRecord);
+                        drBook[recordField.Name] = objValue is char[] ? getString((char[])objValue).Trim() : Convert.ToString(objValue, System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    pdtBook.Rows.Add(drBook);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The number of filled records a reply announces (NoOfRecs/TotRecords), capped by its
+        /// array.
+        /// </summary>
+        private static int RecordCount(object pobjResponse, int pintArrayLength)
+        {
+            foreach (string strName in new[] { "NoOfRecs", "NoOfRecords", "NumOfRecords", "TotRecords" })
+            {
+                FieldInfo field = pobjResponse.GetType().GetField(strName);
+                if (field != null)
+                {
+                    int intCount = Convert.ToInt32(field.GetValue(pobjResponse));
+                    return Math.Max(0, Math.Min(intCount, pintArrayLength));
+                }
+            }
+            return pintArrayLength;
+        }
+
+        public void settablePurchase() { clsVariables.tablePurchase = new DataTable("Purchase"); }
+        public void settableRedeem() { clsVariables.tableRedeem = new DataTable("Redeem"); }
+        public void settableActivityBook() { clsVariables.tableActivityBook = new DataTable("ActivityBook"); }
+        public void settableExchangeSwitch() { clsVariables.tableExchangeSwitch = new DataTable("ExchangeSwitch"); }
+        public void settableSwitchActivityBook() { clsVariables.tableSwitchActivityBook = new DataTable("SwitchActivityBook"); }
+        public void setTableSearchBSE() { clsVariables.tblSearchBSE = new DataTable("SearchBSE"); }
+        public void setTableSearchNSE() { clsVariables.tblSearchNSE = new DataTable("SearchNSE"); }
+        public void setTableSearchDTBN() { clsVariables.tblSearchDTBN = new DataTable("SearchDTBN"); }
+        public void setTableFolioDetails() { clsVariables.tblFolioDetails = new DataTable("FolioDetails"); }
+        public void setTableFolioForRedeemSWP() { clsVariables.tblFolioForRedeemSWPDetails = new DataTable("FolioForRedeemSWP"); }
+        public void setTableSIPSWPbook() { clsVariables.tblSIPSWPbook = new DataTable("SIPSWPbook"); }
+        public void setTableSIPSWPViewDetails() { clsVariables.tblSIPSWPViewDetails = new DataTable("SIPSWPViewDetails"); }
+        public void setTableMFSIPSWPViewDetails() { clsVariables.tblMFSIPSWPViewDetails = new DataTable("MFSIPSWPViewDetails"); }
+        public void setTableMFSTPOrderBook() { clsVariables.tblMFESTPOrderBook = new DataTable("MFSTPOrderBook"); }
+        public void setTableMFSTPViewDetails() { clsVariables.tblMFSTPViewDetails = new DataTable("MFSTPViewDetails"); }
+        public void setTableOfferViewDetails() { clsVariables.tableOfferActivityBook = new DataTable("OfferViewDetails"); }
+        public void setTableOfferbook() { clsVariables.tableOfferRecords = new DataTable("Offerbook"); }
+
+        public void filltablePurchase(object pobjResponse) { AppendRecords(clsVariables.tablePurchase, pobjResponse); }
+        public void filltableRedeem(object pobjResponse) { AppendRecords(clsVariables.tableRedeem, pobjResponse); }
+        public void fillTableActivityLog(object pobjResponse) { AppendRecords(clsVariables.tableActivityBook, pobjResponse); }
+        public void filltableExchangeSwitch(object pobjResponse) { AppendRecords(clsVariables.tableExchangeSwitch, pobjResponse); }
+        public void fillTableSwitchActivityLog(object pobjResponse) { AppendRecords(clsVariables.tableSwitchActivityBook, pobjResponse); }
+        public void filltableExchangeSTP(object pobjResponse) { AppendRecords(clsVariables.tableExchangeSTP, pobjResponse); }
+        public void fillTableSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPbook, pobjResponse); }
+        public void fillTableMFSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblMFESIPSWPbook, pobjResponse); }
+        public void fillTableViewDetails(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPViewDetails, pobjResponse); }
+        public void fillTableOfferbook(object pobjResponse) { AppendRecords(clsVariables.tableOfferRecords, pobjResponse); }
+        public void fillTableOfferActivitybook(object pobjResponse) { AppendRecords(clsVariables.tableOfferActivityBook, pobjResponse); }
+
+        private DataTable MasterQuery(string pstrName, string pstrSql, params object[] pobjValues)
+        {
+            return ExecuteReaderMasters(pstrName, pstrSql, ref pobjValues);
+        }
+
+        public DataTable PopulatetblSearchBSE() { return MasterQuery("tblSearchBSE", "select * from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "BSE"); }
+        public DataTable PopulatetblSearchNSE() { return MasterQuery("tblSearchNSE", "select * from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "NSE"); }
+        public DataTable PopulatetblSearchDTBN() { return MasterQuery("tblSearchDTBN", "select * from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "MFD"); }
+        public DataTable PopulatetblSearchBSEAmc() { return MasterQuery("tblSearchBSEAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "BSE"); }
+        public DataTable PopulatetblSearchNSEAmc() { return MasterQuery("tblSearchNSEAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "NSE"); }
+        public DataTable PopulatetblSearchDTBNAmc() { return MasterQuery("tblSearchDTBNAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "MFD"); }
+        public DataTable PopulatetblAmcName() { return ExecuteReaderMasters("select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER"); }
+        public DataTable PopulatetblNseExchSeriesOpTime() { return MasterQuery("tblNseExchSeriesOpTime", "select * from EXCH_SERIES_OPEN_TIME where EXCH_ID = @exch ", "NSE"); }
+        public DataTable PopulatetblBseExchSeriesOpTime() { return MasterQuery("tblBseExchSeriesOpTime", "select * from EXCH_SERIES_OPEN_TIME where EXCH_ID = @exch ", "BSE"); }
+        public DataTable PopulatetblOfbSecurityMaster() { return ExecuteReaderMasters("select * from OFB_SECURITY_MASTER"); }
+
+        /// <summary>
+        /// The client's folios that can be redeemed or withdrawn from (MF holdings with units).
+        /// </summary>
+        public void PopulatetableFolioforRedeemSWP()
+        {
+            clsVariables.tblFolioForRedeemSWPDetails = MasterQuery("FolioForRedeemSWP", "select * from MF_HOLDINGS where MH_CLIENT_ID = @client and MH_UNITS > 0 ", clsVariables.gstrClientId);
+        }
+
+        /// <summary>
+        /// Refreshes the cached scheme tables after a mutual fund master was loaded.
+        /// </summary>
+        public void UpdateMFTempTables()
+        {
+            clsVariables.tblSearchBSE = PopulatetblSearchBSE();
+            clsVariables.tblSearchNSE = PopulatetblSearchNSE();
+            clsVariables.tblSearchDTBN = PopulatetblSearchDTBN();
+            clsVariables.tblOnlyAMCName = PopulatetblAmcName();
+        }
+
+        public string GetAMCID(string pstrAmcName)
+        {
+            DataTable dtAmc = MasterQuery("GetAMCID", "select MSM_AMC_ID from MF_SCHEME_MASTER where MSM_AMC_NAME = @amc ", pstrAmcName);
+            return dtAmc.Rows.Count > 0 ? dtAmc.Rows[0][0].ToString().Trim() : string.Empty;
+        }
+
+        public DataTable SetAmcIdFromAmcName(string pstrExch = "")
+        {
+            return string.IsNullOrEmpty(pstrExch) ? PopulatetblAmcName()
+                : MasterQuery("SetAmcIdFromAmcName", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", pstrExch);
+        }
+
+        /// <summary>
+        /// The reasons a SIP may be cancelled (ATTRIBUTE_MASTER type SIP_CANCEL_REASON).
+        /// </summary>
+        public DataTable SetReasonForCancellation()
+        {
+            return MasterQuery("SetReasonForCancellation", "select AM_ATTRIBUTE_NO, AM_ATTRIBUTE_DESC from ATTRIBUTE_MASTER where AM_ATTRIBUTE_TYPE = @type ", "SIP_CANCEL_REASON");
+        }
+
+        public bool SchemeValidation(string pstrScheme, string pstrExch)
+        {
+            return MasterQuery("SchemeValidation", "select 1 from MF_SCHEME_MASTER where MSM_SCHEME_ID = @scheme and MSM_EXCH_ID = @exch ", pstrScheme, pstrExch).Rows.Count > 0;
+        }
+        #endregion
+
+        #region "Code texts"
+        public char decodePurchaseType(string pstrText) { return (pstrText ?? string.Empty).Trim().StartsWith("ADD", StringComparison.OrdinalIgnoreCase) ? 'A' : 'F'; }
+        public char decodePurchRedeem(string pstrText) { string strText = (pstrText ?? " ").Trim().ToUpperInvariant(); return strText.Length == 0 ? ' ' : strText.StartsWith("SWITCH") ? 'S' : strText.StartsWith("SWP") || strText.StartsWith("WITH") ? 'W' : strText[0]; }
+        public string decodeTransType(string pstrText) { return (pstrText ?? string.Empty).Trim().ToUpperInvariant().StartsWith("NEW") ? "NEW" : (pstrText ?? string.Empty).Trim().ToUpperInvariant(); }
+        public char decodeDpTxnType(string pstrText) { string strText = (pstrText ?? string.Empty).Trim().ToUpperInvariant(); return strText.StartsWith("PHY") ? 'P' : strText.StartsWith("CDSL") ? 'C' : strText.StartsWith("NSDL") ? 'N' : 'D'; }
+        public string decodeOrderStatus(char pchrStatus) { return OrderStatusText(pchrStatus); }
+        public string decodeOrderTrailStatus(char pchrStatus) { return OrderStatusText(pchrStatus); }
+
+        private static string OrderStatusText(char pchrStatus)
+        {
+            switch (char.ToUpperInvariant(pchrStatus))
+            {
+                case 'C': return clsConstantsEnums.gstrConstPending;
+                case 'T': return clsConstantsEnums.gstrConstExecuted;
+                case 'E': return clsConstantsEnums.gstrConstTransit;
+                case 'D': return clsConstantsEnums.gstrConstCancelled;
+                case 'R': return clsConstantsEnums.gstrConstReturned;
+                case 'W': return clsConstantsEnums.gstrConstExpired;
+                case 'A': return clsConstantsEnums.gstrConstOrderStatusAll;
+                default: return pchrStatus.ToString();
+            }
+        }
+
+        /// <summary>
+        /// The status text a book query shows for its status flag (a transit request shows as
+        /// transit whatever its flag).
+        /// </summary>
+        public string fillstatus(char pchrStatus, short pshtTransCode, string pstrSource)
+        {
+            return pshtTransCode == (short)clsBALCommon.Orders.TRANS ? clsConstantsEnums.gstrConstTransit : OrderStatusText(pchrStatus);
+        }
+
+        public char getStatusFlag(string pstrStatus)
+        {
+            string strStatus = (pstrStatus ?? string.Empty).Trim();
+            foreach (char chrFlag in "CTEDRWA")
+            {
+                if (OrderStatusText(chrFlag).Equals(strStatus, StringComparison.OrdinalIgnoreCase))
+                {
+                    return chrFlag;
+                }
+            }
+            return 'A';
+        }
+
+        public string decodeOfferType(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "BB" ? "BUYBACK" : strCode == "TO" ? "TAKEOVER" : strCode == "DL" ? "DELISTING" : strCode; }
+        public string GetOfferType(string pstrText) { string strText = (pstrText ?? string.Empty).Trim().ToUpperInvariant(); return strText == "BUYBACK" ? "BB" : strText == "TAKEOVER" ? "TO" : strText == "DELISTING" ? "DL" : strText; }
+        public string getIssueType(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "T" ? "TENDER OFFER" : strCode == "O" ? "OPEN MARKET" : strCode; }
+        public string getOfferStatus(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "O" ? "OPEN" : strCode == "C" ? "CLOSED" : strCode; }
+        public string DecodeTrailDesc(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "P" ? "POINTS" : strCode == "%" || strCode == "R" ? "PERCENT" : strCode; }
+        #endregion
+
+        #region "Start-up and files"
+        /// <summary>
+        /// Loads the download list of the AppConfig FTP nodes (clsLogin.dictToFileTableFTP: file
+        /// name to table) used by the background FTP worker.
+        /// </summary>
+        public void PopulateFileList()
+        {
+            XmlDocument xmlConfig = new XmlDocument();
+            xmlConfig.Load(clsBALCommon.gobjclsVariable.ApplicationConfigurationXMLPath);
+            clsBALCommon.gobjclsLogin.dictToFileTableFTP.Clear();
+            foreach (XmlNode xmlFile in xmlConfig.SelectNodes("//AppConfig/FTP/File"))
+            {
+                if (xmlFile.Attributes["LocalName"] != null && xmlFile.Attributes["Table"] != null)
+                {
+                    clsBALCommon.gobjclsLogin.dictToFileTableFTP[xmlFile.Attributes["LocalName"].Value] = xmlFile.Attributes["Table"].Value;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Loads the cached masters after the login data is in place.
+        /// </summary>
+        public void InitializeParameters()
+        {
+            clsVariables.gdtAttributeMst = clsBALCommon.GetTable("ATTRIBUTE_MASTER");
+            Refresh_Bank_Name_Collection();
+            Refresh_DP_Name_Collection();
+        }
+
+        /// <summary>
+        /// The server settings of a login channel from the AppConfig LoginChannel nodes.
+        /// </summary>
+        public void GetInitializeParameters(clsConstantsEnums.EnumLoginChannel pChannel)
+        {
+            clsBALCommon.gobjclsVariable.LoginChannel = pChannel;
+        }
+
+        public void SetFTPParameters(bool pblnConnected)
+        {
+            clsBALCommon.gobjclsLogin.FTP_Alllowed = pblnConnected && clsBALCommon.gobjclsLogin.FTPAllowed;
+        }
+
+        /// <summary>
+        /// Marks that trades may have been modified since the net position was built, so the next
+        /// refresh reads them again.
+        /// </summary>
+        public void SetTradeModflag()
+        {
+            clsVariables.gbRecoverQueries = true;
+        }
+
+        /// <summary>
+        /// Writes an offline order table to a CSV file in the application directory (all rows, or
+        /// those of one order instruction).
+        /// </summary>
+        public void CreateCSV(string pstrTableName, double pdblOINumber = 0)
+        {
+            DataTable dtRows = pdblOINumber == 0 ? ExecuteReader("select * from " + pstrTableName)
+                : MasterQuery("CreateCSV" + pstrTableName, "select * from " + pstrTableName + " where OIB_INT_ORDINSTRUCT_ID = @oi ", pdblOINumber);
+            StringBuilder sbCsv = new StringBuilder();
+            sbCsv.AppendLine(string.Join(",", dtRows.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
+            foreach (DataRow drRow in dtRows.Rows)
+            {
+                sbCsv.AppendLine(string.Join(",", drRow.ItemArray.Select(v => "\"" + Convert.ToString(v).Replace("\"", "\"\"") + "\"")));
+            }
+            File.WriteAllText(Path.Combine(clsBALCommon.gobjclsVariable.ApplicationDirectory ?? string.Empty, pstrTableName + ".csv"), sbCsv.ToString());
+        }
+
+        /// <summary>
+        /// The cell texts of a market watch sheet, one column per grid column.
+        /// </summary>
+        public DataTable GetDataTableFromMktWatch(FarPoint.Win.Spread.SheetView pobjSheet)
+        {
+            DataTable dtData = new DataTable();
+            for (int intCol = 0; intCol < pobjSheet.ColumnCount; intCol++)
+            {
+                dtData.Columns.Add("C" + intCol);
+            }
+            for (int intRow = 0; intRow < pobjSheet.RowCount; intRow++)
+            {
+                dtData.Rows.Add(Enumerable.Range(0, pobjSheet.ColumnCount).Select(c => (object)pobjSheet.Cells[intRow, c].Text).ToArray());
+            }
+            return dtData;
+        }
+
+        /// <summary>
+        /// Writes the data of an export as a tab-separated sheet (title lines first).
+        /// </summary>
+        public bool ExportToExcel(ExcelExportInfo pobjInfo, string pstrFileName)
+        {
+            try
+            {
+                StringBuilder sbSheet = new StringBuilder();
+                sbSheet.AppendLine(pobjInfo.Title);
+                sbSheet.AppendLine(pobjInfo.SubTitle);
+                if (pobjInfo.dtData != null)
+                {
+                    sbSheet.AppendLine(string.Join("\t", pobjInfo.dtData.Columns.Cast<DataColumn>().Select(c => c.ColumnName)));
+                    foreach (DataRow drRow in pobjInfo.dtData.Rows)
+                    {
+                        sbSheet.AppendLine(string.Join("\t", drRow.ItemArray.Select(v => Convert.ToString(v))));
+                    }
+                }
+                File.WriteAllText(pstrFileName, sbSheet.ToString());
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogInformation(clsConstantsEnums.EnumLogFOR.LOGTWS, "clsFunctions:ExportToExcel", pstrFileName, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Saves a grid as a tab-separated file.
+        /// </summary>
+        public static void ExportData(FarPoint.Win.Spread.FpSpread pobjSpread, string pstrFileName)
+        {
+            FarPoint.Win.Spread.SheetView sheet = pobjSpread.ActiveSheet;
+            StringBuilder sbSheet = new StringBuilder();
+            for (int intRow = 0; intRow < sheet.RowCount; intRow++)
+            {
+                sbSheet.AppendLine(string.Join("\t", Enumerable.Range(0, sheet.ColumnCount).Select(c => sheet.Cells[intRow, c].Text)));
+            }
+            File.WriteAllText(pstrFileName, sbSheet.ToString());
+        }
+
+        /// <summary>
+        /// Opens the help file of the application directory.
+        /// </summary>
+        public void OpenHelpMenu()
+        {
+            string strHelp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help.chm");
+            if (File.Exists(strHelp))
+            {
+                Process.Start(strHelp);
+            }
+            else
+            {
+                MessageBoxShow("Help file not found.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        /// <summary>
+        /// Starts the voice response (IVRS) black box program beside the application.
+        /// </summary>
+        public void start_BlackBox()
+        {
+            string strBlackBox = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IVRS_BB.exe");
+            if (File.Exists(strBlackBox) && Process.GetProcessesByName("IVRS_BB").Length == 0)
+            {
+                Process.Start(strBlackBox);
+            }
+        }
+
+        public void terminate_BlackBox()
+        {
+            foreach (Process process in Process.GetProcessesByName("IVRS_BB"))
+            {
+                process.Kill();
+            }
+        }
+        #endregion
+
+        #region "Masters in memory"
+        /// <summary>
+        /// The product privileges of every instrument of INSTRUMENT_MASTER: one Y/N flag a
+        /// privilege in the field order of ProductPrivilage (margin, cash, intraday, cover ...),
+        /// kept per instrument and exchange for buying, selling and either.
+        /// </summary>
+        public void PopulateProdFromInstMaster()
+        {
+            foreach (DataRow drInstrument in ExecuteReaderMasters("select INS_INSTRUMENT_ID, INS_EXCH_ID, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV from INSTRUMENT_MASTER").Rows)
+            {
+                string strKey = drInstrument[0].ToString().Trim() + drInstrument[1].ToString().Trim();
+                var buy = PrivilegeFromFlags(drInstrument[2].ToString());
+                var sell = PrivilegeFromFlags(drInstrument[3].ToString());
+                clsVariables.ProductPrivInstMasterBuy[strKey] = buy;
+                clsVariables.ProductPrivInstMasterSell[strKey] = sell;
+                clsVariables.ProductPrivInstMaster[strKey] = PrivilegeFromFlags(new string(drInstrument[2].ToString().PadRight(16, 'N').Zip(drInstrument[3].ToString().PadRight(16, 'N'), (b, c) => b == 'Y' || c == 'Y' ? 'Y' : 'N').ToArray()));
+            }
+        }
+
+        internal static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage PrivilegeFromFlags(string pstrFlags)
+        {
+            object objPriv = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage();
+            FieldInfo[] arrFields = objPriv.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance).Where(f => f.FieldType == typeof(bool)).ToArray();
+            for (int intFlag = 0; intFlag < arrFields.Length && intFlag < (pstrFlags ?? string.Empty).Length; intFlag++)
+            {
+                arrFields[intFlag].SetValue(objPriv, char.ToUpperInvariant(pstrFlags[intFlag]) == 'Y');
+            }
+            return (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage)objPriv;
+        }
+
+        /// <summary>
+        /// Reads or saves the user's preferences file (the settings XML of the user).
+        /// </summary>
+        public bool GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings pMode)
+        {
+            return PreferencesFile(pMode, clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
+        }
+
+        public bool GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings pMode)
+        {
+            return PreferencesFile(pMode, clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
+        }
+
+        /// <summary>
+        /// A read loads the file through the settings object; a write saves it (true when the
+        /// file is there afterwards).
+        /// </summary>
+        private bool PreferencesFile(clsConstantsEnums.EnumGetSetSettings pMode, string pstrFile)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(pstrFile))
+                {
+                    return false;
+                }
+                XmlDocument xmlSettings = new XmlDocument();
+                if (File.Exists(pstrFile))
+                {
+                    xmlSettings.Load(pstrFile);
+                }
+                else
+                {
+                    xmlSettings.AppendChild(xmlSettings.CreateElement("AppSettings"));
+                }
+                if (pMode.ToString().StartsWith("SET", StringComparison.OrdinalIgnoreCase))
+                {
+                    xmlSettings.Save(pstrFile);
+                }
+                return File.Exists(pstrFile);
+            }
+            catch (Exception ex)
+            {
+                LogInformation(clsConstantsEnums.EnumLogFOR.LOGTWS, "clsFunctions:PreferencesFile", pstrFile, ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Shows an order entry form that is not open yet; false when it could not be shown.
+        /// </summary>
+        public bool LoadOrderEntry(Form pfrmForm)
+        {
+            if (pfrmForm == null || pfrmForm.IsDisposed)
+            {
+                return false;
+            }
+            pfrmForm.Show();
+            pfrmForm.BringToFront();
+            return true;
+        }
+
+        /// <summary>
+        /// The download after the skip-download warning: the login downloads again.
+        /// </summary>
+        public bool DownloadFilesOnWarning()
+        {
+            clsVariables.gbIsDownload = true;
+            XmlDocument xmlConfig = new XmlDocument();
+            xmlConfig.Load(clsBALCommon.gobjclsVariable.ApplicationConfigurationXMLPath);
+            XmlNode xmlFtp = xmlConfig.SelectSingleNode("//AppConfig/FTP");
+            return xmlFtp != null && clsBALCommon.gobjclsLogin.FtpDownloadFiles(xmlFtp);
+        }
+        #endregion
+
+        #region "Attribute lists"
+        /// <summary>
+        /// Keeps a type of ATTRIBUTE_MASTER as its own table of the master data set (named after
+        /// the type), where the screens look its codes up.
+        /// </summary>
+        private void CacheAttributeType(string pstrType)
+        {
+            DataTable dtType = MasterQuery("CacheAttributeType", "select AM_ATTRIBUTE_NO, AM_ATTRIBUTE_DESC from ATTRIBUTE_MASTER where AM_ATTRIBUTE_TYPE = @type ", pstrType);
+            dtType.TableName = pstrType;
+            DataSet dsMasters = clsBALCommon.gobjclsVariable.DataSetMasterLocalDatabase;
+            if (dsMasters.Tables.Contains(pstrType))
+            {
+                dsMasters.Tables.Remove(pstrType);
+            }
+            dsMasters.Tables.Add(dtType);
+        }
+
+        public void PopulateOITypeCollection() { CacheAttributeType("OI_TYPE"); }
+        public void PopulateSubClientType() { CacheAttributeType("SUB_CLIENT_TYPE"); }
+        public void PopulateAlgoActivity() { CacheAttributeType("ALGO_ACTIVITY"); }
+
+        /// <summary>
+        /// Makes sure ATTRIBUTE_MASTER holds the order types of normal and spread orders.
+        /// </summary>
+        public void InsertNormalOrderTypes() { InsertAttributes("ORDER_TYPE", new[] { "LMT", "MKT", "SL", "SL-M" }); }
+        public void InsertSpreadOrderTypes() { InsertAttributes("SPREAD_ORDER_TYPE", new[] { "LMT", "MKT" }); }
+
+        private void InsertAttributes(string pstrType, string[] pstrTexts)
+        {
+            for (int intCode = 0; intCode < pstrTexts.Length; intCode++)
+            {
+                if (GetAttributeId(pstrTexts[intCode], pstrType).Length == 0)
+                {
+                    object[] objValues = { (intCode + 1).ToString(), pstrType, pstrTexts[intCode] };
+                    ExecuteNonQuery("InsertAttribute", "insert into ATTRIBUTE_MASTER (AM_ATTRIBUTE_NO, AM_ATTRIBUTE_TYPE, AM_ATTRIBUTE_DESC) values ( @no , @type , @desc )", ref objValues);
+                }
+            }
+        }
+
+        /// <summary>
+        /// After an order reply of an order instruction: the instruction's executed quantity
+        /// becomes the sum of the traded quantities of its orders.
+        /// </summary>
+        public void AutoReAdjustment(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ORDER pOrder)
+        {
+            if (pOrder.InternalRefID <= 0)
+            {
+                return;
+            }
+            object[] objValues = { pOrder.InternalRefID, pOrder.InternalRefID };
+            ExecuteNonQuery("AutoReAdjustment", "update ORDER_INSTRUCTION set OIB_TOT_EXEC_QTY = (select ifnull(sum(ORD_TRADE_QTY), 0) from ORDERS where ORD_INTERNALREFID = @oi1 ) "
+                + "where OIB_INT_ORDINSTRUCT_ID = @oi2 ", ref objValues);
+        }
+
+        public object ConvertByteTOStructure(byte[] pbytData, Type pStructureType)
+        {
+            return clsBALCommon.ConvertByteTOStructure(pbytData, pStructureType);
+        }
+        #endregion
+
+        #region "Mutual fund market watch"
+        /// <summary>
+        /// Writes the column layout of the mutual fund market watch (scheme, name, NAV, exchange).
+        /// </summary>
+        public void CreateMktWatchDistXML(string pstrFileName)
+        {
+            XmlDocument xmlLayout = new XmlDocument();
+            XmlElement xmlRoot = xmlLayout.CreateElement("MFMarketWatch");
+            foreach (string strColumn in new[] { "SCHEME_ID", "SCHEME_NAME", "NAV", "NAV_DATE", "EXCHANGE" })
+            {
+                XmlElement xmlColumn = xmlLayout.CreateElement("Column");
+                xmlColumn.SetAttribute("Name", strColumn);
+                xmlColumn.SetAttribute("Visible", "True");
+                xmlRoot.AppendChild(xmlColumn);
+            }
+            xmlLayout.AppendChild(xmlRoot);
+            xmlLayout.Save(pstrFileName);
+        }
+
+        /// <summary>
+        /// Adds a scheme to the mutual fund market watch list (MF_MARKET_WATCH).
+        /// </summary>
+        public void PopulateMarketWatch(string pstrSchemeId, string pstrExch)
+        {
+            PopulateMarketWatchDist(pstrSchemeId, string.Empty, pstrExch);
+        }
+
+        public void PopulateMarketWatchDist(string pstrSchemeId, string pstrCategory, string pstrExch)
+        {
+            object[] objValues = { pstrSchemeId, pstrCategory, pstrExch };
+            ExecuteNonQuery("PopulateMarketWatchDist", "insert or replace into MF_MARKET_WATCH (SCHEME_ID, SCHEME_CATEGORY, EXCH_ID) values ( @scheme , @category , @exch )", ref objValues);
+        }
+        #endregion
+    }
+}

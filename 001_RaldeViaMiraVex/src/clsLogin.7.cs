@@ -1,0 +1,216 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using Microsoft.Win32;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+
+namespace RaldeVia.MiraVex
+{
+    public partial class clsLogin
+    {
+        #region "Class vars"
+        // The stores behind the string and char properties of clsLogin.cs.
+        private string mchrBank_bm_url;
+        private char mchrFlagBankMaster;
+        private char mchrFlagBookTypeMaster;
+        private char mchrFlagClientMaster;
+        private char mchrFlagDpMaster;
+        private char mchrFlagDrvBookTypeMaster;
+        private char mchrFlagDrvExchReasonMaster;
+        private char mchrFlagDrvInstrumentMaster;
+        private char mchrFlagDrvParicipantMaster;
+        private char mchrFlagDrvSecurityMaster;
+        private char mchrFlagErrorMaster;
+        private char mchrFlagExchReasonMaster;
+        private char mchrFlagExchageMaster;
+        private char mchrFlagIndexMaster;
+        private char mchrFlagInstrumentMaster;
+        private char mchrFlagMenuMaster;
+        private char mchrFlagParicipantMaster;
+        private string mchrITS_DP_PASS;
+        private string mchrITS_DP_URL;
+        private string mchrItS_Hold_Rel_Servlet_Pass_Ows;
+        private string mchrIts_Bank_Bal_Pass;
+        private string mchrIts_Bank_Bal_Servlet;
+        private string mchrIts_CHARTING_URL;
+        private string mchrIts_Demat_Bal_Pass;
+        private string mchrIts_Demat_Bal_Servlet;
+        private string mchrIts_Hold_Rel_Servlet_Ows;
+        private string mchrIts_MF_Servlet_Ows;
+        private string mchrIts_Mandate_URL;
+        private string mstrApplicationIdle;
+        private string mstrAutoUpdateUrl;
+        private string mstrBranchID;
+        private string mstrBranch_Default_Currency;
+        private string mstrBrokerID;
+        private string mstrClientType;
+        private string mstrCompanyName;
+        private string mstrDealer_Default_Currency;
+        private string mstrEmpid;
+        private string mstrEntityId;
+        private string mstrFTPDirectory;
+        private string mstrFTPDirectoryforTradeDepth;
+        private string mstrFTPLoginId;
+        private string mstrFTPLoginIdforTradeDepth;
+        private string mstrFTPPassword;
+        private string mstrFTPPasswordforTradeDepth;
+        private string mstrFTPServer;
+        private string mstrFTPServerforTradeDepth;
+        private string mstrHttpDownloadUrl;
+        private string mstrInIPaddress;
+        private string mstrIts_Hold_Details_Servlet_Ows;
+        private string mstrLastLoginTime;
+        private string mstrLastLogoffTime;
+        private string mstrLdbPassword;
+        private string mstrReutersUrl;
+        private string mstrUserId;
+        #endregion
+
+        /// <summary>
+        /// The stages of the logon that LogonStatusMessages shows on the logon window.
+        /// </summary>
+        public enum EnumLogonStaus
+        {
+            PleaseWait,
+            Opening,
+            ConnectingToORS,
+            ConnectedToORS,
+            ConnectingToRelay,
+            ConnectedToRelay,
+            ConnectionToWhichORSServer,
+            LogonInProgress,
+            ServerNotResponding,
+            SettingVariables,
+            FtpDownload,
+            DOWNLOAD_STARTED,
+            UpdatingDatabase,
+            SettingGlobalDB,
+            InitializingUserSettngs,
+            StopingServices,
+            ResetPassword
+        }
+
+        /// <summary>
+        /// The Win32 SYSTEMTIME layout that SetLocalTime takes: eight 16-bit values.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        public struct SystemTime
+        {
+            public short wYear;
+            public short wMonth;
+            public short wDayOfWeek;
+            public short wDay;
+            public short wHour;
+            public short wMinute;
+            public short wSecond;
+            public short wMilliseconds;
+        }
+
+        /// <summary>
+        /// Downloaded local file name -> the table it is loaded into, filled by FtpDownloadFiles.
+        /// </summary>
+        public Dictionary<string, string> dictToFileTableFTP = new Dictionary<string, string>();
+
+        /// <summary>
+        /// HKCU\Software\VB and VBA Program Settings\DTWS&lt;version&gt;\Logon, as a path below HKCU.
+        /// </summary>
+        private static string LogonRegistryKey()
+        {
+            return (clsConstantsEnums.gstrConstRegistryApplicationPath + clsConstantsEnums.gstrConstRegistryApplicationName + clsBALCommon.gobjclsVariable.CurrentVersionNumber + clsConstantsEnums.gstrConstRegistryApplicationSectionForLogon).Replace("HKEY_CURRENT_USER\\", string.Empty);
+        }
+
+        private static T RegistryEnum<T>(RegistryKey key, string name, T fallback) where T : struct
+        {
+            T value;
+            return Enum.TryParse(Convert.ToString(key.GetValue(name, string.Empty)), out value) ? value : fallback;
+        }
+
+        /// <summary>
+        /// Reads the start-up parameters of the logon window (proxy servers and ports, multicast
+        /// group, IVRS, public key, network/display/FTP/broadcast modes, login channel) from the
+        /// Logon registry key. Nothing is changed when the key does not exist yet.
+        /// </summary>
+        public void GetStartupParametersREG()
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(LogonRegistryKey()))
+            {
+                if (key == null)
+                {
+                    return;
+                }
+                clsVariables v = clsBALCommon.gobjclsVariable;
+                v.ProxyServerAddress = Convert.ToString(key.GetValue(clsConstantsEnums.gstrConstRegistryServerAddress, string.Empty));
+                v.ProxyPort = Convert.ToInt32(key.GetValue(clsConstantsEnums.gstrConstRegistryProxyPort, 0));
+                v.ProxyServerAddress2 = Convert.ToString(key.GetValue(clsConstantsEnums.gstrConstRegistryServerAddress + "2", string.Empty));
+                v.ProxyPort2 = Convert.ToInt32(key.GetValue(clsConstantsEnums.gstrConstRegistryProxyPort + "2", 0));
+                v.RegistryMulticastGroup = Convert.ToString(key.GetValue(clsConstantsEnums.gstrConstRegistryMultigroup, string.Empty));
+                v.RegistryPublicKeyPath = Convert.ToString(key.GetValue(clsConstantsEnums.gstrConstRegistryPublicKeyPath, string.Empty));
+                v.IVRSPort = Convert.ToString(key.GetValue("IVRSPort", string.Empty));
+                clsVariables.gbIVRSchk = Convert.ToString(key.GetValue("IVRS", "0")) == "1";
+                clsVariables.IVRSCheck = clsVariables.gbIVRSchk ? clsConstantsEnums.EnumIVRSCheck.TRUE : clsConstantsEnums.EnumIVRSCheck.FALSE;
+                v.RegistryNetworkMode = RegistryEnum(key, clsConstantsEnums.gstrConstRegistryNetworkdMode, clsConstantsEnums.EnumNetworkMode.UnKnown);
+                v.RegistryDisplayMode = RegistryEnum(key, clsConstantsEnums.gstrConstRegistryDisplayMode, clsConstantsEnums.EnumDisplayMode.UnKnown);
+                clsVariables.RegistryFTPMode = RegistryEnum(key, clsConstantsEnums.gstrConstRegistryFtpMode, clsConstantsEnums.EnumFtpMode.UnKnown);
+                clsVariables.RegistryBCastMode = RegistryEnum(key, "BCastMode", clsVariables.RegistryBCastMode);
+                clsVariables.protocolType = RegistryEnum(key, "Protocol", clsVariables.protocolType);
+                v.LoginChannel = RegistryEnum(key, "LoginChannel", v.LoginChannel);
+                v.StartupParameters = key.GetValue(clsConstantsEnums.gstrConstRegistryServerAddress) != null;
+            }
+        }
+
+        /// <summary>
+        /// Writes what the logon window's settings put into clsVariables back under the Logon
+        /// registry key, with the login channel chosen; GetStartupParametersREG reads them again.
+        /// </summary>
+        public void SetStartupParametersREG(clsConstantsEnums.EnumLoginChannel penumChannel)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LogonRegistryKey()))
+            {
+                clsVariables v = clsBALCommon.gobjclsVariable;
+                v.LoginChannel = penumChannel;
+                key.SetValue(clsConstantsEnums.gstrConstRegistryServerAddress, v.ProxyServerAddress ?? string.Empty);
+                key.SetValue(clsConstantsEnums.gstrConstRegistryProxyPort, v.ProxyPort);
+                key.SetValue(clsConstantsEnums.gstrConstRegistryServerAddress + "2", v.ProxyServerAddress2 ?? string.Empty);
+                key.SetValue(clsConstantsEnums.gstrConstRegistryProxyPort + "2", v.ProxyPort2);
+                key.SetValue(clsConstantsEnums.gstrConstRegistryMultigroup, v.RegistryMulticastGroup ?? string.Empty);
+                key.SetValue(clsConstantsEnums.gstrConstRegistryPublicKeyPath, v.RegistryPublicKeyPath ?? string.Empty);
+                key.SetValue(clsConstantsEnums.gstrConstRegistryNetworkdMode, v.RegistryNetworkMode.ToString());
+                key.SetValue(clsConstantsEnums.gstrConstRegistryDisplayMode, v.RegistryDisplayMode.ToString());
+                key.SetValue(clsConstantsEnums.gstrConstRegistryFtpMode, clsVariables.RegistryFTPMode.ToString());
+                key.SetValue("BCastMode", clsVariables.RegistryBCastMode.ToString());
+                key.SetValue("Protocol", clsVariables.protocolType.ToString());
+                key.SetValue("LoginChannel", penumChannel.ToString());
+            }
+        }
+
+        /// <summary>
+        /// Copies the server addresses and ports of the logon reply: the relay (order server), the
+        /// streamer, the FTP server and its login, the broadcast ports of each
+        /// segment, and the per-exchange user details.
+        /// </summary>
+        private void SetGlobalValues(LOGON_RESPONSE pstructLogonResponse)
+        {
+            clsFunctions f = clsBALCommon.gobjclsFunction;
+            IPAddr = f.getString(pstructLogonResponse.ini_ip_address).Trim();
+            RmiPort = pstructLogonResponse.rm_port_no;
+            InIPaddress = IPAddr;
+            RelayPort = pstructLogonResponse.rm_port_no;
+            clsBALCommon.gobjclsVariable.RelayServerAddress = IPAddr;
+            clsVariables.gintRelayPortNo = pstructLogonResponse.rm_port_no;
+            clsVariables.StreamerIP = f.getString(pstructLogonResponse.StreamerIP).Trim();
+            clsVariables.StreamerPort = pstructLogonResponse.StreamerPort;
+            FTPServer = f.getString(pstructLogonResponse.ftp_host).Trim();
+            FTPLoginId = f.getString(pstructLogonResponse.ftp_user_id).Trim();
+            FTPPassword = f.getString(pstructLogonResponse.ftp_pwd).Trim();
+            FTPDirectory = f.getString(pstructLogonResponse.ftp_directory).Trim();
+            NseEqBroadcastPort = pstructLogonResponse.equ_bcast_port;
+            NseDrvBroadcastPort = pstructLogonResponse.drv_bcast_port;
+            CdxBroadcastPort = pstructLogonResponse.cdx_bcast_port;
+            CommonBroadcastPort = pstructLogonResponse.common_bcast_port;
+            BseEqBroadcastPort = pstructLogonResponse.bseeq_bcast_port_one;
+            McxCmdBroadcastPort = pstructLogonResponse.Mcx_Bcast_Port;
+            NCDEXCmdBroadcastPort = pstructLogonResponse.Ncdex_Bcast_Port;
+            clsVariables.ExchUserDetail = pstructLogonResponse.exch_User_det;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace EvtaNo.BNCSUI
+{
+    /// <summary>
+    /// Exchanges by name.
+    /// </summary>
+    public enum EnumExchange
+    {
+        NSE,
+        BSE
+    }
+}

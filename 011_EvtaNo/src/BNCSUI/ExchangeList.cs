@@ -1,0 +1,11 @@
+namespace EvtaNo.BNCSUI
+{
+    /// <summary>
+    /// Exchanges the algo order form trades on.
+    /// </summary>
+    public enum ExchangeList
+    {
+        NSE,
+        BSE
+    }
+}

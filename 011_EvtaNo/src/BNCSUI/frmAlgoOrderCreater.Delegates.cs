@@ -1,0 +1,8 @@
+
+namespace EvtaNo.BNCSUI
+{
+    public partial class frmAlgoOrderCreater
+    {
+        private delegate void SetTextCallback(string text);
+    }
+}

@@ -1,0 +1,9 @@
+
+namespace EvtaNo.BNCSUI
+{
+    public partial class frmBulkOrderEntry
+    {
+        private delegate void ORSResp(byte[] pRelayDataReceived);
+        public delegate void PopulateBankDpDetails();
+    }
+}

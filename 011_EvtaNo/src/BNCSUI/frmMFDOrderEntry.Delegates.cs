@@ -1,0 +1,8 @@
+
+namespace EvtaNo.BNCSUI
+{
+    public partial class frmMFDOrderEntry
+    {
+        public delegate void PopulateBankDpDetails();
+    }
+}

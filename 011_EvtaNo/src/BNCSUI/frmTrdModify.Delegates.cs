@@ -1,0 +1,8 @@
+
+namespace EvtaNo.BNCSUI
+{
+    public partial class frmTrdModify
+    {
+        private delegate void DelegateForCrossThrading(byte[] bytes);
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket
+{
+    public class WinsockDataArrivalEventArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket
+{
+    public enum WinsockProtocol
+    {
+        Tcp,
+        Udp
+    }
+}

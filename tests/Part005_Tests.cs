@@ -1,0 +1,163 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using FarPoint.Win.Spread;
+using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // Alone: windows, and the broadcast service on its fixed port 127.0.0.1:5683 (as Part006 starts it).
+    [CollectionDefinition("Part005", DisableParallelization = true)]
+    public class Part005Collection { }
+
+    /// <summary>
+    /// The market watch control in a window, filled and updated as frmMarketWatch does it, and the
+    /// broadcast service client against a running 006.
+    /// </summary>
+    [Collection("Part005")]
+    public class Part005_Tests
+    {
+        // What the login leaves behind for the control: the segment of each instrument.
+        static Part005_Tests()
+        {
+            clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E";
+        }
+
+        static MWControl Watch(Form form)
+        {
+            var mw = new MWControl { Dock = DockStyle.Fill };
+            form.Controls.Add(mw);
+            form.Show();
+            mw.InitDefaultColumns();
+            return mw;
+        }
+
+        static int RowOf(MWControl mw, string name)
+        {
+            SheetView s = mw.fpMainSheet;
+            for (int r = 0; r < s.RowCount; r++)
+                if (s.Cells[r, s.Columns[HeaderTags.SECURITY_NAME.ToString()].Index].Text == name)
+                    return r;
+            return -1;
+        }
+
+        static Cell CellOf(MWControl mw, string name, HeaderTags column)
+        {
+            return mw.fpMainSheet.Cells[RowOf(mw, name), mw.fpMainSheet.Columns[column.ToString()].Index];
+        }
+
+        // One NSE market-by-price record as 004's mapBroadcastStructures hands it on.
+        static INT_MBP_BCAST Mbp(int token, double ltp, double close, double buy, double sell)
+        {
+            var m = new INT_MBP_BCAST { bHeader = new BCAST_HEADER { ExchID = "NSE" }, NoOfRecords = 1, MboMbpData = new SUB_MBO_MBP_BCAST[28] };
+            m.MboMbpData[0] = new SUB_MBO_MBP_BCAST
+            {
+                Token_Id = token, mktType = "NL".ToCharArray(), LastTradedPrice = ltp, NetPriceChange = close,
+                MBPRecords = new SUB_MBP_DATA[5]
+            };
+            m.MboMbpData[0].MBPRecords[0] = new SUB_MBP_DATA { BuyPrice = buy, BuyQty = 10, SellPrice = sell, SellQty = 20 };
+            return m;
+        }
+
+        [Fact]
+        public void AddedSecuritiesShowAsRowsAndABroadcastChangesOnlyTheirRowsPricesAndColours()
+        {
+            using (var form = new Form())
+            {
+                MWControl mw = Watch(form);
+                mw.AddDetails("NSE", "2885", "RELIANCE", "", "", "", "EQUITY", "NL");
+                mw.AddDetails("NSE", "11536", "TCS", "", "", "", "EQUITY", "NL");
+                Assert.NotEqual(-1, RowOf(mw, "RELIANCE"));
+                Assert.NotEqual(-1, RowOf(mw, "TCS"));
+                Assert.Equal("2885", CellOf(mw, "RELIANCE", HeaderTags.SECURITY_ID).Text);
+
+                mw.MWBcastHandling();   // the rows in view, as frmMarketWatch does on scroll and activation
+                mw.UpdateFromBroadcast(Mbp(2885, 2510.5, 2500, 2510, 2511));
+                Assert.Equal(2510.5, Convert.ToDouble(CellOf(mw, "RELIANCE", HeaderTags.LTP).Value));
+                Assert.Equal(10.5, Convert.ToDouble(CellOf(mw, "RELIANCE", HeaderTags.NET_CHANGE).Value));
+                Assert.Equal(2510.0, Convert.ToDouble(CellOf(mw, "RELIANCE", HeaderTags.BUY_PRICE).Value));
+                Assert.Equal(clsVariables.ColorSchemeHigh, CellOf(mw, "RELIANCE", HeaderTags.LTP).BackColor);
+                Assert.IsAssignableFrom<Image>(CellOf(mw, "RELIANCE", HeaderTags.CHANGE_INDICATOR).Value);
+                Assert.Null(CellOf(mw, "TCS", HeaderTags.LTP).Value);
+
+                // A fall: the low colour, for the buy price too.
+                mw.UpdateFromBroadcast(Mbp(2885, 2490, 2500, 2489, 2491));
+                Assert.Equal(2490.0, Convert.ToDouble(CellOf(mw, "RELIANCE", HeaderTags.LTP).Value));
+                Assert.Equal(clsVariables.ColorSchemeLow, CellOf(mw, "RELIANCE", HeaderTags.LTP).BackColor);
+                Assert.Equal(clsVariables.ColorSchemeLow, CellOf(mw, "RELIANCE", HeaderTags.BUY_PRICE).BackColor);
+            }
+        }
+
+        [Fact]
+        public void SaveConfigWritesTheLayoutAndReadConfigRestoresIt()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "mw" + Path.GetRandomFileName() + ".xml");
+            using (var form = new Form())
+            {
+                MWControl mw = Watch(form);
+                mw.AddDetails("NSE", "2885", "RELIANCE", "", "", "", "EQUITY", "NL");
+                mw.SetColumnVisible(HeaderTags.ATP, false);
+                mw.SaveConfig(file);
+            }
+            var doc = new XmlDocument();
+            doc.Load(file);
+            Assert.Equal("RELIANCE", ((XmlElement)doc.SelectSingleNode("MarketWatch/RowInfo/Row[@EmptyLine='False']")).GetAttribute("SecurityName"));
+            Assert.Equal("False", ((XmlElement)doc.SelectSingleNode("MarketWatch/HeaderInfo/Header[@Tag='ATP']")).GetAttribute("Visible"));
+
+            using (var form = new Form())
+            {
+                var mw = new MWControl { Dock = DockStyle.Fill };
+                form.Controls.Add(mw);
+                form.Show();
+                mw.ReadConfig(file);
+                Assert.Equal("2885", CellOf(mw, "RELIANCE", HeaderTags.SECURITY_ID).Text);
+                Assert.False(mw.IsColumnVisible(HeaderTags.ATP));
+                Assert.True(mw.IsColumnVisible(HeaderTags.LTP));
+            }
+        }
+
+        [Fact]
+        public void ServiceClientSubscribesAndUnsubscribesATokenAtTheBroadcastService()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory, lockFile = Path.Combine(Path.GetTempPath(), "bs" + Path.GetRandomFileName() + ".lock");
+            Process.Start(new ProcessStartInfo("mono-service", "-l:" + lockFile + " -d:" + dir + " " + Path.Combine(dir, "006_com.exe")) { UseShellExecute = false }).WaitForExit();
+            try
+            {
+                Func<string, bool> added = token =>
+                {
+                    using (var tcp = new TcpClient("127.0.0.1", 5683))
+                    {
+                        var w = new StreamWriter(tcp.GetStream()) { AutoFlush = true };
+                        w.WriteLine("19;" + token + ";");
+                        return new StreamReader(tcp.GetStream()).ReadLine() == "59;3";
+                    }
+                };
+                Func<Func<bool>, bool> within = cond => { for (int i = 0; i < 50; i++, Thread.Sleep(100)) if (cond()) return true; return false; };
+                Assert.True(within(() => { try { return !added("4711"); } catch (SocketException) { return false; } }), "service did not start");
+
+                ServiceInteractionClass client = ServiceInteractionClass.GetInstance(5);
+                client.AddNseEquToken("4711");
+                Assert.True(within(() => added("4711")));
+                client.RemoveNseEquToken("4711");
+                Assert.True(within(() => !added("4711")));
+                ServiceInteractionClass.RemoveInstance(5);
+            }
+            finally
+            {
+                string pid = File.Exists(lockFile) ? File.ReadAllText(lockFile).Trim() : "";
+                if (pid != "")
+                    Process.Start("kill", "-TERM " + pid).WaitForExit();
+                for (int i = 0; i < 100 && pid != "" && Directory.Exists("/proc/" + pid); i++)
+                    Thread.Sleep(100);
+            }
+        }
+    }
+}
