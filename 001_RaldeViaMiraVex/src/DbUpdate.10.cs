@@ -350,7 +350,7 @@ namespace RaldeVia.MiraVex
                     else
                         lngAlreadyCanceledQty = clsBALCommon.gobjclsFunction.ConvertToInt(drvOrderResp.replyText.Substring(drvOrderResp.replyText.IndexOf(" ") - 1));
 
-                    drvOrderResp.chkTranscode = EnumInternalTranscode.mintExcgCancConf;
+                    drvOrderResp.chkTranscode = (int)EnumInternalTranscode.mintExcgCancConf;
                     sqlQry = drvOrderResp.GetDrvOrdDtlByTcodeNStatus();
                     dtOrdConfirmed = clsBALCommon.gobjSqlLiteDB.ExecuteReader("GetDrvOrdDtlByTCodeNStatus", sqlQry);
                     // If no confirmed row is found, the actual cancelled quantity stays 0 and the
@@ -382,7 +382,7 @@ namespace RaldeVia.MiraVex
                 drvOrderResp.ORD_QTY_REMAINING = lngAlreadyCanceledQty;
                 drvOrderResp.ORD_TRANS_CODE = (int)EnumInternalTranscode.mintExchDelConf;
                 drvOrderResp.ORD_STATUS = "D";
-                drvOrderResp.chkTranscode = EnumInternalTranscode.mintExcgCancConf;
+                drvOrderResp.chkTranscode = (int)EnumInternalTranscode.mintExcgCancConf;
 
                 sqlQry = drvOrderResp.UpdDrvExchOrdCancConf();
                 // Every update in this file falls back to an insert when it touches no row, so a
@@ -441,11 +441,11 @@ namespace RaldeVia.MiraVex
                     // already confirmed as cancelled, so the update finds its target.
                     if (tcpOrd.ReasonCode == 9999)
                     {
-                        drvOrderResp.chkTranscode = EnumInternalTranscode.mintOrdInserted;
+                        drvOrderResp.chkTranscode = (int)EnumInternalTranscode.mintOrdInserted;
                     }
                     else
                     {
-                        drvOrderResp.chkTranscode = EnumInternalTranscode.mintExcgCancConf;
+                        drvOrderResp.chkTranscode = (int)EnumInternalTranscode.mintExcgCancConf;
 
                     }
                     sqlQry = drvOrderResp.UpdDrvExchOrdCancConf();
@@ -510,7 +510,7 @@ namespace RaldeVia.MiraVex
                     else
                         lngAlreadyCanceledQty = clsBALCommon.gobjclsFunction.ConvertToInt(cmdOrderResp.replyText.Substring(cmdOrderResp.replyText.IndexOf(" ") - 1));
 
-                    cmdOrderResp.chkTranscode = EnumInternalTranscode.mintExcgCancConf;
+                    cmdOrderResp.chkTranscode = (int)EnumInternalTranscode.mintExcgCancConf;
                     sqlQry = cmdOrderResp.GetCmdOrdDtlByTcodeNStatus();
                     dtOrdConfirmed = clsBALCommon.gobjSqlLiteDB.ExecuteReader("GetCmdOrdDtlByTcodeNStatus", sqlQry);
                     if (dtOrdConfirmed.Rows.Count != 0)
@@ -531,7 +531,7 @@ namespace RaldeVia.MiraVex
                 cmdOrderResp.ORD_QTY_REMAINING = lngAlreadyCanceledQty;
                 cmdOrderResp.ORD_TRANS_CODE = (int)EnumInternalTranscode.mintExchDelConf;
                 cmdOrderResp.ORD_STATUS = "D";
-                cmdOrderResp.chkTranscode = EnumInternalTranscode.mintExcgCancConf;
+                cmdOrderResp.chkTranscode = (int)EnumInternalTranscode.mintExcgCancConf;
 
                 sqlQry = cmdOrderResp.UpdCmdExchOrdCancConf();
                 if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
@@ -579,11 +579,11 @@ namespace RaldeVia.MiraVex
                     // Reason code 9999 targets the row still in the inserted state.
                     if (tcpOrd.ReasonCode == 9999)
                     {
-                        cmdOrderResp.chkTranscode = EnumInternalTranscode.mintOrdInserted;
+                        cmdOrderResp.chkTranscode = (int)EnumInternalTranscode.mintOrdInserted;
                     }
                     else
                     {
-                        cmdOrderResp.chkTranscode = EnumInternalTranscode.mintExcgCancConf;
+                        cmdOrderResp.chkTranscode = (int)EnumInternalTranscode.mintExcgCancConf;
 
                     }
                     sqlQry = cmdOrderResp.UpdCmdExchOrdCancConf();

@@ -1,4 +1,5 @@
 using System;
+using DateTime = System.DateTime;
 using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics.CodeAnalysis;

@@ -1,5 +1,6 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.FenreNor;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

@@ -2107,6 +2107,99 @@ namespace RaldeVia.MiraVex
             waiting = 19,
         }
         /// <summary>
+        /// OI statuses, written by name (ToString) as OIB_STATUS holds them.
+        /// </summary>
+        public enum EnumOIStatus
+        {
+            Dealing,
+            AmendReq,
+            CancelReq,
+            Assigned,
+            Transit,
+            SentFulToExch,
+            Reported,
+            DoneForDay,
+            Cancelled,
+            Rejected
+        }
+
+        /// <summary>
+        /// The local tables that clsDataTableObjects keeps in memory.
+        /// </summary>
+        public static class EnumDataTableLocal
+        {
+            public const string SYSTEM_MESSAGES = "SYSTEM_MESSAGES";
+            public const string STOCK_EXCH_MASTER = "STOCK_EXCH_MASTER";
+            public const string INSTRUMENT_MASTER = "INSTRUMENT_MASTER";
+            public const string INSTRMNT_QUOTATION_DTL = "INSTRMNT_QUOTATION_DTL";
+            public const string INSTRMNT_IDNTFCN_DTL = "INSTRMNT_IDNTFCN_DTL";
+            public const string INDEX_MASTER = "INDEX_MASTER";
+            public const string EXCH_ORDER_DTLS = "EXCH_ORDER_DTLS";
+            public const string DEALER_MASTER = "DEALER_MASTER";
+            public const string BHAV_COPY = "BHAV_COPY";
+            public const string ATTRIBUTE_MASTER = "ATTRIBUTE_MASTER";
+        }
+
+        /// <summary>
+        /// ORD_TRANS_CODE values of basket orders: a cancellation from the exchange is stored with
+        /// the order cancellation confirmation code; a basket sub-order modification has its own.
+        /// </summary>
+        public enum EnumOrderTransCode
+        {
+            CANCEL_FROM_EXCHANGE = (int)EnumInternalTranscode.TC_INT_OC_CONFIRMATION_RESP,
+            GSUBMODORDER = 7009
+        }
+
+        /// <summary>
+        /// OIB_TRANSCODE of the order instruction requests that change an OI: amend, cancel and
+        /// reassign.
+        /// </summary>
+        public enum Transcode
+        {
+            MANUALAMENDREQ = (int)EnumInternalTranscode.TC_INT_OI_MOD_REQ,
+            MANUALCANCELREQ = (int)EnumInternalTranscode.TC_INT_OI_CAN_REQ,
+            ASSIGNREQUEST = (int)EnumInternalTranscode.TC_INT_OI_D1_REASSGN_REQ
+        }
+
+        /// <summary>
+        /// AT order types (ATOrderType) that carry trail price, trail amount and book profit.
+        /// </summary>
+        public enum enumOrderTypes
+        {
+            TwoLegOrder = 1,
+            FourLegOrder = 2,
+            ThreeLegOrder = 3
+        }
+
+        public enum EnumAtOrderType
+        {
+            BRACKET_ORDER = 3
+        }
+
+        public enum EnumInstrumentName
+        {
+            EQUITY
+        }
+
+        /// <summary>
+        /// Index into clsVariables.ExchUserDetail, in the order the logon reply lists exchanges.
+        /// </summary>
+        public enum EnumExchange
+        {
+            NSE = 0,
+            NSE_EQ = 1,
+            BSE = 4
+        }
+
+        /// <summary>
+        /// Reason codes of the order server compared with a reply's ReasonCode.
+        /// </summary>
+        public static class EnumErrorCode
+        {
+            public const short TC_NSE_MBPK_PARTIALFILLNQTYMOD_FAIL = 5000;
+        }
+
+        /// <summary>
         /// Message codes of the order server's confirmations for bracket, margin plus and switch
         /// orders. The stand-in order server sends the same values from this enum.
         /// </summary>

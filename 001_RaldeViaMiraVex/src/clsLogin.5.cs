@@ -10,6 +10,7 @@ namespace RaldeVia.MiraVex
     using System.Windows.Forms;
     using System.Xml;
     using System.Linq;
+    using FileDownloadMode = RaldeVia.MiraVex.clsUpdateRequest.FileDownloadMode;
     #endregion Namespace
     public partial class clsLogin
     {

@@ -67,6 +67,163 @@ namespace RaldeVia.MiraVex
         #endregion
 
         /// <summary>
+        /// Tables already emptied during this load: SaveToDb empties a table only the first time
+        /// a file for it arrives.
+        /// </summary>
+        private List<string> arrTables = new List<string>();
+
+        /// <summary>
+        /// Local file names that may be taken from the installation's FTPFiles folder instead of
+        /// being downloaded when downloads are skipped.
+        /// </summary>
+        public List<string> FileCopyList = new List<string>();
+
+        /// <summary>
+        /// Starts a new load of the downloaded files: no table has been emptied yet.
+        /// </summary>
+        private void CreateBulkInsertbatFile()
+        {
+            arrTables.Clear();
+        }
+
+        /// <summary>
+        /// Loads one downloaded file into its table.
+        /// </summary>
+        public bool BulkInsert(string pstrFileName, string pstrTableName)
+        {
+            try
+            {
+                SaveToDb(pstrFileName, pstrTableName);
+                return true;
+            }
+            catch (Exception ex)
+            {
+                clsBALCommon.gobjclsFunction.LogException(clsConstantsEnums.EnumLogFOR.LOGTWS, ex, "clsLogin:BulkInsert " + pstrTableName);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Loads each downloaded file into the table at the same position.
+        /// </summary>
+        public bool BulkInsert(string[] pstrFileNames, string[] pstrTableNames)
+        {
+            bool lblnResult = true;
+            for (int i = 0; i < pstrFileNames.Length && i < pstrTableNames.Length; i++)
+            {
+                lblnResult = BulkInsert(pstrFileNames[i], pstrTableNames[i]) && lblnResult;
+            }
+            return lblnResult;
+        }
+
+        /// <summary>
+        /// Loads the downloaded security master of one segment (EQU/DRV/CDX/CMD_SECURITY_EXCH_MAP)
+        /// into SECURITY_EXCH_MAP.
+        /// </summary>
+        private void BulkInsertIntosecMaster(string pstrMasterName)
+        {
+            foreach (KeyValuePair<string, string> kvp in dictToFileTableFTP)
+            {
+                if (kvp.Value == pstrMasterName)
+                {
+                    ReadFTPFileForSecurityExchMap(kvp.Key, pstrMasterName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Loads the downloaded reason master of one segment into its reason master table.
+        /// </summary>
+        private void BulkInsertIntoReasonMaster(string pstrMasterName)
+        {
+            foreach (KeyValuePair<string, string> kvp in dictToFileTableFTP)
+            {
+                if (kvp.Value == pstrMasterName)
+                {
+                    ReadFTPFileForReasonMaster(kvp.Key, pstrMasterName);
+                }
+            }
+        }
+
+        /// <summary>
+        /// A mandatory or accepted new setup: the upgrade utility installs it, so this logon stops.
+        /// </summary>
+        private void SetupInstallation()
+        {
+            System.Diagnostics.Process.Start(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, clsConstantsEnums.UpgradeUtilityName), ((int)clsConstantsEnums.EnumInstallMode.setup).ToString());
+            clsBALCommon.gobjclsVariable.TWSLogonFailed = true;
+        }
+
+        /// <summary>
+        /// Reads the surveillance indicator messages of the day into clsVariables.
+        /// </summary>
+        private void GetSurveillanceMessageData()
+        {
+            try
+            {
+                clsVariables.gdtSurveillanceMessages = clsBALCommon.gobjclsFunction.ExecuteReader(clsQueries.mstrSurveillanceMessageData);
+            }
+            catch (Exception ex)
+            {
+                clsBALCommon.gobjclsFunction.LogException(clsConstantsEnums.EnumLogFOR.LOGTWS, ex, "clsLogin:GetSurveillanceMessageData");
+            }
+        }
+
+        /// <summary>
+        /// Points the application settings at the user's own copy (LoginID_ + file name, beside
+        /// the local settings), made from the current settings file on the user's first logon.
+        /// </summary>
+        private void SetUserSpecificSettingsFile()
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            if (string.IsNullOrEmpty(v.ApplicationSettingsLocal) || string.IsNullOrEmpty(v.ApplicationSettingsFileName))
+            {
+                return;
+            }
+            string lstrUserFile = System.IO.Path.Combine(v.ApplicationSettingsLocal, UserId + "_" + v.ApplicationSettingsFileName);
+            if (!System.IO.File.Exists(lstrUserFile) && System.IO.File.Exists(v.ApplicationSettingsXMLPath))
+            {
+                System.IO.File.Copy(v.ApplicationSettingsXMLPath, lstrUserFile);
+            }
+            if (System.IO.File.Exists(lstrUserFile))
+            {
+                v.ApplicationSettingsXMLPath = lstrUserFile;
+            }
+        }
+
+        /// <summary>
+        /// Public single-file logon: fetches the day's data as one archive into SingleFilePath.
+        /// </summary>
+        private bool SingleFileDownload()
+        {
+            System.IO.Directory.CreateDirectory(SingleFilePath);
+            string lstrLocalFile = System.IO.Path.Combine(SingleFilePath, "SingleFile.tar.gz");
+            clsVariables.gbFromSingleFileDwnld = DownloadFile("SingleFile.tar.gz", "tar.gz", ref lstrLocalFile);
+            return clsVariables.gbFromSingleFileDwnld;
+        }
+
+        /// <summary>
+        /// Loads each table file found in SingleFilePath (TABLE_NAME.txt) into its table.
+        /// </summary>
+        private void MapDataForTables()
+        {
+            CreateBulkInsertbatFile();
+            foreach (string lstrFile in System.IO.Directory.GetFiles(SingleFilePath, "*.txt"))
+            {
+                BulkInsert(lstrFile, System.IO.Path.GetFileNameWithoutExtension(lstrFile));
+            }
+        }
+
+        /// <summary>
+        /// The download of one configured FTP file (name built from mode and value, local name
+        /// from its pattern), as clsUpdateRequest does it.
+        /// </summary>
+        private bool DownloadFile(string pstrFileName, string pstrFileExtn, string pstrMode, ref string pstrLocalFileName, string pstrValue, clsUpdateRequest.FileDownloadMode penumDownloadMode, string pstrInterDayDate)
+        {
+            return clsBALCommon.gobjclsUpdateRequest.DownloadFile(pstrFileName, pstrFileExtn, pstrMode, ref pstrLocalFileName, pstrValue, penumDownloadMode, pstrInterDayDate);
+        }
+
+        /// <summary>
         /// The stages of the logon that LogonStatusMessages shows on the logon window.
         /// </summary>
         public enum EnumLogonStaus

@@ -35,14 +35,14 @@ namespace RaldeVia.MiraVex
                 // Switch confirmations and rejections bypass all the scheme, mode and reason
                 // lookups; when ErrorId is non-zero msgTxt stays empty and an empty message is
                 // stored.
-                if (lobjExchRejResp.ExchTcode == (short)EnumTransCode.SWITCH_ORDER_CONFIRMATION)
+                if (lobjExchRejResp.ExchTcode == (short)clsConstantsEnums.EnumTransCode.SWITCH_ORDER_CONFIRMATION)
                 {
                     if (lobjExchRejResp.IntRespHeader.ErrorId == 0)
                     {
                         msgTxt = "Switch Order Entry : " + pStatus + " order no: " + lobjExchRejResp.OrderNum.ToString() + " Units: " + lobjExchRejResp.Qty.ToString();
                     }
                 }
-                else if (lobjExchRejResp.ExchTcode == (short)EnumTransCode.SWITCH_ORDER_REJECTION)
+                else if (lobjExchRejResp.ExchTcode == (short)clsConstantsEnums.EnumTransCode.SWITCH_ORDER_REJECTION)
                 {
                     if (lobjExchRejResp.IntRespHeader.ErrorId == 0)
                     {

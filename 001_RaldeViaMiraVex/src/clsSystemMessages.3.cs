@@ -42,7 +42,7 @@ namespace RaldeVia.MiraVex
                 else
                 {
 
-                    Var_record.symbol = this.GetSymbol(clsBALCommon.gobjclsFunction.getString(oeResp_old.IntRespHeader.ExcgId), clsBALCommon.gobjclsFunction.getString(oeResp_old.SecurityId), ref Var_record.instrument, ref Var_record.securitydetails);
+                    Var_record.symbol = GetSymbol(clsBALCommon.gobjclsFunction.getString(oeResp_old.IntRespHeader.ExcgId), clsBALCommon.gobjclsFunction.getString(oeResp_old.SecurityId), ref Var_record.instrument, ref Var_record.securitydetails);
                     Var_record.secId = clsBALCommon.gobjclsFunction.getString(oeResp_old.SecurityId);
                 }
                 Var_record.totalQty = oeResp_old.TotalQty.ToString();
@@ -134,10 +134,10 @@ namespace RaldeVia.MiraVex
                 if ((clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER) && Var_record.client.Trim() != clsVariables.gstrClientId) { return; }
                 // CreateMessageOld runs before ProcessMessage and receives the status already
                 // resolved above.
-                this.CreateMessageOld(oeResp_old, Var_record.status);
+                CreateMessageOld(oeResp_old, Var_record.status);
                 // ProcessMessage receives the filled record together with the segment letter from
                 // the response header.
-                this.ProcessMessage(Var_record, oeResp_old.IntRespHeader.Segment.ToString());
+                ProcessMessage(Var_record, oeResp_old.IntRespHeader.Segment.ToString());
             }
             else
             {
@@ -162,7 +162,7 @@ namespace RaldeVia.MiraVex
                 else
                 {
 
-                    Var_record.symbol = this.GetSymbol(clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId), clsBALCommon.gobjclsFunction.getString(oeResp.SecurityId), ref Var_record.instrument, ref Var_record.securitydetails);
+                    Var_record.symbol = GetSymbol(clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId), clsBALCommon.gobjclsFunction.getString(oeResp.SecurityId), ref Var_record.instrument, ref Var_record.securitydetails);
                     Var_record.secId = clsBALCommon.gobjclsFunction.getString(oeResp.SecurityId);
                 }
                 Var_record.totalQty = oeResp.TotalQty.ToString();
@@ -243,8 +243,8 @@ namespace RaldeVia.MiraVex
                 if ((clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER) && Var_record.client.Trim() != clsVariables.gstrClientId) { return; }
                 // The new layout uses CreateMessage, where the old one uses CreateMessageOld, and
                 // it runs before ProcessMessage.
-                this.CreateMessage(oeResp, Var_record.status);
-                this.ProcessMessage(Var_record, oeResp.IntRespHeader.Segment.ToString());
+                CreateMessage(oeResp, Var_record.status);
+                ProcessMessage(Var_record, oeResp.IntRespHeader.Segment.ToString());
 
             }
         }

@@ -1,6 +1,7 @@
 using System;
 
 using RaldeVia.BRAVERELComponentLayer;
+using InteractiveLib = RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 namespace RaldeVia.MiraVex
 {

@@ -800,7 +800,7 @@ namespace RaldeVia.MiraVex
         /// to the remote name, and mode "0" uses the name as given. Any other mode leaves the
         /// remote name empty.
         /// </summary>
-        private bool DownloadFile(string pstrFileName, string pstrFileExtn,
+        internal bool DownloadFile(string pstrFileName, string pstrFileExtn,
                                   string pstrMode, ref string pstrLocalFileName,
                                   string pstrValue, FileDownloadMode penumDownloadMode,
                                   string pstrInterDayDate)

@@ -111,7 +111,7 @@ namespace EvtaNo.BNCSUI
             lobjVariables.ApplicationConfigurationXMLPath = lstrConfig;
             lobjVariables.ApplicationDirectory = pstrApplicationDirectory;
             lobjVariables.ExeAppPath = pstrApplicationDirectory;
-            lobjVariables.TWSResMgr = TraderWorkstation.Resources.rsPelvaTec.ResourceManager;
+            lobjVariables.TWSResMgr = global::TraderWorkstation.Resources.rsPelvaTec.ResourceManager;
             string lstrCulture = lobjSetting(clsConstantsEnums.gstrConstXmlLangCulture);
             lobjVariables.CurrentCultureInfo = lstrCulture == "" ? CultureInfo.CurrentUICulture : new CultureInfo(lstrCulture);
             lobjVariables.CurrentVersionNumber = lobjSetting(clsConstantsEnums.gstrConstXmlAppVerNo);
@@ -122,10 +122,6 @@ namespace EvtaNo.BNCSUI
             lobjVariables.GlobalClientName = lobjSetting(clsConstantsEnums.gstrConstXmlGlobalClientName);
             lobjVariables.RtlLayoutValue = lobjSetting(clsConstantsEnums.gstrConstXmlLangRtlLayout) == "" ? (short)0 : Convert.ToInt16(lobjSetting(clsConstantsEnums.gstrConstXmlLangRtlLayout));
             lobjVariables.IsPublicKeyLocal = "true".Equals(lobjConfig.SelectSingleNode("//" + clsConstantsEnums.gstrConstXmlPublicKey + "/@" + clsConstantsEnums.gstrConstXmlLocal)?.Value, StringComparison.OrdinalIgnoreCase);
-            if (lobjSetting(clsConstantsEnums.gstrConstXmlLoginChannel) != "")
-            {
-                lobjVariables.LoginChannel = (clsConstantsEnums.EnumLoginChannel)Enum.Parse(typeof(clsConstantsEnums.EnumLoginChannel), lobjSetting(clsConstantsEnums.gstrConstXmlLoginChannel), true);
-            }
             clsVariables.gstrOrganisation = lobjSetting(clsConstantsEnums.gstrConstXmlOrganisation);
             clsVariables.gblnEncrypt = "true".Equals(lobjSetting(clsConstantsEnums.gstrConstXmlEncryptFlag), StringComparison.OrdinalIgnoreCase);
             clsVariables.gstrAFI = "true".Equals(lobjSetting("AFI"), StringComparison.OrdinalIgnoreCase);

@@ -5,5 +5,6 @@ namespace EvtaNo.BNCSUI
     {
         private delegate void ORSResp(byte[] pRelayDataReceived);
         public delegate void PopulateBankDpDetails();
+        public delegate void button(object sender, System.EventArgs e);
     }
 }

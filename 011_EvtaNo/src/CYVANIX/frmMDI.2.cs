@@ -5,6 +5,7 @@ using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.DrataVex;
 using RaldeVia;
 using System.Diagnostics;
+using BNCSOrsSocket = RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Concurrent;
+using System.Drawing;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // Alone: windows, and the start sets the program's global state.
+    [CollectionDefinition("Part011", DisableParallelization = true)]
+    public class Part011Collection { }
+
+    [Collection("Part011")]
+    public class Part011_Tests
+    {
+        // A response message of the order server: MsgLength (offset 4, network order) counts the whole message.
+        static byte[] Message(short length, byte fill)
+        {
+            byte[] message = new byte[length];
+            for (int i = 0; i < length; i++) message[i] = fill;
+            BitConverter.GetBytes(IPAddress.HostToNetworkOrder(length)).CopyTo(message, 4);
+            return message;
+        }
+
+        [Fact]
+        public void WinsockHandsOnWholeMessagesAndTellsOfTheServerClosing()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            Winsock socket = new Winsock(true, false) { RemoteHost = "localhost", RemotePort = ((IPEndPoint)server.LocalEndpoint).Port, Protocol = WinsockProtocol.Tcp, LegacySupport = true };
+            BlockingCollection<string> events = new BlockingCollection<string>();
+            socket.Connected += (s, e) => events.Add("connected");
+            socket.DataArrival += (s, e) => events.Add(Convert.ToBase64String((byte[])socket.Get()));
+            socket.Disconnected += (s, e) => events.Add("disconnected");
+            string next() { string text; Assert.True(events.TryTake(out text, 5000)); return text; }
+
+            socket.Connect();
+            using (TcpClient client = server.AcceptTcpClient())
+            {
+                Assert.Equal("connected", next());
+                Assert.Equal(WinsockStates.Connected, socket.State);
+                NetworkStream stream = client.GetStream();
+                byte[] first = Message(40, 1), second = Message(50, 2);
+                stream.Write(first, 0, first.Length);
+                stream.Write(second, 0, 10);
+                Assert.Equal(Convert.ToBase64String(first), next());
+                stream.Write(second, 10, 40);
+                Assert.Equal(Convert.ToBase64String(second), next());
+
+                socket.Send(new byte[] { 7, 8, 9 });
+                byte[] request = new byte[3];
+                Assert.Equal(3, stream.Read(request, 0, 3));
+                Assert.Equal(9, request[2]);
+            }
+            Assert.Equal("disconnected", next());
+            // The relay connect starts a new connection only from this state.
+            Assert.Equal(WinsockStates.Disconnected, socket.State);
+            server.Stop();
+        }
+
+        [Fact]
+        public void WinsockReportsARefusedConnectAndIsReadyAgainOnceClosedAndDisposed()
+        {
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            int port = ((IPEndPoint)server.LocalEndpoint).Port;
+            server.Stop();
+            Winsock socket = new Winsock(true, false) { RemoteHost = "127.0.0.1", RemotePort = port };
+            BlockingCollection<WinsockErrorReceivedEventArgs> errors = new BlockingCollection<WinsockErrorReceivedEventArgs>();
+            int disconnected = 0;
+            socket.ErrorReceived += (s, e) => errors.Add(e);
+            socket.Disconnected += (s, e) => disconnected++;
+
+            socket.Connect();
+            WinsockErrorReceivedEventArgs error;
+            Assert.True(errors.TryTake(out error, 5000));
+            Assert.Equal("ConnectionRefused", error.Message);
+            Assert.Equal(WinsockStates.Error, socket.State);
+
+            socket.Close();
+            Assert.Equal(1, disconnected);
+            Assert.Equal(WinsockStates.sckClosed, socket.State);
+            socket.Dispose();
+            Assert.Equal(WinsockStates.Disconnected, socket.State);
+            socket.Close();
+            Assert.Equal(1, disconnected);
+        }
+
+        [Fact]
+        public void ExtendedControlsPaintTheirDisabledColoursGradientAndLimitTheLength()
+        {
+            using (Form form = new Form { Width = 300, Height = 150 })
+            {
+                TextBoxEx text = new TextBoxEx { Text = "x", Width = 200, BackColorDisabled = Color.FromArgb(242, 250, 226), Enabled = false };
+                ButtonEx button = new ButtonEx { Top = 40, Width = 100, Height = 30, StartColor = Color.Blue, EndColor = Color.Red, BorderStyle = Border3DStyle.Flat };
+                NumericUpDownEx number = new NumericUpDownEx { Top = 80, CharLength = 2, Maximum = 100000 };
+                form.Controls.AddRange(new Control[] { text, button, number });
+                form.Show();
+                Application.DoEvents();
+
+                using (Bitmap screen = new Bitmap(text.Width, text.Height))
+                {
+                    using (Graphics g = Graphics.FromImage(screen)) g.CopyFromScreen(text.PointToScreen(Point.Empty), Point.Empty, text.Size);
+                    Assert.Equal(Color.FromArgb(242, 250, 226).ToArgb(), screen.GetPixel(text.Width - 10, text.Height / 2).ToArgb());
+                }
+                using (Bitmap picture = new Bitmap(button.Width, button.Height))
+                {
+                    button.DrawToBitmap(picture, new Rectangle(Point.Empty, button.Size));
+                    Color top = picture.GetPixel(50, 3), bottom = picture.GetPixel(50, 26);
+                    Assert.True(top.B > top.R && bottom.R > bottom.B);
+                }
+                TextBox edit = (TextBox)number.Controls[1];
+                edit.Text = "12";
+                edit.SelectionStart = 2;
+                KeyPressEventArgs third = new KeyPressEventArgs('3');
+                typeof(Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(edit, new object[] { third });
+                Assert.True(third.Handled);
+            }
+        }
+
+        [Fact]
+        public void StartTakesVersionsAndFoldersFromAppConfigAndResourcesGiveNothing()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "tws" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            string main = "Tws" + Path.GetRandomFileName();
+            File.WriteAllText(Path.Combine(dir, "AppConfig.xml"),
+                "<AppConfig CurrentVersion=\"035000\" SubVersion=\"3\" DisplayVersion=\"3.5\" AppSubVersion=\"7\" Organisation=\"AXIS\" EncryptFlag=\"True\">" +
+                "<MainDirectory Name=\"" + main + "\"><Directory Name=\"TWS\"><SubDirectory Name=\"Database\" /></Directory></MainDirectory></AppConfig>");
+            File.WriteAllText(Path.Combine(dir, "AppSettings.xml"), "<AppSettings />");
+            string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), main + "035000");
+            try
+            {
+                Assert.True(clsMain.SetApplicationValues(dir));
+
+                clsVariables variables = clsMain.gobjclsVariable;
+                Assert.Equal("035000", variables.CurrentVersionNumber);
+                Assert.Equal("7", variables.AppSubVersion);
+                Assert.Equal("AXIS", clsVariables.gstrOrganisation);
+                Assert.True(clsVariables.gblnEncrypt);
+                Assert.Equal(user, variables.DefaultDirectory);
+                Assert.True(Directory.Exists(Path.Combine(user, "TWS", "Database")));
+                Assert.True(Directory.Exists(variables.ApplicationLogDirectory));
+                Assert.Equal("<AppSettings />", File.ReadAllText(variables.ApplicationSettingsXMLPath));
+                Assert.Null(variables.TWSResMgr.GetString("PROBLEM_PERSISTS"));
+                Assert.False(clsMain.SetApplicationValues(Path.Combine(dir, "none")));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+                if (Directory.Exists(user)) Directory.Delete(user, true);
+            }
+        }
+    }
+}
