@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -14,6 +15,8 @@ using Xunit;
 
 namespace TraderWorkstation.Tests
 {
+    using MWControl = RaldeVia.DrataVex.MarketWatch.MWControl;  // not 005's namespace MWControl
+
     // Alone: windows, and the broadcast service on its fixed port 127.0.0.1:5683 (as Part006 starts it).
     [CollectionDefinition("Part005", DisableParallelization = true)]
     public class Part005Collection { }
@@ -25,10 +28,17 @@ namespace TraderWorkstation.Tests
     [Collection("Part005")]
     public class Part005_Tests
     {
-        // What the login leaves behind for the control: the segment of each instrument.
+        // What the login leaves behind for the control: the segment of each instrument, the price
+        // precision and the security master (SECURITY_EXCH_MAP), which ReadConfig validates rows against.
         static Part005_Tests()
         {
             clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E";
+            clsBALCommon.gobjclsVariable.DecimalPrecision = 2;
+            var master = new DataTable();
+            foreach (string column in new[] { "SEM_EXM_EXCH_ID", "SEM_SMST_SECURITY_ID", "SEM_EXCH_SECURITY_ID", "INSTRUMENT_NAME" })
+                master.Columns.Add(column);
+            master.Rows.Add("NSE", "RELIANCE", "2885", "EQUITY");
+            clsVariables.gdtSEMMaster = master;
         }
 
         static MWControl Watch(Form form)
@@ -143,7 +153,12 @@ namespace TraderWorkstation.Tests
                 Func<Func<bool>, bool> within = cond => { for (int i = 0; i < 50; i++, Thread.Sleep(100)) if (cond()) return true; return false; };
                 Assert.True(within(() => { try { return !added("4711"); } catch (SocketException) { return false; } }), "service did not start");
 
+                // As the broadcast layer (011 clsBcastHandlerLayer) sets it up: where to forward, where NSE equity arrives, start.
                 ServiceInteractionClass client = ServiceInteractionClass.GetInstance(5);
+                Func<int> freePort = () => { using (var u = new UdpClient(0)) return ((System.Net.IPEndPoint)u.Client.LocalEndPoint).Port; };
+                client.SetIncomingPort(freePort());
+                client.SetNseEquPort(freePort());
+                client.StartNseEquRequest();
                 client.AddNseEquToken("4711");
                 Assert.True(within(() => added("4711")));
                 client.RemoveNseEquToken("4711");

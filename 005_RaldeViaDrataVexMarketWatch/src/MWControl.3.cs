@@ -7,7 +7,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.MiraVex.clsSecurityToken;
 
 namespace RaldeVia.DrataVex.MarketWatch
 {
@@ -460,7 +459,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                         foreach (System.Data.DataRow dt in dt1.Rows)
                         {
                             DateTime d1 = new DateTime();
-                            if (DateTime.TryParse(dt["EXPIRY_DATE"].ToString(), out d1))
+                            if (System.DateTime.TryParse(dt["EXPIRY_DATE"].ToString(), out d1))
                             {
                                 if (dt["EXPIRY_DATE"].ToString() != string.Empty && dt["EXPIRY_DATE"].ToString() != null)
                                     dt1.Rows[rowcounter]["Expiry_Date_Sort"] = dt["EXPIRY_DATE"];

@@ -231,9 +231,9 @@ namespace RaldeVia.DrataVex.MarketWatch
                     // Only NSE rows with market type "NL" whose instrument is equity or bullion
                     // are added to the BPS collection. Other rows never get an entry there, which
                     // RemoveFromBPSCollection tolerates.
-                    if (ExchID == clsConstantsEnums.cteNSE && MktType == "NL")
+                    if (ExchID == clsConstantsEnums.EXCHANGE_NSE && MktType == "NL")
                     {
-                        if (InstrumentType == clsConstantsEnums.cteEQUITY || clsBALCommon.gobjclsFunction.CheckRequiredInstrument(InstrumentType.Trim(), clsConstantsEnums.Instruments.BULLION))
+                        if (InstrumentType == clsConstantsEnums.ms_INS_EQUITY || clsBALCommon.gobjclsFunction.CheckRequiredInstrument(InstrumentType.Trim(), clsConstantsEnums.Instruments.BULLION))
                         {
                             AddToBPSCollection(rowNumber, ExchID, InstrumentType, MktType, SecurityName, ExchSecurityID);
                         }

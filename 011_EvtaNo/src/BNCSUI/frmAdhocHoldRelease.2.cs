@@ -8,6 +8,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using FarPoint.Win.Spread.Model;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using InteractiveLib = RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Data.SqlClient;
 namespace EvtaNo.BNCSUI
 {

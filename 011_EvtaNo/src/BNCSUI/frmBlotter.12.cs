@@ -14,7 +14,6 @@ using System.Drawing.Printing;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using RKLib.ExportData;
 using FarPoint.Win.Spread.CellType;
-using HLP = RaldeVia.MiraVex.clsConstantsEnums.SheetColumns;
 using EvtaNo.BNCSUI;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 

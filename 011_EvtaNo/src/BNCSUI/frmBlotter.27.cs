@@ -13,9 +13,6 @@ using System.Drawing;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using static RaldeVia.MiraVex.clsBALContract;
-using static RaldeVia.MiraVex.clsBALDownloads;
-using static RaldeVia.MiraVex.clsBALMessageOrder;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsVariables;
 

@@ -16,7 +16,6 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.MiraVex;
 using RKLib.ExportData;
-using Scripting = Microsoft.VisualBasic.FileSystem;
 using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;

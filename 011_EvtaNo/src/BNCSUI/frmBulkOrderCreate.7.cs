@@ -10,7 +10,6 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.MiraVex.clsMethod;
 using static RaldeVia.MiraVex.clsVariables;
 
 namespace EvtaNo.BNCSUI

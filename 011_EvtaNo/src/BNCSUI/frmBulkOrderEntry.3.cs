@@ -5,13 +5,9 @@ using RaldeVia.MiraVex;
 
 using static RaldeVia.MiraVex.clsBALCommon.Currency;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.MiraVex.clsConstantsEnums.Market;
-using static RaldeVia.MiraVex.clsConstantsEnums.Product;
 using static RaldeVia.MiraVex.clsOrderEntry;
-using static RaldeVia.MiraVex.clsInstrumentData;
 using static RaldeVia.MiraVex.clsBALCommon;
 using static RaldeVia.MiraVex.clsBALCommon.Order;
-using static RaldeVia.MiraVex.clsEnum;
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,8 +7,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 
 using RaldeVia.DrataVex.BcastLib;
-using static RaldeVia.DrataVex.MarketWatch.MarketWatchPackets;
-using static RaldeVia.BRAVERELDataAccessLayer.clsConstant;
 using System.Data.OleDb;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 

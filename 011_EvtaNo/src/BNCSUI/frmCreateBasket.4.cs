@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using FarPoint.Win.Spread.CellType;
 using System.Drawing.Printing;
-using static RaldeVia.BRAVERELDataAccessLayer.DataControl.BussinessObjects.Alert;
 
 namespace EvtaNo.BNCSUI
 {

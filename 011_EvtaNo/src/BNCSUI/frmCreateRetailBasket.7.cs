@@ -12,7 +12,6 @@ using clsVariables = RaldeVia.MiraVex.clsVariables;
 
 using FarPoint.Win.Spread;
 using System.Collections.Concurrent;
-using clsLoginMgt = RaldeVia.MiraVex.clsVariables.clsLoginMgt;
 using System.Linq;
 using Microsoft.VisualBasic;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;

@@ -8,7 +8,6 @@ using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using RaldeVia.DrataVex.MarketWatch;
-using cMessagebox = RaldeVia.MiraVex.clsMessageBox;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using System.Security.Policy;

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.MiraVex.clsExternVariablesEnums;
 
 namespace EvtaNo.BNCSUI
 {

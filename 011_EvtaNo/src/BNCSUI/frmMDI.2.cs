@@ -8,6 +8,7 @@ namespace EvtaNo.BNCSUI
 	using System.Windows.Forms;
     using Microsoft.VisualBasic.MyServices.Internal;
 	using RKLib.ExportData;
+	using RaldeVia.BRAVERELComponentLayer.ClockControl;
 
 	public partial class frmMDI : Form
 	{

@@ -14,13 +14,9 @@ using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 
-using OISettings = RaldeVia.MiraVex.TormeDex.OIAgent.OISettings;
-using OISessionSettings = RaldeVia.MiraVex.TormeDex.OIAgent.OISessionSettings;
-using OIExceptionHandler = RaldeVia.MiraVex.TormeDex.OIExceptionHandlerCommon.OIException;
 
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using BCastComm = RaldeVia.BRAVERELComponentLayer.BNCSBCastComm.BCastComm;
 using INT_MKT_WATCH_UPD_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP;
 using INT_MKT_WATCH_SPREAD_UPD_RESP = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_SPREAD_UPD_RESP;
 

@@ -1,5 +1,6 @@
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer;
+using InteractiveLib = RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System;
 using System.Data;
 using System.Windows.Forms;

@@ -5,7 +5,6 @@ using System.Data;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static BroadCast_Lib.BroadCast;
 
 namespace EvtaNo.BNCSUI
 

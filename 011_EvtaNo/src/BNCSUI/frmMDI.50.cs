@@ -1,7 +1,6 @@
 #region Server Namespaces
 using System;
 using System.Windows.Forms;
-using System.Data.PerformanceData;
 using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Security.Principal;

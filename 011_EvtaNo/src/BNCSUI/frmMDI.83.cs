@@ -14,7 +14,6 @@ using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.MiraVex.clsDeclaration;
 using FarPoint.Win;
 using static RaldeVia.MiraVex.clsBALCommon;
 

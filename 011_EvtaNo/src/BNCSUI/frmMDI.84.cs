@@ -11,7 +11,6 @@ using System.IO;
 using System.Windows.Forms;
 using RKLib.ExportData;
 using System.Linq;
-using System.Net.Http;
 using System.Threading.Tasks;
 using System.Security.Cryptography.X509Certificates;
 using static RaldeVia.MiraVex.clsConstantsEnums;

@@ -20,9 +20,10 @@ using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.BcastLib;
 using TraderWorkstation.Forms;
 using System.ComponentModel;
-using static RaldeVia.MiraVex.clsConstants;
+using static RaldeVia.BRAVERELDataAccessLayer.clsConstants;
 using System.Windows.Forms;
 using RaldeVia.DrataVex;
+using RaldeVia.BRAVERELComponentLayer.ClockControl;
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,7 +7,6 @@ using System.IO.Compression;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.BRAVERELComponentLayer.WebAPIJson.clsFarPointPrintForBlank;
 using static System.String;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 

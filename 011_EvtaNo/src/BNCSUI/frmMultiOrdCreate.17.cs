@@ -5,9 +5,7 @@ using RaldeVia.MiraVex;
 using Microsoft.VisualBasic;
 using static RaldeVia.MiraVex.clsBALCommon;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.MiraVex.ClsConstants;
 using static RaldeVia.MiraVex.Globalization;
-using static EvtaNo.BNCSUI.User.UOMSetting;
 
 namespace EvtaNo.BNCSUI
 {

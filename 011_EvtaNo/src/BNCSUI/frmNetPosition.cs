@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using EvtaNo.BNCSUI;
 using RaldeVia.DrataVex.BcastLib;
-using BSEStructDeclaration = RaldeVia.BRAVERELComponentLayer.InteractiveLib.BSEInteractiveStructure;
-using DriveStruct = RaldeVia.BRAVERELComponentLayer.InteractiveLib.INT_PRODUCT_DRIVSTRUCT;
 using NSEStructDeclaration = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using System.Linq;
 using FarPoint.Win.Spread;

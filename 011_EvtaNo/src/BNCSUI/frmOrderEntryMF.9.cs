@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
-using clsMarketScanner = RaldeVia.MiraVex.clsMarketScanner;
 using RaldeVia.DrataVex.BcastLib;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 

@@ -10,6 +10,12 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmPendingTrades : Form
     {
+        private enum ModifyCancel
+        {
+            Modify = 1,
+            Cancel = 2
+        }
+
         #region Private Functions
 
         /// <summary>

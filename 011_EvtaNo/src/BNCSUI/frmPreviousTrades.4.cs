@@ -4,7 +4,6 @@ using RaldeVia.BRAVERELComponentLayer;
 using System;
 using System.Text;
 using System.Windows.Forms;
-using static RaldeVia.BRAVERELDataAccessLayer.dtsSpreadTradeDataTableAdapters;
 using BRAVEREL = RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI

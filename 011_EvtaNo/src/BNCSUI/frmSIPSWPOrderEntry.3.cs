@@ -14,8 +14,6 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsVariables;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsBALCommon;
-using static RaldeVia.MiraVex.clsVariables.MarketAlert;
-using static RaldeVia.MiraVex.clsConstantsEnums.PreOpenState;
 
 namespace EvtaNo.BNCSUI
 {

@@ -27,7 +27,6 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 #endregion
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using static RaldeVia.MiraVex.clsBALMFD;
 using System.Diagnostics;
 
 namespace EvtaNo.BNCSUI

@@ -6,16 +6,9 @@ using EvtaNo;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 
 using RaldeVia.MiraVex;
-using IEantity = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.IEntity;
-using Enquiry = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Enquiry;
-using EnquiryBuy = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EnquiryBuy;
-using EnquiryWithCirNo = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EnquiryWithCirNo;
 using ProductPrivilage = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage;
 
 
-using ModificationOrder = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ModificationOrder;
-using TradingSecMarketMovementRequest = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.TradingSecMarketMovementRequest;
-using RScripInformation = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.RScripInformation;
 
 namespace EvtaNo.BNCSUI
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Linq;
 using FarPoint.Win.Spread.CellType;
 using System.Net.Sockets;
-using BNCSUI;
 using System.Web;
 using System.Security.Cryptography;
 using System.Security;

@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using TraderWorkstation.Resources;
-using static DigitalDisplayControl.PublicVariable;
 namespace EvtaNo.BNCSUI
 {
     partial class frmViewOffLog

@@ -11,8 +11,6 @@ using FarPoint.Win.Spread;
 
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsBALCommon;
-using static DigitalDisplayControl.AlertConstants;
-using static DigitalDisplayControl.PublicVariable;
 using static TraderWorkstation.Resources.rsPelvaTec;
 
 namespace EvtaNo.BNCSUI

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
-using static TraderWorkstation.DataAccessLayer.AlgoCacheCollection.AlgoCacheService;
 using System.Collections.Generic;
 using System.Threading;
 using System.Linq;

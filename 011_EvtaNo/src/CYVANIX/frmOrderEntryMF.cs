@@ -5,7 +5,6 @@ using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RKLib.ExportData;
-using static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.clsInteractiveStruc;
 using System.IO.Compression;
 using Microsoft.VisualBasic;
 using System.Windows.Forms;

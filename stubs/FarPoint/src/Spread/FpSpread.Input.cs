@@ -201,6 +201,7 @@ namespace FarPoint.Win.Spread
             SheetView s = activeSheet;
             int oldRow = s.ActiveRowIndex, oldColumn = s.ActiveColumnIndex;
             if (row == oldRow && column == oldColumn) return true;
+            if (!s.Cells[row, column].CanFocus) return false;
             LeaveCellEventArgs le = new LeaveCellEventArgs(View, oldRow, oldColumn, row, column);
             LeaveCell?.Invoke(this, le);
             if (le.Cancel) return false;

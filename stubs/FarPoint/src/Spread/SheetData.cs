@@ -14,6 +14,7 @@ namespace FarPoint.Win.Spread
         public string Formula;
         public object Tag;
         public StyleInfo Style;
+        public bool CanFocus = true;
     }
 
     internal class RowInfo

@@ -71,8 +71,12 @@ namespace FarPoint.Win.Spread
         public CellHorizontalAlignment HorizontalAlignment { get => Own?.HorizontalAlignment ?? CellHorizontalAlignment.General; set => EachStyle(s => s.HorizontalAlignment = value); }
         public CellVerticalAlignment VerticalAlignment { get => Own?.VerticalAlignment ?? CellVerticalAlignment.General; set => EachStyle(s => s.VerticalAlignment = value); }
 
-        /// <summary>Whether the user can make this cell active: it is shown and not locked on a protected sheet.</summary>
-        public bool CanFocus => sheet.Rows[row].Visible && sheet.Columns[column].Visible && !(sheet.Protect && Locked);
+        /// <summary>Whether the user can make this cell active with the mouse or keys.</summary>
+        public bool CanFocus
+        {
+            get { lock (sheet.Sync) return sheet.GetCell(area, row, column, false)?.CanFocus ?? true; }
+            set => Each((ci, r, c) => ci.CanFocus = value);
+        }
 
         public Row Row => new Row(sheet, area, row, row);
 
@@ -341,7 +345,7 @@ namespace FarPoint.Win.Spread
         System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
-    public class Columns
+    public class Columns : IEnumerable<Column>
     {
         private readonly SheetView sheet;
         private readonly SheetArea area;
@@ -398,6 +402,13 @@ namespace FarPoint.Win.Spread
             }
             sheet.Changed();
         }
+
+        public IEnumerator<Column> GetEnumerator()
+        {
+            for (int c = 0; c < Count; c++) yield return this[c];
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
 
         /// <summary>Moves a column, with its cells, to another position.</summary>
         internal void Move(int from, int to)
