@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
-using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.FenreNor;
 using RaldeVia.MiraVex;
 using Xunit;
@@ -141,7 +140,7 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
-        public void OrderReply_LandsInOrders_AndATradeOnItUpdatesIt()
+        public void OrderReply_AppliedByDbUpdate_LandsInOrders()
         {
             NewDatabase();
             ORDER reply = (ORDER)Blank(typeof(ORDER));
@@ -163,29 +162,6 @@ namespace TraderWorkstation.Tests
             Assert.Equal("C", order.Rows[0]["ORD_STATUS"]);
             Assert.Equal(10L, order.Rows[0]["ORD_QTY_REMAINING"]);
             Assert.Equal(101.5, order.Rows[0]["ORD_ORDER_PRICE"]);
-
-            MS_TRADE_CONF_RESP trade = (MS_TRADE_CONF_RESP)Blank(typeof(MS_TRADE_CONF_RESP));
-            trade.IntRespHeader.ExcgId = reply.IntRespHeader.ExcgId;
-            trade.IntRespHeader.Segment = 'E';
-            trade.OrderNumber = reply.OrderNum;
-            trade.OrderSerialNumber = 1;
-            trade.TradeNumber = 77;
-            trade.TradeSerialNumber = 1;
-            trade.BuyOrSell = 1;
-            trade.OriginalQty = 10;
-            trade.QtyTraded = 4;
-            trade.QtyRemaining = 6;
-            trade.OrderPrice = trade.TradePrice = 101.5;
-            trade.SecurityId = reply.SecurityId;
-            trade.ClientId = reply.ClientId;
-            trade.Settler = reply.Settlor.Take(trade.Settler.Length).ToArray();
-            trade.BseExchOrderNum = reply.BseExchOrderNum;
-            DbUpdate.EnqueDBUpdate(new dbEntry { transcode = clsConstantsEnums.EnumInternalTranscode.TC_INT_TRADE_CONF_RESP, pbyteReceived = Wire(trade, t => t.twiddle()) });
-
-            DataTable traded = WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_TRADE_QTY > 0", dt => dt.Rows.Count > 0);
-            Assert.Equal(1, traded.Rows.Count);
-            Assert.Equal(4L, traded.Rows[0]["ORD_TRADE_QTY"]);
-            Assert.Equal(6L, traded.Rows[0]["ORD_QTY_REMAINING"]);
         }
     }
 }

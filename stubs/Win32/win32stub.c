@@ -1,6 +1,7 @@
 /*
  * Stands in for the Windows DLLs that the programs call through P/Invoke and that do not exist under Mono:
- * user32.dll (SetForegroundWindow, ShowWindow, SetWindowPos, GetLastInputInfo), kernel32.dll (Beep, SetLocalTime),
+ * user32.dll (SetForegroundWindow, ShowWindow, SetWindowPos, GetLastInputInfo, GetKeyState,
+ * SetParent), kernel32.dll (Beep, SetLocalTime),
  * coredll.dll (SetSystemTime) and CryptoMatrix.dll (DES3_Decrypt, f, HexToBin). Each program maps those DLL names
  * to libwin32stub.so with <dllmap> in its .config (see dllmap.config beside this file).
  *
@@ -178,6 +179,8 @@ static struct {
     XErrorHandler (*SetErrorHandler)(XErrorHandler);
     XID (*DefaultRootWindow)(void *);
     int (*ScreenSaverQueryInfo)(void *, XID, XScreenSaverInfo *);
+    int (*QueryKeymap)(void *, char[32]);
+    unsigned char (*KeysymToKeycode)(void *, XID);
 } x;
 static pthread_once_t x_once = PTHREAD_ONCE_INIT;
 static int x_error;
@@ -197,6 +200,8 @@ static void x_load(void)
     *(void **)&x.Sync = dlsym(l, "XSync");
     *(void **)&x.SetErrorHandler = dlsym(l, "XSetErrorHandler");
     *(void **)&x.DefaultRootWindow = dlsym(l, "XDefaultRootWindow");
+    *(void **)&x.QueryKeymap = dlsym(l, "XQueryKeymap");
+    *(void **)&x.KeysymToKeycode = dlsym(l, "XKeysymToKeycode");
     if (ss)
         *(void **)&x.ScreenSaverQueryInfo = dlsym(ss, "XScreenSaverQueryInfo");
     *(void **)&x.OpenDisplay = dlsym(l, "XOpenDisplay");
@@ -290,6 +295,29 @@ int32_t SetWindowPos(int32_t hWnd, int32_t hWndInsertAfter, int32_t X, int32_t Y
     else if (!(uFlags & 4) && hWndInsertAfter == 1)
         x.LowerWindow(d, top);
     return x_end(d);
+}
+
+/* Letters and digits (their virtual-key codes are their ASCII codes): -128 while the key is down on the X server, else 0.
+   No toggle state is kept; other keys and no X give 0. */
+int16_t GetKeyState(int32_t nVirtKey)
+{
+    if (!((nVirtKey >= 'A' && nVirtKey <= 'Z') || (nVirtKey >= '0' && nVirtKey <= '9')))
+        return 0;
+    void *d = x_begin();
+    if (!d)
+        return 0;
+    char keys[32];
+    unsigned char code = x.KeysymToKeycode(d, (XID)(nVirtKey >= 'A' ? nVirtKey + 32 : nVirtKey));
+    int down = code && x.QueryKeymap(d, keys) && (keys[code / 8] & (1 << (code % 8)));
+    x_end(d);
+    return down ? -128 : 0;
+}
+
+/* Changes no parent (its one caller passes a process handle, not a window) and returns NULL, the failure value. */
+uintptr_t SetParent(uintptr_t hWndChild, uintptr_t hWndNewParent)
+{
+    (void)hWndChild; (void)hWndNewParent;
+    return 0;
 }
 
 typedef struct { uint32_t cbSize, dwTime; } LASTINPUTINFO;

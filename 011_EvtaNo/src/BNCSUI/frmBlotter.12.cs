@@ -12,6 +12,7 @@ using RaldeVia.DrataVex.MarketWatch;
 using FarPoint.Win.Spread;
 using System.Drawing.Printing;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using static RaldeVia.MiraVex.clsBALCommon;
 using RKLib.ExportData;
 using FarPoint.Win.Spread.CellType;
 using EvtaNo.BNCSUI;

@@ -6,6 +6,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using Microsoft.VisualBasic;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
 namespace EvtaNo.BNCSUI
 {

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
 namespace EvtaNo.BNCSUI
 {

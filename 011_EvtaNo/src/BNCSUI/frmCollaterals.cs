@@ -11,6 +11,7 @@ using RaldeVia.MiraVex;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELDataAccessLayer;
 
 

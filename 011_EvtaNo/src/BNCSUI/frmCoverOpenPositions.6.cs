@@ -8,6 +8,7 @@ using System.Data;
 using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;

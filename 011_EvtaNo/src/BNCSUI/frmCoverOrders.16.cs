@@ -1,4 +1,5 @@
 using RaldeVia.MiraVex;
+using static RaldeVia.MiraVex.clsConstantsEnums;
 using RaldeVia.BRAVERELComponentLayer;
 using Microsoft.VisualBasic.CompilerServices;
 using System;

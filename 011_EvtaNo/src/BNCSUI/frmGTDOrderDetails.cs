@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
 namespace EvtaNo.BNCSUI
 {

@@ -6,6 +6,7 @@ using Microsoft.Win32;
 
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using RaldeVia.BRAVERELComponentLayer;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;

@@ -8,6 +8,7 @@ using Microsoft.Win32;
 using System.Linq;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using static System.Math;
 namespace EvtaNo.BNCSUI
 {

@@ -11,6 +11,7 @@ using RaldeVia.DrataVex.MarketWatch;
 using System.Data;
 using FarPoint.Win.Spread;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using BroadcastStructures = RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 

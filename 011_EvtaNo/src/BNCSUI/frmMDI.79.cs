@@ -11,6 +11,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using FarPoint.Win;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
 namespace EvtaNo.BNCSUI
 {

@@ -14,6 +14,7 @@ using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using FarPoint.Win;
 using static RaldeVia.MiraVex.clsBALCommon;
 

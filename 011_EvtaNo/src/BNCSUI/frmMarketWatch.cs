@@ -23,6 +23,8 @@ using Microsoft.VisualBasic;
 
 namespace EvtaNo.BNCSUI
 {
+    using MWControl = RaldeVia.DrataVex.MarketWatch.MWControl; // not 005's global namespace MWControl
+
     public partial class frmMarketWatch : Form
     {
         #region Variable Declaration

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;
+using static RaldeVia.MiraVex.clsConstantsEnums;
 using System.Text.RegularExpressions;
 using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.Model;

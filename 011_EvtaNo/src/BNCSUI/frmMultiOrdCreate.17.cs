@@ -5,7 +5,7 @@ using RaldeVia.MiraVex;
 using Microsoft.VisualBasic;
 using static RaldeVia.MiraVex.clsBALCommon;
 using static RaldeVia.MiraVex.clsConstantsEnums;
-using static RaldeVia.MiraVex.Globalization;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
 namespace EvtaNo.BNCSUI
 {

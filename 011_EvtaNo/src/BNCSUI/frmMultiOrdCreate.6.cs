@@ -8,6 +8,7 @@ using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 
 
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
 namespace EvtaNo.BNCSUI
 {

@@ -5,6 +5,7 @@ using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InterLib;
 

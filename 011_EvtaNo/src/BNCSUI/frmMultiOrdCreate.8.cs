@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using BALCommon = RaldeVia.MiraVex.clsBALCommon;
 
 namespace EvtaNo.BNCSUI

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using static RaldeVia.MiraVex.clsBALCommon;
 using static RaldeVia.MiraVex.clsVariables;
 #endregion

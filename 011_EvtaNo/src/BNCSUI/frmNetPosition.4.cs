@@ -10,6 +10,7 @@ using System.Runtime.InteropServices;
 using FarPoint.Win.Spread;
 
 using RaldeVia.MiraVex;
+using MiraVex = RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 #endregion

@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using System.IO.Compression;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using static RaldeVia.MiraVex.clsVariables;
 using static RaldeVia.MiraVex.clsBALCommon;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;

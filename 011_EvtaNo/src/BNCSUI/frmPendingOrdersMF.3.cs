@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using FarPoint.Win.Spread;
 using RKLib.ExportData;
 using System.IO.Compression;

@@ -112,12 +112,12 @@ namespace EvtaNo.BNCSUI
                     mobjMatrixSock.OnMFDQueryResponse += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnMFDQueryResponse);
                     // This handler is attached after the designer's txtScheme_KeyPress, so it runs
                     // second and its setting of e.Handled is the one that stands.
-                    txtScheme.KeyPress += new KeyPressEventHandler(clsVariables.gobjclsFunction.KeyPressSecurityId);
+                    txtScheme.KeyPress += new KeyPressEventHandler(clsBALCommon.gobjclsFunction.KeyPressSecurityId);
                 }
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "SubscribeEvents", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "SubscribeEvents", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -133,12 +133,12 @@ namespace EvtaNo.BNCSUI
                     // A new delegate still removes the earlier one, because delegates compare
                     // equal when target and method match.
                     mobjMatrixSock.OnMFDQueryResponse -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_OnMFDQueryResponse);
-                    txtScheme.KeyPress -= new KeyPressEventHandler(clsVariables.gobjclsFunction.KeyPressSecurityId);
+                    txtScheme.KeyPress -= new KeyPressEventHandler(clsBALCommon.gobjclsFunction.KeyPressSecurityId);
                 }
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "UnSubscribeEvents", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "UnSubscribeEvents", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -180,7 +180,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "frmQuery_Load", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "frmQuery_Load", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
 
             }
         }
@@ -211,7 +211,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitialSettings", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitialSettings", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -233,7 +233,7 @@ namespace EvtaNo.BNCSUI
                     clsMain.gobjFrmMdi.gobjfrmSelListMF.Dispose();
                 }
                 Form Myparentform = null;
-                Myparentform = clsVariables.gobjclsFunction.SetFocusInMFForms(this);
+                Myparentform = clsBALCommon.gobjclsFunction.SetFocusInMFForms(this);
                 if (Myparentform != null)
                 {
                     Myparentform.Focus();
@@ -242,7 +242,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "frmQuery_FormClosed", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "frmQuery_FormClosed", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -282,7 +282,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitializeExchCombo", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitializeExchCombo", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
         /// <summary>
@@ -316,7 +316,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitializeSourceCombo", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitializeSourceCombo", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -334,7 +334,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitializeTxnMode", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitializeTxnMode", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -360,7 +360,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "PopulateFromMKTWatch", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "PopulateFromMKTWatch", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -520,7 +520,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "SendMFDQueryRequest", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "SendMFDQueryRequest", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
             return null;
         }
@@ -539,7 +539,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "OnSendData", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "OnSendData", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -641,7 +641,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "btnOkClick", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "btnOkClick", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
 
         }
@@ -664,7 +664,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "btnCancel_Click", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "btnCancel_Click", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -706,7 +706,7 @@ namespace EvtaNo.BNCSUI
                 }
                 catch (Exception ex)
                 {
-                    clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "txtClient_DoubleClick", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                    clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "txtClient_DoubleClick", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
                 }
             }
         }
@@ -735,7 +735,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "txtClient_KeyDown", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "txtClient_KeyDown", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -771,7 +771,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "frmQuery_Activated", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "frmQuery_Activated", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -934,7 +934,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "MFD_QueryResponse", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "MFD_QueryResponse", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -988,7 +988,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitializeOrderStatusCombo", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "InitializeOrderStatusCombo", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
 
         }
@@ -1074,7 +1074,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "txtScheme_DoubleClick", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "txtScheme_DoubleClick", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -1107,7 +1107,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "txtScheme_KeyDown", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "txtScheme_KeyDown", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
 
         }
@@ -1155,7 +1155,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "cboStatMode_SelectedIndexChanged", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "cboStatMode_SelectedIndexChanged", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
 
@@ -1181,7 +1181,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsVariables.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "cboTxnMode_SelectedIndexChanged", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TxtFile, "frmQuery", "cboTxnMode_SelectedIndexChanged", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.NoColor, string.Empty, clsConstantsEnums.EnumRequestType.UIBOJMessages);
             }
         }
     }

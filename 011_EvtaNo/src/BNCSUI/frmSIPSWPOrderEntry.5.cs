@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using RaldeVia.MiraVex;
+using MiraVex = RaldeVia.MiraVex;
 
 namespace EvtaNo.BNCSUI
 {

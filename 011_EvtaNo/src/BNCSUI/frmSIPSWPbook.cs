@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
+using InteractiveLib = RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer;
 using System.Net;
 using System.IO;

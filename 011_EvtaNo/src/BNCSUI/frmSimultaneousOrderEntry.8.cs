@@ -12,6 +12,7 @@ using RKLib.ExportData;
 using Microsoft.VisualBasic;
 
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using TormeDex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 

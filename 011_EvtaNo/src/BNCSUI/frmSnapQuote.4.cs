@@ -6,6 +6,7 @@ using FarPoint.Win.Spread;
 using FarPoint.Win.Spread.CellType;
 using RaldeVia.MiraVex;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 

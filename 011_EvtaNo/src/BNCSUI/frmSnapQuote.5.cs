@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using BuySellIndicator = RaldeVia.DrataVex.MarketWatch.BuySellIndicator;
 using System.Linq;
 using FarPoint.Win.Spread.CellType;
 using System.Net.Sockets;

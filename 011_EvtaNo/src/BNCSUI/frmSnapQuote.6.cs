@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using BuySellIndicator = RaldeVia.DrataVex.MarketWatch.BuySellIndicator;
 using RaldeVia.MiraVex;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.BcastLib;

@@ -17,6 +17,7 @@ using System.Security.Cryptography;
 using RaldeVia.DrataVex.BcastLib;
 using System.Net.Mail;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 #endregion
 
 namespace EvtaNo.BNCSUI

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using RaldeVia.MiraVex;
 using TraderWorkstation;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
 namespace EvtaNo.BNCSUI
 {

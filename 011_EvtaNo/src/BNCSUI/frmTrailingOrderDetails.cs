@@ -11,6 +11,7 @@ using System.Windows.Forms;
 
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using InteractiveStructure = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using InterLib = RaldeVia.BRAVERELComponentLayer.InterLib;
 

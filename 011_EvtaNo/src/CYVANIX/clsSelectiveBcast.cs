@@ -8,6 +8,7 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using System.Data;
 using System.Collections.Generic;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 using static RaldeVia.MiraVex.clsVariables;
 using static RaldeVia.MiraVex.clsBALCommon;
 using System.Text;

@@ -6,6 +6,7 @@ using System.Data;
 using System.Windows.Forms;
 using EvtaNo;
 using static RaldeVia.MiraVex.clsConstantsEnums;
+using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
 namespace EvtaNo.BNCSUI
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using BuySellIndicator = RaldeVia.DrataVex.MarketWatch.BuySellIndicator;
 using FarPoint.Win.Spread.CellType;
 using Microsoft.VisualBasic;
 using RaldeVia.MiraVex;

@@ -1,0 +1,7 @@
+namespace EvtaNo.BNCSUI
+{
+    partial class frmBulkAlgoOrderCreater
+    {
+        private System.Windows.Forms.TextBox txtPOVMaxPerVolume;
+    }
+}

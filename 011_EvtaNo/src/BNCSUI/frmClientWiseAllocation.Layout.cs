@@ -1,0 +1,83 @@
+namespace EvtaNo.BNCSUI
+{
+    partial class frmClientWiseAllocation
+    {
+        private System.Windows.Forms.Button btnDone;
+        private System.Windows.Forms.Button btnReport;
+        private System.Windows.Forms.Button btnSendAsIs;
+        private System.ComponentModel.IContainer components;
+        private FarPoint.Win.Spread.FpSpread fpsLowerAlloc;
+        private FarPoint.Win.Spread.FpSpread fpsUpperAlloc;
+        private System.Windows.Forms.Label lblIncWAP;
+        private System.Windows.Forms.Label lbltxtClientUpper;
+        private System.Windows.Forms.Label lblUnallocatedQty;
+        private System.Windows.Forms.RadioButton rdoPercentage;
+        private System.Windows.Forms.RadioButton rdoQuantity;
+        private System.Windows.Forms.Timer tmr_report;
+        private System.Windows.Forms.TextBox txtAddClient;
+        private System.Windows.Forms.TextBox txtAllocQty;
+        private System.Windows.Forms.TextBox txtIncWAP;
+        private System.Windows.Forms.TextBox txtReportedQty;
+        private System.Windows.Forms.TextBox txtTradedQty;
+        private System.Windows.Forms.TextBox txtTransitQty;
+        private System.Windows.Forms.TextBox txtUnallocQty;
+        private System.Windows.Forms.TextBox txtVWAP;
+        private System.Windows.Forms.TextBox txtWAP;
+
+        /// <summary>
+        /// Creates the controls that no other piece creates, puts them in plain rows (label and
+        /// field side by side, grids across, buttons below) and wires the handlers of the pieces.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            this.fpsUpperAlloc_Sheet1 = new FarPoint.Win.Spread.SheetView();
+            this.fpsLowerAlloc_Sheet1 = new FarPoint.Win.Spread.SheetView();
+            this.lblErrMsg = new System.Windows.Forms.Label() { Name = "lblErrMsg", Text = "", Bounds = new System.Drawing.Rectangle(8, 13, 270, 20), TabIndex = 0 };
+            this.prgBarTradeAlloc = new System.Windows.Forms.ProgressBar() { Name = "prgBarTradeAlloc", Bounds = new System.Drawing.Rectangle(8, 36, 270, 20), TabIndex = 1 };
+            this.tmrResp = new System.Windows.Forms.Timer(this.components);
+            this.btnDone = new System.Windows.Forms.Button() { Name = "btnDone", Text = "Done", Bounds = new System.Drawing.Rectangle(8, 636, 90, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 2 };
+            this.btnReport = new System.Windows.Forms.Button() { Name = "btnReport", Text = "Report", Bounds = new System.Drawing.Rectangle(104, 636, 90, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 3 };
+            this.btnSendAsIs = new System.Windows.Forms.Button() { Name = "btnSendAsIs", Text = "Send As Is", Bounds = new System.Drawing.Rectangle(200, 636, 96, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 4 };
+            this.fpsLowerAlloc = new FarPoint.Win.Spread.FpSpread() { Name = "fpsLowerAlloc", Bounds = new System.Drawing.Rectangle(8, 224, 560, 200), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 5 };
+            this.fpsUpperAlloc = new FarPoint.Win.Spread.FpSpread() { Name = "fpsUpperAlloc", Bounds = new System.Drawing.Rectangle(8, 430, 560, 200), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 6 };
+            this.lblIncWAP = new System.Windows.Forms.Label() { Name = "lblIncWAP", Text = "Inc WAP", Bounds = new System.Drawing.Rectangle(8, 65, 110, 20), TabIndex = 7 };
+            this.lbltxtClientUpper = new System.Windows.Forms.Label() { Name = "lbltxtClientUpper", Text = "txt Client Upper", Bounds = new System.Drawing.Rectangle(8, 91, 270, 20), TabIndex = 8 };
+            this.lblUnallocatedQty = new System.Windows.Forms.Label() { Name = "lblUnallocatedQty", Text = "Unallocated Qty", Bounds = new System.Drawing.Rectangle(8, 117, 270, 20), TabIndex = 9 };
+            this.rdoPercentage = new System.Windows.Forms.RadioButton() { Name = "rdoPercentage", Text = "Percentage", Bounds = new System.Drawing.Rectangle(8, 140, 270, 20), TabIndex = 10 };
+            this.rdoQuantity = new System.Windows.Forms.RadioButton() { Name = "rdoQuantity", Text = "Quantity", Bounds = new System.Drawing.Rectangle(8, 166, 270, 20), TabIndex = 11 };
+            this.tmr_report = new System.Windows.Forms.Timer(this.components);
+            this.txtAddClient = new System.Windows.Forms.TextBox() { Name = "txtAddClient", Bounds = new System.Drawing.Rectangle(122, 192, 156, 21), TabIndex = 12 };
+            this.txtAllocQty = new System.Windows.Forms.TextBox() { Name = "txtAllocQty", Bounds = new System.Drawing.Rectangle(402, 10, 156, 21), TabIndex = 13 };
+            this.txtIncWAP = new System.Windows.Forms.TextBox() { Name = "txtIncWAP", Bounds = new System.Drawing.Rectangle(122, 62, 156, 21), TabIndex = 14 };
+            this.txtReportedQty = new System.Windows.Forms.TextBox() { Name = "txtReportedQty", Bounds = new System.Drawing.Rectangle(402, 36, 156, 21), TabIndex = 15 };
+            this.txtTradedQty = new System.Windows.Forms.TextBox() { Name = "txtTradedQty", Bounds = new System.Drawing.Rectangle(402, 62, 156, 21), TabIndex = 16 };
+            this.txtTransitQty = new System.Windows.Forms.TextBox() { Name = "txtTransitQty", Bounds = new System.Drawing.Rectangle(402, 88, 156, 21), TabIndex = 17 };
+            this.txtUnallocQty = new System.Windows.Forms.TextBox() { Name = "txtUnallocQty", Bounds = new System.Drawing.Rectangle(402, 114, 156, 21), TabIndex = 18 };
+            this.txtVWAP = new System.Windows.Forms.TextBox() { Name = "txtVWAP", Bounds = new System.Drawing.Rectangle(402, 140, 156, 21), TabIndex = 19 };
+            this.txtWAP = new System.Windows.Forms.TextBox() { Name = "txtWAP", Bounds = new System.Drawing.Rectangle(402, 166, 156, 21), TabIndex = 20 };
+            this.SuspendLayout();
+            this.fpsLowerAlloc.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsLowerAlloc_Sheet1 });
+            this.fpsUpperAlloc.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsUpperAlloc_Sheet1 });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblErrMsg, this.prgBarTradeAlloc, this.btnDone, this.btnReport, this.btnSendAsIs, this.fpsLowerAlloc, this.fpsUpperAlloc, this.lblIncWAP, this.lbltxtClientUpper, this.lblUnallocatedQty, this.rdoPercentage, this.rdoQuantity, this.txtAddClient, this.txtAllocQty, this.txtIncWAP, this.txtReportedQty, this.txtTradedQty, this.txtTransitQty, this.txtUnallocQty, this.txtVWAP, this.txtWAP });
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmClientWiseAllocation_FormClosing);
+            this.fpsLowerAlloc.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpsLowerAlloc_CellClick);
+            this.rdoPercentage.CheckedChanged += new System.EventHandler(this.rdoPercentage_CheckedChanged);
+            this.rdoQuantity.CheckedChanged += new System.EventHandler(this.rdoQuantity_CheckedChanged);
+            this.txtAddClient.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.txtAddClient_MouseDoubleClick);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmClientWiseAllocation_MouseMove);
+            this.btnDone.Click += new System.EventHandler(this.btnDone_Click);
+            this.btnReport.Click += new System.EventHandler(this.btnReport_Click);
+            this.btnSendAsIs.Click += new System.EventHandler(this.btnSendAsIs_Click);
+            this.tmr_report.Tick += new System.EventHandler(this.tmr_report_Tick);
+            this.fpsUpperAlloc.Paint += new System.Windows.Forms.PaintEventHandler(this.fpsUpperAlloc_Paint);
+            this.fpsLowerAlloc.EnterCell += new FarPoint.Win.Spread.EnterCellEventHandler(this.fpsLowerAlloc_EnterCell);
+            this.tmrResp.Tick += new System.EventHandler(this.tmrResp_Tick);
+            this.Activated += new System.EventHandler(this.frmClientWiseAllocation_Activated);
+            this.fpsLowerAlloc.LeaveCell += new FarPoint.Win.Spread.LeaveCellEventHandler(this.fpsLowerAlloc_LeaveCell);
+            this.ClientSize = new System.Drawing.Size(576, 671);
+            this.Name = "frmClientWiseAllocation";
+            this.ResumeLayout(false);
+        }
+    }
+}
