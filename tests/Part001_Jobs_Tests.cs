@@ -162,6 +162,32 @@ namespace TraderWorkstation.Tests
             Assert.Equal("C", order.Rows[0]["ORD_STATUS"]);
             Assert.Equal(10L, order.Rows[0]["ORD_QTY_REMAINING"]);
             Assert.Equal(101.5, order.Rows[0]["ORD_ORDER_PRICE"]);
+
+            // A trade of 4 on it, handed on as the socket layer hands on an exchange trade confirmation.
+            MS_TRADE_CONF_RESP trade = (MS_TRADE_CONF_RESP)Blank(typeof(MS_TRADE_CONF_RESP));
+            trade.IntRespHeader = reply.IntRespHeader;
+            trade.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_TRADE_CONFIRMATION;
+            trade.OrderNumber = reply.OrderNum;
+            trade.TradeNumber = 5001;
+            trade.BseExchOrderNum = reply.BseExchOrderNum;
+            trade.SecurityId = reply.SecurityId;
+            trade.ClientId = reply.ClientId;
+            trade.BuyOrSell = 1;
+            trade.OriginalQty = 10;
+            trade.QtyTraded = trade.QtyFilledToday = 4;
+            trade.QtyRemaining = 6;
+            trade.TradePrice = 101.25;
+            DbUpdate.EnqueDBUpdate(new dbEntry { transcode = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_TRADE_CONFIRMATION, pbyteReceived = Wire(trade, t => t.twiddle()) });
+
+            DataTable rows = WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO", dt => dt.Rows.Count > 1);
+            DataRow traded = rows.Select("ORD_STATUS = 'T'").Single();
+            Assert.Equal(5001L, traded["ORD_TRD_EXCH_TRADE_NO"]);
+            Assert.Equal(4L, traded["ORD_TRADE_QTY"]);
+            Assert.Equal(101.25, traded["ORD_TRADE_PRICE"]);
+            DataRow open = rows.Rows[rows.Rows.Count - 1];
+            Assert.Equal("C", open["ORD_STATUS"]);
+            Assert.Equal(6L, open["ORD_QTY_REMAINING"]);
+            Assert.Equal(6L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
         }
     }
 }

@@ -1026,6 +1026,21 @@ namespace RaldeVia.MiraVex
             enmQueryBulkShortDeliveryAlert = 201,
             enmQueryUCCClientWise = 202,
             modification = 203,
+            CancelledOrdersQuery = 204,
+            ExpiredOrdersQuery = 205,
+            FrozenOrdersQuery = 206,
+            GTDTOrdersQuery = 207,
+            ModifyOrdersQuery = 208,
+            OrdersQuery = 209,
+            OrdersQueryClientPosition = 210,
+            PendingOrdersQuery = 211,
+            PendingOrdersQueryModify = 212,
+            QueuedOrders = 213,
+            RefreshOrders = 214,
+            RefreshOrders_Modify = 215,
+            ReturnedOrdersQuery = 216,
+            TradedOrdersQuery = 217,
+            TradedOrdersQueryModify = 218,
         }
 
         public enum EnumQueryOperationalMode

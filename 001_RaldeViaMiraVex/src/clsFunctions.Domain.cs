@@ -619,10 +619,10 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// "Y" when the user may trade the segment of the exchange ("E" equity, "D" derivatives,
-        /// "C" currency, "M" commodities), else "N".
+        /// True when the user may trade the segment of the exchange ("E" equity, "D" derivatives,
+        /// "F" or "C" currency, "G" or "M" commodities).
         /// </summary>
-        public string returnPrivelege(string pstrExch, string pstrSegment)
+        public bool returnPrivelege(string pstrExch, string pstrSegment)
         {
             bool blnAllowed;
             string strSegment = (pstrSegment ?? string.Empty).Trim().ToUpperInvariant();
@@ -631,7 +631,7 @@ namespace RaldeVia.MiraVex
             {
                 blnAllowed = strExch == "NSE" ? clsVariables.gblnNSE : clsVariables.gblnBSE;
             }
-            else if (strSegment.StartsWith("C"))
+            else if (strSegment.StartsWith("C") || strSegment == "F")
             {
                 blnAllowed = strExch == "NSE" ? clsVariables.gblnNSECdx : clsVariables.gblnBSECdx;
             }
@@ -643,7 +643,7 @@ namespace RaldeVia.MiraVex
             {
                 blnAllowed = strExch == "NSE" ? clsVariables.gblnNSEDrv : clsVariables.gblnBSEDrv;
             }
-            return blnAllowed ? "Y" : "N";
+            return blnAllowed;
         }
 
         /// <summary>

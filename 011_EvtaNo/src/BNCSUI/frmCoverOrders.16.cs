@@ -1,4 +1,5 @@
 using RaldeVia.MiraVex;
+using InteractiveLib = RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using RaldeVia.BRAVERELComponentLayer;
 using Microsoft.VisualBasic.CompilerServices;

@@ -12,7 +12,7 @@ using RaldeVia.MiraVex;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
 using MiraVex = RaldeVia.MiraVex;
-using BNCSComponentLayer = RaldeVia.DrataVex;
+using BNCSComponentLayer = RaldeVia.BRAVERELComponentLayer;
 
 
 namespace EvtaNo.BNCSUI

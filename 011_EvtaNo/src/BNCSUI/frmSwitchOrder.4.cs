@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System.Diagnostics;
 using RaldeVia.MiraVex;
-using InteractiveLib = RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.MarketWatch;
@@ -46,7 +45,7 @@ namespace EvtaNo.BNCSUI
                 // This transcode is the default. The Online and OffMarket branches further down
                 // set it again, so a mode that is neither keeps this value and leaves SessionType
                 // at its default.
-                gStructSwitchOrder.IntReqHeader.InternalTransCode = Convert.ToInt16(InteractiveLib.InteractiveEnums.TransactionCodes.ORENTR_MF_SWITCH_REQ); // -9130   MFSWITCHORDERENTRYREQ
+                gStructSwitchOrder.IntReqHeader.InternalTransCode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ); // -9130   MFSWITCHORDERENTRYREQ
                 logString.Append(Environment.NewLine + "Transcode: " + gStructSwitchOrder.IntReqHeader.InternalTransCode.ToString());
 
                 gStructSwitchOrder.IntReqHeader.UserIdOrLogPktId = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsVariable.LoginID);
@@ -217,7 +216,7 @@ namespace EvtaNo.BNCSUI
                 // read back to word their messages.
                 if ("Online".Equals(msMode))
                 {
-                    gStructSwitchOrder.IntReqHeader.InternalTransCode = Convert.ToInt16(InteractiveLib.InteractiveEnums.TransactionCodes.ORENTR_MF_SWITCH_REQ); // -9130   MFSWITCHORDERENTRYREQ
+                    gStructSwitchOrder.IntReqHeader.InternalTransCode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ); // -9130   MFSWITCHORDERENTRYREQ
                     logString.Append(Environment.NewLine + "Transcode: " + gStructSwitchOrder.IntReqHeader.InternalTransCode.ToString());
                     gStructSwitchOrder.SessionType = 'N';
                     logString.Append(Environment.NewLine + "Session: " + gStructSwitchOrder.SessionType.ToString());
@@ -225,7 +224,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else if ("OffMarket".Equals(msMode))
                 {
-                    gStructSwitchOrder.IntReqHeader.InternalTransCode = Convert.ToInt16(InteractiveLib.InteractiveEnums.TransactionCodes.ORENTR_MF_SWITCHOFFLINE_REQ); // -9134
+                    gStructSwitchOrder.IntReqHeader.InternalTransCode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OE_REQ); // -9134
                     logString.Append(Environment.NewLine + "Transcode: " + gStructSwitchOrder.IntReqHeader.InternalTransCode.ToString());
                     gStructSwitchOrder.SessionType = 'O';
                     logString.Append(Environment.NewLine + "Session: " + gStructSwitchOrder.SessionType.ToString());
@@ -326,7 +325,7 @@ namespace EvtaNo.BNCSUI
 
                 gstrMFEFolioReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
 
-                gstrMFEFolioReq.IntReqHeader.InternalTransCode = (short)InteractiveLib.InteractiveEnums.TransactionCodes.NQMFFOLINFO_REQ;
+                gstrMFEFolioReq.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_REQ;
 
                 gstrMFEFolioReq.ClientId = (clientId).PadRight(12).ToCharArray();
 
@@ -387,7 +386,7 @@ namespace EvtaNo.BNCSUI
 
                     // The header is decoded on its own first so that replies for other message
                     // codes are dropped before the full folio structure is decoded.
-                    if (gstrResponse.MsgCode != (short)InteractiveLib.InteractiveEnums.TransactionCodes.NQMFFOLINFO_RESP)
+                    if (gstrResponse.MsgCode != (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_RESP)
                         return;
 
                     gStructFolioResp = (InteractiveStructure.MFE_FOLIO_QUERY_RESP)clsVariables.RawDeserialize(data, 0, gStructFolioResp.GetType());

@@ -597,8 +597,8 @@ namespace EvtaNo.BNCSUI
                 // The spreads are styled after the ordinary controls and take their look from the
                 // same UISettings.
                 InitializeUserThemeSpread(ui);
-                RaldeVia.MiraVex.SettingsManager.GetFarSpreadSettings(ref fpsPreferencesOIStatusHeader, ref fpsPreferencesOIStatusHeader_Sheet1, ui);
-                RaldeVia.MiraVex.SettingsManager.GetOIBCellStyles(ref fpsPreferencesOIStatusHeader_Sheet1, "OIB_CELL_STYLES");
+                SettingsManager.GetFarSpreadSettings(ref fpsPreferencesOIStatusHeader, ref fpsPreferencesOIStatusHeader_Sheet1, ui);
+                SettingsManager.GetOIBCellStyles(ref fpsPreferencesOIStatusHeader_Sheet1, "OIB_CELL_STYLES");
             }
             catch (Exception ex)
             {
