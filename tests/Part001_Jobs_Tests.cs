@@ -31,6 +31,9 @@ namespace TraderWorkstation.Tests
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             }
             clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U1.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            // As the main window does once the order server is connected: DbUpdate commits and
+            // restarts this transaction after every reply.
+            clsBALCommon.gobjclsFunction.StartTranscation();
         }
 
         static void Sql(string sql)
@@ -139,31 +142,34 @@ namespace TraderWorkstation.Tests
             return dt;
         }
 
-        [Fact]
-        public void OrderReply_AppliedByDbUpdate_LandsInOrders()
+        // Text as the server sends it: ended by NULs.
+        static char[] Text(string value, int length)
         {
-            NewDatabase();
+            return value.PadRight(length, '\0').ToCharArray();
+        }
+
+        // An exchange confirmation of a buy order of 10 RELIANCE at 101.5 for client C1.
+        static ORDER OrderReply()
+        {
             ORDER reply = (ORDER)Blank(typeof(ORDER));
-            reply.IntRespHeader.ExcgId = "NSE".PadRight(6).ToCharArray();
+            reply.IntRespHeader.ExcgId = Text("NSE", 6);
             reply.IntRespHeader.Segment = 'E';
+            reply.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_ORDER_CONFIRMATION;
             reply.OrderNum = 1100000000001;
             reply.OrdSerialNo = 1;
-            reply.BseExchOrderNum = "1000000000000123".PadRight(reply.BseExchOrderNum.Length).ToCharArray();
-            reply.SecurityId = "RELIANCE".PadRight(reply.SecurityId.Length).ToCharArray();
-            reply.ClientId = "C1".PadRight(reply.ClientId.Length).ToCharArray();
+            reply.BseExchOrderNum = Text("1000000000000123", reply.BseExchOrderNum.Length);
+            reply.SecurityId = Text("RELIANCE", reply.SecurityId.Length);
+            reply.ClientId = Text("C1", reply.ClientId.Length);
             reply.BuyOrSell = 1;
-            reply.Settlor = "S1".PadRight(reply.Settlor.Length).ToCharArray();
+            reply.Settlor = Text("S1", reply.Settlor.Length);
             reply.TotalQty = reply.TotalQtyRemaining = 10;
             reply.Price = 101.5;
-            DbUpdate.EnqueDBUpdate(new dbEntry { transcode = clsConstantsEnums.EnumInternalTranscode.TC_INT_OE_CONFIRMATION_RESP, pbyteReceived = Wire(reply, r => r.Twiddle()) });
+            return reply;
+        }
 
-            DataTable order = WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
-            Assert.Equal(1, order.Rows.Count);
-            Assert.Equal("C", order.Rows[0]["ORD_STATUS"]);
-            Assert.Equal(10L, order.Rows[0]["ORD_QTY_REMAINING"]);
-            Assert.Equal(101.5, order.Rows[0]["ORD_ORDER_PRICE"]);
-
-            // A trade of 4 on it, handed on as the socket layer hands on an exchange trade confirmation.
+        // The exchange's confirmation of a trade of 4 of that order at 101.25.
+        static MS_TRADE_CONF_RESP TradeOn(ORDER reply)
+        {
             MS_TRADE_CONF_RESP trade = (MS_TRADE_CONF_RESP)Blank(typeof(MS_TRADE_CONF_RESP));
             trade.IntRespHeader = reply.IntRespHeader;
             trade.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_TRADE_CONFIRMATION;
@@ -177,9 +183,41 @@ namespace TraderWorkstation.Tests
             trade.QtyTraded = trade.QtyFilledToday = 4;
             trade.QtyRemaining = 6;
             trade.TradePrice = 101.25;
-            DbUpdate.EnqueDBUpdate(new dbEntry { transcode = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_TRADE_CONFIRMATION, pbyteReceived = Wire(trade, t => t.twiddle()) });
+            return trade;
+        }
 
-            DataTable rows = WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO", dt => dt.Rows.Count > 1);
+        // Hands a reply to DbUpdate as the socket layer does (clsSocketLayer.MatrixOrsRespone).
+        static void ToDbUpdate(short msgCode, byte[] wire)
+        {
+            DbUpdate.EnqueDBUpdate(new dbEntry { transcode = (clsConstantsEnums.EnumInternalTranscode)msgCode, pbyteReceived = wire });
+        }
+
+        [Fact]
+        public void OrderReply_AppliedByDbUpdate_LandsInOrders()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+
+            DataTable order = WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            Assert.Equal(1, order.Rows.Count);
+            Assert.Equal("C", order.Rows[0]["ORD_STATUS"]);
+            Assert.Equal(10L, order.Rows[0]["ORD_QTY_REMAINING"]);
+            Assert.Equal(101.5, order.Rows[0]["ORD_ORDER_PRICE"]);
+        }
+
+        [Fact]
+        public void TradeOnAConfirmedOrder_AppliedByDbUpdate_AddsTheTradeAndUpdatesTheOrder()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+            WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            MS_TRADE_CONF_RESP trade = TradeOn(reply);
+            ToDbUpdate(trade.IntRespHeader.MsgCode, Wire(trade, t => t.twiddle()));
+
+            // The trade row, then the order row left open for the rest.
+            DataTable rows = WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO", dt => dt.Rows.Count > 2);
             DataRow traded = rows.Select("ORD_STATUS = 'T'").Single();
             Assert.Equal(5001L, traded["ORD_TRD_EXCH_TRADE_NO"]);
             Assert.Equal(4L, traded["ORD_TRADE_QTY"]);
@@ -188,6 +226,31 @@ namespace TraderWorkstation.Tests
             Assert.Equal("C", open["ORD_STATUS"]);
             Assert.Equal(6L, open["ORD_QTY_REMAINING"]);
             Assert.Equal(6L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
+        }
+
+        [Fact]
+        public void SystemMessages_OfAnOrderConfirmationAndATrade_AreStoredAsTheirText()
+        {
+            NewDatabase();
+            Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE) values ('C1', 'First Client', 'NC')");
+            clsLogin.GetClientMaster();
+            ORDER reply = OrderReply();
+            MS_TRADE_CONF_RESP trade = TradeOn(reply);
+            // As the socket layer queues every order and trade reply for the system messages.
+            clsSystemMessages.EnqueSysMessages(new SysMsgEntry { transcode = (clsConstantsEnums.EnumInternalTranscode)reply.IntRespHeader.MsgCode, pbyteReceived = Wire(reply, r => r.Twiddle()), Segment = 'E' });
+            clsSystemMessages.EnqueSysMessages(new SysMsgEntry { transcode = (clsConstantsEnums.EnumInternalTranscode)trade.IntRespHeader.MsgCode, pbyteReceived = Wire(trade, t => t.twiddle()), Segment = 'E' });
+
+            DataTable messages = null;
+            for (int i = 0; i < 100 && (messages == null || messages.Rows.Count < 2); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                messages = clsBALCommon.gobjSqlLiteDB.ExecuteReaderSysMsg("select * from SYSTEM_MESSAGES order by rowid");
+            }
+            Assert.Equal(2, messages.Rows.Count);
+            Assert.StartsWith("EXCH ORDER CONFIRMATION BUY Exch: NSE Order number :1000000000000123(1100000000001) : Security: RELIANCE : Price: 101.50 : Quantity : 10 :Amount Rs:1015", (string)messages.Rows[0]["SM_GENERAL_MESG"]);
+            Assert.Equal(2073L, messages.Rows[0]["SM_TRANS_CODE"]);
+            Assert.Equal("EXCH TRADE CONFIRMATION BOUGHT Exch: NSE :TRADE NO: 5001 : Security: RELIANCE : Price: 101.25 : Quantity : 4/10 of 10 :Amount :405 : For Exch Order number :1000000000000123(1100000000001) CLI : C1", messages.Rows[1]["SM_GENERAL_MESG"]);
+            Assert.Equal(2222L, messages.Rows[1]["SM_TRANS_CODE"]);
         }
     }
 }

@@ -3,6 +3,8 @@ using System.Data;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
@@ -141,29 +143,35 @@ namespace TraderWorkstation.Tests
             Process.Start(new ProcessStartInfo("mono-service", "-l:" + lockFile + " -d:" + dir + " " + Path.Combine(dir, "006_com.exe")) { UseShellExecute = false }).WaitForExit();
             try
             {
-                Func<string, bool> added = token =>
-                {
-                    using (var tcp = new TcpClient("127.0.0.1", 5683))
-                    {
-                        var w = new StreamWriter(tcp.GetStream()) { AutoFlush = true };
-                        w.WriteLine("19;" + token + ";");
-                        return new StreamReader(tcp.GetStream()).ReadLine() == "59;3";
-                    }
-                };
                 Func<Func<bool>, bool> within = cond => { for (int i = 0; i < 50; i++, Thread.Sleep(100)) if (cond()) return true; return false; };
-                Assert.True(within(() => { try { return !added("4711"); } catch (SocketException) { return false; } }), "service did not start");
+                Assert.True(within(() => { try { new TcpClient("127.0.0.1", 5683).Close(); return true; } catch (SocketException) { return false; } }), "service did not start");
+                int from;
+                using (var free = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                    from = ((IPEndPoint)free.Client.LocalEndPoint).Port;
+                using (var receiver = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                {
+                    receiver.Client.ReceiveTimeout = 500;
+                    // An NSE equity packet (transcode 1) of one record for the token, as Part006 sends them.
+                    byte[] packet = new byte[] { 0, 0, 0, 1, 1, 0x10 }.Concat(BitConverter.GetBytes(4711)).Concat(new byte[18]).ToArray();
+                    Func<bool> forwarded = () =>
+                    {
+                        using (var u = new UdpClient())
+                            u.Send(packet, packet.Length, new IPEndPoint(IPAddress.Loopback, from));
+                        IPEndPoint source = null;
+                        try { receiver.Receive(ref source); return true; } catch (SocketException) { return false; }
+                    };
 
-                // As the broadcast layer (011 clsBcastHandlerLayer) sets it up: where to forward, where NSE equity arrives, start.
-                ServiceInteractionClass client = ServiceInteractionClass.GetInstance(5);
-                Func<int> freePort = () => { using (var u = new UdpClient(0)) return ((System.Net.IPEndPoint)u.Client.LocalEndPoint).Port; };
-                client.SetIncomingPort(freePort());
-                client.SetNseEquPort(freePort());
-                client.StartNseEquRequest();
-                client.AddNseEquToken("4711");
-                Assert.True(within(() => added("4711")));
-                client.RemoveNseEquToken("4711");
-                Assert.True(within(() => !added("4711")));
-                ServiceInteractionClass.RemoveInstance(5);
+                    // As the broadcast layer (011 clsBcastHandlerLayer) sets it up: where to forward, where NSE equity arrives, start.
+                    ServiceInteractionClass client = ServiceInteractionClass.GetInstance(5);
+                    client.SetIncomingPort(((IPEndPoint)receiver.Client.LocalEndPoint).Port);
+                    client.SetNseEquPort(from);
+                    client.StartNseEquRequest();
+                    client.AddNseEquToken("4711");
+                    Assert.True(within(forwarded), "not forwarded once subscribed");
+                    client.RemoveNseEquToken("4711");
+                    Assert.True(within(() => !forwarded()), "still forwarded once unsubscribed");
+                    Assert.True(ServiceInteractionClass.RemoveInstance(5));
+                }
             }
             finally
             {

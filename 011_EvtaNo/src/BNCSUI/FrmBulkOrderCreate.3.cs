@@ -285,7 +285,7 @@ namespace EvtaNo.BNCSUI
 						dblNSE = 0;
 						dblBSE = 0;
 						storedtime = strfrom;
-						timeinsecs = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(storedtime).ToString());
+						timeinsecs = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(Convert.ToDateTime(storedtime)).ToString());
 					}
 					bookCat = "ALL";
 				}
@@ -306,7 +306,7 @@ namespace EvtaNo.BNCSUI
 							dblNSE = 0;
 							dblBSE = 0;
 							storedtime = strfrom;
-							timeinsecs = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(storedtime).ToString());
+							timeinsecs = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(Convert.ToDateTime(storedtime)).ToString());
 						}
 					}
 					else
@@ -324,7 +324,7 @@ namespace EvtaNo.BNCSUI
 							dblNSE = 0;
 							dblBSE = 0;
 							storedtime = strfrom;
-							timeinsecs = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(storedtime).ToString());
+							timeinsecs = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(Convert.ToDateTime(storedtime)).ToString());
 						}
 					}
 					bookCat = cboVTExchForSend.Text;

@@ -250,7 +250,7 @@ namespace EvtaNo.BNCSUI
                                     socketLayer.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
                                     sUrl = sUrl + "&RT_TOKEN=" + RandomTokenGen.ToString();
                                     sUrl = $"{MiraVex.clsBALCommon.gobjclsLogin.Its_UPI_Hold_URL}reqFrom=payment&publicnet=true&PublicNetReq=" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(sUrl));
-                                    EnableDisableforUPI(blnEnable: false);
+                                    EnableDisableforUPI(false);
 
                                     MiraVex.clsBALCommon.gobjclsFunction.LogInformation(MiraVex.clsConstantsEnums.EnumLogFOR.Error, "frmAdhocHoldRelease", "ITS URL for upi Transaction Req: " + MiraVex.clsBALCommon.gobjclsLogin.Its_UPI_Hold_URL + "reqFrom=payment&publicnet=true", null, string.Empty, MiraVex.clsConstantsEnums.EnumCriticality.Low, MiraVex.clsConstantsEnums.EnumRespOutputColor.Green, string.Empty, MiraVex.clsConstantsEnums.EnumRequestType.WebRequest);
 
@@ -268,7 +268,7 @@ namespace EvtaNo.BNCSUI
                                     }
                                     else if (retVal.Item2 == MiraVex.clsConstantsEnums.enumUpiStatus.UPI_FAILED)
                                     {
-                                        EnableDisableforUPI(blnEnable: true);
+                                        EnableDisableforUPI(true);
                                         lblErrorMessage.Text = "Transaction has failed";
                                         if (!string.IsNullOrEmpty(strResp))
                                         {

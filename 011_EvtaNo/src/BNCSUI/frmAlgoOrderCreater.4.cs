@@ -525,7 +525,7 @@ namespace EvtaNo.BNCSUI
                     // / 50 = 10 lots against 60 slices prompts. Cancel returns false.
                     if (noOfSlice > (int)(clsBALCommon.gobjclsFunction.ConvertToInt(txtTotalQty.Text) / MktLotSize))
                     {
-                        if (clsBALCommon.gobjclsFunction.MessageBoxShowReturn("No. of slices > No. of lots, hence algo will auto-calculate the slicing interval", MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Cancel)
+                        if ((DialogResult)clsBALCommon.gobjclsFunction.MessageBoxShowReturn("No. of slices > No. of lots, hence algo will auto-calculate the slicing interval", MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Cancel)
                         {
                             returnValue = false;
                         }
@@ -559,7 +559,7 @@ namespace EvtaNo.BNCSUI
                     }
                     if (strBSENSESliceMessage != string.Empty)
                     {
-                        if (clsBALCommon.gobjclsFunction.MessageBoxShowReturn(strBSENSESliceMessage, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Cancel)
+                        if ((DialogResult)clsBALCommon.gobjclsFunction.MessageBoxShowReturn(strBSENSESliceMessage, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Cancel)
                         {
                             returnValue = false;
                         }

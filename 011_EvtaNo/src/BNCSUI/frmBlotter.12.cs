@@ -799,7 +799,7 @@ namespace EvtaNo.BNCSUI
                 // The algo status is refreshed only for the plain market acceptance with an algo
                 // id in the row. The quote acceptance is not included.
                 if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIAcceptedToMarket && fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[fixAlgoOI].Index].Text.ToString() != string.Empty)
-                    UpdateAlgoStatusOnBlotter(num1, false);
+                    UpdateAlgoStatusOnBlotter(num1, false, 0);
                 if (flag4)
                 {
                     gobjclsFunction.MessageBoxShow(str21, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -154,7 +154,7 @@ namespace EvtaNo.BNCSUI
                     return;
                 this.userDefFontFamily = xmlNode.Attributes["FontFamily"].Value;
                 this.userDefFontSize = float.Parse(xmlNode.Attributes["FontSize"].Value);
-                this.userDefFonStyle = frmBlotter.StringToFontStyle(xmlNode.Attributes["FontStyle"].Value);
+                this.userDefFonStyle = StringToFontStyle(xmlNode.Attributes["FontStyle"].Value);
             }
             catch (Exception ex)
             {
@@ -176,7 +176,7 @@ namespace EvtaNo.BNCSUI
                     return;
                 this.userDefFontFamily = xmlNode.Attributes["HeaderFontFamily"].Value;
                 this.userDefFontSize = float.Parse(xmlNode.Attributes["HeaderFontSize"].Value);
-                this.userDefFonStyle = frmBlotter.StringToFontStyle(xmlNode.Attributes["HeaderFontStyle"].Value);
+                this.userDefFonStyle = StringToFontStyle(xmlNode.Attributes["HeaderFontStyle"].Value);
             }
             catch (Exception ex)
             {
@@ -235,19 +235,19 @@ namespace EvtaNo.BNCSUI
                 {
                     this.userDefFontFamily = xmlNode3.Attributes["FontFamily"].Value;
                     this.userDefFontSize = float.Parse(xmlNode3.Attributes["FontSize"].Value);
-                    this.userDefFonStyle = frmBlotter.StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value);
+                    this.userDefFonStyle = StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value);
                     clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFontFamily = xmlNode3.Attributes["FontFamily"].Value;
                     clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFontSize = float.Parse(xmlNode3.Attributes["FontSize"].Value);
-                    clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFonStyle = frmBlotter.StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value);
+                    clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFonStyle = StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value);
                     // Both alternating row styles get the same font, so odd and even rows look
                     // alike.
-                    this.fpMainSheet.AlternatingRows[0].Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), frmBlotter.StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
-                    this.fpMainSheet.AlternatingRows[1].Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), frmBlotter.StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
+                    this.fpMainSheet.AlternatingRows[0].Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
+                    this.fpMainSheet.AlternatingRows[1].Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
                     // Existing rows are set one by one as well, because the alternating styles
                     // alone do not reach rows that already have their own font.
                     foreach (FarPoint.Win.Spread.Row row in (IEnumerable)this.fpMainSheet.Rows)
                     {
-                        row.Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), frmBlotter.StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
+                        row.Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
                         // RowHeight is parsed again for every row, and the result replaces the
                         // starting value of 18.
                         float.TryParse(xmlNode3.Attributes["RowHeight"].Value.ToString(), out RowHight);
@@ -267,12 +267,12 @@ namespace EvtaNo.BNCSUI
                     {
                         this.userDefFontFamily = xmlNode4.Attributes["FontFamily"].Value;
                         this.userDefFontSize = float.Parse(xmlNode4.Attributes["FontSize"].Value);
-                        this.userDefFonStyle = frmBlotter.StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value);
+                        this.userDefFonStyle = StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value);
                         clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFontFamily = xmlNode4.Attributes["FontFamily"].Value;
                         clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFontSize = float.Parse(xmlNode4.Attributes["FontSize"].Value);
-                        clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFonStyle = frmBlotter.StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value);
-                        this.fpMainSheet.AlternatingRows[0].Font = new Font(xmlNode4.Attributes["FontFamily"].Value, float.Parse(xmlNode4.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), frmBlotter.StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value));
-                        this.fpMainSheet.AlternatingRows[1].Font = new Font(xmlNode4.Attributes["FontFamily"].Value, float.Parse(xmlNode4.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), frmBlotter.StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value));
+                        clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFonStyle = StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value);
+                        this.fpMainSheet.AlternatingRows[0].Font = new Font(xmlNode4.Attributes["FontFamily"].Value, float.Parse(xmlNode4.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value));
+                        this.fpMainSheet.AlternatingRows[1].Font = new Font(xmlNode4.Attributes["FontFamily"].Value, float.Parse(xmlNode4.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value));
                         this.fpMainSheet.AlternatingRows[0].BackColor = (Color)colorConverter.ConvertFromString(xmlNode4.Attributes["MarketWatchBackGround"].Value);
                         this.fpMainSheet.AlternatingRows[1].BackColor = (Color)colorConverter.ConvertFromString(xmlNode4.Attributes["MarketWatchBackGround"].Value);
                     }

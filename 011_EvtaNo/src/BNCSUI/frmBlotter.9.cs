@@ -536,7 +536,7 @@ namespace EvtaNo.BNCSUI
                 string _dealerId = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[DealerId].Index].Text;
                 string source = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[Source].Index].Text;
                 status = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns["OIB_STATUS"].Index].Text;
-                double OINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[this.OINumber].Index].Text);
+                double OINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[frmBlotter.OINumber].Index].Text);
                 if (clsVariables.gstrUserType == char.ConvertFromUtf32('H').ToString())
                 {
                     // For user type 'H', a row with a status that belongs to another dealer blocks

@@ -347,7 +347,7 @@ namespace EvtaNo.BNCSUI
                         this.fpsBulkOrder_Sheet1.Cells[rowindex, 3].Value = ordTbl.Rows[0]["ORDO_OPEN_CLOSE"].ToString();
                         this.fpsBulkOrder_Sheet1.Cells[rowindex, 4].Value = ordTbl.Rows[0]["ORDO_COVER_UNCOVER"].ToString();
                         this.fpsBulkOrder_Sheet1.Cells[rowindex, 5].Value = ordTbl.Rows[0]["ORDO_INSTRUMENT_NAME"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, SecurityID].Value = ordTbl.Rows[0]["ORDO_SYMBOL"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_SecurityID].Value = ordTbl.Rows[0]["ORDO_SYMBOL"].ToString();
                         this.fpsBulkOrder_Sheet1.Cells[rowindex,7].Value = ordTbl.Rows[0]["EXPIRY_DATE"].ToString();
                         // Option instruments of segment "F" show strike with four decimals, for
                         // example 82.5 becomes "82.5000". All others use two, for example "82.50".
@@ -376,7 +376,7 @@ namespace EvtaNo.BNCSUI
                             this.fpsBulkOrder_Sheet1.Cells[rowindex, 8].Value = clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["STRIKE_PRICE"].ToString()).ToString("f2");
                         }
                         this.fpsBulkOrder_Sheet1.Cells[rowindex, 9].Value = ordTbl.Rows[0]["OPTION_TYPE"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, OrderQty].Value = ordTbl.Rows[0]["ORDO_QTY_ORIGINAL"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_OrderQty].Value = ordTbl.Rows[0]["ORDO_QTY_ORIGINAL"].ToString();
                         // Column 6 gets the symbol again. This relies on `SecurityID` being column
                         // 6; otherwise the symbol appears in two columns.
                         this.fpsBulkOrder_Sheet1.Cells[rowindex, 6].Value = ordTbl.Rows[0]["ORDO_SYMBOL"].ToString();
@@ -386,7 +386,7 @@ namespace EvtaNo.BNCSUI
                         // different cells.
                         if (clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["ORDO_ORDER_PRICE"].ToString()) == 0.0)
                         {
-                            this.fpsBulkOrder_Sheet1.Cells[rowindex, Price].Value = "MKT";
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Price].Value = "MKT";
                         }
                         else
                         {
@@ -400,46 +400,46 @@ namespace EvtaNo.BNCSUI
                             // equity queries select ORDO_MKTPROT.
                             if (ordTbl.Rows[0]["ORDO_EXCH_ID"].ToString().Equals("BSE") && clsBALCommon.gobjclsFunction.ConvertToDouble(ordTbl.Rows[0]["ORDO_MKTPROT"].ToString()).Equals(-1.0))
                             {
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, MProt].Value = "---";
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_MProt].Value = "---";
                             }
                             else
                             {
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, MProt].Value = ordTbl.Rows[0]["ORDO_MKTPROT"].ToString();
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_MProt].Value = ordTbl.Rows[0]["ORDO_MKTPROT"].ToString();
                             }
                         }
                         else
                         {
-                            this.fpsBulkOrder_Sheet1.Cells[rowindex, MProt].Value = "---";
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_MProt].Value = "---";
                         }
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, TrgPrice].Text = ordTbl.Rows[0]["TRIGGER_PRICE"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Pro_Client].Value = ordTbl.Rows[0]["ORDO_PRO_CLIENT"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_TrgPrice].Text = ordTbl.Rows[0]["TRIGGER_PRICE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Pro_Client].Value = ordTbl.Rows[0]["ORDO_PRO_CLIENT"].ToString();
                         // DataTable column lookup ignores case, so "Client_Id" finds the CLIENT_ID
                         // alias. The query has already turned a 'Dealer' client into 'PRO'.
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, ClientID].Value = ordTbl.Rows[0]["Client_Id"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_ClientID].Value = ordTbl.Rows[0]["Client_Id"].ToString();
                         this.fpsBulkOrder_Sheet1.Cells[rowindex, 16].Value = ordTbl.Rows[0]["ORDO_BTM_EMM_MKT_TYPE"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Book].Value = ordTbl.Rows[0]["ORDO_BTM_BOOK_TYPE"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, AON].Value = ordTbl.Rows[0]["AON_FLG"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, MFQty].Value = ordTbl.Rows[0]["MIN_FILL_QTY"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, OrderTime].Value = ordTbl.Rows[0]["ORDO_ORDER_TIME"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Book].Value = ordTbl.Rows[0]["ORDO_BTM_BOOK_TYPE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_AON].Value = ordTbl.Rows[0]["AON_FLG"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_MFQty].Value = ordTbl.Rows[0]["MIN_FILL_QTY"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_OrderTime].Value = ordTbl.Rows[0]["ORDO_ORDER_TIME"].ToString();
                         // A counter-broker code of "CB" is shown blank.
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, CounterBroker].Value = ordTbl.Rows[0]["ORDO_COUNTER_BROKER_CODE"].ToString().Equals("CB") ? string.Empty : ordTbl.Rows[0]["ORDO_COUNTER_BROKER_CODE"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value = ordTbl.Rows[0]["ORDO_GOOD_TILL_DATE"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDays].Value = ordTbl.Rows[0]["GOOD_TILL_DAYS"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_CounterBroker].Value = ordTbl.Rows[0]["ORDO_COUNTER_BROKER_CODE"].ToString().Equals("CB") ? string.Empty : ordTbl.Rows[0]["ORDO_COUNTER_BROKER_CODE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value = ordTbl.Rows[0]["ORDO_GOOD_TILL_DATE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDays].Value = ordTbl.Rows[0]["GOOD_TILL_DAYS"].ToString();
                         // A zero disclosed quantity is shown as '---'.
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, DiscQty].Value = ordTbl.Rows[0]["QTY_DISC"].ToString().Equals("0") ? "---" : ordTbl.Rows[0]["QTY_DISC"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_DiscQty].Value = ordTbl.Rows[0]["QTY_DISC"].ToString().Equals("0") ? "---" : ordTbl.Rows[0]["QTY_DISC"].ToString();
                         // The settler is written only for non-PRO orders. On a reused row, a PRO
                         // order keeps whatever settler value the cell already held.
                         if (!ordTbl.Rows[0]["ORDO_PRO_CLIENT"].ToString().Equals("PRO"))
                         {
-                            this.fpsBulkOrder_Sheet1.Cells[rowindex, Settler].Value = ordTbl.Rows[0]["ORDO_SETTLER"].ToString();
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Settler].Value = ordTbl.Rows[0]["ORDO_SETTLER"].ToString();
                         }
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Remarks].Value = ordTbl.Rows[0]["ORDO_REMARKS"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, SRNO].Value = ordTbl.Rows[0]["ORDO_SERIAL_NO"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, OrdType].Value = ordTbl.Rows[0]["ORDO_ORDER_TYPE"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Product].Value = ordTbl.Rows[0]["ORDO_PRODUCTID"].ToString();
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Session].Value = ordTbl.Rows[0]["SESSION_TYPE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Remarks].Value = ordTbl.Rows[0]["ORDO_REMARKS"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_SRNO].Value = ordTbl.Rows[0]["ORDO_SERIAL_NO"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_OrdType].Value = ordTbl.Rows[0]["ORDO_ORDER_TYPE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Product].Value = ordTbl.Rows[0]["ORDO_PRODUCTID"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Session].Value = ordTbl.Rows[0]["SESSION_TYPE"].ToString();
                         // The leg-type column repeats the order type, not ORDO_LEG_NO.
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, LegType].Value = ordTbl.Rows[0]["ORDO_ORDER_TYPE"].ToString();
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_LegType].Value = ordTbl.Rows[0]["ORDO_ORDER_TYPE"].ToString();
                         // Series is mapped only for equity. The tests run in this order: any
                         // occurrence of T, Z or BE (case-insensitive) gives "Trade for Trade",
                         // before EQ or IL are checked. So a series containing T, such as "ST", is
@@ -448,24 +448,24 @@ namespace EvtaNo.BNCSUI
                         {
                             if (Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "T", CompareMethod.Text) != 0 || Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "Z", CompareMethod.Text) != 0 || Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "BE", CompareMethod.Text) != 0)
                             {
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, Series].Value = "Trade for Trade";
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Series].Value = "Trade for Trade";
                             }
                             else if (Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "EQ", CompareMethod.Text) != 0)
                             {
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, Series].Value = "Normal";
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Series].Value = "Normal";
                             }
                             else if (Strings.InStr(ordTbl.Rows[0]["ORDO_SERIES"].ToString(), "IL", CompareMethod.Text) != 0)
                             {
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, Series].Value = "Institutional";
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Series].Value = "Institutional";
                             }
                             else
                             {
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, Series].Value = ordTbl.Rows[0]["ORDO_SERIES"].ToString();
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Series].Value = ordTbl.Rows[0]["ORDO_SERIES"].ToString();
                             }
                         }
                         // The settlement-type code is converted to an int and then shown as its
                         // display string.
-                        this.fpsBulkOrder_Sheet1.Cells[rowindex, Settlement_Type].Value = clsBALCommon.gobjclsFunction.GetSettlementTypeString(clsBALCommon.gobjclsFunction.ConvertToInt(ordTbl.Rows[0]["ORDO_Settlement_Type"].ToString()));
+                        this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Settlement_Type].Value = clsBALCommon.gobjclsFunction.GetSettlementTypeString(clsBALCommon.gobjclsFunction.ConvertToInt(ordTbl.Rows[0]["ORDO_Settlement_Type"].ToString()));
                         // Rows are coloured only for NSE, BSE, MCX and NCDEX. Any other exchange
                         // keeps the row's previous colour. The colour is applied as the row's text
                         // colour, even though the settings are the buy and sell back colours.
@@ -512,31 +512,31 @@ namespace EvtaNo.BNCSUI
                         // 15/01/2024) and the good-till cell becomes '---'. Values of six
                         // characters or fewer give '---' in both cells. A null cell value would
                         // throw on ToString.
-                        if ("E-MARGIN".Equals(this.fpsBulkOrder_Sheet1.Cells[rowindex, Product].Value))
+                        if ("E-MARGIN".Equals(this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_Product].Value))
                         {
-                            if (!((string.IsNullOrEmpty(this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString()) || (this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString().Length <= 6))))
+                            if (!((string.IsNullOrEmpty(this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString()) || (this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString().Length <= 6))))
                             {
-                                string str8 = this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString();
+                                string str8 = this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString();
                                 string str3 = Strings.Mid(str8, 7, 2) + "/" + Strings.Mid(str8, 5, 2) + "/" + Strings.Mid(str8, 1, 4);
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, EMarginDate].Value = str3;
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value = "---";
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_EMarginDate].Value = str3;
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value = "---";
                             }
                             else
                             {
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, EMarginDate].Value = "---";
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value = "---";
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_EMarginDate].Value = "---";
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value = "---";
                             }
                         }
                         else
                         {
-                            this.fpsBulkOrder_Sheet1.Cells[rowindex, EMarginDate].Value = "---";
+                            this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_EMarginDate].Value = "---";
                             // For other products, a good-till value longer than nine characters is
                             // parsed as a date using the current culture and rewritten as
                             // dd/MM/yyyy. Shorter values are left as they are. Text that cannot be
                             // parsed throws and ends in the catch.
-                            if (!((string.IsNullOrEmpty(this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString()) || (this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString().Length <= 9))))
+                            if (!((string.IsNullOrEmpty(this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString()) || (this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString().Length <= 9))))
                             {
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value = Convert.ToDateTime(this.fpsBulkOrder_Sheet1.Cells[rowindex, GTDt].Value.ToString()).ToString("dd/MM/yyyy").Replace('-', '/');
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value = Convert.ToDateTime(this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString()).ToString("dd/MM/yyyy").Replace('-', '/');
                             }
                         }
                         // Order types are loaded from the table matching the segment, or from its

@@ -8,6 +8,7 @@ using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsOrderEntry;
 using static RaldeVia.MiraVex.clsBALCommon;
 using static RaldeVia.MiraVex.clsBALCommon.Order;
+using EnumOrderMode = RaldeVia.MiraVex.clsOrderEntry.EnumOrderMode;
 
 namespace EvtaNo.BNCSUI
 {

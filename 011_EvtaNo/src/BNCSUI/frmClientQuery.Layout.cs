@@ -68,6 +68,7 @@ namespace EvtaNo.BNCSUI
             this.btnUp.Click += new System.EventHandler(this.btnUp_Click);
             this.btnDown.Click += new System.EventHandler(this.btnDown_Click);
             this.txtClientId.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.txtClientId_MouseDoubleClick);
+            this.txtClientId.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtClientid_Keydown);
             this.txtSymbol.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtSymbol_KeyDown);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmClientQuery_FormClosing);
             this.Activated += new System.EventHandler(this.frmClientQuery_Activated);
@@ -82,6 +83,7 @@ namespace EvtaNo.BNCSUI
             this.cboSegment.SelectedIndexChanged += new System.EventHandler(this.cboSegment_SelectedIndexChanged);
             this.cboInstrument.SelectedIndexChanged += new System.EventHandler(this.cboInstrument_SelectedIndexChanged);
             this.cboStatus.SelectedIndexChanged += new System.EventHandler(this.cboStatus_SelectedIndexChanged);
+            this.cboOms.SelectedIndexChanged += new System.EventHandler(this.cboOmsNonOms_SelectedIndexChanged);
             this.KeyPreview = true;
             this.ClientSize = new System.Drawing.Size(656, 644);
             this.Name = "frmClientQuery";

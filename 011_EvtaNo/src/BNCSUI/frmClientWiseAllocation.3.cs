@@ -189,7 +189,7 @@ namespace EvtaNo.BNCSUI
                         // percentage check below.
                         if (((double.Parse(this.txtTradedQty.Text) - allocQty) - clsBALCommon.gobjclsVariable.gdTotalRepQty) == 0.0 && clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtIncWAP.Text) != 0.0)
                         {
-                            if (clsBALCommon.gobjclsFunction.MessageBoxShowReturn("WAP changed after Full allocation ." + Environment.NewLine + "Do You Want To Continue?", MessageBoxIcon.Question) == DialogResult.Cancel)
+                            if ((DialogResult)clsBALCommon.gobjclsFunction.MessageBoxShowReturn("WAP changed after Full allocation ." + Environment.NewLine + "Do You Want To Continue?", MessageBoxIcon.Question) == DialogResult.Cancel)
                             {
                                 this.btnDone.Enabled = false;
                                 return;

@@ -23,6 +23,8 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.TextBox txtUnallocQty;
         private System.Windows.Forms.TextBox txtVWAP;
         private System.Windows.Forms.TextBox txtWAP;
+        private System.Windows.Forms.Button btnCancel;
+        private System.Windows.Forms.Button btnAddClient;
 
         /// <summary>
         /// Creates the controls that no other piece creates, puts them in plain rows (label and
@@ -56,14 +58,26 @@ namespace EvtaNo.BNCSUI
             this.txtUnallocQty = new System.Windows.Forms.TextBox() { Name = "txtUnallocQty", Bounds = new System.Drawing.Rectangle(402, 114, 156, 21), TabIndex = 9 };
             this.txtVWAP = new System.Windows.Forms.TextBox() { Name = "txtVWAP", Bounds = new System.Drawing.Rectangle(402, 140, 156, 21), TabIndex = 12 };
             this.txtWAP = new System.Windows.Forms.TextBox() { Name = "txtWAP", Bounds = new System.Drawing.Rectangle(402, 166, 156, 21), TabIndex = 14 };
+            this.btnCancel = new System.Windows.Forms.Button() { Name = "btnCancel", Text = "Cancel", Bounds = new System.Drawing.Rectangle(302, 470, 90, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 21 };
+            this.btnAddClient = new System.Windows.Forms.Button() { Name = "btnAddClient", Text = "Add Client", Bounds = new System.Drawing.Rectangle(398, 470, 96, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 22 };
             this.SuspendLayout();
             this.fpsLowerAlloc.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsLowerAlloc_Sheet1 });
             this.fpsUpperAlloc.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsUpperAlloc_Sheet1 });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblErrMsg, this.prgBarTradeAlloc, this.btnDone, this.btnReport, this.btnSendAsIs, this.fpsLowerAlloc, this.fpsUpperAlloc, this.lblIncWAP, this.lbltxtClientUpper, this.lblUnallocatedQty, this.rdoPercentage, this.rdoQuantity, this.txtAddClient, this.txtAllocQty, this.txtIncWAP, this.txtReportedQty, this.txtTradedQty, this.txtTransitQty, this.txtUnallocQty, this.txtVWAP, this.txtWAP });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblErrMsg, this.prgBarTradeAlloc, this.btnDone, this.btnReport, this.btnSendAsIs, this.fpsLowerAlloc, this.fpsUpperAlloc, this.lblIncWAP, this.lbltxtClientUpper, this.lblUnallocatedQty, this.rdoPercentage, this.rdoQuantity, this.txtAddClient, this.txtAllocQty, this.txtIncWAP, this.txtReportedQty, this.txtTradedQty, this.txtTransitQty, this.txtUnallocQty, this.txtVWAP, this.txtWAP, this.btnCancel, this.btnAddClient });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "Add Client", Bounds = new System.Drawing.Rectangle(8, 195, 110, 20) });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "Alloc Qty", Bounds = new System.Drawing.Rectangle(288, 13, 110, 20) });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "Reported Qty", Bounds = new System.Drawing.Rectangle(288, 39, 110, 20) });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "Traded Qty", Bounds = new System.Drawing.Rectangle(288, 65, 110, 20) });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "Transit Qty", Bounds = new System.Drawing.Rectangle(288, 91, 110, 20) });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "Unalloc Qty", Bounds = new System.Drawing.Rectangle(288, 117, 110, 20) });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "VWAP", Bounds = new System.Drawing.Rectangle(288, 143, 110, 20) });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "WAP", Bounds = new System.Drawing.Rectangle(288, 169, 110, 20) });
+            this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmClientWiseAllocation_FormClosing);
             this.fpsLowerAlloc.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpsLowerAlloc_CellClick);
             this.rdoPercentage.CheckedChanged += new System.EventHandler(this.rdoPercentage_CheckedChanged);
             this.rdoQuantity.CheckedChanged += new System.EventHandler(this.rdoQuantity_CheckedChanged);
+            this.btnAddClient.Click += new System.EventHandler(this.btnAddClient_Click);
             this.txtAddClient.MouseDoubleClick += new System.Windows.Forms.MouseEventHandler(this.txtAddClient_MouseDoubleClick);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmClientWiseAllocation_MouseMove);
             this.btnDone.Click += new System.EventHandler(this.btnDone_Click);

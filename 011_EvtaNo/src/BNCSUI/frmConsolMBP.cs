@@ -100,7 +100,7 @@ namespace EvtaNo.BNCSUI
         private Image UpImage;
         private Image DownImage;
         
-        private BlotterSnapShot msBlotterSnapshot = null;
+        private BlotterSnapShot msBlotterSnapshot;
         private bool _isInvokedFromBlotter = false;
         /// <summary>
         /// Created only in UnSubscribeBcastEvents. It stays null until RefreshData or form close

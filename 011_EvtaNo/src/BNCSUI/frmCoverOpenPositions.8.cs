@@ -81,13 +81,13 @@ namespace EvtaNo.BNCSUI
                                 // Math.Abs makes lMTM a magnitude, so a gain and a loss of the
                                 // same size give the same value. With quantity 10, ATP 100 and CMP
                                 // 105 the result is 50. A zero quantity keeps lMTM at 0.
-                                lMTM = Math.Abs(lstModifytoMKT[lndx].TradedQty * (lstModifytoMKT[lndx].CMP - lstModifytoMKT[lndx].TradedATP));
+                                lMTM = (int)Math.Abs(lstModifytoMKT[lndx].TradedQty * (lstModifytoMKT[lndx].CMP - lstModifytoMKT[lndx].TradedATP));
                             }
                             else if (lstModifytoMKT[lndx].TradedQty < 0)
                             {
                                 // A short position uses ATP minus CMP. With quantity -10, ATP 100
                                 // and CMP 95 the result is |-10 * 5| = 50.
-                                lMTM = Math.Abs(lstModifytoMKT[lndx].TradedQty * (lstModifytoMKT[lndx].TradedATP - lstModifytoMKT[lndx].CMP));
+                                lMTM = (int)Math.Abs(lstModifytoMKT[lndx].TradedQty * (lstModifytoMKT[lndx].TradedATP - lstModifytoMKT[lndx].CMP));
                             }
                             int lStrikePrice = Convert.ToInt32(lstrctbwArguments.fpSheet.Cells[lndx, dbStrikePrice].Value);
                             int lLOrPProtection = Convert.ToInt32(lstrctbwArguments.fpSheet.Cells[lndx, dbPorLpercentage].Value);

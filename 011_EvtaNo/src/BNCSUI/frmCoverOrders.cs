@@ -48,7 +48,7 @@ namespace EvtaNo.BNCSUI {
 		private bool msIsTforT;
 		private string holdrelease = string.Empty;
 		private string ConsolidatedClientID1 = string.Empty;
-		private (string Result, int MilliSecondsToWait) upiStatusCheck = (string.Empty, 0);
+		private (string upi, int checks) upiStatusCheck = (string.Empty, 0);
 
 		private int msDematFlag;
 		public string msBuySell

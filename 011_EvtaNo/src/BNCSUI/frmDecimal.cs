@@ -120,7 +120,7 @@ namespace EvtaNo.BNCSUI
                 }
                 IniInterval();
 
-                SettingsManager.SetFormPosition(this);
+                SettingsManager.SetFormPosition(this, 0);
                 gbRealTime.Enabled = false;
             }
             catch (Exception ex)

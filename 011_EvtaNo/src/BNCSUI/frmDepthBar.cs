@@ -386,7 +386,7 @@ namespace EvtaNo.BNCSUI
         // Sets the form position in the form control
         private void SetFormPosition()
         {
-            SettingsManager.SetFormPosition(this);
+            SettingsManager.SetFormPosition(this, 0);
         }
 
         // update depthbar value from NSE boradcast event

@@ -340,7 +340,7 @@ namespace EvtaNo.BNCSUI
         private void SetFormPosition()
         {
 
-            SettingsManager.SetFormPosition(this);
+            SettingsManager.SetFormPosition(this, 0);
 
         }
 

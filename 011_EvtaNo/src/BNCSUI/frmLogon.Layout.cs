@@ -62,9 +62,9 @@ namespace EvtaNo.BNCSUI
             this.lblIVRS = new System.Windows.Forms.Label() { Name = "lblIVRS", Text = "Port", Bounds = new System.Drawing.Rectangle(90, 20, 60, 20), TabIndex = 2 };
             this.txtIVRSPort = new System.Windows.Forms.TextBox() { Name = "txtIVRSPort", Bounds = new System.Drawing.Rectangle(150, 18, 100, 21), TabIndex = 1 };
             this.grpBroadcastSelection = new System.Windows.Forms.GroupBox() { Name = "grpBroadcastSelection", Text = "Broadcast Selection", Bounds = new System.Drawing.Rectangle(8, 254, 346, 46), TabIndex = 19 };
-            this.rbtnInternalBroadCast = new System.Windows.Forms.RadioButton() { Name = "rbtnInternalBroadCast", Text = "Internal Broad Cast", Bounds = new System.Drawing.Rectangle(232, 18, 108, 20), TabIndex = 2 };
-            this.rbtnSelectiveBroadCast = new System.Windows.Forms.RadioButton() { Name = "rbtnSelectiveBroadCast", Text = "Selective Broad Cast", Bounds = new System.Drawing.Rectangle(120, 18, 108, 20), TabIndex = 1 };
-            this.rbtnPublicBroadCast = new System.Windows.Forms.RadioButton() { Name = "rbtnPublicBroadCast", Text = "Public Broad Cast", Bounds = new System.Drawing.Rectangle(8, 18, 108, 20), TabIndex = 0 };
+            this.rbtnInternalBroadCast = new System.Windows.Forms.RadioButton() { Name = "rbtnInternalBroadCast", Text = "Internal", Bounds = new System.Drawing.Rectangle(232, 18, 108, 20), TabIndex = 2 };
+            this.rbtnSelectiveBroadCast = new System.Windows.Forms.RadioButton() { Name = "rbtnSelectiveBroadCast", Text = "Selective", Bounds = new System.Drawing.Rectangle(120, 18, 108, 20), TabIndex = 1 };
+            this.rbtnPublicBroadCast = new System.Windows.Forms.RadioButton() { Name = "rbtnPublicBroadCast", Text = "Public", Bounds = new System.Drawing.Rectangle(8, 18, 108, 20), TabIndex = 0 };
             this.grpNW = new System.Windows.Forms.GroupBox() { Name = "grpNW", Text = "NW", Bounds = new System.Drawing.Rectangle(184, 204, 170, 46), TabIndex = 17 };
             this.rbtnUDP = new System.Windows.Forms.RadioButton() { Name = "rbtnUDP", Text = "UDP", Bounds = new System.Drawing.Rectangle(88, 18, 76, 20), TabIndex = 1 };
             this.rbtnTCP = new System.Windows.Forms.RadioButton() { Name = "rbtnTCP", Text = "TCP", Bounds = new System.Drawing.Rectangle(8, 18, 76, 20), TabIndex = 0 };

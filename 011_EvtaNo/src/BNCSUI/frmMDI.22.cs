@@ -53,7 +53,7 @@ namespace EvtaNo.BNCSUI
                 // here after being logged.
                 if (structResAckOR.IntRespHeader.ErrorId == 0)
                 {
-                    string strBlotterStaus = clsBALCommon.gobjclsVariable.GrabOI;
+                    bool strBlotterStaus = clsBALCommon.gobjclsVariable.GrabOI;
 
                     // The algo order window is closed only when its FixAlgoAcceptManualOrReject
                     // flag is set.

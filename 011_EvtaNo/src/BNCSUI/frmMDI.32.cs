@@ -83,7 +83,7 @@ namespace EvtaNo.BNCSUI
                 this.mblnNseDrvOrdDone = DownladStatus.DONE;
                 // NSE and BSE write the same history key here, so an empty download on either
                 // exchange updates the same history entry.
-                clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._ordersTradesD, true, 0, DateTime.Now.ToString());
+                clsBALCommon.gobjclsFunction.UpdateHistoryTable(_ordersTradesD, true, 0, DateTime.Now.ToString());
                 // The local upload starts only after the status is DONE and the history is
                 // updated, which is the same order used in every branch.
                 this.StartDrvOrdUpload();
@@ -103,7 +103,7 @@ namespace EvtaNo.BNCSUI
             {
               row["IsDownLoadComplete"] = (object) "Y";
               this.mblnBseDrvOrdDone = DownladStatus.DONE;
-              clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._ordersTradesD, true, 0, DateTime.Now.ToString());
+              clsBALCommon.gobjclsFunction.UpdateHistoryTable(_ordersTradesD, true, 0, DateTime.Now.ToString());
               this.StartDrvOrdUpload();
             }
             this.gdtTcpDownloads.Rows.Add(row);
@@ -157,7 +157,7 @@ namespace EvtaNo.BNCSUI
               {
                 row["IsDownLoadComplete"] = (object) "Y";
                 this.mblnNseEqOrdDone = DownladStatus.DONE;
-                clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._ordersTradesE, true, 0, DateTime.Now.ToString());
+                clsBALCommon.gobjclsFunction.UpdateHistoryTable(_ordersTradesE, true, 0, DateTime.Now.ToString());
                 // Both NSE and BSE equity headers call the same upload when they are empty. If
                 // both exchanges report zero records, the upload is started twice.
                 this.StartEqOrderUpload();
@@ -175,7 +175,7 @@ namespace EvtaNo.BNCSUI
             {
               row["IsDownLoadComplete"] = (object) "Y";
               this.mblnBseEqOrdDone = DownladStatus.DONE;
-              clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._ordersTradesE, true, 0, DateTime.Now.ToString());
+              clsBALCommon.gobjclsFunction.UpdateHistoryTable(_ordersTradesE, true, 0, DateTime.Now.ToString());
               this.StartEqOrderUpload();
             }
             this.gdtTcpDownloads.Rows.Add(row);
@@ -245,7 +245,7 @@ namespace EvtaNo.BNCSUI
                   this.mblnEqAlgoOIDone = DownladStatus.DONE;
                   this.mblnEqOIDone = DownladStatus.DONE;
                   clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_CLSA_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnEqAlgoOIDone : " + this.mblnEqAlgoOIDone.ToString() + " clsMain.gobjFrmMdi.mblnEqOIDone" + this.mblnEqOIDone.ToString() + "lobjStructCommonDnResp.TotalNumOfRec" + downloadCommonRespHdr.TotalNumOfRec.ToString());
-                  clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._clientOrderBook, true, 0, DateTime.Now.ToString());
+                  clsBALCommon.gobjclsFunction.UpdateHistoryTable(_clientOrderBook, true, 0, DateTime.Now.ToString());
                   // For the equity segment only the OI upload starts. The algo upload is not
                   // started here, even though its flag was set to DONE above.
                   this.StartOIUpload();
@@ -267,7 +267,7 @@ namespace EvtaNo.BNCSUI
                 this.mblnDrvAlgoOIDone = DownladStatus.DONE;
                 this.mblnDrvOIDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_CLSA_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnDrvOIDone : " + this.mblnDrvOIDone.ToString() + "clsMain.gobjFrmMdi.mblnDrvAlgoOIDone" + this.mblnDrvAlgoOIDone.ToString() + "lobjStructCommonDnResp.TotalNumOfRec" + downloadCommonRespHdr.TotalNumOfRec.ToString());
-                clsBALCommon.gobjclsFunction.UpdateHistoryTable(this._clientOrderBook, true, 0, DateTime.Now.ToString());
+                clsBALCommon.gobjclsFunction.UpdateHistoryTable(_clientOrderBook, true, 0, DateTime.Now.ToString());
                 // The derivative segment starts both the OI upload and the algo OI upload.
                 this.StartOIUpload();
                 this.StartAlgoOIUpload(ClsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_OIB_DOWNLOAD);

@@ -163,7 +163,7 @@ namespace EvtaNo.BNCSUI
                 if (clsVariables.gstrOWSClientType == "NR")
                 {
                     DataTable dtbankList;
-                    string lstrSetyleMent = clsBALCommon.gobjclsFunction.decodeSettlementtype(cboSettType.Text.Trim());
+                    string lstrSetyleMent = clsBALCommon.gobjclsFunction.decodeSettlementtype(cboSettType.Text.Trim()).ToString();
                     // Single quotes in the bank name are doubled so the name can sit inside the
                     // SQL literal.
                     lstrQry = "SELECT EBD_ACC_NUMBER FROM ENTITY_BANK_DETAILS WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + lchrSegment.ToString() + "') AND EBD_STATUS = 'E' and  EBD_RES_STATUS in ('2','4') ";
@@ -262,7 +262,7 @@ namespace EvtaNo.BNCSUI
                 {
                     cboBankDetails.DataSource = null;
                     DataTable dtbankList;
-                    string lstrSetyleMent = clsBALCommon.gobjclsFunction.decodeSettlementtype(cboSettType.Text.Trim());
+                    string lstrSetyleMent = clsBALCommon.gobjclsFunction.decodeSettlementtype(cboSettType.Text.Trim()).ToString();
                     lstrQry = "SELECT EBD_ACC_NUMBER FROM ENTITY_BANK_DETAILS WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + lchrSegment.ToString() + "') AND EBD_STATUS = 'E' and  EBD_RES_STATUS in ('2','4')  ";
 
                     dtbankList = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);

@@ -59,8 +59,8 @@ namespace EvtaNo.BNCSUI
         private void frmMandateStatus_Load(object sender, EventArgs e)
         {
             Form form = this;
-            SettingsManager.SetFormPosition(this);
-            clsUICommon.GetFormSettings(ref form);
+            SettingsManager.SetFormPosition(this, 0);
+            clsUICommon.GetFormSettings(ref form, 0);
             SubscribeEvents();
             InitialiseSpread();
             // This must follow InitialiseSpread, which sets the mode back to Normal.

@@ -410,7 +410,7 @@ namespace EvtaNo.BNCSUI
                 RefPriceForOB = clsBALCommon.gobjclsFunction.ConvertToDouble(clsMain.gobjFrmMdi.gobjfrmBlotter.Pick_LimitPrice_FromOB(lnLoginPriceValue));
                 if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtLimit.Text) != RefPriceForOB)
                 {
-                    if (clsBALCommon.gobjclsFunction.MessageBoxShowReturn("Limit Price entered is different from OI Price. Do you want to continue", MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Cancel)
+                    if ((DialogResult)clsBALCommon.gobjclsFunction.MessageBoxShowReturn("Limit Price entered is different from OI Price. Do you want to continue", MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.Cancel)
                     {
                         txtLimit.Focus();
                         return flag;

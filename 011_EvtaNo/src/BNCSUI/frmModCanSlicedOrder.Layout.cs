@@ -79,6 +79,10 @@ namespace EvtaNo.BNCSUI
             this.pnlVTPerIncQty.Controls.AddRange(new System.Windows.Forms.Control[] { this.gbVTPerIncQty });
             this.pnlMain.Controls.AddRange(new System.Windows.Forms.Control[] { this.gbSearch, this.tvModCanSlice, this.fpSpread1, this.gbModifyAll, this.fpsModCanSlice, this.gbModify, this.pnlVTPerIncQty });
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnExit, this.pnlMain });
+            this.gbSearch.Controls.Add(new System.Windows.Forms.Label() { Text = "Search", Bounds = new System.Drawing.Rectangle(8, 23, 110, 20) });
+            this.gbModifyAll.Controls.Add(new System.Windows.Forms.Label() { Text = "PT Price", Bounds = new System.Drawing.Rectangle(8, 75, 110, 20) });
+            this.gbModifyAll.Controls.Add(new System.Windows.Forms.Label() { Text = "Quantity Before", Bounds = new System.Drawing.Rectangle(8, 127, 110, 20) });
+            this.gbModifyAll.Controls.Add(new System.Windows.Forms.Label() { Text = "Quantity After", Bounds = new System.Drawing.Rectangle(8, 205, 110, 20) });
             this.fpsModCanSlice.CellClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpsModCanSlice_CellClick);
             this.tvModCanSlice.NodeMouseClick += new System.Windows.Forms.TreeNodeMouseClickEventHandler(this.tvModCanSlice_NodeMouseClick);
             this.btnModify.Click += new System.EventHandler(this.btnModify_Click);

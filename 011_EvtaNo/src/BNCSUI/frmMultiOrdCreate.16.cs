@@ -392,7 +392,7 @@ namespace EvtaNo.BNCSUI
                             }
                             quantity = int.Parse(txtOutQuantity.Text);
                             strTime = fpsMainSheet.Cells[i, fpsMainSheet.Columns[col_ORDERTIME].Index].Text;
-                            ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(strTime).ToString());
+                            ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(Convert.ToDateTime(strTime)).ToString());
                             incrementQtyPer = double.Parse(fpsMainSheet.Cells[i, fpsMainSheet.Columns[col_INCQTYPER].Index].Text);
                             lsInterval = double.Parse(fpsMainSheet.Cells[i, fpsMainSheet.Columns[col_TIMEINTERVAL].Index].Text);
                             sliceType = "VT";
@@ -493,7 +493,7 @@ namespace EvtaNo.BNCSUI
                                     valBaseNseVol = 0;
                                     valBaseBseVol = 0;
                                     strTime = dtpVTFromTimeSheet.Value.ToString(_timeStringFormat);
-                                    ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(strTime).ToString());
+                                    ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(Convert.ToDateTime(strTime)).ToString());
                                 }
                                 VtBaseVolExch = "ALL";
                             }
@@ -515,7 +515,7 @@ namespace EvtaNo.BNCSUI
                                         valBaseNseVol = 0;
                                         valBaseBseVol = 0;
                                         strTime = dtpVTFromTimeSheet.Value.ToString(_timeStringFormat);
-                                        ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(strTime).ToString());
+                                        ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(Convert.ToDateTime(strTime)).ToString());
                                     }
                                 }
                                 else
@@ -534,7 +534,7 @@ namespace EvtaNo.BNCSUI
                                         valBaseNseVol = 0;
                                         valBaseBseVol = 0;
                                         strTime = dtpVTFromTimeSheet.Value.ToString(_timeStringFormat);
-                                        ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(strTime).ToString());
+                                        ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(Convert.ToDateTime(strTime)).ToString());
                                     }
                                 }
                                 VtBaseVolExch = cboVTExchForSend.Text;

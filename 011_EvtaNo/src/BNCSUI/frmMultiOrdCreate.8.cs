@@ -64,11 +64,11 @@ namespace EvtaNo.BNCSUI
                     // equity outside SS has no freeze lookup.
                     if (_snapshot.MktType == "SS")
                     {
-                        freezeQuantity = BALCommon.gobjclsValidation.GetFreezeQuantity(txtInstrument.Text, txtSecurity.Text, lsExpiryDate1, cboExchange.Text);
+                        freezeQuantity = (long)BALCommon.gobjclsValidation.GetFreezeQuantity(txtInstrument.Text, txtSecurity.Text, lsExpiryDate1, cboExchange.Text);
                     }
                     else if (txtInstrument.Text != "EQUITY")
                     {
-                        freezeQuantity = BALCommon.gobjclsValidation.GetFreezeQuantity(txtInstrument.Text, txtSecurity.Text, txtExpiry.Text, cboExchange.Text);
+                        freezeQuantity = (long)BALCommon.gobjclsValidation.GetFreezeQuantity(txtInstrument.Text, txtSecurity.Text, txtExpiry.Text, cboExchange.Text);
                     }
                     // Tab 2 builds its own slices; the send button follows whatever CreatePTSlice
                     // left in chkForLastSliceOrder.

@@ -54,7 +54,7 @@ namespace EvtaNo.BNCSUI
             objMultiSecLtpReq.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
             objMultiSecLtpReq.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
             objMultiSecLtpReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-            objMultiSecLtpReq.IntReqHeader.ExcgId = "BSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+            objMultiSecLtpReq.IntReqHeader.ExcgId = "BSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
             objMultiSecLtpReq.IntReqHeader.Segment = "E".PadRight(1).ToCharArray();
             objMultiSecLtpReq.IntReqHeader.InternalTransCode = -6798;
            
@@ -65,7 +65,7 @@ namespace EvtaNo.BNCSUI
             objMultiSecLtpReq1.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
             objMultiSecLtpReq1.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
             objMultiSecLtpReq1.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-            objMultiSecLtpReq1.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+            objMultiSecLtpReq1.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
             objMultiSecLtpReq1.IntReqHeader.Segment = "E".PadRight(1).ToCharArray();
             objMultiSecLtpReq1.IntReqHeader.InternalTransCode = -6798;
 
@@ -76,7 +76,7 @@ namespace EvtaNo.BNCSUI
             objMultiSecLtpReq2.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
             objMultiSecLtpReq2.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
             objMultiSecLtpReq2.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-            objMultiSecLtpReq2.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+            objMultiSecLtpReq2.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
             objMultiSecLtpReq2.IntReqHeader.Segment = "D".PadRight(1).ToCharArray();
             objMultiSecLtpReq2.IntReqHeader.InternalTransCode = -6798;
 
@@ -87,7 +87,7 @@ namespace EvtaNo.BNCSUI
             objMultiSecLtpReq3.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
             objMultiSecLtpReq3.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
             objMultiSecLtpReq3.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-            objMultiSecLtpReq3.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+            objMultiSecLtpReq3.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
             objMultiSecLtpReq3.IntReqHeader.Segment = "F".PadRight(1).ToCharArray();
             objMultiSecLtpReq3.IntReqHeader.InternalTransCode = -6798;
             try
@@ -219,11 +219,11 @@ namespace EvtaNo.BNCSUI
                             if (blnTokenValidBSE && clsBALCommon.gobjclsVariable.GetSegment[drNetpostion[strSecurity].ToString()] == "E")
                             {
                                 #region
-                                // When the batch reaches mnCOL_NET_GROSSVALUE entries it is sent
+                                // When the batch reaches frmNetPosition_mnCOL_NET_GROSSVALUE entries it is sent
                                 // before this entry is added. The request is then rebuilt from a
                                 // zeroed buffer, so nothing from the sent batch is carried over
                                 // and the index restarts at 0.
-                                if (sctrNseEq == mnCOL_NET_GROSSVALUE)
+                                if (sctrNseEq == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                 {
                                     // NoOfRecords must be set before Twiddle and RawSerialize,
                                     // because only the serialized bytes are sent.
@@ -238,13 +238,13 @@ namespace EvtaNo.BNCSUI
                                     objMultiSecLtpReq.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                     objMultiSecLtpReq.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                     objMultiSecLtpReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                    objMultiSecLtpReq.IntReqHeader.ExcgId = "BSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                    objMultiSecLtpReq.IntReqHeader.ExcgId = "BSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                     objMultiSecLtpReq.IntReqHeader.Segment = "E".PadRight(1).ToCharArray();
                                     objMultiSecLtpReq.IntReqHeader.InternalTransCode = -6798;
                                 }
 
                                 objMultiSecLtpReq.SecRequestInfo[sctrNseEq].MktType = "NL".PadRight(5).ToCharArray();
-                                objMultiSecLtpReq.SecRequestInfo[sctrNseEq].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                objMultiSecLtpReq.SecRequestInfo[sctrNseEq].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                 sctrNseEq++;
                                 #endregion                            
                             }
@@ -254,7 +254,7 @@ namespace EvtaNo.BNCSUI
                                 #region
                                 if (clsBALCommon.gobjclsVariable.GetSegment[drNetpostion[strSecurity].ToString()] == "E")
                                 {
-                                    if (sctrBseEq == mnCOL_NET_GROSSVALUE)
+                                    if (sctrBseEq == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq1.NoOfRecords = sctrBseEq;
                                         objMultiSecLtpReq1.Twiddle();
@@ -267,13 +267,13 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq1.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq1.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq1.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq1.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq1.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq1.IntReqHeader.Segment = "E".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq1.IntReqHeader.InternalTransCode = -6798;
                                     }
 
                                     objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                     sctrBseEq++;
                                     
                                 }
@@ -282,7 +282,7 @@ namespace EvtaNo.BNCSUI
                                 if (clsBALCommon.gobjclsVariable.GetSegment[drNetpostion[strSecurity].ToString()] == "D")
                                 {
                                     #region
-                                    if (sctrNseFut == mnCOL_NET_GROSSVALUE)
+                                    if (sctrNseFut == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq2.NoOfRecords = sctrNseFut;
                                         objMultiSecLtpReq2.Twiddle();
@@ -295,13 +295,13 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq2.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq2.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq2.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq2.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq2.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq2.IntReqHeader.Segment = "D".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq2.IntReqHeader.InternalTransCode = -6798;
                                     }
 
                                     objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                 sctrNseFut++;
                                 
                                 }
@@ -311,7 +311,7 @@ namespace EvtaNo.BNCSUI
                                 if (clsBALCommon.gobjclsVariable.GetSegment[drNetpostion[strSecurity].ToString()] == "F")
                                 {
                                     #region
-                                    if (sctrCom == mnCOL_NET_GROSSVALUE)
+                                    if (sctrCom == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq3.NoOfRecords = sctrCom;
                                         objMultiSecLtpReq3.Twiddle();
@@ -324,13 +324,13 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq3.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq3.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq3.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq3.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq3.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq3.IntReqHeader.Segment = "F".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq3.IntReqHeader.InternalTransCode = -6798;
                                     }
 
                                     objMultiSecLtpReq3.SecRequestInfo[sctrCom].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq3.SecRequestInfo[sctrCom].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq3.SecRequestInfo[sctrCom].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                     sctrCom++;
                                 }
                                 #endregion                            
@@ -347,7 +347,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 if (clsBALCommon.gobjclsVariable.GetSegment[drNetpostion[strSecurity].ToString()] == "E")
                                 {
-                                    if (sctrNseEq == mnCOL_NET_GROSSVALUE)
+                                    if (sctrNseEq == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq.NoOfRecords = sctrNseEq;
                                         objMultiSecLtpReq.Twiddle();
@@ -361,13 +361,13 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq.IntReqHeader.ExcgId = "BSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq.IntReqHeader.ExcgId = "BSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq.IntReqHeader.Segment = "E".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq.IntReqHeader.InternalTransCode = -6798;
                                     }
 
                                     objMultiSecLtpReq.SecRequestInfo[sctrNseEq].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq.SecRequestInfo[sctrNseEq].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq.SecRequestInfo[sctrNseEq].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                     sctrNseEq++;
                                 }
                             }
@@ -376,7 +376,7 @@ namespace EvtaNo.BNCSUI
                                 if (clsBALCommon.gobjclsVariable.GetSegment[drNetpostion[strSecurity].ToString()] == "E")
                                 {
 
-                                    if (sctrBseEq == mnCOL_NET_GROSSVALUE)
+                                    if (sctrBseEq == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq1.NoOfRecords = sctrBseEq;
                                         objMultiSecLtpReq1.Twiddle();
@@ -389,21 +389,21 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq1.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq1.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq1.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq1.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq1.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq1.IntReqHeader.Segment = "E".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq1.IntReqHeader.InternalTransCode = -6798;
 
                                     }
 
                                     objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                     sctrBseEq++;
                                 }
                                 #endregion
                                 if (clsBALCommon.gobjclsVariable.GetSegment[drNetpostion[strSecurity].ToString()] == "D")
                                 {
                                     #region
-                                    if (sctrNseFut == mnCOL_NET_GROSSVALUE)
+                                    if (sctrNseFut == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq2.NoOfRecords = sctrNseFut;
                                         objMultiSecLtpReq2.Twiddle();
@@ -416,21 +416,21 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq2.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq2.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq2.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq2.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq2.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq2.IntReqHeader.Segment = "D".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq2.IntReqHeader.InternalTransCode = -6798;
 
                                     }
 
                                     objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                     sctrNseFut++;
                                 }
                                 #endregion
                                 if (clsBALCommon.gobjclsVariable.GetSegment[drNetpostion[strSecurity].ToString()] == "F")
                                 {
                                     #region
-                                    if (sctrCom == mnCOL_NET_GROSSVALUE)
+                                    if (sctrCom == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq3.NoOfRecords = sctrCom;
                                         objMultiSecLtpReq3.Twiddle();
@@ -443,13 +443,13 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq3.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq3.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq3.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq3.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq3.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq3.IntReqHeader.Segment = "F".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq3.IntReqHeader.InternalTransCode = -6798;
                                     }
 
                                     objMultiSecLtpReq3.SecRequestInfo[sctrCom].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq3.SecRequestInfo[sctrCom].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq3.SecRequestInfo[sctrCom].SecurityId = drNetpostion["ord_sem_smst_security_id"].ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                     sctrCom++;
                                 }
                             #endregion
@@ -479,7 +479,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if (strSegment == "E")
                         {
-                            if (sctrNseEq == mnCOL_NET_GROSSVALUE)
+                            if (sctrNseEq == frmNetPosition_mnCOL_NET_GROSSVALUE)
                             {
                                 objMultiSecLtpReq.NoOfRecords = sctrNseEq;
                                 objMultiSecLtpReq.Twiddle();
@@ -492,7 +492,7 @@ namespace EvtaNo.BNCSUI
                                 objMultiSecLtpReq.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                 objMultiSecLtpReq.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                 objMultiSecLtpReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                objMultiSecLtpReq.IntReqHeader.ExcgId = "BSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                objMultiSecLtpReq.IntReqHeader.ExcgId = "BSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                 objMultiSecLtpReq.IntReqHeader.Segment = "E".PadRight(1).ToCharArray();
                                 objMultiSecLtpReq.IntReqHeader.InternalTransCode = -6798;
                             }
@@ -500,7 +500,7 @@ namespace EvtaNo.BNCSUI
                             objMultiSecLtpReq.SecRequestInfo[sctrNseEq].MktType = "NL".PadRight(5).ToCharArray();
                             // Entries from dic are added to the same batches filled by the row
                             // loop, so their counters continue from where the loop stopped.
-                            objMultiSecLtpReq.SecRequestInfo[sctrNseEq].SecurityId = keyValue.Value.ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                            objMultiSecLtpReq.SecRequestInfo[sctrNseEq].SecurityId = keyValue.Value.ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                             sctrNseEq++;
                         }
                     }
@@ -510,7 +510,7 @@ namespace EvtaNo.BNCSUI
                         {
                             if (strSegment == "E")
                             {
-                                if (sctrBseEq == mnCOL_NET_GROSSVALUE)
+                                if (sctrBseEq == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                 {
                                     objMultiSecLtpReq1.NoOfRecords = sctrBseEq;
                                     objMultiSecLtpReq1.Twiddle();
@@ -523,20 +523,20 @@ namespace EvtaNo.BNCSUI
                                     objMultiSecLtpReq1.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                     objMultiSecLtpReq1.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                     objMultiSecLtpReq1.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                    objMultiSecLtpReq1.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                    objMultiSecLtpReq1.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                     objMultiSecLtpReq1.IntReqHeader.Segment = "E".PadRight(1).ToCharArray();
                                     objMultiSecLtpReq1.IntReqHeader.InternalTransCode = -6798;
                                 }
 
                                 objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].MktType = "NL".PadRight(5).ToCharArray();
-                                objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].SecurityId = keyValue.Value.ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                objMultiSecLtpReq1.SecRequestInfo[sctrBseEq].SecurityId = keyValue.Value.ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                 sctrBseEq++;
                             }
                             else
                             {
                                 if (strSegment == "D")
                                 {
-                                    if (sctrNseFut == mnCOL_NET_GROSSVALUE)
+                                    if (sctrNseFut == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq2.NoOfRecords = sctrNseFut;
                                         objMultiSecLtpReq2.Twiddle();
@@ -549,20 +549,20 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq2.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq2.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq2.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq2.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq2.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq2.IntReqHeader.Segment = "D".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq2.IntReqHeader.InternalTransCode = -6798;
 
                                     }
 
                                     objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].SecurityId = keyValue.Value.ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq2.SecRequestInfo[sctrNseFut].SecurityId = keyValue.Value.ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                     sctrNseFut++;
                                 }
                                 else
                                     if (strSegment == "F")
                                 {
-                                    if (sctrCom == mnCOL_NET_GROSSVALUE)
+                                    if (sctrCom == frmNetPosition_mnCOL_NET_GROSSVALUE)
                                     {
                                         objMultiSecLtpReq3.NoOfRecords = sctrCom;
                                         objMultiSecLtpReq3.Twiddle();
@@ -575,13 +575,13 @@ namespace EvtaNo.BNCSUI
                                         objMultiSecLtpReq3.IntReqHeader.MsgLength = Convert.ToInt16(System.Runtime.InteropServices.Marshal.SizeOf(typeof(MULTI_SEC_LTP_REQ)));
                                         objMultiSecLtpReq3.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                                         objMultiSecLtpReq3.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                                        objMultiSecLtpReq3.IntReqHeader.ExcgId = "NSE".PadRight(mnCOL_NET_BOOK_NO).ToCharArray();
+                                        objMultiSecLtpReq3.IntReqHeader.ExcgId = "NSE".PadRight(frmNetPosition_mnCOL_NET_BOOK_NO).ToCharArray();
                                         objMultiSecLtpReq3.IntReqHeader.Segment = "F".PadRight(1).ToCharArray();
                                         objMultiSecLtpReq3.IntReqHeader.InternalTransCode = -6798;
                                     }
 
                                     objMultiSecLtpReq3.SecRequestInfo[sctrCom].MktType = "NL".PadRight(5).ToCharArray();
-                                    objMultiSecLtpReq3.SecRequestInfo[sctrCom].SecurityId = keyValue.Value.ToString().PadRight(mnCOL_NET_SELL_AVGPRICE).ToCharArray();
+                                    objMultiSecLtpReq3.SecRequestInfo[sctrCom].SecurityId = keyValue.Value.ToString().PadRight(frmNetPosition_mnCOL_NET_SELL_AVGPRICE).ToCharArray();
                                     sctrCom++;
                                 }
                             }

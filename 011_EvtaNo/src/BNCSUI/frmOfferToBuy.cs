@@ -189,22 +189,22 @@ namespace EvtaNo.BNCSUI
                             DateTime result = new DateTime();
                             if (DateTime.TryParse(dataTable.Rows[i]["OSM_RECORD_DATE"].ToString(), out result))
                             {
-                                dataTable.Rows[i]["OSM_RECORD_DATE_Unix"] = clsBALCommon.gobjclsFunction.GetUnixDate(new DateTime?(result));
+                                dataTable.Rows[i]["OSM_RECORD_DATE_Unix"] = clsBALCommon.gobjclsFunction.GetUnixDate(result);
                             }
                             result = new DateTime();
                             if (DateTime.TryParse(dataTable.Rows[i]["OSM_START_DATE"].ToString(), out result))
                             {
-                                dataTable.Rows[i]["OSM_START_DATE_Unix"] = clsBALCommon.gobjclsFunction.GetUnixDate(new DateTime?(result));
+                                dataTable.Rows[i]["OSM_START_DATE_Unix"] = clsBALCommon.gobjclsFunction.GetUnixDate(result);
                             }
                             result = new DateTime();
                             if (DateTime.TryParse(dataTable.Rows[i]["OSM_END_DATE"].ToString(), out result))
                             {
-                                dataTable.Rows[i]["OSM_END_DATE_Unix"] = clsBALCommon.gobjclsFunction.GetUnixDate(new DateTime?(result));
+                                dataTable.Rows[i]["OSM_END_DATE_Unix"] = clsBALCommon.gobjclsFunction.GetUnixDate(result);
                             }
                             result = new DateTime();
                             if (DateTime.TryParse(dataTable.Rows[i]["OSM_SETTLEMENT_DATE"].ToString(), out result))
                             {
-                                dataTable.Rows[i]["OSM_SETTLEMENT_DATE_Unix"] = clsBALCommon.gobjclsFunction.GetUnixDate(new DateTime?(result));
+                                dataTable.Rows[i]["OSM_SETTLEMENT_DATE_Unix"] = clsBALCommon.gobjclsFunction.GetUnixDate(result);
                             }
                         }
                         this.btnPlaceOrder.Enabled = true;

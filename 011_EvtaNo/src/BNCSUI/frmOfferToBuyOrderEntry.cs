@@ -703,7 +703,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 //Validation2: Condition for Quantity is not multiple of lot size.
-                if (!isMultipleOfLot(clsBALCommon.gobjclsFunction.ConvertStringToPriceRounded(clsBALCommon.gobjclsFunction.ConvertToDouble(txtOfferQty.Text)), Convert.ToDouble(offerPlaceRequestParams.Lot)))
+                if (!isMultipleOfLot((long)clsBALCommon.gobjclsFunction.ConvertStringToPriceRounded(clsBALCommon.gobjclsFunction.ConvertToDouble(txtOfferQty.Text)), Convert.ToDouble(offerPlaceRequestParams.Lot)))
                 {
                     lblError.Text = "The quantity should be a multiple of lot size. " + Environment.NewLine + "The Lot size is " + offerPlaceRequestParams.Lot.ToString() + " for this Offer.";
                     txtOfferQty.Focus();
@@ -711,7 +711,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 //Validation3: Condition for Price is not multiple of Tick size.
-                if (isMultipleOfLot(clsBALCommon.gobjclsFunction.ConvertStringToPriceRounded(clsBALCommon.gobjclsFunction.ConvertToDouble(txtPriceI.Text)), offerPlaceRequestParams.Tick) == false)
+                if (isMultipleOfLot((long)clsBALCommon.gobjclsFunction.ConvertStringToPriceRounded(clsBALCommon.gobjclsFunction.ConvertToDouble(txtPriceI.Text)), offerPlaceRequestParams.Tick) == false)
                 {
                     lblError.Text = "The price should be in multiples of Tick size." + Environment.NewLine + "The Tick size is " + offerPlaceRequestParams.Tick.ToString() + " for this Offer.";
                     txtPriceI.Focus();

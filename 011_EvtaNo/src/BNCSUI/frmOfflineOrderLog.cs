@@ -44,7 +44,7 @@ namespace EvtaNo.BNCSUI
 
         private void SetFormPosition()
         {
-            SettingsManager.SetFormPosition(this); 
+            SettingsManager.SetFormPosition(this, 0); 
         }
 
         private void InitializeResources()

@@ -95,7 +95,7 @@ namespace EvtaNo.BNCSUI
                             lsTransCodeBulkOrderEntry = EnumInternalTranscode.TransactionCode_OrderEntry_BulkOrderEntry;
                             // SetOrderValues copies the screen into mobjOrder. On false it has
                             // already reported the problem, so the click simply stops.
-                            if (!SetOrderValues(lsTransCodeBulkOrderEntry))
+                            if (!SetOrderValues(lsTransCodeBulkOrderEntry, 0, 1))
                             {
                                 return;
                             }
@@ -228,7 +228,7 @@ namespace EvtaNo.BNCSUI
                         else if (clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.IsModifyPressedOnBulkOrder)
                         {
                             lsTransCodeBulkOrderEntry = EnumInternalTranscode.TransactionCode_OrderEntry_BulkOrderEntry;
-                            if (!SetOrderValues(lsTransCodeBulkOrderEntry))
+                            if (!SetOrderValues(lsTransCodeBulkOrderEntry, mobjOrder.OrderNo, mobjOrder.SerialNo))
                             {
                                 return;
                             }
@@ -340,7 +340,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else if (clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.IsAddPressedOnBulkOrder)
                         {
-                            if (!SetOrderValues(EnumInternalTranscode.TransactionCode_OrderEntry_BulkOrderEntry))
+                            if (!SetOrderValues(EnumInternalTranscode.TransactionCode_OrderEntry_BulkOrderEntry, 0, 1))
                             {
                                 return;
                             }

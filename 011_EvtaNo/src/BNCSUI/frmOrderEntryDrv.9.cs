@@ -355,7 +355,7 @@ namespace EvtaNo.BNCSUI
                 {
                     if (this.cboBuySell.Text.ToUpper() == "Buy".ToUpper())
                     {
-                        string query = "select distinct EBD_BM_BANK_CODE from entity_bank_details where EBD_RES_STATUS = '" + clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text.Trim()).Replace("'", "''") + "'";
+                        string query = "select distinct EBD_BM_BANK_CODE from entity_bank_details where EBD_RES_STATUS = '" + clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text.Trim()).ToString().Replace("'", "''") + "'";
                         dtbl = clsBALCommon.gobjclsFunction.ExecuteReader(query);
                         if (dtbl != null && dtbl.Rows.Count > 0)
                         {
@@ -396,7 +396,7 @@ namespace EvtaNo.BNCSUI
                     else
                         if (this.cboBuySell.Text.ToUpper() == "Sell".ToUpper())
                     {
-                        string query = "select distinct EDD_DP_CODE from entity_dp_details where EDD_RES_STATUS = '" + clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text.Trim()).Replace("'", "''") + "'";
+                        string query = "select distinct EDD_DP_CODE from entity_dp_details where EDD_RES_STATUS = '" + clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text.Trim()).ToString().Replace("'", "''") + "'";
                         dtbl = clsBALCommon.gobjclsFunction.ExecuteReader(query);
                         if (dtbl != null && dtbl.Rows.Count > 0)
                         {

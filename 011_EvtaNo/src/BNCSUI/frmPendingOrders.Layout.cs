@@ -74,6 +74,8 @@ namespace EvtaNo.BNCSUI
             this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
             this.cmdOrderModify.Click += new System.EventHandler(this.cmdOrderModify_Click);
             this.cmdOrderCancel.Click += new System.EventHandler(this.cmdOrderCancel_Click);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmPendingOrders_keDown);
+            this.KeyPreview = true;
             this.Name = "frmPendingOrders";
             this.ResumeLayout(false);
         }

@@ -716,8 +716,8 @@ namespace EvtaNo.BNCSUI
             }
 
             Form frmThis = this;
-            clsUICommon.GetFormSettings(ref frmThis);
-            SettingsManager.SetFormPosition(this);
+            clsUICommon.GetFormSettings(ref frmThis, 0);
+            SettingsManager.SetFormPosition(this, 0);
             try
             {
                 // Both source buttons are hidden; the source is still chosen in code by checking

@@ -473,7 +473,7 @@ namespace EvtaNo.BNCSUI
 				// text.
 				cboProfileName.Text = clsBALCommon.gobjclsVariable.UserBrokerageProfileName;
 				cboProfileName.DropDownStyle = ComboBoxStyle.DropDown;
-				SettingsManager.SetFormPosition(this);
+				SettingsManager.SetFormPosition(this, 0);
 
 				//added on 10thApril,2012 since not there in ODIN
 				tbPreferences.TabPages.Remove(tbBrokerage);

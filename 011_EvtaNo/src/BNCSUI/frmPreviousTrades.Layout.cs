@@ -60,6 +60,7 @@ namespace EvtaNo.BNCSUI
             this.fpSpreadBuy.SelectionChanged += new FarPoint.Win.Spread.SelectionChangedEventHandler(this.fpSpreadBuy_SelectionChanged);
             this.fpSpreadSell.SelectionChanged += new FarPoint.Win.Spread.SelectionChangedEventHandler(this.fpSpreadSell_SelectionChanged);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmPreviousTrades_FormClosing);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmPreviousTrades_keyDown);
             this.Activated += new System.EventHandler(this.frmPreviousTrades_Activated);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmPreviousTrades_FormClosed);
             this.bwprevioustrades.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwprevioustrades_DoWork);
@@ -72,6 +73,7 @@ namespace EvtaNo.BNCSUI
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             this.cboToProduct.SelectedIndexChanged += new System.EventHandler(this.cboToProduct_SelectedIndexChanged);
             this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
+            this.KeyPreview = true;
             this.Name = "frmPreviousTrades";
             this.ResumeLayout(false);
         }

@@ -549,7 +549,7 @@ namespace EvtaNo.BNCSUI
 
                     else
                     {
-                        objSwpReq.AccType = (int)clsBALCommon.gobjclsFunction.decodeSettlementtype(Settlement);
+                        objSwpReq.AccType = (short)clsBALCommon.gobjclsFunction.decodeSettlementtype(Settlement);
                     }
                 }
                 else

@@ -148,8 +148,8 @@ namespace EvtaNo.BNCSUI
                 // Initialise Grid Settings
                 InitializeSpreadSettings();
                 Form frmThis = this;
-                clsUICommon.GetFormSettings(ref frmThis);
-                SettingsManager.SetFormPosition(this);
+                clsUICommon.GetFormSettings(ref frmThis, 0);
+                SettingsManager.SetFormPosition(this, 0);
                 // Subscribe Events
                 SubscribeEvents();
                 InitialisePendingOrdersSettings();

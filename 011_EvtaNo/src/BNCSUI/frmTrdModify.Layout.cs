@@ -51,14 +51,18 @@ namespace EvtaNo.BNCSUI
             this.tmr_ReqClientCode = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblExch, this.lblMktType, this.lblBuySell, this.lblOpenClose, this.lblCoverUncover, this.lblInstr, this.lblSymbol, this.lblExpdate, this.lblStrikePrice, this.lblOptType, this.cboOpenClose, this.cboCoverUncover, this.cboOptType, this.cboInstr, this.lblClientId, this.lblSettler, this.lblTrdNo, this.lblOrdNo, this.lblTrdQty, this.lblTrdPrice, this.txtClientId, this.txtsettler, this.txtTradeNo, this.txtTrdQty, this.txtTradePrice, this.txtNewClientId, this.cboSubClient, this.lblNewClientId, this.lblNewSettler, this.btnOk, this.btnClose, this.txtBuySell, this.txtMktType, this.txtExch, this.txtSymbol, this.txtExpDate, this.txtStrikePrice, this.lblErrorMsg, this.txtNewSettler });
+            this.Controls.Add(new System.Windows.Forms.Label() { Text = "Sub Client", Bounds = new System.Drawing.Rectangle(288, 169, 110, 20) });
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             this.Activated += new System.EventHandler(this.frmTrdModify_Activated);
             this.txtNewSettler.DoubleClick += new System.EventHandler(this.txtNewSettler_DoubleClick);
+            this.txtNewClientId.TextChanged += new System.EventHandler(this.txtNewClientid_TextChanged);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmTrdModify_KeyDown);
             this.txtNewClientId.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtNewClientId_KeyDown);
             this.tmr_ReqClientCode.Tick += new System.EventHandler(this.tmr_ReqClientCode_Tick);
             this.Load += new System.EventHandler(this.frmTrdModify_Load);
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmTrdModify_Closing);
+            this.txtNewClientId.DoubleClick += new System.EventHandler(this.txtNewClientId_DoublClick);
             this.KeyPreview = true;
             this.ClientSize = new System.Drawing.Size(576, 311);
             this.Name = "frmTrdModify";

@@ -160,7 +160,7 @@ namespace EvtaNo.BNCSUI
 
                 Form frmThis = this;
                 clsUICommon.GetFormSettings(ref frmThis, clsConstantsEnums.EnumFormWindowType.UnitHolding);
-                SettingsManager.SetFormPosition(this);
+                SettingsManager.SetFormPosition(this, 0);
 
                 // Every button reads cells by fixed column index (0, 1, 3, 6, 8, 9, 11 and 15), so
                 // users must not be able to reorder the columns.

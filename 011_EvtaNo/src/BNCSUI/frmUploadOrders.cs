@@ -96,7 +96,7 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void frmUploadOrders_Load(object sender, System.EventArgs e)
         {
-            SettingsManager.SetFormPosition(this);
+            SettingsManager.SetFormPosition(this, 0);
             grpFileUplaod.Visible = true;
             rdoBSEEQ.Visible = false;
             rdoDRVSPREAD.Visible = false;

@@ -9,6 +9,7 @@ using System.Globalization;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using Instruments = RaldeVia.MiraVex.clsConstantsEnums.Instruments;
 
 namespace EvtaNo.BNCSUI
 {

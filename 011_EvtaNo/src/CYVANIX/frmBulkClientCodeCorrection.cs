@@ -461,7 +461,7 @@ namespace EvtaNo.BNCSUI
     
         private void SetPositionForForm()
         {
-            SettingsManager.SetFormPosition(this);
+            SettingsManager.SetFormPosition(this, 0);
         }
         /// <summary>
         /// Fills the exchange picker from the exchange master. ALL is never offered.

@@ -390,7 +390,7 @@ namespace EvtaNo.BNCSUI
                 // Buyback mode is applied last and overrides the category branches: Buy and Sell
                 // show, but only Sell is enabled, since the buyback offer order is placed from the
                 // Sell handler.
-                if (clsBALCommon.gobjclsVariable.gblnDematFromBuyBack == true)
+                if (clsVariables.gblnDematFromBuyBack == true)
                 {
                     cmdAddPurch.Visible = false;
                     cmdRedeem.Visible = false;

@@ -11,6 +11,7 @@ namespace EvtaNo.BNCSUI
     using RaldeVia.BRAVERELComponentLayer.InteractiveLib;
     using System.Runtime.InteropServices;
     using static RaldeVia.MiraVex.clsConstantsEnums;
+    using DateTimePickerFormat = System.Windows.Forms.DateTimePickerFormat;
     using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
 
     #endregion USING DIRECTIVES

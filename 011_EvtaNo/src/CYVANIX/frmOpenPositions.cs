@@ -9,6 +9,7 @@ using RaldeVia.DrataVex.BcastLib;
 using FarPoint.Win.Spread;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using DateTime = System.DateTime; // not clsConstantsEnums.DateTime, the "Datetime" column name
+using DateTimePickerFormat = System.Windows.Forms.DateTimePickerFormat;
 using static RaldeVia.MiraVex.clsVariables;
 using FarPoint.Win.Spread.CellType;
 using System.Resources;

@@ -342,7 +342,7 @@ namespace EvtaNo.BNCSUI
                     {
                         // The broadcast removal takes its segment from the combo text. The
                         // streamer calls below take it from GetSegment[msInstId].
-                        mobjBroadCastSocket.RemoveTokenIdFromBcast(exchangeSel: "BSE", exchID: msExchSecID, segType: cboInstrument.Text.Trim());
+                        mobjBroadCastSocket.RemoveTokenIdFromBcast("BSE", msExchSecID, cboInstrument.Text.Trim());
 
                         if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BCAST_RR || clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BCAST_STREAMER)
                         {
@@ -376,7 +376,7 @@ namespace EvtaNo.BNCSUI
 
                     if (msExchSecID2 != "")
                     {
-                        mobjBroadCastSocket.RemoveTokenIdFromBcast(exchangeSel: "NSE", exchID: msExchSecID2, segType: cboInstrument.Text.Trim());
+                        mobjBroadCastSocket.RemoveTokenIdFromBcast("NSE", msExchSecID2, cboInstrument.Text.Trim());
                         // Streamer called to Unregister The Tokken
                         if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BCAST_RR || clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BCAST_STREAMER)
                         {
@@ -417,7 +417,7 @@ namespace EvtaNo.BNCSUI
                     // it is.
                     if (msExchSecID != "")
                     {
-                        mobjBroadCastSocket.RemoveTokenIdFromBcast(exchangeSel: "BSE", exchID: msExchSecID, segType: cboInstrument.Text.Trim());
+                        mobjBroadCastSocket.RemoveTokenIdFromBcast("BSE", msExchSecID, cboInstrument.Text.Trim());
 
                         if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BCAST_RR || clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BCAST_STREAMER)
                         {
@@ -448,7 +448,7 @@ namespace EvtaNo.BNCSUI
                     // it is.
                     if (msExchSecID2 != "")
                     {
-                        mobjBroadCastSocket.RemoveTokenIdFromBcast(exchangeSel: "NSE", exchID: msExchSecID2, segType: cboInstrument.Text.Trim());
+                        mobjBroadCastSocket.RemoveTokenIdFromBcast("NSE", msExchSecID2, cboInstrument.Text.Trim());
                         // Streamer called to Unregister The Tokken
                         if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BCAST_RR || clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BCAST_STREAMER)
                         {

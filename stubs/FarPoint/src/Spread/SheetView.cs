@@ -37,7 +37,8 @@ namespace FarPoint.Win.Spread
             Reset();
         }
 
-        /// <summary>Back to a new sheet: three rows and columns, no values, plain styles.</summary>
+        /// <summary>Back to a new sheet: 500 rows and columns (callers such as MWControl tag columns past 32 before they
+        /// set ColumnCount, so a new sheet has more than that), no values, plain styles.</summary>
         public void Reset()
         {
             lock (Sync)
@@ -52,7 +53,7 @@ namespace FarPoint.Win.Spread
                 defaultFooterRow = new RowInfo { Height = 20 };
                 defaultCol = new ColInfo { Width = 60 };
                 defaultRowHeaderCol = new ColInfo { Width = 35 };
-                for (int i = 0; i < 3; i++) { rows.Add(new RowInfo()); cols.Add(new ColInfo()); }
+                for (int i = 0; i < 500; i++) { rows.Add(new RowInfo()); cols.Add(new ColInfo()); }
                 columnHeader = new ColumnHeader(this);
                 rowHeader = new RowHeader(this);
                 columnFooter = new ColumnFooter(this);
