@@ -31,6 +31,9 @@ namespace EvtaNo.BNCSUI
         private bool portfoliochange;
         private bool basketresponse;
         private bool isResponseReceived;
+        // Signalled by tmr_portfolio_LTP_Tick to end the wait for the portfolio LTP reply of an add or a modify.
+        private readonly System.Threading.AutoResetEvent _goAdd = new System.Threading.AutoResetEvent(false);
+        private readonly System.Threading.AutoResetEvent _goModify = new System.Threading.AutoResetEvent(false);
         /// <summary>
         /// Holds the grid row that a modify request refers to.
         /// </summary>

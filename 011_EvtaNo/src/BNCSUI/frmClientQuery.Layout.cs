@@ -23,7 +23,7 @@ namespace EvtaNo.BNCSUI
             this.txtStrPrice = new System.Windows.Forms.TextBox() { Name = "txtStrPrice", Bounds = new System.Drawing.Rectangle(122, 166, 156, 21), TabIndex = 24 };
             this.lblOpt = new System.Windows.Forms.Label() { Name = "lblOpt", Text = "Opt", Bounds = new System.Drawing.Rectangle(8, 195, 110, 20), TabIndex = 29 };
             this.lblClientType = new System.Windows.Forms.Label() { Name = "lblClientType", Text = "Client Type", Bounds = new System.Drawing.Rectangle(8, 221, 110, 20), TabIndex = 33 };
-            this.lblStatus = new System.Windows.Forms.Label() { Name = "lblStatus", Text = "", Bounds = new System.Drawing.Rectangle(8, 247, 110, 20), TabIndex = 37 };
+            this.lblStatus = new System.Windows.Forms.Label() { Name = "lblStatus", Text = "Status", Bounds = new System.Drawing.Rectangle(8, 247, 110, 20), TabIndex = 37 };
             this.cboStatus = new System.Windows.Forms.ComboBox() { Name = "cboStatus", Bounds = new System.Drawing.Rectangle(122, 244, 156, 21), TabIndex = 35 };
             this.cboOpt = new System.Windows.Forms.ComboBox() { Name = "cboOpt", Bounds = new System.Drawing.Rectangle(122, 192, 156, 21), TabIndex = 27 };
             this.cboClientType = new System.Windows.Forms.ComboBox() { Name = "cboClientType", Bounds = new System.Drawing.Rectangle(122, 218, 156, 21), TabIndex = 31 };
@@ -34,18 +34,18 @@ namespace EvtaNo.BNCSUI
             this.txtClientId = new System.Windows.Forms.TextBox() { Name = "txtClientId", Bounds = new System.Drawing.Rectangle(402, 10, 156, 21), TabIndex = 1 };
             this.txtBookId = new System.Windows.Forms.TextBox() { Name = "txtBookId", Bounds = new System.Drawing.Rectangle(402, 36, 156, 21), TabIndex = 5 };
             this.lblProductId = new System.Windows.Forms.Label() { Name = "lblProductId", Text = "Product Id", Bounds = new System.Drawing.Rectangle(288, 65, 110, 20), TabIndex = 11 };
-            this.lblOrderStatus = new System.Windows.Forms.Label() { Name = "lblOrderStatus", Text = "", Bounds = new System.Drawing.Rectangle(288, 91, 110, 20), TabIndex = 15 };
+            this.lblOrderStatus = new System.Windows.Forms.Label() { Name = "lblOrderStatus", Text = "Order Type", Bounds = new System.Drawing.Rectangle(288, 91, 110, 20), TabIndex = 15 };
             this.cboProductId = new System.Windows.Forms.ComboBox() { Name = "cboProductId", Bounds = new System.Drawing.Rectangle(402, 62, 156, 21), TabIndex = 9 };
             this.cboOrderStatus = new System.Windows.Forms.ComboBox() { Name = "cboOrderStatus", Bounds = new System.Drawing.Rectangle(402, 88, 156, 21), TabIndex = 13 };
             this.lblOMS = new System.Windows.Forms.Label() { Name = "lblOMS", Text = "OMS", Bounds = new System.Drawing.Rectangle(288, 117, 110, 20), TabIndex = 19 };
             this.lblIntRefId = new System.Windows.Forms.Label() { Name = "lblIntRefId", Text = "Int Ref Id", Bounds = new System.Drawing.Rectangle(288, 143, 110, 20), TabIndex = 23 };
             this.cboOms = new System.Windows.Forms.ComboBox() { Name = "cboOms", Bounds = new System.Drawing.Rectangle(402, 114, 156, 21), TabIndex = 17 };
-            this.btnOk = new System.Windows.Forms.Button() { Name = "btnOk", Text = "OK", Bounds = new System.Drawing.Rectangle(8, 609, 90, 25), TabIndex = 44 };
-            this.btnClose = new System.Windows.Forms.Button() { Name = "btnClose", Text = "Close", Bounds = new System.Drawing.Rectangle(104, 609, 90, 25), TabIndex = 45 };
-            this.gbSortBy = new System.Windows.Forms.GroupBox() { Name = "gbSortBy", Text = "Sort By", Bounds = new System.Drawing.Rectangle(8, 302, 640, 301), TabIndex = 43 };
-            this.lstbxSort = new System.Windows.Forms.ListBox() { Name = "lstbxSort", Bounds = new System.Drawing.Rectangle(8, 20, 624, 240), TabIndex = 0 };
-            this.btnUp = new System.Windows.Forms.Button() { Name = "btnUp", Text = "Up", Bounds = new System.Drawing.Rectangle(8, 266, 90, 25), TabIndex = 1 };
-            this.btnDown = new System.Windows.Forms.Button() { Name = "btnDown", Text = "Down", Bounds = new System.Drawing.Rectangle(104, 266, 90, 25), TabIndex = 2 };
+            this.btnOk = new System.Windows.Forms.Button() { Name = "btnOk", Text = "OK", Bounds = new System.Drawing.Rectangle(8, 519, 90, 25), TabIndex = 44 };
+            this.btnClose = new System.Windows.Forms.Button() { Name = "btnClose", Text = "Close", Bounds = new System.Drawing.Rectangle(104, 519, 90, 25), TabIndex = 45 };
+            this.gbSortBy = new System.Windows.Forms.GroupBox() { Name = "gbSortBy", Text = "Sort By", Bounds = new System.Drawing.Rectangle(8, 302, 300, 211), TabIndex = 43 };
+            this.lstbxSort = new System.Windows.Forms.ListBox() { Name = "lstbxSort", Bounds = new System.Drawing.Rectangle(8, 20, 250, 150), TabIndex = 0 };
+            this.btnUp = new System.Windows.Forms.Button() { Name = "btnUp", Text = "Up", Bounds = new System.Drawing.Rectangle(8, 176, 90, 25), TabIndex = 1 };
+            this.btnDown = new System.Windows.Forms.Button() { Name = "btnDown", Text = "Down", Bounds = new System.Drawing.Rectangle(104, 176, 90, 25), TabIndex = 2 };
             this.lblError = new System.Windows.Forms.Label() { Name = "lblError", Text = "", Bounds = new System.Drawing.Rectangle(288, 169, 270, 20), TabIndex = 26 };
             this.txtIntRefId = new System.Windows.Forms.TextBox() { Name = "txtIntRefId", Bounds = new System.Drawing.Rectangle(402, 140, 156, 21), TabIndex = 21 };
             this.lblFrom = new System.Windows.Forms.Label() { Name = "lblFrom", Text = "From", Bounds = new System.Drawing.Rectangle(288, 195, 110, 20), TabIndex = 30 };
@@ -85,7 +85,7 @@ namespace EvtaNo.BNCSUI
             this.cboStatus.SelectedIndexChanged += new System.EventHandler(this.cboStatus_SelectedIndexChanged);
             this.cboOms.SelectedIndexChanged += new System.EventHandler(this.cboOmsNonOms_SelectedIndexChanged);
             this.KeyPreview = true;
-            this.ClientSize = new System.Drawing.Size(656, 644);
+            this.ClientSize = new System.Drawing.Size(576, 554);
             this.Name = "frmClientQuery";
             this.ResumeLayout(false);
         }

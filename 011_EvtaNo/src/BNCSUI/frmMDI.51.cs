@@ -378,7 +378,7 @@ namespace EvtaNo.BNCSUI
                             sndordreq = clsBALCommon.RawSerialize(algoordentry);
                             SendDataToOrs(sndordreq);
                             clsVariables.AlgoReqFlag = true;
-                            gobjfrmBlotter.UpdateAlgoStatusOnBlotter(OINum, true);
+                            gobjfrmBlotter.UpdateAlgoStatusOnBlotter(OINum, true, 0);
                             gobjfrmBlotter.TimerAlgo = true;
                             clsVariables.RejReceive = false;
                             clsVariables.TmrCounter = false;
@@ -407,7 +407,7 @@ namespace EvtaNo.BNCSUI
                                 functionReturnValue = true;
                             }
 
-                            gobjfrmBlotter.UpdateAlgoStatusOnBlotter(OINum, false);
+                            gobjfrmBlotter.UpdateAlgoStatusOnBlotter(OINum, false, 0);
                         }
                     }
                     else
@@ -466,7 +466,7 @@ namespace EvtaNo.BNCSUI
                             HandleInstruction = clsBALCommon.gobjclsFunction.ConvertToInt(dt.Rows[i]["AO_HANDLINST"].ToString());
 
                             SendAlgoCancelReq(exchId, segment, strategyId, dbloiNum, orderNum, childOIBNum, HandleInstruction);
-                            gobjfrmBlotter.UpdateAlgoStatusOnBlotter(dbloiNum, true);
+                            gobjfrmBlotter.UpdateAlgoStatusOnBlotter(dbloiNum, true, 0);
                             gobjfrmBlotter.TimerAlgo = true;
                             clsVariables.RejReceive = false;
                             clsVariables.TmrCounter = false;
@@ -498,7 +498,7 @@ namespace EvtaNo.BNCSUI
                             // while waiting.
                             if (clsVariables.TmrCounter == false)
                             {
-                                gobjfrmBlotter.UpdateAlgoStatusOnBlotter(dbloiNum, false);
+                                gobjfrmBlotter.UpdateAlgoStatusOnBlotter(dbloiNum, false, 0);
                             }
                         }
                         // RejReceive is checked once after the loop and is cleared before every

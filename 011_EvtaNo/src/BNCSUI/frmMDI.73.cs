@@ -119,10 +119,10 @@ namespace EvtaNo.BNCSUI
 				// Others get no response at all.
 				if ((clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && clsVariables.gstrClientId != string.Empty && clsVariables.gstrClientId != null) || clsBALCommon.gobjclsLogin.UserType == 'T')
 				{
-					// isCalledFromSip makes PlaceRequestClick open the MF screen in SIP mode. The
+					// lbSipValue true makes PlaceRequestClick open the MF screen in SIP mode. The
 					// checks below re-test gobjfrmPlaceRequestMF because that call may leave it
 					// null.
-					PlaceRequestClick(isCalledFromSip: true);
+					PlaceRequestClick(true);
 					if (gobjfrmPlaceRequestMF != null)
 					{
 						gobjfrmPlaceRequestMF.btnRedeem.Visible = true;

@@ -483,7 +483,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else if (lobjStructDnResp.Operation.ToString() != "E" && lobjStructDnResp.Operation.ToString() != "S")
                         {
-                            FTPUpdateEqOrders();
+                            FTPUpdateEqOrders(ref mlstFileEqOrd);
                         }
                         else
                         {

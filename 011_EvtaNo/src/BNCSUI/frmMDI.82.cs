@@ -73,7 +73,7 @@ namespace EvtaNo.BNCSUI
                 mstrFilename = Convert.ToString(clsBALCommon.gobjclsVariable.DefaultDirectory + "\\TWS\\Reports\\" + "" + mstrFilename + "" + ".txt").Trim();
 
                 // File.CreateText overwrites any existing file at this path.
-                StreamWriter writer = System.IO.File.CreateText(mstrFilename);
+                StreamWriter writer = System.IO.File.CreateText(mstrFilename.ToString());
 
                 // The company name is right-aligned in an 80-character field, so it appears
                 // roughly centred over the report width.
@@ -121,7 +121,7 @@ namespace EvtaNo.BNCSUI
                         // This message is assigned to lsLine, but the early return below means it
                         // is never written to the file.
                         lsLine = "No Data found. Please contact System Administrator";
-                        System.Diagnostics.Process.Start(mstrFilename);
+                        System.Diagnostics.Process.Start(mstrFilename.ToString());
                         return;
                     }
                     // Order Log section. Rows are 290 characters wide, which sets the length of

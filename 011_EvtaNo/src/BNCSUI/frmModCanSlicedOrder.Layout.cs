@@ -18,9 +18,9 @@ namespace EvtaNo.BNCSUI
             this.rdoOI = new System.Windows.Forms.RadioButton() { Name = "rdoOI", Text = "OI", Bounds = new System.Drawing.Rectangle(8, 72, 270, 20), TabIndex = 3 };
             this.cboExchange = new System.Windows.Forms.ComboBox() { Name = "cboExchange", Bounds = new System.Drawing.Rectangle(122, 20, 156, 21), TabIndex = 0 };
             this.ilModCanSliceOrder = new System.Windows.Forms.ImageList(this.components);
-            this.tvModCanSlice = new System.Windows.Forms.TreeView() { Name = "tvModCanSlice", Bounds = new System.Drawing.Rectangle(8, 608, 324, 240), TabIndex = 4 };
-            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpread1", Bounds = new System.Drawing.Rectangle(338, 608, 324, 240), TabIndex = 5 };
-            this.gbModifyAll = new System.Windows.Forms.GroupBox() { Name = "gbModifyAll", Text = "Modify All", Bounds = new System.Drawing.Rectangle(330, 6, 300, 357), TabIndex = 1 };
+            this.tvModCanSlice = new System.Windows.Forms.TreeView() { Name = "tvModCanSlice", Bounds = new System.Drawing.Rectangle(8, 546, 295, 240), TabIndex = 4 };
+            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpread1", Bounds = new System.Drawing.Rectangle(309, 546, 295, 240), TabIndex = 5 };
+            this.gbModifyAll = new System.Windows.Forms.GroupBox() { Name = "gbModifyAll", Text = "Modify All", Bounds = new System.Drawing.Rectangle(330, 6, 508, 295), TabIndex = 1 };
             this.lblLimit = new System.Windows.Forms.Label() { Name = "lblLimit", Text = "Limit", Bounds = new System.Drawing.Rectangle(8, 23, 110, 20), TabIndex = 1 };
             this.txtRefPrice = new System.Windows.Forms.TextBox() { Name = "txtRefPrice", Bounds = new System.Drawing.Rectangle(122, 46, 156, 21), TabIndex = 2 };
             this.lblRefPrice = new System.Windows.Forms.Label() { Name = "lblRefPrice", Text = "Ref Price", Bounds = new System.Drawing.Rectangle(8, 49, 110, 20), TabIndex = 3 };
@@ -33,15 +33,15 @@ namespace EvtaNo.BNCSUI
             this.lblBefore = new System.Windows.Forms.Label() { Name = "lblBefore", Text = "Before", Bounds = new System.Drawing.Rectangle(8, 153, 270, 20), TabIndex = 7 };
             this.lblAfter = new System.Windows.Forms.Label() { Name = "lblAfter", Text = "After", Bounds = new System.Drawing.Rectangle(8, 179, 270, 20), TabIndex = 8 };
             this.txtQuantityAfter = new System.Windows.Forms.TextBox() { Name = "txtQuantityAfter", Bounds = new System.Drawing.Rectangle(122, 202, 156, 21), TabIndex = 9 };
-            this.btnModifyAll = new System.Windows.Forms.Button() { Name = "btnModifyAll", Text = "Modify All", Bounds = new System.Drawing.Rectangle(8, 291, 96, 25), TabIndex = 13 };
+            this.btnModifyAll = new System.Windows.Forms.Button() { Name = "btnModifyAll", Text = "Modify All", Bounds = new System.Drawing.Rectangle(200, 260, 96, 25), TabIndex = 13 };
             this.btnModify = new System.Windows.Forms.Button() { Name = "btnModify", Text = "Modify", Bounds = new System.Drawing.Rectangle(8, 156, 90, 25), TabIndex = 7 };
-            this.btnExit = new System.Windows.Forms.Button() { Name = "btnExit", Text = "Exit", Bounds = new System.Drawing.Rectangle(8, 874, 90, 25), TabIndex = 1 };
-            this.btnCancelAll = new System.Windows.Forms.Button() { Name = "btnCancelAll", Text = "Cancel All", Bounds = new System.Drawing.Rectangle(110, 291, 96, 25), TabIndex = 14 };
-            this.btnCancel1 = new System.Windows.Forms.Button() { Name = "btnCancel1", Text = "Cancel1", Bounds = new System.Drawing.Rectangle(8, 322, 90, 25), TabIndex = 15 };
+            this.btnExit = new System.Windows.Forms.Button() { Name = "btnExit", Text = "Exit", Bounds = new System.Drawing.Rectangle(8, 812, 90, 25), TabIndex = 1 };
+            this.btnCancelAll = new System.Windows.Forms.Button() { Name = "btnCancelAll", Text = "Cancel All", Bounds = new System.Drawing.Rectangle(302, 260, 96, 25), TabIndex = 14 };
+            this.btnCancel1 = new System.Windows.Forms.Button() { Name = "btnCancel1", Text = "Cancel1", Bounds = new System.Drawing.Rectangle(404, 260, 90, 25), TabIndex = 15 };
             this.lblQty = new System.Windows.Forms.Label() { Name = "lblQty", Text = "Qty", Bounds = new System.Drawing.Rectangle(8, 231, 270, 20), TabIndex = 10 };
-            this.fpsModCanSlice = new FarPoint.Win.Spread.FpSpread() { Name = "fpsModCanSlice", Bounds = new System.Drawing.Rectangle(668, 608, 324, 240), TabIndex = 6 };
+            this.fpsModCanSlice = new FarPoint.Win.Spread.FpSpread() { Name = "fpsModCanSlice", Bounds = new System.Drawing.Rectangle(610, 546, 295, 240), TabIndex = 6 };
             this.fpsModCanSlice_Sheet1 = new FarPoint.Win.Spread.SheetView();
-            this.gbModify = new System.Windows.Forms.GroupBox() { Name = "gbModify", Text = "Modify", Bounds = new System.Drawing.Rectangle(636, 6, 300, 191), TabIndex = 2 };
+            this.gbModify = new System.Windows.Forms.GroupBox() { Name = "gbModify", Text = "Modify", Bounds = new System.Drawing.Rectangle(8, 307, 300, 191), TabIndex = 2 };
             this.btnMSave = new System.Windows.Forms.Button() { Name = "btnMSave", Text = "M Save", Bounds = new System.Drawing.Rectangle(104, 156, 90, 25), TabIndex = 8 };
             this.rdoMmanual = new System.Windows.Forms.RadioButton() { Name = "rdoMmanual", Text = "Mmanual", Bounds = new System.Drawing.Rectangle(8, 20, 270, 20), TabIndex = 0 };
             this.rdoMUniform = new System.Windows.Forms.RadioButton() { Name = "rdoMUniform", Text = "M Uniform", Bounds = new System.Drawing.Rectangle(8, 46, 270, 20), TabIndex = 1 };
@@ -64,9 +64,9 @@ namespace EvtaNo.BNCSUI
             this.lblVTTimeIntervalVal = new System.Windows.Forms.Label() { Name = "lblVTTimeIntervalVal", Text = "VT Time Interval Val", Bounds = new System.Drawing.Rectangle(288, 75, 270, 20), TabIndex = 5 };
             this.lblVTTImeInterval = new System.Windows.Forms.Label() { Name = "lblVTTImeInterval", Text = "VTT Ime Interval", Bounds = new System.Drawing.Rectangle(288, 101, 270, 20), TabIndex = 7 };
             this.lblVTRefPriceVal = new System.Windows.Forms.Label() { Name = "lblVTRefPriceVal", Text = "VT Ref Price Val", Bounds = new System.Drawing.Rectangle(288, 127, 270, 20), TabIndex = 9 };
-            this.pnlVTPerIncQty = new System.Windows.Forms.Panel() { Name = "pnlVTPerIncQty", Bounds = new System.Drawing.Rectangle(8, 369, 592, 233), TabIndex = 3 };
+            this.pnlVTPerIncQty = new System.Windows.Forms.Panel() { Name = "pnlVTPerIncQty", Bounds = new System.Drawing.Rectangle(314, 307, 592, 233), TabIndex = 3 };
             this.toolTipForTree = new System.Windows.Forms.ToolTip(this.components);
-            this.pnlMain = new System.Windows.Forms.Panel() { Name = "pnlMain", Bounds = new System.Drawing.Rectangle(8, 10, 1000, 858), TabIndex = 0 };
+            this.pnlMain = new System.Windows.Forms.Panel() { Name = "pnlMain", Bounds = new System.Drawing.Rectangle(8, 10, 914, 796), TabIndex = 0 };
             this.bwModCanSlices = new System.ComponentModel.BackgroundWorker();
             this.SuspendLayout();
             this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
@@ -107,7 +107,7 @@ namespace EvtaNo.BNCSUI
             this.rdoCLI.CheckedChanged += new System.EventHandler(this.rdoCLI_CheckedChanged);
             this.Load += new System.EventHandler(this.frmModCanSlicedOrder_Load);
             this.btnMSave.Click += new System.EventHandler(this.btnMSave_Click);
-            this.ClientSize = new System.Drawing.Size(1016, 909);
+            this.ClientSize = new System.Drawing.Size(930, 847);
             this.Name = "frmModCanSlicedOrder";
             this.ResumeLayout(false);
         }

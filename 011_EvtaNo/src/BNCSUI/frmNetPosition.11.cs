@@ -598,6 +598,29 @@ namespace EvtaNo.BNCSUI
             this.sellSheetSelected = true;
         }
 
+        private void fpBuySpread_SelectionChanged(object sender, FarPoint.Win.Spread.SelectionChangedEventArgs e)
+        {
+            fpBuySpread_Enter(sender, e);
+        }
+
+        private void fpSellSpread_SelectionChanged(object sender, FarPoint.Win.Spread.SelectionChangedEventArgs e)
+        {
+            fpSellSpread_Enter(sender, e);
+        }
+
+        /// <summary>
+        /// The Query button shows as pressed while the mouse is held on it.
+        /// </summary>
+        private void btnQuery_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            btnQuery.BackColor = System.Drawing.SystemColors.ControlDark;
+        }
+
+        private void btnQuery_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            btnQuery.BackColor = System.Drawing.Color.FromArgb(224, 224, 224);
+        }
+
         private void frmNetPosition_MouseHover(object sender, EventArgs e)
         {
             lblErrorMsg.Text = "";

@@ -248,7 +248,7 @@ namespace EvtaNo.BNCSUI
             this.fpNetPosition_Sheet1});
             this.fpNetPosition.TitleInfo.BackColor = System.Drawing.Color.Silver;
             this.fpNetPosition.TitleInfo.ForeColor = System.Drawing.Color.Black;
-            this.fpNetPosition.CellDoubleClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpNetPosition_CellDoubleClick);
+            this.fpNetPosition.CellDoubleClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpNetPosition_CellClick);
             // 
             // fpNetPosition_Sheet1
             // 
@@ -303,7 +303,7 @@ namespace EvtaNo.BNCSUI
             this.fpSellSpread_Sheet1});
             this.fpSellSpread.TitleInfo.BackColor = System.Drawing.Color.Silver;
             this.fpSellSpread.TitleInfo.ForeColor = System.Drawing.Color.Black;
-            this.fpSellSpread.CellDoubleClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSellSpread_CellDoubleClick);
+            this.fpSellSpread.CellDoubleClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpSellSpread_CellClick);
             this.fpSellSpread.SelectionChanged += new FarPoint.Win.Spread.SelectionChangedEventHandler(this.fpSellSpread_SelectionChanged);
             // 
             // fpSellSpread_Sheet1
@@ -338,7 +338,7 @@ namespace EvtaNo.BNCSUI
             this.fpBuySpread_Sheet1});
             this.fpBuySpread.TitleInfo.BackColor = System.Drawing.Color.Silver;
             this.fpBuySpread.TitleInfo.ForeColor = System.Drawing.Color.Black;
-            this.fpBuySpread.CellDoubleClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpBuySpread_CellDoubleClick);
+            this.fpBuySpread.CellDoubleClick += new FarPoint.Win.Spread.CellClickEventHandler(this.fpBuySpread_CellClick);
             this.fpBuySpread.SelectionChanged += new FarPoint.Win.Spread.SelectionChangedEventHandler(this.fpBuySpread_SelectionChanged);
             // 
             // fpBuySpread_Sheet1
@@ -478,7 +478,7 @@ namespace EvtaNo.BNCSUI
             this.Cursor = System.Windows.Forms.Cursors.Default;
             this.MaximizeBox = false;
             this.Name = "frmNetPosition";
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmNetPosition_FormClosing);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.frmNetPosition_Closing);
             this.Load += new System.EventHandler(this.frmNetPosition_Load);
             ((System.ComponentModel.ISupportInitialize)(this.fpNetPosition)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpNetPosition_Sheet1)).EndInit();

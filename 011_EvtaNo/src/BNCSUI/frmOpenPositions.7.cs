@@ -473,7 +473,7 @@ namespace EvtaNo.BNCSUI
                     if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.NC_Bcast || clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Multicast)
                     {
                         byte[] SendData = null;
-                        SendData = mobjStreamerBCastSocket.UnRegTokenIdFromStreamer(ExchID, TokenID, Inst, MktType);
+                        SendData = MobjStreamerBCastSocket.UnRegTokenIdFromStreamer(ExchID, TokenID, Inst, MktType);
 
                         clsMain.gobjFrmMdi.SendDataToStreamer(SendData);
                     }
@@ -502,7 +502,7 @@ namespace EvtaNo.BNCSUI
                     {
                         byte[] SendData = null;
                         // "R" asks the streamer to register the token.
-                        SendData = mobjStreamerBCastSocket.StreamerRegUnRegRequest(ExchID, TokenID, SecID, "R");
+                        SendData = MobjStreamerBCastSocket.StreamerRegUnRegRequest(ExchID, TokenID, SecID, "R");
 
                         clsMain.gobjFrmMdi.SendDataToStreamer(SendData);
                     }

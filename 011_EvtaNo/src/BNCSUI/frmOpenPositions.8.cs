@@ -72,23 +72,23 @@ namespace EvtaNo.BNCSUI
                             // The unregister goes first and the register second, so any earlier
                             // registration for this security is cleared before the new one.
                             // Reversing the pair would leave the security unregistered.
-                            StreamerBuffer = mobjStreamerBCastSocket.StreamerSPREADMBPRegUnRegRequest(strsegment1, strexit, ModeInstCode, "U");
+                            StreamerBuffer = MobjStreamerBCastSocket.StreamerSPREADMBPRegUnRegRequest(strsegment1, strexit, ModeInstCode, "U");
                             clsMain.gobjFrmMdi.SendDataToStreamer(StreamerBuffer);
                         }
                         else
                         {
-                            StreamerBuffer = mobjStreamerBCastSocket.StreamerRegUnRegRequest(strsegment1, strexit, ModeInstCode, "U");
+                            StreamerBuffer = MobjStreamerBCastSocket.StreamerRegUnRegRequest(strsegment1, strexit, ModeInstCode, "U");
                             clsMain.gobjFrmMdi.SendDataToStreamer(StreamerBuffer);
                         }
 
                         if (Exch == "SS")
                         {
-                            StreamerBuffer = mobjStreamerBCastSocket.StreamerSPREADMBPRegUnRegRequest(strsegment1, strexit, ModeInstCode, "R");
+                            StreamerBuffer = MobjStreamerBCastSocket.StreamerSPREADMBPRegUnRegRequest(strsegment1, strexit, ModeInstCode, "R");
                             clsMain.gobjFrmMdi.SendDataToStreamer(StreamerBuffer);
                         }
                         else
                         {
-                            StreamerBuffer = mobjStreamerBCastSocket.StreamerRegUnRegRequest(strsegment1, strexit, ModeInstCode, "R");
+                            StreamerBuffer = MobjStreamerBCastSocket.StreamerRegUnRegRequest(strsegment1, strexit, ModeInstCode, "R");
                             clsMain.gobjFrmMdi.SendDataToStreamer(StreamerBuffer);
                         }
                     }

@@ -9,8 +9,8 @@ namespace EvtaNo.BNCSUI
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpread1", Bounds = new System.Drawing.Rectangle(8, 247, 489, 240), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 6 };
-            this.fpSprSIPSWPBook = new FarPoint.Win.Spread.FpSpread() { Name = "fpSprSIPSWPBook", Bounds = new System.Drawing.Rectangle(503, 247, 489, 240), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 7 };
+            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpread1", Bounds = new System.Drawing.Rectangle(8, 247, 309, 240), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 6 };
+            this.fpSprSIPSWPBook = new FarPoint.Win.Spread.FpSpread() { Name = "fpSprSIPSWPBook", Bounds = new System.Drawing.Rectangle(323, 247, 309, 240), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 7 };
             this.fpSprSIPSWPBookSheet = new FarPoint.Win.Spread.SheetView();
             this.lblErrorMsg = new System.Windows.Forms.Label() { Name = "lblErrorMsg", Text = "", Bounds = new System.Drawing.Rectangle(8, 13, 270, 20), TabIndex = 0 };
             this.btnViewDetails = new System.Windows.Forms.Button() { Name = "btnViewDetails", Text = "View Details", Bounds = new System.Drawing.Rectangle(8, 493, 112, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 8 };
@@ -58,7 +58,7 @@ namespace EvtaNo.BNCSUI
             this.fpSprSIPSWPBook.Leave += new System.EventHandler(this.fpSprSIPSWPBook_Leave);
             this.fpSprSIPSWPBook.EnterCell += new FarPoint.Win.Spread.EnterCellEventHandler(this.fpSprSIPSWPBook_EnterCell);
             this.fpSprSIPSWPBook.LeaveCell += new FarPoint.Win.Spread.LeaveCellEventHandler(this.fpSprSIPSWPBook_LeaveCell);
-            this.ClientSize = new System.Drawing.Size(1000, 528);
+            this.ClientSize = new System.Drawing.Size(738, 528);
             this.Name = "frmSIPSWPbook";
             this.Text = "SIPSW Pbook";
             this.ResumeLayout(false);
