@@ -111,10 +111,28 @@ namespace TraderWorkstation.Tests
             Assert.DoesNotContain("BSE", new string(req.exchid));
             Assert.Equal(clsBALCommon.gobjclsVariable.LoginEncryptPassword, new string(req.encryp_pwd).Trim());
         }
-        // A reply as the order server sends it: the structure put in wire order and made bytes.
+        // A reply as the order server sends it: the structure put in wire order and made bytes,
+        // its text fields ended by NULs. (The test sets text padded with spaces: Mono's marshaller
+        // writes garbage after the first NUL of a char array.)
         static byte[] Wire<T>(T reply, Func<T, T> twiddle) where T : struct
         {
-            return clsBALCommon.RawSerialize(twiddle(reply));
+            byte[] bytes = clsBALCommon.RawSerialize(twiddle(reply));
+            EndTexts(typeof(T), reply, bytes, 0);
+            return bytes;
+        }
+
+        static void EndTexts(Type type, object value, byte[] bytes, int at)
+        {
+            foreach (System.Reflection.FieldInfo f in type.GetFields())
+            {
+                int offset = at + (int)System.Runtime.InteropServices.Marshal.OffsetOf(type, f.Name);
+                if (f.GetValue(value) is char[] text)
+                {
+                    string s = new string(text).TrimEnd(' ');
+                    for (int i = 0; i < text.Length; i++) bytes[offset + i] = i < s.Length ? (byte)s[i] : (byte)0;
+                }
+                else if (f.FieldType.IsValueType && !f.FieldType.IsPrimitive && !f.FieldType.IsEnum && f.FieldType != typeof(decimal)) EndTexts(f.FieldType, f.GetValue(value), bytes, offset);
+            }
         }
 
         // A reply whose numbers are 0 and whose text fields are blank (spaces), nested parts too.
@@ -142,10 +160,9 @@ namespace TraderWorkstation.Tests
             return dt;
         }
 
-        // Text as the server sends it: ended by NULs.
         static char[] Text(string value, int length)
         {
-            return value.PadRight(length, '\0').ToCharArray();
+            return value.PadRight(length).ToCharArray();
         }
 
         // An exchange confirmation of a buy order of 10 RELIANCE at 101.5 for client C1.

@@ -58,8 +58,15 @@ namespace EvtaNo.BNCSUI
             this.cboOrderType = new System.Windows.Forms.ComboBox() { Name = "cboOrderType", Bounds = new System.Drawing.Rectangle(402, 270, 156, 21), TabIndex = 40 };
             this.lblOrderType = new System.Windows.Forms.Label() { Name = "lblOrderType", Text = "Order Type", Bounds = new System.Drawing.Rectangle(288, 273, 110, 20), TabIndex = 42 };
             this.SuspendLayout();
-            this.gbSortBy.Controls.AddRange(new System.Windows.Forms.Control[] { this.lstbxSort, this.btnUp, this.btnDown });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblExch, this.lblSegment, this.lblInstrument, this.lblBook, this.cboExch, this.cboBook, this.cboSegment, this.cboInstrument, this.lblSymbol, this.lblExpDate, this.lblStrPrice, this.txtSymbol, this.txtStrPrice, this.lblOpt, this.lblClientType, this.lblStatus, this.cboStatus, this.cboOpt, this.cboClientType, this.lblProCli, this.cboProCli, this.lblClientId, this.lblBookId, this.txtClientId, this.txtBookId, this.lblProductId, this.lblOrderStatus, this.cboProductId, this.cboOrderStatus, this.lblOMS, this.lblIntRefId, this.cboOms, this.btnOk, this.btnClose, this.gbSortBy, this.lblError, this.txtIntRefId, this.lblFrom, this.lblToTime, this.txtExpDt, this.cboAlgo, this.lblAlgo, this.dtpFrom, this.dtpToTime, this.cboOrderType, this.lblOrderType });
+            this.gbSortBy.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lstbxSort, this.btnUp, this.btnDown });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblExch, this.lblSegment, this.lblInstrument, this.lblBook, this.cboExch, this.cboBook, this.cboSegment, this.cboInstrument,
+                this.lblSymbol, this.lblExpDate, this.lblStrPrice, this.txtSymbol, this.txtStrPrice, this.lblOpt, this.lblClientType, this.lblStatus,
+                this.cboStatus, this.cboOpt, this.cboClientType, this.lblProCli, this.cboProCli, this.lblClientId, this.lblBookId, this.txtClientId,
+                this.txtBookId, this.lblProductId, this.lblOrderStatus, this.cboProductId, this.cboOrderStatus, this.lblOMS, this.lblIntRefId,
+                this.cboOms, this.btnOk, this.btnClose, this.gbSortBy, this.lblError, this.txtIntRefId, this.lblFrom, this.lblToTime, this.txtExpDt,
+                this.cboAlgo, this.lblAlgo, this.dtpFrom, this.dtpToTime, this.cboOrderType, this.lblOrderType });
             this.cboOrderStatus.SelectedIndexChanged += new System.EventHandler(this.cboOrderStatus_SelectedIndexChanged);
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);

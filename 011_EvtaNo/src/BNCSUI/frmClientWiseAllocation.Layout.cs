@@ -63,7 +63,11 @@ namespace EvtaNo.BNCSUI
             this.SuspendLayout();
             this.fpsLowerAlloc.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsLowerAlloc_Sheet1 });
             this.fpsUpperAlloc.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsUpperAlloc_Sheet1 });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblErrMsg, this.prgBarTradeAlloc, this.btnDone, this.btnReport, this.btnSendAsIs, this.fpsLowerAlloc, this.fpsUpperAlloc, this.lblIncWAP, this.lbltxtClientUpper, this.lblUnallocatedQty, this.rdoPercentage, this.rdoQuantity, this.txtAddClient, this.txtAllocQty, this.txtIncWAP, this.txtReportedQty, this.txtTradedQty, this.txtTransitQty, this.txtUnallocQty, this.txtVWAP, this.txtWAP, this.btnCancel, this.btnAddClient });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblErrMsg, this.prgBarTradeAlloc, this.btnDone, this.btnReport, this.btnSendAsIs, this.fpsLowerAlloc, this.fpsUpperAlloc,
+                this.lblIncWAP, this.lbltxtClientUpper, this.lblUnallocatedQty, this.rdoPercentage, this.rdoQuantity, this.txtAddClient,
+                this.txtAllocQty, this.txtIncWAP, this.txtReportedQty, this.txtTradedQty, this.txtTransitQty, this.txtUnallocQty, this.txtVWAP,
+                this.txtWAP, this.btnCancel, this.btnAddClient });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Add Client", Bounds = new System.Drawing.Rectangle(8, 195, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Alloc Qty", Bounds = new System.Drawing.Rectangle(288, 13, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Reported Qty", Bounds = new System.Drawing.Rectangle(288, 39, 110, 20) });

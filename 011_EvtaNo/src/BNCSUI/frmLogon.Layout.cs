@@ -93,19 +93,39 @@ namespace EvtaNo.BNCSUI
             this.rbtnUAT = new System.Windows.Forms.RadioButton() { Name = "rbtnUAT", Text = "UAT", Bounds = new System.Drawing.Rectangle(88, 18, 76, 20), TabIndex = 1 };
             this.rbtnPROD = new System.Windows.Forms.RadioButton() { Name = "rbtnPROD", Text = "PROD", Bounds = new System.Drawing.Rectangle(8, 18, 76, 20), TabIndex = 0 };
             this.SuspendLayout();
-            this.pnlChangePwd.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnChangePwdOk, this.txtConfirmPassword, this.btnChangePwdCncl, this.txtNewPassword, this.lblOldPassword, this.txtOldPassword, this.lblNewPassword, this.lblConfirmPassword, this.lblChangePwdLoginId, this.txtChangePwdLogin });
-            this.grpFtp.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtnSftp, this.rbtnFtp, this.rbtnHTTP });
-            this.grpDispMode.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtnDual, this.rbtnSingle });
-            this.grpNetwork.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtnMulticast, this.rbtnBroadcast });
-            this.grpPrivilage.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkBSEDrv, this.chkBSEEq, this.chkNSEDrv, this.chkNSEEq });
-            this.gbServer.Controls.AddRange(new System.Windows.Forms.Control[] { this.rdoLinux, this.rdoUnix });
-            this.grpboxIVRS.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkIVRS, this.lblIVRS, this.txtIVRSPort });
-            this.grpBroadcastSelection.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtnInternalBroadCast, this.rbtnSelectiveBroadCast, this.rbtnPublicBroadCast });
-            this.grpNW.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtnUDP, this.rbtnTCP });
-            this.grpSingleFile.Controls.AddRange(new System.Windows.Forms.Control[] { this.radioButton1, this.chkSingleFile });
-            this.gbLoginChannel.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtnUAT, this.rbtnPROD });
-            this.grpInitParam.Controls.AddRange(new System.Windows.Forms.Control[] { this.grpFtp, this.grpDispMode, this.grpNetwork, this.btnDone, this.btnPublicKey, this.txtGroup, this.txtServer, this.lblPortno, this.lblGroup, this.lblServer, this.txtProxyPort, this.grpPrivilage, this.gbServer, this.grpboxIVRS, this.grpBroadcastSelection, this.grpNW, this.grpSingleFile, this.chkSkipDownload, this.txtServer2, this.lblServer2, this.txtProxyPort2, this.lblProxyPort2, this.gbLoginChannel });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.pnlChangePwd, this.lblLanguage, this.lblVersionNo, this.lblLoginid, this.txtLoginid, this.lblPassword, this.txtPassword, this.btnOk, this.btnExit, this.btnHelp, this.btnChangePassword, this.txtWarningBanner, this.btnAgree, this.btnDisagree, this.lblMessage, this.prgBarLogon, this.chkInitParam, this.btnCancel, this.grpInitParam, this.picLoginLeftStrip, this.picLoginRightStrip, this.pbLogo, this.picLoginMidStrip });
+            this.pnlChangePwd.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.btnChangePwdOk, this.txtConfirmPassword, this.btnChangePwdCncl, this.txtNewPassword, this.lblOldPassword, this.txtOldPassword,
+                this.lblNewPassword, this.lblConfirmPassword, this.lblChangePwdLoginId, this.txtChangePwdLogin });
+            this.grpFtp.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rbtnSftp, this.rbtnFtp, this.rbtnHTTP });
+            this.grpDispMode.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rbtnDual, this.rbtnSingle });
+            this.grpNetwork.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rbtnMulticast, this.rbtnBroadcast });
+            this.grpPrivilage.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkBSEDrv, this.chkBSEEq, this.chkNSEDrv, this.chkNSEEq });
+            this.gbServer.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rdoLinux, this.rdoUnix });
+            this.grpboxIVRS.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkIVRS, this.lblIVRS, this.txtIVRSPort });
+            this.grpBroadcastSelection.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rbtnInternalBroadCast, this.rbtnSelectiveBroadCast, this.rbtnPublicBroadCast });
+            this.grpNW.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rbtnUDP, this.rbtnTCP });
+            this.grpSingleFile.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.radioButton1, this.chkSingleFile });
+            this.gbLoginChannel.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rbtnUAT, this.rbtnPROD });
+            this.grpInitParam.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.grpFtp, this.grpDispMode, this.grpNetwork, this.btnDone, this.btnPublicKey, this.txtGroup, this.txtServer, this.lblPortno,
+                this.lblGroup, this.lblServer, this.txtProxyPort, this.grpPrivilage, this.gbServer, this.grpboxIVRS, this.grpBroadcastSelection,
+                this.grpNW, this.grpSingleFile, this.chkSkipDownload, this.txtServer2, this.lblServer2, this.txtProxyPort2, this.lblProxyPort2,
+                this.gbLoginChannel });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.pnlChangePwd, this.lblLanguage, this.lblVersionNo, this.lblLoginid, this.txtLoginid, this.lblPassword, this.txtPassword,
+                this.btnOk, this.btnExit, this.btnHelp, this.btnChangePassword, this.txtWarningBanner, this.btnAgree, this.btnDisagree,
+                this.lblMessage, this.prgBarLogon, this.chkInitParam, this.btnCancel, this.grpInitParam, this.picLoginLeftStrip,
+                this.picLoginRightStrip, this.pbLogo, this.picLoginMidStrip });
             this.btnDone.Click += new System.EventHandler(this.btnDone_Click);
             this.btnPublicKey.Click += new System.EventHandler(this.btnPublicKey_Click);
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);

@@ -80,7 +80,16 @@ namespace EvtaNo.BNCSUI
             this.SuspendLayout();
             this.fpBuy.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpBuy_Sheet1 });
             this.fpSell.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSell_Sheet1 });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.txtLTP, this.txtHigh, this.txtLow, this.txtATP, this.lblExch, this.lblMkt, this.lblInstrument, this.lblSymbol, this.lblExpDt, this.lblOpt, this.lblStrikePrice, this.lblHigh, this.lblLow, this.lblATP, this.lblLTP, this.fpBuy, this.fpSell, this.txtTotalBuyQty, this.txtTotalTrededVol, this.txtTotalSellQty, this.lblTotalBuy, this.lblVolume, this.lblTotalSell, this.btnQuery, this.btnClose, this.lblLTQ, this.lblPercentChange, this.txtPercentChange, this.txtLTQ, this.lblCircuitLmt, this.txtCirLmtHigh, this.txtClientId, this.txt52WeekHigh, this.lblPrvClose, this.lbl52WeekHigh, this.lbl52WeekLow, this.lblClient, this.btnRefresh, this.lblOpen, this.txtOpen, this.txtPrevClose, this.txt52WeekLow, this.lblErrMsg, this.lblInternalRefId, this.txtIntRefId, this.txtCirLmtLow, this.lblBuyCarryCost, this.lblBob, this.lblSellCarryCost, this.lblCOC, this.txtLastTrdTime, this.lblLTTime, this.cboExchId, this.cboMktTyp, this.txtSymbol, this.cboCombExpDt, this.cboInst, this.cboOptType, this.cboStrikePrice, this.btnOk, this.txtTERLow, this.txtTERHigh, this.lblTER, this.txtTotalTrdValue, this.lblTTValue });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.txtLTP, this.txtHigh, this.txtLow, this.txtATP, this.lblExch, this.lblMkt, this.lblInstrument, this.lblSymbol, this.lblExpDt,
+                this.lblOpt, this.lblStrikePrice, this.lblHigh, this.lblLow, this.lblATP, this.lblLTP, this.fpBuy, this.fpSell, this.txtTotalBuyQty,
+                this.txtTotalTrededVol, this.txtTotalSellQty, this.lblTotalBuy, this.lblVolume, this.lblTotalSell, this.btnQuery, this.btnClose,
+                this.lblLTQ, this.lblPercentChange, this.txtPercentChange, this.txtLTQ, this.lblCircuitLmt, this.txtCirLmtHigh, this.txtClientId,
+                this.txt52WeekHigh, this.lblPrvClose, this.lbl52WeekHigh, this.lbl52WeekLow, this.lblClient, this.btnRefresh, this.lblOpen,
+                this.txtOpen, this.txtPrevClose, this.txt52WeekLow, this.lblErrMsg, this.lblInternalRefId, this.txtIntRefId, this.txtCirLmtLow,
+                this.lblBuyCarryCost, this.lblBob, this.lblSellCarryCost, this.lblCOC, this.txtLastTrdTime, this.lblLTTime, this.cboExchId,
+                this.cboMktTyp, this.txtSymbol, this.cboCombExpDt, this.cboInst, this.cboOptType, this.cboStrikePrice, this.btnOk, this.txtTERLow,
+                this.txtTERHigh, this.lblTER, this.txtTotalTrdValue, this.lblTTValue });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Total Treded Vol", Bounds = new System.Drawing.Rectangle(8, 299, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Cir Lmt High", Bounds = new System.Drawing.Rectangle(288, 91, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Client Id", Bounds = new System.Drawing.Rectangle(288, 117, 110, 20) });

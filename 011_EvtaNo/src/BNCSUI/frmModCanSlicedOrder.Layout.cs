@@ -71,14 +71,26 @@ namespace EvtaNo.BNCSUI
             this.SuspendLayout();
             this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpsModCanSlice.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsModCanSlice_Sheet1 });
-            this.gbSearch1.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblExch, this.rdoCLI, this.rdoOI, this.cboExchange });
-            this.gbSearch.Controls.AddRange(new System.Windows.Forms.Control[] { this.gbSearch1, this.btnSearch, this.txtSearch });
-            this.gbModifyAll.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblLimit, this.txtRefPrice, this.lblRefPrice, this.cboPTPrice, this.lblPTRefPrice, this.txtLimit, this.btnCancel, this.btnSave, this.txtQuantityBefore, this.lblBefore, this.lblAfter, this.txtQuantityAfter, this.btnModifyAll, this.btnCancelAll, this.btnCancel1, this.lblQty });
-            this.gbModify.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnModify, this.btnMSave, this.rdoMmanual, this.rdoMUniform, this.rdoMAuto, this.txtMPrice, this.lblMPrice, this.txtMQty, this.lblMQty });
-            this.gbVTPerIncQty.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblVTExcchForBaseVal, this.lblVTExchBase, this.lblVTOINum, this.lblVTOI, this.lblVTExchSend, this.txtVTIncPer, this.lblVTIncPer, this.lblVTRefPrice, this.lblVTExchSendVal, this.btnVTSave, this.lblVTTimeIntervalVal, this.lblVTTImeInterval, this.lblVTRefPriceVal });
-            this.pnlVTPerIncQty.Controls.AddRange(new System.Windows.Forms.Control[] { this.gbVTPerIncQty });
-            this.pnlMain.Controls.AddRange(new System.Windows.Forms.Control[] { this.gbSearch, this.tvModCanSlice, this.fpSpread1, this.gbModifyAll, this.fpsModCanSlice, this.gbModify, this.pnlVTPerIncQty });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnExit, this.pnlMain });
+            this.gbSearch1.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblExch, this.rdoCLI, this.rdoOI, this.cboExchange });
+            this.gbSearch.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.gbSearch1, this.btnSearch, this.txtSearch });
+            this.gbModifyAll.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblLimit, this.txtRefPrice, this.lblRefPrice, this.cboPTPrice, this.lblPTRefPrice, this.txtLimit, this.btnCancel, this.btnSave,
+                this.txtQuantityBefore, this.lblBefore, this.lblAfter, this.txtQuantityAfter, this.btnModifyAll, this.btnCancelAll, this.btnCancel1,
+                this.lblQty });
+            this.gbModify.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.btnModify, this.btnMSave, this.rdoMmanual, this.rdoMUniform, this.rdoMAuto, this.txtMPrice, this.lblMPrice, this.txtMQty,
+                this.lblMQty });
+            this.gbVTPerIncQty.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblVTExcchForBaseVal, this.lblVTExchBase, this.lblVTOINum, this.lblVTOI, this.lblVTExchSend, this.txtVTIncPer, this.lblVTIncPer,
+                this.lblVTRefPrice, this.lblVTExchSendVal, this.btnVTSave, this.lblVTTimeIntervalVal, this.lblVTTImeInterval, this.lblVTRefPriceVal });
+            this.pnlVTPerIncQty.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.gbVTPerIncQty });
+            this.pnlMain.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.gbSearch, this.tvModCanSlice, this.fpSpread1, this.gbModifyAll, this.fpsModCanSlice, this.gbModify, this.pnlVTPerIncQty });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.btnExit, this.pnlMain });
             this.gbSearch.Controls.Add(new System.Windows.Forms.Label() { Text = "Search", Bounds = new System.Drawing.Rectangle(8, 23, 110, 20) });
             this.gbModifyAll.Controls.Add(new System.Windows.Forms.Label() { Text = "PT Price", Bounds = new System.Drawing.Rectangle(8, 75, 110, 20) });
             this.gbModifyAll.Controls.Add(new System.Windows.Forms.Label() { Text = "Quantity Before", Bounds = new System.Drawing.Rectangle(8, 127, 110, 20) });

@@ -105,7 +105,16 @@ namespace EvtaNo.BNCSUI
             this.lblUpiId = new System.Windows.Forms.Label() { Name = "lblUpiId", Text = "Upi Id", Bounds = new System.Drawing.Rectangle(568, 299, 110, 20), TabIndex = 53 };
             this.txtUpiId = new System.Windows.Forms.TextBox() { Name = "txtUpiId", Bounds = new System.Drawing.Rectangle(682, 296, 156, 21), TabIndex = 51 };
             this.SuspendLayout();
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.cboSettType, this.cboTerms, this.chkBuyBack, this.chkMProt, this.lblbookid, this.lblClientId, this.lblCustId, this.lblDQQuantity, this.lblExchCliId, this.lblMFQty, this.lblMProt, this.lblOC, this.lblOINo, this.lblPassword, this.lblPriceFreezeErrMsg, this.lblQuantity, this.lblRemark, this.lblSession, this.lblSettType, this.lblTerms, this.lblTrgrPrice, this.lblUV, this.lnklblBrokDetails, this.txtCBCode, this.txtExchCliId, this.txtMFQty, this.txtMProt, this.txtPassword, this.cboOptType, this.cboBuySell, this.txtStkPrc, this.txtSecId, this.txtExpDt, this.cboUV, this.cboOC, this.cboExchange, this.cboBook, this.txtPrice, this.cboInstrument, this.txtQty, this.txtDQQty, this.txtCustID, this.txtClientId, this.cboProduct, this.txtTrgrPrice, this.cboOrdType, this.txtRemark, this.chkRetain, this.txtOINo, this.btnBuy, this.btnCancel, this.lblErrMsg, this.btnKYM, this.cboProCli, this.lblBankxDetals, this.lblBankName, this.btnHold, this.cboBankDetails, this.cboBankName, this.lblTransferMode, this.cboTransferMode, this.lblUpiId, this.txtUpiId });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.cboSettType, this.cboTerms, this.chkBuyBack, this.chkMProt, this.lblbookid, this.lblClientId, this.lblCustId,
+                this.lblDQQuantity, this.lblExchCliId, this.lblMFQty, this.lblMProt, this.lblOC, this.lblOINo, this.lblPassword,
+                this.lblPriceFreezeErrMsg, this.lblQuantity, this.lblRemark, this.lblSession, this.lblSettType, this.lblTerms, this.lblTrgrPrice,
+                this.lblUV, this.lnklblBrokDetails, this.txtCBCode, this.txtExchCliId, this.txtMFQty, this.txtMProt, this.txtPassword,
+                this.cboOptType, this.cboBuySell, this.txtStkPrc, this.txtSecId, this.txtExpDt, this.cboUV, this.cboOC, this.cboExchange,
+                this.cboBook, this.txtPrice, this.cboInstrument, this.txtQty, this.txtDQQty, this.txtCustID, this.txtClientId, this.cboProduct,
+                this.txtTrgrPrice, this.cboOrdType, this.txtRemark, this.chkRetain, this.txtOINo, this.btnBuy, this.btnCancel, this.lblErrMsg,
+                this.btnKYM, this.cboProCli, this.lblBankxDetals, this.lblBankName, this.btnHold, this.cboBankDetails, this.cboBankName,
+                this.lblTransferMode, this.cboTransferMode, this.lblUpiId, this.txtUpiId });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "CB Code", Bounds = new System.Drawing.Rectangle(288, 195, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Opt Type", Bounds = new System.Drawing.Rectangle(288, 221, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Buy Sell", Bounds = new System.Drawing.Rectangle(288, 247, 110, 20) });

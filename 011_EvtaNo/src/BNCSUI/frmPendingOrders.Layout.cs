@@ -46,8 +46,13 @@ namespace EvtaNo.BNCSUI
             this.SuspendLayout();
             this.fpBuy.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpBuy_Sheet1 });
             this.fpSell.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSell_Sheet1 });
-            this.pnlButtons.Controls.AddRange(new System.Windows.Forms.Control[] { this.cmdOrderModify, this.cmdOrderCancel, this.cmdRefresh, this.btnLinkOI, this.btnActivityLog, this.btnViewDetails, this.cmdClose, this.cmdQuery, this.btnViewTrail, this.btnExport });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblErrMsg, this.lblSellVal, this.txtTotalBuyQty, this.lblTotSellQty, this.lblBuyVal, this.lblTotBuyValue, this.lblSellValue, this.fpBuy, this.fpSell, this.pnlButtons, this.txtAvgBuyPrice, this.txtAvgSellPrice, this.txtPwd, this.lblPwd, this.lblBuyCnt, this.lblSellCnt, this.lblTotalBuyQty, this.lblSellQty, this.lblAvgBuyprice, this.lblAvgSellprice });
+            this.pnlButtons.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.cmdOrderModify, this.cmdOrderCancel, this.cmdRefresh, this.btnLinkOI, this.btnActivityLog, this.btnViewDetails, this.cmdClose,
+                this.cmdQuery, this.btnViewTrail, this.btnExport });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblErrMsg, this.lblSellVal, this.txtTotalBuyQty, this.lblTotSellQty, this.lblBuyVal, this.lblTotBuyValue, this.lblSellValue,
+                this.fpBuy, this.fpSell, this.pnlButtons, this.txtAvgBuyPrice, this.txtAvgSellPrice, this.txtPwd, this.lblPwd, this.lblBuyCnt,
+                this.lblSellCnt, this.lblTotalBuyQty, this.lblSellQty, this.lblAvgBuyprice, this.lblAvgSellprice });
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmPendingOrders_MouseMove);
             this.Activated += new System.EventHandler(this.frmPendingOrders_Activated);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmPendingOrders_FormClosed);

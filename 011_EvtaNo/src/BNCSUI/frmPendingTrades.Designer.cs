@@ -108,7 +108,7 @@ namespace EvtaNo.BNCSUI
             this.cmdRefresh.TabIndex = 2;
             this.cmdRefresh.Text = "&Refresh";
             this.cmdRefresh.UseVisualStyleBackColor = false;
-            this.cmdRefresh.Click += new System.EventHandler(this.cmdRefresh_Click);
+            this.cmdRefresh.Click += new System.EventHandler(this.btnRefresh_Click);
             // 
             // fpBuyActivity
             // 

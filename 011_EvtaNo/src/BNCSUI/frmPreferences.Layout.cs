@@ -296,37 +296,94 @@ namespace EvtaNo.BNCSUI
             this.SuspendLayout();
             this.fpsPreferencesOIStatusHeader.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsPreferencesOIStatusHeader_Sheet1 });
             this.fpUserTheme.Sheets.Add(new FarPoint.Win.Spread.SheetView());
-            this.grpOrdQty.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtnAvailableLot, this.rbtnMinLot, this.chkDiscQty, this.chkConfOrder });
-            this.grpExchClr.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblNSESellColorSet, this.lblBuyColorSet, this.btnResetColor, this.lblSellColor, this.lblBuyColor, this.lblBSESellColor, this.lBLBSEBuyColor, this.lblSellColorSet, this.lblBSEBuyColorSet });
-            this.tbPrefOrdEntry.Controls.AddRange(new System.Windows.Forms.Control[] { this.grpOrdQty, this.chkPrcWarn, this.containerControl1, this.grpExchClr, this.lblBSEProt, this.lblNSEProt, this.txtNSEProt, this.txtBSEProt, this.chkRestrictLimitOrd, this.chkLimitPrice, this.chkDisplayMktPrice, this.chkSeriesSelect, this.chkColorQryAsOE });
-            this.tbPrefDfltVal.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblPreferedLanguage, this.lblClientId, this.lblInstrument, this.lblExchange, this.txtClientId, this.cboInstrument, this.cboExchangeList });
-            this.gbxSingleMWSelect.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblMWSelect, this.cboMW });
-            this.grpbxGridLines.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkHori, this.chkVert, this.btnBackcolor, this.btnGridLineColor, this.btnFont });
-            this.tbPrefMktWtch.Controls.AddRange(new System.Windows.Forms.Control[] { this.gbxSingleMWSelect, this.dgExch, this.dgMktWatch, this.grpbxGridLines, this.chklstbxColumns });
-            this.tbPrefHotKeys.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblMktWtch, this.lblBulkPending, this.lblMBPSummary, this.lblPrvTrd, this.lblActLog, this.lblMBP, this.lblMI, this.lblPending, this.lblSell, this.lblBuy, this.txtMBO, this.txtMktWtch, this.txtBulkPending, this.txtMBPSummary, this.txtPrvTrd, this.txtActLog, this.txtMBP, this.txtMI, this.txtPending, this.txtSell, this.txtBuy, this.lblMBO, this.txtSecDetails, this.txtSysMsg, this.txtSnapQuote, this.lblSecDet, this.lblSysMsg, this.lblSnapQuote });
-            this.grpDisplaySettings.Controls.AddRange(new System.Windows.Forms.Control[] { this.rdbCustom, this.rdbRelative, this.lblDecimalPrecision, this.btnTicker, this.lblTickSize, this.chkDecimal, this.chkClock, this.chkTicker, this.lblAppBack, this.btnLoad, this.btnClear, this.lblBackPicture, this.btnDefMWSetting, this.btnHeaderFont, this.cboDecimalPrecision, this.txtNumberSeparator, this.txtTickSize, this.lblNumberSeparator, this.pboxBackPic, this.txtAppBackColorSet });
-            this.grpPreview.Controls.AddRange(new System.Windows.Forms.Control[] { this.rbtnDec, this.rbtnAsc, this.cboSortColumns, this.chkEnableAutoSort, this.chkApplyToAll, this.btnSaveAsDefault, this.lblProduct, this.lblNetPos, this.txtNetPos, this.cboNetPosDecimal, this.cboProduct });
-            this.tbPrefAppear.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnExchTime, this.btnToolbar, this.grpDisplaySettings, this.grpPreview });
-            this.gboSliceEndTime.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblNseDrvEndTime, this.lblBseDrvEndTime, this.lblBseEquEndTime, this.lblNseEquEndTime, this.dtNSEEqu, this.dtBSEDrv, this.dtBSEEqu, this.dtNSEDrv });
-            this.tbGeneral.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkDrvLot, this.chkQueries, this.chkDispSingRowSysMg, this.chkSimMBP, this.chkDownloadSysMsg, this.chkShowPopFrOIVMsg, this.chkAutoRefOrd, this.lblOIBeepInterval, this.lblAvgPrc, this.lblDecimalPrcNetPostn, this.txtRestartInterval, this.txtWaitTime, this.txtOIBeepInterval, this.cboAvgPrcCOB, this.lblRestartInterval, this.lblWaitTime, this.cboVWAPTyp, this.cboOptType, this.lblVWAPTyp, this.lblOptTyp, this.lblSecList, this.cboProCli, this.lblProCli, this.lblPTStrategies, this.lblFlushtimeMin, this.txtFlushoutInterval, this.lblFlushtimerInterval, this.cboSecList, this.gboSliceEndTime, this.cboStrategies, this.chkGrabOIAlert, this.lblBulkDealQtyPer, this.txtBulkDealQtyPer, this.chkNseEquDeftCust, this.cboSlicingTick, this.lblSlicingTick, this.chkEnableAlerts, this.picRupeeSymbol, this.txtDrvTickSize, this.lblDrvTickSize, this.lblEqTickSize, this.txtEqTickSize, this.lblTick, this.chkFlrWarning, this.chkCommaSeperator, this.chkSysMsgRowCnt, this.chkCumulativeVWAP, this.chkAutoLock, this.txtAutoLock, this.txtCDXTickSize, this.lblCDXTickSize });
-            this.grpStatusColors.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnLoadBlotterDefault });
-            this.groupBox2.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnForeBlotter });
-            this.groupBox3.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkVerticalBlotter, this.chkHorizontalBlotter, this.btnFontBlotter, this.btnBackBlotterColor, this.btnSaveBlotterDefault });
-            this.gbOiFilter.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkOIFilter, this.chkAllowBPSCalc, this.chkSliceReAdjust, this.cboOIType, this.lblOIType, this.chkWeightageDistribution, this.chkilliquid });
-            this.tbOrderInstruction.Controls.AddRange(new System.Windows.Forms.Control[] { this.grpOIBlotterColumns, this.chklstBlotterColumns, this.grpStatusColors, this.fpsPreferencesOIStatusHeader, this.groupBox2, this.dgvBlotterPreview, this.groupBox3, this.gbOiFilter });
-            this.grpBSEDerPerc.Controls.AddRange(new System.Windows.Forms.Control[] { this.txtBrokForBSEDrvOptSell, this.txtBrokForBSEDrvOptBuy, this.txtBrokForBSEDrvFutSell, this.txtBrokForBSEDrvFutBuy, this.lblBrokForBSEDrvOptSell, this.lblBrokForBSEDrvOptBuy, this.lblBrokForBSEDrvFutSell, this.lblBrokForBSEDrvFutBuy });
-            this.grpNSEDerPerc.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblBrokForDrvOptSell, this.lblBrokForDrvOptBuy, this.lblBrokForDrvFutSell, this.lblBrokForDrvFutBuy, this.txtBrokForDrvOptSell, this.txtBrokForDrvOptBuy, this.txtBrokForDrvFutSell, this.txtBrokForDrvFutBuy });
-            this.grpBSEEquity.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblBrokForBSEEquSell, this.txtBrokForBSEEquSell, this.txtBrokForBSEEquBuy, this.lblBrokForBSEEquBuy });
-            this.grpNSEEquity.Controls.AddRange(new System.Windows.Forms.Control[] { this.txtBrokForNSEEquBuy, this.lblBrokForNSEEquSell, this.lblBrokForNSEEquBuy, this.txtBrokForNSEEquSell });
-            this.tbBrokerage.Controls.AddRange(new System.Windows.Forms.Control[] { this.grpBSEDerPerc, this.grpNSEDerPerc, this.grpBSEEquity, this.grpNSEEquity, this.btnSave, this.btnDelete, this.btnModify, this.btnAdd, this.cboProfileName, this.lblProfileName, this.chkEquLot });
-            this.gbUserTheme.Controls.AddRange(new System.Windows.Forms.Control[] { this.cboUIThemes, this.lblUITheme, this.fpUserTheme, this.btnApplyUserTheme });
-            this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkCDXGen, this.chkAuctionMsg, this.chkNseGen, this.chkNseDrvGen });
-            this.gbOrdersMsg.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkExcErrorMsgs, this.chkTradeMsgs, this.chkExcMsgs, this.chkInternalMsgs });
-            this.gbSysMsgTab.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkOIMessagesTab, this.chkErrorMessagesTab, this.chkAlgoMessagesTab, this.chkTradeMsgTab, this.chkOrdersMsgsTab, this.chkLmtPopUp, this.chkMcxCmdGen });
-            this.grpPerWarn.Controls.AddRange(new System.Windows.Forms.Control[] { this.txtPerWarn, this.txtPerWarnCUR, this.txtPerWarnIDX, this.txtPerWarnSTK, this.chkPerWarnCur, this.chkPerWarnStk, this.chkPerWarnIdx });
-            this.tbBroadCast.Controls.AddRange(new System.Windows.Forms.Control[] { this.chkAlgoMessage, this.chkApplyToRows, this.txtRowHeight, this.lblRowHeight, this.chkShowClock, this.gbUserTheme, this.groupBox1, this.gbOrdersMsg, this.gbSysMsgTab, this.grpPerWarn });
+            this.grpOrdQty.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rbtnAvailableLot, this.rbtnMinLot, this.chkDiscQty, this.chkConfOrder });
+            this.grpExchClr.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblNSESellColorSet, this.lblBuyColorSet, this.btnResetColor, this.lblSellColor, this.lblBuyColor, this.lblBSESellColor,
+                this.lBLBSEBuyColor, this.lblSellColorSet, this.lblBSEBuyColorSet });
+            this.tbPrefOrdEntry.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.grpOrdQty, this.chkPrcWarn, this.containerControl1, this.grpExchClr, this.lblBSEProt, this.lblNSEProt, this.txtNSEProt,
+                this.txtBSEProt, this.chkRestrictLimitOrd, this.chkLimitPrice, this.chkDisplayMktPrice, this.chkSeriesSelect, this.chkColorQryAsOE });
+            this.tbPrefDfltVal.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblPreferedLanguage, this.lblClientId, this.lblInstrument, this.lblExchange, this.txtClientId, this.cboInstrument,
+                this.cboExchangeList });
+            this.gbxSingleMWSelect.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblMWSelect, this.cboMW });
+            this.grpbxGridLines.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkHori, this.chkVert, this.btnBackcolor, this.btnGridLineColor, this.btnFont });
+            this.tbPrefMktWtch.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.gbxSingleMWSelect, this.dgExch, this.dgMktWatch, this.grpbxGridLines, this.chklstbxColumns });
+            this.tbPrefHotKeys.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblMktWtch, this.lblBulkPending, this.lblMBPSummary, this.lblPrvTrd, this.lblActLog, this.lblMBP, this.lblMI, this.lblPending,
+                this.lblSell, this.lblBuy, this.txtMBO, this.txtMktWtch, this.txtBulkPending, this.txtMBPSummary, this.txtPrvTrd, this.txtActLog,
+                this.txtMBP, this.txtMI, this.txtPending, this.txtSell, this.txtBuy, this.lblMBO, this.txtSecDetails, this.txtSysMsg,
+                this.txtSnapQuote, this.lblSecDet, this.lblSysMsg, this.lblSnapQuote });
+            this.grpDisplaySettings.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rdbCustom, this.rdbRelative, this.lblDecimalPrecision, this.btnTicker, this.lblTickSize, this.chkDecimal, this.chkClock,
+                this.chkTicker, this.lblAppBack, this.btnLoad, this.btnClear, this.lblBackPicture, this.btnDefMWSetting, this.btnHeaderFont,
+                this.cboDecimalPrecision, this.txtNumberSeparator, this.txtTickSize, this.lblNumberSeparator, this.pboxBackPic,
+                this.txtAppBackColorSet });
+            this.grpPreview.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.rbtnDec, this.rbtnAsc, this.cboSortColumns, this.chkEnableAutoSort, this.chkApplyToAll, this.btnSaveAsDefault, this.lblProduct,
+                this.lblNetPos, this.txtNetPos, this.cboNetPosDecimal, this.cboProduct });
+            this.tbPrefAppear.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.btnExchTime, this.btnToolbar, this.grpDisplaySettings, this.grpPreview });
+            this.gboSliceEndTime.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblNseDrvEndTime, this.lblBseDrvEndTime, this.lblBseEquEndTime, this.lblNseEquEndTime, this.dtNSEEqu, this.dtBSEDrv,
+                this.dtBSEEqu, this.dtNSEDrv });
+            this.tbGeneral.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkDrvLot, this.chkQueries, this.chkDispSingRowSysMg, this.chkSimMBP, this.chkDownloadSysMsg, this.chkShowPopFrOIVMsg,
+                this.chkAutoRefOrd, this.lblOIBeepInterval, this.lblAvgPrc, this.lblDecimalPrcNetPostn, this.txtRestartInterval, this.txtWaitTime,
+                this.txtOIBeepInterval, this.cboAvgPrcCOB, this.lblRestartInterval, this.lblWaitTime, this.cboVWAPTyp, this.cboOptType,
+                this.lblVWAPTyp, this.lblOptTyp, this.lblSecList, this.cboProCli, this.lblProCli, this.lblPTStrategies, this.lblFlushtimeMin,
+                this.txtFlushoutInterval, this.lblFlushtimerInterval, this.cboSecList, this.gboSliceEndTime, this.cboStrategies, this.chkGrabOIAlert,
+                this.lblBulkDealQtyPer, this.txtBulkDealQtyPer, this.chkNseEquDeftCust, this.cboSlicingTick, this.lblSlicingTick,
+                this.chkEnableAlerts, this.picRupeeSymbol, this.txtDrvTickSize, this.lblDrvTickSize, this.lblEqTickSize, this.txtEqTickSize,
+                this.lblTick, this.chkFlrWarning, this.chkCommaSeperator, this.chkSysMsgRowCnt, this.chkCumulativeVWAP, this.chkAutoLock,
+                this.txtAutoLock, this.txtCDXTickSize, this.lblCDXTickSize });
+            this.grpStatusColors.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.btnLoadBlotterDefault });
+            this.groupBox2.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.btnForeBlotter });
+            this.groupBox3.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkVerticalBlotter, this.chkHorizontalBlotter, this.btnFontBlotter, this.btnBackBlotterColor, this.btnSaveBlotterDefault });
+            this.gbOiFilter.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkOIFilter, this.chkAllowBPSCalc, this.chkSliceReAdjust, this.cboOIType, this.lblOIType, this.chkWeightageDistribution,
+                this.chkilliquid });
+            this.tbOrderInstruction.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.grpOIBlotterColumns, this.chklstBlotterColumns, this.grpStatusColors, this.fpsPreferencesOIStatusHeader, this.groupBox2,
+                this.dgvBlotterPreview, this.groupBox3, this.gbOiFilter });
+            this.grpBSEDerPerc.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.txtBrokForBSEDrvOptSell, this.txtBrokForBSEDrvOptBuy, this.txtBrokForBSEDrvFutSell, this.txtBrokForBSEDrvFutBuy,
+                this.lblBrokForBSEDrvOptSell, this.lblBrokForBSEDrvOptBuy, this.lblBrokForBSEDrvFutSell, this.lblBrokForBSEDrvFutBuy });
+            this.grpNSEDerPerc.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblBrokForDrvOptSell, this.lblBrokForDrvOptBuy, this.lblBrokForDrvFutSell, this.lblBrokForDrvFutBuy, this.txtBrokForDrvOptSell,
+                this.txtBrokForDrvOptBuy, this.txtBrokForDrvFutSell, this.txtBrokForDrvFutBuy });
+            this.grpBSEEquity.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblBrokForBSEEquSell, this.txtBrokForBSEEquSell, this.txtBrokForBSEEquBuy, this.lblBrokForBSEEquBuy });
+            this.grpNSEEquity.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.txtBrokForNSEEquBuy, this.lblBrokForNSEEquSell, this.lblBrokForNSEEquBuy, this.txtBrokForNSEEquSell });
+            this.tbBrokerage.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.grpBSEDerPerc, this.grpNSEDerPerc, this.grpBSEEquity, this.grpNSEEquity, this.btnSave, this.btnDelete, this.btnModify,
+                this.btnAdd, this.cboProfileName, this.lblProfileName, this.chkEquLot });
+            this.gbUserTheme.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.cboUIThemes, this.lblUITheme, this.fpUserTheme, this.btnApplyUserTheme });
+            this.groupBox1.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkCDXGen, this.chkAuctionMsg, this.chkNseGen, this.chkNseDrvGen });
+            this.gbOrdersMsg.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkExcErrorMsgs, this.chkTradeMsgs, this.chkExcMsgs, this.chkInternalMsgs });
+            this.gbSysMsgTab.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkOIMessagesTab, this.chkErrorMessagesTab, this.chkAlgoMessagesTab, this.chkTradeMsgTab, this.chkOrdersMsgsTab,
+                this.chkLmtPopUp, this.chkMcxCmdGen });
+            this.grpPerWarn.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.txtPerWarn, this.txtPerWarnCUR, this.txtPerWarnIDX, this.txtPerWarnSTK, this.chkPerWarnCur, this.chkPerWarnStk,
+                this.chkPerWarnIdx });
+            this.tbBroadCast.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.chkAlgoMessage, this.chkApplyToRows, this.txtRowHeight, this.lblRowHeight, this.chkShowClock, this.gbUserTheme, this.groupBox1,
+                this.gbOrdersMsg, this.gbSysMsgTab, this.grpPerWarn });
             this.tbPreferences.TabPages.AddRange(new System.Windows.Forms.TabPage[] { this.tbPrefOrdEntry, this.tbPrefDfltVal, this.tbPrefMktWtch, this.tbPrefHotKeys, this.tbPrefAppear, this.tbGeneral, this.tbOrderInstruction, this.tbBrokerage, this.tbBroadCast });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnApply, this.btnCancel, this.btnOk, this.lblErrMsg, this.lblErrMessage, this.tbPreferences });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.btnApply, this.btnCancel, this.btnOk, this.lblErrMsg, this.lblErrMessage, this.tbPreferences });
             this.grpPreview.Controls.Add(new System.Windows.Forms.Label() { Text = "Sort Columns", Bounds = new System.Drawing.Rectangle(8, 75, 110, 20) });
             this.grpPerWarn.Controls.Add(new System.Windows.Forms.Label() { Text = "Per Warn", Bounds = new System.Drawing.Rectangle(8, 23, 110, 20) });
             this.gbxSingleMWSelect.Controls.Add(new System.Windows.Forms.Label() { Text = "MW", Bounds = new System.Drawing.Rectangle(8, 49, 110, 20) });

@@ -49,9 +49,16 @@ namespace EvtaNo.BNCSUI
             this.SuspendLayout();
             this.fpSpreadBuy.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSpreadBuy_Sheet1 });
             this.fpSpreadSell.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSpreadSell_Sheet1 });
-            this.pnlButtons.Controls.AddRange(new System.Windows.Forms.Control[] { this.btnQuery, this.btnClose, this.btnRefresh, this.btnClientCodeCorrection, this.btnClientTypeCorrection, this.btnConvert, this.btnActivityLog, this.btnExport });
-            this.pnlProdConversion.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblToProduct, this.cboToProduct, this.btnCancel, this.btnOK });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.fpSpreadBuy, this.fpSpreadSell, this.txtBuyQty, this.txtSellQty, this.lblBuyQty, this.lblSellQty, this.lblErrMsg, this.lblAvgSellPr, this.lblSellValue, this.lblAvgBuyPr, this.lblBuyValue, this.txtAvgBuyPr, this.txtBuyVal, this.txtAvgSellPr, this.txtSellVal, this.pnlButtons, this.lblBuyNoOfLots, this.lblSellNoOfLots, this.txtBuyNoOfLots, this.txtSellNoOfLots, this.pnlProdConversion });
+            this.pnlButtons.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.btnQuery, this.btnClose, this.btnRefresh, this.btnClientCodeCorrection, this.btnClientTypeCorrection, this.btnConvert,
+                this.btnActivityLog, this.btnExport });
+            this.pnlProdConversion.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblToProduct, this.cboToProduct, this.btnCancel, this.btnOK });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.fpSpreadBuy, this.fpSpreadSell, this.txtBuyQty, this.txtSellQty, this.lblBuyQty, this.lblSellQty, this.lblErrMsg,
+                this.lblAvgSellPr, this.lblSellValue, this.lblAvgBuyPr, this.lblBuyValue, this.txtAvgBuyPr, this.txtBuyVal, this.txtAvgSellPr,
+                this.txtSellVal, this.pnlButtons, this.lblBuyNoOfLots, this.lblSellNoOfLots, this.txtBuyNoOfLots, this.txtSellNoOfLots,
+                this.pnlProdConversion });
             this.btnQuery.Click += new System.EventHandler(this.btnQuery_Click);
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             this.btnRefresh.Click += new System.EventHandler(this.btnRefresh_Click);

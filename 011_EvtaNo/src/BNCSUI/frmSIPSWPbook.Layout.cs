@@ -35,9 +35,14 @@ namespace EvtaNo.BNCSUI
             this.SuspendLayout();
             this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpSprSIPSWPBook.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSprSIPSWPBookSheet });
-            this.PanelForOtherReason.Controls.AddRange(new System.Windows.Forms.Control[] { this.txtReasonForCancellation });
-            this.panelOrderCancellation.Controls.AddRange(new System.Windows.Forms.Control[] { this.cboReasonToCancel, this.btnNoCancellation, this.btnOK, this.lblOrderCancel, this.lblOtherReason, this.PanelForOtherReason });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.fpSpread1, this.fpSprSIPSWPBook, this.lblErrorMsg, this.btnViewDetails, this.btnModify, this.btnCancel, this.btnSIPSWPQuery, this.btnRefresh, this.btnClose, this.btnPrevTrail, this.lblPassword, this.txtPassword, this.panelOrderCancellation, this.tableLayoutPanel1, this.panel1 });
+            this.PanelForOtherReason.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.txtReasonForCancellation });
+            this.panelOrderCancellation.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.cboReasonToCancel, this.btnNoCancellation, this.btnOK, this.lblOrderCancel, this.lblOtherReason, this.PanelForOtherReason });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.fpSpread1, this.fpSprSIPSWPBook, this.lblErrorMsg, this.btnViewDetails, this.btnModify, this.btnCancel, this.btnSIPSWPQuery,
+                this.btnRefresh, this.btnClose, this.btnPrevTrail, this.lblPassword, this.txtPassword, this.panelOrderCancellation,
+                this.tableLayoutPanel1, this.panel1 });
             this.panelOrderCancellation.Controls.Add(new System.Windows.Forms.Label() { Text = "Reason To Cancel", Bounds = new System.Drawing.Rectangle(8, 9, 110, 20) });
             this.PanelForOtherReason.Controls.Add(new System.Windows.Forms.Label() { Text = "Reason For Cancellation", Bounds = new System.Drawing.Rectangle(8, 9, 110, 20) });
             this.Load += new System.EventHandler(this.frmSIPSWPbook_Load);

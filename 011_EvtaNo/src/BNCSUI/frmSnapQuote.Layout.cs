@@ -30,7 +30,10 @@ namespace EvtaNo.BNCSUI
             this.btnOK = new System.Windows.Forms.Button() { Name = "btnOK", Text = "OK", Bounds = new System.Drawing.Rectangle(104, 470, 90, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 17 };
             this.SuspendLayout();
             this.fpSnapQuote.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSnapQuote_Sheet1 });
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.cboExch, this.lblExch, this.cboInstrument, this.lblInstrument, this.cbomkt, this.lblmkt, this.txtStrPrice, this.txtSymbol, this.lblStrPrice, this.lblExpDate, this.lblSymbol, this.cboOpt, this.lblOpt, this.fpSnapQuote, this.dtpExpiryDate, this.lblErrormsg, this.btnCancel, this.btnOK });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.cboExch, this.lblExch, this.cboInstrument, this.lblInstrument, this.cbomkt, this.lblmkt, this.txtStrPrice, this.txtSymbol,
+                this.lblStrPrice, this.lblExpDate, this.lblSymbol, this.cboOpt, this.lblOpt, this.fpSnapQuote, this.dtpExpiryDate, this.lblErrormsg,
+                this.btnCancel, this.btnOK });
             this.cboExch.SelectedIndexChanged += new System.EventHandler(this.cboExch_SelectedIndexChanged);
             this.cboExch.SelectedValueChanged += new System.EventHandler(this.cboExch_SelectedValueChanged);
             this.cboInstrument.SelectedIndexChanged += new System.EventHandler(this.cboInstrument_SelectedIndexChanged);

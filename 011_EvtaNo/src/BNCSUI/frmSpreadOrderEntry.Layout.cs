@@ -79,7 +79,17 @@ namespace EvtaNo.BNCSUI
             this.txtUpiId = new System.Windows.Forms.TextBox() { Name = "txtUpiId", Bounds = new System.Drawing.Rectangle(682, 322, 156, 21), TabIndex = 58 };
             this.lnklblBrokDetails = new System.Windows.Forms.LinkLabel() { Name = "lnklblBrokDetails", Text = "Brok Details", Bounds = new System.Drawing.Rectangle(568, 348, 270, 20), TabIndex = 63 };
             this.SuspendLayout();
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.cboOptType, this.lblOptType, this.cboBuySell, this.txtStkPrc, this.lblSymbol, this.lblStkPrc, this.txtSecId, this.txtExpDt, this.lblExpDt, this.lblUV, this.lblBuySell, this.cboUV, this.cboOC, this.lblOC, this.lblInstrument, this.txtPrice, this.cboInstrument, this.txtQty, this.lblQuantity, this.lblPrice, this.lblClientId, this.txtClientId, this.cboProduct, this.lblOrdType, this.cboOrdType, this.lblRemark, this.txtRemark, this.chkRetain, this.lblOINo, this.txtOINo, this.btnBuy, this.btnCancel, this.lblSession, this.lblErrMsg, this.btnKYM, this.lblProCli, this.cboProCli, this.lblProduct1, this.lblTerms, this.cboOrdTerm, this.cboSettType, this.lblSettType, this.lblExch, this.cboExchange, this.cboOptType1, this.cboBuySell1, this.txtStkPrc1, this.txtSecId1, this.txtExpDt1, this.cboUV1, this.cboOC1, this.txtPrice1, this.cboInstrument1, this.txtQty1, this.lblCustId, this.txtCustID, this.chkAON, this.cboBankName, this.lblBankName, this.cboBankDetails, this.lblBankDetails, this.btnHold, this.lblPassword, this.txtPassword, this.cboTransferMode, this.lblTransferMode, this.lblUpiId, this.txtUpiId, this.lnklblBrokDetails });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.cboOptType, this.lblOptType, this.cboBuySell, this.txtStkPrc, this.lblSymbol, this.lblStkPrc, this.txtSecId, this.txtExpDt,
+                this.lblExpDt, this.lblUV, this.lblBuySell, this.cboUV, this.cboOC, this.lblOC, this.lblInstrument, this.txtPrice,
+                this.cboInstrument, this.txtQty, this.lblQuantity, this.lblPrice, this.lblClientId, this.txtClientId, this.cboProduct,
+                this.lblOrdType, this.cboOrdType, this.lblRemark, this.txtRemark, this.chkRetain, this.lblOINo, this.txtOINo, this.btnBuy,
+                this.btnCancel, this.lblSession, this.lblErrMsg, this.btnKYM, this.lblProCli, this.cboProCli, this.lblProduct1, this.lblTerms,
+                this.cboOrdTerm, this.cboSettType, this.lblSettType, this.lblExch, this.cboExchange, this.cboOptType1, this.cboBuySell1,
+                this.txtStkPrc1, this.txtSecId1, this.txtExpDt1, this.cboUV1, this.cboOC1, this.txtPrice1, this.cboInstrument1, this.txtQty1,
+                this.lblCustId, this.txtCustID, this.chkAON, this.cboBankName, this.lblBankName, this.cboBankDetails, this.lblBankDetails,
+                this.btnHold, this.lblPassword, this.txtPassword, this.cboTransferMode, this.lblTransferMode, this.lblUpiId, this.txtUpiId,
+                this.lnklblBrokDetails });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Sec Id", Bounds = new System.Drawing.Rectangle(8, 91, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Ord Term", Bounds = new System.Drawing.Rectangle(288, 195, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Opt Type1", Bounds = new System.Drawing.Rectangle(288, 273, 110, 20) });

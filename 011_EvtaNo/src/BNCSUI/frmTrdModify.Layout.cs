@@ -50,7 +50,13 @@ namespace EvtaNo.BNCSUI
             this.txtNewSettler = new System.Windows.Forms.TextBox() { Name = "txtNewSettler", Bounds = new System.Drawing.Rectangle(402, 218, 156, 21), TabIndex = 31 };
             this.tmr_ReqClientCode = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.lblExch, this.lblMktType, this.lblBuySell, this.lblOpenClose, this.lblCoverUncover, this.lblInstr, this.lblSymbol, this.lblExpdate, this.lblStrikePrice, this.lblOptType, this.cboOpenClose, this.cboCoverUncover, this.cboOptType, this.cboInstr, this.lblClientId, this.lblSettler, this.lblTrdNo, this.lblOrdNo, this.lblTrdQty, this.lblTrdPrice, this.txtClientId, this.txtsettler, this.txtTradeNo, this.txtTrdQty, this.txtTradePrice, this.txtNewClientId, this.cboSubClient, this.lblNewClientId, this.lblNewSettler, this.btnOk, this.btnClose, this.txtBuySell, this.txtMktType, this.txtExch, this.txtSymbol, this.txtExpDate, this.txtStrikePrice, this.lblErrorMsg, this.txtNewSettler });
+            this.Controls.AddRange(new System.Windows.Forms.Control[] {
+                this.lblExch, this.lblMktType, this.lblBuySell, this.lblOpenClose, this.lblCoverUncover, this.lblInstr, this.lblSymbol,
+                this.lblExpdate, this.lblStrikePrice, this.lblOptType, this.cboOpenClose, this.cboCoverUncover, this.cboOptType, this.cboInstr,
+                this.lblClientId, this.lblSettler, this.lblTrdNo, this.lblOrdNo, this.lblTrdQty, this.lblTrdPrice, this.txtClientId, this.txtsettler,
+                this.txtTradeNo, this.txtTrdQty, this.txtTradePrice, this.txtNewClientId, this.cboSubClient, this.lblNewClientId, this.lblNewSettler,
+                this.btnOk, this.btnClose, this.txtBuySell, this.txtMktType, this.txtExch, this.txtSymbol, this.txtExpDate, this.txtStrikePrice,
+                this.lblErrorMsg, this.txtNewSettler });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Sub Client", Bounds = new System.Drawing.Rectangle(288, 169, 110, 20) });
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             this.Activated += new System.EventHandler(this.frmTrdModify_Activated);

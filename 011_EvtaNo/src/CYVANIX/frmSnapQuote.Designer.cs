@@ -97,6 +97,7 @@ namespace EvtaNo.BNCSUI
         private Double mdBsePrevClose = 0;
         private Dictionary<int, System.Timers.Timer> colColorReserTimer;
         private Dictionary<System.Timers.Timer, int> timerToIndex;
+        private readonly object _lock = new object(); // guards the colour-reset timers and the cells they restore
         private System.Timers.Timer m_ColorResetTimer;
 
         List<INT_SNAP_RESP> lstSnapQuote = new List<INT_SNAP_RESP>();
