@@ -30,10 +30,11 @@ namespace TraderWorkstation.Tests
             {
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             }
-            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U1.db"), "", Path.Combine(dir, "TWS_DB.sql"));
-            // As the main window does once the order server is connected: DbUpdate commits and
-            // restarts this transaction after every reply.
-            clsBALCommon.gobjclsFunction.StartTranscation();
+            clsSQLLiteDBManager db = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U1.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            // As the main window does once the order server is connected (StartTranscation): DbUpdate
+            // commits and restarts this transaction after every reply.
+            db.StartTranscations();
+            clsBALCommon.gobjSqlLiteDB = db;
         }
 
         static void Sql(string sql)
@@ -251,6 +252,8 @@ namespace TraderWorkstation.Tests
             NewDatabase();
             Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE) values ('C1', 'First Client', 'NC')");
             clsLogin.GetClientMaster();
+            // A trader, the user type the logon request names (nothing in the code stores it yet).
+            clsBALCommon.gobjclsLogin.UserType = 'T';
             ORDER reply = OrderReply();
             MS_TRADE_CONF_RESP trade = TradeOn(reply);
             // As the socket layer queues every order and trade reply for the system messages.
