@@ -75,6 +75,12 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// </summary>
         [MarshalAs(UnmanagedType.R8)]
         public double SequenceNo;
+        /// <summary>
+        /// Remark sent with a call whose status is no longer Open (shown as "Remark" in the call
+        /// pop-up). It follows the sequence number at the end of the record.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 100)]
+        public char[] CallStatusDescription;
     }  
       
 }

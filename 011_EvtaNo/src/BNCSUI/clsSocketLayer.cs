@@ -391,9 +391,9 @@ namespace EvtaNo.BNCSUI
 
 		public event DataReceivedEventHandler TC_INT_EQU_ORDERS_UPD_RESP_Received;
 
-		public event DataReceivedEventHandler TC_INT_CLSA_OIB_DLOAD_DATA_RESP_Received;
+		public event DataReceivedEventHandler TC_INT_RALVEVEL_OIB_DLOAD_DATA_RESP_Received;
 
-		public event DataReceivedEventHandler TC_INT_CLSA_OIB_JN_DLOAD_DATA_RESP_Received;
+		public event DataReceivedEventHandler TC_INT_RALVEVEL_OIB_JN_DLOAD_DATA_RESP_Received;
 
 		public event DataReceivedEventHandler TC_INT_BASKET_ORDER_BOOK_DLOAD_RESP_Received;
 
@@ -409,7 +409,7 @@ namespace EvtaNo.BNCSUI
 
 		public event DataReceivedEventHandler TC_INT_NET_POSITIONS_RESP_Received;
 
-		public event DataReceivedEventHandler TC_INT_CLSA_VWAP_OIB_DLOAD_DATA_RESP_Received;
+		public event DataReceivedEventHandler TC_INT_RALVEVEL_VWAP_OIB_DLOAD_DATA_RESP_Received;
 
 		public event DataReceivedEventHandler TC_INT_SYS_MSG_FTP_RESP_Received;
 

@@ -21,6 +21,8 @@ namespace EvtaNo.BNCSUI
             ReadAppConfig = 1,
             ReadAppSettings = 2
         }
+        // Milliseconds an order-entry pop-up waits after sending before it offers to unload (60 s, as the order unload timers).
+        public static int CountDownTimerIntervel = 60000;
         public static void GetFormSettings(ref Form pobjForm, clsConstantsEnums.EnumFormWindowType formWindowType)
         {
             try

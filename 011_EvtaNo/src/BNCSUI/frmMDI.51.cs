@@ -245,7 +245,7 @@ namespace EvtaNo.BNCSUI
                                 // if modified qty is less than traded qty; show msg and initiate a cancel request
                                 if (TotalTradedQtyAllAlgo == 1)
                                 {
-                                    if (clsBALCommon.gobjclsFunction.MessageBoxShowReturn("OI : " + OINum + ", Modified Quantity is less than Algo Traded Qty" + Environment.NewLine + "Do you want to continue with Algo Cancellation?", MessageBoxIcon.Question) == DialogResult.Cancel)
+                                    if (clsBALCommon.gobjclsFunction.MessageBoxShowReturn("OI : " + OINum + ", Modified Quantity is less than Algo Traded Qty" + Environment.NewLine + "Do you want to continue with Algo Cancellation?", MessageBoxIcon.Question) == (int)DialogResult.Cancel)
                                     {
                                         return false;
                                     }

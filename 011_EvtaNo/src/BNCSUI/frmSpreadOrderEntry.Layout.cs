@@ -110,7 +110,6 @@ namespace EvtaNo.BNCSUI
             this.tmrResp.Tick += new System.EventHandler(this.tmrResp_Tick);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmSpreadOrderEntry_KeyDown);
             this.chkRetain.CheckedChanged += new System.EventHandler(this.chkRetain_CheckedChanged);
-            this.txtClientId.TextChanged += new System.EventHandler(this.txtClientId_TextChanged_1);
             this.txtCustID.DoubleClick += new System.EventHandler(this.txtCustID_DoubleClick);
             this.txtCustID.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtCustID_KeyUp_1);
             this.txtSecId1.TextChanged += new System.EventHandler(this.txtSecId1_TextChanged);

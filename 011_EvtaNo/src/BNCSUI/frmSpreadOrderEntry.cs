@@ -206,7 +206,7 @@ namespace EvtaNo.BNCSUI
                 InitializeResources();
                 mobjMatrixSock = socket;
                 //misc events register
-                txtClientId.TextChanged += new EventHandler(txtClientId_TextChanged);
+                txtClientId.TextChanged += new EventHandler(txtClientId_TextChanged_1);
                 txtClientId.DoubleClick += new EventHandler(txtClientId_DoubleClick);
                 txtClientId.KeyUp += new KeyEventHandler(txtClientId_KeyUp);
                 txtSecId.TextChanged += new System.EventHandler(txtSecId_TextChanged);
