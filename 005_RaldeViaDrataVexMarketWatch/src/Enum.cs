@@ -96,6 +96,9 @@ namespace RaldeVia.DrataVex.MarketWatch
         IMPLIED_VOLATILITY,
         PD,
         PD_PERCENT,
-        LTP2
+        LTP2,
+        DayDirection,
+        AskQty,
+        BidQty
     }
 }

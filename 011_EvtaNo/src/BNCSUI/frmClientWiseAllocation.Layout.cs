@@ -62,6 +62,13 @@ namespace EvtaNo.BNCSUI
             this.btnAddClient = new System.Windows.Forms.Button() { Name = "btnAddClient", Text = "Add Client", Bounds = new System.Drawing.Rectangle(398, 470, 96, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 22 };
             this.SuspendLayout();
             this.fpsLowerAlloc.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsLowerAlloc_Sheet1 });
+            // Upper grid: one row per allocation, 23 columns (see the CLW_ALLOC_ constants).
+            // Lower grid: total row and client rows, 8 columns (client, %, qty, WAP, remarks,
+            // traded qty, qty*WAP, charge %).
+            this.fpsUpperAlloc_Sheet1.ColumnCount = 23;
+            this.fpsUpperAlloc_Sheet1.RowCount = 10;
+            this.fpsLowerAlloc_Sheet1.ColumnCount = 8;
+            this.fpsLowerAlloc_Sheet1.RowCount = 10;
             this.fpsUpperAlloc.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsUpperAlloc_Sheet1 });
             this.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.lblErrMsg, this.prgBarTradeAlloc, this.btnDone, this.btnReport, this.btnSendAsIs, this.fpsLowerAlloc, this.fpsUpperAlloc,

@@ -712,55 +712,55 @@ namespace EvtaNo.BNCSUI
             mnuRename.Image = (Image)(clsBALCommon.gobjclsVariable.TWSResMgr.GetObject("RenameMktWatch", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
             mnuConsolidatedMBP.Image = (Image)(clsBALCommon.gobjclsVariable.TWSResMgr.GetObject("ConsolidatedMBP", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 
-            mwControl1.SetColumnHeaderCaption(HeaderTags._SECURITY_ID, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_SECURITY_ID_Text"));
-            mwControl1.SetColumnVisible(HeaderTags._SECURITY_ID, false);
-            mwControl1.SetColumnHeaderCaption(HeaderTags._ATP, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_ATP_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._BUY_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_BUY_PRICE_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._BUY_QTY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_BUY_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._COMPARISION_NETCHANGE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_NETC_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._EXCHANGE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_EXCHANGE_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._EXPIRY_DATE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_EXPIRY_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._HIGH_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_HIGH_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._IMPLIED_VOLATILITY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_IMP_VOL_TEXT"));
-            mwControl1.SetColumnVisible(HeaderTags._IMPLIED_VOLATILITY, false);
-            mwControl1.SetColumnHeaderCaption(HeaderTags._INSTRUMENT_TYPE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_INSTRUMENT_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._LOW_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_LOW_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._LTP, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_LTP_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._LTQ, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_LTQ_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._MARKET_TYPE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_MARKET_TYPE_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._NET_ORDER_VOLUME, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_ND_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._NET_CHANGE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_NET_CHNGE_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._OPEN_INTEREST, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_OPEN_INT_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._OPEN_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_OPEN_PRICE_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._OPTION_TYPE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_OPTIONTYPE_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._PERCENT_NETCHANGE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_NETCHNG_PER_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._PREVIOUS_CLOSE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_PClOSE_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._SECURITY_NAME, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_SECURITY_NAME_Text"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._SELL_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_SELL_PRICE_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._SELL_QTY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_SELL_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._STRIKE_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_STK_PRICE"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._TOTAL_BUY_QTY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_TBUY_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._TOTAL_SELL_QTY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_TSEEL_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._VOLUME, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_VOL_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._EXCUM, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_EXCUM_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.SECURITY_ID, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_SECURITY_ID_Text"));
+            mwControl1.SetColumnVisible(HeaderTags.SECURITY_ID, false);
+            mwControl1.SetColumnHeaderCaption(HeaderTags.ATP, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_ATP_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.BUY_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_BUY_PRICE_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.BUY_QTY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_BUY_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.CHANGE_INDICATOR, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_NETC_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.EXCHANGE_ID, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_EXCHANGE_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.EXP_DATE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_EXPIRY_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.HIGH_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_HIGH_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.IMPLIED_VOLATILITY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_IMP_VOL_TEXT"));
+            mwControl1.SetColumnVisible(HeaderTags.IMPLIED_VOLATILITY, false);
+            mwControl1.SetColumnHeaderCaption(HeaderTags.INSTRUMENT_TYPE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_INSTRUMENT_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.LOW_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_LOW_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.LTP, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_LTP_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.LTQ, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_LTQ_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.MARKET_TYPE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_MARKET_TYPE_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.ND, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_ND_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.NET_CHANGE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_NET_CHNGE_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.OPEN_INTEREST, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_OPEN_INT_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.OPEN_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_OPEN_PRICE_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.OPTION_TYPE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_OPTIONTYPE_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.PER_CHANGE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_NETCHNG_PER_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.PREVIOUS_CLOSE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_PClOSE_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.SECURITY_NAME, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_SECURITY_NAME_Text"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.SELL_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_SELL_PRICE_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.SELL_QTY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_SELL_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.STRIKE_PRICE, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_STK_PRICE"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.TOTAL_BUY, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_TBUY_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.TOTAL_SELL, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_TSEEL_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.VOL_TRADED, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_VOL_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.X_CUM, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_EXCUM_TEXT"));
             // The expiry, open interest, option type and strike columns are hidden when none of
             // these derivative or currency segments is enabled.
             if (clsVariables.gblnBSEDrv == false && clsVariables.gblnNSEDrv == false && clsVariables.gblnNSECdx == false)
             {
-                mwControl1.SetColumnVisible(HeaderTags._EXPIRY_DATE, false);
-                mwControl1.SetColumnVisible(HeaderTags._OPEN_INTEREST, false);
-                mwControl1.SetColumnVisible(HeaderTags._OPTION_TYPE, false);
-                mwControl1.SetColumnVisible(HeaderTags._STRIKE_PRICE, false);
+                mwControl1.SetColumnVisible(HeaderTags.EXP_DATE, false);
+                mwControl1.SetColumnVisible(HeaderTags.OPEN_INTEREST, false);
+                mwControl1.SetColumnVisible(HeaderTags.OPTION_TYPE, false);
+                mwControl1.SetColumnVisible(HeaderTags.STRIKE_PRICE, false);
             }
             // Total buy and sell quantity columns are hidden in DEFAULT and INSTRUMENTTYPE modes.
             if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.DEFAULT || clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.INSTRUMENTTYPE)
             {
-                mwControl1.SetColumnVisible(HeaderTags._TOTAL_BUY_QTY, false);
-                mwControl1.SetColumnVisible(HeaderTags._TOTAL_SELL_QTY, false);
+                mwControl1.SetColumnVisible(HeaderTags.TOTAL_BUY, false);
+                mwControl1.SetColumnVisible(HeaderTags.TOTAL_SELL, false);
             }
-            mwControl1.SetColumnHeaderCaption(HeaderTags._PRICE_DIFF, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_PD_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._PRICEDIFF_PERCENT, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_PD_PERCENT_TEXT"));
-            mwControl1.SetColumnHeaderCaption(HeaderTags._LTP2, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_LTP2_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.PD, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_PD_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.PD_PERCENT, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_PD_PERCENT_TEXT"));
+            mwControl1.SetColumnHeaderCaption(HeaderTags.LTP2, clsBALCommon.gobjclsFunction.GetResourceString("frmMarketWatch_Columns_LTP2_TEXT"));
             // Starts with the tooltip off, matching the initial menu text "EnableTooltip",
             // although the designer sets ShowToolTip to true.
             mwControl1.ShowToolTip = false;
@@ -1920,16 +1920,16 @@ namespace EvtaNo.BNCSUI
                                 {
                                     // TokenId holds the text of the exchange column. A row with no
                                     // exchange is treated as empty.
-                                    string TokenId = clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Cells[rowIndex, clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Columns[HeaderTags._EXCHANGE.ToString()].Index].Text;
+                                    string TokenId = clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Cells[rowIndex, clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Columns[HeaderTags.EXCHANGE_ID.ToString()].Index].Text;
                                     if (TokenId != string.Empty)
                                     {
-                                        string TokenExcSecId = clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Cells[rowIndex, clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Columns[HeaderTags._SECURITY_ID.ToString()].Index].Text;
-                                        string Instrument = clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Cells[rowIndex, clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Columns[HeaderTags._INSTRUMENT_TYPE.ToString()].Index].Text;
+                                        string TokenExcSecId = clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Cells[rowIndex, clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Columns[HeaderTags.SECURITY_ID.ToString()].Index].Text;
+                                        string Instrument = clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Cells[rowIndex, clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Columns[HeaderTags.INSTRUMENT_TYPE.ToString()].Index].Text;
 
                                         string TokenSecName = string.Empty;
                                         if (clsBALCommon.gobjclsVariable.GetSegment[Instrument] == "E")
                                         {
-                                            TokenSecName = (clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Cells[rowIndex, clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Columns[HeaderTags._SECURITY_NAME.ToString()].Index].Value).ToString();
+                                            TokenSecName = (clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Cells[rowIndex, clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.Columns[HeaderTags.SECURITY_NAME.ToString()].Index].Value).ToString();
                                         }
                                         else
                                         {

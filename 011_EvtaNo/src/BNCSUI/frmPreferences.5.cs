@@ -44,8 +44,8 @@ namespace EvtaNo.BNCSUI
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_INSTRUMENT_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_INSTRUMENT_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.SYMBOL);
-				this.TagStringToIndexMap.Add(HeaderTags.SYMBOL, num);
+				this.IndexToTagMap.Add(num, HeaderTags.INSTRUMENT_TYPE);
+				this.TagStringToIndexMap.Add(HeaderTags.INSTRUMENT_TYPE, num);
 				num++;
 				// Expiry, strike and option type are added only when at least one derivatives
 				// segment is enabled. Every column after this block moves by 3. For example,
@@ -56,8 +56,8 @@ namespace EvtaNo.BNCSUI
 				{
 					this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_EXPIRY_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 					this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_EXPIRY_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-					this.IndexToTagMap.Add(num, HeaderTags.EXPIRYDATE);
-					this.TagStringToIndexMap.Add(HeaderTags.EXPIRYDATE, num);
+					this.IndexToTagMap.Add(num, HeaderTags.EXP_DATE);
+					this.TagStringToIndexMap.Add(HeaderTags.EXP_DATE, num);
 					num++;
 					this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_STK_PRICE", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 					this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_STK_PRICE", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
@@ -75,8 +75,8 @@ namespace EvtaNo.BNCSUI
 				// it.
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_MARKET_TYPE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_MARKET_TYPE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.MARKETTYPE);
-				this.TagStringToIndexMap.Add(HeaderTags.MARKETTYPE, num);
+				this.IndexToTagMap.Add(num, HeaderTags.MARKET_TYPE);
+				this.TagStringToIndexMap.Add(HeaderTags.MARKET_TYPE, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_BUY_PRICE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_BUY_PRICE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
@@ -85,8 +85,8 @@ namespace EvtaNo.BNCSUI
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_BUY_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_BUY_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.BUY_QUANTITY);
-				this.TagStringToIndexMap.Add(HeaderTags.BUY_QUANTITY, num);
+				this.IndexToTagMap.Add(num, HeaderTags.BUY_QTY);
+				this.TagStringToIndexMap.Add(HeaderTags.BUY_QTY, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_SELL_PRICE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_SELL_PRICE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
@@ -95,13 +95,13 @@ namespace EvtaNo.BNCSUI
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_SELL_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_SELL_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.SELL_QUANTITY);
-				this.TagStringToIndexMap.Add(HeaderTags.SELL_QUANTITY, num);
+				this.IndexToTagMap.Add(num, HeaderTags.SELL_QTY);
+				this.TagStringToIndexMap.Add(HeaderTags.SELL_QTY, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_LTP_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_LTP_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.LAST_PRICE);
-				this.TagStringToIndexMap.Add(HeaderTags.LAST_PRICE, num);
+				this.IndexToTagMap.Add(num, HeaderTags.LTP);
+				this.TagStringToIndexMap.Add(HeaderTags.LTP, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_OPEN_PRICE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_OPEN_PRICE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
@@ -110,13 +110,13 @@ namespace EvtaNo.BNCSUI
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_CHNG_IND_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_CHNG_IND_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.CHAIN_INDICATOR);
-				this.TagStringToIndexMap.Add(HeaderTags.CHAIN_INDICATOR, num);
+				this.IndexToTagMap.Add(num, HeaderTags.CHANGE_INDICATOR);
+				this.TagStringToIndexMap.Add(HeaderTags.CHANGE_INDICATOR, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_LTQ_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_LTQ_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.LAST_TRADED_QUANTITY);
-				this.TagStringToIndexMap.Add(HeaderTags.LAST_TRADED_QUANTITY, num);
+				this.IndexToTagMap.Add(num, HeaderTags.LTQ);
+				this.TagStringToIndexMap.Add(HeaderTags.LTQ, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_HIGH_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_HIGH_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
@@ -135,18 +135,18 @@ namespace EvtaNo.BNCSUI
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_NET_CHNGE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_NET_CHNGE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.NET_CHG);
-				this.TagStringToIndexMap.Add(HeaderTags.NET_CHG, num);
+				this.IndexToTagMap.Add(num, HeaderTags.NET_CHANGE);
+				this.TagStringToIndexMap.Add(HeaderTags.NET_CHANGE, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_NETCHNG_PER_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_NETCHNG_PER_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.NET_CHG_PER);
-				this.TagStringToIndexMap.Add(HeaderTags.NET_CHG_PER, num);
+				this.IndexToTagMap.Add(num, HeaderTags.PER_CHANGE);
+				this.TagStringToIndexMap.Add(HeaderTags.PER_CHANGE, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_PClOSE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_PClOSE_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.CLOSE_PRICE);
-				this.TagStringToIndexMap.Add(HeaderTags.CLOSE_PRICE, num);
+				this.IndexToTagMap.Add(num, HeaderTags.PREVIOUS_CLOSE);
+				this.TagStringToIndexMap.Add(HeaderTags.PREVIOUS_CLOSE, num);
 				num++;
 				// Total buy and total sell quantity are left out in broadcast modes E5 and E3. In
 				// those modes the two tags have no entry in TagStringToIndexMap, so a lookup for
@@ -155,13 +155,13 @@ namespace EvtaNo.BNCSUI
 				{
 					this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_TBUY_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 					this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_TBUY_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-					this.IndexToTagMap.Add(num, HeaderTags.TOTAL_BUY_QUANTITY);
-					this.TagStringToIndexMap.Add(HeaderTags.TOTAL_BUY_QUANTITY, num);
+					this.IndexToTagMap.Add(num, HeaderTags.TOTAL_BUY);
+					this.TagStringToIndexMap.Add(HeaderTags.TOTAL_BUY, num);
 					num++;
 					this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_TSEEL_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 					this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_TSEEL_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-					this.IndexToTagMap.Add(num, HeaderTags.TOTAL_SELL_QUANTITY);
-					this.TagStringToIndexMap.Add(HeaderTags.TOTAL_SELL_QUANTITY, num);
+					this.IndexToTagMap.Add(num, HeaderTags.TOTAL_SELL);
+					this.TagStringToIndexMap.Add(HeaderTags.TOTAL_SELL, num);
 					num++;
 				}
 				// VOLUME takes the next free position after both optional blocks. That is 17 with
@@ -169,8 +169,8 @@ namespace EvtaNo.BNCSUI
 				// derivatives columns and 22 with both.
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_VOL_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_VOL_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.VOLUME);
-				this.TagStringToIndexMap.Add(HeaderTags.VOLUME, num);
+				this.IndexToTagMap.Add(num, HeaderTags.VOL_TRADED);
+				this.TagStringToIndexMap.Add(HeaderTags.VOL_TRADED, num);
 				num++;
 				// Open interest is added whatever the segment settings are. Only expiry, strike
 				// and option type depend on the derivatives flags.
@@ -181,31 +181,31 @@ namespace EvtaNo.BNCSUI
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_ND_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_ND_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.NOTIONALDIGITS);
-				this.TagStringToIndexMap.Add(HeaderTags.NOTIONALDIGITS, num);
+				this.IndexToTagMap.Add(num, HeaderTags.ND);
+				this.TagStringToIndexMap.Add(HeaderTags.ND, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_EXCUM_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_EXCUM_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.EXCUMULTATIVE_VALUE);
-				this.TagStringToIndexMap.Add(HeaderTags.EXCUMULTATIVE_VALUE, num);
+				this.IndexToTagMap.Add(num, HeaderTags.X_CUM);
+				this.TagStringToIndexMap.Add(HeaderTags.X_CUM, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_PD_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_PD_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.PRICEBAND_CLOSE);
-				this.TagStringToIndexMap.Add(HeaderTags.PRICEBAND_CLOSE, num);
+				this.IndexToTagMap.Add(num, HeaderTags.PD);
+				this.TagStringToIndexMap.Add(HeaderTags.PD, num);
 				num++;
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_PD_PERCENT_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_PD_PERCENT_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.PRICEBAND_CLOSE_PER);
-				this.TagStringToIndexMap.Add(HeaderTags.PRICEBAND_CLOSE_PER, num);
+				this.IndexToTagMap.Add(num, HeaderTags.PD_PERCENT);
+				this.TagStringToIndexMap.Add(HeaderTags.PD_PERCENT, num);
 				num++;
 				// LAST_PRICE_2 is always the last entry. The total count is 24 with neither
 				// optional block, 26 with total quantities, 27 with derivatives and 29 with both.
 				// The highest position is always one less than that count.
 				this.chklstbxColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_LTP2_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
 				this.cboSortColumns.Items.Insert(num, clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMarketWatch_Columns_LTP2_TEXT", clsBALCommon.gobjclsVariable.CurrentCultureInfo));
-				this.IndexToTagMap.Add(num, HeaderTags.LAST_PRICE_2);
-				this.TagStringToIndexMap.Add(HeaderTags.LAST_PRICE_2, num);
+				this.IndexToTagMap.Add(num, HeaderTags.LTP2);
+				this.TagStringToIndexMap.Add(HeaderTags.LTP2, num);
 				num++;
 			}
 			catch (Exception)

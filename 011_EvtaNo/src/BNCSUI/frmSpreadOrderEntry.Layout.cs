@@ -116,6 +116,7 @@ namespace EvtaNo.BNCSUI
             this.Activated += new System.EventHandler(this.frmSpreadOrderEntry_Activated);
             this.btnKYM.Click += new System.EventHandler(this.btnKYM_Click);
             this.cboProduct.SelectedIndexChanged += new System.EventHandler(this.cboProduct_SelectedIndexChanged);
+            this.cboOrdType.SelectedIndexChanged += new System.EventHandler(this.cboOrdType_SelectedIndexChanged);
             this.cboTransferMode.SelectedIndexChanged += new System.EventHandler(this.cboTransferMode_SelectedIndexChanged);
             this.btnHold.Click += new System.EventHandler(this.btnHold_Click);
             this.Load += new System.EventHandler(this.frmSpreadOrderEntry_Load);
