@@ -2229,5 +2229,305 @@ namespace RaldeVia.MiraVex
             SWITCH_ORDER_CONFIRMATION = 7007,
             SWITCH_ORDER_REJECTION = 7008
         }
+
+        /// <summary>
+        /// The form that opened the mutual fund client list (frmClientListMF.PropClientListLoadedFrom).
+        /// The values are those of EnumGetClientID for the same forms; 4 and 5 are the adhoc
+        /// hold/release and demat balance forms, which EnumGetClientID does not name.
+        /// </summary>
+        public enum EnumClientListLoadedFrom
+        {
+            FromMFOrderEntry = EnumGetClientID.ORDER_ENTRY_FORM,
+            FromDPOrderEntry = EnumGetClientID.MFD_ORDER_ENTRY_FORM,
+            FromSIPSWPDPOrderEntry = EnumGetClientID.SIP_SWP_ORDER_ENTRY_FORM,
+            FromAdhocHoldRelease = 4,
+            FromDemateBalance = 5,
+            FromUnitHolidngQuery = EnumGetClientID.UNITHOLDING_QUERY_FORM,
+            FromOrderQuery = EnumGetClientID.ORDER_QUERY_FORM,
+            FromSIPSWPOrderQuery = EnumGetClientID.SIPSWP_QUERY_FORM,
+            FromDividendBookQuery = EnumGetClientID.DIVIDEND_QUERY_FORM,
+            FromCashFlow = EnumGetClientID.CASHFLOW_QUERY_FORM,
+            FromMFESIPSWPOrderEntry = EnumGetClientID.MFE_SIP_SWP_ORDER_ENTRY_FORM,
+            FromFATCA = EnumGetClientID.FATCA_FORM,
+            FromSwitchOrderQuery = EnumGetClientID.SWITCH_QUERY_FORM,
+            FromSTPOrderQuery = EnumGetClientID.STP_QUERY_FORM
+        }
+
+        /// <summary>
+        /// Error ids of the client registration reply (INT_OWS_CLIENT_REGISTRATION_RESP).
+        /// </summary>
+        public enum TWS_MdiResponseCodes
+        {
+            InvalidClientId = 1,
+            ProblemWithDataBase = 2,
+            AnswersAreIncorrect = 3,
+            ClientIdandTokenIdNotMatch = 4,
+            ClientIsAlreadyLoggedIn = 5,
+            ClientIdIsLocked = 6,
+            TokenIdIsInvalid = 7,
+            ClientHasNotYetAgreedToTheDisclaimer = 8,
+            ClientIsDisabled = 9,
+            TokenHasExpired = 10,
+            AttemptToLogTradeICustomer = 11
+        }
+
+        /// <summary>
+        /// Transaction codes stored in ALGO_OIB.AO_TRANSCODE, the message code of the last reply
+        /// for an algo order instruction.
+        /// </summary>
+        public static class clsEnumTranscode
+        {
+            public enum OITranscode
+            {
+                DMA_NEW_TRANSIT = EnumInternalTranscode.TC_INT_OI_DMA_REQ,
+                DMA_NEW_ACK = EnumInternalTranscode.TC_INT_OI_DMA_RESP_ACCEPT,
+                DMA_MOD_RJT = EnumInternalTranscode.TC_INT_OI_DMA_MOD_REJ_RESP,
+                DMA_CAN_RJT = EnumInternalTranscode.TC_INT_OI_DMA_CAN_REJ_RESP,
+                Fix_Temp_New = EnumInternalTranscode.TC_INT_FIX_ALGO_OI_REQ,
+                Algo_Internal_Reject_Code = EnumInternalTranscode.TC_INT_ALGO_INTERNAL_REJECT,
+                Algo_Exch_Reject_Code = EnumInternalTranscode.TC_INT_OI_DMA_REJ_RESP,
+                Modify_Exec = EnumInternalTranscode.TC_INT_ALGO_ORDER_MOD_RSP,
+                Cancel_Exec = EnumInternalTranscode.TC_INT_ALGO_ORDER_CAN_RSP,
+                Algo_Expired = EnumInternalTranscode.TC_INT_ALGO_ORDER_EXPIRY_RESP
+            }
+        }
+
+        /// <summary>
+        /// Price columns of the NSE market-by-price sheets: the sell sheet shows the price first,
+        /// the buy sheet last.
+        /// </summary>
+        public enum NSEGridColNames
+        {
+            BestSell = 0,
+            BestBuy = 2
+        }
+
+        /// <summary>
+        /// Price columns of the BSE market-by-price sheets, laid out as the NSE ones.
+        /// </summary>
+        public enum BSEGridColNames
+        {
+            BestSell = 0,
+            BestBuy = 2
+        }
+
+        /// <summary>
+        /// Transaction codes of the quick SIP book requests and the message codes of their replies.
+        /// </summary>
+        public enum EnumInterFaceTransCode
+        {
+            TC_INT_VIEW_QUICK_SIP_HDR_REQ = EnumInternalTranscode.TC_INT_VIEW_EQU_QUICK_SIP,
+            TC_INT_CANCEL_QUICK_SIP_REQ = EnumInternalTranscode.TC_INT_CANCEL_QUICK_SIP,
+            TC_INT_CHANGE_QUICK_SIP_REQ = EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_STATUS,
+            TC_INT_CANCEL_QUICK_SIP_RESP = EnumInternalTranscode.TC_INT_CANCEL_EQU_QUICK_SIP_RESP,
+            TC_INT_CHANGE_QUICK_SIP_RESP = EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_PAUSE_RESP,
+            TC_INT_CHANGE_QUICK_SIP_RESP1 = EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_RESTART_RESP,
+            TC_INT_CANCEL_QUICK_SIP_REJECTED_RESP = -6397,
+            TC_INT_CHANGE_QUICK_SIP_REJECTED_RESP = -6398,
+            TC_INT_CHANGE_QUICK_SIP_REJECTED_RESP1 = -6399
+        }
+
+        /// <summary>
+        /// Error ids of the market-by-price replies; INT_REQ_OK is success.
+        /// </summary>
+        public enum IntErrors
+        {
+            INT_REQ_OK = 0,
+            E_INT_INVALID_SEC_ID = 1
+        }
+
+        /// <summary>
+        /// Session names shown on the derivatives order entry form, compared by name.
+        /// </summary>
+        public enum EnumMarketStatus
+        {
+            PreOpen,
+            Open,
+            PreOpenEnd,
+            Close
+        }
+
+        /// <summary>
+        /// Index into clsVariables.ExchUserDetail of each exchange's cash segment (the order of
+        /// EnumExchangeSegMent).
+        /// </summary>
+        public enum EnumExchanges
+        {
+            NSEEQ = EnumExchangeSegMent.NSEEqu,
+            BSEEQ = EnumExchangeSegMent.BSEEqu,
+            MCX = EnumExchangeSegMent.MCXEqu
+        }
+
+        /// <summary>
+        /// Index into clsVariables.ExchUserDetail of the NSE and BSE cash and derivatives segments.
+        /// </summary>
+        public enum EnumExchangeCode
+        {
+            NSE = EnumExchangeSegMent.NSEEqu,
+            NSED = EnumExchangeSegMent.NSEDer,
+            BSE = EnumExchangeSegMent.BSEEqu,
+            BSED = EnumExchangeSegMent.BSEDer
+        }
+
+        /// <summary>
+        /// Message codes of the order server confirming a trade's product conversion.
+        /// </summary>
+        public enum EnumMessageCode
+        {
+            MSG_TRD_CONV_SUCC_NSE_CM_C_2_PS = 7101,
+            MSG_TRD_CONV_SUCC_NSE_FO_C_2_PS = 7102,
+            MSG_TRD_CONV_SUCC_NSE_FO_P_2_CS = 7103,
+            MSG_TRD_CONV_SUCC_NSE_FO_P_TO_M = 7104,
+            MSG_TRD_CONV_SUCC_NSE_FO_M_TO_C = 7105
+        }
+
+        /// <summary>
+        /// Segment letters of the request header, sent by name: C cash, D derivatives, E equity,
+        /// F futures.
+        /// </summary>
+        public enum Segment
+        {
+            C,
+            D,
+            E,
+            F
+        }
+
+        /// <summary>
+        /// clsLogin.UserType of a trader.
+        /// </summary>
+        public const char UserType_Trader = 'T';
+
+        /// <summary>
+        /// Order types kept in clsVariables.gnOrderType and the spread order's CommOrdType.
+        /// </summary>
+        public enum EnumOrderType
+        {
+            Market = 1,
+            BSP = 2,
+            SSP = 3,
+            MF_ALLAPT_OPENORD = 4
+        }
+
+        /// <summary>
+        /// 1-based position of each exchange's cash flag in EM_INSTRUMENT.
+        /// </summary>
+        public enum EnumExchangeSegment
+        {
+            NSECASH = 1,
+            BSECASH = 5
+        }
+
+        /// <summary>
+        /// Error ids of the quick SIP replies; SUCCESSFUL is 0.
+        /// </summary>
+        public enum EnumErrorIds
+        {
+            SUCCESSFUL = 0,
+            PROCESSING_ERROR = 1
+        }
+
+        /// <summary>
+        /// Mutual fund order types kept in clsVariables.gnOrderType.
+        /// </summary>
+        public enum enumOrderType
+        {
+            Lumpsum = 1,
+            Redeem = 2
+        }
+
+        /// <summary>
+        /// Error ids of the security information reply.
+        /// </summary>
+        public enum FOStruct_ErrDesc
+        {
+            Succesful = 0,
+            NoDataFound = 1,
+            DatabaseError = 2
+        }
+
+        /// <summary>
+        /// Integer flags such as clsVariables.IsBulkModifyClick.
+        /// </summary>
+        public enum Enumcondition
+        {
+            FALSE = 0,
+            TRUE = 1
+        }
+
+        /// <summary>
+        /// clsVariables.RtlLayoutValue: TradeTime inherits the parent's direction, LTR and RTL set it.
+        /// </summary>
+        public enum EnumRTLLayout
+        {
+            TradeTime = 0,
+            LTR = 1,
+            RTL = 2
+        }
+
+        /// <summary>
+        /// Order types of the BNCS mutual fund order entry kept in clsVariables.gnOrderType.
+        /// </summary>
+        public enum EnumBNCSTrading
+        {
+            nOrderType_SPEEDEX = 5
+        }
+
+        /// <summary>
+        /// Scheme list modes of frmSchemeList.
+        /// </summary>
+        public enum g_nSecSchemapID
+        {
+            AdhocHold = 1
+        }
+
+        /// <summary>
+        /// Error ids of the across-exchange market-by-price reply.
+        /// </summary>
+        public enum TCPErrorMessageConstants
+        {
+            NOT_A_VALID_USER = 1,
+            DATA_REQ_FOR_THE_DAY_NOT_OPENED = 2
+        }
+
+        /// <summary>
+        /// Settlement types of an order entry.
+        /// </summary>
+        public enum EnumSettType
+        {
+            OrdSettNormal = 0
+        }
+
+        /// <summary>
+        /// Order status filter of the net position results.
+        /// </summary>
+        public enum EnumResultsOrderStatus
+        {
+            OpenOrder = 1
+        }
+
+        /// <summary>
+        /// Settings key of the forms that keep their grid column settings under a code.
+        /// </summary>
+        public enum EnumFormCode
+        {
+            BulkClientCodeCorr
+        }
+
+        /// <summary>
+        /// Error ids of the spread market-by-price reply.
+        /// </summary>
+        public enum EnumErrorChecker
+        {
+            NO_RECORD_FOUND = 1
+        }
+
+        /// <summary>
+        /// Disclosed quantity flag value of a pending order.
+        /// </summary>
+        public enum DiscQtyFlag
+        {
+            DISCQTY = 1
+        }
     }
 }

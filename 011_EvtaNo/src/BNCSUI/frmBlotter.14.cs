@@ -50,7 +50,7 @@ namespace EvtaNo.BNCSUI
                     // The saved flag comes from the last column the loop touched, so it always
                     // equals checkedFlag. With no non-empty columns, column stays null and the
                     // exception is logged by the catch below, so nothing is saved.
-                    SaveOIFilterSettings(column.AllowAutoSort);
+                    SaveOIFilterSettingsInBlotterXML(column.AllowAutoSort);
                 }
             }
             catch (Exception ex)

@@ -18,6 +18,14 @@ namespace EvtaNo.BNCSUI
         private const int CLW_ALLOC_INC_WAP = 17;
         const int formMaxHeight = 540;
 
+        // The values bind to the @ names in order.
+        private const string mstrInsertTrdAlloc = "insert into TRD_ALLOC (TRD_ALLOC_INTERNALREFID, TRD_ALLOC_ORDER_NO, TRD_ALLOC_EXCHANGE_ORDER_NO, " +
+            "TRD_ALLOC_SECURITY_ID, TRD_ALLOC_BS_IND, TRD_ALLOC_PRODUCT_ID, TRD_ALLOC_SERIAL_NO, TRD_ALLOC_EXCH_ID, TRD_ALLOC_SEGMENT_ID, " +
+            "TRD_ALLOC_OLD_CLIENT_ID, TRD_ALLOC_NEW_CLIENT_ID, TRD_ALLOC_PER, TRD_ALLOC_QTY, TRD_ALLOC_WAP, TRD_ALLOC_REMARKS, TRD_ALLOC_STATUS, " +
+            "TRD_ALLOC_TIME, TRD_ALLOC_DLR_ENTITY_ID, TRD_ALLOC_DLR_USER_ID, TRD_ALLOC_CHARGE_PCT) values (@RefId, @OrderNo, @ExchOrderNo, " +
+            "@SecId, @BsInd, @Product, @SerialNo, @Exch, @Segment, @OldClient, @NewClient, @Per, @Qty, @Wap, @Remarks, @Status, @Time, " +
+            "@DlrEntity, @DlrUser, @ChargePct)";
+
         private clsSocketLayer mobjSocket;
 
         /// <summary>
@@ -279,7 +287,7 @@ namespace EvtaNo.BNCSUI
                         clsVariables.gstrEntityID,
                         fpsUpperAlloc_Sheet1.Cells[i, CLW_ALLOC_DLR_USER_ID].Text,
                         clsBALCommon.gobjclsFunction.ConvertToDouble(fpsUpperAlloc_Sheet1.Cells[i, CLW_ALLOC_CHARGE_PCT].Text) };
-                    clsBALCommon.gobjclsFunction.ExecuteNonQuery("ClientWiseAllocSave", clsQueries.mstrTcpDnTrdAlloc, ref loParams);
+                    clsBALCommon.gobjclsFunction.ExecuteNonQuery("ClientWiseAllocSave", mstrInsertTrdAlloc, ref loParams);
                 }
             }
             catch (Exception ex)
