@@ -369,5 +369,23 @@ namespace RaldeVia.MiraVex
             NCDEXCmdBroadcastPort = pstructLogonResponse.Ncdex_Bcast_Port;
             clsVariables.ExchUserDetail = pstructLogonResponse.exch_User_det;
         }
+
+        /// <summary>
+        /// Signalled once the uploaded file has been copied and decompressed
+        /// (clsVariables.gbUploadFileDone).
+        /// </summary>
+        public static System.Threading.EventWaitHandle _go = new System.Threading.AutoResetEvent(false);
+
+        /// <summary>
+        /// Keeps the exchange segments chosen on the logon form; the rest of the program reads them
+        /// from clsVariables.gblnNSE, gblnNSEDrv, gblnBSE and gblnBSEDrv.
+        /// </summary>
+        public void SetExchangePrivilage(bool pblnNSEEq, bool pblnNSEDrv, bool pblnBSEEq, bool pblnBSEDrv)
+        {
+            clsVariables.gblnNSE = pblnNSEEq;
+            clsVariables.gblnNSEDrv = pblnNSEDrv;
+            clsVariables.gblnBSE = pblnBSEEq;
+            clsVariables.gblnBSEDrv = pblnBSEDrv;
+        }
     }
 }

@@ -8068,6 +8068,56 @@ namespace RaldeVia.MiraVex
         public static Int16 gnMFOrdSequenceNo;
         public static Int16 gnOrderType;
         public static Int16 gnPurchaseType;
+        /// <summary>
+        /// Caption of the mutual fund message boxes.
+        /// </summary>
+        public static string gstrCaption;
+        /// <summary>
+        /// "Y" when the bank accounts of the organisation are looked up under segment 'C' instead
+        /// of 'M'.
+        /// </summary>
+        public static string gstrOrganizationCode;
+
+        /// <summary>
+        /// Column indexes of the bulk order entry grid, counted after the checkbox column at 0
+        /// (the frmBulkOrderEntry_* constants of that form).
+        /// </summary>
+        public enum EnumBulkOrderEntryColumns
+        {
+            Select = 0,
+            SCRIP = 6,
+            ClientID = 15,
+            SRNO = 38
+        }
+
+        /// <summary>
+        /// Transaction codes of the mutual fund SIP/SWP order entry requests and replies.
+        /// </summary>
+        public enum TC_INT_TRANSACTION_CODES
+        {
+            TC_INT_MF_FOLIO_QUERY_REQ = clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_FOLIO_QUERY_REQ,
+            TC_INT_MF_FOLIO_RESP = clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_FOLIO_QUERY_RESP,
+            TC_INT_MF_UCC_DETAILS_REQ = clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_HOLDER_DETAILS_REQ,
+            TC_INT_MANDATE_QUERY_REQ = -20700,
+            TC_INT_UTIL_AMT_MANDATE_QRY_REQ = -20701
+        }
+
+        /// <summary>
+        /// Request codes sent to the order server for the mutual fund books.
+        /// </summary>
+        public enum eORSRequestType
+        {
+            ORS_MUTUAL_FUND_SIP_BOOK_REQUEST = clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_SIP_REQUEST_BOOK_REQ
+        }
+
+        /// <summary>
+        /// MsgType of a multi-packet reply: 'T' marks the last packet, after which the reply is
+        /// complete.
+        /// </summary>
+        public enum IA_NETWORKMSGTYPE
+        {
+            IA_NETWORKMSGTYPE_RESPONSE = 'T'
+        }
         public static double gdFundsQty;
         public static bool gbDistributionAllowed;
         public static string gsMktExchange;

@@ -348,7 +348,7 @@ namespace EvtaNo.BNCSUI
 
                 // Saved column layout is loaded after binding and the visibility rules below are
                 // applied afterwards, so these rules win over the saved settings.
-                this.SettingsManager.LoadFarPointColumnSettting(fpBuySellOrdDetails_Sheet1, "BulkClientCodeCorr");
+                SettingsManager.LoadFarPointColumnSettting(fpBuySellOrdDetails_Sheet1, "BulkClientCodeCorr");
                 if (cboExch.Text == "NSE")
                 {
                     fpBuySellOrdDetails_Sheet1.Columns[colTrdORD_CA_CLIENT_TYPE].Visible = false;
