@@ -1379,11 +1379,11 @@ namespace EvtaNo.BNCSUI
                     {
                         return; ;
                     }
-                    if (instrument == clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1))
+                    if (instrument == clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1))
                     {
                         // The window is loaded before GetOrderSnapShot runs, because the snapshot
                         // writes into this window's mobjOrder.
-                        clsMain.gobjFrmMdi.ShowOrderEntry(clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1), exchange, clsConstantsEnums.enumSegment.EQUITY.ToString(), frmMDI.EnumLoadUnload.Load,buySellIndicator);
+                        clsMain.gobjFrmMdi.ShowOrderEntry(clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1), exchange, clsConstantsEnums.Instruments.EQUITY.ToString(), frmMDI.EnumLoadUnload.Load,buySellIndicator);
                         if (!clsVariables.gbRemoteFlag)
                         {
                             ordSnapshot = GetOrderSnapShot(sheet, dtOrdDeatils.Rows[0]);
@@ -1427,9 +1427,9 @@ namespace EvtaNo.BNCSUI
 
 
                     }
-                    else if (instrument == clsConstantsEnums.enumSegment.DERIVATIVE.ToString().Substring(0, 1))
+                    else if (instrument == clsConstantsEnums.Instruments.DERIVATIVES.ToString().Substring(0, 1))
                     {
-                        clsMain.gobjFrmMdi.ShowOrderEntry(clsConstantsEnums.enumSegment.DERIVATIVE.ToString().Substring(0, 1), exchange, ordSnapshot.instrument, frmMDI.EnumLoadUnload.Load, buySellIndicator);
+                        clsMain.gobjFrmMdi.ShowOrderEntry(clsConstantsEnums.Instruments.DERIVATIVES.ToString().Substring(0, 1), exchange, ordSnapshot.instrument, frmMDI.EnumLoadUnload.Load, buySellIndicator);
                         if (!clsVariables.gbRemoteFlag)
                         {
                             ordSnapshot = GetOrderSnapShot(sheet, dtOrdDeatils.Rows[0]);
@@ -1551,7 +1551,7 @@ namespace EvtaNo.BNCSUI
                 ordSnapshot.book = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_BTM_BOOK_TYPE].Index].Value).ToString();
                 objOrd.BookType = ordSnapshot.book;
                 objOrd.Segment = "D";
-                if (instrument != clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1))
+                if (instrument != clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1))
                 {
                     ordSnapshot.oc = ordDtls["ORD_OPEN_CLOSE"].ToString();
                     ordSnapshot.expDt = ordDtls[colTrdORD_EXP_DATE].ToString();
@@ -1603,7 +1603,7 @@ namespace EvtaNo.BNCSUI
                 string instrument = string.Empty;
                 instrument = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_INSTR].Index].Value).ToString();
                 instrument = clsBALCommon.gobjclsVariable.GetSegment[instrument.Trim().ToUpper()];
-                if (instrument == clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1))
+                if (instrument == clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1))
                 {
                     objOrd = clsMain.gobjFrmMdi.gobjfrmOrderEntry.mobjOrder;
                 }
@@ -1628,7 +1628,7 @@ namespace EvtaNo.BNCSUI
                 ordSnapshot.book = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_BTM_BOOK_TYPE].Index].Value).ToString();
                 objOrd.BookType = ordSnapshot.book;
                 objOrd.Segment = instrument;
-                if (instrument != clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1))
+                if (instrument != clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1))
                 {
                     ordSnapshot.expDt = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_EXP_DATE].Index].Value).ToString();
                     ordSnapshot.strPrice = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_STRIKEPRICE].Index].Value).ToString();
@@ -1655,7 +1655,7 @@ namespace EvtaNo.BNCSUI
                     ordSnapshot.proCli = ordDtls["ORD_PRO_CLIENT"].ToString();
                 }
 
-                if (instrument == clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1))
+                if (instrument == clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1))
                 {
                     clsMain.gobjFrmMdi.gobjfrmOrderEntry.mobjOrder = objOrd;
                 }
@@ -1693,7 +1693,7 @@ namespace EvtaNo.BNCSUI
                 szOrderType = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_MKT_FLG"].Index].Value).ToString();
                 double.TryParse((sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["EXCH_ORD_ORDER_NO"].Index].Value).ToString(), out exchOrderNo);
                 instrument = clsBALCommon.gobjclsVariable.GetSegment[instrument.Trim().ToUpper()];
-                if (instrument == clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1))
+                if (instrument == clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1))
                 {
                     objOrd = clsMain.gobjFrmMdi.gobjfrmOrderEntry.mobjOrder;
                 }
@@ -1716,7 +1716,7 @@ namespace EvtaNo.BNCSUI
                 ordSnapshot.book = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_BTM_BOOK_TYPE].Index].Value).ToString();
                 objOrd.BookType = ordSnapshot.book;
                 objOrd.Segment = instrument;
-                if (instrument != clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1))
+                if (instrument != clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1))
                 {
                     ordSnapshot.oc = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_OPEN_CLOSE"].Index].Value).ToString();
                     ordSnapshot.expDt = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_EXP_DATE].Index].Value).ToString();
@@ -1815,7 +1815,7 @@ namespace EvtaNo.BNCSUI
                 ordSnapshot.OINo = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_INT_REF_ID].Index].Value).ToString();
                 ordSnapshot.custId = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_SETTLER_COL"].Index].Value).ToString();
                 ordSnapshot.proCli = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_PRO_CLIENT_COL"].Index].Value).ToString();
-                if (instrument == clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1))
+                if (instrument == clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1))
                 {
                     clsMain.gobjFrmMdi.gobjfrmOrderEntry.mobjOrder = objOrd;
                 }
@@ -2270,14 +2270,14 @@ namespace EvtaNo.BNCSUI
                             {
                                 if (autoRefresh.Exch == upAuto.Exch||upAuto.Exch == "ALL")
                                 {
-                                    if (autoRefresh.Segment.Equals(clsConstantsEnums.enumSegment.EQUITY.ToString().Substring(0, 1)))
+                                    if (autoRefresh.Segment.Equals(clsConstantsEnums.Instruments.EQUITY.ToString().Substring(0, 1)))
                                     {
                                         if ("EQU".Equals(upAuto.Segment))
                                         {
                                             isAutoRefreshOn = true;
                                         }
                                     }
-                                    else if (autoRefresh.Segment.Equals(clsConstantsEnums.enumSegment.DERIVATIVE.ToString().Substring(0, 1)))
+                                    else if (autoRefresh.Segment.Equals(clsConstantsEnums.Instruments.DERIVATIVES.ToString().Substring(0, 1)))
                                     {
                                         if ("FUTIDX".Equals(upAuto.Segment) || "FUTIVX".Equals(upAuto.Segment) || "FUTSTK".Equals(upAuto.Segment) || "OPTIDX".Equals(upAuto.Segment) || "OPTSTK".Equals(upAuto.Segment))
                                         {

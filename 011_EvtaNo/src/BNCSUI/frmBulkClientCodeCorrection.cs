@@ -380,7 +380,7 @@ namespace EvtaNo.BNCSUI
                 // Only the exact text "NSE" or "BSE" from the exchange enum is handled. Any other
                 // text still clears the inputs and refreshes the security display above but
                 // changes no visibility.
-                if (selectedExchange == RaldeVia.MiraVex.clsConstantsEnums.EnumExchangeCodes.NSE.ToString())
+                if (selectedExchange == RaldeVia.MiraVex.clsConstantsEnums.EnumExchange.NSE.ToString())
                 {
                     lblSecurity.Visible = true;
                     cboSecurityId.Visible = true;
@@ -430,7 +430,7 @@ namespace EvtaNo.BNCSUI
                     PopulateClientId();
                     this.Text = "Bulk Client Code Correction for NSE Derivative";
                 }
-                else if (selectedExchange == RaldeVia.MiraVex.clsConstantsEnums.EnumExchangeCodes.BSE.ToString())
+                else if (selectedExchange == RaldeVia.MiraVex.clsConstantsEnums.EnumExchange.BSE.ToString())
                 {
                     lblSecurity.Visible = true;
                     cboSecurityId.Visible = true;

@@ -508,8 +508,8 @@ namespace EvtaNo.BNCSUI
 
                     // The purchase type is set to Consolidated just above, so this test always
                     // passes. A "New" folio row is added only for purchases.
-                    clsVariables.gnPurchaseType = (int)clsVariables.PurchaseType.Consolidated;
-                    if (clsVariables.gnPurchaseType == (int)clsVariables.PurchaseType.Consolidated)
+                    clsVariables.gnPurchaseType = (int)clsConstantsEnums.PurchaseType.Consolidated;
+                    if (clsVariables.gnPurchaseType == (int)clsConstantsEnums.PurchaseType.Consolidated)
                     {
                         if (cboPurcRdm.Text == "PURCHASE")
                         {

@@ -281,7 +281,7 @@ namespace EvtaNo.BNCSUI
                             // gnPurchaseType stays in effect.
                             if(PropPurchaseType == "A")
                             {
-                                clsVariables.gnPurchaseType = Convert.ToInt32(clsConstantsEnums.enumMFPurPurchaseType.Additional);
+                                clsVariables.gnPurchaseType = Convert.ToInt32(clsConstantsEnums.PurchaseType.Additional);
                             }
 
 
@@ -289,7 +289,7 @@ namespace EvtaNo.BNCSUI
                             // leaves txtCutOffTime unchanged. The Fresh branch sets the cut-off
                             // and leaves txtAmt unchanged. Whatever the other field already holds
                             // stays on screen.
-                            if (clsVariables.gnPurchaseType == Convert.ToInt32(clsConstantsEnums.enumMFPurPurchaseType.Additional))
+                            if (clsVariables.gnPurchaseType == Convert.ToInt32(clsConstantsEnums.PurchaseType.Additional))
                             {
                                 if (cboExch.Text.ToString() == "BSE")
                                 {

@@ -315,7 +315,7 @@ namespace EvtaNo.BNCSUI
                     //--- Create ClientDB backup named ClientDB_UserID followed by the segment flags to destination folder.
                     destinationLogFile = destinationFolder + "\\ClientDB_" + clsBALCommon.gobjclsLogin.UserId +
                                         clsVariables.gblnNSE.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnNSEDrv.ToString().Substring(0, 1).ToUpper() +
-                                        clsVariables.gblnZALVITRO.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnZALVITRODrv.ToString().Substring(0, 1).ToUpper() + ".s3db";
+                                        clsVariables.gblnBSE.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnBSEDrv.ToString().Substring(0, 1).ToUpper() + ".s3db";
 
                     //--- Copy application Sqlite Db to above backup destination folder. Here clsBALCommon.gobjclsVariable.ApplicationDbPath will contain source DB file.
                     sourcelogFile = clsBALCommon.gobjclsVariable.ApplicationDbPath;
@@ -333,12 +333,12 @@ namespace EvtaNo.BNCSUI
                     //--- Create SysMsgDB backup named SysMsgDB_UserID followed by the segment flags to destination folder.
                     destinationLogFile = destinationFolder + "\\SysMsgDB_" + clsBALCommon.gobjclsLogin.UserId +
                                         clsVariables.gblnNSE.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnNSEDrv.ToString().Substring(0, 1).ToUpper() +
-                                        clsVariables.gblnZALVITRO.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnZALVITRODrv.ToString().Substring(0, 1).ToUpper() + ".s3db";
+                                        clsVariables.gblnBSE.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnBSEDrv.ToString().Substring(0, 1).ToUpper() + ".s3db";
 
                     //--- Copy system message Sqlite Db from the database directory to above backup destination folder.
                     sourcelogFile = clsBALCommon.gobjclsVariable.ApplicationDatabaseDirectory + "\\SysMsgDB_" + clsBALCommon.gobjclsLogin.UserId +
                                         clsVariables.gblnNSE.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnNSEDrv.ToString().Substring(0, 1).ToUpper() +
-                                        clsVariables.gblnZALVITRO.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnZALVITRODrv.ToString().Substring(0, 1).ToUpper() + ".s3db";
+                                        clsVariables.gblnBSE.ToString().Substring(0, 1).ToUpper() + clsVariables.gblnBSEDrv.ToString().Substring(0, 1).ToUpper() + ".s3db";
 
                     // Source and copy share the name built as for ClientDB, and the source is
                     // looked up in ApplicationDatabaseDirectory. A database saved under other

@@ -386,7 +386,7 @@ namespace EvtaNo.BNCSUI
 
                 //FILL THE STRUCTURE
                 linObj.IntReqHeader.MsgLength = (short)Marshal.SizeOf(linObj);
-                linObj.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTransCode.OWS_CLIENT_BANK_DP_DTLS;
+                linObj.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ;
                 linObj.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsLogin.UserId);
                 linObj.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
 

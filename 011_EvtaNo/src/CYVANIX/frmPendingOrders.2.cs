@@ -404,7 +404,7 @@ namespace EvtaNo.BNCSUI
 
                 // Equity instruments use EQLTPUPD. Their segment is "D" only when a derivative
                 // flag is set and the NSE flag is not; otherwise it is "E".
-                if (inst == clsConstantsEnums.InstType.EQUITY.ToString())
+                if (inst == clsConstantsEnums.EnumInstrumentName.EQUITY.ToString())
                 {
                     objMkt.IntReqHeader.InternalTransCode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.EQLTPUPD);
 
