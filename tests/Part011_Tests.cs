@@ -158,5 +158,29 @@ namespace TraderWorkstation.Tests
                 if (Directory.Exists(user)) Directory.Delete(user, true);
             }
         }
+
+        [Fact]
+        public void StartWithTheShippedSettingsShowsTheLogonWithItsVersionAndExchanges()
+        {
+            string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DTWS035000");
+            bool existed = Directory.Exists(user);
+            try
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                using (frmLogon logon = new frmLogon(40, 30))
+                {
+                    logon.Show();
+                    Application.DoEvents();
+                    Assert.Equal(new Point(40, 30), logon.Location);
+                    Assert.Equal("Version : 3.5.0", logon.lblVersionNo.Text);
+                    Assert.True(((CheckBox)logon.Controls.Find("chkNSEEq", true)[0]).Checked);
+                    Assert.True(clsVariables.gblnNSEDrv && clsVariables.gblnBSE && !clsVariables.gblnBSEDrv);
+                }
+            }
+            finally
+            {
+                if (!existed && Directory.Exists(user)) Directory.Delete(user, true);
+            }
+        }
     }
 }

@@ -151,7 +151,7 @@ namespace RaldeVia.MiraVex
         /// decide on downloads). pblnAddRow counts one more row, otherwise pintNumRows is stored
         /// as the count.
         /// </summary>
-        public void UpdateHistoryTable(string pstrTableName, bool pblnAddRow, int pintNumRows, string pstrLastTime)
+        public void UpdateHistoryTable(string pstrTableName, bool pblnAddRow, double pdblNumRows, string pstrLastTime)
         {
             try
             {
@@ -163,12 +163,12 @@ namespace RaldeVia.MiraVex
                 }
                 else
                 {
-                    object[] objValues = { pstrLastTime, pintNumRows, pstrTableName };
+                    object[] objValues = { pstrLastTime, pdblNumRows, pstrTableName };
                     intChanged = LocalDB.ExecuteNRowsAffected("UpdateHistorySetRows", "update HISTORY set LastTime = @LastTime , NumRows = @NumRows where TableName = @TableName ", ref objValues);
                 }
                 if (intChanged == 0)
                 {
-                    object[] objInsert = { pstrTableName, pstrLastTime, pblnAddRow ? 1 : pintNumRows };
+                    object[] objInsert = { pstrTableName, pstrLastTime, pblnAddRow ? 1 : pdblNumRows };
                     LocalDB.ExecuteNonQuery("InsertHistory", "insert into HISTORY (TableName, LastTime, NumRows) values ( @TableName , @LastTime , @NumRows )", ref objInsert);
                 }
             }

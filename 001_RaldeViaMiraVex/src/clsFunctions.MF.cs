@@ -249,9 +249,9 @@ namespace RaldeVia.MiraVex
             clsBALCommon.gobjclsVariable.LoginChannel = pChannel;
         }
 
-        public void SetFTPParameters(bool pblnConnected)
+        public void SetFTPParameters(string pstrConnectedORS)
         {
-            clsBALCommon.gobjclsLogin.FTP_Alllowed = pblnConnected && clsBALCommon.gobjclsLogin.FTPAllowed;
+            clsBALCommon.gobjclsLogin.FTP_Alllowed = !string.IsNullOrEmpty(pstrConnectedORS) && clsBALCommon.gobjclsLogin.FTPAllowed;
         }
 
         /// <summary>

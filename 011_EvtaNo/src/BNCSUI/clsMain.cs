@@ -109,6 +109,7 @@ namespace EvtaNo.BNCSUI
             Func<string, string> lobjSetting = pstrName => (lobjConfig.SelectSingleNode("//@" + pstrName) ?? lobjConfig.CreateAttribute(pstrName)).Value;
 
             lobjVariables.ApplicationConfigurationXMLPath = lstrConfig;
+            lobjVariables.FeaturePrivilegeXMLPath = Path.Combine(pstrApplicationDirectory, clsConstantsEnums.gstrConstXmlFeaturePrivilegesFileName + clsConstantsEnums.gstrConstFileExentionForXML);
             lobjVariables.ApplicationDirectory = pstrApplicationDirectory;
             lobjVariables.ExeAppPath = pstrApplicationDirectory;
             lobjVariables.TWSResMgr = global::TraderWorkstation.Resources.rsPelvaTec.ResourceManager;
