@@ -272,5 +272,79 @@ namespace TraderWorkstation.Tests
             Assert.Equal("EXCH TRADE CONFIRMATION BOUGHT Exch: NSE :TRADE NO: 5001 : Security: RELIANCE : Price: 101.25 : Quantity : 4/10 of 10 :Amount :405 : For Exch Order number :1000000000000123(1100000000001) CLI : C1", messages.Rows[1]["SM_GENERAL_MESG"]);
             Assert.Equal(2222L, messages.Rows[1]["SM_TRANS_CODE"]);
         }
+
+        [Fact]
+        public void TradeModifyConfirmation_OfOwnModification_ConfirmsItsTradeRow()
+        {
+            NewDatabase();
+            // The row the trade modification window wrote for the request: trade status 'E'.
+            Sql("insert into DRV_ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_BUY_SELL_IND, ORD_CLIENT_ID, ORD_TRD_EXCH_TRADE_NO, ORD_TRD_SERIAL_NO, ORD_TRD_STATUS) values (7, 3, 'NSE', 'B', 'OLD', 900, 2, 'E')");
+            clsTrdModify trd = clsBALCommon.gobjclsTrdModify;
+            Assert.Equal(1, trd.GetTrdSerNoDrvOrders(900, "B", "NSE").Rows.Count);
+            int tradeSerial = Convert.ToInt32(trd.GetDrvOrdersTraded("NSE", 900, "B").Rows[0]["ORD_TRD_SERIAL_NO"]);
+
+            Assert.Equal(1, trd.UpdateDrvOrd("S1", "NEW", "A1", "C", "13/12/2026 10:00:00", 2222, 4, 900, "NSE", tradeSerial, "B"));
+            Assert.Equal(0, trd.GetTrdSerNoDrvOrders(900, "B", "NSE").Rows.Count);
+            Assert.Equal("NEW", trd.GetDrvOrders(900, "B", "NSE").Rows[0]["ORD_CLIENT_ID"]);
+        }
+
+        [Fact]
+        public void ClientCodeCorrection_CopiesTheOrderUnderTheNextSerial()
+        {
+            NewDatabase();
+            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_SEM_SMST_SECURITY_ID, ORD_EXCH_ID, ORD_BUY_SELL_IND, ORD_CLIENT_ID, ORD_STATUS, ORD_QTY_REMAINING) values (8, 5, '500325', 'BSE', 'S', 'C1', 'C', 6)");
+            DataTable order = clsBALCommon.gobjclsTrdModify.getOrdDet(8, "BSE", "S", "500325");
+
+            Assert.Equal(1, clsBALCommon.gobjclsTrdModify.InsertIntoOrdersTrdModifyBseEq(order, 6));
+            DataRow copy = clsBALCommon.gobjclsTrdModify.GetEqOrders(8, "BSE", "S").Rows[0];
+            Assert.Equal(6L, copy["ORD_SERIAL_NO"]);
+            Assert.Equal("T", copy["ORD_STATUS"]);
+            Assert.Equal("C1", copy["ORD_CLIENT_ID"]);
+            Assert.Equal(6L, copy["ORD_QTY_REMAINING"]);
+        }
+
+        [Fact]
+        public void StreamerLogon_CarriesTheSignedInUser_AndAProxyPortOfZeroStopsTheLogon()
+        {
+            clsBALCommon.gobjclsVariable.LoginID = "1234";
+            clsBALCommon.gobjclsVariable.LoginEncryptPassword = "pw";
+            clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc = new byte[] { 65, 66 };
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            BROADCAST_STREAMER_LOGIN req = ((BROADCAST_STREAMER_LOGIN)clsBALCommon.ConvertByteTOStructure(clsBALCommon.gobjclsLogin.ValidateStreamer(), typeof(BROADCAST_STREAMER_LOGIN))).Twiddle();
+            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_BROADCAST_STREAMER_LOGIN, req.IntReqHeader.InternalTransCode);
+            Assert.Equal(1234, req.UserId);
+
+            clsBALCommon.gobjclsVariable.ProxyServerAddress = "127.0.0.1";
+            clsBALCommon.gobjclsVariable.ProxyPort = 0;
+            Assert.False(clsBALCommon.gobjclsLogin.CheckTWSComponents());
+            Assert.Equal("INVALID_PORT_NO", clsBALCommon.gobjclsVariable.LogonMessage);
+            clsBALCommon.gobjclsVariable.ProxyPort = 9000;
+            Assert.True(clsBALCommon.gobjclsLogin.CheckTWSComponents());
+            Assert.Equal("127.0.0.1", clsBALCommon.gobjclsVariable.ProxyServerAddress);
+        }
+
+        [Fact]
+        public void SchemeDetails_ForAnExchange_ComeFromThatExchangesRowAndColumns()
+        {
+            NewDatabase();
+            Sql("insert into MF_SCHEME_MASTER (MSM_SCHEME_ID, MSM_EXCH_ID, MSM_SCHEME_DESC, MSM_MIN_PUR_AMT, MSM_MIN_PUR_AMT_BSE, MSM_PUR_CUT_OFF, MSM_BSE_PUR_CUT_OFF, MSM_SWP_YN) values ('S1', 'NSE', 'Growth Fund', 500, 1000, '14:00', '15:00', 'N')");
+            Sql("insert into MF_SCHEME_MASTER (MSM_SCHEME_ID, MSM_EXCH_ID, MSM_SCHEME_DESC, MSM_MIN_PUR_AMT, MSM_MIN_PUR_AMT_BSE, MSM_PUR_CUT_OFF, MSM_BSE_PUR_CUT_OFF, MSM_SWP_YN) values ('S1', 'BSE', 'Growth Fund', 500, 1000, '14:00', '15:00', 'Y')");
+            string name = "", cutOff = "", swp = "", s = "";
+            double minPurchase = 0, d = 0;
+            DateTime t = DateTime.Now;
+
+            clsBALCommon.gobjclsFunction.FetchSchemeDistributorData("S1", ref name, ref s, ref s, ref s, ref minPurchase, ref d, ref d, ref d, ref d, ref d, ref d, ref cutOff, ref s, ref d, ref t,
+                ref s, ref s, ref s, ref s, ref s, ref s, ref s, ref s, ref swp, ref d, "BSE", ref d, ref d, ref d, ref s, ref s, ref s, ref s, ref s, ref s);
+            Assert.Equal("Growth Fund", name);
+            Assert.Equal(1000, minPurchase);
+            Assert.Equal("15:00", cutOff);
+            Assert.Equal("Y", swp);
+
+            clsBALCommon.gobjclsFunction.FetchSchemeDistributorDataMF("S1", out name, out s, out s, out s, out minPurchase, out d, out d, out d, out d, out d, out d, out cutOff, out s, out d, out t,
+                out s, out s, out s, out s, out s, out s, out s, out s, out swp, out d, out s, "NSE", out s, out s);
+            Assert.Equal(500, minPurchase);
+            Assert.Equal("14:00", cutOff);
+            Assert.Equal("N", swp);
+        }
     }
 }

@@ -7,6 +7,8 @@ namespace RaldeVia.MiraVex
 {
     public class clsFundPayout
     {
+        /// <summary>The values validateEligibility returns: 0 none, 1 instant payout, 2 end-of-day payout.</summary>
+        public enum payoutType { NA = 0, Instant = 1, EOD = 2 }
 
         DataTable FundPayoutBook;
         public string ItsError = string.Empty;

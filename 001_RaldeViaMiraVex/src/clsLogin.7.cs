@@ -81,7 +81,7 @@ namespace RaldeVia.MiraVex
         /// <summary>
         /// Starts a new load of the downloaded files: no table has been emptied yet.
         /// </summary>
-        private void CreateBulkInsertbatFile()
+        public void CreateBulkInsertbatFile()
         {
             arrTables.Clear();
         }

@@ -360,7 +360,7 @@ namespace RaldeVia.FenreNor
 
             ArrayList parameters = new ArrayList();
             char[] charSeparators = new char[] { '@' };
-            char[] charIdentifier = new char[] { ' ' };
+            char[] charIdentifier = new char[] { ' ', ',', ')' };
             string[] parameterList = null;
 
             try
@@ -377,10 +377,10 @@ namespace RaldeVia.FenreNor
                 }
                 if (cmdParms == null || cmdParms.Count == 0)
                 {
-                    // Splits on '@' and keeps each later piece up to its first space. For "select
-                    // * from T where a=@x and b=@y" the pieces are "select * from T where a=", "x
-                    // and b=" and "y", giving ["x", "y"]. Piece 0 is always taken as text before
-                    // the first name. A name followed directly by ',' or ')' keeps that character.
+                    // Splits on '@' and keeps each later piece up to its first space, ',' or ')'.
+                    // For "select * from T where a=@x and b=@y" the pieces are "select * from T
+                    // where a=", "x and b=" and "y", giving ["x", "y"]. Piece 0 is always taken as
+                    // text before the first name.
                     parameterList = sql.Split(charSeparators, StringSplitOptions.RemoveEmptyEntries);
                     for (int i = 1; i <= parameterList.Length - 1; i++)
                     {
@@ -1342,6 +1342,29 @@ namespace RaldeVia.FenreNor
                 throw;
             }
 
+        }
+
+        public int ExecuteNonQuerySlice(string cmdName, string sql, ref object[] parameterValues)
+        {
+            int i = 0;
+            try
+            {
+                Monitor.Enter(dbLockSlice);
+                PrepareCommandSlice(sql, CommandType.Text);
+                AssignParameterValues(cmdSqlLiteSlice, cmdName, parameterValues);
+                i = cmdSqlLiteSlice.ExecuteNonQuery();
+                Monitor.Exit(dbLockSlice);
+            }
+            catch (Exception e)
+            {
+                if (e.Message.Contains("database disk image is malformed"))
+                {
+                    promptRelogin();
+                }
+                Monitor.Exit(dbLockSlice);
+                throw;
+            }
+            return i;
         }
 
         public void ExecuteNonQuerySlice(string cmdName)

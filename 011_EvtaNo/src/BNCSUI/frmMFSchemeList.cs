@@ -723,7 +723,7 @@ namespace EvtaNo.BNCSUI
                         {
                             clsBALCommon.gobjclsFunction.FetchSchemeDistributorDataMF(loSchID, out loSchName, out loAmcName, out loIsinCode, out loSchType, out lnMinPurchAmt, out lnPurchMul, out lnMinAddPurch,
                                      out lnMinAddPurchMul, out lnMinRedAmt, out lnRedMul, out lnMinRedem, out loPurchCutOff, out loRedCutOff, out RDledLastNav, out RDldNavDate, out lsNseAllowed,out lsBseAllowed,
-                                     out lsDirAllowed, out lsNRIAllowed, out lsPurchaseAllowed, out lsRedeemAllowed, out lsSwitchAllowed, out lsSipAllowed, out lssExitLoad, lsExchangeID, out lsIsELSS,out FMPInd);
+                                     out lsDirAllowed, out lsNRIAllowed, out lsPurchaseAllowed, out lsRedeemAllowed, out lsSwitchAllowed, out lsSipAllowed, out lsSwpAllowed, out lssExitLoad, out lsIsELSS, lsExchangeID, out FMPInd, out LoNSESWPINAllowed);
                             clsMain.gobjFrmMdi.gobjfrmSchemeDistributorMF.SCHEME_ID = loSchID;
                             clsMain.gobjFrmMdi.gobjfrmSchemeDistributorMF.AMC_NAME = loAmcName;
                             clsMain.gobjFrmMdi.gobjfrmSchemeDistributorMF.SCHEME_NAME = loSchName;
@@ -751,10 +751,10 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                         {
-                            clsBALCommon.gobjclsFunction.FetchSchemeDistributorData(loSchID,out loSchName, out loAmcName, out loIsinCode, out loSchType, out lnMinPurchAmt, out lnPurchMul, out lnMinAddPurch,
-                                     out lnMinAddPurchMul, out lnMinRedAmt, out lnRedMul, out lnMinRedem, out loPurchCutOff, out loRedCutOff, out RDledLastNav, out RDldNavDate, out lsNseAllowed, out lsBseAllowed,
-                                     out lsDirAllowed, out lsNRIAllowed, out lsPurchaseAllowed, out lsRedeemAllowed, out lsSwitchAllowed, out lsSipAllowed, out lssExitLoad, lsExchangeID,out maxMinPurchAmt ,
-                                     out maxMinaddPurchAmt , out maxMinRedemQty , out LoNSESIPAllowed ,out LoBSESIPAllowed , out lsBseSwitchIn , out lsBseswitchout , out LoBSESWPINAllowed , out LoNSESWPINAllowed);
+                            clsBALCommon.gobjclsFunction.FetchSchemeDistributorData(loSchID,ref loSchName, ref loAmcName, ref loIsinCode, ref loSchType, ref lnMinPurchAmt, ref lnPurchMul, ref lnMinAddPurch,
+                                     ref lnMinAddPurchMul, ref lnMinRedAmt, ref lnRedMul, ref lnMinRedem, ref loPurchCutOff, ref loRedCutOff, ref RDledLastNav, ref RDldNavDate, ref lsNseAllowed, ref lsBseAllowed,
+                                     ref lsDirAllowed, ref lsNRIAllowed, ref lsPurchaseAllowed, ref lsRedeemAllowed, ref lsSwitchAllowed, ref lsSipAllowed, ref lsSwpAllowed, ref lssExitLoad, lsExchangeID,ref maxMinPurchAmt ,
+                                     ref maxMinRedemQty , ref maxMinaddPurchAmt , ref LoNSESIPAllowed ,ref LoBSESIPAllowed , ref lsBseSwitchIn , ref lsBseswitchout , ref LoBSESWPINAllowed , ref LoNSESWPINAllowed);
                             clsMain.gobjFrmMdi.gobjfrmSchemeDistributorMF.SCHEME_ID = loSchID;
                             clsMain.gobjFrmMdi.gobjfrmSchemeDistributorMF.EXCHANGE_ID = lsExchangeID;
                             clsMain.gobjFrmMdi.gobjfrmSchemeDistributorMF.AMC_NAME = loAmcName;

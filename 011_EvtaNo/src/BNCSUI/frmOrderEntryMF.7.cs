@@ -281,7 +281,7 @@ namespace EvtaNo.BNCSUI
                             // gnPurchaseType stays in effect.
                             if(PropPurchaseType == "A")
                             {
-                                clsVariables.gnPurchaseType = Convert.ToInt32(clsConstantsEnums.PurchaseType.Additional);
+                                clsVariables.gnPurchaseType = Convert.ToInt16(clsConstantsEnums.PurchaseType.Additional);
                             }
 
 
