@@ -172,7 +172,7 @@ namespace TraderWorkstation.Tests
                     logon.Show();
                     Application.DoEvents();
                     Assert.Equal(new Point(40, 30), logon.Location);
-                    Assert.Equal("Version : 3.5.0", logon.lblVersionNo.Text);
+                    Assert.Equal("Version : 3.5.0", logon.Controls.Find("lblVersionNo", true)[0].Text);
                     Assert.True(((CheckBox)logon.Controls.Find("chkNSEEq", true)[0]).Checked);
                     Assert.True(clsVariables.gblnNSEDrv && clsVariables.gblnBSE && !clsVariables.gblnBSEDrv);
                 }

@@ -115,6 +115,8 @@ namespace EvtaNo.BNCSUI
             lobjVariables.TWSResMgr = global::TraderWorkstation.Resources.rsPelvaTec.ResourceManager;
             string lstrCulture = lobjSetting(clsConstantsEnums.gstrConstXmlLangCulture);
             lobjVariables.CurrentCultureInfo = lstrCulture == "" ? CultureInfo.CurrentUICulture : new CultureInfo(lstrCulture);
+            lobjVariables.CurrentCulture = lobjVariables.CurrentCultureInfo.Name;
+            lobjVariables.ApplicationCurrentDateTimeFormat = lobjSetting(clsConstantsEnums.gstrConstXmlCurrentDateTimeFormat);
             lobjVariables.CurrentVersionNumber = lobjSetting(clsConstantsEnums.gstrConstXmlAppVerNo);
             lobjVariables.SubVersionNumber = lobjSetting(clsConstantsEnums.gstrConstXmlSubAppVerNo);
             lobjVariables.DisplayVersionNumber = lobjSetting(clsConstantsEnums.gstrConstXmlDisplayVerNo);
