@@ -132,13 +132,6 @@ namespace RaldeVia.MiraVex
             SS
         }
 
-        public static class Currency
-        {
-        }
-
-        public static class Order
-        {
-        }
         #endregion
 
         #region "Structures and bytes"

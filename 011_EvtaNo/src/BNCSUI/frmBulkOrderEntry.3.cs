@@ -3,11 +3,9 @@ using System.Windows.Forms;
 using FarPoint.Win.Spread;
 using RaldeVia.MiraVex;
 
-using static RaldeVia.MiraVex.clsBALCommon.Currency;
 using static RaldeVia.MiraVex.clsConstantsEnums;
 using static RaldeVia.MiraVex.clsOrderEntry;
 using static RaldeVia.MiraVex.clsBALCommon;
-using static RaldeVia.MiraVex.clsBALCommon.Order;
 using EnumOrderMode = RaldeVia.MiraVex.clsOrderEntry.EnumOrderMode;
 
 namespace EvtaNo.BNCSUI
