@@ -8,8 +8,25 @@ using RaldeVia.FenreNor;
 using RaldeVia.MiraVex;
 using Xunit;
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace TraderWorkstation.Tests
 {
+    static class TestRun
+    {
+        // The program's start gives the logs their folder (011 clsMain.SetApplicationValues); before
+        // any test logs, the run gives them one of its own.
+        [ModuleInitializer]
+        internal static void GiveTheLogsAFolder()
+        {
+            clsBALCommon.gobjclsVariable.ApplicationLogDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "twslogs" + Path.GetRandomFileName())).FullName;
+        }
+    }
+
     // The business layer's jobs on a database made from the creation scripts that ship with the
     // main program (011_EvtaNo/Database).
     [Collection("Part001")]

@@ -136,6 +136,7 @@ namespace TraderWorkstation.Tests
                 "<MainDirectory Name=\"" + main + "\"><Directory Name=\"TWS\"><SubDirectory Name=\"Database\" /></Directory></MainDirectory></AppConfig>");
             File.WriteAllText(Path.Combine(dir, "AppSettings.xml"), "<AppSettings />");
             string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), main + "035000");
+            string logs = clsMain.gobjclsVariable.ApplicationLogDirectory;
             try
             {
                 Assert.True(clsMain.SetApplicationValues(dir));
@@ -154,6 +155,7 @@ namespace TraderWorkstation.Tests
             }
             finally
             {
+                clsMain.gobjclsVariable.ApplicationLogDirectory = logs;
                 Directory.Delete(dir, true);
                 if (Directory.Exists(user)) Directory.Delete(user, true);
             }
@@ -164,6 +166,7 @@ namespace TraderWorkstation.Tests
         {
             string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DTWS035000");
             bool existed = Directory.Exists(user);
+            string logs = clsMain.gobjclsVariable.ApplicationLogDirectory;
             try
             {
                 Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
@@ -179,6 +182,7 @@ namespace TraderWorkstation.Tests
             }
             finally
             {
+                clsMain.gobjclsVariable.ApplicationLogDirectory = logs;
                 if (!existed && Directory.Exists(user)) Directory.Delete(user, true);
             }
         }
