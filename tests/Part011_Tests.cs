@@ -161,8 +161,43 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The colour on the screen at the middle of a control's window: what is on top there.
+        internal static int ColourOnTopOf(Control control)
+        {
+            using (Bitmap screen = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(screen))
+                    g.CopyFromScreen(control.PointToScreen(new Point(control.Width / 2, control.Height / 2)), Point.Empty, new Size(1, 1));
+                return screen.GetPixel(0, 0).ToArgb();
+            }
+        }
+
+        // A window as large as the given one, over it, in one colour.
+        internal static Form Cover(Form form)
+        {
+            Form cover = new Form { FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.Manual, Bounds = form.Bounds, BackColor = Color.Magenta, ShowInTaskbar = false };
+            cover.Show();
+            for (int i = 0; i < 10; i++, System.Threading.Thread.Sleep(50)) Application.DoEvents();
+            Assert.Equal(Color.Magenta.ToArgb(), ColourOnTopOf(form));
+            return cover;
+        }
+
         [Fact]
-        public void StartWithTheShippedSettingsShowsTheLogonWithItsVersionAndExchanges()
+        public void AScreenIsBroughtToTheFrontThroughWin32Helper()
+        {
+            WithTheLogon(60, 60, screen =>
+            {
+                using (Form cover = Cover(screen))
+                {
+                    Assert.True(clsUICommon.Win32Helper.SetForegroundWindow(screen.Handle));
+                    for (int i = 0; i < 10; i++, System.Threading.Thread.Sleep(50)) Application.DoEvents();
+                    Assert.NotEqual(Color.Magenta.ToArgb(), ColourOnTopOf(screen));
+                }
+            });
+        }
+
+        // The logon window, after the start has taken the settings that ship beside the program.
+        static void WithTheLogon(int x, int y, Action<frmLogon> check)
         {
             string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DTWS035000");
             bool existed = Directory.Exists(user);
@@ -170,14 +205,11 @@ namespace TraderWorkstation.Tests
             try
             {
                 Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
-                using (frmLogon logon = new frmLogon(40, 30))
+                using (frmLogon logon = new frmLogon(x, y))
                 {
                     logon.Show();
                     Application.DoEvents();
-                    Assert.Equal(new Point(40, 30), logon.Location);
-                    Assert.Equal("Version : 3.5.0", logon.Controls.Find("lblVersionNo", true)[0].Text);
-                    Assert.True(((CheckBox)logon.Controls.Find("chkNSEEq", true)[0]).Checked);
-                    Assert.True(clsVariables.gblnNSEDrv && clsVariables.gblnBSE && !clsVariables.gblnBSEDrv);
+                    check(logon);
                 }
             }
             finally
@@ -185,6 +217,18 @@ namespace TraderWorkstation.Tests
                 clsMain.gobjclsVariable.ApplicationLogDirectory = logs;
                 if (!existed && Directory.Exists(user)) Directory.Delete(user, true);
             }
+        }
+
+        [Fact]
+        public void StartWithTheShippedSettingsShowsTheLogonWithItsVersionAndExchanges()
+        {
+            WithTheLogon(40, 30, logon =>
+            {
+                Assert.Equal(new Point(40, 30), logon.Location);
+                Assert.Equal("Version : 3.5.0", logon.Controls.Find("lblVersionNo", true)[0].Text);
+                Assert.True(((CheckBox)logon.Controls.Find("chkNSEEq", true)[0]).Checked);
+                Assert.True(clsVariables.gblnNSEDrv && clsVariables.gblnBSE && !clsVariables.gblnBSEDrv);
+            });
         }
     }
 }
