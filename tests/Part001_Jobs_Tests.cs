@@ -242,6 +242,24 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void TradeOnADerivativeOrder_AppliedByDbUpdate_StaysInTheDerivativeTables()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.Segment = 'D';
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+            WaitFor("select * from DRV_ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            MS_TRADE_CONF_RESP trade = TradeOn(reply);
+            ToDbUpdate(trade.IntRespHeader.MsgCode, Wire(trade, t => t.twiddle()));
+
+            DataTable rows = WaitFor("select * from DRV_ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO", dt => dt.Rows.Count > 2);
+            Assert.Equal(5001L, rows.Select("ORD_STATUS = 'T'").Single()["ORD_TRD_EXCH_TRADE_NO"]);
+            Assert.Equal(6L, rows.Rows[rows.Rows.Count - 1]["ORD_QTY_REMAINING"]);
+            Assert.Equal(6L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_DRV_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
+            Assert.Equal(0L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select (select count(*) from ORDERS) + (select count(*) from CMD_ORDERS)").Rows[0][0]);
+        }
+
+        [Fact]
         public void TradeOnAConfirmedOrder_AppliedByDbUpdate_AddsTheTradeAndUpdatesTheOrder()
         {
             NewDatabase();
