@@ -141,14 +141,23 @@ namespace EvtaNo.BNCSUI
             lobjVariables.ApplicationMktWtchDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryMktFiles)).FullName;
             Directory.CreateDirectory(Path.Combine(lobjVariables.DefaultDirectory, clsConstantsEnums.gstrConstDirectoryCommon));
 
-            // The settings (root AppSettings) are the user's own copy of the one installed beside
-            // the program.
-            string lstrSettingsFile = clsConstantsEnums.gstrConstXmlRoot + clsConstantsEnums.gstrConstFileExentionForXML;
-            lobjVariables.ApplicationSettingsXMLPath = Path.Combine(Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryConfiguration)).FullName, lstrSettingsFile);
-            if (!File.Exists(lobjVariables.ApplicationSettingsXMLPath) && File.Exists(Path.Combine(pstrApplicationDirectory, lstrSettingsFile)))
+            // The settings (root AppSettings), and the blotter's, the market watch's and the order
+            // sequence's beside them, are the user's own copies of the ones installed beside the
+            // program.
+            string lstrConfigFolder = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryConfiguration)).FullName;
+            Func<string, string> lobjUserSettings = pstrName =>
             {
-                File.Copy(Path.Combine(pstrApplicationDirectory, lstrSettingsFile), lobjVariables.ApplicationSettingsXMLPath);
-            }
+                string lstrSettingsFile = pstrName + clsConstantsEnums.gstrConstFileExentionForXML;
+                if (!File.Exists(Path.Combine(lstrConfigFolder, lstrSettingsFile)) && File.Exists(Path.Combine(pstrApplicationDirectory, lstrSettingsFile)))
+                {
+                    File.Copy(Path.Combine(pstrApplicationDirectory, lstrSettingsFile), Path.Combine(lstrConfigFolder, lstrSettingsFile));
+                }
+                return Path.Combine(lstrConfigFolder, lstrSettingsFile);
+            };
+            lobjVariables.ApplicationSettingsXMLPath = lobjUserSettings(clsConstantsEnums.gstrConstXmlRoot);
+            lobjVariables.ApplicationSettingsXMLPathForBlotter = lobjUserSettings(clsConstantsEnums.gstrConstXmlAppConfigRootForBlotter);
+            lobjVariables.ApplicationSettingsXMLPathForMktWatch = lobjUserSettings(clsConstantsEnums.gstrConstXmlAppConfigRootForMktWatch);
+            lobjVariables.ApplicationSettingsXMLPathForOISequence = lobjUserSettings(clsConstantsEnums.gstrConstXmlAppConfigRootForOISequence);
             return true;
         }
     }
