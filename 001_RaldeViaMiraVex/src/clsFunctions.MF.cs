@@ -487,7 +487,7 @@ namespace RaldeVia.MiraVex
         /// </summary>
         private void CacheAttributeType(string pstrType)
         {
-            DataTable dtType = MasterQuery("CacheAttributeType", "select AM_ATTRIBUTE_NO, AM_ATTRIBUTE_DESC from ATTRIBUTE_MASTER where AM_ATTRIBUTE_TYPE = @type ", pstrType);
+            DataTable dtType = MasterQuery("CacheAttributeType", "select AM_ATTRIBUTE_NO, AM_ATTRIBUTE_DESC from ATTRIBUTE_MASTER where AM_ATTRIBUTE_TYPE = @type ", pstrType).Copy(); // the query's table belongs to its own data set
             dtType.TableName = pstrType;
             DataSet dsMasters = clsBALCommon.gobjclsVariable.DataSetMasterLocalDatabase;
             if (dsMasters.Tables.Contains(pstrType))

@@ -203,12 +203,13 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Loads each table file found in SingleFilePath (TABLE_NAME.txt) into its table.
+        /// Loads each table file found in SingleFilePath (TABLE_NAME.txt) into its table; there is
+        /// none when no single file was downloaded.
         /// </summary>
         private void MapDataForTables()
         {
             CreateBulkInsertbatFile();
-            foreach (string lstrFile in System.IO.Directory.GetFiles(SingleFilePath, "*.txt"))
+            foreach (string lstrFile in System.IO.Directory.Exists(SingleFilePath) ? System.IO.Directory.GetFiles(SingleFilePath, "*.txt") : new string[0])
             {
                 BulkInsert(lstrFile, System.IO.Path.GetFileNameWithoutExtension(lstrFile));
             }
@@ -343,7 +344,8 @@ namespace RaldeVia.MiraVex
         /// <summary>
         /// Copies the server addresses and ports of the logon reply: the relay (order server), the
         /// streamer, the FTP server and its login, the broadcast ports of each
-        /// segment, and the per-exchange user details.
+        /// segment, and the per-exchange user details; the trading dates, the password validity,
+        /// whether the logon downloads its files, and the servlet addresses.
         /// </summary>
         private void SetGlobalValues(LOGON_RESPONSE pstructLogonResponse)
         {
@@ -368,6 +370,28 @@ namespace RaldeVia.MiraVex
             McxCmdBroadcastPort = pstructLogonResponse.Mcx_Bcast_Port;
             NCDEXCmdBroadcastPort = pstructLogonResponse.Ncdex_Bcast_Port;
             clsVariables.ExchUserDetail = pstructLogonResponse.exch_User_det;
+            CurrentCmDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_equ_date);
+            CurrentDrvDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_drv_date);
+            CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);
+            DaysAllowed = pstructLogonResponse.cm_days_allowed;
+            FtpDownloadReq = pstructLogonResponse.FtpDownloadReq;
+            // a reply that names an FTP server lets the logon download from it
+            FTPAllowed = FTPServer != string.Empty;
+            Its_Hold_Rel_Servlet_Ows = f.getString(pstructLogonResponse.ITS_Hold_Rel_Servlet_OWS).Trim();
+            ItS_Hold_Rel_Servlet_Pass_Ows = f.getString(pstructLogonResponse.ITS_Hold_Rel_Servlet_Pass_OWS).Trim();
+            Its_Demat_Bal_Servlet = f.getString(pstructLogonResponse.ITS_DEMAT_BAL_SERVLET).Trim();
+            ItS_Demat_Bal_Pass = f.getString(pstructLogonResponse.ITS_DEMAT_BAL_PASS).Trim();
+            Its_Bank_Bal_Servlet = f.getString(pstructLogonResponse.ITS_BANK_BAL_SERVLET).Trim();
+            ItS_Bank_Bal_Pass = f.getString(pstructLogonResponse.ITS_BANK_BAL_PASS).Trim();
+            ITS_DP_URL = f.getString(pstructLogonResponse.ITS_DP_URL).Trim();
+            ITS_DP_PASS = f.getString(pstructLogonResponse.ITS_DP_PASS).Trim();
+            ITS_MF_Servlet_Ows = f.getString(pstructLogonResponse.ITS_MF_Servlet_OWS).Trim();
+            ITS_CHARTING_URL = f.getString(pstructLogonResponse.ITS_CHARTING_URL).Trim();
+            ITS_Mandate_URL = f.getString(pstructLogonResponse.ITS_Mandate_URL).Trim();
+            ITS_UPI_Hold_URL = f.getString(pstructLogonResponse.Bank_bm_url).Trim();
+            clsVariables.gsPayoutServlet = f.getString(pstructLogonResponse.ITS_PAYOUT_SERVLET).Trim();
+            clsVariables.gsPayoutPass = f.getString(pstructLogonResponse.ITS_PAYOUT_PASS).Trim();
+            clsVariables.gsPortfolioServlet = f.getString(pstructLogonResponse.ITS_PORTFOLIO_URL).Trim();
         }
 
         /// <summary>

@@ -37,16 +37,18 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_LOGON_RSP_V2:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_LOGON_RSP_SSO:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_LOGON_RSP_OTP:
-                                // A logon reply is processed only on the communication port. On
-                                // the backup port it is reported as "server not responding" and
-                                // handed to listeners without running LogonResponse. Any other
-                                // port value ignores the reply.
+                                // The login server's reply (on the communication port, or on
+                                // the proxy connection) runs LogonResponse; the relay's (on the
+                                // backup port reported as "server not responding" first) goes to
+                                // the listeners. Any other port value ignores the reply.
                                 switch (EnumCurrentPort)
                                 {
+                                    case clsConstantsEnums.EnumReconnectToServer.PROXYSERVERCONNECT:
                                     case clsConstantsEnums.EnumReconnectToServer.CommunicationPort: LogonResponse(pbytReceived); break;
                                     case clsConstantsEnums.EnumReconnectToServer.BackUpPort: clsBALCommon.gobjclsLogin.LogonStatusMessages(clsLogin.EnumLogonStaus.ServerNotResponding);
                                         OnDataReceived(TC_INT_LOGON_RSP, pbytReceived);
                                         break;
+                                    case clsConstantsEnums.EnumReconnectToServer.Secondary_IP: OnDataReceived(TC_INT_LOGON_RSP, pbytReceived); break;
                                 }
                                 break;
 

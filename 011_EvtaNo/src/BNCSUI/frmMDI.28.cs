@@ -141,6 +141,10 @@ namespace EvtaNo.BNCSUI
             gdtTcpDownloads.Columns.Add("Counter");
             gdtTcpDownloads.Columns.Add("IsDownLoadComplete");
             gdtTcpDownloads.AcceptChanges();
+            // The downloads that the logon waits for start from INITIALIZE; a requested one moves on from there.
+            mblnEqAlgoOIDone = mblnDrvAlgoOIDone = mblnDrvOIDone = mblnEqOIDone = mblnNseEqOrdFTPDone = mblnBseEqOrdFTPDone = mblnNseDrvOrdFTPDone = mblnBseDrvOrdFTPDone =
+                mblnNseCDXOrdFTPDone = mblnBseCDXOrdFTPDone = mblnMcxCmdOrdFTPDone = mblnNcdexCmdOrdFTPDone = mblnSystemMsgDone = mblnNseFileDrvOrdDone = mblnBseFileDrvOrdDone =
+                mblnMcxFileCmdOrdDone = mblnNCdexFileCmdOrdDone = mblnNseFileEqOrdDone = mblnBseFileEqOrdDone = DownladStatus.INITIALIZE;
 
         }
     }

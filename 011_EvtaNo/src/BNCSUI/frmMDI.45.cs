@@ -344,6 +344,8 @@ namespace EvtaNo.BNCSUI
                 clsVariables.relayLoginData = clsBALCommon.gobjclsLogin.SendRelayLoginRequestData();
                 logString.Append(Environment.NewLine + "Relay data Set");
                 clsVariables.loginType = clsConstantsEnums.LoginType.LoginRetry;
+                // the relay of the logon reply is the server the re-logon timer dials
+                clsVariables.loginParameters[clsBALCommon.gobjclsLogin.IPAddr + clsBALCommon.gobjclsLogin.RmiPort] = new clsVariables.LoginParameters { IP = clsBALCommon.gobjclsLogin.IPAddr, port = clsBALCommon.gobjclsLogin.RmiPort, logType = clsConstantsEnums.LoginType.Relay, isRetry = true };
                 logString.Append(System.Environment.NewLine + "Resetting the connection variable");
                 // The success flag is cleared before the timer starts, so a result left over from
                 // an earlier session cannot be read as this attempt's outcome.

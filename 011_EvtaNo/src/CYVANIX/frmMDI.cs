@@ -240,7 +240,7 @@ namespace EvtaNo.BNCSUI
 				ftpFileName = clsBALCommon.gobjclsLogin.FTPDirectory + "/" + localFileName;
 				localCompletePath = clsBALCommon.gobjclsVariable.ApplicationFTPDirectory + @"\" + localFileName;
 				lstrFPTPath = "SYSTEM_MESSAGES";
-                if (clsVariables.RegistryFTPMode == clsConstantsEnums.EnumFtpMode.DOT_NET_FTP)
+                if (clsVariables.RegistryFTPMode == clsConstantsEnums.EnumFtpMode.FTP)
                     lblnstatus = clsBALCommon.gobjclsFunction.FtpFileDownload(clsBALCommon.gobjclsLogin.FTPServer, clsBALCommon.gobjclsLogin.FTPLoginId, clsBALCommon.gobjclsLogin.FTPPassword, ftpFileName, localCompletePath);
                 else if (clsVariables.RegistryFTPMode == clsConstantsEnums.EnumFtpMode.SFTP)
                     lblnstatus = clsBALCommon.gobjclsFunction.SFtpFileDownload(clsBALCommon.gobjclsLogin.FTPServer, clsBALCommon.gobjclsLogin.FTPLoginId, clsBALCommon.gobjclsLogin.FTPPassword, ftpFileName, localCompletePath);
