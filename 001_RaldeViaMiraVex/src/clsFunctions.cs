@@ -946,8 +946,9 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Checks the header of a login server reply. An error (ErrorId not 0) is shown on the
-        /// logon screen with the server's text, clears the typed password and gives true.
+        /// Checks the header of a login server reply. An error (ErrorId not 0) is shown with the
+        /// server's text (a box, and the logon screen's message), clears the typed password and
+        /// gives true.
         /// </summary>
         public bool ValidateProxcyConnector(INT_RESP_HEADER pobjHeader, string pstrServerText = "")
         {
@@ -957,6 +958,7 @@ namespace RaldeVia.MiraVex
             }
             string strMessage = string.IsNullOrEmpty(pstrServerText) ? "Login failed (error " + pobjHeader.ErrorId + ")." : pstrServerText.Trim();
             clsBALCommon.gobjclsVariable.LogonMessage = strMessage;
+            MessageBoxShow(strMessage, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             if (UpdateMessage != null)
             {
                 UpdateMessage(strMessage, clsConstantsEnums.ProxyMessageType.AuthFailed);

@@ -537,9 +537,9 @@ namespace RaldeVia.MiraVex
                 {
                     if (clsBALCommon.gobjclsFunction.ValidateProxcyConnector(structLogonResponse.IntRespHeader, clsBALCommon.gobjclsFunction.getString(structLogonResponse.Reserved)))
                     {
-                        clsBALCommon.gobjclsVariable.LogonMessage = clsBALCommon.gobjclsVariable.TWSResMgr.GetString("PROGRESS_STOP");
+                        clsBALCommon.gobjclsVariable.LogonMessage = "ProgressStop";
                         clsBALCommon.gobjclsVariable.ProgressValue = 100;
-                        clsBALCommon.gobjclsVariable.IsTWSLogon = true;
+                        clsBALCommon.gobjclsVariable.TWSLogonFailed = true;
                     }
                     else
                     {

@@ -126,7 +126,7 @@ namespace RaldeVia.MiraVex
             {
                 if (kvp.Value == pstrMasterName)
                 {
-                    ReadFTPFileForSecurityExchMap(kvp.Key, pstrMasterName);
+                    ReadFTPFileForSecurityExchMap(kvp.Key, _securityMaster);
                 }
             }
         }
@@ -344,8 +344,8 @@ namespace RaldeVia.MiraVex
         /// <summary>
         /// Copies the server addresses and ports of the logon reply: the relay (order server), the
         /// streamer, the FTP server and its login, the broadcast ports of each
-        /// segment, and the per-exchange user details; the trading dates, the password validity,
-        /// whether the logon downloads its files, and the servlet addresses.
+        /// segment, and the per-exchange user details; the user type and entity, the trading dates,
+        /// the password validity, whether the logon downloads its files, and the servlet addresses.
         /// </summary>
         private void SetGlobalValues(LOGON_RESPONSE pstructLogonResponse)
         {
@@ -373,6 +373,8 @@ namespace RaldeVia.MiraVex
             CurrentCmDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_equ_date);
             CurrentDrvDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_drv_date);
             CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);
+            UserType = pstructLogonResponse.um_user_type;
+            EntityId = f.getString(pstructLogonResponse.um_em_entity_id).Trim();
             DaysAllowed = pstructLogonResponse.cm_days_allowed;
             FtpDownloadReq = pstructLogonResponse.FtpDownloadReq;
             // a reply that names an FTP server lets the logon download from it
