@@ -22,5 +22,14 @@ namespace RaldeVia.MiraVex
                 mlstMessages.Add(pstrMessage);
             }
         }
+
+        /// <summary>The unread messages, oldest first.</summary>
+        public string[] GetUnreadMessages()
+        {
+            lock (mlstMessages)
+            {
+                return mlstMessages.ToArray();
+            }
+        }
     }
 }

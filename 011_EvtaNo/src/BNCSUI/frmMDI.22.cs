@@ -341,7 +341,7 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// Send Market status request
         /// </summary>
-        private void SendMarketStatusRequest()
+        public void SendMarketStatusRequest()
         {
             InteractiveStructure.INT_EXCH_MARKET_STATUS_REQ structReq = new InteractiveStructure.INT_EXCH_MARKET_STATUS_REQ();
             // The status is marked REQUESTED before the send, so it stays set even if building or

@@ -44,6 +44,7 @@ namespace EvtaNo.BNCSUI
             lblResult.SetBounds(12, 188, 276, 36);
             Controls.Add(btnCalculate);
             Controls.Add(lblResult);
+            FormClosed += delegate { clsMain.gobjFrmMdi.gobjfrmPutCallParity = null; };
         }
 
         /// <summary>Opens empty, for the user to fill in.</summary>

@@ -9,14 +9,27 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     /// <summary>
-    /// Window listing the messages not yet read.
+    /// Window listing the system messages not yet read (clsBALCommon.gobjclsUnreadMessages),
+    /// filled again each time it is activated.
     /// </summary>
     public partial class frmUnreadMessages : Form
     {
+        private readonly ListBox lstMessages = new ListBox() { Name = "lstMessages", Dock = DockStyle.Fill, HorizontalScrollbar = true };
+
         public frmUnreadMessages()
         {
-            Text = "Unread Messages";
+            Controls.Add(lstMessages);
+            Name = "frmUnreadMessages";
+            ClientSize = new Size(480, 260);
             StartPosition = FormStartPosition.CenterScreen;
+            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmUnreadMessages");
+            lstMessages.Items.AddRange(clsBALCommon.gobjclsUnreadMessages.GetUnreadMessages());
+            Activated += delegate
+            {
+                lstMessages.Items.Clear();
+                lstMessages.Items.AddRange(clsBALCommon.gobjclsUnreadMessages.GetUnreadMessages());
+            };
+            FormClosed += delegate { clsMain.gobjFrmMdi.gobjfrmUnreadMessages = null; };
         }
     }
 }

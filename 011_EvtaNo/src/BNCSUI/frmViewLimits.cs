@@ -9,24 +9,29 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     /// <summary>
-    /// Limits of a client; the available stock button is enabled once the limits have arrived.
+    /// Limits of a client: the available stock button is enabled once a client id is entered and
+    /// opens the client's security holdings, which disable it while they are open.
     /// </summary>
     public partial class frmViewLimits : Form
     {
         private readonly clsSocketLayer mobjSocketLayer;
-        private readonly TextBox txtClientId = new TextBox();
-        private readonly Button btnAvailStock = new Button();
+        private readonly Label lblClientId = new Label() { Name = "lblClientId", Bounds = new Rectangle(8, 13, 110, 20) };
+        private readonly TextBox txtClientId = new TextBox() { Name = "txtClientId", Bounds = new Rectangle(122, 10, 156, 21), TabIndex = 0 };
+        private readonly Button btnAvailStock = new Button() { Name = "btnAvailStock", Bounds = new Rectangle(8, 39, 116, 25), Enabled = false, TabIndex = 1 };
 
         public frmViewLimits(clsSocketLayer socketLayer)
         {
             mobjSocketLayer = socketLayer;
-            Text = "View Limits";
-            ClientSize = new Size(300, 80);
-            txtClientId.SetBounds(12, 12, 150, 22);
-            btnAvailStock.SetBounds(172, 11, 116, 25);
-            btnAvailStock.Text = "Available Stock";
-            btnAvailStock.Enabled = false;
-            Controls.AddRange(new Control[] { txtClientId, btnAvailStock });
+            Name = "frmViewLimits";
+            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmViewLimits");
+            lblClientId.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmViewLimits_lblClientId");
+            btnAvailStock.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmViewLimits_btnAvailStock");
+            ClientSize = new Size(286, 74);
+            txtClientId.KeyPress += new KeyPressEventHandler(clsBALCommon.gobjclsFunction.KeyPressClientId);
+            txtClientId.TextChanged += delegate { btnAvailStock.Enabled = GetClientID().Length != 0; };
+            btnAvailStock.Click += delegate { clsMain.gobjFrmMdi.OpenSecurityDetails(); };
+            Controls.AddRange(new Control[] { lblClientId, txtClientId, btnAvailStock });
+            FormClosed += delegate { clsMain.gobjFrmMdi.gobjfrmViewLimits = null; };
         }
 
         public string GetClientID() { return txtClientId.Text.Trim(); }
