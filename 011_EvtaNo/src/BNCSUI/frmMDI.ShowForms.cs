@@ -31,6 +31,7 @@ namespace EvtaNo.BNCSUI
                     gobjFrmOIQuery.ShowInTaskbar = false;
                 }
                 gobjFrmOIQuery.Text = "OI Query : " + oiNumbers;
+                gobjFrmOIQuery.ShowData(treeOrders, slicedOrders);
                 gobjFrmOIQuery.Show();
                 gobjFrmOIQuery.Activate();
             }
