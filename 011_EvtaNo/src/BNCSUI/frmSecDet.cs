@@ -18,12 +18,32 @@ namespace EvtaNo.BNCSUI
         public string _ExpiryDate;
         public string _StrikePrice;
         public string _OptType;
+        private readonly Label[] marrValues = new Label[4];
+        private readonly Button btnClose = new Button() { Name = "btnClose", Text = "Close", Bounds = new Rectangle(8, 112, 90, 25), TabIndex = 0 };
 
         public frmSecDet(clsSocketLayer socketLayer)
         {
             mobjSocketLayer = socketLayer;
+            Name = "frmSecDet";
             Text = "Security Details";
-            Shown += delegate { Text = "Security Details " + _Inst + " " + _ExpiryDate + " " + _StrikePrice + " " + _OptType; };
+            ClientSize = new Size(290, 146);
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            MaximizeBox = false;
+            string[] arrLabels = { "Instrument", "Expiry Date", "Strike Price", "Option Type" };
+            for (int i = 0; i < arrLabels.Length; i++)
+            {
+                marrValues[i] = new Label() { Name = "lblValue" + i, Bounds = new Rectangle(122, 13 + 24 * i, 156, 20) };
+                Controls.Add(new Label() { Name = "lbl" + i, Text = arrLabels[i], Bounds = new Rectangle(8, 13 + 24 * i, 110, 20) });
+                Controls.Add(marrValues[i]);
+            }
+            Controls.Add(btnClose);
+            btnClose.Click += delegate { Close(); };
+            Shown += delegate
+            {
+                Text = "Security Details " + _Inst + " " + _ExpiryDate + " " + _StrikePrice + " " + _OptType;
+                string[] arrValues = { _Inst, _ExpiryDate, _StrikePrice, _OptType };
+                for (int i = 0; i < arrValues.Length; i++) marrValues[i].Text = arrValues[i];
+            };
             FormClosed += delegate { clsMain.gobjFrmMdi.gobjfrmSecDtl = null; };
         }
     }
