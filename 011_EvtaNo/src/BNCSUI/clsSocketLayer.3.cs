@@ -976,6 +976,7 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_CURR_NSE_SPD_OC_RESP: OnDataReceived(TC_INT_OFF_CURR_NSE_SPD_OC_RESP_Received, pbytReceived); break;
 
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_STOCK_DETAIL_RESP: OnDataReceived(TC_INT_STOCK_DETAIL_RESP_Received, pbytReceived); break;
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_TICK_GRAPH_RESP: OnDataReceived(TC_INT_TICK_GRAPH_RESP_Received, pbytReceived); break;
 
 
                             #region EQUITY SIP

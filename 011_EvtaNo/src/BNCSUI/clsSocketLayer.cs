@@ -587,6 +587,7 @@ namespace EvtaNo.BNCSUI
 		public event DataReceivedEventHandler TC_INT_MF_PENDING_ORDERS_RESEND_RESP_RECIEVED;
 
 		public event DataReceivedEventHandler TC_INT_STOCK_DETAIL_RESP_Received;
+		public event DataReceivedEventHandler TC_INT_TICK_GRAPH_RESP_Received;
 
 		public event DataReceivedEventHandler RaiseMFDTokenGenResp;
 

@@ -579,7 +579,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (gobjfrmGraph == null)
                 {
-                    gobjfrmGraph = new frmGraph();
+                    gobjfrmGraph = new frmGraph(mobjSocketLayer);
                     gobjfrmGraph.Owner = this;
                     gobjfrmGraph.StartPosition = FormStartPosition.CenterScreen;
                     gobjfrmGraph.graphType = "HistoricalChart";
@@ -604,7 +604,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (gobjfrmGraph == null)
                 {
-                    gobjfrmGraph = new frmGraph();
+                    gobjfrmGraph = new frmGraph(mobjSocketLayer);
                     gobjfrmGraph.Owner = this;
                     gobjfrmGraph.StartPosition = FormStartPosition.CenterScreen;
                     gobjfrmGraph.graphType = "IntraDayChart";
