@@ -232,13 +232,39 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Loads the cached masters after the login data is in place.
+        /// Loads the cached masters after the login data is in place, and the per-instrument
+        /// lookups of INSTRUMENT_MASTER's instruments: the segment letter (E equity, D
+        /// derivatives, F currency, G commodities, by INS_SEGMENT), whether each is an equity,
+        /// future, option, index or stock derivative, or currency (by its name, as FUTIDX,
+        /// OPTSTK, FUTCUR), and the numbered lists of future, option, equity and all instruments.
         /// </summary>
         public void InitializeParameters()
         {
             clsVariables.gdtAttributeMst = clsBALCommon.GetTable("ATTRIBUTE_MASTER");
             Refresh_Bank_Name_Collection();
             Refresh_DP_Name_Collection();
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            foreach (DataRow drInstrument in ExecuteReaderMasters("select distinct INS_INSTRUMENT_ID, INS_SEGMENT from INSTRUMENT_MASTER").Rows)
+            {
+                string strId = drInstrument[0].ToString().Trim().ToUpperInvariant(), strSegment = drInstrument[1].ToString().Trim().ToUpperInvariant();
+                if (strId.Length == 0 || v.coll_ALL_INSTRUMENTS.ContainsValue(strId))
+                {
+                    continue;
+                }
+                v.GetSegment[strId] = strSegment == "EQUITY" ? "E" : strSegment == "DERIVATIVE" ? "D" : strSegment.EndsWith("CDX") ? "F" : "G";
+                v.coll_EQUITIES[strId] = v.GetSegment[strId] == "E";
+                v.coll_CDX[strId] = v.GetSegment[strId] == "F";
+                v.coll_FUTURES[strId] = strId.StartsWith("FUT");
+                v.coll_OPTIONS[strId] = strId.StartsWith("OPT");
+                v.coll_INDEXES[strId] = strId.EndsWith("IDX");
+                v.coll_STOCKS[strId] = strId.EndsWith("STK");
+                v.coll_ALL_INSTRUMENTS[v.coll_ALL_INSTRUMENTS.Count] = strId;
+                System.Collections.Generic.Dictionary<int, string> dictKind = v.coll_FUTURES[strId] ? v.coll_FUTURE_INSTRUMENTS : v.coll_OPTIONS[strId] ? v.coll_OPTION_INSTRUMENTS : v.coll_EQUITIES[strId] ? v.coll_EQUITY_INSTRUMENTS : null;
+                if (dictKind != null)
+                {
+                    dictKind[dictKind.Count] = strId;
+                }
+            }
         }
 
         /// <summary>

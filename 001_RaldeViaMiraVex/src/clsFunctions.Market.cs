@@ -357,7 +357,7 @@ namespace RaldeVia.MiraVex
         public string GetMktStatus(string pstrExch, string pstrSegment, string pstrMktType)
         {
             string strSegment = SegmentOf(pstrSegment);
-            string strTable = strSegment == "E" ? "EQUITY_BOOK_TYPE_MASTER" : strSegment == "C" ? "CDX_BOOK_TYPE_MASTER" : "DRV_BOOK_TYPE_MASTER";
+            string strTable = strSegment == "E" ? "EQUITY_BOOK_TYPE_MASTER" : strSegment == "F" ? "CDX_BOOK_TYPE_MASTER" : "DRV_BOOK_TYPE_MASTER";
             object[] objValues = { (pstrMktType ?? string.Empty).Trim(), (pstrExch ?? string.Empty).Trim() };
             DataTable dtStatus = ExecuteReaderMasters("GetMktStatus" + strTable, "select BTM_STATUS from " + strTable + " where BTM_EMM_MKT_TYPE = @mkt and BTM_EMM_EXM_EXCH_ID = @exch ", ref objValues);
             return dtStatus.Rows.Count == 0 ? string.Empty : MarketStatusText(ConvertToInt(dtStatus.Rows[0][0]));
@@ -583,7 +583,7 @@ namespace RaldeVia.MiraVex
         {
             string strSegment = SegmentOf(pdrInstrument["INS_INSTRUMENT_ID"].ToString());
             string strGroup = (pstrGroup ?? string.Empty).Trim().ToUpperInvariant();
-            return strGroup.StartsWith("EQU") ? strSegment == "E" : strGroup.StartsWith("CUR") ? strSegment == "C" : strSegment == "F";
+            return strGroup.StartsWith("EQU") ? strSegment == "E" : strGroup.StartsWith("CUR") ? strSegment == "F" : strSegment == "D";
         }
 
         /// <summary>
@@ -593,7 +593,7 @@ namespace RaldeVia.MiraVex
         public void PopulateInstrument(ref object pobjCombo, string pstrExch, string pstrSegment, bool pblnWithAll)
         {
             FillCombo(pobjCombo, InstrumentRows().Where(r => (string.IsNullOrEmpty(pstrExch) || pstrExch == "ALL" || SameText(r["INS_EXCH_ID"], pstrExch))
-                && (string.IsNullOrEmpty(pstrSegment) || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), pblnWithAll);
+                && (string.IsNullOrEmpty(pstrSegment) || pstrSegment == "ALL" || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), pblnWithAll);
         }
 
         public void PopulateInstrument(ref object pobjCombo, string pstrExch, bool pblnWithAll = false)
@@ -629,7 +629,7 @@ namespace RaldeVia.MiraVex
         public void PopulateInstrumentType(ref object pobjCombo, string pstrKind, string pstrSegment)
         {
             FillCombo(pobjCombo, InstrumentRows().Where(r => r["INS_INSTRUMENT_ID"].ToString().Trim().StartsWith(pstrKind, StringComparison.OrdinalIgnoreCase)
-                && SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment)).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), false, false);
+                && (pstrSegment == "ALL" || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), false, false);
         }
 
         /// <summary>
@@ -638,7 +638,7 @@ namespace RaldeVia.MiraVex
         public void PopulateBook(ref object pobjCombo, bool pblnWithAll, string pstrExch, string pstrInstrument)
         {
             string strSegment = SegmentOf(pstrInstrument);
-            DataTable dtBook = strSegment == "E" ? clsVariables.gdtEqBookTypeMstr : strSegment == "C" ? clsVariables.gdtCdxBookTypeMstr : clsVariables.gdtDrvBookTypeMstr;
+            DataTable dtBook = strSegment == "E" ? clsVariables.gdtEqBookTypeMstr : strSegment == "F" ? clsVariables.gdtCdxBookTypeMstr : clsVariables.gdtDrvBookTypeMstr;
             IEnumerable<string> enmBooks = dtBook == null ? Enumerable.Empty<string>()
                 : dtBook.Rows.Cast<DataRow>().Where(r => SameText(r["BTM_EMM_EXM_EXCH_ID"], pstrExch)).Select(r => r["BTM_BOOK_TYPE"].ToString().Trim());
             FillCombo(pobjCombo, enmBooks, pblnWithAll);
@@ -731,7 +731,7 @@ namespace RaldeVia.MiraVex
         {
             ProductPrivilageSource(pcboProduct, pstrInstrument, pstrExch);
             string strSegment = SegmentOf(pstrInstrument);
-            FillCombo(pcboSegment, new[] { strSegment == "E" ? "EQU" : strSegment == "C" ? "CDX" : "DRV" }, true);
+            FillCombo(pcboSegment, new[] { strSegment == "E" ? "EQU" : strSegment == "F" ? "CDX" : "DRV" }, true);
         }
 
         private void ProductPrivilageSource(ComboBox pcboProduct, string pstrInstrument, string pstrExch)
