@@ -433,48 +433,79 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Reads or saves the user's preferences file (the settings XML of the user).
+        /// Reads or saves the user's preferences in the settings XML of the user, as attributes of
+        /// AppSettings/UserPreferences: each preference constant of clsConstantsEnums
+        /// (gstrConstXmlUser..., IconBarHide) names the attribute, and the clsVariables property
+        /// User&lt;name&gt; (or &lt;name&gt;) holds its value.
         /// </summary>
         public bool GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings pMode)
         {
-            return PreferencesFile(pMode, clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
-        }
-
-        public bool GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings pMode)
-        {
-            return PreferencesFile(pMode, clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
+            var lstPreferences = typeof(clsConstantsEnums).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(f => f.IsLiteral && (f.Name.StartsWith("gstrConstXmlUser", StringComparison.OrdinalIgnoreCase) || f.Name == "gstrConstXMLIconBarHide"))
+                .Select(f => (string)f.GetRawConstantValue())
+                .Select(n => new { Name = n, Property = typeof(clsVariables).GetProperty("User" + n) ?? typeof(clsVariables).GetProperty(n) });
+            return PreferencesFile(pMode, clsConstantsEnums.gstrConstXmlUserPreferences, lstPreferences.Where(p => p.Property != null).ToDictionary(p => p.Name, p => p.Property));
         }
 
         /// <summary>
-        /// A read loads the file through the settings object; a write saves it (true when the
-        /// file is there afterwards).
+        /// Reads or saves the algo preferences (the clsVariables properties pro_algopre_...) as
+        /// attributes of AppSettings/ALGOPREFERENCES, each named after its property.
         /// </summary>
-        private bool PreferencesFile(clsConstantsEnums.EnumGetSetSettings pMode, string pstrFile)
+        public bool GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings pMode)
         {
+            return PreferencesFile(pMode, clsConstantsEnums.gstrConstXmlAlgoUserPreferences,
+                typeof(clsVariables).GetProperties().Where(p => p.Name.StartsWith("pro_algopre_")).ToDictionary(p => p.Name, p => p));
+        }
+
+        /// <summary>
+        /// A read sets each property from its attribute of the node (one without its attribute
+        /// keeps its value); a write stores every property's value in the node and saves the
+        /// file. Colours are kept as HTML colours, the rest as invariant text.
+        /// </summary>
+        private bool PreferencesFile(clsConstantsEnums.EnumGetSetSettings pMode, string pstrNode, System.Collections.Generic.Dictionary<string, PropertyInfo> pdictProperties)
+        {
+            string strFile = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath;
             try
             {
-                if (string.IsNullOrEmpty(pstrFile))
+                if (string.IsNullOrEmpty(strFile))
                 {
                     return false;
                 }
                 XmlDocument xmlSettings = new XmlDocument();
-                if (File.Exists(pstrFile))
+                if (File.Exists(strFile))
                 {
-                    xmlSettings.Load(pstrFile);
+                    xmlSettings.Load(strFile);
                 }
                 else
                 {
                     xmlSettings.AppendChild(xmlSettings.CreateElement("AppSettings"));
                 }
-                if (pMode.ToString().StartsWith("SET", StringComparison.OrdinalIgnoreCase))
+                XmlElement xmlNode = (XmlElement)xmlSettings.DocumentElement.SelectSingleNode(pstrNode) ?? (XmlElement)xmlSettings.DocumentElement.AppendChild(xmlSettings.CreateElement(pstrNode));
+                bool blnSet = pMode.ToString().StartsWith("SET", StringComparison.OrdinalIgnoreCase);
+                foreach (var kvp in pdictProperties.Where(p => p.Value.CanRead && p.Value.CanWrite))
                 {
-                    xmlSettings.Save(pstrFile);
+                    Type typValue = kvp.Value.PropertyType;
+                    if (blnSet)
+                    {
+                        object objValue = kvp.Value.GetValue(clsBALCommon.gobjclsVariable);
+                        xmlNode.SetAttribute(kvp.Key, objValue is System.Drawing.Color ? System.Drawing.ColorTranslator.ToHtml((System.Drawing.Color)objValue) : Convert.ToString(objValue, System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                    else if (xmlNode.HasAttribute(kvp.Key))
+                    {
+                        string strValue = xmlNode.GetAttribute(kvp.Key);
+                        kvp.Value.SetValue(clsBALCommon.gobjclsVariable, typValue == typeof(System.Drawing.Color) ? System.Drawing.ColorTranslator.FromHtml(strValue)
+                            : typValue.IsEnum ? Enum.Parse(typValue, strValue) : Convert.ChangeType(strValue, typValue, System.Globalization.CultureInfo.InvariantCulture));
+                    }
                 }
-                return File.Exists(pstrFile);
+                if (blnSet)
+                {
+                    xmlSettings.Save(strFile);
+                }
+                return true;
             }
             catch (Exception ex)
             {
-                LogInformation(clsConstantsEnums.EnumLogFOR.LOGTWS, "clsFunctions:PreferencesFile", pstrFile, ex);
+                LogInformation(clsConstantsEnums.EnumLogFOR.LOGTWS, "clsFunctions:PreferencesFile", strFile, ex);
                 return false;
             }
         }

@@ -255,10 +255,10 @@ namespace EvtaNo.BNCSUI
             this.txtEqTickSize = new System.Windows.Forms.TextBox() { Name = "txtEqTickSize", Bounds = new System.Drawing.Rectangle(682, 60, 156, 21), TabIndex = 11 };
             this.lblTick = new System.Windows.Forms.Label() { Name = "lblTick", Text = "Tick", Bounds = new System.Drawing.Rectangle(568, 89, 270, 20), TabIndex = 16 };
             this.chkFlrWarning = new System.Windows.Forms.CheckBox() { Name = "chkFlrWarning", Text = "Flr Warning", Bounds = new System.Drawing.Rectangle(568, 112, 270, 20), TabIndex = 18 };
-            this.dtNSEEqu = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtNSEEqu", Bounds = new System.Drawing.Rectangle(122, 98, 156, 21), TabIndex = 6 };
-            this.dtBSEDrv = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtBSEDrv", Bounds = new System.Drawing.Rectangle(122, 46, 156, 21), TabIndex = 2 };
-            this.dtBSEEqu = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtBSEEqu", Bounds = new System.Drawing.Rectangle(122, 72, 156, 21), TabIndex = 4 };
-            this.dtNSEDrv = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtNSEDrv", Bounds = new System.Drawing.Rectangle(122, 20, 156, 21), TabIndex = 0 };
+            this.dtNSEEqu = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtNSEEqu", Format = System.Windows.Forms.DateTimePickerFormat.Time, Bounds = new System.Drawing.Rectangle(122, 98, 156, 21), TabIndex = 6 };
+            this.dtBSEDrv = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtBSEDrv", Format = System.Windows.Forms.DateTimePickerFormat.Time, Bounds = new System.Drawing.Rectangle(122, 46, 156, 21), TabIndex = 2 };
+            this.dtBSEEqu = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtBSEEqu", Format = System.Windows.Forms.DateTimePickerFormat.Time, Bounds = new System.Drawing.Rectangle(122, 72, 156, 21), TabIndex = 4 };
+            this.dtNSEDrv = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtNSEDrv", Format = System.Windows.Forms.DateTimePickerFormat.Time, Bounds = new System.Drawing.Rectangle(122, 20, 156, 21), TabIndex = 0 };
             this.chkCommaSeperator = new System.Windows.Forms.CheckBox() { Name = "chkCommaSeperator", Text = "Comma Seperator", Bounds = new System.Drawing.Rectangle(568, 138, 270, 20), TabIndex = 22 };
             this.chkSysMsgRowCnt = new System.Windows.Forms.CheckBox() { Name = "chkSysMsgRowCnt", Text = "Sys Msg Row Cnt", Bounds = new System.Drawing.Rectangle(568, 164, 270, 20), TabIndex = 24 };
             this.chkCumulativeVWAP = new System.Windows.Forms.CheckBox() { Name = "chkCumulativeVWAP", Text = "Cumulative VWAP", Bounds = new System.Drawing.Rectangle(568, 190, 270, 20), TabIndex = 28 };
