@@ -13,6 +13,26 @@ namespace RaldeVia.BRAVERELComponentLayer.ExtendedControls
         public Color BackColorDisabled { get; set; } = SystemColors.Control;
         public Color ForeColorDisabled { get; set; } = SystemColors.GrayText;
 
+        /// <summary>
+        /// Setting the text sets the value from any date or time text of the current culture, as
+        /// the screens set it (a time of day alone is today at that time); empty text resets it.
+        /// </summary>
+        public override string Text
+        {
+            get { return base.Text; }
+            set
+            {
+                if (string.IsNullOrEmpty(value))
+                {
+                    base.Text = value;
+                }
+                else
+                {
+                    Value = DateTime.Parse(value, System.Globalization.CultureInfo.CurrentCulture);
+                }
+            }
+        }
+
         protected override void OnEnabledChanged(EventArgs e)
         {
             SetStyle(ControlStyles.UserPaint, !Enabled);
