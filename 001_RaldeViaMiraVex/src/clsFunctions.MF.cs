@@ -599,18 +599,22 @@ namespace RaldeVia.MiraVex
 
         #region "Mutual fund market watch"
         /// <summary>
-        /// Writes the column layout of the mutual fund market watch (scheme, name, NAV, exchange).
+        /// Writes the column layout of the mutual fund market watch: one Column element per grid
+        /// column in grid order, whose text the watch shows as that column's header (the source,
+        /// the exchange, then the scheme and NAV fields the watch fills each column with).
         /// </summary>
         public void CreateMktWatchDistXML(string pstrFileName)
         {
             XmlDocument xmlLayout = new XmlDocument();
             XmlElement xmlRoot = xmlLayout.CreateElement("MFMarketWatch");
-            foreach (string strColumn in new[] { "SCHEME_ID", "SCHEME_NAME", "NAV", "NAV_DATE", "EXCHANGE" })
+            foreach (string strColumn in new[] { "SOURCE", "EXCHANGE", "AMC_NAME", "MSM_SCH_CAT", "MSM_SCH_SUB_CAT", "MSM_SCHEME_DESC", "NM_NAV_VALUE",
+                "NM_NAV_DATE", "MSM_DISP_ONL_DTB_ALLOW", "MSM_BSE_ALLOWED", "MSM_NSE_ALLOWED", "MSM_PUR_ALLOWED", "MSM_REDEM_ALLOWED", "MSM_SIP_YN",
+                "MSM_SWP_YN", "STP", "MSM_MIN_PUR_AMT", "MSM_MAX_PUR_AMT", "MSM_PURC_AMT_MULTIPLIER", "MSM_ADDTNL_PUR_AMT", "MSM_ADD_PUR_AMT_MUL",
+                "MSM_MIN_REDEM_AMT", "MSM_MAX_REDEM_AMT", "MSM_REDEM_QTY_MUL", "MSM_MIN_REDEM_QTY", "MSM_MAX_REDEM_QTY", "MSM_BSE_PUR_CUT_OFF",
+                "MSM_BSE_REDEM_CUT_OFF", "MSM_DIV_OPTION", "MSM_LAST_DIV_PER_UNIT", "MSM_LAST_DIV_DATE", "MSM_UNIT_FACE_VALUE", "MSM_STATUS",
+                "MSM_SCHEME_ID", "MSM_SCHEME_TYPE", "MSM_ISIN", "MSM_AMC_ID", "MSM_NRI_ALLOWED" })
             {
-                XmlElement xmlColumn = xmlLayout.CreateElement("Column");
-                xmlColumn.SetAttribute("Name", strColumn);
-                xmlColumn.SetAttribute("Visible", "True");
-                xmlRoot.AppendChild(xmlColumn);
+                xmlRoot.AppendChild(xmlLayout.CreateElement("Column")).InnerText = strColumn;
             }
             xmlLayout.AppendChild(xmlRoot);
             xmlLayout.Save(pstrFileName);

@@ -531,8 +531,8 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Offsets that place a form of the given size inside its parent: centred, or (for the
-        /// other positions) at the parent's top left.
+        /// Offsets that place a form of the given size inside its parent: centred, at the parent's
+        /// bottom and/or right edge for the positions that name them, else at the top left.
         /// </summary>
         public void SetFormPosition(int pintHeight, int pintWidth, int pintParentHeight, int pintParentWidth, clsConstantsEnums.EnumFormPosition pPosition, out int pintTop, out int pintLeft)
         {
@@ -549,8 +549,8 @@ namespace RaldeVia.MiraVex
             }
             else
             {
-                pintTop = 0;
-                pintLeft = Math.Max(0, pintActiveLeft);
+                pintTop = strPosition.Contains("BOTTOM") ? Math.Max(0, pintParentHeight - pintHeight) : 0;
+                pintLeft = strPosition.Contains("RIGHT") ? Math.Max(0, pintParentWidth - pintWidth) : Math.Max(0, pintActiveLeft);
             }
         }
 
