@@ -200,6 +200,10 @@ namespace OrderServer
         {
             mobjLogin.Stop();
             mobjRelay.Stop();
+            lock (mobjConnections)
+            {
+                mobjConnections.ForEach(c => c.Close());
+            }
         }
 
         void Accept(TcpListener listener, bool loginPort)

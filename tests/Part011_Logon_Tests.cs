@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using Microsoft.Win32;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    /// <summary>
+    /// The logon through the program's own forms and classes against the stand-in login and order server.
+    /// </summary>
+    [Collection("Part011")]
+    public class Part011_Logon_Tests
+    {
+        const string LogonKey = @"Software\VB and VBA Program Settings\DTWS035000\Logon";
+
+        /// <summary>
+        /// The logon form after OK with the user and password, until it closes or the logon fails (then after runs)
+        /// or 40 s pass; message boxes are answered (their texts in boxes). The Logon key points at the stand-in for
+        /// the time of the call; the user's databases are new before and removed after it.
+        /// </summary>
+        static frmLogon Logon(StandIn standIn, string user, string password, List<string> boxes, Action<frmLogon> after = null)
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            Dictionary<string, object> saved = new Dictionary<string, object>();
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LogonKey))
+            {
+                foreach (string name in key.GetValueNames()) saved[name] = key.GetValue(name);
+                foreach (string[] value in new[] { new[] { "MCAddr", "127.0.0.1" }, new[] { "ProxyPort", standIn.Server.LoginPort.ToString() },
+                    new[] { "PublicKeyPath", Path.Combine(dir, "PublicKey.pem") }, new[] { "NetworkMode", "BROADCAST" }, new[] { "DisplayMode", "SINGLE" },
+                    new[] { "FtpMode", "FTP" }, new[] { "BCastMode", "SELECTIVE" }, new[] { "Protocol", "TCP" } })
+                    key.SetValue(value[0], value[1]);
+            }
+            string logs = clsMain.gobjclsVariable.ApplicationLogDirectory;
+            Assert.True(clsMain.SetApplicationValues(dir));
+            string databases = Path.Combine(clsMain.gobjclsVariable.DefaultDirectory, "TWS", "Database");
+            Action clean = () => { foreach (string file in Directory.GetFiles(databases, "*_" + user + "*")) File.Delete(file); };
+            clean();
+            clsVariables variables = clsMain.gobjclsVariable;
+            variables.IsTWSLogon = variables.IsLogonComplete = variables.TWSLogonFailed = false;
+            clsMain.gobjFrmScreen = new frmScreen();
+            Unsubscribe();
+            frmLogon form = new frmLogon(0, 0);
+            HashSet<Form> answered = new HashSet<Form>();
+            ExceptionDispatchInfo failure = null;
+            try
+            {
+                form.Show();
+                Application.DoEvents();
+                ((Button)form.Controls.Find("btnAgree", true)[0]).PerformClick();
+                form.Controls.Find("txtLoginid", true)[0].Text = user;
+                form.Controls.Find("txtPassword", true)[0].Text = password;
+                ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
+                // The program's own message loop, as the start runs it; a timer answers the message boxes (Mono's box
+                // keeps its text in msgbox_text; a box of another thread closes through its queue) and ends the loop once
+                // the form has closed or the logon has failed, or after 40 s.
+                DateTime end = DateTime.Now.AddSeconds(40);
+                System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 50 };
+                poll.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && answered.Add(f)).ToArray())
+                    {
+                        boxes.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                        box.BeginInvoke((MethodInvoker)box.Close);
+                    }
+                    if (form.IsDisposed || variables.TWSLogonFailed && form.Controls.Find("txtLoginid", true)[0].Enabled || DateTime.Now > end)
+                    {
+                        poll.Stop();
+                        try { after?.Invoke(form); } catch (Exception ex) { failure = ExceptionDispatchInfo.Capture(ex); }
+                        Application.ExitThread();
+                    }
+                };
+                poll.Start();
+                Application.Run();
+                poll.Dispose();
+                failure?.Throw();
+                return form;
+            }
+            finally
+            {
+                clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                if (!form.IsDisposed) form.Dispose();
+                Unsubscribe();
+                clsMain.gobjclsVariable.ApplicationLogDirectory = logs;
+                clean();
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LogonKey))
+                {
+                    foreach (string name in key.GetValueNames()) key.DeleteValue(name);
+                    foreach (KeyValuePair<string, object> value in saved) key.SetValue(value.Key, value.Value);
+                }
+            }
+        }
+
+        // The handlers of earlier logon forms on the logon's events go (the program makes one logon form a run).
+        static void Unsubscribe()
+        {
+            foreach (string name in new[] { "StartProxyLogin", "ConnectingServer", "UpdateMessage" })
+                typeof(clsFunctions).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            typeof(clsFunctions).GetField("InvalidCredential", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(clsBALCommon.gobjclsFunction, null);
+        }
+
+        static int Count(string table)
+        {
+            return clsBALCommon.gobjclsFunction.ExecuteReaderMasters("select * from " + table).Rows.Count;
+        }
+
+        [Fact]
+        public void LogonThroughTheStandInLoadsTheMastersAndTheRelayAnswers()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                List<string> boxes = new List<string>();
+                byte[] relayReply = null;
+                Logon(standIn, "1001", "secret1", boxes, f =>
+                {
+                    Assert.True(f.IsDisposed);
+                    Assert.Equal(9, Count("SECURITY_EXCH_MAP"));
+                    Assert.Equal(3, Count("EXCH_REASON_MASTER"));
+                    Assert.Equal(3, Count("CLIENT_MASTER"));
+                    // The relay logon of the main window: the reply reaches the socket layer's listeners.
+                    clsSocketLayer socket = new clsSocketLayer();
+                    socket.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+                    socket.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), clsBALCommon.gobjclsLogin.IPAddr, clsBALCommon.gobjclsLogin.RmiPort);
+                    for (int i = 0; i < 250 && relayReply == null; i++, Thread.Sleep(20)) Application.DoEvents();
+                    socket.MatrixOrsRelayDisconnect();
+                });
+                Assert.Empty(boxes);
+                Assert.True(clsMain.gobjclsVariable.IsTWSLogon && clsMain.gobjclsVariable.IsLogonComplete);
+                Assert.Equal(standIn.Server.RelayPort, clsBALCommon.gobjclsLogin.RmiPort);
+                Assert.Equal(DateTime.Today, clsBALCommon.gobjclsLogin.CurrentCmDate);
+                Assert.NotNull(relayReply);
+                Assert.Equal(-1201, BitConverter.ToInt16(relayReply, 6));
+            }
+        }
+
+        [Fact]
+        public void ARefusedLogonShowsTheServersTextAndKeepsTheLogonForm()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                List<string> boxes = new List<string>();
+                Logon(standIn, "1002", "wrong", boxes, f => Assert.True(!f.IsDisposed && f.Controls.Find("txtLoginid", true)[0].Enabled));
+                Assert.Contains(boxes, b => b.Contains("Invalid password"));
+                Assert.False(clsMain.gobjclsVariable.IsTWSLogon);
+                Assert.True(clsMain.gobjclsVariable.TWSLogonFailed);
+            }
+        }
+
+        [Fact]
+        public void APasswordChangedLongerAgoThanTheDaysAllowedHasExpired()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                List<string> boxes = new List<string>();
+                clsMain.gobjclsVariable.ForceChangePWDExpiry = false;
+                Logon(standIn, "1003", "secret3", boxes);
+                Assert.True(clsMain.gobjclsVariable.ForceChangePWDExpiry);
+                Assert.Single(boxes);
+                Assert.True(clsMain.gobjclsVariable.DaysToPasswordExpiry <= 0);
+            }
+        }
+    }
+}
