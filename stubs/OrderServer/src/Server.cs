@@ -1,8 +1,10 @@
 // Stands in for the broker's login server and order server (relay), which can't be had here: it listens on
 // 127.0.0.1 on the ports its settings file names, reads each request as the workstation frames it (009's
 // structures, 001's transcodes) and answers from one table (request code -> reply code and structure) through one
-// routine that fills a reply from its request. Each job group keeps its rows and its state in a file of its own
-// (a part of this partial class); Logon.cs holds the logon's.
+// routine that fills a reply from its request. Each job group keeps its rows (a static Row[] field, gathered by the
+// constructor), its jobs and its state in a file of its own (a part of this partial class); Logon.cs holds the
+// logon's. A job answers by returning its reply, or sends answers itself (Connection.Send) and pushes to a user's
+// relay connection (Push), a push filled from a request by Fill.
 using System;
 using System.Collections.Generic;
 using System.IO;
