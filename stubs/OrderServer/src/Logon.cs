@@ -1,7 +1,8 @@
 // The stand-in's logon and access group: the login server's answer to the logon request, the relay (order server)
 // logon, and what the workstation waits for before its main window opens (the day's system messages, the
-// file-wise order downloads) or sends while it runs (keep-alive). State: the users file (id|password|date of the
-// last password change, yyyy-MM-dd) and the system messages file (user|exchange|segment|text).
+// file-wise order downloads) or asks right after (additional logon data, the exchange links) or while it runs
+// (keep-alive). State: the users file (id|password|date of the last password change, yyyy-MM-dd) and the system
+// messages file (user|exchange|segment|text).
 using System;
 using System.Globalization;
 using System.IO;
@@ -21,6 +22,8 @@ namespace OrderServer
             Row.Of<LOGON_REQ, LOGON_RESPONSE>(0, EnumInternalTranscode.TC_INT_LOGON_RSP, Logon, loginPort: true),
             Row.Of<MS_VBTOUNIX_LOGON_REQ, LOGON_RESPONSE>(EnumInternalTranscode.TC_INT_LOGON_REQ, EnumInternalTranscode.TC_INT_LOGON_RSP, RelayLogon),
             Row.Of<INT_REQUEST_HEADER, INT_KEEPALIVE_RESP>(EnumInternalTranscode.KEEPALIVE, EnumInternalTranscode.TC_INT_KEEPALIVE_RESP),
+            Row.Of<LOGON_REQ, LOGON_ADDITIONAL_RESPONSE>(EnumInternalTranscode.TC_INT_ADDITIONAL_LOGIN_DATA_REQ, EnumInternalTranscode.ADDITIONAL_DATA_LOGON_RSP),
+            Row.Of<CONNECT_STATUS_REQ, CONNECT_STATUS_RESP>(EnumInternalTranscode.TC_INT_CONNECTION_STATUS_REQ, EnumInternalTranscode.TC_INT_CONNECTION_STATUS_RESP, ConnectionStatus),
             Row.Of<INT_UPDATE_COMMON_REQ, INT_UPDATE_COMMON_RESP>(EnumInternalTranscode.TC_INT_SYS_MSG_FTP_REQ, EnumInternalTranscode.TC_INT_SYS_MSG_FTP_RESP, SystemMessages),
             Row.Of<INT_UPDATE_FILE_WISE_REQ, INT_FILE_WISE_ORDERS_UPD_RESP>(EnumInternalTranscode.TC_INT_EQU_FILE_WISE_ORDERS_UPD_REQ, EnumInternalTranscode.TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP, FileWiseOrders),
             Row.Of<INT_UPDATE_FILE_WISE_REQ, INT_FILE_WISE_ORDERS_UPD_RESP>(EnumInternalTranscode.TC_INT_DRV_FILE_WISE_ORDERS_UPD_REQ, EnumInternalTranscode.TC_INT_DRV_FILE_WISE_ORDERS_UPD_RESP, FileWiseOrders),
@@ -100,15 +103,19 @@ namespace OrderServer
                 reply.bseeq_bcast_port_one = short.Parse(s.Setting("BseEquityPort"));
                 reply.Mcx_Bcast_Port = short.Parse(s.Setting("McxPort"));
                 reply.Ncdex_Bcast_Port = short.Parse(s.Setting("NcdexPort"));
+                // Each exchange and segment has its place: NSE 0-3, BSE 4-7 (equity, derivatives, mutual funds,
+                // currency), as the workstation reads them; group 1.
                 string exchanges = new string(request.exchid);
-                for (int i = 0, n = 0; i < request.Segment.Length; i++)
+                for (int i = 0; i < request.Segment.Length; i++)
                 {
                     string exchange = exchanges.Substring(i * 6, 6).Trim();
-                    if (exchange.Length > 0 && request.Segment[i] != ' ')
+                    int place = Array.IndexOf(new[] { "NSE", "BSE" }, exchange) * 4 + "EDMC".IndexOf(request.Segment[i]);
+                    if (exchange.Length > 0 && place >= 0 && "EDMC".IndexOf(request.Segment[i]) >= 0)
                     {
-                        reply.exch_User_det[n].ExchId = Text(exchange, 6);
-                        reply.exch_User_det[n].Segment = request.Segment[i];
-                        reply.exch_User_det[n++].ExchUserId = user;
+                        reply.exch_User_det[place].ExchId = Text(exchange, 6);
+                        reply.exch_User_det[place].Segment = request.Segment[i];
+                        reply.exch_User_det[place].ExchUserId = user;
+                        reply.exch_User_det[place].ExchGroupId = 1;
                     }
                 }
             }
@@ -131,6 +138,14 @@ namespace OrderServer
             {
                 c.User = request.UserId;
             }
+            return reply;
+        }
+
+        /// <summary>The exchange links of group 1: the equity and derivative links of NSE and BSE up ('1'), no FIX link.</summary>
+        static object ConnectionStatus(Connection c, CONNECT_STATUS_REQ request, CONNECT_STATUS_RESP reply)
+        {
+            reply.CStatus[0].NseEqu = reply.CStatus[0].NseDrv = reply.CStatus[0].BseEqu = reply.CStatus[0].BseDrv = new[] { '1' };
+            reply.CStatus[0].Fix = new[] { '0' };
             return reply;
         }
 
