@@ -83,6 +83,8 @@ namespace EvtaNo.BNCSUI
                 }
                 obj.TrgPrice = triggerPrice;
                 obj.SourceFlg = clsBALCommon.gobjclsLogin.UserType;
+                obj.GiveUpFlg = "P";
+                obj.MITFlg = bookType == "MT" ? "1" : "0";
                 obj.BuyBackFlg = "N";
                 obj.CarryFwdFlg = "N";
                 obj.D2C1Flg = "N";

@@ -55,7 +55,8 @@ namespace EvtaNo.BNCSUI
         {
             lblDetails.Text = OINum + " : " + clsBALCommon.gobjclsFunction.GetResourceString(Accept ? "frmOIInboxShowDetails_New" : "frmOIInboxShowDetails_Accepted");
             btnAccept.Enabled = Accept;
-            object[] objParams = { OINum };
+            // As the inbox's own lookup: the number as text, which matches the text column.
+            object[] objParams = { OINum.ToString() };
             DataTable dtOI = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmOIInboxShowDetails_OI", "select * from GRAB_OI where OIB_INT_ORDINSTRUCT_ID = @oi", ref objParams);
             fpsDetailsSheet.RowCount = dtOI == null || dtOI.Rows.Count == 0 ? 0 : dtOI.Columns.Count;
             for (int row = 0; row < fpsDetailsSheet.RowCount; row++)

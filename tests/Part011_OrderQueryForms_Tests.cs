@@ -1,0 +1,519 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // The order, book and query windows as the main window opens them: their fields, what they send
+    // to the order server (read off a socket the main window's socket layer is connected to) and what
+    // they make of the server's replies (written back on it, through the socket layer's own dispatch).
+    [Collection("Part011")]
+    public class Part011_OrderQueryForms_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        static frmMDI mdi;
+        readonly TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+        readonly TcpClient client;
+        readonly List<string> boxes = new List<string>();
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_OrderQueryForms_Tests()
+        {
+            if (mdi == null)
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                mdi = clsMain.gobjFrmMdi = new frmMDI();
+            }
+            clsMain.gobjFrmMdi = mdi;
+            string dir = Path.Combine(Path.GetTempPath(), "p011f" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U1.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            // The user the logon leaves behind.
+            clsBALCommon.gobjclsLogin.UserId = "7";
+            clsVariables.gstrEntityID = "DLR7";
+            clsVariables.gstrUserType = "T";
+            clsVariables.gblnNSE = true;
+            Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME) values ('C1', 'Client One')");
+            Masters();
+            // The main window's socket layer, connected to this test as the order server.
+            server.Start();
+            Winsock socket = new Winsock(false, false) { RemoteHost = "127.0.0.1", RemotePort = ((IPEndPoint)server.LocalEndpoint).Port, Protocol = WinsockProtocol.Tcp, LegacySupport = true };
+            // As the main window's Load makes it (the window itself is not shown: its Load ends the
+            // machine's clock processes).
+            clsSocketLayer layer = new clsSocketLayer();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            socket.DataArrival += (IWinsock.DataArrivalEventHandler)Delegate.CreateDelegate(typeof(IWinsock.DataArrivalEventHandler), layer, "mobjMartixSock_DataArrival");
+            layer.mobjMartixSock = socket;
+            socket.Connect();
+            client = server.AcceptTcpClient();
+            Pump(() => socket.State == WinsockStates.Connected);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
+            client.Close();
+            server.Stop();
+        }
+
+        // The masters the logon keeps in memory, read again.
+        static void Masters()
+        {
+            clsLogin.GetClientMaster();
+            clsLogin.GetSemMasterData();
+            clsLogin.GetInstrMasterData();
+        }
+
+        static void Sql(string sql)
+        {
+            object[] none = null;
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", sql, ref none);
+        }
+
+        // Runs the window loop until the condition holds (five seconds at most); message boxes shown
+        // meanwhile are noted and closed.
+        void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 500 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        // Calls what a click on the control calls, with message boxes noted and closed.
+        void Click(Control button)
+        {
+            Timer closer = new Timer { Interval = 50 };
+            closer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    box.Close();
+                }
+            };
+            closer.Start();
+            typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+            closer.Stop();
+        }
+
+        static void Menu(string handler) => typeof(frmMDI).GetMethod(handler, Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static T Field<T>(object owner, string name) => (T)owner.GetType().GetField(name, Any).GetValue(owner);
+
+        // The next request the server receives: its bytes as the structure.
+        T Request<T>() where T : struct
+        {
+            NetworkStream stream = client.GetStream();
+            stream.ReadTimeout = 5000;
+            byte[] head = ReadFully(stream, 8);
+            short length = BitConverter.ToInt16(head, 4);
+            byte[] message = new byte[length];
+            head.CopyTo(message, 0);
+            ReadFully(stream, length - 8).CopyTo(message, 8);
+            Assert.Equal(Marshal.SizeOf(typeof(T)), length);
+            return RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<T>.GetStructure(message);
+        }
+
+        static byte[] ReadFully(NetworkStream stream, int count)
+        {
+            byte[] bytes = new byte[count];
+            for (int at = 0; at < count;) at += stream.Read(bytes, at, count - at);
+            return bytes;
+        }
+
+        // A reply as the server sends it: a blank structure of the right size whose header names the
+        // reply and counts the bytes, filled by the caller; text fields end with NULs.
+        void Reply<T>(clsConstantsEnums.EnumInternalTranscode code, Func<T, T> fill) where T : struct
+        {
+            byte[] bytes = new byte[Marshal.SizeOf(typeof(T))];
+            T reply = fill(RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<T>.GetStructure(bytes));
+            bytes = clsBALCommon.RawSerialize(reply);
+            BitConverter.GetBytes((short)bytes.Length).CopyTo(bytes, 4);
+            BitConverter.GetBytes((short)code).CopyTo(bytes, 6);
+            client.GetStream().Write(bytes, 0, bytes.Length);
+        }
+
+        static char[] Text(string value, int length) => value.PadRight(length, '\0').ToCharArray();
+
+        // The next request's bytes, and its transaction code.
+        byte[] RawRequest(out short code)
+        {
+            NetworkStream stream = client.GetStream();
+            stream.ReadTimeout = 5000;
+            byte[] head = ReadFully(stream, 8);
+            byte[] message = new byte[BitConverter.ToInt16(head, 4)];
+            head.CopyTo(message, 0);
+            ReadFully(stream, message.Length - 8).CopyTo(message, 8);
+            code = BitConverter.ToInt16(head, 6);
+            return message;
+        }
+
+        static string Ascii(byte[] bytes) => new string(bytes.Select(b => (char)b).ToArray());
+
+        static string Cell(Form form, string grid, int row, int col) => Find<FarPoint.Win.Spread.FpSpread>(form, grid).ActiveSheet.Cells[row, col].Text;
+
+        [Fact]
+        public void PortfolioOrderEntryOpensThePortfolioBulkOrderEntryForItsExchangeAndSideAndOpensAgainOnceClosed()
+        {
+            Sql("insert into PORTFOLIO_MASTER (PM_PORTFOLIO_NAME, PM_EXCHANGE_ID, PM_SEM_SMST_SECURITY_ID) values ('GROWTH', 'NSE', 'ACME')");
+            Menu("mnuPortfolioOrderEntry_Click");
+            frmPortfolioOrderEntry form = mdi.gobjfrmPortfolioOrderEntry;
+            Assert.Equal("GROWTH", Find<ComboBox>(form, "cboPortfolio").Text);
+            Find<ComboBox>(form, "cboBuySell").SelectedItem = "SELL";
+            Find<TextBox>(form, "txtClientId").Text = "NOSUCH";
+            Click(Find<Button>(form, "btnCalView"));
+            Assert.Contains("Invalid client id NOSUCH", boxes.Single());
+            Assert.Null(mdi.gobjfrmBulkOrderEntry);
+
+            Find<TextBox>(form, "txtClientId").Text = "C1";
+            Click(Find<Button>(form, "btnCalView"));
+            Assert.Equal("SELL", mdi.gobjfrmBulkOrderEntry.BuySell);
+            Assert.Equal("NSE", mdi.gobjfrmBulkOrderEntry.Exchange);
+            Assert.Equal("C1", form.ClientId);
+            mdi.gobjfrmBulkOrderEntry.Close();
+
+            form.Close();
+            Assert.Null(mdi.gobjfrmPortfolioOrderEntry);
+            Menu("mnuPortfolioOrderEntry_Click");
+            Assert.NotSame(form, mdi.gobjfrmPortfolioOrderEntry);
+        }
+
+        [Fact]
+        public void BasketOrderEntrySendsAnOrderPerBasketRowAndRecordsTheBasketOrder()
+        {
+            Sql("insert into BASKET_MASTER (BM_BASKET_ID, BM_BASKET_NAME, BM_BASKET_TYPE, BM_PRICE_TYPE) values ('5', 'TWO', 'Q', 'L')");
+            Sql("insert into BASKET_DETAILS (BD_BASKET_ID, BD_SERIAL_NO, BD_EXCH_ID, BD_INSTRUMENT, BD_SECURITY_ID, BD_QTY_PCT, BD_PRICE) values ('5', 1, 'NSE', 'EQUITY', 'ACME', 2, 101.5)");
+            Sql("insert into BASKET_DETAILS (BD_BASKET_ID, BD_SERIAL_NO, BD_EXCH_ID, BD_INSTRUMENT, BD_SECURITY_ID, BD_QTY_PCT, BD_PRICE) values ('5', 2, 'NSE', 'EQUITY', 'BETA', 3, 0)");
+            Sql("insert into INSTRUMENT_MASTER (INS_INSTRUMENT_ID, INS_EXCH_ID, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV) values ('EQUITY', 'NSE', 'YY', 'YY')");
+            clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
+            // The product codes and the user's settlors come with the logon.
+            if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "MARGIN", "M" }, { "CASH", "C" } };
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 8).Select(i => new EXCH_USER_DETAILS { ExchId = Text("NSE", 6), Settlor = Text("SET" + i, 12) }).ToArray();
+            Menu("mnuBasketOrderEntry_Click");
+            frmBasketOrdEntry form = mdi.gobjfrmBasketOrdEntry;
+            Find<ComboBox>(form, "cboBasketName").Text = "NONE";
+            Click(Find<Button>(form, "btnSend"));
+            Assert.Equal("Please select a valid Basket", Find<Label>(form, "lblErrMsg").Text);
+
+            Find<ComboBox>(form, "cboBasketName").Text = "TWO";
+            Find<TextBox>(form, "txtClientId").Text = "C1";
+            typeof(Control).GetMethod("OnLeave", Any).Invoke(Find<TextBox>(form, "txtClientId"), new object[] { EventArgs.Empty });
+            Find<ComboBox>(form, "cboBuySell").SelectedItem = "SELL";
+            Find<TextBox>(form, "txtQtyVal").Text = "10";
+            Click(Find<Button>(form, "btnSend"));
+            short code;
+            string first = Ascii(RawRequest(out code)), second = Ascii(RawRequest(out code));
+            Assert.Contains("ACME", first);
+            Assert.Contains("BETA", second);
+            DataTable basketOrder = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select BO_BASKET_ID, BO_SIDE, BO_CLIENT_ID from BASKET_ORDERS");
+            Assert.Equal("5|S|C1", string.Join("|", basketOrder.Rows[0].ItemArray));
+            OE_REQUEST order = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<OE_REQUEST>.GetStructure(first.Select(c => (byte)c).ToArray());
+            Assert.Equal(20, order.TotalQty);
+        }
+
+        [Fact]
+        public void SipRequestSendsTheBasketAndShowsTheServersRefusal()
+        {
+            clsVariables.gblnDIYSIPAllow = true;
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, SMST_SECURITY_NAME, SEM_SIP_FLAG, SEM_DERIVATIVE_FLG) values ('ACME', 'NSE', 'Acme Ltd', 'Y', 'N')");
+            Menu("mnuCreateSIP_Click");
+            frmSIPRequest form = mdi.gobjfrmSipRequest;
+            Find<TextBox>(form, "txtSIPName").Text = "MONTHLY ACME";
+            Find<TextBox>(form, "txtClientId").Text = "C1";
+            Find<TextBox>(form, "txtPeriod").Text = "12";
+            Click(Find<Button>(form, "btnSubmit"));
+            Assert.Equal("A basket holds 1 to 20 scrips", Find<Label>(form, "lblErrMsg").Text);
+
+            Click(Find<Button>(form, "NewScrip"));
+            frmSIPList list = mdi.gobjfrmSiplist;
+            Pump(() => list.Visible);
+            typeof(frmSIPList).GetMethod("btnAdd_Click", Any).Invoke(list, new object[] { null, EventArgs.Empty });
+            Assert.Equal("Acme Ltd", Cell(form, "fpsSIPScrips", 0, 1));
+            Find<FarPoint.Win.Spread.FpSpread>(form, "fpsSIPScrips").ActiveSheet.Cells[0, 4].Text = "5";
+            Click(Find<Button>(form, "btnSubmit"));
+            EQU_BASKET_SIP_REQ request = Request<EQU_BASKET_SIP_REQ>();
+            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_CREATE_EQU_BASKET_SIP, request.IntReqHeader.InternalTransCode);
+            Assert.Equal("MONTHLY ACME", new string(request.BasketName).Trim());
+            Assert.Equal("ACME", new string(request.SecDetails[0].SecurityId).Trim());
+            Assert.Equal(5, request.SecDetails[0].Value);
+            Assert.Equal('M', request.Frequency);
+
+            Reply<INT_ERRORRESPONCESEND>(clsConstantsEnums.EnumInternalTranscode.TC_INT_CREATE_EQU_BASKET_SIP_RESP, r => { r.IntRespHeader.ErrorId = 1; r.ErrorMessage = "Client not mapped"; return r; });
+            Pump(() => Find<Label>(form, "lblErrMsg").Text.EndsWith("Client not mapped"));
+            form.UnloadForm();
+            Assert.Null(mdi.gobjfrmSipRequest);
+        }
+
+        [Fact]
+        public void QuickSipOrderEntryKeepsTheTemplatesMinimumAndSendsTheRequest()
+        {
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            QuickSIPParameters template = new QuickSIPParameters { TemplateName = "GOLD", SecurityId = "GOLDBEES", Exchange = "NSE", SIPType = "Fixed Amount", Frequency = "Monthly", Amount = 500, MinimumAmount = 1000, Period = 12, MinimumTenure = 6, StartDate = "01-Jan-2027" };
+            mdi.LoadQuickSIPOrderEntry(template, clsConstantsEnums.EnumSIPRequestType.NewRequest);
+            frmQuickSIPOrderEntry form = mdi.gobjfrmQuickSIPOrderEntry;
+            Find<TextBox>(form, "txtNameRequest").Text = "MY GOLD";
+            Find<TextBox>(form, "txtClientId").Text = "C1";
+            Click(Find<Button>(form, "btnSubmit"));
+            Assert.Equal("Amount cannot be less than 1000", Find<Label>(form, "lblErrMsg").Text);
+
+            Find<TextBox>(form, "txtAmount").Text = "1500";
+            Click(Find<Button>(form, "btnSubmit"));
+            EQU_QUICK_SIP_REQ request = Request<EQU_QUICK_SIP_REQ>();
+            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_CREATE_EQU_QUICK_SIP, request.IntReqHeader.InternalTransCode);
+            Assert.Equal(1500, request.SecDetails[0].Value);
+            Assert.Equal("GOLD", new string(request.TemplateName).Trim());
+            Reply<INT_ERRORRESPONCESEND>(clsConstantsEnums.EnumInternalTranscode.TC_INT_CREATE_EQU_QUICK_SIP_RESP, r => { r.IntRespHeader.ErrorId = 2; r.ErrorMessage = "Market closed"; return r; });
+            Pump(() => Find<Label>(form, "lblErrMsg").Text.EndsWith("Market closed"));
+        }
+
+        [Fact]
+        public void EtfBuyCallsEquityOrderEntryForTheChosenFund()
+        {
+            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, SMST_SECURITY_NAME, SEM_ETF_FLAG, SEM_DERIVATIVE_FLG) values ('NIFTYBEES', 'NSE', 'Nifty ETF', 'Y', 'N')");
+            Sql("insert into INSTRUMENT_MASTER (INS_INSTRUMENT_ID, INS_EXCH_ID, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV) values ('EQUITY', 'NSE', 'YY', 'YY')");
+            Masters();
+            Menu("eTFToolStripMenuItem_Click");
+            frmETF form = mdi.gobjfrmETF;
+            Pump(() => Cell(form, "fpsETF", 0, 0) == "NIFTYBEES");
+            Find<FarPoint.Win.Spread.FpSpread>(form, "fpsETF").ActiveSheet.SetActiveCell(0, 0);
+            Click(Find<Button>(form, "btnBuy"));
+            // Order entry is built for it (its own filling of the instruments is order entry's job).
+            Assert.NotNull(mdi.gobjfrmOrderEntry);
+            mdi.gobjfrmOrderEntry.Dispose();
+            mdi.gobjfrmOrderEntry = null;
+            form.Close();
+            Assert.Null(mdi.gobjfrmETF);
+        }
+
+        [Fact]
+        public void DealerClientDetailsAsksForTheClientsLimitsAndListsTheReply()
+        {
+            Menu("mnuDealerClientDetails_Click");
+            frmdlrClientInfo form = mdi.gobjfrmDlrClientInfo;
+            Find<TextBox>(form, "txtClientId").Text = "C1";
+            Click(Find<Button>(form, "btnGo"));
+            INT_ENTITY_LIMIT_DETAILS_REQ request = Request<INT_ENTITY_LIMIT_DETAILS_REQ>();
+            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_ENTITY_LIMIT_DETAILS_REQ, request.IntReqHeader.InternalTransCode);
+            Assert.Equal("C1", new string(request.EntityId).Trim());
+            Reply<INT_LIMIT_DETAILS_RESP>(clsConstantsEnums.EnumInternalTranscode.TC_INT_ENTITY_LIMIT_DETAILS_RESP, r =>
+            {
+                r.NoofRecs = 1;
+                r.EntityName = Text("Client One", 60);
+                r.EntityResp[0].exchange = Text("NSE", 6);
+                r.EntityResp[0].segment = Text("E", 1);
+                r.EntityResp[0].TotLmt = 100000;
+                r.EntityResp[0].LmtAvl = 75000;
+                return r;
+            });
+            Pump(() => Cell(form, "fpsLimits", 0, 0) == "NSE");
+            Assert.Equal("100000.00", Cell(form, "fpsLimits", 0, 3));
+            Assert.Equal("75000.00", Cell(form, "fpsLimits", 0, 4));
+            Assert.Equal("Client One", Find<Label>(form, "lblEntity").Text);
+            form.Close();
+            Assert.Null(mdi.gobjfrmDlrClientInfo);
+        }
+
+        [Fact]
+        public void PortfolioInterfacePricesEachSecurityOfThePortfolio()
+        {
+            Sql("insert into PORTFOLIO_MASTER (PM_PORTFOLIO_NAME, PM_EXCHANGE_ID, PM_SEM_SMST_SECURITY_ID, PM_ISSUE_SIZE) values ('GROWTH', 'NSE', 'ACME', 10)");
+            Menu("mnuPortfolioSummary_Click");
+            frmPortfolioInterface form = mdi.gobjfrmPortfolioInterface;
+            Pump(() => Find<ComboBox>(form, "cboPortfolio").Text == "GROWTH");
+            Click(Find<Button>(form, "btnGo"));
+            PORTFOLIO_SECURITY_REQ request = Request<PORTFOLIO_SECURITY_REQ>();
+            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_PORTFOLIO_SECURITY_REQ, request.IntReqHeader.InternalTransCode);
+            Assert.Equal("ACME", new string(request.SecurityId).Trim());
+            Reply<PORTFOLIO_SECURITY_RESP>(clsConstantsEnums.EnumInternalTranscode.TC_INT_PORTFOLIO_SECURITY_RESP, r => { r.SecurityId = "ACME"; r.LTP = 12.5; r.IssueSize = 10; return r; });
+            Pump(() => Cell(form, "fpsHoldings", 0, 3) == "12.50");
+            Assert.Equal("125.00", Cell(form, "fpsHoldings", 0, 4));
+        }
+
+        [Fact]
+        public void QueryWindowsShowWhatTheirCallersHandThem()
+        {
+            DataTable orders = new DataTable();
+            orders.Columns.Add("ORD_ORDER_NO");
+            orders.Rows.Add("1100000000001");
+            DataTable sliced = new DataTable();
+            sliced.Columns.Add("OS_SYMBOL");
+            sliced.Rows.Add("ACME");
+            mdi.ShowOIQuery(orders, sliced, 42, "NL", "RL");
+            Assert.Equal("1100000000001", Cell(mdi.gobjFrmOIQuery, "fpsPending", 0, 0));
+            Assert.Equal("ACME", Cell(mdi.gobjFrmOIQuery, "fpsSliced", 0, 0));
+
+            INT_PREV_DAY_EMAR_POS_DATA_RESP position = new INT_PREV_DAY_EMAR_POS_DATA_RESP { NoOfRecords = 1, SubOPRespRecs = new[] { new SUB_PREV_DAY_EMAR_POS_RESP { ObligationDate = Text("02-Jan-2027", 11), exchange = Text("NSE", 6), NetQuantity = 40, AvgTradePrice = 9.5, NoofDays = 3 } } };
+            using (frmPreviousOpenPositionDetails details = new frmPreviousOpenPositionDetails(new List<INT_PREV_DAY_EMAR_POS_DATA_RESP> { position }, "40", "0", "0", "0", "C1", "ACME", "0"))
+            {
+                Assert.Equal("40", Cell(details, "fpsPositions", 0, 2));
+                Assert.Equal("9.50", Cell(details, "fpsPositions", 0, 3));
+            }
+
+            mdi.ShowSecDtlForm("NIFTY", "30-Jan-2027", "20000", "CE", "OPTIDX");
+            Assert.Equal("OPTIDX", Find<Label>(mdi.gobjfrmSecDtl, "lblValue0").Text);
+            Assert.Equal("CE", Find<Label>(mdi.gobjfrmSecDtl, "lblValue3").Text);
+            mdi.gobjfrmSecDtl.Close();
+            Assert.Null(mdi.gobjfrmSecDtl);
+        }
+
+        [Fact]
+        public void DirectSendListsADmaInstructionAndAcceptsIt()
+        {
+            Menu("mnuExpiditedOrderEntry_Click");
+            frmDirectSend form = mdi.gobjfrmDirectSend;
+            FIX_OI_REQUEST oi = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<FIX_OI_REQUEST>.GetStructure(new byte[Marshal.SizeOf(typeof(FIX_OI_REQUEST))]);
+            oi.subOIRequest.ExchangeId = Text("NSE", 6);
+            oi.subOIRequest.SubOIData.InternalOINumber = 77;
+            oi.subOIRequest.SubOIData.SecurityId = Text("ACME", 12);
+            oi.subOIRequest.SubOIData.AccountID = Text("C1", 30);
+            oi.subOIRequest.SubOIData.OrderQuantity = 25;
+            form.InsertNewOI(oi, "Assigned");
+            Assert.Equal("77", Cell(form, "fpsOrders", 0, 0));
+            Assert.Equal("25", Cell(form, "fpsOrders", 0, 10));
+            Assert.Equal("Assigned", Cell(form, "fpsOrders", 0, 22));
+            Find<FarPoint.Win.Spread.FpSpread>(form, "fpsOrders").ActiveSheet.SetActiveCell(0, 0);
+            Click(Find<Button>(form, "btnAccept"));
+            FIX_OI_REQ_ACK_REJ accept = Request<FIX_OI_REQ_ACK_REJ>();
+            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_OI_DMA_RESP_ACCEPT, accept.IntReqHeader.InternalTransCode);
+            Assert.Equal(77, accept.InternalOINumber);
+            Assert.Equal("Accepted", Cell(form, "fpsOrders", 0, 22));
+        }
+
+        [Fact]
+        public void IntradayChartAsksForTheTicksAndDrawsThem()
+        {
+            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID) values ('ACME', 'NSE')");
+            Menu("mnuIntraday_Click");
+            frmGraph form = mdi.gobjfrmGraph;
+            Assert.Equal(clsConstantsEnums.IntraDayChart, form.graphType);
+            form.setSecurityfromList("NOSUCH");
+            Click(Find<Button>(form, "btnShow"));
+            Assert.Equal("Invalid Security", Find<Label>(form, "lblErrMsg").Text);
+
+            form.setSecurityfromList("ACME");
+            Click(Find<Button>(form, "btnShow"));
+            TICK_GRAPH_REQ request = Request<TICK_GRAPH_REQ>();
+            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_TICK_GRAPH_REQ, request.IntReqHeader.InternalTransCode);
+            Assert.Equal("ACME", new string(request.SecurityId).Trim());
+            Reply<TICK_GRAPH_RESP>(clsConstantsEnums.EnumInternalTranscode.TC_INT_TICK_GRAPH_RESP, r =>
+            {
+                r.SecurityId = Text("ACME", 12);
+                r.NoofRecs = 2;
+                r.Ticks[0] = new SUB_TICK_GRAPH_RESP { TickTime = 33300, LTP = 100 };
+                r.Ticks[1] = new SUB_TICK_GRAPH_RESP { TickTime = 36000, LTP = 110 };
+                return r;
+            });
+            Panel chart = Find<Panel>(form, "pnlChart");
+            Pump(() => Field<List<KeyValuePair<int, double>>>(form, "mlstTicks").Count == 2);
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(chart.Width, chart.Height))
+            {
+                chart.DrawToBitmap(picture, new System.Drawing.Rectangle(System.Drawing.Point.Empty, chart.Size));
+                // The line runs from the lowest price at the first tick to the highest at the last:
+                // the middle column of the plot is blue halfway up.
+                int x = 60 + (chart.ClientSize.Width - 70) / 2, y = 10 + (chart.ClientSize.Height - 40) / 2;
+                Assert.Contains(Enumerable.Range(y - 2, 5), row => picture.GetPixel(x, row).ToArgb() == System.Drawing.Color.Blue.ToArgb());
+            }
+            form.Close();
+            Assert.Null(mdi.gobjfrmGraph);
+        }
+
+        [Fact]
+        public void ObligationListsTheClientsObligationsForTheSecurity()
+        {
+            Sql("insert into OBLIGATIONS (OBG_DT, OBG_ENTITY_ID, OBG_EXM_EXCH_ID, OBG_SMST_SECURITY_ID, OBG_PRODUCT_TYPE, OBG_CUM_BUY_QTY, OBG_CUM_SELL_QTY, OBG_CUM_BUY_AMT, OBG_CUM_SELL_AMT) values ('02-Jan-2027', 'C1', 'NSE', 'ACME', 'E', 30, 10, 3000, 1100)");
+            mdi.OpenObligations();
+            frmObligation form = mdi.gobjfrmObligation;
+            Find<TextBox>(form, "txtClientId").Text = "NOSUCH";
+            Click(Find<Button>(form, "btnShow"));
+            Assert.Equal("Invalid client id NOSUCH", boxes.Single());
+
+            Find<TextBox>(form, "txtClientId").Text = "C1";
+            form.txtSecurityID.Text = "ACME";
+            Click(Find<Button>(form, "btnShow"));
+            Assert.Equal("NSE", Cell(form, "fpsObligation", 0, 0));
+            Assert.Equal("20", Cell(form, "fpsObligation", 0, 6));
+            Assert.Equal("-1900.00", Cell(form, "fpsObligation", 0, 7));
+            form.UnloadForm();
+            Assert.Null(mdi.gobjfrmObligation);
+        }
+
+        [Fact]
+        public void MarketByOrderQueryHandsOnlyAContractOfTheMasterToTheMainWindow()
+        {
+            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, INSTRUMENT_NAME, SYMBOL) values ('ACME', 'NSE', 'EQUITY', 'ACME')");
+            Sql("insert into INSTRUMENT_MASTER (INS_INSTRUMENT_ID, INS_EXCH_ID, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV) values ('EQUITY', 'NSE', 'YY', 'YY')");
+            Masters();
+            mdi.OpenMBOQuery();
+            frmMktByOrderQuery form = mdi.gobjfrmMktByOrderQuery;
+            Find<TextBox>(form, "txtSymbol").Text = "NOSUCH";
+            Click(Find<Button>(form, "btnShow"));
+            Assert.Equal("Invalid Security", boxes.Single());
+
+            Find<TextBox>(form, "txtSymbol").Text = "ACME";
+            Click(Find<Button>(form, "btnShow"));
+            // Valid: the query hands the contract to the main window (whose market by order window
+            // needs the broadcast service) and closes.
+            Assert.Single(boxes);
+            Assert.Null(mdi.gobjfrmMktByOrderQuery);
+        }
+
+        [Fact]
+        public void OiInboxDetailsShowTheInstructionAndAcceptOnlyANewOne()
+        {
+            Sql("insert into GRAB_OI (OIB_INT_ORDINSTRUCT_ID, OIB_CLIENT_ID, OIB_SECURITY_ID) values ('91', 'C1', 'ACME')");
+            frmOIInboxShowDetails form = mdi.gobjfrmOIInboxShowDetails = new frmOIInboxShowDetails { OINum = 91, Accept = false, Owner = mdi };
+            form.Show();
+            FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsDetails").ActiveSheet;
+            Assert.Contains(Enumerable.Range(0, sheet.RowCount), row => sheet.Cells[row, 0].Text == "OIB_CLIENT_ID" && sheet.Cells[row, 1].Text == "C1");
+            Assert.False(Find<Button>(form, "btnAccept").Enabled);
+            form.Close();
+            Assert.Null(mdi.gobjfrmOIInboxShowDetails);
+        }
+
+        [Fact]
+        public void AddMultipleSchemesHandsTheTickedSchemesToTheNavWatch()
+        {
+            Sql("insert into AMC_MASTER (AMC_ID, AMC_NAME) values ('A1', 'First Fund House')");
+            Sql("insert into MF_SCHEME_MASTER (MSM_SCHEME_ID, MSM_SCHEME_DESC, MSM_AMC_ID, AMC_NAME) values ('S1', 'Equity Growth', 'A1', 'First Fund House')");
+            Sql("insert into MF_SCHEME_MASTER (MSM_SCHEME_ID, MSM_SCHEME_DESC, MSM_AMC_ID, AMC_NAME) values ('S2', 'Liquid', 'A1', 'First Fund House')");
+            clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPathForMktWatch = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath;
+            mdi.gobjfrmMKTWatch = new frmMKTWatch((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi));
+            FarPoint.Win.Spread.SheetView watch = mdi.gobjfrmMKTWatch.fpsMktWatchSheet;
+            int before = watch.RowCount;
+            frmAddMultipleSchemes form = mdi.gobjfrmAddMultipleSchemesMF = new frmAddMultipleSchemes { Owner = mdi };
+            form.Show();
+            FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsSchemes").ActiveSheet;
+            Assert.Equal("Liquid", sheet.Cells[1, 2].Text);
+            sheet.Cells[1, 0].Value = true;
+            Click(Find<Button>(form, "btnAdd"));
+            Assert.Equal(before + 1, watch.RowCount);
+            Assert.Equal("S2", watch.Cells[before - 1, 33].Text);
+            Assert.Null(mdi.gobjfrmAddMultipleSchemesMF);
+            mdi.gobjfrmMKTWatch.Dispose();
+            mdi.gobjfrmMKTWatch = null;
+        }
+    }
+}
