@@ -36,7 +36,7 @@ namespace EvtaNo.BNCSUI
             Controls.AddRange(new Control[] { lblExch, cboExch, lblAMC, cboAMC, fpsSchemes, btnAdd, btnClose });
             fpsSchemesSheet.ColumnCount = 4;
             fpsSchemesSheet.RowCount = 0;
-            string[] arrColumns = { string.Empty, "Scheme Id", "Scheme", "AMC" };
+            string[] arrColumns = { "Add", "Scheme Id", "Scheme", "AMC" };
             for (int col = 0; col < arrColumns.Length; col++)
             {
                 fpsSchemesSheet.Columns[col].Label = arrColumns[col];

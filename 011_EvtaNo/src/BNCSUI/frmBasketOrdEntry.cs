@@ -57,7 +57,7 @@ namespace EvtaNo.BNCSUI
             Controls.AddRange(new Control[] { lblBasketName, cboBasketName, lblType, lblClient, txtClientId, lblCustId, txtCustId, lblExch, cboExch,
                 lblBuySell, cboBuySell, lblProduct, cboProduct, lblSetType, cboSetType, lblPriceType, lblPrice, lblQtyVal, txtQtyVal, lblErrMsg,
                 btnDetails, btnSend, btnCancel });
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmBasketOrdEntry");
+            Text = "Basket Order Entry";
             foreach (Control control in new Control[] { lblBasketName, lblClient, lblCustId, lblExch, lblBuySell, lblProduct, lblSetType, lblPriceType, lblQtyVal, btnDetails, btnSend, btnCancel })
             {
                 control.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmBasketOrdEntry_" + control.Name);

@@ -34,6 +34,8 @@ namespace EvtaNo.BNCSUI
             Controls.AddRange(new Control[] { lblDetails, fpsDetails, btnAccept, btnClose });
             fpsDetailsSheet.ColumnCount = 2;
             fpsDetailsSheet.RowCount = 0;
+            fpsDetailsSheet.Columns[0].Label = "Field";
+            fpsDetailsSheet.Columns[1].Label = "Value";
             fpsDetailsSheet.Columns[0].Width = 150;
             fpsDetailsSheet.Columns[1].Width = 170;
             fpsDetailsSheet.Columns[0].Locked = fpsDetailsSheet.Columns[1].Locked = true;

@@ -49,7 +49,7 @@ namespace EvtaNo.BNCSUI
 
         private void InitializeResources()
         {
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmPortfolioOrderEntry");
+            Text = "Portfolio Order Entry";
             foreach (Control control in new Control[] { lblExch, lblBuySell, lblPortfolio, lblClientId, lblParticipant, btnCalView, btnExit })
             {
                 control.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmPortfolioOrderEntry_" + control.Name);

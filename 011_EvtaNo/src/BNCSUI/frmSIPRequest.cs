@@ -46,8 +46,8 @@ namespace EvtaNo.BNCSUI
         private readonly Button btnNewScrip = new Button() { Name = "NewScrip", Bounds = new Rectangle(290, 139, 100, 23), TabIndex = 10 };
         private readonly FarPoint.Win.Spread.FpSpread fpsSIPScrips = new FarPoint.Win.Spread.FpSpread() { Name = "fpsSIPScrips", Bounds = new Rectangle(8, 168, 526, 160), Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right, TabIndex = 11 };
         private readonly FarPoint.Win.Spread.SheetView fpsSIPScripsSheet = new FarPoint.Win.Spread.SheetView();
-        private readonly Label lblTotalValue = new Label() { Name = "TotalValue", Bounds = new Rectangle(8, 334, 270, 20), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
-        private readonly Label lblErrMsg = new Label() { Name = "lblErrMsg", Bounds = new Rectangle(290, 334, 244, 20), ForeColor = Color.Red, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+        private readonly Label lblTotalValue = new Label() { Name = "TotalValue", Bounds = new Rectangle(8, 334, 526, 20), Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
+        private readonly Label lblErrMsg = new Label() { Name = "lblErrMsg", Bounds = new Rectangle(200, 364, 334, 20), ForeColor = Color.Red, Anchor = AnchorStyles.Bottom | AnchorStyles.Left };
         private readonly Button btnSubmit = new Button() { Name = "btnSubmit", Text = "Submit", Bounds = new Rectangle(8, 360, 90, 25), Anchor = AnchorStyles.Bottom | AnchorStyles.Left, TabIndex = 12 };
         private readonly Button btnClose = new Button() { Name = "btnClose", Text = "Close", Bounds = new Rectangle(104, 360, 90, 25), Anchor = AnchorStyles.Bottom | AnchorStyles.Left, TabIndex = 13 };
 
@@ -206,6 +206,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 lblErrMsg.Text = string.Empty;
+                ShowTotalValue();
                 if (txtSIPName.Text.Trim() == string.Empty || txtClientId.Text.Trim() == string.Empty || txtPeriod.Text.Trim() == string.Empty)
                 {
                     lblErrMsg.Text = "Basket name, client and period are mandatory";
