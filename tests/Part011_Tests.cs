@@ -126,7 +126,7 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
-        public void StartTakesVersionsAndFoldersFromAppConfigAndResourcesGiveNothing()
+        public void StartTakesVersionsAndFoldersFromAppConfigAndTheResourcesOfrsPelvaTec()
         {
             string dir = Path.Combine(Path.GetTempPath(), "tws" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
@@ -150,7 +150,7 @@ namespace TraderWorkstation.Tests
                 Assert.True(Directory.Exists(Path.Combine(user, "TWS", "Database")));
                 Assert.True(Directory.Exists(variables.ApplicationLogDirectory));
                 Assert.Equal("<AppSettings />", File.ReadAllText(variables.ApplicationSettingsXMLPath));
-                Assert.Null(variables.TWSResMgr.GetString("PROBLEM_PERSISTS"));
+                Assert.Equal("Problem persists", variables.TWSResMgr.GetString("PROBLEM_PERSISTS"));
                 Assert.False(clsMain.SetApplicationValues(Path.Combine(dir, "none")));
             }
             finally
