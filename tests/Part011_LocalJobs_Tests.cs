@@ -81,8 +81,8 @@ namespace TraderWorkstation.Tests
                     SettingsManager.LoadFarPointColumnSettting(sheet, grid);
                     Column found = sheet.Columns[column];
                     Assert.True(found != null, grid + " has no column " + column);
-                    // The header is the resource key (rsPelvaTec has no texts, so the key itself shows).
-                    Assert.Equal(header, sheet.ColumnHeader.Cells[0, found.Index].Value);
+                    // The header is the text of the column's resource key.
+                    Assert.Equal(variables.TWSResMgr.GetString(header), sheet.ColumnHeader.Cells[0, found.Index].Value);
                 }
             });
         }
