@@ -117,7 +117,7 @@ namespace EvtaNo.BNCSUI
                     clsBALCommon.gobjclsFunction.MessageBoxShow("This Facility is not available for " + mwSnapShot.InstrumentType, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 }
             }
-            else if (frmActiveChild.GetType() == typeof(frmBlotter))
+            else if (frmActiveChild is frmBlotter)
             {
                 BlotterSnapShot blSnapShot = ((frmBlotter)(frmActiveChild)).GetBlotterSnapShot();
                 if (string.IsNullOrEmpty(blSnapShot.InstrumentType) || clsBALCommon.gobjclsVariable.coll_OPTIONS[blSnapShot.InstrumentType.Trim()])

@@ -32,9 +32,13 @@ namespace EvtaNo.BNCSUI
         public frmMarketStatus(clsSocketLayer socketLayer)
         {
             mobjSocketLayer = socketLayer;
+            // The size first, so that the anchored list and buttons keep their places.
+            ClientSize = new Size(480, 305);
             Controls.AddRange(new Control[] { lblExch, cboExch, lblSegment, cboSegment, lvStatus, btnGetStatus, btnExit });
             Name = "frmMarketStatus";
-            ClientSize = new Size(480, 305);
+            // Off from the start: turned off after Show (as the menu does), Mono makes the window
+            // again and the list loses its column headers.
+            ShowInTaskbar = false;
             Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus");
             lblExch.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus_lblExch");
             lblSegment.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus_lblSegment");

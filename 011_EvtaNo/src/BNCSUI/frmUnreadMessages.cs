@@ -10,7 +10,7 @@ namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Window listing the system messages not yet read (clsBALCommon.gobjclsUnreadMessages),
-    /// filled again each time it is activated.
+    /// filled again each time it is brought to the front.
     /// </summary>
     public partial class frmUnreadMessages : Form
     {
@@ -24,7 +24,8 @@ namespace EvtaNo.BNCSUI
             StartPosition = FormStartPosition.CenterScreen;
             Text = clsBALCommon.gobjclsFunction.GetResourceString("frmUnreadMessages");
             lstMessages.Items.AddRange(clsBALCommon.gobjclsUnreadMessages.GetUnreadMessages());
-            Activated += delegate
+            // The list has the focus whenever the window is brought to the front.
+            lstMessages.GotFocus += delegate
             {
                 lstMessages.Items.Clear();
                 lstMessages.Items.AddRange(clsBALCommon.gobjclsUnreadMessages.GetUnreadMessages());
