@@ -1,0 +1,486 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // The access and utility screens of 011, each opened as the main window opens it.
+    [Collection("Part011")]
+    public class Part011_AccessUtilityForms_Tests
+    {
+        // The main window as the start builds it (its Load, the logon's work, does not run), in a
+        // per-user folder that is removed again when the test made it.
+        static void WithTheMainWindow(Action<frmMDI> check)
+        {
+            string user = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DTWS035000");
+            bool existed = Directory.Exists(user);
+            string logs = clsMain.gobjclsVariable.ApplicationLogDirectory;
+            try
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                using (frmMDI mdi = new frmMDI())
+                {
+                    clsMain.gobjFrmMdi = mdi;
+                    check(mdi);
+                }
+            }
+            finally
+            {
+                clsMain.gobjFrmMdi = null;
+                clsMain.gobjclsVariable.ApplicationLogDirectory = logs;
+                if (!existed && Directory.Exists(user)) Directory.Delete(user, true);
+            }
+        }
+
+        // A handler or opener of the main window by name; a menu handler gets no sender and empty arguments.
+        static void Call(frmMDI mdi, string name, params object[] args)
+        {
+            MethodInfo method = typeof(frmMDI).GetMethod(name, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+            method.Invoke(mdi, method.GetParameters().Length == 2 && args.Length == 0 ? new object[] { null, EventArgs.Empty } : args);
+        }
+
+        static T Find<T>(Form form, string name) where T : Control
+        {
+            return (T)form.Controls.Find(name, true)[0];
+        }
+
+        // Runs act on a modal window from its own message loop once it is up; what act throws comes
+        // out of Modal, after the window has been taken down.
+        static void Modal(Func<Form> window, Action<Form> act, Action open)
+        {
+            Exception failure = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                Form form = window();
+                if (form == null || !form.Visible) return;
+                timer.Stop();
+                try { act(form); }
+                catch (Exception e) { failure = e; form.Dispose(); }
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+            if (failure != null) throw failure;
+        }
+
+        // The main window's order connection to a server on this machine; the server's end hands
+        // back each request the program sends.
+        static void WithTheOrderServer(frmMDI mdi, Action<Func<byte[]>> check)
+        {
+            bool twiddle = ConstantVariables.InteractiveTwiddle;
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            try
+            {
+                ConstantVariables.InteractiveTwiddle = true;
+                clsSocketLayer socket = new clsSocketLayer();
+                typeof(frmMDI).GetField("mobjSocketLayer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mdi, socket);
+                socket.MatrixOrsProxyConnect(new byte[0], "127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port);
+                using (TcpClient client = server.AcceptTcpClient())
+                {
+                    for (int i = 0; i < 100 && socket.mobjMartixSock.State != RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket.WinsockStates.Connected; i++) System.Threading.Thread.Sleep(20);
+                    NetworkStream stream = client.GetStream();
+                    stream.ReadTimeout = 5000;
+                    check(() =>
+                    {
+                        // MsgLength at 4 counts the whole message.
+                        byte[] head = new byte[8];
+                        for (int got = 0; got < 8; ) got += stream.Read(head, got, 8 - got);
+                        byte[] message = new byte[IPAddress.NetworkToHostOrder(BitConverter.ToInt16(head, 4))];
+                        head.CopyTo(message, 0);
+                        for (int got = 8; got < message.Length; ) got += stream.Read(message, got, message.Length - got);
+                        return message;
+                    });
+                    socket.mobjMartixSock.Close();
+                }
+            }
+            finally
+            {
+                server.Stop();
+                ConstantVariables.InteractiveTwiddle = twiddle;
+            }
+        }
+
+        static short TransCode(byte[] request)
+        {
+            return IPAddress.NetworkToHostOrder(BitConverter.ToInt16(request, 6));
+        }
+
+        [Fact]
+        public void SystemLockStaysUpUntilTheLoginPasswordIsGivenAndOpensAgainAfterwards()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                clsBALCommon.gobjclsVariable.LoginPassword = "pw-7";
+                string wrong = null;
+                Modal(() => mdi.gobjfrmSysLock, form =>
+                {
+                    form.Close();
+                    Assert.True(form.Visible);
+                    Find<TextBox>(form, "txtPassword").Text = "pw-8";
+                    Find<Button>(form, "btnUnlock").PerformClick();
+                    wrong = Find<Label>(form, "lblErrorMsg").Text;
+                    Assert.True(form.Visible);
+                    Find<TextBox>(form, "txtPassword").Text = "pw-7";
+                    Find<Button>(form, "btnUnlock").PerformClick();
+                }, () => Call(mdi, "mnuSystemLock_Click"));
+                Assert.Equal(clsBALCommon.gobjclsFunction.GetResourceString("frmsysLock_CorrectPwd"), wrong);
+                Assert.Null(mdi.gobjfrmSysLock);
+
+                bool shown = false;
+                Modal(() => mdi.gobjfrmSysLock, form =>
+                {
+                    shown = true;
+                    Find<TextBox>(form, "txtPassword").Text = "pw-7";
+                    Find<Button>(form, "btnUnlock").PerformClick();
+                }, () => Call(mdi, "tsbSysLock_Click"));
+                Assert.True(shown);
+            });
+        }
+
+        [Fact]
+        public void FinancialCalculatorGivesTheProfitOfATradeOrTheSellPriceOfAProfitAndOpensAgain()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                Call(mdi, "mnuFinancialCalculator_Click");
+                Form form = mdi.gobjfrmFinancialCalculator;
+                Func<string, TextBox> box = name => Find<TextBox>(form, "txt" + name);
+                Find<Button>(form, "btnCalculate").PerformClick();
+                Assert.Equal("Enter the Quantity", Find<Label>(form, "lblErrMsg").Text);
+
+                box("Qty").Text = "100";
+                box("BuyPrice").Text = "250";
+                box("SellPrice").Text = "262.5";
+                box("BuyCommissionRate").Text = box("SellCommissionRate").Text = "0.5";
+                box("StampDuty").Text = "0.01";
+                box("Servicetax").Text = "18";
+                Find<Button>(form, "btnCalculate").PerformClick();
+                // 25000 bought with 125 commission, 22.50 service tax and 2.50 stamp duty; 26250 sold
+                // less 131.25, 23.63 and 2.63.
+                Assert.Equal("25150.00", box("PayableAmount").Text);
+                Assert.Equal("26092.50", box("ReceivableAmount").Text);
+                Assert.Equal("942.50", box("ProfitLoss").Text);
+                Assert.Equal("3.75", box("Percentage").Text);
+
+                Find<RadioButton>(form, "rdoCalcBuySellPrice").Checked = true;
+                box("ProfitLoss").Text = "1000";
+                Find<Button>(form, "btnCalculate").PerformClick();
+                Assert.Equal("263.08", box("SellPrice").Text);
+                Assert.Equal("26150.00", box("ReceivableAmount").Text);
+
+                Find<Button>(form, "btnExit").PerformClick();
+                Assert.Null(mdi.gobjfrmFinancialCalculator);
+                Call(mdi, "mnuFinancialCalculator_Click");
+                Assert.True(mdi.gobjfrmFinancialCalculator.Visible);
+                mdi.gobjfrmFinancialCalculator.Close();
+            });
+        }
+
+        [Fact]
+        public void ViewLimitsOffersTheAvailableStockOnlyForAClient()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                Call(mdi, "mnuViewLimits_Click");
+                frmViewLimits form = mdi.gobjfrmViewLimits;
+                Button stock = Find<Button>(form, "btnAvailStock");
+                Assert.False(stock.Enabled);
+                Find<TextBox>(form, "txtClientId").Text = " C1 ";
+                Assert.True(stock.Enabled);
+                Assert.Equal("C1", form.GetClientID());
+                Find<TextBox>(form, "txtClientId").Text = "";
+                Assert.False(stock.Enabled);
+                form.Close();
+                Assert.Null(mdi.gobjfrmViewLimits);
+            });
+        }
+
+        [Fact]
+        public void CustodianListOpensForTheChosenExchangeAndInstrument()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                DataTable instruments = clsVariables.gdtInstrmstr;
+                clsVariables.gblnNSE = clsVariables.gblnBSE = true;
+                clsVariables.gdtInstrmstr = new DataTable();
+                clsVariables.gdtInstrmstr.Columns.Add("INS_EXCH_ID");
+                clsVariables.gdtInstrmstr.Columns.Add("INS_INSTRUMENT_ID");
+                clsVariables.gdtInstrmstr.Rows.Add("NSE", "FUTIDX");
+                clsVariables.gdtInstrmstr.Rows.Add("BSE", "EQUITY");
+                try
+                {
+                    Call(mdi, "mnuCustodianList_Click");
+                    Form form = mdi.gobjfrmSegmentSelection;
+                    Find<ComboBox>(form, "cboExch").SelectedItem = "BSE";
+                    ComboBox segment = Find<ComboBox>(form, "cboSegment");
+                    Assert.Equal(new object[] { "ALL", "EQUITY" }, new System.Collections.ArrayList(segment.Items).ToArray());
+                    segment.SelectedItem = "EQUITY";
+                    Find<Button>(form, "btnOk").PerformClick();
+
+                    Assert.Null(mdi.gobjfrmSegmentSelection);
+                    Assert.Equal("BSE", mdi.gobjfrmCustodianList.Exchange);
+                    Assert.Equal("EQUITY", mdi.gobjfrmCustodianList.InstrumentType);
+                    mdi.gobjfrmCustodianList.Close();
+                    Call(mdi, "mnuCustodianList_Click");
+                    Assert.True(mdi.gobjfrmSegmentSelection.Visible);
+                    Find<Button>(mdi.gobjfrmSegmentSelection, "btnCancel").PerformClick();
+                    Assert.Null(mdi.gobjfrmSegmentSelection);
+                }
+                finally
+                {
+                    clsVariables.gdtInstrmstr = instruments;
+                }
+            });
+        }
+
+        [Fact]
+        public void RenameScreenRetitlesTheActiveMarketWatchAndItsKeyButNotOntoAnother()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                // The window up without its Load, with two market watches.
+                mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "frmMDI_Load");
+                mdi.Show();
+                var watches = clsBALCommon.gobjclsVariable.gobjMarketWatchCollection;
+                Form first = new Form { Text = "Watch A", MdiParent = mdi }, second = new Form { Text = "Watch B", MdiParent = mdi };
+                try
+                {
+                    foreach (Form watch in new[] { first, second })
+                    {
+                        watch.Show();
+                        watches.Add(watch.Text, watch);
+                    }
+                    second.Activate();
+                    Application.DoEvents();
+
+                    Call(mdi, "mnuRenameScreen_Click");
+                    Form form = mdi.gobjfrmCaption;
+                    Assert.Equal("Watch B", Find<TextBox>(form, "txtCaption").Text);
+                    Find<TextBox>(form, "txtCaption").Text = "Watch A";
+                    Find<Button>(form, "btnOk").PerformClick();
+                    Assert.NotEqual("", Find<Label>(form, "lblErrorMsg").Text);
+                    Assert.Same(first, watches["Watch A"]);
+
+                    Find<TextBox>(form, "txtCaption").Text = "Banks ";
+                    Find<Button>(form, "btnOk").PerformClick();
+                    Assert.Equal("Banks", second.Text);
+                    Assert.Same(second, watches["Banks"]);
+                    Assert.False(watches.ContainsKey("Watch B"));
+                    Assert.Null(mdi.gobjfrmCaption);
+                }
+                finally
+                {
+                    watches.Clear();
+                }
+            });
+        }
+
+        [Fact]
+        public void ChangeLogShowsTheTextOfTheFileBesideTheProgramOrThatItIsNotFound()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ChangeLog.htm");
+                File.WriteAllText(file, "<html><body><h2>Version 3.5</h2><ul><li>Rates &amp; charges</li></ul></body></html>");
+                try
+                {
+                    Call(mdi, "mnuChangeLog_Click");
+                    Assert.Equal("Version 3.5" + Environment.NewLine + "Rates & charges", Find<TextBox>(mdi.gobjfrmChangeLog, "txtChangeLog").Text);
+                    mdi.gobjfrmChangeLog.Close();
+                    Assert.Null(mdi.gobjfrmChangeLog);
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+                Call(mdi, "mnuChangeLog_Click");
+                Assert.Equal(file + " not found.", Find<TextBox>(mdi.gobjfrmChangeLog, "txtChangeLog").Text);
+                mdi.gobjfrmChangeLog.Close();
+            });
+        }
+
+        [Fact]
+        public void MarketStatusListsTheBookTypesAndGetStatusStoresAndShowsTheServersAnswer()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
+                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h18a" + Path.GetRandomFileName())).FullName;
+                foreach (string script in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"), "*.sql"))
+                    File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+                clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U7.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+                try
+                {
+                    clsVariables.gblnNSE = true;
+                    clsBALCommon.gobjclsVariable.LoginID = "7";
+                    object[] none = null;
+                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", "insert into EQUITY_BOOK_TYPE_MASTER values ('RL','NSE','NL','0')", ref none);
+                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", "insert into DRV_BOOK_TYPE_MASTER values ('RL','NSE','NL','1')", ref none);
+                    Call(mdi, "mnuUpdateMktStatus_Click");
+                    Form form = mdi.gobjfrmMarketStatus;
+                    ListView list = Find<ListView>(form, "lvStatus");
+                    Func<int, string> row = i => string.Join(" ", new[] { 0, 1, 2, 3 }.Select(c => list.Items[i].SubItems[c].Text));
+                    Assert.Equal(new[] { "NSE EQUITY NL PreOpen", "NSE DERIVATIVE NL Open" }, new[] { row(0), row(1) });
+
+                    WithTheOrderServer(mdi, request =>
+                    {
+                        Find<Button>(form, "btnGetStatus").PerformClick();
+                        Assert.Equal(-20125, TransCode(request()));
+                    });
+                    // The answer: NSE equity's NL market open.
+                    INT_EXCH_MARKET_STATUS_RESP answer = new INT_EXCH_MARKET_STATUS_RESP { iNoOfPackets = 1, sSUB_EXCH_SCA_MARKET_STATUS_RESP = new SUB_EXCH_SCA_MARKET_STATUS_RESP[11] };
+                    for (int i = 0; i < 11; i++) answer.sSUB_EXCH_SCA_MARKET_STATUS_RESP[i].sSUB_SCA_MKT_TYPE = new SUB_SCA_MKT_TYPE[6];
+                    answer.sSUB_EXCH_SCA_MARKET_STATUS_RESP[0].c_aExchid = "NSE\0\0\0".ToCharArray();
+                    answer.sSUB_EXCH_SCA_MARKET_STATUS_RESP[0].c_Segment = 'E';
+                    answer.sSUB_EXCH_SCA_MARKET_STATUS_RESP[0].sSUB_SCA_MKT_TYPE[0].c_aMktType = "NL\0\0\0".ToCharArray();
+                    answer.sSUB_EXCH_SCA_MARKET_STATUS_RESP[0].sSUB_SCA_MKT_TYPE[0].iMktStatus = 1;
+                    Call(mdi, "mobjSocketLayer_TC_INT_EXCH_MARKET_STATUS_RESP", clsBALCommon.RawSerialize(answer));
+                    Assert.Equal("NSE EQUITY NL Open", row(0));
+
+                    Find<ComboBox>(form, "cboSegment").SelectedItem = "DERIVATIVE";
+                    Assert.Equal("NSE DERIVATIVE NL Open", row(0));
+                    Assert.Equal(1, list.Items.Count);
+                    Find<Button>(form, "btnExit").PerformClick();
+                    Assert.Null(mdi.gobjfrmMarketStatus);
+                }
+                finally
+                {
+                    clsBALCommon.gobjSqlLiteDB = database;
+                }
+            });
+        }
+
+        [Fact]
+        public void UnreadMessagesListsTheMessagesKeptAndOpensAgainOnceClosed()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                clsBALCommon.gobjclsUnreadMessages.AddToUnreadMessages("09:15 NSE market open");
+                mdi.ShowUnreadMessages(frmMDI.EnumLoadUnload.Load);
+                ListBox list = Find<ListBox>(mdi.gobjfrmUnreadMessages, "lstMessages");
+                Assert.Equal("09:15 NSE market open", list.Items[list.Items.Count - 1]);
+                mdi.gobjfrmUnreadMessages.Close();
+                Assert.Null(mdi.gobjfrmUnreadMessages);
+
+                clsBALCommon.gobjclsUnreadMessages.AddToUnreadMessages("10:30 pre-open ends");
+                mdi.ShowUnreadMessages(frmMDI.EnumLoadUnload.Load);
+                list = Find<ListBox>(mdi.gobjfrmUnreadMessages, "lstMessages");
+                Assert.Equal(clsBALCommon.gobjclsUnreadMessages.UnreadMessagesCount, list.Items.Count);
+                Assert.Equal("10:30 pre-open ends", list.Items[list.Items.Count - 1]);
+                mdi.ShowUnreadMessages(frmMDI.EnumLoadUnload.Unload);
+            });
+        }
+
+        [Fact]
+        public void DateOfBirthIsSentForTheClientAndTheWindowWaitsForTheServersAnswer()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                clsBALCommon.gobjclsVariable.LoginID = "7";
+                clsVariables.gstrClientId = "C1";
+                byte[] sent = null;
+                bool waiting = false;
+                WithTheOrderServer(mdi, request => Modal(() => mdi.gobjfrmDOB, form =>
+                {
+                    frmDOB dob = (frmDOB)form;
+                    dob.dtpDOB.Value = new DateTime(1980, 1, 31);
+                    dob.btnSubmit.PerformClick();
+                    sent = request();
+                    waiting = dob.Visible && !dob.btnSubmit.Enabled;
+                    // The server's answer: the date is right.
+                    INT_DOWNLOAD_ERROR_RESP answer = new INT_DOWNLOAD_ERROR_RESP();
+                    Call(mdi, "mobjSocketLayer_TC_SPEEDEX_DOB_VAL_RESP_Received", clsBALCommon.RawSerialize(answer));
+                }, () => Call(mdi, "Load_Dob")));
+
+                Assert.Equal(-7981, TransCode(sent));
+                Assert.Equal("C1".PadRight(12), Encoding.ASCII.GetString(sent, Marshal.OffsetOf(typeof(INT_SPEEDEX_DOB_VAL_REQ), "ClientId").ToInt32(), 12));
+                Assert.Equal("31/01/1980".PadRight(20), Encoding.ASCII.GetString(sent, Marshal.OffsetOf(typeof(INT_SPEEDEX_DOB_VAL_REQ), "c_aDateOfBirth").ToInt32(), 20));
+                Assert.True(waiting);
+                Assert.True(clsVariables.gblnSpeedexDOBValDone);
+                Assert.Null(mdi.gobjfrmDOB);
+            });
+        }
+
+        [Fact]
+        public void FillDetailsShowsTheFillAndOnlyYesLetsItBeSent()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                mdi.gobjfrmManualFills = new frmManualFills(null, new BlotterSnapShot());
+                ManualFills fill = new ManualFills { NseQuantityPrevious = 100, NsePricePrevious = 250.5, NseQuantity = 40, NsePrice = 251.25, BseQuantity = 10, BsePrice = 251 };
+                string[] shown = null;
+                Modal(() => mdi.gobjfrmFillDetails, form =>
+                {
+                    shown = new[] { "lblPrevFilledQtyNSE", "lblPrevAveragePriceNSE", "lblCurrentFilledQtyBSE", "lblCurrentFilledPriceNSE" }.Select(name => Find<Label>(form, name).Text).ToArray();
+                    Find<Button>(form, "btnNo").PerformClick();
+                }, () => mdi.OpenFillDetails(fill));
+                Assert.Equal(new[] { "100", "250.50", "10", "251.25" }, shown);
+                Assert.False(mdi.gobjfrmManualFills.SendFill);
+                Assert.Null(mdi.gobjfrmFillDetails);
+
+                Modal(() => mdi.gobjfrmFillDetails, form => Find<Button>(form, "btnYes").PerformClick(), () => mdi.OpenFillDetails(fill));
+                Assert.True(mdi.gobjfrmManualFills.SendFill);
+                mdi.gobjfrmManualFills.Dispose();
+            });
+        }
+
+        [Fact]
+        public void OptionCalculatorShowsTheGreeksAndTheImpliedVolatilityOfAPremium()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                Call(mdi, "mnuOptionCalculator_Click");
+                Form form = mdi.gobjfrmOptionCalculator;
+                Find<TextBox>(form, "txtSpot").Text = Find<TextBox>(form, "txtStrike").Text = "100";
+                Find<TextBox>(form, "txtVolatility").Text = "20";
+                Find<TextBox>(form, "txtRate").Text = "6";
+                Find<DateTimePicker>(form, "dtpExpDate").Value = DateTime.Today.AddDays(365);
+                Find<TextBox>(form, "txtPremium").Text = "12.5";
+                Find<Button>(form, "btnCalculate").PerformClick();
+                // A year at the money: d1 = 0.4, d2 = 0.2.
+                Assert.Equal(new[] { "0.6554", "0.0184", "-0.0191", "0.3683", "0.5455", "24.07" },
+                    new[] { "Delta", "Gamma", "Theta", "Vega", "Rho", "ImpVol" }.Select(name => Find<TextBox>(form, "txt" + name).Text).ToArray());
+
+                Find<ComboBox>(form, "cboOption").SelectedItem = "PE";
+                // More than any volatility gives.
+                Find<TextBox>(form, "txtPremium").Text = "200";
+                Find<Button>(form, "btnCalculate").PerformClick();
+                Assert.Equal("-0.3446", Find<TextBox>(form, "txtDelta").Text);
+                Assert.Equal("", Find<TextBox>(form, "txtImpVol").Text);
+                form.Close();
+                Assert.Null(mdi.gobjfrmOptionCalculator);
+            });
+        }
+
+        [Fact]
+        public void PutCallParityOpensAgainAfterItsWindowIsClosed()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                Call(mdi, "OpenPutCallParity");
+                Form first = mdi.gobjfrmPutCallParity;
+                first.Close();
+                Assert.Null(mdi.gobjfrmPutCallParity);
+                Call(mdi, "OpenPutCallParity");
+                Assert.NotSame(first, mdi.gobjfrmPutCallParity);
+                Assert.True(mdi.gobjfrmPutCallParity.Visible);
+                mdi.gobjfrmPutCallParity.Close();
+            });
+        }
+    }
+}
