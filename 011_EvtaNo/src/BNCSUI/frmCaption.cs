@@ -32,10 +32,10 @@ namespace EvtaNo.BNCSUI
             StartPosition = FormStartPosition.CenterScreen;
             AcceptButton = btnOk;
             CancelButton = btnCancel;
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmCaption");
-            lblCaption.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmCaption_lblCaption");
-            btnOk.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmCaption_btnOk");
-            btnCancel.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmCaption_btnCancel");
+            Text = "Rename Screen";
+            lblCaption.Text = "Caption";
+            btnOk.Text = "Ok";
+            btnCancel.Text = "Cancel";
             txtCaption.Text = mfrmMarketWatch.Text;
             btnOk.Click += new EventHandler(btnOk_Click);
             btnCancel.Click += delegate { Close(); };

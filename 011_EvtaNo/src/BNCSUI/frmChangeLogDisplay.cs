@@ -25,7 +25,7 @@ namespace EvtaNo.BNCSUI
             Name = "frmChangeLogDisplay";
             ClientSize = new Size(560, 420);
             StartPosition = FormStartPosition.CenterScreen;
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmChangeLogDisplay");
+            Text = "Change Log";
             string strPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, clsConstantsEnums.ChangeLogFile);
             if (File.Exists(strPath))
             {

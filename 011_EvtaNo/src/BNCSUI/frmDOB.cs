@@ -26,9 +26,9 @@ namespace EvtaNo.BNCSUI
         {
             mobjSocketLayer = socketLayer;
             Name = "frmDOB";
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmDOB");
-            lblDOB.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmDOB_lblDOB");
-            btnSubmit.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmDOB_btnSubmit");
+            Text = "Date Of Birth";
+            lblDOB.Text = "Date Of Birth";
+            btnSubmit.Text = "Submit";
             ClientSize = new Size(286, 74);
             AcceptButton = btnSubmit;
             btnSubmit.Click += new EventHandler(btnSubmit_Click);

@@ -37,7 +37,7 @@ namespace EvtaNo.BNCSUI
             }
             Controls.AddRange(new Control[] { gbFillDetails, btnYes, btnNo });
             Name = "frmFillDetails";
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmFillDetails");
+            Text = "Fill Details";
             gbFillDetails.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmFillDetails_gbFillDetails");
             btnYes.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmFillDetails_btnYes");
             btnNo.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmFillDetails_btnNo");

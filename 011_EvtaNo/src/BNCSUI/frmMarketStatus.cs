@@ -39,7 +39,7 @@ namespace EvtaNo.BNCSUI
             // Off from the start: turned off after Show (as the menu does), Mono makes the window
             // again and the list loses its column headers.
             ShowInTaskbar = false;
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus");
+            Text = "Market Status";
             lblExch.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus_lblExch");
             lblSegment.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus_lblSegment");
             btnGetStatus.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus_btnGetStatus");

@@ -31,8 +31,8 @@ namespace EvtaNo.BNCSUI
             AcceptButton = btnOk;
             CancelButton = btnCancel;
             Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection");
-            lblExch.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_lblExch");
-            lblSegment.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_lblSegment");
+            lblExch.Text = "Exchange";
+            lblSegment.Text = "Segment";
             btnOk.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_btnOk");
             btnCancel.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_btnCancel");
             object exchanges = cboExch;

@@ -33,9 +33,9 @@ namespace EvtaNo.BNCSUI
             btnUnlock.Click += new EventHandler(btnUnlock_Click);
             FormClosing += new FormClosingEventHandler(frmSysLock_FormClosing);
             FormClosed += delegate { clsMain.gobjFrmMdi.gobjfrmSysLock = null; };
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmsysLock");
-            lblPassword.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmsysLock_lblPassword");
-            btnUnlock.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmsysLock_btnUnlock");
+            Text = "System Lock";
+            lblPassword.Text = "Password";
+            btnUnlock.Text = "Unlock";
         }
 
         /// <summary>

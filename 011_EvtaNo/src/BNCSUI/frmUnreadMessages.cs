@@ -22,7 +22,7 @@ namespace EvtaNo.BNCSUI
             Name = "frmUnreadMessages";
             ClientSize = new Size(480, 260);
             StartPosition = FormStartPosition.CenterScreen;
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmUnreadMessages");
+            Text = "Unread Messages";
             lstMessages.Items.AddRange(clsBALCommon.gobjclsUnreadMessages.GetUnreadMessages());
             // The list has the focus whenever the window is brought to the front.
             lstMessages.GotFocus += delegate

@@ -23,9 +23,9 @@ namespace EvtaNo.BNCSUI
         {
             mobjSocketLayer = socketLayer;
             Name = "frmViewLimits";
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmViewLimits");
-            lblClientId.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmViewLimits_lblClientId");
-            btnAvailStock.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmViewLimits_btnAvailStock");
+            Text = "View Limits";
+            lblClientId.Text = "Client Id";
+            btnAvailStock.Text = "Available Stock";
             ClientSize = new Size(286, 74);
             txtClientId.KeyPress += new KeyPressEventHandler(clsBALCommon.gobjclsFunction.KeyPressClientId);
             txtClientId.TextChanged += delegate { btnAvailStock.Enabled = GetClientID().Length != 0; };
