@@ -283,7 +283,7 @@ namespace RaldeVia.MiraVex
                 return null;
             }
             string strSegment = SegmentOf(pstrInstrument);
-            DataTable dtCustodian = strSegment == "E" ? clsVariables.gdtEQCustodian : strSegment == "C" ? clsVariables.gdtCdxCustodian
+            DataTable dtCustodian = strSegment == "E" ? clsVariables.gdtEQCustodian : strSegment == "F" ? clsVariables.gdtCdxCustodian
                 : strSegment == "G" ? clsVariables.gdtCmdCustodian : clsVariables.gdtDrvCustodian;
             if (dtCustodian == null || !dtCustodian.Columns.Contains("CM_ENTITY_ID"))
             {
@@ -647,15 +647,15 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// The segment letter of an instrument: "E" equity, "F" futures and options, "C"
-        /// currency, "G" commodities. A one-letter text is taken as the segment itself.
+        /// The segment letter of an instrument as GetSegment gives it: "E" equity, "D" futures and
+        /// options, "F" currency, "G" commodities. A one-letter text is taken as the segment itself.
         /// </summary>
         internal static string SegmentOf(string pstrInstrument)
         {
             string strInstrument = (pstrInstrument ?? string.Empty).Trim().ToUpperInvariant();
             if (strInstrument.Length <= 1)
             {
-                return strInstrument == "D" ? "F" : strInstrument;
+                return strInstrument;
             }
             string strSegment;
             if (clsBALCommon.gobjclsVariable.GetSegment.TryGetValue(strInstrument, out strSegment))
@@ -666,7 +666,7 @@ namespace RaldeVia.MiraVex
             {
                 return "E";
             }
-            return strInstrument.EndsWith("CUR") || strInstrument.EndsWith("IRD") ? "C" : strInstrument.EndsWith("COM") ? "G" : "F";
+            return strInstrument.EndsWith("CUR") || strInstrument.EndsWith("IRD") ? "F" : strInstrument.EndsWith("COM") ? "G" : "D";
         }
 
         /// <summary>

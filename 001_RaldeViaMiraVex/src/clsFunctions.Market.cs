@@ -357,7 +357,7 @@ namespace RaldeVia.MiraVex
         public string GetMktStatus(string pstrExch, string pstrSegment, string pstrMktType)
         {
             string strSegment = SegmentOf(pstrSegment);
-            string strTable = strSegment == "E" ? "EQUITY_BOOK_TYPE_MASTER" : strSegment == "C" ? "CDX_BOOK_TYPE_MASTER" : "DRV_BOOK_TYPE_MASTER";
+            string strTable = strSegment == "E" ? "EQUITY_BOOK_TYPE_MASTER" : strSegment == "F" ? "CDX_BOOK_TYPE_MASTER" : "DRV_BOOK_TYPE_MASTER";
             object[] objValues = { (pstrMktType ?? string.Empty).Trim(), (pstrExch ?? string.Empty).Trim() };
             DataTable dtStatus = ExecuteReaderMasters("GetMktStatus" + strTable, "select BTM_STATUS from " + strTable + " where BTM_EMM_MKT_TYPE = @mkt and BTM_EMM_EXM_EXCH_ID = @exch ", ref objValues);
             return dtStatus.Rows.Count == 0 ? string.Empty : MarketStatusText(ConvertToInt(dtStatus.Rows[0][0]));
@@ -519,6 +519,45 @@ namespace RaldeVia.MiraVex
             }
         }
 
+        /// <summary>
+        /// Binds a combo to a table (what the order screens read back through DataSource and
+        /// DisplayMember), with an "ALL" row first when asked.
+        /// </summary>
+        private static void BindCombo(object pobjCombo, DataTable pdtItems, string pstrDisplay, string pstrValue, bool pblnWithAll)
+        {
+            ComboBox cboTarget = AsCombo(pobjCombo);
+            if (cboTarget == null)
+            {
+                return;
+            }
+            if (pblnWithAll)
+            {
+                DataRow drAll = pdtItems.NewRow();
+                drAll[pstrDisplay] = "ALL";
+                pdtItems.Rows.InsertAt(drAll, 0);
+            }
+            cboTarget.DataSource = null;
+            cboTarget.DisplayMember = pstrDisplay;
+            cboTarget.ValueMember = pstrValue;
+            cboTarget.DataSource = pdtItems;
+        }
+
+        /// <summary>
+        /// The rows of the stock exchange master (SEM_EXCH_ID, SEM_EXCH_SYMBL) of the given exchanges.
+        /// </summary>
+        private static DataTable ExchangeTable(IEnumerable<string> penmExchanges)
+        {
+            DataTable dtExchanges = new DataTable();
+            dtExchanges.Columns.Add("SEM_EXCH_ID");
+            dtExchanges.Columns.Add("SEM_EXCH_SYMBL");
+            foreach (string strExch in penmExchanges)
+            {
+                DataRow drMaster = clsVariables.gdtExchMaster == null ? null : clsVariables.gdtExchMaster.Select("SEM_EXCH_SYMBL = '" + strExch + "'").FirstOrDefault();
+                dtExchanges.Rows.Add(drMaster == null ? strExch : drMaster["SEM_EXCH_ID"].ToString(), strExch);
+            }
+            return dtExchanges;
+        }
+
         private static IEnumerable<string> EnabledExchanges()
         {
             if (clsVariables.gblnNSE || clsVariables.gblnNSEDrv || clsVariables.gblnNSECdx)
@@ -549,7 +588,7 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public void PopulateExchange(ref object pobjCombo, bool pblnWithAll)
         {
-            FillCombo(pobjCombo, EnabledExchanges(), pblnWithAll);
+            BindCombo(pobjCombo, ExchangeTable(EnabledExchanges()), "SEM_EXCH_SYMBL", "SEM_EXCH_ID", pblnWithAll);
         }
 
         /// <summary>
@@ -557,7 +596,7 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public void PopulateExchange(ref object pobjCombo, string pstrExch)
         {
-            FillCombo(pobjCombo, EnabledExchanges().Where(e => e == pstrExch), false);
+            BindCombo(pobjCombo, ExchangeTable(EnabledExchanges().Where(e => e == pstrExch)), "SEM_EXCH_SYMBL", "SEM_EXCH_ID", false);
         }
 
         public void PopulateExchangeForSOR(ref object pobjCombo, bool pblnWithAll)
@@ -583,7 +622,7 @@ namespace RaldeVia.MiraVex
         {
             string strSegment = SegmentOf(pdrInstrument["INS_INSTRUMENT_ID"].ToString());
             string strGroup = (pstrGroup ?? string.Empty).Trim().ToUpperInvariant();
-            return strGroup.StartsWith("EQU") ? strSegment == "E" : strGroup.StartsWith("CUR") ? strSegment == "C" : strSegment == "F";
+            return strGroup.StartsWith("EQU") ? strSegment == "E" : strGroup.StartsWith("CUR") ? strSegment == "F" : strSegment == "D";
         }
 
         /// <summary>
@@ -592,13 +631,24 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public void PopulateInstrument(ref object pobjCombo, string pstrExch, string pstrSegment, bool pblnWithAll)
         {
-            FillCombo(pobjCombo, InstrumentRows().Where(r => (string.IsNullOrEmpty(pstrExch) || pstrExch == "ALL" || SameText(r["INS_EXCH_ID"], pstrExch))
-                && (string.IsNullOrEmpty(pstrSegment) || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), pblnWithAll);
+            DataTable dtInstruments = new DataTable();
+            dtInstruments.Columns.Add("INS_INSTRUMENT_ID");
+            dtInstruments.Columns.Add("INS_INSTRUMENT_KEY");
+            foreach (DataRow drInstrument in InstrumentRows().Where(r => (string.IsNullOrEmpty(pstrExch) || pstrExch == "ALL" || SameText(r["INS_EXCH_ID"], pstrExch))
+                && (string.IsNullOrEmpty(pstrSegment) || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).GroupBy(r => r["INS_INSTRUMENT_ID"].ToString().Trim()).Select(g => g.First()))
+            {
+                dtInstruments.Rows.Add(drInstrument["INS_INSTRUMENT_ID"].ToString().Trim(), drInstrument["INS_INSTRUMENT_KEY"].ToString().Trim());
+            }
+            BindCombo(pobjCombo, dtInstruments, "INS_INSTRUMENT_ID", "INS_INSTRUMENT_KEY", pblnWithAll);
         }
 
+        /// <summary>
+        /// The instruments of an exchange, with no "ALL" row: the screens that want one (research
+        /// calls) add it themselves, and the order screens pass true for a list of instruments only.
+        /// </summary>
         public void PopulateInstrument(ref object pobjCombo, string pstrExch, bool pblnWithAll = false)
         {
-            PopulateInstrument(ref pobjCombo, pstrExch, string.Empty, pblnWithAll);
+            PopulateInstrument(ref pobjCombo, pstrExch, string.Empty, false);
         }
 
         public void PopulateInstrument(ref ComboBox pcboInstrument, string pstrExch, string pstrSegment, bool pblnWithAll)
@@ -610,7 +660,7 @@ namespace RaldeVia.MiraVex
         public void PopulateInstrument(ref ComboBox pcboInstrument, string pstrExch, bool pblnWithAll = false)
         {
             object objCombo = pcboInstrument;
-            PopulateInstrument(ref objCombo, pstrExch, string.Empty, pblnWithAll);
+            PopulateInstrument(ref objCombo, pstrExch, string.Empty, false);
         }
 
         public void PopulateInstrumentForExchAndInst(ref object pobjCombo, string pstrGroup, string pstrExch)
@@ -638,7 +688,7 @@ namespace RaldeVia.MiraVex
         public void PopulateBook(ref object pobjCombo, bool pblnWithAll, string pstrExch, string pstrInstrument)
         {
             string strSegment = SegmentOf(pstrInstrument);
-            DataTable dtBook = strSegment == "E" ? clsVariables.gdtEqBookTypeMstr : strSegment == "C" ? clsVariables.gdtCdxBookTypeMstr : clsVariables.gdtDrvBookTypeMstr;
+            DataTable dtBook = strSegment == "E" ? clsVariables.gdtEqBookTypeMstr : strSegment == "F" ? clsVariables.gdtCdxBookTypeMstr : clsVariables.gdtDrvBookTypeMstr;
             IEnumerable<string> enmBooks = dtBook == null ? Enumerable.Empty<string>()
                 : dtBook.Rows.Cast<DataRow>().Where(r => SameText(r["BTM_EMM_EXM_EXCH_ID"], pstrExch)).Select(r => r["BTM_BOOK_TYPE"].ToString().Trim());
             FillCombo(pobjCombo, enmBooks, pblnWithAll);
@@ -731,7 +781,7 @@ namespace RaldeVia.MiraVex
         {
             ProductPrivilageSource(pcboProduct, pstrInstrument, pstrExch);
             string strSegment = SegmentOf(pstrInstrument);
-            FillCombo(pcboSegment, new[] { strSegment == "E" ? "EQU" : strSegment == "C" ? "CDX" : "DRV" }, true);
+            FillCombo(pcboSegment, new[] { strSegment == "E" ? "EQU" : strSegment == "F" ? "CDX" : "DRV" }, true);
         }
 
         private void ProductPrivilageSource(ComboBox pcboProduct, string pstrInstrument, string pstrExch)

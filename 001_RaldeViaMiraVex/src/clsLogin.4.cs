@@ -26,6 +26,13 @@ namespace RaldeVia.MiraVex
             {
                 clsVariables.gdtInstrmstr = new DataTable();
                 clsVariables.gdtInstrmstr = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("mstrInstr", "SELECT  * FROM  INSTRUMENT_MASTER");
+                // The screens look up an instrument's segment letter in GetSegment (E equity, D
+                // derivative, F currency, G commodity), as the master's segment names it.
+                foreach (DataRow drInstrument in clsVariables.gdtInstrmstr.Rows)
+                {
+                    string strSegment = drInstrument["INS_SEGMENT"].ToString().Trim().ToUpperInvariant();
+                    clsBALCommon.gobjclsVariable.GetSegment[drInstrument["INS_INSTRUMENT_ID"].ToString().Trim()] = strSegment == "EQUITY" ? "E" : strSegment.EndsWith("CDX") ? "F" : strSegment == "COMMODITY" ? "G" : "D";
+                }
             }
             catch (Exception ex)
             {

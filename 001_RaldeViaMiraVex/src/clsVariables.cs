@@ -3381,16 +3381,17 @@ namespace RaldeVia.MiraVex
         }
 
         #region "User Preference Fields"
-        private string lstrUserOIType;
-        private string lstrUserExchange;
-        private string lstrUserInstrument;
-        private string lstrOptionType;
-        private string lstrVWAPType;
-        private string lstrProCli;
-        private string lstrSecurityList;
+        // No preference saved is an empty text: the screens test these against string.Empty.
+        private string lstrUserOIType = string.Empty;
+        private string lstrUserExchange = string.Empty;
+        private string lstrUserInstrument = string.Empty;
+        private string lstrOptionType = string.Empty;
+        private string lstrVWAPType = string.Empty;
+        private string lstrProCli = string.Empty;
+        private string lstrSecurityList = string.Empty;
         private int lstrFlushOutTime;
-        private string lstrUserClientId;
-        private string lstrUserProduct;
+        private string lstrUserClientId = string.Empty;
+        private string lstrUserProduct = string.Empty;
         private string lstrPTStrategies;
         private string SliceTimeNSEeq;
         private string SliceTimeBSEeq;
