@@ -32,10 +32,14 @@ namespace EvtaNo.BNCSUI
         public frmMarketStatus(clsSocketLayer socketLayer)
         {
             mobjSocketLayer = socketLayer;
+            // The size first, so that the anchored list and buttons keep their places.
+            ClientSize = new Size(480, 305);
             Controls.AddRange(new Control[] { lblExch, cboExch, lblSegment, cboSegment, lvStatus, btnGetStatus, btnExit });
             Name = "frmMarketStatus";
-            ClientSize = new Size(480, 305);
-            Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus");
+            // Off from the start: turned off after Show (as the menu does), Mono makes the window
+            // again and the list loses its column headers.
+            ShowInTaskbar = false;
+            Text = "Market Status";
             lblExch.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus_lblExch");
             lblSegment.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus_lblSegment");
             btnGetStatus.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmMarketStatus_btnGetStatus");
