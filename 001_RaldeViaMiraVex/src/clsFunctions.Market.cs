@@ -635,7 +635,7 @@ namespace RaldeVia.MiraVex
             dtInstruments.Columns.Add("INS_INSTRUMENT_ID");
             dtInstruments.Columns.Add("INS_INSTRUMENT_KEY");
             foreach (DataRow drInstrument in InstrumentRows().Where(r => (string.IsNullOrEmpty(pstrExch) || pstrExch == "ALL" || SameText(r["INS_EXCH_ID"], pstrExch))
-                && (string.IsNullOrEmpty(pstrSegment) || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).GroupBy(r => r["INS_INSTRUMENT_ID"].ToString().Trim()).Select(g => g.First()))
+                && (string.IsNullOrEmpty(pstrSegment) || pstrSegment == "ALL" || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).GroupBy(r => r["INS_INSTRUMENT_ID"].ToString().Trim()).Select(g => g.First()))
             {
                 dtInstruments.Rows.Add(drInstrument["INS_INSTRUMENT_ID"].ToString().Trim(), drInstrument["INS_INSTRUMENT_KEY"].ToString().Trim());
             }
@@ -679,7 +679,7 @@ namespace RaldeVia.MiraVex
         public void PopulateInstrumentType(ref object pobjCombo, string pstrKind, string pstrSegment)
         {
             FillCombo(pobjCombo, InstrumentRows().Where(r => r["INS_INSTRUMENT_ID"].ToString().Trim().StartsWith(pstrKind, StringComparison.OrdinalIgnoreCase)
-                && SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment)).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), false, false);
+                && (pstrSegment == "ALL" || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), false, false);
         }
 
         /// <summary>
