@@ -24,7 +24,8 @@ namespace TraderWorkstation.Tests
         /// <summary>
         /// The logon form after OK with the user and password, until it closes or the logon fails (then after runs)
         /// or 40 s pass; message boxes are answered (their texts in boxes). The Logon key points at the stand-in for
-        /// the time of the call; the user's databases are new before and removed after it.
+        /// the time of the call; the user's databases are new before and removed after it (the user folder too, when
+        /// the call made it).
         /// </summary>
         static frmLogon Logon(StandIn standIn, string user, string password, List<string> boxes, Action<frmLogon> after = null)
         {
@@ -39,6 +40,8 @@ namespace TraderWorkstation.Tests
                     key.SetValue(value[0], value[1]);
             }
             string logs = clsMain.gobjclsVariable.ApplicationLogDirectory;
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DTWS035000");
+            bool existed = Directory.Exists(folder);
             Assert.True(clsMain.SetApplicationValues(dir));
             string databases = Path.Combine(clsMain.gobjclsVariable.DefaultDirectory, "TWS", "Database");
             Action clean = () => { foreach (string file in Directory.GetFiles(databases, "*_" + user + "*")) File.Delete(file); };
@@ -90,6 +93,7 @@ namespace TraderWorkstation.Tests
                 Unsubscribe();
                 clsMain.gobjclsVariable.ApplicationLogDirectory = logs;
                 clean();
+                if (!existed) Directory.Delete(folder, true);
                 using (RegistryKey key = Registry.CurrentUser.CreateSubKey(LogonKey))
                 {
                     foreach (string name in key.GetValueNames()) key.DeleteValue(name);
