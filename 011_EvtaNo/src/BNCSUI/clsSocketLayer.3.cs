@@ -38,9 +38,10 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_LOGON_RSP_SSO:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_LOGON_RSP_OTP:
                                 // The login server's reply (on the communication port, or on
-                                // the proxy connection) runs LogonResponse; the relay's (on the
-                                // backup port reported as "server not responding" first) goes to
-                                // the listeners. Any other port value ignores the reply.
+                                // the proxy connection) runs LogonResponse; the relay's (on its
+                                // connection, Secondary_IP, or on the backup port after a "server
+                                // not responding" report) goes to the listeners. Any other port
+                                // value ignores the reply.
                                 switch (EnumCurrentPort)
                                 {
                                     case clsConstantsEnums.EnumReconnectToServer.PROXYSERVERCONNECT:
