@@ -647,9 +647,8 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// The segment letter of an instrument, as GetSegment holds it: "E" equity, "D" futures
-        /// and options, "F" currency, "G" commodities. A one-letter text is taken as the segment
-        /// itself.
+        /// The segment letter of an instrument as GetSegment gives it: "E" equity, "D" futures and
+        /// options, "F" currency, "G" commodities. A one-letter text is taken as the segment itself.
         /// </summary>
         internal static string SegmentOf(string pstrInstrument)
         {

@@ -31,8 +31,8 @@ namespace EvtaNo.BNCSUI
             AcceptButton = btnOk;
             CancelButton = btnCancel;
             Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection");
-            lblExch.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_lblExch");
-            lblSegment.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_lblSegment");
+            lblExch.Text = "Exchange";
+            lblSegment.Text = "Segment";
             btnOk.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_btnOk");
             btnCancel.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_btnCancel");
             object exchanges = cboExch;
@@ -40,7 +40,7 @@ namespace EvtaNo.BNCSUI
             cboExch.SelectedIndexChanged += delegate
             {
                 object instruments = cboSegment;
-                clsBALCommon.gobjclsFunction.PopulateInstrument(ref instruments, cboExch.Text, true);
+                clsBALCommon.gobjclsFunction.PopulateInstrument(ref instruments, cboExch.Text, string.Empty, true);
                 cboSegment.SelectedIndex = 0;
             };
             if (cboExch.Items.Count != 0)
