@@ -37,9 +37,10 @@ namespace RaldeVia.MiraVex
         public static Dictionary<string, int> LotSizeCollection;
         public static Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivilage;
         // A product's one-character code on the wire, as Product above and the screens that decode the codes read them
-        // (cash projection C, V, I, M; a product's first letter in the system messages; the I, D, M, V product constants).
+        // (cash projection C, V, I, M; the order upload's C, M, I, E, S, T; the I, D, M, V product constants).
         public static Dictionary<string, string> ProductValues = new Dictionary<string, string> {
-            {"CASH","C"},{"MARGIN","M"},{"INTRADAY","I"},{"DELIVERY","D"},{"COVER","V"},{"E-MARGIN","E"},{"PLEDGE-SELL","P"},{"COLLATERAL","5"},{"SIP","8"},{"ML","9"}
+            {"CASH","C"},{"MARGIN","M"},{"INTRADAY","I"},{"DELIVERY","D"},{"COVER","V"},{"E-MARGIN","E"},{"PLEDGE-SELL","S"},{"ENCASH","T"},
+            {"COLLATERAL","5"},{"SIP","8"},{"ML","9"}
         };
         public static Dictionary<string, string> ProductValuesRev = ProductValues.ToDictionary(p => p.Value, p => p.Key);
         public static Dictionary<string, int> CAClientType = new Dictionary<string, int>

@@ -561,10 +561,6 @@ namespace RaldeVia.MiraVex
                 {
                     ReadFTPFileForReasonMaster(pstrFilename, pstrTableName);
                 }
-                else if (pstrTableName == _instrumentMaster)
-                {
-                    ReadFTPFileForInstrumentMaster(pstrFilename, pstrTableName);
-                }
                 else
                 {
                     DataTable objDataTable = new DataTable();
