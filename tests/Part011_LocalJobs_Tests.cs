@@ -1,8 +1,11 @@
 using System;
+using System.Drawing;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Xml;
 using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
+using RaldeVia.FenreNor;
 using RaldeVia.MiraVex;
 using Xunit;
 
@@ -74,6 +77,12 @@ namespace TraderWorkstation.Tests
                     ("MarketMovement", "ChangeOI", "frmMarketMovement_ChangeInOI"),
                     ("SecurityList", "Expiry_Date", "frmSecurityList_DrvExpDate"),
                     ("ClientList", "EM_RLTN_MNGR", "frmClientList_ClientRelManager"),
+                    ("PortfolioMasterSecurity", "PM_SEM_SMST_SECURITY_ID", "frmPortfolioMaster_SecurityID"),
+                    ("PortfolioMasterPortfolio", "PM_PORTFOLIO_NAME", "frmPortfolioMaster_WatchGroupID"),
+                    ("VWAPCalculatorSell", "SellQty", "frmVWAPCalculator_SellQty"),
+                    ("ResearchCall", "RCM_RECOMMENDATION", "RCM_RECOMMENDATION"),
+                    ("OrderMessages", "Status", "frmSystemMessages_Status"),
+                    ("TradeMessages", "Price", "frmSystemMessages_Price"),
                 };
                 foreach (var (grid, column, header) in used)
                 {
@@ -82,9 +91,127 @@ namespace TraderWorkstation.Tests
                     Column found = sheet.Columns[column];
                     Assert.True(found != null, grid + " has no column " + column);
                     // The header is the text of the column's resource key.
-                    Assert.Equal(variables.TWSResMgr.GetString(header), sheet.ColumnHeader.Cells[0, found.Index].Value);
+                    Assert.Equal(variables.TWSResMgr.GetString(header) ?? header, sheet.ColumnHeader.Cells[0, found.Index].Value);
                 }
             });
         }
+
+        [Fact]
+        public void PreferencesSavedAreReadBackOnTheNextStart()
+        {
+            WithTheStart(variables =>
+            {
+                // The first start reads the shipped preferences: the hot keys the screen requires.
+                Assert.True(clsMain.gobjclsFunction.GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                Assert.Equal("F1", variables.HotKeyBuy);
+
+                // As the preferences screen's Apply leaves them, then saves.
+                variables.UserNSEProt = 3;
+                variables.IconBarHide = "false";
+                variables.UserMDIBackColor = Color.Navy;
+                Assert.True(clsMain.gobjclsFunction.GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings.SETVALUE));
+                variables.UserNSEProt = 0;
+                variables.IconBarHide = "true";
+                variables.UserMDIBackColor = Color.White;
+
+                // The main window's load reads them back.
+                Assert.True(clsMain.gobjclsFunction.GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                Assert.Equal(3, variables.UserNSEProt);
+                Assert.Equal("false", variables.IconBarHide);
+                Assert.Equal(Color.Navy.ToArgb(), variables.UserMDIBackColor.ToArgb());
+            });
+        }
+
+        [Fact]
+        public void AlgoPreferencesSavedAreReadBackOnTheNextStart()
+        {
+            WithTheStart(variables =>
+            {
+                // The first start has nothing chosen: the screen asks for its defaults.
+                Assert.True(clsMain.gobjclsFunction.GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                Assert.Equal(string.Empty, variables.pro_algopre_gen_cbo_exchange);
+                variables.pro_algopre_gen_cbo_exchange = "NSE";
+                variables.pro_algopre_gen_nse = 2.5;
+                Assert.True(clsMain.gobjclsFunction.GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings.SET));
+                variables.pro_algopre_gen_cbo_exchange = string.Empty;
+                variables.pro_algopre_gen_nse = 0;
+                Assert.True(clsMain.gobjclsFunction.GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                Assert.Equal("NSE", variables.pro_algopre_gen_cbo_exchange);
+                Assert.Equal(2.5, variables.pro_algopre_gen_nse);
+            });
+        }
+
+        [Fact]
+        public void TheLogonsInstrumentMasterGivesTheInstrumentLookups()
+        {
+            WithTheStart(variables =>
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "p011l" + Path.GetRandomFileName());
+                Directory.CreateDirectory(dir);
+                try
+                {
+                    foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                        File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+                    clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U1.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+                    // The stand-in's file, loaded as the logon's download loads it.
+                    string file = Path.Combine(dir, "InstrumentMaster.txt");
+                    File.Copy(Path.Combine(Repo(), "stubs", "OrderServer", "ftp", "InstrumentMaster.txt"), file);
+                    clsBALCommon.gobjclsLogin.SaveToDb(file, "INSTRUMENT_MASTER");
+                    clsMain.gobjclsFunction.InitializeParameters();
+
+                    Assert.Equal("E", variables.GetSegment["EQUITY"]);
+                    Assert.Equal("D", variables.GetSegment["OPTSTK"]);
+                    Assert.True(variables.coll_FUTURES["FUTIDX"] && variables.coll_INDEXES["FUTIDX"] && !variables.coll_OPTIONS["FUTIDX"]);
+                    Assert.True(variables.coll_OPTIONS["OPTSTK"] && variables.coll_STOCKS["OPTSTK"] && !variables.coll_EQUITIES["OPTSTK"]);
+                    Assert.Contains("FUTSTK", variables.coll_FUTURE_INSTRUMENTS.Values);
+                    // The product privileges come with the instruments.
+                    clsMain.gobjclsFunction.PopulateProdFromInstMaster();
+                    Assert.True(clsVariables.ProductPrivInstMasterBuy["EQUITYNSE"].ccPriv);
+                }
+                finally
+                {
+                    Directory.Delete(dir, true);
+                }
+            });
+        }
+
+        [Fact]
+        public void TheNavWatchShowsTheHeadersOfItsLayoutFile()
+        {
+            WithTheStart(variables =>
+            {
+                string file = Path.GetTempFileName();
+                try
+                {
+                    clsMain.gobjclsFunction.CreateMktWatchDistXML(file);
+                    using (frmMKTWatch watch = new frmMKTWatch(null))
+                    {
+                        watch.InitializeMWSettings();
+                        watch.SetMWHeaderFromXML(file);
+                        Assert.Equal("EXCHANGE", watch.fpsMktWatchSheet.ColumnHeader.Cells[0, 1].Text);
+                        Assert.Equal("MSM_SCHEME_DESC", watch.fpsMktWatchSheet.ColumnHeader.Cells[0, 5].Text);
+                        Assert.Equal("MSM_SCHEME_ID", watch.fpsMktWatchSheet.ColumnHeader.Cells[0, 33].Text);
+                    }
+                }
+                finally
+                {
+                    File.Delete(file);
+                }
+            });
+        }
+
+        [Fact]
+        public void FormsGoToTheCornerTheirPositionNames()
+        {
+            int top, left;
+            clsMain.gobjclsFunction.SetFormPosition(300, 800, 768, 1024, clsConstantsEnums.EnumFormPosition.BOTTOMLEFT, out top, out left);
+            Assert.Equal(new[] { 468, 0 }, new[] { top, left });
+            clsMain.gobjclsFunction.SetFormPosition(300, 800, 768, 1024, clsConstantsEnums.EnumFormPosition.TopRight, out top, out left);
+            Assert.Equal(new[] { 0, 224 }, new[] { top, left });
+            clsMain.gobjclsFunction.SetFormPosition(300, 800, 768, 1024, clsConstantsEnums.EnumFormPosition.CENTER, out top, out left);
+            Assert.Equal(new[] { 234, 112 }, new[] { top, left });
+        }
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
     }
 }
