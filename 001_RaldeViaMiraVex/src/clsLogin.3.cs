@@ -39,6 +39,7 @@ namespace RaldeVia.MiraVex
                     clsBALCommon.gobjclsFunction.MessageBoxShow("App Settings file does not exists", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return false;
                 }
+                ReadUserThemeSetting(Strings.Trim(clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath));
 
                 // Success depends on TwsSettings. Its failure returns false without logging the
                 // user out.

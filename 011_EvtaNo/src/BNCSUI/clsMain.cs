@@ -158,6 +158,9 @@ namespace EvtaNo.BNCSUI
             lobjVariables.ApplicationSettingsXMLPathForBlotter = lobjUserSettings(clsConstantsEnums.gstrConstXmlAppConfigRootForBlotter);
             lobjVariables.ApplicationSettingsXMLPathForMktWatch = lobjUserSettings(clsConstantsEnums.gstrConstXmlAppConfigRootForMktWatch);
             lobjVariables.ApplicationSettingsXMLPathForOISequence = lobjUserSettings(clsConstantsEnums.gstrConstXmlAppConfigRootForOISequence);
+            // the user's copies of the SIP and switch terms pages, which the main window copies from beside the program
+            lobjVariables.ApplicationSIPTermshtmlPath = Path.Combine(lstrConfigFolder, "SIPTerms.html");
+            lobjVariables.ApplicationSwitchTermshtmlPath = Path.Combine(lstrConfigFolder, "SwitchTerms.html");
             return true;
         }
     }
