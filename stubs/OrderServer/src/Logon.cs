@@ -35,9 +35,13 @@ namespace OrderServer
         }
 
         /// <summary>The password as the workstation sends it: the first 8 bytes of the SHA-1 of the upper-case id and
-        /// the password, in upper-case hex.</summary>
+        /// the password, in upper-case hex ('#' and that text in the users file once it was changed).</summary>
         public static string Password(string id, string password)
         {
+            if (password.StartsWith("#"))
+            {
+                return password.Substring(1); // a changed password is kept as the workstation sent it
+            }
             using (SHA1 sha = SHA1.Create())
             {
                 return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(id.ToUpperInvariant() + password)).Take(8).Select(b => b.ToString("X2")));
@@ -112,10 +116,13 @@ namespace OrderServer
                     }
                 }
             }
+            s.Addresses(ref reply);
             c.Send(reply);
             c.Close();
             return null;
         }
+
+        partial void Addresses(ref LOGON_RESPONSE reply);
 
         /// <summary>The relay logon: the same check of the user and password; the connection is then the user's, for
         /// the answers and pushes of the other groups.</summary>

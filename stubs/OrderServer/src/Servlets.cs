@@ -1,0 +1,124 @@
+// The stand-in's HTTP servlets (a part of the partial class Server): the addresses the logon reply names for holds and
+// releases, demat and bank balances, payouts, mutual funds, the portfolio, mandates and UPI, answered on 127.0.0.1
+// (HttpPort; 0 takes a free port) from the clients file and the state of the other groups, in the text forms the
+// workstation's screens read. A request names its servlet by its path (/hold?..., /demat?...).
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Web;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+
+namespace OrderServer
+{
+    public partial class Server
+    {
+        HttpListener mobjHttp;
+        int mintHttpPort;
+
+        /// <summary>The address of a servlet, as the workstation appends its query to it.</summary>
+        public string Servlet(string name)
+        {
+            lock (Settings)
+            {
+                if (mobjHttp == null)
+                {
+                    mintHttpPort = int.Parse(Setting("HttpPort"));
+                    if (mintHttpPort == 0)
+                    {
+                        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+                        free.Start();
+                        mintHttpPort = ((IPEndPoint)free.LocalEndpoint).Port;
+                        free.Stop();
+                    }
+                    mobjHttp = new HttpListener();
+                    mobjHttp.Prefixes.Add("http://" + Setting("Host") + ":" + mintHttpPort + "/");
+                    mobjHttp.Start();
+                    new Thread(Answer) { IsBackground = true }.Start();
+                }
+            }
+            return "http://" + Setting("Host") + ":" + mintHttpPort + "/" + name + "?";
+        }
+
+        /// <summary>The servlet addresses of the logon reply.</summary>
+        partial void Addresses(ref LOGON_RESPONSE reply)
+        {
+            reply.ITS_Hold_Rel_Servlet_OWS = Text(Servlet("hold"), reply.ITS_Hold_Rel_Servlet_OWS.Length);
+            reply.ITS_DP_URL = Text(Servlet("dp"), reply.ITS_DP_URL.Length);
+            reply.ITS_MF_Servlet_OWS = Text(Servlet("mf"), reply.ITS_MF_Servlet_OWS.Length);
+            reply.ITS_PORTFOLIO_URL = Text(Servlet("portfolio"), reply.ITS_PORTFOLIO_URL.Length);
+            reply.ITS_PAYOUT_SERVLET = Text(Servlet("payout"), reply.ITS_PAYOUT_SERVLET.Length);
+            reply.ITS_DEMAT_BAL_SERVLET = Text(Servlet("demat"), reply.ITS_DEMAT_BAL_SERVLET.Length);
+            reply.ITS_BANK_BAL_SERVLET = Text(Servlet("bank"), reply.ITS_BANK_BAL_SERVLET.Length);
+            reply.ITS_Mandate_URL = Text(Servlet("mandate"), reply.ITS_Mandate_URL.Length);
+            reply.Bank_bm_url = Text(Servlet("upi"), reply.Bank_bm_url.Length);
+        }
+
+        void Answer()
+        {
+            while (mobjHttp.IsListening)
+            {
+                HttpListenerContext context;
+                try
+                {
+                    context = mobjHttp.GetContext();
+                }
+                catch (Exception ex) when (ex is HttpListenerException || ex is ObjectDisposedException || ex is InvalidOperationException)
+                {
+                    return;
+                }
+                string body;
+                using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                {
+                    body = reader.ReadToEnd();
+                }
+                NameValueCollection query = HttpUtility.ParseQueryString(context.Request.Url.Query);
+                query.Add(HttpUtility.ParseQueryString(body));
+                string name = context.Request.Url.AbsolutePath.Trim('/');
+                string answer;
+                try
+                {
+                    answer = Servlet(name, query);
+                }
+                catch (Exception ex) when (ex is KeyNotFoundException || ex is FormatException || ex is IndexOutOfRangeException || ex is NullReferenceException)
+                {
+                    answer = "0|F|" + ex.Message;
+                }
+                Console.WriteLine("servlet " + name + ": " + context.Request.Url.Query + " -> " + answer);
+                byte[] bytes = Encoding.UTF8.GetBytes(answer);
+                context.Response.ContentType = "text/plain; charset=utf-8";
+                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                context.Response.Close();
+            }
+        }
+
+        /// <summary>The answer of a servlet to its parameters.</summary>
+        string Servlet(string name, NameValueCollection query)
+        {
+            switch (name)
+            {
+                case "demat":
+                    return DematBalance(query["clientId"], query["DPId"], query["DPAccNo"]);
+                default:
+                    return "0|F|No servlet " + name;
+            }
+        }
+
+        /// <summary>The demat balance of a client's DP account: "sequence|S|" and a bracketed row per security
+        /// (ISIN, security, name, quantity free, held, pledged, valuation, E).</summary>
+        string DematBalance(string client, string dp, string account)
+        {
+            List<Dictionary<string, string>> holdings = Holdings(client).Where(h => (string.IsNullOrEmpty(dp) || h["DPCode"] == dp) && (string.IsNullOrEmpty(account) || h["DpAccNo"] == account)).ToList();
+            if (holdings.Count == 0)
+            {
+                return "0|F|No demat balance for client " + client;
+            }
+            return "0|S|" + string.Join(",", holdings.Select(h => "[" + string.Join(",", h["ISIN"], h["SecurityId"], h["SecurityId"], h["Free"], h["Held"], "0", (Number(h, "Qty") * Number(h, "Price")).ToString("0.00"), "E") + "]"));
+        }
+    }
+}
