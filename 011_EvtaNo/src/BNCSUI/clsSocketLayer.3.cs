@@ -987,6 +987,9 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MODIFY_EQU_BASKET_SIP_RESP: OnDataReceived(TC_INT_CREATE_MODIFY_EQU_BASKET_SIP_RESP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CANCEL_CHANGE_SIP_PAUSE_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_SIP_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CANCEL_EQU_BASKET_SIP_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_SIP_PAUSE_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_SIP_RESTART_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_PAUSE_SIP_RESP: OnDataReceived(TC_INT_CANCEL_CHANGE_SIP_PAUSE_RESP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_VIEW_BASKET_SIP_HDR_RESP: OnDataReceived(TC_INT_VIEW_BASKET_SIP_HDR_RESP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_VIEW_EQU_BASKET_SIP_RESP: OnDataReceived(TC_INT_VIEW_EQU_BASKET_SIP_RESP_Receieved, pbytReceived); break;
@@ -998,6 +1001,9 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_VIEW_QUICK_SIP_RESP: OnDataReceived(TC_INT_VIEW_QUICK_SIP_RESP_Receieved, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CANCEL_CHANGE_QUICK_SIP_PAUSE_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CANCEL_EQU_QUICK_SIP_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_PAUSE_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_RESTART_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_PAUSE_QUICK_SIP_RESP: OnDataReceived(TC_INT_CANCEL_CHANGE_QUICK_SIP_PAUSE_RESP_Received, pbytReceived); break;
                             #endregion
 

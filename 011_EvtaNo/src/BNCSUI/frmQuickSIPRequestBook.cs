@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
@@ -780,10 +781,11 @@ namespace EvtaNo.BNCSUI
                 irVIEW_BASKET_SIP_REQ.fromDate = dtTPStartDate.Value.ToString("dd-MM-yyyy").PadRight(11).ToCharArray();
                 irVIEW_BASKET_SIP_REQ.toDate = dtTPToDate.Value.ToString("dd-MM-yyyy").PadRight(11).ToCharArray();
 
-                // When the combo text is not a key of the map, SIPStatus keeps its default value.
+                // The status code of the chosen status (dictSIPStatusRevMap); All has none and sends NUL, as does a
+                // combo text that is not a key of the map.
                 if (clsConstantsEnums.dictSIPStatusMap.ContainsKey(cboSIPStatus.Text.Trim()))
                 {
-                    irVIEW_BASKET_SIP_REQ.SIPStatus = Convert.ToChar(clsConstantsEnums.dictSIPStatusMap[cboSIPStatus.Text.Trim()]);
+                    irVIEW_BASKET_SIP_REQ.SIPStatus = clsConstantsEnums.dictSIPStatusRevMap.FirstOrDefault(p => p.Value == clsConstantsEnums.dictSIPStatusMap[cboSIPStatus.Text.Trim()]).Key?[0] ?? '\0';
                 }
 
                 irVIEW_BASKET_SIP_REQ.Twiddle();
@@ -1167,7 +1169,7 @@ namespace EvtaNo.BNCSUI
                     buttonClickedType = clsBALCommon.gobjclsFunction.MessageBoxShowReturn("Do you want to Cancel the Basket with Ref. " + basketRefno + " ?", MessageBoxIcon.Asterisk);
                     // Cancel has its own transaction code and sends the basket's current status
                     // code, looked up from the display text.
-                    SIPStatus = Convert.ToChar(clsConstantsEnums.dictSIPStatusMap[status]);
+                    SIPStatus = clsConstantsEnums.dictSIPStatusRevMap.First(p => p.Value == status).Key[0];
                     sturct_EQU_BASKET_SIP_PAUSE_CANCEL_REQ.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInterFaceTransCode.TC_INT_CANCEL_QUICK_SIP_REQ;
                 }			
 					

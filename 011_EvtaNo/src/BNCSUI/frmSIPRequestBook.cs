@@ -1,6 +1,7 @@
 #region NameSpaces
 
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -491,10 +492,9 @@ namespace EvtaNo.BNCSUI
                 struct_VIEW_BASKET_SIP_REQ.toDate = dtTPToDate.Value.ToString("dd-MM-yyyy").PadRight(11).ToCharArray();
                 if (clsConstantsEnums.dictSIPStatusMap.ContainsKey(cboSIPStatus.Text.Trim()))
                 {
-                    // Convert.ToChar on a string accepts exactly one character, so every status
-                    // code in dictSIPStatusMap must be one character long. A status text not in
-                    // the map leaves SIPStatus at its default value.
-                    struct_VIEW_BASKET_SIP_REQ.SIPStatus = Convert.ToChar(clsConstantsEnums.dictSIPStatusMap[cboSIPStatus.Text.Trim()]);
+                    // The status code of the chosen status (dictSIPStatusRevMap); All has none and
+                    // sends NUL, as does a status text not in the map.
+                    struct_VIEW_BASKET_SIP_REQ.SIPStatus = clsConstantsEnums.dictSIPStatusRevMap.FirstOrDefault(p => p.Value == clsConstantsEnums.dictSIPStatusMap[cboSIPStatus.Text.Trim()]).Key?[0] ?? '\0';
                 }
 
                 // Twiddle runs after every field is set, so whatever it does applies to the final
@@ -863,7 +863,7 @@ namespace EvtaNo.BNCSUI
                     retVal = clsBALCommon.gobjclsFunction.MessageBoxShowReturn("Do you want to Cancel the Basket with Ref. " + refId + " ?", MessageBoxIcon.Information);
                     // Cancel sends the basket's current status code, looked up from the grid text.
                     // Start always sends 'A' and Pause always sends 'P'.
-                    Status = Convert.ToChar(clsConstantsEnums.dictSIPStatusMap[status]);
+                    Status = clsConstantsEnums.dictSIPStatusRevMap.First(p => p.Value == status).Key[0];
                     struct_EQU_BASKET_SIP_PAUSE_CANCEL_REQ.IntReqHeader.InternalTransCode = -5304;
                 }
 

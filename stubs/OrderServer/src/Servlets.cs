@@ -104,9 +104,49 @@ namespace OrderServer
             {
                 case "demat":
                     return DematBalance(query["clientId"], query["DPId"], query["DPAccNo"]);
+                case "hold":
+                case "dp":
+                    return Hold(query);
                 default:
                     return "0|F|No servlet " + name;
             }
+        }
+
+        /// <summary>A hold or release (flag RL, BR, CR or AdhocRelease: a release) of funds in a client's bank account
+        /// (transactionType 0: bankId/bankCode, accountNo/bankAccNo, amount; no more than the account's balance
+        /// less what is held) or of a security in its DP account (1: symbol, securityQty; no more than is free):
+        /// "reference|S|message", or F and why not.</summary>
+        string Hold(NameValueCollection query)
+        {
+            string client = query["clientId"], flag = query["flag"] ?? query["requestFrom"] ?? string.Empty;
+            bool release = flag == "RL" || flag == "BR" || flag == "CR" || flag == "AdhocRelease";
+            string reference = DateTime.Now.ToString("HHmmssfff");
+            if (query["transactionType"] == "1")
+            {
+                string security = query["symbol"];
+                double quantity = double.Parse(query["securityQty"]);
+                Dictionary<string, string> holding = Holdings(client).FirstOrDefault(h => h["SecurityId"] == security || h["ISIN"] == query["ISIN"]);
+                if (holding == null || quantity <= 0 || quantity > Number(holding, release ? "Held" : "Free"))
+                {
+                    return reference + "|F|" + (holding == null ? "No holding of " + security + " for client " + client : "The quantity exceeds the " + (release ? "held" : "free") + " quantity");
+                }
+                DpHold(client, holding["SecurityId"], release ? -quantity : quantity);
+                return reference + "|S|" + (release ? "Released " : "Held ") + quantity + " " + holding["SecurityId"];
+            }
+            string bank = query["bankId"] ?? query["bankCode"], account = query["accountNo"] ?? query["bankAccNo"];
+            double amount = double.Parse(query["amount"]);
+            Dictionary<string, string> record = Records("BANK", client).FirstOrDefault(b => b["BankCode"] == bank && b["AccountNo"] == account);
+            double held;
+            lock (mobjBankHolds)
+            {
+                mobjBankHolds.TryGetValue(client + "|" + bank + "|" + account, out held);
+            }
+            if (record == null || amount <= 0 || amount > (release ? held : Number(record, "Balance") - held))
+            {
+                return reference + "|F|" + (record == null ? "No bank account " + account + " for client " + client : "The amount exceeds the " + (release ? "held amount" : "available balance"));
+            }
+            BankHold(client, bank, account, release ? -amount : amount);
+            return reference + "|S|" + (release ? "Released " : "Held ") + amount;
         }
 
         /// <summary>The demat balance of a client's DP account: "sequence|S|" and a bracketed row per security
