@@ -34,6 +34,8 @@ namespace EvtaNo.BNCSUI
             Controls.AddRange(new Control[] { lblDetails, fpsDetails, btnAccept, btnClose });
             fpsDetailsSheet.ColumnCount = 2;
             fpsDetailsSheet.RowCount = 0;
+            fpsDetailsSheet.Columns[0].Label = "Field";
+            fpsDetailsSheet.Columns[1].Label = "Value";
             fpsDetailsSheet.Columns[0].Width = 150;
             fpsDetailsSheet.Columns[1].Width = 170;
             fpsDetailsSheet.Columns[0].Locked = fpsDetailsSheet.Columns[1].Locked = true;
@@ -55,7 +57,8 @@ namespace EvtaNo.BNCSUI
         {
             lblDetails.Text = OINum + " : " + clsBALCommon.gobjclsFunction.GetResourceString(Accept ? "frmOIInboxShowDetails_New" : "frmOIInboxShowDetails_Accepted");
             btnAccept.Enabled = Accept;
-            object[] objParams = { OINum };
+            // As the inbox's own lookup: the number as text, which matches the text column.
+            object[] objParams = { OINum.ToString() };
             DataTable dtOI = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmOIInboxShowDetails_OI", "select * from GRAB_OI where OIB_INT_ORDINSTRUCT_ID = @oi", ref objParams);
             fpsDetailsSheet.RowCount = dtOI == null || dtOI.Rows.Count == 0 ? 0 : dtOI.Columns.Count;
             for (int row = 0; row < fpsDetailsSheet.RowCount; row++)
