@@ -51,7 +51,7 @@ namespace OrderServer
         readonly Dictionary<string, string> mobjPreferredExchange = new Dictionary<string, string>();
         readonly HashSet<string> mobjFrozen = new HashSet<string>();
         readonly Dictionary<double, int> mobjAggregation = new Dictionary<double, int>();
-        readonly Dictionary<string, int> mobjTokens = new Dictionary<string, int>();
+        readonly Dictionary<string, int> mobjRandomTokens = new Dictionary<string, int>();
         readonly Random mobjRandom = new Random();
 
         #region the clients file and the shapes of the replies
@@ -305,10 +305,10 @@ namespace OrderServer
         static object Token(Connection c, RANDOM_TOKEN_GEN_REQ request, RANDOM_TOKEN_GEN_RESP reply)
         {
             Server s = c.Server;
-            lock (s.mobjTokens)
+            lock (s.mobjRandomTokens)
             {
                 reply.Token = s.mobjRandom.Next(100000, 999999);
-                s.mobjTokens[c.User + "|" + Text(request.ClientId)] = reply.Token;
+                s.mobjRandomTokens[c.User + "|" + Text(request.ClientId)] = reply.Token;
             }
             return reply;
         }
@@ -317,9 +317,9 @@ namespace OrderServer
         public bool TokenValid(string user, string client, string token)
         {
             int value;
-            lock (mobjTokens)
+            lock (mobjRandomTokens)
             {
-                return mobjTokens.TryGetValue(user + "|" + client, out value) && value.ToString() == token;
+                return mobjRandomTokens.TryGetValue(user + "|" + client, out value) && value.ToString() == token;
             }
         }
 
