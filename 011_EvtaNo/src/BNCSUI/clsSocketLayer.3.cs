@@ -874,14 +874,17 @@ namespace EvtaNo.BNCSUI
 
 
                             //MTF
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_ASBA_PLACE_RESP:
                                 OnDataReceived(OnMFDQueryResponse, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_ACTIVITY_BOOK_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_ASBA_TOKEN_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_ACT_BOOK_RESP:
                                 OnDataReceived(OnMFActBookResponse, pbytReceived);
                                 break;
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_FOLIO_QUERY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_ASBA_TOKEN_VALIDATE_RESP:
                                 OnDataReceived(OnMFDFolioRespReceived, pbytReceived);
                                 break;
@@ -902,15 +905,18 @@ namespace EvtaNo.BNCSUI
                                 break;
 
                             //MF SIP
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_SIP_REQUEST_BOOK_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SIP_HDR_RESP:
                                 OnDataReceived(OnSIPSWPQueryResponse, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SIP_MFD_REQUEST_BOOK_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_QUICK_SIP_HDR_RESP:
                                 OnDataReceived(OnSIPSWPQueryResponseMFE, pbytReceived);
                                 break;
 
                             //MF SIP to char send
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_SIP_VIEW_DETAILS_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SIP_SEND_QUERY_RESP:
                                 OnDataReceived(SIPSWPViewDetailsResp, pbytReceived);
                                 break;
@@ -1161,6 +1167,8 @@ namespace EvtaNo.BNCSUI
 
 
                             //MFE Switch
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OE_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderEntryReceived:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFDSwitchOrderEntryReceived:
                                 // The MFD switch codes are merged into the MFE events, so one set
@@ -1168,27 +1176,34 @@ namespace EvtaNo.BNCSUI
                                 OnDataReceived(OnMFESwitchOrderEntryReceived, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REJ:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderEntryRejected:
                                 OnDataReceived(OnMFESwitchOrderEntryRejected, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OC_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OC_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderCancellationReceived:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFDSwitchOrderCancellationReceived:
                                 OnDataReceived(OnMFESwitchOrderCancellationReceived, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OC_REJ:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderCancellationRejected:
                                 OnDataReceived(OnMFESwitchOrderCancellationRejected, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchHolderResponseDetails:
                                 OnDataReceived(OnMFESwitchFolioRespReceived, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderQryReceived:
                                 OnDataReceived(OnMFESwitchOrderQryReceived, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFE_SWITCH_ACTIVITY_BOOK_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchActivityReceived:
                                 OnDataReceived(OnMFESwitchActivityReceived, pbytReceived);
                                 break;

@@ -1,0 +1,201 @@
+// The stand-in's books (a part of the partial class Server): the client queries of the workstation (orders by status,
+// trades, activity log, net positions, the GTD book) answered from the orders and trades the orders group (Orders.cs)
+// took, and the pending orders the freeze of an account counts.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using EnumInternalTranscode = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
+
+namespace OrderServer
+{
+    public partial class Server
+    {
+        const int OrderBook = 0, TradeBook = 1, ActivityLog = 2, NetPositionBook = 3;
+
+        static readonly Row[] BookRows = new[]
+        {
+            Queries(OrderBook, EnumInternalTranscode.TwoNinetyNine, EnumInternalTranscode.ThreeTenThree, EnumInternalTranscode.tc_OpenOrders, EnumInternalTranscode.PendingOrderRefresh,
+                EnumInternalTranscode.PendingOrderRefreshSaturday, EnumInternalTranscode.NORMALORDERBOOK_QUERY, EnumInternalTranscode.OFFLINE_REFRESH_MOD_CAN_BOOK,
+                EnumInternalTranscode.SpPendingOrder, EnumInternalTranscode.SPREAD_REFRESH_MOD_CAN_BOOK, EnumInternalTranscode.TriOrderInqOff, EnumInternalTranscode.None,
+                EnumInternalTranscode.CliOutDrv, EnumInternalTranscode.OAAInqDrv, EnumInternalTranscode.OAAInqDrvOff),
+            Queries(TradeBook, EnumInternalTranscode.TwoNinetyNineDash, EnumInternalTranscode.CliTrd),
+            Queries(ActivityLog, EnumInternalTranscode.TwoNinetyNineDashOne),
+            Queries(NetPositionBook, EnumInternalTranscode.TwoNinetyFive, EnumInternalTranscode.ThreeFiveZero, EnumInternalTranscode.TC_INT_NET_POSITION),
+            new[] { Row.Of<INT_GTDT_ORD_BOOK_REQ, INT_GTDT_ORD_BOOK_RESP>(EnumInternalTranscode.TC_INT_GTD_ORDERBOOK_REQ, EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, GtdBook) },
+        }.SelectMany(r => r).ToArray();
+
+        /// <summary>A client query of one kind under each of its request codes.</summary>
+        static Row[] Queries(int kind, params EnumInternalTranscode[] codes)
+        {
+            return codes.Select(code => Row.Of<INT_D2C1_QUERY_REQ, INT_D2C1_ORD_TRD_RESP_HEADER>(code, EnumInternalTranscode.TC_INT_D2C1_ORD_TRD_RESP_HDR, (c, q, r) => ClientQuery(c, q, r, kind))).ToArray();
+        }
+
+        /// <summary>An order as the books show it: its status NEW (C), MOD (M), CXL (D) or TRD (T).</summary>
+        static Dictionary<string, string> OrderRecord(Order order)
+        {
+            OE_REQUEST request = (OE_REQUEST)order.Request;
+            char status = order.Status == 'C' ? 'D' : order.Status == 'T' ? 'T' : order.Serial > 1 ? 'M' : 'C';
+            return new Dictionary<string, string>
+            {
+                { "IntOrderNo", order.OrderNo.ToString() }, { "ExcgId", order.Exchange }, { "Price", order.Price.ToString(CultureInfo.InvariantCulture) },
+                { "Qty", order.Quantity.ToString() }, { "BookType", Text(request.BookType) }, { "MktType", Text(request.MarketType) }, { "ClientId", order.Client },
+                { "OrdTrdDateTime", order.Time.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) }, { "SecurityId", order.Security },
+                { "BuySellInd", order.Side.ToString() }, { "status", status.ToString() }, { "QtyRemaining", order.Remaining.ToString() },
+                { "TriggerPrice", order.TriggerPrice.ToString(CultureInfo.InvariantCulture) }, { "DiscQty", order.DisclosedQuantity.ToString() },
+                { "QtyDiscRem", order.DisclosedQuantity.ToString() }, { "ProCLi", Text(request.ProCLi) }, { "EntityId", order.Client }, { "QtyFilledToday", order.Traded.ToString() },
+                { "MKTFlag", order.Market ? "1" : "0" }, { "Instrument", order.Segment == 'D' ? "FUTSTK" : "EQUITY" }, { "Symbol", order.Security },
+                { "SerialNo", order.Serial.ToString() }, { "ExchOrdTrdNo", order.OrderNo.ToString() }, { "ProductID", Text(request.ProductID) },
+                { "GTDayDate", Text(request.GoodTillDate).Length == 0 ? "0" : Text(request.GoodTillDate) }, { "MultiplierFactor", "1" }, { "Remarks", Text(request.Remarks) },
+            };
+        }
+
+        /// <summary>Whether an order has the status a query asks for (P: open; T: traded; D: cancelled; M: modified;
+        /// E, % or none: any).</summary>
+        static bool HasStatus(Order order, string asked)
+        {
+            switch (asked)
+            {
+                case "P": return order.Status == 'O';
+                case "T": return order.Status == 'T' || order.Traded > 0;
+                case "D": return order.Status == 'C';
+                case "M": return order.Serial > 1;
+                case "E": case "%": case "": return true;
+                default: return false;
+            }
+        }
+
+        /// <summary>A client query: the header with the number of records, then the records flagged 'D' until the
+        /// last, of the user's orders (or trades, or net positions) on the asked exchange ('%': any), segment and
+        /// client (none: any), and status.</summary>
+        static object ClientQuery(Connection c, INT_D2C1_QUERY_REQ request, INT_D2C1_ORD_TRD_RESP_HEADER reply, int kind)
+        {
+            Server s = c.Server;
+            string exchange = Text(request.IntReqHeader.ExcgId).Trim('%'), client = Text(request.ClientId).Trim('%'), status = Text(request.OrderStat);
+            char segment = request.IntReqHeader.Segment[0];
+            Func<string, char, string, bool> wanted = (e, g, cl) => (exchange.Length == 0 || e == exchange) && (segment == '\0' || segment == ' ' || segment == '%' || g == segment)
+                && (client.Length == 0 || string.Equals(cl, client, StringComparison.OrdinalIgnoreCase));
+            List<Order> orders;
+            List<Trade> trades;
+            lock (s.Orders)
+            {
+                orders = s.Orders.Where(o => o.User == c.User && wanted(o.Exchange, o.Segment, o.Client)).ToList();
+            }
+            lock (s.Trades)
+            {
+                trades = s.Trades.Where(t => t.User == c.User && wanted(t.Exchange, t.Segment, t.Client)).ToList();
+            }
+            bool derivative = segment == 'D';
+            List<object> records;
+            switch (kind)
+            {
+                case TradeBook:
+                    records = s.Replies(request, typeof(INT_TRADES_MOD_CAN_QRY_RESP), derivative ? EnumInternalTranscode.TC_DRV_D2C1_TRADESDONE_QRY_RESP : EnumInternalTranscode.TC_EQTY_D2C1_TRADESDONE_QRY_RESP,
+                        trades.Select(t => (IDictionary<string, string>)TradeRecord(s, t)).Select(r => Prefix("SubRespRecords.", r)));
+                    break;
+                case NetPositionBook:
+                    records = s.Packed(request, typeof(INT_NETPOS_QRY_RESP), derivative ? EnumInternalTranscode.TC_DRV_D2C1_NETPOS_QRY_RESP : EnumInternalTranscode.TC_EQTY_D2C1_NETPOS_QRY_RESP,
+                        "SubRespRecords", "TotRecords", "MsgType", s.NetPositions(trades));
+                    break;
+                default:
+                    records = s.Replies(request, typeof(INT_ORD_MOD_CAN_QRY_RESP), kind == ActivityLog ? (derivative ? EnumInternalTranscode.TC_DRV_D2C1_ACTLOG_QRY_RESP : EnumInternalTranscode.TC_EQTY_ACTLOG_QRY_RESP)
+                        : derivative ? EnumInternalTranscode.TC_DRV_D2C1_MOD_CAN_QRY_RESP : EnumInternalTranscode.TC_EQTY_MOD_CAN_CLI_QRY_RESP,
+                        orders.Where(o => kind == ActivityLog ? HasStatus(o, status == "Day" || status == "Cumm" ? "E" : status) : HasStatus(o, status)).Select(o => Prefix("SubRespRecords.", OrderRecord(o))));
+                    break;
+            }
+            for (int i = 0; i < records.Count; i++)
+            {
+                Put(records[i], "MsgType", i + 1 < records.Count ? 'D' : 'L');
+                if (kind != NetPositionBook)
+                {
+                    Put(records[i], "TotRecords", records.Count);
+                }
+            }
+            reply.IntRespHeader.MsgCode = (short)(derivative ? EnumInternalTranscode.TC_INT_DRV_D2C1_ORD_TRD_RESP_HDR : EnumInternalTranscode.TC_INT_D2C1_ORD_TRD_RESP_HDR);
+            reply.NoOfRecord = (short)records.Count;
+            c.Send(reply);
+            records.ForEach(c.Send);
+            return null;
+        }
+
+        static Dictionary<string, string> Prefix(string prefix, IDictionary<string, string> record)
+        {
+            return record.ToDictionary(p => prefix + p.Key, p => p.Value);
+        }
+
+        /// <summary>A trade as the trade book shows it.</summary>
+        static Dictionary<string, string> TradeRecord(Server s, Trade trade)
+        {
+            Order order;
+            lock (s.Orders)
+            {
+                order = s.Orders.FirstOrDefault(o => o.OrderNo == trade.OrderNo);
+            }
+            OE_REQUEST request = order == null ? (OE_REQUEST)New(typeof(OE_REQUEST)) : (OE_REQUEST)order.Request;
+            return new Dictionary<string, string>
+            {
+                { "IntOrderNo", trade.OrderNo.ToString() }, { "ExcgId", trade.Exchange }, { "Price", trade.Price.ToString(CultureInfo.InvariantCulture) },
+                { "Qty", trade.Quantity.ToString() }, { "BookType", Text(request.BookType) }, { "MktType", Text(request.MarketType) }, { "ClientId", trade.Client },
+                { "OrdTrdDateTime", trade.Time.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) }, { "SecurityId", trade.Security },
+                { "BuySellInd", trade.Side.ToString() }, { "status", "T" }, { "EntityId", trade.Client }, { "Instrument", trade.Segment == 'D' ? "FUTSTK" : "EQUITY" },
+                { "Symbol", trade.Security }, { "SerialNo", "1" }, { "ExchOrdTrdNo", trade.TradeNo.ToString() }, { "ProductID", Text(request.ProductID) }, { "MultiplierFactor", "1" },
+            };
+        }
+
+        /// <summary>The net positions of trades, by exchange, client and security: bought and sold quantities and values,
+        /// their averages, the net, and its mark to market at the last price.</summary>
+        List<Dictionary<string, string>> NetPositions(IEnumerable<Trade> trades)
+        {
+            List<Dictionary<string, string>> positions = new List<Dictionary<string, string>>();
+            foreach (IGrouping<string, Trade> group in trades.GroupBy(t => t.Exchange + "|" + t.Client + "|" + t.Security))
+            {
+                Trade first = group.First();
+                int bought = group.Where(t => t.Side == 'B').Sum(t => t.Quantity), sold = group.Where(t => t.Side != 'B').Sum(t => t.Quantity);
+                double buyValue = group.Where(t => t.Side == 'B').Sum(t => t.Quantity * t.Price), sellValue = group.Where(t => t.Side != 'B').Sum(t => t.Quantity * t.Price);
+                double last = LastPrice(first.Exchange, first.Security);
+                int net = bought - sold;
+                positions.Add(new Dictionary<string, string>
+                {
+                    { "ExcgId", first.Exchange }, { "ClientId", first.Client }, { "BookType", "RL" }, { "SecurityId", first.Security }, { "BuyQty", bought.ToString() },
+                    { "TotBuyVal", buyValue.ToString(CultureInfo.InvariantCulture) }, { "BuyAvg", (bought == 0 ? 0 : buyValue / bought).ToString(CultureInfo.InvariantCulture) },
+                    { "SellQty", sold.ToString() }, { "TotSellVal", sellValue.ToString(CultureInfo.InvariantCulture) },
+                    { "SellAvg", (sold == 0 ? 0 : sellValue / sold).ToString(CultureInfo.InvariantCulture) }, { "NetQty", net.ToString() },
+                    { "TotNetVal", (sellValue - buyValue).ToString(CultureInfo.InvariantCulture) }, { "NetAvg", (net == 0 ? 0 : (buyValue - sellValue) / net).ToString(CultureInfo.InvariantCulture) },
+                    { "GrossQty", (bought + sold).ToString() }, { "TotGrossVal", (buyValue + sellValue).ToString(CultureInfo.InvariantCulture) },
+                    { "Instrument", first.Segment == 'D' ? "FUTSTK" : "EQUITY" }, { "Symbol", first.Security }, { "MktType", "NL" },
+                    { "M2M", (sellValue - buyValue + net * last).ToString(CultureInfo.InvariantCulture) }, { "LastTradedPrice", last.ToString(CultureInfo.InvariantCulture) },
+                    { "ProductID", "C" }, { "MultiplierFactor", "1" },
+                });
+            }
+            return positions;
+        }
+
+        /// <summary>The GTD book: the user's open orders with a good-till date (of the asked client and security), one
+        /// record each flagged 'D' until the last; one empty record when there is none.</summary>
+        static object GtdBook(Connection c, INT_GTDT_ORD_BOOK_REQ request, INT_GTDT_ORD_BOOK_RESP reply)
+        {
+            Server s = c.Server;
+            string client = Text(request.ClientId).Trim('%'), security = Text(request.SecurityId).Trim('%');
+            List<Order> orders;
+            lock (s.Orders)
+            {
+                orders = s.Orders.Where(o => o.User == c.User && o.Status == 'O' && Text(((OE_REQUEST)o.Request).GoodTillDate).Length > 0
+                    && (client.Length == 0 || o.Client == client) && (security.Length == 0 || o.Security == security)).ToList();
+            }
+            List<object> records = s.Replies(request, typeof(INT_GTDT_ORD_BOOK_RESP), EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, orders.Select(o => Prefix("SubRespRecords.", OrderRecord(o))));
+            records.ForEach(r => Put(r, "TotRecords", records.Count));
+            return s.Flagged(c, request, typeof(INT_GTDT_ORD_BOOK_RESP), EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, "MsgType", records);
+        }
+
+        /// <summary>The open orders of a client, in equity and in derivatives.</summary>
+        partial void PendingOrders(string client, ref int equity, ref int derivative)
+        {
+            lock (Orders)
+            {
+                equity = Orders.Count(o => o.Client == client && o.Status == 'O' && o.Segment == 'E');
+                derivative = Orders.Count(o => o.Client == client && o.Status == 'O' && o.Segment == 'D');
+            }
+        }
+    }
+}

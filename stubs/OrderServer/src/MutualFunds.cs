@@ -1,0 +1,253 @@
+// The stand-in's mutual funds group (a part of the partial class Server): MF purchase and redemption orders (online and
+// offline) taken, modified and cancelled, and the MF queries (order query and activity, folios, holder details, the
+// SIP/SWP registrations, SIP start dates, mandates), answered with header segment 'M' (the request's) under the codes
+// the MF screens check. The schemes, folios, units and mandates are the clients file's MFSCHEME (key: the scheme),
+// MFHOLDING and MANDATE records.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using EnumInternalTranscode = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
+
+namespace OrderServer
+{
+    public partial class Server
+    {
+        static readonly Row[] MutualFundRows =
+        {
+            MfOrder(EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY, EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY_RSP, Entry),
+            MfOrder(EnumInternalTranscode.TC_INT_EQU_OFFLINE_ORDER_ENTRY, EnumInternalTranscode.TC_INT_EQU_OFFLINE_ORDER_ENTRY_RSP, Entry),
+            MfOrder(EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY, EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_RSP, Modification),
+            MfOrder(EnumInternalTranscode.TC_INT_EQU_ORDER_OFFLINE_MODIFY, EnumInternalTranscode.TC_INT_EQU_OFFLINE_ORDER_MODIFY_RSP, Modification),
+            MfOrder(EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL, EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_RSP, Cancellation),
+            MfOrder(EnumInternalTranscode.TC_INT_EQU_ORDER_OFFLINE_CANCEL, EnumInternalTranscode.TC_INT_EQU_OFFLINE_ORDER_CANCEL_RSP, Cancellation),
+            Row.Of<INT_MFD_QRY_REQ, INT_MFD_ORDER_QRY_RESP>(EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_REQ, EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_RESP, MfOrderQuery),
+            Row.Of<INT_MFD_ACTIVITY_QRY_REQ, INT_MFD_ORDER_QRY_RESP>(EnumInternalTranscode.TC_INT_MFD_ACTIVITY_BOOK_REQ, EnumInternalTranscode.TC_INT_MFD_ACTIVITY_BOOK_RESP, MfActivity),
+            Row.Of<MF_PENDING_ORDERS_RESEND_REQUEST, MF_PENDING_ORDERS_RESEND_RESP>(EnumInternalTranscode.TC_INT_MF_ORDER_RESEND_REQ, EnumInternalTranscode.TC_INT_MF_PENDING_ORDERS_RESEND_RESP, MfResend),
+            Row.Of<MFD_FOLIO_QUERY_REQ, MFD_FOLIO_QUERY_RESP>(EnumInternalTranscode.TC_INT_MFD_FOLIO_QUERY_REQ, EnumInternalTranscode.TC_INT_MFD_FOLIO_QUERY_RESP, Folios),
+            Row.Of<MF_UCC_DETAILS_REQ, MF_UCC_DETAILS_RESP>(EnumInternalTranscode.TC_INT_MFD_HOLDER_DETAILS_REQ, EnumInternalTranscode.TC_INT_MFD_HOLDER_DETAILS_RESP, Holder),
+            Row.Of<SIP_MFD_REQUEST_BOOK_REQ, SIP_MFD_REQUEST_BOOK_RESP>(EnumInternalTranscode.TC_INT_MFD_SIP_REQUEST_BOOK_REQ, EnumInternalTranscode.TC_INT_MFD_SIP_REQUEST_BOOK_RESP, MfSipBook),
+            Row.Of<SIP_MFD_REQUEST_BOOK_REQ, SIP_MFD_REQUEST_BOOK_RESP>(EnumInternalTranscode.TC_INT_MF_SIP_MFD_REQUEST_BOOK_REQ, EnumInternalTranscode.TC_INT_MF_SIP_MFD_REQUEST_BOOK_RESP, MfSipBook),
+            Row.Of<INT_GET_SIP_START_DATE_REQ, INT_GET_SIP_START_DATE_RESP>(EnumInternalTranscode.TC_INT_MF_SIP_START_DATE_REQ, EnumInternalTranscode.TC_INT_MF_SIP_START_DATE, SipStartDates),
+            Row.Of<MANDATE_QRY_REQ, MANDATE_QRY_RESP>(EnumInternalTranscode.TC_INT_OFF_MF_XSIP_OE_REJ, EnumInternalTranscode.TC_INT_MANDATE_QRY_RESP, Mandates),
+            Row.Of<MANDATE_QRY_REQ, MANDATE_QRY_RESP>((EnumInternalTranscode)(-20700), EnumInternalTranscode.TC_INT_MANDATE_QRY_RESP, Mandates),
+            Row.Of<UTIL_AMT_MANDATE_QRY_REQ, UTIL_AMT_MANDATE_QRY_RESP>((EnumInternalTranscode)(-20701), EnumInternalTranscode.TC_INT_UTIL_AMT_MANDATE_RESP, MandateUsed),
+        };
+
+        /// <summary>The MF orders of the day (the fields of SUB_MFD_ORDER_QRY_RESP), each version of an order in turn.</summary>
+        readonly List<Dictionary<string, string>> mobjMfOrders = new List<Dictionary<string, string>>();
+        long mlngMfOrderNo = 2600000000;
+
+        static Row MfOrder(EnumInternalTranscode request, EnumInternalTranscode reply, int kind)
+        {
+            return Row.Of<OE_MF_REQUEST, OE_MF_REPLY>(request, reply, (c, q, r) => MfOrder(c, q, r, kind));
+        }
+
+        /// <summary>An MF order (purchase or SIP by amount, redemption by units) of a known client and scheme: a new
+        /// order number, or the order modified or cancelled; a redemption no bigger than the units held. A refusal is
+        /// -20461 with its text (segment M).</summary>
+        static object MfOrder(Connection c, OE_MF_REQUEST request, OE_MF_REPLY reply, int kind)
+        {
+            Server s = c.Server;
+            string client = Text(request.ClientId), scheme = Text(request.SecurityId);
+            Dictionary<string, string> record = s.Records("MFSCHEME", scheme).FirstOrDefault();
+            bool redeem = request.PurchRedeem == 'R';
+            double units = s.Records("MFHOLDING", client).Where(h => h["SchemeId"] == scheme).Sum(h => Number(h, "Units"));
+            Dictionary<string, string> order;
+            lock (s.mobjMfOrders)
+            {
+                order = kind == Entry ? null : s.mobjMfOrders.LastOrDefault(o => Number(o, "OrderNum") == request.OrderNum);
+                string refusal = !s.Known(client) ? "Invalid client id " + client : record == null ? "Invalid scheme " + scheme
+                    : kind != Entry && (order == null || order["status"] != "P") ? "Order " + request.OrderNum + " is not pending"
+                    : kind != Cancellation && (redeem ? request.Qty <= 0 || request.Qty > units : request.Amount <= 0) ? (redeem ? "Units to redeem exceed the units held " + units : "The amount must be positive")
+                    : null;
+                if (refusal != null)
+                {
+                    INT_ERRORRESPONCESEND error = (INT_ERRORRESPONCESEND)s.Refuse(request, refusal);
+                    error.IntRespHeader.Segment = 'M';
+                    return error;
+                }
+                order = order == null ? new Dictionary<string, string>() : new Dictionary<string, string>(order);
+                if (kind == Entry)
+                {
+                    order["OrderNum"] = (++s.mlngMfOrderNo).ToString();
+                    order["ExchOrderNum"] = order["OrderNum"];
+                }
+                order["SerialNum"] = (kind == Entry ? 1 : (int)Number(order, "SerialNum") + 1).ToString();
+                order["status"] = kind == Cancellation ? "C" : "P";
+                if (kind != Cancellation)
+                {
+                    foreach (KeyValuePair<string, object> field in new Dictionary<string, object>
+                    {
+                        { "ClientId", client }, { "EntityId", Text(request.EntityId) }, { "Acccode", Text(request.Acccode) }, { "SchemeId", scheme }, { "Folio", Text(request.Folio) },
+                        { "PurchRedeem", request.PurchRedeem }, { "PurchaseType", request.PurchaseType }, { "Amount", request.Amount }, { "Qty", request.Qty },
+                        { "SessionType", request.SessionType }, { "Remarks", Text(request.Remarks) }, { "Settlementtype", request.Settlementtype }, { "DpTxnMode", request.DpTxnMode },
+                        { "DPId", Text(request.DPCode) }, { "DPAccCode", Text(request.DPAccNo) }, { "TxnType", request.TxnType }, { "UCC", Text(request.UCC) },
+                        { "ExcgId", Text(request.IntReqHeader.ExcgId) }, { "SIPSWPInd", request.SIPSWPInd }, { "FreqType", request.FreqType }, { "StartDate", Text(request.StartDate) },
+                        { "Validperiod", request.Validperiod }, { "FacilitatorCode", Text(request.FacilitatorCode) },
+                    })
+                    {
+                        order[field.Key] = Convert.ToString(field.Value, CultureInfo.InvariantCulture);
+                    }
+                }
+                order["OrderDateTime"] = DateTime.Now.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+                order["SchemeName"] = record["SchemeName"];
+                order["AmcId"] = record["AmcId"];
+                order["LastNAV"] = record["NAV"];
+                order["Source"] = "TWS";
+                order["User"] = c.User.ToString();
+                s.mobjMfOrders.Add(order);
+            }
+            reply.OrderNum = Number(order, "OrderNum");
+            reply.SerialNum = (short)Number(order, "SerialNum");
+            reply.ExchOrderNum = Text(order["OrderNum"], 25);
+            reply.EntryTime = reply.LastModifiedTime = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
+            reply.IntRespHeader.Segment = 'M';
+            return reply;
+        }
+
+        /// <summary>The latest version of each of the user's MF orders.</summary>
+        List<Dictionary<string, string>> MfOrders(int user)
+        {
+            lock (mobjMfOrders)
+            {
+                return mobjMfOrders.Where(o => o["User"] == user.ToString()).GroupBy(o => o["OrderNum"]).Select(g => g.Last()).ToList();
+            }
+        }
+
+        /// <summary>MF replies one record each (TotRecords their number), 'D' until the last ('T'); one empty reply
+        /// when there is none.</summary>
+        object MfRecords(Connection c, object request, Type type, EnumInternalTranscode code, string array, IEnumerable<Dictionary<string, string>> records)
+        {
+            List<object> replies = Replies(request, type, code, records.Select(r => Prefix(array, r)));
+            replies.ForEach(r => { Put(r, "TotRecords", replies.Count); Put(r, "IntRespHeader.Segment", 'M'); });
+            if (replies.Count == 0)
+            {
+                replies.Add(Put(Fill(request, type, (short)code), "IntRespHeader.Segment", 'M'));
+            }
+            for (int i = 0; i < replies.Count; i++)
+            {
+                c.Send(Put(replies[i], "MsgType", i + 1 < replies.Count ? 'D' : 'T'));
+            }
+            return null;
+        }
+
+        /// <summary>The user's MF orders of the asked client, scheme and status (P pending, C cancelled; any else).</summary>
+        static object MfOrderQuery(Connection c, INT_MFD_QRY_REQ request, INT_MFD_ORDER_QRY_RESP reply)
+        {
+            Server s = c.Server;
+            string client = Text(request.ClientId), scheme = Text(request.SchemeId);
+            char status = request.ReqOrdStatus;
+            return s.MfRecords(c, request, typeof(INT_MFD_ORDER_QRY_RESP), EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_RESP, "SubRespRecords.0.",
+                s.MfOrders(c.User).Where(o => (client.Length == 0 || o["ClientId"] == client) && (scheme.Length == 0 || o["SchemeId"] == scheme)
+                    && (status != 'P' && status != 'C' || o["status"] == status.ToString())));
+        }
+
+        /// <summary>Every version of an MF order.</summary>
+        static object MfActivity(Connection c, INT_MFD_ACTIVITY_QRY_REQ request, INT_MFD_ORDER_QRY_RESP reply)
+        {
+            Server s = c.Server;
+            List<Dictionary<string, string>> versions;
+            lock (s.mobjMfOrders)
+            {
+                versions = s.mobjMfOrders.Where(o => Number(o, "OrderNum") == request.OrderNum).ToList();
+            }
+            return s.MfRecords(c, request, typeof(INT_MFD_ORDER_QRY_RESP), EnumInternalTranscode.TC_INT_MFD_ACTIVITY_BOOK_RESP, "SubRespRecords.0.", versions);
+        }
+
+        /// <summary>A pending MF order sent again to the exchange.</summary>
+        static object MfResend(Connection c, MF_PENDING_ORDERS_RESEND_REQUEST request, MF_PENDING_ORDERS_RESEND_RESP reply)
+        {
+            bool pending = c.Server.MfOrders(c.User).Any(o => Number(o, "OrderNum") == request.OrderNum && o["status"] == "P");
+            reply.IntRespHeader.ErrorId = (short)(pending ? 0 : 1);
+            reply.RetStr = Text(pending ? "Order " + request.OrderNum + " sent again" : "Order " + request.OrderNum + " is not pending", 100);
+            reply.IntRespHeader.Segment = 'M';
+            return reply;
+        }
+
+        /// <summary>The client's folios in a scheme (MFHOLDING records: SchemeId, FolioId, Units).</summary>
+        static object Folios(Connection c, MFD_FOLIO_QUERY_REQ request, MFD_FOLIO_QUERY_RESP reply)
+        {
+            Server s = c.Server;
+            string scheme = Text(request.SchemeId);
+            return s.MfRecords(c, request, typeof(MFD_FOLIO_QUERY_RESP), EnumInternalTranscode.TC_INT_MFD_FOLIO_QUERY_RESP, "SubRespRecords.",
+                s.Records("MFHOLDING", Text(request.ClientId)).Where(h => scheme.Length == 0 || h["SchemeId"] == scheme)
+                    .Select(h => new Dictionary<string, string> { { "FolioId", h["FolioId"] }, { "Settlementtype", request.Settlementtype.ToString() }, { "AdditionalPurcFlag", "Y" } }));
+        }
+
+        /// <summary>The client's unique client code and holder (its CLIENT record's UCC and name).</summary>
+        static object Holder(Connection c, MF_UCC_DETAILS_REQ request, MF_UCC_DETAILS_RESP reply)
+        {
+            Dictionary<string, string> client = c.Server.Records("CLIENT", Text(request.ClientId)).FirstOrDefault();
+            reply.IntRespHeader.Segment = 'M';
+            reply.MsgType = 'T';
+            if (client == null)
+            {
+                reply.IntRespHeader.ErrorId = 5;
+                return reply;
+            }
+            reply.NoOfRecords = 1;
+            reply.UCC = Text(client.ContainsKey("UCC") ? client["UCC"] : client["Key"], 12);
+            reply.Holder1 = Text(client["c_aClientName"], 60);
+            return reply;
+        }
+
+        /// <summary>The SIP/SWP registrations (the user's MF orders with a SIP/SWP indicator) of the asked client and
+        /// scheme family.</summary>
+        static object MfSipBook(Connection c, SIP_MFD_REQUEST_BOOK_REQ request, SIP_MFD_REQUEST_BOOK_RESP reply)
+        {
+            Server s = c.Server;
+            string client = Text(request.EntityId), amc = Text(request.AmcId);
+            EnumInternalTranscode code = (EnumInternalTranscode)reply.IntRespHeader.MsgCode;
+            return s.MfRecords(c, request, typeof(SIP_MFD_REQUEST_BOOK_RESP), code, "SipResp.",
+                s.MfOrders(c.User).Where(o => o["SIPSWPInd"].Trim('\0', ' ').Length > 0 && (client.Length == 0 || o["ClientId"] == client) && (amc.Length == 0 || o["AmcId"] == amc))
+                    .Select(o => new Dictionary<string, string>
+                    {
+                        { "ClientId", o["ClientId"] }, { "EntityId", o["ClientId"] }, { "RequestDate", o["OrderDateTime"] }, { "OrdReference", o["OrderNum"] },
+                        { "SchemeId", o["SchemeId"] }, { "SchemeName", o["SchemeName"] }, { "AmcId", o["AmcId"] }, { "Amount", o["Amount"] }, { "Qty", o["Qty"] },
+                        { "FrequencyType", o["FreqType"] }, { "StartDate", o["StartDate"] }, { "Status", o["status"] == "C" ? "C" : "A" }, { "SipSwpInd", o["SIPSWPInd"] },
+                        { "Folio", o["Folio"] }, { "ValidPeriod", o["Validperiod"] }, { "Source", o["Source"] }, { "FacilitatorCode", o["FacilitatorCode"] },
+                    }));
+        }
+
+        /// <summary>The dates a SIP of the scheme may start on (the scheme's SipDay of the next three months).</summary>
+        static object SipStartDates(Connection c, INT_GET_SIP_START_DATE_REQ request, INT_GET_SIP_START_DATE_RESP reply)
+        {
+            Dictionary<string, string> scheme = c.Server.Records("MFSCHEME", Text(request.SecurityId)).FirstOrDefault();
+            reply.IntRespHeader.Segment = 'M';
+            reply.MsgType = 'T';
+            if (scheme == null)
+            {
+                reply.IntRespHeader.ErrorId = 5;
+                return reply;
+            }
+            int day = (int)Number(scheme, "SipDay");
+            DateTime month = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1);
+            for (int i = 0; i < 3; i++)
+            {
+                reply.SubGetSipResp[i].c_SipStartDate = Text(month.AddMonths(i).AddDays(Math.Max(day, 1) - 1).ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture), 12);
+            }
+            reply.NoofRecs = 3;
+            return reply;
+        }
+
+        /// <summary>The client's SIP mandates (MANDATE records), up to eight to a reply, the last flagged 'T'.</summary>
+        static object Mandates(Connection c, MANDATE_QRY_REQ request, MANDATE_QRY_RESP reply)
+        {
+            Server s = c.Server;
+            List<object> replies = s.Packed(request, typeof(MANDATE_QRY_RESP), EnumInternalTranscode.TC_INT_MANDATE_QRY_RESP, "SubResp", "NoOfRec", "MsgType", s.Records("MANDATE", Text(request.ClientId)), 'T');
+            replies.ForEach(r => c.Send(Put(r, "IntRespHeader.Segment", 'M')));
+            return replies.Count == 0 ? Put(Put(reply, "MsgType", 'T'), "IntRespHeader.Segment", 'M') : null;
+        }
+
+        /// <summary>What the SIP orders of the day used of a mandate.</summary>
+        static object MandateUsed(Connection c, UTIL_AMT_MANDATE_QRY_REQ request, UTIL_AMT_MANDATE_QRY_RESP reply)
+        {
+            string mandate = Text(request.MandateID), client = Text(request.ClientId);
+            reply.UtilisedAmount = c.Server.MfOrders(c.User).Where(o => o["ClientId"] == client && o["status"] == "P" && o["SIPSWPInd"].Trim('\0', ' ').Length > 0).Sum(o => Number(o, "Amount"));
+            reply.IntRespHeader.Segment = 'M';
+            return reply;
+        }
+    }
+}
