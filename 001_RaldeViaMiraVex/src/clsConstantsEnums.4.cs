@@ -1994,15 +1994,17 @@ namespace RaldeVia.MiraVex
             RunningTrades = 69,
             TRADESDONE = 70,
             TradeDone = 71,
-            TradeLogReport = 72,
-            Trades = 73,
+            // the trades done report as its reply starts it (eTrades_Done), the download fetches it (Trades), the
+            // extraction reads it (TradeLogReport) and the note writes it (TradeDone): one report, one value
+            TradeLogReport = TradeDone,
+            Trades = TradeDone,
             TradesDayWise = 74,
             eBankHoldRel = 75,
             eNRIDemat = 76,
             eRemoteDealer = 77,
             eRemoteOrderLog = 78,
             eRemoteTradesDone = 79,
-            eTrades_Done = 80,
+            eTrades_Done = TradeDone,
         }
 
         public enum RetailLoginType

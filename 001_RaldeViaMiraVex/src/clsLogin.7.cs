@@ -389,6 +389,7 @@ namespace RaldeVia.MiraVex
             ITS_DP_URL = f.getString(pstructLogonResponse.ITS_DP_URL).Trim();
             ITS_DP_PASS = f.getString(pstructLogonResponse.ITS_DP_PASS).Trim();
             ITS_MF_Servlet_Ows = f.getString(pstructLogonResponse.ITS_MF_Servlet_OWS).Trim();
+            clsVariables.gsUnitHoldServlet = ITS_MF_Servlet_Ows; // the MF screens and FATCA read the MF servlet there
             ITS_CHARTING_URL = f.getString(pstructLogonResponse.ITS_CHARTING_URL).Trim();
             ITS_Mandate_URL = f.getString(pstructLogonResponse.ITS_Mandate_URL).Trim();
             ITS_UPI_Hold_URL = f.getString(pstructLogonResponse.Bank_bm_url).Trim();

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -103,13 +104,136 @@ namespace OrderServer
             switch (name)
             {
                 case "demat":
-                    return DematBalance(query["clientId"], query["DPId"], query["DPAccNo"]);
+                    return DematBalance(First(query, "clientId"), First(query, "DPId"), First(query, "DPAccNo"));
                 case "hold":
                 case "dp":
-                    return Hold(query);
+                    string type = First(query, "transactionType");
+                    return First(query, "Flag") == "BL" || type == "3" ? BankBalance(First(query, "clientId"), First(query, "bankId"), First(query, "accountNo"))
+                        : type == "2" || type == "1" && First(query, "symbol") == null ? Transfer(First(query, "clientId"), type == "2" ? First(query, "amtToTrasnfer") : null)
+                        : Hold(query);
+                case "payout":
+                    return Payout(First(query, "entityId"), First(query, "reqFor"), First(query, "amount"), First(query, "channel"), First(query, "userId"));
+                case "mf":
+                    return First(query, "transactionType") == "FATCA" ? Fatca(First(query, "clientId"), First(query, "FATCAFlg"), First(query, "cntryTaxRes")) : "F|No MF service " + First(query, "transactionType");
                 default:
                     return "0|F|No servlet " + name;
             }
+        }
+
+        /// <summary>The first value of a parameter (the screens send some twice), or null.</summary>
+        static string First(NameValueCollection query, string name)
+        {
+            string[] values = query.GetValues(name);
+            return values == null ? null : values[0];
+        }
+
+        // the funds the workstation moved: transfers and payouts of each client, the FATCA declarations
+        readonly Dictionary<string, double> mobjTransferred = new Dictionary<string, double>();
+        readonly List<string[]> mobjPayouts = new List<string[]>();
+        readonly Dictionary<string, string> mobjFatca = new Dictionary<string, string>();
+
+        /// <summary>The balance of a client's bank account less what is held on it: "reference|S|OK|balance".</summary>
+        string BankBalance(string client, string bank, string account)
+        {
+            Dictionary<string, string> record = Records("BANK", client).FirstOrDefault(b => b["BankCode"] == bank && b["AccountNo"] == account);
+            if (record == null)
+            {
+                return "0|F|No bank account " + account + " for client " + client;
+            }
+            double held;
+            lock (mobjBankHolds)
+            {
+                mobjBankHolds.TryGetValue(client + "|" + bank + "|" + account, out held);
+            }
+            return "0|S|OK|" + (Number(record, "Balance") - held).ToString("0.00", CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>What a client may still transfer or pay out: its ledger balance (the CLIENT record's Balance) less
+        /// what it transferred and paid out today.</summary>
+        double Transferable(string client)
+        {
+            Dictionary<string, string> record = Records("CLIENT", client).FirstOrDefault();
+            double moved;
+            lock (mobjTransferred)
+            {
+                mobjTransferred.TryGetValue(client, out moved);
+            }
+            return record == null ? 0 : Number(record, "Balance") - moved;
+        }
+
+        /// <summary>The amount a client may transfer ("S|amount"), or a transfer of an amount within it ("S|message").</summary>
+        string Transfer(string client, string amount)
+        {
+            if (!Known(client))
+            {
+                return "F|Invalid client id " + client;
+            }
+            if (amount == null)
+            {
+                return "S|" + Transferable(client).ToString("0.00", CultureInfo.InvariantCulture);
+            }
+            double value;
+            if (!double.TryParse(amount, NumberStyles.Float, CultureInfo.InvariantCulture, out value) || value <= 0 || value > Transferable(client))
+            {
+                return "F|The amount must be positive and within " + Transferable(client).ToString("0.00", CultureInfo.InvariantCulture);
+            }
+            lock (mobjTransferred)
+            {
+                double moved;
+                mobjTransferred.TryGetValue(client, out moved);
+                mobjTransferred[client] = moved + value;
+            }
+            return "S|Rs. " + value.ToString("0.00", CultureInfo.InvariantCulture) + " transferred for client " + client;
+        }
+
+        /// <summary>Payouts: the most a client may pay out (PayoutAmount: "S|amount"), a payout request within it
+        /// (RequestPayout: "S|message"), or its payout book (BookPayout: {amount=, data=[[date, client, channel, user,
+        /// asked, paid, status, message], ...], code=0}; code=2 and why when there is none).</summary>
+        string Payout(string client, string request, string amount, string channel, string user)
+        {
+            if (!Known(client))
+            {
+                return request == "BookPayout" ? "{amount=0, data=Invalid client id " + client + ", code=2}" : "F|Invalid client id " + client;
+            }
+            switch (request)
+            {
+                case "PayoutAmount":
+                    return "S|" + Transferable(client).ToString("0.00", CultureInfo.InvariantCulture);
+                case "RequestPayout":
+                    string answer = Transfer(client, amount);
+                    if (answer.StartsWith("S|"))
+                    {
+                        lock (mobjPayouts)
+                        {
+                            mobjPayouts.Add(new[] { DateTime.Now.ToString("dd-MMM-yyyy HH:mm", CultureInfo.InvariantCulture), client, channel ?? "T", user ?? "", amount, amount, "P", "Payout requested" });
+                        }
+                        return "S|Payout of Rs. " + amount + " requested for client " + client;
+                    }
+                    return answer;
+                default:
+                    List<string[]> book;
+                    lock (mobjPayouts)
+                    {
+                        book = mobjPayouts.Where(p => p[1] == client).ToList();
+                    }
+                    return book.Count == 0 ? "{amount=0, data=No payout requests for client " + client + ", code=2}"
+                        : "{amount=" + book.Sum(p => double.Parse(p[4], CultureInfo.InvariantCulture)).ToString("0.00", CultureInfo.InvariantCulture) + ", data=[[" + string.Join("], [", book.Select(p => string.Join(", ", p))) + "]], code=0}";
+            }
+        }
+
+        /// <summary>A client's FATCA declaration (compliant flag, country of tax residence), kept: "S|..." ("F|..." for
+        /// an unknown client).</summary>
+        string Fatca(string client, string compliant, string country)
+        {
+            if (!Known(client))
+            {
+                return "F|Invalid client id " + client;
+            }
+            lock (mobjFatca)
+            {
+                mobjFatca[client] = compliant + "|" + country;
+            }
+            return "S|FATCA declaration of client " + client + " recorded";
         }
 
         /// <summary>A hold or release (flag RL, BR, CR or AdhocRelease: a release) of funds in a client's bank account
@@ -118,14 +242,14 @@ namespace OrderServer
         /// "reference|S|message", or F and why not.</summary>
         string Hold(NameValueCollection query)
         {
-            string client = query["clientId"], flag = query["flag"] ?? query["requestFrom"] ?? string.Empty;
+            string client = First(query, "clientId"), flag = First(query, "flag") ?? First(query, "requestFrom") ?? string.Empty;
             bool release = flag == "RL" || flag == "BR" || flag == "CR" || flag == "AdhocRelease";
             string reference = DateTime.Now.ToString("HHmmssfff");
-            if (query["transactionType"] == "1")
+            if (First(query, "transactionType") == "1")
             {
-                string security = query["symbol"];
-                double quantity = double.Parse(query["securityQty"]);
-                Dictionary<string, string> holding = Holdings(client).FirstOrDefault(h => h["SecurityId"] == security || h["ISIN"] == query["ISIN"]);
+                string security = First(query, "symbol");
+                double quantity = double.Parse(First(query, "securityQty"), CultureInfo.InvariantCulture);
+                Dictionary<string, string> holding = Holdings(client).FirstOrDefault(h => h["SecurityId"] == security || h["ISIN"] == First(query, "ISIN"));
                 if (holding == null || quantity <= 0 || quantity > Number(holding, release ? "Held" : "Free"))
                 {
                     return reference + "|F|" + (holding == null ? "No holding of " + security + " for client " + client : "The quantity exceeds the " + (release ? "held" : "free") + " quantity");
@@ -133,8 +257,8 @@ namespace OrderServer
                 DpHold(client, holding["SecurityId"], release ? -quantity : quantity);
                 return reference + "|S|" + (release ? "Released " : "Held ") + quantity + " " + holding["SecurityId"];
             }
-            string bank = query["bankId"] ?? query["bankCode"], account = query["accountNo"] ?? query["bankAccNo"];
-            double amount = double.Parse(query["amount"]);
+            string bank = First(query, "bankId") ?? First(query, "bankCode"), account = First(query, "accountNo") ?? First(query, "bankAccNo");
+            double amount = double.Parse(First(query, "amount"), CultureInfo.InvariantCulture);
             Dictionary<string, string> record = Records("BANK", client).FirstOrDefault(b => b["BankCode"] == bank && b["AccountNo"] == account);
             double held;
             lock (mobjBankHolds)

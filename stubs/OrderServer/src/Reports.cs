@@ -1,0 +1,107 @@
+// The stand-in's reports (a part of the partial class Server): a report request writes the report's file of the user
+// (<Name><user>.gz, one record a line, '|' fields: order or trade number, price, strike, quantity, exchange, book,
+// client, time, instrument, security, expiry, option type, buy/sell, status) into the FTP folder the logon reply names,
+// from the orders and trades of the day, and answers the report's header with the number of records (MsgType holds
+// the multiples of 32767, TotPackets the rest); the screen then fetches the file.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Text;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using EnumInternalTranscode = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
+
+namespace OrderServer
+{
+    public partial class Server
+    {
+        const int TradeReport = 0, OrderReport = 1, PositionReport = 2, HoldReport = 3;
+
+        static readonly Row[] ReportRows =
+        {
+            Report(EnumInternalTranscode.TC_INT_RPRT_TRADES_DONE_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_TRADES_DONE_RESP_HDR, "TradesRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_FI_TRADE_DONE_REQ, EnumInternalTranscode.TC_INT_RPRT_FI_TRADE_DONE_RESP_HDR, "TradesRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_DRV_NSE_TRD_FILE_GEN_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_TRADES_DONE_RESP_HDR, "TradesRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_EQU_NSE_TRD_FILE_GEN_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_TRADES_DONE_RESP_HDR, "TradesRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_EQU_BSE_TRD_FILE_GEN_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_TRADES_DONE_RESP_HDR, "TradesRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_ORDER_LOG_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_ORDER_LOG_RESP_HDR, "OrderLog", OrderReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_FI_ORDER_LOG_REQ, EnumInternalTranscode.TC_INT_RPRT_FI_ORDER_LOG_RESP_HDR, "OrderLog", OrderReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_ORDER_STATUS_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_ORDER_STATUS_RESP_HDR, "OrderStatusResp", OrderReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_DAY_CLIENT_NP_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_DAY_CLIENT_NP_RESP_HDR, "DayClientNPResp", PositionReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_DAY_DEALER_NP_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_DAY_DEALER_NP_RESP_HDR, "DayDealerNPResp", PositionReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_REQ, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_RESP_HDR, "ConfirmsRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_RESP_HDR, "ConfirmsRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_REQ, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_RESP_HDR, "ConfirmsRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_RESP_HDR, "ConfirmsRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_ORDER_INST_LOG_REQ, EnumInternalTranscode.TC_INT_RPRT_ORDER_INST_LOG_RESP_HDR, "OIBLog", OrderReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_NRI_DEMAT_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_NRI_DEMAT_RESP_HDR, "NRIDematReport_", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_BANK_HOLD_REL_REQ, EnumInternalTranscode.TC_INT_RPRT_BANK_HOLD_REL_RESP, "BankHoldRelReport_", HoldReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_REMOTE_ORDER_LOG_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_REMOTE_ORDER_LOG_RESP_FTP_HDR, "RemoteOrderLog", OrderReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_REMOTE_TRADES_DONE_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_REMOTE_TRADES_DONE_RESP_FTP_HDR, "RemoteTradesResp", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_REMOTE_DEALER_NP_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_REMOTE_DEALER_NP_RESP_FTP_HDR, "RemoteDealerNPResp", PositionReport),
+        };
+
+        static Row Report(EnumInternalTranscode request, EnumInternalTranscode reply, string name, int kind)
+        {
+            return Row.Of<INT_REPORT_REQ, INT_REPORT_COMMON_RESP_HDR>(request, reply, (c, q, r) => Report(c, q, r, name, kind));
+        }
+
+        /// <summary>The report's records: the user's trades, orders, net positions (client, exchange, security, bought,
+        /// sold, net, their values) or bank holds of the asked exchange ('%' or none: any), client and security.</summary>
+        static object Report(Connection c, INT_REPORT_REQ request, INT_REPORT_COMMON_RESP_HDR reply, string name, int kind)
+        {
+            Server s = c.Server;
+            string exchange = Text(request.ReqHeader.ExcgId).Trim('%'), client = Text(request.ClientId).Trim('%'), security = Text(request.SecurityId).Trim('%');
+            Func<string, string, string, bool> wanted = (e, cl, sec) => (exchange.Length == 0 || exchange == "ALL" || e == exchange)
+                && (client.Length == 0 || cl == client) && (security.Length == 0 || sec == security);
+            List<string> lines = new List<string>();
+            List<Trade> trades;
+            lock (s.Trades)
+            {
+                trades = s.Trades.Where(t => t.User == c.User && wanted(t.Exchange, t.Client, t.Security)).ToList();
+            }
+            switch (kind)
+            {
+                case TradeReport:
+                    lines.AddRange(trades.Select(t => Line(t.TradeNo.ToString(), t.Price, t.Quantity, t.Exchange, t.Client, t.Time, t.Segment, t.Security, t.Side.ToString(), "T")));
+                    break;
+                case OrderReport:
+                    lock (s.Orders)
+                    {
+                        lines.AddRange(s.Orders.Where(o => o.User == c.User && wanted(o.Exchange, o.Client, o.Security))
+                            .Select(o => Line(o.OrderNo.ToString(), o.Price, o.Quantity, o.Exchange, o.Client, o.Time, o.Segment, o.Security, o.Side.ToString(), o.Status.ToString())));
+                    }
+                    break;
+                case PositionReport:
+                    lines.AddRange(s.NetPositions(trades).Select(p => string.Join("|", p["ClientId"], p["ExcgId"], p["SecurityId"], p["BuyQty"], p["TotBuyVal"], p["SellQty"],
+                        p["TotSellVal"], p["NetQty"], p["TotNetVal"], p["M2M"])));
+                    break;
+                case HoldReport:
+                    lock (s.mobjBankHolds)
+                    {
+                        lines.AddRange(s.mobjBankHolds.Where(h => h.Value > 0 && (client.Length == 0 || h.Key.StartsWith(client + "|"))).Select(h => h.Key + "|" + h.Value.ToString(CultureInfo.InvariantCulture)));
+                    }
+                    break;
+            }
+            string folder = Path.Combine(s.DataFile(s.Setting("FtpRoot")), s.Setting("FtpDirectory").TrimStart('/'));
+            Directory.CreateDirectory(folder);
+            using (GZipStream zip = new GZipStream(File.Create(Path.Combine(folder, name + c.User + ".gz")), CompressionMode.Compress))
+            {
+                byte[] text = Encoding.UTF8.GetBytes(string.Join(Environment.NewLine, lines.Concat(new[] { "*|" + lines.Count })) + Environment.NewLine);
+                zip.Write(text, 0, text.Length);
+            }
+            reply.MsgType = new[] { (char)(lines.Count / 32767) };
+            reply.TotPackets = (short)(lines.Count % 32767);
+            return reply;
+        }
+
+        /// <summary>An order or trade as the report's line.</summary>
+        static string Line(string number, double price, int quantity, string exchange, string client, DateTime time, char segment, string security, string side, string status)
+        {
+            return string.Join("|", number, price.ToString("0.00", CultureInfo.InvariantCulture), "0", quantity, exchange, "RL", client,
+                time.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture), segment == 'D' ? "FUTSTK" : "EQUITY", security, "NA", "NA", side, status);
+        }
+    }
+}
