@@ -4,6 +4,7 @@
 // (Queries.cs) and what the workstation changes here (holds, withdrawals, overdraft limits, activated clients).
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using EnumInternalTranscode = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
@@ -42,6 +43,9 @@ namespace OrderServer
             Row.Of<INT_OPEN_INTEREST_LIMIT_REQ, INT_OPEN_INTEREST_LIMIT_RESP>(EnumInternalTranscode.OPEN_INTEREST_LIMITS, EnumInternalTranscode.INT_OPEN_INTEREST_LIMIT_RESP, OpenInterestLimit),
             Row.Of<INT_VIEW_DORMANT_CLIENTS_REQ, INT_VIEW_DORMANT_CLIENTS_RESP>(EnumInternalTranscode.TC_INT_VIEW_DORMANT_CLIENTS_REQ, EnumInternalTranscode.TC_INT_VIEW_DORMANT_CLIENTS_RESP, DormantClients),
             Row.Of<INT_ARCHIVE_DORMANT_CLIENT_REQ, INT_DORMANT_CLIENT_DETAILS_RESP>(EnumInternalTranscode.TC_INT_ARCHIVE_DORMANT_CLIENT_REQ, EnumInternalTranscode.TC_INT_ARCHIVE_DORMANT_CLIENT_RESP, ActivateClient),
+            Row.Of<INT_ENTITY_LIMIT_DETAILS_REQ, INT_LIMIT_DETAILS_RESP>(EnumInternalTranscode.TC_INT_ENTITY_LIMIT_DETAILS_REQ, EnumInternalTranscode.TC_INT_ENTITY_LIMIT_DETAILS_RESP, Limits),
+            Row.Of<PORTFOLIO_SECURITY_REQ, PORTFOLIO_SECURITY_RESP>(EnumInternalTranscode.TC_INT_PORTFOLIO_SECURITY_REQ, EnumInternalTranscode.TC_INT_PORTFOLIO_SECURITY_RESP, PortfolioSecurity),
+            Row.Of<INT_SPEEDEX_DOB_VAL_REQ, INT_DOWNLOAD_ERROR_RESP>(EnumInternalTranscode.TC_SPEEDEX_DOB_VAL_REQ, EnumInternalTranscode.TC_SPEEDEX_DOB_VAL_RESP, DateOfBirth),
         };
 
         // what the workstation changes: bank holds (client|bank account -> amount), DP holds and collateral
@@ -407,6 +411,89 @@ namespace OrderServer
                 c.Send(one);
             }
             return null;
+        }
+
+        /// <summary>The limits of a client by exchange and segment (LIMIT records: exchange, segment, TotLmt, TurnOverLmtVal,
+        /// NetLmt), what its trades of the day used of them (bought value against the limit, bought and sold against the
+        /// turnover limit, the net against the net limit); the error reply (-6977) for a client with none.</summary>
+        static object Limits(Connection c, INT_ENTITY_LIMIT_DETAILS_REQ request, INT_LIMIT_DETAILS_RESP reply)
+        {
+            Server s = c.Server;
+            string client = Text(request.EntityId);
+            List<Dictionary<string, string>> limits = s.Records("LIMIT", client);
+            Dictionary<string, string> record = s.Records("CLIENT", client).FirstOrDefault();
+            if (limits.Count == 0 || record == null)
+            {
+                INT_ERRORRESPONCESEND error = (INT_ERRORRESPONCESEND)s.Fill(request, typeof(INT_ERRORRESPONCESEND), (short)EnumInternalTranscode.TC_INT_ENTITY_LIMIT_DETAILS_ERR_RESP);
+                error.IntRespHeader.ErrorId = 5;
+                error.ErrorMessage = "No limits for client " + client;
+                return error;
+            }
+            List<Trade> trades;
+            lock (s.Trades)
+            {
+                trades = s.Trades.Where(t => t.Client == client).ToList();
+            }
+            for (int i = 0; i < limits.Count && i < reply.EntityResp.Length; i++)
+            {
+                Dictionary<string, string> limit = limits[i];
+                List<Trade> own = trades.Where(t => t.Exchange == limit["exchange"] && t.Segment.ToString() == limit["segment"]).ToList();
+                double bought = own.Where(t => t.Side == 'B').Sum(t => t.Quantity * t.Price), sold = own.Where(t => t.Side != 'B').Sum(t => t.Quantity * t.Price);
+                double total = Number(limit, "TotLmt"), turnover = Number(limit, "TurnOverLmtVal"), net = Number(limit, "NetLmt");
+                limit["LmtAvl"] = (total - bought).ToString(CultureInfo.InvariantCulture);
+                limit["LmtUtilPer"] = (total == 0 ? 0 : 100 * bought / total).ToString(CultureInfo.InvariantCulture);
+                limit["CnCUtil"] = bought.ToString(CultureInfo.InvariantCulture);
+                limit["TurnOverExp"] = (bought + sold).ToString(CultureInfo.InvariantCulture);
+                limit["TurnOverUtilPer"] = (turnover == 0 ? 0 : 100 * (bought + sold) / turnover).ToString(CultureInfo.InvariantCulture);
+                limit["TurnOverAvl"] = (turnover - bought - sold).ToString(CultureInfo.InvariantCulture);
+                limit["NetExp"] = Math.Abs(bought - sold).ToString(CultureInfo.InvariantCulture);
+                limit["NetUtilPer"] = (net == 0 ? 0 : 100 * Math.Abs(bought - sold) / net).ToString(CultureInfo.InvariantCulture);
+                limit["NetAvl"] = (net - Math.Abs(bought - sold)).ToString(CultureInfo.InvariantCulture);
+                reply.EntityResp[i] = (LIMIT_DETAILS)Put(reply.EntityResp[i], limit);
+                reply.NoofRecs = (short)(i + 1);
+            }
+            reply.EntityName = Text(record["c_aClientName"], 60);
+            reply.EntityStatus = Text("A", 1);
+            return reply;
+        }
+
+        /// <summary>The last price of a portfolio's security (the orders group's) and its issue size (STOCK record).</summary>
+        static object PortfolioSecurity(Connection c, PORTFOLIO_SECURITY_REQ request, PORTFOLIO_SECURITY_RESP reply)
+        {
+            Server s = c.Server;
+            string security = Text(request.SecurityId);
+            Dictionary<string, string> stock = s.Records("STOCK", security).FirstOrDefault();
+            reply.SecurityId = security;
+            reply.LTP = s.LastPrice(Text(request.IntReqHeader.ExcgId), security);
+            reply.IssueSize = stock == null ? 0 : Number(stock, "IssueSize");
+            if (reply.LTP == 0 && stock == null)
+            {
+                reply.IntRespHeader.ErrorId = 5;
+            }
+            return reply;
+        }
+
+        // wrong dates of birth given for each client
+        readonly Dictionary<string, int> mobjBirthTries = new Dictionary<string, int>();
+
+        /// <summary>The date of birth of the authenticated client (dd/MM/yyyy) against its CLIENT record's DOB: ErrorId 0
+        /// when it matches, 1 when not, 97 after the third wrong one.</summary>
+        static object DateOfBirth(Connection c, INT_SPEEDEX_DOB_VAL_REQ request, INT_DOWNLOAD_ERROR_RESP reply)
+        {
+            Server s = c.Server;
+            string client = Text(request.ClientId);
+            Dictionary<string, string> record = s.Records("CLIENT", client).FirstOrDefault();
+            DateTime given;
+            bool right = record != null && record.ContainsKey("DOB") && DateTime.TryParseExact(Text(request.c_aDateOfBirth), "dd/MM/yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out given)
+                && given == DateTime.ParseExact(record["DOB"], "yyyy-MM-dd", CultureInfo.InvariantCulture);
+            lock (s.mobjBirthTries)
+            {
+                int tries;
+                s.mobjBirthTries.TryGetValue(client, out tries);
+                s.mobjBirthTries[client] = right ? 0 : tries + 1;
+                reply.IntRespHeader.ErrorId = (short)(right ? 0 : tries + 1 >= 3 ? 97 : 1);
+            }
+            return reply;
         }
 
         /// <summary>Activates a dormant client: its details (the DORMANT record's) in the reply; it is dormant no more.</summary>
