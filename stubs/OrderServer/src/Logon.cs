@@ -22,7 +22,7 @@ namespace OrderServer
             Row.Of<LOGON_REQ, LOGON_RESPONSE>(0, EnumInternalTranscode.TC_INT_LOGON_RSP, Logon, loginPort: true),
             Row.Of<MS_VBTOUNIX_LOGON_REQ, LOGON_RESPONSE>(EnumInternalTranscode.TC_INT_LOGON_REQ, EnumInternalTranscode.TC_INT_LOGON_RSP, RelayLogon),
             Row.Of<INT_REQUEST_HEADER, INT_KEEPALIVE_RESP>(EnumInternalTranscode.KEEPALIVE, EnumInternalTranscode.TC_INT_KEEPALIVE_RESP),
-            Row.Of<LOGON_REQ, LOGON_ADDITIONAL_RESPONSE>(EnumInternalTranscode.TC_INT_ADDITIONAL_LOGIN_DATA_REQ, EnumInternalTranscode.ADDITIONAL_DATA_LOGON_RSP),
+            Row.Of<LOGON_REQ, LOGON_ADDITIONAL_RESPONSE>(EnumInternalTranscode.TC_INT_ADDITIONAL_LOGIN_DATA_REQ, EnumInternalTranscode.ADDITIONAL_DATA_LOGON_RSP, AdditionalLogonData),
             Row.Of<CONNECT_STATUS_REQ, CONNECT_STATUS_RESP>(EnumInternalTranscode.TC_INT_CONNECTION_STATUS_REQ, EnumInternalTranscode.TC_INT_CONNECTION_STATUS_RESP, ConnectionStatus),
             Row.Of<INT_UPDATE_COMMON_REQ, INT_UPDATE_COMMON_RESP>(EnumInternalTranscode.TC_INT_SYS_MSG_FTP_REQ, EnumInternalTranscode.TC_INT_SYS_MSG_FTP_RESP, SystemMessages),
             Row.Of<INT_UPDATE_FILE_WISE_REQ, INT_FILE_WISE_ORDERS_UPD_RESP>(EnumInternalTranscode.TC_INT_EQU_FILE_WISE_ORDERS_UPD_REQ, EnumInternalTranscode.TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP, FileWiseOrders),

@@ -1,4 +1,4 @@
-// The stand-in's query groups (a part of the partial class Server): access after the logon (connection status,
+// The stand-in's query groups (a part of the partial class Server): access after the logon (the servlets of the
 // additional logon data, password change, the 2FA token, client authentication), the settings the workstation keeps
 // on the server (SOR preference, account freeze, trade aggregation), market status, and the shapes the query replies
 // take. The data behind them: the clients file (Clients setting), one record a line, KIND|key|Name=Value|...,
@@ -21,8 +21,6 @@ namespace OrderServer
     {
         static readonly Row[] AccessRows =
         {
-            Row.Of<CONNECT_STATUS_REQ, CONNECT_STATUS_RESP>(EnumInternalTranscode.TC_INT_CONNECTION_STATUS_REQ, EnumInternalTranscode.TC_INT_CONNECTION_STATUS_RESP, ConnectionStatus),
-            Row.Of<LOGON_REQ, LOGON_ADDITIONAL_RESPONSE>(EnumInternalTranscode.TC_INT_ADDITIONAL_LOGIN_DATA_REQ, EnumInternalTranscode.ADDITIONAL_DATA_LOGON_RSP, AdditionalLogonData),
             Row.Of<CTCL_EXPIRY_REQ, CTCL_EXPIRY_RESP>(EnumInternalTranscode.TC_INT_CERT_REQ, EnumInternalTranscode.TC_INT_CERT_EXP_RESP, Certificate),
             Row.Of<INT_REQUEST_HEADER, PASSWD_CHNG_VALID_RESP>(EnumInternalTranscode.TC_INT_PASSWD_CHNG_VALID_REQ, EnumInternalTranscode.TC_INT_PASSWD_CHANGE_VALID_RESP_Received, PasswordChangeAllowed),
             Row.Of<PASSWD_CHANGE_REQ, PASSWD_CHANGE_RESP>(EnumInternalTranscode.TC_INT_PASSWD_CHANGE_REQ, EnumInternalTranscode.TC_INT_PASSWD_CHANGE_RESP_Received, (c, q, r) => ChangePassword(c, Text(q.OldPwd), Text(q.NewPwd), r)),
@@ -210,20 +208,6 @@ namespace OrderServer
         #endregion
 
         #region access
-
-        /// <summary>Each exchange link of the user's groups is up ('1'); the workstation reads the entry of each
-        /// exchange's group (1 to 5).</summary>
-        static object ConnectionStatus(Connection c, CONNECT_STATUS_REQ request, CONNECT_STATUS_RESP reply)
-        {
-            for (int i = 0; i < reply.CStatus.Length; i++)
-            {
-                reply.CStatus[i] = (CONNECT_STATUS_T)Put(reply.CStatus[i], new Dictionary<string, string>
-                {
-                    { "NseEqu", "1" }, { "NseDrv", "1" }, { "BseEqu", "1" }, { "BseDrv", "1" }, { "Fix", "1" }, { "Reserved1", "1" }, { "Reserved2", "1" }, { "Reserved3", "1" },
-                });
-            }
-            return reply;
-        }
 
         /// <summary>The addresses the logon reply has no room for: the UPI hold and mandate registration servlets.</summary>
         static object AdditionalLogonData(Connection c, LOGON_REQ request, LOGON_ADDITIONAL_RESPONSE reply)
