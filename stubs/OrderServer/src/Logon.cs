@@ -22,7 +22,7 @@ namespace OrderServer
             Row.Of<LOGON_REQ, LOGON_RESPONSE>(0, EnumInternalTranscode.TC_INT_LOGON_RSP, Logon, loginPort: true),
             Row.Of<MS_VBTOUNIX_LOGON_REQ, LOGON_RESPONSE>(EnumInternalTranscode.TC_INT_LOGON_REQ, EnumInternalTranscode.TC_INT_LOGON_RSP, RelayLogon),
             Row.Of<INT_REQUEST_HEADER, INT_KEEPALIVE_RESP>(EnumInternalTranscode.KEEPALIVE, EnumInternalTranscode.TC_INT_KEEPALIVE_RESP),
-            Row.Of<LOGON_REQ, LOGON_ADDITIONAL_RESPONSE>(EnumInternalTranscode.TC_INT_ADDITIONAL_LOGIN_DATA_REQ, EnumInternalTranscode.ADDITIONAL_DATA_LOGON_RSP),
+            Row.Of<LOGON_REQ, LOGON_ADDITIONAL_RESPONSE>(EnumInternalTranscode.TC_INT_ADDITIONAL_LOGIN_DATA_REQ, EnumInternalTranscode.ADDITIONAL_DATA_LOGON_RSP, AdditionalLogonData),
             Row.Of<CONNECT_STATUS_REQ, CONNECT_STATUS_RESP>(EnumInternalTranscode.TC_INT_CONNECTION_STATUS_REQ, EnumInternalTranscode.TC_INT_CONNECTION_STATUS_RESP, ConnectionStatus),
             Row.Of<INT_UPDATE_COMMON_REQ, INT_UPDATE_COMMON_RESP>(EnumInternalTranscode.TC_INT_SYS_MSG_FTP_REQ, EnumInternalTranscode.TC_INT_SYS_MSG_FTP_RESP, SystemMessages),
             Row.Of<INT_UPDATE_FILE_WISE_REQ, INT_FILE_WISE_ORDERS_UPD_RESP>(EnumInternalTranscode.TC_INT_EQU_FILE_WISE_ORDERS_UPD_REQ, EnumInternalTranscode.TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP, FileWiseOrders),
@@ -38,9 +38,13 @@ namespace OrderServer
         }
 
         /// <summary>The password as the workstation sends it: the first 8 bytes of the SHA-1 of the upper-case id and
-        /// the password, in upper-case hex.</summary>
+        /// the password, in upper-case hex ('#' and that text in the users file once it was changed).</summary>
         public static string Password(string id, string password)
         {
+            if (password.StartsWith("#"))
+            {
+                return password.Substring(1); // a changed password is kept as the workstation sent it
+            }
             using (SHA1 sha = SHA1.Create())
             {
                 return string.Concat(sha.ComputeHash(Encoding.UTF8.GetBytes(id.ToUpperInvariant() + password)).Take(8).Select(b => b.ToString("X2")));
@@ -119,10 +123,13 @@ namespace OrderServer
                     }
                 }
             }
+            s.Addresses(ref reply);
             c.Send(reply);
             c.Close();
             return null;
         }
+
+        partial void Addresses(ref LOGON_RESPONSE reply);
 
         /// <summary>The relay logon: the same check of the user and password; the connection is then the user's, for
         /// the answers and pushes of the other groups.</summary>
