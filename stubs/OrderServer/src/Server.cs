@@ -61,7 +61,7 @@ namespace OrderServer
 
         public void Send(object message)
         {
-            byte[] bytes = Server.Bytes(message);
+            byte[] bytes = message as byte[] ?? Server.Bytes(message);
             lock (mobjStream)
             {
                 mobjStream.Write(bytes, 0, bytes.Length);
@@ -194,12 +194,14 @@ namespace OrderServer
             RelayPort = ((IPEndPoint)mobjRelay.LocalEndpoint).Port;
             new Thread(() => Accept(mobjLogin, true)) { IsBackground = true }.Start();
             new Thread(() => Accept(mobjRelay, false)) { IsBackground = true }.Start();
+            StartMarketData();
         }
 
         public void Stop()
         {
             mobjLogin.Stop();
             mobjRelay.Stop();
+            StopMarketData();
         }
 
         void Accept(TcpListener listener, bool loginPort)
