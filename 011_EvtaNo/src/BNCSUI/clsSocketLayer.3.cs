@@ -223,7 +223,9 @@ namespace EvtaNo.BNCSUI
                                 break;
 
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_MBP_RESP:
-                                if (TC_INT_DRV_MBP_RESP != null)
+                                // The commodity and currency requests' replies (segment C or F) go to the screens' commodity handlers.
+                                if (SegmentCheck.Equals('C') || SegmentCheck.Equals('F')) OnDataReceived(TC_INT_CMD_MBP_RESP, pbytReceived);
+                                else if (TC_INT_DRV_MBP_RESP != null)
                                 {
                                     TC_INT_DRV_MBP_RESP(pbytReceived);
                                 }

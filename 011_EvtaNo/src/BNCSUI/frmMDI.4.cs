@@ -274,10 +274,10 @@ namespace EvtaNo.BNCSUI
 
                 mobjBcastSocketLayer = new clsBcastHandlerLayer();
                 mobjStreamerBCast = new clsStreamerBCast();
-                if (clsConstantsEnums.EnumBCastMode.MULTICAST.Equals(clsVariables.RegistryBCastMode))
+                if (clsConstantsEnums.EnumBCastMode.Streamer.Equals(clsVariables.RegistryBCastMode))
                 {
-                    // The queue is created only in multicast mode. In any other mode mobjBCastQ
-                    // keeps whatever value it already had.
+                    // The queue is created only in Streamer mode, the one that feeds it. In any
+                    // other mode mobjBCastQ keeps whatever value it already had.
                     mobjBCastQ = new BCastQ(mobjBcastSocketLayer);
                 }
 

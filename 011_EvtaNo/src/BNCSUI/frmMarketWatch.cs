@@ -461,7 +461,7 @@ namespace EvtaNo.BNCSUI
                             strMktType = mktWtchSnapShot.MktType;
                             strExchange = mktWtchSnapShot.ExchID;
 
-                            if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BYGROUP)
+                            if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Streamer)
                             {
                                 if (strMktType != "SS")
                                 {
@@ -768,7 +768,7 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// Adds one security to the grid and subscribes to it. In DEFAULT and INSTRUMENTTYPE modes
         /// the token goes through the streamer collection and the subscription limit. The limit
-        /// check runs before AddDetails, so a rejected security never gets a row. In BYGROUP mode
+        /// check runs before AddDetails, so a rejected security never gets a row. In Streamer mode
         /// the token is only queued, and no limit applies here.
         /// </summary>
         public void PopulateMKTWatch(string exchID, string exchSecurityID, string securityName, string strikePrice,
@@ -894,9 +894,9 @@ namespace EvtaNo.BNCSUI
                 mwControl1.AddDetails(exchID, exchSecurityID, securityName, strikePrice, ExpDate, optionType, instrumentType, mktType);
 
                 //subscribe broadcast
-                if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BYGROUP)
+                if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Streamer)
                 {
-                    // In BYGROUP mode the token is queued for group subscription. Here the spread
+                    // In Streamer mode the token is queued for group subscription. Here the spread
                     // test comes before the currency test, so a segment "C" row of market type
                     // "SS" takes the spread request.
                     BCastQ.EnqueBCast(new BcastEntry { exchId = exchID, Token = exchSecurityID, SecId = instrumentType });
@@ -1069,11 +1069,11 @@ namespace EvtaNo.BNCSUI
         #endregion
         #region frmMarketWatch_KeyPress
         /// <summary>
-        /// Extra broadcast tokens from the control are registered only in BYGROUP mode.
+        /// Extra broadcast tokens from the control are registered only in Streamer mode.
         /// </summary>
         private void mwControl1_RaiseEventAddBPStoken(string exch, string exchSecId, string instrumentType)
         {
-            if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BYGROUP)
+            if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Streamer)
             {
                 mobjBroadcastSocketLayer.AddTokenIdToBcast(exch, exchSecId, instrumentType);
 
@@ -1558,8 +1558,8 @@ namespace EvtaNo.BNCSUI
 
                     PopulateMKTWatchForUnderlyingSecurities(exchDerId, exchSecurityID, tokenName, strkPrice, expiryDate,
                                                     optType, instName, strMktType);
-                    // In BYGROUP mode each added row is also queued for group subscription.
-                    if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BYGROUP)
+                    // In Streamer mode each added row is also queued for group subscription.
+                    if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Streamer)
                     {
                         BCastQ.EnqueBCast(new BcastEntry { exchId = exchDerId, Token = exchSecurityID, SecId = instName });
                     }
@@ -1600,7 +1600,7 @@ namespace EvtaNo.BNCSUI
         #region MarketWatch SpreadUnderlying
         #region PopulateMKTWatchForSpreadUnderlyingSecurities
         /// <summary>
-        /// Same marshalling as the method above. It also queues the token in BYGROUP mode and
+        /// Same marshalling as the method above. It also queues the token in Streamer mode and
         /// registers it with the broadcast layer for the listed organisation codes.
         /// </summary>
         public void PopulateMKTWatchForSpreadUnderlyingSecurities(string exchID, string exchSecurityID, string securityName, string strikePrice,
@@ -1613,7 +1613,7 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new _AvoidCrossThreading(PopulateMKTWatchForSpreadUnderlyingSecurities), new object[] { exchID, exchSecurityID, securityName, strikePrice, ExpDate, optionType, instrumentType, mktType });
                     return;
                 }
-                if (clsConstantsEnums.EnumBCastMode.BYGROUP.Equals(clsVariables.RegistryBCastMode))
+                if (clsConstantsEnums.EnumBCastMode.Streamer.Equals(clsVariables.RegistryBCastMode))
                 {
                     BCastQ.EnqueBCast(new BcastEntry { exchId = exchID, Token = exchSecurityID, SecId = instrumentType });
                 }
@@ -1955,7 +1955,7 @@ namespace EvtaNo.BNCSUI
                                 case 1:
                                     Save1();
                                     // DEFAULT and INSTRUMENTTYPE modes unsubscribe through the MDI
-                                    // streamer. BYGROUP instead queues one "DEL" entry per row.
+                                    // streamer. Streamer mode instead queues one "DEL" entry per row.
                                     if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.DEFAULT
                                         || clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.INSTRUMENTTYPE) // If Registry=DEFUALT unsubscribe!!
                                     {
@@ -1966,7 +1966,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         var mktWtchSnapShot = new MarketWatchSnapShot();
                                         clsMain.gobjFrmMdi.gobjMarketWatch = (frmMarketWatch)clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[this.Text.ToString()];
-                                        if (clsConstantsEnums.EnumBCastMode.BYGROUP.Equals(clsVariables.RegistryBCastMode))
+                                        if (clsConstantsEnums.EnumBCastMode.Streamer.Equals(clsVariables.RegistryBCastMode))
                                         {
                                             for (int rowIndex = 0; rowIndex <= clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.NonEmptyRowCount - 1; rowIndex++)
                                             {
@@ -2004,7 +2004,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         var mktWtchSnapShot = new MarketWatchSnapShot();
                                         clsMain.gobjFrmMdi.gobjMarketWatch = (frmMarketWatch)clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[this.Text.ToString()];
-                                        if (clsConstantsEnums.EnumBCastMode.BYGROUP.Equals(clsVariables.RegistryBCastMode))
+                                        if (clsConstantsEnums.EnumBCastMode.Streamer.Equals(clsVariables.RegistryBCastMode))
                                         {
                                             for (int rowIndex = 0; rowIndex <= clsMain.gobjFrmMdi.gobjMarketWatch.mwControl1.fpMainSheet.NonEmptyRowCount - 1; rowIndex++)
                                             {
@@ -2037,7 +2037,7 @@ namespace EvtaNo.BNCSUI
                                 clsMain.gobjFrmMdi.RemoveScripsfromMktWatch(this.Text);
                                 clsMain.gobjFrmMdi.SendStreamerUnRequest();
                             }
-                            if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BYGROUP)
+                            if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Streamer)
                             {
                                 if (clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsKey(this.Text.ToString()))
                                 {
@@ -2647,7 +2647,7 @@ namespace EvtaNo.BNCSUI
                 }
                 // Space re-requests data for the current row. In DEFAULT and INSTRUMENTTYPE modes,
                 // a token new to the spacebar collection goes through the same limit check as
-                // PopulateMKTWatch. BYGROUP mode only sends the ORS request.
+                // PopulateMKTWatch. Streamer mode only sends the ORS request.
                 if (e.KeyCode == Keys.Space)
                 {
                     currSnapshot = mwControl1.GetDetailsOfCurrentRow();
@@ -2747,7 +2747,7 @@ namespace EvtaNo.BNCSUI
                             }
                         }
                     }
-                    if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BYGROUP)
+                    if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Streamer)
                     {
                         if (strMktType != "SS")
                         {
@@ -2934,13 +2934,13 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// Adds a row without the subscription limit, streamer registration or an ORS request. In
-        /// BYGROUP mode the token is queued first.
+        /// Streamer mode the token is queued first.
         /// </summary>
         public void sendDetailsForMultipleSecurities(string exchID, string exchSecurityID,
                                        string securityName, string strikePrice,
                                        string ExpDate, string optionType, string instrumentType, string mktType)
         {
-            if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BYGROUP)
+            if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Streamer)
             {
                 BCastQ.EnqueBCast(new BcastEntry { exchId = exchID, Token = exchSecurityID, SecId = instrumentType });
             }
