@@ -220,16 +220,18 @@ namespace TraderWorkstation.Tests
                 clsVariables.gdtInstrmstr = new DataTable();
                 clsVariables.gdtInstrmstr.Columns.Add("INS_EXCH_ID");
                 clsVariables.gdtInstrmstr.Columns.Add("INS_INSTRUMENT_ID");
-                clsVariables.gdtInstrmstr.Rows.Add("NSE", "FUTIDX");
-                clsVariables.gdtInstrmstr.Rows.Add("BSE", "EQUITY");
+                clsVariables.gdtInstrmstr.Columns.Add("INS_INSTRUMENT_KEY");
+                clsVariables.gdtInstrmstr.Rows.Add("NSE", "FUTIDX", "2");
+                clsVariables.gdtInstrmstr.Rows.Add("BSE", "EQUITY", "1");
                 try
                 {
                     Call(mdi, "mnuCustodianList_Click");
                     Form form = mdi.gobjfrmSegmentSelection;
-                    Find<ComboBox>(form, "cboExch").SelectedItem = "BSE";
+                    ComboBox exchange = Find<ComboBox>(form, "cboExch");
+                    exchange.SelectedIndex = exchange.FindStringExact("BSE");
                     ComboBox segment = Find<ComboBox>(form, "cboSegment");
-                    Assert.Equal(new object[] { "ALL", "EQUITY" }, new System.Collections.ArrayList(segment.Items).ToArray());
-                    segment.SelectedItem = "EQUITY";
+                    Assert.Equal(new[] { "ALL", "EQUITY" }, segment.Items.Cast<object>().Select(segment.GetItemText).ToArray());
+                    segment.SelectedIndex = 1;
                     Find<Button>(form, "btnOk").PerformClick();
 
                     Assert.Null(mdi.gobjfrmSegmentSelection);
