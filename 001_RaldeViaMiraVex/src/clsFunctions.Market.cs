@@ -67,7 +67,8 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// True when the contract is in the security master; pstrKey then holds its security id.
+        /// True when the contract is in the security master; pstrKey then holds its exchange security
+        /// id, the token the callers key their rows and broadcast subscriptions by.
         /// </summary>
         public bool ValidateSecurity(string pstrSymbol, string pstrInstrument, string pstrExpiry, string pstrOptionType, string pstrStrike, string pstrExch, ref string pstrKey)
         {
@@ -76,7 +77,7 @@ namespace RaldeVia.MiraVex
             {
                 return false;
             }
-            pstrKey = drSecurity[0]["SEM_SMST_SECURITY_ID"].ToString().Trim();
+            pstrKey = drSecurity[0]["SEM_EXCH_SECURITY_ID"].ToString().Trim();
             return true;
         }
 

@@ -41,6 +41,8 @@ namespace OrderServer
         {
             mobjStreamer = new TcpListener(IPAddress.Parse(Setting("Host")), int.Parse(Setting("StreamerPort")));
             mobjStreamer.Start();
+            // the port it listens on (a free one for 0), as the logon reply names it
+            Settings.SetAttributeValue("StreamerPort", ((IPEndPoint)mobjStreamer.LocalEndpoint).Port);
             new Thread(() => Accept(mobjStreamer, false)) { IsBackground = true }.Start();
         }
 
