@@ -442,8 +442,8 @@ namespace OrderServer
         {
             Server s = c.Server;
             string exchange = Text(request.Exchange);
-            List<Dictionary<string, string>> markets = s.Records("MARKET").Where(m => (exchange.Length == 0 || m["Key"] == exchange)
-                && (request.Segment == '\0' || request.Segment == ' ' || m["c_Segment"][0] == request.Segment)).ToList();
+            List<Dictionary<string, string>> markets = s.Records("MARKET").Where(m => (exchange.Length == 0 || exchange == "ALL" || m["Key"] == exchange)
+                && (request.Segment == '\0' || request.Segment == ' ' || request.Segment == '%' || m["c_Segment"][0] == request.Segment)).ToList();
             foreach (Dictionary<string, string> market in markets)
             {
                 int n = 0;
