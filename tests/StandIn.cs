@@ -27,6 +27,7 @@ namespace TraderWorkstation.Tests
             int ftp = FreePort();
             xml.SetAttributeValue("LoginPort", 0);
             xml.SetAttributeValue("StreamerPort", 0);
+            xml.SetAttributeValue("HttpPort", 0);
             xml.SetAttributeValue("RelayPort", FreePort(short.MaxValue)); // the logon reply carries it as a short
             xml.SetAttributeValue("FtpHost", "127.0.0.1:" + ftp);
             foreach (string pair in settings)
