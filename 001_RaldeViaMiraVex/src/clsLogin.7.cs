@@ -374,6 +374,7 @@ namespace RaldeVia.MiraVex
             CurrentDrvDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_drv_date);
             CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);
             UserType = pstructLogonResponse.um_user_type;
+            clsVariables.gstrUserType = UserType.ToString(); // the screens read the user type there
             EntityId = f.getString(pstructLogonResponse.um_em_entity_id).Trim();
             DaysAllowed = pstructLogonResponse.cm_days_allowed;
             FtpDownloadReq = pstructLogonResponse.FtpDownloadReq;
@@ -388,6 +389,7 @@ namespace RaldeVia.MiraVex
             ITS_DP_URL = f.getString(pstructLogonResponse.ITS_DP_URL).Trim();
             ITS_DP_PASS = f.getString(pstructLogonResponse.ITS_DP_PASS).Trim();
             ITS_MF_Servlet_Ows = f.getString(pstructLogonResponse.ITS_MF_Servlet_OWS).Trim();
+            clsVariables.gsUnitHoldServlet = ITS_MF_Servlet_Ows; // the MF screens and FATCA read the MF servlet there
             ITS_CHARTING_URL = f.getString(pstructLogonResponse.ITS_CHARTING_URL).Trim();
             ITS_Mandate_URL = f.getString(pstructLogonResponse.ITS_Mandate_URL).Trim();
             ITS_UPI_Hold_URL = f.getString(pstructLogonResponse.Bank_bm_url).Trim();

@@ -63,7 +63,7 @@ namespace OrderServer
 
         public void Send(object message)
         {
-            byte[] bytes = Server.Bytes(message);
+            byte[] bytes = message as byte[] ?? Server.Bytes(message);
             lock (mobjStream)
             {
                 mobjStream.Write(bytes, 0, bytes.Length);
@@ -196,6 +196,7 @@ namespace OrderServer
             RelayPort = ((IPEndPoint)mobjRelay.LocalEndpoint).Port;
             new Thread(() => Accept(mobjLogin, true)) { IsBackground = true }.Start();
             new Thread(() => Accept(mobjRelay, false)) { IsBackground = true }.Start();
+            StartMarketData();
         }
 
         public void Stop()
@@ -206,6 +207,7 @@ namespace OrderServer
             {
                 mobjConnections.ForEach(c => c.Close());
             }
+            StopMarketData();
         }
 
         void Accept(TcpListener listener, bool loginPort)
