@@ -138,7 +138,7 @@ namespace OrderServer
             mbp.ClosePrice = Ticks(q.Close);
             mbp.LastTradePrice = Ticks(q.Last);
             mbp.AveragePrice = Ticks(q.Average);
-            mbp.LastTradedTime = q.LastTime == default(DateTime) ? 0 : (int)(q.LastTime - new DateTime(1980, 1, 1)).TotalSeconds;
+            mbp.LastTradedTime = q.LastTime == default(DateTime) ? 0 : Seconds(q.LastTime);
             for (int i = 0; i < 5; i++)
             {
                 Level bid = i < q.Bids.Count ? q.Bids[i] : new Level(), ask = i < q.Asks.Count ? q.Asks[i] : new Level();

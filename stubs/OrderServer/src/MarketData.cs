@@ -306,7 +306,7 @@ namespace OrderServer
                     r.MBPRecords[i] = Record(q.Bids, i);
                     r.MBPRecords[i + 5] = Record(q.Asks, i);
                 }
-                r.LastTradedTime = (int)(q.LastTime == default(DateTime) ? 0 : (q.LastTime - new DateTime(1980, 1, 1)).TotalSeconds);
+                r.LastTradedTime = q.LastTime == default(DateTime) ? 0 : Seconds(q.LastTime);
                 r.TotalTradedvalue = q.Volume * q.Average;
                 return r;
             });

@@ -1,0 +1,82 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using RaldeVia.DrataVex.MarketWatch;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    /// <summary>
+    /// Market data: the stand-in's exchange broadcast through the broadcast filter service (006, on its fixed
+    /// control port, as Part005 starts it) into the program's broadcast layer and market watch.
+    /// </summary>
+    [Collection("Part005")]
+    public class Part011_MarketData_Tests
+    {
+        static int FreeUdpPort()
+        {
+            using (UdpClient socket = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+                return ((IPEndPoint)socket.Client.LocalEndPoint).Port;
+        }
+
+        [Fact]
+        public void ABroadcastFromTheStandInReachesTheMarketWatch()
+        {
+            // The logon reply's broadcast ports, free ones; the market watch's broadcast arrives on its own free port.
+            int nseEquity = FreeUdpPort(), incoming = FreeUdpPort();
+            using (StandIn standIn = new StandIn(true, "NseEquityPort=" + nseEquity, "NseDerivativePort=" + FreeUdpPort(), "BseEquityPort=" + FreeUdpPort(),
+                "CurrencyPort=" + FreeUdpPort(), "CommonPort=" + FreeUdpPort(), "McxPort=" + FreeUdpPort(), "NcdexPort=" + FreeUdpPort(), "BroadcastInterval=100"))
+            {
+                // The program's start, and what the logon leaves for the broadcast layer: the mode, the reply's ports,
+                // the instruments' segments.
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                clsVariables.RegistryBCastMode = clsConstantsEnums.EnumBCastMode.Streamer;
+                clsVariables.NseEquPort = nseEquity;
+                clsVariables.NseDrvPort = int.Parse(standIn.Server.Setting("NseDerivativePort"));
+                clsVariables.BseEquPort = int.Parse(standIn.Server.Setting("BseEquityPort"));
+                clsVariables.CdxPort = int.Parse(standIn.Server.Setting("CurrencyPort"));
+                clsVariables.CommonPort = int.Parse(standIn.Server.Setting("CommonPort"));
+                clsVariables.McxPort = int.Parse(standIn.Server.Setting("McxPort"));
+                clsVariables.NcdexPort = int.Parse(standIn.Server.Setting("NcdexPort"));
+                clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E";
+                clsBALCommon.gobjclsVariable.DecimalPrecision = 2;
+                clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" };
+                clsBcastHandlerLayer._RecevingPortNo = incoming;
+                try
+                {
+                    // As the main window starts them: the broadcast layer (006's ports, its filters, the listener) and
+                    // the queue that carries the market watches' subscriptions to 006.
+                    clsBcastHandlerLayer layer = new clsBcastHandlerLayer();
+                    new BCastQ(layer);
+                    using (frmMarketWatch watch = new frmMarketWatch(layer, string.Empty))
+                    {
+                        watch.Show();
+                        // ACME of the stand-in's NSE equity master (token 11536), as the add-security mask hands it on.
+                        watch.PopulateMKTWatch("NSE", "11536", "ACME", string.Empty, string.Empty, string.Empty, "EQUITY", "NL");
+                        watch.mwControl1.MWBcastHandling();
+                        FarPoint.Win.Spread.SheetView sheet = watch.mwControl1.fpMainSheet;
+                        Func<object> ltp = () => sheet.Cells[0, sheet.Columns[HeaderTags.LTP.ToString()].Index].Value;
+                        for (int i = 0; i < 150 && Convert.ToDouble(ltp() ?? 0) == 0; i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(100);
+                        }
+                        // The price of the stand-in's prices file, ACME's close while it has no trade.
+                        Assert.Equal(2451.5, Convert.ToDouble(ltp()));
+                        Assert.Equal("11536", sheet.Cells[0, sheet.Columns[HeaderTags.SECURITY_ID.ToString()].Index].Text);
+                    }
+                }
+                finally
+                {
+                    ServiceInteractionClass.RemoveInstance(1);
+                    UDPAllocator.GetInstance(incoming).Dispose(incoming);
+                    clsBcastHandlerLayer._RecevingPortNo = 6455;
+                }
+            }
+        }
+    }
+}
