@@ -385,11 +385,12 @@ namespace OrderServer
             return null;
         }
 
-        /// <summary>Index inquiry: for each exchange of the index master a header (-6682, its number of packets) and the
-        /// indices five to a packet (-6683), the last packet marked 'T'.</summary>
+        /// <summary>Index inquiry: for the asked exchange (each of the index master when none) a header (-6682, its number
+        /// of packets) and its indices five to a packet (-6683), the last packet marked 'T'.</summary>
         static object IndexInquiry(Connection c, INT_REQUEST_HEADER request, MULTI_INDEX_HEADER_RESP reply)
         {
-            foreach (IGrouping<string, Index> exchange in c.Server.Indices().GroupBy(i => i.Exchange))
+            string asked = Text(request.ExcgId);
+            foreach (IGrouping<string, Index> exchange in c.Server.Indices().Where(i => asked.Length == 0 || i.Exchange == asked).GroupBy(i => i.Exchange))
             {
                 Index[] indices = exchange.ToArray();
                 MULTI_INDEX_HEADER_RESP header = (MULTI_INDEX_HEADER_RESP)c.Server.Fill(request, typeof(MULTI_INDEX_HEADER_RESP), (short)TC_INT_MII_HEADER_RESP);
