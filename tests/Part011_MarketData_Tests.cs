@@ -73,7 +73,6 @@ namespace TraderWorkstation.Tests
                 finally
                 {
                     ServiceInteractionClass.RemoveInstance(1);
-                    UDPAllocator.GetInstance(incoming).Dispose(incoming);
                     clsBcastHandlerLayer._RecevingPortNo = 6455;
                 }
             }

@@ -87,7 +87,11 @@ namespace TraderWorkstation.Tests
             mobjFtp.WaitForExit();
             if (mstrBroadcastLock != null)
             {
-                Process.Start("kill", "-TERM " + File.ReadAllText(mstrBroadcastLock).Trim()).WaitForExit();
+                string pid = File.ReadAllText(mstrBroadcastLock).Trim();
+                Process.Start("kill", "-TERM " + pid).WaitForExit();
+                // gone before the next test starts its own on the same control port
+                for (int i = 0; i < 100 && Directory.Exists("/proc/" + pid); i++)
+                    Thread.Sleep(100);
                 File.Delete(mstrBroadcastLock);
             }
         }
