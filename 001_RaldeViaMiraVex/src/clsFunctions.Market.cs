@@ -159,22 +159,23 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public char GetSecuritySeries(string pstrSecurityId, string pstrExch)
         {
-            return IsSecTradeForTrade(SecurityField(pstrSecurityId, pstrExch, "SERIES"), pstrExch) ? 'T' : 'N';
+            return IsSecTradeForTrade(SecurityField(pstrSecurityId, pstrExch, "SERIES"), pstrExch) ? 'N' : 'T';
         }
 
         /// <summary>
-        /// Trade-for-trade series: BE, BZ and BT on NSE, T, TS, Z and ZP on BSE.
+        /// Whether a series trades normally, true, or trade for trade (BE, BZ and BT on NSE, T, TS,
+        /// Z and ZP on BSE), false: the callers mark an order's series 'N' on true and 'T' on false.
         /// </summary>
         public bool IsSecTradeForTrade(string pstrSeries, string pstrExch)
         {
             string strSeries = (pstrSeries ?? string.Empty).Trim().ToUpperInvariant();
             string[] arrSeries = (pstrExch ?? string.Empty).Trim().ToUpperInvariant() == "BSE" ? new[] { "T", "TS", "Z", "ZP" } : new[] { "BE", "BZ", "BT" };
-            return arrSeries.Contains(strSeries);
+            return !arrSeries.Contains(strSeries);
         }
 
         /// <summary>
-        /// The warning for a security under graded surveillance or trade-for-trade delivery
-        /// (demat flag 1): pstrError holds the text, empty when none applies.
+        /// The warning for a security of trade-for-trade delivery: pstrError holds the text, empty
+        /// when none applies. No master lists the securities under graded surveillance.
         /// </summary>
         public void isGsm(int pintDematFlag, bool pblnTradeForTrade, string pstrGsmFlag, string pstrSecurityId, string pstrExch, bool pblnSilent, out string pstrError, out int pintSeriesCount)
         {
@@ -183,10 +184,6 @@ namespace RaldeVia.MiraVex
             if (pblnTradeForTrade)
             {
                 pstrError = "Security " + pstrSecurityId + " is in the trade-for-trade segment.";
-            }
-            else if (pintDematFlag.ToString(CultureInfo.InvariantCulture) == pstrGsmFlag)
-            {
-                pstrError = "Security " + pstrSecurityId + " is under graded surveillance (compulsory delivery).";
             }
         }
 

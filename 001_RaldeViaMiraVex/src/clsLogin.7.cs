@@ -375,6 +375,7 @@ namespace RaldeVia.MiraVex
             CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);
             UserType = pstructLogonResponse.um_user_type;
             EntityId = f.getString(pstructLogonResponse.um_em_entity_id).Trim();
+            clsVariables.gstrEntityID = EntityId; // the order screens send the entity from there
             DaysAllowed = pstructLogonResponse.cm_days_allowed;
             FtpDownloadReq = pstructLogonResponse.FtpDownloadReq;
             // a reply that names an FTP server lets the logon download from it

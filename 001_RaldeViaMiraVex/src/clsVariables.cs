@@ -58,7 +58,8 @@ namespace RaldeVia.MiraVex
         public Dictionary<string, int> gdctLTPReq = new Dictionary<string, int>();
         public Dictionary<string, string> OrderTypes = new Dictionary<string, string>();
         public Dictionary<int, string> ClientTypeName = new Dictionary<int, string>();
-        public Dictionary<string, int> ClientTypeIndex = new Dictionary<string, int>();
+        // the CA client type of a pro/client text (OWN, PRO, NR, FI, WHS, CLI): the table that clsConstantsEnums keeps
+        public Dictionary<string, int> ClientTypeIndex = clsConstantsEnums.CAClientType;
         #endregion
 
         int lintMarketWatchSequence = 1;

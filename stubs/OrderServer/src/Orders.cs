@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
 using EnumInternalTranscode = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
@@ -294,7 +295,7 @@ namespace OrderServer
             push.LastModifiedTime = Seconds(DateTime.Now);
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';
-            return push;
+            return Flags(request, push);
         }
 
         /// <summary>The rest of an open order traded at a price: the trade, the order traded in full, the price the
@@ -335,9 +336,31 @@ namespace OrderServer
             push.OrderSerialNumber = (short)order.Serial;
             push.TradeSerialNumber = 1;
             push.UserId = order.User;
-            Push(order.User, push);
+            Push(order.User, Flags(order.Request, push));
             Traded?.Invoke(trade);
             OrderChanged?.Invoke(order);
+        }
+
+        /// <summary>
+        /// A message's one-character fields: the request's flag of the same name (a one-character array there), else a
+        /// blank, as the client writes them into its tables (a NUL would end its SQL text).
+        /// </summary>
+        static T Flags<T>(object request, T message)
+        {
+            object boxed = message;
+            foreach (FieldInfo field in typeof(T).GetFields())
+            {
+                char[] flag = request.GetType().GetField(field.Name)?.GetValue(request) as char[];
+                if (field.FieldType == typeof(char) && (char)field.GetValue(boxed) == '\0')
+                {
+                    field.SetValue(boxed, flag != null && flag.Length > 0 && flag[0] != '\0' ? flag[0] : ' ');
+                }
+                else if (IsStructure(field.FieldType) && field.FieldType.Namespace == typeof(T).Namespace)
+                {
+                    field.SetValue(boxed, typeof(Server).GetMethod("Flags", BindingFlags.NonPublic | BindingFlags.Static).MakeGenericMethod(field.FieldType).Invoke(null, new[] { request, field.GetValue(boxed) }));
+                }
+            }
+            return (T)boxed;
         }
 
         /// <summary>A time as the client reads it: seconds since 1 January 1970 of the local clock.</summary>

@@ -1,0 +1,170 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using OrderServer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // Orders from the order screens as the main window opens them, through its socket layer logged on to the stand-in
+    // order server: the stand-in's replies and its exchange pushes, and what the program makes of them (the order book,
+    // the trade book and the net position in the user's database).
+    [Collection("Part011")]
+    public class Part011_Orders_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static frmMDI mdi;
+        readonly StandIn standIn = new StandIn();
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly List<string> boxes = new List<string>();
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_Orders_Tests()
+        {
+            if (mdi == null)
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                mdi = new frmMDI();
+            }
+            clsMain.gobjFrmMdi = mdi;
+            string dir = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            // As the logon leaves it: DbUpdate commits each reply's writes and starts the next transaction.
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            Masters(dir);
+            // The user the logon leaves behind, logged on to the stand-in's relay by the main window's socket layer.
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gstrUserType = "T";
+            clsVariables.gstrEntityID = "1001";
+            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
+            // The product codes (clsConstantsEnums holds them once the logon has run).
+            if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new EXCH_USER_DETAILS { ExchId = "NSE".PadRight(6, '\0').ToCharArray(), Settlor = "S1001".PadRight(12, '\0').ToCharArray() }).ToArray();
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
+            mdi.gobjfrmOrderEntry = null;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+        }
+
+        // The masters the logon downloads (the stand-in's files, through the logon's loaders; the instruments as
+        // the instrument master gives them), as the logon keeps them in memory.
+        static void Masters(string dir)
+        {
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            foreach (string file in new[] { "EquSecurityMaster.txt", "DrvSecurityMaster.txt" })
+                clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, file), "SECURITY_EXCH_MAP");
+            // As the download leaves them: their closing line dropped.
+            foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                string file = Path.Combine(dir, master[0] + ".txt");
+                File.WriteAllLines(file, lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(file, master[1]);
+            }
+            foreach (string instrument in new[] { "NSE|EQUITY|EQUITY", "NSE|FUTSTK|DERIVATIVE", "NSE|OPTSTK|DERIVATIVE", "BSE|EQUITY|EQUITY" })
+            {
+                string[] f = instrument.Split('|');
+                Sql("insert into INSTRUMENT_MASTER (INS_EXCH_ID, INS_INSTRUMENT_ID, INS_INSTRUMENT_KEY, INS_SEGMENT, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV) values ('"
+                    + f[0] + "', '" + f[1] + "', '" + f[1] + "', '" + f[2] + "', 'YYYYYYYYYYYYYYYY', 'YYYYYYYYYYYYYYYY')");
+            }
+            clsLogin.GetExchMasterData();
+            clsLogin.GetSemMasterData();
+            clsLogin.GetClientMaster();
+            clsLogin.GetEqBookTypeMasterData();
+            clsLogin.GetDrvBookTypeMasterData();
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
+        }
+
+        static void Sql(string sql)
+        {
+            object[] none = null;
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", sql, ref none);
+        }
+
+        static DataTable Query(string sql) => clsBALCommon.gobjSqlLiteDB.ExecuteReader(sql);
+
+        // Runs the window loop until the condition holds (ten seconds at most); message boxes shown meanwhile are
+        // noted and closed.
+        void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    box.Close();
+                }
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), string.Join(" / ", boxes));
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+
+        static void Type(Form form, string box, string text)
+        {
+            TextBox field = Find<TextBox>(form, box);
+            field.Text = text;
+            typeof(Control).GetMethod("OnLeave", Any).Invoke(field, new object[] { EventArgs.Empty });
+        }
+
+        // An equity order from the order entry window (F1/F2), as a user types it.
+        frmOrderEntry EquityOrder(clsConstantsEnums.EnumOrderSide side, string security, string price, string quantity)
+        {
+            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, side);
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            Type(form, "txtSecId", security);
+            Type(form, "txtPrice", price);
+            Type(form, "txtQty", quantity);
+            Type(form, "txtClientId", "C001");
+            Click(Find<Button>(form, "btnBuy"));
+            return form;
+        }
+
+        [Fact]
+        public void AnEquityOrderThatCrossesTheLastPriceIsConfirmedAndTradedIntoTheBooks()
+        {
+            frmOrderEntry form = EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "2460", "10");
+            Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count > 0);
+            OrderServer.Order order = standIn.Server.Orders.Single();
+            Assert.Equal('T', order.Status);
+            DataRow trade = Query("select * from ORDERS where ORD_STATUS = 'T'").Rows[0];
+            Assert.Equal(10L, trade["ORD_TRADE_QTY"]);
+            Assert.Equal(2451.5, trade["ORD_TRADE_PRICE"]);
+            Assert.False(form.Visible);
+        }
+    }
+}
