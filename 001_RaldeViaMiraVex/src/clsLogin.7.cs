@@ -376,6 +376,7 @@ namespace RaldeVia.MiraVex
             UserType = pstructLogonResponse.um_user_type;
             clsVariables.gstrUserType = UserType.ToString(); // the screens read the user type there
             EntityId = f.getString(pstructLogonResponse.um_em_entity_id).Trim();
+            clsVariables.gstrEntityID = EntityId; // the order screens send the entity from there
             DaysAllowed = pstructLogonResponse.cm_days_allowed;
             FtpDownloadReq = pstructLogonResponse.FtpDownloadReq;
             // a reply that names an FTP server lets the logon download from it
