@@ -1,5 +1,5 @@
 // For the tests: the stand-in login and order server (stubs/OrderServer, in this process) on free ports, with its FTP
-// server (Debian's python3-pyftpdlib) serving the stand-in's ftp/ folder; optionally the broadcast service (006).
+// server (Debian's python3-pyftpdlib) serving the stand-in's ftp/ folder (writable: the uploads land there); optionally the broadcast service (006).
 // Dispose stops what it started.
 using System;
 using System.Diagnostics;
@@ -31,7 +31,7 @@ namespace TraderWorkstation.Tests
             xml.SetAttributeValue("FtpHost", "127.0.0.1:" + ftp);
             foreach (string pair in settings)
                 xml.SetAttributeValue(pair.Split('=')[0], pair.Substring(pair.IndexOf('=') + 1));
-            mobjFtp = Start("/usr/bin/python3", string.Format("-m pyftpdlib -i 127.0.0.1 -p {0} -u {1} -P {2} -d \"{3}\"",
+            mobjFtp = Start("/usr/bin/python3", string.Format("-m pyftpdlib -i 127.0.0.1 -p {0} -u {1} -P {2} -w -d \"{3}\"",
                 ftp, xml.Attribute("FtpUser").Value, xml.Attribute("FtpPassword").Value, Path.Combine(dir, xml.Attribute("FtpRoot").Value)));
             Server = new Server(xml);
             Server.Start();

@@ -1210,7 +1210,8 @@ namespace RaldeVia.MiraVex
             uihash = 21,
         }
         /// <summary>
-        /// Explicit values from 0 to 3; NoFTP is 0 and so is the default for an unset field.
+        /// Explicit values from 0 to 3; NoFTP is 0 and so is the default for an unset field. The other names that
+        /// screens check are the same modes (plain FTP, SFTP, none); UnKnown is a mode not yet chosen.
         /// </summary>
         public enum EnumFtpMode
         {
@@ -1218,14 +1219,14 @@ namespace RaldeVia.MiraVex
             FTP = 1,
             SFTP = 2,
             HTTP = 3,
-            DOT_NET_FTP = 4,
-            Ftp = 5,
-            Nothing = 6,
-            SFTP_MODE = 7,
-            SSH = 8,
-            SecureFtp = 9,
-            Sftp = 10,
-            Simple = 11,
+            DOT_NET_FTP = FTP,
+            Ftp = FTP,
+            Nothing = NoFTP,
+            SFTP_MODE = SFTP,
+            SSH = SFTP,
+            SecureFtp = SFTP,
+            Sftp = SFTP,
+            Simple = FTP,
             UnKnown = 12,
         }
 

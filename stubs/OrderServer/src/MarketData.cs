@@ -4,7 +4,7 @@
 // FTP folder: exchange|name), and the market view requests on the relay, answered from those quotes: market
 // watch (-6622/-6602, again on each change), market by price (-6618/-6604, commodity and currency with the
 // request's segment, again on each change), last prices (-6799), snap quote (-20495), top gainers and losers
-// (-6616), index inquiry (-6682 + -6683), the index bar's value (-6801) and market status (-6907). Broadcast.cs sends the same quotes to the
+// (-6616), index inquiry (-6682 + -6683) and the index bar's value (-6801; market status is the queries group's). Broadcast.cs sends the same quotes to the
 // broadcast ports, Streamer.cs to the streamer's clients.
 using System;
 using System.Collections.Generic;
@@ -95,7 +95,6 @@ namespace OrderServer
                 Row.Of<TOP_LOSERS_GAINERS_REQ, TOP_LOSERS_GAINERS_RESP>(TC_INT_LOSSERS_GAINERS_REQ, TC_INT_LOSSERS_GAINERS_RESP, GainersLosers),
                 Row.Of<INT_REQUEST_HEADER, MULTI_INDEX_HEADER_RESP>(TCINTMIIREQ, TC_INT_MII_HEADER_RESP, IndexInquiry),
                 Row.Of<INT_INDEX_DATA_REQ, INT_INDEX_DATA_RESP>(EnumInternalTranscode.INT_INDEX_DATA_REQ, TC_INT_INDEX_DATA_RESP, IndexData),
-                Row.Of<INT_EXCH_MARKET_STATUS_REQ, INT_EXCH_MARKET_STATUS_RESP>(INTERACTIVE_EXCNGMKTSTATUSREQ, TC_INT_EXCH_SCA_MARKET_STATUS_RESP, MarketStatus),
             }).ToArray();
 
         List<Security> mobjSecurities;
@@ -428,17 +427,6 @@ namespace OrderServer
             reply.IndexName = Text(index.Name, reply.IndexName.Length);
             reply.IndexVal = (float)index.Value;
             reply.ClosingDiff = (float)Math.Round(index.Value - index.Close, 2);
-            return reply;
-        }
-
-        /// <summary>Market status: the asked exchange and segment open (status 1) in the normal market.</summary>
-        static object MarketStatus(Connection c, INT_EXCH_MARKET_STATUS_REQ request, INT_EXCH_MARKET_STATUS_RESP reply)
-        {
-            reply.iNoOfPackets = 1;
-            reply.c_MsgType = 'T';
-            reply.sSUB_EXCH_SCA_MARKET_STATUS_RESP[0].c_aExchid = Text(Text(request.Exchange), 6);
-            reply.sSUB_EXCH_SCA_MARKET_STATUS_RESP[0].c_Segment = request.Segment;
-            reply.sSUB_EXCH_SCA_MARKET_STATUS_RESP[0].sSUB_SCA_MKT_TYPE[0] = new SUB_SCA_MKT_TYPE { c_aMktType = Text("NL", 6), iMktStatus = 1, iScaMktStatus = 1 };
             return reply;
         }
     }

@@ -436,14 +436,14 @@ namespace OrderServer
         }
 
         /// <summary>The market status of the exchanges (MARKET records: the exchange, c_Segment and the market types
-        /// with their status, e.g. NL=1), those of the asked exchange and segment when the request names them; up to
-        /// 11 to a reply.</summary>
+        /// with their status, e.g. NL=1), those of the asked exchange and segment when the request names them (ALL and
+        /// '%': every one); up to 11 to a reply.</summary>
         static object MarketStatus(Connection c, INT_EXCH_MARKET_STATUS_REQ request, INT_EXCH_MARKET_STATUS_RESP reply)
         {
             Server s = c.Server;
             string exchange = Text(request.Exchange);
-            List<Dictionary<string, string>> markets = s.Records("MARKET").Where(m => (exchange.Length == 0 || m["Key"] == exchange)
-                && (request.Segment == '\0' || request.Segment == ' ' || m["c_Segment"][0] == request.Segment)).ToList();
+            List<Dictionary<string, string>> markets = s.Records("MARKET").Where(m => (exchange.Length == 0 || exchange == "ALL" || m["Key"] == exchange)
+                && ("\0 %".IndexOf(request.Segment) >= 0 || m["c_Segment"][0] == request.Segment)).ToList();
             foreach (Dictionary<string, string> market in markets)
             {
                 int n = 0;
