@@ -4,7 +4,7 @@
 // FTP folder: exchange|name), and the market view requests on the relay, answered from those quotes: market
 // watch (-6622/-6602, again on each change), market by price (-6618/-6604, commodity and currency with the
 // request's segment, again on each change), last prices (-6799), snap quote (-20495), top gainers and losers
-// (-6616), index inquiry (-6682 + -6683) and the index bar's value (-6801). Broadcast.cs sends the same quotes to the
+// (-6616), index inquiry (-6682 + -6683) and the index bar's value (-6801; market status is the queries group's). Broadcast.cs sends the same quotes to the
 // broadcast ports, Streamer.cs to the streamer's clients.
 using System;
 using System.Collections.Generic;
