@@ -38,9 +38,10 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_LOGON_RSP_SSO:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_LOGON_RSP_OTP:
                                 // The login server's reply (on the communication port, or on
-                                // the proxy connection) runs LogonResponse; the relay's (on the
-                                // backup port reported as "server not responding" first) goes to
-                                // the listeners. Any other port value ignores the reply.
+                                // the proxy connection) runs LogonResponse; the relay's (on its
+                                // connection, Secondary_IP, or on the backup port after a "server
+                                // not responding" report) goes to the listeners. Any other port
+                                // value ignores the reply.
                                 switch (EnumCurrentPort)
                                 {
                                     case clsConstantsEnums.EnumReconnectToServer.PROXYSERVERCONNECT:
@@ -876,14 +877,17 @@ namespace EvtaNo.BNCSUI
 
 
                             //MTF
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_ASBA_PLACE_RESP:
                                 OnDataReceived(OnMFDQueryResponse, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_ACTIVITY_BOOK_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_ASBA_TOKEN_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_ACT_BOOK_RESP:
                                 OnDataReceived(OnMFActBookResponse, pbytReceived);
                                 break;
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_FOLIO_QUERY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_ASBA_TOKEN_VALIDATE_RESP:
                                 OnDataReceived(OnMFDFolioRespReceived, pbytReceived);
                                 break;
@@ -904,15 +908,18 @@ namespace EvtaNo.BNCSUI
                                 break;
 
                             //MF SIP
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_SIP_REQUEST_BOOK_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SIP_HDR_RESP:
                                 OnDataReceived(OnSIPSWPQueryResponse, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SIP_MFD_REQUEST_BOOK_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_QUICK_SIP_HDR_RESP:
                                 OnDataReceived(OnSIPSWPQueryResponseMFE, pbytReceived);
                                 break;
 
                             //MF SIP to char send
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_SIP_VIEW_DETAILS_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SIP_SEND_QUERY_RESP:
                                 OnDataReceived(SIPSWPViewDetailsResp, pbytReceived);
                                 break;
@@ -989,6 +996,9 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MODIFY_EQU_BASKET_SIP_RESP: OnDataReceived(TC_INT_CREATE_MODIFY_EQU_BASKET_SIP_RESP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CANCEL_CHANGE_SIP_PAUSE_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_SIP_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CANCEL_EQU_BASKET_SIP_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_SIP_PAUSE_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_SIP_RESTART_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_PAUSE_SIP_RESP: OnDataReceived(TC_INT_CANCEL_CHANGE_SIP_PAUSE_RESP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_VIEW_BASKET_SIP_HDR_RESP: OnDataReceived(TC_INT_VIEW_BASKET_SIP_HDR_RESP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_VIEW_EQU_BASKET_SIP_RESP: OnDataReceived(TC_INT_VIEW_EQU_BASKET_SIP_RESP_Receieved, pbytReceived); break;
@@ -1000,6 +1010,9 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_VIEW_QUICK_SIP_RESP: OnDataReceived(TC_INT_VIEW_QUICK_SIP_RESP_Receieved, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CANCEL_CHANGE_QUICK_SIP_PAUSE_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CANCEL_EQU_QUICK_SIP_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_PAUSE_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CHANGE_QUICK_SIP_RESTART_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_PAUSE_QUICK_SIP_RESP: OnDataReceived(TC_INT_CANCEL_CHANGE_QUICK_SIP_PAUSE_RESP_Received, pbytReceived); break;
                             #endregion
 
@@ -1157,6 +1170,8 @@ namespace EvtaNo.BNCSUI
 
 
                             //MFE Switch
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OE_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderEntryReceived:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFDSwitchOrderEntryReceived:
                                 // The MFD switch codes are merged into the MFE events, so one set
@@ -1164,27 +1179,34 @@ namespace EvtaNo.BNCSUI
                                 OnDataReceived(OnMFESwitchOrderEntryReceived, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REJ:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderEntryRejected:
                                 OnDataReceived(OnMFESwitchOrderEntryRejected, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OC_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OC_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderCancellationReceived:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFDSwitchOrderCancellationReceived:
                                 OnDataReceived(OnMFESwitchOrderCancellationReceived, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OC_REJ:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderCancellationRejected:
                                 OnDataReceived(OnMFESwitchOrderCancellationRejected, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchHolderResponseDetails:
                                 OnDataReceived(OnMFESwitchFolioRespReceived, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderQryReceived:
                                 OnDataReceived(OnMFESwitchOrderQryReceived, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFE_SWITCH_ACTIVITY_BOOK_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchActivityReceived:
                                 OnDataReceived(OnMFESwitchActivityReceived, pbytReceived);
                                 break;
