@@ -34,6 +34,7 @@ namespace TraderWorkstation.Tests
                 // The program's start, and what the logon leaves for the broadcast layer: the mode, the reply's ports,
                 // the instruments' segments.
                 Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                clsConstantsEnums.EnumBCastMode mode = clsVariables.RegistryBCastMode;
                 clsVariables.RegistryBCastMode = clsConstantsEnums.EnumBCastMode.Streamer;
                 clsVariables.NseEquPort = nseEquity;
                 clsVariables.NseDrvPort = int.Parse(standIn.Server.Setting("NseDerivativePort"));
@@ -74,6 +75,7 @@ namespace TraderWorkstation.Tests
                 {
                     ServiceInteractionClass.RemoveInstance(1);
                     clsBcastHandlerLayer._RecevingPortNo = 6455;
+                    clsVariables.RegistryBCastMode = mode;
                 }
             }
         }
