@@ -102,6 +102,7 @@ namespace TraderWorkstation.Tests
             clsLogin.GetEqBookTypeMasterData();
             clsLogin.GetDrvBookTypeMasterData();
             clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters(); // the instruments' segments, as the logon ends
             clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
         }
 

@@ -88,7 +88,10 @@ namespace TraderWorkstation.Tests
             mobjFtp.WaitForExit();
             if (mstrBroadcastLock != null)
             {
-                Process.Start("kill", "-TERM " + File.ReadAllText(mstrBroadcastLock).Trim()).WaitForExit();
+                string pid = File.ReadAllText(mstrBroadcastLock).Trim();
+                Process.Start("kill", "-TERM " + pid).WaitForExit();
+                for (int i = 0; i < 100 && Directory.Exists("/proc/" + pid); i++)
+                    Thread.Sleep(100); // gone, and its port free for the next test's service
                 File.Delete(mstrBroadcastLock);
             }
         }
