@@ -90,9 +90,8 @@ namespace TraderWorkstation.Tests
             {
                 string pid = File.ReadAllText(mstrBroadcastLock).Trim();
                 Process.Start("kill", "-TERM " + pid).WaitForExit();
-                // gone before the next test starts its own on the same control port
                 for (int i = 0; i < 100 && Directory.Exists("/proc/" + pid); i++)
-                    Thread.Sleep(100);
+                    Thread.Sleep(100); // gone, and its port free for the next test's service
                 File.Delete(mstrBroadcastLock);
             }
         }
