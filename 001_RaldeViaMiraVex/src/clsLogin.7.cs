@@ -374,6 +374,7 @@ namespace RaldeVia.MiraVex
             CurrentDrvDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_drv_date);
             CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);
             UserType = pstructLogonResponse.um_user_type;
+            clsVariables.gstrUserType = UserType.ToString(); // the screens read the user type there
             EntityId = f.getString(pstructLogonResponse.um_em_entity_id).Trim();
             clsVariables.gstrEntityID = EntityId; // the order screens send the entity from there
             DaysAllowed = pstructLogonResponse.cm_days_allowed;

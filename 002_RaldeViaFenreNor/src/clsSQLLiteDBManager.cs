@@ -649,6 +649,9 @@ namespace RaldeVia.FenreNor
             {
                 Monitor.Enter(dbLock);
                 PrepareCommand(sql, CommandType.Text);
+                // As the other readers do: the shared adapter may wrap another command (the master
+                // upload's select, or the command ExecuteReaderForLog replaced).
+                daSqlLite = new SQLiteDataAdapter(cmdSqlLite);
                 daSqlLite.Fill(dt);
                 Monitor.Exit(dbLock);
                 return dt;
