@@ -494,6 +494,10 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_ORDER_CONFIRMATION:
                             case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_ORDER_MOD_CONFIRMATION:
                             case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_ORDER_CANCEL_CONFIRMATION:
+                            // The exchange's spread order confirmations, which DbUpdate books.
+                            case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_MODIFY_CONFIRM:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CANCEL:
                             case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_ORDER_MOD_REJECT:
                             case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_ORDER_CXL_REJECT:
                             case clsConstantsEnums.EnumInternalTranscode.TC_EXCH_ORDER_ERROR:
@@ -965,6 +969,8 @@ namespace EvtaNo.BNCSUI
 
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDERS_RESP: OnDataReceived(TC_INT_DRV_ORDERS_RESP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_CDX_ORDERS_RESP: OnDataReceived(TC_INT_CDX_ORDERS_RESP_Received, pbytReceived); break;
+                            // The order screens wait for this reply to their client validation request.
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CLIENT_VALIDATION_RESP: clsBALCommon.gobjclsVariable.gbClientValidateResReceived = true; break;
 
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_XSIP_OE_RESP: OnDataReceived(TC_INT_OFF_MF_XSIP_OE_RESP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_XSIP_OC_RESP: OnDataReceived(TC_INT_OFF_MF_XSIP_OC_RESP_Received, pbytReceived); break;

@@ -8,6 +8,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
 using EnumInternalTranscode = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
@@ -64,7 +65,7 @@ namespace OrderServer
         public event Action<Trade> Traded;
         readonly Dictionary<string, double> mobjLastPrices = new Dictionary<string, double>();
         Dictionary<string, string> mobjTokens;
-        long mlngOrderNo = 1100000000000, mlngTradeNo = 5000;
+        long mlngOrderNo = 1100000000000, mlngTradeNo = 5000, mlngBasketNo;
 
         const int Entry = 0, Modification = 1, Cancellation = 2;
 
@@ -89,7 +90,40 @@ namespace OrderServer
                 TC_INT_EQU_ORDER_CANCEL),
             Rows<DRV_ORDERS_REQ, DRV_ORDERS_RESP>(PreModify, ORD_ONLINE_MOD_RMT_REQ, ORD_OFFLINE_MOD_RMT_REQ, TC_INT_DRV_ORDERS_REQ,
                 TC_INT_CDX_ORDERS_REQ, TC_INT_DRV_OFFLINE_ORDERS_REQ, TC_INT_CDX_OFFLINE_ORDERS_REQ),
+            // MarginPlus orders of the cover order window: entries with replies of their own
+            Rows<OE_REQUEST, OE_RESPONSE>(Place, AT_MARGINPLUS_ORDER_ENTRY_REQ, TC_INT_DRV_MRG_PLS_ORDER_ENTRY_REQ, TC_INT_CDX_MRG_PLS_ORDER_ENTRY_REQ),
+            Rows<OE_REQUEST_SPREAD_2L, OE_RESPONSE_SPREAD_2L>((c, q, r) => Spread(c, q, r, Entry), CDX_LOC_ORDER_ENTRY, FS_LOC_ORDER_ENTRY,
+                FS_ORDER_ENTRY, MARGINSPREADORD, CDXFS_ORDER_ENTRY, ENT_BULKORD_TWOL_FUT_ADD, ENT_BULKORD_TWOL_OPT_ADD, sNEW_ORD_SPREAD,
+                sCURRENCY_NEW_ORD_SPREAD, sCOMMODITY_NEW_ORD_SPREAD, R_SPREAD_ORDER, SpreadOrderSingle, SpreadOrderSingle_Multi),
+            Rows<OE_REQUEST_SPREAD_2L, OE_RESPONSE_SPREAD_2L>((c, q, r) => Spread(c, q, r, Modification), FOMODIFY, EQMODIFY,
+                ENT_BULKORD_TWOL_FUT_MDY, ENT_BULKORD_TWOL_OPT_MDY),
+            Rows<OE_REQUEST_SPREAD_2L, OE_RESPONSE_SPREAD_2L>((c, q, r) => Spread(c, q, r, Cancellation), TranscodeSpreadOrdCancellation,
+                TranscodeSpreadOrdComoCancellation, TranscodeFOSpreadOrdCancellation, TRANS_REQ_CAN_WOM_DEL),
+            Rows<AT_BRACKET_ORDER_REQ, OE_RESPONSE>((c, q, r) => Cover(c, q, r, Entry), ADD_COVER_ORDER_REQ_IN, ADD_COVER_ONLINE_ORDER_REQ_IN_CUR,
+                ADD_COVER_ONLINE_ORDER_REQ_IN, ADD_BRACKET_ORDER_REQ_IN, ADD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, ADD_BRACKET_ONLINE_ORDER_REQ_IN_CUR,
+                ADD_BRACKET_ONLINE_ORDER_REQ_IN),
+            Rows<AT_BRACKET_ORDER_REQ, OE_RESPONSE>((c, q, r) => Cover(c, q, r, Modification), MOD_BRACKET_ORDER_REQ_IN,
+                MOD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, MOD_BRACKET_ONLINE_ORDER_REQ_IN_CUR, MOD_BRACKET_ONLINE_ORDER_REQ_IN),
+            // Mutual fund orders (segment M) and offer-to-buy applications (segment I) share the request codes and size
+            Rows<OE_MF_REQUEST, OE_MF_REPLY>((c, q, r) => Fund(c, q, r, Entry), TC_INT_EQU_ORDER_ENTRY, TC_INT_EQU_OFFLINE_ORDER_ENTRY),
+            Rows<OE_MF_REQUEST, OE_MF_REPLY>((c, q, r) => Fund(c, q, r, Modification), TC_INT_EQU_ORDER_MODIFY, TC_INT_EQU_ORDER_OFFLINE_MODIFY),
+            Rows<OE_MF_REQUEST, OE_MF_REPLY>((c, q, r) => Fund(c, q, r, Cancellation), TC_INT_EQU_ORDER_CANCEL, TC_INT_EQU_ORDER_OFFLINE_CANCEL),
+            new[]
+            {
+                Row.Of<INT_OWS_CLIENT_BANK_DP_REQ, INT_RESP_HEADER>(TC_INT_CLIENT_VALIDATION_REQ, TC_INT_CLIENT_VALIDATION_RESP, ValidateClient),
+                Row.Of<COVER_ORDERS_LIMIT_CAL_REQ, COVER_ORDERS_LIMIT_CAL_RESP>(TC_INT_MARGIN_REQ, TC_INT_MARGIN_RESP, Limits),
+            },
+            Rows<CLIENT_ORDER_BASKET_CREATION_REQ, CLIENT_ORDER_BASKET_RESP>(RetailBasket, BASKET_CREATION, CLIENT_ORDER_BASKET_MODIFY,
+                ClIENT_ORDER_BASKET_DELETE, BASKET_ORDER_PLACEMENT),
         }.SelectMany(r => r).ToArray();
+
+        /// <summary>Replies of their own for some entries (MarginPlus), by request code.</summary>
+        static readonly Dictionary<short, EnumInternalTranscode> EntryReplies = new Dictionary<short, EnumInternalTranscode>
+        {
+            { (short)AT_MARGINPLUS_ORDER_ENTRY_REQ, AT_MARGINPLUS_ORDER_ENTRY_RESP_RECEIVED },
+            { (short)TC_INT_DRV_MRG_PLS_ORDER_ENTRY_REQ, TC_INT_DRV_MRG_PLS_ORDER_ENTRY_RESP_RECIEVED },
+            { (short)TC_INT_CDX_MRG_PLS_ORDER_ENTRY_REQ, TC_INT_CDX_MRG_PLS_ORDER_ENTRY_RESP_RECIEVED },
+        };
 
         /// <summary>One row a request code, all with the same structures and job (which sets the reply code).</summary>
         static Row[] Rows<TRequest, TReply>(Func<Connection, TRequest, TReply, object> job, params EnumInternalTranscode[] codes)
@@ -174,24 +208,53 @@ namespace OrderServer
         static object Place(Connection c, OE_REQUEST request, OE_RESPONSE reply)
         {
             Server s = c.Server;
-            Order order = new Order
-            {
-                User = request.IntReqHeader.UserIdOrLogPktId, Exchange = Text(request.IntReqHeader.ExcgId), Segment = request.IntReqHeader.Segment[0],
-                Security = Text(request.SecurityId), Client = Text(request.ClientId), Side = Text(request.BuyOrSell) == "S" ? 'S' : 'B',
-                Status = 'O', Serial = 1, Time = DateTime.Now
-            };
-            order.Token = s.Token(order.Exchange, order.Security);
+            Order order = s.Open(request, Text(request.SecurityId), Text(request.ClientId), Text(request.BuyOrSell));
             if (order.Token == null)
             {
                 return s.Refuse(request, "Security " + order.Security + " is not in the " + order.Exchange + " securities master");
             }
             Take(order, request);
-            lock (s.Orders)
+            s.Keep(order);
+            EnumInternalTranscode code;
+            if (EntryReplies.TryGetValue(request.IntReqHeader.InternalTransCode, out code))
             {
-                order.OrderNo = ++s.mlngOrderNo;
-                s.Orders.Add(order);
+                reply.IntRespHeader.MsgCode = (short)code;
+                reply.OrderNum = order.OrderNo;
+                reply.SerialNum = 1;
+                c.Send(reply);
+                s.Confirm(order, Entry);
+                return null;
             }
             return s.Answer(c, order, reply, Entry);
+        }
+
+        /// <summary>A new order of a request: its user, exchange, segment, security (with the token the masters give it, or
+        /// null), client and side.</summary>
+        Order Open(object request, string security, string client, string side)
+        {
+            INT_REQUEST_HEADER header = Header(request);
+            Order order = new Order
+            {
+                User = header.UserIdOrLogPktId, Exchange = Text(header.ExcgId), Segment = header.Segment[0], Security = security, Client = client,
+                Side = side.StartsWith("S") || side == "2" ? 'S' : 'B', Status = 'O', Serial = 1, Time = DateTime.Now, Request = request
+            };
+            order.Token = Token(order.Exchange, order.Security);
+            return order;
+        }
+
+        /// <summary>An order numbered and kept.</summary>
+        void Keep(Order order)
+        {
+            lock (Orders)
+            {
+                order.OrderNo = ++mlngOrderNo;
+                Orders.Add(order);
+            }
+        }
+
+        static INT_REQUEST_HEADER Header(object request)
+        {
+            return (INT_REQUEST_HEADER)request.GetType().GetFields().First(f => f.FieldType == typeof(INT_REQUEST_HEADER)).GetValue(request);
         }
 
         /// <summary>A modification of an open order: its new terms, the reply, the confirmation, and a trade when it now crosses.</summary>
@@ -247,6 +310,218 @@ namespace OrderServer
             return reply;
         }
 
+        /// <summary>
+        /// A two-leg spread order (new, modified, cancelled): the reply of its segment (currency F or derivatives) and the
+        /// exchange's spread confirmation (2124, 2136, 2130). Its price is the legs' price difference; it stays open until
+        /// cancelled (no last price to cross).
+        /// </summary>
+        static object Spread(Connection c, OE_REQUEST_SPREAD_2L request, OE_RESPONSE_SPREAD_2L reply, int kind)
+        {
+            Server s = c.Server;
+            SUB_OE_REQUEST_SPREAD first = request.Spread_leg[0];
+            Order order = kind == Entry ? s.Open(request, Text(first.SecurityId), Text(request.ClientId), Text(first.BuyOrSell)) : s.OpenOrder(request.OrderNum);
+            string missing = request.Spread_leg.Select(l => Text(l.SecurityId)).FirstOrDefault(l => s.Token(Text(request.IntReqHeader.ExcgId), l) == null);
+            if (order == null || kind == Entry && missing != null)
+            {
+                return s.Refuse(request, order == null ? "Order " + request.OrderNum + " is not open" : "Security " + missing + " is not in the " + order.Exchange + " securities master");
+            }
+            lock (order)
+            {
+                order.Quantity = order.Remaining = first.TotalQty;
+                order.Price = request.PriceDiff;
+                order.Request = request;
+                order.Status = kind == Cancellation ? 'C' : 'O';
+                order.Serial += kind == Entry ? 0 : 1;
+            }
+            if (kind == Entry)
+            {
+                s.Keep(order);
+            }
+            bool currency = order.Segment == 'F';
+            reply.IntRespHeader.MsgCode = (short)new[] { currency ? TC_INT_CURR_NSE_SPD_OE_RESP_Recieved : TC_INT_DRV_SPREAD_ORDER_ENTRY_RSP_Recieved,
+                currency ? TC_INT_CURR_NSE_SPD_OM_RESP_Recieved : TC_INT_DRV_SPREAD_MODIFY_RESP_Recieved,
+                currency ? TC_INT_CURR_NSE_SPD_OC_RESP_Recieved : TC_INT_DRV_SPREAD_CANCEL_RESP_Recieved }[kind];
+            reply.OrderNum = order.OrderNo;
+            reply.SerialNum = reply.SerialNum2 = (short)order.Serial;
+            c.Send(reply);
+            ORDER_SPREAD_2L push = (ORDER_SPREAD_2L)s.Fill(request, typeof(ORDER_SPREAD_2L),
+                (short)new[] { TC_EXCH_SPREADORD_CONFIRM_RSP, TC_EXCH_SPREADORD_MODIFY_CONFIRM, TC_EXCH_SPREADORD_CANCEL }[kind]);
+            push.OrderNum = push.ExchOrderNum = order.OrderNo;
+            push.OrdSerialNo = push.OrdSerialNo2 = (short)order.Serial;
+            push.EntryTime = Seconds(order.Time);
+            push.LastModifiedTime = Seconds(DateTime.Now);
+            for (int i = 0; i < push.Spread_leg.Length && i < request.Spread_leg.Length; i++)
+            {
+                push.Spread_leg[i].SecurityId = request.Spread_leg[i].SecurityId;
+            }
+            s.Push(order.User, Flags(request, push));
+            s.OrderChanged?.Invoke(order);
+            return null;
+        }
+
+        /// <summary>
+        /// A cover or bracket order (new or modified): the main leg as an order, the reply of its segment and the exchange's
+        /// confirmation, and its trade when it crosses.
+        /// </summary>
+        static object Cover(Connection c, AT_BRACKET_ORDER_REQ request, OE_RESPONSE reply, int kind)
+        {
+            Server s = c.Server;
+            BRACKET_LEG_DETAIL leg = request.Bracket_Leg_Details[0];
+            Order order = kind == Entry ? s.Open(request, Text(request.SecurityId), Text(request.AtCommonStruct[0].ClientId), Text(leg.BuyOrSell))
+                : s.OpenOrder(leg.MarginPlusOrderNumber);
+            if (order == null || order.Token == null)
+            {
+                return s.Refuse(request, order == null ? "Order " + leg.MarginPlusOrderNumber + " is not open" : "Security " + order.Security + " is not in the " + order.Exchange + " securities master");
+            }
+            lock (order)
+            {
+                int traded = order.Traded;
+                order.Quantity = request.TotalQty;
+                order.Remaining = order.Quantity - traded;
+                order.Price = leg.Price;
+                order.TriggerPrice = leg.TriggerPrice;
+                order.Market = "1Y".Contains(Text(leg.MktFlag).PadRight(1)[0]);
+                order.Request = request;
+                order.Serial += kind == Entry ? 0 : 1;
+            }
+            if (kind == Entry)
+            {
+                s.Keep(order);
+            }
+            return s.Answer(c, order, reply, kind);
+        }
+
+        /// <summary>
+        /// A mutual fund order (segment M) or an offer-to-buy application (segment I, a BUYBACK_APPLICATION_REQ of the same
+        /// size): the order (numbered, modified, cancelled), the reply (-5502, -5503, -5504 with the request's segment) and
+        /// the exchange's confirmation in the reply's structure. They are not matched.
+        /// </summary>
+        static object Fund(Connection c, OE_MF_REQUEST request, OE_MF_REPLY reply, int kind)
+        {
+            Server s = c.Server;
+            if (request.IntReqHeader.Segment[0] == 'I')
+            {
+                return s.Buyback(c, (BUYBACK_APPLICATION_REQ)s.Parse(s.Bytes(request), typeof(BUYBACK_APPLICATION_REQ)), kind);
+            }
+            Order order = kind == Entry ? s.Open(request, Text(request.SecurityId), Text(request.ClientId), request.PurchRedeem == 'R' ? "S" : "B")
+                : s.OpenOrder(request.OrderNum);
+            if (order == null)
+            {
+                return s.Refuse(request, "Order " + request.OrderNum + " is not open");
+            }
+            lock (order)
+            {
+                order.Quantity = order.Remaining = (int)request.Qty;
+                order.Price = request.Amount;
+                order.Request = request;
+                order.Status = kind == Cancellation ? 'C' : 'O';
+                order.Serial += kind == Entry ? 0 : 1;
+            }
+            if (kind == Entry)
+            {
+                s.Keep(order);
+            }
+            reply.IntRespHeader.MsgCode = OrderReply('E', kind);
+            reply.OrderNum = order.OrderNo;
+            reply.SerialNum = (short)order.Serial;
+            reply.ExchOrderNum = Text(order.OrderNo.ToString(), reply.ExchOrderNum.Length);
+            reply.EntryTime = Seconds(order.Time);
+            reply.LastModifiedTime = Seconds(DateTime.Now);
+            reply = Flags(request, reply);
+            c.Send(reply);
+            reply.IntRespHeader.MsgCode = (short)Confirmations[kind];
+            s.Push(order.User, reply);
+            s.OrderChanged?.Invoke(order);
+            return null;
+        }
+
+        /// <summary>An offer-to-buy application (new, modified, cancelled): its application number, the reply and the confirmation.</summary>
+        object Buyback(Connection c, BUYBACK_APPLICATION_REQ request, int kind)
+        {
+            BUYBACK_APPLICATION_RESP reply = (BUYBACK_APPLICATION_RESP)Fill(request, typeof(BUYBACK_APPLICATION_RESP), OrderReply('I', kind));
+            Order order = kind == Entry ? Open(request, Text(request.Symbol), Text(request.Client_Id), request.BuyOrSell.ToString()) : OpenOrder(request.IntOrderNo);
+            if (order == null)
+            {
+                return Refuse(request, "Application " + request.IntOrderNo + " is not open");
+            }
+            lock (order)
+            {
+                order.Quantity = order.Remaining = request.OfferedQty;
+                order.Price = request.OfferedPrice;
+                order.Request = request;
+                order.Status = kind == Cancellation ? 'C' : 'O';
+                order.Serial += kind == Entry ? 0 : 1;
+            }
+            if (kind == Entry)
+            {
+                Keep(order);
+            }
+            reply.IntOrderNo = reply.ExchOrderNo = order.OrderNo;
+            reply.ApplicationNum = Text(order.OrderNo.ToString(), reply.ApplicationNum.Length);
+            reply.Client_Code = Text(order.Client, reply.Client_Code.Length);
+            reply.ApplnAmt = order.Quantity * order.Price;
+            reply = Flags(request, reply);
+            c.Send(reply);
+            reply.IntRespHeader.MsgCode = (short)Confirmations[kind];
+            Push(order.User, reply);
+            OrderChanged?.Invoke(order);
+            return null;
+        }
+
+        /// <summary>The client validation of the order screens: ErrorId 0 for a client of the clients master the FTP folder
+        /// serves, 1 for another.</summary>
+        static object ValidateClient(Connection c, INT_OWS_CLIENT_BANK_DP_REQ request, INT_RESP_HEADER reply)
+        {
+            string client = Text(request.ClientId);
+            bool known = Directory.GetFiles(c.Server.DataFile(c.Server.Setting("FtpRoot")), "ClientMaster*.txt", SearchOption.AllDirectories)
+                .SelectMany(File.ReadAllLines).Select(l => l.Split('|')).Any(l => l.Length > 7 && l[7] == client);
+            reply.ErrorId = (short)(known ? 0 : 1);
+            return reply;
+        }
+
+        /// <summary>The limits of a cover order's stop loss leg around the last price (the trigger price within 1 to 5 percent).</summary>
+        static object Limits(Connection c, COVER_ORDERS_LIMIT_CAL_REQ request, COVER_ORDERS_LIMIT_CAL_RESP reply)
+        {
+            double last = c.Server.LastPrice(Text(request.IntReqHeader.ExcgId), Text(request.SecurityId));
+            reply.MinInterval = Math.Round(last * 0.95, 2);
+            reply.MaxInterval = Math.Round(last * 1.05, 2);
+            reply.SLTPLmtPct = 5;
+            reply.SLTPLmtAbs = Math.Round(last * 0.05, 2);
+            return reply;
+        }
+
+        /// <summary>
+        /// The retail basket window: a basket created (its number), modified, deleted, or placed, each of its rows then an
+        /// order of its own (confirmed, and traded when it crosses). The reply's Action says which (A, M, D, N).
+        /// </summary>
+        static object RetailBasket(Connection c, CLIENT_ORDER_BASKET_CREATION_REQ request, CLIENT_ORDER_BASKET_RESP reply)
+        {
+            Server s = c.Server;
+            short code = request.intReqHeader.InternalTransCode;
+            reply.IntRespHeader.MsgCode = (short)TC_INT_CLIENT_ORDER_BASKET_RESP;
+            reply.Action = code == (short)BASKET_CREATION ? 'A' : code == (short)CLIENT_ORDER_BASKET_MODIFY ? 'M' : code == (short)ClIENT_ORDER_BASKET_DELETE ? 'D' : 'N';
+            reply.BasketId = request.BasketId != 0 ? request.BasketId : Interlocked.Increment(ref s.mlngBasketNo);
+            c.Send(reply);
+            for (int i = 0; reply.Action == 'N' && i < request.NoOfRecord && i < request.SubClientOrdBasketSecDetails.Length; i++)
+            {
+                SUB_CLIENT_ORDER_BASKET_SEC_DETAILS row = request.SubClientOrdBasketSecDetails[i];
+                Order order = s.Open(request, Text(row.Symbol), Text(request.ClientId), row.BuySellIndictor.ToString());
+                order.Exchange = Text(row.exchange);
+                order.Segment = row.Segment;
+                order.Token = s.Token(order.Exchange, order.Security);
+                order.Quantity = order.Remaining = row.Quantity;
+                order.Price = row.Price;
+                order.TriggerPrice = row.TriggerPrice;
+                order.Market = row.Price == 0;
+                if (order.Token != null)
+                {
+                    s.Keep(order);
+                    s.Confirm(order, Entry);
+                }
+            }
+            return null;
+        }
+
         /// <summary>The order's terms from an entry or modification request.</summary>
         static void Take(Order order, OE_REQUEST request)
         {
@@ -266,6 +541,14 @@ namespace OrderServer
             reply.OrderNum = order.OrderNo;
             reply.SerialNum = (short)order.Serial;
             c.Send(reply);
+            Confirm(order, kind);
+            return null;
+        }
+
+        /// <summary>The exchange's confirmation of an order (new, modified or cancelled) and, for an open order that crosses the
+        /// last price (or any market order), its trade.</summary>
+        void Confirm(Order order, int kind)
+        {
             Push(order.User, Confirmation(order, (short)Confirmations[kind]));
             OrderChanged?.Invoke(order);
             double last = LastPrice(order.Exchange, order.Security);
@@ -273,7 +556,6 @@ namespace OrderServer
             {
                 Fill(order, last > 0 ? last : order.Price);
             }
-            return null;
         }
 
         /// <summary>The exchange's confirmation of an order (2073 new, 2074 modified, 2075 cancelled) as its request and
@@ -281,12 +563,14 @@ namespace OrderServer
         ORDER Confirmation(Order order, short code)
         {
             ORDER push = (ORDER)Fill(order.Request, typeof(ORDER), code);
-            OE_REQUEST request = (OE_REQUEST)order.Request;
             push.OrderNum = push.ExchOrderNum = order.OrderNo;
+            push.SecurityId = Text(order.Security, 12);
+            push.ClientId = Text(order.Client, 12);
+            push.Price = order.Price;
             push.BseExchOrderNum = Text(order.OrderNo.ToString(), 25);
             push.OrdSerialNo = (short)order.Serial;
             push.BuyOrSell = (short)(order.Side == 'B' ? 1 : 2);
-            push.ProCLi = (short)(Text(request.ProCLi).StartsWith("P") ? 2 : 1);
+            push.ProCLi = (short)(order.Request is OE_REQUEST && Text(((OE_REQUEST)order.Request).ProCLi).StartsWith("P") ? 2 : 1);
             push.BookType = 1;
             push.TotalQty = order.Quantity;
             push.TotalQtyRemaining = order.Remaining;
@@ -295,7 +579,7 @@ namespace OrderServer
             push.LastModifiedTime = Seconds(DateTime.Now);
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';
-            return Flags(request, push);
+            return Flags(order.Request, push);
         }
 
         /// <summary>The rest of an open order traded at a price: the trade, the order traded in full, the price the
@@ -323,6 +607,8 @@ namespace OrderServer
             }
             MS_TRADE_CONF_RESP push = (MS_TRADE_CONF_RESP)Fill(order.Request, typeof(MS_TRADE_CONF_RESP), (short)TC_EXCH_TRADE_CONFIRMATION);
             push.OrderNumber = push.TradedOrdNumber = order.OrderNo;
+            push.SecurityId = Text(order.Security, 12);
+            push.ClientId = Text(order.Client, 12);
             push.TradeNumber = (int)trade.TradeNo;
             push.BseExchOrderNum = Text(order.OrderNo.ToString(), 25);
             push.BuyOrSell = (short)(order.Side == 'B' ? 1 : 2);
