@@ -67,7 +67,8 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// True when the contract is in the security master; pstrKey then holds its security id.
+        /// True when the contract is in the security master; pstrKey then holds its exchange security
+        /// id, the token the callers key their rows and broadcast subscriptions by.
         /// </summary>
         public bool ValidateSecurity(string pstrSymbol, string pstrInstrument, string pstrExpiry, string pstrOptionType, string pstrStrike, string pstrExch, ref string pstrKey)
         {
@@ -76,7 +77,7 @@ namespace RaldeVia.MiraVex
             {
                 return false;
             }
-            pstrKey = drSecurity[0]["SEM_SMST_SECURITY_ID"].ToString().Trim();
+            pstrKey = drSecurity[0]["SEM_EXCH_SECURITY_ID"].ToString().Trim();
             return true;
         }
 
@@ -632,7 +633,7 @@ namespace RaldeVia.MiraVex
             dtInstruments.Columns.Add("INS_INSTRUMENT_ID");
             dtInstruments.Columns.Add("INS_INSTRUMENT_KEY");
             foreach (DataRow drInstrument in InstrumentRows().Where(r => (string.IsNullOrEmpty(pstrExch) || pstrExch == "ALL" || SameText(r["INS_EXCH_ID"], pstrExch))
-                && (string.IsNullOrEmpty(pstrSegment) || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).GroupBy(r => r["INS_INSTRUMENT_ID"].ToString().Trim()).Select(g => g.First()))
+                && (string.IsNullOrEmpty(pstrSegment) || pstrSegment == "ALL" || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).GroupBy(r => r["INS_INSTRUMENT_ID"].ToString().Trim()).Select(g => g.First()))
             {
                 dtInstruments.Rows.Add(drInstrument["INS_INSTRUMENT_ID"].ToString().Trim(), drInstrument["INS_INSTRUMENT_KEY"].ToString().Trim());
             }
@@ -676,7 +677,7 @@ namespace RaldeVia.MiraVex
         public void PopulateInstrumentType(ref object pobjCombo, string pstrKind, string pstrSegment)
         {
             FillCombo(pobjCombo, InstrumentRows().Where(r => r["INS_INSTRUMENT_ID"].ToString().Trim().StartsWith(pstrKind, StringComparison.OrdinalIgnoreCase)
-                && SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment)).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), false, false);
+                && (pstrSegment == "ALL" || SegmentOf(r["INS_INSTRUMENT_ID"].ToString()) == SegmentOf(pstrSegment))).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), false, false);
         }
 
         /// <summary>

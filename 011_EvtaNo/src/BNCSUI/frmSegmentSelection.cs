@@ -40,7 +40,7 @@ namespace EvtaNo.BNCSUI
             cboExch.SelectedIndexChanged += delegate
             {
                 object instruments = cboSegment;
-                clsBALCommon.gobjclsFunction.PopulateInstrument(ref instruments, cboExch.Text, true);
+                clsBALCommon.gobjclsFunction.PopulateInstrument(ref instruments, cboExch.Text, string.Empty, true);
                 cboSegment.SelectedIndex = 0;
             };
             if (cboExch.Items.Count != 0)
