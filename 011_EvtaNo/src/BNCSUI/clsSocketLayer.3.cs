@@ -411,7 +411,9 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_OIB_DLOAD_DATA_RESP_MULTI: OnDataReceived(TC_INT_ALGO_OIB_DLOAD_DATA_RESP_MULTI_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_FIRST_LEVEL_ACK: OnDataReceived(TC_INT_ALGO_FIRST_LEVEL_ACK_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_ORDER_ENTRY_RSP:
-                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_ORDER_MODIFY_RSP: OnDataReceived(TC_INT_ALGO_ORDER_ENTRY_RSP_Received, pbytReceived); break;
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_ORDER_MODIFY_RSP:
+                            // The modification confirmation the algo handler reads (-8083).
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_ORDER_MOD_RSP: OnDataReceived(TC_INT_ALGO_ORDER_ENTRY_RSP_Received, pbytReceived); break;
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_ORDER_EXPIRY_RESP: OnDataReceived(TC_INT_ALGO_ORDER_EXPIRY_RESP_Received, pbytReceived); break;
                             #endregion ALGO
 

@@ -49,6 +49,10 @@ namespace OrderServer
         /// -20461 with its text (segment M).</summary>
         static object MfOrder(Connection c, OE_MF_REQUEST request, OE_MF_REPLY reply, int kind)
         {
+            if (request.IntReqHeader.Segment[0] == 'I')
+            {
+                return c.Server.Buyback(c, request, kind);
+            }
             Server s = c.Server;
             string client = Text(request.ClientId), scheme = Text(request.SecurityId);
             Dictionary<string, string> record = s.Records("MFSCHEME", scheme).FirstOrDefault();

@@ -104,10 +104,6 @@ namespace OrderServer
                 ADD_BRACKET_ONLINE_ORDER_REQ_IN),
             Rows<AT_BRACKET_ORDER_REQ, OE_RESPONSE>((c, q, r) => Cover(c, q, r, Modification), MOD_BRACKET_ORDER_REQ_IN,
                 MOD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, MOD_BRACKET_ONLINE_ORDER_REQ_IN_CUR, MOD_BRACKET_ONLINE_ORDER_REQ_IN),
-            // Mutual fund orders (segment M) and offer-to-buy applications (segment I) share the request codes and size
-            Rows<OE_MF_REQUEST, OE_MF_REPLY>((c, q, r) => Fund(c, q, r, Entry), TC_INT_EQU_ORDER_ENTRY, TC_INT_EQU_OFFLINE_ORDER_ENTRY),
-            Rows<OE_MF_REQUEST, OE_MF_REPLY>((c, q, r) => Fund(c, q, r, Modification), TC_INT_EQU_ORDER_MODIFY, TC_INT_EQU_ORDER_OFFLINE_MODIFY),
-            Rows<OE_MF_REQUEST, OE_MF_REPLY>((c, q, r) => Fund(c, q, r, Cancellation), TC_INT_EQU_ORDER_CANCEL, TC_INT_EQU_ORDER_OFFLINE_CANCEL),
             new[]
             {
                 Row.Of<INT_OWS_CLIENT_BANK_DP_REQ, INT_RESP_HEADER>(TC_INT_CLIENT_VALIDATION_REQ, TC_INT_CLIENT_VALIDATION_RESP, ValidateClient),
@@ -391,53 +387,12 @@ namespace OrderServer
             return s.Answer(c, order, reply, kind);
         }
 
-        /// <summary>
-        /// A mutual fund order (segment M) or an offer-to-buy application (segment I, a BUYBACK_APPLICATION_REQ of the same
-        /// size): the order (numbered, modified, cancelled), the reply (-5502, -5503, -5504 with the request's segment) and
-        /// the exchange's confirmation in the reply's structure. They are not matched.
-        /// </summary>
-        static object Fund(Connection c, OE_MF_REQUEST request, OE_MF_REPLY reply, int kind)
+        /// <summary>An offer-to-buy application (segment I; new, modified, cancelled), which comes under the MF order codes
+        /// and size (MutualFunds.cs hands it on): its application number, the reply (-5502, -5503, -5504) and the
+        /// exchange's confirmation in the reply's structure. Applications are not matched.</summary>
+        internal object Buyback(Connection c, OE_MF_REQUEST mf, int kind)
         {
-            Server s = c.Server;
-            if (request.IntReqHeader.Segment[0] == 'I')
-            {
-                return s.Buyback(c, (BUYBACK_APPLICATION_REQ)s.Parse(s.Bytes(request), typeof(BUYBACK_APPLICATION_REQ)), kind);
-            }
-            Order order = kind == Entry ? s.Open(request, Text(request.SecurityId), Text(request.ClientId), request.PurchRedeem == 'R' ? "S" : "B")
-                : s.OpenOrder(request.OrderNum);
-            if (order == null)
-            {
-                return s.Refuse(request, "Order " + request.OrderNum + " is not open");
-            }
-            lock (order)
-            {
-                order.Quantity = order.Remaining = (int)request.Qty;
-                order.Price = request.Amount;
-                order.Request = request;
-                order.Status = kind == Cancellation ? 'C' : 'O';
-                order.Serial += kind == Entry ? 0 : 1;
-            }
-            if (kind == Entry)
-            {
-                s.Keep(order);
-            }
-            reply.IntRespHeader.MsgCode = OrderReply('E', kind);
-            reply.OrderNum = order.OrderNo;
-            reply.SerialNum = (short)order.Serial;
-            reply.ExchOrderNum = Text(order.OrderNo.ToString(), reply.ExchOrderNum.Length);
-            reply.EntryTime = Seconds(order.Time);
-            reply.LastModifiedTime = Seconds(DateTime.Now);
-            reply = Flags(request, reply);
-            c.Send(reply);
-            reply.IntRespHeader.MsgCode = (short)Confirmations[kind];
-            s.Push(order.User, reply);
-            s.OrderChanged?.Invoke(order);
-            return null;
-        }
-
-        /// <summary>An offer-to-buy application (new, modified, cancelled): its application number, the reply and the confirmation.</summary>
-        object Buyback(Connection c, BUYBACK_APPLICATION_REQ request, int kind)
-        {
+            BUYBACK_APPLICATION_REQ request = (BUYBACK_APPLICATION_REQ)Parse(Bytes(mf), typeof(BUYBACK_APPLICATION_REQ));
             BUYBACK_APPLICATION_RESP reply = (BUYBACK_APPLICATION_RESP)Fill(request, typeof(BUYBACK_APPLICATION_RESP), OrderReply('I', kind));
             Order order = kind == Entry ? Open(request, Text(request.Symbol), Text(request.Client_Id), request.BuyOrSell.ToString()) : OpenOrder(request.IntOrderNo);
             if (order == null)
