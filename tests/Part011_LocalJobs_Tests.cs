@@ -81,6 +81,8 @@ namespace TraderWorkstation.Tests
                     ("PortfolioMasterPortfolio", "PM_PORTFOLIO_NAME", "frmPortfolioMaster_WatchGroupID"),
                     ("VWAPCalculatorSell", "SellQty", "frmVWAPCalculator_SellQty"),
                     ("ResearchCall", "RCM_RECOMMENDATION", "RCM_RECOMMENDATION"),
+                    ("OrderMessages", "Status", "frmSystemMessages_Status"),
+                    ("TradeMessages", "Price", "frmSystemMessages_Price"),
                 };
                 foreach (var (grid, column, header) in used)
                 {
