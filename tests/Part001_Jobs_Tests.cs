@@ -67,10 +67,10 @@ namespace TraderWorkstation.Tests
             Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE, EM_ACC_TYPE, EM_EXCH_CLIENT_ID) values ('C1', 'First Client', 'CC', 'N', 'X1')");
             clsLogin.GetClientMaster();
             // What the logon reply's per-exchange details give (clsLogin.SetGlobalValues).
-            clsVariables.ExchUserDetail = new EXCH_USER_DETAILS[16];
+            clsVariables.ExchUserDetail = new ExchUserDetails[16];
             for (int i = 0; i < clsVariables.ExchUserDetail.Length; i++)
             {
-                clsVariables.ExchUserDetail[i].Settlor = "".PadRight(30).ToCharArray();
+                clsVariables.ExchUserDetail[i].Settlor = "";
             }
             clsOrderEntry order = new clsOrderEntry { Exchange = "BSE", Segment = "E", ClientID = "C1", ProCli = "CLI", ExchClientID = "X1", CustID = "", BookType = "RL", PriceType = "L", OrdQty = 10, OrdPrice = 101.5, MktLot = 1 };
             string msg;

@@ -139,6 +139,7 @@ namespace TraderWorkstation.Tests
                 Assert.True(clsMain.gobjclsVariable.IsTWSLogon && clsMain.gobjclsVariable.IsLogonComplete);
                 Assert.Equal(standIn.Server.RelayPort, clsBALCommon.gobjclsLogin.RmiPort);
                 Assert.Equal(DateTime.Today, clsBALCommon.gobjclsLogin.CurrentCmDate);
+                Assert.Equal("P1001", clsVariables.ExchUserDetail[0].Settlor); // the participant the orders name
                 Assert.NotNull(relayReply);
                 Assert.Equal(-1201, BitConverter.ToInt16(relayReply, 6));
             }

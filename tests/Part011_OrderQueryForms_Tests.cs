@@ -210,7 +210,7 @@ namespace TraderWorkstation.Tests
             clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
             // The product codes and the user's settlors come with the logon.
             if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "MARGIN", "M" }, { "CASH", "C" } };
-            clsVariables.ExchUserDetail = Enumerable.Range(0, 8).Select(i => new EXCH_USER_DETAILS { ExchId = Text("NSE", 6), Settlor = Text("SET" + i, 12) }).ToArray();
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 8).Select(i => new ExchUserDetails { Settlor = "SET" + i }).ToArray();
             Menu("mnuBasketOrderEntry_Click");
             frmBasketOrdEntry form = mdi.gobjfrmBasketOrdEntry;
             Find<ComboBox>(form, "cboBasketName").Text = "NONE";

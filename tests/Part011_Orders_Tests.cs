@@ -57,7 +57,7 @@ namespace TraderWorkstation.Tests
             clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
             // The product codes (clsConstantsEnums holds them once the logon has run).
             if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
-            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new EXCH_USER_DETAILS { ExchId = "NSE".PadRight(6, '\0').ToCharArray(), Settlor = "S1001".PadRight(12, '\0').ToCharArray() }).ToArray();
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new ExchUserDetails { Settlor = "S1001" }).ToArray();
             clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
             byte[] relayReply = null;

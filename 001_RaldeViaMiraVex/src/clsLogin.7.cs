@@ -369,7 +369,10 @@ namespace RaldeVia.MiraVex
             BseEqBroadcastPort = pstructLogonResponse.bseeq_bcast_port_one;
             McxCmdBroadcastPort = pstructLogonResponse.Mcx_Bcast_Port;
             NCDEXCmdBroadcastPort = pstructLogonResponse.Ncdex_Bcast_Port;
-            clsVariables.ExchUserDetail = pstructLogonResponse.exch_User_det;
+            clsVariables.ExchUserDetail = Array.ConvertAll(pstructLogonResponse.exch_User_det, d => new ExchUserDetails
+            {
+                ExchUserId = d.ExchUserId, ExchGroupId = d.ExchGroupId, Settlor = f.getString(d.Settlor).Trim(), ExchOffset = d.ExchOffset
+            });
             CurrentCmDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_equ_date);
             CurrentDrvDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_drv_date);
             CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);

@@ -412,7 +412,7 @@ namespace RaldeVia.MiraVex
 
         public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Privilege[] structProdPriv;
         public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Alert[] structAlerts;
-        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.EXCH_USER_DETAILS[] ExchUserDetail;
+        public static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails[] ExchUserDetail;
 
         private string lintMulticastGroup;
         private clsConstantsEnums.EnumNetworkMode lblnNetworkMode;

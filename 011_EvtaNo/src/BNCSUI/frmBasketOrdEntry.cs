@@ -254,7 +254,7 @@ namespace EvtaNo.BNCSUI
         private string Settlor(string pstrExch, int pintDerivative)
         {
             if (txtCustId.Text.Trim() != string.Empty) return txtCustId.Text.Trim();
-            return clsBALCommon.gobjclsFunction.getString(clsVariables.ExchUserDetail[(pstrExch == "BSE" ? 4 : 0) + pintDerivative].Settlor);
+            return clsVariables.ExchUserDetail[(pstrExch == "BSE" ? 4 : 0) + pintDerivative].Settlor;
         }
 
         public void SetErrorMessage(string message) { lblErrMsg.Text = message; }

@@ -375,11 +375,11 @@ namespace EvtaNo.BNCSUI
                     {
                         if (cboExchId.Text == "NSE")
                         {
-                            mobjOrder.Settler = new string(clsVariables.ExchUserDetail[0].Settlor);
+                            mobjOrder.Settler = clsVariables.ExchUserDetail[0].Settlor;
                         }
                         else
                         {
-                            mobjOrder.Settler = new string(clsVariables.ExchUserDetail[4].Settlor);
+                            mobjOrder.Settler = clsVariables.ExchUserDetail[4].Settlor;
                         }
                     }
                     if (cboProClient.Text == "FI" || cboProClient.Text == "CLI")
@@ -422,11 +422,11 @@ namespace EvtaNo.BNCSUI
                     {
                         if (cboExchId.Text == "NSE")
                         {
-                            mobjOrder.Settler = new string(clsVariables.ExchUserDetail[0].Settlor);
+                            mobjOrder.Settler = clsVariables.ExchUserDetail[0].Settlor;
                         }
                         else
                         {
-                            mobjOrder.Settler = new string(clsVariables.ExchUserDetail[4].Settlor);
+                            mobjOrder.Settler = clsVariables.ExchUserDetail[4].Settlor;
                         }
                     }
 

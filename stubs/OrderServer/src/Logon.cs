@@ -108,7 +108,7 @@ namespace OrderServer
                 reply.Mcx_Bcast_Port = short.Parse(s.Setting("McxPort"));
                 reply.Ncdex_Bcast_Port = short.Parse(s.Setting("NcdexPort"));
                 // Each exchange and segment has its place: NSE 0-3, BSE 4-7 (equity, derivatives, mutual funds,
-                // currency), as the workstation reads them; group 1.
+                // currency), as the workstation reads them; group 1, the participant P<user> as the settlor.
                 string exchanges = new string(request.exchid);
                 for (int i = 0; i < request.Segment.Length; i++)
                 {
@@ -120,6 +120,7 @@ namespace OrderServer
                         reply.exch_User_det[place].Segment = request.Segment[i];
                         reply.exch_User_det[place].ExchUserId = user;
                         reply.exch_User_det[place].ExchGroupId = 1;
+                        reply.exch_User_det[place].Settlor = Text("P" + id, 30);
                     }
                 }
             }
