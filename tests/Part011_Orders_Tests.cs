@@ -38,6 +38,8 @@ namespace TraderWorkstation.Tests
                 mdi = new frmMDI();
             }
             clsMain.gobjFrmMdi = mdi;
+            // The start's culture: the application's date format (day first), as InitializeTWSApplication sets it.
+            typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
             string dir = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
@@ -70,12 +72,13 @@ namespace TraderWorkstation.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
             mdi.gobjfrmOrderEntry = null;
+            mdi.gobjfrmOrderEntryDrv = null;
             layer.MatrixOrsRelayDisconnect();
             standIn.Dispose();
         }
 
-        // The masters the logon downloads (the stand-in's files, through the logon's loaders; the instruments as
-        // the instrument master gives them), as the logon keeps them in memory.
+        // The masters the logon downloads (the stand-in's files, through the logon's loaders), as the logon keeps
+        // them in memory.
         static void Masters(string dir)
         {
             string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
@@ -90,18 +93,15 @@ namespace TraderWorkstation.Tests
                 File.WriteAllLines(file, lines.Take(lines.Length - 1));
                 clsBALCommon.gobjclsLogin.SaveToDb(file, master[1]);
             }
-            foreach (string instrument in new[] { "NSE|EQUITY|EQUITY", "NSE|FUTSTK|DERIVATIVE", "NSE|OPTSTK|DERIVATIVE", "BSE|EQUITY|EQUITY" })
-            {
-                string[] f = instrument.Split('|');
-                Sql("insert into INSTRUMENT_MASTER (INS_EXCH_ID, INS_INSTRUMENT_ID, INS_INSTRUMENT_KEY, INS_SEGMENT, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV) values ('"
-                    + f[0] + "', '" + f[1] + "', '" + f[1] + "', '" + f[2] + "', 'YYYYYYYYYYYYYYYY', 'YYYYYYYYYYYYYYYY')");
-            }
+            File.Copy(Path.Combine(ftp, "InstrumentMaster.txt"), Path.Combine(dir, "InstrumentMaster.txt"));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
             clsLogin.GetExchMasterData();
             clsLogin.GetSemMasterData();
             clsLogin.GetClientMaster();
             clsLogin.GetEqBookTypeMasterData();
             clsLogin.GetDrvBookTypeMasterData();
             clsLogin.GetInstrMasterData();
+            clsMain.gobjclsFunction.InitializeParameters();
             clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
         }
 
@@ -165,6 +165,23 @@ namespace TraderWorkstation.Tests
             Assert.Equal(10L, trade["ORD_TRADE_QTY"]);
             Assert.Equal(2451.5, trade["ORD_TRADE_PRICE"]);
             Assert.False(form.Visible);
+        }
+
+        [Fact]
+        public void AFuturesOrderIsAnsweredToItsWindowAndTradedIntoTheDerivativeBook()
+        {
+            mdi.ShowOrderEntry("D", "NSE", "FUTSTK", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtExpDt", "28/01/2027");
+            Type(form, "txtPrice", "2465");
+            Type(form, "txtQty", "500");
+            Type(form, "txtClientId", "C001");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows.Count > 0 && !form.Visible);
+            DataRow trade = Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows[0];
+            Assert.Equal(500L, trade["ORD_TRD_TRADE_QTY"]);
+            Assert.Equal(2460.0, trade["ORD_TRD_TRADE_PRICE"]);
         }
     }
 }

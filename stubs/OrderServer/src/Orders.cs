@@ -210,6 +210,10 @@ namespace OrderServer
                 return s.Refuse(request, "Security " + order.Security + " is not in the " + order.Exchange + " securities master");
             }
             Take(order, request);
+            if (s.OutOfBand(order) != null)
+            {
+                return s.Refuse(request, s.OutOfBand(order));
+            }
             s.Keep(order);
             EnumInternalTranscode code;
             if (EntryReplies.TryGetValue(request.IntReqHeader.InternalTransCode, out code))
@@ -257,9 +261,9 @@ namespace OrderServer
         static object Modify(Connection c, OE_REQUEST request, OE_RESPONSE reply)
         {
             Order order = c.Server.OpenOrder(request.OrderNum);
-            if (order == null)
+            if (order == null || c.Server.OutOfBand(order, request.Price) != null)
             {
-                return c.Server.Refuse(request, "Order " + request.OrderNum + " is not open: it cannot be modified");
+                return c.Server.Refuse(request, order == null ? "Order " + request.OrderNum + " is not open: it cannot be modified" : c.Server.OutOfBand(order, request.Price));
             }
             lock (order)
             {
@@ -269,6 +273,16 @@ namespace OrderServer
                 order.Serial++;
             }
             return c.Server.Answer(c, order, reply, Modification);
+        }
+
+        /// <summary>The exchange's price band: a limit price (the order's, or the one asked) more than a fifth away from the
+        /// last price is refused with this text; null when it is inside (or a market order, or no last price).</summary>
+        string OutOfBand(Order order, double price = -1)
+        {
+            price = price < 0 ? order.Price : price;
+            double last = LastPrice(order.Exchange, order.Security);
+            return order.Market || last <= 0 || Math.Abs(price - last) <= last / 5 ? null
+                : string.Format(CultureInfo.InvariantCulture, "Price {0} is outside the price band {1:0.00} - {2:0.00}", price, last * 0.8, last * 1.2);
         }
 
         /// <summary>A cancellation of an open order: the reply and the confirmation.</summary>
