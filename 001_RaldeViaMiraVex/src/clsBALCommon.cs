@@ -146,6 +146,8 @@ namespace RaldeVia.MiraVex
             IntPtr buffer = Marshal.AllocHGlobal(rawSize);
             try
             {
+                // Zeros first: a text shorter than its field leaves the rest of the field as zeros.
+                Marshal.Copy(rawData, 0, buffer, rawSize);
                 Marshal.StructureToPtr(anything, buffer, false);
                 Marshal.Copy(buffer, rawData, 0, rawSize);
                 Marshal.DestroyStructure(buffer, anything.GetType());

@@ -139,6 +139,7 @@ namespace EvtaNo.BNCSUI
             lobjVariables.ApplicationLogDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryLogs)).FullName;
             lobjVariables.ApplicationFTPDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryFtpFile)).FullName;
             lobjVariables.ApplicationMktWtchDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryMktFiles)).FullName;
+            lobjVariables.ApplicationUploadDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryUpload)).FullName;
             Directory.CreateDirectory(Path.Combine(lobjVariables.DefaultDirectory, clsConstantsEnums.gstrConstDirectoryCommon));
 
             // The settings (root AppSettings), and the blotter's, the market watch's and the order

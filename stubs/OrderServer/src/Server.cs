@@ -208,6 +208,7 @@ namespace OrderServer
                 mobjConnections.ForEach(c => c.Close());
             }
             StopMarketData();
+            StopServlets();
         }
 
         void Accept(TcpListener listener, bool loginPort)

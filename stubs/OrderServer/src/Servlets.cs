@@ -46,6 +46,19 @@ namespace OrderServer
             return "http://" + Setting("Host") + ":" + mintHttpPort + "/" + name + "?";
         }
 
+        partial void StopServlets();
+
+        partial void StopServlets()
+        {
+            lock (Settings)
+            {
+                if (mobjHttp != null)
+                {
+                    mobjHttp.Close();
+                }
+            }
+        }
+
         /// <summary>The servlet addresses of the logon reply.</summary>
         partial void Addresses(ref LOGON_RESPONSE reply)
         {

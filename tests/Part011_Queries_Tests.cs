@@ -1,0 +1,236 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using OrderServer;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // The query, holdings, mutual fund, settings and access windows as the main window opens them, through its socket
+    // layer logged on to the stand-in order server: what they ask, what the stand-in answers from its clients file, its
+    // servlets and FTP folder, and what the windows show of it.
+    [Collection("Part011")]
+    public class Part011_Queries_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        readonly frmMDI mdi;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "p011q" + Path.GetRandomFileName());
+        readonly StandIn standIn;
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly List<string> boxes = new List<string>();
+        readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_Queries_Tests()
+        {
+            Directory.CreateDirectory(dir);
+            closer.Tick += delegate { CloseBoxes(); };
+            closer.Start();
+            // The stand-in changes its users file (a changed password): a copy of it.
+            string users = Path.Combine(dir, "users.txt");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "users.txt"), users);
+            standIn = new StandIn(false, "HttpPort=0", "Users=" + users);
+            Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            mdi = new frmMDI();
+            // Its window exists (replies cross to the window thread through it), though it is not shown.
+            IntPtr window = mdi.Handle;
+            clsMain.gobjFrmMdi = mdi;
+            // The window that screens open beside (the main window, once it is active) and the theme they take (the
+            // logon reads it from the user's settings).
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath });
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            Masters();
+            // The user the logon leaves behind, logged on to the stand-in's relay by the main window's socket layer.
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gstrUserType = "T";
+            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
+            mdi.Dispose();
+            for (int i = 0; i < 50; i++, Thread.Sleep(10)) Application.DoEvents();
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+            closer.Dispose();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        // The masters the logon downloads from the stand-in's FTP folder (their closing line dropped, as the download
+        // leaves them), as the logon keeps them in memory.
+        void Masters()
+        {
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
+            foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
+                new[] { "ExchMaster", "EXCH_MASTER" }, new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "BankMaster", "BANK_MASTER" }, new[] { "DpMaster", "DP_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                string file = Path.Combine(dir, master[0] + ".txt");
+                File.WriteAllLines(file, lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(file, master[1]);
+            }
+            clsLogin.GetExchMasterData();
+            clsLogin.GetSemMasterData();
+            clsLogin.GetClientMaster();
+            clsBALCommon.gobjclsFunction.Refresh_Bank_Name_Collection();
+            clsBALCommon.gobjclsFunction.Refresh_DP_Name_Collection();
+        }
+
+        static void Sql(string sql)
+        {
+            object[] none = null;
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", sql, ref none);
+        }
+
+        // Runs the window loop until the condition holds (ten seconds at most).
+        void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), string.Join(" / ", boxes));
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+
+        // Message boxes are noted and closed (a timer of the window loop, so that it runs in a box's own loop too).
+        void CloseBoxes()
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                box.Close();
+            }
+        }
+
+        void Menu(string handler) => typeof(frmMDI).GetMethod(handler, Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+
+        static string Cell(Form form, string grid, int row, int col) => Find<FarPoint.Win.Spread.FpSpread>(form, grid).ActiveSheet.Cells[row, col].Text;
+
+        static int Rows(Form form, string grid) => Find<FarPoint.Win.Spread.FpSpread>(form, grid).ActiveSheet.RowCount;
+
+        // A handler of the main window on its socket layer, as its Load joins them.
+        void Join(string socketEvent, string handler)
+        {
+            EventInfo e = typeof(clsSocketLayer).GetEvent(socketEvent);
+            e.AddEventHandler(layer, Delegate.CreateDelegate(e.EventHandlerType, mdi, handler));
+        }
+
+        [Fact]
+        public void DealerClientDetailsListTheClientsLimitsPerExchangeAndSegment()
+        {
+            Menu("mnuDealerClientDetails_Click");
+            frmdlrClientInfo form = mdi.gobjfrmDlrClientInfo;
+            Click(Find<Button>(form, "btnGo"));
+            Assert.Contains("Invalid client id", boxes.Single());
+
+            Find<TextBox>(form, "txtClientId").Text = "C001";
+            Click(Find<Button>(form, "btnGo"));
+            Pump(() => Rows(form, "fpsLimits") == 3);
+            Assert.Equal("ANITA RAO", Find<Label>(form, "lblEntity").Text);
+            Assert.Equal("NSE|E|BSE|E|NSE|D", string.Join("|", Enumerable.Range(0, 3).SelectMany(r => new[] { Cell(form, "fpsLimits", r, 0), Cell(form, "fpsLimits", r, 1) })));
+            Assert.Equal("500000.00", Cell(form, "fpsLimits", 0, 3));
+        }
+
+        [Fact]
+        public void DematBalanceListsTheClientsDpAccountsAndTheHoldingsTheServletAnswers()
+        {
+            clsBALCommon.gobjclsLogin.Its_Demat_Bal_Servlet = standIn.Server.Servlet("demat");
+            Menu("mnuDematBalance_Click");
+            frmDematBalance form = mdi.gobjfrmDematBalance;
+            TextBox client = Find<TextBox>(form, "txtClientId");
+            client.Text = "C001";
+            typeof(Control).GetMethod("OnLeave", Any).Invoke(client, new object[] { EventArgs.Empty });
+            ComboBox accounts = Find<ComboBox>(form, "CboDpName");
+            Pump(() => accounts.Items.Count == 2);
+            Click(Find<Button>(form, "cmdHold"));
+            Pump(() => Rows(form, "fpsDematBlnc") == 2);
+            Assert.Equal("ACME", Cell(form, "fpsDematBlnc", 0, 1));
+            Assert.Equal("BOLT", Cell(form, "fpsDematBlnc", 1, 1));
+        }
+
+        [Fact]
+        public void MarketStatusListsEachExchangesMarketsAsTheServerGivesThem()
+        {
+            Join("TC_INT_EXCH_SCA_MARKET_STATUS_RESP", "mobjSocketLayer_TC_INT_EXCH_MARKET_STATUS_RESP");
+            Sql("update EQUITY_BOOK_TYPE_MASTER set BTM_STATUS = 3");
+            Menu("mnuUpdateMktStatus_Click");
+            frmMarketStatus form = mdi.gobjfrmMarketStatus;
+            ListView list = Find<ListView>(form, "lvStatus");
+            Func<string> statuses = () => string.Join(",", list.Items.Cast<ListViewItem>().Where(i => i.SubItems[1].Text == "EQUITY").Select(i => i.SubItems[0].Text + " " + i.SubItems[2].Text + " " + i.SubItems[3].Text));
+            Assert.Equal("NSE NL PreOpenEnd,BSE NL PreOpenEnd", statuses());
+            Click(Find<Button>(form, "btnGetStatus"));
+            Pump(() => statuses() == "NSE NL Open,BSE NL Open");
+        }
+
+        [Fact]
+        public void AChangedPasswordIsTheOneTheNextLogonTakes()
+        {
+            clsBALCommon.gobjclsLogin.PwdMinLength = 6;
+            clsBALCommon.gobjclsLogin.PwdMaxLength = 12;
+            Menu("mnuChangepassword_Click");
+            // A child of the main window, which is not shown here: its Load runs as when it shows.
+            frmChangePassword form = mdi.gobjfrmChangePassword;
+            typeof(Form).GetMethod("OnLoad", Any).Invoke(form, new object[] { EventArgs.Empty });
+            TextBox newPassword = Find<TextBox>(form, "txtNewPassword");
+            Pump(() => newPassword.Enabled);
+            Find<TextBox>(form, "txtOldPassword").Text = "secret1";
+            newPassword.Text = Find<TextBox>(form, "txtConfirmPassword").Text = "Fresh2026x";
+            Click(Find<Button>(form, "btnOk"));
+            Pump(() => form.IsDisposed);
+            Assert.Equal(clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmChangePassword_Error0"), boxes.Single());
+
+            // The next relay logon with the new password is taken.
+            clsSocketLayer again = new clsSocketLayer();
+            byte[] reply = null;
+            again.TC_INT_LOGON_RSP += bytes => reply = bytes;
+            again.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => reply != null);
+            again.MatrixOrsRelayDisconnect();
+            Assert.Equal(0, BitConverter.ToInt16(reply, 14));
+        }
+
+        [Fact]
+        public void MandateStatusListsTheClientsMfMandates()
+        {
+            Menu("mandateStatusQueryToolStripMenuItem_Click");
+            frmMandateStatus form = mdi.gobjfrmMadateStatus;
+            Click(Find<Button>(form, "btnView"));
+            Assert.Equal("Please Enter valid Client ID", Find<Label>(form, "lblErrMsg").Text);
+
+            Find<TextBox>(form, "txtClientId").Text = "C001";
+            Click(Find<Button>(form, "btnView"));
+            Pump(() => Cell(form, "fpsMandateStatus", 1, 0) == "MND0002");
+            Assert.Equal("MND0001|HDFC BANK|MND0002|ICICI BANK", string.Join("|", Enumerable.Range(0, 2).SelectMany(r => new[] { Cell(form, "fpsMandateStatus", r, 0), Cell(form, "fpsMandateStatus", r, 1) })));
+        }
+    }
+}
