@@ -28,6 +28,10 @@ namespace TraderWorkstation.Tests
         readonly clsSocketLayer layer = new clsSocketLayer();
         readonly List<string> boxes = new List<string>();
         readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+        // What the other test classes find and keep: put back when a test ends.
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+        readonly clsVariables.UISettings otherTheme = clsBALCommon.gobjclsVariable.ActiveTheme;
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
 
@@ -56,6 +60,7 @@ namespace TraderWorkstation.Tests
             // The user the logon leaves behind, logged on to the stand-in's relay by the main window's socket layer.
             clsVariables v = clsBALCommon.gobjclsVariable;
             v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginPassword = "secret1";
             v.LoginEncryptPassword = Server.Password("1001", "secret1");
             v.GlobalSessionKeysEnc = new byte[256];
             clsBALCommon.gobjclsLogin.UserType = 'T';
@@ -74,6 +79,10 @@ namespace TraderWorkstation.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
             mdi.Dispose();
             for (int i = 0; i < 50; i++, Thread.Sleep(10)) Application.DoEvents();
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+            clsBALCommon.gobjclsVariable.ActiveTheme = otherTheme;
+            clsBALCommon.gobjclsVariable.LoginPassword = string.Empty;
             layer.MatrixOrsRelayDisconnect();
             standIn.Dispose();
             closer.Dispose();
