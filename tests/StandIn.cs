@@ -27,6 +27,7 @@ namespace TraderWorkstation.Tests
             int ftp = FreePort();
             xml.SetAttributeValue("LoginPort", 0);
             xml.SetAttributeValue("StreamerPort", 0);
+            xml.SetAttributeValue("HttpPort", 0);
             xml.SetAttributeValue("RelayPort", FreePort(short.MaxValue)); // the logon reply carries it as a short
             xml.SetAttributeValue("FtpHost", "127.0.0.1:" + ftp);
             foreach (string pair in settings)
@@ -87,7 +88,10 @@ namespace TraderWorkstation.Tests
             mobjFtp.WaitForExit();
             if (mstrBroadcastLock != null)
             {
-                Process.Start("kill", "-TERM " + File.ReadAllText(mstrBroadcastLock).Trim()).WaitForExit();
+                string pid = File.ReadAllText(mstrBroadcastLock).Trim();
+                Process.Start("kill", "-TERM " + pid).WaitForExit();
+                for (int i = 0; i < 100 && Directory.Exists("/proc/" + pid); i++)
+                    Thread.Sleep(100); // gone, and its port free for the next test's service
                 File.Delete(mstrBroadcastLock);
             }
         }

@@ -369,13 +369,17 @@ namespace RaldeVia.MiraVex
             BseEqBroadcastPort = pstructLogonResponse.bseeq_bcast_port_one;
             McxCmdBroadcastPort = pstructLogonResponse.Mcx_Bcast_Port;
             NCDEXCmdBroadcastPort = pstructLogonResponse.Ncdex_Bcast_Port;
-            clsVariables.ExchUserDetail = pstructLogonResponse.exch_User_det;
+            clsVariables.ExchUserDetail = Array.ConvertAll(pstructLogonResponse.exch_User_det, d => new ExchUserDetails
+            {
+                ExchUserId = d.ExchUserId, ExchGroupId = d.ExchGroupId, Settlor = f.getString(d.Settlor).Trim(), ExchOffset = d.ExchOffset
+            });
             CurrentCmDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_equ_date);
             CurrentDrvDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_drv_date);
             CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);
             UserType = pstructLogonResponse.um_user_type;
             clsVariables.gstrUserType = UserType.ToString(); // the screens read the user type there
             EntityId = f.getString(pstructLogonResponse.um_em_entity_id).Trim();
+            clsVariables.gstrEntityID = EntityId; // the order screens send the entity from there
             DaysAllowed = pstructLogonResponse.cm_days_allowed;
             FtpDownloadReq = pstructLogonResponse.FtpDownloadReq;
             // a reply that names an FTP server lets the logon download from it
