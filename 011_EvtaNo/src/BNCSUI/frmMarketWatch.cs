@@ -525,7 +525,7 @@ namespace EvtaNo.BNCSUI
             {
                 // One local-database query per record. The values pass through EscapeSqlValue
                 // because they are spliced into the SQL text.
-                strSelectLTP = "select SEM_EXM_EXCH_ID,INSTRUMENT_NAME,SEM_SMST_SECURITY_ID from SECURITY_EXCH_MAP where SEM_SMST_SECURITY_ID = '" + EscapeSqlValue(MBP.MboMbpData[i].Token_Id.ToString()) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlValue(MBP.bHeader.ExchID.Trim()) + "'";
+                strSelectLTP = "select SEM_EXM_EXCH_ID,INSTRUMENT_NAME,SEM_SMST_SECURITY_ID from SECURITY_EXCH_MAP where SEM_EXCH_SECURITY_ID = '" + EscapeSqlValue(MBP.MboMbpData[i].Token_Id.ToString()) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlValue(MBP.bHeader.ExchID.Trim()) + "'";
                 dtLTP = clsBALCommon.gobjSqlLiteDB.ExecuteDBReader(strSelectLTP);
 
                 if (dtLTP.Rows.Count > 0)
@@ -612,7 +612,7 @@ namespace EvtaNo.BNCSUI
 
             for (int i = 0; i < MKT.NoOfRecords; i++)
             {
-                strSelectLTP = "select SEM_EXM_EXCH_ID,INSTRUMENT_NAME,SEM_SMST_SECURITY_ID from SECURITY_EXCH_MAP where SEM_SMST_SECURITY_ID = '" + EscapeSqlValue(MKT.MboMbpData[i].Token_Id.ToString()) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlValue(MKT.bHeader.ExchID.Trim()) + "'";
+                strSelectLTP = "select SEM_EXM_EXCH_ID,INSTRUMENT_NAME,SEM_SMST_SECURITY_ID from SECURITY_EXCH_MAP where SEM_EXCH_SECURITY_ID = '" + EscapeSqlValue(MKT.MboMbpData[i].Token_Id.ToString()) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlValue(MKT.bHeader.ExchID.Trim()) + "'";
                 dtLTP = clsBALCommon.gobjSqlLiteDB.ExecuteDBReader(strSelectLTP);
 
                 if (dtLTP.Rows.Count > 0)
