@@ -385,11 +385,18 @@ namespace RaldeVia.MiraVex
 
         /// <summary>
         /// The market type of a book type (the BTM_EMM_MKT_TYPE of its row); the text itself
-        /// when the book type is unknown.
+        /// when the book type is unknown. A reply's numeric book type is first named as the order
+        /// confirmations name it (1 RL, 2 ST, 3 SL, 4 NT, 5 OL, 7 AU).
         /// </summary>
         public string ConvertBookStrToMktStr(string pstrBookType)
         {
             string strBook = (pstrBookType ?? string.Empty).Trim();
+            string[] strWireBooks = { "", "RL", "ST", "SL", "NT", "OL", "", "AU" };
+            int intBook;
+            if (int.TryParse(strBook, out intBook) && intBook > 0 && intBook < strWireBooks.Length && strWireBooks[intBook].Length > 0)
+            {
+                strBook = strWireBooks[intBook];
+            }
             foreach (DataTable dtBook in new[] { clsVariables.gdtEqBookTypeMstr, clsVariables.gdtDrvBookTypeMstr, clsVariables.gdtCdxBookTypeMstr })
             {
                 if (dtBook == null)

@@ -253,7 +253,7 @@ namespace OrderServer
 
         /// <summary>
         /// A reply of the given structure and code filled from its request (none for a push): the header's SeqNo,
-        /// UserIdOrLogPktId, UserTypeOrLogInfoType, ExcgId and Segment echoed, each body field of the request's
+        /// UserIdOrLogPktId, UserTypeOrLogInfoType, ExcgId (NUL-padded) and Segment echoed, each body field of the request's
         /// name and type copied; MsgCode and MsgLength set.
         /// </summary>
         public object Fill(object request, Type replyType, short code)
@@ -268,7 +268,7 @@ namespace OrderServer
                 answer.SeqNo = asked.SeqNo;
                 answer.UserIdOrLogPktId = asked.UserIdOrLogPktId;
                 answer.UserTypeOrLogInfoType = asked.UserTypeOrLogInfoType[0];
-                Array.Copy(asked.ExcgId, answer.ExcgId, answer.ExcgId.Length);
+                answer.ExcgId = Text(Text(asked.ExcgId), answer.ExcgId.Length);
                 answer.Segment = asked.Segment[0];
                 foreach (FieldInfo to in header == null ? new FieldInfo[0] : replyType.GetFields().Where(f => f != header))
                 {
