@@ -27,6 +27,7 @@ namespace TraderWorkstation.Tests
         readonly StandIn standIn = new StandIn();
         readonly clsSocketLayer layer = new clsSocketLayer();
         readonly List<string> boxes = new List<string>();
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
 
@@ -70,7 +71,7 @@ namespace TraderWorkstation.Tests
 
         public void Dispose()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
             mdi.gobjfrmOrderEntry = null;
             mdi.gobjfrmOrderEntryDrv = null;
             layer.MatrixOrsRelayDisconnect();

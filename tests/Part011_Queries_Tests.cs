@@ -32,8 +32,21 @@ namespace TraderWorkstation.Tests
         readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
         readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
         readonly clsVariables.UISettings otherTheme = clsBALCommon.gobjclsVariable.ActiveTheme;
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        // Mono hands a closed window's late mouse and paint messages to its disposed form (the demat balance's), and with
+        // no handler ends every window of the run for it (Application.Exit). Those pass; any other fault ends the run as before.
+        static Part011_Queries_Tests()
+        {
+            Application.ThreadException += (sender, e) =>
+            {
+                if (e.Exception is ObjectDisposedException) return;
+                Console.Error.WriteLine(e.Exception);
+                Application.Exit();
+            };
+        }
 
         public Part011_Queries_Tests()
         {
@@ -76,8 +89,8 @@ namespace TraderWorkstation.Tests
 
         public void Dispose()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
-            mdi.Dispose();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
+            // the main window stays (as the other classes keep theirs): its disposal ends what they share
             for (int i = 0; i < 50; i++, Thread.Sleep(10)) Application.DoEvents();
             clsMain.gobjFrmMdi = otherMdi;
             clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
@@ -185,6 +198,8 @@ namespace TraderWorkstation.Tests
             Pump(() => Rows(form, "fpsDematBlnc") == 2);
             Assert.Equal("ACME", Cell(form, "fpsDematBlnc", 0, 1));
             Assert.Equal("BOLT", Cell(form, "fpsDematBlnc", 1, 1));
+            Click(Find<Button>(form, "cmdClose"));
+            Pump(() => form.IsDisposed);
         }
 
         [Fact]
