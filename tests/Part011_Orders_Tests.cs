@@ -38,6 +38,7 @@ namespace TraderWorkstation.Tests
                 mdi = new frmMDI();
             }
             clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
             // The start's culture: the application's date format (day first), as InitializeTWSApplication sets it.
             typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
             string dir = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName());
@@ -120,14 +121,30 @@ namespace TraderWorkstation.Tests
             for (int i = 0; i < 1000 && !done(); i++)
             {
                 Application.DoEvents();
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.Close();
-                }
+                CloseBoxes();
                 Thread.Sleep(10);
             }
             Assert.True(done(), string.Join(" / ", boxes));
+        }
+
+        void CloseBoxes()
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+            {
+                boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                box.Close();
+            }
+        }
+
+        // Runs an action that may show modal message boxes: they are noted and closed meanwhile.
+        void Meanwhile(Action action)
+        {
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => CloseBoxes();
+                timer.Start();
+                action();
+            }
         }
 
         static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
@@ -142,14 +159,14 @@ namespace TraderWorkstation.Tests
         }
 
         // An equity order from the order entry window (F1/F2), as a user types it.
-        frmOrderEntry EquityOrder(clsConstantsEnums.EnumOrderSide side, string security, string price, string quantity)
+        frmOrderEntry EquityOrder(clsConstantsEnums.EnumOrderSide side, string security, string price, string quantity, string client = "C001")
         {
             mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, side);
             frmOrderEntry form = mdi.gobjfrmOrderEntry;
             Type(form, "txtSecId", security);
             Type(form, "txtPrice", price);
             Type(form, "txtQty", quantity);
-            Type(form, "txtClientId", "C001");
+            Type(form, "txtClientId", client);
             Click(Find<Button>(form, "btnBuy"));
             return form;
         }
@@ -182,6 +199,72 @@ namespace TraderWorkstation.Tests
             DataRow trade = Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows[0];
             Assert.Equal(500L, trade["ORD_TRD_TRADE_QTY"]);
             Assert.Equal(2460.0, trade["ORD_TRD_TRADE_PRICE"]);
+        }
+        [Fact]
+        public void AnOrderOutsideTheExchangesPriceBandIsRefusedWithTheServersText()
+        {
+            frmOrderEntry form = EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "100", "5");
+            Pump(() => Find<Label>(form, "lblErrMsg").Text.Contains("outside the price band"));
+            Assert.Empty(standIn.Server.Orders);
+            Assert.Equal(0, Query("select * from ORDERS").Rows.Count);
+        }
+
+        [Fact]
+        public void AnOpenOrderIsCheckedModifiedIntoATradeAndAnotherCancelled()
+        {
+            EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "2400", "5");
+            Pump(() => Query("select * from ORDERS").Rows.Count == 1);
+            EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "2410", "3");
+            Pump(() => Query("select * from ORDERS").Rows.Count == 2);
+            long first = standIn.Server.Orders[0].OrderNo, second = standIn.Server.Orders[1].OrderNo;
+
+            // The pending order book's modification: the order window with the order's terms, a new price.
+            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            form.mobjOrder.orderMode = clsOrderEntry.EnumOrderMode.Modification;
+            form.mobjOrder.OrderNo = first;
+            form.mobjOrder.SerialNo = 2;
+            form.PopulateOrderData(new OrderSnapshot { exch = "NSE", buySell = "B", securityId = "ACME", instrument = "EQUITY", book = "RL", ordType = "DAY",
+                price = "2400", quantity = "5", clientId = "C001", proCli = "CLI", product = "CASH" });
+            Type(form, "txtPrice", "2455");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => Query("select * from ORDERS where ORD_ORDER_NO = " + first + " and ORD_STATUS = 'T'").Rows.Count == 1);
+            Assert.Equal(2455.0, standIn.Server.Orders[0].Price);
+
+            // The book's cancellation (as the bulk modify/cancel window sends it, without asking).
+            clsBALCommon.gobjclsVariable.IsBulkModifyClick = 1;
+            try
+            {
+                mdi.SendOrderCancellation("E", second, 1);
+                Pump(() => standIn.Server.Orders[1].Status == 'C' && Query("select * from ORDERS where ORD_ORDER_NO = " + second).Rows.Count == 2);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.IsBulkModifyClick = 0;
+            }
+        }
+        [Fact]
+        public void ARemoteClientIsValidatedWithTheServerAndItsOrderCheckedBeforeItsModification()
+        {
+            // Another dealer's client, as the remote client master holds it (no exchange client id known here).
+            Sql("insert into REMOTE_CLIENT_MASTER select * from CLIENT_MASTER where CM_ENTITY_ID = 'C003'");
+            Sql("update REMOTE_CLIENT_MASTER set CM_ENTITY_ID = 'R001', CM_CONTROLLER_ID = '1002', EM_EXCH_CLIENT_ID = '' where CM_ENTITY_ID = 'C003'");
+            Meanwhile(() => EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "2400", "5", "R001"));
+            Pump(() => Query("select * from ORDERS").Rows.Count == 1);
+            Assert.Contains(boxes, b => b.Contains("mapped under the Dealer 1002"));
+
+            // Its modification is checked with the server first (-20266, the open order's terms in -6693).
+            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            form.mobjOrder.orderMode = clsOrderEntry.EnumOrderMode.Modification;
+            form.mobjOrder.OrderNo = standIn.Server.Orders[0].OrderNo;
+            form.mobjOrder.SerialNo = 2;
+            form.PopulateOrderData(new OrderSnapshot { exch = "NSE", buySell = "B", securityId = "ACME", instrument = "EQUITY", book = "RL", ordType = "DAY",
+                price = "2400", quantity = "5", clientId = "R001", proCli = "CLI", product = "CASH" });
+            Type(form, "txtQty", "7");
+            Meanwhile(() => Click(Find<Button>(form, "btnBuy")));
+            Pump(() => Query("select * from ORDERS where ORD_SERIAL_NO = 2").Rows.Count == 1);
+            Assert.Equal(7, standIn.Server.Orders[0].Quantity);
         }
     }
 }

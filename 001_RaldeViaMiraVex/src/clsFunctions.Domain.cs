@@ -223,8 +223,9 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// The exchange code of a remote (not locally held) client; empty when it is not in the
-        /// remote master.
+        /// The exchange code of a remote (not locally held) client as the remote master holds it
+        /// (EM_EXCH_CLIENT_ID); empty when it is not in the remote master or has none there (the
+        /// order screens then have the server validate the client).
         /// </summary>
         public string GetExhRemoteClientId(string pstrClientId)
         {
@@ -233,8 +234,7 @@ namespace RaldeVia.MiraVex
             {
                 return string.Empty;
             }
-            return drRemote[0].Table.Columns.Contains("CM_EXCH_CLIENT_ID") && drRemote[0]["CM_EXCH_CLIENT_ID"].ToString().Trim().Length > 0
-                ? drRemote[0]["CM_EXCH_CLIENT_ID"].ToString().Trim() : pstrClientId.Trim();
+            return drRemote[0]["EM_EXCH_CLIENT_ID"].ToString().Trim();
         }
 
         /// <summary>

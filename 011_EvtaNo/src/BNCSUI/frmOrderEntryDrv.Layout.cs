@@ -159,7 +159,7 @@ namespace EvtaNo.BNCSUI
             this.txtMFQty.TextChanged += new System.EventHandler(this.txtMFQty_TextChanged);
             // Open/close and uncovered/covered, as the order takes them (one letter each; the load selects the first).
             this.cboOC.Items.AddRange(new object[] { "O", "C" });
-            this.cboUV.Items.AddRange(new object[] { "U", "C" });
+            this.cboUV.Items.AddRange(new object[] { "U", "V" });
             this.cboOC.SelectedIndexChanged += new System.EventHandler(this.cboOC_SelectedIndexChanged);
             this.cboUV.SelectedIndexChanged += new System.EventHandler(this.cboUV_SelectedIndexChanged);
             this.txtExpDt.TextChanged += new System.EventHandler(this.txtExpDt_TextChanged);
