@@ -84,6 +84,7 @@ namespace TraderWorkstation.Tests
             bool twiddle = ConstantVariables.InteractiveTwiddle;
             TcpListener server = new TcpListener(IPAddress.Loopback, 0);
             server.Start();
+            ThreadContext context = ThreadContext.Install();
             try
             {
                 ConstantVariables.InteractiveTwiddle = true;
@@ -111,6 +112,7 @@ namespace TraderWorkstation.Tests
             finally
             {
                 server.Stop();
+                context.Dispose();
                 ConstantVariables.InteractiveTwiddle = twiddle;
             }
         }

@@ -29,6 +29,8 @@ namespace TraderWorkstation.Tests
         readonly TcpListener server = new TcpListener(IPAddress.Loopback, 0);
         readonly TcpClient client;
         readonly List<string> boxes = new List<string>();
+        // The main window's socket raises its events on this test's thread.
+        readonly ThreadContext context = ThreadContext.Install();
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
 
@@ -71,6 +73,7 @@ namespace TraderWorkstation.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
             client.Close();
             server.Stop();
+            context.Dispose();
         }
 
         // The masters the logon keeps in memory, read again.

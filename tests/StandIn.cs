@@ -17,6 +17,8 @@ namespace TraderWorkstation.Tests
         public readonly Server Server;
         readonly Process mobjFtp;
         readonly string mstrBroadcastLock;
+        // The program's sockets raise their events on the thread that connects them: this test's.
+        readonly ThreadContext mobjContext = ThreadContext.Install();
 
         /// <param name="broadcast">also start the broadcast service (006) under mono-service</param>
         /// <param name="settings">Name=Value pairs that replace attributes of the stand-in's settings</param>
@@ -83,6 +85,7 @@ namespace TraderWorkstation.Tests
 
         public void Dispose()
         {
+            mobjContext.Dispose();
             Server.Stop();
             mobjFtp.Kill();
             mobjFtp.WaitForExit();
