@@ -329,6 +329,11 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_EXERCISE_UPD_RESP_HDR:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDERS_UPD_RESP_HDR:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDERS_UPD_RESP_HDR:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_OIB_DLOAD_HEADER_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_OIB_DLOAD_HEADER_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_OIB_JN_DLOAD_HEADER_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_VWAP_OIB_DLOAD_HEADER_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_TRADE_ALLOCATION_UPD_RESPONSE_HDR:
                                 // All these download header codes share one handler, which
                                 // receives the code itself, so adding a new download header only
                                 // needs another case label here.
@@ -348,6 +353,15 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_LIMIT_UPD_RESP_HDR:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_BASKET_UPD_RESP_HDR:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_BASKET_UPD_RESP_HDR:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_UPDATE_ORDERS_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_OIWISE_UPDATE_ORDERS_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_BULKOI_UPDATE_ORDERS_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_ST_EQU_ORDERS_UPD_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_UPDATE_ORDERS_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_OIWISE_UPDATE_ORDERS_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_BULKOI_UPDATE_ORDERS_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_ST_DRV_ORDERS_UPD_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_CURR_ORDERS_UPD_RESP_HDR:
                                 // The update headers share one handler the same way and also
                                 // receive the code. Header and data codes are routed separately,
                                 // so a data code that is missing from its list lands in the

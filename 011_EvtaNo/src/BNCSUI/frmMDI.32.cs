@@ -36,7 +36,7 @@ namespace EvtaNo.BNCSUI
         row["IsDownLoadComplete"] = (object) "N";
         switch (transcode)
         {
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_TRD_ALLOCATION_DLOAD_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_TRADE_ALLOCATION_UPD_RESPONSE_HDR:
             // The status moves to HDR_RECEIVED before the zero-record check. An empty download
             // therefore passes through HDR_RECEIVED and ends as DONE within this one call.
             this.mblnTrdAllocDnload = DownladStatus.HDR_RECEIVED;
@@ -63,7 +63,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "Trd Alloc Header Received", "Trade Allocation Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_OUT_ORDERS_DLOAD_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDERS_UPD_RESP_HDR:
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_OUT_ORDERS_DLOAD_HDR_RESP;
             row["Seg"] = (object) "D";
             // The derivative order list is shared by the NSE and BSE headers. It is created only
@@ -110,7 +110,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "DrvOrders (BSE) Header Response Received", "DrvOrders (BSE) Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_OUT_EXERCISE_RQST_DLOAD_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_EXERCISE_UPD_RESP_HDR:
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_OUT_EXERCISE_RQST_DLOAD_HDR_RESP;
             row["Seg"] = (object) "D";
             if (clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "NSE")
@@ -146,7 +146,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "Exercise (BSE) Header Response Received", "Exercise (BSE) Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_OUT_ORDERS_DLOAD_EQ_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDERS_UPD_RESP_HDR:
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_OUT_ORDERS_DLOAD_EQ_HDR_RESP;
             row["Seg"] = (object) "E";
             if (clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "NSE")
@@ -225,7 +225,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "Algo OI-Drv Header Response Received", "Algo OI-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_CLSA_OIB_DLOAD_HEADER_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_OIB_DLOAD_HEADER_RESP:
               row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_CLSA_OIB_DLOAD_HEADER_RESP;
               row["Exch"] = (object) "ALL";
               if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
@@ -276,7 +276,7 @@ namespace EvtaNo.BNCSUI
               this.gdtTcpDownloads.AcceptChanges();
               clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "OI-Drv Header Response Received", "OI-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
               break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_CLIENT_ORDER_BOOK_EQ_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_OIB_JN_DLOAD_HEADER_RESP:
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_CLIENT_ORDER_BOOK_EQ_HDR_RESP;
             row["Exch"] = (object) "ALL";
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
@@ -313,7 +313,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "OIJn-Drv Header Response Received", "OIJn-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_EQ_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BASKET_ORDER_BOOK_DLOAD_RESP_HDR:
             // Basket downloads only track their status flag. An empty basket header never sets
             // IsDownLoadComplete to "Y", never updates history and never starts an upload.
             this.mblnEqBskOrdBook = DownladStatus.HDR_RECEIVED;
@@ -326,7 +326,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskOrd-Eq Header Response Received", "BskOrd-Eq Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_DRV_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_BASKET_ORDER_BOOK_DLOAD_RESP_HDR:
             this.mblnDrvBskOrdBook = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnDrvBskOrdBook = DownladStatus.DONE;
@@ -337,7 +337,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskOrd-Drv Header Response Received", "BskOrd-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_EQ_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_BASKET_MASTER_DLOAD_RESP_HDR:
             this.mblnEqBskMst = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnEqBskMst = DownladStatus.DONE;
@@ -348,7 +348,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskMst-Eq Header Response Received", "BskMst-Eq Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_DRV_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_BASKET_MASTER_DLOAD_RESP_HDR:
             this.mblnDrvBskMst = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnDrvBskMst = DownladStatus.DONE;
@@ -359,7 +359,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskMst-Drv Header Response Received", "BskMst-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_EQ_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_BASKET_DETAILS_DLOAD_RESP_HDR:
             this.mblnEqBskDtls = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnEqBskDtls = DownladStatus.DONE;
@@ -370,7 +370,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskDtls-Eq Header Response Received", "BskDtls-Eq Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_DRV_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_BASKET_DETAILS_DLOAD_RESP_HDR:
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_DRV_HDR_RESP;
             row["Exch"] = (object) "ALL";
             row["Seg"] = (object) "D";
@@ -383,7 +383,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskDtl-Drv Header Response Received", "BskDtl-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_VWAP_DLOAD_HEADER_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_VWAP_OIB_DLOAD_HEADER_RESP:
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_VWAP_DLOAD_HEADER_RESP;
             row["Exch"] = (object) "ALL";
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
@@ -417,7 +417,7 @@ namespace EvtaNo.BNCSUI
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "OI-Drv VWAP Header Response Received", "OI-Drv VWAPv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
-          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_SYSTEM_MESSAGES_EQ_HDR_RESP:
+          case ClsConstantsEnums.EnumInternalTranscode.TC_INT_DK_MESSAGE_RESP_HDR:
             row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_SYSTEM_MESSAGES_EQ_HDR_RESP;
             row["Exch"] = (object) "ALL";
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")

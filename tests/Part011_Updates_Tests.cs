@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using OrderServer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // Update Orders & Trades through the main window's socket layer logged on to the stand-in: the update reply reaches
+    // the update header handler, which fetches the stand-in's file of the book by FTP into the user's database.
+    [Collection("Part011")]
+    public class Part011_Updates_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static frmMDI mdi;
+        readonly StandIn standIn = new StandIn();
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly string dir = Path.Combine(Path.GetTempPath(), "p011u" + Path.GetRandomFileName());
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_Updates_Tests()
+        {
+            if (mdi == null)
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                mdi = new frmMDI();
+            }
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
+            Directory.CreateDirectory(dir);
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            Masters();
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gstrUserType = "T";
+            clsVariables.gstrEntityID = "1001";
+            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
+            if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new ExchUserDetails { Settlor = "S1001" }).ToArray();
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            // The FTP server of the logon reply.
+            clsBALCommon.gobjclsLogin.FTPServer = standIn.Server.Setting("FtpHost");
+            clsBALCommon.gobjclsLogin.FTPLoginId = clsBALCommon.gobjclsLogin.FTPPassword = "tws";
+            clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            // The main window's update header handler, as its load subscribes it to its socket layer.
+            layer.TC_INT_UPDATE_COMMON_RESP_HDR_Received += (clsSocketLayer.TC_INT_DOWNLOAD_COMMON_RESP_HDR_EventHandler)Delegate.CreateDelegate(
+                typeof(clsSocketLayer.TC_INT_DOWNLOAD_COMMON_RESP_HDR_EventHandler), mdi, "mobjSocketLayer_TC_INT_UPDATE_COMMON_RESP_HDR_Received");
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
+            mdi.gobjfrmOrderEntry = null;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        void Masters()
+        {
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
+            foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                string file = Path.Combine(dir, master[0] + ".txt");
+                File.WriteAllLines(file, lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(file, master[1]);
+            }
+            File.Copy(Path.Combine(ftp, "InstrumentMaster.txt"), Path.Combine(dir, "InstrumentMaster.txt"));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            clsLogin.GetExchMasterData();
+            clsLogin.GetSemMasterData();
+            clsLogin.GetClientMaster();
+            clsLogin.GetEqBookTypeMasterData();
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
+        }
+
+        static DataTable Query(string sql) => clsBALCommon.gobjSqlLiteDB.ExecuteReader(sql);
+
+        // Runs the window loop until the condition holds (ten seconds at most), closing message boxes meanwhile.
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static void Type(Form form, string box, string text)
+        {
+            TextBox field = (TextBox)form.Controls.Find(box, true).Single();
+            field.Text = text;
+            typeof(Control).GetMethod("OnLeave", Any).Invoke(field, new object[] { EventArgs.Empty });
+        }
+
+        static void EquityOrder(string price, string quantity)
+        {
+            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtPrice", price);
+            Type(form, "txtQty", quantity);
+            Type(form, "txtClientId", "C001");
+            typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnBuy", true).Single(), new object[] { EventArgs.Empty });
+        }
+
+        // The main window's update of the equity and derivative books (as after a reconnect).
+        static void UpdateOrdersAndTrades() => typeof(frmMDI).GetMethod("FtpUpdateOrdersTrades", Any).Invoke(mdi, new object[] { true, true, false, false, true });
+
+        const string Book = "select ORD_ORDER_NO, ORD_SERIAL_NO, ORD_SEM_SMST_SECURITY_ID, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRANS_CODE, "
+            + "ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_ORDER_PRICE, ORD_TRADE_QTY, ORD_TRADE_PRICE from ORDERS order by ORD_ORDER_NO, ORD_SERIAL_NO";
+
+        static string Rows(DataTable table) => string.Join("\n", table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
+
+        [Fact]
+        public void AnUpdateLoadsTheServersOrdersAndTradesIntoTheBook()
+        {
+            EquityOrder("2460", "10");
+            Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            EquityOrder("2400", "5");
+            Pump(() => standIn.Server.Orders.Count == 2 && Query("select * from ORDERS where ORD_ORDER_NO = " + standIn.Server.Orders[1].OrderNo).Rows.Count == 1);
+            string live = Rows(Query(Book));
+
+            UpdateOrdersAndTrades();
+            Pump(() => mdi.mblnNseEqOrdFTPDone == DownladStatus.DONE && mdi.mblnNseDrvOrdFTPDone == DownladStatus.DONE);
+            // The book as the orders' confirmations and trades left it; the open order pending.
+            Assert.Equal(live, Rows(Query(Book)));
+            Assert.Equal(standIn.Server.Orders[1].OrderNo, (long)Query("select ORD_ORDER_NO from PENDING_ORDERS").Rows.Cast<DataRow>().Single()[0]);
+        }
+    }
+}
