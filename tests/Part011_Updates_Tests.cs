@@ -162,5 +162,16 @@ namespace TraderWorkstation.Tests
             Assert.Equal(live, Rows(Query(Book)));
             Assert.Equal(standIn.Server.Orders[1].OrderNo, (long)Query("select ORD_ORDER_NO from PENDING_ORDERS").Rows.Cast<DataRow>().Single()[0]);
         }
+
+        [Fact]
+        public void AnEmptyDayEndsTheUpdateWithNothingToFetch()
+        {
+            string file = clsBALCommon.gobjclsVariable.ApplicationFTPDirectory + @"\OrderEquNSE1001.gz"; // as FTPOrdersFile names it
+            File.Delete(file);
+            UpdateOrdersAndTrades();
+            Pump(() => mdi.mblnNseEqOrdFTPDone == DownladStatus.DONE && mdi.mblnNseDrvOrdFTPDone == DownladStatus.DONE);
+            Assert.False(File.Exists(file));
+            Assert.Equal(0, Query("select * from ORDERS").Rows.Count);
+        }
     }
 }
