@@ -173,5 +173,21 @@ namespace TraderWorkstation.Tests
             Assert.False(File.Exists(file));
             Assert.Equal(0, Query("select * from ORDERS").Rows.Count);
         }
+
+        [Fact]
+        public void TheUpdateRequestWindowAsksTheFileWiseUpdateThatIsAnswered()
+        {
+            layer.TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP_Received += (clsSocketLayer.DataReceivedEventHandler)Delegate.CreateDelegate(
+                typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP_Received");
+            using (frmUpdateRequest form = new frmUpdateRequest())
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                // The question before the update is answered by closing its box (not "No").
+                closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                closer.Start();
+                Assert.True(form.FtpFileUpdateOrdersTradesRequest(true, false, false, false, false, false, false, false, false));
+            }
+            Pump(() => mdi.mblnNseFileEqOrdDone == DownladStatus.DONE);
+        }
     }
 }

@@ -109,9 +109,9 @@ namespace EvtaNo.BNCSUI
                         {
                             case 0:
                                 segment = "E";
-                                // The equity segment is sent with the DRV_ORDERS transcode, while
-                                // derivatives use OPTFUT_ORD.
-                                objDrvOrderReq.Transcode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.DRV_ORDERS);
+                                // Each segment asks its file-wise order update, as the logon's
+                                // download list does.
+                                objDrvOrderReq.Transcode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_FILE_WISE_ORDERS_UPD_REQ);
 
                                 // When both exchanges are enabled, reaching this case means arr[0]
                                 // is true, so at least one of _NSE and _BSE is set. The three
@@ -192,7 +192,7 @@ namespace EvtaNo.BNCSUI
                                 segment = "D";
                                 // The same rules as the equity case apply here to the derivative
                                 // exchanges and their flags.
-                                objDrvOrderReq.Transcode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.OPTFUT_ORD);
+                                objDrvOrderReq.Transcode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_FILE_WISE_ORDERS_UPD_REQ);
                                 if (clsVariables.gblnBSEDrv == true && clsVariables.gblnNSEDrv == true)
                                 {
                                     if (_NSEDrv == true && _BSEDrv == true)
@@ -264,7 +264,7 @@ namespace EvtaNo.BNCSUI
                                 // The same rules as the equity case apply here to the currency
                                 // exchanges. The tables cleared for this segment are named
                                 // literally below rather than through fields.
-                                objDrvOrderReq.Transcode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.CDX_ORDERS);
+                                objDrvOrderReq.Transcode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_CDX_FILE_WISE_ORDERS_UPD_REQ);
                                 if (clsVariables.gblnBSECdx == true && clsVariables.gblnNSECdx == true)
                                 {
                                     if (_NSECdx == true && _BSECdx == true)
@@ -334,7 +334,7 @@ namespace EvtaNo.BNCSUI
                                 segment = "G";
                                 // For commodities the exchange pair is MCX and NCDEX. The request
                                 // built for both carries Exchange "MCX" and Exch "ALL".
-                                objDrvOrderReq.Transcode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.CMD_ORD);
+                                objDrvOrderReq.Transcode = Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_MCX_FILE_WISE_ORDERS_UPD_REQ);
                                 if (clsVariables.gblnMCXCmd == true && clsVariables.gblnNCDEXCmd == true)
                                 {
                                     if (_MCXCmd == true && _NCDEXCmd == true)
