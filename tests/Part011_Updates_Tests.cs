@@ -77,6 +77,7 @@ namespace TraderWorkstation.Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
             mdi.gobjfrmOrderEntry = null;
+            mdi.gobjfrmOrderEntryDrv = null;
             layer.MatrixOrsRelayDisconnect();
             standIn.Dispose();
             clsMain.gobjFrmMdi = otherMdi;
@@ -87,9 +88,10 @@ namespace TraderWorkstation.Tests
         void Masters()
         {
             string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
-            clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
+            foreach (string file in new[] { "EquSecurityMaster.txt", "DrvSecurityMaster.txt" })
+                clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, file), "SECURITY_EXCH_MAP");
             foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
-                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" } })
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" } })
             {
                 string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
                 string file = Path.Combine(dir, master[0] + ".txt");
@@ -102,6 +104,7 @@ namespace TraderWorkstation.Tests
             clsLogin.GetSemMasterData();
             clsLogin.GetClientMaster();
             clsLogin.GetEqBookTypeMasterData();
+            clsLogin.GetDrvBookTypeMasterData();
             clsLogin.GetInstrMasterData();
             clsBALCommon.gobjclsFunction.InitializeParameters();
             clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
@@ -128,11 +131,12 @@ namespace TraderWorkstation.Tests
             typeof(Control).GetMethod("OnLeave", Any).Invoke(field, new object[] { EventArgs.Empty });
         }
 
-        static void EquityOrder(string price, string quantity)
+        static void Order(string segment, string instrument, string price, string quantity, string expiry = null)
         {
-            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
-            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            mdi.ShowOrderEntry(segment, "NSE", instrument, frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            Form form = segment == "E" ? (Form)mdi.gobjfrmOrderEntry : mdi.gobjfrmOrderEntryDrv;
             Type(form, "txtSecId", "ACME");
+            if (expiry != null) Type(form, "txtExpDt", expiry);
             Type(form, "txtPrice", price);
             Type(form, "txtQty", quantity);
             Type(form, "txtClientId", "C001");
@@ -144,22 +148,27 @@ namespace TraderWorkstation.Tests
 
         const string Book = "select ORD_ORDER_NO, ORD_SERIAL_NO, ORD_SEM_SMST_SECURITY_ID, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRANS_CODE, "
             + "ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_ORDER_PRICE, ORD_TRADE_QTY, ORD_TRADE_PRICE from ORDERS order by ORD_ORDER_NO, ORD_SERIAL_NO";
+        const string DerivativeBook = "select ORD_ORDER_NO, ORD_SERIAL_NO, ORD_SEM_SMST_SECURITY_ID, SYMBOL, INSTRUMENT, EXPIRY_DATE, ORD_EXCH_ID, ORD_CLIENT_ID, "
+            + "ORD_STATUS, ORD_TRANS_CODE, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_ORDER_PRICE, ORD_TRD_TRADE_QTY, ORD_TRD_TRADE_PRICE from DRV_ORDERS order by ORD_SERIAL_NO";
 
         static string Rows(DataTable table) => string.Join("\n", table.Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)));
 
         [Fact]
         public void AnUpdateLoadsTheServersOrdersAndTradesIntoTheBook()
         {
-            EquityOrder("2460", "10");
+            Order("E", "EQUITY", "2460", "10");
             Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
-            EquityOrder("2400", "5");
+            Order("E", "EQUITY", "2400", "5");
             Pump(() => standIn.Server.Orders.Count == 2 && Query("select * from ORDERS where ORD_ORDER_NO = " + standIn.Server.Orders[1].OrderNo).Rows.Count == 1);
-            string live = Rows(Query(Book));
+            Order("D", "FUTSTK", "2465", "500", "28/01/2027");
+            Pump(() => Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            string equity = Rows(Query(Book)), derivative = Rows(Query(DerivativeBook));
 
             UpdateOrdersAndTrades();
             Pump(() => mdi.mblnNseEqOrdFTPDone == DownladStatus.DONE && mdi.mblnNseDrvOrdFTPDone == DownladStatus.DONE);
-            // The book as the orders' confirmations and trades left it; the open order pending.
-            Assert.Equal(live, Rows(Query(Book)));
+            // The books as the orders' confirmations and trades left them; the open order pending.
+            Assert.Equal(equity, Rows(Query(Book)));
+            Assert.Equal(derivative, Rows(Query(DerivativeBook)));
             Assert.Equal(standIn.Server.Orders[1].OrderNo, (long)Query("select ORD_ORDER_NO from PENDING_ORDERS").Rows.Cast<DataRow>().Single()[0]);
         }
 
