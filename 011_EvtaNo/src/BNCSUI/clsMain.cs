@@ -138,6 +138,7 @@ namespace EvtaNo.BNCSUI
             string lstrTWS = Path.Combine(lobjVariables.DefaultDirectory, clsConstantsEnums.gstrConstDirectoryTWS);
             lobjVariables.ApplicationLogDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryLogs)).FullName;
             lobjVariables.ApplicationFTPDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryFtpFile)).FullName;
+            lobjVariables.ApplicationDatabaseDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryDatabase)).FullName;
             lobjVariables.ApplicationMktWtchDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryMktFiles)).FullName;
             lobjVariables.ApplicationUploadDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryUpload)).FullName;
             Directory.CreateDirectory(Path.Combine(lobjVariables.DefaultDirectory, clsConstantsEnums.gstrConstDirectoryCommon));
