@@ -181,7 +181,7 @@ namespace TraderWorkstation.Tests
             Assert.Equal('T', order.Status);
             DataRow trade = Query("select * from ORDERS where ORD_STATUS = 'T'").Rows[0];
             Assert.Equal(10L, trade["ORD_TRADE_QTY"]);
-            Assert.Equal(2451.5, trade["ORD_TRADE_PRICE"]);
+            Assert.Equal(2460.0, trade["ORD_TRADE_PRICE"]);
             Assert.False(form.Visible);
         }
 

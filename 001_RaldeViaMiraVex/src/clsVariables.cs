@@ -8679,7 +8679,7 @@ namespace RaldeVia.MiraVex
         public static bool gstrCalledFromDemat = false;
         #region Common Profile
         private int lblnUserDiscQty;
-        private int ldblDecimalPrecision;
+        private int ldblDecimalPrecision = DecimalSettingcurvalueMktWatch;
         private int ldblDecimalPrecisionCdx;
 
         public static Dictionary<string, int> dictM2MValuesMktWatch = new Dictionary<string, int>();

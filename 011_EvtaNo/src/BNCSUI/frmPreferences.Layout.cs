@@ -419,6 +419,7 @@ namespace EvtaNo.BNCSUI
             this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
             this.btnLoad.Click += new System.EventHandler(this.btnLoad_Click);
             this.cboMW.TextChanged += new System.EventHandler(this.cboMW_TextChanged_1);
+            this.cboMW.SelectedIndexChanged += new System.EventHandler(this.cboMW_TextChanged_1);
             this.txtFlushoutInterval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtFlushoutInterval_KeyPress);
             this.txtOIBeepInterval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtOIBeepInterval_KeyPress);
             this.txtRestartInterval.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtRestartInterval_KeyPress);

@@ -515,7 +515,7 @@ namespace OrderServer
         }
 
         /// <summary>The exchange's confirmation of an order (new, modified or cancelled) and, for an open order that crosses the
-        /// last price (or any market order), its trade.</summary>
+        /// last price (or any market order), its trade: a limit order's at its price, a market order's at the last price.</summary>
         void Confirm(Order order, int kind)
         {
             Push(order.User, Confirmation(order, (short)Confirmations[kind]));
@@ -523,7 +523,7 @@ namespace OrderServer
             double last = LastPrice(order.Exchange, order.Security);
             if (order.Status == 'O' && (order.Market || last > 0 && (order.Side == 'B' ? order.Price >= last : order.Price <= last)))
             {
-                Fill(order, last > 0 ? last : order.Price);
+                Fill(order, order.Market && last > 0 ? last : order.Price);
             }
         }
 
