@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Xml;
 using EvtaNo.BNCSUI;
@@ -210,6 +211,41 @@ namespace TraderWorkstation.Tests
             Assert.Equal(new[] { 0, 224 }, new[] { top, left });
             clsMain.gobjclsFunction.SetFormPosition(300, 800, 768, 1024, clsConstantsEnums.EnumFormPosition.CENTER, out top, out left);
             Assert.Equal(new[] { 234, 112 }, new[] { top, left });
+        }
+
+        [Fact]
+        public void CustomizeTicksTheColumnsTheChosenMarketWatchShows()
+        {
+            WithTheStart(variables =>
+            {
+                // The preferences show the user theme the logon reads (16).
+                var themes = variables.mdictThemes;
+                variables.SetThemesDictionary(new System.Collections.Generic.Dictionary<int, clsVariables.UISettings> { [16] = new clsVariables.UISettings
+                    { FormMdiMenuBackColor = "White", FormUIBackColor = "White", FormUIForeColor = "Black", SpreadAlternateColor = "White", SpreadHeaderBackColor = "White", SpreadHeaderForeColor = "Black" } });
+                using (frmMarketWatch watch = new frmMarketWatch())
+                using (frmPreferences preferences = new frmPreferences())
+                {
+                    watch.mwControl1.InitDefaultColumns();
+                    watch.mwControl1.SetColumnVisible(RaldeVia.DrataVex.MarketWatch.HeaderTags.LTP, false);
+                    variables.gobjMarketWatchCollection["Customize"] = watch;
+                    try
+                    {
+                        // As the preferences' load chooses the active market watch, in the list style the theme gives it.
+                        System.Windows.Forms.ComboBox choice = (System.Windows.Forms.ComboBox)preferences.Controls.Find("cboMW", true)[0];
+                        choice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+                        choice.Items.Add("Customize");
+                        choice.Text = "Customize";
+                        System.Windows.Forms.CheckedListBox columns = (System.Windows.Forms.CheckedListBox)preferences.Controls.Find("chklstbxColumns", true)[0];
+                        Assert.Contains(variables.TWSResMgr.GetString("frmMarketWatch_Columns_SECURITY_NAME_Text"), columns.CheckedItems.Cast<object>());
+                        Assert.DoesNotContain(variables.TWSResMgr.GetString("frmMarketWatch_Columns_LTP_TEXT"), columns.CheckedItems.Cast<object>());
+                    }
+                    finally
+                    {
+                        variables.gobjMarketWatchCollection.Remove("Customize");
+                        variables.SetThemesDictionary(themes);
+                    }
+                }
+            });
         }
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
