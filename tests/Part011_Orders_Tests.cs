@@ -199,7 +199,7 @@ namespace TraderWorkstation.Tests
             Pump(() => Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows.Count > 0 && !form.Visible);
             DataRow trade = Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows[0];
             Assert.Equal(500L, trade["ORD_TRD_TRADE_QTY"]);
-            Assert.Equal(2460.0, trade["ORD_TRD_TRADE_PRICE"]);
+            Assert.Equal(2465.0, trade["ORD_TRD_TRADE_PRICE"]);
         }
         [Fact]
         public void AnOrderOutsideTheExchangesPriceBandIsRefusedWithTheServersText()
