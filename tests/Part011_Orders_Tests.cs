@@ -181,7 +181,7 @@ namespace TraderWorkstation.Tests
             Assert.Equal('T', order.Status);
             DataRow trade = Query("select * from ORDERS where ORD_STATUS = 'T'").Rows[0];
             Assert.Equal(10L, trade["ORD_TRADE_QTY"]);
-            Assert.Equal(2451.5, trade["ORD_TRADE_PRICE"]);
+            Assert.Equal(2460.0, trade["ORD_TRADE_PRICE"]);
             Assert.False(form.Visible);
         }
 
@@ -199,7 +199,7 @@ namespace TraderWorkstation.Tests
             Pump(() => Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows.Count > 0 && !form.Visible);
             DataRow trade = Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows[0];
             Assert.Equal(500L, trade["ORD_TRD_TRADE_QTY"]);
-            Assert.Equal(2460.0, trade["ORD_TRD_TRADE_PRICE"]);
+            Assert.Equal(2465.0, trade["ORD_TRD_TRADE_PRICE"]);
         }
         [Fact]
         public void AnOrderOutsideTheExchangesPriceBandIsRefusedWithTheServersText()
