@@ -123,6 +123,11 @@ namespace EvtaNo.BNCSUI
             this.cboBankName.SelectedIndexChanged += new System.EventHandler(this.cboBankName_SelectedIndexChanged);
             this.cboSettType.SelectedIndexChanged += new System.EventHandler(this.cboSettType_SelectedIndexChanged);
             this.lnklblBrokDetails.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lnklblBrokDetails_LinkClicked);
+            // Each leg's open/close and uncovered/covered, as the order takes them (one letter each; the load selects the first).
+            this.cboOC.Items.AddRange(new object[] { "O", "C" });
+            this.cboUV.Items.AddRange(new object[] { "U", "V" });
+            this.cboOC1.Items.AddRange(new object[] { "O", "C" });
+            this.cboUV1.Items.AddRange(new object[] { "U", "V" });
             this.KeyPreview = true;
             this.ClientSize = new System.Drawing.Size(856, 415);
             this.Name = "frmSpreadOrderEntry";
