@@ -125,7 +125,7 @@ namespace TraderWorkstation.Tests
                 Logon(standIn, "1001", "secret1", boxes, f =>
                 {
                     Assert.True(f.IsDisposed);
-                    Assert.Equal(9, Count("SECURITY_EXCH_MAP"));
+                    Assert.Equal(10, Count("SECURITY_EXCH_MAP"));
                     Assert.Equal(3, Count("EXCH_REASON_MASTER"));
                     Assert.Equal(3, Count("CLIENT_MASTER"));
                     // The relay logon of the main window: the reply reaches the socket layer's listeners.

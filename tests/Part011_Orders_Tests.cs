@@ -75,6 +75,7 @@ namespace TraderWorkstation.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
             mdi.gobjfrmOrderEntry = null;
             mdi.gobjfrmOrderEntryDrv = null;
+            mdi.gobjfrmSpreadOrderEntry = null;
             layer.MatrixOrsRelayDisconnect();
             standIn.Dispose();
         }
@@ -200,6 +201,28 @@ namespace TraderWorkstation.Tests
             DataRow trade = Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows[0];
             Assert.Equal(500L, trade["ORD_TRD_TRADE_QTY"]);
             Assert.Equal(2460.0, trade["ORD_TRD_TRADE_PRICE"]);
+        }
+        [Fact]
+        public void ACalendarSpreadIsAnsweredToItsWindowAndConfirmedOpen()
+        {
+            // As the main window's spread menu opens it.
+            frmSpreadOrderEntry form = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+            mdi.gobjfrmSpreadOrderEntry = form;
+            form.Show(mdi);
+            form.LoadEvents();
+            Find<ComboBox>(form, "cboInstrument").Text = Find<ComboBox>(form, "cboInstrument1").Text = "FUTSTK";
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtExpDt", "28/01/2027");
+            Type(form, "txtSecId1", "ACME");
+            Type(form, "txtExpDt1", "25/02/2027");
+            Type(form, "txtQty1", "500");
+            Type(form, "txtPrice1", "15");
+            Type(form, "txtClientId", "C001");
+            Type(form, "txtCustID", "S1001");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => standIn.Server.Orders.Count == 1 && !form.Visible);
+            Assert.Equal('O', standIn.Server.Orders[0].Status);
+            Assert.Equal(15, standIn.Server.Orders[0].Price);
         }
         [Fact]
         public void AnOrderOutsideTheExchangesPriceBandIsRefusedWithTheServersText()
