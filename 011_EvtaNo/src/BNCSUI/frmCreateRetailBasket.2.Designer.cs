@@ -517,6 +517,8 @@ namespace EvtaNo.BNCSUI
             // 
             this.cboMktType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboMktType.FormattingEnabled = true;
+            // The market types the window switches on (normal and spread).
+            this.cboMktType.Items.AddRange(new object[] { "NL", "SS" });
             this.cboMktType.Location = new System.Drawing.Point(104, 29);
             this.cboMktType.Name = "cboMktType";
             this.cboMktType.Size = new System.Drawing.Size(57, 21);
