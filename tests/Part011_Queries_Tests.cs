@@ -256,5 +256,44 @@ namespace TraderWorkstation.Tests
             Pump(() => Cell(form, "fpsMandateStatus", 1, 0) == "MND0002");
             Assert.Equal("MND0001|HDFC BANK|MND0002|ICICI BANK", string.Join("|", Enumerable.Range(0, 2).SelectMany(r => new[] { Cell(form, "fpsMandateStatus", r, 0), Cell(form, "fpsMandateStatus", r, 1) })));
         }
+        [Fact]
+        public void OpenInterestQueryShowsTheLongPositionsOfTheDaysTradesInTheContract()
+        {
+            lock (standIn.Server.Trades)
+            {
+                foreach (Trade trade in new[] { new Trade { Client = "C001", Side = 'B', Quantity = 500 }, new Trade { Client = "C002", Side = 'B', Quantity = 1000 }, new Trade { Client = "C001", Side = 'S', Quantity = 200 } })
+                {
+                    trade.Exchange = "NSE";
+                    trade.Token = "46387";
+                    standIn.Server.Trades.Add(trade);
+                }
+            }
+            // the instruments the form lists, as the logon downloads them
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "InstrumentMaster.txt");
+            File.WriteAllLines(Path.Combine(dir, "InstrumentMaster.txt"), File.ReadAllLines(ftp).Reverse().Skip(1).Reverse());
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            bool segment = clsBALCommon.gobjclsVariable.GetSegment.ContainsKey("FUTSTK");
+            clsBALCommon.gobjclsVariable.GetSegment["FUTSTK"] = "D";
+            int mode = clsVariables.giCurrConvertFlag;
+            clsVariables.giCurrConvertFlag = 3;
+            try
+            {
+                frmCurrencyConvert form = new frmCurrencyConvert(layer);
+                form.Show();
+                Find<ComboBox>(form, "cboExchange").Text = "NSE";
+                Find<ComboBox>(form, "cboInstrument").Text = "FUTSTK";
+                // The request the Show button sends once the contract is valid: its exchange token.
+                MethodInfo send = typeof(frmCurrencyConvert).GetMethod("sendOpenInterestQueryReq", Any);
+                send.Invoke(form, new object[] { "46387" });
+                Pump(() => Find<Label>(form, "lblCurrentInterest").Text.EndsWith("1300"));
+                send.Invoke(form, new object[] { "46388" });
+                Pump(() => Find<Label>(form, "lblErrorMsg").Text == "No data available.");
+            }
+            finally
+            {
+                clsVariables.giCurrConvertFlag = mode;
+                if (!segment) clsBALCommon.gobjclsVariable.GetSegment.Remove("FUTSTK");
+            }
+        }
     }
 }

@@ -43,6 +43,13 @@ namespace OrderServer
             Row.Of<INT_EXCH_MARKET_STATUS_REQ, INT_EXCH_MARKET_STATUS_RESP>(EnumInternalTranscode.INTERACTIVE_EXCNGMKTSTATUSREQ, EnumInternalTranscode.TC_INT_EXCH_SCA_MARKET_STATUS_RESP, MarketStatus),
         };
 
+        static readonly Row[] UtilityRows =
+        {
+            Row.Of<SEC_HEADER_REQ, INT_DRV_OPEN_INTEREST_RESP>(EnumInternalTranscode.INT_DRV_OPEN_INTEREST_REQ, EnumInternalTranscode.TC_INT_DRV_OPEN_INTEREST_RESP, OpenInterest),
+            Row.Of<UTIL_INDEX_VAL_REQ, UTIL_INDEX_VAL_RESP>(EnumInternalTranscode.InternalReq_UTIL_INDEX_VAL_REQ, EnumInternalTranscode.TC_INT_INDEX_VAL_RESP, IndexValue),
+            Row.Of<MS_LTP_PFOLIO_REQ, MS_LTP_PFOLIO_RESP>(EnumInternalTranscode.InternalReq_MS_LTP_PFOLIO_REQ, EnumInternalTranscode.TC_INT_LTP_PORTFOLIO_RESP, PortfolioPrices),
+        };
+
         // the state of the settings the workstation changes: password changes of the day, SOR preferences, frozen
         // accounts, trade aggregation times, 2FA tokens (user and client -> token)
         readonly Dictionary<string, int> mobjPasswordChanges = new Dictionary<string, int>();
@@ -460,6 +467,57 @@ namespace OrderServer
                 c.Send(one);
             }
             return replies.Count == 0 ? reply : null;
+        }
+
+        #endregion
+
+        #region utilities: open interest, index value, an index portfolio's last prices
+
+        /// <summary>The open interest of a contract (its exchange token): the long positions of the day's trades in it;
+        /// the previous day's is none (0). ErrorId 5 when no trade holds the contract.</summary>
+        static object OpenInterest(Connection c, SEC_HEADER_REQ request, INT_DRV_OPEN_INTEREST_RESP reply)
+        {
+            string exchange = Text(request.IntReqHeader.ExcgId), token = Text(request.c_SecurityId);
+            List<Trade> trades;
+            lock (c.Server.Trades)
+            {
+                trades = c.Server.Trades.Where(t => t.Exchange == exchange && t.Token == token).ToList();
+            }
+            reply.CurrentOpenInterest = trades.GroupBy(t => t.Client).Sum(g => Math.Max(0, g.Sum(t => t.Side == 'B' ? t.Quantity : -t.Quantity)));
+            reply.IntRespHeader.ErrorId = (short)(trades.Count == 0 ? 5 : 0);
+            return reply;
+        }
+
+        /// <summary>The value of an index of the index master by its name (the flag echoed); ErrorId 1 when it holds none.</summary>
+        static object IndexValue(Connection c, UTIL_INDEX_VAL_REQ request, UTIL_INDEX_VAL_RESP reply)
+        {
+            Index index = c.Server.Indices().FirstOrDefault(i => i.Name == Text(request.IndexName));
+            reply.SentFlag = request.SentFlag;
+            reply.IndexVal = index == null ? 0 : (float)index.Value;
+            reply.IntRespHeader.ErrorId = (short)(index == null ? 1 : 0);
+            return reply;
+        }
+
+        /// <summary>The last prices of the securities of an index portfolio (PortfolioMaster.txt of the FTP folder:
+        /// exchange|index|issue size|security), 20 to a reply flagged 'D' until the last ('E'); one empty reply when
+        /// the portfolio holds none.</summary>
+        static object PortfolioPrices(Connection c, MS_LTP_PFOLIO_REQ request, MS_LTP_PFOLIO_RESP reply)
+        {
+            Server s = c.Server;
+            string exchange = Text(request.IntReqHeader.ExcgId), name = Text(request.IndexName);
+            string[][] securities = File.ReadAllLines(Path.Combine(s.DataFile(s.Setting("FtpRoot")), "PortfolioMaster.txt")).Select(l => l.Split('|'))
+                .Where(l => l.Length > 3 && l[0] == exchange && l[1] == name).ToArray();
+            for (int at = 0; at == 0 || at < securities.Length; at += 20)
+            {
+                MS_LTP_PFOLIO_RESP one = (MS_LTP_PFOLIO_RESP)s.Fill(request, typeof(MS_LTP_PFOLIO_RESP), (short)EnumInternalTranscode.TC_INT_LTP_PORTFOLIO_RESP);
+                foreach (string[] security in securities.Skip(at).Take(20))
+                {
+                    one.SecLtpDetailsIn[one.NoofRecs++] = new SUB_MS_LTP_PFOLIO_RESP { SecurityId = security[3], LtpPrice = s.LastPrice(exchange, security[3]) };
+                }
+                one.MsgType = at + 20 < securities.Length ? 'D' : 'E';
+                c.Send(one);
+            }
+            return null;
         }
 
         #endregion
