@@ -209,6 +209,7 @@ namespace OrderServer
             List<Dictionary<string, string>> records = s.Holdings(Text(request.clientid)).Select(h => new Dictionary<string, string>
             {
                 { "clientid", h["Key"] }, { "SecurityId", h["SecurityId"] }, { "PortfolioQty", h["Free"] }, { "RelCCQty", h["Held"] },
+                { "NseIntraDay", s.Bought(h["Key"], "NSE", h["SecurityId"]).ToString() }, { "BseIntraDay", s.Bought(h["Key"], "BSE", h["SecurityId"]).ToString() },
             }).ToList();
             List<object> replies = s.Packed(request, typeof(INT_NEW_SECURITY_HOLD_RESP), EnumInternalTranscode.TC_INT_Security_Hold_RESP, "SubSecurityHold", "NoofRecs", null, records);
             reply.NoOfPackets = (short)replies.Count;
@@ -218,6 +219,15 @@ namespace OrderServer
                 c.Send(one);
             }
             return null;
+        }
+
+        /// <summary>The client's net quantity of the day's equity trades in a security on an exchange (bought less sold).</summary>
+        int Bought(string client, string exchange, string security)
+        {
+            lock (Trades)
+            {
+                return Trades.Where(t => t.Client == client && t.Exchange == exchange && t.Security == security && t.Segment == 'E').Sum(t => t.Side == 'B' ? t.Quantity : -t.Quantity);
+            }
         }
 
         /// <summary>The offer-to-buy limits of the client's securities (what it holds and has held), up to ten to a
