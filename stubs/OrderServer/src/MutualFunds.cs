@@ -141,7 +141,7 @@ namespace OrderServer
         static object MfOrderQuery(Connection c, INT_MFD_QRY_REQ request, INT_MFD_ORDER_QRY_RESP reply)
         {
             Server s = c.Server;
-            string client = Text(request.ClientId), scheme = Text(request.SchemeId);
+            string client = Text(request.ClientId).Trim('%'), scheme = Text(request.SchemeId).Trim('%');
             char status = request.ReqOrdStatus;
             return s.MfRecords(c, request, typeof(INT_MFD_ORDER_QRY_RESP), EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_RESP, "SubRespRecords.0.",
                 s.MfOrders(c.User).Where(o => (client.Length == 0 || o["ClientId"] == client) && (scheme.Length == 0 || o["SchemeId"] == scheme)
@@ -174,7 +174,7 @@ namespace OrderServer
         static object Folios(Connection c, MFD_FOLIO_QUERY_REQ request, MFD_FOLIO_QUERY_RESP reply)
         {
             Server s = c.Server;
-            string scheme = Text(request.SchemeId);
+            string scheme = Text(request.SchemeId).Trim('%');
             return s.MfRecords(c, request, typeof(MFD_FOLIO_QUERY_RESP), EnumInternalTranscode.TC_INT_MFD_FOLIO_QUERY_RESP, "SubRespRecords.",
                 s.Records("MFHOLDING", Text(request.ClientId)).Where(h => scheme.Length == 0 || h["SchemeId"] == scheme)
                     .Select(h => new Dictionary<string, string> { { "FolioId", h["FolioId"] }, { "Settlementtype", request.Settlementtype.ToString() }, { "AdditionalPurcFlag", "Y" } }));
@@ -202,7 +202,7 @@ namespace OrderServer
         static object MfSipBook(Connection c, SIP_MFD_REQUEST_BOOK_REQ request, SIP_MFD_REQUEST_BOOK_RESP reply)
         {
             Server s = c.Server;
-            string client = Text(request.EntityId), amc = Text(request.AmcId);
+            string client = Text(request.EntityId).Trim('%'), amc = Text(request.AmcId).Trim('%');
             EnumInternalTranscode code = (EnumInternalTranscode)reply.IntRespHeader.MsgCode;
             return s.MfRecords(c, request, typeof(SIP_MFD_REQUEST_BOOK_RESP), code, "SipResp.",
                 s.MfOrders(c.User).Where(o => o["SIPSWPInd"].Trim('\0', ' ').Length > 0 && (client.Length == 0 || o["ClientId"] == client) && (amc.Length == 0 || o["AmcId"] == amc))
