@@ -22,7 +22,7 @@ namespace EvtaNo.BNCSUI
 		/// <summary>
 		/// Runs when the server's reply header for this report arrives. A zero ErrorId with a zero
 		/// packet total means "No Records Found"; a zero ErrorId with packets starts DownloadReport
-		/// on a worker thread and saves the TradesDone report once it is built; any other ErrorId
+		/// on a worker thread and saves the OrderLog report once it is built; any other ErrorId
 		/// asks the user to retry.
 		/// </summary>
 		public void mobjSocketLayer_TC_INT_RPRT_FI_ORDER_LOG_RESP_HDR_Received(byte[] pRelayDataReceived)
@@ -73,7 +73,7 @@ namespace EvtaNo.BNCSUI
 						// SaveReport below is given the same type, so the two must always be
 						// changed together.
 						GenReport = new Thread(DownloadReport);
-						GenReport.Start(clsConstantsEnums.ReportType.TradesDone);
+						GenReport.Start(clsConstantsEnums.ReportType.OrderLog);
 						// This loop keeps the form responsive with DoEvents until the worker sets
 						// clsVariables.ReportCreated; it has no timeout, so if the flag is never
 						// set, control never reaches SaveReport. Because DoEvents pumps messages,
@@ -82,7 +82,7 @@ namespace EvtaNo.BNCSUI
 						{
 							Application.DoEvents();
 						}
-						SaveReport(clsConstantsEnums.ReportType.TradesDone);
+						SaveReport(clsConstantsEnums.ReportType.OrderLog);
 					}
 				}
 				else
