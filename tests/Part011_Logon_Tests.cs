@@ -49,6 +49,9 @@ namespace TraderWorkstation.Tests
             clsVariables variables = clsMain.gobjclsVariable;
             variables.IsTWSLogon = variables.IsLogonComplete = variables.TWSLogonFailed = false;
             clsMain.gobjFrmScreen = new frmScreen();
+            // As at the start, no main window yet (another class's, of another thread, would take every Invoke).
+            frmMDI otherMdi = clsMain.gobjFrmMdi;
+            clsMain.gobjFrmMdi = null;
             Unsubscribe();
             frmLogon form = new frmLogon(0, 0);
             HashSet<Form> answered = new HashSet<Form>();
@@ -89,6 +92,7 @@ namespace TraderWorkstation.Tests
             finally
             {
                 clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                clsMain.gobjFrmMdi = otherMdi;
                 if (!form.IsDisposed) form.Dispose();
                 Unsubscribe();
                 clsMain.gobjclsVariable.ApplicationLogDirectory = logs;

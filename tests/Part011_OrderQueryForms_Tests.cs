@@ -29,6 +29,8 @@ namespace TraderWorkstation.Tests
         readonly TcpListener server = new TcpListener(IPAddress.Loopback, 0);
         readonly TcpClient client;
         readonly List<string> boxes = new List<string>();
+        // The main window the other test classes find (a window of another thread would take every Invoke): put back.
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
         // The main window's socket raises its events on this test's thread.
         readonly ThreadContext context = ThreadContext.Install();
 
@@ -73,6 +75,7 @@ namespace TraderWorkstation.Tests
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
             client.Close();
             server.Stop();
+            clsMain.gobjFrmMdi = otherMdi;
             context.Dispose();
         }
 

@@ -28,6 +28,9 @@ namespace TraderWorkstation.Tests
         readonly clsSocketLayer layer = new clsSocketLayer();
         readonly List<string> boxes = new List<string>();
         readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+        // The main window and active window the other test classes find (a window of another thread would take every Invoke): put back.
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
 
@@ -78,6 +81,8 @@ namespace TraderWorkstation.Tests
             mdi.gobjfrmSpreadOrderEntry = null;
             layer.MatrixOrsRelayDisconnect();
             standIn.Dispose();
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
         }
 
         // The masters the logon downloads (the stand-in's files, through the logon's loaders), as the logon keeps
