@@ -938,7 +938,7 @@ namespace RaldeVia.MiraVex
             OrderQuery = 113,
             Outstanding = 114,
             OutstandingOrder = 115,
-            PENDINGORDERS = 116,
+            PENDINGORDERS = PENDING,
             PENDINGORDERS_THREEEYES = 117,
             PENDING_CVL = 118,
             PENDING_NCDEX = 119,

@@ -87,7 +87,7 @@ namespace RaldeVia.MiraVex
             #region Quick Order
         public static Dictionary<string, string> dictATSqaureOffOrderType = new Dictionary<string, string>(){ { "1", "TSL LMT" }, { "2", "TSL MKT" }, { "4", "COVER" },{ "5","TSL LMT BP"},{ "6","TSL MKT BP"} };
         public static Dictionary<string, string> dictATSqaureOffOrderTypeNRI = new Dictionary<string, string>() { { "1", "TSL LMT" }, { "2", "TSL MKT" }, { "4", "COVER" }, { "5", "TSL LMT BP" }, { "6", "TSL MKT BP" }, { "7", "TSL" } };
-        public static Dictionary<string, int> dictOrderTypeFilter;
+        public static Dictionary<string, int> dictOrderTypeFilter = new Dictionary<string, int>() { { "Normal Orders", 0 }, { "Bracket/TSL Orders", 1 }, { "ALL", 2 } };
             #endregion
         #endregion
         public static bool gbNseCloseSession = false;
