@@ -206,6 +206,8 @@ namespace EvtaNo.BNCSUI
                         // the remaining controls can be laid out without those gaps.
                         SetControlsPosition();
                         PopulateData();
+                        GetSortingOrder("NET_POSITION");
+                        PopulateSortList();
                         cboStatus.Visible = false;
                         lblStatus.Visible = false;
                         cboOrderType.Visible = false;

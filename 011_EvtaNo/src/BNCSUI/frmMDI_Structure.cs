@@ -43,7 +43,6 @@ namespace EvtaNo.BNCSUI
                     case clsConstantsEnums.EnumQueries.ORDERBOOK:
                     case clsConstantsEnums.EnumQueries.ORDER_BOOK:
                     case clsConstantsEnums.EnumQueries.PENDINGORDERS:
-                    case clsConstantsEnums.EnumQueries.PREVIOUSTRADES:
                     case clsConstantsEnums.EnumQueries.ACTIVITYLOG:
                     case clsConstantsEnums.EnumQueries.BROKERACTIVITYLOG:
                     case clsConstantsEnums.EnumQueries.NETPOSITIONBROKER:
