@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // The books from the main window's Queries menu: the selection window the menu opens and, on its OK, the book filled
+    // from the user's database with the orders and trades the stand-in confirmed.
+    [Collection("Part011")]
+    public class Part011_Books_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static frmMDI mdi;
+        readonly StandIn standIn = new StandIn();
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+        readonly frmMDI savedMdi = clsMain.gobjFrmMdi;
+        readonly Form savedActive = clsBALCommon.gobjclsVariable.ActiveForm;
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_Books_Tests()
+        {
+            if (mdi == null)
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                mdi = new frmMDI();
+            }
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
+            string dir = Path.Combine(Path.GetTempPath(), "p011b" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            foreach (string file in new[] { "EquSecurityMaster.txt", "DrvSecurityMaster.txt" })
+                clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, file), "SECURITY_EXCH_MAP");
+            foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                string file = Path.Combine(dir, master[0] + ".txt");
+                File.WriteAllLines(file, master[0] == "InstrumentMaster" ? lines : lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(file, master[1]);
+            }
+            clsLogin.GetExchMasterData();
+            clsLogin.GetSemMasterData();
+            clsLogin.GetClientMaster();
+            clsLogin.GetEqBookTypeMasterData();
+            clsLogin.GetDrvBookTypeMasterData();
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = OrderServer.Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gstrUserType = "T";
+            clsVariables.gstrEntityID = "1001";
+            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
+            if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1001" }).ToArray();
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
+            mdi.gobjfrmOrderEntry = null;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+            clsMain.gobjFrmMdi = savedMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = savedActive;
+        }
+
+        static void Pump(Func<bool> done, Func<string> what = null)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), what?.Invoke());
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+
+        void Order(string price, string quantity)
+        {
+            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            foreach (string[] field in new[] { new[] { "txtSecId", "ACME" }, new[] { "txtPrice", price }, new[] { "txtQty", quantity }, new[] { "txtClientId", "C001" } })
+            {
+                TextBox box = Find<TextBox>(form, field[0]);
+                box.Text = field[1];
+                typeof(Control).GetMethod("OnLeave", Any).Invoke(box, new object[] { EventArgs.Empty });
+            }
+            Click(Find<Button>(form, "btnBuy"));
+        }
+
+        // The menu's query, its selection window's OK (as it opens), and the book it opens.
+        Form Book(clsConstantsEnums.EnumQueries query, string caption, Func<Form> book)
+        {
+            mdi.OpenClientQuery(query, caption);
+            frmClientQuery selection = mdi._objfrmClientQuery;
+            Click(Find<Button>(selection, "btnOk"));
+            Pump(() => book() != null && !book().IsDisposed, () => caption + ": " + Find<Label>(selection, "lblError").Text);
+            return book();
+        }
+
+        [Fact]
+        public void TheQueryMenusSelectionWindowsOpenTheirBooks()
+        {
+            Order("2460", "10");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            Order("2400", "5");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS").Rows.Count == 3);
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder);
+                Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades);
+                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition);
+                Book(clsConstantsEnums.EnumQueries.RequestActivityLog, "ActivityLog Details", () => mdi.gobjfrmActivityLog);
+            }
+            finally
+            {
+                child.Close();
+                mdi.Hide();
+            }
+        }
+    }
+}
