@@ -64,10 +64,12 @@ namespace TraderWorkstation.Tests
                 form.Controls.Find("txtLoginid", true)[0].Text = user;
                 form.Controls.Find("txtPassword", true)[0].Text = password;
                 ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
-                // The program's own message loop, as the start runs it; a timer answers the message boxes (Mono's box
+                // The window loop (not Application.Run: Mono posts ExitThread's quit to the hidden window of the thread
+                // that started its X11 driver, another test's thread); a timer answers the message boxes (Mono's box
                 // keeps its text in msgbox_text; a box of another thread closes through its queue) and ends the loop once
                 // the form has closed or the logon has failed, or after 40 s.
                 DateTime end = DateTime.Now.AddSeconds(40);
+                bool done = false;
                 System.Windows.Forms.Timer poll = new System.Windows.Forms.Timer { Interval = 50 };
                 poll.Tick += (s, e) =>
                 {
@@ -80,11 +82,11 @@ namespace TraderWorkstation.Tests
                     {
                         poll.Stop();
                         try { after?.Invoke(form); } catch (Exception ex) { failure = ExceptionDispatchInfo.Capture(ex); }
-                        Application.ExitThread();
+                        done = true;
                     }
                 };
                 poll.Start();
-                Application.Run();
+                while (!done) { Application.DoEvents(); Thread.Sleep(10); }
                 poll.Dispose();
                 failure?.Throw();
                 return form;
