@@ -128,17 +128,26 @@ namespace TraderWorkstation.Tests
         {
             WithTheStart(variables =>
             {
-                // The first start has nothing chosen: the screen asks for its defaults.
-                Assert.True(clsMain.gobjclsFunction.GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
-                Assert.Equal(string.Empty, variables.pro_algopre_gen_cbo_exchange);
-                variables.pro_algopre_gen_cbo_exchange = "NSE";
-                variables.pro_algopre_gen_nse = 2.5;
-                Assert.True(clsMain.gobjclsFunction.GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings.SET));
-                variables.pro_algopre_gen_cbo_exchange = string.Empty;
-                variables.pro_algopre_gen_nse = 0;
-                Assert.True(clsMain.gobjclsFunction.GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
-                Assert.Equal("NSE", variables.pro_algopre_gen_cbo_exchange);
-                Assert.Equal(2.5, variables.pro_algopre_gen_nse);
+                // The settings file may be another test's or an earlier run's: it is put back after.
+                string settings = variables.ApplicationSettingsXMLPath;
+                byte[] before = File.ReadAllBytes(settings);
+                try
+                {
+                    variables.pro_algopre_gen_cbo_exchange = "NSE";
+                    variables.pro_algopre_gen_nse = 2.5;
+                    Assert.True(clsMain.gobjclsFunction.GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings.SET));
+                    variables.pro_algopre_gen_cbo_exchange = string.Empty;
+                    variables.pro_algopre_gen_nse = 0;
+                    Assert.True(clsMain.gobjclsFunction.GetSetUserAlgoPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                    Assert.Equal("NSE", variables.pro_algopre_gen_cbo_exchange);
+                    Assert.Equal(2.5, variables.pro_algopre_gen_nse);
+                }
+                finally
+                {
+                    File.WriteAllBytes(settings, before);
+                    variables.pro_algopre_gen_cbo_exchange = string.Empty;
+                    variables.pro_algopre_gen_nse = 0;
+                }
             });
         }
 
