@@ -119,18 +119,21 @@ namespace TraderWorkstation.Tests
             Click(Find<Button>(form, "btnBuy"));
         }
 
-        // The menu's query, its selection window's OK (as it opens), and the book it opens.
-        Form Book(clsConstantsEnums.EnumQueries query, string caption, Func<Form> book)
+        // The menu's query, its selection window's OK (as it opens), the book it opens and the rows of the book's (buy) grid.
+        void Book(clsConstantsEnums.EnumQueries query, string caption, Func<Form> book, string grid, int rows)
         {
             mdi.OpenClientQuery(query, caption);
             frmClientQuery selection = mdi._objfrmClientQuery;
             Click(Find<Button>(selection, "btnOk"));
-            Pump(() => book() != null && !book().IsDisposed, () => caption + ": " + Find<Label>(selection, "lblError").Text);
-            return book();
+            Pump(() => book() != null && !book().IsDisposed, () => caption + ": " + string.Concat(selection.Controls.Find("lblError", true).Select(c => c.Text)));
+            Pump(() => Find<FarPoint.Win.Spread.FpSpread>(book(), grid).ActiveSheet.NonEmptyRowCount == rows,
+                () => caption + ": " + Find<FarPoint.Win.Spread.FpSpread>(book(), grid).ActiveSheet.NonEmptyRowCount + " rows");
         }
 
+        // An order that traded and one that stays open: the pending book holds the open one, the previous trades and the
+        // net position the trade, the activity log both confirmations and the trade.
         [Fact]
-        public void TheQueryMenusSelectionWindowsOpenTheirBooks()
+        public void TheQueryMenusBooksShowTheOrdersAndTrades()
         {
             Order("2460", "10");
             Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
@@ -142,10 +145,10 @@ namespace TraderWorkstation.Tests
             Pump(() => mdi.ActiveMdiChild == child);
             try
             {
-                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder);
-                Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades);
-                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition);
-                Book(clsConstantsEnums.EnumQueries.RequestActivityLog, "ActivityLog Details", () => mdi.gobjfrmActivityLog);
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
+                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
+                Book(clsConstantsEnums.EnumQueries.RequestActivityLog, "ActivityLog Details", () => mdi.gobjfrmActivityLog, "fpBuyActivity", 3);
             }
             finally
             {

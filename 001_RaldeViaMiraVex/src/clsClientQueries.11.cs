@@ -38,15 +38,17 @@ namespace RaldeVia.MiraVex
                 switch (clsBALCommon.gobjclsVariable.Queries)
                 {
                     case clsConstantsEnums.EnumQueries.CONFIRM:
+                    case clsConstantsEnums.EnumQueries.PENDING:
                     case clsConstantsEnums.EnumQueries.NET_POSITION:
                     case clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL:
                     case clsConstantsEnums.EnumQueries.OIQUERY_BULK_CANCEL:
 
-                        // CONFIRM and the two bulk cancel queries accept 2073, 2074 and 2124.
+                        // CONFIRM, PENDING (the pending order book) and the two bulk cancel
+                        // queries accept 2073, 2074 and 2124.
                         // NET_POSITION falls to the else branch and accepts only 2124 and 2074.
                         // NET_POSITION also gets no order-type filter, because that is added only
                         // inside the next matching if.
-                        if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.CONFIRM || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.OIQUERY_BULK_CANCEL || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL)
+                        if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.CONFIRM || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.PENDING || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.OIQUERY_BULK_CANCEL || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL)
                         {
                             whereClausePendNew.Append(" and a.ord_status in ('C') And a.ord_trans_code in  "
                                 + " (" + 2073 + "," + 2074 + ",2124)");
@@ -74,7 +76,7 @@ namespace RaldeVia.MiraVex
                         whereClausePendNewCxlMod.Append(" and a.ord_status in ('C') And a.ord_trans_code in  "
                                + " (" + 2073 + "," + 2074 + ")");
 
-                        if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.CONFIRM || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.OIQUERY_BULK_CANCEL || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL)
+                        if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.CONFIRM || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.PENDING || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.OIQUERY_BULK_CANCEL || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL)
                         {
 
                             ord_status_new.Append("  case when a.ord_trans_Code = " + 2073 + " then 'NEW'  "
@@ -186,9 +188,9 @@ namespace RaldeVia.MiraVex
                                                                      + " else '' end AS ORD_STATUS");
                         break;
 
-                    case clsConstantsEnums.EnumQueries.PENDING:
+                    case clsConstantsEnums.EnumQueries.TRANSIT:
 
-                        // Pending orders are those in 'E' status with one of four transaction
+                        // Transit orders are those in 'E' status with one of four transaction
                         // codes. All four builders get identical filter text.
                         whereClausePendNew.Append(" and a.ord_status in ('E') and a.ord_trans_code in  "
                         + " (" + 2000 + " , " + 2070 + ", "

@@ -53,8 +53,8 @@ namespace EvtaNo.BNCSUI
             this.txtExpDt = new System.Windows.Forms.MaskedTextBox() { Name = "txtExpDt", Bounds = new System.Drawing.Rectangle(122, 140, 156, 21), TabIndex = 20 };
             this.cboAlgo = new System.Windows.Forms.ComboBox() { Name = "cboAlgo", Bounds = new System.Drawing.Rectangle(402, 244, 156, 21), TabIndex = 36 };
             this.lblAlgo = new System.Windows.Forms.Label() { Name = "lblAlgo", Text = "Algo", Bounds = new System.Drawing.Rectangle(288, 247, 110, 20), TabIndex = 38 };
-            this.dtpFrom = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtpFrom", Bounds = new System.Drawing.Rectangle(402, 192, 156, 21), TabIndex = 28 };
-            this.dtpToTime = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtpToTime", Bounds = new System.Drawing.Rectangle(402, 218, 156, 21), TabIndex = 32 };
+            this.dtpFrom = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtpFrom", Bounds = new System.Drawing.Rectangle(402, 192, 156, 21), TabIndex = 28, Format = System.Windows.Forms.DateTimePickerFormat.Custom, CustomFormat = "HH:mm:ss", ShowUpDown = true };
+            this.dtpToTime = new RaldeVia.BRAVERELComponentLayer.ExtendedControls.DateTimePickerEx() { Name = "dtpToTime", Bounds = new System.Drawing.Rectangle(402, 218, 156, 21), TabIndex = 32, Format = System.Windows.Forms.DateTimePickerFormat.Custom, CustomFormat = "HH:mm:ss", ShowUpDown = true };
             this.cboOrderType = new System.Windows.Forms.ComboBox() { Name = "cboOrderType", Bounds = new System.Drawing.Rectangle(402, 270, 156, 21), TabIndex = 40 };
             this.lblOrderType = new System.Windows.Forms.Label() { Name = "lblOrderType", Text = "Order Type", Bounds = new System.Drawing.Rectangle(288, 273, 110, 20), TabIndex = 42 };
             this.SuspendLayout();

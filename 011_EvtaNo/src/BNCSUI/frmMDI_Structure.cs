@@ -43,6 +43,7 @@ namespace EvtaNo.BNCSUI
                     case clsConstantsEnums.EnumQueries.ORDERBOOK:
                     case clsConstantsEnums.EnumQueries.ORDER_BOOK:
                     case clsConstantsEnums.EnumQueries.PENDINGORDERS:
+                    case clsConstantsEnums.EnumQueries.TRANSIT:
                     case clsConstantsEnums.EnumQueries.ACTIVITYLOG:
                     case clsConstantsEnums.EnumQueries.BROKERACTIVITYLOG:
                     case clsConstantsEnums.EnumQueries.NETPOSITIONBROKER:

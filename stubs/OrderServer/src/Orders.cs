@@ -588,6 +588,7 @@ namespace OrderServer
             push.OrderPrice = order.Price;
             push.TradePrice = price;
             push.TradeTime = Seconds(trade.Time);
+            push.IntRespHeader.TimeStamp = push.TradeTime;
             push.OrderSerialNumber = (short)order.Serial;
             push.TradeSerialNumber = 1;
             push.UserId = order.User;
