@@ -760,7 +760,8 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// The order statuses, the on/off market states and the user's segments.
+        /// The order statuses, the on/off market states and the user's segments (added to the segments the screen
+        /// listed for its exchange, whose choice stays).
         /// </summary>
         public void PopulateStatus(ref ComboBox pcboStatus, ref ComboBox pcboOrderStatus, ref ComboBox pcboSegment, bool pblnWithAll)
         {
@@ -770,7 +771,7 @@ namespace RaldeVia.MiraVex
             if (clsVariables.gblnNSE || clsVariables.gblnBSE) lstSegments.Add("EQU");
             if (clsVariables.gblnNSEDrv || clsVariables.gblnBSEDrv) lstSegments.Add("DRV");
             if (clsVariables.gblnNSECdx || clsVariables.gblnBSECdx) lstSegments.Add("CDX");
-            FillCombo(pcboSegment, lstSegments, pblnWithAll);
+            FillCombo(pcboSegment, lstSegments, pblnWithAll, false);
         }
 
         public void PopulateClientType(ref ComboBox pcboClientType)
@@ -780,13 +781,14 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// The products of an instrument on an exchange, and the segment of the instrument.
+        /// The products of an instrument on an exchange, and the segment of the instrument (added to the segments the
+        /// screen listed, whose choice stays).
         /// </summary>
         public void PopulateProductId(ref ComboBox pcboProduct, ref ComboBox pcboSegment, string pstrInstrument, string pstrExch)
         {
             ProductPrivilageSource(pcboProduct, pstrInstrument, pstrExch);
             string strSegment = SegmentOf(pstrInstrument);
-            FillCombo(pcboSegment, new[] { strSegment == "E" ? "EQU" : strSegment == "F" ? "CDX" : "DRV" }, true);
+            FillCombo(pcboSegment, new[] { strSegment == "E" ? "EQU" : strSegment == "F" ? "CDX" : "DRV" }, true, false);
         }
 
         private void ProductPrivilageSource(ComboBox pcboProduct, string pstrInstrument, string pstrExch)
