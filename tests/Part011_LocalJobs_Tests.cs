@@ -66,33 +66,57 @@ namespace TraderWorkstation.Tests
         {
             WithTheStart(variables =>
             {
-                (string grid, string column, string header)[] used =
+                // What ships: the user's copy is made at the first start only, so an earlier run's copy may lack newer grids.
+                string user = variables.ApplicationSettingsXMLPath;
+                variables.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+                try
                 {
-                    ("IndexCalculator", "PL_ISSUE_SIZE", "frmIndexCalculator_LTP"),
-                    ("CostOfCarryDetails", "UnderlyingLTP", "frmCostOfCarry_UnderlyingLTP"),
-                    ("Overdraft", "DlrPctUtilized", "frmOverdraft_DlrPctUtilized"),
-                    ("ShareProjection", "UpperISQty", "frmShareProjection_UpperISQty"),
-                    ("DetailsShareProj", "LowerISSold", "frmShareProjection_LowerISSold"),
-                    ("CashProjection", "UpperAmount", "frmCashProjection_UpperAmount"),
-                    ("DetailsCashProj", "LowerNetVal", "frmCashProjection_LowerNetVal"),
-                    ("MarketMovement", "ChangeOI", "frmMarketMovement_ChangeInOI"),
-                    ("SecurityList", "Expiry_Date", "frmSecurityList_DrvExpDate"),
-                    ("ClientList", "EM_RLTN_MNGR", "frmClientList_ClientRelManager"),
-                    ("PortfolioMasterSecurity", "PM_SEM_SMST_SECURITY_ID", "frmPortfolioMaster_SecurityID"),
-                    ("PortfolioMasterPortfolio", "PM_PORTFOLIO_NAME", "frmPortfolioMaster_WatchGroupID"),
-                    ("VWAPCalculatorSell", "SellQty", "frmVWAPCalculator_SellQty"),
-                    ("ResearchCall", "RCM_RECOMMENDATION", "RCM_RECOMMENDATION"),
-                    ("OrderMessages", "Status", "frmSystemMessages_Status"),
-                    ("TradeMessages", "Price", "frmSystemMessages_Price"),
-                };
-                foreach (var (grid, column, header) in used)
+                    (string grid, string column, string header)[] used =
+                    {
+                        ("IndexCalculator", "PL_ISSUE_SIZE", "frmIndexCalculator_LTP"),
+                        ("CostOfCarryDetails", "UnderlyingLTP", "frmCostOfCarry_UnderlyingLTP"),
+                        ("Overdraft", "DlrPctUtilized", "frmOverdraft_DlrPctUtilized"),
+                        ("ShareProjection", "UpperISQty", "frmShareProjection_UpperISQty"),
+                        ("DetailsShareProj", "LowerISSold", "frmShareProjection_LowerISSold"),
+                        ("CashProjection", "UpperAmount", "frmCashProjection_UpperAmount"),
+                        ("DetailsCashProj", "LowerNetVal", "frmCashProjection_LowerNetVal"),
+                        ("MarketMovement", "ChangeOI", "frmMarketMovement_ChangeInOI"),
+                        ("SecurityList", "Expiry_Date", "frmSecurityList_DrvExpDate"),
+                        ("ClientList", "EM_RLTN_MNGR", "frmClientList_ClientRelManager"),
+                        ("PortfolioMasterSecurity", "PM_SEM_SMST_SECURITY_ID", "frmPortfolioMaster_SecurityID"),
+                        ("PortfolioMasterPortfolio", "PM_PORTFOLIO_NAME", "frmPortfolioMaster_WatchGroupID"),
+                        ("VWAPCalculatorSell", "SellQty", "frmVWAPCalculator_SellQty"),
+                        ("ResearchCall", "RCM_RECOMMENDATION", "RCM_RECOMMENDATION"),
+                        ("OrderMessages", "Status", "frmSystemMessages_Status"),
+                        ("TradeMessages", "Price", "frmSystemMessages_Price"),
+                        ("GTDT_ORDERS", "CANCEL_FLAG", "frmGTDTOrd_CancelFlag"),
+                        ("CollateralReleaseDetails", "QuantityToRelease", "frmCollaterals_QuantityToRelease"),
+                        ("FundPayoutBook", "Request Amount", "Request Amount"),
+                        ("SIPRequestTrails", "Trail ID", "frmSIPRequestOrders_TrailID"),
+                        ("PreOpenSecMaster", "PE_SEM_STATUS", "frmPreOpenSecurityMaster_STATUS"),
+                    };
+                    foreach (var (grid, column, header) in used)
+                    {
+                        SheetView sheet = new SheetView();
+                        SettingsManager.LoadFarPointColumnSettting(sheet, grid);
+                        Column found = sheet.Columns[column];
+                        Assert.True(found != null, grid + " has no column " + column);
+                        // The header is the text of the column's resource key.
+                        Assert.Equal(variables.TWSResMgr.GetString(header) ?? header, sheet.ColumnHeader.Cells[0, found.Index].Value);
+                    }
+                    // The GTD book's modify and cancel read their flags by position.
+                    SheetView gtd = new SheetView();
+                    SettingsManager.LoadFarPointColumnSettting(gtd, "GTDT_ORDERS");
+                    Assert.Equal(new[] { 43, 44 }, new[] { gtd.Columns["MODIFY_FLAG"].Index, gtd.Columns["CANCEL_FLAG"].Index });
+                    // Every shipped grid loads: a header that names one of the images throws in the screen's Load.
+                    XmlDocument settings = new XmlDocument();
+                    settings.Load(variables.ApplicationSettingsXMLPath);
+                    foreach (XmlNode grid in settings.SelectNodes("//AppSettings/Grid/*[Columns]"))
+                        SettingsManager.LoadFarPointColumnSettting(new SheetView(), grid.Name);
+                }
+                finally
                 {
-                    SheetView sheet = new SheetView();
-                    SettingsManager.LoadFarPointColumnSettting(sheet, grid);
-                    Column found = sheet.Columns[column];
-                    Assert.True(found != null, grid + " has no column " + column);
-                    // The header is the text of the column's resource key.
-                    Assert.Equal(variables.TWSResMgr.GetString(header) ?? header, sheet.ColumnHeader.Cells[0, found.Index].Value);
+                    variables.ApplicationSettingsXMLPath = user;
                 }
             });
         }
