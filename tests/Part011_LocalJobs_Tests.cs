@@ -94,6 +94,7 @@ namespace TraderWorkstation.Tests
                         ("FundPayoutBook", "Request Amount", "Request Amount"),
                         ("SIPRequestTrails", "Trail ID", "frmSIPRequestOrders_TrailID"),
                         ("PreOpenSecMaster", "PE_SEM_STATUS", "frmPreOpenSecurityMaster_STATUS"),
+                        ("SPREAD_SECURITY_LIST", "SCM_EXPIRY_DATE2", "frmSpreadSecList_ExpDt2"),
                     };
                     foreach (var (grid, column, header) in used)
                     {
