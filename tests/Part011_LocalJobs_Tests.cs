@@ -95,6 +95,9 @@ namespace TraderWorkstation.Tests
                         ("SIPRequestTrails", "Trail ID", "frmSIPRequestOrders_TrailID"),
                         ("PreOpenSecMaster", "PE_SEM_STATUS", "frmPreOpenSecurityMaster_STATUS"),
                         ("SPREAD_SECURITY_LIST", "SCM_EXPIRY_DATE2", "frmSpreadSecList_ExpDt2"),
+                        ("OfferViewLimits", "PayinSuccess", "frmOfferToBuyViewLimits_PayInSuccess"),
+                        ("SIPList", "Symbol", "frmSIPList_Symbol"),
+                        ("ACTIVEDEALER", "DM_EM_NAME", "frmDealerList_DealerName"),
                     };
                     foreach (var (grid, column, header) in used)
                     {
