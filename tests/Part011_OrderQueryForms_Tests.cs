@@ -503,8 +503,8 @@ namespace TraderWorkstation.Tests
         public void AddMultipleSchemesHandsTheTickedSchemesToTheNavWatch()
         {
             Sql("insert into AMC_MASTER (AMC_ID, AMC_NAME) values ('A1', 'First Fund House')");
-            Sql("insert into MF_SCHEME_MASTER (MSM_SCHEME_ID, MSM_SCHEME_DESC, MSM_AMC_ID, AMC_NAME) values ('S1', 'Equity Growth', 'A1', 'First Fund House')");
-            Sql("insert into MF_SCHEME_MASTER (MSM_SCHEME_ID, MSM_SCHEME_DESC, MSM_AMC_ID, AMC_NAME) values ('S2', 'Liquid', 'A1', 'First Fund House')");
+            Sql("insert into MF_SCHEME_MASTER (MSM_SCHEME_ID, MSM_SCHEME_DESC, MSM_AMC_ID) values ('S1', 'Equity Growth', 'A1')");
+            Sql("insert into MF_SCHEME_MASTER (MSM_SCHEME_ID, MSM_SCHEME_DESC, MSM_AMC_ID) values ('S2', 'Liquid', 'A1')");
             clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPathForMktWatch = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath;
             mdi.gobjfrmMKTWatch = new frmMKTWatch((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi));
             FarPoint.Win.Spread.SheetView watch = mdi.gobjfrmMKTWatch.fpsMktWatchSheet;

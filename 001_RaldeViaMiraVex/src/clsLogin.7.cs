@@ -344,7 +344,7 @@ namespace RaldeVia.MiraVex
         /// <summary>
         /// Copies the server addresses and ports of the logon reply: the relay (order server), the
         /// streamer, the FTP server and its login, the broadcast ports of each
-        /// segment, and the per-exchange user details; the user type and entity, the trading dates,
+        /// segment, and the per-exchange user details (and the mutual fund segments they grant); the user type and entity, the trading dates,
         /// the password validity, whether the logon downloads its files, and the servlet addresses.
         /// </summary>
         private void SetGlobalValues(LOGON_RESPONSE pstructLogonResponse)
@@ -373,6 +373,9 @@ namespace RaldeVia.MiraVex
             {
                 ExchUserId = d.ExchUserId, ExchGroupId = d.ExchGroupId, Settlor = f.getString(d.Settlor).Trim(), ExchOffset = d.ExchOffset
             });
+            // the user's mutual fund segments: the NSE and BSE places (2, 6) of the details that carry segment M
+            clsVariables.gblnNSEMF = pstructLogonResponse.exch_User_det[2].Segment == clsConstantsEnums.SEGMF;
+            clsVariables.gblnBSEMF = pstructLogonResponse.exch_User_det[6].Segment == clsConstantsEnums.SEGMF;
             CurrentCmDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_equ_date);
             CurrentDrvDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_drv_date);
             CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);

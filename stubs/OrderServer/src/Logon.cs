@@ -1,7 +1,8 @@
 // The stand-in's logon and access group: the login server's answer to the logon request, the relay (order server)
 // logon, and what the workstation waits for before its main window opens (the day's system messages, the
 // file-wise order downloads) or asks right after (additional logon data, the exchange links) or while it runs
-// (keep-alive). State: the users file (id|password|date of the last password change, yyyy-MM-dd) and the system
+// (keep-alive). State: the users file (id|password|date of the last password change, yyyy-MM-dd|the exchanges of
+// its mutual fund segments, comma-separated, optional) and the system
 // messages file (user|exchange|segment|text).
 using System;
 using System.Globalization;
@@ -109,15 +110,20 @@ namespace OrderServer
                 reply.Ncdex_Bcast_Port = short.Parse(s.Setting("NcdexPort"));
                 // Each exchange and segment has its place: NSE 0-3, BSE 4-7 (equity, derivatives, mutual funds,
                 // currency), as the workstation reads them; group 1, the participant P<user> as the settlor.
-                string exchanges = new string(request.exchid);
-                for (int i = 0; i < request.Segment.Length; i++)
+                // The mutual fund segments of the users file's fourth field (exchanges, comma-separated) are granted
+                // whether asked or not: the workstation asks for them only once a logon has granted them.
+                string[] line = s.User(id);
+                string[] mf = line.Length > 3 ? line[3].Split(',') : new string[0];
+                string exchanges = new string(request.exchid) + string.Concat(mf.Select(e => e.PadRight(6)));
+                char[] segments = request.Segment.Concat(mf.Select(e => 'M')).ToArray();
+                for (int i = 0; i < segments.Length; i++)
                 {
                     string exchange = exchanges.Substring(i * 6, 6).Trim();
-                    int place = Array.IndexOf(new[] { "NSE", "BSE" }, exchange) * 4 + "EDMC".IndexOf(request.Segment[i]);
-                    if (exchange.Length > 0 && place >= 0 && "EDMC".IndexOf(request.Segment[i]) >= 0)
+                    int place = Array.IndexOf(new[] { "NSE", "BSE" }, exchange) * 4 + "EDMC".IndexOf(segments[i]);
+                    if (exchange.Length > 0 && place >= 0 && "EDMC".IndexOf(segments[i]) >= 0)
                     {
                         reply.exch_User_det[place].ExchId = Text(exchange, 6);
-                        reply.exch_User_det[place].Segment = request.Segment[i];
+                        reply.exch_User_det[place].Segment = segments[i];
                         reply.exch_User_det[place].ExchUserId = user;
                         reply.exch_User_det[place].ExchGroupId = 1;
                         reply.exch_User_det[place].Settlor = Text("P" + id, 30);

@@ -281,7 +281,7 @@ namespace OrderServer
                     return reply;
                 }
                 string file = s.DataFile(s.Setting("Users"));
-                File.WriteAllLines(file, File.ReadAllLines(file).Select(l => l.Split('|')[0] == id ? id + "|#" + newPassword + "|" + DateTime.Today.ToString("yyyy-MM-dd") : l));
+                File.WriteAllLines(file, File.ReadAllLines(file).Select(l => l.Split('|')[0] == id ? string.Join("|", new[] { id, "#" + newPassword, DateTime.Today.ToString("yyyy-MM-dd") }.Concat(l.Split('|').Skip(3))) : l));
                 string day = id + DateTime.Today.ToString("yyyyMMdd");
                 int changes;
                 s.mobjPasswordChanges.TryGetValue(day, out changes);
