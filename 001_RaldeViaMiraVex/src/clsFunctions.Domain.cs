@@ -185,12 +185,12 @@ namespace RaldeVia.MiraVex
             return pstrClientType;
         }
 
-        public void GetClientType_ExchCliID(ref TextBox ptxtClientId, out string pstrClientType, out string pstrClientName, out string pstrExchClientId)
+        public void GetClientType_ExchCliID(ref TextBox ptxtClientId, out string pstrClientType, out string pstrExchClientId, out string pstrKYC)
         {
             string strClientId = ptxtClientId.Text.Trim();
             pstrClientType = GetClientType(strClientId);
-            pstrClientName = ClientField(strClientId, "CM_NAME");
             pstrExchClientId = GetExhClientId(strClientId);
+            pstrKYC = ClientField(strClientId, "KYC");
         }
 
         public void GetClientTypeExchCliId(string pstrClientId, out bool pblnFound, out string pstrClientType, out string pstrExchClientId)
