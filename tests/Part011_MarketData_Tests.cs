@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using EvtaNo.BNCSUI;
+using OrderServer;
+using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.MiraVex;
 using Xunit;
@@ -76,6 +80,69 @@ namespace TraderWorkstation.Tests
                     ServiceInteractionClass.RemoveInstance(1);
                     clsBcastHandlerLayer._RecevingPortNo = 6455;
                     clsVariables.RegistryBCastMode = mode;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The streamer: the main window dials the streamer of the logon reply (the stand-in's) through the re-logon timer
+    /// and logs on there.
+    /// </summary>
+    [Collection("Part011")]
+    public class Part011_Streamer_Tests
+    {
+        [Fact]
+        public void TheMainWindowConnectsToTheStreamerOfTheLogonReply()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                clsVariables v = clsBALCommon.gobjclsVariable;
+                Dictionary<string, clsVariables.LoginParameters> logins = clsVariables.loginParameters;
+                string ip = clsVariables.StreamerIP, id = v.LoginID, password = v.LoginEncryptPassword;
+                int port = clsVariables.StreamerPort;
+                bool reconnect = clsVariables.gbStreamerReconnect;
+                byte[] keys = v.GlobalSessionKeysEnc;
+                // What the logon leaves: the user, the session key, the streamer of the reply.
+                clsVariables.loginParameters = new Dictionary<string, clsVariables.LoginParameters>();
+                clsVariables.StreamerIP = "127.0.0.1";
+                clsVariables.StreamerPort = int.Parse(standIn.Server.Setting("StreamerPort"));
+                clsVariables.gbStreamerReconnect = true;
+                v.LoginID = "1001";
+                v.LoginEncryptPassword = Server.Password("1001", "secret1");
+                v.GlobalSessionKeysEnc = new byte[256];
+                clsSelectiveBcast streamer = new clsSelectiveBcast();
+                clsFunctions.Login login = null;
+                try
+                {
+                    using (frmMDI mdi = new frmMDI())
+                    {
+                        // As the main window's load sets them up: its streamer socket, its streamer login handler.
+                        typeof(frmMDI).GetField("mobjSelectiveBcast", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mdi, streamer);
+                        login = mdi.ConnectToStreamer;
+                        clsFunctions.StartStreamerLogin += login;
+                        mdi.ConnectToStreamer();
+                        for (int i = 0; i < 200 && (streamer.mobjSelectiveSock == null || streamer.mobjSelectiveSock.State != WinsockStates.sckConnected); i++)
+                        {
+                            Application.DoEvents();
+                            Thread.Sleep(100);
+                        }
+                        Assert.Equal(WinsockStates.sckConnected, streamer.mobjSelectiveSock?.State);
+                    }
+                }
+                finally
+                {
+                    clsFunctions.StartStreamerLogin -= login;
+                    clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                    streamer.mobjSelectiveSock?.Close();
+                    clsVariables.loginParameters = logins;
+                    clsVariables.StreamerIP = ip;
+                    clsVariables.StreamerPort = port;
+                    clsVariables.gbStreamerReconnect = reconnect;
+                    v.LoginID = id;
+                    v.LoginEncryptPassword = password;
+                    v.GlobalSessionKeysEnc = keys;
                 }
             }
         }

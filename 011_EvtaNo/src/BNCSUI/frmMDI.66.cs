@@ -643,6 +643,8 @@ namespace EvtaNo.BNCSUI
                     clsVariables.streamerLoginData = clsMain.gobjclsLogin.ValidateStreamer();
                     strbldMsg.Append(Environment.NewLine + "Streamer data Set");
                     clsVariables.loginType = clsConstantsEnums.LoginType.STREAMER;
+                    // the streamer of the logon reply is the server the re-logon timer dials
+                    clsVariables.loginParameters[clsVariables.StreamerIP + clsVariables.StreamerPort] = new clsVariables.LoginParameters { IP = clsVariables.StreamerIP, port = clsVariables.StreamerPort, logType = clsConstantsEnums.LoginType.STREAMER, isRetry = true };
                     strbldMsg.Append(Environment.NewLine + "Resetting the connection variable");
                     
                     clsVariables.isStreamerConnectionSuccessful = false;
