@@ -98,6 +98,7 @@ namespace TraderWorkstation.Tests
                         ("OfferViewLimits", "PayinSuccess", "frmOfferToBuyViewLimits_PayInSuccess"),
                         ("SIPList", "Symbol", "frmSIPList_Symbol"),
                         ("ACTIVEDEALER", "DM_EM_NAME", "frmDealerList_DealerName"),
+                        ("OIInbox", "Notification", "frmOIInbox_Notification"),
                     };
                     foreach (var (grid, column, header) in used)
                     {
