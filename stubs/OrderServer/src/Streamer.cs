@@ -1,6 +1,7 @@
 // The stand-in's streamer: it listens on StreamerPort (the port its logon reply names) and frames and answers its
-// clients' requests as the relay's, from the same table. A client logs in (-1452 -> -1453, user and password
-// checked as at the logon; ErrorId 1 and the text in the log otherwise), registers and unregisters tokens of an
+// clients' requests as the relay's, from the same table. A client logs in (-1452 -> -1453, the connect response the
+// workstation reads as BTP_INT_CONNECT_RSP; user and password checked as at the logon, a refusal answered as
+// BTP_INT_ERROR_ON_CONNECT_RSP with ErrorId 1 and the text in the log), registers and unregisters tokens of an
 // exchange (single -1454/-1455 -> -1464/-1465, market by price -1459/-1460 -> -1469/-1470, bulk -20536/-20537 ->
 // -1466/-1467) and gets, for each token it registered, the security's broadcast packet (Broadcast.cs) behind a
 // -20196 header (INT_TCP_UDP_RESP_HEADER: sequence number, length, code): at once, with each broadcast and
@@ -59,6 +60,7 @@ namespace OrderServer
             {
                 Console.WriteLine("streamer login refused: " + refusal);
                 reply.ErrorId = 1;
+                reply.MsgCode = (short)BTP_INT_ERROR_ON_CONNECT_RSP;
                 return reply;
             }
             lock (c.Server.mobjStreams)
