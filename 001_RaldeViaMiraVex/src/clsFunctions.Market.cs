@@ -509,6 +509,9 @@ namespace RaldeVia.MiraVex
             }
             if (pblnClear)
             {
+                // A list bound by BindCombo before is unbound first: its items become plain texts.
+                cboTarget.DataSource = null;
+                cboTarget.DisplayMember = cboTarget.ValueMember = string.Empty;
                 cboTarget.Items.Clear();
                 if (pblnWithAll)
                 {

@@ -220,7 +220,7 @@ namespace EvtaNo.BNCSUI
                                 // The flag is reset so the next click is treated as normal entry
                                 // unless the bulk window sets it again.
                                 IsBulkOrderEntry = false;
-                                clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.BulkOrderEntryRefresh(clsBALCommon.gobjclsFunction.ConvertToDouble(mobjOrder.OrderNo.ToString()), intUploadSerialNumber_BtnBuy, mobjOrder.Exchange, string.Empty, BulkOrderOperationType.Add);
+                                clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.BulkOrderEntryRefresh(clsBALCommon.gobjclsFunction.ConvertToDouble(mobjOrder.OrderNo.ToString()), intUploadSerialNumber_BtnBuy, mobjOrder.Exchange, string.Empty, BulkOrderOperationType.Bulkorderbook);
                                 unloadForm();
                                 clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.Activate();
                             }

@@ -31,9 +31,8 @@ namespace EvtaNo.BNCSUI
                 if (frm.ContainsFocus && frm != clsMain.gobjFrmMdi) objActiveForm = frm;
             }
 
-            // If no form is found here either, objActiveForm stays null. The first GetType call
-            // then throws, the catch below logs it, and no ticket opens.
-            if (objActiveForm == null) objActiveForm = clsMain.gobjFrmMdi.ActiveMdiChild;
+            // With no child form either, the main window itself stands in, so the plain ticket opens.
+            if (objActiveForm == null) objActiveForm = clsMain.gobjFrmMdi.ActiveMdiChild ?? clsMain.gobjFrmMdi;
 
             bool isblotter = false;
             bool ismktwatch = false;

@@ -203,7 +203,7 @@ namespace EvtaNo.BNCSUI
             {
                 _orderInstruction.SecurityId = txtSecurity.Text;
             }
-            _orderInstruction.Side = cboSide.SelectedValue.ToString();
+            _orderInstruction.Side = cboSide.Text.Substring(0, 1);
 
             // New entries, customer-file entries and reassigns send a transaction time of 0. All
             // other actions resend the stored transact time.
@@ -387,6 +387,7 @@ namespace EvtaNo.BNCSUI
             switch (clsBALCommon.gobjclsVariable.OIValues)
             {
                 case clsConstantsEnums.EnumOIValues.cofOIValuesEntry:
+                case clsConstantsEnums.EnumOIValues.New:
                     trancode = -1050;
                     break;
                 case clsConstantsEnums.EnumOIValues.cofOIValuesReceipt:

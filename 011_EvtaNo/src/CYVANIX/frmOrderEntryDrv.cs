@@ -546,12 +546,12 @@ namespace EvtaNo.BNCSUI
                     this.AcceptButton = btnBuy;
                 }
                 object refInstrument = cboInstrument;
-                // PopulateInstrumentType is called twice, first with populateInstrument false and
-                // then with it true. Each call happens only when an exchange is selected.
+                // PopulateInstrumentType is called twice, both with populateInstrument false, so the
+                // list's first row (EQUITY) does not switch to the equity form; the flag is set again
+                // below, once the instrument is defaulted. Each call happens only when an exchange is selected.
                 populateInstrument = false;
                 if (cboExchange.SelectedItem != null)
                     PopulateInstrumentType();
-                populateInstrument = true;
                 if (cboExchange.SelectedItem != null)
                     PopulateInstrumentType();
 

@@ -1,0 +1,233 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using OrderServer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // The order screens as the main window opens them, logged on to the stand-in order server: the derivatives window's
+    // exchange list, bulk order entry's grid, the retail basket's instrument list, the order instruction's side and the
+    // Buy hot key with no window open.
+    [Collection("Part011")]
+    public class Part011_OrderScreens_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static frmMDI mdi;
+        readonly StandIn standIn = new StandIn();
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+        readonly string otherUserExchange = clsBALCommon.gobjclsVariable.UserExchange;
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_OrderScreens_Tests()
+        {
+            if (mdi == null)
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                mdi = new frmMDI();
+            }
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
+            string dir = Path.Combine(Path.GetTempPath(), "p011s" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            foreach (string file in new[] { "EquSecurityMaster.txt", "DrvSecurityMaster.txt" })
+                clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, file), "SECURITY_EXCH_MAP");
+            foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                File.WriteAllLines(Path.Combine(dir, master[0] + ".txt"), master[0] == "InstrumentMaster" ? lines : lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, master[0] + ".txt"), master[1]);
+            }
+            clsLogin.GetExchMasterData();
+            clsLogin.GetSemMasterData();
+            clsLogin.GetClientMaster();
+            clsLogin.GetEqBookTypeMasterData();
+            clsLogin.GetDrvBookTypeMasterData();
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            v.UserExchange = "BSE"; // as the first start's preferences leave it: not a derivatives exchange
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gstrUserType = "T";
+            clsVariables.gstrEntityID = "1001";
+            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
+            if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new ExchUserDetails { Settlor = "S1001" }).ToArray();
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
+            mdi.gobjfrmOrderEntry = null;
+            mdi.gobjfrmOrderEntryDrv = null;
+            mdi.gobjfrmBulkOrderEntry = null;
+            mdi.gobjfrmCreateRetailBasket = null;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+            clsBALCommon.gobjclsVariable.UserExchange = otherUserExchange;
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+        }
+
+        // Runs the window loop until the condition holds (ten seconds at most); message boxes shown meanwhile are closed
+        // (their texts name a failure).
+        static void Pump(Func<bool> done)
+        {
+            List<string> boxes = new List<string>();
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    box.Close();
+                }
+                Thread.Sleep(10);
+            }
+            Assert.True(done(), string.Join(" / ", boxes));
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+
+        static void Type(Form form, string box, string text)
+        {
+            TextBox field = Find<TextBox>(form, box);
+            field.Text = text;
+            typeof(Control).GetMethod("OnLeave", Any).Invoke(field, new object[] { EventArgs.Empty });
+        }
+
+        [Fact]
+        public void TheDerivativesWindowStaysWhenItsExchangeIsChosen()
+        {
+            mdi.ShowOrderEntry("D", "NSE", "FUTSTK", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
+            ComboBox exchange = Find<ComboBox>(form, "cboExchange");
+            exchange.SelectedIndex = -1; // the first start's exchange (BSE) is not in the list
+            exchange.SelectedIndex = 0;
+            Assert.Equal("NSE", exchange.Text);
+            Assert.True(form.Visible);
+            Assert.Null(mdi.gobjfrmOrderEntry); // the equity window was never opened on the way
+            Assert.Equal("FUTIDX", Find<ComboBox>(form, "cboInstrument").Text);
+        }
+
+        [Fact]
+        public void AnOrderAddedToBulkOrderEntryReachesItsGrid()
+        {
+            typeof(frmMDI).GetMethod("mnuBulkOrderEntry_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+            frmBulkOrderEntry bulk = mdi.gobjfrmBulkOrderEntry;
+            Find<ComboBox>(bulk, "cboExchange").Text = "NSE";
+            Click(Find<Button>(bulk, "btnAdd"));
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            form.SetExchInstrument("NSE", "EQUITY", clsConstantsEnums.EnumOrderSide.Buy, out bool valid, false);
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtPrice", "2400");
+            Type(form, "txtQty", "5");
+            Type(form, "txtClientId", "C001");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => !form.Visible);
+            FarPoint.Win.Spread.SheetView sheet = ((FarPoint.Win.Spread.FpSpread)bulk.Controls.Find("fpsBulkOrder", true).Single()).ActiveSheet;
+            Assert.Equal(1, sheet.NonEmptyRowCount);
+        }
+
+        [Fact]
+        public void TheRetailBasketsInstrumentListShowsTheDerivativesAfterTheEquities()
+        {
+            typeof(frmMDI).GetMethod("mnuClientRetailBasket_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+            frmCreateRetailBasket basket = mdi.gobjfrmCreateRetailBasket;
+            ComboBox instruments = Find<ComboBox>(basket, "cboInst");
+            Find<RadioButton>(basket, "rdoEquity").Checked = true;
+            Find<ComboBox>(basket, "cboExch").SelectedIndex = 0;
+            instruments.SelectedIndex = 0;
+            Find<RadioButton>(basket, "rdoDerivative").Checked = true;
+            // What the list draws (under Mono a text item read through the columns of an earlier table threw while drawing).
+            Assert.Equal(new[] { "FUTIDX", "FUTSTK", "OPTIDX", "OPTSTK" }, instruments.Items.Cast<object>().Select(instruments.GetItemText));
+        }
+
+        [Fact]
+        public void AnOrderInstructionIsSentWithItsSide()
+        {
+            clsVariables.gstrAFI = true;
+            Form child = new Form { MdiParent = mdi };
+            // A client of the type the instruction's CLI names (the stand-in's are institutional).
+            DataRow client = clsVariables.gdtClientMaster.Select("CM_ENTITY_ID = 'C001'")[0];
+            object type = client["CM_CLIENT_TYPE"];
+            client["CM_CLIENT_TYPE"] = "NC";
+            try
+            {
+                clsBALCommon.gobjclsVariable.OIValues = clsConstantsEnums.EnumOIValues.New;
+                // The main window up (without its Load) with a window of its own active (as the system messages are): the send reads it.
+                mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "frmMDI_Load");
+                mdi.Show();
+                child.Show();
+                Pump(() => mdi.ActiveMdiChild == child);
+                // The dealer and the instruction types, as the dealer desk's masters leave them (no download of the stand-in serves them).
+                object[] none = null;
+                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", "insert into DEALER_MASTER values ('DEALER ONE', '1001', '1001', 'T')", ref none);
+                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", "insert into OINSTEXECMASTER values ('LMT', 2)", ref none);
+                mdi.ShowNewOIInstruction();
+                frmNewOrderInstruction form = mdi.gobjfrmNewOrderInstruction;
+                Find<ComboBox>(form, "cboSide").Text = "SELL";
+                Find<ComboBox>(form, "cboProCli").Text = "CLI";
+                Type(form, "txtSecurity", "ACME");
+                Type(form, "txtQuantity", "5");
+                Type(form, "txtPrice", "2400");
+                Type(form, "txtClientId", "C001");
+                Type(form, "txtDealer", "1001");
+                Click(Find<Button>(form, "btnOk"));
+                System.Collections.IDictionary sent = (System.Collections.IDictionary)typeof(Server).GetField("mobjInstructions", Any).GetValue(standIn.Server);
+                Pump(() => sent.Count == 1);
+                Assert.Equal('S', sent.Values.Cast<SUB_LOCAL_OI_RESP_DATA>().Single().cSide);
+            }
+            finally
+            {
+                clsVariables.gstrAFI = false;
+                client["CM_CLIENT_TYPE"] = type;
+                child.Close();
+                mdi.Hide();
+                mdi.gobjfrmNewOrderInstruction?.Close();
+                mdi.gobjfrmNewOrderInstruction = null;
+            }
+        }
+
+        [Fact]
+        public void BuyWithNoWindowOpenOpensThePlainOrderWindow()
+        {
+            foreach (Form child in mdi.MdiChildren) child.Hide();
+            mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Buy);
+            Assert.True(mdi.gobjfrmOrderEntry != null && mdi.gobjfrmOrderEntry.Visible);
+        }
+    }
+}
