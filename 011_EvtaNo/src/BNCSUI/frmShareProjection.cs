@@ -120,6 +120,7 @@ namespace EvtaNo.BNCSUI
                 // Subscribed here and removed in btnclose_Click and FormClosed. Everything from
                 // here on depends on mobjSocketLayer being set by the constructor.
                 mobjSocketLayer.TC_INT_SHARE_PROJECTION_RESP_Received += new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_SHARE_PROJECTION_RESP_Received);
+                mobjSocketLayer.TC_INT_SHARE_PROJECTION_DETAIL_RESP_Received += new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_SHARE_PROJECTION_DETAIL_RESP_Received);
                 fpShareProjection_Sheet1.SelectionPolicy = FarPoint.Win.Spread.Model.SelectionPolicy.Single;
                 fpShareProjection_Sheet1.SelectionUnit = FarPoint.Win.Spread.Model.SelectionUnit.Row;
                 fpShareProjection_Sheet1.OperationMode = FarPoint.Win.Spread.OperationMode.SingleSelect;
@@ -330,6 +331,7 @@ namespace EvtaNo.BNCSUI
                 // method. Removing a handler that is not subscribed does nothing, so the second
                 // removal in FormClosed has no effect.
                 mobjSocketLayer.TC_INT_SHARE_PROJECTION_RESP_Received -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_SHARE_PROJECTION_RESP_Received);
+                mobjSocketLayer.TC_INT_SHARE_PROJECTION_DETAIL_RESP_Received -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_SHARE_PROJECTION_DETAIL_RESP_Received);
                 // Closes the form through the MDI reference and then clears it. FormClosed clears
                 // it as well.
                 clsMain.gobjFrmMdi.gobjfrmShareProjection.Close();
@@ -807,6 +809,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 mobjSocketLayer.TC_INT_SHARE_PROJECTION_RESP_Received -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_SHARE_PROJECTION_RESP_Received);
+                mobjSocketLayer.TC_INT_SHARE_PROJECTION_DETAIL_RESP_Received -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_SHARE_PROJECTION_DETAIL_RESP_Received);
                 clsMain.gobjFrmMdi.gobjfrmShareProjection = null;
             }
             catch (Exception ex)

@@ -354,7 +354,7 @@ namespace OrderServer
             return Row.Of<INT_SHARE_PROJECTION_REQ, TReply>(request, code, (c, q, r) =>
             {
                 Server s = c.Server;
-                string security = Text(q.SecurityId);
+                string security = Text(q.SecurityId).Trim('%'); // the workstation asks for every security as %
                 List<object> replies = s.Packed(q, typeof(TReply), code, array, "No_of_Records", "MsgType",
                     s.Records(kind, Text(q.ClientId)).Where(p => security.Length == 0 || !p.ContainsKey("Security_Id") || p["Security_Id"] == security).ToList(), 'T');
                 replies.ForEach(c.Send);

@@ -85,6 +85,12 @@ namespace OrderServer
                     }
                     break;
             }
+            // The order log reads each order on past its status: product, dealer, trail description, trail book profit
+            // price, trail at market price, basket number (the stand-in keeps none of them but the dealer, its user).
+            if (kind == OrderReport)
+            {
+                lines = lines.Select(l => l + "||" + c.User + "||||").ToList();
+            }
             string folder = Path.Combine(s.DataFile(s.Setting("FtpRoot")), s.Setting("FtpDirectory").TrimStart('/'));
             Directory.CreateDirectory(folder);
             using (GZipStream zip = new GZipStream(File.Create(Path.Combine(folder, name + c.User + ".gz")), CompressionMode.Compress))

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using OrderServer;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // The utilities and reports of the main window's menus, through its socket layer logged on to the stand-in order
+    // server: the share projection of a client and the order log report that the stand-in writes into its FTP folder.
+    [Collection("Part011")]
+    public class Part011_Utilities_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        readonly frmMDI mdi;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "p011u" + Path.GetRandomFileName());
+        readonly StandIn standIn = new StandIn(false, "HttpPort=0");
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
+        // What the other test classes find and keep: put back when a test ends.
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+        readonly string otherClient = clsVariables.gstrClientId;
+        readonly string otherCompany = clsBALCommon.gobjclsLogin.CompanyName;
+        readonly bool otherWindow = clsVariables.gbWindow, otherFile = clsVariables.gbFile, otherCreated = clsVariables.ReportCreated;
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_Utilities_Tests()
+        {
+            Directory.CreateDirectory(dir);
+            closer.Tick += delegate { CloseBoxes(); };
+            closer.Start();
+            Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            mdi = new frmMDI();
+            IntPtr window = mdi.Handle;
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            string[] clients = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "ClientMaster.txt"));
+            File.WriteAllLines(Path.Combine(dir, "ClientMaster.txt"), clients.Take(clients.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "ClientMaster.txt"), "CLIENT_MASTER");
+            clsLogin.GetClientMaster();
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gstrUserType = "T";
+            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
+            clsBALCommon.gobjclsLogin.CompanyName = standIn.Server.Setting("Company");
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            // The FTP server of the logon reply.
+            clsBALCommon.gobjclsLogin.FTPServer = standIn.Server.Setting("FtpHost");
+            clsBALCommon.gobjclsLogin.FTPLoginId = clsBALCommon.gobjclsLogin.FTPPassword = "tws";
+            clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
+            for (int i = 0; i < 50; i++, Thread.Sleep(10)) Application.DoEvents();
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+            clsVariables.gstrClientId = otherClient;
+            clsBALCommon.gobjclsLogin.CompanyName = otherCompany;
+            clsVariables.gbWindow = otherWindow;
+            clsVariables.gbFile = otherFile;
+            clsVariables.ReportCreated = otherCreated;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+            closer.Dispose();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        static IEnumerable<Control> All(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        // Message boxes and file dialogs are closed (a timer of the window loop, so that it runs in their own loops too).
+        void CloseBoxes()
+        {
+            foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm").ToList())
+            {
+                // a file dialog ends with its Cancel button
+                foreach (Button cancel in All(box).OfType<Button>().Where(b => b.Text == "Cancel").ToList()) cancel.PerformClick();
+                box.Close();
+            }
+        }
+
+        // Runs the window loop until the condition holds (ten seconds at most).
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+
+        void Menu(string handler) => typeof(frmMDI).GetMethod(handler, Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+
+        [Fact]
+        public void ShareProjectionListsTheClientsSettlementsAsTheServerGivesThem()
+        {
+            // the client a client-authenticated user has
+            clsVariables.gstrClientId = "C001";
+            Menu("mnuShareProjection_Click");
+            frmShareProjection form = mdi.gobjfrmShareProjection;
+            Click(Find<Button>(form, "btngo"));
+            FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpShareProjection").ActiveSheet;
+            Pump(() => Find<Button>(form, "btngo").Enabled);
+            int scrip = sheet.Columns["UpperScripCode"].Index;
+            Assert.Equal("ACME|BOLT", sheet.Cells[0, scrip].Text + "|" + sheet.Cells[1, scrip].Text);
+            Assert.Equal("-5", sheet.Cells[1, sheet.Columns["UpperQty"].Index].Text);
+        }
+
+        [Fact]
+        public void TheOrderLogReportListsTheDaysOrdersOfTheUser()
+        {
+            lock (standIn.Server.Orders)
+            {
+                standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = 1100000000007, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'B', Quantity = 3, Remaining = 3, Price = 2450, Status = 'O', Time = DateTime.Now });
+            }
+            Menu("mnuReports_Click");
+            frmTradesDone form = mdi.gobjfrmTradesDone;
+            Find<RadioButton>(form, "rdoNSE").Checked = true;
+            // to a file (a window would open the report with the desktop's program, which this machine lacks)
+            Find<RadioButton>(form, "rdFile").Checked = true;
+            clsVariables.ReportCreated = false;
+            // The reply's handler waits for the report with no end: a report that never comes is let go after a while.
+            using (new System.Threading.Timer(state => clsVariables.ReportCreated = true, null, 20000, Timeout.Infinite))
+            {
+                Click(Find<Button>(form, "btnShow"));
+                Pump(() => clsVariables.ReportCreated);
+            }
+            string report = (string)typeof(frmTradesDone).GetField("mstrFilename", Any).GetValue(form);
+            try
+            {
+                string line = File.ReadAllLines(report).Single(l => l.StartsWith("1100000000007"));
+                Assert.Contains("ACME", line);
+                Assert.Contains("7350", line);
+            }
+            finally
+            {
+                File.Delete(report);
+            }
+        }
+    }
+}
