@@ -134,17 +134,14 @@ namespace TraderWorkstation.Tests
             Assert.Equal("-5", sheet.Cells[1, sheet.Columns["UpperQty"].Index].Text);
         }
 
-        [Fact]
-        public void TheOrderLogReportListsTheDaysOrdersOfTheUser()
+        // A report of the main window's Reports window (to a file: a window would open it with the desktop's program,
+        // which this machine lacks), as the stand-in writes it into its FTP folder: the line of an order number.
+        string Report(string type, string orderNo)
         {
-            lock (standIn.Server.Orders)
-            {
-                standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = 1100000000007, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'B', Quantity = 3, Remaining = 3, Price = 2450, Status = 'O', Time = DateTime.Now });
-            }
             Menu("mnuReports_Click");
             frmTradesDone form = mdi.gobjfrmTradesDone;
+            Find<ComboBox>(form, "cboReportType").Text = type;
             Find<RadioButton>(form, "rdoNSE").Checked = true;
-            // to a file (a window would open the report with the desktop's program, which this machine lacks)
             Find<RadioButton>(form, "rdFile").Checked = true;
             clsVariables.ReportCreated = false;
             // The reply's handler waits for the report with no end: a report that never comes is let go after a while.
@@ -156,14 +153,27 @@ namespace TraderWorkstation.Tests
             string report = (string)typeof(frmTradesDone).GetField("mstrFilename", Any).GetValue(form);
             try
             {
-                string line = File.ReadAllLines(report).Single(l => l.StartsWith("1100000000007"));
-                Assert.Contains("ACME", line);
-                Assert.Contains("7350", line);
+                return File.ReadAllLines(report).Single(l => l.StartsWith(orderNo));
             }
             finally
             {
                 File.Delete(report);
             }
+        }
+
+        [Fact]
+        public void TheOrderLogAndOrderStatusReportsListTheDaysOrdersOfTheUser()
+        {
+            lock (standIn.Server.Orders)
+            {
+                standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = 1100000000007, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'B', Quantity = 3, Remaining = 2, Price = 2450, Status = 'O', Time = DateTime.Now });
+            }
+            string line = Report("Order Log", "1100000000007");
+            Assert.Contains("ACME", line);
+            Assert.Contains("7350", line);
+            // the balance of the order and its value
+            line = Report("Order Status", "1100000000007");
+            Assert.Matches(@"\s2\s.*\s4900", line);
         }
     }
 }

@@ -87,9 +87,17 @@ namespace OrderServer
             }
             // The order log reads each order on past its status: product, dealer, trail description, trail book profit
             // price, trail at market price, basket number (the stand-in keeps none of them but the dealer, its user).
-            if (kind == OrderReport)
+            if (name == "OrderLog")
             {
                 lines = lines.Select(l => l + "||" + c.User + "||||").ToList();
+            }
+            // The order status report reads each order's balance quantity after its status.
+            if (name == "OrderStatusResp")
+            {
+                lock (s.Orders)
+                {
+                    lines = lines.Select(l => l + "|" + s.Orders.First(o => o.User == c.User && o.OrderNo.ToString() == l.Split('|')[0]).Remaining).ToList();
+                }
             }
             string folder = Path.Combine(s.DataFile(s.Setting("FtpRoot")), s.Setting("FtpDirectory").TrimStart('/'));
             Directory.CreateDirectory(folder);
