@@ -205,8 +205,8 @@ namespace RaldeVia.MiraVex
             return 'A';
         }
 
-        public string decodeOfferType(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "BB" ? "BUYBACK" : strCode == "TO" ? "TAKEOVER" : strCode == "DL" ? "DELISTING" : strCode; }
-        public string GetOfferType(string pstrText) { string strText = (pstrText ?? string.Empty).Trim().ToUpperInvariant(); return strText == "BUYBACK" ? "BB" : strText == "TAKEOVER" ? "TO" : strText == "DELISTING" ? "DL" : strText; }
+        public string decodeOfferType(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == clsConstantsEnums.gstrBuyBack_IND ? clsConstantsEnums.gstrBuyBack1 : strCode == clsConstantsEnums.gstrTakeOver_IND ? clsConstantsEnums.gstrTakeOver : strCode == clsConstantsEnums.gstrDelist_IND ? clsConstantsEnums.gstrDelist : strCode; }
+        public string GetOfferType(string pstrText) { string strText = (pstrText ?? string.Empty).Trim(); return strText == clsConstantsEnums.gstrBuyBack1 ? clsConstantsEnums.gstrBuyBack_IND : strText == clsConstantsEnums.gstrTakeOver ? clsConstantsEnums.gstrTakeOver_IND : strText == clsConstantsEnums.gstrDelist ? clsConstantsEnums.gstrDelist_IND : strText; }
         public string getIssueType(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "T" ? "TENDER OFFER" : strCode == "O" ? "OPEN MARKET" : strCode; }
         public string getOfferStatus(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "O" ? "OPEN" : strCode == "C" ? "CLOSED" : strCode; }
         public string DecodeTrailDesc(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "P" ? "POINTS" : strCode == "%" || strCode == "R" ? "PERCENT" : strCode; }
