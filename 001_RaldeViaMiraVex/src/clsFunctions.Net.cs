@@ -302,9 +302,18 @@ namespace RaldeVia.MiraVex
             return ClientRequest(clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_UPI_DETAILS_REQ, pstrExch, pstrSegment, pstrClientId);
         }
 
+        /// <summary>
+        /// The client's DP accounts as the DP hold request asks for them (its caller reads the DP
+        /// hold replies: the header with the number of packets, then the accounts).
+        /// </summary>
         public byte[] GetDPDetailsReq(string pstrExch, string pstrSegment, string pstrClientId)
         {
-            return ClientRequest(clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_REQ, pstrExch, pstrSegment, pstrClientId);
+            INT_TCP_DP_ACC_DETAILS_REQ request = new INT_TCP_DP_ACC_DETAILS_REQ();
+            request.ClientId = Field(pstrClientId, 12);
+            request.DPCode = Field(string.Empty, 12);
+            request.SecurityId = Field(string.Empty, 12);
+            request.IntReqHeader = RequestHeader(clsConstantsEnums.EnumInternalTranscode.TC_INT_DP_HOLD_DETAILS_REQ, pstrExch, pstrSegment, Marshal.SizeOf(request));
+            return clsBALCommon.RawSerialize(request.Twiddle());
         }
 
         public byte[] SendClientValidateReq(string pstrExch, string pstrSegment, string pstrClientId)

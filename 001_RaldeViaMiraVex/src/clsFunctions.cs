@@ -439,11 +439,12 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Rounds a price to the two decimals the exchanges quote in.
+        /// A value in hundredths (a price in paise), rounded, as its callers test it against a lot or
+        /// tick size times 100.
         /// </summary>
         public double ConvertStringToPriceRounded(double pdblValue)
         {
-            return Math.Round(pdblValue, 2, MidpointRounding.AwayFromZero);
+            return Math.Round(pdblValue * 100, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>

@@ -178,7 +178,7 @@ namespace OrderServer
             c.Send(Put(s.Fill(request, typeof(INT_MDI_ESMM_RESP_HDR), (short)EnumInternalTranscode.TC_INT_BANK_DP_HOLD_DETAILS_RESP_HDR), "NoOfPackets", replies.Count));
             foreach (object one in replies)
             {
-                c.Send(one);
+                c.Send(Put(one, "IntRespHeader.TimeStamp", (int)DateTime.Now.TimeOfDay.TotalSeconds)); // stamped as sent: the offer application ignores an unstamped packet
             }
             return null;
         }
