@@ -1,0 +1,90 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using OrderServer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // Mutual funds and offer to buy: the segments the logon reply grants, and the MF order entry's client details.
+    [Collection("Part011")]
+    public class Part011_MutualFunds_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        // clsVariables' statics as an earlier test left them: put back.
+        readonly object[] statics = typeof(clsVariables).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => f.GetValue(null)).ToArray();
+        readonly clsSQLLiteDBManager otherDb = clsBALCommon.gobjSqlLiteDB;
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public void Dispose()
+        {
+            FieldInfo[] fields = typeof(clsVariables).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
+            for (int i = 0; i < fields.Length; i++) fields[i].SetValue(null, statics[i]);
+            clsBALCommon.gobjSqlLiteDB = otherDb;
+        }
+
+        // The stand-in's login server answers a user's logon; the workstation takes the reply as its logon does.
+        static void Logon(StandIn standIn, string user, string password)
+        {
+            LOGON_REQ request = new LOGON_REQ
+            {
+                UserId = user.PadRight(30).ToCharArray(), exchid = "BSE   BSE   NSE   NSE   ".PadRight(36).ToCharArray(), Segment = "EDED  ".ToCharArray(),
+                Pwd = new char[16], version_no = "035000".PadRight(10).ToCharArray(), encryp_pwd = Server.Password(user, password).ToCharArray(), sessionKey = new char[256]
+            };
+            request.IntReqHeader.UserIdOrLogPktId = int.Parse(user);
+            using (TcpClient client = new TcpClient("127.0.0.1", standIn.Server.LoginPort))
+            {
+                NetworkStream stream = client.GetStream();
+                byte[] bytes = clsBALCommon.RawSerialize(request);
+                stream.Write(bytes, 0, bytes.Length);
+                byte[] reply = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(LOGON_RESPONSE))];
+                for (int done = 0, read; done < reply.Length && (read = stream.Read(reply, done, reply.Length - done)) > 0; done += read) { }
+                typeof(clsLogin).GetMethod("SetGlobalValues", Any).Invoke(new clsLogin(), new object[] { clsBALCommon.ConvertByteTOStructure(reply, typeof(LOGON_RESPONSE)) });
+            }
+        }
+
+        [Fact]
+        public void TheLogonGrantsTheMutualFundSegmentsTheUserHas()
+        {
+            using (StandIn standIn = new StandIn())
+            {
+                Logon(standIn, "1001", "secret1");
+                Assert.True(clsVariables.gblnNSEMF && clsVariables.gblnBSEMF);
+                Logon(standIn, "1002", "secret2");
+                Assert.False(clsVariables.gblnNSEMF || clsVariables.gblnBSEMF);
+            }
+        }
+
+        [Fact]
+        public void TheMfOrderEntryTakesTheClientsExchangeIdAndKyc()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p011m" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "ClientMaster.txt"));
+            File.WriteAllLines(Path.Combine(dir, "ClientMaster.txt"), lines.Take(lines.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "ClientMaster.txt"), "CLIENT_MASTER");
+            clsLogin.GetClientMaster();
+            using (frmOrderEntryMF form = new frmOrderEntryMF())
+            {
+                TextBox client = (TextBox)form.Controls.Find("txtClientId", true).Single();
+                client.Text = "C001";
+                Assert.Equal("C001", form.Controls.Find("txtExchClientId", true).Single().Text);
+                Assert.Equal("Y", form.Controls.Find("txtKYC", true).Single().Text);
+            }
+        }
+    }
+}
