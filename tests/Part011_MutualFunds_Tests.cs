@@ -14,7 +14,8 @@ using Xunit;
 
 namespace TraderWorkstation.Tests
 {
-    // Mutual funds and offer to buy: the segments the logon reply grants, and the MF order entry's client details.
+    // Mutual funds and offer to buy: the segments the logon reply grants, the MF order entry's client details, and the
+    // offer application on the stand-in's offer securities.
     [Collection("Part011")]
     public class Part011_MutualFunds_Tests : IDisposable
     {
@@ -22,6 +23,7 @@ namespace TraderWorkstation.Tests
         // clsVariables' statics as an earlier test left them: put back.
         readonly object[] statics = typeof(clsVariables).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => f.GetValue(null)).ToArray();
         readonly clsSQLLiteDBManager otherDb = clsBALCommon.gobjSqlLiteDB;
+        static frmMDI mdi;
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
 
@@ -64,19 +66,29 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        [Fact]
-        public void TheMfOrderEntryTakesTheClientsExchangeIdAndKyc()
+        // A user's database with masters of the stand-in's logon download, loaded as the logon loads them (their closing
+        // line dropped).
+        static void Database(params string[] masters)
         {
             string dir = Path.Combine(Path.GetTempPath(), "p011m" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
             foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
-            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
             Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
             clsBALCommon.gobjSqlLiteDB.StartTranscations();
-            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "ClientMaster.txt"));
-            File.WriteAllLines(Path.Combine(dir, "ClientMaster.txt"), lines.Take(lines.Length - 1));
-            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "ClientMaster.txt"), "CLIENT_MASTER");
+            for (int i = 0; i < masters.Length; i += 2)
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", masters[i] + ".txt"));
+                File.WriteAllLines(Path.Combine(dir, masters[i] + ".txt"), lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, masters[i] + ".txt"), masters[i + 1]);
+            }
+        }
+
+        [Fact]
+        public void TheMfOrderEntryTakesTheClientsExchangeIdAndKyc()
+        {
+            Database("ClientMaster", "CLIENT_MASTER");
             clsLogin.GetClientMaster();
             using (frmOrderEntryMF form = new frmOrderEntryMF())
             {
@@ -84,6 +96,37 @@ namespace TraderWorkstation.Tests
                 client.Text = "C001";
                 Assert.Equal("C001", form.Controls.Find("txtExchClientId", true).Single().Text);
                 Assert.Equal("Y", form.Controls.Find("txtKYC", true).Single().Text);
+            }
+        }
+
+        [Fact]
+        public void TheOfferApplicationListsTheStandInsOffersAndTheirDetails()
+        {
+            Database("OfbSecurityMaster", "OFB_SECURITY_MASTER");
+            if (mdi == null) mdi = new frmMDI();
+            frmMDI otherMdi = clsMain.gobjFrmMdi;
+            Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+            DateTime otherCmDate = clsBALCommon.gobjclsLogin.CurrentCmDate;
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            clsBALCommon.gobjclsLogin.CurrentCmDate = new DateTime(2026, 12, 15);
+            clsVariables.gnOfferOrderType = 3; // a new application
+            try
+            {
+                using (frmOfferToBuyOrderEntry form = new frmOfferToBuyOrderEntry())
+                {
+                    form.Show();
+                    Assert.Equal("Buy Back", form.Controls.Find("cboOfferType", true).Single().Text);
+                    Assert.Equal("ACME INDUSTRIES LTD", form.Controls.Find("cboCompanyName", true).Single().Text);
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnProceed", true).Single(), new object[] { EventArgs.Empty });
+                    Assert.Equal("Offer Price:Rs.2450", form.Controls.Find("lblOfferPrice", true).Single().Text);
+                }
+            }
+            finally
+            {
+                clsMain.gobjFrmMdi = otherMdi;
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+                clsBALCommon.gobjclsLogin.CurrentCmDate = otherCmDate;
             }
         }
     }

@@ -71,7 +71,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 object[] objParams = { cboAMC.SelectedValue == null ? string.Empty : cboAMC.SelectedValue.ToString() };
-                mdtSchemes = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmAddMultipleSchemes_Schemes", "select * from MF_SCHEME_MASTER where MSM_AMC_ID = @amc order by MSM_SCHEME_DESC", ref objParams);
+                mdtSchemes = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmAddMultipleSchemes_Schemes", "select M.*, A.AMC_NAME from MF_SCHEME_MASTER M, AMC_MASTER A where M.MSM_AMC_ID = A.AMC_ID and M.MSM_AMC_ID = @amc order by MSM_SCHEME_DESC", ref objParams);
                 fpsSchemesSheet.RowCount = mdtSchemes.Rows.Count;
                 for (int row = 0; row < mdtSchemes.Rows.Count; row++)
                 {
