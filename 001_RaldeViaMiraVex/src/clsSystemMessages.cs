@@ -185,6 +185,10 @@ namespace RaldeVia.MiraVex
                         {
                             OEMFReply(DataReceived);
                         }
+                        else if (DataReceived.Segment.Equals('I'))
+                        {
+                            OfferBuyBackRespMsgs(DataReceived);
+                        }
                         else
                         {
                             OrderMsgs(DataReceived);

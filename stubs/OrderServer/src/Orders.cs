@@ -406,7 +406,7 @@ namespace OrderServer
         /// exchange's confirmation in the reply's structure. Applications are not matched.</summary>
         internal object Buyback(Connection c, OE_MF_REQUEST mf, int kind)
         {
-            BUYBACK_APPLICATION_REQ request = (BUYBACK_APPLICATION_REQ)Parse(Bytes(mf), typeof(BUYBACK_APPLICATION_REQ));
+            BUYBACK_APPLICATION_REQ request = (BUYBACK_APPLICATION_REQ)Parse(c.Request, typeof(BUYBACK_APPLICATION_REQ)); // as it came: the MF structure's text fields do not carry its numbers back
             BUYBACK_APPLICATION_RESP reply = (BUYBACK_APPLICATION_RESP)Fill(request, typeof(BUYBACK_APPLICATION_RESP), OrderReply('I', kind));
             Order order = kind == Entry ? Open(request, Text(request.Symbol), Text(request.Client_Id), request.BuyOrSell.ToString()) : OpenOrder(request.IntOrderNo);
             if (order == null)

@@ -50,6 +50,8 @@ namespace OrderServer
         public readonly bool LoginPort;
         /// <summary>The user of the relay logon on this connection (0 before it).</summary>
         public int User;
+        /// <summary>The request being answered, as it came (a job that reads it under another structure parses these).</summary>
+        public byte[] Request;
         readonly TcpClient mobjClient;
         readonly NetworkStream mobjStream;
 
@@ -101,7 +103,8 @@ namespace OrderServer
                         Console.WriteLine("no row for request " + code + " (" + length + " bytes)");
                         continue;
                     }
-                    object request = Server.Parse(header.Concat(body).ToArray(), row.RequestType);
+                    Request = header.Concat(body).ToArray();
+                    object request = Server.Parse(Request, row.RequestType);
                     object reply = Server.Fill(request, row.ReplyType, row.Reply);
                     object answer = row.Job == null ? reply : row.Job(this, request, reply);
                     if (answer != null)
