@@ -271,9 +271,9 @@ namespace RaldeVia.MiraVex
                     TotBuyQty = totQty;
                     TotBuyVal = totOrdPrice;
 
-                    // The VWAP is refreshed only for the CONFIRM and bulk modify/cancel views.
+                    // The VWAP is refreshed only for the CONFIRM (and pending book) and bulk modify/cancel views.
                     // Otherwise TotPendingBuyVWAP keeps its previous value.
-                    if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.CONFIRM || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL)
+                    if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.CONFIRM || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.PENDING || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL)
                     {
                         // A zero total quantity leaves the VWAP at 0 instead of dividing by zero.
                         // For example, value 1900 over quantity 150 gives about 12.67.
@@ -344,7 +344,7 @@ namespace RaldeVia.MiraVex
                     TotSellQty = totQty1;
                     TotSellVal = totOrdPrice1;
 
-                    if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.CONFIRM || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL)
+                    if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.CONFIRM || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.PENDING || clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL)
                     {
                         if (totQty1 != 0)
                             newordprice1 = (totOrdPrice1 / totQty1);

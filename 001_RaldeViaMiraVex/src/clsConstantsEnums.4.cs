@@ -954,7 +954,7 @@ namespace RaldeVia.MiraVex
             Pending = PENDING,
             PendingGTC = 130,
             PendingGTD = 131,
-            PendingOrderQuery = 132,
+            PendingOrderQuery = PENDING,
             PendingOrders = 133,
             PendingProOrder = 134,
             PendingTrade = 135,

@@ -14,8 +14,8 @@ namespace EvtaNo.BNCSUI
             this.cmdRefresh = new System.Windows.Forms.Button() { Name = "cmdRefresh", Text = "Refresh", Bounds = new System.Drawing.Rectangle(244, 6, 90, 25), TabIndex = 2 };
             this.lblErrMsg = new System.Windows.Forms.Label() { Name = "lblErrMsg", Text = "", Bounds = new System.Drawing.Rectangle(8, 13, 270, 20), TabIndex = 0 };
             this.lblSellVal = new System.Windows.Forms.Label() { Name = "lblSellVal", Text = "Sell Val", Bounds = new System.Drawing.Rectangle(8, 39, 270, 20), TabIndex = 3 };
-            this.txtTotalBuyQty = new System.Windows.Forms.Label() { Name = "txtTotalBuyQty", Text = "Total Buy Qty", Bounds = new System.Drawing.Rectangle(8, 65, 270, 20), TabIndex = 5 };
-            this.lblTotSellQty = new System.Windows.Forms.Label() { Name = "lblTotSellQty", Text = "Tot Sell Qty", Bounds = new System.Drawing.Rectangle(8, 91, 270, 20), TabIndex = 7 };
+            this.txtTotalBuyQty = new System.Windows.Forms.Label() { Name = "txtTotalBuyQty", Text = "Total Buy Qty", Bounds = new System.Drawing.Rectangle(402, 117, 156, 20), TabIndex = 5 };
+            this.lblTotSellQty = new System.Windows.Forms.Label() { Name = "lblTotSellQty", Text = "Tot Sell Qty", Bounds = new System.Drawing.Rectangle(402, 143, 156, 20), TabIndex = 7 };
             this.lblBuyVal = new System.Windows.Forms.Label() { Name = "lblBuyVal", Text = "Buy Val", Bounds = new System.Drawing.Rectangle(8, 117, 270, 20), TabIndex = 9 };
             this.lblTotBuyValue = new System.Windows.Forms.Label() { Name = "lblTotBuyValue", Text = "Tot Buy Value", Bounds = new System.Drawing.Rectangle(8, 143, 270, 20), TabIndex = 11 };
             this.lblSellValue = new System.Windows.Forms.Label() { Name = "lblSellValue", Text = "Sell Value", Bounds = new System.Drawing.Rectangle(8, 169, 270, 20), TabIndex = 13 };
@@ -25,8 +25,8 @@ namespace EvtaNo.BNCSUI
             this.fpSell_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.btnLinkOI = new System.Windows.Forms.Button() { Name = "btnLinkOI", Text = "Link OI", Bounds = new System.Drawing.Rectangle(340, 6, 90, 25), TabIndex = 3 };
             this.pnlButtons = new System.Windows.Forms.Panel() { Name = "pnlButtons", Bounds = new System.Drawing.Rectangle(8, 224, 1000, 72), TabIndex = 17 };
-            this.txtAvgBuyPrice = new System.Windows.Forms.Label() { Name = "txtAvgBuyPrice", Text = "Avg Buy Price", Bounds = new System.Drawing.Rectangle(8, 195, 270, 20), TabIndex = 15 };
-            this.txtAvgSellPrice = new System.Windows.Forms.Label() { Name = "txtAvgSellPrice", Text = "Avg Sell Price", Bounds = new System.Drawing.Rectangle(288, 13, 270, 20), TabIndex = 1 };
+            this.txtAvgBuyPrice = new System.Windows.Forms.Label() { Name = "txtAvgBuyPrice", Text = "Avg Buy Price", Bounds = new System.Drawing.Rectangle(402, 169, 156, 20), TabIndex = 15 };
+            this.txtAvgSellPrice = new System.Windows.Forms.Label() { Name = "txtAvgSellPrice", Text = "Avg Sell Price", Bounds = new System.Drawing.Rectangle(402, 195, 156, 20), TabIndex = 1 };
             this.btnActivityLog = new System.Windows.Forms.Button() { Name = "btnActivityLog", Text = "Activity Log", Bounds = new System.Drawing.Rectangle(436, 6, 112, 25), TabIndex = 4 };
             this.btnViewDetails = new System.Windows.Forms.Button() { Name = "btnViewDetails", Text = "View Details", Bounds = new System.Drawing.Rectangle(554, 6, 112, 25), TabIndex = 5 };
             this.txtPwd = new System.Windows.Forms.TextBox() { Name = "txtPwd", Bounds = new System.Drawing.Rectangle(402, 36, 156, 21), PasswordChar = '*', TabIndex = 2 };
@@ -35,10 +35,10 @@ namespace EvtaNo.BNCSUI
             this.lblBuyCnt = new System.Windows.Forms.Label() { Name = "lblBuyCnt", Text = "Buy Cnt", Bounds = new System.Drawing.Rectangle(288, 65, 270, 20), TabIndex = 6 };
             this.lblSellCnt = new System.Windows.Forms.Label() { Name = "lblSellCnt", Text = "Sell Cnt", Bounds = new System.Drawing.Rectangle(288, 91, 270, 20), TabIndex = 8 };
             this.cmdQuery = new System.Windows.Forms.Button() { Name = "cmdQuery", Text = "Query", Bounds = new System.Drawing.Rectangle(768, 6, 90, 25), TabIndex = 7 };
-            this.lblTotalBuyQty = new System.Windows.Forms.Label() { Name = "lblTotalBuyQty", Text = "Total Buy Qty", Bounds = new System.Drawing.Rectangle(288, 117, 270, 20), TabIndex = 10 };
-            this.lblSellQty = new System.Windows.Forms.Label() { Name = "lblSellQty", Text = "Sell Qty", Bounds = new System.Drawing.Rectangle(288, 143, 270, 20), TabIndex = 12 };
-            this.lblAvgBuyprice = new System.Windows.Forms.Label() { Name = "lblAvgBuyprice", Text = "Avg Buyprice", Bounds = new System.Drawing.Rectangle(288, 169, 270, 20), TabIndex = 14 };
-            this.lblAvgSellprice = new System.Windows.Forms.Label() { Name = "lblAvgSellprice", Text = "Avg Sellprice", Bounds = new System.Drawing.Rectangle(288, 195, 270, 20), TabIndex = 16 };
+            this.lblTotalBuyQty = new System.Windows.Forms.Label() { Name = "lblTotalBuyQty", Text = "Total Buy Qty", Bounds = new System.Drawing.Rectangle(288, 117, 110, 20), TabIndex = 10 };
+            this.lblSellQty = new System.Windows.Forms.Label() { Name = "lblSellQty", Text = "Sell Qty", Bounds = new System.Drawing.Rectangle(288, 143, 110, 20), TabIndex = 12 };
+            this.lblAvgBuyprice = new System.Windows.Forms.Label() { Name = "lblAvgBuyprice", Text = "Avg Buyprice", Bounds = new System.Drawing.Rectangle(288, 169, 110, 20), TabIndex = 14 };
+            this.lblAvgSellprice = new System.Windows.Forms.Label() { Name = "lblAvgSellprice", Text = "Avg Sellprice", Bounds = new System.Drawing.Rectangle(288, 195, 110, 20), TabIndex = 16 };
             this.bwPendingOrders = new System.ComponentModel.BackgroundWorker();
             this.tmrAutoRefresh = new System.Windows.Forms.Timer(this.components);
             this.btnViewTrail = new System.Windows.Forms.Button() { Name = "btnViewTrail", Text = "View Trail", Bounds = new System.Drawing.Rectangle(864, 6, 96, 25), TabIndex = 8 };
