@@ -114,6 +114,13 @@ namespace TraderWorkstation.Tests
                 v.GlobalSessionKeysEnc = new byte[256];
                 clsSelectiveBcast streamer = new clsSelectiveBcast();
                 clsFunctions.Login login = null;
+                // The main windows and logon forms of other tests hold the streamer login and connect events too (each
+                // twice connecting the streamer again): only this main window answers them, as in the program.
+                FieldInfo loginEvent = typeof(clsFunctions).GetField("StartStreamerLogin", BindingFlags.NonPublic | BindingFlags.Static);
+                FieldInfo connectEvent = typeof(clsFunctions).GetField("ConnectingServer", BindingFlags.NonPublic | BindingFlags.Static);
+                object otherLogins = loginEvent.GetValue(null), otherConnects = connectEvent.GetValue(null);
+                loginEvent.SetValue(null, null);
+                connectEvent.SetValue(null, null);
                 try
                 {
                     using (frmMDI mdi = new frmMDI())
@@ -133,7 +140,8 @@ namespace TraderWorkstation.Tests
                 }
                 finally
                 {
-                    clsFunctions.StartStreamerLogin -= login;
+                    loginEvent.SetValue(null, otherLogins);
+                    connectEvent.SetValue(null, otherConnects);
                     clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
                     streamer.mobjSelectiveSock?.Close();
                     clsVariables.loginParameters = logins;

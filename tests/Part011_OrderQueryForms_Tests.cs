@@ -29,6 +29,7 @@ namespace TraderWorkstation.Tests
         readonly TcpListener server = new TcpListener(IPAddress.Loopback, 0);
         readonly TcpClient client;
         readonly List<string> boxes = new List<string>();
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
         // The main window the other test classes find (a window of another thread would take every Invoke): put back.
         readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
         // The main window's socket raises its events on this test's thread.
@@ -72,7 +73,7 @@ namespace TraderWorkstation.Tests
 
         public void Dispose()
         {
-            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi).ToList()) form.Close();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
             client.Close();
             server.Stop();
             clsMain.gobjFrmMdi = otherMdi;
