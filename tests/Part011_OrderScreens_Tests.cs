@@ -146,20 +146,32 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void AnOrderAddedToBulkOrderEntryReachesItsGrid()
         {
-            typeof(frmMDI).GetMethod("mnuBulkOrderEntry_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
-            frmBulkOrderEntry bulk = mdi.gobjfrmBulkOrderEntry;
-            Find<ComboBox>(bulk, "cboExchange").Text = "NSE";
-            Click(Find<Button>(bulk, "btnAdd"));
-            frmOrderEntry form = mdi.gobjfrmOrderEntry;
-            form.SetExchInstrument("NSE", "EQUITY", clsConstantsEnums.EnumOrderSide.Buy, out bool valid, false);
-            Type(form, "txtSecId", "ACME");
-            Type(form, "txtPrice", "2400");
-            Type(form, "txtQty", "5");
-            Type(form, "txtClientId", "C001");
-            Click(Find<Button>(form, "btnBuy"));
-            Pump(() => !form.Visible);
-            FarPoint.Win.Spread.SheetView sheet = ((FarPoint.Win.Spread.FpSpread)bulk.Controls.Find("fpsBulkOrder", true).Single()).ActiveSheet;
-            Assert.Equal(1, sheet.NonEmptyRowCount);
+            // The grid's columns as the program ships them (the per-user copy may be an earlier run's).
+            string settings = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath;
+            clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuBulkOrderEntry_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                frmBulkOrderEntry bulk = mdi.gobjfrmBulkOrderEntry;
+                Find<ComboBox>(bulk, "cboExchange").Text = "NSE";
+                Click(Find<Button>(bulk, "btnAdd"));
+                frmOrderEntry form = mdi.gobjfrmOrderEntry;
+                form.SetExchInstrument("NSE", "EQUITY", clsConstantsEnums.EnumOrderSide.Buy, out bool valid, false);
+                Type(form, "txtSecId", "ACME");
+                Type(form, "txtPrice", "2400");
+                Type(form, "txtQty", "5");
+                Type(form, "txtClientId", "C001");
+                Click(Find<Button>(form, "btnBuy"));
+                Pump(() => !form.Visible);
+                FarPoint.Win.Spread.FpSpread grid = (FarPoint.Win.Spread.FpSpread)bulk.Controls.Find("fpsBulkOrder", true).Single();
+                Assert.True(grid.Visible); // hidden while its row is written
+                Assert.Equal(1, grid.ActiveSheet.NonEmptyRowCount);
+                Assert.Equal("2400", grid.ActiveSheet.Cells[0, grid.ActiveSheet.Columns["ORD_PRICE"].Index].Text);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
+            }
         }
 
         [Fact]
@@ -179,26 +191,30 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void AnOrderInstructionIsSentWithItsSide()
         {
+            // A main window up (without its Load) with a window of its own active, as the system messages are: the send
+            // reads the active window. It is this test's own, disposed after.
+            frmMDI shown = new frmMDI();
+            shown.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), shown, "frmMDI_Load");
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(shown, layer);
+            clsMain.gobjFrmMdi = shown;
             clsVariables.gstrAFI = true;
-            Form child = new Form { MdiParent = mdi };
             // A client of the type the instruction's CLI names (the stand-in's are institutional).
             DataRow client = clsVariables.gdtClientMaster.Select("CM_ENTITY_ID = 'C001'")[0];
             object type = client["CM_CLIENT_TYPE"];
             client["CM_CLIENT_TYPE"] = "NC";
             try
             {
-                clsBALCommon.gobjclsVariable.OIValues = clsConstantsEnums.EnumOIValues.New;
-                // The main window up (without its Load) with a window of its own active (as the system messages are): the send reads it.
-                mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "frmMDI_Load");
-                mdi.Show();
+                shown.Show();
+                Form child = new Form { MdiParent = shown };
                 child.Show();
-                Pump(() => mdi.ActiveMdiChild == child);
+                Pump(() => shown.ActiveMdiChild == child);
                 // The dealer and the instruction types, as the dealer desk's masters leave them (no download of the stand-in serves them).
                 object[] none = null;
                 clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", "insert into DEALER_MASTER values ('DEALER ONE', '1001', '1001', 'T')", ref none);
                 clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", "insert into OINSTEXECMASTER values ('LMT', 2)", ref none);
-                mdi.ShowNewOIInstruction();
-                frmNewOrderInstruction form = mdi.gobjfrmNewOrderInstruction;
+                clsBALCommon.gobjclsVariable.OIValues = clsConstantsEnums.EnumOIValues.New;
+                shown.ShowNewOIInstruction();
+                frmNewOrderInstruction form = shown.gobjfrmNewOrderInstruction;
                 Find<ComboBox>(form, "cboSide").Text = "SELL";
                 Find<ComboBox>(form, "cboProCli").Text = "CLI";
                 Type(form, "txtSecurity", "ACME");
@@ -210,15 +226,15 @@ namespace TraderWorkstation.Tests
                 System.Collections.IDictionary sent = (System.Collections.IDictionary)typeof(Server).GetField("mobjInstructions", Any).GetValue(standIn.Server);
                 Pump(() => sent.Count == 1);
                 Assert.Equal('S', sent.Values.Cast<SUB_LOCAL_OI_RESP_DATA>().Single().cSide);
+                form.Close();
+                child.Close();
             }
             finally
             {
                 clsVariables.gstrAFI = false;
                 client["CM_CLIENT_TYPE"] = type;
-                child.Close();
-                mdi.Hide();
-                mdi.gobjfrmNewOrderInstruction?.Close();
-                mdi.gobjfrmNewOrderInstruction = null;
+                shown.Dispose();
+                clsMain.gobjFrmMdi = mdi;
             }
         }
 
