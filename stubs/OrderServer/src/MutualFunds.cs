@@ -2,7 +2,7 @@
 // offline) taken, modified and cancelled, and the MF queries (order query and activity, folios, holder details, the
 // SIP/SWP registrations, SIP start dates, mandates), answered with header segment 'M' (the request's) under the codes
 // the MF screens check. The schemes, folios, units and mandates are the clients file's MFSCHEME (key: the scheme),
-// MFHOLDING and MANDATE records.
+// MFHOLDING and MANDATE records. The offer-to-buy application book and trail answer from the orders group's applications.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -33,6 +33,8 @@ namespace OrderServer
             Row.Of<MANDATE_QRY_REQ, MANDATE_QRY_RESP>(EnumInternalTranscode.TC_INT_OFF_MF_XSIP_OE_REJ, EnumInternalTranscode.TC_INT_MANDATE_QRY_RESP, Mandates),
             Row.Of<MANDATE_QRY_REQ, MANDATE_QRY_RESP>((EnumInternalTranscode)(-20700), EnumInternalTranscode.TC_INT_MANDATE_QRY_RESP, Mandates),
             Row.Of<UTIL_AMT_MANDATE_QRY_REQ, UTIL_AMT_MANDATE_QRY_RESP>((EnumInternalTranscode)(-20701), EnumInternalTranscode.TC_INT_UTIL_AMT_MANDATE_RESP, MandateUsed),
+            Row.Of<BUYBACK_REQ_BOOK_REQ, BUYBACK_QRY_BOOK_RESP>(EnumInternalTranscode.TC_INT_BUYBACK_ORDER_REQ, EnumInternalTranscode.TC_INT_BUYBACK_ORDER_RESP, OfferBook),
+            Row.Of<BUYBACK_REQ_BOOK_REQ, BUYBACK_QRY_BOOK_RESP>(EnumInternalTranscode.TC_INT_BUYBACK_ORDER_TRAIL_REQ, EnumInternalTranscode.TC_INT_BUYBACK_ORDER_TRAIL_RESP, OfferBook),
         };
 
         /// <summary>The MF orders of the day (the fields of SUB_MFD_ORDER_QRY_RESP), each version of an order in turn.</summary>
@@ -243,6 +245,48 @@ namespace OrderServer
             List<object> replies = s.Packed(request, typeof(MANDATE_QRY_RESP), EnumInternalTranscode.TC_INT_MANDATE_QRY_RESP, "SubResp", "NoOfRec", "MsgType", s.Records("MANDATE", Text(request.ClientId)), 'T');
             replies.ForEach(r => c.Send(Put(r, "IntRespHeader.Segment", 'M')));
             return replies.Count == 0 ? Put(Put(reply, "MsgType", 'T'), "IntRespHeader.Segment", 'M') : null;
+        }
+
+        /// <summary>The user's offer-to-buy applications (segment I) of the asked client, symbol and offer type ("ALL", "%" or
+        /// blank: any), or the one application of the trail; one to a reply, the last flagged 'T' (none: TotRecords 0).</summary>
+        static object OfferBook(Connection c, BUYBACK_REQ_BOOK_REQ request, BUYBACK_QRY_BOOK_RESP reply)
+        {
+            Func<string, string> any = t => t == "ALL" || t == "%" ? string.Empty : t;
+            string client = any(Text(request.ClientId)), symbol = any(Text(request.Symbol)), type = any(Text(request.OfferType));
+            bool trail = reply.IntRespHeader.MsgCode == (short)EnumInternalTranscode.TC_INT_BUYBACK_ORDER_TRAIL_RESP;
+            List<Order> applications;
+            lock (c.Server.Orders)
+            {
+                applications = c.Server.Orders.Where(o => o.User == c.User && o.Segment == 'I' && (trail ? o.OrderNo == (long)request.InternalOrderNo
+                    : (client.Length == 0 || o.Client == client) && (symbol.Length == 0 || o.Security == symbol) && (type.Length == 0 || Text(((BUYBACK_APPLICATION_REQ)o.Request).OfferType) == type))).ToList();
+            }
+            reply.IntRespHeader.Segment = 'I';
+            reply.MsgType = 'T';
+            reply.TotRecords = (short)applications.Count;
+            for (int i = 0; i < applications.Count; i++)
+            {
+                Order order = applications[i];
+                BUYBACK_APPLICATION_REQ application = (BUYBACK_APPLICATION_REQ)order.Request;
+                BUYBACK_QRY_BOOK_RESP record = reply;
+                record.MsgType = i == applications.Count - 1 ? 'T' : 'D';
+                foreach (KeyValuePair<string, object> field in new Dictionary<string, object>
+                {
+                    { "OrderDateTime", order.Time.ToString("dd/MM/yyyy HH:mm:ss") }, { "ApplicationNum", order.OrderNo }, { "InternalOrderNum", order.OrderNo },
+                    { "ExchOrderNum", order.OrderNo }, { "SerialNum", order.Serial }, { "EntityId", Text(application.EntityId) }, { "Client_Id", order.Client },
+                    { "Acccode", Text(application.Acccode) }, { "Settlementtype", application.Settlementtype }, { "Symbol", order.Security }, { "OfferType", Text(application.OfferType) },
+                    { "ExchId", order.Exchange }, { "BuyOrSell", application.BuyOrSell }, { "ProductID", application.ProductID }, { "OfferedQty", order.Quantity },
+                    { "OfferedPrice", order.Price }, { "ApplnAmt", order.Quantity * order.Price }, { "DpAccNo", Text(application.DpAccNo) }, { "DP_Id", Text(application.DP_Id) },
+                })
+                {
+                    record = (BUYBACK_QRY_BOOK_RESP)Put(record, "SubRespRecords." + field.Key, field.Value);
+                }
+                if (i == applications.Count - 1)
+                {
+                    return record;
+                }
+                c.Send(record);
+            }
+            return reply;
         }
 
         /// <summary>What the SIP orders of the day used of a mandate.</summary>
