@@ -135,8 +135,8 @@ namespace TraderWorkstation.Tests
         }
 
         // A report of the main window's Reports window (to a file: a window would open it with the desktop's program,
-        // which this machine lacks), as the stand-in writes it into its FTP folder: the line of an order number.
-        string Report(string type, string orderNo)
+        // which this machine lacks), as the stand-in writes it into its FTP folder: the line that holds a text.
+        string Report(string type, string text)
         {
             Menu("mnuReports_Click");
             frmTradesDone form = mdi.gobjfrmTradesDone;
@@ -153,7 +153,7 @@ namespace TraderWorkstation.Tests
             string report = (string)typeof(frmTradesDone).GetField("mstrFilename", Any).GetValue(form);
             try
             {
-                return File.ReadAllLines(report).Single(l => l.StartsWith(orderNo));
+                return File.ReadAllLines(report).Single(l => l.Contains(text));
             }
             finally
             {
@@ -162,7 +162,7 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
-        public void TheOrderLogAndOrderStatusReportsListTheDaysOrdersOfTheUser()
+        public void TheReportsListTheDaysOrdersTradesAndPositionsOfTheUser()
         {
             lock (standIn.Server.Orders)
             {
@@ -174,6 +174,16 @@ namespace TraderWorkstation.Tests
             // the balance of the order and its value
             line = Report("Order Status", "1100000000007");
             Assert.Matches(@"\s2\s.*\s4900", line);
+            // confirms for the day and net positions, from the trades: the client's own, the dealer's over its clients
+            lock (standIn.Server.Trades)
+            {
+                standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = 9001, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'B', Quantity = 3, Price = 2450, Time = DateTime.Now });
+                standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = 9002, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'S', Quantity = 1, Price = 2460, Time = DateTime.Now });
+                standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = 9003, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C002", Segment = 'E', Side = 'B', Quantity = 2, Price = 2440, Time = DateTime.Now });
+            }
+            Assert.StartsWith("ACME 1 Sell @ 2460 on NSE", Report("Confirms for Day", "Sell @"));
+            Assert.Matches(@"ACME\s+NA\s.*\s3\s+7350\s.*\s1\s+2460\s.*\s2\s+-4890\s", Report("Client Net Position", "-4890\t"));
+            Assert.Matches(@"ACME\s+NA\s.*\s5\s+12230\s.*\s1\s+2460\s.*\s4\s+-9770\s", Report("Dealer Net Position", "EQUITY"));
         }
     }
 }

@@ -1,6 +1,7 @@
 // The stand-in's reports (a part of the partial class Server): a report request writes the report's file of the user
 // (<Name><user>.gz, one record a line, '|' fields: order or trade number, price, strike, quantity, exchange, book,
-// client, time, instrument, security, expiry, option type, buy/sell, status) into the FTP folder the logon reply names,
+// client, time, instrument, security, expiry, option type, buy/sell, status; the net positions and confirms as their
+// cases below say) into the FTP folder the logon reply names,
 // from the orders and trades of the day, and answers the report's header with the number of records (MsgType holds
 // the multiples of 32767, TotPackets the rest); the screen then fetches the file.
 using System;
@@ -17,7 +18,7 @@ namespace OrderServer
 {
     public partial class Server
     {
-        const int TradeReport = 0, OrderReport = 1, PositionReport = 2, HoldReport = 3;
+        const int TradeReport = 0, OrderReport = 1, PositionReport = 2, HoldReport = 3, DealerPositionReport = 4, ConfirmReport = 5;
 
         static readonly Row[] ReportRows =
         {
@@ -30,11 +31,11 @@ namespace OrderServer
             Report(EnumInternalTranscode.TC_INT_RPRT_FI_ORDER_LOG_REQ, EnumInternalTranscode.TC_INT_RPRT_FI_ORDER_LOG_RESP_HDR, "OrderLog", OrderReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_ORDER_STATUS_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_ORDER_STATUS_RESP_HDR, "OrderStatusResp", OrderReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_DAY_CLIENT_NP_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_DAY_CLIENT_NP_RESP_HDR, "DayClientNPResp", PositionReport),
-            Report(EnumInternalTranscode.TC_INT_RPRT_DAY_DEALER_NP_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_DAY_DEALER_NP_RESP_HDR, "DayDealerNPResp", PositionReport),
-            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_REQ, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_RESP_HDR, "ConfirmsRep", TradeReport),
-            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_RESP_HDR, "ConfirmsRep", TradeReport),
-            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_REQ, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_RESP_HDR, "ConfirmsRep", TradeReport),
-            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_RESP_HDR, "ConfirmsRep", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_DAY_DEALER_NP_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_DAY_DEALER_NP_RESP_HDR, "DayDealerNPResp", DealerPositionReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_REQ, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_RESP_HDR, "ConfirmsRep", ConfirmReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_DEALER_RESP_HDR, "ConfirmsRep", ConfirmReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_REQ, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_RESP_HDR, "ConfirmsRep", ConfirmReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_RESP_HDR, "ConfirmsRep", ConfirmReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_ORDER_INST_LOG_REQ, EnumInternalTranscode.TC_INT_RPRT_ORDER_INST_LOG_RESP_HDR, "OIBLog", OrderReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_NRI_DEMAT_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_NRI_DEMAT_RESP_HDR, "NRIDematReport_", TradeReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_BANK_HOLD_REL_REQ, EnumInternalTranscode.TC_INT_RPRT_BANK_HOLD_REL_RESP, "BankHoldRelReport_", HoldReport),
@@ -48,8 +49,8 @@ namespace OrderServer
             return Row.Of<INT_REPORT_REQ, INT_REPORT_COMMON_RESP_HDR>(request, reply, (c, q, r) => Report(c, q, r, name, kind));
         }
 
-        /// <summary>The report's records: the user's trades, orders, net positions (client, exchange, security, bought,
-        /// sold, net, their values) or bank holds of the asked exchange ('%' or none: any), client and security.</summary>
+        /// <summary>The report's records: the user's trades, orders, net positions (exchange, client or dealer, book,
+        /// contract, bought, sold, net and gross with their values and averages), confirms or bank holds of the asked exchange ('%' or none: any), client and security.</summary>
         static object Report(Connection c, INT_REPORT_REQ request, INT_REPORT_COMMON_RESP_HDR reply, string name, int kind)
         {
             Server s = c.Server;
@@ -75,8 +76,18 @@ namespace OrderServer
                     }
                     break;
                 case PositionReport:
-                    lines.AddRange(s.NetPositions(trades).Select(p => string.Join("|", p["ClientId"], p["ExcgId"], p["SecurityId"], p["BuyQty"], p["TotBuyVal"], p["SellQty"],
-                        p["TotSellVal"], p["NetQty"], p["TotNetVal"], p["M2M"])));
+                case DealerPositionReport:
+                    // the dealer's positions are its own (the user), over all its clients
+                    if (kind == DealerPositionReport)
+                        trades = trades.Select(t => new Trade { Exchange = t.Exchange, Client = c.User.ToString(), Security = t.Security, Segment = t.Segment, Side = t.Side, Quantity = t.Quantity, Price = t.Price }).ToList();
+                    lines.AddRange(s.NetPositions(trades).Select(p => string.Join("|", p["ExcgId"], p["ClientId"], p["BookType"], p["Instrument"], p["SecurityId"], "NA", "NA", "0",
+                        p["BuyQty"], p["TotBuyVal"], p["BuyAvg"], p["SellQty"], p["TotSellVal"], p["SellAvg"], p["NetQty"], p["TotNetVal"], p["NetAvg"], p["GrossQty"], p["TotGrossVal"])));
+                    break;
+                case ConfirmReport:
+                    // client, instrument ('E' for equity), security, expiry, strike, option type, price, quantity, exchange,
+                    // buy/sell and the settlement date (the next working day)
+                    lines.AddRange(trades.Select(t => string.Join("|", t.Client, t.Segment == 'D' ? "FUTSTK" : "E", t.Security, "NA", "0", "NA", t.Price.ToString("0.00", CultureInfo.InvariantCulture),
+                        t.Quantity, t.Exchange, t.Side, t.Time.AddDays(t.Time.DayOfWeek == DayOfWeek.Friday ? 3 : t.Time.DayOfWeek == DayOfWeek.Saturday ? 2 : 1).ToString("dd MMM yyyy", CultureInfo.InvariantCulture))));
                     break;
                 case HoldReport:
                     lock (s.mobjBankHolds)
