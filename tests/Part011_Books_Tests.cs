@@ -149,6 +149,19 @@ namespace TraderWorkstation.Tests
                 Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
                 Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
                 Book(clsConstantsEnums.EnumQueries.RequestActivityLog, "ActivityLog Details", () => mdi.gobjfrmActivityLog, "fpBuyActivity", 3);
+                // The pending selection's other statuses open the order book with that status's rows: the open order is
+                // outstanding (ALL), nothing was modified or cancelled.
+                foreach (var status in new[] { Tuple.Create("ALL", 1), Tuple.Create("Modified", 0), Tuple.Create("Cancelled", 0) })
+                {
+                    Form before = mdi.gobjfrmPendingOrder;
+                    mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection");
+                    ComboBox choice = Find<ComboBox>(mdi._objfrmClientQuery, "cboOrderStatus");
+                    choice.SelectedIndex = choice.Items.IndexOf(status.Item1);
+                    Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                    Pump(() => mdi.gobjfrmPendingOrder != null && mdi.gobjfrmPendingOrder != before && !mdi.gobjfrmPendingOrder.IsDisposed, () => status.Item1 + " opened no book");
+                    Pump(() => Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet.NonEmptyRowCount == status.Item2,
+                        () => status.Item1 + ": " + Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet.NonEmptyRowCount + " rows");
+                }
             }
             finally
             {

@@ -44,6 +44,14 @@ namespace EvtaNo.BNCSUI
                     case clsConstantsEnums.EnumQueries.ORDER_BOOK:
                     case clsConstantsEnums.EnumQueries.PENDINGORDERS:
                     case clsConstantsEnums.EnumQueries.TRANSIT:
+                    case clsConstantsEnums.EnumQueries.MODIFIED:
+                    case clsConstantsEnums.EnumQueries.CANCELLED:
+                    case clsConstantsEnums.EnumQueries.FROZEN:
+                    case clsConstantsEnums.EnumQueries.RETURNED:
+                    case clsConstantsEnums.EnumQueries.EXPIRED:
+                    case clsConstantsEnums.EnumQueries.ALL:
+                    case clsConstantsEnums.EnumQueries.BLOCKED:
+                    case clsConstantsEnums.EnumQueries.TRADED:
                     case clsConstantsEnums.EnumQueries.ACTIVITYLOG:
                     case clsConstantsEnums.EnumQueries.BROKERACTIVITYLOG:
                     case clsConstantsEnums.EnumQueries.NETPOSITIONBROKER:
