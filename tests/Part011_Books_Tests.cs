@@ -150,8 +150,8 @@ namespace TraderWorkstation.Tests
                 Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
                 Book(clsConstantsEnums.EnumQueries.RequestActivityLog, "ActivityLog Details", () => mdi.gobjfrmActivityLog, "fpBuyActivity", 3);
                 // The pending selection's other statuses open the order book with that status's rows: the open order is
-                // outstanding (ALL), nothing was modified or cancelled.
-                foreach (var status in new[] { Tuple.Create("ALL", 1), Tuple.Create("Modified", 0), Tuple.Create("Cancelled", 0) })
+                // outstanding (ALL), the traded one traded, nothing was modified or cancelled.
+                foreach (var status in new[] { Tuple.Create("ALL", "2400"), Tuple.Create("Traded", "2460"), Tuple.Create("Modified", ""), Tuple.Create("Cancelled", "") })
                 {
                     Form before = mdi.gobjfrmPendingOrder;
                     mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection");
@@ -159,8 +159,9 @@ namespace TraderWorkstation.Tests
                     choice.SelectedIndex = choice.Items.IndexOf(status.Item1);
                     Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
                     Pump(() => mdi.gobjfrmPendingOrder != null && mdi.gobjfrmPendingOrder != before && !mdi.gobjfrmPendingOrder.IsDisposed, () => status.Item1 + " opened no book");
-                    Pump(() => Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet.NonEmptyRowCount == status.Item2,
-                        () => status.Item1 + ": " + Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet.NonEmptyRowCount + " rows");
+                    FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet;
+                    Pump(() => sheet.NonEmptyRowCount == (status.Item2 == "" ? 0 : 1), () => status.Item1 + ": " + sheet.NonEmptyRowCount + " rows");
+                    Assert.True(status.Item2 == "" || Enumerable.Range(0, sheet.ColumnCount).Any(c => sheet.Cells[0, c].Text.StartsWith(status.Item2)), status.Item1);
                 }
             }
             finally

@@ -758,7 +758,7 @@ namespace RaldeVia.MiraVex
 
         public void PopulateOrderStatus(ref ComboBox pcboStatus)
         {
-            FillCombo(pcboStatus, new[] { clsConstantsEnums.gstrConstPending, clsConstantsEnums.gstrConstExecuted, clsConstantsEnums.gstrConstTransit, clsConstantsEnums.gstrConstModified,
+            FillCombo(pcboStatus, new[] { clsConstantsEnums.gstrConstPending, clsConstantsEnums.gstrConstTraded, clsConstantsEnums.gstrConstTransit, clsConstantsEnums.gstrConstModified,
                 clsConstantsEnums.gstrConstCancelled, clsConstantsEnums.gstrConstFrozen, clsConstantsEnums.gstrConstReturned, clsConstantsEnums.gstrConstExpired }, true);
         }
 
