@@ -156,5 +156,64 @@ namespace TraderWorkstation.Tests
                 mdi.Hide();
             }
         }
+
+        // The pending book's row as the user picks it (the grid entered, the row selected) and its buttons: Modify opens the
+        // order window with the order in modification, whose new price trades; Cancel, answered Yes, cancels the other.
+        [Fact]
+        public void ThePendingBooksRowIsModifiedIntoATradeAndAnotherCancelled()
+        {
+            Order("2400", "5");
+            Order("2400", "3");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'C'").Rows.Count == 2);
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            List<string> seen = new List<string>();
+            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
+            yes.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    seen.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (answer != null) answer.PerformClick(); else box.Close();
+                }
+            };
+            yes.Start();
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 2);
+                frmPendingOrders book = mdi.gobjfrmPendingOrder;
+                FarPoint.Win.Spread.FpSpread grid = Find<FarPoint.Win.Spread.FpSpread>(book, "fpBuy");
+                Func<int, long> pick = row =>
+                {
+                    grid.ActiveSheet.ClearSelection();
+                    grid.ActiveSheet.SetActiveCell(row, 0);
+                    grid.ActiveSheet.AddSelection(row, 0, 1, 1);
+                    typeof(Control).GetMethod("OnEnter", Any).Invoke(grid, new object[] { EventArgs.Empty });
+                    return Convert.ToInt64(grid.ActiveSheet.Cells[row, grid.ActiveSheet.Columns["ORD_ORDER_NO"].Index].Value);
+                };
+                long modified = pick(0);
+                Click(Find<Button>(book, "cmdOrderModify"));
+                frmOrderEntry form = mdi.gobjfrmOrderEntry;
+                Assert.Equal(clsOrderEntry.EnumOrderMode.Modification, form.mobjOrder.orderMode);
+                TextBox price = Find<TextBox>(form, "txtPrice");
+                price.Text = "2460";
+                typeof(Control).GetMethod("OnLeave", Any).Invoke(price, new object[] { EventArgs.Empty });
+                Click(Find<Button>(form, "btnBuy"));
+                Pump(() => standIn.Server.Orders.Single(o => o.OrderNo == modified).Status == 'T', () => string.Join(" / ", seen));
+                long cancelled = pick(1);
+                Click(Find<Button>(book, "cmdOrderCancel"));
+                Pump(() => standIn.Server.Orders.Single(o => o.OrderNo == cancelled).Status == 'C', () => string.Join(" / ", seen));
+            }
+            finally
+            {
+                yes.Dispose();
+                child.Close();
+                mdi.Hide();
+            }
+        }
     }
 }

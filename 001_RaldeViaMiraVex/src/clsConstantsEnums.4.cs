@@ -935,7 +935,7 @@ namespace RaldeVia.MiraVex
             OrdPsnding = 110,
             OrderBookBulkMod = 111,
             OrderModifyCancel = 112,
-            OrderQuery = 113,
+            OrderQuery = PENDING,
             Outstanding = 114,
             OutstandingOrder = 115,
             PENDINGORDERS = PENDING,
