@@ -53,7 +53,8 @@ namespace TraderWorkstation.Tests
             foreach (string file in new[] { "EquSecurityMaster.txt", "DrvSecurityMaster.txt" })
                 clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, file), "SECURITY_EXCH_MAP");
             foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
-                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" } })
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" },
+                new[] { "DealerMaster", "DEALER_MASTER" }, new[] { "OInstExecMaster", "OINSTEXECMASTER" } })
             {
                 string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
                 File.WriteAllLines(Path.Combine(dir, master[0] + ".txt"), master[0] == "InstrumentMaster" ? lines : lines.Take(lines.Length - 1));
@@ -198,20 +199,12 @@ namespace TraderWorkstation.Tests
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(shown, layer);
             clsMain.gobjFrmMdi = shown;
             clsVariables.gstrAFI = true;
-            // A client of the type the instruction's CLI names (the stand-in's are institutional).
-            DataRow client = clsVariables.gdtClientMaster.Select("CM_ENTITY_ID = 'C001'")[0];
-            object type = client["CM_CLIENT_TYPE"];
-            client["CM_CLIENT_TYPE"] = "NC";
             try
             {
                 shown.Show();
                 Form child = new Form { MdiParent = shown };
                 child.Show();
                 Pump(() => shown.ActiveMdiChild == child);
-                // The dealer and the instruction types, as the dealer desk's masters leave them (no download of the stand-in serves them).
-                object[] none = null;
-                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", "insert into DEALER_MASTER values ('DEALER ONE', '1001', '1001', 'T')", ref none);
-                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("", "insert into OINSTEXECMASTER values ('LMT', 2)", ref none);
                 clsBALCommon.gobjclsVariable.OIValues = clsConstantsEnums.EnumOIValues.New;
                 shown.ShowNewOIInstruction();
                 frmNewOrderInstruction form = shown.gobjfrmNewOrderInstruction;
@@ -220,7 +213,7 @@ namespace TraderWorkstation.Tests
                 Type(form, "txtSecurity", "ACME");
                 Type(form, "txtQuantity", "5");
                 Type(form, "txtPrice", "2400");
-                Type(form, "txtClientId", "C001");
+                Type(form, "txtClientId", "C003");
                 Type(form, "txtDealer", "1001");
                 Click(Find<Button>(form, "btnOk"));
                 System.Collections.IDictionary sent = (System.Collections.IDictionary)typeof(Server).GetField("mobjInstructions", Any).GetValue(standIn.Server);
@@ -232,7 +225,6 @@ namespace TraderWorkstation.Tests
             finally
             {
                 clsVariables.gstrAFI = false;
-                client["CM_CLIENT_TYPE"] = type;
                 shown.Dispose();
                 clsMain.gobjFrmMdi = mdi;
             }
