@@ -25,6 +25,15 @@ namespace TraderWorkstation.Tests
         {
             clsBALCommon.gobjclsVariable.ApplicationLogDirectory = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "twslogs" + Path.GetRandomFileName())).FullName;
         }
+
+        // The program keeps its settings, database and downloads in the user's local application data (DTWS035000) and
+        // goes on with the copies an earlier run left there, which an earlier build's settings may be: the run gives
+        // it a fresh folder, before any test reads the path.
+        [ModuleInitializer]
+        internal static void GiveTheUserDataAFolder()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "twsdata" + Path.GetRandomFileName())).FullName);
+        }
     }
 
     // The business layer's jobs on a database made from the creation scripts that ship with the
