@@ -32,6 +32,9 @@ namespace TraderWorkstation.Tests
         readonly string otherClient = clsVariables.gstrClientId;
         readonly string otherCompany = clsBALCommon.gobjclsLogin.CompanyName;
         readonly bool otherWindow = clsVariables.gbWindow, otherFile = clsVariables.gbFile, otherCreated = clsVariables.ReportCreated;
+        readonly string otherOrganisation = clsVariables.gstrOrganisation;
+        // Whether a report's wait was let go (the report never came).
+        bool letGo;
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
 
@@ -83,6 +86,7 @@ namespace TraderWorkstation.Tests
             clsVariables.gbWindow = otherWindow;
             clsVariables.gbFile = otherFile;
             clsVariables.ReportCreated = otherCreated;
+            clsVariables.gstrOrganisation = otherOrganisation;
             layer.MatrixOrsRelayDisconnect();
             standIn.Dispose();
             closer.Dispose();
@@ -134,22 +138,24 @@ namespace TraderWorkstation.Tests
             Assert.Equal("-5", sheet.Cells[1, sheet.Columns["UpperQty"].Index].Text);
         }
 
-        // A report of the main window's Reports window (to a file: a window would open it with the desktop's program,
-        // which this machine lacks), as the stand-in writes it into its FTP folder: the line that holds a text.
-        string Report(string type, string text)
+        // A report of the main window's Reports window (to a file, or to a window: opened with the desktop's program,
+        // which Mono does not start here), as the stand-in writes it into its FTP folder: the line that holds a text.
+        string Report(string type, string text, bool window = false)
         {
             Menu("mnuReports_Click");
             frmTradesDone form = mdi.gobjfrmTradesDone;
             Find<ComboBox>(form, "cboReportType").Text = type;
             Find<RadioButton>(form, "rdoNSE").Checked = true;
-            Find<RadioButton>(form, "rdFile").Checked = true;
+            Find<RadioButton>(form, window ? "rdWindow" : "rdFile").Checked = true;
+            Assert.Equal(window, clsVariables.gbWindow);
             clsVariables.ReportCreated = false;
             // The reply's handler waits for the report with no end: a report that never comes is let go after a while.
-            using (new System.Threading.Timer(state => clsVariables.ReportCreated = true, null, 20000, Timeout.Infinite))
+            using (new System.Threading.Timer(state => clsVariables.ReportCreated = letGo = true, null, 20000, Timeout.Infinite))
             {
                 Click(Find<Button>(form, "btnShow"));
                 Pump(() => clsVariables.ReportCreated);
             }
+            Assert.False(letGo, type + " never came");
             string report = (string)typeof(frmTradesDone).GetField("mstrFilename", Any).GetValue(form);
             try
             {
@@ -184,6 +190,24 @@ namespace TraderWorkstation.Tests
             Assert.StartsWith("ACME 1 Sell @ 2460 on NSE", Report("Confirms for Day", "Sell @"));
             Assert.Matches(@"ACME\s+NA\s.*\s3\s+7350\s.*\s1\s+2460\s.*\s2\s+-4890\s", Report("Client Net Position", "-4890\t"));
             Assert.Matches(@"ACME\s+NA\s.*\s5\s+12230\s.*\s1\s+2460\s.*\s4\s+-9770\s", Report("Dealer Net Position", "EQUITY"));
+            // the remote clients' net positions, one a client
+            Assert.Matches(@"ACME\s+NA\s.*\s2\s+4880\s.*\s0\s+0\s.*\s2\s+-4880\s", Report("Net Position for Remote Clients", "-4880\t"));
+            // the NRI holding limits of the clients (the report of the organisations that download it): maximum, held, free
+            clsVariables.gstrOrganisation = "LANNELIA";
+            Assert.Matches(@"^C002\s.*ACME\s+500\s+40\s+460$", Report("NRI Demat Report", "ACME"));
+        }
+
+        // A report printed to a window is written whole before the desktop's program is asked to open it, and its reply's
+        // handler lets the relay's reader go on when that program cannot be started: the next report comes.
+        [Fact]
+        public void AReportPrintedToAWindowIsWrittenWholeAndTheRelayGoesOn()
+        {
+            lock (standIn.Server.Orders)
+            {
+                standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = 1100000000008, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'B', Quantity = 4, Remaining = 4, Price = 2450, Status = 'O', Time = DateTime.Now });
+            }
+            Assert.StartsWith("Please Use Courier", Report("Order Log", "Courier", true));
+            Assert.Contains("ACME", Report("Order Status", "1100000000008"));
         }
     }
 }

@@ -1985,14 +1985,14 @@ namespace EvtaNo.BNCSUI
                     lobjFile.WriteLine("Please Use Courier Size 9 font to view the report properly in Notepad & Courier Size 7 for printing the report");
                 }
 
+                // Setting lobjFile to null only drops the reference. The file itself is released
+                // by Close, before the viewer opens it.
+                lobjFile.Close();
+                lobjFile = null;
                     if (clsVariables.gbWindow)
                 {
                     System.Diagnostics.Process.Start(mstrFilename.ToString());
                 }
-                // Setting lobjFile to null only drops the reference. The file itself is released
-                // by Close.
-                lobjFile.Close();
-                lobjFile = null;
                 // The controls are re-enabled only when running with a window. A run for file
                 // export leaves them in their current state.
                 if (clsVariables.gbWindow)
@@ -2008,8 +2008,8 @@ namespace EvtaNo.BNCSUI
                     // path.
                     mstrLocFileName = lstrFilename;
                 }
-                // Set only on full success. The empty-data exits and the catch block leave it
-                // unchanged.
+                // Set on success and in the catch block (the reply handler waits for it); the
+                // empty-data exits leave it unchanged.
                 clsVariables.ReportCreated = true;
 
             }
@@ -2020,9 +2020,10 @@ namespace EvtaNo.BNCSUI
                 // still open.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ClientApp, "frmTradesDone", "GenerateNoteReport", objExce, "", clsConstantsEnums.EnumCriticality.H, clsConstantsEnums.EnumRespOutputColor.Info);
                 // The controls are re-enabled so the form remains usable after a failed run,
-                // whether or not a window is shown.
+                // whether or not a window is shown, and the reply handler's wait ends.
                 EnableControls();
                 DisableControlsForReportTypes();
+                clsVariables.ReportCreated = true;
             }
         }
     }

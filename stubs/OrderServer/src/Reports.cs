@@ -1,6 +1,6 @@
 // The stand-in's reports (a part of the partial class Server): a report request writes the report's file of the user
 // (<Name><user>.gz, one record a line, '|' fields: order or trade number, price, strike, quantity, exchange, book,
-// client, time, instrument, security, expiry, option type, buy/sell, status; the net positions and confirms as their
+// client, time, instrument, security, expiry, option type, buy/sell, status; the net positions, confirms and NRI limits as their
 // cases below say) into the FTP folder the logon reply names,
 // from the orders and trades of the day, and answers the report's header with the number of records (MsgType holds
 // the multiples of 32767, TotPackets the rest); the screen then fetches the file.
@@ -18,7 +18,7 @@ namespace OrderServer
 {
     public partial class Server
     {
-        const int TradeReport = 0, OrderReport = 1, PositionReport = 2, HoldReport = 3, DealerPositionReport = 4, ConfirmReport = 5;
+        const int TradeReport = 0, OrderReport = 1, PositionReport = 2, HoldReport = 3, DealerPositionReport = 4, ConfirmReport = 5, NriReport = 6;
 
         static readonly Row[] ReportRows =
         {
@@ -37,7 +37,7 @@ namespace OrderServer
             Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_REQ, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_RESP_HDR, "ConfirmsRep", ConfirmReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_CONF_FOR_DAY_CLIENT_RESP_HDR, "ConfirmsRep", ConfirmReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_ORDER_INST_LOG_REQ, EnumInternalTranscode.TC_INT_RPRT_ORDER_INST_LOG_RESP_HDR, "OIBLog", OrderReport),
-            Report(EnumInternalTranscode.TC_INT_RPRT_NRI_DEMAT_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_NRI_DEMAT_RESP_HDR, "NRIDematReport_", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_NRI_DEMAT_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_NRI_DEMAT_RESP_HDR, "NRIDematReport_", NriReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_BANK_HOLD_REL_REQ, EnumInternalTranscode.TC_INT_RPRT_BANK_HOLD_REL_RESP, "BankHoldRelReport_", HoldReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_REMOTE_ORDER_LOG_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_REMOTE_ORDER_LOG_RESP_FTP_HDR, "RemoteOrderLog", OrderReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_REMOTE_TRADES_DONE_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_REMOTE_TRADES_DONE_RESP_FTP_HDR, "RemoteTradesResp", TradeReport),
@@ -88,6 +88,16 @@ namespace OrderServer
                     // buy/sell and the settlement date (the next working day)
                     lines.AddRange(trades.Select(t => string.Join("|", t.Client, t.Segment == 'D' ? "FUTSTK" : "E", t.Security, "NA", "0", "NA", t.Price.ToString("0.00", CultureInfo.InvariantCulture),
                         t.Quantity, t.Exchange, t.Side, t.Time.AddDays(t.Time.DayOfWeek == DayOfWeek.Friday ? 3 : t.Time.DayOfWeek == DayOfWeek.Saturday ? 2 : 1).ToString("dd MMM yyyy", CultureInfo.InvariantCulture))));
+                    break;
+                case NriReport:
+                    // entity, settlement type (its DP account's residential status), security, the maximum, total and
+                    // available holding of the client's NRI limits
+                    lines.AddRange(s.Records("NRI").Where(n => client.Length == 0 || n["Key"] == client).Select(n =>
+                    {
+                        double max = Number(n, "MaxHoldQty"), total = s.Holdings(n["Key"]).Where(h => h["SecurityId"] == n["SecurityId"]).Sum(h => Number(h, "Qty"));
+                        return string.Join("|", n["Key"], s.Records("DP", n["Key"]).Select(d => d["ResStatus"]).FirstOrDefault() ?? "0", n["SecurityId"],
+                            max.ToString("0.00000", CultureInfo.InvariantCulture), total.ToString("0.00000", CultureInfo.InvariantCulture), Math.Max(0, max - total).ToString("0.00000", CultureInfo.InvariantCulture));
+                    }));
                     break;
                 case HoldReport:
                     lock (s.mobjBankHolds)
