@@ -256,6 +256,53 @@ namespace TraderWorkstation.Tests
             Pump(() => Cell(form, "fpsMandateStatus", 1, 0) == "MND0002");
             Assert.Equal("MND0001|HDFC BANK|MND0002|ICICI BANK", string.Join("|", Enumerable.Range(0, 2).SelectMany(r => new[] { Cell(form, "fpsMandateStatus", r, 0), Cell(form, "fpsMandateStatus", r, 1) })));
         }
+
+        // The pending selection's Expired and ALL open the order book under their captions.
+        [Fact]
+        public void TheExpiredAndOutstandingOrderBooksCarryTheirCaptions()
+        {
+            // the instruments and products the selection reads, as the logon leaves them
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "InstrumentMaster.txt");
+            File.Copy(ftp, Path.Combine(dir, "InstrumentMaster.txt"), true);
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            clsLogin.GetEqBookTypeMasterData();
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
+            if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
+            typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
+            // an open order and an expired one of the day, as the order confirmations leave them in the book and its pending part
+            string now = DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+            foreach (string order in new[] { "1100000000101, 'C', 2073", "1100000000102, 'W', 9002" })
+                foreach (string table in new[] { "ORDERS", "PENDING_ORDERS" })
+                    Sql("insert into " + table + " (ORD_ORDER_NO, ORD_STATUS, ORD_TRANS_CODE, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_EXCH_ORDER_NO, ORD_SEM_SMST_SECURITY_ID, ORD_BUY_SELL_IND, "
+                        + "ORD_CLIENT_ID, ORD_ACC_CODE, ORD_PRO_CLIENT, ORD_PRODUCTID, ORD_BTM_BOOK_TYPE, ORD_BTM_EMM_MKT_TYPE, ORD_AT_ORDER_TYPE, ORD_ORDER_PRICE, "
+                        + "ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_ENTRY_DATE, ORD_ORDER_TIME, ORD_UM_USER_ID, ORD_EPM_EM_ENTITY_ID, ORD_SERIES, ORD_SETTLER) values ("
+                        + order + ", 1, 'NSE', '" + order.Substring(0, 13) + "', 'ACME', 'B', 'C001', 'C001', 'C', 'C', 'RL', 'NL', '0', 2400, 5, 5, '" + now + "', '" + now + "', '1001', '1001', 'N', 'P1001')");
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            try
+            {
+                foreach (var status in new[] { Tuple.Create("ALL", " All Outstanding Order selection"), Tuple.Create("Expired", " Expired Order Selection") })
+                {
+                    Form before = mdi.gobjfrmPendingOrder;
+                    mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection");
+                    ComboBox choice = Find<ComboBox>(mdi._objfrmClientQuery, "cboOrderStatus");
+                    choice.SelectedIndex = choice.Items.IndexOf(status.Item1);
+                    Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                    Pump(() => mdi.gobjfrmPendingOrder != null && mdi.gobjfrmPendingOrder != before && mdi.gobjfrmPendingOrder.Visible);
+                    Assert.StartsWith(status.Item2 + " For All Clients", mdi.gobjfrmPendingOrder.Text);
+                }
+            }
+            finally
+            {
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
         [Fact]
         public void OpenInterestQueryShowsTheLongPositionsOfTheDaysTradesInTheContract()
         {
