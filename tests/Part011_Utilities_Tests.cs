@@ -192,9 +192,23 @@ namespace TraderWorkstation.Tests
             Assert.Matches(@"ACME\s+NA\s.*\s5\s+12230\s.*\s1\s+2460\s.*\s4\s+-9770\s", Report("Dealer Net Position", "EQUITY"));
             // the remote clients' net positions, one a client
             Assert.Matches(@"ACME\s+NA\s.*\s2\s+4880\s.*\s0\s+0\s.*\s2\s+-4880\s", Report("Net Position for Remote Clients", "-4880\t"));
-            // the NRI holding limits of the clients (the report of the organisations that download it): maximum, held, free
+            // the NRI holding limits of the clients, the report of the organisations that download it (maximum, held, free);
+            // with another organisation (as shipped) its reply ends there, and the next reply comes
             clsVariables.gstrOrganisation = "LANNELIA";
             Assert.Matches(@"^C002\s.*ACME\s+500\s+40\s+460$", Report("NRI Demat Report", "ACME"));
+            clsVariables.gstrOrganisation = "";
+            Menu("mnuReports_Click");
+            frmTradesDone form = mdi.gobjfrmTradesDone;
+            Find<ComboBox>(form, "cboReportType").Text = "NRI Demat Report";
+            FieldInfo packets = typeof(frmTradesDone).GetField("liPacketsReceived", Any);
+            packets.SetValue(form, -1);
+            using (new System.Threading.Timer(state => clsVariables.ReportCreated = letGo = true, null, 20000, Timeout.Infinite))
+            {
+                Click(Find<Button>(form, "btnShow"));
+                Pump(() => (int)packets.GetValue(form) == 1);
+            }
+            Assert.False(letGo, "the reply's handler waited");
+            Assert.Contains("ACME", Report("Order Status", "1100000000007"));
         }
 
         // A report printed to a window is written whole before the desktop's program is asked to open it, and its reply's

@@ -234,11 +234,10 @@ namespace EvtaNo.BNCSUI
 
                         // The download thread is started only when gstrOrganisation exactly
                         // matches one of these two names; the comparison is ordinal and
-                        // case-sensitive. The wait below runs for every organisation.
+                        // case-sensitive. The wait below runs only for the download it waits for.
                         if (RaldeVia.MiraVex.clsVariables.gstrOrganisation == "LANNELIA" || RaldeVia.MiraVex.clsVariables.gstrOrganisation == "FENSANOR")
                         {
                             GenReport.Start(RaldeVia.MiraVex.clsConstantsEnums.ReportType.eNRIDemat);
-                        }
                         // The UI thread stays here until ReportCreated reads true, and leaves at
                         // once if it is already true on entry. Application.DoEvents keeps the form
                         // pumping messages meanwhile, so it repaints and handles input while
@@ -249,6 +248,7 @@ namespace EvtaNo.BNCSUI
 
                         // This runs only after the wait above sees the report flag.
                         SaveReport(RaldeVia.MiraVex.clsConstantsEnums.ReportType.eNRIDemat);
+                        }
                     }
                 }
                 else
