@@ -213,6 +213,7 @@ namespace TraderWorkstation.Tests
                 Click(Find<Button>(book, "cmdOrderModify"));
                 frmOrderEntry form = mdi.gobjfrmOrderEntry;
                 Assert.Equal(clsOrderEntry.EnumOrderMode.Modification, form.mobjOrder.orderMode);
+                Assert.Equal("DAY", Find<ComboBox>(form, "cboOrdType").Text); // a day order: its book row holds no good-till date
                 TextBox price = Find<TextBox>(form, "txtPrice");
                 price.Text = "2460";
                 typeof(Control).GetMethod("OnLeave", Any).Invoke(price, new object[] { EventArgs.Empty });
@@ -227,6 +228,53 @@ namespace TraderWorkstation.Tests
                 yes.Dispose();
                 child.Close();
                 mdi.Hide();
+            }
+        }
+
+        // Orders > Bulk Order Modification/Cancellation: the selection's OK opens the book with its tick column; the ticked
+        // row's Bulk Cancel, answered Yes, cancels it, and the book's refresh leaves no row.
+        [Fact]
+        public void TheBulkMenusBookCancelsTheTickedRowAndEmpties()
+        {
+            Order("2400", "5");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'C'").Rows.Count == 1, () => "order");
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
+            yes.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (answer != null) answer.PerformClick(); else box.Close();
+                }
+            };
+            yes.Start();
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuBulkOrderMoidificationCancellation_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                Pump(() => mdi.gobjfrmPendingOrder != null && !mdi.gobjfrmPendingOrder.IsDisposed, () => "no book for " + clsBALCommon.gobjclsVariable.Queries);
+                frmPendingOrders book = mdi.gobjfrmPendingOrder;
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpBuy").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount == 1, () => "book: " + sheet.NonEmptyRowCount + " rows");
+                long order = Convert.ToInt64(sheet.Cells[0, sheet.Columns["ORD_ORDER_NO"].Index].Value);
+                sheet.Cells[0, 0].Value = true;
+                Click(Find<Button>(book, "cmdOrderCancel"));
+                Pump(() => standIn.Server.Orders.Single(o => o.OrderNo == order).Status == 'C', () => "not cancelled");
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'D'").Rows.Count == 1, () => "no local cancel");
+                Click(Find<Button>(book, "cmdRefresh"));
+                Pump(() => sheet.NonEmptyRowCount == 0, () => sheet.NonEmptyRowCount + " rows after the refresh");
+            }
+            finally
+            {
+                yes.Dispose();
+                child.Close();
+                mdi.Hide();
+                clsBALCommon.gobjclsVariable.IsBulkModifyClick = 0;
             }
         }
     }

@@ -199,6 +199,8 @@ namespace TraderWorkstation.Tests
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(shown, layer);
             clsMain.gobjFrmMdi = shown;
             clsVariables.gstrAFI = true;
+            string savedInstrument = clsBALCommon.gobjclsVariable.UserInstrument;
+            clsBALCommon.gobjclsVariable.UserInstrument = "EQUITY"; // the preferences' instrument, which the window selects
             try
             {
                 shown.Show();
@@ -208,8 +210,14 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsVariable.OIValues = clsConstantsEnums.EnumOIValues.New;
                 shown.ShowNewOIInstruction();
                 frmNewOrderInstruction form = shown.gobjfrmNewOrderInstruction;
-                Find<ComboBox>(form, "cboSide").Text = "SELL";
-                Find<ComboBox>(form, "cboProCli").Text = "CLI";
+                Assert.Equal("EQUITY", Find<ComboBox>(form, "cboInstrument").Text);
+                // The user picks the side and Pro/Cli from the window's lists (filled at its load).
+                foreach (string[] pick in new[] { new[] { "cboSide", "SELL" }, new[] { "cboProCli", "CLI" } })
+                {
+                    ComboBox list = Find<ComboBox>(form, pick[0]);
+                    list.SelectedIndex = list.FindStringExact(pick[1]);
+                    Assert.Equal(pick[1], list.Text);
+                }
                 Type(form, "txtSecurity", "ACME");
                 Type(form, "txtQuantity", "5");
                 Type(form, "txtPrice", "2400");
@@ -225,6 +233,7 @@ namespace TraderWorkstation.Tests
             finally
             {
                 clsVariables.gstrAFI = false;
+                clsBALCommon.gobjclsVariable.UserInstrument = savedInstrument;
                 shown.Dispose();
                 clsMain.gobjFrmMdi = mdi;
             }

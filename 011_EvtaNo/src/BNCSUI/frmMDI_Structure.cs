@@ -52,6 +52,7 @@ namespace EvtaNo.BNCSUI
                     case clsConstantsEnums.EnumQueries.ALL:
                     case clsConstantsEnums.EnumQueries.BLOCKED:
                     case clsConstantsEnums.EnumQueries.TRADED:
+                    case clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL:
                     case clsConstantsEnums.EnumQueries.ACTIVITYLOG:
                     case clsConstantsEnums.EnumQueries.BROKERACTIVITYLOG:
                     case clsConstantsEnums.EnumQueries.NETPOSITIONBROKER:

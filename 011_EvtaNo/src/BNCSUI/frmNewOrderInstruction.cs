@@ -615,7 +615,7 @@ namespace EvtaNo.BNCSUI
             if (RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.UserInstrument != string.Empty)
             {
                 cboInstrument.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.UserInstrument;
-                cboInstrument.SelectedItem = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.UserInstrument;
+                cboInstrument.SelectedItem = System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.Cast<object>(cboInstrument.Items), i => cboInstrument.GetItemText(i) == RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.UserInstrument) ?? cboInstrument.SelectedItem;
             }
         }//END PopulateInstrument
         #endregion

@@ -681,11 +681,12 @@ namespace EvtaNo.BNCSUI
                 }
 
 
-                // "NA", "0" and null mean there is no good-till date. Any other value must parse
-                // as a date, or DateTime.Parse throws into the catch block.
+                // "NA", "0", empty (the order book's day orders) and null mean there is no
+                // good-till date. Any other value must parse as a date, or DateTime.Parse throws
+                // into the catch block.
                 if (mobjOrderSnapshot.GdTDt != "NA" && mobjOrderSnapshot.GdTDt != "0")
                 {
-                    if (mobjOrderSnapshot.GdTDt != null)
+                    if (!string.IsNullOrEmpty(mobjOrderSnapshot.GdTDt))
                     {
                         cboOrdType.SelectedItem = "GTDt";
                         dateTimePickerGTD.Value = DateTime.Parse(mobjOrderSnapshot.GdTDt);

@@ -632,7 +632,7 @@ namespace EvtaNo.BNCSUI
                     cboInstrument.Text = clsBALCommon.gobjclsVariable.UserInstrument;
                     // Both Text and SelectedItem are set so the user's default instrument is both
                     // shown and selected.
-                    cboInstrument.SelectedItem = clsBALCommon.gobjclsVariable.UserInstrument;
+                    cboInstrument.SelectedItem = cboInstrument.Items.Cast<object>().FirstOrDefault(i => cboInstrument.GetItemText(i) == clsBALCommon.gobjclsVariable.UserInstrument) ?? cboInstrument.SelectedItem;
                 }
             }
         }

@@ -576,7 +576,7 @@ namespace FarPoint.Win.Spread
 
         #region data binding
         /// <summary>A DataTable, DataView, DataSet (first table) or list; its rows and columns fill the sheet and
-        /// changes to it show in the sheet.</summary>
+        /// changes to it show in the sheet; null unbinds it and empties the sheet.</summary>
         public object DataSource
         {
             get => dataSource;
@@ -586,7 +586,7 @@ namespace FarPoint.Win.Spread
                 {
                     Unbind();
                     dataSource = value;
-                    if (value == null) { Changed(); return; }
+                    if (value == null) { LoadAll(null, false); Changed(); return; }
                     IList list = value is DataSet ds ? (ds.Tables.Count > 0 ? ds.Tables[0].DefaultView : null)
                                : value is IListSource ls ? ls.GetList() : value as IList;
                     boundList = list as IBindingList;
