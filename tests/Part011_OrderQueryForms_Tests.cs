@@ -386,6 +386,54 @@ namespace TraderWorkstation.Tests
             Assert.Null(mdi.gobjfrmSecDtl);
         }
 
+        // The MF order query's book reads its grids by position (status 27, amount 18): the reply's purchases fill them
+        // in that order, and the total counts the ordered ones alone.
+        [Fact]
+        public void MfOrderQueryOpensTheBookWithTheTotalOfTheOrderedPurchases()
+        {
+            char otherUserType = clsBALCommon.gobjclsLogin.UserType;
+            bool otherNseMf = clsVariables.gblnNSEMF;
+            Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+            // the window the query opens beside
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gblnNSEMF = true;
+            Sql("insert into EXCH_MASTER (EXM_EXCH_ID) values ('NSE')");
+            try
+            {
+                Menu("orderQueryToolStripMenuItem_Click");
+                Find<TextBox>(mdi.gobjfrmQueryMF, "txtClient").Text = "C1";
+                Click(Find<Button>(mdi.gobjfrmQueryMF, "btnoK"));
+                Assert.Equal("C1", new string(Request<INT_MFD_QRY_REQ>().ClientId).Trim());
+                // a record a reply, 'D' until the last
+                for (int i = 0; i < 3; i++)
+                    Reply<INT_MFD_ORDER_QRY_RESP>(clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_RESP, r =>
+                    {
+                        r.IntRespHeader.Segment = 'M';
+                        r.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_RESP;
+                        r.MsgType = "DDT"[i];
+                        r.TotRecords = 3;
+                        r.SubRespRecords[0].ClientId = Text("C1", 12);
+                        r.SubRespRecords[0].OrderNum = 2600000001 + i;
+                        r.SubRespRecords[0].PurchRedeem = 'P';
+                        r.SubRespRecords[0].Amount = new[] { 1000, 2500, 500 }[i];
+                        r.SubRespRecords[0].status = "CCD"[i];
+                        return r;
+                    });
+                Pump(() => mdi.gobjfrmPendingOrdersMF != null && !mdi.gobjfrmPendingOrdersMF.IsDisposed && Find<TextBox>(mdi.gobjfrmPendingOrdersMF, "txtPurAmt").Text == "3500");
+                Assert.Equal("Ordered", Cell(mdi.gobjfrmPendingOrdersMF, "fpSprPendingPur", 0, 27));
+                Assert.Equal("Cancelled", Cell(mdi.gobjfrmPendingOrdersMF, "fpSprPendingPur", 2, 27));
+                Assert.Equal("PURCHASE", Cell(mdi.gobjfrmPendingOrdersMF, "fpSprPendingPur", 1, 15));
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.UserType = otherUserType;
+                clsVariables.gblnNSEMF = otherNseMf;
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+                clsVariables.isQueryLoaded = clsVariables.isPendingOrdersLoaded = false;
+            }
+        }
+
         [Fact]
         public void DirectSendListsADmaInstructionAndAcceptsIt()
         {

@@ -22,8 +22,12 @@ namespace RaldeVia.MiraVex
         /// Appends every record of a query reply (its array of sub records) to a book table,
         /// one column per record field, char fields as trimmed text.
         /// </summary>
-        private void AppendRecords(DataTable pdtBook, object pobjResponse)
+        private void AppendRecords(DataTable pdtBook, object pobjResponse, string[] parrColumns = null)
         {
+            foreach (string strColumn in (parrColumns ?? new string[0]).Where(c => !pdtBook.Columns.Contains(c)))
+            {
+                pdtBook.Columns.Add(strColumn);
+            }
             foreach (FieldInfo field in pobjResponse.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
                 Array arrRecords = field.GetValue(pobjResponse) as Array;
@@ -36,15 +40,19 @@ namespace RaldeVia.MiraVex
                 {
                     object objRecord = arrRecords.GetValue(intRecord);
                     FieldInfo[] arrFields = objRecord.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance);
-                    foreach (FieldInfo recordField in arrFields.Where(f => !pdtBook.Columns.Contains(f.Name)))
+                    foreach (FieldInfo recordField in arrFields.Where(f => parrColumns == null && !pdtBook.Columns.Contains(f.Name)))
                     {
                         pdtBook.Columns.Add(recordField.Name);
                     }
                     DataRow drBook = pdtBook.NewRow();
-                    foreach (FieldInfo recordField in arrFields)
+                    foreach (FieldInfo recordField in arrFields.Where(f => pdtBook.Columns.Contains(f.Name)))
                     {
                         object objValue = recordField.GetValue(objRecord);
                         drBook[recordField.Name] = objValue is char[] ? getString((char[])objValue).Trim() : Convert.ToString(objValue, System.Globalization.CultureInfo.InvariantCulture);
+                    }
+                    if (parrColumns == marrMfOrderBook)
+                    {
+                        MfOrderBookTexts(drBook);
                     }
                     pdtBook.Rows.Add(drBook);
                 }
@@ -69,6 +77,36 @@ namespace RaldeVia.MiraVex
             return pintArrayLength;
         }
 
+        /// <summary>
+        /// The MF order book's columns (frmPendingOrdersMF reads its purchase and redeem grids by
+        /// position: scheme 5, client 7, NAV 11, order number 13, amount 18, units 19, status 27,
+        /// SIP reference 32, UCC 45): the order query reply record's fields; Exchange repeats ExcgId.
+        /// </summary>
+        private static readonly string[] marrMfOrderBook = { "ExcgId", "Source", "Exchange", "AmcId", "EntityId", "SchemeId", "SchemeName", "ClientId", "Acccode", "Folio",
+            "Kyc", "LastNAV", "NAVDate", "OrderNum", "SerialNum", "PurchRedeem", "PurchaseType", "TransType", "Amount", "Qty", "DpTxnMode", "DPId", "DPAccCode", "Remarks",
+            "ExchOrderNum", "OrderDateTime", "Settlementtype", "status", "RejectionReason", "Holder1", "Holder2", "TransIndicator", "SipRefId", "channel", "sSecondHolderType",
+            "sThirdHolderType", "sFirstNominee", "sFirstNomineeRelation", "iFirstHoldPer", "sSecondNominee", "sSecondNomineeRelation", "iSecondHoldPer", "sThirdNominee",
+            "FacilitatorCode", "TxnType", "UCC" };
+
+        /// <summary>
+        /// The book's texts for the record's codes, as the book's decode functions and status
+        /// checks read them back.
+        /// </summary>
+        private void MfOrderBookTexts(DataRow pdrBook)
+        {
+            pdrBook["Exchange"] = pdrBook["ExcgId"];
+            string strCode = pdrBook["PurchRedeem"].ToString();
+            pdrBook["PurchRedeem"] = strCode == "P" ? "PURCHASE" : strCode == "R" ? "REDEEM" : strCode == "S" ? "SWITCH" : strCode == "W" ? "SWP" : strCode;
+            strCode = pdrBook["PurchaseType"].ToString();
+            pdrBook["PurchaseType"] = strCode == "A" ? "ADDITIONAL" : strCode == "F" ? "FRESH" : strCode;
+            strCode = pdrBook["DpTxnMode"].ToString();
+            pdrBook["DpTxnMode"] = strCode == "P" ? "PHYSICAL" : strCode == "C" ? "CDSL" : strCode == "N" ? "NSDL" : strCode;
+            pdrBook["Settlementtype"] = fillSettlementtype((short)ConvertToInt(pdrBook["Settlementtype"]));
+            strCode = pdrBook["status"].ToString();
+            pdrBook["status"] = strCode == clsConstantsEnums.CONFIRM_IND ? clsConstantsEnums.CONST_CONFIRMED : strCode == clsConstantsEnums.CANCEL_IND ? clsConstantsEnums.CONST_CANCELLED
+                : strCode == clsConstantsEnums.TRANSIT_IND ? clsConstantsEnums.CONST_TRANSIT : strCode == clsConstantsEnums.REJECT_IND ? clsConstantsEnums.CONST_REJECTED : strCode;
+        }
+
         public void settablePurchase() { clsVariables.tablePurchase = new DataTable("Purchase"); }
         public void settableRedeem() { clsVariables.tableRedeem = new DataTable("Redeem"); }
         public void settableActivityBook() { clsVariables.tableActivityBook = new DataTable("ActivityBook"); }
@@ -87,8 +125,8 @@ namespace RaldeVia.MiraVex
         public void setTableOfferViewDetails() { clsVariables.tableOfferActivityBook = new DataTable("OfferViewDetails"); }
         public void setTableOfferbook() { clsVariables.tableOfferRecords = new DataTable("Offerbook"); }
 
-        public void filltablePurchase(object pobjResponse) { AppendRecords(clsVariables.tablePurchase, pobjResponse); }
-        public void filltableRedeem(object pobjResponse) { AppendRecords(clsVariables.tableRedeem, pobjResponse); }
+        public void filltablePurchase(object pobjResponse) { AppendRecords(clsVariables.tablePurchase, pobjResponse, marrMfOrderBook); }
+        public void filltableRedeem(object pobjResponse) { AppendRecords(clsVariables.tableRedeem, pobjResponse, marrMfOrderBook); }
         public void fillTableActivityLog(object pobjResponse) { AppendRecords(clsVariables.tableActivityBook, pobjResponse); }
         public void filltableExchangeSwitch(object pobjResponse) { AppendRecords(clsVariables.tableExchangeSwitch, pobjResponse); }
         public void fillTableSwitchActivityLog(object pobjResponse) { AppendRecords(clsVariables.tableSwitchActivityBook, pobjResponse); }

@@ -65,7 +65,7 @@ namespace OrderServer
             {
                 order = kind == Entry ? null : s.mobjMfOrders.LastOrDefault(o => Number(o, "OrderNum") == request.OrderNum);
                 string refusal = !s.Known(client) ? "Invalid client id " + client : record == null ? "Invalid scheme " + scheme
-                    : kind != Entry && (order == null || order["status"] != "P") ? "Order " + request.OrderNum + " is not pending"
+                    : kind != Entry && (order == null || order["status"] != "C") ? "Order " + request.OrderNum + " is not pending"
                     : kind != Cancellation && (redeem ? request.Qty <= 0 || request.Qty > units : request.Amount <= 0) ? (redeem ? "Units to redeem exceed the units held " + units : "The amount must be positive")
                     : null;
                 if (refusal != null)
@@ -81,7 +81,7 @@ namespace OrderServer
                     order["ExchOrderNum"] = order["OrderNum"];
                 }
                 order["SerialNum"] = (kind == Entry ? 1 : (int)Number(order, "SerialNum") + 1).ToString();
-                order["status"] = kind == Cancellation ? "C" : "P";
+                order["status"] = kind == Cancellation ? "D" : "C";
                 if (kind != Cancellation)
                 {
                     foreach (KeyValuePair<string, object> field in new Dictionary<string, object>
@@ -101,7 +101,7 @@ namespace OrderServer
                 order["SchemeName"] = record["SchemeName"];
                 order["AmcId"] = record["AmcId"];
                 order["LastNAV"] = record["NAV"];
-                order["Source"] = "TWS";
+                order["Source"] = "EXCHANGE";
                 order["User"] = c.User.ToString();
                 s.mobjMfOrders.Add(order);
             }
@@ -139,7 +139,7 @@ namespace OrderServer
             return null;
         }
 
-        /// <summary>The user's MF orders of the asked client, scheme and status (P pending, C cancelled; any else).</summary>
+        /// <summary>The user's MF orders of the asked client, scheme and status (C ordered, D cancelled; any else).</summary>
         static object MfOrderQuery(Connection c, INT_MFD_QRY_REQ request, INT_MFD_ORDER_QRY_RESP reply)
         {
             Server s = c.Server;
@@ -147,7 +147,7 @@ namespace OrderServer
             char status = request.ReqOrdStatus;
             return s.MfRecords(c, request, typeof(INT_MFD_ORDER_QRY_RESP), EnumInternalTranscode.TC_INT_MFD_ORDER_QRY_RESP, "SubRespRecords.0.",
                 s.MfOrders(c.User).Where(o => (client.Length == 0 || o["ClientId"] == client) && (scheme.Length == 0 || o["SchemeId"] == scheme)
-                    && (status != 'P' && status != 'C' || o["status"] == status.ToString())));
+                    && ("CDER".IndexOf(status) < 0 || o["status"] == status.ToString())));
         }
 
         /// <summary>Every version of an MF order.</summary>
@@ -165,7 +165,7 @@ namespace OrderServer
         /// <summary>A pending MF order sent again to the exchange.</summary>
         static object MfResend(Connection c, MF_PENDING_ORDERS_RESEND_REQUEST request, MF_PENDING_ORDERS_RESEND_RESP reply)
         {
-            bool pending = c.Server.MfOrders(c.User).Any(o => Number(o, "OrderNum") == request.OrderNum && o["status"] == "P");
+            bool pending = c.Server.MfOrders(c.User).Any(o => Number(o, "OrderNum") == request.OrderNum && o["status"] == "C");
             reply.IntRespHeader.ErrorId = (short)(pending ? 0 : 1);
             reply.RetStr = Text(pending ? "Order " + request.OrderNum + " sent again" : "Order " + request.OrderNum + " is not pending", 100);
             reply.IntRespHeader.Segment = 'M';
@@ -212,7 +212,7 @@ namespace OrderServer
                     {
                         { "ClientId", o["ClientId"] }, { "EntityId", o["ClientId"] }, { "RequestDate", o["OrderDateTime"] }, { "OrdReference", o["OrderNum"] },
                         { "SchemeId", o["SchemeId"] }, { "SchemeName", o["SchemeName"] }, { "AmcId", o["AmcId"] }, { "Amount", o["Amount"] }, { "Qty", o["Qty"] },
-                        { "FrequencyType", o["FreqType"] }, { "StartDate", o["StartDate"] }, { "Status", o["status"] == "C" ? "C" : "A" }, { "SipSwpInd", o["SIPSWPInd"] },
+                        { "FrequencyType", o["FreqType"] }, { "StartDate", o["StartDate"] }, { "Status", o["status"] == "D" ? "C" : "A" }, { "SipSwpInd", o["SIPSWPInd"] },
                         { "Folio", o["Folio"] }, { "ValidPeriod", o["Validperiod"] }, { "Source", o["Source"] }, { "FacilitatorCode", o["FacilitatorCode"] },
                     }));
         }
@@ -293,7 +293,7 @@ namespace OrderServer
         static object MandateUsed(Connection c, UTIL_AMT_MANDATE_QRY_REQ request, UTIL_AMT_MANDATE_QRY_RESP reply)
         {
             string mandate = Text(request.MandateID), client = Text(request.ClientId);
-            reply.UtilisedAmount = c.Server.MfOrders(c.User).Where(o => o["ClientId"] == client && o["status"] == "P" && o["SIPSWPInd"].Trim('\0', ' ').Length > 0).Sum(o => Number(o, "Amount"));
+            reply.UtilisedAmount = c.Server.MfOrders(c.User).Where(o => o["ClientId"] == client && o["status"] == "C" && o["SIPSWPInd"].Trim('\0', ' ').Length > 0).Sum(o => Number(o, "Amount"));
             reply.IntRespHeader.Segment = 'M';
             return reply;
         }
