@@ -66,6 +66,37 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The adhoc hold/release window of a dealer (user type T) keeps its bank tab and its hold and release buttons when the
+        // settings grant bank hold and release (AppConfig FundHoldRel) and the logon sets the fund blocking mode.
+        [Fact]
+        public void TheAdhocHoldReleaseKeepsTheBankTabTheSettingsGrant()
+        {
+            Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            using (StandIn standIn = new StandIn())
+                Logon(standIn, "1001", "secret1");
+            Database("ClientMaster", "CLIENT_MASTER");
+            if (mdi == null) mdi = new frmMDI();
+            frmMDI otherMdi = clsMain.gobjFrmMdi;
+            Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            clsVariables.gstrUserType = "T";
+            try
+            {
+                using (frmAdhocHoldRelease form = new frmAdhocHoldRelease())
+                {
+                    form.Show();
+                    Assert.Contains("tbBank", ((TabControl)form.Controls.Find("tbHRT", true).Single()).TabPages.Cast<TabPage>().Select(p => p.Name));
+                    Assert.True(form.Controls.Find("btnBankHold", true).Single().Visible && form.Controls.Find("btnBankRelease", true).Single().Visible);
+                }
+            }
+            finally
+            {
+                clsMain.gobjFrmMdi = otherMdi;
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+            }
+        }
+
         // A user's database with masters of the stand-in's logon download, loaded as the logon loads them (their closing
         // line dropped).
         static void Database(params string[] masters)

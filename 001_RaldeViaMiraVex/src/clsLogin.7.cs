@@ -404,6 +404,7 @@ namespace RaldeVia.MiraVex
             clsVariables.gsPayoutServlet = f.getString(pstructLogonResponse.ITS_PAYOUT_SERVLET).Trim();
             clsVariables.gsPayoutPass = f.getString(pstructLogonResponse.ITS_PAYOUT_PASS).Trim();
             clsVariables.gsPortfolioServlet = f.getString(pstructLogonResponse.ITS_PORTFOLIO_URL).Trim();
+            SetDPRelatedFlags(DP_DBLINK_FLG == 'Y'); // the fund and DP blocking modes (servlets unless the DP DB link is flagged)
         }
 
         /// <summary>

@@ -128,6 +128,12 @@ namespace EvtaNo.BNCSUI
             clsVariables.gstrOrganisation = lobjSetting(clsConstantsEnums.gstrConstXmlOrganisation);
             clsVariables.gblnEncrypt = "true".Equals(lobjSetting(clsConstantsEnums.gstrConstXmlEncryptFlag), StringComparison.OrdinalIgnoreCase);
             clsVariables.gstrAFI = "true".Equals(lobjSetting("AFI"), StringComparison.OrdinalIgnoreCase);
+            // the hold/release privileges: Y or N at the places gnBankHold, gnBankRelease, gnDpHold and gnDpRelease
+            clsVariables.gsFundHoldRel = clsVariables.gstrFundHoldRel = lobjVariables.INIFundHoldRel = lobjSetting(clsConstantsEnums.gstrConstXmlFundHoldRel).PadRight(5, 'N');
+            clsVariables.gbBankHold = clsVariables.gstrFundHoldRel[clsConstantsEnums.gnBankHold] == 'Y';
+            clsVariables.gbBankRel = clsVariables.gstrFundHoldRel[clsConstantsEnums.gnBankRelease] == 'Y';
+            clsVariables.gbDpHold = clsVariables.gstrFundHoldRel[clsConstantsEnums.gnDpHold] == 'Y';
+            clsVariables.gbDpRel = clsVariables.gstrFundHoldRel[clsConstantsEnums.gnDpRelease] == 'Y';
 
             XmlNode lobjMainDirectory = lobjConfig.SelectSingleNode("//" + clsConstantsEnums.gstrConstXmlMainDir);
             lobjVariables.DefaultDirectory = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), lobjMainDirectory?.Attributes[clsConstantsEnums.gstrConstXmlName]?.Value + lobjVariables.CurrentVersionNumber);
