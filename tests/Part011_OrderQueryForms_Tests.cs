@@ -434,6 +434,22 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Create Basket fills its basket list and order grids by position, under the columns the settings ship.
+        [Fact]
+        public void CreateBasketListsTheBasketsUnderTheirColumns()
+        {
+            Sql("insert into BASKET_MASTER (BM_BASKET_ID, BM_BASKET_NAME, BM_BASKET_DESC, BM_ORIGIN) values (7, 'GROWTH', 'Growth stocks', 'T')");
+            Menu("mnuCreateBasket_Click");
+            Form form = mdi.gobjfrmCreateBasket;
+            Click(Find<Button>(form, "btnBasketList"));
+            Assert.Equal("GROWTH", Cell(form, "fpBasketList", 0, 1));
+            FarPoint.Win.Spread.SheetView list = Find<FarPoint.Win.Spread.FpSpread>(form, "fpBasketList").ActiveSheet;
+            Assert.Equal(clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCreateBasket_BasketName"), list.ColumnHeader.Cells[0, 1].Value);
+            FarPoint.Win.Spread.SheetView orders = Find<FarPoint.Win.Spread.FpSpread>(form, "fpBasketOrder").ActiveSheet;
+            Assert.Equal(clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCreateBasket_SecurityId"), orders.ColumnHeader.Cells[0, 10].Value);
+            form.Close();
+        }
+
         [Fact]
         public void DirectSendListsADmaInstructionAndAcceptsIt()
         {
