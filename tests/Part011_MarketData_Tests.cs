@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -11,6 +14,7 @@ using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.DrataVex.MarketWatch;
 using RaldeVia.MiraVex;
 using Xunit;
+using DESSTRUCT = RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.DESSTRUCT;
 
 namespace TraderWorkstation.Tests
 {
@@ -152,6 +156,103 @@ namespace TraderWorkstation.Tests
                     v.LoginEncryptPassword = password;
                     v.GlobalSessionKeysEnc = keys;
                 }
+            }
+        }
+
+        [Fact]
+        public void TheStreamerStreamsARegisteredTokenEncryptedWithTheSessionKeysOfTheLogon()
+        {
+            // The session keys travel as text of the default encoding, which is a lossless single-byte one only under a
+            // locale such as en_US.ISO-8859-1 (README); the test gives the program that encoding (Windows-1252, what Mono
+            // takes for that locale) as the run's locale would.
+            FieldInfo defaultEncoding = typeof(Encoding).GetField("defaultEncoding", BindingFlags.NonPublic | BindingFlags.Static);
+            object encoding = defaultEncoding.GetValue(null);
+            defaultEncoding.SetValue(null, Encoding.GetEncoding(1252));
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            DESSTRUCT sessionKeys = clsBALCommon.gobjStructureDesstruct;
+            string ip = clsVariables.StreamerIP, id = v.LoginID, password = v.LoginEncryptPassword;
+            int port = clsVariables.StreamerPort;
+            byte[] keys = v.GlobalSessionKeysEnc;
+            bool reconnect = v.StreamerReconnect;
+            clsSelectiveBcast streamer = new clsSelectiveBcast();
+            try
+            {
+                using (StandIn standIn = new StandIn())
+                {
+                    Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                    // What the logon leaves (clsLogin.SendProxyLoginData): new session keys, RSA-encrypted with the
+                    // public key. Under Mono the marshaller ends a character field at its first NUL, so keys whose RSA
+                    // text holds a zero byte would not reach the server whole: such keys are made again.
+                    do
+                    {
+                        clsFunctions.DES3_Gen_Keys(ref clsBALCommon.gobjStructureDesstruct);
+                        DESSTRUCT k = clsBALCommon.gobjStructureDesstruct;
+                        v.GlobalSessionKeysEnc = clsBALCommon.gobjclsFunction.RsaEncrypt(new string(k.Key1) + new string(k.Key2) + new string(k.Key3),
+                            Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PublicKey.pem"), string.Empty);
+                    }
+                    while (v.GlobalSessionKeysEnc.Contains((byte)0));
+                    v.LoginID = "1001";
+                    v.LoginEncryptPassword = Server.Password("1001", "secret1");
+                    v.StreamerReconnect = false;
+                    clsVariables.StreamerIP = "127.0.0.1";
+                    clsVariables.StreamerPort = int.Parse(standIn.Server.Setting("StreamerPort"));
+                    List<byte[]> packets = new List<byte[]>();
+                    streamer.CallEventBcastFunction += packets.Add;
+                    clsVariables.gbStreamerResponse = false;
+                    streamer.MatrixSelectiveConnect(clsBALCommon.gobjclsLogin.ValidateStreamer());
+                    for (int i = 0; i < 100 && !clsVariables.gbStreamerResponse; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    // The connect response, decrypted.
+                    Assert.True(clsVariables.gbStreamerResponse);
+                    clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E";
+                    streamer.SendData(new clsStreamerBCast().StreamerRegUnRegRequest("NSE", "E", "11536", "R"));
+                    for (int i = 0; i < 100 && packets.Count == 0; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    // ACME's broadcast packet as the stand-in broadcasts it, whole, out of the encrypted stream.
+                    byte[] packet = standIn.Server.Packet(standIn.Server.Quote(standIn.Server.Find("NSE", "11536")));
+                    Assert.NotEmpty(packets);
+                    Assert.Equal(packet, packets[0].Take(packet.Length));
+                }
+            }
+            finally
+            {
+                streamer.mobjSelectiveSock?.Close();
+                defaultEncoding.SetValue(null, encoding);
+                clsBALCommon.gobjStructureDesstruct = sessionKeys;
+                clsVariables.StreamerIP = ip;
+                clsVariables.StreamerPort = port;
+                v.LoginID = id;
+                v.LoginEncryptPassword = password;
+                v.GlobalSessionKeysEnc = keys;
+                v.StreamerReconnect = reconnect;
+            }
+        }
+
+        [Fact]
+        public void TheLastDepthWindowOfATokenUnregistersItInTheBroadcastModeTheLogonSaves()
+        {
+            clsConstantsEnums.EnumBCastMode mode = clsVariables.RegistryBCastMode;
+            clsStreamerBCast streamer = new clsStreamerBCast();
+            clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E";
+            try
+            {
+                // Two depth windows of one token, in the mode the logon form saves for Selective.
+                clsVariables.RegistryBCastMode = clsConstantsEnums.EnumBCastMode.SELECTIVE;
+                streamer.AddTokenToMBPColl("NSE", "E", "11536");
+                streamer.AddTokenToMBPColl("NSE", "E", "11536");
+                Assert.Null(streamer.UnRegTokenIdFromStreamer("NSE", "11536", "EQUITY", "NL"));
+                Assert.NotNull(streamer.UnRegTokenIdFromStreamer("NSE", "11536", "EQUITY", "NL"));
+            }
+            finally
+            {
+                clsVariables.Streamer_MBP_RegUnReg_Coll.Remove("NSEE11536");
+                clsVariables.RegistryBCastMode = mode;
             }
         }
     }

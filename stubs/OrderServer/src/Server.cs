@@ -52,6 +52,8 @@ namespace OrderServer
         public int User;
         /// <summary>The request being answered, as it came (a job that reads it under another structure parses these).</summary>
         public byte[] Request;
+        /// <summary>The session keys of a streamer client's logon (Streamer.cs): what is sent to it is encrypted with them.</summary>
+        public byte[] SessionKeys;
         readonly TcpClient mobjClient;
         readonly NetworkStream mobjStream;
 
@@ -66,6 +68,7 @@ namespace OrderServer
         public void Send(object message)
         {
             byte[] bytes = message as byte[] ?? Server.Bytes(message);
+            bytes = SessionKeys == null ? bytes : Server.Seal(bytes, SessionKeys);
             lock (mobjStream)
             {
                 mobjStream.Write(bytes, 0, bytes.Length);

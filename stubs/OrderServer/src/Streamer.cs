@@ -5,13 +5,17 @@
 // exchange (single -1454/-1455 -> -1464/-1465, market by price -1459/-1460 -> -1469/-1470, bulk -20536/-20537 ->
 // -1466/-1467) and gets, for each token it registered, the security's broadcast packet (Broadcast.cs) behind a
 // -20196 header (INT_TCP_UDP_RESP_HEADER: sequence number, length, code): at once, with each broadcast and
-// whenever the security changes. Nothing is encrypted.
+// whenever the security changes. The login carries the session keys of the client's logon, RSA-encrypted with the
+// public key (PublicKey.pem) as text of the default encoding; the streamer reads them with the private key
+// (PrivateKey.xml) and encrypts all it sends to that client with them, as the client decrypts it (AES, zero IV, PKCS7).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
@@ -55,6 +59,7 @@ namespace OrderServer
         /// <summary>The streamer's login: the user's password as the logon checks it.</summary>
         static object StreamerLogin(Connection c, BROADCAST_STREAMER_LOGIN request, INT_RESP_HEADER reply)
         {
+            c.SessionKeys = c.Server.SessionKeys(request.sessionKey);
             string refusal = c.Server.Refusal(request.UserId.ToString(), Text(request.encryp_pwd));
             if (refusal != null)
             {
@@ -68,6 +73,62 @@ namespace OrderServer
                 c.Server.mobjStreams[c] = new HashSet<Security>();
             }
             return reply;
+        }
+
+        /// <summary>The session keys (Key1, Key2, Key3) from a login's session key: the RSA text, one byte a character in
+        /// the default encoding, read with the private key. Null (and the client's messages go unencrypted) when it does
+        /// not read: under Mono the client's marshaller ends the text at its first NUL character.</summary>
+        byte[] SessionKeys(char[] text)
+        {
+            using (RSACryptoServiceProvider rsa = new RSACryptoServiceProvider())
+            {
+                try
+                {
+                    rsa.FromXmlString(File.ReadAllText(DataFile("PrivateKey.xml")));
+                    return rsa.Decrypt(Encoding.Default.GetBytes(text).Take(rsa.KeySize / 8).ToArray(), false).Concat(new byte[24]).Take(24).ToArray();
+                }
+                catch (CryptographicException)
+                {
+                    Console.WriteLine("streamer login: the session key does not read with the private key; sent unencrypted");
+                    return null;
+                }
+            }
+        }
+
+        /// <summary>A message encrypted with a client's session keys. The client's socket cuts what arrives at the length
+        /// field (offset 4) of the encrypted bytes, so the message's sequence number (its first field) is counted on until
+        /// that field of the cipher text reads a length that the message, filled up with zeros (where the client's parse
+        /// stops), can be encrypted to.</summary>
+        public byte[] Seal(byte[] message, byte[] keys)
+        {
+            using (Aes aes = Aes.Create())
+            {
+                aes.Key = keys;
+                aes.IV = new byte[16];
+                aes.Mode = CipherMode.ECB;
+                aes.Padding = PaddingMode.None;
+                byte[] plain = (byte[])message.Clone(), block = new byte[16];
+                using (ICryptoTransform first = aes.CreateEncryptor())
+                {
+                    for (int seqNo = BitConverter.ToInt32(plain, 0); ; seqNo++)
+                    {
+                        BitConverter.GetBytes(seqNo).CopyTo(plain, 0);
+                        first.TransformBlock(plain, 0, 16, block, 0);
+                        int length = Short(block, 4);
+                        if (length % 16 == 0 && length - 16 >= plain.Length && length - 16 <= plain.Length + 4096)
+                        {
+                            Array.Resize(ref plain, length - 16);
+                            break;
+                        }
+                    }
+                }
+                aes.Mode = CipherMode.CBC;
+                aes.Padding = PaddingMode.PKCS7;
+                using (ICryptoTransform all = aes.CreateEncryptor())
+                {
+                    return all.TransformFinalBlock(plain, 0, plain.Length);
+                }
+            }
         }
 
         /// <summary>Registers or unregisters tokens of the header's exchange; a registered one is streamed at once.
