@@ -235,6 +235,33 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void AnAlertSetInTheAlertWindowFiresWhenTheBroadcastPriceCrossesIt()
+        {
+            Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            using (frmMDI mdi = new frmMDI())
+            {
+                // As the alert window sets it (frmAlerts: the type and value choices by their index): ACME's reference
+                // price alert, 10 rupees up.
+                mdi.gobjdicUserAlerts["1"] = new clsUserAlert
+                {
+                    ID = "1", AlertType = (clsConstantsEnums.AlertType)0, DeltaTypeValue = (clsConstantsEnums.DeltaTypeValue)0, ReferencePrice = 2451.5,
+                    Increment = 10, SecurityID = 11536, ExchangeName = "NSE", InstrumentName = "EQUITY", RepeatAlert = "Yes"
+                };
+                // The NSE market by price broadcast of a trade at 2475, as the broadcast layer raises it.
+                RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST mbp = new RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MBP_BCAST
+                {
+                    bHeader = new RaldeVia.DrataVex.BcastLib.BroadcastStructures.BCAST_HEADER { ExchID = "NSE" }, NoOfRecords = 1,
+                    MboMbpData = new RaldeVia.DrataVex.BcastLib.BroadcastStructures.SUB_MBO_MBP_BCAST[28]
+                };
+                mbp.MboMbpData[0].Token_Id = 11536;
+                mbp.MboMbpData[0].LastTradedPrice = 2475;
+                typeof(frmMDI).GetMethod("mobjBcastSocketLayer_OnMBPBcastArrival", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { mbp });
+                Assert.True(mdi.gobjfrmAlertPopup?.IsAlertAdded("1"));
+                mdi.gobjfrmAlertPopup.Close();
+            }
+        }
+
+        [Fact]
         public void TheLastDepthWindowOfATokenUnregistersItInTheBroadcastModeTheLogonSaves()
         {
             clsConstantsEnums.EnumBCastMode mode = clsVariables.RegistryBCastMode;

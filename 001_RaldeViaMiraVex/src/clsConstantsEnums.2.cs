@@ -76,18 +76,18 @@ namespace RaldeVia.MiraVex
             TOTTRDQTY,
             PREVTTQTY,
             ClosingPrice = 5,
-            LTP = 6,
-            LTQ = 7,
+            LTP = RPRICE,
+            LTQ = RQUANTITY,
             LTrdedPrice = 8,
             LTrdedQty = 9,
             LastTradedPrice = 10,
             LastTradedQuantity = 11,
-            PTP = 12,
-            PTQ = 13,
+            PTP = PREVCLOPRICE,
+            PTQ = PREVTTQTY,
             PTTrdedQty = 14,
             PreviousClosingPrice = 15,
             PreviousClosingQuantity = 16,
-            TTQ = 17,
+            TTQ = TOTTRDQTY,
             TotalTradedQuantity = 18,
             TotalTrdedQty = 19,
         }
@@ -1237,10 +1237,10 @@ namespace RaldeVia.MiraVex
         {
             Inc,
             Dec,
-            DECREMENT = 2,
-            Decrement = 3,
-            INCREMENT = 4,
-            Increment = 5,
+            DECREMENT = Dec,
+            Decrement = Dec,
+            INCREMENT = Inc,
+            Increment = Inc,
         }
 
         /// <summary>
@@ -1250,9 +1250,9 @@ namespace RaldeVia.MiraVex
         {
             Abs,
             Per,
-            Absolute = 2,
-            Percentage = 3,
-            Price = 4,
+            Absolute = Abs,
+            Percentage = Per,
+            Price = Abs,
         }
         /// <summary>
         /// Starts at 1, so All is 4 and News is 5; All does not combine the other values, because
