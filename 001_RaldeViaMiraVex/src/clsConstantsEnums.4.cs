@@ -2027,7 +2027,7 @@ namespace RaldeVia.MiraVex
             MANAGER = 12,
             OPERATOR = 13,
             RetailLogin = 14,
-            TRADER = 15,
+            TRADER = RetailLogin, // the retail edition's trader: the retail login's menus
         }
 
         public enum SegmentType

@@ -404,6 +404,9 @@ namespace RaldeVia.MiraVex
             clsVariables.gsPayoutServlet = f.getString(pstructLogonResponse.ITS_PAYOUT_SERVLET).Trim();
             clsVariables.gsPayoutPass = f.getString(pstructLogonResponse.ITS_PAYOUT_PASS).Trim();
             clsVariables.gsPortfolioServlet = f.getString(pstructLogonResponse.ITS_PORTFOLIO_URL).Trim();
+            // the function privileges: one bit of FuncPrivFlags a FUNC_PRIVS member (its place)
+            BasketTrading = (pstructLogonResponse.FuncPrivFlags & (1 << (int)clsConstantsEnums.FUNC_PRIVS.fpBasketTrading)) != 0;
+            gbAlgoPrivilege = (pstructLogonResponse.FuncPrivFlags & (1 << (int)clsConstantsEnums.FUNC_PRIVS.fpAlgoPrivilege)) != 0;
         }
 
         /// <summary>

@@ -2,7 +2,7 @@
 // logon, and what the workstation waits for before its main window opens (the day's system messages, the
 // file-wise order downloads) or asks right after (additional logon data, the exchange links) or while it runs
 // (keep-alive). State: the users file (id|password|date of the last password change, yyyy-MM-dd|the exchanges of
-// its mutual fund segments, comma-separated, optional) and the system
+// its mutual fund segments, comma-separated, optional|its function privileges, optional) and the system
 // messages file (user|exchange|segment|text).
 using System;
 using System.Globalization;
@@ -113,6 +113,8 @@ namespace OrderServer
                 // The mutual fund segments of the users file's fourth field (exchanges, comma-separated) are granted
                 // whether asked or not: the workstation asks for them only once a logon has granted them.
                 string[] line = s.User(id);
+                // The function privileges of the users file's fifth field (FUNC_PRIVS names, comma-separated), a bit each.
+                reply.FuncPrivFlags = (short)(line.Length > 4 ? line[4].Split(',').Where(p => p != "").Sum(p => 1 << (int)Enum.Parse(typeof(RaldeVia.MiraVex.clsConstantsEnums.FUNC_PRIVS), p)) : 0);
                 string[] mf = line.Length > 3 ? line[3].Split(',') : new string[0];
                 string exchanges = new string(request.exchid) + string.Concat(mf.Select(e => e.PadRight(6)));
                 char[] segments = request.Segment.Concat(mf.Select(e => 'M')).ToArray();
