@@ -94,7 +94,8 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, file), "SECURITY_EXCH_MAP");
             // As the download leaves them: their closing line dropped.
             foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
-                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" } })
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" },
+                new[] { "OfbSecurityMaster", "OFB_SECURITY_MASTER" } })
             {
                 string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
                 string file = Path.Combine(dir, master[0] + ".txt");
@@ -294,6 +295,86 @@ namespace TraderWorkstation.Tests
             Meanwhile(() => Click(Find<Button>(form, "btnBuy")));
             Pump(() => Query("select * from ORDERS where ORD_SERIAL_NO = 2").Rows.Count == 1);
             Assert.Equal(7, standIn.Server.Orders[0].Quantity);
+        }
+
+        // The statics and the login's and variables' fields that a step of the logon sets: kept, then put back.
+        static Action Keep()
+        {
+            List<Action> back = new List<Action>();
+            foreach (object o in new object[] { null, clsBALCommon.gobjclsLogin, clsBALCommon.gobjclsVariable })
+                foreach (FieldInfo f in (o == null ? typeof(clsVariables) : o.GetType()).GetFields(Any & ~(o == null ? BindingFlags.Instance : BindingFlags.Static)).Where(f => !f.IsInitOnly && !f.IsLiteral))
+                {
+                    object value = f.GetValue(o);
+                    back.Add(() => f.SetValue(o, value));
+                }
+            return () => back.ForEach(a => a());
+        }
+
+        static bool Shown(string menu) => ((ToolStripMenuItem)typeof(frmMDI).GetField(menu, Any).GetValue(mdi)).Available;
+
+        [Fact]
+        public void TheLogonsFunctionPrivilegesShowTheDealersBasketMenusAndTheRetailTraderTheCoverOrder()
+        {
+            Action putBack = Keep();
+            try
+            {
+                // The login server's reply as the logon reads it, with basket trading and algo privilege among its function privileges.
+                LOGON_RESPONSE reply = (LOGON_RESPONSE)clsVariables.RawDeserialize(new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(LOGON_RESPONSE))], 0, typeof(LOGON_RESPONSE));
+                reply.FuncPrivFlags = (short)(1 << (int)clsConstantsEnums.FUNC_PRIVS.fpBasketTrading | 1 << (int)clsConstantsEnums.FUNC_PRIVS.fpAlgoPrivilege);
+                typeof(clsLogin).GetMethod("SetGlobalValues", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { reply });
+                Assert.True(clsBALCommon.gobjclsLogin.gbAlgoPrivilege);
+                clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
+                // The main window's menus for a trader ('T'): the dealer's edition (AFI) and the retail one.
+                mdi.ShowMenus(false, clsConstantsEnums.RetailLoginType.TRADER);
+                Assert.True(Shown("mnuCreateBasket") && Shown("mnuBasketOrderEntry") && Shown("mnuBasketBackOut"));
+                Assert.False(Shown("mnuCoverOrder"));
+                mdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.TRADER);
+                Assert.True(Shown("mnuCoverOrder"));
+                Assert.False(Shown("mnuBasketOrderEntry"));
+            }
+            finally
+            {
+                putBack();
+            }
+        }
+
+        [Fact]
+        public void AnOfferToBuyApplicationShowsInTheOfferBook()
+        {
+            layer.TC_INT_BUYBACK_ORDER_RESP_RespReceived += mdi.mobjSocketLayer_OfferQueryResponse;
+            DateTime cmDate = clsBALCommon.gobjclsLogin.CurrentCmDate;
+            clsBALCommon.gobjclsLogin.CurrentCmDate = new DateTime(2026, 12, 15); // within the offer's days
+            try
+            {
+                // Otb Place Order: the offer, the client, the quantity, Submit.
+                mdi.GetType().GetMethod("mnuOtbPlaceOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmOfferToBuyOrderEntry entry = mdi.gobjfrmOfferToBuyOrderEntry;
+                Click(Find<Button>(entry, "btnProceed"));
+                Find<TextBox>(entry, "txtClientId").Text = "C001";
+                Find<TextBox>(entry, "txtOfferQty").Text = "20";
+                typeof(frmOfferToBuyOrderEntry).GetMethod("SendOfferRequest", Any).Invoke(entry, null);
+                Pump(() => standIn.Server.Orders.Count == 1);
+
+                // Otb Order Book: the client's applications.
+                mdi.GetType().GetMethod("mnuOtbOrderBook_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Find<TextBox>(mdi.gobjfrmOfferToBuyQuery, "txtClient").Text = "C001";
+                Click(Find<Button>(mdi.gobjfrmOfferToBuyQuery, "btnoK"));
+                Pump(() => mdi.gobjfrmOfferToBuyOrderBook != null && mdi.gobjfrmOfferToBuyOrderBook.Visible);
+                DataTable book = clsVariables.tableOfferRecords;
+                Assert.Equal(1, book.Rows.Count);
+                Assert.Equal("C001", book.Rows[0]["Client_Id"]);
+                Assert.Equal("20", book.Rows[0]["OfferedQty"]);
+                Assert.Equal(1, mdi.gobjfrmOfferToBuyOrderBook.fpSprOTBBook_Sheet1.RowCount);
+            }
+            finally
+            {
+                layer.TC_INT_BUYBACK_ORDER_RESP_RespReceived -= mdi.mobjSocketLayer_OfferQueryResponse;
+                clsBALCommon.gobjclsLogin.CurrentCmDate = cmDate;
+                mdi.gobjfrmOfferToBuyOrderEntry = null;
+                mdi.gobjfrmOfferToBuyQuery = null;
+                mdi.gobjfrmOfferToBuyOrderBook = null;
+                clsVariables.isOTBBookLoaded = clsVariables.isOTBQueryLoaded = false;
+            }
         }
     }
 }
