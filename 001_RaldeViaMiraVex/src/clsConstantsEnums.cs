@@ -82,7 +82,7 @@ namespace RaldeVia.MiraVex
         public static Dictionary<double, double> dictSIPUpperCapColl = new Dictionary<double, double>() { { 0, 0 }, { 10000000, 10000000 }, { 50000000, 50000000 }, { 100000000, 100000000 }, { 3400000000, 3400000000 } };
         public static Dictionary<string,int> dictSIPSecLimitColl = new Dictionary<string,int>() { { "FreshAmount", 75000},{"FreshUnits",100000}, {"AddlAmount" ,75000},{"AddlUnits",100000} ,{"StartUnits",2000},{"StartAmount",1000000},{"FrequencyUnits",100000},{"FrequencyAmount",75000}};
         public static Dictionary<string, string> dictPendingOrderStatus = new Dictionary<string, string>() { {"C" ,"Confirmed"},{ "E","Transit"},{ "D","Cancelled"},{"F","Frozen" }, {"R","Rejected" } , { "Q","Modified Confirmed"} };
-        public static Dictionary<string, string> dictOrderType = new Dictionary<string, string>() { { "Purchase", "P" }, { "Redeem", "R" }, { "Switch", "SW" }, { "SIP", "I" }, { "XSIP", "X" }, { "Accumulate", "A" }, { "Buyback", "B" } };
+        public static Dictionary<string, string> dictOrderType = new Dictionary<string, string>() { { gstrOTypeCover, "4" }, { gstrOTypeBracket, "3" }, { gstrOTypeTSLLmt, "1" }, { gstrOTypeTSLMkt, "2" }, { gstrOTypeTSLLmtBookProfit, "5" }, { gstrOTypeTSLMktBookProfit, "6" } }; // the AT order types (ATOrderType*) the cover order window and the pending book read
         #endregion
             #region Quick Order
         public static Dictionary<string, string> dictATSqaureOffOrderType = new Dictionary<string, string>(){ { "1", "TSL LMT" }, { "2", "TSL MKT" }, { "4", "COVER" },{ "5","TSL LMT BP"},{ "6","TSL MKT BP"} };
