@@ -376,5 +376,37 @@ namespace TraderWorkstation.Tests
                 clsVariables.isOTBBookLoaded = clsVariables.isOTBQueryLoaded = false;
             }
         }
+
+        [Fact]
+        public void ACoverOrderFromItsWindowGoesAsACoverOrderToTheServer()
+        {
+            Action putBack = Keep();
+            try
+            {
+                // The retail trader's menus (their cover order rights per segment), then Orders > Cover Order (the book
+                // type masters hold the market open): a buy at the market with its stop loss.
+                mdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.TRADER);
+                mdi.GetType().GetMethod("mnuCoverOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Form form = (Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi);
+                Find<ComboBox>(form, "cboInstrument").Text = "EQUITY";
+                Find<ComboBox>(form, "cboBuySell").Text = "BUY";
+                Assert.Equal("Cover", Find<ComboBox>(form, "cboOrdType").Text);
+                Assert.Equal("COVER", Find<ComboBox>(form, "cboProductID").Text);
+                Type(form, "txtSecurityId", "ACME");
+                Type(form, "txtClientId", "C001");
+                Type(form, "txtQty", "5");
+                Type(form, "txtTriggerPrice", "2400");
+                Type(form, "txtLeg2Price", "2395");
+                Click(Find<Button>(form, "btnOK"));
+                Pump(() => standIn.Server.Orders.Count == 1);
+                Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.ADD_COVER_ORDER_REQ_IN, ((AT_BRACKET_ORDER_REQ)standIn.Server.Orders[0].Request).IntReqHeader.InternalTransCode);
+                Assert.Equal(5, standIn.Server.Orders[0].Quantity);
+            }
+            finally
+            {
+                typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).SetValue(mdi, null);
+                putBack();
+            }
+        }
     }
 }
