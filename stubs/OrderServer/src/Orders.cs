@@ -108,6 +108,7 @@ namespace OrderServer
             {
                 Row.Of<INT_OWS_CLIENT_BANK_DP_REQ, INT_RESP_HEADER>(TC_INT_CLIENT_VALIDATION_REQ, TC_INT_CLIENT_VALIDATION_RESP, ValidateClient),
                 Row.Of<COVER_ORDERS_LIMIT_CAL_REQ, COVER_ORDERS_LIMIT_CAL_RESP>(TC_INT_MARGIN_REQ, TC_INT_MARGIN_RESP, Limits),
+                Row.Of<BASKET_ORDER_CREATION_REQ, BASKET_ORDER_CREATION_RESP>(EnumInternalTranscode.BASKET_ORDER_CREATION_REQ, TC_INT_BASKET_ORDER_REQ, Basket),
             },
             Rows<CLIENT_ORDER_BASKET_CREATION_REQ, CLIENT_ORDER_BASKET_RESP>(RetailBasket, BASKET_CREATION, CLIENT_ORDER_BASKET_MODIFY,
                 ClIENT_ORDER_BASKET_DELETE, BASKET_ORDER_PLACEMENT),
@@ -456,6 +457,14 @@ namespace OrderServer
             reply.MaxInterval = Math.Round(last * 1.05, 2);
             reply.SLTPLmtPct = 5;
             reply.SLTPLmtAbs = Math.Round(last * 0.05, 2);
+            return reply;
+        }
+
+        /// <summary>A basket of the create basket window (its file uploaded to the FTP folder first): a new one (Action 'P')
+        /// gets a basket number of its own, a modified or deleted one keeps the request's.</summary>
+        static object Basket(Connection c, BASKET_ORDER_CREATION_REQ request, BASKET_ORDER_CREATION_RESP reply)
+        {
+            reply.BasketId = request.Action == 'P' ? Interlocked.Increment(ref c.Server.mlngBasketNo) : request.BasketId;
             return reply;
         }
 
