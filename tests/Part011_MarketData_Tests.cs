@@ -173,7 +173,10 @@ namespace TraderWorkstation.Tests
             string ip = clsVariables.StreamerIP, id = v.LoginID, password = v.LoginEncryptPassword;
             int port = clsVariables.StreamerPort;
             byte[] keys = v.GlobalSessionKeysEnc;
-            bool reconnect = v.StreamerReconnect;
+            bool reconnect = v.StreamerReconnect, reconnectStreamer = clsVariables.gbStreamerReconnect, response = clsVariables.gbStreamerResponse;
+            Dictionary<string, clsVariables.LoginParameters> logins = clsVariables.loginParameters;
+            clsVariables.loginParameters = new Dictionary<string, clsVariables.LoginParameters>();
+            clsVariables.gbStreamerReconnect = false;
             clsSelectiveBcast streamer = new clsSelectiveBcast();
             try
             {
@@ -222,7 +225,11 @@ namespace TraderWorkstation.Tests
             }
             finally
             {
+                clsVariables.gbStreamerResponse = response; // no reconnect as the test's socket closes
                 streamer.mobjSelectiveSock?.Close();
+                clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                clsVariables.loginParameters = logins;
+                clsVariables.gbStreamerReconnect = reconnectStreamer;
                 defaultEncoding.SetValue(null, encoding);
                 clsBALCommon.gobjStructureDesstruct = sessionKeys;
                 clsVariables.StreamerIP = ip;

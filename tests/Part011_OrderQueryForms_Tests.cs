@@ -29,6 +29,7 @@ namespace TraderWorkstation.Tests
         readonly TcpListener server = new TcpListener(IPAddress.Loopback, 0);
         readonly TcpClient client;
         readonly List<string> boxes = new List<string>();
+        readonly HashSet<Form> closed = new HashSet<Form>(); // a box is noted once, though it is still open at the next tick
         readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
         // The main window the other test classes find (a window of another thread would take every Invoke): put back.
         readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
@@ -112,7 +113,7 @@ namespace TraderWorkstation.Tests
             Timer closer = new Timer { Interval = 50 };
             closer.Tick += delegate
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && closed.Add(f)).ToList())
                 {
                     boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
                     box.Close();
