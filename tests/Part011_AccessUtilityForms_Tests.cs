@@ -486,5 +486,42 @@ namespace TraderWorkstation.Tests
                 mdi.gobjfrmPutCallParity.Close();
             });
         }
+
+        [Fact]
+        public void ShareProjectionAsksForTheClientThatATraderNames()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                string client = clsVariables.gstrClientId, login = clsBALCommon.gobjclsVariable.LoginID;
+                bool nse = clsVariables.gblnNSE;
+                try
+                {
+                    // a trader (user type T) has no client of his own
+                    clsVariables.gstrClientId = null;
+                    clsVariables.gblnNSE = true;
+                    clsBALCommon.gobjclsVariable.LoginID = "1001";
+                    WithTheOrderServer(mdi, request =>
+                    {
+                        Call(mdi, "mnuShareProjection_Click");
+                        Form form = mdi.gobjfrmShareProjection;
+                        TextBox id = Find<TextBox>(form, "txtClientId");
+                        Assert.True(id.Visible);
+                        id.Text = "C002";
+                        Find<Button>(form, "btngo").PerformClick();
+                        byte[] sent = request();
+                        Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_SHARE_PROJECTION_REQ, TransCode(sent));
+                        int at = Marshal.OffsetOf(typeof(INT_SHARE_PROJECTION_REQ), "ClientId").ToInt32();
+                        Assert.Equal("C002", Encoding.ASCII.GetString(sent, at, 12).Trim());
+                        form.Close();
+                    });
+                }
+                finally
+                {
+                    clsVariables.gstrClientId = client;
+                    clsVariables.gblnNSE = nse;
+                    clsBALCommon.gobjclsVariable.LoginID = login;
+                }
+            });
+        }
     }
 }

@@ -27,6 +27,8 @@ namespace EvtaNo.BNCSUI
             this.lblsegment = new System.Windows.Forms.Label();
             this.cboExch = new System.Windows.Forms.ComboBox();
             this.lblExchange = new System.Windows.Forms.Label();
+            this.lblClientId = new System.Windows.Forms.Label();
+            this.txtClientId = new System.Windows.Forms.TextBox();
             this.btnclose = new System.Windows.Forms.Button();
             this.grpDetails = new System.Windows.Forms.GroupBox();
             this.lblsettype = new System.Windows.Forms.Label();
@@ -59,6 +61,8 @@ namespace EvtaNo.BNCSUI
             this.groupBox1.Controls.Add(this.lblsegment);
             this.groupBox1.Controls.Add(this.cboExch);
             this.groupBox1.Controls.Add(this.lblExchange);
+            this.groupBox1.Controls.Add(this.lblClientId);
+            this.groupBox1.Controls.Add(this.txtClientId);
             this.groupBox1.Location = new System.Drawing.Point(3, -3);
             this.groupBox1.Name = "groupBox1";
             this.groupBox1.Size = new System.Drawing.Size(703, 38);
@@ -75,6 +79,23 @@ namespace EvtaNo.BNCSUI
             this.btngo.Text = "&Go";
             this.btngo.UseVisualStyleBackColor = true;
             this.btngo.Click += new System.EventHandler(this.btngo_Click);
+            // 
+            // lblClientId
+            // 
+            this.lblClientId.AutoSize = true;
+            this.lblClientId.Font = new System.Drawing.Font("Verdana", 8.25F);
+            this.lblClientId.Location = new System.Drawing.Point(407, 16);
+            this.lblClientId.Name = "lblClientId";
+            this.lblClientId.Text = "Client Id:";
+            // 
+            // txtClientId
+            // 
+            this.txtClientId.Font = new System.Drawing.Font("Verdana", 8.25F);
+            this.txtClientId.Location = new System.Drawing.Point(470, 12);
+            this.txtClientId.Name = "txtClientId";
+            this.txtClientId.Size = new System.Drawing.Size(130, 21);
+            this.txtClientId.DoubleClick += new System.EventHandler(this.txtClientId_DoubleClick);
+            this.txtClientId.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtClientId_KeyUp);
             // 
             // cboSettlementType
             // 
@@ -324,6 +345,8 @@ namespace EvtaNo.BNCSUI
         private System.Windows.Forms.Label lblsegment;
         private System.Windows.Forms.ComboBox cboExch;
         private System.Windows.Forms.Label lblExchange;
+        private System.Windows.Forms.Label lblClientId;
+        private System.Windows.Forms.TextBox txtClientId;
         private System.Windows.Forms.GroupBox grpDetails;
         private System.Windows.Forms.Button btnBack;
         private FarPoint.Win.Spread.FpSpread fpSPDetails;

@@ -174,6 +174,9 @@ namespace EvtaNo.BNCSUI
                 cboExch.SelectedIndex = 0;
 
 
+                // A user with no client of his own (a dealer or trader) names the client here.
+                lblClientId.Visible = txtClientId.Visible = string.IsNullOrEmpty(clsVariables.gstrClientId);
+
                 #region "Apply NR/NRO settings"
                 // The settlement type is shown only for NR clients. For other clients
                 // PopulateShareCombo keeps it at a disabled "0".
@@ -501,7 +504,7 @@ namespace EvtaNo.BNCSUI
                 // Fixed-width text fields are space-padded: ClientId to 12 characters, ExchangeId
                 // to 6 and SecurityId to 12. PadRight never shortens, so a longer value yields a
                 // longer array.
-                objIntReq.ClientId = clsVariables.gstrClientId.PadRight(12).ToCharArray();             
+                objIntReq.ClientId = (string.IsNullOrEmpty(clsVariables.gstrClientId) ? txtClientId.Text.Trim() : clsVariables.gstrClientId).PadRight(12).ToCharArray();
                
                 // ALL is sent as "%" in ExchangeId. A single exchange is sent by its name.
                 if (cboExch.Text == "ALL")
@@ -793,6 +796,49 @@ namespace EvtaNo.BNCSUI
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.APPLICATIONLOG, this.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, ex, string.Empty, clsConstantsEnums.EnumCriticality.HIGH, clsConstantsEnums.EnumRespOutputColor.MAGENTA, string.Empty, clsConstantsEnums.EnumRequestType.NA);
             }
 
+        }
+
+        private void txtClientId_KeyUp(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Down)
+                ShowClientList();
+        }
+
+        private void txtClientId_DoubleClick(object sender, EventArgs e)
+        {
+            ShowClientList();
+        }
+
+        // The main window's one client list, opened for this form; SetClient takes the client picked.
+        private void ShowClientList()
+        {
+            try
+            {
+                if (clsMain.gobjFrmMdi.gobjfrmClientList == null)
+                {
+                    clsMain.gobjFrmMdi.gobjfrmClientList = new frmClientList();
+                    clsMain.gobjFrmMdi.gobjfrmClientList.Owner = clsMain.gobjFrmMdi;
+                }
+                clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.frmShareProjection;
+                clsMain.gobjFrmMdi.gobjfrmClientList.ClientId = txtClientId.Text.Trim();
+                clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent += new frmClientList.SetClient(SetClient);
+                clsMain.gobjFrmMdi.gobjfrmClientList.Show();
+                clsMain.gobjFrmMdi.gobjfrmClientList.Activate();
+            }
+            catch (Exception ex)
+            {
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.APPLICATIONLOG, this.Name, "ShowClientList", ex, string.Empty, clsConstantsEnums.EnumCriticality.HIGH, clsConstantsEnums.EnumRespOutputColor.MAGENTA, string.Empty, clsConstantsEnums.EnumRequestType.NA);
+            }
+        }
+
+        private void SetClient(clsConstantsEnums.EnumForms penumForm)
+        {
+            if (penumForm == clsConstantsEnums.EnumForms.frmShareProjection && clsMain.gobjFrmMdi.gobjfrmClientList != null)
+            {
+                txtClientId.Text = clsMain.gobjFrmMdi.gobjfrmClientList.ClientId;
+                clsMain.gobjFrmMdi.gobjfrmClientList.Close();
+                clsMain.gobjFrmMdi.gobjfrmClientList = null;
+            }
         }
 
         private void fpShareProjection_MouseHover(System.Object sender, System.EventArgs e)
