@@ -523,5 +523,71 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+    
+
+        [Fact]
+        public void UploadOrderInstructionsSendsTheLinesThatPassAndLogsWhyTheOthersFail()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
+                DataTable clients = clsVariables.gdtClientMaster, securities = clsVariables.gdtSEMMaster;
+                bool drv = clsVariables.gblnNSEDrv;
+                string login = clsBALCommon.gobjclsVariable.LoginID, user = clsBALCommon.gobjclsLogin.UserId;
+                char type = clsBALCommon.gobjclsLogin.UserType;
+                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h40" + Path.GetRandomFileName())).FullName;
+                string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+                foreach (string script in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"), "*.sql"))
+                    File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+                clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U40.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+                try
+                {
+                    // the stand-in's instruments and clients (C002 has an NSE derivatives custodian, C001 none), and its future
+                    foreach (string master in new[] { "InstrumentMaster|INSTRUMENT_MASTER", "ClientMaster|CLIENT_MASTER" })
+                    {
+                        string[] lines = File.ReadAllLines(Path.Combine(ftp, master.Split('|')[0] + ".txt"));
+                        File.WriteAllLines(Path.Combine(dir, "master.txt"), lines.Where(l => !l.Contains("(end of")));
+                        clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "master.txt"), master.Split('|')[1]);
+                    }
+                    clsMain.gobjclsFunction.InitializeParameters();
+                    clsLogin.GetClientMaster();
+                    object[] future = { "ACME27JANFUT", "FUTSTK", "ACME", "28/01/2027", "NSE", "46387" };
+                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("h40future", "insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, INSTRUMENT_NAME, SYMBOL, EXPIRY_DATE, STRIKE_PRICE, OPTION_TYPE, " +
+                        "SEM_EXM_EXCH_ID, SEM_EXCH_SECURITY_ID, MKT_LOT) values (@id, @instrument, @symbol, @expiry, 0, 'XX', @exchange, @token, 500)", ref future);
+                    clsLogin.GetSemMasterData();
+                    clsVariables.gblnNSEDrv = true;
+                    clsBALCommon.gobjclsVariable.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+                    clsBALCommon.gobjclsLogin.UserType = 'T';
+                    string file = Path.Combine(dir, "instructions.csv");
+                    File.WriteAllLines(file, new[] { "SECURITY ID,SEGMENT,EXPIRY,STRIKE,OPTION TYPE,SECURITY TYPE,BUY SELL,QUANTITY,PRICE,OI TYPE,DEALING INSTRUCTION,CLIENT ID,VWAP TYPE,CARRY FORWARD,EXCHANGE",
+                        "ACME,3,28-01-2027,0,,1,1,500,2400,2,buy,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,300,2400,2,not a lot,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,500,2400,2,no custodian,C001,1,1,NSE" });
+                    WithTheOrderServer(mdi, request =>
+                    {
+                        Call(mdi, "mnuUploadOrderInstructions_Click");
+                        Form form = mdi.gobjfrmUploadOrders;
+                        // the summary box is closed once it is up
+                        Modal(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"), box => box.Close(),
+                            () => typeof(frmUploadOrders).GetMethod("UploadOrderInstructions", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { file }));
+                        Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_REQ, TransCode(request()));
+                        form.Close();
+                    });
+                    string[] log = File.ReadAllLines(Path.Combine(dir, "instructions.log"));
+                    Assert.EndsWith("Upload Successfull", log[0]);
+                    Assert.EndsWith("Quantity not proper, ", log[1]);
+                    Assert.EndsWith("NSEDRV Custodian not found for Client C001, ", log[2]);
+                }
+                finally
+                {
+                    clsBALCommon.gobjSqlLiteDB = database;
+                    clsVariables.gdtClientMaster = clients;
+                    clsVariables.gdtSEMMaster = securities;
+                    clsVariables.gblnNSEDrv = drv;
+                    clsBALCommon.gobjclsVariable.LoginID = login;
+                    clsBALCommon.gobjclsLogin.UserId = user;
+                    clsBALCommon.gobjclsLogin.UserType = type;
+                    try { Directory.Delete(dir, true); } catch (IOException) { }
+                }
+            });
+        }
     }
 }

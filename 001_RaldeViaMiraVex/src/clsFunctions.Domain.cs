@@ -282,21 +282,11 @@ namespace RaldeVia.MiraVex
             {
                 return null;
             }
+            // The client master holds each client's custodian per exchange and segment.
             string strSegment = SegmentOf(pstrInstrument);
-            DataTable dtCustodian = strSegment == "E" ? clsVariables.gdtEQCustodian : strSegment == "F" ? clsVariables.gdtCdxCustodian
-                : strSegment == "G" ? clsVariables.gdtCmdCustodian : clsVariables.gdtDrvCustodian;
-            if (dtCustodian == null || !dtCustodian.Columns.Contains("CM_ENTITY_ID"))
-            {
-                return string.Empty;
-            }
-            DataRow[] drCustodian = dtCustodian.Select("CM_ENTITY_ID = '" + ReplaceSingleQuote(pstrClientId.Trim()) + "'");
-            if (drCustodian.Length == 0)
-            {
-                return string.Empty;
-            }
-            pstrCustodianType = drCustodian[0].Table.Columns.Contains("CUSTODIAN_TYPE") ? drCustodian[0]["CUSTODIAN_TYPE"].ToString().Trim() : string.Empty;
-            DataColumn colCustodian = dtCustodian.Columns.Cast<DataColumn>().FirstOrDefault(c => c.ColumnName.IndexOf("CUSTODIAN", StringComparison.OrdinalIgnoreCase) >= 0 && c.ColumnName != "CUSTODIAN_TYPE");
-            return colCustodian == null ? string.Empty : drCustodian[0][colCustodian].ToString().Trim();
+            string strExch = (pstrExch ?? string.Empty).Trim().ToUpperInvariant();
+            pstrCustodianType = GetClientType(pstrClientId);
+            return ClientField(pstrClientId, strSegment == "F" ? "ED_" + strExch + "_CDX_DEF_CUST" : strExch + (strSegment == "E" ? "_EQ" : "_DRV") + "_CUSTODIAN_ID");
         }
 
         /// <summary>
