@@ -113,6 +113,11 @@ namespace TraderWorkstation.Tests
                     SheetView gtd = new SheetView();
                     SettingsManager.LoadFarPointColumnSettting(gtd, "GTDT_ORDERS");
                     Assert.Equal(new[] { 43, 44 }, new[] { gtd.Columns["MODIFY_FLAG"].Index, gtd.Columns["CANCEL_FLAG"].Index });
+                    // Add Multiple Securities copies its found rows into the chosen list cell by cell, by name.
+                    System.Windows.Forms.DataGridView list = new System.Windows.Forms.DataGridView();
+                    SettingsManager.LoadGridColumnSettings(ref list, "MultipleSecurityList");
+                    Assert.All(new[] { "SEM_EXCH_SECURITY_ID", "SEM_SMST_SECURITY_ID", "SYMBOL", "SEM_EXM_EXCH_ID", "INSTRUMENT_NAME", "OPTION_TYPE", "STRIKE_PRICE", "EXPIRY_DATE" },
+                        name => Assert.NotNull(list.Columns[name]));
                     // Every shipped grid loads: a header that names one of the images throws in the screen's Load.
                     XmlDocument settings = new XmlDocument();
                     settings.Load(variables.ApplicationSettingsXMLPath);
