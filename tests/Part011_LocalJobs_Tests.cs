@@ -292,5 +292,38 @@ namespace TraderWorkstation.Tests
         }
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+    
+
+        [Fact]
+        public void UploadLogsOrDbPutsTheUsersClientDatabaseIntoWhatItUploads()
+        {
+            WithTheStart(variables =>
+            {
+                clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
+                string user = clsBALCommon.gobjclsLogin.UserId, path = variables.ApplicationDbPath;
+                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h40up" + Path.GetRandomFileName())).FullName;
+                try
+                {
+                    // the logon's client database, as it makes it
+                    clsBALCommon.gobjclsLogin.UserId = "U40";
+                    Assert.True(clsBALCommon.gobjclsFunction.CreateLogUserLocalDB());
+                    using (frmUploadLogsOrDB form = new frmUploadLogsOrDB())
+                    {
+                        ((System.Windows.Forms.CheckBox)form.Controls.Find("chkClientDB", true)[0]).Checked = true;
+                        Assert.True((bool)typeof(frmUploadLogsOrDB).GetMethod("FileCopyToDestFolder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(form, new object[] { folder }));
+                    }
+                    Assert.Equal(new FileInfo(variables.ApplicationDbPath).Length, new FileInfo(Directory.GetFiles(folder, "ClientDB_U40*").Single()).Length);
+                }
+                finally
+                {
+                    if (variables.ApplicationDbPath != path) File.Delete(variables.ApplicationDbPath);
+                    clsBALCommon.gobjSqlLiteDB = database;
+                    clsBALCommon.gobjclsLogin.UserId = user;
+                    variables.ApplicationDbPath = path;
+                    Directory.Delete(folder, true);
+                }
+            });
+        }
     }
 }

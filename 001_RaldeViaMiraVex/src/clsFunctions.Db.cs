@@ -214,6 +214,7 @@ namespace RaldeVia.MiraVex
                         strScript = Path.Combine(strFolder, xmlFile.Attributes["ScriptFileName"].Value);
                     }
                     clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(strDBFile, string.Empty, strScript);
+                    clsBALCommon.gobjclsVariable.ApplicationDbPath = strDBFile;
                     return true;
                 }
                 return false;
