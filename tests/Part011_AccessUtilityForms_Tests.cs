@@ -494,10 +494,12 @@ namespace TraderWorkstation.Tests
             {
                 string client = clsVariables.gstrClientId, login = clsBALCommon.gobjclsVariable.LoginID;
                 bool nse = clsVariables.gblnNSE;
+                Form active = clsBALCommon.gobjclsVariable.ActiveForm;
                 try
                 {
-                    // a trader (user type T) has no client of his own
+                    // a trader (user type T) has no client of his own; the window is placed beside the main window
                     clsVariables.gstrClientId = null;
+                    clsBALCommon.gobjclsVariable.ActiveForm = mdi;
                     clsVariables.gblnNSE = true;
                     clsBALCommon.gobjclsVariable.LoginID = "1001";
                     WithTheOrderServer(mdi, request =>
@@ -520,6 +522,7 @@ namespace TraderWorkstation.Tests
                     clsVariables.gstrClientId = client;
                     clsVariables.gblnNSE = nse;
                     clsBALCommon.gobjclsVariable.LoginID = login;
+                    clsBALCommon.gobjclsVariable.ActiveForm = active;
                 }
             });
         }
@@ -535,6 +538,7 @@ namespace TraderWorkstation.Tests
                 bool drv = clsVariables.gblnNSEDrv;
                 string login = clsBALCommon.gobjclsVariable.LoginID, user = clsBALCommon.gobjclsLogin.UserId;
                 char type = clsBALCommon.gobjclsLogin.UserType;
+                Form active = clsBALCommon.gobjclsVariable.ActiveForm;
                 string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h40" + Path.GetRandomFileName())).FullName;
                 string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
                 foreach (string script in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"), "*.sql"))
@@ -558,6 +562,8 @@ namespace TraderWorkstation.Tests
                     clsVariables.gblnNSEDrv = true;
                     clsBALCommon.gobjclsVariable.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
                     clsBALCommon.gobjclsLogin.UserType = 'T';
+                    // the upload window is placed beside the form in front, as the main window is when its menu is used
+                    clsBALCommon.gobjclsVariable.ActiveForm = mdi;
                     string file = Path.Combine(dir, "instructions.csv");
                     File.WriteAllLines(file, new[] { "SECURITY ID,SEGMENT,EXPIRY,STRIKE,OPTION TYPE,SECURITY TYPE,BUY SELL,QUANTITY,PRICE,OI TYPE,DEALING INSTRUCTION,CLIENT ID,VWAP TYPE,CARRY FORWARD,EXCHANGE",
                         "ACME,3,28-01-2027,0,,1,1,500,2400,2,buy,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,300,2400,2,not a lot,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,500,2400,2,no custodian,C001,1,1,NSE" });
@@ -585,6 +591,7 @@ namespace TraderWorkstation.Tests
                     clsBALCommon.gobjclsVariable.LoginID = login;
                     clsBALCommon.gobjclsLogin.UserId = user;
                     clsBALCommon.gobjclsLogin.UserType = type;
+                    clsBALCommon.gobjclsVariable.ActiveForm = active;
                     try { Directory.Delete(dir, true); } catch (IOException) { }
                 }
             });
