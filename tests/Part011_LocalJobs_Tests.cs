@@ -325,5 +325,24 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+    
+
+        [Fact]
+        public void TheUpdateRequestOpensNoSftpSessionInTheFtpMode()
+        {
+            clsConstantsEnums.EnumFtpMode mode = clsVariables.RegistryFTPMode;
+            try
+            {
+                // The update request and the MF file download open the session whatever the mode; with no SSH server
+                // on this machine an attempt throws, and the update stops before its FTP downloads.
+                clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+                clsBALCommon.gobjclsFunction.SftpConnect("127.0.0.1", "tws", "tws");
+            }
+            finally
+            {
+                clsBALCommon.gobjclsFunction.SftpConnClose();
+                clsVariables.RegistryFTPMode = mode;
+            }
+        }
     }
 }

@@ -432,6 +432,11 @@ namespace RaldeVia.MiraVex
         public void SftpConnect(string pstrServer, string pstrUserId, string pstrPassword)
         {
             SftpConnClose();
+            // Its callers open the session whatever the mode; only the SFTP mode's transfers use it.
+            if (clsVariables.RegistryFTPMode != clsConstantsEnums.EnumFtpMode.SFTP)
+            {
+                return;
+            }
             mobjSftp = new SftpClient(pstrServer, SftpPort(), pstrUserId, pstrPassword);
             mobjSftp.Connect();
         }
