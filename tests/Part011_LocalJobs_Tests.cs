@@ -113,6 +113,11 @@ namespace TraderWorkstation.Tests
                     SheetView gtd = new SheetView();
                     SettingsManager.LoadFarPointColumnSettting(gtd, "GTDT_ORDERS");
                     Assert.Equal(new[] { 43, 44 }, new[] { gtd.Columns["MODIFY_FLAG"].Index, gtd.Columns["CANCEL_FLAG"].Index });
+                    // Add Multiple Securities copies its found rows into the chosen list cell by cell, by name.
+                    System.Windows.Forms.DataGridView list = new System.Windows.Forms.DataGridView();
+                    SettingsManager.LoadGridColumnSettings(ref list, "MultipleSecurityList");
+                    Assert.All(new[] { "SEM_EXCH_SECURITY_ID", "SEM_SMST_SECURITY_ID", "SYMBOL", "SEM_EXM_EXCH_ID", "INSTRUMENT_NAME", "OPTION_TYPE", "STRIKE_PRICE", "EXPIRY_DATE" },
+                        name => Assert.NotNull(list.Columns[name]));
                     // Every shipped grid loads: a header that names one of the images throws in the screen's Load.
                     XmlDocument settings = new XmlDocument();
                     settings.Load(variables.ApplicationSettingsXMLPath);
@@ -287,5 +292,57 @@ namespace TraderWorkstation.Tests
         }
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+    
+
+        [Fact]
+        public void UploadLogsOrDbPutsTheUsersClientDatabaseIntoWhatItUploads()
+        {
+            WithTheStart(variables =>
+            {
+                clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
+                string user = clsBALCommon.gobjclsLogin.UserId, path = variables.ApplicationDbPath;
+                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h40up" + Path.GetRandomFileName())).FullName;
+                try
+                {
+                    // the logon's client database, as it makes it
+                    clsBALCommon.gobjclsLogin.UserId = "U40";
+                    Assert.True(clsBALCommon.gobjclsFunction.CreateLogUserLocalDB());
+                    using (frmUploadLogsOrDB form = new frmUploadLogsOrDB())
+                    {
+                        ((System.Windows.Forms.CheckBox)form.Controls.Find("chkClientDB", true)[0]).Checked = true;
+                        Assert.True((bool)typeof(frmUploadLogsOrDB).GetMethod("FileCopyToDestFolder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(form, new object[] { folder }));
+                    }
+                    Assert.Equal(new FileInfo(variables.ApplicationDbPath).Length, new FileInfo(Directory.GetFiles(folder, "ClientDB_U40*").Single()).Length);
+                }
+                finally
+                {
+                    if (variables.ApplicationDbPath != path) File.Delete(variables.ApplicationDbPath);
+                    clsBALCommon.gobjSqlLiteDB = database;
+                    clsBALCommon.gobjclsLogin.UserId = user;
+                    variables.ApplicationDbPath = path;
+                    Directory.Delete(folder, true);
+                }
+            });
+        }
+    
+
+        [Fact]
+        public void TheUpdateRequestOpensNoSftpSessionInTheFtpMode()
+        {
+            clsConstantsEnums.EnumFtpMode mode = clsVariables.RegistryFTPMode;
+            try
+            {
+                // The update request and the MF file download open the session whatever the mode; with no SSH server
+                // on this machine an attempt throws, and the update stops before its FTP downloads.
+                clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+                clsBALCommon.gobjclsFunction.SftpConnect("127.0.0.1", "tws", "tws");
+            }
+            finally
+            {
+                clsBALCommon.gobjclsFunction.SftpConnClose();
+                clsVariables.RegistryFTPMode = mode;
+            }
+        }
     }
 }
