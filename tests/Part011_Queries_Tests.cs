@@ -295,6 +295,18 @@ namespace TraderWorkstation.Tests
                     Pump(() => mdi.gobjfrmPendingOrder != null && mdi.gobjfrmPendingOrder != before && mdi.gobjfrmPendingOrder.Visible);
                     Assert.StartsWith(status.Item2 + " For All Clients", mdi.gobjfrmPendingOrder.Text);
                 }
+                // with no orders, the selection says so
+                Sql("delete from PENDING_ORDERS");
+                Sql("delete from ORDERS");
+                foreach (string status in new[] { "ALL", "Expired" })
+                {
+                    mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection");
+                    ComboBox choice = Find<ComboBox>(mdi._objfrmClientQuery, "cboOrderStatus");
+                    choice.SelectedIndex = choice.Items.IndexOf(status);
+                    Find<Label>(mdi._objfrmClientQuery, "lblError").Text = "";
+                    Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                    Pump(() => Find<Label>(mdi._objfrmClientQuery, "lblError").Text == clsBALCommon.gobjclsFunction.GetResourceString("NODATAFOUND_ERRMSG"));
+                }
             }
             finally
             {

@@ -192,6 +192,12 @@ namespace TraderWorkstation.Tests
             Assert.Matches(@"ACME\s+NA\s.*\s5\s+12230\s.*\s1\s+2460\s.*\s4\s+-9770\s", Report("Dealer Net Position", "EQUITY"));
             // the remote clients' net positions, one a client
             Assert.Matches(@"ACME\s+NA\s.*\s2\s+4880\s.*\s0\s+0\s.*\s2\s+-4880\s", Report("Net Position for Remote Clients", "-4880\t"));
+            // the remote clients' order log and trades done, and the day's bank holds and releases
+            Assert.Contains("ACME", Report("Order Log for Remote Clients ", "1100000000007"));
+            Assert.Matches(@"9003\s.*ACME\s.*\s2\s+2440", Report("Trades Done for Remote Clients", "9003"));
+            standIn.Server.BankHold("C001", "HDFC", "001122334455", 5000);
+            standIn.Server.BankHold("C001", "HDFC", "001122334455", -2000);
+            Assert.Matches(@"^HDFC\s.*\sRELEASE\s.*2000", Report("Bank Hold Release", "RELEASE"));
             // the NRI holding limits of the clients, the report of the organisations that download it (maximum, held, free);
             // with another organisation (as shipped) its reply ends there, and the next reply comes
             clsVariables.gstrOrganisation = "LANNELIA";
@@ -209,6 +215,24 @@ namespace TraderWorkstation.Tests
             }
             Assert.False(letGo, "the reply's handler waited");
             Assert.Contains("ACME", Report("Order Status", "1100000000007"));
+        }
+
+        // A report whose file holds no rows ends as a reply without records does, and the reply handler's wait ends.
+        [Fact]
+        public void AReportWithoutRowsEndsAsNoRecordsFound()
+        {
+            Menu("mnuReports_Click");
+            frmTradesDone form = mdi.gobjfrmTradesDone;
+            Find<ComboBox>(form, "cboReportType").Text = "Bank Hold Release";
+            Find<RadioButton>(form, "rdFile").Checked = true;
+            clsVariables.ReportCreated = false;
+            Find<Label>(form, "lblErrorMsg").Text = "Generating Report...";
+            typeof(frmTradesDone).GetField("mstrFilename", Any).SetValue(form, "BankHoldRel_" + Path.GetRandomFileName());
+            typeof(frmTradesDone).GetField("Report", Any).SetValue(form, new[] { "\r\nBank Name", "" });
+            typeof(frmTradesDone).GetMethod("GenerateNoteReport", Any).Invoke(form, new object[] { clsConstantsEnums.ReportType.BankHoldRel });
+            File.Delete((string)typeof(frmTradesDone).GetField("mstrFilename", Any).GetValue(form));
+            Assert.True(clsVariables.ReportCreated);
+            Assert.Equal("No Records Found", Find<Label>(form, "lblErrorMsg").Text);
         }
 
         // A report printed to a window is written whole before the desktop's program is asked to open it, and its reply's

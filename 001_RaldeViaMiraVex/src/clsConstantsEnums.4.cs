@@ -856,7 +856,8 @@ namespace RaldeVia.MiraVex
             ALLOUTSTANDING = ALL,
             ALLOutstandingOrder = 31,
             ALL_GTDtBLOCKED_ORDER = 32,
-            ALL_PENDING_ORDER = 33,
+            // the pending selection's ALL and Expired pass ALL (Outstanding) and EXPIRED (Rejected)
+            ALL_PENDING_ORDER = ALL,
             ActivityLog = 34,
             AdmActivity = 35,
             All = 36,
@@ -890,7 +891,7 @@ namespace RaldeVia.MiraVex
             ClosedHitTrades = 64,
             D2C1_TRADESDONE_Modify = 65,
             EOSOrders = 66,
-            EXPIRED_ORDER = 67,
+            EXPIRED_ORDER = EXPIRED,
             Expired = 68,
             ExpiredOrder = EXPIRED,
             ExpiryPending = 70,
@@ -1941,8 +1942,10 @@ namespace RaldeVia.MiraVex
             NetPosition,
             PledgeUnPledge,
             AutoRejectionReport = 17,
-            BankHoldRelReport = 18,
-            BankTransferReport = 19,
+            // the bank hold/release report as its reply starts it (eBankHoldRel), the download fetches it (BankHoldRelReport),
+            // the extraction reads it (BankTransferReport) and the note writes it (BankHoldRel): one value
+            BankHoldRelReport = BankHoldRel,
+            BankTransferReport = BankHoldRel,
             CLIENTNAME = 20,
             // confirms for the day, client and dealer net position as their replies start them (RunningTrades, ClientOutstanding,
             // DealerOutstanding), the download fetches them, the extraction reads them and the note writes them: one value each
@@ -1969,7 +1972,9 @@ namespace RaldeVia.MiraVex
             DetailedNetPosition = DealerNP,
             EntryInstrLog = 38,
             EntryLog = OrderLog,
-            ExcerciseLogReport = 40,
+            // the remote clients' trades done as the extraction reads it; its reply starts it (eRemoteTradesDone), the download
+            // fetches it (RemoteTradesReport) and the note writes it (RemoteClntTradeDone): one value
+            ExcerciseLogReport = RemoteTradesDone,
             // the order status report as its reply starts it (FinalOrder), the download fetches it (OrderStatus), the
             // extraction reads it (OrderStatusLog) and the note writes it (OrderBook): one report, one value
             FinalOrder = OrderStatus,
@@ -1989,16 +1994,18 @@ namespace RaldeVia.MiraVex
             OrderBook = OrderStatus,
             OrderInstructionFile = 56,
             OrderLogReport = OrderLog,
-            OrderLogReportWithResubmittedOrders = 58,
+            // the remote clients' order log as the extraction reads it; its reply starts it (eRemoteOrderLog), the download
+            // fetches it (RemoteOrderLog) and the note writes it (RemoteClntOrderLog): one value
+            OrderLogReportWithResubmittedOrders = RemoteOrderLog,
             OrderStatusLog = OrderStatus,
             PLEDGE_REPORT = 60,
             Packet = 61,
             REPORTEXCHANGE = 62,
             RemoteClntNetPos = RemoteDealerNP,
-            RemoteClntOrderLog = 64,
-            RemoteClntTradeDone = 65,
+            RemoteClntOrderLog = RemoteOrderLog,
+            RemoteClntTradeDone = RemoteTradesDone,
             RemoteDealerNetPosition = RemoteDealerNP,
-            RemoteTradesReport = 67,
+            RemoteTradesReport = RemoteTradesDone,
             Report = 68,
             RunningTrades = ConfirmsForTheDay,
             TRADESDONE = 70,
@@ -2008,11 +2015,11 @@ namespace RaldeVia.MiraVex
             TradeLogReport = TradeDone,
             Trades = TradeDone,
             TradesDayWise = 74,
-            eBankHoldRel = 75,
+            eBankHoldRel = BankHoldRel,
             eNRIDemat = NRIDemat,
             eRemoteDealer = RemoteDealerNP,
-            eRemoteOrderLog = 78,
-            eRemoteTradesDone = 79,
+            eRemoteOrderLog = RemoteOrderLog,
+            eRemoteTradesDone = RemoteTradesDone,
             eTrades_Done = TradeDone,
         }
 

@@ -168,13 +168,17 @@ namespace EvtaNo.BNCSUI
                     strRecord = "";
                     lobjFile.WriteLine(strRecord);
                     // An empty first data row means nothing was collected. The file is closed and
-                    // opened showing only the headings and the title line, and the method returns
-                    // before ReportCreated is set or the controls are re-enabled.
+                    // opened showing only the headings and the title line; the report ends as a
+                    // reply without records does, and the reply handler's wait ends.
                     if (Report[1].Trim() == "")
                     {
                         strRecord = "No Data found. Please contact System Administrator";
                         lobjFile.WriteLine("Confirms for the Day Report");
                         lobjFile.Close();
+                        lblErrorMsg.Text = "No Records Found";
+                        EnableControls();
+                        DisableControlsForReportTypes();
+                        clsVariables.ReportCreated = true;
                         System.Diagnostics.Process.Start(mstrFilename.ToString());
                         return;
                     }
@@ -191,12 +195,15 @@ namespace EvtaNo.BNCSUI
                 }
                 else if (ReportType == clsConstantsEnums.ReportType.TradeDone || ReportType == clsConstantsEnums.ReportType.EntryLog || ReportType == clsConstantsEnums.ReportType.EntryInstrLog || ReportType == clsConstantsEnums.ReportType.OrderBook || ReportType == clsConstantsEnums.ReportType.CNP || ReportType == clsConstantsEnums.ReportType.Dealer || ReportType == clsConstantsEnums.ReportType.NRIDemat || ReportType == clsConstantsEnums.ReportType.BankHoldRel || ReportType == clsConstantsEnums.ReportType.RemoteClntTradeDone || ReportType == clsConstantsEnums.ReportType.RemoteClntOrderLog || ReportType == clsConstantsEnums.ReportType.RemoteClntNetPos)
                 {
-                    // Same empty-data exit as above: the headings are kept, the file is opened,
-                    // and ReportCreated stays unchanged.
+                    // Same empty-data exit as above: the headings are kept, the file is opened.
                     if (Report[1].Trim() == "")
                     {
                         strRecord = "No Data found. Please contact System Administrator";
                         lobjFile.Close();
+                        lblErrorMsg.Text = "No Records Found";
+                        EnableControls();
+                        DisableControlsForReportTypes();
+                        clsVariables.ReportCreated = true;
                         System.Diagnostics.Process.Start(mstrFilename.ToString());
                         return;
                     }
@@ -2008,8 +2015,8 @@ namespace EvtaNo.BNCSUI
                     // path.
                     mstrLocFileName = lstrFilename;
                 }
-                // Set on success and in the catch block (the reply handler waits for it); the
-                // empty-data exits leave it unchanged.
+                // Set on success, on the empty-data exits and in the catch block (the reply
+                // handler waits for it).
                 clsVariables.ReportCreated = true;
 
             }

@@ -56,6 +56,8 @@ namespace OrderServer
         readonly Dictionary<string, double> mobjWithdrawn = new Dictionary<string, double>();
         readonly Dictionary<string, double> mobjOverdraft = new Dictionary<string, double>();
         readonly HashSet<string> mobjActivated = new HashSet<string>();
+        // the day's bank hold and release transactions, as the bank hold/release report lists them
+        readonly List<string> mobjBankHoldLog = new List<string>();
 
         /// <summary>A client's accounts (bank, DP, UPI, brokerage schemes): a header with their number, then the
         /// records packed into the array of the reply, flagged 'D' until the last. The client is the request's
@@ -129,6 +131,11 @@ namespace OrderServer
                 double held;
                 mobjBankHolds.TryGetValue(key, out held);
                 mobjBankHolds[key] = Math.Max(0, held + amount);
+                // client, bank, account, transaction number, type, time, amount, channel, settlement type (the account's
+                // residential status), remarks
+                mobjBankHoldLog.Add(string.Join("|", client, bank, account, mobjBankHoldLog.Count + 1, amount < 0 ? "RELEASE" : "HOLD",
+                    DateTime.Now.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture), Math.Abs(amount).ToString("0.00", CultureInfo.InvariantCulture), "TWS",
+                    Records("BANK", client).Where(r => r["BankCode"] == bank && r["AccountNo"] == account).Select(r => r["ResStatus"]).FirstOrDefault() ?? "0", ""));
             }
         }
 

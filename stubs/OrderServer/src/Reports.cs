@@ -1,6 +1,6 @@
 // The stand-in's reports (a part of the partial class Server): a report request writes the report's file of the user
 // (<Name><user>.gz, one record a line, '|' fields: order or trade number, price, strike, quantity, exchange, book,
-// client, time, instrument, security, expiry, option type, buy/sell, status; the net positions, confirms and NRI limits as their
+// client, time, instrument, security, expiry, option type, buy/sell, status; the net positions, confirms, NRI limits and bank holds as their
 // cases below say) into the FTP folder the logon reply names,
 // from the orders and trades of the day, and answers the report's header with the number of records (MsgType holds
 // the multiples of 32767, TotPackets the rest); the screen then fetches the file.
@@ -102,7 +102,7 @@ namespace OrderServer
                 case HoldReport:
                     lock (s.mobjBankHolds)
                     {
-                        lines.AddRange(s.mobjBankHolds.Where(h => h.Value > 0 && (client.Length == 0 || h.Key.StartsWith(client + "|"))).Select(h => h.Key + "|" + h.Value.ToString(CultureInfo.InvariantCulture)));
+                        lines.AddRange(s.mobjBankHoldLog.Where(h => client.Length == 0 || h.StartsWith(client + "|")));
                     }
                     break;
             }
