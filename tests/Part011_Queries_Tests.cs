@@ -315,6 +315,34 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // On the dealer desk (AFI) the preferences' Ok keeps the order blotter's settings, which the start copies from beside
+        // the program into the user's folder (and opens the blotter): the window closes.
+        [Fact]
+        public void TheDealerDesksPreferencesOkKeepsTheBlotterSettings()
+        {
+            string blotter = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPathForBlotter, kept = File.ReadAllText(blotter);
+            clsVariables.gstrAFI = true;
+            mdi.gobjfrmBlotter = new frmBlotter();
+            try
+            {
+                // the user's preferences, as the start reads them
+                Assert.True(clsMain.gobjclsFunction.GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                frmPreferences preferences = new frmPreferences();
+                preferences.Show();
+                Label error = Find<Label>(preferences, "lblErrMessage");
+                Click(Find<Button>(preferences, "btnOk"));
+                Assert.Empty(boxes);
+                Assert.True(preferences.IsDisposed, error.Text);
+            }
+            finally
+            {
+                clsVariables.gstrAFI = false;
+                mdi.gobjfrmBlotter.Dispose();
+                mdi.gobjfrmBlotter = null;
+                File.WriteAllText(blotter, kept);
+            }
+        }
+
         [Fact]
         public void OpenInterestQueryShowsTheLongPositionsOfTheDaysTradesInTheContract()
         {
