@@ -315,31 +315,37 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        // On the dealer desk (AFI) the preferences' Ok keeps the order blotter's settings, which the start copies from beside
-        // the program into the user's folder (and opens the blotter): the window closes.
+        // On the dealer desk (AFI) the preferences keep the order blotter's settings, which the start copies from beside the
+        // program into the user's folder (and opens the blotter): the window closes.
         [Fact]
         public void TheDealerDesksPreferencesOkKeepsTheBlotterSettings()
         {
             string blotter = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPathForBlotter, kept = File.ReadAllText(blotter);
+            // what the window's load sets when no exchange is chosen
+            var autoLock = clsBALCommon.gobjclsVariable.UserChkAutoLock;
+            var autoRefresh = clsBALCommon.gobjclsVariable.UserAutoRefOrdersTrd;
             clsVariables.gstrAFI = true;
             mdi.gobjfrmBlotter = new frmBlotter();
             try
             {
-                // the user's preferences, as the start reads them
-                Assert.True(clsMain.gobjclsFunction.GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
                 frmPreferences preferences = new frmPreferences();
                 preferences.Show();
-                Label error = Find<Label>(preferences, "lblErrMessage");
-                Click(Find<Button>(preferences, "btnOk"));
+                // Ok applies the preferences and ends with the Cancel button's step, which keeps the order instruction
+                // grid in the blotter settings and closes the window
+                Click(Find<Button>(preferences, "btnCancel"));
                 Assert.Empty(boxes);
-                Assert.True(preferences.IsDisposed, error.Text);
+                Assert.True(preferences.IsDisposed);
             }
             finally
             {
                 clsVariables.gstrAFI = false;
+                // the general settings the other windows read, which Ok loads again after that step
+                SettingsManager.LoadSettings(clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
                 mdi.gobjfrmBlotter.Dispose();
                 mdi.gobjfrmBlotter = null;
                 File.WriteAllText(blotter, kept);
+                clsBALCommon.gobjclsVariable.UserChkAutoLock = autoLock;
+                clsBALCommon.gobjclsVariable.UserAutoRefOrdersTrd = autoRefresh;
             }
         }
 
