@@ -295,11 +295,57 @@ namespace TraderWorkstation.Tests
                     Pump(() => mdi.gobjfrmPendingOrder != null && mdi.gobjfrmPendingOrder != before && mdi.gobjfrmPendingOrder.Visible);
                     Assert.StartsWith(status.Item2 + " For All Clients", mdi.gobjfrmPendingOrder.Text);
                 }
+                // with no orders, the selection says so
+                Sql("delete from PENDING_ORDERS");
+                Sql("delete from ORDERS");
+                foreach (string status in new[] { "ALL", "Expired" })
+                {
+                    mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection");
+                    ComboBox choice = Find<ComboBox>(mdi._objfrmClientQuery, "cboOrderStatus");
+                    choice.SelectedIndex = choice.Items.IndexOf(status);
+                    Find<Label>(mdi._objfrmClientQuery, "lblError").Text = "";
+                    Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                    Pump(() => Find<Label>(mdi._objfrmClientQuery, "lblError").Text == clsBALCommon.gobjclsFunction.GetResourceString("NODATAFOUND_ERRMSG"));
+                }
             }
             finally
             {
                 child.Close();
                 mdi.Hide();
+            }
+        }
+
+        // On the dealer desk (AFI) the preferences keep the order blotter's settings, which the start copies from beside the
+        // program into the user's folder (and opens the blotter): the window closes.
+        [Fact]
+        public void TheDealerDesksPreferencesOkKeepsTheBlotterSettings()
+        {
+            string blotter = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPathForBlotter, kept = File.ReadAllText(blotter);
+            // what the window's load sets when no exchange is chosen
+            var autoLock = clsBALCommon.gobjclsVariable.UserChkAutoLock;
+            var autoRefresh = clsBALCommon.gobjclsVariable.UserAutoRefOrdersTrd;
+            clsVariables.gstrAFI = true;
+            mdi.gobjfrmBlotter = new frmBlotter();
+            try
+            {
+                frmPreferences preferences = new frmPreferences();
+                preferences.Show();
+                // Ok applies the preferences and ends with the Cancel button's step, which keeps the order instruction
+                // grid in the blotter settings and closes the window
+                Click(Find<Button>(preferences, "btnCancel"));
+                Assert.Empty(boxes);
+                Assert.True(preferences.IsDisposed);
+            }
+            finally
+            {
+                clsVariables.gstrAFI = false;
+                // the general settings the other windows read, which Ok loads again after that step
+                SettingsManager.LoadSettings(clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
+                mdi.gobjfrmBlotter.Dispose();
+                mdi.gobjfrmBlotter = null;
+                File.WriteAllText(blotter, kept);
+                clsBALCommon.gobjclsVariable.UserChkAutoLock = autoLock;
+                clsBALCommon.gobjclsVariable.UserAutoRefOrdersTrd = autoRefresh;
             }
         }
 
