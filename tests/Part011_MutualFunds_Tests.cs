@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 using EvtaNo.BNCSUI;
 using OrderServer;
@@ -159,6 +160,96 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
                 clsBALCommon.gobjclsLogin.CurrentCmDate = otherCmDate;
             }
+        }
+
+        // Runs the window loop until the condition holds (ten seconds at most).
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++, Thread.Sleep(10)) Application.DoEvents();
+            Assert.True(done());
+        }
+
+        // The main window's socket layer logged on to the stand-in's relay as user 1001 (a dealer, T), run with the main
+        // window as the program's; what it changes is put back.
+        static void WithRelay(Action<StandIn> job)
+        {
+            Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER");
+            clsLogin.GetClientMaster();
+            if (mdi == null) mdi = new frmMDI();
+            IntPtr window = mdi.Handle;
+            frmMDI otherMdi = clsMain.gobjFrmMdi;
+            Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+            char otherType = clsBALCommon.gobjclsLogin.UserType;
+            FieldInfo socket = typeof(frmMDI).GetField("mobjSocketLayer", Any);
+            object otherLayer = socket.GetValue(mdi);
+            clsSocketLayer layer = new clsSocketLayer();
+            using (StandIn standIn = new StandIn(false, "HttpPort=0"))
+            {
+                try
+                {
+                    clsMain.gobjFrmMdi = mdi;
+                    clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+                    clsVariables v = clsBALCommon.gobjclsVariable;
+                    v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+                    v.LoginEncryptPassword = Server.Password("1001", "secret1");
+                    v.GlobalSessionKeysEnc = new byte[256];
+                    clsBALCommon.gobjclsLogin.UserType = 'T';
+                    clsVariables.gstrUserType = "T";
+                    clsVariables.gblnNSE = clsVariables.gblnBSE = clsVariables.gblnNSEMF = clsVariables.gblnBSEMF = true;
+                    clsVariables.loginParameters = clsVariables.loginParameters ?? new System.Collections.Generic.Dictionary<string, clsVariables.LoginParameters>();
+                    socket.SetValue(mdi, layer);
+                    byte[] relayReply = null;
+                    layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+                    layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+                    Pump(() => relayReply != null);
+                    job(standIn);
+                }
+                finally
+                {
+                    layer.MatrixOrsRelayDisconnect();
+                    socket.SetValue(mdi, otherLayer);
+                    clsMain.gobjFrmMdi = otherMdi;
+                    clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+                    clsBALCommon.gobjclsLogin.UserType = otherType;
+                }
+            }
+        }
+
+        // Switch Order Book Query: the stand-in answers the switch order query (-9214 -> -9215) from the switch orders it
+        // took; with none, one reply without records, which the query window shows as "No records found"; a switch
+        // order of the client then fills the switch book's table.
+        [Fact]
+        public void TheSwitchOrderQueryShowsNoRecordsThenTheSwitchOrderTaken()
+        {
+            WithRelay(standIn =>
+            {
+                typeof(frmMDI).GetMethod("SwitchOrderBookQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmSwitchOrderQuery form = mdi.gobjfrmSwitchOrderQueryMF;
+                try
+                {
+                    form.Controls.Find("txtClient", true).Single().Text = "C001";
+                    Label message = (Label)form.Controls.Find("lblErrorMessage", true).Single();
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => message.Text == "No records found");
+                    OE_SWITCH_REQUEST order = new OE_SWITCH_REQUEST
+                    {
+                        FromSecurityId = "INF000A01AA1".PadRight(30).ToCharArray(), ToSecurityId = "INF000B01BB2".PadRight(30).ToCharArray(), ClientId = "C001".PadRight(12).ToCharArray(),
+                        Qty = 10, SessionType = 'N', Folio = "1234567/89".PadRight(20).ToCharArray()
+                    };
+                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ;
+                    order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    order.IntReqHeader.Segment = new[] { 'M' };
+                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => clsVariables.tableExchangeSwitch != null && clsVariables.tableExchangeSwitch.Rows.Count == 1);
+                }
+                finally
+                {
+                    foreach (Form open in new Form[] { form, mdi.gobjfrmSwitchOrderBookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
         }
     }
 }

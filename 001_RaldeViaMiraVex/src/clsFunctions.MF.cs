@@ -19,8 +19,9 @@ namespace RaldeVia.MiraVex
     {
         #region "Book tables"
         /// <summary>
-        /// Appends every record of a query reply (its array of sub records) to a book table,
-        /// one column per record field, char fields as trimmed text.
+        /// Appends every record of a query reply (its array of sub records, or its one record held
+        /// as a structure beside the header) to a book table, one column per record field, char
+        /// fields as trimmed text.
         /// </summary>
         private void AppendRecords(DataTable pdtBook, object pobjResponse, string[] parrColumns = null)
         {
@@ -31,7 +32,12 @@ namespace RaldeVia.MiraVex
             foreach (FieldInfo field in pobjResponse.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
             {
                 Array arrRecords = field.GetValue(pobjResponse) as Array;
-                if (arrRecords == null || field.FieldType.GetElementType() == typeof(char) || field.FieldType.GetElementType().IsPrimitive)
+                if (field.FieldType.IsValueType && !field.FieldType.IsPrimitive && !field.FieldType.IsEnum && field.FieldType != typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER))
+                {
+                    arrRecords = Array.CreateInstance(field.FieldType, 1);
+                    arrRecords.SetValue(field.GetValue(pobjResponse), 0);
+                }
+                if (arrRecords == null || arrRecords.GetType().GetElementType() == typeof(char) || arrRecords.GetType().GetElementType().IsPrimitive)
                 {
                     continue;
                 }

@@ -1226,6 +1226,7 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderQryReceived:
                                 OnDataReceived(OnMFESwitchOrderQryReceived, pbytReceived);
+                                OnDataReceived(OnMFESTPOrderQueryReceived, pbytReceived);
                                 break;
 
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFE_SWITCH_ACTIVITY_BOOK_RESP:

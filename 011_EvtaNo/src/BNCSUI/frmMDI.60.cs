@@ -84,6 +84,7 @@ namespace EvtaNo.BNCSUI
                     gobjfrmSwitchOrderQueryMF = new frmSwitchOrderQuery(mobjSocketLayer);
                     gobjfrmSwitchOrderQueryMF.Owner = clsMain.gobjFrmMdi;
                     gobjfrmSwitchOrderQueryMF.ShowInTaskbar = false;
+                    clsVariables.isSwitchQueryLoaded = true;
                     gobjfrmSwitchOrderQueryMF.Show();
                 }
             }

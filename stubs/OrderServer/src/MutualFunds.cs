@@ -35,11 +35,16 @@ namespace OrderServer
             Row.Of<UTIL_AMT_MANDATE_QRY_REQ, UTIL_AMT_MANDATE_QRY_RESP>((EnumInternalTranscode)(-20701), EnumInternalTranscode.TC_INT_UTIL_AMT_MANDATE_RESP, MandateUsed),
             Row.Of<BUYBACK_REQ_BOOK_REQ, BUYBACK_QRY_BOOK_RESP>(EnumInternalTranscode.TC_INT_BUYBACK_ORDER_REQ, EnumInternalTranscode.TC_INT_BUYBACK_ORDER_RESP, OfferBook),
             Row.Of<BUYBACK_REQ_BOOK_REQ, BUYBACK_QRY_BOOK_RESP>(EnumInternalTranscode.TC_INT_BUYBACK_ORDER_TRAIL_REQ, EnumInternalTranscode.TC_INT_BUYBACK_ORDER_TRAIL_RESP, OfferBook),
+            Row.Of<OE_SWITCH_REQUEST, OE_SWITCH_RESP>(EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ, EnumInternalTranscode.TC_INT_MF_SWITCH_OE_RESP, SwitchOrder),
+            Row.Of<OE_SWITCH_REQUEST, OE_SWITCH_RESP>(EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OE_REQ, EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OE_RESP, SwitchOrder),
+            Row.Of<INT_MFD_QRY_REQ, INT_MFE_SWITCH_ORDER_QRY_RESP>(EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_REQ, EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP, SwitchQuery),
         };
 
         /// <summary>The MF orders of the day (the fields of SUB_MFD_ORDER_QRY_RESP), each version of an order in turn.</summary>
         readonly List<Dictionary<string, string>> mobjMfOrders = new List<Dictionary<string, string>>();
         long mlngMfOrderNo = 2600000000;
+        /// <summary>The MF switch orders of the day (the fields of SUB_MFE_SWITCH_ORDER_QRY_RESP).</summary>
+        readonly List<Dictionary<string, string>> mobjSwitchOrders = new List<Dictionary<string, string>>();
 
         static Row MfOrder(EnumInternalTranscode request, EnumInternalTranscode reply, int kind)
         {
@@ -287,6 +292,64 @@ namespace OrderServer
                 c.Send(record);
             }
             return reply;
+        }
+
+        /// <summary>A switch order (units or amount of a held scheme into another scheme of the clients file): a new order
+        /// number, session N online or O offline; a refusal is -20461 with its text (segment M).</summary>
+        static object SwitchOrder(Connection c, OE_SWITCH_REQUEST request, OE_SWITCH_RESP reply)
+        {
+            Server s = c.Server;
+            string client = Text(request.ClientId), from = Text(request.FromSecurityId), to = Text(request.ToSecurityId);
+            Dictionary<string, string> scheme = s.Records("MFSCHEME", from).FirstOrDefault(), target = s.Records("MFSCHEME", to).FirstOrDefault();
+            double units = s.Records("MFHOLDING", client).Where(h => h["SchemeId"] == from).Sum(h => Number(h, "Units"));
+            string refusal = !s.Known(client) ? "Invalid client id " + client : scheme == null || target == null ? "Invalid scheme " + (scheme == null ? from : to)
+                : units <= 0 ? "No units held in " + from : request.Qty > units ? "Units to switch exceed the units held " + units : request.Qty <= 0 && request.Amount <= 0 ? "The amount or units must be positive" : null;
+            if (refusal != null)
+            {
+                INT_ERRORRESPONCESEND error = (INT_ERRORRESPONCESEND)s.Refuse(request, refusal);
+                error.IntRespHeader.Segment = 'M';
+                return error;
+            }
+            Dictionary<string, string> order;
+            lock (s.mobjSwitchOrders)
+            {
+                order = new Dictionary<string, string>
+                {
+                    { "Source", "EXCHANGE" }, { "EntityId", Text(request.EntityId) }, { "ClientId", client }, { "Acccode", Text(request.Acccode) }, { "OrderNum", (++s.mlngMfOrderNo).ToString() },
+                    { "SerialNum", "1" }, { "ExcgId", Text(request.IntReqHeader.ExcgId) }, { "SchemeId", from }, { "SchemeName", scheme["SchemeName"] }, { "PurchRedeem", "R" },
+                    { "PurchaseType", request.PurchaseType.ToString() }, { "Amount", request.Amount.ToString(CultureInfo.InvariantCulture) }, { "Qty", request.Qty.ToString(CultureInfo.InvariantCulture) },
+                    { "SessionType", request.SessionType.ToString() }, { "Remarks", Text(request.Remarks) }, { "OrderDateTime", DateTime.Now.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) },
+                    { "TransType", "SW" }, { "status", "C" }, { "Settlementtype", request.Settlementtype.ToString() }, { "DpTxnMode", request.DpTxnMode.ToString() }, { "DPId", Text(request.DPCode) },
+                    { "DPAccCode", Text(request.DPAccNo) }, { "Folio", Text(request.Folio) }, { "LastNAV", scheme["NAV"] }, { "AmcId", scheme["AmcId"] }, { "ToSchemeId", to },
+                    { "ToSchemeName", target["SchemeName"] }, { "ToLastNAV", target["NAV"] }, { "ToAmcId", target["AmcId"] }, { "TxnType", request.TxnType.ToString() }, { "UCC", Text(request.UCC) },
+                    { "User", c.User.ToString() },
+                };
+                order["ExchOrderNum"] = order["OrderNum"];
+                s.mobjSwitchOrders.Add(order);
+            }
+            reply.OrderNum = Number(order, "OrderNum");
+            reply.SerialNum = 1;
+            reply.PurchRedeem = 'R';
+            reply.ExchOrderNum = Text(order["OrderNum"], reply.ExchOrderNum.Length);
+            reply.EntryTime = reply.LastModifiedTime = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
+            reply.IntRespHeader.Segment = 'M';
+            return reply;
+        }
+
+        /// <summary>The user's switch orders of the asked exchange, client, scheme and status ("%" or blank: any), one to a
+        /// reply (-9215), the last flagged 'T'; none: one reply with no records.</summary>
+        static object SwitchQuery(Connection c, INT_MFD_QRY_REQ request, INT_MFE_SWITCH_ORDER_QRY_RESP reply)
+        {
+            Server s = c.Server;
+            string exchange = Text(request.ExcgId).Trim('%'), client = Text(request.ClientId).Trim('%'), scheme = Text(request.SchemeId).Trim('%');
+            char status = request.ReqOrdStatus;
+            List<Dictionary<string, string>> orders;
+            lock (s.mobjSwitchOrders)
+            {
+                orders = s.mobjSwitchOrders.Where(o => o["User"] == c.User.ToString() && (exchange.Length == 0 || o["ExcgId"] == exchange) && (client.Length == 0 || o["ClientId"] == client)
+                    && (scheme.Length == 0 || o["SchemeId"] == scheme) && (status == '%' || status == '\0' || o["status"] == status.ToString())).ToList();
+            }
+            return s.MfRecords(c, request, typeof(INT_MFE_SWITCH_ORDER_QRY_RESP), EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP, "SubRespRecords.0.", orders);
         }
 
         /// <summary>What the SIP orders of the day used of a mandate.</summary>
