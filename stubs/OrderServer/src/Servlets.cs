@@ -127,7 +127,9 @@ namespace OrderServer
                 case "payout":
                     return Payout(First(query, "entityId"), First(query, "reqFor"), First(query, "amount"), First(query, "channel"), First(query, "userId"));
                 case "mf":
-                    return First(query, "transactionType") == "FATCA" ? Fatca(First(query, "clientId"), First(query, "FATCAFlg"), First(query, "cntryTaxRes")) : "F|No MF service " + First(query, "transactionType");
+                    return First(query, "transactionType") == "FATCA" ? Fatca(First(query, "clientId"), First(query, "FATCAFlg"), First(query, "cntryTaxRes"))
+                        : First(query, "transactionType") == "CashFlow" ? CashFlow(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"), First(query, "amcId"), First(query, "source"))
+                        : "F|No MF service " + First(query, "transactionType");
                 default:
                     return "0|F|No servlet " + name;
             }
@@ -232,6 +234,27 @@ namespace OrderServer
                     return book.Count == 0 ? "{amount=0, data=No payout requests for client " + client + ", code=2}"
                         : "{amount=" + book.Sum(p => double.Parse(p[4], CultureInfo.InvariantCulture)).ToString("0.00", CultureInfo.InvariantCulture) + ", data=[[" + string.Join("], [", book.Select(p => string.Join(", ", p))) + "]], code=0}";
             }
+        }
+
+        /// <summary>A client's MF cash flow between two dates (dd/MM/yyyy) of an AMC ("All": any) and source (BSE, NSE, "%": any;
+        /// MFD, distribution: none here): its ordered MF orders, a purchase an outflow of its amount, a redemption an inflow
+        /// of its units at the scheme's NAV. "S|count|[[count],[row],...,[EOF]]", a row's fields as the cash flow window reads
+        /// them (1 date, 2 AMC, 3 amount, 4 flow, 5 type, 6 settlement type, 7 source, 9 and 10 category, 11 scheme); none:
+        /// "S|0|[[]]".</summary>
+        string CashFlow(string client, string from, string to, string amc, string source)
+        {
+            Func<string, DateTime> date = d => DateTime.ParseExact(d, "dd/MM/yyyy", CultureInfo.InvariantCulture);
+            List<Dictionary<string, string>> orders;
+            lock (mobjMfOrders)
+            {
+                orders = mobjMfOrders.GroupBy(o => o["OrderNum"]).Select(g => g.Last()).ToList();
+            }
+            List<string> rows = orders.Where(o => o["status"] == "C" && o["ClientId"] == client && (amc == "All" || o["AmcId"] == amc) && (source == "%" || o["ExcgId"] == source)
+                    && DateTime.ParseExact(o["OrderDateTime"], "dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture).Date >= date(from) && DateTime.ParseExact(o["OrderDateTime"], "dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture).Date <= date(to))
+                .Select(o => "[" + string.Join(",", o["ClientId"], o["OrderDateTime"].Substring(0, 11), o["AmcId"],
+                    (o["PurchRedeem"] == "R" ? Number(o, "Qty") * Number(o, "LastNAV") : Number(o, "Amount")).ToString("0.00", CultureInfo.InvariantCulture),
+                    o["PurchRedeem"] == "R" ? "INFLOW" : "OUTFLOW", o["PurchRedeem"] == "R" ? "REDEMPTION" : "PURCHASE", o["Settlementtype"], o["ExcgId"], o["OrderNum"], "", "", o["SchemeName"]) + "]").ToList();
+            return rows.Count == 0 ? "S|0|[[]]" : "S|" + rows.Count + "|[[" + rows.Count + "]," + string.Join(",", rows) + ",[EOF]]";
         }
 
         /// <summary>A client's FATCA declaration (compliant flag, country of tax residence), kept: "S|..." ("F|..." for
