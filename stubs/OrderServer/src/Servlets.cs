@@ -236,7 +236,7 @@ namespace OrderServer
             }
         }
 
-        /// <summary>A client's MF cash flow between two dates (dd/MM/yyyy) of an AMC ("All": any) and source (BSE, NSE, "%": any;
+        /// <summary>A client's MF cash flow between two dates (dd/MM/yyyy) of an AMC ("All" or none: any) and source (BSE, NSE, "%": any;
         /// MFD, distribution: none here): its ordered MF orders, a purchase an outflow of its amount, a redemption an inflow
         /// of its units at the scheme's NAV. "S|count|[[count],[row],...,[EOF]]", a row's fields as the cash flow window reads
         /// them (1 date, 2 AMC, 3 amount, 4 flow, 5 type, 6 settlement type, 7 source, 9 and 10 category, 11 scheme); none:
@@ -249,7 +249,7 @@ namespace OrderServer
             {
                 orders = mobjMfOrders.GroupBy(o => o["OrderNum"]).Select(g => g.Last()).ToList();
             }
-            List<string> rows = orders.Where(o => o["status"] == "C" && o["ClientId"] == client && (amc == "All" || o["AmcId"] == amc) && (source == "%" || o["ExcgId"] == source)
+            List<string> rows = orders.Where(o => o["status"] == "C" && o["ClientId"] == client && (string.IsNullOrEmpty(amc) || amc == "All" || o["AmcId"] == amc) && (source == "%" || o["ExcgId"] == source)
                     && DateTime.ParseExact(o["OrderDateTime"], "dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture).Date >= date(from) && DateTime.ParseExact(o["OrderDateTime"], "dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture).Date <= date(to))
                 .Select(o => "[" + string.Join(",", o["ClientId"], o["OrderDateTime"].Substring(0, 11), o["AmcId"],
                     (o["PurchRedeem"] == "R" ? Number(o, "Qty") * Number(o, "LastNAV") : Number(o, "Amount")).ToString("0.00", CultureInfo.InvariantCulture),
