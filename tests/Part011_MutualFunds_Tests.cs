@@ -293,5 +293,28 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // The MF SIP/SWP/STP trails: a view details reply holds its one record as a structure beside the header, and the
+        // trail's table takes it (the filler took records only from arrays: the trail stayed empty).
+        [Fact]
+        public void TheSipTrailTableTakesTheRecordHeldAsAStructure()
+        {
+            SIP_MFD_VIEW_DETAILS_RESP reply = new SIP_MFD_VIEW_DETAILS_RESP { MsgType = 'T', NoOfRecs = 1 };
+            reply.ViewDetailResp.OrdRef = 2600000001;
+            reply.ViewDetailResp.SchemeId = "INF000A01AA1".PadRight(30).ToCharArray();
+            reply.ViewDetailResp.Amount = 1000;
+            System.Data.DataTable otherTable = clsVariables.tblSIPSWPViewDetails;
+            clsVariables.tblSIPSWPViewDetails = new System.Data.DataTable();
+            try
+            {
+                clsBALCommon.gobjclsFunction.fillTableViewDetails(reply);
+                Assert.Equal(1, clsVariables.tblSIPSWPViewDetails.Rows.Count);
+                Assert.Equal("INF000A01AA1|1000", clsVariables.tblSIPSWPViewDetails.Rows[0]["SchemeId"] + "|" + clsVariables.tblSIPSWPViewDetails.Rows[0]["Amount"]);
+            }
+            finally
+            {
+                clsVariables.tblSIPSWPViewDetails = otherTable;
+            }
+        }
     }
 }

@@ -129,6 +129,7 @@ namespace OrderServer
                 case "mf":
                     return First(query, "transactionType") == "FATCA" ? Fatca(First(query, "clientId"), First(query, "FATCAFlg"), First(query, "cntryTaxRes"))
                         : First(query, "transactionType") == "CashFlow" ? CashFlow(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"), First(query, "amcId"), First(query, "source"))
+                        : First(query, "transactionType") == "DividendBook" ? "S|0|[[]]" // the clients file holds no dividends: an empty list
                         : "F|No MF service " + First(query, "transactionType");
                 default:
                     return "0|F|No servlet " + name;
