@@ -316,5 +316,35 @@ namespace TraderWorkstation.Tests
                 clsVariables.tblSIPSWPViewDetails = otherTable;
             }
         }
+
+        // Unit Holding: the stand-in's MF servlet answers a client's units (MFHOLDING), which open the unit holding window
+        // with each scheme's folio and units.
+        [Fact]
+        public void TheUnitHoldingListsTheClientsFoliosAndUnits()
+        {
+            WithRelay(standIn =>
+            {
+                string otherServlet = clsVariables.gsUnitHoldServlet;
+                clsVariables.gsUnitHoldServlet = standIn.Server.Servlet("mf");
+                try
+                {
+                    typeof(frmMDI).GetMethod("unitHoldingToolStripMenuItem1_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    using (Form query = mdi.gobjfrmQueryUnitHoldingMF)
+                    {
+                        query.Controls.Find("txtClientId", true).Single().Text = "C001";
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(query.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                        using (frmUnitHolding book = mdi.gobjfrmUnitHoldingMF)
+                        {
+                            Assert.Equal("INF000A01AA1|1234567/89|150.5", book.fpSprUnitHoldingSheet.Cells[0, 1].Text + "|" + book.fpSprUnitHoldingSheet.Cells[0, 3].Text + "|" + book.fpSprUnitHoldingSheet.Cells[0, 4].Value);
+                        }
+                    }
+                }
+                finally
+                {
+                    clsVariables.gsUnitHoldServlet = otherServlet;
+                    clsVariables.isUnitHoldingLoaded = false;
+                }
+            });
+        }
     }
 }

@@ -130,6 +130,7 @@ namespace OrderServer
                     return First(query, "transactionType") == "FATCA" ? Fatca(First(query, "clientId"), First(query, "FATCAFlg"), First(query, "cntryTaxRes"))
                         : First(query, "transactionType") == "CashFlow" ? CashFlow(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"), First(query, "amcId"), First(query, "source"))
                         : First(query, "transactionType") == "DividendBook" ? "S|0|[[]]" // the clients file holds no dividends: an empty list
+                        : First(query, "transactionType") == "UnitHolding" ? UnitHolding(First(query, "clientId") ?? First(query, "clientid"))
                         : "F|No MF service " + First(query, "transactionType");
                 default:
                     return "0|F|No servlet " + name;
@@ -256,6 +257,17 @@ namespace OrderServer
                     (o["PurchRedeem"] == "R" ? Number(o, "Qty") * Number(o, "LastNAV") : Number(o, "Amount")).ToString("0.00", CultureInfo.InvariantCulture),
                     o["PurchRedeem"] == "R" ? "INFLOW" : "OUTFLOW", o["PurchRedeem"] == "R" ? "REDEMPTION" : "PURCHASE", o["Settlementtype"], o["ExcgId"], o["OrderNum"], "", "", o["SchemeName"]) + "]").ToList();
             return rows.Count == 0 ? "S|0|[[]]" : "S|" + rows.Count + "|[[" + rows.Count + "]," + string.Join(",", rows) + ",[EOF]]";
+        }
+
+        /// <summary>A client's MF units (MFHOLDING records), "0|S|[[row,],...]" with a row's fields as the unit holding window
+        /// reads them: AMC, scheme, folio, units, NAV, NAV date, P (physical), cost (units at the NAV), scheme name, settlement type,
+        /// net position, pledge; none: "0|F|...".</summary>
+        string UnitHolding(string client)
+        {
+            List<string> rows = Records("MFHOLDING", client).Select(h => new { h, scheme = Records("MFSCHEME", h["SchemeId"]).FirstOrDefault() }).Where(x => x.scheme != null)
+                .Select(x => "[" + string.Join(",", x.scheme["AmcId"], x.h["SchemeId"], x.h["FolioId"], x.h["Units"], x.scheme["NAV"], DateTime.Today.ToString("dd MMM yyyy", CultureInfo.InvariantCulture),
+                    "P", (Number(x.h, "Units") * Number(x.scheme, "NAV")).ToString("0.00", CultureInfo.InvariantCulture), x.scheme["SchemeName"], "0", "0", "0", "") + "]").ToList();
+            return rows.Count == 0 ? "0|F|No units held by " + client : "0|S|[" + string.Join(",", rows) + "]";
         }
 
         /// <summary>A client's FATCA declaration (compliant flag, country of tax residence), kept: "S|..." ("F|..." for
