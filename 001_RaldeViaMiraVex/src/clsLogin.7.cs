@@ -405,6 +405,9 @@ namespace RaldeVia.MiraVex
             clsVariables.gsPayoutPass = f.getString(pstructLogonResponse.ITS_PAYOUT_PASS).Trim();
             clsVariables.gsPortfolioServlet = f.getString(pstructLogonResponse.ITS_PORTFOLIO_URL).Trim();
             SetDPRelatedFlags(DP_DBLINK_FLG == 'Y'); // the fund and DP blocking modes (servlets unless the DP DB link is flagged)
+            // the function privileges: one bit of FuncPrivFlags a FUNC_PRIVS member (its place)
+            BasketTrading = (pstructLogonResponse.FuncPrivFlags & (1 << (int)clsConstantsEnums.FUNC_PRIVS.fpBasketTrading)) != 0;
+            gbAlgoPrivilege = (pstructLogonResponse.FuncPrivFlags & (1 << (int)clsConstantsEnums.FUNC_PRIVS.fpAlgoPrivilege)) != 0;
         }
 
         /// <summary>
