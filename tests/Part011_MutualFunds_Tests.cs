@@ -4,6 +4,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Windows.Forms;
 using EvtaNo.BNCSUI;
 using OrderServer;
@@ -159,6 +160,191 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
                 clsBALCommon.gobjclsLogin.CurrentCmDate = otherCmDate;
             }
+        }
+
+        // Runs the window loop until the condition holds (ten seconds at most).
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++, Thread.Sleep(10)) Application.DoEvents();
+            Assert.True(done());
+        }
+
+        // The main window's socket layer logged on to the stand-in's relay as user 1001 (a dealer, T), run with the main
+        // window as the program's; what it changes is put back.
+        static void WithRelay(Action<StandIn> job)
+        {
+            Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER");
+            clsLogin.GetClientMaster();
+            if (mdi == null) mdi = new frmMDI();
+            IntPtr window = mdi.Handle;
+            frmMDI otherMdi = clsMain.gobjFrmMdi;
+            Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+            char otherType = clsBALCommon.gobjclsLogin.UserType;
+            FieldInfo socket = typeof(frmMDI).GetField("mobjSocketLayer", Any);
+            object otherLayer = socket.GetValue(mdi);
+            clsSocketLayer layer = new clsSocketLayer();
+            using (StandIn standIn = new StandIn(false, "HttpPort=0"))
+            {
+                try
+                {
+                    clsMain.gobjFrmMdi = mdi;
+                    clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+                    clsVariables v = clsBALCommon.gobjclsVariable;
+                    v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+                    v.LoginEncryptPassword = Server.Password("1001", "secret1");
+                    v.GlobalSessionKeysEnc = new byte[256];
+                    clsBALCommon.gobjclsLogin.UserType = 'T';
+                    clsVariables.gstrUserType = "T";
+                    clsVariables.gblnNSE = clsVariables.gblnBSE = clsVariables.gblnNSEMF = clsVariables.gblnBSEMF = true;
+                    clsVariables.loginParameters = clsVariables.loginParameters ?? new System.Collections.Generic.Dictionary<string, clsVariables.LoginParameters>();
+                    socket.SetValue(mdi, layer);
+                    byte[] relayReply = null;
+                    layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+                    layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+                    Pump(() => relayReply != null);
+                    job(standIn);
+                }
+                finally
+                {
+                    layer.MatrixOrsRelayDisconnect();
+                    socket.SetValue(mdi, otherLayer);
+                    clsMain.gobjFrmMdi = otherMdi;
+                    clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+                    clsBALCommon.gobjclsLogin.UserType = otherType;
+                }
+            }
+        }
+
+        // Switch Order Book Query: the stand-in answers the switch order query (-9214 -> -9215) from the switch orders it
+        // took; with none, one reply without records, which the query window shows as "No records found"; a switch
+        // order of the client then fills the switch book's table.
+        [Fact]
+        public void TheSwitchOrderQueryShowsNoRecordsThenTheSwitchOrderTaken()
+        {
+            WithRelay(standIn =>
+            {
+                typeof(frmMDI).GetMethod("SwitchOrderBookQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmSwitchOrderQuery form = mdi.gobjfrmSwitchOrderQueryMF;
+                try
+                {
+                    form.Controls.Find("txtClient", true).Single().Text = "C001";
+                    Label message = (Label)form.Controls.Find("lblErrorMessage", true).Single();
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => message.Text == "No records found");
+                    OE_SWITCH_REQUEST order = new OE_SWITCH_REQUEST
+                    {
+                        FromSecurityId = "INF000A01AA1".PadRight(30).ToCharArray(), ToSecurityId = "INF000B01BB2".PadRight(30).ToCharArray(), ClientId = "C001".PadRight(12).ToCharArray(),
+                        Qty = 10, SessionType = 'N', Folio = "1234567/89".PadRight(20).ToCharArray()
+                    };
+                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ;
+                    order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    order.IntReqHeader.Segment = new[] { 'M' };
+                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => clsVariables.tableExchangeSwitch != null && clsVariables.tableExchangeSwitch.Rows.Count == 1);
+                }
+                finally
+                {
+                    foreach (Form open in new Form[] { form, mdi.gobjfrmSwitchOrderBookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
+        }
+
+        // Cash Flow: the stand-in's MF servlet answers the cash flow of a client from its MF orders; the window lists an
+        // ordered purchase as an outflow of its amount.
+        [Fact]
+        public void TheCashFlowListsThePurchaseOfTheClient()
+        {
+            WithRelay(standIn =>
+            {
+                string otherServlet = clsVariables.gsUnitHoldServlet;
+                clsVariables.gsUnitHoldServlet = standIn.Server.Servlet("mf");
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                byte[] confirmation = null;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmation = bytes;
+                layer.OnInternalOrderConfReceived += confirmed;
+                try
+                {
+                    OE_MF_REQUEST order = new OE_MF_REQUEST { ClientId = "C001".PadRight(12).ToCharArray(), SecurityId = "INF000A01AA1".PadRight(30).ToCharArray(), PurchRedeem = 'P', Amount = 5000 };
+                    foreach (FieldInfo field in typeof(OE_MF_REQUEST).GetFields().Where(f => f.FieldType == typeof(char[]) && f.GetValue(order) == null))
+                        field.SetValue(order = (OE_MF_REQUEST)(object)order, new char[((System.Runtime.InteropServices.MarshalAsAttribute)field.GetCustomAttributes(typeof(System.Runtime.InteropServices.MarshalAsAttribute), false)[0]).SizeConst]);
+                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
+                    order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    order.IntReqHeader.Segment = new[] { 'M' };
+                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    Pump(() => confirmation != null);
+                    typeof(frmMDI).GetMethod("mnuCashFlow_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    using (frmCashFlow form = mdi.gobjfrmCashFlow)
+                    {
+                        form.Controls.Find("txtClientID", true).Single().Text = "C001";
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                        FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmCashFlow).GetField("fpsprCashFlow", Any).GetValue(form);
+                        Assert.Equal("ALPHA BLUECHIP FUND GROWTH|OUTFLOW|5,000.00", sheet.Cells[0, 3].Text + "|" + sheet.Cells[0, 6].Text + "|" + sheet.Cells[0, 7].Text);
+                    }
+                }
+                finally
+                {
+                    layer.OnInternalOrderConfReceived -= confirmed;
+                    clsVariables.gsUnitHoldServlet = otherServlet;
+                }
+            });
+        }
+
+        // The MF SIP/SWP/STP trails: a view details reply holds its one record as a structure beside the header, and the
+        // trail's table takes it (the filler took records only from arrays: the trail stayed empty).
+        [Fact]
+        public void TheSipTrailTableTakesTheRecordHeldAsAStructure()
+        {
+            SIP_MFD_VIEW_DETAILS_RESP reply = new SIP_MFD_VIEW_DETAILS_RESP { MsgType = 'T', NoOfRecs = 1 };
+            reply.ViewDetailResp.OrdRef = 2600000001;
+            reply.ViewDetailResp.SchemeId = "INF000A01AA1".PadRight(30).ToCharArray();
+            reply.ViewDetailResp.Amount = 1000;
+            System.Data.DataTable otherTable = clsVariables.tblSIPSWPViewDetails;
+            clsVariables.tblSIPSWPViewDetails = new System.Data.DataTable();
+            try
+            {
+                clsBALCommon.gobjclsFunction.fillTableViewDetails(reply);
+                Assert.Equal(1, clsVariables.tblSIPSWPViewDetails.Rows.Count);
+                Assert.Equal("INF000A01AA1|1000", clsVariables.tblSIPSWPViewDetails.Rows[0]["SchemeId"] + "|" + clsVariables.tblSIPSWPViewDetails.Rows[0]["Amount"]);
+            }
+            finally
+            {
+                clsVariables.tblSIPSWPViewDetails = otherTable;
+            }
+        }
+
+        // Unit Holding: the stand-in's MF servlet answers a client's units (MFHOLDING), which open the unit holding window
+        // with each scheme's folio and units.
+        [Fact]
+        public void TheUnitHoldingListsTheClientsFoliosAndUnits()
+        {
+            WithRelay(standIn =>
+            {
+                string otherServlet = clsVariables.gsUnitHoldServlet;
+                clsVariables.gsUnitHoldServlet = standIn.Server.Servlet("mf");
+                try
+                {
+                    typeof(frmMDI).GetMethod("unitHoldingToolStripMenuItem1_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    using (Form query = mdi.gobjfrmQueryUnitHoldingMF)
+                    {
+                        query.Controls.Find("txtClientId", true).Single().Text = "C001";
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(query.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                        using (frmUnitHolding book = mdi.gobjfrmUnitHoldingMF)
+                        {
+                            Assert.Equal("INF000A01AA1|1234567/89|150.5", book.fpSprUnitHoldingSheet.Cells[0, 1].Text + "|" + book.fpSprUnitHoldingSheet.Cells[0, 3].Text + "|" + book.fpSprUnitHoldingSheet.Cells[0, 4].Value);
+                        }
+                    }
+                }
+                finally
+                {
+                    clsVariables.gsUnitHoldServlet = otherServlet;
+                    clsVariables.isUnitHoldingLoaded = false;
+                }
+            });
         }
     }
 }
