@@ -376,7 +376,7 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
-        public void ACoverOrderFromItsWindowGoesAsACoverOrderToTheServer()
+        public void ACoverOrderFromItsWindowGoesToTheServerAndItsStopLossLegIsModifiedFromThePendingBook()
         {
             Action putBack = Keep();
             try
@@ -396,9 +396,62 @@ namespace TraderWorkstation.Tests
                 Type(form, "txtTriggerPrice", "2400");
                 Type(form, "txtLeg2Price", "2395");
                 Click(Find<Button>(form, "btnOK"));
-                Pump(() => standIn.Server.Orders.Count == 1);
+                Pump(() => standIn.Server.Orders.Count == 2);
                 Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.ADD_COVER_ORDER_REQ_IN, ((AT_BRACKET_ORDER_REQ)standIn.Server.Orders[0].Request).IntReqHeader.InternalTransCode);
                 Assert.Equal(5, standIn.Server.Orders[0].Quantity);
+                // Its stop loss leg (a sell, trigger 2400, price 2395) stays open: a cover order of the COVER product in ORDERS,
+                // which the pending book lists as Cover and modifies (the AT order type's path, through dictOrderType).
+                long stop = standIn.Server.Orders[1].OrderNo;
+                Pump(() => Query("select * from ORDERS where ORD_ORDER_NO = " + stop + " and ORD_AT_ORDER_TYPE = 4 and ORD_PRODUCTID = 'V'").Rows.Count == 1);
+                mdi.Show();
+                Form child = new Form { MdiParent = mdi };
+                child.Show();
+                Pump(() => mdi.ActiveMdiChild == child);
+                typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+                System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
+                yes.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                        Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                        if (answer != null) answer.PerformClick(); else box.Close();
+                    }
+                };
+                yes.Start();
+                try
+                {
+                    mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection");
+                    Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                    Pump(() => mdi.gobjfrmPendingOrder != null && !mdi.gobjfrmPendingOrder.IsDisposed);
+                    frmPendingOrders book = mdi.gobjfrmPendingOrder;
+                    FarPoint.Win.Spread.FpSpread grid = Find<FarPoint.Win.Spread.FpSpread>(book, "fpSell");
+                    Pump(() => grid.ActiveSheet.NonEmptyRowCount == 1);
+                    grid.ActiveSheet.SetActiveCell(0, 0);
+                    grid.ActiveSheet.AddSelection(0, 0, 1, 1);
+                    typeof(Control).GetMethod("OnEnter", Any).Invoke(grid, new object[] { EventArgs.Empty });
+                    Assert.Equal("Cover", grid.ActiveSheet.Cells[0, grid.ActiveSheet.Columns["ORD_AT_ORDER_TYPE"].Index].Text);
+                    Click(Find<Button>(book, "cmdOrderModify"));
+                    frmOrderEntry entry = mdi.gobjfrmOrderEntry;
+                    Assert.Equal(clsOrderEntry.EnumOrderMode.Modification, entry.mobjOrder.orderMode);
+                    Type(entry, "txtTrgrPrice", "2410");
+                    Type(entry, "txtPrice", "2405");
+                    Click(Find<Button>(entry, "btnBuy"));
+                    Pump(() => standIn.Server.Orders[1].Serial == 2);
+                    Assert.Equal(Tuple.Create(2405.0, 2410.0, 'O', (short)4), Tuple.Create(standIn.Server.Orders[1].Price, standIn.Server.Orders[1].TriggerPrice,
+                        standIn.Server.Orders[1].Status, ((OE_REQUEST)standIn.Server.Orders[1].Request).ATOrderType));
+                    Pump(() => Query("select * from ORDERS where ORD_ORDER_NO = " + stop + " and ORD_SERIAL_NO = 2 and ORD_AT_ORDER_TYPE = 4").Rows.Count == 1);
+                    // The book's Cancel keeps a COVER order: its rule refuses it, and the leg stays open at the server.
+                    Click(Find<Button>(book, "cmdOrderCancel"));
+                    Pump(() => boxes.Contains("COVER Orders cancellation not allowed"));
+                    Assert.Equal('O', standIn.Server.Orders[1].Status);
+                }
+                finally
+                {
+                    yes.Dispose();
+                    child.Close();
+                    mdi.Hide();
+                }
             }
             finally
             {

@@ -350,6 +350,7 @@ namespace RaldeVia.MiraVex
                 atBracketOrderReq.AtCommonStruct[0].ProductId = this.ProdID.ToString().PadRight(1).ToCharArray();
                 atBracketOrderReq.AtCommonStruct[0].CAClientType = this.CAClientType;
                 atBracketOrderReq.AtCommonStruct[0].ClientSetType = this.SettType;
+                atBracketOrderReq.AtCommonStruct[0].ATOrderType = this.ATOrderType;
                 atBracketOrderReq.AtCommonStruct[0].AtOrdType = this.AtOrdType.ToString().PadRight(1).ToCharArray();
                 // SecSeriesInd is looked up from the database only when it is empty. A value set
                 // beforehand is sent unchanged.

@@ -399,7 +399,44 @@ namespace OrderServer
             {
                 s.Keep(order);
             }
-            return s.Answer(c, order, reply, kind);
+            s.Answer(c, order, Common(request, reply), kind);
+            if (kind == Entry && request.Bracket_Leg_Details.Length > 1 && request.Bracket_Leg_Details[1].TriggerPrice > 0)
+            {
+                // The cover order's stop loss leg: the other side at its price, open until the last price reaches its trigger.
+                BRACKET_LEG_DETAIL stop = request.Bracket_Leg_Details[1];
+                Order leg2 = s.Open(request, order.Security, order.Client, Text(stop.BuyOrSell));
+                leg2.Quantity = leg2.Remaining = request.TotalQty;
+                leg2.Price = stop.Price;
+                leg2.TriggerPrice = stop.TriggerPrice;
+                s.Keep(leg2);
+                s.Confirm(leg2, Entry);
+            }
+            return null;
+        }
+
+        /// <summary>The AT order's common terms (AT order type, product, leg 2, trailing terms) in a reply or push of the same
+        /// names, as the client reads them there; other requests leave the message as it is.</summary>
+        static T Common<T>(object request, T message)
+        {
+            AT_BRACKET_ORDER_REQ? at = request as AT_BRACKET_ORDER_REQ?;
+            if (at == null)
+            {
+                return message;
+            }
+            object boxed = message, common = at.Value.AtCommonStruct[0];
+            foreach (FieldInfo from in common.GetType().GetFields())
+            {
+                FieldInfo to = typeof(T).GetField(from.Name == "ProductId" ? "ProductID" : from.Name);
+                if (to != null && to.FieldType == from.FieldType && !from.FieldType.IsArray)
+                {
+                    to.SetValue(boxed, from.GetValue(common));
+                }
+                else if (to != null && to.FieldType == typeof(char) && from.FieldType == typeof(char[]))
+                {
+                    to.SetValue(boxed, Text((char[])from.GetValue(common)).PadRight(1)[0]);
+                }
+            }
+            return (T)boxed;
         }
 
         /// <summary>An offer-to-buy application (segment I; new, modified, cancelled), which comes under the MF order codes
@@ -530,7 +567,8 @@ namespace OrderServer
             Push(order.User, Confirmation(order, (short)Confirmations[kind]));
             OrderChanged?.Invoke(order);
             double last = LastPrice(order.Exchange, order.Security);
-            if (order.Status == 'O' && (order.Market || last > 0 && (order.Side == 'B' ? order.Price >= last : order.Price <= last)))
+            bool waiting = order.TriggerPrice > 0 && (order.Side == 'B' ? last < order.TriggerPrice : last > order.TriggerPrice); // a stop loss not yet triggered
+            if (order.Status == 'O' && !waiting && (order.Market || last > 0 && (order.Side == 'B' ? order.Price >= last : order.Price <= last)))
             {
                 Fill(order, order.Market && last > 0 ? last : order.Price);
             }
@@ -545,11 +583,12 @@ namespace OrderServer
             push.SecurityId = Text(order.Security, 12);
             push.ClientId = Text(order.Client, 12);
             push.Price = order.Price;
+            push.TriggerPrice = order.TriggerPrice;
             push.BseExchOrderNum = Text(order.OrderNo.ToString(), 25);
             push.OrdSerialNo = (short)order.Serial;
             push.BuyOrSell = (short)(order.Side == 'B' ? 1 : 2);
             push.ProCLi = (short)(order.Request is OE_REQUEST && Text(((OE_REQUEST)order.Request).ProCLi).StartsWith("P") ? 2 : 1);
-            push.BookType = 1;
+            push.BookType = (short)(order.TriggerPrice > 0 ? 3 : 1); // the stop loss book for an order with a trigger
             push.TotalQty = order.Quantity;
             push.TotalQtyRemaining = order.Remaining;
             push.QtyFilledToday = order.Traded;
@@ -557,7 +596,7 @@ namespace OrderServer
             push.LastModifiedTime = Seconds(DateTime.Now);
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';
-            return Flags(order.Request, push);
+            return Flags(order.Request, Common(order.Request, push));
         }
 
         /// <summary>The rest of an open order traded at a price: the trade, the order traded in full, the price the
@@ -601,7 +640,7 @@ namespace OrderServer
             push.OrderSerialNumber = (short)order.Serial;
             push.TradeSerialNumber = 1;
             push.UserId = order.User;
-            Push(order.User, Flags(order.Request, push));
+            Push(order.User, Flags(order.Request, Common(order.Request, push)));
             Traded?.Invoke(trade);
             OrderChanged?.Invoke(order);
         }
