@@ -234,12 +234,24 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The alerts preference, read at the logon or saved in Preferences, hooks the main window's alert checks to the
+        // broadcast layer (once, however often it is applied): a trade that crosses an alert's price then opens its popup.
         [Fact]
         public void AnAlertSetInTheAlertWindowFiresWhenTheBroadcastPriceCrossesIt()
         {
             Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            bool enabled = clsBALCommon.gobjclsVariable.EnableAlerts;
             using (frmMDI mdi = new frmMDI())
+            try
             {
+                // The main window's broadcast layer (its receivers, which need 006, not started) and the preference on.
+                clsBcastHandlerLayer layer = (clsBcastHandlerLayer)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer));
+                typeof(frmMDI).GetField("mobjBcastSocketLayer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mdi, layer);
+                clsBALCommon.gobjclsVariable.EnableAlerts = true;
+                mdi.EnableDisableAlerts();
+                mdi.EnableDisableAlerts();
+                FieldInfo arrival = typeof(clsBcastHandlerLayer).GetField("OnMBPBcastArrival", BindingFlags.NonPublic | BindingFlags.Instance);
+                Assert.Single(((Delegate)arrival.GetValue(layer)).GetInvocationList());
                 // As the alert window sets it (frmAlerts: the type and value choices by their index): ACME's reference
                 // price alert, 10 rupees up.
                 mdi.gobjdicUserAlerts["1"] = new clsUserAlert
@@ -255,9 +267,17 @@ namespace TraderWorkstation.Tests
                 };
                 mbp.MboMbpData[0].Token_Id = 11536;
                 mbp.MboMbpData[0].LastTradedPrice = 2475;
-                typeof(frmMDI).GetMethod("mobjBcastSocketLayer_OnMBPBcastArrival", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi, new object[] { mbp });
+                ((Delegate)arrival.GetValue(layer)).DynamicInvoke(mbp);
                 Assert.True(mdi.gobjfrmAlertPopup?.IsAlertAdded("1"));
                 mdi.gobjfrmAlertPopup.Close();
+                // Turned off: unhooked.
+                clsBALCommon.gobjclsVariable.EnableAlerts = false;
+                mdi.EnableDisableAlerts();
+                Assert.Null(arrival.GetValue(layer));
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.EnableAlerts = enabled;
             }
         }
 

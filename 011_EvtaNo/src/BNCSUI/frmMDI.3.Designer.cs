@@ -448,6 +448,19 @@ namespace EvtaNo.BNCSUI
                 {
                     mnuAlerts.Enabled = false;
                 }
+                // The alert checks follow the preference each time it is read or saved: unhooked, then hooked again while
+                // alerts are enabled (the MBP and MBP-asset events share one handler), so that each check runs once.
+                mobjBcastSocketLayer.OnMBPBcastArrival -= new clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBcastSocketLayer_OnMBPBcastArrival);
+                mobjBcastSocketLayer.OnMKTPICBcastArrival -= new clsBcastHandlerLayer.TC_EQU_BSE_MARKET_PIC_BCAST_EventHandler(mobjBcastSocketLayer_OnMKTPICBcastArrival);
+                mobjBcastSocketLayer.OnMBPAssetBcastArrival -= new clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBcastSocketLayer_OnMBPBcastArrival);
+                mobjBcastSocketLayer.OnMKTWatchCdxBcastArrival -= new clsBcastHandlerLayer.TC_MKT_BCAST_EventHandler(mobjBroadcastSocketLayer_OnMKTWatchCdxBcastArrival);
+                if (clsBALCommon.gobjclsVariable.EnableAlerts)
+                {
+                    mobjBcastSocketLayer.OnMBPBcastArrival += new clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBcastSocketLayer_OnMBPBcastArrival);
+                    mobjBcastSocketLayer.OnMKTPICBcastArrival += new clsBcastHandlerLayer.TC_EQU_BSE_MARKET_PIC_BCAST_EventHandler(mobjBcastSocketLayer_OnMKTPICBcastArrival);
+                    mobjBcastSocketLayer.OnMBPAssetBcastArrival += new clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBcastSocketLayer_OnMBPBcastArrival);
+                    mobjBcastSocketLayer.OnMKTWatchCdxBcastArrival += new clsBcastHandlerLayer.TC_MKT_BCAST_EventHandler(mobjBroadcastSocketLayer_OnMKTWatchCdxBcastArrival);
+                }
             }
             catch (Exception ex)
             {

@@ -440,23 +440,6 @@ namespace EvtaNo.BNCSUI
                 mobjSelectiveBcast.TC_INT_RESEARCH_DATA_Received += new clsSelectiveBcast.DataReceivedEventHandler(mobjSocketLayer_TC_INT_RESEARCH_DATA_RESP_Received);
 
 
-                if (clsBALCommon.gobjclsVariable.EnableAlerts)
-                {
-                    // With alerts enabled, the MBP and MBP-asset events share one handler. With
-                    // alerts disabled, the same handlers are removed instead. Removing a handler
-                    // that was never added does nothing.
-                    mobjBcastSocketLayer.OnMBPBcastArrival += new clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBcastSocketLayer_OnMBPBcastArrival);
-                    mobjBcastSocketLayer.OnMKTPICBcastArrival += new clsBcastHandlerLayer.TC_EQU_BSE_MARKET_PIC_BCAST_EventHandler(mobjBcastSocketLayer_OnMKTPICBcastArrival);
-                    mobjBcastSocketLayer.OnMBPAssetBcastArrival += new clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBcastSocketLayer_OnMBPBcastArrival);
-                    mobjBcastSocketLayer.OnMKTWatchCdxBcastArrival += new clsBcastHandlerLayer.TC_MKT_BCAST_EventHandler(mobjBroadcastSocketLayer_OnMKTWatchCdxBcastArrival);
-                }
-                else
-                {
-                    mobjBcastSocketLayer.OnMBPBcastArrival -= new clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBcastSocketLayer_OnMBPBcastArrival);
-                    mobjBcastSocketLayer.OnMKTPICBcastArrival -= new clsBcastHandlerLayer.TC_EQU_BSE_MARKET_PIC_BCAST_EventHandler(mobjBcastSocketLayer_OnMKTPICBcastArrival);
-                    mobjBcastSocketLayer.OnMBPAssetBcastArrival -= new clsBcastHandlerLayer.TC_MBP_BCAST_EventHandler(mobjBcastSocketLayer_OnMBPBcastArrival);
-                    mobjBcastSocketLayer.OnMKTWatchCdxBcastArrival -= new clsBcastHandlerLayer.TC_MKT_BCAST_EventHandler(mobjBroadcastSocketLayer_OnMKTWatchCdxBcastArrival);
-                }
                 // The operator type is the receiver of Equals and is compared with the login's
                 // UserType. The black-box socket layer and the IVRS authentication handler exist
                 // only for this user type.
