@@ -350,21 +350,39 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void StreamerLogon_CarriesTheSignedInUser_AndAProxyPortOfZeroStopsTheLogon()
         {
-            clsBALCommon.gobjclsVariable.LoginID = "1234";
-            clsBALCommon.gobjclsVariable.LoginEncryptPassword = "pw";
-            clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc = new byte[] { 65, 66 };
-            clsBALCommon.gobjclsLogin.UserType = 'T';
-            BROADCAST_STREAMER_LOGIN req = ((BROADCAST_STREAMER_LOGIN)clsBALCommon.ConvertByteTOStructure(clsBALCommon.gobjclsLogin.ValidateStreamer(), typeof(BROADCAST_STREAMER_LOGIN))).Twiddle();
-            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_BROADCAST_STREAMER_LOGIN, req.IntReqHeader.InternalTransCode);
-            Assert.Equal(1234, req.UserId);
+            // what the test sets is put back: a later main window's reconnect dials the proxy port
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            string id = v.LoginID, password = v.LoginEncryptPassword, address = v.ProxyServerAddress;
+            byte[] keys = v.GlobalSessionKeysEnc;
+            char type = clsBALCommon.gobjclsLogin.UserType;
+            int port = v.ProxyPort;
+            try
+            {
+                clsBALCommon.gobjclsVariable.LoginID = "1234";
+                clsBALCommon.gobjclsVariable.LoginEncryptPassword = "pw";
+                clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc = new byte[] { 65, 66 };
+                clsBALCommon.gobjclsLogin.UserType = 'T';
+                BROADCAST_STREAMER_LOGIN req = ((BROADCAST_STREAMER_LOGIN)clsBALCommon.ConvertByteTOStructure(clsBALCommon.gobjclsLogin.ValidateStreamer(), typeof(BROADCAST_STREAMER_LOGIN))).Twiddle();
+                Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_BROADCAST_STREAMER_LOGIN, req.IntReqHeader.InternalTransCode);
+                Assert.Equal(1234, req.UserId);
 
-            clsBALCommon.gobjclsVariable.ProxyServerAddress = "127.0.0.1";
-            clsBALCommon.gobjclsVariable.ProxyPort = 0;
-            Assert.False(clsBALCommon.gobjclsLogin.CheckTWSComponents());
-            Assert.Equal("INVALID_PORT_NO", clsBALCommon.gobjclsVariable.LogonMessage);
-            clsBALCommon.gobjclsVariable.ProxyPort = 9000;
-            Assert.True(clsBALCommon.gobjclsLogin.CheckTWSComponents());
-            Assert.Equal("127.0.0.1", clsBALCommon.gobjclsVariable.ProxyServerAddress);
+                clsBALCommon.gobjclsVariable.ProxyServerAddress = "127.0.0.1";
+                clsBALCommon.gobjclsVariable.ProxyPort = 0;
+                Assert.False(clsBALCommon.gobjclsLogin.CheckTWSComponents());
+                Assert.Equal("INVALID_PORT_NO", clsBALCommon.gobjclsVariable.LogonMessage);
+                clsBALCommon.gobjclsVariable.ProxyPort = 9000;
+                Assert.True(clsBALCommon.gobjclsLogin.CheckTWSComponents());
+                Assert.Equal("127.0.0.1", clsBALCommon.gobjclsVariable.ProxyServerAddress);
+            }
+            finally
+            {
+                v.LoginID = id;
+                v.LoginEncryptPassword = password;
+                v.GlobalSessionKeysEnc = keys;
+                v.ProxyServerAddress = address;
+                v.ProxyPort = port;
+                clsBALCommon.gobjclsLogin.UserType = type;
+            }
         }
 
         [Fact]

@@ -53,6 +53,10 @@ namespace TraderWorkstation.Tests
             frmMDI otherMdi = clsMain.gobjFrmMdi;
             clsMain.gobjFrmMdi = null;
             Unsubscribe();
+            // The re-logon timer that another class's main window started gives up on its server with "No Connection" to
+            // whichever logon form listens: it stops, and its entries go, as the logon's OK clears them anyway.
+            clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+            clsVariables.loginParameters?.Clear();
             frmLogon form = new frmLogon(0, 0);
             HashSet<Form> answered = new HashSet<Form>();
             ExceptionDispatchInfo failure = null;
@@ -108,10 +112,10 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        // The handlers of earlier logon forms on the logon's events go (the program makes one logon form a run).
+        // The handlers of earlier logon forms and main windows on the logon's events go (the program makes one logon form a run).
         static void Unsubscribe()
         {
-            foreach (string name in new[] { "StartProxyLogin", "ConnectingServer", "UpdateMessage" })
+            foreach (string name in new[] { "StartProxyLogin", "ConnectingServer", "UpdateMessage", "StartStreamerLogin" })
                 typeof(clsFunctions).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(clsFunctions).GetField("InvalidCredential", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(clsBALCommon.gobjclsFunction, null);
         }

@@ -403,6 +403,7 @@ namespace TraderWorkstation.Tests
                 // which the pending book lists as Cover and modifies (the AT order type's path, through dictOrderType).
                 long stop = standIn.Server.Orders[1].OrderNo;
                 Pump(() => Query("select * from ORDERS where ORD_ORDER_NO = " + stop + " and ORD_AT_ORDER_TYPE = 4 and ORD_PRODUCTID = 'V'").Rows.Count == 1);
+                List<string> servers = clsVariables.loginParameters.Keys.ToList();
                 mdi.Show();
                 Form child = new Form { MdiParent = mdi };
                 child.Show();
@@ -451,6 +452,10 @@ namespace TraderWorkstation.Tests
                     yes.Dispose();
                     child.Close();
                     mdi.Hide();
+                    // The window's first showing dialled its relay (none here) through the re-logon timer, which would end in
+                    // "No Connection" during a later test: the timer stops (before the statics are put back) and that relay goes.
+                    clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                    foreach (string server in clsVariables.loginParameters.Keys.Except(servers).ToList()) clsVariables.loginParameters.Remove(server);
                 }
             }
             finally

@@ -279,6 +279,7 @@ namespace TraderWorkstation.Tests
                         + "ORD_CLIENT_ID, ORD_ACC_CODE, ORD_PRO_CLIENT, ORD_PRODUCTID, ORD_BTM_BOOK_TYPE, ORD_BTM_EMM_MKT_TYPE, ORD_AT_ORDER_TYPE, ORD_ORDER_PRICE, "
                         + "ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_ENTRY_DATE, ORD_ORDER_TIME, ORD_UM_USER_ID, ORD_EPM_EM_ENTITY_ID, ORD_SERIES, ORD_SETTLER) values ("
                         + order + ", 1, 'NSE', '" + order.Substring(0, 13) + "', 'ACME', 'B', 'C001', 'C001', 'C', 'C', 'RL', 'NL', '0', 2400, 5, 5, '" + now + "', '" + now + "', '1001', '1001', 'N', 'P1001')");
+            List<string> servers = clsVariables.loginParameters.Keys.ToList();
             mdi.Show();
             Form child = new Form { MdiParent = mdi };
             child.Show();
@@ -312,6 +313,10 @@ namespace TraderWorkstation.Tests
             {
                 child.Close();
                 mdi.Hide();
+                // The window's first showing dialled its relay (none here) through the re-logon timer, which would end in
+                // "No Connection" during a later test: the timer stops and the relay it was given goes.
+                clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                foreach (string server in clsVariables.loginParameters.Keys.Except(servers).ToList()) clsVariables.loginParameters.Remove(server);
             }
         }
 
