@@ -310,4 +310,105 @@ namespace TraderWorkstation.Tests
             }
         }
     }
+
+    /// <summary>
+    /// The market view windows that ask the relay, as the main window opens them, its socket layer logged on to the
+    /// stand-in: what they show of the stand-in's quotes and indices.
+    /// </summary>
+    [Collection("Part011")]
+    public class Part011_MarketView_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        readonly StandIn standIn = new StandIn();
+        readonly frmMDI mdi;
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        // What the other test classes find and keep: put back when a test ends.
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+        readonly string otherId = clsBALCommon.gobjclsVariable.LoginID, otherPassword = clsBALCommon.gobjclsVariable.LoginEncryptPassword;
+        readonly byte[] otherKeys = clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc;
+        readonly bool otherNse = clsVariables.gblnNSE, otherBse = clsVariables.gblnBSE;
+
+        public Part011_MarketView_Tests()
+        {
+            Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            mdi = new frmMDI();
+            IntPtr window = mdi.Handle;
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            // The user the logon leaves behind, logged on to the stand-in's relay by the main window's socket layer.
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = "1001";
+            v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gblnNSE = clsVariables.gblnBSE = true;
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in mdi.OwnedForms) form.Close();
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+            clsBALCommon.gobjclsVariable.LoginID = otherId;
+            clsBALCommon.gobjclsVariable.LoginEncryptPassword = otherPassword;
+            clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc = otherKeys;
+            clsVariables.gblnNSE = otherNse;
+            clsVariables.gblnBSE = otherBse;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static string Cell(Form form, string grid, int row, int col) => ((FarPoint.Win.Spread.FpSpread)form.Controls.Find(grid, true).Single()).ActiveSheet.Cells[row, col].Text;
+
+        void Menu(string handler) => typeof(frmMDI).GetMethod(handler, Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+
+        [Fact]
+        public void TheIndexInquiryListsTheIndicesOfTheExchangesWithTheirValues()
+        {
+            Menu("mnuMultipleIndexInquiry_Click");
+            frmIndInq form = mdi.gobjfrmIndInq;
+            try
+            {
+                // NSE's indices of the stand-in's index master first, then BSE's; untraded, each at 1000.
+                Pump(() => Cell(form, "fpsIndInq", 2, 0) != string.Empty);
+                Assert.Equal("STANDIN NSE|NSE|1,000.00", Cell(form, "fpsIndInq", 0, 0) + "|" + Cell(form, "fpsIndInq", 0, 1) + "|" + Cell(form, "fpsIndInq", 0, 2));
+                Assert.Equal("STANDIN BSE|BSE", Cell(form, "fpsIndInq", 2, 0) + "|" + Cell(form, "fpsIndInq", 2, 1));
+            }
+            finally
+            {
+                mdi.gobjfrmIndInq = null;
+                form.Close();
+            }
+        }
+
+        [Fact]
+        public void TopGainersByTradedValueListTheExchangesEquities()
+        {
+            Menu("mnuTopGainersLosers_Click");
+            frmTopGainersLosers form = mdi.gobjfrmTopGainersLosers;
+            ComboBox exchange = (ComboBox)form.Controls.Find("cboExch", true).Single(), criteria = (ComboBox)form.Controls.Find("cboCriteria", true).Single();
+            exchange.SelectedItem = "NSE";
+            criteria.SelectedIndex = 2;
+            typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnShow", true).Single(), new object[] { EventArgs.Empty });
+            Pump(() => Cell(form, "fpTopGainers", 0, 1) != string.Empty);
+            Assert.Equal("ACME|2451.50", Cell(form, "fpTopGainers", 0, 1) + "|" + Cell(form, "fpTopGainers", 0, 5));
+        }
+    }
 }

@@ -262,7 +262,7 @@ namespace OrderServer
                 r.LastTrdPrice = q.Last;
                 r.TrdInd = q.Change > 0 ? '+' : q.Change < 0 ? '-' : ' ';
                 r.VolTrdToday = q.Volume;
-                r.NetPriceChg = Math.Round(q.Change, 2);
+                r.NetPriceChg = Math.Round(q.PercentChange, 2);
                 r.LastTrdQty = q.LastQuantity;
                 r.AvgTrdPrice = q.Average;
                 r.ClosingPrice = q.Close;
