@@ -1206,6 +1206,15 @@ namespace EvtaNo.BNCSUI
                                 OnDataReceived(OnMFESwitchOrderEntryRejected, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_STP_OE_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_STP_OE_RESP:
+                                OnDataReceived(OnMFESTPOrderEntryReceived, pbytReceived);
+                                break;
+
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_STP_OE_REJ:
+                                OnDataReceived(OnMFESTPOrderEntryRejected, pbytReceived);
+                                break;
+
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OC_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OC_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderCancellationReceived:
@@ -1221,6 +1230,7 @@ namespace EvtaNo.BNCSUI
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchHolderResponseDetails:
                                 OnDataReceived(OnMFESwitchFolioRespReceived, pbytReceived);
+                                OnDataReceived(OnMFESTPFolioRespReceived, pbytReceived);
                                 break;
 
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP:

@@ -38,6 +38,8 @@ namespace OrderServer
             Row.Of<OE_SWITCH_REQUEST, OE_SWITCH_RESP>(EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ, EnumInternalTranscode.TC_INT_MF_SWITCH_OE_RESP, SwitchOrder),
             Row.Of<OE_SWITCH_REQUEST, OE_SWITCH_RESP>(EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OE_REQ, EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OE_RESP, SwitchOrder),
             Row.Of<INT_MFD_QRY_REQ, INT_MFE_SWITCH_ORDER_QRY_RESP>(EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_REQ, EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP, SwitchQuery),
+            Row.Of<OE_STP_REQUEST, OE_STP_RESP>(EnumInternalTranscode.TC_INT_MF_STP_OE_REQ, EnumInternalTranscode.TC_INT_MF_STP_OE_RESP, StpOrder),
+            Row.Of<OE_STP_REQUEST, OE_STP_RESP>(EnumInternalTranscode.TC_INT_OFF_MF_STP_OE_REQ, EnumInternalTranscode.TC_INT_OFF_MF_STP_OE_RESP, StpOrder),
         };
 
         /// <summary>The MF orders of the day (the fields of SUB_MFD_ORDER_QRY_RESP), each version of an order in turn.</summary>
@@ -357,6 +359,38 @@ namespace OrderServer
         {
             string mandate = Text(request.MandateID), client = Text(request.ClientId);
             reply.UtilisedAmount = c.Server.MfOrders(c.User).Where(o => o["ClientId"] == client && o["status"] == "C" && o["SIPSWPInd"].Trim('\0', ' ').Length > 0).Sum(o => Number(o, "Amount"));
+            reply.IntRespHeader.Segment = 'M';
+            return reply;
+        }
+
+        /// <summary>An STP order (a transfer of a held scheme's amount or units into another scheme): taken or refused as a
+        /// switch order (its same-named fields, DpTxnType as DpTxnMode) and listed with it by the switch/STP order query, its
+        /// transaction type STP.</summary>
+        static object StpOrder(Connection c, OE_STP_REQUEST request, OE_STP_RESP reply)
+        {
+            object transfer = New(typeof(OE_SWITCH_REQUEST));
+            foreach (System.Reflection.FieldInfo to in typeof(OE_SWITCH_REQUEST).GetFields())
+            {
+                System.Reflection.FieldInfo from = typeof(OE_STP_REQUEST).GetField(to.Name == "DpTxnMode" ? "DpTxnType" : to.Name);
+                if (from != null && from.FieldType == to.FieldType)
+                {
+                    to.SetValue(transfer, from.GetValue(request));
+                }
+            }
+            object taken = SwitchOrder(c, (OE_SWITCH_REQUEST)transfer, (OE_SWITCH_RESP)c.Server.Fill(request, typeof(OE_SWITCH_RESP), reply.IntRespHeader.MsgCode));
+            if (!(taken is OE_SWITCH_RESP))
+            {
+                return taken;
+            }
+            OE_SWITCH_RESP order = (OE_SWITCH_RESP)taken;
+            lock (c.Server.mobjSwitchOrders)
+            {
+                c.Server.mobjSwitchOrders.Last(o => o["OrderNum"] == order.OrderNum.ToString())["TransType"] = "STP";
+            }
+            reply.OrderNum = order.OrderNum;
+            reply.SerialNum = 1;
+            reply.ExchOrderNum = Text(Text(order.ExchOrderNum), reply.ExchOrderNum.Length);
+            reply.EntryTime = reply.LastModifiedTime = order.EntryTime;
             reply.IntRespHeader.Segment = 'M';
             return reply;
         }
