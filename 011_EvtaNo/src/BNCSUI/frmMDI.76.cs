@@ -324,6 +324,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception MFFTPException)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.MainIds, "frmMDI", "MFFileDownload", MFFTPException);
+                isShowProgress = 2;
             }
             return status;
 

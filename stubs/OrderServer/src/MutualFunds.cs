@@ -40,6 +40,7 @@ namespace OrderServer
             Row.Of<INT_MFD_QRY_REQ, INT_MFE_SWITCH_ORDER_QRY_RESP>(EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_REQ, EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP, SwitchQuery),
             Row.Of<OE_STP_REQUEST, OE_STP_RESP>(EnumInternalTranscode.TC_INT_MF_STP_OE_REQ, EnumInternalTranscode.TC_INT_MF_STP_OE_RESP, StpOrder),
             Row.Of<OE_STP_REQUEST, OE_STP_RESP>(EnumInternalTranscode.TC_INT_OFF_MF_STP_OE_REQ, EnumInternalTranscode.TC_INT_OFF_MF_STP_OE_RESP, StpOrder),
+            Row.Of<MFE_FOLIO_QUERY_REQ, MFE_FOLIO_QUERY_RESP>(EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_REQ, EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_RESP, ExchangeFolios),
         };
 
         /// <summary>The MF orders of the day (the fields of SUB_MFD_ORDER_QRY_RESP), each version of an order in turn.</summary>
@@ -393,6 +394,18 @@ namespace OrderServer
             reply.EntryTime = reply.LastModifiedTime = order.EntryTime;
             reply.IntRespHeader.Segment = 'M';
             return reply;
+        }
+
+        /// <summary>The switch and STP windows' folios of a client in a scheme (its MFHOLDING records), one to a reply (-9213),
+        /// the last flagged 'T'; AdditionalPurcFlag R for the scheme switched out of (identifier 1), A for the one switched
+        /// into; none: one reply with no records.</summary>
+        static object ExchangeFolios(Connection c, MFE_FOLIO_QUERY_REQ request, MFE_FOLIO_QUERY_RESP reply)
+        {
+            Server s = c.Server;
+            string scheme = Text(request.SchemeId);
+            return s.MfRecords(c, request, typeof(MFE_FOLIO_QUERY_RESP), EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_RESP, "SubRespRecords.",
+                s.Records("MFHOLDING", Text(request.ClientId)).Where(h => h["SchemeId"] == scheme).Select(h => new Dictionary<string, string>
+                    { { "FolioId", h["FolioId"] }, { "Settlementtype", request.Settlementtype.ToString() }, { "AdditionalPurcFlag", request.Identifier == 1 ? "R" : "A" } }));
         }
     }
 }
