@@ -16,7 +16,7 @@ namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Query window for STP orders. It builds an INT_MFD_QRY_REQ from the filters, sends it through
-    /// SendDataToOrs, and on reply refreshes the order book grid from tableExchangeSwitch.
+    /// SendDataToOrs, and on reply refreshes the order book grid from tableExchangeSTP.
     /// </summary>
     public class frmSTPOrderQuery : System.Windows.Forms.Form
     {
@@ -1164,8 +1164,8 @@ namespace EvtaNo.BNCSUI
                             cct2.DecimalPlaces = 2;
                             cct2.ShowCurrencySymbol = false;
                             cct2.MaximumValue = Convert.ToDecimal(Math.Pow(10.0D, 18.0D));
-                            int rowcount = clsVariables.tableExchangeSwitch.Rows.Count;
-                            // Cell types are applied for as many rows as tableExchangeSwitch
+                            int rowcount = clsVariables.tableExchangeSTP.Rows.Count;
+                            // Cell types are applied for as many rows as tableExchangeSTP
                             // holds, before the sheet is rebound.
                             for (int i = 0; i < rowcount; i++)
                             {
@@ -1174,9 +1174,9 @@ namespace EvtaNo.BNCSUI
                             }
 
                             // Setting DataSource to null first makes the sheet rebind, even though
-                            // the same tableExchangeSwitch object is assigned again.
+                            // the same tableExchangeSTP object is assigned again.
                             clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.fpSprSTPOrderBook_Sheet1.DataSource = null;
-                            clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.fpSprSTPOrderBook_Sheet1.DataSource = clsVariables.tableExchangeSwitch;
+                            clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.fpSprSTPOrderBook_Sheet1.DataSource = clsVariables.tableExchangeSTP;
                             clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.updateTextBoxes();
                             clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.btnClose.Enabled = true;
                             clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.btnOrdCancel.Enabled = true;

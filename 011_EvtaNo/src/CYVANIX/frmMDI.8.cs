@@ -122,6 +122,11 @@ namespace EvtaNo.BNCSUI
             try
             {
                 clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF = new frmSTPOrderBook(mobjSocketLayer);
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.Owner = clsMain.gobjFrmMdi;
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderQueryMF.Close();
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.Show();
+                clsVariables.isSTPOrderBookLoaded = true;
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.fpSprSTPOrderBook_Sheet1.DataSource = clsVariables.tableExchangeSTP;
             }
             catch (Exception)
             {
