@@ -346,5 +346,89 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // Switch and STP: the stand-in's scheme master holds two schemes a fund house open for switching out and in, its
+        // scheme switch master each one's STP target and its SIP/SWP terms their frequency; the switch window (from a physical
+        // unit holding) and the STP window find the source scheme and offer the other scheme of its fund house.
+        [Fact]
+        public void TheSwitchAndStpWindowsOfferTheOtherSchemeOfTheFundHouse()
+        {
+            Database("AmcMaster", "AMC_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER", "MfdSchemeSwitchMaster", "MFD_SCHEME_SWITCH_MASTER", "MfdSipMaster", "MFD_SIP_MASTER");
+            using (frmSwitchOrder form = new frmSwitchOrder(new clsSocketLayer()))
+            {
+                form.PopulateSwitchOrder("ALPHAMF", "INF000A01AA1", "54.2310", "14 Dec 2026", "PHYSICAL");
+                Assert.True(form.PropIsSchemeAvailable && form.PropSwitchFlag == "Y" && form.PropELSSFlag == "N");
+                Assert.Equal("INF000A01AB9", ((ComboBox)form.Controls.Find("cboSchemeName", true).Single()).SelectedValue);
+            }
+            using (frmSTPOrderEntry form = new frmSTPOrderEntry(new clsSocketLayer()))
+            {
+                form.PopulateSTPOrder("BETAMF", "INF000B01BB2", "1002.1100", "14 Dec 2026", "7654321/01", "PHYSICAL");
+                Assert.Equal("INF000B01BC0|MONTHLY", ((ComboBox)form.Controls.Find("cboSchemeNameTo", true).Single()).SelectedValue + "|"
+                    + ((ComboBox)form.Controls.Find("cmbFrequency", true).Single()).Items[0]);
+            }
+        }
+
+        // STP: the stand-in takes an STP order (-9151) as a transfer of the client's held units, the socket layer hands its
+        // reply (-9152) to the STP window's event, and the STP Order Book Query's reply opens the STP book on the order.
+        [Fact]
+        public void TheStpOrderTakenOpensTheStpBookFromItsQuery()
+        {
+            WithRelay(standIn =>
+            {
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                byte[] confirmation = null;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmation = bytes;
+                layer.OnMFESTPOrderEntryReceived += confirmed;
+                try
+                {
+                    OE_STP_REQUEST order = (OE_STP_REQUEST)Server.New(typeof(OE_STP_REQUEST));
+                    order.FromSecurityId = Server.Text("INF000A01AA1", 30);
+                    order.ToSecurityId = Server.Text("INF000A01AB9", 30);
+                    order.ClientId = Server.Text("C001", 12);
+                    order.Amount = 1000;
+                    order.Qty = 18.44;
+                    order.SessionType = 'N';
+                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_STP_OE_REQ;
+                    order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    order.IntReqHeader.Segment = new[] { 'M' };
+                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    Pump(() => confirmation != null);
+                    typeof(frmMDI).GetMethod("STPOrderBookQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    Form query = mdi.gobjfrmSTPOrderQueryMF;
+                    query.Controls.Find("txtClient", true).Single().Text = "C001";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(query.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSTPOrderBookMF != null && mdi.gobjfrmSTPOrderBookMF.Visible);
+                    Assert.Equal("STP|C001", clsVariables.tableExchangeSTP.Rows[0]["TransType"] + "|" + clsVariables.tableExchangeSTP.Rows[0]["ClientId"]);
+                }
+                finally
+                {
+                    layer.OnMFESTPOrderEntryReceived -= confirmed;
+                    foreach (Form open in new Form[] { mdi.gobjfrmSTPOrderQueryMF, mdi.gobjfrmSTPOrderBookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
+        }
+
+        // The MF switch download's worker: an error before it decides (here no database to read its dates from) ends the main
+        // window's wait too (2, no progress); it stayed 0 and the STP button hung in the main window's loop.
+        [Fact]
+        public void TheMfDownloadsErrorEndsTheMainWindowsWait()
+        {
+            if (mdi == null) mdi = new frmMDI();
+            FieldInfo progress = typeof(frmMDI).GetField("isShowProgress", Any);
+            object otherProgress = progress.GetValue(mdi);
+            clsBALCommon.gobjSqlLiteDB = null;
+            try
+            {
+                progress.SetValue(mdi, 0);
+                Assert.False(mdi.MFFileDownload("MFSwitchFTP"));
+                Assert.Equal(2, progress.GetValue(mdi));
+            }
+            finally
+            {
+                progress.SetValue(mdi, otherProgress);
+            }
+        }
     }
 }
