@@ -198,5 +198,38 @@ namespace TraderWorkstation.Tests
             }
             Pump(() => mdi.mblnNseFileEqOrdDone == DownladStatus.DONE);
         }
+
+        [Fact]
+        public void TheUpdateRequestWindowLoadsTheClientListAndSecurityMasterItDownloadsAndEnds()
+        {
+            string entity = clsBALCommon.gobjclsLogin.EntityId;
+            clsBALCommon.gobjclsLogin.EntityId = "1001";
+            Query("delete from CLIENT_MASTER");
+            Query("update SECURITY_EXCH_MAP set SEM_T2ALLOWED_FLAG = null");
+            try
+            {
+                using (frmUpdateRequest form = new frmUpdateRequest())
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                    closer.Start();
+                    // Client List, Security Master with its NSE and NSE derivatives rows ticked, then Update.
+                    FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmUpdateRequest).GetField("fpsUpdateRequest_Sheet1", Any).GetValue(form);
+                    foreach (int row in new[] { 0, 11, 12, 13 }) sheet.Cells[row, 1].Value = true;
+                    Button update = (Button)form.Controls.Find("btnUpdate", true).Single();
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(update, new object[] { EventArgs.Empty });
+                    // The window's timer ends the update ("Process Completed") and enables Update again.
+                    Pump(() => update.Enabled);
+                }
+                Assert.Equal("C001|ANITA RAO|1001\nC002|VIKRAM SHAH|1001\nC003|MEERA IYER|1001",
+                    Rows(Query("select CM_ENTITY_ID, CM_NAME, CM_CONTROLLER_ID from CLIENT_MASTER order by CM_ENTITY_ID")));
+                Assert.Equal("INE000A01011|N", Rows(Query("select ISIN, SEM_T2ALLOWED_FLAG from SECURITY_EXCH_MAP where SEM_SMST_SECURITY_ID = 'ACME' and SEM_EXM_EXCH_ID = 'NSE'")));
+                Assert.Equal(4, Query("select * from SECURITY_EXCH_MAP where INSTRUMENT_NAME in ('FUTSTK', 'OPTSTK')").Rows.Count);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.EntityId = entity;
+            }
+        }
     }
 }

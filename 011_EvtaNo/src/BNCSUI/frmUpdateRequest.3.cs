@@ -26,6 +26,8 @@ namespace EvtaNo.BNCSUI
                 clsMain.gobjFrmMdi.mblnBseEqOrdFTPDone = DownladStatus.NONE;
                 clsMain.gobjFrmMdi.mblnNseDrvOrdFTPDone = DownladStatus.NONE;
                 clsMain.gobjFrmMdi.mblnBseDrvOrdFTPDone = DownladStatus.NONE;
+                clsMain.gobjFrmMdi.mblnNseCDXOrdFTPDone = DownladStatus.NONE;
+                clsMain.gobjFrmMdi.mblnBseCDXOrdFTPDone = DownladStatus.NONE;
                 clsMain.gobjFrmMdi.mblnMcxCmdOrdFTPDone = DownladStatus.NONE;
                 clsMain.gobjFrmMdi.mblnNcdexCmdOrdFTPDone = DownladStatus.NONE;
                 clsMain.gobjFrmMdi.mblnTrdAllocDnload = DownladStatus.NONE;

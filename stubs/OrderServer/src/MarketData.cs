@@ -102,14 +102,15 @@ namespace OrderServer
         /// <summary>The market watch and market by price requests of each security, answered again when it changes.</summary>
         readonly List<Tuple<Connection, Security, Func<Quote, object>>> mobjWatches = new List<Tuple<Connection, Security, Func<Quote, object>>>();
 
-        /// <summary>The securities of the masters in the FTP folder (exchange, security id, token, instrument).</summary>
+        /// <summary>The securities of the masters in the FTP folder (exchange, security id, token, instrument), each once (the
+        /// logon's and the update request's masters hold the same).</summary>
         public List<Security> Securities()
         {
             lock (mobjWatches)
             {
                 return mobjSecurities ?? (mobjSecurities = Directory.GetFiles(DataFile(Setting("FtpRoot")), "*SecurityMaster*.txt", SearchOption.AllDirectories)
                     .SelectMany(File.ReadAllLines).Select(l => l.Split('|')).Where(l => l.Length > 7 && !l[0].Contains("*"))
-                    .Select(l => new Security { Id = l[0], Instrument = l[1], Exchange = l[6], Token = l[7] }).ToList());
+                    .Select(l => new Security { Id = l[0], Instrument = l[1], Exchange = l[6], Token = l[7] }).GroupBy(x => x.Exchange + "|" + x.Token).Select(g => g.First()).ToList());
             }
         }
 
