@@ -231,5 +231,62 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsLogin.EntityId = entity;
             }
         }
+
+        [Fact]
+        public void TheSorPreferredExchangeSavedIsReadBackForTheClientAndAnUnknownClientIsRefused()
+        {
+            using (frmSORExchPref form = new frmSORExchPref(layer))
+            {
+                form.Show();
+                Label shown = (Label)form.Controls.Find("lbExchPopulate1", true).Single(), error = (Label)form.Controls.Find("lblError", true).Single();
+                Type(form, "txtClientId", "C001");
+                Pump(() => shown.Text.StartsWith("Preferred Exchange is: "));
+                // The list shows the client's preference as the reply names it.
+                ComboBox exchange = (ComboBox)form.Controls.Find("cboExch", true).Single();
+                Assert.Equal(shown.Text.Substring("Preferred Exchange is: ".Length), exchange.Text);
+                exchange.SelectedIndex = exchange.FindStringExact("BSE");
+                typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnOK", true).Single(), new object[] { EventArgs.Empty });
+                Pump(() => error.Text == "The Preferred Exchange is updated successfully.");
+                Type(form, "txtClientId", "C001");
+                Pump(() => shown.Text == "Preferred Exchange is: BSE");
+                Type(form, "txtClientId", "ZZ9");
+                Assert.Equal("Invalid Client Id", error.Text);
+            }
+        }
+
+        [Fact]
+        public void ClearHistoricalDataEmptiesTheChartsDataFolder()
+        {
+            string folder = Path.Combine(clsBALCommon.gobjclsVariable.DefaultDirectory, "TWS", "GraphData"), file = Path.Combine(folder, "h48" + Path.GetRandomFileName());
+            bool existed = Directory.Exists(folder);
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(file, "09:15:00|2450");
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                closer.Start();
+                typeof(frmMDI).GetMethod("mnuClearHistoricalData_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            }
+            Assert.False(File.Exists(file));
+            if (!existed) Directory.Delete(folder);
+        }
+
+        [Fact]
+        public void CheckUpdateStartsNoSetupWhenTheServerHasTheWorkstationsVersion()
+        {
+            string version = clsBALCommon.gobjclsLogin.CurrentVersion;
+            clsBALCommon.gobjclsLogin.CurrentVersion = clsBALCommon.gobjclsVariable.CurrentVersionNumber;
+            try
+            {
+                // (its "up to date" goes to the system messages through the window loop)
+                System.Threading.Tasks.Task<bool> check = clsFunctions.AutoUpdateWorkstation(false);
+                Pump(() => check.IsCompleted);
+                Assert.False(check.Result);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.CurrentVersion = version;
+            }
+        }
     }
 }

@@ -328,14 +328,13 @@ namespace EvtaNo.BNCSUI
                 // For displaying the Exchanges as BSE and NSE.
                 if(clsBALCommon.gobjclsFunction.getString(objPrefResp.ExchId) == "NSE")
                 {
-                    // Maps reply text to combo positions, so the exchange list must hold BSE at
-                    // index 0 and NSE at index 1. Any other exchange id leaves the current
-                    // selection unchanged.
-                    this.cboExch.SelectedIndex = 1;
+                    // Selects the reply's exchange in the list by its text. Any other exchange id
+                    // leaves the current selection unchanged.
+                    this.cboExch.SelectedIndex = this.cboExch.FindStringExact("NSE");
                 }
                 if (clsBALCommon.gobjclsFunction.getString(objPrefResp.ExchId) == "BSE")
                 {
-                    this.cboExch.SelectedIndex = 0;
+                    this.cboExch.SelectedIndex = this.cboExch.FindStringExact("BSE");
                 }
 
                 //get // display exchange id
