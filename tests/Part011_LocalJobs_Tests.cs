@@ -328,6 +328,34 @@ namespace TraderWorkstation.Tests
     
 
         [Fact]
+        public void TheDealerEditionsLogonLoadsTheIsinsItsUploadMatchesFromTheFolderTheReplyNames()
+        {
+            bool afi = clsVariables.gstrAFI;
+            string path = clsBALCommon.gobjclsVariable.FilePathToFtp;
+            int isins = -1;
+            try
+            {
+                // the dealer (AFI) edition's server: its logon reply names the afi/ folder of its masters, from which the
+                // logon downloads them; the equity master read as the AFI edition's logon reads it
+                using (StandIn dealers = new StandIn(false, "AFI=True"))
+                    typeof(Part011_Logon_Tests).GetMethod("Logon", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
+                        .Invoke(null, new object[] { dealers, "1001", "secret1", new System.Collections.Generic.List<string>(), (Action<frmLogon>)(f =>
+                        {
+                            clsVariables.gstrAFI = true;
+                            clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(clsBALCommon.gobjclsVariable.ApplicationFTPDirectory, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
+                            isins = clsBALCommon.gobjclsFunction.ExecuteReaderMasters("select * from SECURITY_EXCH_MAP where ISIN = 'INE000A01011' and SERIES = 'EQ'").Rows.Count;
+                        }) });
+                // the NSE line of ACME, as Upload Order Instructions looks an equity line's ISIN up
+                Assert.Equal(1, isins);
+            }
+            finally
+            {
+                clsVariables.gstrAFI = afi;
+                clsBALCommon.gobjclsVariable.FilePathToFtp = path;
+            }
+        }
+
+        [Fact]
         public void TheUpdateRequestOpensNoSftpSessionInTheFtpMode()
         {
             clsConstantsEnums.EnumFtpMode mode = clsVariables.RegistryFTPMode;

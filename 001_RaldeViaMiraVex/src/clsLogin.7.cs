@@ -361,7 +361,7 @@ namespace RaldeVia.MiraVex
             FTPServer = f.getString(pstructLogonResponse.ftp_host).Trim();
             FTPLoginId = f.getString(pstructLogonResponse.ftp_user_id).Trim();
             FTPPassword = f.getString(pstructLogonResponse.ftp_pwd).Trim();
-            FTPDirectory = f.getString(pstructLogonResponse.ftp_directory).Trim();
+            FTPDirectory = clsBALCommon.gobjclsVariable.FilePathToFtp = f.getString(pstructLogonResponse.ftp_directory).Trim();
             NseEqBroadcastPort = pstructLogonResponse.equ_bcast_port;
             NseDrvBroadcastPort = pstructLogonResponse.drv_bcast_port;
             CdxBroadcastPort = pstructLogonResponse.cdx_bcast_port;

@@ -198,5 +198,18 @@ namespace OrderServer
         }
 
         partial void OrderFile(Connection c, INT_UPDATE_FILE_WISE_REQ request, ref INT_FILE_WISE_ORDERS_UPD_RESP reply);
+
+        /// <summary>The server of the dealer (AFI) edition (setting AFI), whose logon reads an equity security line of 29
+        /// fields (the retail line without its SIP, ETF and tick size fields): the masters are served from the FTP folder's
+        /// afi/ (the folder the logon reply names), with the equity lines in that layout.</summary>
+        void ServeTheEditionsMasters()
+        {
+            if (Setting("AFI") != "True") return;
+            string root = DataFile(Setting("FtpRoot")), afi = Directory.CreateDirectory(Path.Combine(root, "afi")).FullName;
+            foreach (string file in Directory.GetFiles(root, "*.txt"))
+                File.WriteAllLines(Path.Combine(afi, Path.GetFileName(file)), File.ReadAllLines(file).Select(l => Path.GetFileName(file) == "EquSecurityMaster.txt"
+                    && l.Split('|').Length == 36 ? string.Join("|", l.Split('|').Take(29)) : l));
+            Settings.SetAttributeValue("FtpDirectory", "/afi");
+        }
     }
 }
