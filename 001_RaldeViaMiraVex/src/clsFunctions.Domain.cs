@@ -505,6 +505,7 @@ namespace RaldeVia.MiraVex
         /// </summary>
         private static ProductPrivilage MasterPrivilege(string pstrInstrument, string pstrExch, string pstrBuySell)
         {
+            if (clsVariables.ProductPrivInstMaster.Count == 0) clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster(); // the AFI edition's main window does not load them
             Dictionary<string, ProductPrivilage> dictMaster = (pstrBuySell ?? string.Empty).Trim().StartsWith("B", StringComparison.OrdinalIgnoreCase)
                 ? clsVariables.ProductPrivInstMasterBuy : clsVariables.ProductPrivInstMasterSell;
             string strKey = (pstrInstrument ?? string.Empty).Trim() + ((pstrExch ?? string.Empty).Trim() == "SOR" ? "NSE" : (pstrExch ?? string.Empty).Trim());
@@ -557,6 +558,7 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public ProductPrivilage InitializeProductPriv(string pstrClientId)
         {
+            if (clsVariables.ProductPrivInstMaster.Count == 0) PopulateProdFromInstMaster();
             ProductPrivilage priv = new ProductPrivilage();
             foreach (ProductPrivilage master in (clsVariables.ProductPrivInstMaster ?? new Dictionary<string, ProductPrivilage>()).Values)
             {
