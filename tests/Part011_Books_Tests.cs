@@ -277,5 +277,49 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsVariable.IsBulkModifyClick = 0;
             }
         }
+
+        // Basket Order Entry in the dealer's (AFI) edition, whose main window loads no product privileges: a saved basket
+        // of two legs, sent with quantity 0, places each leg's own quantity, and the stand-in's confirmations reach the
+        // order book.
+        [Fact]
+        public void TheDealersBasketSentWithQuantityZeroPlacesItsLegsQuantities()
+        {
+            object[] basket = { 5.0, "TWO", "Q", "M" };
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("h45Basket", "insert into BASKET_MASTER (BM_BASKET_ID, BM_BASKET_NAME, BM_BASKET_TYPE, BM_PRICE_TYPE) values (@id, @name, @type, @price)", ref basket);
+            foreach (object[] leg in new[] { new object[] { 5.0, 1, "ACME", 5 }, new object[] { 5.0, 2, "BOLT", 2 } })
+            {
+                object[] values = leg;
+                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("h45Leg", "insert into BASKET_DETAILS (BD_BASKET_ID, BD_SERIAL_NO, BD_EXCH_ID, BD_INSTRUMENT, BD_SECURITY_ID, BD_QTY_PCT, BD_PRICE) values (@id, @serial, 'NSE', 'EQUITY', @security, @qty, 0)", ref values);
+            }
+            var privileges = new[] { clsVariables.ProductPrivInstMaster, clsVariables.ProductPrivInstMasterBuy, clsVariables.ProductPrivInstMasterSell };
+            var saved = privileges.Select(d => d.ToList()).ToArray();
+            foreach (var d in privileges) d.Clear();
+            clsVariables.gstrAFI = true;
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuBasketOrderEntry_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmBasketOrdEntry form = mdi.gobjfrmBasketOrdEntry;
+                Find<ComboBox>(form, "cboBasketName").Text = "TWO";
+                TextBox client = Find<TextBox>(form, "txtClientId");
+                client.Text = "C001";
+                typeof(Control).GetMethod("OnLeave", Any).Invoke(client, new object[] { EventArgs.Empty });
+                Assert.Equal("CASH", Find<ComboBox>(form, "cboProduct").Text);
+                Find<TextBox>(form, "txtQtyVal").Text = "0";
+                Click(Find<Button>(form, "btnSend"));
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 2, () => Find<Label>(form, "lblErrMsg").Text);
+                System.Data.DataTable book = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_SEM_SMST_SECURITY_ID, ORD_QTY_ORIGINAL from ORDERS where ORD_STATUS = 'T' order by ORD_SEM_SMST_SECURITY_ID");
+                Assert.Equal("ACME 5 BOLT 2", string.Join(" ", book.Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[1])));
+            }
+            finally
+            {
+                clsVariables.gstrAFI = false;
+                for (int i = 0; i < privileges.Length; i++)
+                {
+                    privileges[i].Clear();
+                    foreach (var entry in saved[i]) privileges[i][entry.Key] = entry.Value;
+                }
+                mdi.gobjfrmBasketOrdEntry?.Close();
+            }
+        }
     }
 }

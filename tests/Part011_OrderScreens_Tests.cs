@@ -199,6 +199,10 @@ namespace TraderWorkstation.Tests
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(shown, layer);
             clsMain.gobjFrmMdi = shown;
             clsVariables.gstrAFI = true;
+            // The AFI main window's load leaves the instrument master's product privileges unloaded.
+            var privileges = new[] { clsVariables.ProductPrivInstMaster, clsVariables.ProductPrivInstMasterBuy, clsVariables.ProductPrivInstMasterSell };
+            var saved = privileges.Select(d => d.ToList()).ToArray();
+            foreach (var d in privileges) d.Clear();
             string savedInstrument = clsBALCommon.gobjclsVariable.UserInstrument;
             clsBALCommon.gobjclsVariable.UserInstrument = "EQUITY"; // the preferences' instrument, which the window selects
             try
@@ -233,6 +237,11 @@ namespace TraderWorkstation.Tests
             finally
             {
                 clsVariables.gstrAFI = false;
+                for (int i = 0; i < privileges.Length; i++)
+                {
+                    privileges[i].Clear();
+                    foreach (var entry in saved[i]) privileges[i][entry.Key] = entry.Value;
+                }
                 clsBALCommon.gobjclsVariable.UserInstrument = savedInstrument;
                 shown.Dispose();
                 clsMain.gobjFrmMdi = mdi;
