@@ -255,5 +255,37 @@ namespace TraderWorkstation.Tests
             mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Buy);
             Assert.True(mdi.gobjfrmOrderEntry != null && mdi.gobjfrmOrderEntry.Visible);
         }
+
+        // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo
+        // collection the blotter's Send To Algo menu probes (strategy ids 1 to 7) holds them; with the table empty every
+        // strategy stayed disabled.
+        [Fact]
+        public void TheAlgoStrategiesOfTheLogonsDownloadReachTheAlgoCollection()
+        {
+            System.Xml.XmlDocument config = new System.Xml.XmlDocument();
+            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppConfig.xml"));
+            System.Xml.XmlElement file = (System.Xml.XmlElement)config.SelectSingleNode("//FTPLogin/File[@Table='ALGO_STRATEGY_MASTER']");
+            Assert.NotNull(file);
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", file.GetAttribute("Name") + ".txt"));
+            string downloaded = Path.Combine(Path.GetTempPath(), "p011s" + Path.GetRandomFileName());
+            File.WriteAllLines(downloaded, lines.Take(lines.Length - 1)); // without its count line, as the masters above
+            clsBALCommon.gobjclsLogin.SaveToDb(downloaded, "ALGO_STRATEGY_MASTER");
+            var names = clsVariables.Coll_GetAlgoStrategyName.ToList();
+            var ids = clsVariables.Coll_GetAlgoStrategyId.ToList();
+            clsVariables.Coll_GetAlgoStrategyName.Clear();
+            clsVariables.Coll_GetAlgoStrategyId.Clear();
+            try
+            {
+                clsBALCommon.gobjclsAlgo.FillupAlgoCollection();
+                Assert.Equal("POV TWAP ICEBERG VWAP CASHARB ROLLOVER SWITCH", string.Join(" ", Enumerable.Range(1, 7).Select(i => clsVariables.Coll_GetAlgoStrategyName[i])));
+            }
+            finally
+            {
+                clsVariables.Coll_GetAlgoStrategyName.Clear();
+                clsVariables.Coll_GetAlgoStrategyId.Clear();
+                foreach (var entry in names) clsVariables.Coll_GetAlgoStrategyName[entry.Key] = entry.Value;
+                foreach (var entry in ids) clsVariables.Coll_GetAlgoStrategyId[entry.Key] = entry.Value;
+            }
+        }
     }
 }
