@@ -231,6 +231,13 @@ namespace TraderWorkstation.Tests
                 System.Collections.IDictionary sent = (System.Collections.IDictionary)typeof(Server).GetField("mobjInstructions", Any).GetValue(standIn.Server);
                 Pump(() => sent.Count == 1);
                 Assert.Equal('S', sent.Values.Cast<SUB_LOCAL_OI_RESP_DATA>().Single().cSide);
+                // The confirmation stored as the main window stores it, the blotter finds it by its number (its accept counts
+                // the one pending row).
+                double number = sent.Keys.Cast<double>().Single();
+                FIX_LOCAL_OI_RESP confirmation = new FIX_LOCAL_OI_RESP { subOIRespData = sent.Values.Cast<SUB_LOCAL_OI_RESP_DATA>().Single() };
+                confirmation.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_CONF_RESP;
+                Assert.True(clsBALCommon.gobjclsDbUpdate.InsertOIToDatabase(confirmation, string.Empty, out BlotterDetail row));
+                Assert.Equal(1, clsBALCommon.gobjclsorderBlotter.MulInstofOIPresent(number));
                 form.Close();
                 child.Close();
             }
