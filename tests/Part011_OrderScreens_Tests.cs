@@ -199,6 +199,10 @@ namespace TraderWorkstation.Tests
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(shown, layer);
             clsMain.gobjFrmMdi = shown;
             clsVariables.gstrAFI = true;
+            // The AFI main window's load leaves the instrument master's product privileges unloaded.
+            var privileges = new[] { clsVariables.ProductPrivInstMaster, clsVariables.ProductPrivInstMasterBuy, clsVariables.ProductPrivInstMasterSell };
+            var saved = privileges.Select(d => d.ToList()).ToArray();
+            foreach (var d in privileges) d.Clear();
             string savedInstrument = clsBALCommon.gobjclsVariable.UserInstrument;
             clsBALCommon.gobjclsVariable.UserInstrument = "EQUITY"; // the preferences' instrument, which the window selects
             try
@@ -227,12 +231,24 @@ namespace TraderWorkstation.Tests
                 System.Collections.IDictionary sent = (System.Collections.IDictionary)typeof(Server).GetField("mobjInstructions", Any).GetValue(standIn.Server);
                 Pump(() => sent.Count == 1);
                 Assert.Equal('S', sent.Values.Cast<SUB_LOCAL_OI_RESP_DATA>().Single().cSide);
+                // The confirmation stored as the main window stores it, the blotter finds it by its number (its accept counts
+                // the one pending row).
+                double number = sent.Keys.Cast<double>().Single();
+                FIX_LOCAL_OI_RESP confirmation = new FIX_LOCAL_OI_RESP { subOIRespData = sent.Values.Cast<SUB_LOCAL_OI_RESP_DATA>().Single() };
+                confirmation.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_CONF_RESP;
+                Assert.True(clsBALCommon.gobjclsDbUpdate.InsertOIToDatabase(confirmation, string.Empty, out BlotterDetail row));
+                Assert.Equal(1, clsBALCommon.gobjclsorderBlotter.MulInstofOIPresent(number));
                 form.Close();
                 child.Close();
             }
             finally
             {
                 clsVariables.gstrAFI = false;
+                for (int i = 0; i < privileges.Length; i++)
+                {
+                    privileges[i].Clear();
+                    foreach (var entry in saved[i]) privileges[i][entry.Key] = entry.Value;
+                }
                 clsBALCommon.gobjclsVariable.UserInstrument = savedInstrument;
                 shown.Dispose();
                 clsMain.gobjFrmMdi = mdi;
@@ -245,6 +261,38 @@ namespace TraderWorkstation.Tests
             foreach (Form child in mdi.MdiChildren) child.Hide();
             mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Buy);
             Assert.True(mdi.gobjfrmOrderEntry != null && mdi.gobjfrmOrderEntry.Visible);
+        }
+
+        // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo
+        // collection the blotter's Send To Algo menu probes (strategy ids 1 to 7) holds them; with the table empty every
+        // strategy stayed disabled.
+        [Fact]
+        public void TheAlgoStrategiesOfTheLogonsDownloadReachTheAlgoCollection()
+        {
+            System.Xml.XmlDocument config = new System.Xml.XmlDocument();
+            config.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppConfig.xml"));
+            System.Xml.XmlElement file = (System.Xml.XmlElement)config.SelectSingleNode("//FTPLogin/File[@Table='ALGO_STRATEGY_MASTER']");
+            Assert.NotNull(file);
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", file.GetAttribute("Name") + ".txt"));
+            string downloaded = Path.Combine(Path.GetTempPath(), "p011s" + Path.GetRandomFileName());
+            File.WriteAllLines(downloaded, lines.Take(lines.Length - 1)); // without its count line, as the masters above
+            clsBALCommon.gobjclsLogin.SaveToDb(downloaded, "ALGO_STRATEGY_MASTER");
+            var names = clsVariables.Coll_GetAlgoStrategyName.ToList();
+            var ids = clsVariables.Coll_GetAlgoStrategyId.ToList();
+            clsVariables.Coll_GetAlgoStrategyName.Clear();
+            clsVariables.Coll_GetAlgoStrategyId.Clear();
+            try
+            {
+                clsBALCommon.gobjclsAlgo.FillupAlgoCollection();
+                Assert.Equal("POV TWAP ICEBERG VWAP CASHARB ROLLOVER SWITCH", string.Join(" ", Enumerable.Range(1, 7).Select(i => clsVariables.Coll_GetAlgoStrategyName[i])));
+            }
+            finally
+            {
+                clsVariables.Coll_GetAlgoStrategyName.Clear();
+                clsVariables.Coll_GetAlgoStrategyId.Clear();
+                foreach (var entry in names) clsVariables.Coll_GetAlgoStrategyName[entry.Key] = entry.Value;
+                foreach (var entry in ids) clsVariables.Coll_GetAlgoStrategyId[entry.Key] = entry.Value;
+            }
         }
     }
 }
