@@ -337,6 +337,31 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void AClientLoginCompletedByItsDetailsBankAndDpRepliesShowsTheClientLoginsMenusWithCoverOrder()
+        {
+            Action putBack = Keep();
+            string authText = mdi.GetCliAuthMenuText(), title = mdi.Text;
+            try
+            {
+                mdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.TRADER);
+                Assert.False(Shown("mnuCoverOrder"));
+                // An authenticated client whose details, bank and DP accounts are in (the flags their replies set).
+                clsVariables.gstrClientId = "C001";
+                clsVariables.gblnOWSCliDetDone = clsVariables.gblnOWSCliBankDone = clsVariables.gblnOWSCliDPDone = true;
+                typeof(frmMDI).GetMethod("OWSDetailsReceived", Any).Invoke(mdi, null);
+                Assert.True(clsVariables.gblnOperatorClient);
+                Assert.Equal("&Client Logoff", mdi.GetCliAuthMenuText());
+                Assert.True(Shown("mnuCoverOrder"));
+            }
+            finally
+            {
+                mdi.SetCliAuthMenuText(authText);
+                mdi.Text = title;
+                putBack();
+            }
+        }
+
+        [Fact]
         public void AnOfferToBuyApplicationShowsInTheOfferBook()
         {
             layer.TC_INT_BUYBACK_ORDER_RESP_RespReceived += mdi.mobjSocketLayer_OfferQueryResponse;

@@ -448,7 +448,7 @@ namespace EvtaNo.BNCSUI
                         clsMain.gobjFrmMdi.gobjfrmClientAuthSuccess = null;
                     }
                     clsMain.gobjFrmMdi.SetCliAuthMenuText("&Client Logoff");
-                    clsMain.gobjFrmMdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.ClientLogin);
+                    clsMain.gobjFrmMdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.BackOfficeClientLogin);
                     // The IVRS success status is sent only after the menus have been switched to
                     // the client login.
                     if (RaldeVia.MiraVex.clsVariables.logintype == clsConstantsEnums.TWS_LoginType.IVRS)
