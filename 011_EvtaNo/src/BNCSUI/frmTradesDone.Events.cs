@@ -113,8 +113,8 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// For output to file, asks for a target and copies the generated report (mstrFilename,
-        /// the full path) there, offering the bare name kept in mstrLocFileName. Window output
-        /// has already opened the file, so nothing is left to do for it.
+        /// the full path) there, offering the bare name kept in mstrLocFileName, once the controls are
+        /// enabled again as window output has them. Window output has already opened the file.
         /// </summary>
         private void SaveReport(clsConstantsEnums.ReportType ReportType)
         {
@@ -122,6 +122,9 @@ namespace EvtaNo.BNCSUI
             {
                 if (!clsVariables.gbFile)
                     return;
+                EnableControls();
+                DisableControlsForReportTypes();
+                lblErrorMsg.Text = "Report Generated";
                 saveFileDialog1.FileName = mstrLocFileName.ToString();
                 if (saveFileDialog1.ShowDialog(this) != DialogResult.OK || saveFileDialog1.FileName == string.Empty)
                 {

@@ -306,7 +306,7 @@ namespace EvtaNo.BNCSUI
                         if (!rbWord.Checked)
                         {
                             // Bank Name is padded to 35 characters, wider than the other columns.
-                            Report[0] = "\r\nBank Name".PadRight(35) + "\tAccount No".PadRight(10) + "\tTransactionNo".PadRight(20) + "\tTransactionType".PadRight(20) + "\tTransactionDateTime".PadRight(20) + "\tTransferredAmt".PadRight(20) + "\tSettlementType".PadRight(20) + "\tChannel".PadRight(20) + "\tRemarks".PadRight(20) + "\r\n";
+                            Report[0] = "\r\nBank Name".PadRight(35) + "\tAccount No".PadRight(10) + "\tTransactionNo".PadRight(20) + "\tTransactionType".PadRight(20) + "\tTransactionDateTime".PadRight(20) + "\tTransferredAmt".PadRight(20) + "\tChannel".PadRight(20) + "\tSettlementType".PadRight(20) + "\tRemarks".PadRight(20) + "\r\n";
                         }
                         ReportNSE[0] = "";
                         Report[1] = "";
