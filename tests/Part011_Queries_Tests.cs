@@ -393,5 +393,41 @@ namespace TraderWorkstation.Tests
                 if (!segment) clsBALCommon.gobjclsVariable.GetSegment.Remove("FUTSTK");
             }
         }
+        // The dealer desk's order blotter takes the columns its settings ship and shows each instruction the stand-in
+        // confirms, as the main window hands the confirmation on: a row named by its columns, with its side's text
+        // (the upload's 1/2 and the instruction window's B/S).
+        [Fact]
+        public void TheOrderBlotterShowsTheInstructionsTheStandInConfirms()
+        {
+            clsVariables.gstrAFI = true;
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            clsSocketLayer.DataReceivedEventHandler confirmed = (clsSocketLayer.DataReceivedEventHandler)Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_TC_INT_LOCAL_OI_CONF_RESP_Received");
+            layer.TC_INT_LOCAL_OI_CONF_RESP_Received += confirmed;
+            try
+            {
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
+                Assert.Equal("Client Id", sheet.ColumnHeader.Cells[0, sheet.Columns["OIB_CLIENT_ID"].Index].Text);
+                foreach (string[] sent in new[] { new[] { "1", "500" }, new[] { "S", "300" } })
+                {
+                    clsOrderInstruction oi = new clsOrderInstruction();
+                    foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                    oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                    oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = sent[0]; oi.OrderType = "2";
+                    oi.OrderQuantity = int.Parse(sent[1]); oi.Price = 2400;
+                    mdi.SendDataToOrs(oi.SendOIRequest());
+                    Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == sent[1]).DefaultIfEmpty(-1).First();
+                    Pump(() => row() >= 0);
+                    Assert.Equal(sent[0] == "1" ? "Buy" : "Sell", sheet.Cells[row(), sheet.Columns["SideText"].Index].Text);
+                    Assert.Equal("C002", sheet.Cells[row(), sheet.Columns["OIB_CLIENT_ID"].Index].Text);
+                }
+            }
+            finally
+            {
+                layer.TC_INT_LOCAL_OI_CONF_RESP_Received -= confirmed;
+                clsVariables.gstrAFI = false;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+            }
+        }
     }
 }

@@ -33,7 +33,7 @@ namespace RaldeVia.MiraVex
             {'Z',"-"},{'A',"Buy/Cover"},{'B',"Buy"},{'C',"Sell/Cover"},{'D',"Sell"},
             {'E',"Buy/Cover"},{'F',"Buy"},{'G',"Sell/Cover"},{'H',"Sell"},{'I',"Buy/Cover"},
             {'J',"Buy"},{'K',"Sell/Cover"},{'L',"Sell"},{'O',"Add"},{'M',"Redeem"},{'X',"Cancel(Buy)"},{'Y',"Cancel(Sell)"},
-            {'1',"Buy"},{'2',"Sell"}
+            {'1',"Buy"},{'2',"Sell"},{'S',"Sell"}
         };
         public static Dictionary<string, int> LotSizeCollection;
         public static Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivilage;
