@@ -429,5 +429,47 @@ namespace TraderWorkstation.Tests
                 blotter.Dispose();
             }
         }
+        // Print To File: once the report is written (the save dialog offered, here cancelled), the reports window gives its
+        // controls back as Print To Window does ("Report Generated", Show and Exit enabled) rather than keep "Generating Report..".
+        [Fact]
+        public void AReportPrintedToFileGivesTheWindowItsControlsBack()
+        {
+            clsLogin login = clsBALCommon.gobjclsLogin;
+            string[] ftp = { login.FTPServer, login.FTPLoginId, login.FTPPassword };
+            var mode = clsVariables.RegistryFTPMode;
+            bool window = clsVariables.gbWindow, file = clsVariables.gbFile, created = clsVariables.ReportCreated;
+            login.FTPServer = standIn.Server.Setting("FtpHost");
+            login.FTPLoginId = login.FTPPassword = "tws";
+            clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+            // the save dialog ends with its Cancel button
+            System.Windows.Forms.Timer cancel = new System.Windows.Forms.Timer { Interval = 50 };
+            cancel.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList()) dialog.Close();
+            };
+            cancel.Start();
+            try
+            {
+                standIn.Server.BankHold("C001", "HDFC", "001122334455", 5000);
+                Menu("mnuReports_Click");
+                frmTradesDone form = mdi.gobjfrmTradesDone;
+                Find<ComboBox>(form, "cboReportType").Text = "Bank Hold Release";
+                Find<RadioButton>(form, "rdoNSE").Checked = true;
+                Find<RadioButton>(form, "rdFile").Checked = true;
+                clsVariables.ReportCreated = false;
+                Click(Find<Button>(form, "btnShow"));
+                Pump(() => boxes.Contains("Operation Cancelled By User"));
+                Assert.Equal("Report Generated", Find<Label>(form, "lblErrorMsg").Text);
+                Assert.True(Find<Button>(form, "btnShow").Enabled && Find<Button>(form, "btnExit").Enabled);
+                File.Delete((string)typeof(frmTradesDone).GetField("mstrFilename", Any).GetValue(form));
+            }
+            finally
+            {
+                cancel.Dispose();
+                login.FTPServer = ftp[0]; login.FTPLoginId = ftp[1]; login.FTPPassword = ftp[2];
+                clsVariables.RegistryFTPMode = mode;
+                clsVariables.gbWindow = window; clsVariables.gbFile = file; clsVariables.ReportCreated = created;
+            }
+        }
     }
 }
