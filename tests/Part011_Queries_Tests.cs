@@ -395,7 +395,7 @@ namespace TraderWorkstation.Tests
         }
         // The dealer desk's order blotter takes the columns its settings ship and shows each instruction the stand-in
         // confirms, as the main window hands the confirmation on: a row named by its columns, with its side's text
-        // (the upload's 1/2 and the instruction window's B/S).
+        // (the upload's 1/2 and the instruction window's B/S); its OI Details lists the instruction's audit trail.
         [Fact]
         public void TheOrderBlotterShowsTheInstructionsTheStandInConfirms()
         {
@@ -420,6 +420,13 @@ namespace TraderWorkstation.Tests
                     Assert.Equal(sent[0] == "1" ? "Buy" : "Sell", sheet.Cells[row(), sheet.Columns["SideText"].Index].Text);
                     Assert.Equal("C002", sheet.Cells[row(), sheet.Columns["OIB_CLIENT_ID"].Index].Text);
                 }
+                // OI Details: the audit trail of the first instruction, in its shipped columns
+                frmOIActivityLog details = new frmOIActivityLog();
+                details.Show();
+                details.Display_Audit(double.Parse(sheet.Cells[0, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text), "", "C002");
+                Assert.Equal("Assigned", Cell(details, "fpWatchData", 0, 0));
+                Assert.Equal("500", Cell(details, "fpWatchData", 0, 5));
+                details.Close();
             }
             finally
             {
