@@ -478,5 +478,20 @@ namespace TraderWorkstation.Tests
                 clsVariables.gbWindow = window; clsVariables.gbFile = file; clsVariables.ReportCreated = created;
             }
         }
+        // GTD Order Book: Go asks for a client's book; without a client id the window says so, and a book without GTD
+        // orders ends as "No Data Found".
+        [Fact]
+        public void TheGtdOrderBookOfAClientWithoutGtdOrdersFindsNoData()
+        {
+            Join("TC_INT_GTD_ORDER_RESP_Received", "mobjSocketLayer_TC_INT_GTD_ORDER_RESP_Received");
+            Menu("mnuGTDOrderBook_Click");
+            frmGTDOrderBook form = mdi.gobjfrmGTDOrderBook;
+            Click(Find<Button>(form, "btnOk"));
+            Assert.Equal("Please Enter Client Id", Find<Label>(form, "lblError").Text);
+            Find<TextBox>(form, "txtClientId").Text = "C001";
+            Click(Find<Button>(form, "btnOk"));
+            Pump(() => Find<Label>(form, "lblError").Text == "No Data Found");
+            form.Close();
+        }
     }
 }

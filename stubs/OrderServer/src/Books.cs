@@ -172,7 +172,8 @@ namespace OrderServer
         }
 
         /// <summary>The GTD book: the user's open orders with a good-till date (of the asked client and security), one
-        /// record each flagged 'D' until the last; one empty record when there is none.</summary>
+        /// record each flagged 'D' until the last; when there is none one empty record flagged 'T', which the book reads as
+        /// the end of an empty book.</summary>
         static object GtdBook(Connection c, INT_GTDT_ORD_BOOK_REQ request, INT_GTDT_ORD_BOOK_RESP reply)
         {
             Server s = c.Server;
@@ -185,7 +186,7 @@ namespace OrderServer
             }
             List<object> records = s.Replies(request, typeof(INT_GTDT_ORD_BOOK_RESP), EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, orders.Select(o => Prefix("SubRespRecords.", OrderRecord(o))));
             records.ForEach(r => Put(r, "TotRecords", records.Count));
-            return s.Flagged(c, request, typeof(INT_GTDT_ORD_BOOK_RESP), EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, "MsgType", records);
+            return s.Flagged(c, request, typeof(INT_GTDT_ORD_BOOK_RESP), EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, "MsgType", records, records.Count == 0 ? 'T' : 'L');
         }
 
         /// <summary>The open orders of a client, in equity and in derivatives.</summary>
