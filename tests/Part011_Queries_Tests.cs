@@ -393,5 +393,105 @@ namespace TraderWorkstation.Tests
                 if (!segment) clsBALCommon.gobjclsVariable.GetSegment.Remove("FUTSTK");
             }
         }
+        // The dealer desk's order blotter takes the columns its settings ship and shows each instruction the stand-in
+        // confirms, as the main window hands the confirmation on: a row named by its columns, with its side's text
+        // (the upload's 1/2 and the instruction window's B/S); its OI Details lists the instruction's audit trail.
+        [Fact]
+        public void TheOrderBlotterShowsTheInstructionsTheStandInConfirms()
+        {
+            clsVariables.gstrAFI = true;
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            clsSocketLayer.DataReceivedEventHandler confirmed = (clsSocketLayer.DataReceivedEventHandler)Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_TC_INT_LOCAL_OI_CONF_RESP_Received");
+            layer.TC_INT_LOCAL_OI_CONF_RESP_Received += confirmed;
+            try
+            {
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
+                Assert.Equal("Client Id", sheet.ColumnHeader.Cells[0, sheet.Columns["OIB_CLIENT_ID"].Index].Text);
+                foreach (string[] sent in new[] { new[] { "1", "500" }, new[] { "S", "300" } })
+                {
+                    clsOrderInstruction oi = new clsOrderInstruction();
+                    foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                    oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                    oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = sent[0]; oi.OrderType = "2";
+                    oi.OrderQuantity = int.Parse(sent[1]); oi.Price = 2400;
+                    mdi.SendDataToOrs(oi.SendOIRequest());
+                    Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == sent[1]).DefaultIfEmpty(-1).First();
+                    Pump(() => row() >= 0);
+                    Assert.Equal(sent[0] == "1" ? "Buy" : "Sell", sheet.Cells[row(), sheet.Columns["SideText"].Index].Text);
+                    Assert.Equal("C002", sheet.Cells[row(), sheet.Columns["OIB_CLIENT_ID"].Index].Text);
+                }
+                // OI Details: the audit trail of the first instruction, in its shipped columns
+                frmOIActivityLog details = new frmOIActivityLog();
+                details.Show();
+                details.Display_Audit(double.Parse(sheet.Cells[0, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text), "", "C002");
+                Assert.Equal("Assigned", Cell(details, "fpWatchData", 0, 0));
+                Assert.Equal("500", Cell(details, "fpWatchData", 0, 5));
+                details.Close();
+            }
+            finally
+            {
+                layer.TC_INT_LOCAL_OI_CONF_RESP_Received -= confirmed;
+                clsVariables.gstrAFI = false;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+            }
+        }
+        // Print To File: once the report is written (the save dialog offered, here cancelled), the reports window gives its
+        // controls back as Print To Window does ("Report Generated", Show and Exit enabled) rather than keep "Generating Report..".
+        [Fact]
+        public void AReportPrintedToFileGivesTheWindowItsControlsBack()
+        {
+            clsLogin login = clsBALCommon.gobjclsLogin;
+            string[] ftp = { login.FTPServer, login.FTPLoginId, login.FTPPassword };
+            var mode = clsVariables.RegistryFTPMode;
+            bool window = clsVariables.gbWindow, file = clsVariables.gbFile, created = clsVariables.ReportCreated;
+            login.FTPServer = standIn.Server.Setting("FtpHost");
+            login.FTPLoginId = login.FTPPassword = "tws";
+            clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+            // the save dialog ends with its Cancel button
+            System.Windows.Forms.Timer cancel = new System.Windows.Forms.Timer { Interval = 50 };
+            cancel.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm").ToList()) dialog.Close();
+            };
+            cancel.Start();
+            try
+            {
+                standIn.Server.BankHold("C001", "HDFC", "001122334455", 5000);
+                Menu("mnuReports_Click");
+                frmTradesDone form = mdi.gobjfrmTradesDone;
+                Find<ComboBox>(form, "cboReportType").Text = "Bank Hold Release";
+                Find<RadioButton>(form, "rdoNSE").Checked = true;
+                Find<RadioButton>(form, "rdFile").Checked = true;
+                clsVariables.ReportCreated = false;
+                Click(Find<Button>(form, "btnShow"));
+                Pump(() => boxes.Contains("Operation Cancelled By User"));
+                Assert.Equal("Report Generated", Find<Label>(form, "lblErrorMsg").Text);
+                Assert.True(Find<Button>(form, "btnShow").Enabled && Find<Button>(form, "btnExit").Enabled);
+                File.Delete((string)typeof(frmTradesDone).GetField("mstrFilename", Any).GetValue(form));
+            }
+            finally
+            {
+                cancel.Dispose();
+                login.FTPServer = ftp[0]; login.FTPLoginId = ftp[1]; login.FTPPassword = ftp[2];
+                clsVariables.RegistryFTPMode = mode;
+                clsVariables.gbWindow = window; clsVariables.gbFile = file; clsVariables.ReportCreated = created;
+            }
+        }
+        // GTD Order Book: Go asks for a client's book; without a client id the window says so, and a book without GTD
+        // orders ends as "No Data Found".
+        [Fact]
+        public void TheGtdOrderBookOfAClientWithoutGtdOrdersFindsNoData()
+        {
+            Join("TC_INT_GTD_ORDER_RESP_Received", "mobjSocketLayer_TC_INT_GTD_ORDER_RESP_Received");
+            Menu("mnuGTDOrderBook_Click");
+            frmGTDOrderBook form = mdi.gobjfrmGTDOrderBook;
+            Click(Find<Button>(form, "btnOk"));
+            Assert.Equal("Please Enter Client Id", Find<Label>(form, "lblError").Text);
+            Find<TextBox>(form, "txtClientId").Text = "C001";
+            Click(Find<Button>(form, "btnOk"));
+            Pump(() => Find<Label>(form, "lblError").Text == "No Data Found");
+            form.Close();
+        }
     }
 }
