@@ -535,7 +535,7 @@ namespace TraderWorkstation.Tests
             {
                 clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
                 DataTable clients = clsVariables.gdtClientMaster, securities = clsVariables.gdtSEMMaster;
-                bool drv = clsVariables.gblnNSEDrv;
+                bool drv = clsVariables.gblnNSEDrv, nse = clsVariables.gblnNSE;
                 string login = clsBALCommon.gobjclsVariable.LoginID, user = clsBALCommon.gobjclsLogin.UserId;
                 char type = clsBALCommon.gobjclsLogin.UserType;
                 Form active = clsBALCommon.gobjclsVariable.ActiveForm;
@@ -555,18 +555,21 @@ namespace TraderWorkstation.Tests
                     }
                     clsMain.gobjclsFunction.InitializeParameters();
                     clsLogin.GetClientMaster();
+                    // its equity securities with their ISINs (an equity line names the ISIN of the NSE series EQ)
+                    clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
                     object[] future = { "ACME27JANFUT", "FUTSTK", "ACME", "28/01/2027", "NSE", "46387" };
                     clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("h40future", "insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, INSTRUMENT_NAME, SYMBOL, EXPIRY_DATE, STRIKE_PRICE, OPTION_TYPE, " +
                         "SEM_EXM_EXCH_ID, SEM_EXCH_SECURITY_ID, MKT_LOT) values (@id, @instrument, @symbol, @expiry, 0, 'XX', @exchange, @token, 500)", ref future);
                     clsLogin.GetSemMasterData();
-                    clsVariables.gblnNSEDrv = true;
+                    clsVariables.gblnNSEDrv = clsVariables.gblnNSE = true;
                     clsBALCommon.gobjclsVariable.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
                     clsBALCommon.gobjclsLogin.UserType = 'T';
                     // the upload window is placed beside the form in front, as the main window is when its menu is used
                     clsBALCommon.gobjclsVariable.ActiveForm = mdi;
                     string file = Path.Combine(dir, "instructions.csv");
                     File.WriteAllLines(file, new[] { "SECURITY ID,SEGMENT,EXPIRY,STRIKE,OPTION TYPE,SECURITY TYPE,BUY SELL,QUANTITY,PRICE,OI TYPE,DEALING INSTRUCTION,CLIENT ID,VWAP TYPE,CARRY FORWARD,EXCHANGE",
-                        "ACME,3,28-01-2027,0,,1,1,500,2400,2,buy,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,300,2400,2,not a lot,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,500,2400,2,no custodian,C001,1,1,NSE" });
+                        "ACME,3,28-01-2027,0,,1,1,500,2400,2,buy,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,300,2400,2,not a lot,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,500,2400,2,no custodian,C001,1,1,NSE",
+                        "INE000B01012,1,,0,,1,2,5,800,2,equity,C002,1,1,NSE" });
                     WithTheOrderServer(mdi, request =>
                     {
                         Call(mdi, "mnuUploadOrderInstructions_Click");
@@ -575,12 +578,15 @@ namespace TraderWorkstation.Tests
                         Modal(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm"), box => box.Close(),
                             () => typeof(frmUploadOrders).GetMethod("UploadOrderInstructions", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { file }));
                         Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_REQ, TransCode(request()));
+                        // the equity line goes out with the security its ISIN names
+                        Assert.Contains("BOLT", Encoding.ASCII.GetString(request()));
                         form.Close();
                     });
                     string[] log = File.ReadAllLines(Path.Combine(dir, "instructions.log"));
                     Assert.EndsWith("Upload Successfull", log[0]);
                     Assert.EndsWith("Quantity not proper, ", log[1]);
                     Assert.EndsWith("NSEDRV Custodian not found for Client C001, ", log[2]);
+                    Assert.EndsWith("Upload Successfull", log[3]);
                 }
                 finally
                 {
@@ -588,6 +594,7 @@ namespace TraderWorkstation.Tests
                     clsVariables.gdtClientMaster = clients;
                     clsVariables.gdtSEMMaster = securities;
                     clsVariables.gblnNSEDrv = drv;
+                    clsVariables.gblnNSE = nse;
                     clsBALCommon.gobjclsVariable.LoginID = login;
                     clsBALCommon.gobjclsLogin.UserId = user;
                     clsBALCommon.gobjclsLogin.UserType = type;
