@@ -321,5 +321,46 @@ namespace TraderWorkstation.Tests
                 mdi.gobjfrmBasketOrdEntry?.Close();
             }
         }
+
+        // The net position's grid takes its shipped columns (the constants' places, the named ones by name); its Bulk
+        // Square Off writes the opposite order for bulk order entry and closes the book; sent, it squares the position off.
+        [Fact]
+        public void TheNetPositionIsSquaredOffThroughBulkOrderEntry()
+        {
+            // the broadcast layer the book subscribes to at its load (no sockets: nothing is broadcast here)
+            FieldInfo bcast = typeof(frmMDI).GetField("mobjBcastSocketLayer", Any);
+            object savedBcast = bcast.GetValue(mdi);
+            bcast.SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
+            Order("2460", "10");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
+                frmNetPosition book = mdi.gobjfrmNetPosition;
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpNetPosition").ActiveSheet;
+                Assert.Equal(15, sheet.Columns["NETQTY"].Index);
+                Assert.Equal("NetQty", sheet.Columns[15].Label);
+                Assert.Equal("10", sheet.Cells[0, 15].Text);
+                Assert.Equal("C001", sheet.Cells[0, sheet.Columns["ORD_CLIENT_ID"].Index].Text);
+                Click(Find<Button>(book, "btnBulkSquareOff"));
+                Pump(() => book.IsDisposed && mdi.gobjfrmNetPosition == null && mdi.gobjfrmBulkOrderEntry != null);
+                System.Data.DataTable offline = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from BSO_EQUITY_ORDERS_OFFLINE");
+                Assert.Equal(1, offline.Rows.Count);
+                Assert.Equal("S", offline.Rows[0]["ORDO_BUY_SELL_IND"].ToString());
+                Assert.Equal("10", offline.Rows[0]["ORDO_QTY_ORIGINAL"].ToString());
+            }
+            finally
+            {
+                mdi.gobjfrmBulkOrderEntry?.Close();
+                mdi.gobjfrmNetPosition?.Close();
+                child.Close();
+                mdi.Hide();
+                bcast.SetValue(mdi, savedBcast);
+            }
+        }
     }
 }
