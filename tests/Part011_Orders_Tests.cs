@@ -400,6 +400,74 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The offer book's row as its buttons read it (status 18, company 6, quantity 8 ...): Modify opens the application
+        // in the place order window, whose Submit modifies it; Cancel, answered OK, cancels it; the book shows each.
+        [Fact]
+        public void AnOfferIsModifiedAndCancelledFromTheOfferBook()
+        {
+            layer.TC_INT_BUYBACK_ORDER_RESP_RespReceived += mdi.mobjSocketLayer_OfferQueryResponse;
+            DateTime cmDate = clsBALCommon.gobjclsLogin.CurrentCmDate;
+            clsBALCommon.gobjclsLogin.CurrentCmDate = new DateTime(2026, 12, 15); // within the offer's days
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 };
+            ok.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
+                    if (answer != null) answer.PerformClick(); else box.Close();
+                }
+            };
+            ok.Start();
+            try
+            {
+                mdi.GetType().GetMethod("mnuOtbPlaceOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmOfferToBuyOrderEntry entry = mdi.gobjfrmOfferToBuyOrderEntry;
+                Click(Find<Button>(entry, "btnProceed"));
+                Find<TextBox>(entry, "txtClientId").Text = "C001";
+                Find<TextBox>(entry, "txtOfferQty").Text = "20";
+                typeof(frmOfferToBuyOrderEntry).GetMethod("SendOfferRequest", Any).Invoke(entry, null);
+                Pump(() => standIn.Server.Orders.Count == 1);
+                mdi.GetType().GetMethod("mnuOtbOrderBook_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Find<TextBox>(mdi.gobjfrmOfferToBuyQuery, "txtClient").Text = "C001";
+                Click(Find<Button>(mdi.gobjfrmOfferToBuyQuery, "btnoK"));
+                Pump(() => mdi.gobjfrmOfferToBuyOrderBook != null && mdi.gobjfrmOfferToBuyOrderBook.Visible);
+                frmOfferToBuyOrderBook book = mdi.gobjfrmOfferToBuyOrderBook;
+                FarPoint.Win.Spread.SheetView sheet = book.fpSprOTBBook_Sheet1;
+                Assert.Equal("Ordered", sheet.Cells[0, 18].Text);
+                Assert.Equal("ACME INDUSTRIES LTD", sheet.Cells[0, 6].Text);
+                Assert.Equal("20", sheet.Cells[0, 8].Text);
+
+                sheet.SetActiveCell(0, 0);
+                Click(Find<Button>(book, "btnModify"));
+                Pump(() => mdi.gobjfrmOfferToBuyOrderEntry != null && mdi.gobjfrmOfferToBuyOrderEntry != entry);
+                entry = mdi.gobjfrmOfferToBuyOrderEntry;
+                Find<TextBox>(entry, "txtOfferQty").Text = "30";
+                typeof(frmOfferToBuyOrderEntry).GetMethod("SendOfferRequest", Any).Invoke(entry, null);
+                Pump(() => standIn.Server.Orders[0].Quantity == 30 && standIn.Server.Orders[0].Serial == 2);
+                Click(Find<Button>(book, "btnRefresh"));
+                Pump(() => sheet.Cells[0, 18].Text == "Modified" && sheet.Cells[0, 8].Text == "30");
+
+                sheet.SetActiveCell(0, 0);
+                Click(Find<Button>(book, "btnCancel"));
+                Pump(() => standIn.Server.Orders[0].Status == 'C');
+                Click(Find<Button>(book, "btnRefresh"));
+                Pump(() => sheet.Cells[0, 18].Text == "Cancelled");
+            }
+            finally
+            {
+                ok.Dispose();
+                layer.TC_INT_BUYBACK_ORDER_RESP_RespReceived -= mdi.mobjSocketLayer_OfferQueryResponse;
+                clsBALCommon.gobjclsLogin.CurrentCmDate = cmDate;
+                mdi.gobjfrmOfferToBuyOrderEntry?.Close();
+                mdi.gobjfrmOfferToBuyOrderBook?.Close();
+                mdi.gobjfrmOfferToBuyOrderEntry = null;
+                mdi.gobjfrmOfferToBuyQuery = null;
+                mdi.gobjfrmOfferToBuyOrderBook = null;
+                clsVariables.isOTBBookLoaded = clsVariables.isOTBQueryLoaded = false;
+            }
+        }
+
         [Fact]
         public void ACoverOrderFromItsWindowGoesToTheServerAndItsStopLossLegIsModifiedFromThePendingBook()
         {

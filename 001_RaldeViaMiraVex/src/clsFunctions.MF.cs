@@ -60,6 +60,10 @@ namespace RaldeVia.MiraVex
                     {
                         MfOrderBookTexts(drBook);
                     }
+                    if (parrColumns == marrOfferBook)
+                    {
+                        OfferBookTexts(drBook);
+                    }
                     pdtBook.Rows.Add(drBook);
                 }
             }
@@ -113,6 +117,32 @@ namespace RaldeVia.MiraVex
                 : strCode == clsConstantsEnums.TRANSIT_IND ? clsConstantsEnums.CONST_TRANSIT : strCode == clsConstantsEnums.REJECT_IND ? clsConstantsEnums.CONST_REJECTED : strCode;
         }
 
+        /// <summary>
+        /// The offer-to-buy book's columns (frmOfferToBuyOrderBook reads its grid by position: internal order number 1,
+        /// serial 2, exchange order number 3, offer type 4, company 6, quantity 8, price 9, amount 10, DP id 11, DP account
+        /// 12, settlement 16, status 18, facilitator 20, remarks 24, symbol 25, pay-in 26): the book reply record's fields
+        /// and the company of the offer master; the other fields follow.
+        /// </summary>
+        private static readonly string[] marrOfferBook = { "OrderDateTime", "InternalOrderNum", "SerialNum", "ExchOrderNum", "OfferType", "ApplicationNum",
+            "CompanyName", "Client_Id", "OfferedQty", "OfferedPrice", "ApplnAmt", "DP_Id", "DpAccNo", "ExchId", "BuyOrSell", "ProductID", "Settlementtype",
+            "DPOrderNo", "Status", "Transcode", "FacilitatorCode", "PayinQty", "PayinAmt", "RejectionReason", "Remarks", "Symbol", "PayIn", "EntityId", "Acccode",
+            "Source_Flg", "SessionType", "AllotmentDate", "AllotmentQty", "AllotmentPrice", "c_aPan_No", "c_aDateOfBirth", "UserClientId", "DPName", "Reserved" };
+
+        /// <summary>
+        /// The book's texts for the record's codes: the offer type's name (which the book turns back with GetOfferType), the
+        /// offer's company, and the status as the query names it (C Ordered, or Modified after a modification, Y Confirmed,
+        /// D Cancelled, R Rejected, U UnderProcess).
+        /// </summary>
+        private void OfferBookTexts(DataRow pdrBook)
+        {
+            pdrBook["OfferType"] = decodeOfferType(pdrBook["OfferType"].ToString());
+            DataTable dtOffer = MasterQuery("OfbCompany", "select OSM_COMPANY_NAME from OFB_SECURITY_MASTER where OSM_SYMBOL = @symbol", pdrBook["Symbol"].ToString());
+            pdrBook["CompanyName"] = dtOffer != null && dtOffer.Rows.Count > 0 ? dtOffer.Rows[0]["OSM_COMPANY_NAME"].ToString().Trim() : string.Empty;
+            string strCode = pdrBook["Status"].ToString();
+            pdrBook["Status"] = strCode == "C" ? (pdrBook["Transcode"].ToString() == "3" ? "Modified" : "Ordered") : strCode == "Y" ? "Confirmed" : strCode == "D" ? "Cancelled"
+                : strCode == "R" ? "Rejected" : strCode == "U" ? "UnderProcess" : strCode;
+        }
+
         public void settablePurchase() { clsVariables.tablePurchase = new DataTable("Purchase"); }
         public void settableRedeem() { clsVariables.tableRedeem = new DataTable("Redeem"); }
         public void settableActivityBook() { clsVariables.tableActivityBook = new DataTable("ActivityBook"); }
@@ -140,7 +170,7 @@ namespace RaldeVia.MiraVex
         public void fillTableSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPbook, pobjResponse); }
         public void fillTableMFSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblMFESIPSWPbook, pobjResponse); }
         public void fillTableViewDetails(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPViewDetails, pobjResponse); }
-        public void fillTableOfferbook(object pobjResponse) { AppendRecords(clsVariables.tableOfferRecords, pobjResponse); }
+        public void fillTableOfferbook(object pobjResponse) { AppendRecords(clsVariables.tableOfferRecords, pobjResponse, marrOfferBook); }
         public void fillTableOfferActivitybook(object pobjResponse) { AppendRecords(clsVariables.tableOfferActivityBook, pobjResponse); }
 
         private DataTable MasterQuery(string pstrName, string pstrSql, params object[] pobjValues)

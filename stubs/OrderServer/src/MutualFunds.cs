@@ -284,6 +284,8 @@ namespace OrderServer
                     { "Acccode", Text(application.Acccode) }, { "Settlementtype", application.Settlementtype }, { "Symbol", order.Security }, { "OfferType", Text(application.OfferType) },
                     { "ExchId", order.Exchange }, { "BuyOrSell", application.BuyOrSell }, { "ProductID", application.ProductID }, { "OfferedQty", order.Quantity },
                     { "OfferedPrice", order.Price }, { "ApplnAmt", order.Quantity * order.Price }, { "DpAccNo", Text(application.DpAccNo) }, { "DP_Id", Text(application.DP_Id) },
+                    // the query's status codes (C ordered, D cancelled) and the last action (1 entry, 3 modification, 4 cancellation)
+                    { "Status", order.Status == 'C' ? 'D' : 'C' }, { "Transcode", (short)(order.Status == 'C' ? 4 : order.Serial > 1 ? 3 : 1) },
                 })
                 {
                     record = (BUYBACK_QRY_BOOK_RESP)Put(record, "SubRespRecords." + field.Key, field.Value);
