@@ -233,8 +233,18 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void AnOrderOutsideTheExchangesPriceBandIsRefusedWithTheServersText()
         {
-            frmOrderEntry form = EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "100", "5");
-            Pump(() => Find<Label>(form, "lblErrMsg").Text.Contains("outside the price band"));
+            // The pointer that Xvfb leaves at the screen's centre lies on the message label, whose MouseMove clears it.
+            System.Drawing.Point pointer = Cursor.Position;
+            Cursor.Position = System.Drawing.Point.Empty;
+            try
+            {
+                frmOrderEntry form = EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "100", "5");
+                Pump(() => Find<Label>(form, "lblErrMsg").Text.Contains("outside the price band"));
+            }
+            finally
+            {
+                Cursor.Position = pointer;
+            }
             Assert.Empty(standIn.Server.Orders);
             Assert.Equal(0, Query("select * from ORDERS").Rows.Count);
         }
