@@ -200,6 +200,30 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void TheUpdateRequestWindowsFileWiseUpdateLoadsTheServersOrdersAndTradesIntoTheBook()
+        {
+            foreach (string name in new[] { "TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP", "TC_INT_EQU_ORDERS_UPD_RESP" })
+                typeof(clsSocketLayer).GetEvent(name + "_Received").AddEventHandler(layer, Delegate.CreateDelegate(
+                    typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name + "_Received"));
+            Order("E", "EQUITY", "2460", "10");
+            Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            Order("E", "EQUITY", "2400", "5");
+            Pump(() => standIn.Server.Orders.Count == 2 && Query("select * from ORDERS where ORD_ORDER_NO = " + standIn.Server.Orders[1].OrderNo).Rows.Count == 1);
+            string equity = Rows(Query(Book));
+            using (frmUpdateRequest form = new frmUpdateRequest())
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                closer.Start();
+                Assert.True(form.FtpFileUpdateOrdersTradesRequest(true, false, false, false, false, false, false, false, false));
+            }
+            // The window empties the book; the rows sent before the reply ('L') are saved and the open order is pending again.
+            Pump(() => Rows(Query(Book)) == equity);
+            Pump(() => Query("select ORD_ORDER_NO from PENDING_ORDERS").Rows.Count == 1);
+            Assert.Equal(standIn.Server.Orders[1].OrderNo, (long)Query("select ORD_ORDER_NO from PENDING_ORDERS").Rows.Cast<DataRow>().Single()[0]);
+        }
+
+        [Fact]
         public void TheUpdateRequestWindowLoadsTheClientListAndSecurityMasterItDownloadsAndEnds()
         {
             string entity = clsBALCommon.gobjclsLogin.EntityId;

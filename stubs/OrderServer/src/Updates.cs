@@ -11,6 +11,7 @@ using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
@@ -147,6 +148,66 @@ namespace OrderServer
                 { "BUY_BACK_FLG", Text(request.BuyBackFlag) }, { "D2C1FLAG", Text(request.D2C1Flag) }, { "RETAILFIFLAG", Text(request.RetailFIFlag) },
                 { "SERIES", Text(request.SecSeriesInd) },
             };
+        }
+        /// <summary>The Update Request window's file-wise update of the equity or derivative book (-8965/-8967): the
+        /// user's rows of both exchanges go down first (TC_INT_EQU_ORDERS_UPD_RESP / TC_INT_DRV_ORDERS_UPD_RESP, MsgType
+        /// 'D', the rows of BookLines), then the reply names their number with Operation 'L', on which the workstation
+        /// saves the rows it was sent into its book. An empty book leaves the reply at 0.</summary>
+        partial void OrderFile(Connection c, INT_UPDATE_FILE_WISE_REQ request, ref INT_FILE_WISE_ORDERS_UPD_RESP reply)
+        {
+            EnumInternalTranscode code = (EnumInternalTranscode)reply.IntRespHeader.MsgCode;
+            if (code != TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP && code != TC_INT_DRV_FILE_WISE_ORDERS_UPD_RESP) return;
+            char segment = code == TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP ? 'E' : 'D';
+            Type type = segment == 'E' ? typeof(INT_EQU_ORDERS_UPD_RESP) : typeof(INT_ORDERS_UPD_RESP);
+            string[] fields = segment == 'E' ? EquityFields : DerivativeFields;
+            foreach (string exchange in new[] { "NSE", "BSE" })
+            {
+                foreach (string line in BookLines(c.User, exchange, segment))
+                {
+                    object row = Fill(request, type, (short)(segment == 'E' ? TC_INT_EQU_ORDERS_UPD_RESP : TC_INT_DRV_ORDERS_UPD_RESP));
+                    FieldInfo recordField = type.GetField("SubOrder");
+                    object record = recordField.GetValue(row);
+                    FieldInfo detailField = record.GetType().GetField("SubOrdersDetail");
+                    object detail = detailField.GetValue(record);
+                    string[] values = line.Split('|');
+                    for (int i = 0; i < fields.Length; i++)
+                    {
+                        PutBookField(record, fields[i], values[i]);
+                        PutBookField(detail, fields[i], values[i]);
+                    }
+                    detailField.SetValue(record, detail);
+                    recordField.SetValue(row, record);
+                    type.GetField("MsgType").SetValue(row, 'D');
+                    c.Send(row);
+                    reply.TotalNumOfRec++;
+                }
+            }
+            reply.Operation = 'L';
+        }
+
+        // The book's field names that the order rows' structures hold under another name (the others match without '_').
+        static readonly Dictionary<string, string> RowFieldNames = new Dictionary<string, string>
+        {
+            { "BUY_SELL", "BuySellInd" }, { "TRADE_NO", "OrdTrdExchTradeNo" }, { "TRD_SERIAL_NO", "OrdTrdSerialNo" }, { "TRADE_TRANSCODE", "OrdTrdTransCode" },
+            { "TRADE_STATUS", "OrdTrdStatus" }, { "TRADE_QTY", "OrdTrdTradeQty" }, { "TRADE_PRICE", "OrdTrdTradePrice" },
+            { "MODIFYING_CLIENT_ID", "OrdTrdModifyingClientId" }, { "TRD_SEQ_NO", "OrdTrdSeqNo" }, { "LAST_MODIFYING_TIME", "TrdLastModifyTime" },
+            { "SERIES", "SecSeriesInd" },
+        };
+
+        /// <summary>A book field's text into the (boxed) structure's field of that name, in the field's type.</summary>
+        static void PutBookField(object target, string name, string value)
+        {
+            string wanted = RowFieldNames.TryGetValue(name, out string other) ? other : name.Replace("_", "");
+            FieldInfo field = target.GetType().GetFields().FirstOrDefault(f => string.Equals(f.Name, wanted, StringComparison.OrdinalIgnoreCase));
+            if (field == null) return;
+            if (field.FieldType == typeof(char[]))
+                field.SetValue(target, Text(value, ((char[])field.GetValue(target)).Length));
+            else if (field.FieldType == typeof(INT_TIMESTAMP) && DateTime.TryParseExact(value, "dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime time))
+                field.SetValue(target, Stamp(time));
+            else if (field.FieldType == typeof(char))
+                field.SetValue(target, value.FirstOrDefault());
+            else if (field.FieldType.IsPrimitive && double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out double number))
+                field.SetValue(target, Convert.ChangeType(number, field.FieldType, CultureInfo.InvariantCulture));
         }
     }
 }
