@@ -294,5 +294,47 @@ namespace TraderWorkstation.Tests
                 foreach (var entry in ids) clsVariables.Coll_GetAlgoStrategyId[entry.Key] = entry.Value;
             }
         }
+
+        // The dealer accepts an instruction assigned to him (Accept Request on its blotter row): the accept goes out, the
+        // stand-in's acknowledgement, as the main window hands it on, turns the row Dealing, which the algo orders need.
+        [Fact]
+        public void TheDealerAcceptsAnAssignedInstructionAndItTurnsDealing()
+        {
+            clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath });
+            IntPtr window = mdi.Handle; // replies cross to the window thread through it
+            clsVariables.gstrAFI = true;
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved" }.Select(name =>
+                new { Event = typeof(clsSocketLayer).GetEvent(name), Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
+            foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
+            try
+            {
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
+                clsOrderInstruction oi = new clsOrderInstruction();
+                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = 700; oi.Price = 2400;
+                oi.Source = "4"; oi.HandleInstruction = "9"; // as the instruction window sends the dealer's own
+                mdi.SendDataToOrs(oi.SendOIRequest());
+                Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == "700").DefaultIfEmpty(-1).First();
+                Pump(() => row() >= 0);
+                Assert.Equal("Assigned", sheet.Cells[row(), sheet.Columns["OIB_STATUS"].Index].Text);
+                sheet.SetActiveCell(row(), 0);
+                typeof(frmBlotter).GetMethod("EnableDisableMenus", Any).Invoke(blotter, null);
+                ToolStripMenuItem accept = (ToolStripMenuItem)typeof(frmBlotter).GetField("mnuAcceptRequest", Any).GetValue(blotter);
+                Assert.True(accept.Enabled);
+                accept.PerformClick();
+                Pump(() => sheet.Cells[row(), sheet.Columns["OIB_STATUS"].Index].Text == "Dealing");
+            }
+            finally
+            {
+                foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
+                clsVariables.gstrAFI = false;
+                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+            }
+        }
     }
 }

@@ -25,7 +25,7 @@ namespace EvtaNo.BNCSUI
                     oiNumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Text);
                 }
                 bool hasOI = oiNumber != 0;
-                bool isRequest = status == "AmendReq" || status == "CancelReq" || status == "ReassignReq";
+                bool isRequest = status == "Assigned" || status == "AmendReq" || status == "CancelReq" || status == "ReassignReq";
                 bool isClosed = status == "Reported" || status == "Cancelled" || status == "DoneForDay" || status == "Transit";
 
                 mnuAcceptRequest.Enabled = hasOI && isRequest;

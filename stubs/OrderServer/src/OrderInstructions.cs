@@ -152,8 +152,8 @@ namespace OrderServer
             return active;
         }
 
-        /// <summary>A dealer's accept or reject of an OI: acknowledged under the accept or reject code, the OI's status
-        /// then dealing (D) or rejected (R).</summary>
+        /// <summary>A dealer's accept or reject of an OI: acknowledged under the accept or reject code with the outcome,
+        /// the OI's status then dealing (D) or rejected (R).</summary>
         static object Acknowledge(Connection c, FIX_OI_REQ_ACK_REJ request, FIX_OI_RESP_ACK_REJ reply)
         {
             EnumInternalTranscode code = (EnumInternalTranscode)request.IntReqHeader.InternalTransCode;
@@ -161,6 +161,11 @@ namespace OrderServer
                 TC_INT_LOCAL_OI_REJ_RESP, TC_INT_LOCAL_OI_MOD_REJ_RESP, TC_INT_LOCAL_OI_CAN_REJ_RESP, TC_INT_LOCAL_OI_REASSGN_REJ_RESP }.Contains(code);
             reply.IntRespHeader.MsgCode = (short)(local ? (reject ? TC_INT_LOCAL_OI_RESP_REJECT : TC_INT_LOCAL_OI_RESP_ACCEPT)
                 : reject ? TC_INT_OI_RESP_REJECT : TC_INT_OI_RESP_ACCEPT);
+            // The outcome the blotter reads (CTCode): an amendment's, a cancellation's, else the OI's to the market.
+            bool amend = new[] { TC_INT_OI_MOD_CONF_RESP, TC_INT_OI_MOD_REJ_RESP, TC_INT_LOCAL_OI_MOD_ACK_RESP, TC_INT_LOCAL_OI_MOD_REJ_RESP }.Contains(code),
+                cancel = new[] { TC_INT_OI_CAN_CONF_RESP, TC_INT_OI_CAN_REJ_RESP, TC_INT_LOCAL_OI_CAN_ACK_RESP, TC_INT_LOCAL_OI_CAN_REJ_RESP }.Contains(code);
+            reply.CTCode = (int)(cancel ? (reject ? OIRejectedCancel : OICancelled) : amend ? (reject ? OIRejectedAmend : OIAmendAccepted)
+                : reject ? OIRejectedMarket : OIAcceptedToMarket);
             Server s = c.Server;
             lock (s.mobjInstructions)
             {
