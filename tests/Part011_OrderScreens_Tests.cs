@@ -296,9 +296,10 @@ namespace TraderWorkstation.Tests
         }
 
         // The dealer accepts an instruction assigned to him (Accept Request on its blotter row): the accept goes out, the
-        // stand-in's acknowledgement, as the main window hands it on, turns the row Dealing, which the algo orders need.
+        // stand-in's acknowledgement, as the main window hands it on, turns the row Dealing, and Send To Algo's TWAP opens
+        // the algo order creator on its quantity left and its OMS id.
         [Fact]
-        public void TheDealerAcceptsAnAssignedInstructionAndItTurnsDealing()
+        public void TheDealerAcceptsAnAssignedInstructionAndSendsItToAlgo()
         {
             clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
             typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath });
@@ -326,6 +327,13 @@ namespace TraderWorkstation.Tests
                 Assert.True(accept.Enabled);
                 accept.PerformClick();
                 Pump(() => sheet.Cells[row(), sheet.Columns["OIB_STATUS"].Index].Text == "Dealing");
+                blotter.AlgoCreater("TWAP");
+                frmAlgoOrderCreater creator = mdi.gobjfrmAlgoOrderCreater;
+                Pump(() => creator != null && creator.Visible);
+                Assert.Equal("TWAP", creator.Text);
+                Assert.Equal("700", Find<TextBox>(creator, "txtTotalQty").Text);
+                Assert.False(string.IsNullOrEmpty(Find<TextBox>(creator, "txtOMSId").Text)); // the OMS id the create requires
+                creator.Close();
             }
             finally
             {
@@ -333,6 +341,7 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrAFI = false;
                 clsBALCommon.gobjclsVariable.ActiveTheme = theme;
                 mdi.gobjfrmBlotter = null;
+                mdi.gobjfrmAlgoOrderCreater = null;
                 blotter.Dispose();
             }
         }

@@ -79,7 +79,8 @@ namespace OrderServer
                 Array.Copy(asked.CarryForward, data.cCarryFwdFlag, 1);
                 data.cIntSecId_a = Text(Text(oi.SecurityId), 12);
                 data.cIntSecId_a1 = Text(Text(oi.SecurityID1), 12);
-                data.cCIOrdId_a = Text(Text(oi.ClOrdId), 68);
+                string clOrdId = Text(oi.ClOrdId); // the OMS id: the sender's, else the instruction's number
+                data.cCIOrdId_a = Text(clOrdId.Length > 0 ? clOrdId : number.ToString(), 68);
                 data.cOrgCIOrdId_a = Text(Text(oi.OrgClOrdId), 68);
                 data.cDealerId_a = Text(Text(oi.DealerId).Trim(), 12);
                 data.cAccount_a = Text(Text(oi.AccountID), 30);
