@@ -79,7 +79,8 @@ namespace OrderServer
                 Array.Copy(asked.CarryForward, data.cCarryFwdFlag, 1);
                 data.cIntSecId_a = Text(Text(oi.SecurityId), 12);
                 data.cIntSecId_a1 = Text(Text(oi.SecurityID1), 12);
-                data.cCIOrdId_a = Text(Text(oi.ClOrdId), 68);
+                string clOrdId = Text(oi.ClOrdId); // the OMS id: the sender's, else the instruction's number
+                data.cCIOrdId_a = Text(clOrdId.Length > 0 ? clOrdId : number.ToString(), 68);
                 data.cOrgCIOrdId_a = Text(Text(oi.OrgClOrdId), 68);
                 data.cDealerId_a = Text(Text(oi.DealerId).Trim(), 12);
                 data.cAccount_a = Text(Text(oi.AccountID), 30);
@@ -152,8 +153,8 @@ namespace OrderServer
             return active;
         }
 
-        /// <summary>A dealer's accept or reject of an OI: acknowledged under the accept or reject code, the OI's status
-        /// then dealing (D) or rejected (R).</summary>
+        /// <summary>A dealer's accept or reject of an OI: acknowledged under the accept or reject code with the outcome,
+        /// the OI's status then dealing (D) or rejected (R).</summary>
         static object Acknowledge(Connection c, FIX_OI_REQ_ACK_REJ request, FIX_OI_RESP_ACK_REJ reply)
         {
             EnumInternalTranscode code = (EnumInternalTranscode)request.IntReqHeader.InternalTransCode;
@@ -161,6 +162,11 @@ namespace OrderServer
                 TC_INT_LOCAL_OI_REJ_RESP, TC_INT_LOCAL_OI_MOD_REJ_RESP, TC_INT_LOCAL_OI_CAN_REJ_RESP, TC_INT_LOCAL_OI_REASSGN_REJ_RESP }.Contains(code);
             reply.IntRespHeader.MsgCode = (short)(local ? (reject ? TC_INT_LOCAL_OI_RESP_REJECT : TC_INT_LOCAL_OI_RESP_ACCEPT)
                 : reject ? TC_INT_OI_RESP_REJECT : TC_INT_OI_RESP_ACCEPT);
+            // The outcome the blotter reads (CTCode): an amendment's, a cancellation's, else the OI's to the market.
+            bool amend = new[] { TC_INT_OI_MOD_CONF_RESP, TC_INT_OI_MOD_REJ_RESP, TC_INT_LOCAL_OI_MOD_ACK_RESP, TC_INT_LOCAL_OI_MOD_REJ_RESP }.Contains(code),
+                cancel = new[] { TC_INT_OI_CAN_CONF_RESP, TC_INT_OI_CAN_REJ_RESP, TC_INT_LOCAL_OI_CAN_ACK_RESP, TC_INT_LOCAL_OI_CAN_REJ_RESP }.Contains(code);
+            reply.CTCode = (int)(cancel ? (reject ? OIRejectedCancel : OICancelled) : amend ? (reject ? OIRejectedAmend : OIAmendAccepted)
+                : reject ? OIRejectedMarket : OIAcceptedToMarket);
             Server s = c.Server;
             lock (s.mobjInstructions)
             {
