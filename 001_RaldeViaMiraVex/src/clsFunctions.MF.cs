@@ -121,7 +121,14 @@ namespace RaldeVia.MiraVex
         public void setTableSearchBSE() { clsVariables.tblSearchBSE = new DataTable("SearchBSE"); }
         public void setTableSearchNSE() { clsVariables.tblSearchNSE = new DataTable("SearchNSE"); }
         public void setTableSearchDTBN() { clsVariables.tblSearchDTBN = new DataTable("SearchDTBN"); }
-        public void setTableFolioDetails() { clsVariables.tblFolioDetails = new DataTable("FolioDetails"); }
+        public void setTableFolioDetails()
+        {
+            // The folio reply's fields, then the nominees, relations, shares and holder type the MF windows read at 5 to 14.
+            clsVariables.tblFolioDetails = new DataTable("FolioDetails");
+            foreach (string strName in new[] { "FolioId", "Holder2", "Holder3", "Settlementtype", "AdditionalPurcFlag", "NomineeName1", "NomineeName2", "NomineeName3",
+                "NomineeRelation1", "NomineeRelation2", "NomineeRelation3", "NomineePercent1", "NomineePercent2", "NomineePercent3", "HolderType" })
+                clsVariables.tblFolioDetails.Columns.Add(strName);
+        }
         public void setTableFolioForRedeemSWP() { clsVariables.tblFolioForRedeemSWPDetails = new DataTable("FolioForRedeemSWP"); }
         public void setTableSIPSWPbook() { clsVariables.tblSIPSWPbook = new DataTable("SIPSWPbook"); }
         public void setTableSIPSWPViewDetails() { clsVariables.tblSIPSWPViewDetails = new DataTable("SIPSWPViewDetails"); }

@@ -603,6 +603,7 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
+                    clsVariables.tableExchangeSTP.Clear();
                     // The bytes returned are not used here.
                     this.SendMFESTPOrderQueryRequest();
                                   
