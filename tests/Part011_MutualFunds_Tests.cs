@@ -368,6 +368,35 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Switch from a unit holding: the switch window's folio query (-9212) comes back with the client's folio in the scheme
+        // (-9213); the window fills the shared folio table and shows the folio as the source (the table was made without columns).
+        [Fact]
+        public void TheSwitchWindowTakesItsSourceFolioFromTheFolioReply()
+        {
+            WithRelay(standIn =>
+            {
+                frmSwitchOrder otherSwitch = mdi.gobjfrmSwitchOrderMF;
+                clsBALCommon.gobjclsFunction.setTableFolioDetails();
+                frmSwitchOrder form = mdi.gobjfrmSwitchOrderMF = new frmSwitchOrder((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi));
+                IntPtr window = form.Handle;
+                try
+                {
+                    typeof(frmSwitchOrder).GetMethod("SubscribeEvents", Any).Invoke(form, null);
+                    form.Controls.Find("txtClientId", true).Single().Text = "C001";
+                    form.PropSchemeId = "INF000A01AA1";
+                    clsVariables.isSwitchOrderLoaded = true;
+                    form.OnSendData(form.SendFolioRequestExchange(1));
+                    Pump(() => form.cboFolioFrom.Text.Trim('\0') == "1234567/89");
+                }
+                finally
+                {
+                    typeof(frmSwitchOrder).GetMethod("UnSubscribeEvents", Any).Invoke(form, null);
+                    form.Dispose();
+                    mdi.gobjfrmSwitchOrderMF = otherSwitch;
+                }
+            });
+        }
+
         // STP: the stand-in takes an STP order (-9151) as a transfer of the client's held units, the socket layer hands its
         // reply (-9152) to the STP window's event, and the STP Order Book Query's reply opens the STP book on the order.
         [Fact]
