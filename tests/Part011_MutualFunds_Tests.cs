@@ -376,6 +376,8 @@ namespace TraderWorkstation.Tests
             WithRelay(standIn =>
             {
                 frmSwitchOrder otherSwitch = mdi.gobjfrmSwitchOrderMF;
+                frmUnitHolding otherHolding = mdi.gobjfrmUnitHoldingMF;
+                mdi.gobjfrmUnitHoldingMF = null;
                 clsBALCommon.gobjclsFunction.setTableFolioDetails();
                 frmSwitchOrder form = mdi.gobjfrmSwitchOrderMF = new frmSwitchOrder((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi));
                 IntPtr window = form.Handle;
@@ -393,6 +395,7 @@ namespace TraderWorkstation.Tests
                     typeof(frmSwitchOrder).GetMethod("UnSubscribeEvents", Any).Invoke(form, null);
                     form.Dispose();
                     mdi.gobjfrmSwitchOrderMF = otherSwitch;
+                    mdi.gobjfrmUnitHoldingMF = otherHolding;
                 }
             });
         }
