@@ -362,5 +362,37 @@ namespace TraderWorkstation.Tests
                 bcast.SetValue(mdi, savedBcast);
             }
         }
+
+        // A remote client's net position details (the D2C1 reply's table) take the shipped NetPositionD2C1 columns: the
+        // remote table's places, named and captioned, the selected position's row filled.
+        [Fact]
+        public void TheRemoteNetPositionDetailsLoadTheirColumns()
+        {
+            clsClientQueries query = new clsClientQueries { NetPosClientID = "C001", NetPosProductID = "I", NetPosSecurityID = "2460" };
+            System.Data.DataTable table = mdi.GetRemoteNetPositionTableStructure();
+            table.TableName = "NetPositions";
+            System.Data.DataRow row = table.NewRow();
+            row["ORD_EXCH_ID"] = "NSE"; row["ORD_CLIENT_ID"] = "C001"; row["ORD_PRODUCTID"] = "I"; row["ORD_SEM_SMST_SECURITY_ID"] = "2460";
+            row["INSTRUMENT"] = "EQUITY"; row["buy_qty"] = 10; row["NETQTY"] = 10; row["MULTIPLIER_FACTOR"] = 1;
+            table.Rows.Add(row);
+            System.Data.DataSet set = new System.Data.DataSet();
+            set.Tables.Add(table);
+            frmViewNetPositionDetails details = new frmViewNetPositionDetails(query, null);
+            try
+            {
+                details.PopulateD2C1NetPositions(set);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(details, "fpViewNetPosition").ActiveSheet;
+                Assert.Equal(28, sheet.Columns.Count);
+                Assert.Equal(15, sheet.Columns["NETQTY"].Index);
+                Assert.Equal("NetQty", sheet.Columns[15].Label);
+                Assert.Equal(1, sheet.RowCount);
+                Assert.Equal("10", sheet.Cells[0, 15].Text);
+                Assert.Equal("C001", sheet.Cells[0, sheet.Columns["ORD_CLIENT_ID"].Index].Text);
+            }
+            finally
+            {
+                details.Dispose();
+            }
+        }
     }
 }
