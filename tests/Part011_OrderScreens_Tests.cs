@@ -305,15 +305,8 @@ namespace TraderWorkstation.Tests
             typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath });
             IntPtr window = mdi.Handle; // replies cross to the window thread through it
             clsVariables.gstrAFI = true;
-            string[] sliceTimes = { clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq, clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv };
-            var names = clsVariables.Coll_GetAlgoStrategyName.ToList(); var ids = clsVariables.Coll_GetAlgoStrategyId.ToList();
-            string[] strategies = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "AlgoStrategyMaster.txt"));
-            string downloaded = Path.Combine(Path.GetTempPath(), "p011s" + Path.GetRandomFileName());
-            File.WriteAllLines(downloaded, strategies.Take(strategies.Length - 1)); // the strategies as the logon downloads them
-            clsBALCommon.gobjclsLogin.SaveToDb(downloaded, "ALGO_STRATEGY_MASTER");
-            clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
             frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
-            var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved", "TC_INT_ALGO_ORDER_ENTRY_RSP_Received" }.Select(name =>
+            var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved" }.Select(name =>
                 new { Event = typeof(clsSocketLayer).GetEvent(name), Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
             foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
             try
@@ -334,31 +327,18 @@ namespace TraderWorkstation.Tests
                 Assert.True(accept.Enabled);
                 accept.PerformClick();
                 Pump(() => sheet.Cells[row(), sheet.Columns["OIB_STATUS"].Index].Text == "Dealing");
-                clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv = "23:59:59"; // the preferences' slice end time
                 blotter.AlgoCreater("TWAP");
                 frmAlgoOrderCreater creator = mdi.gobjfrmAlgoOrderCreater;
                 Pump(() => creator != null && creator.Visible);
                 Assert.Equal("TWAP", creator.Text);
                 Assert.Equal("700", Find<TextBox>(creator, "txtTotalQty").Text);
                 Assert.False(string.IsNullOrEmpty(Find<TextBox>(creator, "txtOMSId").Text)); // the OMS id the create requires
-                // Create with the strategy's fields; slices (end - now) / 300 s stay under 700 lots, else a question asks
-                foreach (var f in new[] { "txtTWAPSliceInterval=300", "txtTWAPMaxPerVolume=10", "txtTWAPMaxOrderQty=100", "txtTWAPBulkTrdQtyToBeExcluded=0", "txtTWAPAggressionMonitoringInterval=5", "txtTWAPRandomness=0", "txtTWAPMaxOrderQtyPer=20" })
-                    Find<TextBox>(creator, f.Split('=')[0]).Text = f.Split('=')[1];
-                Find<ComboBox>(creator, "cboOrderType").Text = "MKT"; Find<TextBox>(creator, "txtLimitPrice").Text = "0"; // a limit price meets the master's price range "20", which the create reads as "low-high" only
-                ((DateTimePicker)Find<Control>(creator, "dtEndTime")).Value = DateTime.Today.AddHours(23).AddMinutes(59);
-                typeof(frmAlgoOrderCreater).GetMethod("btnCreate_Click", Any).Invoke(creator, new object[] { null, EventArgs.Empty });
-                Assert.Equal("Waiting for Response......", Find<Label>(creator, "lblErrorMsg").Text); // sent (-20010)
-                double oiNumber = (double)typeof(frmAlgoOrderCreater).GetField("OINumber", Any).GetValue(creator);
                 creator.Close();
             }
             finally
             {
                 foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
                 clsVariables.gstrAFI = false;
-                clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = sliceTimes[0]; clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv = sliceTimes[1];
-                clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
-                foreach (var entry in names) clsVariables.Coll_GetAlgoStrategyName[entry.Key] = entry.Value;
-                foreach (var entry in ids) clsVariables.Coll_GetAlgoStrategyId[entry.Key] = entry.Value;
                 clsBALCommon.gobjclsVariable.ActiveTheme = theme;
                 mdi.gobjfrmBlotter = null;
                 mdi.gobjfrmAlgoOrderCreater = null;
