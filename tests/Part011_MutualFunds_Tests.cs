@@ -462,5 +462,65 @@ namespace TraderWorkstation.Tests
                 progress.SetValue(mdi, otherProgress);
             }
         }
+    
+
+        // SIPSWP Query: the stand-in answers the exchange's SIP/SWP book (-9128 -> -9129) from the SIPs it took, the book opens
+        // on the client's two SIPs (its table took the replies into another table, which nothing showed), and Prev Trail
+        // opens the SIP's trail from the MF servlet in the grid list MFSIPPreviousTrail (none shipped: the trail stayed shut).
+        [Fact]
+        public void TheSipSwpQueryOpensTheBookAndThePreviousTrailOfASip()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                clsLogin.GetClientMaster();
+                string otherServlet = clsVariables.gsUnitHoldServlet;
+                clsVariables.gsUnitHoldServlet = standIn.Server.Servlet("mf");
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                int confirmations = 0;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
+                layer.OnInternalOrderConfReceived += confirmed;
+                try
+                {
+                    foreach (double amount in new[] { 1000.0, 2000.0 })
+                    {
+                        OE_MF_REQUEST order = (OE_MF_REQUEST)Server.New(typeof(OE_MF_REQUEST));
+                        order.ClientId = Server.Text("C001", 12);
+                        order.SecurityId = Server.Text("INF000A01AA1", 30);
+                        order.PurchRedeem = 'P';
+                        order.SIPSWPInd = 'I';
+                        order.FreqType = 'M';
+                        order.Validperiod = 12;
+                        order.Amount = amount;
+                        order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
+                        order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        order.IntReqHeader.Segment = new[] { 'M' };
+                        order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                        order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                        mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    }
+                    Pump(() => confirmations == 2);
+                    typeof(frmMDI).GetMethod("sIPSWPQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    frmSIPSWPQuery query = mdi.gobjfrmSIPSWPQueryMF;
+                    query.Controls.Find("txtClientID", true).Single().Text = "C001";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(query.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSIPSWPbookMF != null && mdi.gobjfrmSIPSWPbookMF.Visible);
+                    frmSIPSWPbook book = mdi.gobjfrmSIPSWPbookMF;
+                    Assert.Equal(2, book.fpSprSIPSWPBookSheet.RowCount);
+                    Assert.Equal("EXCHANGE|SIP|Active|2000", book.fpSprSIPSWPBookSheet.Cells[1, 3].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 4].Text + "|"
+                        + book.fpSprSIPSWPBookSheet.Cells[1, 17].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 9].Text);
+                    typeof(frmSIPSWPbook).GetMethod("btnPrevTrail_Click", Any).Invoke(book, new object[] { null, EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSIPSWPViewDetailsMF != null && mdi.gobjfrmSIPSWPViewDetailsMF.Visible);
+                    FarPoint.Win.Spread.SheetView trail = mdi.gobjfrmSIPSWPViewDetailsMF.fpSprSIPSWPViewDetailsSheet;
+                    Assert.Equal(book.fpSprSIPSWPBookSheet.Cells[0, 1].Text + "|1000", trail.Cells[0, trail.Columns["SipRefId"].Index].Text + "|" + trail.Cells[0, trail.Columns["Amount"].Index].Text);
+                }
+                finally
+                {
+                    layer.OnInternalOrderConfReceived -= confirmed;
+                    clsVariables.gsUnitHoldServlet = otherServlet;
+                    foreach (Form open in new Form[] { mdi.gobjfrmSIPSWPViewDetailsMF, mdi.gobjfrmSIPSWPQueryMF, mdi.gobjfrmSIPSWPbookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
+        }
     }
 }

@@ -64,6 +64,10 @@ namespace RaldeVia.MiraVex
                     {
                         OfferBookTexts(drBook);
                     }
+                    if (parrColumns == marrSipSwpBook)
+                    {
+                        SipSwpBookTexts(drBook);
+                    }
                     pdtBook.Rows.Add(drBook);
                 }
             }
@@ -85,6 +89,27 @@ namespace RaldeVia.MiraVex
                 }
             }
             return pintArrayLength;
+        }
+
+        /// <summary>
+        /// The SIP/SWP book's columns for the exchange's SIP/SWP registrations (frmSIPSWPbook reads its grid by position:
+        /// request date 0, order reference 1, originator 3, SIP/SWP type 4, status 17, mode 26): the reply record's fields.
+        /// </summary>
+        private static readonly string[] marrSipSwpBook = { "RequestDate", "OrdReference", "ClientId", "Source", "SipSwpInd", "SchemeId", "SchemeName", "AmcId",
+            "AMCName", "Amount", "Qty", "FrequencyType", "FreqInertval", "StartDate", "NextDate", "ValidPeriod", "Folio", "Status", "Holder1", "Holder2", "AccType",
+            "SIPOrdRef", "FacilitatorCode", "Reserved", "RejectionReason", "Remark", "OffOnMkt" };
+
+        /// <summary>
+        /// The SIP/SWP book's texts for the record's codes as the SIP/SWP query names them: the type (I SIP, W SWP, X XSIP,
+        /// T STP) and the status (A Active, D Cancelled, X Closed, O Confirmation Pending, R Rejected, E Transit, U UnderProcess).
+        /// </summary>
+        private void SipSwpBookTexts(DataRow pdrBook)
+        {
+            string strCode = pdrBook["SipSwpInd"].ToString();
+            pdrBook["SipSwpInd"] = strCode == "I" ? "SIP" : strCode == "W" ? "SWP" : strCode == "X" ? "XSIP" : strCode == "T" ? "STP" : strCode;
+            strCode = pdrBook["Status"].ToString();
+            pdrBook["Status"] = strCode == "A" ? "Active" : strCode == "D" ? "Cancelled" : strCode == "X" ? "Closed" : strCode == "O" ? "Confirmation Pending"
+                : strCode == "R" ? "Rejected" : strCode == "E" ? "Transit" : strCode == "U" ? "UnderProcess" : strCode;
         }
 
         /// <summary>
@@ -175,7 +200,7 @@ namespace RaldeVia.MiraVex
         public void fillTableSwitchActivityLog(object pobjResponse) { AppendRecords(clsVariables.tableSwitchActivityBook, pobjResponse); }
         public void filltableExchangeSTP(object pobjResponse) { AppendRecords(clsVariables.tableExchangeSTP, pobjResponse); }
         public void fillTableSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPbook, pobjResponse); }
-        public void fillTableMFSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblMFESIPSWPbook, pobjResponse); }
+        public void fillTableMFSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPbook, pobjResponse, marrSipSwpBook); }
         public void fillTableViewDetails(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPViewDetails, pobjResponse); }
         public void fillTableOfferbook(object pobjResponse) { AppendRecords(clsVariables.tableOfferRecords, pobjResponse, marrOfferBook); }
         public void fillTableOfferActivitybook(object pobjResponse) { AppendRecords(clsVariables.tableOfferActivityBook, pobjResponse); }

@@ -214,13 +214,13 @@ namespace OrderServer
             Server s = c.Server;
             string client = Text(request.EntityId).Trim('%'), amc = Text(request.AmcId).Trim('%');
             EnumInternalTranscode code = (EnumInternalTranscode)reply.IntRespHeader.MsgCode;
-            return s.MfRecords(c, request, typeof(SIP_MFD_REQUEST_BOOK_RESP), code, "SipResp.",
+            return s.MfRecords(c, request, code == EnumInternalTranscode.TC_INT_MF_SIP_MFD_REQUEST_BOOK_RESP ? typeof(SIP_MFD_REQUEST_BOOK_RESP_NEW) : typeof(SIP_MFD_REQUEST_BOOK_RESP), code, "SipResp.",
                 s.MfOrders(c.User).Where(o => o["SIPSWPInd"].Trim('\0', ' ').Length > 0 && (client.Length == 0 || o["ClientId"] == client) && (amc.Length == 0 || o["AmcId"] == amc))
                     .Select(o => new Dictionary<string, string>
                     {
                         { "ClientId", o["ClientId"] }, { "EntityId", o["ClientId"] }, { "RequestDate", o["OrderDateTime"] }, { "OrdReference", o["OrderNum"] },
                         { "SchemeId", o["SchemeId"] }, { "SchemeName", o["SchemeName"] }, { "AmcId", o["AmcId"] }, { "Amount", o["Amount"] }, { "Qty", o["Qty"] },
-                        { "FrequencyType", o["FreqType"] }, { "StartDate", o["StartDate"] }, { "Status", o["status"] == "D" ? "C" : "A" }, { "SipSwpInd", o["SIPSWPInd"] },
+                        { "FrequencyType", o["FreqType"] }, { "StartDate", o["StartDate"] }, { "Status", o["status"] == "D" ? "D" : "A" }, { "SipSwpInd", o["SIPSWPInd"] },
                         { "Folio", o["Folio"] }, { "ValidPeriod", o["Validperiod"] }, { "Source", o["Source"] }, { "FacilitatorCode", o["FacilitatorCode"] },
                     }));
         }

@@ -19,7 +19,9 @@ namespace OrderServer
 {
     public partial class Server
     {
-        HttpListener mobjHttp;
+        // A plain TCP listener that reads the HTTP requests itself: Mono's HttpListener refuses a POST without a
+        // Content-Length (411), which Mono's own WebRequest sends for a POST without a body.
+        TcpListener mobjHttp;
         int mintHttpPort;
 
         /// <summary>The address of a servlet, as the workstation appends its query to it.</summary>
@@ -29,17 +31,9 @@ namespace OrderServer
             {
                 if (mobjHttp == null)
                 {
-                    mintHttpPort = int.Parse(Setting("HttpPort"));
-                    if (mintHttpPort == 0)
-                    {
-                        TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-                        free.Start();
-                        mintHttpPort = ((IPEndPoint)free.LocalEndpoint).Port;
-                        free.Stop();
-                    }
-                    mobjHttp = new HttpListener();
-                    mobjHttp.Prefixes.Add("http://" + Setting("Host") + ":" + mintHttpPort + "/");
+                    mobjHttp = new TcpListener(IPAddress.Parse(Setting("Host")), int.Parse(Setting("HttpPort")));
                     mobjHttp.Start();
+                    mintHttpPort = ((IPEndPoint)mobjHttp.LocalEndpoint).Port;
                     new Thread(Answer) { IsBackground = true }.Start();
                 }
             }
@@ -54,7 +48,7 @@ namespace OrderServer
             {
                 if (mobjHttp != null)
                 {
-                    mobjHttp.Close();
+                    mobjHttp.Stop();
                 }
             }
         }
@@ -75,39 +69,59 @@ namespace OrderServer
 
         void Answer()
         {
-            while (mobjHttp.IsListening)
+            while (true)
             {
-                HttpListenerContext context;
+                TcpClient client;
                 try
                 {
-                    context = mobjHttp.GetContext();
+                    client = mobjHttp.AcceptTcpClient();
                 }
-                catch (Exception ex) when (ex is HttpListenerException || ex is ObjectDisposedException || ex is InvalidOperationException)
+                catch (Exception ex) when (ex is SocketException || ex is ObjectDisposedException || ex is InvalidOperationException)
                 {
                     return;
                 }
-                string body;
-                using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                using (client)
+                using (NetworkStream stream = client.GetStream())
                 {
-                    body = reader.ReadToEnd();
+                    // The request line, the headers up to the empty line, then a body of Content-Length bytes (none without it).
+                    Func<string> line = () =>
+                    {
+                        StringBuilder text = new StringBuilder();
+                        for (int b = stream.ReadByte(); b >= 0 && b != '\n'; b = stream.ReadByte()) if (b != '\r') text.Append((char)b);
+                        return text.ToString();
+                    };
+                    string[] request = line().Split(' ');
+                    int length = 0;
+                    for (string header = line(); header.Length > 0; header = line())
+                    {
+                        if (header.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) length = int.Parse(header.Substring(15).Trim());
+                        if (header.StartsWith("Expect: 100", StringComparison.OrdinalIgnoreCase)) stream.Write(Encoding.ASCII.GetBytes("HTTP/1.1 100 Continue\r\n\r\n"), 0, 25);
+                    }
+                    byte[] body = new byte[length];
+                    for (int done = 0, read; done < length && (read = stream.Read(body, done, length - done)) > 0; done += read) { }
+                    if (request.Length < 2)
+                    {
+                        continue;
+                    }
+                    Uri url = new Uri("http://" + Setting("Host") + request[1]);
+                    NameValueCollection query = HttpUtility.ParseQueryString(url.Query);
+                    query.Add(HttpUtility.ParseQueryString(Encoding.UTF8.GetString(body)));
+                    string name = url.AbsolutePath.Trim('/');
+                    string answer;
+                    try
+                    {
+                        answer = Servlet(name, query);
+                    }
+                    catch (Exception ex) when (ex is KeyNotFoundException || ex is FormatException || ex is IndexOutOfRangeException || ex is NullReferenceException)
+                    {
+                        answer = "0|F|" + ex.Message;
+                    }
+                    Console.WriteLine("servlet " + name + ": " + url.Query + " -> " + answer);
+                    byte[] bytes = Encoding.UTF8.GetBytes(answer);
+                    byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Type: text/plain; charset=utf-8\r\nContent-Length: " + bytes.Length + "\r\nConnection: close\r\n\r\n");
+                    stream.Write(head, 0, head.Length);
+                    stream.Write(bytes, 0, bytes.Length);
                 }
-                NameValueCollection query = HttpUtility.ParseQueryString(context.Request.Url.Query);
-                query.Add(HttpUtility.ParseQueryString(body));
-                string name = context.Request.Url.AbsolutePath.Trim('/');
-                string answer;
-                try
-                {
-                    answer = Servlet(name, query);
-                }
-                catch (Exception ex) when (ex is KeyNotFoundException || ex is FormatException || ex is IndexOutOfRangeException || ex is NullReferenceException)
-                {
-                    answer = "0|F|" + ex.Message;
-                }
-                Console.WriteLine("servlet " + name + ": " + context.Request.Url.Query + " -> " + answer);
-                byte[] bytes = Encoding.UTF8.GetBytes(answer);
-                context.Response.ContentType = "text/plain; charset=utf-8";
-                context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                context.Response.Close();
             }
         }
 
@@ -131,6 +145,7 @@ namespace OrderServer
                         : First(query, "transactionType") == "CashFlow" ? CashFlow(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"), First(query, "amcId"), First(query, "source"))
                         : First(query, "transactionType") == "DividendBook" ? "S|0|[[]]" // the clients file holds no dividends: an empty list
                         : First(query, "transactionType") == "UnitHolding" ? UnitHolding(First(query, "clientId") ?? First(query, "clientid"))
+                        : First(query, "transactionType") == "PreviousTrail" ? PreviousTrail(First(query, "ordernumber"))
                         : "F|No MF service " + First(query, "transactionType");
                 default:
                     return "0|F|No servlet " + name;
@@ -332,6 +347,19 @@ namespace OrderServer
                 return "0|F|No demat balance for client " + client;
             }
             return "0|S|" + string.Join(",", holdings.Select(h => "[" + string.Join(",", h["ISIN"], h["SecurityId"], h["SecurityId"], h["Free"], h["Held"], "0", (Number(h, "Qty") * Number(h, "Price")).ToString("0.00"), "E") + "]"));
+        }
+
+        /// <summary>A SIP/SWP registration's previous trail: each version of the MF order, "record]|record]|..." with a record's
+        /// fields as the trail window reads them: date, order number, SIP/SWP indicator, frequency, period, start date, status
+        /// (C ordered, D cancelled), amount, mode, units; none: an empty answer.</summary>
+        string PreviousTrail(string order)
+        {
+            lock (mobjMfOrders)
+            {
+                return string.Join("|", mobjMfOrders.Where(o => o["OrderNum"] == order && o["SIPSWPInd"].Trim('\0', ' ').Length > 0)
+                    .Select(o => string.Join(",", o["OrderDateTime"], o["OrderNum"], o["SIPSWPInd"], o["FreqType"], o["Validperiod"], o["StartDate"], o["status"],
+                        o["Amount"], o["Source"], o["Qty"]) + "]"));
+            }
         }
     }
 }
