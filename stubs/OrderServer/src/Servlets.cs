@@ -351,7 +351,7 @@ namespace OrderServer
 
         /// <summary>A SIP/SWP registration's previous trail: each version of the MF order, "record]|record]|..." with a record's
         /// fields as the trail window reads them: date, order number, SIP/SWP indicator, frequency, period, start date, status
-        /// (C ordered, D cancelled), amount, mode, units; none: an empty answer.</summary>
+        /// (C ordered, D cancelled), amount, mode (the order's source), units; none: an empty answer.</summary>
         string PreviousTrail(string order)
         {
             lock (mobjMfOrders)
