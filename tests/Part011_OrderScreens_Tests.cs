@@ -297,7 +297,9 @@ namespace TraderWorkstation.Tests
 
         // The dealer accepts an instruction assigned to him (Accept Request on its blotter row): the accept goes out, the
         // stand-in's acknowledgement, as the main window hands it on, turns the row Dealing, and Send To Algo's TWAP opens
-        // the algo order creator on its quantity left and its OMS id.
+        // the algo order creator on its quantity left and its OMS id. Its Create (limit 2400 inside the master's price
+        // range) sends the algo order; after the stand-in's acknowledgement and confirmation the OI is algo bound (TWAP),
+        // the algo blotter lists the algo order sent, and its Cancel Algo cancels it.
         [Fact]
         public void TheDealerAcceptsAnAssignedInstructionAndSendsItToAlgo()
         {
@@ -305,8 +307,27 @@ namespace TraderWorkstation.Tests
             typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath });
             IntPtr window = mdi.Handle; // replies cross to the window thread through it
             clsVariables.gstrAFI = true;
+            // The exchange clock (local time plus the exchange users' offset, at most 9 hours) between 09:15 and 15:00
+            // whatever the time of day, the preferences' slice end time and the TWAP end time 15:30 (unset, the end time is
+            // the time the creator opened): the creator's times do not depend on the hour.
+            ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
+            short offset = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, (DateTime.Today.AddHours(10) - DateTime.Now).TotalSeconds));
+            clsVariables.ExchUserDetail = exchUsers.Select(u => { u.ExchOffset = offset; return u; }).ToArray();
+            string[] sliceTimes = { clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq, clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv };
+            string twapEnd = clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime;
+            clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv = clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime = "15:30:00";
+            // The strategies as the logon downloads them (the confirmation names its strategy from them).
+            var names = clsVariables.Coll_GetAlgoStrategyName.ToList(); var ids = clsVariables.Coll_GetAlgoStrategyId.ToList();
+            var bound = clsVariables.Coll_GetAlgoBoundType.ToList(); var boundStrategies = clsVariables.Coll_GetAlgoBoundStrategy.ToList();
+            string[] strategies = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "AlgoStrategyMaster.txt"));
+            string downloaded = Path.Combine(Path.GetTempPath(), "p011s" + Path.GetRandomFileName());
+            File.WriteAllLines(downloaded, strategies.Take(strategies.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(downloaded, "ALGO_STRATEGY_MASTER");
+            clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
             frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
-            var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved" }.Select(name =>
+            frmAlgoOrderBlotter algoBlotter = null;
+            var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved", "TC_INT_ALGO_FIRST_LEVEL_ACK_Received",
+                "TC_INT_ALGO_ORDER_ENTRY_RSP_Received", "TC_INT_ALGO_ORDER_CAN_RSP_Received" }.Select(name =>
                 new { Event = typeof(clsSocketLayer).GetEvent(name), Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
             foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
             try
@@ -333,15 +354,61 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("TWAP", creator.Text);
                 Assert.Equal("700", Find<TextBox>(creator, "txtTotalQty").Text);
                 Assert.False(string.IsNullOrEmpty(Find<TextBox>(creator, "txtOMSId").Text)); // the OMS id the create requires
-                creator.Close();
+                foreach (var f in new[] { "txtTWAPSliceInterval=60", "txtTWAPMaxPerVolume=10", "txtTWAPMaxOrderQty=100", "txtTWAPBulkTrdQtyToBeExcluded=0", "txtTWAPAggressionMonitoringInterval=5", "txtTWAPRandomness=0", "txtTWAPMaxOrderQtyPer=20" })
+                    Find<TextBox>(creator, f.Split('=')[0]).Text = f.Split('=')[1];
+                Assert.Equal("LIMIT 2400", Find<ComboBox>(creator, "cboOrderType").Text + " " + Find<TextBox>(creator, "txtLimitPrice").Text);
+                typeof(frmAlgoOrderCreater).GetMethod("btnCreate_Click", Any).Invoke(creator, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Waiting for Response......", Find<Label>(creator, "lblErrorMsg").Text); // sent (-20010)
+                double number = (double)typeof(frmAlgoOrderCreater).GetField("OINumber", Any).GetValue(creator);
+                Pump(() => sheet.Cells[row(), sheet.Columns["OIB_ALGO_STATUS"].Index].Text == "TWAP");
+                Assert.Equal("SINGLE_FULL", clsBALCommon.gobjclsAlgo.AlgoBoundOI(number, true, out int strategy)); // all its quantity
+                Assert.Equal(2, strategy);
+                // The algo blotter on the OI, as the blotter's Algo Blotter opens it, shows its columns and the algo order.
+                algoBlotter = mdi.gobjfrmAlgoOrderBlotter = new frmAlgoOrderBlotter();
+                algoBlotter.Show();
+                algoBlotter.oiRefID = number;
+                algoBlotter.PopulateStrategies();
+                FarPoint.Win.Spread.SheetView algoSheet = (FarPoint.Win.Spread.SheetView)typeof(frmAlgoOrderBlotter).GetField("fpsAlgoBlotter_Sheet", Any).GetValue(algoBlotter);
+                Func<string, string> cell = column => algoSheet.Cells[1, algoSheet.Columns[column].Index].Text;
+                Assert.Equal("SentToAlgo 2 700", cell("AOIB_STATUS") + " " + cell("AOIB_STRATEGY_ID") + " " + cell("AOIB_QUANTITY"));
+                // Cancel Algo on the row selected, its question answered OK: after the stand-in's cancellation (-8085) the OI is
+                // no longer algo bound.
+                algoSheet.AddSelection(1, -1, 1, -1);
+                algoSheet.SetActiveCell(1, 0);
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        answer.Stop();
+                        box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+                    }
+                };
+                answer.Start();
+                typeof(frmAlgoOrderBlotter).GetMethod("mnuCancelAlgo_Click", Any).Invoke(algoBlotter, new object[] { null, EventArgs.Empty });
+                answer.Dispose();
+                Pump(() => !algoSheet.Rows[1].Visible); // the blotter hides a cancelled algo order
+                Assert.Equal("NONALGO", clsBALCommon.gobjclsAlgo.AlgoBoundOI(number, true, out strategy));
             }
             finally
             {
                 foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
                 clsVariables.gstrAFI = false;
+                clsVariables.ExchUserDetail = exchUsers;
+                clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = sliceTimes[0]; clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv = sliceTimes[1];
+                clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime = twapEnd;
+                clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
+                foreach (var entry in names) clsVariables.Coll_GetAlgoStrategyName[entry.Key] = entry.Value;
+                foreach (var entry in ids) clsVariables.Coll_GetAlgoStrategyId[entry.Key] = entry.Value;
+                clsVariables.Coll_GetAlgoBoundType.Clear(); clsVariables.Coll_GetAlgoBoundStrategy.Clear();
+                foreach (var entry in bound) clsVariables.Coll_GetAlgoBoundType[entry.Key] = entry.Value;
+                foreach (var entry in boundStrategies) clsVariables.Coll_GetAlgoBoundStrategy[entry.Key] = entry.Value;
                 clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                mdi.gobjfrmAlgoOrderCreater?.Close();
+                algoBlotter?.Close();
                 mdi.gobjfrmBlotter = null;
                 mdi.gobjfrmAlgoOrderCreater = null;
+                mdi.gobjfrmAlgoOrderBlotter = null;
                 blotter.Dispose();
             }
         }

@@ -21,7 +21,8 @@ namespace RaldeVia.MiraVex
     {
         public static Dictionary<char, string> Source = new Dictionary<char, string> {
             {'T',"Local Trader"},{'H',"Remote Trader"},{'O',"Operation"},{'M',"Mutual Fund"},{'N',"Online"},{'F',"FIX"},
-            {'I',"IVRS"},{'R',"Diffusion"},{'S',"SMS"},{'D',"Hi-Speed"},{'W',"Speedex"},{'L',"Matrix Email"},{'P',"Email"}
+            {'I',"IVRS"},{'R',"Diffusion"},{'S',"SMS"},{'D',"Hi-Speed"},{'W',"Speedex"},{'L',"Matrix Email"},{'P',"Email"},
+            {'3',"FIX"},{'4',"Assigned"},{'9',"Own"} // the handling instructions the OI windows send: rejected (FIX), assigned, the dealer's own
         };
 
         public static Dictionary<char, string> Product = new Dictionary<char, string>{
@@ -35,7 +36,7 @@ namespace RaldeVia.MiraVex
             {'J',"Buy"},{'K',"Sell/Cover"},{'L',"Sell"},{'O',"Add"},{'M',"Redeem"},{'X',"Cancel(Buy)"},{'Y',"Cancel(Sell)"},
             {'1',"Buy"},{'2',"Sell"},{'S',"Sell"}
         };
-        public static Dictionary<string, int> LotSizeCollection;
+        public static Dictionary<string, int> LotSizeCollection = new Dictionary<string, int>();
         public static Dictionary<string, RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage> ProductPrivilage;
         // A product's one-character code on the wire, as Product above and the screens that decode the codes read them
         // (cash projection C, V, I, M; the order upload's C, M, I, E, S, T; the I, D, M, V product constants).

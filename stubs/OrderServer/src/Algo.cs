@@ -1,6 +1,7 @@
 // The stand-in's algo group (a part of the partial class Server): algo orders on an order instruction (the algo order
 // creators and the algo order book) taken, modified and cancelled. An algo order gets a child number, the first-level
-// acknowledgement (-8100) and its confirmation (-8081; a modification -8083, a cancellation -8085); a zero quantity
+// acknowledgement (-8100, status E; a modification's X) and its confirmation (-8081, status C; a modification -8083, a
+// cancellation -8085); a zero quantity
 // or an unknown child is refused (-20362 / -20356 / -20355 with the text). The stand-in runs no strategy: an algo
 // order sends no child orders to the exchange.
 using System.Collections.Generic;
@@ -48,13 +49,13 @@ namespace OrderServer
                 s.mobjAlgos[child] = reply.SubAlgoOrdEntry;
             }
             reply.iLegNo = 1;
-            if (kind == Entry)
-            {
-                short code = reply.RespHeader.MsgCode;
-                reply.RespHeader.MsgCode = (short)TC_INT_ALGO_FIRST_LEVEL_ACK;
-                c.Send(reply);
-                reply.RespHeader.MsgCode = code;
-            }
+            // The acknowledgement's row stands in transit (E new, X modified) until the confirmation's C.
+            short code = reply.RespHeader.MsgCode;
+            reply.RespHeader.MsgCode = (short)TC_INT_ALGO_FIRST_LEVEL_ACK;
+            reply.SubAlgoOrdEntry.cOrdStatus = Text(kind == Entry ? "E" : "X", 1);
+            c.Send(reply);
+            reply.RespHeader.MsgCode = code;
+            reply.SubAlgoOrdEntry.cOrdStatus = Text("C", 1);
             return reply;
         }
 
