@@ -361,6 +361,7 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("Waiting for Response......", Find<Label>(creator, "lblErrorMsg").Text); // sent (-20010)
                 double number = (double)typeof(frmAlgoOrderCreater).GetField("OINumber", Any).GetValue(creator);
                 Pump(() => sheet.Cells[row(), sheet.Columns["OIB_ALGO_STATUS"].Index].Text == "TWAP");
+                Assert.True(creator.IsDisposed); // the acknowledgement closed it
                 Assert.Equal("SINGLE_FULL", clsBALCommon.gobjclsAlgo.AlgoBoundOI(number, true, out int strategy)); // all its quantity
                 Assert.Equal(2, strategy);
                 // The algo blotter on the OI, as the blotter's Algo Blotter opens it, shows its columns and the algo order.

@@ -724,6 +724,7 @@ namespace EvtaNo.BNCSUI
         {
             // The timer is stopped first so it cannot fire again while the form closes.
             tmr_Unload.Enabled = false;
+            this.Enabled = true; // the create disabled it while waiting, and Mono closes no disabled form
             this.Close();
             // Cleanup runs only when the form was opened for the FIX algo flow. The flag is
             // cleared first, so a repeated call skips this block. The MDI form's reference is
