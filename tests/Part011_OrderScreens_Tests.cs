@@ -308,14 +308,15 @@ namespace TraderWorkstation.Tests
             IntPtr window = mdi.Handle; // replies cross to the window thread through it
             clsVariables.gstrAFI = true;
             // The exchange clock (local time plus the exchange users' offset, at most 9 hours) between 09:15 and 15:00
-            // whatever the time of day, the preferences' slice end time and the TWAP end time 15:30 (unset, the end time is
+            // whatever the time of day, the preferences' slice end time and the TWAP and POV end times 15:30 (unset, the end time is
             // the time the creator opened): the creator's times do not depend on the hour.
             ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
             short offset = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, (DateTime.Today.AddHours(10) - DateTime.Now).TotalSeconds));
             clsVariables.ExchUserDetail = exchUsers.Select(u => { u.ExchOffset = offset; return u; }).ToArray();
             string[] sliceTimes = { clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq, clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv };
-            string twapEnd = clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime;
-            clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv = clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime = "15:30:00";
+            string[] endTimes = { clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime, clsBALCommon.gobjclsVariable.pro_algopre_pov_endtime };
+            clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv = "15:30:00";
+            clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime = clsBALCommon.gobjclsVariable.pro_algopre_pov_endtime = "15:30:00";
             // The strategies as the logon downloads them (the confirmation names its strategy from them).
             var names = clsVariables.Coll_GetAlgoStrategyName.ToList(); var ids = clsVariables.Coll_GetAlgoStrategyId.ToList();
             var bound = clsVariables.Coll_GetAlgoBoundType.ToList(); var boundStrategies = clsVariables.Coll_GetAlgoBoundStrategy.ToList();
@@ -390,6 +391,28 @@ namespace TraderWorkstation.Tests
                 answer.Dispose();
                 Pump(() => !algoSheet.Rows[1].Visible); // the blotter hides a cancelled algo order
                 Assert.Equal("NONALGO", clsBALCommon.gobjclsAlgo.AlgoBoundOI(number, true, out strategy));
+                // Send To Algo's POV on the quantity released, created; Modify Algo on its blotter row sends a smaller quantity
+                // (-20011), which the row shows after the stand-in's acknowledgement and confirmation (-8100, -8083).
+                blotter.AlgoCreater("POV");
+                creator = mdi.gobjfrmAlgoOrderCreater;
+                Pump(() => creator != null && creator.Visible);
+                Assert.Equal("POV", creator.Text);
+                foreach (var f in new[] { "txtPOVSliceInterval=60", "txtPOVTargetPerVolume=10", "txtPOVMaxOrderQty=100", "txtPOVBulkTrdQtyToBeExcluded=0", "txtPOVAggressionMonitoringInterval=5", "txtPOVRandomness=0" })
+                    Find<TextBox>(creator, f.Split('=')[0]).Text = f.Split('=')[1];
+                typeof(frmAlgoOrderCreater).GetMethod("btnCreate_Click", Any).Invoke(creator, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Waiting for Response......", Find<Label>(creator, "lblErrorMsg").Text);
+                Func<int> pov = () => Enumerable.Range(0, algoSheet.RowCount).Where(r => algoSheet.Cells[r, algoSheet.Columns["AOIB_STRATEGY_ID"].Index].Text == "1").DefaultIfEmpty(-1).First();
+                Pump(() => pov() > 0 && algoSheet.Cells[pov(), algoSheet.Columns["AOIB_STATUS"].Index].Text == "SentToAlgo");
+                algoSheet.ClearSelection();
+                algoSheet.AddSelection(pov(), -1, 1, -1);
+                algoSheet.SetActiveCell(pov(), 0);
+                typeof(frmAlgoOrderBlotter).GetMethod("mnuModifyAlgo_Click", Any).Invoke(algoBlotter, new object[] { null, EventArgs.Empty });
+                creator = mdi.gobjfrmAlgoOrderCreater;
+                Assert.Equal("&Modify 700", Find<Button>(creator, "btnCreate").Text + " " + Find<TextBox>(creator, "txtTotalQty").Text);
+                Find<TextBox>(creator, "txtTotalQty").Text = "600";
+                typeof(frmAlgoOrderCreater).GetMethod("btnCreate_Click", Any).Invoke(creator, new object[] { null, EventArgs.Empty });
+                Assert.Equal("Waiting for Response......", Find<Label>(creator, "lblErrorMsg").Text);
+                Pump(() => algoSheet.Cells[pov(), algoSheet.Columns["AOIB_QUANTITY"].Index].Text == "600" && algoSheet.Cells[pov(), algoSheet.Columns["AOIB_STATUS"].Index].Text == "SentToAlgo");
             }
             finally
             {
@@ -397,7 +420,7 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrAFI = false;
                 clsVariables.ExchUserDetail = exchUsers;
                 clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = sliceTimes[0]; clsBALCommon.gobjclsVariable.UserSliceTimeNSEdrv = sliceTimes[1];
-                clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime = twapEnd;
+                clsBALCommon.gobjclsVariable.pro_algopre_twap_endtime = endTimes[0]; clsBALCommon.gobjclsVariable.pro_algopre_pov_endtime = endTimes[1];
                 clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
                 foreach (var entry in names) clsVariables.Coll_GetAlgoStrategyName[entry.Key] = entry.Value;
                 foreach (var entry in ids) clsVariables.Coll_GetAlgoStrategyId[entry.Key] = entry.Value;

@@ -211,7 +211,7 @@ namespace EvtaNo.BNCSUI
             structure.SubAlgoOrdEntry.dStrategyId = clsBALCommon.gobjclsFunction.ConvertToShort(clsVariables.Coll_GetAlgoStrategyId[this.Text].ToString());
             
 
-            if (structure.ReqHeader.InternalTransCode == -8082)
+            if (structure.ReqHeader.InternalTransCode == (short)clsConstantsEnums.EnumInternalTranscode.ALGO_ORD_MOD_RQ)
             {
                 string exchangeIdForQuery = (clsBALCommon.gobjclsFunction.getString(structure.ReqHeader.ExcgId) ?? string.Empty).Replace("'", "''");
                 // The inner max and the outer filter use the same child OIB, strategy and
@@ -350,7 +350,7 @@ namespace EvtaNo.BNCSUI
             // The no-change check runs only for this transaction code, indicator 0 and an
             // unchanged total quantity. All parameters, the order type and the limit price must
             // match before sending is refused.
-            if (structure.ReqHeader.InternalTransCode == -8082 && exchAllAlgoIndicator == 0 && ActualQty == clsBALCommon.gobjclsFunction.ConvertToDouble(txtTotalQty.Text))
+            if (structure.ReqHeader.InternalTransCode == (short)clsConstantsEnums.EnumInternalTranscode.ALGO_ORD_MOD_RQ && exchAllAlgoIndicator == 0 && ActualQty == clsBALCommon.gobjclsFunction.ConvertToDouble(txtTotalQty.Text))
             {
                 AlgoModifiedString = startupParameter + input;
                 // AlgoOriginalString must have been built the same way as startupParameter + input

@@ -44,7 +44,9 @@ namespace OrderServer
                     child = ++s.mdblAlgoNo;
                 }
                 reply.SubAlgoOrdEntry.fChildOIBNum = child;
-                reply.SubAlgoOrdEntry.sOISerialNum = (short)(request.SubAlgoOrdEntry.sOISerialNum + 1);
+                // the next version of the algo order: after the request's, and after the one it holds
+                short held = s.mobjAlgos.TryGetValue(child, out SUB_ALGO_ORD_ENTRY open) ? open.sOISerialNum : (short)0;
+                reply.SubAlgoOrdEntry.sOISerialNum = (short)(System.Math.Max(request.SubAlgoOrdEntry.sOISerialNum, held) + 1);
                 reply.SubAlgoOrdEntry.dOrderEntryTime = Seconds(System.DateTime.Now);
                 s.mobjAlgos[child] = reply.SubAlgoOrdEntry;
             }
