@@ -1,6 +1,7 @@
 // The stand-in's algo group (a part of the partial class Server): algo orders on an order instruction (the algo order
 // creators and the algo order book) taken, modified and cancelled. An algo order gets a child number, the first-level
-// acknowledgement (-8100) and its confirmation (-8081; a modification -8083, a cancellation -8085); a zero quantity
+// acknowledgement (-8100, status E; a modification's X) and its confirmation (-8081, status C; a modification -8083, a
+// cancellation -8085); a zero quantity
 // or an unknown child is refused (-20362 / -20356 / -20355 with the text). The stand-in runs no strategy: an algo
 // order sends no child orders to the exchange.
 using System.Collections.Generic;
@@ -43,18 +44,20 @@ namespace OrderServer
                     child = ++s.mdblAlgoNo;
                 }
                 reply.SubAlgoOrdEntry.fChildOIBNum = child;
-                reply.SubAlgoOrdEntry.sOISerialNum = (short)(request.SubAlgoOrdEntry.sOISerialNum + 1);
+                // the next version of the algo order: after the request's, and after the one it holds
+                short held = s.mobjAlgos.TryGetValue(child, out SUB_ALGO_ORD_ENTRY open) ? open.sOISerialNum : (short)0;
+                reply.SubAlgoOrdEntry.sOISerialNum = (short)(System.Math.Max(request.SubAlgoOrdEntry.sOISerialNum, held) + 1);
                 reply.SubAlgoOrdEntry.dOrderEntryTime = Seconds(System.DateTime.Now);
                 s.mobjAlgos[child] = reply.SubAlgoOrdEntry;
             }
             reply.iLegNo = 1;
-            if (kind == Entry)
-            {
-                short code = reply.RespHeader.MsgCode;
-                reply.RespHeader.MsgCode = (short)TC_INT_ALGO_FIRST_LEVEL_ACK;
-                c.Send(reply);
-                reply.RespHeader.MsgCode = code;
-            }
+            // The acknowledgement's row stands in transit (E new, X modified) until the confirmation's C.
+            short code = reply.RespHeader.MsgCode;
+            reply.RespHeader.MsgCode = (short)TC_INT_ALGO_FIRST_LEVEL_ACK;
+            reply.SubAlgoOrdEntry.cOrdStatus = Text(kind == Entry ? "E" : "X", 1);
+            c.Send(reply);
+            reply.RespHeader.MsgCode = code;
+            reply.SubAlgoOrdEntry.cOrdStatus = Text("C", 1);
             return reply;
         }
 
