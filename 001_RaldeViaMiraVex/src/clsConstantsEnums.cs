@@ -22,7 +22,7 @@ namespace RaldeVia.MiraVex
         public static Dictionary<char, string> Source = new Dictionary<char, string> {
             {'T',"Local Trader"},{'H',"Remote Trader"},{'O',"Operation"},{'M',"Mutual Fund"},{'N',"Online"},{'F',"FIX"},
             {'I',"IVRS"},{'R',"Diffusion"},{'S',"SMS"},{'D',"Hi-Speed"},{'W',"Speedex"},{'L',"Matrix Email"},{'P',"Email"},
-            {'3',"FIX"},{'4',"Assigned"},{'9',"Own"} // the handling instructions the OI windows send: rejected (FIX), assigned, the dealer's own
+            {'3',"Reject"},{'4',"Assigned"},{'9',"Own"} // the handling instructions the OI windows send (frmBulkAssign.3): reject, assigned, the dealer's own
         };
 
         public static Dictionary<char, string> Product = new Dictionary<char, string>{
