@@ -493,5 +493,84 @@ namespace TraderWorkstation.Tests
             Pump(() => Find<Label>(form, "lblError").Text == "No Data Found");
             form.Close();
         }
+        // The OI blotter's order tools on Dealing instructions (AFI): Generate Multiple Orders on two selected ones opens
+        // the bulk slicer, whose result grid (BULKORDCREATE1) lists each instruction's slices; once sent, the multi-order
+        // send (OIMULTIORDSEND) shows the slices that are due and Modify/Cancel Sliced Orders (MODCANCELSLICEORDER) lists
+        // them, each grid in its shipped named columns.
+        [Fact]
+        public void TheBlottersBulkSlicesShowInTheMultiOrderSendAndTheSlicedOrdersList()
+        {
+            var exchUsers = clsVariables.ExchUserDetail;
+            // the logon's exchange users (offsets 0, the settlor a custodian-less client takes)
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1001" }).ToArray();
+            string sliceEnd = clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq;
+            clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = "23:59:59"; // the preferences' NSE equity slice end time
+            bool segments = clsBALCommon.gobjclsVariable.GetSegment.ContainsKey("EQUITY");
+            clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E"; // as the logon's instrument master gives it
+            clsVariables.gstrAFI = true;
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved" }.Select(name =>
+                new { Event = typeof(clsSocketLayer).GetEvent(name), Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
+            foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
+            try
+            {
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
+                foreach (int quantity in new[] { 900, 600 })
+                {
+                    clsOrderInstruction oi = new clsOrderInstruction();
+                    foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                    oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                    oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
+                    oi.Source = "4"; oi.HandleInstruction = "9";
+                    mdi.SendDataToOrs(oi.SendOIRequest());
+                    Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == quantity.ToString()).DefaultIfEmpty(-1).First();
+                    Pump(() => row() >= 0);
+                    sheet.SetActiveCell(row(), 0);
+                    typeof(frmBlotter).GetMethod("EnableDisableMenus", Any).Invoke(blotter, null);
+                    ((ToolStripMenuItem)typeof(frmBlotter).GetField("mnuAcceptRequest", Any).GetValue(blotter)).PerformClick();
+                    Pump(() => sheet.Cells[row(), sheet.Columns["OIB_STATUS"].Index].Text == "Dealing");
+                }
+                // both rows selected, Shift+G (Generate Multiple Orders), slices of 300 a minute apart
+                sheet.Models.Selection.SetSelection(0, -1, 2, -1);
+                typeof(frmBlotter).GetMethod("fpMainSpread_SelectionChanged", Any).Invoke(blotter, new object[] { null, null });
+                typeof(frmBlotter).GetMethod("fpMainSpread_KeyUp", Any).Invoke(blotter, new object[] { null, new KeyEventArgs(Keys.G | Keys.Shift) });
+                frmBulkOrderCreate bulk = mdi.gobjfrmBulkOrderCreate;
+                Pump(() => bulk != null && bulk.Visible);
+                Find<TextBox>(bulk, "txtPTOrdNSE").Text = "300";
+                Find<TextBox>(bulk, "txtPTTimeInt").Text = "1";
+                Click(Find<Button>(bulk, "btnGenerate"));
+                FarPoint.Win.Spread.SheetView slices = Find<FarPoint.Win.Spread.FpSpread>(bulk, "fpsMainSpread").ActiveSheet;
+                Pump(() => slices.Cells[0, 0].Text != "");
+                Assert.Equal("OI Number", slices.ColumnHeader.Cells[0, slices.Columns["OINUMBER"].Index].Text);
+                Assert.Equal(new[] { "9000001 3 900", "9000002 2 600" }, Enumerable.Range(0, 2).Select(r => string.Join(" ", new[] { "OINUMBER", "SLICES", "QUANTITY" }.Select(c => slices.Cells[r, slices.Columns[c].Index].Text))));
+                // Send: the multi-order send comes up with the slices due (the first of each), by name
+                Click(Find<Button>(bulk, "btnSend"));
+                Pump(() => mdi.gobjfrmMultiOrdSend != null && mdi.gobjfrmMultiOrdSend.Visible);
+                FarPoint.Win.Spread.SheetView due = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmMultiOrdSend, "fpMainSpread").ActiveSheet;
+                Assert.Equal("Oinumber", due.ColumnHeader.Cells[0, due.Columns["OS_InternalRefId"].Index].Text);
+                Assert.Equal(new[] { "9000001 ACME 300", "9000002 ACME 300" }, Enumerable.Range(0, due.NonEmptyRowCount).Select(r => string.Join(" ", new[] { "OS_InternalRefId", "OS_SYMBOL", "OS_QTY_ORIGINAL" }.Select(c => due.Cells[r, due.Columns[c].Index].Text))));
+                // Modify/Cancel Sliced Orders (Shift+S) on the first instruction: its three slices
+                sheet.Models.Selection.SetSelection(0, -1, 1, -1);
+                sheet.SetActiveCell(0, 0);
+                typeof(frmBlotter).GetMethod("fpMainSpread_SelectionChanged", Any).Invoke(blotter, new object[] { null, null });
+                typeof(frmBlotter).GetMethod("fpMainSpread_KeyUp", Any).Invoke(blotter, new object[] { null, new KeyEventArgs(Keys.S | Keys.Shift) });
+                frmModCanSlicedOrder sliced = mdi.gobjfrmModCanSlicedOrder;
+                FarPoint.Win.Spread.SheetView list = Find<FarPoint.Win.Spread.FpSpread>(sliced, "fpsModCanSlice").ActiveSheet;
+                Pump(() => list.Cells[0, list.Columns["INTREF_ID"].Index].Text == "9000001");
+                Assert.Equal(new[] { "300", "300", "300" }, Enumerable.Range(0, list.RowCount).Select(r => list.Cells[r, list.Columns["QTY"].Index].Text));
+                Assert.Equal("Slice Type", list.ColumnHeader.Cells[0, list.Columns["SLICETYPE"].Index].Text);
+            }
+            finally
+            {
+                mdi.StopSliceThreadingTimer();
+                foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
+                clsVariables.gstrAFI = false;
+                clsVariables.ExchUserDetail = exchUsers;
+                clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = sliceEnd;
+                if (!segments) clsBALCommon.gobjclsVariable.GetSegment.Remove("EQUITY");
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+            }
+        }
     }
 }

@@ -131,7 +131,7 @@ namespace EvtaNo.BNCSUI
                         oi.ClientId, clsBALCommon.gobjclsVariable.LoginID, isNse ? "CLI" : oi.ClientType,
                         isNse ? (equity ? oi.NSECust : oi.NSEDrvCust) : (equity ? oi.BSECust : oi.BSEDrvCust),
                         oi.Source, isNse ? "" : "C", oi.OIB_ID, chkPTSendDirect.Checked.ToString(),
-                        clsConstantsEnums.ProductValues[oi.Product], mktProt, ss ? oi.SecurityID : "", ss ? oi.ExpDate : "" };
+                        clsConstantsEnums.ProductValues.ContainsKey(oi.Product) ? clsConstantsEnums.ProductValues[oi.Product] : oi.Product.Substring(0, 1), mktProt, ss ? oi.SecurityID : "", ss ? oi.ExpDate : "" };
                     clsBALCommon.gobjSqlLiteDB.ExecuteNonQuerySlice("InsertBulkPTSlice", mstrInsertBulkPTSlice, ref values);
                     minoofslices += 1;
                     mlSliceqty += qtys[i];

@@ -548,6 +548,9 @@ namespace EvtaNo.BNCSUI
 
         public void SetSlicingThreadingTimerValue()
         {
+            // The slicing timer looks for due slices each second (tmrThreadingTimer_TimerCallback)
+            if (tmrThreadingTimer == null)
+                tmrThreadingTimer = new System.Threading.Timer(tmrThreadingTimer_TimerCallback, null, 0, 1000);
         }
 
         public void StartSliceThreadingTimer()

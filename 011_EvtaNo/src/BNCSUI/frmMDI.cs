@@ -161,6 +161,7 @@ namespace EvtaNo.BNCSUI
         System.Threading.Timer tmrThreadingKeepAliveResp;
         System.Threading.Timer tmrThreadingKeepAliveSelectiveResp;
         System.Threading.Timer tmrThreadingTrackReconnectCalled;
+        System.Threading.Timer tmrThreadingTimer;
 
         #region QueyBothPickFiles - Variable declaration
 

@@ -465,8 +465,6 @@ namespace EvtaNo.BNCSUI
             cboExchange.SelectedIndex = 0;
 
 
-            cboVTExchForBaseVol.SelectedIndex = 0;
-
             if (clsMain.gobjFrmMdi.gobjfrmBlotter.listOfOis[0].Instrument == "EQUITY")
             {
                 txtInstrument.Text = "EQUITY";
@@ -489,6 +487,7 @@ namespace EvtaNo.BNCSUI
                 gbDQPerVT.Visible = false;
                 txtDQPerVT.Text = string.Empty;
             }
+            cboVTExchForBaseVol.SelectedIndex = 0; // its handlers read the instrument set above
         }
         private void SaveSpredSetting()
         {
