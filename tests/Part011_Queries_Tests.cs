@@ -572,5 +572,78 @@ namespace TraderWorkstation.Tests
                 blotter.Dispose();
             }
         }
+
+        // The bulk algo window (the blotter's Send To Algo on several instructions) loads its error report by the shipped
+        // BulkAlgo list: the load looks the Max Qty column up by name and goes on past it.
+        [Fact]
+        public void TheBulkAlgoWindowLoadsItsNamedErrorReportColumns()
+        {
+            mdi.OpenBulkAlgoCreator();
+            frmBulkAlgoOrderCreater form = mdi.gobjfrmBulkAlgoOrderCreater;
+            FarPoint.Win.Spread.SheetView report = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsErrorReport").ActiveSheet;
+            Assert.Equal(10, report.Columns.Count);
+            Assert.Equal("Max Qty", report.ColumnHeader.Cells[0, report.Columns["MaxQuantity"].Index].Text);
+            Assert.Equal(FarPoint.Win.Spread.CellHorizontalAlignment.Right, report.Columns["MaxQuantity"].HorizontalAlignment);
+            Assert.Equal(6, report.RowCount);
+            form.Close();
+        }
+
+        // A remote client's spread pending orders (the -7764 reply's legs) load the shipped PENDING_SPREAD_ORDERS_D2C1
+        // columns, the combined expiry filled from the paired legs; in bulk modification the spread book loads
+        // PENDING_SPREAD_ORDERS_BULK_D2C1 and the plain one PENDING_ORDERS_BULK_D2C1 and its _SELL twin.
+        [Fact]
+        public void TheRemoteSpreadAndBulkPendingOrdersLoadTheirColumns()
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            bool spread = v.IsSpreadPendingOrders, segment = v.GetSegment.ContainsKey("FUTSTK");
+            int bulk = v.IsBulkModifyClick, spreadBulk = v.IsSpreadBulkModifyClick;
+            v.GetSegment["FUTSTK"] = "D";
+            try
+            {
+                foreach (int[] mode in new[] { new[] { 0, 0 }, new[] { 1, 1 }, new[] { 1, 0 } })
+                {
+                    v.IsSpreadPendingOrders = mode[1] == 1 || mode[0] == 0;
+                    v.IsBulkModifyClick = mode[0];
+                    v.IsSpreadBulkModifyClick = mode[1];
+                    System.Data.DataSet set = new System.Data.DataSet();
+                    foreach (string[] leg in new[] { new[] { "BuyPending", "1", "27-JAN-2027" }, new[] { "SellPending", "2", "24-FEB-2027" } })
+                    {
+                        System.Data.DataTable table = mdi.GetRemoteOITableStructure();
+                        table.TableName = leg[0];
+                        System.Data.DataRow row = table.NewRow();
+                        row["ORD_EXCH_ID"] = "NSE"; row["ORD_CLIENT_ID"] = "C001"; row["INSTRUMENT"] = "FUTSTK"; row["SYMBOL"] = "ACME";
+                        row["EXPIRY_DATE"] = leg[2]; row["ORD_QTY_REMAINING"] = 500; row["ORD_ORDER_PRICE"] = 0; row["MULTIPLIER_FACTOR"] = 1;
+                        row["EXCH_ORD_ORDER_NO"] = "1100000000007"; row["ORD_LEG_NO"] = short.Parse(leg[1]); row["ORD_INTERNALREFID"] = "0";
+                        table.Rows.Add(row);
+                        set.Tables.Add(table);
+                    }
+                    frmPendingOrders form = new frmPendingOrders(layer);
+                    try
+                    {
+                        form.PopulatePendingOrder(set);
+                        FarPoint.Win.Spread.SheetView buy = Find<FarPoint.Win.Spread.FpSpread>(form, "fpBuy").ActiveSheet, sell = Find<FarPoint.Win.Spread.FpSpread>(form, "fpSell").ActiveSheet;
+                        Assert.Equal(v.IsSpreadPendingOrders ? 57 : 55, buy.Columns.Count);
+                        Assert.Equal("Client ID", buy.ColumnHeader.Cells[0, buy.Columns["ORD_CLIENT_ID"].Index].Text);
+                        Assert.Equal("C001", buy.Cells[0, buy.Columns["ORD_CLIENT_ID"].Index].Text);
+                        Assert.Equal("500", sell.Cells[0, sell.Columns["ORD_QTY_REMAINING"].Index].Text);
+                        if (v.IsSpreadPendingOrders)
+                        {
+                            Assert.Equal("Comb Exp Dt", sell.ColumnHeader.Cells[0, sell.Columns["SCM_COMB_EXP"].Index].Text);
+                            Assert.Equal(buy.Cells[0, buy.Columns["SCM_COMB_EXP"].Index].Text, sell.Cells[0, sell.Columns["SCM_COMB_EXP"].Index].Text);
+                            Assert.NotEqual("", buy.Cells[0, buy.Columns["SCM_COMB_EXP"].Index].Text);
+                        }
+                    }
+                    finally
+                    {
+                        form.Dispose();
+                    }
+                }
+            }
+            finally
+            {
+                v.IsSpreadPendingOrders = spread; v.IsBulkModifyClick = bulk; v.IsSpreadBulkModifyClick = spreadBulk;
+                if (!segment) v.GetSegment.Remove("FUTSTK");
+            }
+        }
     }
 }
