@@ -588,4 +588,178 @@ namespace TraderWorkstation.Tests
             mdi.gobjfrmMKTWatch = null;
         }
     }
+
+    // The queries and reports of the main window's menus against the stand-in order server, through the main window's
+    // socket layer logged on to it as user 1001: the bhav copy of a security and the operator reports.
+    [Collection("Part011")]
+    public class Part011_OrderQueryForms_StandIn_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        readonly frmMDI mdi;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "p011q" + Path.GetRandomFileName());
+        readonly StandIn standIn = new StandIn(false);
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly Timer closer = new Timer { Interval = 50 };
+        readonly List<string> boxes = new List<string>();
+        // What the other test classes find and keep: put back when a test ends.
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+        readonly string otherUser = clsBALCommon.gobjclsLogin.UserId, otherCompany = clsBALCommon.gobjclsLogin.CompanyName;
+        readonly bool otherNse = clsVariables.gblnNSE, otherBse = clsVariables.gblnBSE;
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_OrderQueryForms_StandIn_Tests()
+        {
+            Directory.CreateDirectory(dir);
+            // message boxes are noted and closed, file dialogs cancelled (in their own loops too)
+            closer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm").ToList())
+                {
+                    if (box.GetType().Name == "MessageBoxForm") boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    foreach (Button cancel in Descendants(box).OfType<Button>().Where(b => b.Text == "Cancel").ToList()) cancel.PerformClick();
+                    box.Close();
+                }
+            };
+            closer.Start();
+            Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            mdi = new frmMDI();
+            IntPtr window = mdi.Handle;
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            // the masters the logon downloads: the securities, the exchanges and the instruments
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
+            foreach (string[] master in new[] { new[] { "StockExchMaster", "STOCK_EXCH_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" },
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                File.WriteAllLines(Path.Combine(dir, master[0] + ".txt"), master[0] == "InstrumentMaster" ? lines : lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, master[0] + ".txt"), master[1]);
+            }
+            clsLogin.GetExchMasterData();
+            clsLogin.GetSemMasterData();
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = OrderServer.Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gblnNSE = clsVariables.gblnBSE = true;
+            clsBALCommon.gobjclsLogin.CompanyName = standIn.Server.Setting("Company");
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            clsBALCommon.gobjclsLogin.FTPServer = standIn.Server.Setting("FtpHost");
+            clsBALCommon.gobjclsLogin.FTPLoginId = clsBALCommon.gobjclsLogin.FTPPassword = "tws";
+            clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+            clsBALCommon.gobjclsLogin.UserId = otherUser;
+            clsBALCommon.gobjclsLogin.CompanyName = otherCompany;
+            clsVariables.gblnNSE = otherNse;
+            clsVariables.gblnBSE = otherBse;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+            closer.Dispose();
+            mdi.Dispose();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        static IEnumerable<Control> Descendants(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+
+        // Runs the window loop until the condition holds (ten seconds at most).
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+
+        [Fact]
+        public void BhavCopyShowsTheLastWorkingDaysCloseAndRefusesAnEmptySecurity()
+        {
+            frmBhavCopyDetails form = new frmBhavCopyDetails(layer) { Owner = mdi };
+            form.Show();
+            Click(Find<Button>(form, "btnShow"));
+            Assert.Equal("Please enter the security ID!", Find<Label>(form, "lblErrMsg").Text);
+            DateTime day = DateTime.Today.AddDays(-1);
+            while (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday) day = day.AddDays(-1);
+            Find<DateTimePicker>(form, "dtpDate").Value = day;
+            Find<ComboBox>(form, "cboExch").Text = "NSE";
+            Find<TextBox>(form, "txtSecurityId").Text = "ACME";
+            Click(Find<Button>(form, "btnShow"));
+            Pump(() => Find<Label>(form, "lblClosingPriceValue").Text.Length > 0 || Find<Label>(form, "lblErrMsg").Text.Length > 0);
+            Assert.Equal("", Find<Label>(form, "lblErrMsg").Text);
+            // NSE's close of ACME (the stand-in's prices) and the 52-week range of its stock details
+            Assert.Equal(":2451.5", Find<Label>(form, "lblClosingPriceValue").Text);
+            Assert.Equal(":2890", Find<Label>(form, "lbl52WeekHighValue").Text);
+            // a day the stand-in keeps no close of
+            Find<DateTimePicker>(form, "dtpDate").Value = day.AddDays(-7);
+            Click(Find<Button>(form, "btnShow"));
+            Pump(() => Find<Label>(form, "lblErrMsg").Text == "No Data Found");
+        }
+
+        // An operator report as the main window asks for it: the stand-in's reply, then what the reply's handler starts (on a
+        // thread of its own) with the report type it names: the download, the report's file and its save dialog (cancelled).
+        string[] OperatorReport(string menu, clsConstantsEnums.ReportType type)
+        {
+            byte[] reply = null;
+            clsSocketLayer.DataReceivedEventHandler replied = bytes => reply = bytes;
+            layer.TC_INT_RPRT_ORDER_LOG_OPERATOR_RESP_FTP_Recieved += replied;
+            layer.TC_INT_RPRT_DAY_DEALER_NP_OPERATOR_RESP_FTP_Recieved += replied;
+            typeof(frmMDI).GetMethod(menu, Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            Pump(() => reply != null);
+            typeof(frmMDI).GetMethod("DownloadReport", Any).Invoke(mdi, new object[] { type });
+            Assert.DoesNotContain("File Download Failed from Server", boxes);
+            string report = (string)typeof(frmMDI).GetField("mstrFilename", Any).GetValue(mdi);
+            string[] lines = File.ReadAllLines(report);
+            File.Delete(report);
+            return lines;
+        }
+
+        [Fact]
+        public void OperatorReportsListTheDaysOrdersAndPositionsOfEachClient()
+        {
+            lock (standIn.Server.Orders)
+            {
+                standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = 1100000000011, User = 1001, Exchange = "BSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'B', Quantity = 5, Remaining = 5, Price = 2400, Status = 'O', Time = DateTime.Now });
+                standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = 1100000000012, User = 1001, Exchange = "BSE", Security = "ACME", Client = "C002", Segment = 'E', Side = 'S', Quantity = 2, Price = 2400, Status = 'T', Time = DateTime.Now });
+            }
+            lock (standIn.Server.Trades)
+            {
+                standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = 9001, OrderNo = 1100000000012, User = 1001, Exchange = "BSE", Security = "ACME", Client = "C002", Segment = 'E', Side = 'S', Quantity = 2, Price = 2400, Time = DateTime.Now });
+            }
+            string[] lines = OperatorReport("mnuOptrOrdConfirmation_Click", clsConstantsEnums.ReportType.ORDERLOG);
+            Assert.Contains("Client ID :C001 : ANITA RAO : IC", lines);
+            Assert.Contains(lines, l => l.StartsWith("1100000000012") && l.Contains("ACME") && l.Contains("4800") && l.Contains("\tT \tCASH"));
+            Assert.Contains(lines, l => l.StartsWith("1100000000011") && l.Contains("\tC \tCASH"));
+            // each client's position in its own row under the client, not only the client's totals
+            lines = OperatorReport("mnuOptrNetPosition_Click", clsConstantsEnums.ReportType.DAYBOOK);
+            int client = Array.FindIndex(lines, l => l.StartsWith("Client ID :C002 : VIKRAM SHAH"));
+            Assert.Matches(@"^EQUITY\tACME\s.*\s2\s+4800\s+2400\s+-2\s+4800\s", lines[client + 2]);
+        }
+    }
 }

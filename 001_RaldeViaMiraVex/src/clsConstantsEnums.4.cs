@@ -1960,7 +1960,7 @@ namespace RaldeVia.MiraVex
             // the remote clients' net position as the extraction reads it; its reply starts it (eRemoteDealer), the download
             // fetches it (RemoteDealerNetPosition) and the note writes it (RemoteClntNetPos): one value
             ConsolidatedNetPosition = RemoteDealerNP,
-            DAYBOOK = 30,
+            DAYBOOK = NetPositionReport,
             DETAILS = 31,
             Dealer = DealerNP,
             DealerNPReport = DealerNP,
@@ -1983,14 +1983,16 @@ namespace RaldeVia.MiraVex
             NETPOSITIONEXCHANGE = 44,
             NRIReport = NRIDemat,
             NetPositionReport = 46,
-            NoteNetPosition = 47,
-            NoteOrderLog = 48,
-            NoteTradesDone = 49,
+            NoteNetPosition = NetPositionReport,
+            NoteOrderLog = OrderConfirmation,
+            NoteTradesDone = TradeConfirmation,
             OIBLog = 50,
-            OPTR_DEALER_NP = 51,
-            OPTR_ORD_CONFRIM = 52,
-            OPTR_TRADES_CONFIRM = 53,
-            ORDERLOG = 54,
+            OPTR_DEALER_NP = NetPositionReport,
+            // the operator reports: their replies start them (ORDERLOG, TRADESDONE, DAYBOOK), the download fetches them
+            // (OPTR_*), the extraction reads them (OrderConfirmation ...) and the note writes them (Note*): one value each
+            OPTR_ORD_CONFRIM = OrderConfirmation,
+            OPTR_TRADES_CONFIRM = TradeConfirmation,
+            ORDERLOG = OrderConfirmation,
             OrderBook = OrderStatus,
             OrderInstructionFile = 56,
             OrderLogReport = OrderLog,
@@ -2008,7 +2010,7 @@ namespace RaldeVia.MiraVex
             RemoteTradesReport = RemoteTradesDone,
             Report = 68,
             RunningTrades = ConfirmsForTheDay,
-            TRADESDONE = 70,
+            TRADESDONE = TradeConfirmation,
             TradeDone = 71,
             // the trades done report as its reply starts it (eTrades_Done), the download fetches it (Trades), the
             // extraction reads it (TradeLogReport) and the note writes it (TradeDone): one report, one value

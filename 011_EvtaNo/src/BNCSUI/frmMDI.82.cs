@@ -730,11 +730,11 @@ namespace EvtaNo.BNCSUI
                                     writer.Write("\r\n" + lsLine.PadLeft(290, '-'));
                                 }
                                 // The record is split again, giving the same result as above, and
-                                // element 0 (the book type) is written.
+                                // element 1 (the data part after the book type) is written.
                                 laRecordsBseNse1 = new string[2];
                                 laRecordsBseNse1 = ReportBSE[lintIndex].Trim().Split(new[] { '|' });
 
-                                writer.Write(laRecordsBseNse1[0]);
+                                writer.Write(laRecordsBseNse1[1]);
 
                                 // Regular-lot records. When ReportBseRl marks this index as the
                                 // client's last RL record, the client's RL totals are read and
@@ -1143,7 +1143,7 @@ namespace EvtaNo.BNCSUI
                                 laRecordsBseNse1 = new string[2];
                                 laRecordsBseNse1 = ReportNSE[lintIndex].Trim().Split(new[] { '|' });
 
-                                writer.Write(laRecordsBseNse1[0]);
+                                writer.Write(laRecordsBseNse1[1]);
 
                                 // NSE regular-lot totals use the unsuffixed ld* fields, which the
                                 // ALL RL branch below shares.
@@ -1486,7 +1486,6 @@ namespace EvtaNo.BNCSUI
                                 laRecordsBseNse1 = ReportALL[lintIndex].Trim().Split(new[] { '|' });
 
                                 // Here element 1 (the data part after the book type) is written.
-                                // The BSE and NSE blocks write element 0 instead.
                                 writer.Write(laRecordsBseNse1[1]);
 
                                 if (laRecordsBseNse1[0].Trim() == "RL")

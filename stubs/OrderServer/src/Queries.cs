@@ -48,6 +48,8 @@ namespace OrderServer
             Row.Of<SEC_HEADER_REQ, INT_DRV_OPEN_INTEREST_RESP>(EnumInternalTranscode.INT_DRV_OPEN_INTEREST_REQ, EnumInternalTranscode.TC_INT_DRV_OPEN_INTEREST_RESP, OpenInterest),
             Row.Of<UTIL_INDEX_VAL_REQ, UTIL_INDEX_VAL_RESP>(EnumInternalTranscode.InternalReq_UTIL_INDEX_VAL_REQ, EnumInternalTranscode.TC_INT_INDEX_VAL_RESP, IndexValue),
             Row.Of<MS_LTP_PFOLIO_REQ, MS_LTP_PFOLIO_RESP>(EnumInternalTranscode.InternalReq_MS_LTP_PFOLIO_REQ, EnumInternalTranscode.TC_INT_LTP_PORTFOLIO_RESP, PortfolioPrices),
+            Row.Of<BHAV_COPY_SINGLE_SEC_QUERY_REQ, BHAV_COPY_SINGLE_SEC_QUERY_RESP>(EnumInternalTranscode.TC_INT_BHAV_COPY_SINGLE_SEC_QUERY_REQ, EnumInternalTranscode.TC_INT_BHAV_COPY_SINGLE_SEC_QUERY_RESP, (c, q, r) => BhavCopy(c, q, r)),
+            Row.Of<BHAV_COPY_SINGLE_SEC_QUERY_REQ, BHAV_COPY_DRV_SINGLE_SEC_QUERY_RESP>(EnumInternalTranscode.TC_INT_DRV_BHAV_COPY_SINGLE_SEC_QUERY_REQ, EnumInternalTranscode.TC_INT_DRV_BHAV_COPY_SINGLE_SEC_QUERY_RESP, (c, q, r) => BhavCopy(c, q, r)),
         };
 
         // the state of the settings the workstation changes: password changes of the day, SOR preferences, frozen
@@ -518,6 +520,37 @@ namespace OrderServer
                 c.Send(one);
             }
             return null;
+        }
+
+        /// <summary>A security's bhav copy of a past day (equity: its security id, derivatives: its token): the stand-in holds
+        /// the closes of the last working day before today (the prices file) and the 52-week range of a STOCK record; ErrorId 5
+        /// (no data) for another day or a security not in the masters.</summary>
+        static object BhavCopy(Connection c, BHAV_COPY_SINGLE_SEC_QUERY_REQ request, object reply)
+        {
+            Server s = c.Server;
+            Security security = s.Find(Text(request.IntReqHeader.ExcgId), Text(request.SecurityId));
+            DateTime day = DateTime.Today.AddDays(-1);
+            while (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday)
+            {
+                day = day.AddDays(-1);
+            }
+            bool held = security != null && Text(request.Date) == day.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture) && s.Close(security) > 0;
+            Put(reply, "intRespHeader.ErrorId", held ? 0 : 5);
+            // the screen compares the security and market type with its own fields, which end where their text does
+            Put(reply, "SecurityId", Text(request.SecurityId));
+            Put(reply, "MarketType", Text(request.MarketType));
+            if (held)
+            {
+                Put(reply, "DateResp", Text(request.Date));
+                Put(reply, "ClosingPrice", s.Close(security));
+                Dictionary<string, string> stock = s.Records("STOCK", security.Id).FirstOrDefault(r => r.TryGetValue("ExcgId", out string exchange) && exchange == security.Exchange);
+                if (stock != null)
+                {
+                    Put(reply, "Week52High", stock["Week52High"]);
+                    Put(reply, "Week52Low", stock["Week52Low"]);
+                }
+            }
+            return reply;
         }
 
         #endregion

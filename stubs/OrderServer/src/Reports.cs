@@ -42,6 +42,9 @@ namespace OrderServer
             Report(EnumInternalTranscode.TC_INT_RPRT_REMOTE_ORDER_LOG_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_REMOTE_ORDER_LOG_RESP_FTP_HDR, "RemoteOrderLog", OrderReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_REMOTE_TRADES_DONE_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_REMOTE_TRADES_DONE_RESP_FTP_HDR, "RemoteTradesResp", TradeReport),
             Report(EnumInternalTranscode.TC_INT_RPRT_REMOTE_DEALER_NP_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_REMOTE_DEALER_NP_RESP_FTP_HDR, "RemoteDealerNPResp", PositionReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_ORDER_LOG_OPERATOR_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_ORDER_LOG_OPERATOR_RESP_FTP, "OperatorOrderLog", OrderReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_TRADES_DONE_OPERATOR_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_TRADES_DONE_OPERATOR_RESP_FTP, "OperatorTradesResp", TradeReport),
+            Report(EnumInternalTranscode.TC_INT_RPRT_DAY_DEALER_NP_OPERATOR_REQ_FTP, EnumInternalTranscode.TC_INT_RPRT_DAY_DEALER_NP_OPERATOR_RESP_FTP, "OperatorDealerNPResp", PositionReport),
         };
 
         static Row Report(EnumInternalTranscode request, EnumInternalTranscode reply, string name, int kind)
@@ -55,6 +58,8 @@ namespace OrderServer
         {
             Server s = c.Server;
             string exchange = Text(request.ReqHeader.ExcgId).Trim('%'), client = Text(request.ClientId).Trim('%'), security = Text(request.SecurityId).Trim('%');
+            // the operator reports name their exchanges and segments in ExcgSeg (below) and NSE in the header
+            exchange = name.StartsWith("Operator") ? string.Empty : exchange;
             Func<string, string, string, bool> wanted = (e, cl, sec) => (exchange.Length == 0 || exchange == "ALL" || e == exchange)
                 && (client.Length == 0 || cl == client) && (security.Length == 0 || sec == security);
             List<string> lines = new List<string>();
@@ -72,7 +77,8 @@ namespace OrderServer
                     lock (s.Orders)
                     {
                         lines.AddRange(s.Orders.Where(o => o.User == c.User && wanted(o.Exchange, o.Client, o.Security))
-                            .Select(o => Line(o.OrderNo.ToString(), o.Price, o.Quantity, o.Exchange, o.Client, o.Time, o.Segment, o.Security, o.Side.ToString(), o.Status.ToString())));
+                            .Select(o => Line(o.OrderNo.ToString(), o.Price, o.Quantity, o.Exchange, o.Client, o.Time, o.Segment, o.Security, o.Side.ToString(),
+                            o.Status == 'O' ? "C" : o.Status == 'C' ? "D" : o.Status.ToString()))); // as the reports name them: C confirmed, D cancelled, T traded
                     }
                     break;
                 case PositionReport:
@@ -120,6 +126,17 @@ namespace OrderServer
                     lines = lines.Select(l => l + "|" + s.Orders.First(o => o.User == c.User && o.OrderNo.ToString() == l.Split('|')[0]).Remaining).ToList();
                 }
             }
+            // The operator reports read each order or trade on past its status: the client's name, the order's product code and
+            // the client's type, the order log then its trail and basket fields; each net position its client's name (22) and
+            // product (23).
+            if (name.StartsWith("Operator"))
+            {
+                // ExcgSeg: 9, then 1 or 0 for NSE cash, NSE derivatives, BSE cash, BSE derivatives, NSE currency
+                string flags = request.ExcgSeg.ToString(CultureInfo.InvariantCulture).PadRight(6, '0');
+                bool position = name == "OperatorDealerNPResp";
+                lines = lines.Select(l => l.Split('|')).Where(f => flags[(f[position ? 0 : 4] == "BSE" ? 3 : 1) + (f[position ? 3 : 8] == "EQUITY" ? 0 : 1)] == '1')
+                    .Select(f => OperatorLine(s, name, f)).ToList();
+            }
             string folder = Path.Combine(s.DataFile(s.Setting("FtpRoot")), s.Setting("FtpDirectory").TrimStart('/'));
             Directory.CreateDirectory(folder);
             using (GZipStream zip = new GZipStream(File.Create(Path.Combine(folder, name + c.User + ".gz")), CompressionMode.Compress))
@@ -130,6 +147,28 @@ namespace OrderServer
             reply.MsgType = new[] { (char)(lines.Count / 32767) };
             reply.TotPackets = (short)(lines.Count % 32767);
             return reply;
+        }
+
+        /// <summary>A line of an operator report with the client's name and type and the order's product (as the day's net
+        /// positions, CASH for a position).</summary>
+        static string OperatorLine(Server s, string name, string[] fields)
+        {
+            bool position = name == "OperatorDealerNPResp";
+            Dictionary<string, string> client = s.Records("CLIENT", fields[position ? 1 : 6]).FirstOrDefault() ?? new Dictionary<string, string>();
+            string clientName = client.TryGetValue("c_aClientName", out string text) ? text : string.Empty, product = "C";
+            if (!position)
+            {
+                lock (s.Trades)
+                {
+                    long order = name == "OperatorTradesResp" ? s.Trades.Where(t => t.TradeNo.ToString() == fields[0]).Select(t => t.OrderNo).FirstOrDefault() : long.Parse(fields[0]);
+                    lock (s.Orders)
+                    {
+                        product = s.Orders.FirstOrDefault(o => o.OrderNo == order)?.Request is OE_REQUEST request ? Text(request.ProductID) : product;
+                    }
+                }
+                return string.Join("|", fields) + "||" + clientName + "|" + product + "|" + (client.TryGetValue("c_aClientType", out text) ? text : string.Empty) + (name == "OperatorOrderLog" ? "||||" : string.Empty);
+            }
+            return string.Join("|", fields) + "||||" + clientName + "|" + product;
         }
 
         /// <summary>An order or trade as the report's line.</summary>
