@@ -613,14 +613,15 @@ namespace TraderWorkstation.Tests
         public Part011_OrderQueryForms_StandIn_Tests()
         {
             Directory.CreateDirectory(dir);
-            // message boxes are noted and closed, file dialogs cancelled (in their own loops too)
+            // message boxes are noted and answered OK, file dialogs cancelled (in their own loops too)
             closer.Tick += delegate
             {
                 foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" || f.GetType().Name == "DialogForm").ToList())
                 {
-                    if (box.GetType().Name == "MessageBoxForm") boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    foreach (Button cancel in Descendants(box).OfType<Button>().Where(b => b.Text == "Cancel").ToList()) cancel.PerformClick();
-                    box.Close();
+                    bool message = box.GetType().Name == "MessageBoxForm";
+                    if (message) boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    foreach (Button button in Descendants(box).OfType<Button>().Where(b => b.Text == (message ? "OK" : "Cancel")).ToList()) button.PerformClick();
+                    if (!box.IsDisposed) box.Close();
                 }
             };
             closer.Start();
@@ -636,13 +637,14 @@ namespace TraderWorkstation.Tests
             // the masters the logon downloads: the securities, the exchanges and the instruments
             string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
             clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
-            foreach (string[] master in new[] { new[] { "StockExchMaster", "STOCK_EXCH_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" },
+            foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" },
                 new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" }, new[] { "DrvBookTypeMaster", "DRV_BOOK_TYPE_MASTER" } })
             {
                 string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
                 File.WriteAllLines(Path.Combine(dir, master[0] + ".txt"), master[0] == "InstrumentMaster" ? lines : lines.Take(lines.Length - 1));
                 clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, master[0] + ".txt"), master[1]);
             }
+            clsLogin.GetClientMaster();
             clsLogin.GetExchMasterData();
             clsLogin.GetSemMasterData();
             clsLogin.GetInstrMasterData();
@@ -720,6 +722,31 @@ namespace TraderWorkstation.Tests
             Find<DateTimePicker>(form, "dtpDate").Value = day.AddDays(-7);
             Click(Find<Button>(form, "btnShow"));
             Pump(() => Find<Label>(form, "lblErrMsg").Text == "No Data Found");
+        }
+
+        [Fact]
+        public void FatcaTermsDownloadTheCountriesAndSendTheClientsDeclaration()
+        {
+            string otherServlet = clsVariables.gsUnitHoldServlet;
+            clsVariables.gsUnitHoldServlet = standIn.Server.Servlet("mf");
+            try
+            {
+                // the country master is empty: the question, OK, and the download
+                typeof(frmMDI).GetMethod("mnuFATCATerms_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmFATCA form = mdi.gobjfrmFATCA;
+                Assert.Contains("Updation Successful", boxes);
+                Assert.Equal("INDIA", Find<ComboBox>(form, "cboBirthCountry").Text);
+                Find<TextBox>(form, "txtIdentification").Text = "ABCPR1234K";
+                Click(Find<Button>(form, "btnSubmit"));
+                Assert.Equal("Please enter a valid client Id.", Find<Label>(form, "lblError").Text);
+                Find<TextBox>(form, "txtClientId").Text = "C001";
+                Click(Find<Button>(form, "btnSubmit"));
+                Assert.Contains("FATCA Status has been updated successfully", boxes);
+            }
+            finally
+            {
+                clsVariables.gsUnitHoldServlet = otherServlet;
+            }
         }
 
         // An operator report as the main window asks for it: the stand-in's reply, then what the reply's handler starts (on a
