@@ -58,15 +58,16 @@ namespace OrderServer
         {
             Server s = c.Server;
             string exchange = Text(request.ReqHeader.ExcgId).Trim('%'), client = Text(request.ClientId).Trim('%'), security = Text(request.SecurityId).Trim('%');
-            // the operator reports name their exchanges and segments in ExcgSeg (below) and NSE in the header
-            exchange = name.StartsWith("Operator") ? string.Empty : exchange;
-            Func<string, string, string, bool> wanted = (e, cl, sec) => (exchange.Length == 0 || exchange == "ALL" || e == exchange)
-                && (client.Length == 0 || cl == client) && (security.Length == 0 || sec == security);
+            // The screens name the exchanges and segments in ExcgSeg (the header names NSE): 9, then 1 or 0 for NSE cash, NSE
+            // derivatives, BSE cash, BSE derivatives, NSE currency; a request without them is read by its header's exchange.
+            string flags = request.ExcgSeg >= 900000 ? request.ExcgSeg.ToString(CultureInfo.InvariantCulture) : null;
+            Func<string, char, string, string, bool> wanted = (e, seg, cl, sec) => (flags != null ? flags[(e == "BSE" ? 3 : 1) + (seg == 'E' ? 0 : 1)] == '1'
+                : exchange.Length == 0 || exchange == "ALL" || e == exchange) && (client.Length == 0 || cl == client) && (security.Length == 0 || sec == security);
             List<string> lines = new List<string>();
             List<Trade> trades;
             lock (s.Trades)
             {
-                trades = s.Trades.Where(t => t.User == c.User && wanted(t.Exchange, t.Client, t.Security)).ToList();
+                trades = s.Trades.Where(t => t.User == c.User && wanted(t.Exchange, t.Segment, t.Client, t.Security)).OrderBy(t => t.Client).ToList(); // the reports group them by client
             }
             switch (kind)
             {
@@ -76,7 +77,7 @@ namespace OrderServer
                 case OrderReport:
                     lock (s.Orders)
                     {
-                        lines.AddRange(s.Orders.Where(o => o.User == c.User && wanted(o.Exchange, o.Client, o.Security))
+                        lines.AddRange(s.Orders.Where(o => o.User == c.User && wanted(o.Exchange, o.Segment, o.Client, o.Security)).OrderBy(o => o.Client)
                             .Select(o => Line(o.OrderNo.ToString(), o.Price, o.Quantity, o.Exchange, o.Client, o.Time, o.Segment, o.Security, o.Side.ToString(),
                             o.Status == 'O' ? "C" : o.Status == 'C' ? "D" : o.Status.ToString()))); // as the reports name them: C confirmed, D cancelled, T traded
                     }
@@ -131,11 +132,7 @@ namespace OrderServer
             // product (23).
             if (name.StartsWith("Operator"))
             {
-                // ExcgSeg: 9, then 1 or 0 for NSE cash, NSE derivatives, BSE cash, BSE derivatives, NSE currency
-                string flags = request.ExcgSeg.ToString(CultureInfo.InvariantCulture).PadRight(6, '0');
-                bool position = name == "OperatorDealerNPResp";
-                lines = lines.Select(l => l.Split('|')).Where(f => flags[(f[position ? 0 : 4] == "BSE" ? 3 : 1) + (f[position ? 3 : 8] == "EQUITY" ? 0 : 1)] == '1')
-                    .Select(f => OperatorLine(s, name, f)).ToList();
+                lines = lines.Select(l => OperatorLine(s, name, l.Split('|'))).ToList();
             }
             string folder = Path.Combine(s.DataFile(s.Setting("FtpRoot")), s.Setting("FtpDirectory").TrimStart('/'));
             Directory.CreateDirectory(folder);
