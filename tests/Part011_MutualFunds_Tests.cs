@@ -522,5 +522,47 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // Place Request > Purchase with Retain ticked: the next order window restores the retained client and, as a typed
+        // client's Leave does, loads its demat DP account, so Purchase sends the order and the stand-in confirms it (the
+        // restored client had no DP account: the order was never sent and the window waited at "WAITING FOR RESPONSE").
+        [Fact]
+        public void TheNextMfOrderOfARetainedClientIsSentAndConfirmed()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER", "MfBookTypeMaster", "MF_BOOK_TYPE_MASTER");
+                clsLogin.GetClientMaster();
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                int confirmations = 0;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
+                layer.OnInternalOrderConfReceived += confirmed;
+                // The main window's bank and DP reply handlers, which its load hooks to its own layer.
+                foreach (string reply in new[] { "BANK_DETAILS_RESP_HDR", "BANK_DETAILS_RESP", "DP_DETAILS_RESP_HDR", "DP_DETAILS_RESP" })
+                    typeof(clsSocketLayer).GetEvent("TC_INT_OWS_CLIENT_" + reply + "_Received").AddEventHandler(layer,
+                        Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, typeof(frmMDI).GetMethod("mobjSocketLayer_TC_INT_OWS_CLIENT_" + reply + "_Received", Any)));
+                frmOrderEntryMF form = null;
+                try
+                {
+                    clsVariables.gstrEntityID = "1001";
+                    clsVariables.gnOrderType = 1;
+                    clsVariables.gsRetainedClient = "C001";
+                    form = mdi.gobjfrmOrderEntryMF = new frmOrderEntryMF(layer);
+                    form.PopulateFromPlaceRequest("ALPHAMF", "INF000A01AA1", "ALPHA BLUECHIP FUND GROWTH", "BSE", 'P');
+                    form.Show();
+                    Assert.Equal("C001", form.Controls.Find("txtClientId", true).Single().Text);
+                    Pump(() => form.Controls.Find("cboDpPhysical", true).Single().Text.Contains("-"));
+                    form.txtAmt.Text = "1000";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnPurcRdm", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => confirmations == 1 && form.IsDisposed);
+                }
+                finally
+                {
+                    layer.OnInternalOrderConfReceived -= confirmed;
+                    if (form != null && !form.IsDisposed) form.Close();
+                    mdi.gobjfrmOrderEntryMF = null;
+                }
+            });
+        }
     }
 }
