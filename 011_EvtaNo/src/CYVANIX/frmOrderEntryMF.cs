@@ -343,10 +343,11 @@ namespace EvtaNo.BNCSUI
             txtNavValue.Enabled = false;  //NAV Value will not change in order entry
             txtCutOffTime.Enabled = false;
 
-            // For a speedex operator, or a client retained from the last order, the client id was
-            // set in InitialSettings. Running the Leave handler here loads the client's details
-            // (the demat DP account the order carries) without the user having to tab out of the field.
-            if (clsVariables.gstrUserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString() || chkRetain.Checked)
+            // For a speedex operator the client id was set in InitialSettings, as was a client retained
+            // from the last order, and an order to modify brings its own. Running the Leave handler here
+            // loads the client's details (the demat DP account the order carries) without the user
+            // having to tab out of the field.
+            if (clsVariables.gstrUserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString() || txtClientId.Text.Trim() != string.Empty)
             {
                 txtClientId_Leave(sender, e);
             }
