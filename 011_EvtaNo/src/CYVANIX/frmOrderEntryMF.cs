@@ -345,9 +345,9 @@ namespace EvtaNo.BNCSUI
 
             // For a speedex operator the client id was set in InitialSettings, as was a client retained
             // from the last order, and an order to modify brings its own. Running the Leave handler here
-            // loads the client's details (the demat DP account the order carries) without the user
+            // loads the client's details (for demat, the DP account the order carries) without the user
             // having to tab out of the field.
-            if (clsVariables.gstrUserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString() || txtClientId.Text.Trim() != string.Empty)
+            if (clsVariables.gstrUserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString() || rdoDemat.Checked && txtClientId.Text.Trim() != string.Empty)
             {
                 txtClientId_Leave(sender, e);
             }
