@@ -567,5 +567,81 @@ namespace TraderWorkstation.Tests
                 putBack();
             }
         }
+
+        // Net Position's Bulk Square Off opens Bulk Order Entry with the opposite order; its Send, once the shortfall hold
+        // question is answered OK, sends it to the server and the trade squares the position off.
+        [Fact]
+        public void ASquaredOffPositionSentFromBulkOrderEntryReachesTheServerAndTheBooks()
+        {
+            FieldInfo bcast = typeof(frmMDI).GetField("mobjBcastSocketLayer", Any);
+            object savedBcast = bcast.GetValue(mdi);
+            bcast.SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
+            EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "2460", "10");
+            Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            Action putBack = Keep();
+            List<string> servers = clsVariables.loginParameters.Keys.ToList();
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 };
+            ok.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+                }
+            };
+            try
+            {
+                mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query");
+                Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                Pump(() => mdi.gobjfrmNetPosition != null && Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpNetPosition").ActiveSheet.NonEmptyRowCount == 1);
+                Click(Find<Button>(mdi.gobjfrmNetPosition, "btnBulkSquareOff"));
+                Pump(() => mdi.gobjfrmNetPosition == null && mdi.gobjfrmBulkOrderEntry != null);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmBulkOrderEntry, "fpsBulkOrder").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount == 1);
+                sheet.Cells[0, 0].Value = true;
+                ok.Start();
+                Click(Find<Button>(mdi.gobjfrmBulkOrderEntry, "btnSend"));
+                Pump(() => Query("select * from ORDERS where ORD_BUY_SELL_IND = 'S' and ORD_STATUS = 'T'").Rows.Count == 1);
+                Assert.Contains(boxes, b => b.StartsWith("If any Fund/Security shortfall occurs"));
+                Assert.Equal(Tuple.Create(10, 'T'), Tuple.Create(standIn.Server.Orders[1].Quantity, standIn.Server.Orders[1].Status));
+            }
+            finally
+            {
+                ok.Dispose();
+                mdi.gobjfrmBulkOrderEntry?.Close();
+                mdi.gobjfrmNetPosition?.Close();
+                child.Close();
+                mdi.Hide();
+                bcast.SetValue(mdi, savedBcast);
+                clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                foreach (string server in clsVariables.loginParameters.Keys.Except(servers).ToList()) clsVariables.loginParameters.Remove(server);
+                putBack();
+            }
+        }
+
+        // Client Retail Basket's load reads its grids' shipped column list (ClientOrderBasket); it then goes on to fill
+        // the entry's lists (without the list it stopped there: lettered columns, no basket NEW).
+        [Fact]
+        public void TheRetailBasketLoadsItsColumnsAndItsEntryLists()
+        {
+            typeof(frmMDI).GetMethod("mnuClientRetailBasket_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+            try
+            {
+                frmCreateRetailBasket basket = mdi.gobjfrmCreateRetailBasket;
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(basket, "fpBasketClientOrder").ActiveSheet;
+                Assert.Equal(new[] { "Buy Sell", "Quantity", "Price" }, new[] { 2, 10, 11 }.Select(c => sheet.ColumnHeader.Cells[0, c].Text));
+                Assert.Equal("NEW", Find<ComboBox>(basket, "cboBasketId").Text);
+            }
+            finally
+            {
+                mdi.gobjfrmCreateRetailBasket?.Close();
+                mdi.gobjfrmCreateRetailBasket = null;
+            }
+        }
     }
 }
