@@ -431,13 +431,16 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// The transfer modes a bank account allows (its BANK_MASTER segment types).
+        /// The transfer modes a bank account allows, as the screens name them: a bank transfer, and a
+        /// UPI transfer where the client has a UPI id on the account.
         /// </summary>
         public static List<string> GetBankTransactionPriv(string pstrClientId, string pstrSettlementType, string pstrBankName, string pstrAccount)
         {
-            object[] objValues = { (pstrBankName ?? string.Empty).Trim() };
-            DataTable dtModes = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("GetBankTransactionPriv", "select distinct BM_SEGMENT_TYPE from BANK_MASTER where BM_BANK_NAME = @bank ", ref objValues);
-            return dtModes.Rows.Cast<DataRow>().Select(r => r[0].ToString().Trim()).Where(s => s.Length > 0).ToList();
+            object[] objValues = { (pstrClientId ?? string.Empty).Trim(), (pstrAccount ?? string.Empty).Trim() };
+            DataTable dtUpi = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("GetBankTransactionPriv", "select EUD_UPI_NAME from ENTITY_UPI_DETAILS where EUD_CLIENT_ID = @client and EUD_ACC_NUMBER = @account ", ref objValues);
+            List<string> lstModes = new List<string> { clsConstantsEnums.trnsModeBank };
+            if (dtUpi.Rows.Count > 0) lstModes.Add(clsConstantsEnums.trnsModeUPI);
+            return lstModes;
         }
 
         public void Refresh_Bank_Name_Collection()

@@ -476,7 +476,8 @@ namespace RaldeVia.MiraVex
         public string getStrategy(string pstrStrategy)
         {
             string strStrategy = (pstrStrategy ?? string.Empty).Trim().ToUpperInvariant();
-            return strStrategy == "C" || strStrategy == "COMBINED" ? "COMBINED" : strStrategy == "S" ? "SEP_SESS" : strStrategy;
+            return strStrategy == clsConstantsEnums.gsCMB_AEAS ? clsConstantsEnums.gsCOMBINED : strStrategy == clsConstantsEnums.gsSEP_AESS ? clsConstantsEnums.gsSEGMENT
+                : strStrategy == clsConstantsEnums.gsSEP_SESS ? clsConstantsEnums.gsEXCH_SEG : strStrategy;
         }
 
         /// <summary>
