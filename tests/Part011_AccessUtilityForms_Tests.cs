@@ -603,5 +603,136 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // The main window logged on to the stand-in's relay as user 1001 (a trader), with the masters of the logon's
+        // download in a database of its own; pump runs the window loop until its condition holds.
+        static void WithTheStandIn(Action<frmMDI, Action<Func<bool>>> check)
+        {
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h61" + Path.GetRandomFileName())).FullName;
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
+            System.Data.DataTable clients = clsVariables.gdtClientMaster;
+            Form active = clsBALCommon.gobjclsVariable.ActiveForm;
+            string login = clsBALCommon.gobjclsVariable.LoginID, user = clsBALCommon.gobjclsLogin.UserId, userType = clsVariables.gstrUserType, client = clsVariables.gstrClientId;
+            char type = clsBALCommon.gobjclsLogin.UserType;
+            bool nse = clsVariables.gblnNSE;
+            Form[] others = Application.OpenForms.Cast<Form>().ToArray();
+            using (StandIn standIn = new StandIn(false, "HttpPort=0"))
+            {
+                clsSocketLayer layer = new clsSocketLayer();
+                try
+                {
+                    WithTheMainWindow(mdi =>
+                    {
+                        IntPtr window = mdi.Handle;
+                        clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+                        foreach (string script in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"), "*.sql"))
+                            File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+                        clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+                        foreach (string master in new[] { "ClientMaster|CLIENT_MASTER", "BankMaster|BANK_MASTER", "DpMaster|DP_MASTER" })
+                        {
+                            string[] lines = File.ReadAllLines(Path.Combine(ftp, master.Split('|')[0] + ".txt"));
+                            File.WriteAllLines(Path.Combine(dir, "master.txt"), lines.Take(lines.Length - 1));
+                            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "master.txt"), master.Split('|')[1]);
+                        }
+                        clsLogin.GetClientMaster();
+                        clsBALCommon.gobjclsFunction.Refresh_Bank_Name_Collection();
+                        clsBALCommon.gobjclsVariable.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+                        clsBALCommon.gobjclsVariable.LoginEncryptPassword = OrderServer.Server.Password("1001", "secret1");
+                        clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc = new byte[256];
+                        clsBALCommon.gobjclsLogin.UserType = 'T';
+                        clsVariables.gstrUserType = "T";
+                        clsVariables.gblnNSE = true;
+                        clsVariables.loginParameters = clsVariables.loginParameters ?? new System.Collections.Generic.Dictionary<string, clsVariables.LoginParameters>();
+                        typeof(frmMDI).GetField("mobjSocketLayer", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(mdi, layer);
+                        // the client's bank, DP and UPI details go to the main window's handlers, as its Load joins them
+                        foreach (string reply in new[] { "BANK", "DP", "UPI" }.SelectMany(k => new[] { "TC_INT_OWS_CLIENT_" + k + "_DETAILS_RESP_HDR_Received", "TC_INT_OWS_CLIENT_" + k + "_DETAILS_RESP_Received" }))
+                        {
+                            EventInfo e = typeof(clsSocketLayer).GetEvent(reply);
+                            e.AddEventHandler(layer, Delegate.CreateDelegate(e.EventHandlerType, mdi, "mobjSocketLayer_" + reply));
+                        }
+                        byte[] relayReply = null;
+                        layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+                        layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+                        Action<Func<bool>> pump = done =>
+                        {
+                            for (int i = 0; i < 1000 && !done(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                            Assert.True(done());
+                        };
+                        pump(() => relayReply != null);
+                        try { check(mdi, pump); }
+                        finally { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !others.Contains(f)).ToList()) form.Close(); }
+                    });
+                }
+                finally
+                {
+                    layer.MatrixOrsRelayDisconnect();
+                    clsBALCommon.gobjSqlLiteDB = database;
+                    clsVariables.gdtClientMaster = clients;
+                    clsBALCommon.gobjclsVariable.ActiveForm = active;
+                    clsBALCommon.gobjclsVariable.LoginID = login;
+                    clsBALCommon.gobjclsLogin.UserId = user;
+                    clsBALCommon.gobjclsLogin.UserType = type;
+                    clsVariables.gstrUserType = userType;
+                    clsVariables.gstrClientId = client;
+                    clsVariables.gblnNSE = nse;
+                    try { Directory.Delete(dir, true); } catch (IOException) { }
+                }
+            }
+        }
+
+        [Fact]
+        public void AdhocHoldReleaseOffersTheEnabledAccountsOfTheChosenBankAndTheirTransferModeAndThePayoutIsInstant()
+        {
+            bool block = clsVariables.gblnFundBlockAllowed, hold = clsVariables.gbBankHold, release = clsVariables.gbBankRel, upi = clsVariables.gbUpiPriv;
+            // the logon's fund blocking and UPI privilege, and the bank hold and release of the settings
+            clsVariables.gblnFundBlockAllowed = clsVariables.gbBankHold = clsVariables.gbBankRel = clsVariables.gbUpiPriv = true;
+            try
+            {
+            WithTheStandIn((mdi, pump) =>
+            {
+                Call(mdi, "mnuadhocHoldRelease_Click");
+                Form form = mdi.gobjfrmAdhocHoldRelease;
+                TextBox id = Find<TextBox>(form, "txtClientIDBank");
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(id, new object[] { EventArgs.Empty });
+                Assert.Equal("Please enter the Client Id", Find<Label>(form, "lblErrorMessage").Text);
+                id.Text = "C001";
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(id, new object[] { EventArgs.Empty });
+                ComboBox bank = Find<ComboBox>(form, "cboBankName"), account = Find<ComboBox>(form, "cboBankDetails");
+                pump(() => bank.Items.Count == 2);
+                // the second bank: its one enabled account (the list shows it masked) and a bank transfer, no UPI on it
+                bank.SelectedIndex = bank.Items.IndexOf("ICICI BANK");
+                Assert.Equal("667788990011", account.SelectedValue);
+                Assert.Equal(new[] { "Bank Transfer" }, Find<ComboBox>(form, "cboTransferMode").Items.Cast<object>().Select(o => o.ToString()));
+                // the first account's bank pays out at once (POA, instant payout, hold)
+                Assert.Equal((int)clsFundPayout.payoutType.Instant, new clsFundPayout().validateEligibility("C001", ""));
+            });
+            }
+            finally
+            {
+                clsVariables.gblnFundBlockAllowed = block;
+                clsVariables.gbBankHold = hold;
+                clsVariables.gbBankRel = release;
+                clsVariables.gbUpiPriv = upi;
+            }
+        }
+
+        [Fact]
+        public void CollateralsListTheClientsHoldingsUnderItsLimitStrategy()
+        {
+            WithTheStandIn((mdi, pump) =>
+            {
+                Call(mdi, "mnuCollateral_Click");
+                Form form = mdi.gobjfrmCollaterals;
+                Find<Button>(form, "btnCollaterals").PerformClick();
+                Assert.Equal("Client Id cannot be blank", Find<Label>(form, "lblErrorMsg").Text);
+                Find<TextBox>(form, "txtClientId").Text = "C001";
+                Find<Button>(form, "btnCollaterals").PerformClick();
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsCollDetails").ActiveSheet;
+                pump(() => sheet.Cells[2, 0].Text == "CRUX");
+                Assert.Equal("ACME", sheet.Cells[0, 0].Text);
+                Assert.Equal("100", sheet.Cells[0, 1].Text);
+            });
+        }
     }
 }
