@@ -614,6 +614,8 @@ namespace TraderWorkstation.Tests
             System.Data.DataTable clients = clsVariables.gdtClientMaster;
             Form active = clsBALCommon.gobjclsVariable.ActiveForm;
             string login = clsBALCommon.gobjclsVariable.LoginID, user = clsBALCommon.gobjclsLogin.UserId, userType = clsVariables.gstrUserType, client = clsVariables.gstrClientId;
+            string password = clsBALCommon.gobjclsVariable.LoginEncryptPassword;
+            byte[] keys = clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc;
             char type = clsBALCommon.gobjclsLogin.UserType;
             bool nse = clsVariables.gblnNSE;
             Form[] others = Application.OpenForms.Cast<Form>().ToArray();
@@ -671,6 +673,8 @@ namespace TraderWorkstation.Tests
                     clsVariables.gdtClientMaster = clients;
                     clsBALCommon.gobjclsVariable.ActiveForm = active;
                     clsBALCommon.gobjclsVariable.LoginID = login;
+                    clsBALCommon.gobjclsVariable.LoginEncryptPassword = password;
+                    clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc = keys;
                     clsBALCommon.gobjclsLogin.UserId = user;
                     clsBALCommon.gobjclsLogin.UserType = type;
                     clsVariables.gstrUserType = userType;

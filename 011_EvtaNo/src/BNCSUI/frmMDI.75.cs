@@ -245,7 +245,7 @@ namespace EvtaNo.BNCSUI
                     gobjfrmAdhocHoldRelease = new frmAdhocHoldRelease(mobjSocketLayer);
                     gobjfrmAdhocHoldRelease.Owner = clsMain.gobjFrmMdi;
                     gobjfrmAdhocHoldRelease.StartPosition = FormStartPosition.CenterScreen;
-                    clsVariables.gblnAdhocFromBuyBack = false;
+                    clsVariables.gblnAdhocFromBuyBack = true;
                     gobjfrmAdhocHoldRelease.Show();
                     gobjfrmAdhocHoldRelease.Focus();
                 }
