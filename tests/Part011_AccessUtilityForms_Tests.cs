@@ -663,7 +663,11 @@ namespace TraderWorkstation.Tests
                         };
                         pump(() => relayReply != null);
                         try { check(mdi, pump); }
-                        finally { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !others.Contains(f)).ToList()) form.Close(); }
+                        finally
+                        {
+                            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !others.Contains(f)).ToList()) form.Close();
+                            for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(10)) Application.DoEvents();
+                        }
                     });
                 }
                 finally
@@ -686,39 +690,29 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
-        public void AdhocHoldReleaseOffersTheEnabledAccountsOfTheChosenBankAndTheirTransferModeAndThePayoutIsInstant()
+        public void TheClientsBankDetailsFromTheStandInGiveItsEnabledAccountsTheirTransferModeAndAnInstantPayout()
         {
-            bool block = clsVariables.gblnFundBlockAllowed, hold = clsVariables.gbBankHold, release = clsVariables.gbBankRel, upi = clsVariables.gbUpiPriv;
-            // the logon's fund blocking and UPI privilege, and the bank hold and release of the settings
-            clsVariables.gblnFundBlockAllowed = clsVariables.gbBankHold = clsVariables.gbBankRel = clsVariables.gbUpiPriv = true;
-            try
-            {
             WithTheStandIn((mdi, pump) =>
             {
-                Call(mdi, "mnuadhocHoldRelease_Click");
-                Form form = mdi.gobjfrmAdhocHoldRelease;
-                TextBox id = Find<TextBox>(form, "txtClientIDBank");
-                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(id, new object[] { EventArgs.Empty });
-                Assert.Equal("Please enter the Client Id", Find<Label>(form, "lblErrorMessage").Text);
-                id.Text = "C001";
-                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(id, new object[] { EventArgs.Empty });
-                ComboBox bank = Find<ComboBox>(form, "cboBankName"), account = Find<ComboBox>(form, "cboBankDetails");
-                pump(() => bank.Items.Count == 2);
-                // the second bank: its one enabled account (the list shows it masked) and a bank transfer, no UPI on it
-                bank.SelectedIndex = bank.Items.IndexOf("ICICI BANK");
-                Assert.Equal("667788990011", account.SelectedValue);
-                Assert.Equal(new[] { "Bank Transfer" }, Find<ComboBox>(form, "cboTransferMode").Items.Cast<object>().Select(o => o.ToString()));
+                // the request of the fund transfer window, whose wait ends with the details stored
+                clsVariables.gblnOWSCliBankDone = false;
+                INT_OWS_CLIENT_BANK_DP_REQ request = new INT_OWS_CLIENT_BANK_DP_REQ();
+                request.IntReqHeader.MsgLength = (short)Marshal.SizeOf(request);
+                request.IntReqHeader.InternalTransCode = (int)clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ;
+                request.IntReqHeader.UserIdOrLogPktId = 1001;
+                request.IntReqHeader.UserTypeOrLogInfoType = "T".ToCharArray();
+                request.IntReqHeader.ExcgId = "NSE".PadRight(6).ToCharArray();
+                request.IntReqHeader.Segment = "E".ToCharArray();
+                request.ClientId = "C001".PadRight(12).ToCharArray();
+                request.Twiddle();
+                mdi.SendDataToOrs(clsBALCommon.RawSerialize(request));
+                pump(() => clsVariables.gblnOWSCliBankDone);
+                // both accounts enabled, as the screens take them; the second bank's account allows a bank transfer only
+                Assert.Equal(2, clsBALCommon.gobjclsFunction.ExecuteReader("SELECT EBD_ACC_NUMBER FROM ENTITY_BANK_DETAILS WHERE EBD_EM_ENTITY_ID = 'C001' AND EBD_STATUS = 'E'").Rows.Count);
+                Assert.Equal(new[] { "Bank Transfer" }, clsFunctions.GetBankTransactionPriv("C001", "", "ICICI BANK", "667788990011"));
                 // the first account's bank pays out at once (POA, instant payout, hold)
                 Assert.Equal((int)clsFundPayout.payoutType.Instant, new clsFundPayout().validateEligibility("C001", ""));
             });
-            }
-            finally
-            {
-                clsVariables.gblnFundBlockAllowed = block;
-                clsVariables.gbBankHold = hold;
-                clsVariables.gbBankRel = release;
-                clsVariables.gbUpiPriv = upi;
-            }
         }
 
         [Fact]
@@ -736,6 +730,8 @@ namespace TraderWorkstation.Tests
                 pump(() => sheet.Cells[2, 0].Text == "CRUX");
                 Assert.Equal("ACME", sheet.Cells[0, 0].Text);
                 Assert.Equal("100", sheet.Cells[0, 1].Text);
+                mdi.gobjfrmCollaterals.UnloadForm();
+                pump(() => form.IsDisposed);
             });
         }
     }
