@@ -245,7 +245,7 @@ namespace EvtaNo.BNCSUI
                     gobjfrmAdhocHoldRelease = new frmAdhocHoldRelease(mobjSocketLayer);
                     gobjfrmAdhocHoldRelease.Owner = clsMain.gobjFrmMdi;
                     gobjfrmAdhocHoldRelease.StartPosition = FormStartPosition.CenterScreen;
-                    clsVariables.gblnAdhocFromBuyBack = true;
+                    clsVariables.gblnAdhocFromBuyBack = false;
                     gobjfrmAdhocHoldRelease.Show();
                     gobjfrmAdhocHoldRelease.Focus();
                 }
