@@ -373,6 +373,18 @@ namespace TraderWorkstation.Tests
                 FarPoint.Win.Spread.SheetView algoSheet = (FarPoint.Win.Spread.SheetView)typeof(frmAlgoOrderBlotter).GetField("fpsAlgoBlotter_Sheet", Any).GetValue(algoBlotter);
                 Func<string, string> cell = column => algoSheet.Cells[1, algoSheet.Columns[column].Index].Text;
                 Assert.Equal("SentToAlgo 2 700", cell("AOIB_STATUS") + " " + cell("AOIB_STRATEGY_ID") + " " + cell("AOIB_QUANTITY"));
+                // Modify Algo on it opens the creator on the parameters its create stored, read at the places the create writes
+                // them (the max quantity its 20% made 140), times included; a smaller quantity goes out (-20011) and the row
+                // shows it (-8100, -8083).
+                algoSheet.AddSelection(1, -1, 1, -1);
+                algoSheet.SetActiveCell(1, 0);
+                typeof(frmAlgoOrderBlotter).GetMethod("mnuModifyAlgo_Click", Any).Invoke(algoBlotter, new object[] { null, EventArgs.Empty });
+                creator = mdi.gobjfrmAlgoOrderCreater;
+                Assert.Equal("&Modify 60 140 10 5", string.Join(" ", new[] { "btnCreate", "txtTWAPSliceInterval", "txtTWAPMaxOrderQty", "txtTWAPMaxPerVolume", "txtTWAPAggressionMonitoringInterval" }.Select(n => creator.Controls.Find(n, true).Single().Text)));
+                Assert.Equal("15:30:00", ((Control)creator.Controls.Find("dtEndTime", true).Single()).Text);
+                Find<TextBox>(creator, "txtTotalQty").Text = "650";
+                typeof(frmAlgoOrderCreater).GetMethod("btnCreate_Click", Any).Invoke(creator, new object[] { null, EventArgs.Empty });
+                Pump(() => cell("AOIB_QUANTITY") == "650" && cell("AOIB_STATUS") == "SentToAlgo");
                 // Cancel Algo on the row selected, its question answered OK: after the stand-in's cancellation (-8085) the OI is
                 // no longer algo bound.
                 algoSheet.AddSelection(1, -1, 1, -1);
@@ -434,6 +446,29 @@ namespace TraderWorkstation.Tests
                 mdi.gobjfrmAlgoOrderCreater = null;
                 mdi.gobjfrmAlgoOrderBlotter = null;
                 blotter.Dispose();
+            }
+        }
+
+        // The exchange status strip of the AFI edition keeps its sound menu for a right click on it (its MouseDown shows it
+        // there); opening the strip shows no menu (it stood open at the screen's corner over the main window's menus).
+        [Fact]
+        public void TheStatusStripShowsItsSoundMenuOnlyOnARightClick()
+        {
+            bool afi = clsVariables.gstrAFI;
+            clsVariables.gstrAFI = true;
+            frmStatusScreen strip = new frmStatusScreen();
+            try
+            {
+                strip.Show();
+                Application.DoEvents();
+                ContextMenuStrip menu = (ContextMenuStrip)typeof(frmStatusScreen).GetField("cmsMenuStrip", Any).GetValue(strip);
+                Assert.False(menu.Visible);
+                Assert.True(menu.Enabled);
+            }
+            finally
+            {
+                clsVariables.gstrAFI = afi;
+                strip.Close();
             }
         }
     }

@@ -275,10 +275,10 @@ namespace EvtaNo.BNCSUI
                 {
                     // TWAP stores its settings at different positions from POV, so the indexes are
                     // not shared between strategies.
-                    string[] pair = parameterArray[21].Split(':');
+                    string[] pair = parameterArray[18].Split(':');
                     txtTWAPBulkTrdQtyToBeExcluded.Text = pair[1];
 
-                    string[] pair1 = parameterArray[22].Split(':');
+                    string[] pair1 = parameterArray[19].Split(':');
                     chkRollOverTime.Checked = (pair1[1].ToUpper() == "FALSE") ? false : true;
                     if (chkRollOverTime.Checked)
                     {
@@ -305,14 +305,14 @@ namespace EvtaNo.BNCSUI
                     pair = parameterArray[12].Split(':');
                     TWAPAggression = pair[1];
 
-                    pair = parameterArray[18].Split(':');
+                    pair = parameterArray[15].Split(':');
                     Double maxQty = (clsMain.gobjclsFunction.ConvertToDouble(pair[1])) * MktLotSize;
                     txtTWAPMaxOrderQty.Text = maxQty.ToString();
 
-                    string[] pair2 = parameterArray[23].Split(':');
+                    string[] pair2 = parameterArray[20].Split(':');
                     txtTWAPMaxPerVolume.Text = pair2[1];
 
-                    pair = parameterArray[26].Split(':');
+                    pair = parameterArray[23].Split(':');
                     // Only the exact lowercase "true" selects the first price type. Any other
                     // text, including "TRUE", selects the second.
                     if (pair[1] == "true")
@@ -324,7 +324,7 @@ namespace EvtaNo.BNCSUI
                         cboTWAPRefPriceType.SelectedIndex = 1;
                     }
 
-                    pair = parameterArray[24].Split(':');
+                    pair = parameterArray[21].Split(':');
                     // Stored level names are mapped to the short codes used in the combo. An
                     // unrecognised value is shown as it is.
                     if (pair[1] == "BestPriceSame")
@@ -353,7 +353,7 @@ namespace EvtaNo.BNCSUI
                     }
                     txtTWAPMaxOrderQtyPer.Text = string.Empty;
 
-                    pair = parameterArray[25].Split(':');
+                    pair = parameterArray[22].Split(':');
                     txtTWAPTickSize.Text = pair[1];
 
                     string[] pair3 = parameterArray[13].Split(':');
@@ -368,13 +368,13 @@ namespace EvtaNo.BNCSUI
                         txtTWAPRandomness.Text = string.Empty;
                     }
 
-                    pair = parameterArray[27].Split(':');
+                    pair = parameterArray[24].Split(':');
                     txtTWAPAggressionMonitoringInterval.Text = pair[1];
 
-                    pair = parameterArray[30].Split(':');
+                    pair = parameterArray[27].Split(':');
                     txtTWAPMktProtPct.Text = pair[1];
 
-                    pair = parameterArray[31].Split(':');
+                    pair = parameterArray[28].Split(':');
                     cboTWAPVolAtExch.Text = pair[1];
 
                     ActualStartTime = startTime;

@@ -161,7 +161,6 @@ namespace EvtaNo.BNCSUI
                 {
                     fpsStatus.Height = 42;
                     fpsStatus.Width = 275;
-                    cmsMenuStrip.Visible = true;
                     cmsMenuStrip.Enabled = true;
                 }
                 else
