@@ -363,6 +363,40 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The net position's lower buy grid holds the open orders of its positions: a traded buy of ACME and an open one of
+        // 2400; the open one shows there under the shipped PENDING_ORDERS columns.
+        [Fact]
+        public void TheNetPositionsLowerGridShowsThePositionsOpenOrder()
+        {
+            FieldInfo bcast = typeof(frmMDI).GetField("mobjBcastSocketLayer", Any);
+            object savedBcast = bcast.GetValue(mdi);
+            bcast.SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
+            Order("2460", "10");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            Order("2400", "5");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS").Rows.Count == 3);
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
+                FarPoint.Win.Spread.SheetView buy = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpBuySpread").ActiveSheet;
+                Pump(() => buy.NonEmptyRowCount == 1, () => buy.NonEmptyRowCount + " rows: " + string.Join(",", Enumerable.Range(0, buy.ColumnCount).Select(c => buy.Columns[c].DataField)));
+                Assert.Equal("2400", buy.Cells[0, buy.Columns["ORD_ORDER_PRICE"].Index].Text.Split('.')[0]);
+                Assert.Equal("5", buy.Cells[0, buy.Columns["ORD_QTY_REMAINING"].Index].Text);
+                Assert.Equal(0, Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpSellSpread").ActiveSheet.NonEmptyRowCount);
+            }
+            finally
+            {
+                mdi.gobjfrmNetPosition?.Close();
+                child.Close();
+                mdi.Hide();
+                bcast.SetValue(mdi, savedBcast);
+            }
+        }
+
         // A remote client's net position details (the D2C1 reply's table) take the shipped NetPositionD2C1 columns: the
         // remote table's places, named and captioned, the selected position's row filled.
         [Fact]

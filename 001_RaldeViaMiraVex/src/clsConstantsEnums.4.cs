@@ -951,7 +951,7 @@ namespace RaldeVia.MiraVex
             PENDUPDATE = 124,
             POLLING = 125,
             PREVIOUSTRADES = PREVIOUS_TRADES,
-            PartQueries = 127,
+            PartQueries = NET_POSITION,
             PendBulkModify = BULK_ORD_MOD_CANCEL,
             Pending = PENDING,
             PendingGTC = 130,
