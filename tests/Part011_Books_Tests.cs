@@ -379,12 +379,14 @@ namespace TraderWorkstation.Tests
             Form child = new Form { MdiParent = mdi };
             child.Show();
             Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
             try
             {
                 Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
                 FarPoint.Win.Spread.SheetView buy = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpBuySpread").ActiveSheet;
                 Pump(() => buy.NonEmptyRowCount == 1, () => buy.NonEmptyRowCount + " rows: " + string.Join(",", Enumerable.Range(0, buy.ColumnCount).Select(c => buy.Columns[c].DataField)));
-                Assert.Equal("2400", buy.Cells[0, buy.Columns["ORD_ORDER_PRICE"].Index].Text.Split('.')[0]);
+                Assert.Equal("Price", buy.Columns[12].Label);
+                Assert.Equal("2400", buy.Cells[0, 12].Text.Split('.')[0]);
                 Assert.Equal("5", buy.Cells[0, buy.Columns["ORD_QTY_REMAINING"].Index].Text);
                 Assert.Equal(0, Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpSellSpread").ActiveSheet.NonEmptyRowCount);
             }
