@@ -643,5 +643,35 @@ namespace TraderWorkstation.Tests
                 mdi.gobjfrmCreateRetailBasket = null;
             }
         }
+    
+
+        // Portfolio Order Entry's Cal View lists the portfolio's orders that are saved offline (an uploaded order file's
+        // rows flagged P, whose reverse leg is flagged R) for its exchange and side in the Portfolio Bulk Order Entry.
+        [Fact]
+        public void PortfolioOrderEntrysCalViewListsTheSavedPortfolioOrdersOfItsExchangeAndSide()
+        {
+            string settings = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath;
+            clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            foreach (string[] leg in new[] { new[] { "1", "B", "N" }, new[] { "2", "S", "R" } })
+                Sql("insert into EQUITY_ORDERS_OFFLINE (ORDO_SERIAL_NO, ORDO_SEM_SMST_SECURITY_ID, ORDO_EXCH_ID, ORDO_BUY_SELL_IND, ORDO_QTY_ORIGINAL, ORDO_ORDER_PRICE, ORDO_TRIGGER_PRICE, ORDO_CLIENT_ID, ORDO_BTM_EMM_MKT_TYPE, ORDO_BTM_BOOK_TYPE, ORDO_PRODUCTID, ORDO_PORTFOLIO_FLG, ORDO_PORTFOLIO_FLG_REV) values (" + leg[0] + ", 'ACME', 'NSE', '" + leg[1] + "', 7, 2400, 0, 'C001', 'NL', 'RL', 'C', 'P', '" + leg[2] + "')");
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuPortfolioOrderEntry_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                frmPortfolioOrderEntry form = mdi.gobjfrmPortfolioOrderEntry;
+                Find<ComboBox>(form, "cboExch").SelectedItem = "NSE";
+                Find<ComboBox>(form, "cboBuySell").SelectedItem = "BUY";
+                Click(Find<Button>(form, "btnCalView"));
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmBulkOrderEntry, "fpsBulkOrder").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount > 0);
+                Assert.Equal(1, sheet.NonEmptyRowCount);
+                Assert.Equal("2400", sheet.Cells[0, sheet.Columns["ORD_PRICE"].Index].Text);
+            }
+            finally
+            {
+                mdi.gobjfrmBulkOrderEntry?.Close();
+                mdi.gobjfrmPortfolioOrderEntry?.Close();
+                clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
+            }
+        }
     }
 }
