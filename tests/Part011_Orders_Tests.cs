@@ -668,7 +668,7 @@ namespace TraderWorkstation.Tests
             }
             finally
             {
-                mdi.gobjfrmBulkOrderEntry?.Close();
+                if (mdi.gobjfrmBulkOrderEntry != null) Click(Find<Button>(mdi.gobjfrmBulkOrderEntry, "btnClose")); // the portfolio mode's flags put back
                 mdi.gobjfrmPortfolioOrderEntry?.Close();
                 clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
             }
