@@ -564,5 +564,36 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // Register Sip > SIP on an exchange: the exchange SIP terms (MFE_SIP_MASTER, which nothing downloaded: "No Data
+        // Found", "SIP is not allowed in this scheme") give the entry its frequency, start date and periods, past the scheme's
+        // timing table (which read a table without MSM_SCHEME_ID, so the entry threw before it read the terms).
+        [Fact]
+        public void TheExchangeSipEntryTakesItsTermsFromTheSipMaster()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "AmcMaster", "AMC_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER", "MfeSipMaster", "MFE_SIP_MASTER");
+                clsLogin.GetClientMaster();
+                clsVariables.tblBseExchSeriesOpTime = clsBALCommon.gobjclsFunction.PopulatetblBseExchSeriesOpTime();
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                var otherOrderType = clsVariables.gnOrderType;
+                clsVariables.gnOrderType = 1; // a new order
+                using (frmMFSIPSWPOrderEntry form = mdi.gobfrmMFESIPSWPOrderEntry = new frmMFSIPSWPOrderEntry(layer))
+                {
+                    try
+                    {
+                        form.PopulateFromPlaceRequest("ALPHAMF", "INF000A01AA1", "ALPHA BLUECHIP FUND GROWTH", 'I', "BSE");
+                        Assert.Equal("MONTHLY|6|60 Months", form.cmbFrequency.Text + "|" + form.cmbPeriod.Text + "|" + form.Controls.Find("lblMaxPeriodValue", true).Single().Text);
+                        Assert.StartsWith("05 ", form.cboSIPStartDate.Text);
+                    }
+                    finally
+                    {
+                        mdi.gobfrmMFESIPSWPOrderEntry = null;
+                        clsVariables.gnOrderType = otherOrderType;
+                    }
+                }
+            });
+        }
     }
 }
