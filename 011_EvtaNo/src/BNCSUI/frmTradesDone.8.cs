@@ -1208,10 +1208,8 @@ namespace EvtaNo.BNCSUI
 
                                 if (laRecordsBseNse1[0].Trim() == "RL")
                                 {
-                                    // The BSE CNP maps are checked with the current index. The NSE
-                                    // and combined maps below are checked with index+1, so those
-                                    // maps must hold the index one past each client's last row.
-                                    if (ReportBseRl.ContainsValue(intRecord))
+                                    // The CNP maps hold the index one past each client's last row.
+                                    if (ReportBseRl.ContainsValue(intRecord + 1))
                                     {
                                         laRecordsBseNse = CnpTotalBuySellBse[lstrClientId].Trim().Split('|');
                                         ldTotalBuyQtyBse = Convert.ToDouble(laRecordsBseNse[0]);
@@ -1254,7 +1252,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else if (laRecordsBseNse1[0].Trim() == "SL")
                                 {
-                                    if (ReportBseSl.ContainsValue(intRecord))
+                                    if (ReportBseSl.ContainsValue(intRecord + 1))
                                     {
                                         laRecordsBseNse = CnpTotalBuySellBseSl[lstrClientId].Trim().Split('|');
                                         ldTotalBuyQtyBseSl = Convert.ToDouble(laRecordsBseNse[0]);
@@ -1295,7 +1293,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else if (laRecordsBseNse1[0].Trim() == "OL")
                                 {
-                                    if (ReportBseOl.ContainsValue(intRecord))
+                                    if (ReportBseOl.ContainsValue(intRecord + 1))
                                     {
                                         laRecordsBseNse = CnpTotalBuySellBseOl[lstrClientId].Trim().Split('|');
                                         ldTotalBuyQtyBseOl = Convert.ToDouble(laRecordsBseNse[0]);
@@ -1336,7 +1334,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else if (laRecordsBseNse1[0].Trim() == "AU")
                                 {
-                                    if (ReportBseAu.ContainsValue(intRecord))
+                                    if (ReportBseAu.ContainsValue(intRecord + 1))
                                     {
                                         laRecordsBseNse = CnpTotalBuySellBseAu[lstrClientId].Trim().Split('|');
                                         ldTotalBuyQtyBseAu = Convert.ToDouble(laRecordsBseNse[0]);

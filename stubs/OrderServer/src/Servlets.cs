@@ -164,20 +164,21 @@ namespace OrderServer
         readonly List<string[]> mobjPayouts = new List<string[]>();
         readonly Dictionary<string, string> mobjFatca = new Dictionary<string, string>();
 
-        /// <summary>The balance of a client's bank account less what is held on it: "reference|S|OK|balance".</summary>
+        /// <summary>The balance of a client's bank account less what is held on it, in the layout the workstation reads with its
+        /// ITSResponseChange privilege (shipped on): "S|balance", or "F|0|why".</summary>
         string BankBalance(string client, string bank, string account)
         {
             Dictionary<string, string> record = Records("BANK", client).FirstOrDefault(b => b["BankCode"] == bank && b["AccountNo"] == account);
             if (record == null)
             {
-                return "0|F|No bank account " + account + " for client " + client;
+                return "F|0|No bank account " + account + " for client " + client;
             }
             double held;
             lock (mobjBankHolds)
             {
                 mobjBankHolds.TryGetValue(client + "|" + bank + "|" + account, out held);
             }
-            return "0|S|OK|" + (Number(record, "Balance") - held).ToString("0.00", CultureInfo.InvariantCulture);
+            return "S|" + (Number(record, "Balance") - held).ToString("0.00", CultureInfo.InvariantCulture);
         }
 
         /// <summary>What a client may still transfer or pay out: its ledger balance (the CLIENT record's Balance) less
@@ -218,19 +219,20 @@ namespace OrderServer
             return "S|Rs. " + value.ToString("0.00", CultureInfo.InvariantCulture) + " transferred for client " + client;
         }
 
-        /// <summary>Payouts: the most a client may pay out (PayoutAmount: "S|amount"), a payout request within it
-        /// (RequestPayout: "S|message"), or its payout book (BookPayout: {amount=, data=[[date, client, channel, user,
-        /// asked, paid, status, message], ...], code=0}; code=2 and why when there is none).</summary>
+        /// <summary>Payouts, each answered {amount=, data=, code=} as the payout screens read them (code 0: done): the most a
+        /// client may pay out (PayoutAmount: the amount), a payout request within it (RequestPayout: the message; code 1 and
+        /// why when refused), or its payout book (BookPayout: data=[[date, client, channel, user, asked, paid, status,
+        /// message], ...]; code=2 and why when there is none).</summary>
         string Payout(string client, string request, string amount, string channel, string user)
         {
             if (!Known(client))
             {
-                return request == "BookPayout" ? "{amount=0, data=Invalid client id " + client + ", code=2}" : "F|Invalid client id " + client;
+                return "{amount=0, data=Invalid client id " + client + ", code=2}";
             }
             switch (request)
             {
                 case "PayoutAmount":
-                    return "S|" + Transferable(client).ToString("0.00", CultureInfo.InvariantCulture);
+                    return "{amount=" + Transferable(client).ToString("0.00", CultureInfo.InvariantCulture) + ", data=Payable, code=0}";
                 case "RequestPayout":
                     string answer = Transfer(client, amount);
                     if (answer.StartsWith("S|"))
@@ -239,9 +241,9 @@ namespace OrderServer
                         {
                             mobjPayouts.Add(new[] { DateTime.Now.ToString("dd-MMM-yyyy HH:mm", CultureInfo.InvariantCulture), client, channel ?? "T", user ?? "", amount, amount, "P", "Payout requested" });
                         }
-                        return "S|Payout of Rs. " + amount + " requested for client " + client;
+                        return "{amount=" + amount + ", data=Payout of Rs. " + amount + " requested for client " + client + ", code=0}";
                     }
-                    return answer;
+                    return "{amount=0, data=" + answer.Substring(2) + ", code=1}";
                 default:
                     List<string[]> book;
                     lock (mobjPayouts)
