@@ -619,11 +619,15 @@ namespace TraderWorkstation.Tests
             char type = clsBALCommon.gobjclsLogin.UserType;
             bool nse = clsVariables.gblnNSE;
             Form[] others = Application.OpenForms.Cast<Form>().ToArray();
+            string payout = clsVariables.gsPayoutServlet, hold = clsBALCommon.gobjclsLogin.Its_Hold_Rel_Servlet_Ows;
             using (StandIn standIn = new StandIn(false, "HttpPort=0"))
             {
                 clsSocketLayer layer = new clsSocketLayer();
                 try
                 {
+                    // the servlets' addresses, as the logon reply names them
+                    clsVariables.gsPayoutServlet = standIn.Server.Servlet("payout");
+                    clsBALCommon.gobjclsLogin.Its_Hold_Rel_Servlet_Ows = standIn.Server.Servlet("hold");
                     WithTheMainWindow(mdi =>
                     {
                         IntPtr window = mdi.Handle;
@@ -673,6 +677,8 @@ namespace TraderWorkstation.Tests
                 finally
                 {
                     layer.MatrixOrsRelayDisconnect();
+                    clsVariables.gsPayoutServlet = payout;
+                    clsBALCommon.gobjclsLogin.Its_Hold_Rel_Servlet_Ows = hold;
                     clsBALCommon.gobjSqlLiteDB = database;
                     clsVariables.gdtClientMaster = clients;
                     clsBALCommon.gobjclsVariable.ActiveForm = active;
@@ -689,24 +695,29 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The client C001's bank details through the fund transfer window's request, whose wait ends with the details stored.
+        static void BankDetails(frmMDI mdi, Action<Func<bool>> pump)
+        {
+            clsVariables.gblnOWSCliBankDone = false;
+            INT_OWS_CLIENT_BANK_DP_REQ request = new INT_OWS_CLIENT_BANK_DP_REQ();
+            request.IntReqHeader.MsgLength = (short)Marshal.SizeOf(request);
+            request.IntReqHeader.InternalTransCode = (int)clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ;
+            request.IntReqHeader.UserIdOrLogPktId = 1001;
+            request.IntReqHeader.UserTypeOrLogInfoType = "T".ToCharArray();
+            request.IntReqHeader.ExcgId = "NSE".PadRight(6).ToCharArray();
+            request.IntReqHeader.Segment = "E".ToCharArray();
+            request.ClientId = "C001".PadRight(12).ToCharArray();
+            request.Twiddle();
+            mdi.SendDataToOrs(clsBALCommon.RawSerialize(request));
+            pump(() => clsVariables.gblnOWSCliBankDone);
+        }
+
         [Fact]
         public void TheClientsBankDetailsFromTheStandInGiveItsEnabledAccountsTheirTransferModeAndAnInstantPayout()
         {
             WithTheStandIn((mdi, pump) =>
             {
-                // the request of the fund transfer window, whose wait ends with the details stored
-                clsVariables.gblnOWSCliBankDone = false;
-                INT_OWS_CLIENT_BANK_DP_REQ request = new INT_OWS_CLIENT_BANK_DP_REQ();
-                request.IntReqHeader.MsgLength = (short)Marshal.SizeOf(request);
-                request.IntReqHeader.InternalTransCode = (int)clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ;
-                request.IntReqHeader.UserIdOrLogPktId = 1001;
-                request.IntReqHeader.UserTypeOrLogInfoType = "T".ToCharArray();
-                request.IntReqHeader.ExcgId = "NSE".PadRight(6).ToCharArray();
-                request.IntReqHeader.Segment = "E".ToCharArray();
-                request.ClientId = "C001".PadRight(12).ToCharArray();
-                request.Twiddle();
-                mdi.SendDataToOrs(clsBALCommon.RawSerialize(request));
-                pump(() => clsVariables.gblnOWSCliBankDone);
+                BankDetails(mdi, pump);
                 // both accounts enabled, as the screens take them; the second bank's account allows a bank transfer only
                 Assert.Equal(2, clsBALCommon.gobjclsFunction.ExecuteReader("SELECT EBD_ACC_NUMBER FROM ENTITY_BANK_DETAILS WHERE EBD_EM_ENTITY_ID = 'C001' AND EBD_STATUS = 'E'").Rows.Count);
                 Assert.Equal(new[] { "Bank Transfer" }, clsFunctions.GetBankTransactionPriv("C001", "", "ICICI BANK", "667788990011"));
@@ -732,6 +743,67 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("100", sheet.Cells[0, 1].Text);
                 mdi.gobjfrmCollaterals.UnloadForm();
                 pump(() => form.IsDisposed);
+            });
+        }
+
+        // A handler of a window by name, with no sender and empty arguments.
+        static void Handler(Form form, string name)
+        {
+            form.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        [Fact]
+        public void PayoutsOfAClientAreRequestedWithinItsMaximumAndListedInItsPayoutBook()
+        {
+            WithTheStandIn((mdi, pump) =>
+            {
+                BankDetails(mdi, pump);
+                Call(mdi, "mnuRequestPayout_Click");
+                Form payout = mdi.gobjfrmFundPayout;
+                Find<TextBox>(payout, "txtClientId").Text = "C001";
+                Handler(payout, "txtClientId_Leave");
+                Assert.Equal("250000.00", Find<TextBox>(payout, "txtTransferableAmt").Text);
+                foreach (string amount in new[] { "1000", "2500" })
+                {
+                    Find<TextBox>(payout, "txtAmtToTransfer").Text = amount;
+                    Handler(payout, "btnSubmit_Click");
+                    Assert.Equal("Payout of Rs. " + amount + " requested for client C001", Find<Label>(payout, "lblErrorMessage").Text);
+                }
+                Assert.Equal("246500.00", Find<TextBox>(payout, "txtTransferableAmt").Text);
+                Call(mdi, "mnuPayoutBook_Click");
+                Form book = mdi.gobjfrmFundPayoutBook;
+                Find<TextBox>(book, "txtClientId").Text = "C001";
+                Handler(book, "btnShow_Click");
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpsFundPayoutBook").ActiveSheet;
+                Assert.Equal(2, sheet.RowCount);
+                Assert.Equal("2500", sheet.Cells[1, 1].Text);
+                // with no client id the server finds no client
+                Find<TextBox>(book, "txtClientId").Text = "";
+                Handler(book, "btnShow_Click");
+                Assert.Equal("Invalid client id", Find<Label>(book, "lblErrorMessage").Text);
+            });
+        }
+
+        [Fact]
+        public void TheBankBalanceOfEachAccountOfTheClientComesFromTheServer()
+        {
+            WithTheStandIn((mdi, pump) =>
+            {
+                BankDetails(mdi, pump);
+                Call(mdi, "mnuGetBankBalance_Click");
+                Form form = mdi.gobjfrmGetBankBalance;
+                Find<TextBox>(form, "txtClientIDBank").Text = "C001";
+                Handler(form, "txtClientIDBank_Leave");
+                ComboBox bank = Find<ComboBox>(form, "cboBankName");
+                pump(() => bank.Items.Count == 2);
+                string[] balances = new string[2];
+                for (int i = 0; i < 2; i++)
+                {
+                    bank.SelectedIndex = i;
+                    Handler(form, "btnGetBalance_Click");
+                    balances[i] = bank.Text + " " + Find<TextBox>(form, "txtAccBalance").Text;
+                }
+                Assert.Equal(new[] { "HDFC BANK 180000.00", "ICICI BANK 70000.00" }, balances);
             });
         }
     }
