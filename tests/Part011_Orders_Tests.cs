@@ -673,5 +673,132 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
             }
         }
+
+        // The dealer's own instruction (NSE ACME BUY, limit 2400, for C002), confirmed into the order instruction blotter and
+        // accepted there (Accept Request: Dealing), with the exchange clock between 09:15 and 15:00 and the slice and algo
+        // end times 15:30 whatever the hour; the job runs on the blotter and its row, and what it changes is put back.
+        void OnADealingInstruction(int quantity, Action<frmBlotter, FarPoint.Win.Spread.SheetView, int> job)
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            clsVariables.UISettings theme = v.ActiveTheme;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { v.ApplicationSettingsXMLPath });
+            IntPtr window = mdi.Handle; // replies cross to the window thread through it
+            clsVariables.gstrAFI = true;
+            ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
+            short offset = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, (DateTime.Today.AddHours(10) - DateTime.Now).TotalSeconds));
+            clsVariables.ExchUserDetail = exchUsers.Select(u => { u.ExchOffset = offset; return u; }).ToArray();
+            string[] times = { v.UserSliceTimeNSEeq, v.pro_algopre_iceberg_endtime };
+            v.UserSliceTimeNSEeq = v.pro_algopre_iceberg_endtime = "15:30:00";
+            var names = clsVariables.Coll_GetAlgoStrategyName.ToList(); var ids = clsVariables.Coll_GetAlgoStrategyId.ToList();
+            var bound = clsVariables.Coll_GetAlgoBoundType.ToList(); var boundStrategies = clsVariables.Coll_GetAlgoBoundStrategy.ToList();
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            foreach (string[] master in new[] { new[] { "AlgoStrategyMaster", "ALGO_STRATEGY_MASTER" }, new[] { "DealerMaster", "DEALER_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                string file = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName());
+                File.WriteAllLines(file, lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(file, master[1]);
+            }
+            clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved", "TC_INT_ALGO_FIRST_LEVEL_ACK_Received",
+                "TC_INT_ALGO_ORDER_ENTRY_RSP_Received", "TC_INT_ALGO_ORDER_CAN_RSP_Received" }.Select(name =>
+                new { Event = typeof(clsSocketLayer).GetEvent(name), Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
+            foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
+            try
+            {
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
+                clsOrderInstruction oi = new clsOrderInstruction();
+                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
+                oi.Source = "4"; oi.HandleInstruction = "9";
+                mdi.SendDataToOrs(oi.SendOIRequest());
+                Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == quantity.ToString()).DefaultIfEmpty(-1).First();
+                Pump(() => row() >= 0);
+                sheet.SetActiveCell(row(), 0);
+                typeof(frmBlotter).GetMethod("EnableDisableMenus", Any).Invoke(blotter, null);
+                ((ToolStripMenuItem)typeof(frmBlotter).GetField("mnuAcceptRequest", Any).GetValue(blotter)).PerformClick();
+                Pump(() => sheet.Cells[row(), sheet.Columns["OIB_STATUS"].Index].Text == "Dealing");
+                job(blotter, sheet, row());
+            }
+            finally
+            {
+                foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
+                clsVariables.gstrAFI = false;
+                clsVariables.ExchUserDetail = exchUsers;
+                v.UserSliceTimeNSEeq = times[0]; v.pro_algopre_iceberg_endtime = times[1];
+                clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
+                foreach (var entry in names) clsVariables.Coll_GetAlgoStrategyName[entry.Key] = entry.Value;
+                foreach (var entry in ids) clsVariables.Coll_GetAlgoStrategyId[entry.Key] = entry.Value;
+                clsVariables.Coll_GetAlgoBoundType.Clear(); clsVariables.Coll_GetAlgoBoundStrategy.Clear();
+                foreach (var entry in bound) clsVariables.Coll_GetAlgoBoundType[entry.Key] = entry.Value;
+                foreach (var entry in boundStrategies) clsVariables.Coll_GetAlgoBoundStrategy[entry.Key] = entry.Value;
+                v.ActiveTheme = theme;
+                mdi.gobjfrmAlgoOrderCreater?.Close();
+                mdi.gobjfrmAlgoOrderBlotter?.Close();
+                mdi.gobjfrmBlotter = null;
+                mdi.gobjfrmAlgoOrderCreater = null;
+                mdi.gobjfrmAlgoOrderBlotter = null;
+                blotter.Dispose();
+            }
+        }
+
+        static void Create(frmAlgoOrderCreater creator) => typeof(frmAlgoOrderCreater).GetMethod("btnCreate_Click", Any).Invoke(creator, new object[] { null, EventArgs.Empty });
+
+        // An Iceberg algo order on an accepted instruction (Send To Algo > ICEBERG): created, listed by the algo blotter,
+        // modified to a smaller quantity (the modification carries the next version after the stored one, found by the
+        // creator's serial lookup on the request's exchange) and cancelled.
+        [Fact]
+        public void AnIcebergAlgoOrderIsCreatedModifiedAndCancelled()
+        {
+            OnADealingInstruction(800, (blotter, sheet, row) =>
+            {
+                blotter.AlgoCreater("ICEBERG");
+                frmAlgoOrderCreater creator = mdi.gobjfrmAlgoOrderCreater;
+                Pump(() => creator != null && creator.Visible);
+                Assert.Equal("ICEBERG 800", creator.Text + " " + Find<TextBox>(creator, "txtTotalQty").Text);
+                foreach (var f in new[] { "txtIcebergSliceInterval=60", "txtIcebergMaxOrderQty=100", "txtIcebergMaxOrderQtyPer=25", "txtIcebergMinDisclosedQty=10", "txtIcebergMaxPerVolume=10",
+                    "txtIcebergAggressionMonitoringInterval=5", "txtICEBERGBulkTrdQtyToBeExcluded=0", "txtIcebergMktProtPct=5", "txtIcebergTicksize=1" })
+                    Find<TextBox>(creator, f.Split('=')[0]).Text = f.Split('=')[1];
+                Create(creator);
+                Assert.Equal("Waiting for Response......", Find<Label>(creator, "lblErrorMsg").Text);
+                double number = (double)typeof(frmAlgoOrderCreater).GetField("OINumber", Any).GetValue(creator);
+                Pump(() => sheet.Cells[row, sheet.Columns["OIB_ALGO_STATUS"].Index].Text == "ICEBERG");
+                frmAlgoOrderBlotter algoBlotter = mdi.gobjfrmAlgoOrderBlotter = new frmAlgoOrderBlotter();
+                algoBlotter.Show();
+                algoBlotter.oiRefID = number;
+                algoBlotter.PopulateStrategies();
+                FarPoint.Win.Spread.SheetView algoSheet = (FarPoint.Win.Spread.SheetView)typeof(frmAlgoOrderBlotter).GetField("fpsAlgoBlotter_Sheet", Any).GetValue(algoBlotter);
+                Func<string, string> cell = column => algoSheet.Cells[1, algoSheet.Columns[column].Index].Text;
+                Assert.Equal("SentToAlgo 3 800", cell("AOIB_STATUS") + " " + cell("AOIB_STRATEGY_ID") + " " + cell("AOIB_QUANTITY"));
+                algoSheet.AddSelection(1, -1, 1, -1);
+                algoSheet.SetActiveCell(1, 0);
+                typeof(frmAlgoOrderBlotter).GetMethod("mnuModifyAlgo_Click", Any).Invoke(algoBlotter, new object[] { null, EventArgs.Empty });
+                creator = mdi.gobjfrmAlgoOrderCreater;
+                Assert.Equal("&Modify 60 200", string.Join(" ", new[] { "btnCreate", "txtIcebergSliceInterval", "txtIcebergMaxOrderQty" }.Select(n => creator.Controls.Find(n, true).Single().Text)));
+                Find<TextBox>(creator, "txtTotalQty").Text = "700";
+                Create(creator);
+                Assert.Equal("Waiting for Response......", Find<Label>(creator, "lblErrorMsg").Text);
+                Pump(() => cell("AOIB_QUANTITY") == "700" && cell("AOIB_STATUS") == "SentToAlgo");
+                Assert.Equal("1 2", string.Join(" ", Query("select AO_SERIAL_NUM from ALGO_OIB where AO_OIB_NUM = " + number + " and AO_STATUS = 'C' order by AO_SERIAL_NUM").Rows.Cast<DataRow>().Select(r => r[0].ToString())));
+                algoSheet.AddSelection(1, -1, 1, -1);
+                algoSheet.SetActiveCell(1, 0);
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        answer.Stop();
+                        box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+                    }
+                };
+                answer.Start();
+                typeof(frmAlgoOrderBlotter).GetMethod("mnuCancelAlgo_Click", Any).Invoke(algoBlotter, new object[] { null, EventArgs.Empty });
+                answer.Dispose();
+                Pump(() => !algoSheet.Rows[1].Visible);
+                Assert.Equal("NONALGO", clsBALCommon.gobjclsAlgo.AlgoBoundOI(number, true, out int strategy));
+            });
+        }
     }
 }

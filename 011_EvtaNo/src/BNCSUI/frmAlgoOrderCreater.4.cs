@@ -213,7 +213,7 @@ namespace EvtaNo.BNCSUI
 
             if (structure.ReqHeader.InternalTransCode == (short)clsConstantsEnums.EnumInternalTranscode.ALGO_ORD_MOD_RQ)
             {
-                string exchangeIdForQuery = (clsBALCommon.gobjclsFunction.getString(structure.ReqHeader.ExcgId) ?? string.Empty).Replace("'", "''");
+                string exchangeIdForQuery = (clsBALCommon.gobjclsFunction.getString(structure.ReqHeader.ExcgId) ?? string.Empty).Trim().Replace("'", "''");
                 // The inner max and the outer filter use the same child OIB, strategy and
                 // exchange. The row returned is therefore the latest serial for exactly that
                 // combination.

@@ -44,9 +44,7 @@ namespace OrderServer
                     child = ++s.mdblAlgoNo;
                 }
                 reply.SubAlgoOrdEntry.fChildOIBNum = child;
-                // the next version of the algo order: after the request's, and after the one it holds
-                short held = s.mobjAlgos.TryGetValue(child, out SUB_ALGO_ORD_ENTRY open) ? open.sOISerialNum : (short)0;
-                reply.SubAlgoOrdEntry.sOISerialNum = (short)(System.Math.Max(request.SubAlgoOrdEntry.sOISerialNum, held) + 1);
+                // the version (serial) is the request's, echoed: the creator numbers them (1 new, the stored one's next modified)
                 reply.SubAlgoOrdEntry.dOrderEntryTime = Seconds(System.DateTime.Now);
                 s.mobjAlgos[child] = reply.SubAlgoOrdEntry;
             }
