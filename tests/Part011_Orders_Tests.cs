@@ -674,7 +674,7 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        // The dealer's own instruction (NSE ACME BUY, limit 2400, for C002), confirmed into the order instruction blotter and
+        // The dealer's own instruction (NSE ACME BUY, limit 2400, for C003), confirmed into the order instruction blotter and
         // accepted there (Accept Request: Dealing), with the exchange clock between 09:15 and 15:00 and the slice and algo
         // end times 15:30 whatever the hour; the job runs on the blotter and its row, and what it changes is put back.
         void OnADealingInstruction(int quantity, Action<frmBlotter, FarPoint.Win.Spread.SheetView, int> job)
@@ -711,7 +711,7 @@ namespace TraderWorkstation.Tests
                 clsOrderInstruction oi = new clsOrderInstruction();
                 foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
                 oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
-                oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
+                oi.AccountId = "C003"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
                 oi.Source = "4"; oi.HandleInstruction = "9";
                 mdi.SendDataToOrs(oi.SendOIRequest());
                 Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == quantity.ToString()).DefaultIfEmpty(-1).First();
@@ -799,6 +799,46 @@ namespace TraderWorkstation.Tests
                 Pump(() => !algoSheet.Rows[1].Visible);
                 Assert.Equal("NONALGO", clsBALCommon.gobjclsAlgo.AlgoBoundOI(number, true, out int strategy));
             });
+        }
+
+        // Generate Multiple Orders on one accepted instruction (the blotter's single-OI slicer): the price tab's grid takes
+        // its named columns from the settings (OISLICING), Generate slices the 300 left into three orders of 100 at the
+        // price given, and Send sends them to the exchange.
+        [Fact]
+        public void AnAcceptedInstructionIsSlicedIntoOrdersThatAreSent()
+        {
+            string settings = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath, entity = clsBALCommon.gobjclsLogin.EntityId;
+            clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            clsBALCommon.gobjclsLogin.EntityId = "1001"; // as the logon reply leaves it
+            try
+            {
+                OnADealingInstruction(300, (blotter, sheet, row) =>
+                {
+                    sheet.SetActiveCell(row, 0);
+                    typeof(frmBlotter).GetMethod("mnuGenMulOrders_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                    frmMultiOrdCreate slicer = mdi.gobjfmMultiOrdCreate;
+                    Pump(() => slicer != null && slicer.Visible);
+                    Thread.Sleep(100); Application.DoEvents(); // as a user takes longer than the form's 50 ms timer before Generate
+                    Assert.False(slicer.IsDisposed);
+                    FarPoint.Win.Spread.SheetView grid = (FarPoint.Win.Spread.SheetView)typeof(frmMultiOrdCreate).GetField("fpsMainSheet", Any).GetValue(slicer);
+                    Assert.Equal("300", Find<TextBox>(slicer, "txtOutQuantity").Text);
+                    Find<ComboBox>(slicer, "cboPrice").SelectedItem = "MYPRICE";
+                    Find<TextBox>(slicer, "txtPrice").Text = "2400";
+                    Type(slicer, "txtOrdQty", "100"); // 33.33 % of what is left, three orders
+                    Meanwhile(() => typeof(frmMultiOrdCreate).GetMethod("btnGenerate_Click", Any).Invoke(slicer, new object[] { null, EventArgs.Empty }));
+                    Assert.Equal(3, grid.NonEmptyRowCount);
+                    Assert.Equal("NSE 100", grid.Cells[2, grid.Columns["EXCHANGE"].Index].Text + " " + grid.Cells[2, grid.Columns["QUANTITY"].Index].Text);
+                    Meanwhile(() => typeof(frmMultiOrdCreate).GetMethod("btnSend_Click", Any).Invoke(slicer, new object[] { null, EventArgs.Empty }));
+                    Pump(() => standIn.Server.Orders.Count == 3);
+                    Assert.All(standIn.Server.Orders, o => Assert.Equal("ACME 100 2400", o.Security + " " + o.Quantity + " " + o.Price));
+                });
+            }
+            finally
+            {
+                mdi.gobjfmMultiOrdCreate?.Close();
+                clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
+                clsBALCommon.gobjclsLogin.EntityId = entity;
+            }
         }
     }
 }

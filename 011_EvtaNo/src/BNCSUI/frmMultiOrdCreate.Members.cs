@@ -27,6 +27,7 @@ namespace EvtaNo.BNCSUI
                 PopulateExchange();
                 SubscribeEvents();
                 Set_Tab_Settings();
+                tmrMultiOrd.Enabled = false; // Send sends the slices (bwSlicesSend); on an empty grid the timer's tick ends the batch and closes the window
             }
             catch (Exception ex)
             {
@@ -60,10 +61,12 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// Each tab starts with an empty grid. Price and price-quantity slices are sent at once,
-        /// price-time (tab 2) and volume-time (tab 3) slices are saved for later release.
+        /// price-time (tab 2) and volume-time (tab 3) slices are saved for later release. The grid
+        /// takes the tab's columns (their OISLICING* header keys) from the settings by name.
         /// </summary>
         private void Set_Tab_Settings()
         {
+            SettingsManager.LoadFarPointColumnSettting(fpsMainSheet, tbMultiOrd.SelectedIndex == 2 ? "OISLICINGPRICE" : tbMultiOrd.SelectedIndex == 3 ? "OISLICINGPRICEVOLUME" : "OISLICING");
             ClearRows();
             btnSend.Enabled = false;
             btnSend.Text = tbMultiOrd.SelectedIndex >= 2 ? _saveText : _sendText;
