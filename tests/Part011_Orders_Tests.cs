@@ -683,6 +683,7 @@ namespace TraderWorkstation.Tests
             clsVariables.UISettings theme = v.ActiveTheme;
             typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { v.ApplicationSettingsXMLPath });
             IntPtr window = mdi.Handle; // replies cross to the window thread through it
+            bool afi = clsVariables.gstrAFI;
             clsVariables.gstrAFI = true;
             ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
             short offset = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, (DateTime.Today.AddHours(10) - DateTime.Now).TotalSeconds));
@@ -725,7 +726,7 @@ namespace TraderWorkstation.Tests
             finally
             {
                 foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
-                clsVariables.gstrAFI = false;
+                clsVariables.gstrAFI = afi;
                 clsVariables.ExchUserDetail = exchUsers;
                 v.UserSliceTimeNSEeq = times[0]; v.pro_algopre_iceberg_endtime = times[1];
                 clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
