@@ -344,7 +344,7 @@ namespace RaldeVia.MiraVex
         /// <summary>
         /// Copies the server addresses and ports of the logon reply: the relay (order server), the
         /// streamer, the FTP server and its login, the broadcast ports of each
-        /// segment, and the per-exchange user details (and the mutual fund segments they grant); the user type and entity, the trading dates,
+        /// segment, and the per-exchange user details (and the mutual fund, currency and commodity segments they grant); the user type and entity, the trading dates,
         /// the password validity, whether the logon downloads its files, and the servlet addresses.
         /// </summary>
         private void SetGlobalValues(LOGON_RESPONSE pstructLogonResponse)
@@ -376,6 +376,11 @@ namespace RaldeVia.MiraVex
             // the user's mutual fund segments: the NSE and BSE places (2, 6) of the details that carry segment M
             clsVariables.gblnNSEMF = pstructLogonResponse.exch_User_det[2].Segment == clsConstantsEnums.SEGMF;
             clsVariables.gblnBSEMF = pstructLogonResponse.exch_User_det[6].Segment == clsConstantsEnums.SEGMF;
+            // the currency (F: NSE 3, BSE 7) and commodity (G: MCX 12, NCDEX 13) segments, at the places the screens read their details
+            clsVariables.gblnNSECdx = pstructLogonResponse.exch_User_det[3].Segment == 'F';
+            clsVariables.gblnBSECdx = pstructLogonResponse.exch_User_det[7].Segment == 'F';
+            clsVariables.gblnMCXCmd = pstructLogonResponse.exch_User_det[12].Segment == 'G';
+            clsVariables.gblnNCDEXCmd = pstructLogonResponse.exch_User_det[13].Segment == 'G';
             CurrentCmDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_equ_date);
             CurrentDrvDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_drv_date);
             CurrentTradeDate = clsBALCommon.ConvertToDateTime(pstructLogonResponse.cm_trade_date);

@@ -2,7 +2,8 @@
 // logon, and what the workstation waits for before its main window opens (the day's system messages, the
 // file-wise order downloads) or asks right after (additional logon data, the exchange links) or while it runs
 // (keep-alive). State: the users file (id|password|date of the last password change, yyyy-MM-dd|the exchanges of
-// its mutual fund segments, comma-separated, optional|its function privileges, optional) and the system
+// its mutual fund segments, comma-separated, optional|its function privileges, optional|the exchanges of its currency
+// (NSE, BSE) and commodity (MCX, NCDEX) segments, optional) and the system
 // messages file (user|exchange|segment|text).
 using System;
 using System.Globalization;
@@ -126,6 +127,20 @@ namespace OrderServer
                     {
                         reply.exch_User_det[place].ExchId = Text(exchange, 6);
                         reply.exch_User_det[place].Segment = segments[i];
+                        reply.exch_User_det[place].ExchUserId = user;
+                        reply.exch_User_det[place].ExchGroupId = 1;
+                        reply.exch_User_det[place].Settlor = Text("P" + id, 30);
+                    }
+                }
+                // The currency (F: NSE 3, BSE 7) and commodity (G: MCX 12, NCDEX 13) segments of the users file's sixth
+                // field (exchanges, comma-separated), granted as the mutual fund ones: the request has no place to ask for them.
+                foreach (string exchange in line.Length > 5 ? line[5].Split(',') : new string[0])
+                {
+                    int place = Array.IndexOf(new[] { "", "", "", "NSE", "", "", "", "BSE", "", "", "", "", "MCX", "NCDEX" }, exchange);
+                    if (exchange.Length > 0 && place >= 0)
+                    {
+                        reply.exch_User_det[place].ExchId = Text(exchange, 6);
+                        reply.exch_User_det[place].Segment = place < 12 ? 'F' : 'G';
                         reply.exch_User_det[place].ExchUserId = user;
                         reply.exch_User_det[place].ExchGroupId = 1;
                         reply.exch_User_det[place].Settlor = Text("P" + id, 30);
