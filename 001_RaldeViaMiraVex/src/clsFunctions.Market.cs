@@ -697,7 +697,7 @@ namespace RaldeVia.MiraVex
         public void PopulateBook(ref object pobjCombo, bool pblnWithAll, string pstrExch, string pstrInstrument)
         {
             string strSegment = SegmentOf(pstrInstrument);
-            DataTable dtBook = strSegment == "E" ? clsVariables.gdtEqBookTypeMstr : strSegment == "F" ? clsVariables.gdtCdxBookTypeMstr : clsVariables.gdtDrvBookTypeMstr;
+            DataTable dtBook = strSegment == "E" ? clsVariables.gdtEqBookTypeMstr : strSegment == "F" ? clsVariables.gdtCdxBookTypeMstr : strSegment == "G" ? clsVariables.gdtCmdBookTypeMstr : clsVariables.gdtDrvBookTypeMstr;
             IEnumerable<string> enmBooks = dtBook == null ? Enumerable.Empty<string>()
                 : dtBook.Rows.Cast<DataRow>().Where(r => SameText(r["BTM_EMM_EXM_EXCH_ID"], pstrExch)).Select(r => r["BTM_BOOK_TYPE"].ToString().Trim());
             FillCombo(pobjCombo, enmBooks, pblnWithAll);

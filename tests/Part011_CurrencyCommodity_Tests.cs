@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Windows.Forms;
+using EvtaNo.BNCSUI;
+using OrderServer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.FenreNor;
+using RaldeVia.MiraVex;
+using Xunit;
+
+namespace TraderWorkstation.Tests
+{
+    // Currency (NSE/BSE CDX) and commodity (MCX/NCDEX) orders from the derivative order window, as the main window opens it,
+    // through its socket layer logged on to the stand-in: the segments the stand-in's logon grants, the masters it ships,
+    // and the books the program makes of the replies.
+    [Collection("Part011")]
+    public class Part011_CurrencyCommodity_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static frmMDI mdi;
+        readonly StandIn standIn = new StandIn();
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+        readonly clsSQLLiteDBManager otherDb = clsBALCommon.gobjSqlLiteDB;
+        readonly Action putBack;
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_CurrencyCommodity_Tests()
+        {
+            // The statics that the logon's reply sets: put back at the end.
+            FieldInfo[] fields = typeof(clsVariables).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly).ToArray();
+            object[] values = fields.Select(f => f.GetValue(null)).ToArray();
+            putBack = () => { for (int i = 0; i < fields.Length; i++) fields[i].SetValue(null, values[i]); };
+            if (mdi == null)
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                mdi = new frmMDI();
+            }
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
+            string dir = Path.Combine(Path.GetTempPath(), "p011cc" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            Masters(dir);
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gstrUserType = "T";
+            clsVariables.gstrEntityID = "1001";
+            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
+            if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
+            mdi.gobjfrmOrderEntry = null;
+            mdi.gobjfrmOrderEntryDrv = null;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+            clsBALCommon.gobjSqlLiteDB = otherDb;
+            putBack();
+        }
+
+        // The masters the logon downloads from the stand-in (its ftp/ files, the closing line dropped as the download drops it).
+        static void Masters(string dir)
+        {
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            foreach (string file in new[] { "CDXSecurityMaster.txt", "CmdSecurityMaster.txt" })
+                clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, file), "SECURITY_EXCH_MAP");
+            foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
+                new[] { "CdxBookTypeMaster", "CDX_BOOK_TYPE_MASTER" }, new[] { "CmdBookTypeMaster", "CMD_MCX_BOOK_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                string file = Path.Combine(dir, master[0] + ".txt");
+                File.WriteAllLines(file, lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(file, master[1]);
+            }
+            clsLogin.GetExchMasterData();
+            clsLogin.GetSemMasterData();
+            clsLogin.GetClientMaster();
+            clsLogin.GetCdxBookTypeMasterData();
+            clsLogin.GetCmdBookTypeMasterData();
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
+        }
+
+        // The stand-in's login server answers the user's logon; the workstation takes the reply as its logon does.
+        void Logon()
+        {
+            LOGON_REQ request = new LOGON_REQ
+            {
+                UserId = "1001".PadRight(30).ToCharArray(), exchid = "BSE   BSE   NSE   NSE   ".PadRight(36).ToCharArray(), Segment = "EDED  ".ToCharArray(),
+                Pwd = new char[16], version_no = "035000".PadRight(10).ToCharArray(), encryp_pwd = Server.Password("1001", "secret1").ToCharArray(), sessionKey = new char[256]
+            };
+            request.IntReqHeader.UserIdOrLogPktId = 1001;
+            using (TcpClient client = new TcpClient("127.0.0.1", standIn.Server.LoginPort))
+            {
+                NetworkStream stream = client.GetStream();
+                byte[] bytes = clsBALCommon.RawSerialize(request);
+                stream.Write(bytes, 0, bytes.Length);
+                byte[] reply = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(LOGON_RESPONSE))];
+                for (int done = 0, read; done < reply.Length && (read = stream.Read(reply, done, reply.Length - done)) > 0; done += read) { }
+                typeof(clsLogin).GetMethod("SetGlobalValues", Any).Invoke(new clsLogin(), new object[] { clsBALCommon.ConvertByteTOStructure(reply, typeof(LOGON_RESPONSE)) });
+            }
+        }
+
+        static DataTable Query(string sql) => clsBALCommon.gobjSqlLiteDB.ExecuteReader(sql);
+
+        // Runs the window loop until the condition holds (ten seconds at most); message boxes are closed meanwhile.
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+
+        static void Type(Form form, string box, string text)
+        {
+            TextBox field = Find<TextBox>(form, box);
+            field.Text = text;
+            typeof(Control).GetMethod("OnLeave", Any).Invoke(field, new object[] { EventArgs.Empty });
+        }
+
+        // An order from the derivative order window, as a user types it.
+        frmOrderEntryDrv Order(string exchange, string instrument, string symbol, string expiry, string price, string lots)
+        {
+            mdi.ShowOrderEntry("D", exchange, instrument, frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.BuySellIndBUY);
+            frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
+            // The exchange as the user picks it in the window (its list is bound: the window's SetExchInstrument does not select it).
+            ComboBox exchanges = Find<ComboBox>(form, "cboExchange");
+            exchanges.SelectedIndex = exchanges.FindStringExact(exchange);
+            Assert.Equal(instrument, Find<ComboBox>(form, "cboInstrument").Text);
+            Assert.True(Find<ComboBox>(form, "cboBook").FindStringExact("SL") >= 0); // the exchange's books of the segment
+            Type(form, "txtSecId", symbol);
+            Type(form, "txtExpDt", expiry);
+            Type(form, "txtPrice", price);
+            Type(form, "txtQty", lots);
+            Type(form, "txtClientId", "C001");
+            Click(Find<Button>(form, "btnBuy"));
+            return form;
+        }
+
+        [Fact]
+        public void CurrencyOrdersAreTradedOrModifiedAndCancelledInTheCurrencyBook()
+        {
+            Logon();
+            Assert.True(clsVariables.gblnNSECdx && clsVariables.gblnBSECdx);
+
+            // A buy above the last price (83.25) trades at once.
+            Order("NSE", "FUTCUR", "USDINR", "27/01/2027", "83.5", "1");
+            Pump(() => Query("select * from CDX_ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            Assert.Equal(83.5, Query("select * from CDX_ORDERS where ORD_STATUS = 'T'").Rows[0]["ORD_TRD_TRADE_PRICE"]);
+
+            // One below it stays open; the book's modification is sent as the order's modification, not as a new order.
+            Order("NSE", "FUTCUR", "USDINR", "27/01/2027", "80", "2");
+            Pump(() => standIn.Server.Orders.Count == 2 && Query("select * from CDX_ORDERS").Rows.Count == 3);
+            long open = standIn.Server.Orders[1].OrderNo;
+            mdi.ShowOrderEntry("D", "NSE", "FUTCUR", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.BuySellIndBUY);
+            frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
+            form.mobjOrder.orderMode = clsOrderEntry.EnumOrderMode.Modification;
+            form.mobjOrder.OrderNo = open;
+            form.mobjOrder.SerialNo = 2;
+            form.PopulateOrderData(new OrderSnapshot { exch = "NSE", buySell = "B", securityId = "USDINR", instrument = "FUTCUR", book = "RL", ordType = "DAY",
+                expDt = "27/01/2027", price = "80", quantity = "2", clientId = "C001", proCli = "CLI", product = "MARGIN", oc = "O", uv = "U" });
+            Type(form, "txtPrice", "81");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => standIn.Server.Orders[1].Serial == 2);
+            Assert.Equal(2, standIn.Server.Orders.Count);
+            Assert.Equal(81, standIn.Server.Orders[1].Price);
+
+            clsBALCommon.gobjclsVariable.IsBulkModifyClick = 1;
+            try
+            {
+                mdi.SendOrderCancellation("F", open, Convert.ToInt32(Query("select max(ORD_SERIAL_NO) from CDX_ORDERS where ORD_ORDER_NO = " + open).Rows[0][0]));
+                Pump(() => standIn.Server.Orders[1].Status == 'C' && Query("select * from CDX_ORDERS where ORD_STATUS = 'D'").Rows.Count == 1);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.IsBulkModifyClick = 0;
+            }
+        }
+
+        [Fact]
+        public void ACommodityOrderIsTradedIntoTheCommodityBook()
+        {
+            Logon();
+            Assert.True(clsVariables.gblnMCXCmd && clsVariables.gblnNCDEXCmd);
+            Order("MCX", "FUTCOM", "GOLD", "05/02/2027", "78100", "1");
+            Pump(() => Query("select * from CMD_ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            Assert.Equal('T', standIn.Server.Orders.Single().Status);
+        }
+    }
+}
