@@ -160,9 +160,7 @@ namespace TraderWorkstation.Tests
         {
             mdi.ShowOrderEntry("D", exchange, instrument, frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.BuySellIndBUY);
             frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
-            // The exchange as the user picks it in the window (its list is bound: the window's SetExchInstrument does not select it).
-            ComboBox exchanges = Find<ComboBox>(form, "cboExchange");
-            exchanges.SelectedIndex = exchanges.FindStringExact(exchange);
+            Assert.Equal(exchange, Find<ComboBox>(form, "cboExchange").Text);
             Assert.Equal(instrument, Find<ComboBox>(form, "cboInstrument").Text);
             Assert.True(Find<ComboBox>(form, "cboBook").FindStringExact("SL") >= 0); // the exchange's books of the segment
             Type(form, "txtSecId", symbol);

@@ -365,9 +365,9 @@ namespace EvtaNo.BNCSUI
 			{
 				// isValid becomes true when either the exchange or the instrument matches, not
 				// only when both do.
-				if (cboExchange.Items.Contains(exch))
+				if (cboExchange.FindStringExact(exch) >= 0)
 				{
-					cboExchange.SelectedText = exch;
+					cboExchange.SelectedIndex = cboExchange.FindStringExact(exch);
 					isValid = true;
 				}
 
