@@ -110,15 +110,15 @@ namespace TraderWorkstation.Tests
             clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
         }
 
-        // The stand-in's login server answers the logon of 1002 (its currency and commodity user); the workstation takes the reply as its logon does.
+        // The stand-in's login server answers the logon of 1001 (who has the currency and commodity segments); the workstation takes the reply as its logon does.
         void Logon()
         {
             LOGON_REQ request = new LOGON_REQ
             {
-                UserId = "1002".PadRight(30).ToCharArray(), exchid = "BSE   BSE   NSE   NSE   ".PadRight(36).ToCharArray(), Segment = "EDED  ".ToCharArray(),
-                Pwd = new char[16], version_no = "035000".PadRight(10).ToCharArray(), encryp_pwd = Server.Password("1002", "secret2").ToCharArray(), sessionKey = new char[256]
+                UserId = "1001".PadRight(30).ToCharArray(), exchid = "BSE   BSE   NSE   NSE   ".PadRight(36).ToCharArray(), Segment = "EDED  ".ToCharArray(),
+                Pwd = new char[16], version_no = "035000".PadRight(10).ToCharArray(), encryp_pwd = Server.Password("1001", "secret1").ToCharArray(), sessionKey = new char[256]
             };
-            request.IntReqHeader.UserIdOrLogPktId = 1002;
+            request.IntReqHeader.UserIdOrLogPktId = 1001;
             using (TcpClient client = new TcpClient("127.0.0.1", standIn.Server.LoginPort))
             {
                 NetworkStream stream = client.GetStream();

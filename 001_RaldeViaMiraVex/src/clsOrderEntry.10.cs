@@ -77,8 +77,8 @@ namespace RaldeVia.MiraVex
             REGULAR_ORD = Add,
             SQUAREOFF = 31,
             SQUARE_OFF = SQUAREOFF,
-            STOPLOSS_ORD = StopLoss,
-            StopLoss = 34,
+            STOPLOSS_ORD = 34,
+            StopLoss = Modify, // the derivative window's Buy reads its modification mode under this name
             eNew = Add,
             eOrderCancel = Cancel,
             isPop = 37,

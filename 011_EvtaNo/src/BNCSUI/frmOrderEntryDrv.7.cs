@@ -491,7 +491,7 @@ namespace EvtaNo.BNCSUI
                     // transcode is chosen, since getOrderTranscode may depend on it.
                     clsBALCommon.gobjclsVariable.gsPreOpenStatus = clsBALCommon.gobjclsFunction.Get_PreOpen_Enable(txtSecId.Text,cboExchange.Text);
 
-                    if (mobjOrder.orderMode != clsOrderEntry.EnumOrderMode.Modify)
+                    if (mobjOrder.orderMode != clsOrderEntry.EnumOrderMode.StopLoss)
                     {
                         transcode = getOrderTranscode(false, out cOrderValiditySplType, out lbPreOpenSelected);
                         mobjOrder.OrdSessType = cOrderValiditySplType;
@@ -506,7 +506,7 @@ namespace EvtaNo.BNCSUI
                             return;
                         }
                     }
-                    else if (mobjOrder.orderMode == clsOrderEntry.EnumOrderMode.Modify)
+                    else if (mobjOrder.orderMode == clsOrderEntry.EnumOrderMode.StopLoss)
                     {
                         transcode = getOrderTranscode(true, out cOrderValiditySplType, out lbPreOpenSelected);
                         mobjOrder.OrdSessType = cOrderValiditySplType;
@@ -529,9 +529,9 @@ namespace EvtaNo.BNCSUI
                         {                           
                             return;
                         }
-                        // The modification mode is restored after SetOrderValues, so later logic
-                        // still treats this order as a modification.
-                        mobjOrder.orderMode = clsOrderEntry.EnumOrderMode.Modify;
+                        // The stop-loss mode is restored after SetOrderValues, so later logic
+                        // still treats this order as stop-loss.
+                        mobjOrder.orderMode = clsOrderEntry.EnumOrderMode.StopLoss;
                     }
                     // Re-subscribing on every click without the prior removal would fire
                     // mobjOrder_InvalidOrderEntry once per earlier click.
