@@ -788,5 +788,39 @@ namespace TraderWorkstation.Tests
             int client = Array.FindIndex(lines, l => l.StartsWith("Client ID :C002 : VIKRAM SHAH"));
             Assert.Matches(@"^EQUITY\tACME\s.*\s2\s+4800\s+2400\s+-2\s+4800\s", lines[client + 2]);
         }
+
+        [Fact]
+        public void QuickSipTemplatesComeWithTheUpdateRequestAndARequestFromOneIsCreatedByTheServer()
+        {
+            bool otherDiy = clsVariables.gblnDIYSIPAllow;
+            clsVariables.gblnDIYSIPAllow = true;
+            try
+            {
+                // Settings > Update Request: Quick SIP Master and Details ticked (the stand-in's QuickSipTemplate* files)
+                using (frmUpdateRequest update = new frmUpdateRequest())
+                {
+                    FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmUpdateRequest).GetField("fpsUpdateRequest_Sheet1", Any).GetValue(update);
+                    sheet.Cells[40, 1].Value = sheet.Cells[41, 1].Value = true;
+                    Button button = Find<Button>(update, "btnUpdate");
+                    Click(button);
+                    Pump(() => button.Enabled);
+                }
+                typeof(frmMDI).GetMethod("mnuCreateQuickSIPRequest_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmQuickSIPTemplate templates = mdi.gobjfrmQuickSIPTemplate;
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(templates, "fpsQuickSIPTemplate").ActiveSheet;
+                Assert.Equal("ACME MONTHLY|ACME|Amount|NSE", string.Join("|", new[] { 1, 2, 3, 9 }.Select(c => rows.Cells[0, c].Text)));
+                Assert.Equal("BOLT QUARTERLY|BOLT|Quantity|BSE", string.Join("|", new[] { 1, 2, 3, 9 }.Select(c => rows.Cells[1, c].Text)));
+                Click(templates.Controls.Find("btnQuickSIP", true).Single());
+                frmQuickSIPOrderEntry entry = mdi.gobjfrmQuickSIPOrderEntry;
+                Find<TextBox>(entry, "txtNameRequest").Text = "MY ACME";
+                Find<TextBox>(entry, "txtClientId").Text = "C001";
+                Click(Find<Button>(entry, "btnSubmit"));
+                Pump(() => boxes.Any(b => b.StartsWith("Quick SIP Request created successfully.")));
+            }
+            finally
+            {
+                clsVariables.gblnDIYSIPAllow = otherDiy;
+            }
+        }
     }
 }
