@@ -790,6 +790,35 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void SipRequestBookListsTheClientsSipsAndShowsTheDetailsOfOne()
+        {
+            bool otherDiy = clsVariables.gblnDIYSIPAllow;
+            clsVariables.gblnDIYSIPAllow = true;
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuSIPReqBook_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmSIPRequestBook book = mdi.gobjfrmSipRequestBook;
+                Click(Find<Button>(book, "btnGo"));
+                Assert.Equal("Please enter the Client Id", Find<Label>(book, "lblErrMsg").Text);
+                Find<TextBox>(book, "txtClientId").Text = "C001";
+                Click(Find<Button>(book, "btnGo"));
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(book, "fpsSIPReqBook").ActiveSheet;
+                Pump(() => rows.Cells[0, 2].Text != "");
+                Assert.Equal("BLUE CHIPS|1001", rows.Cells[0, 1].Text + "|" + rows.Cells[0, 2].Text);
+                // View Details: the server's details of the SIP, then its window
+                Click(Find<Button>(book, "btnViewDet"));
+                Assert.True(clsBALCommon.gobjclsSipOrders.PropSIPDetailsQueryRespRecieved);
+                ListView details = (ListView)typeof(frmSIPRequestDetails).GetField("lvDetails", Any).GetValue(mdi.gobjfrmSipRequestDetails);
+                Assert.Contains(details.Items.Cast<ListViewItem>(), i => i.Text == "BasketName" && i.SubItems[1].Text == "BLUE CHIPS");
+                Assert.Contains(details.Items.Cast<ListViewItem>(), i => i.Text == "ClientId" && i.SubItems[1].Text == "C001");
+            }
+            finally
+            {
+                clsVariables.gblnDIYSIPAllow = otherDiy;
+            }
+        }
+
+        [Fact]
         public void QuickSipTemplatesComeWithTheUpdateRequestAndARequestFromOneIsCreatedByTheServer()
         {
             bool otherDiy = clsVariables.gblnDIYSIPAllow;

@@ -1146,7 +1146,8 @@ namespace EvtaNo.BNCSUI
                 }
 
                 SIPParameters objSIPParameters = new SIPParameters();
-                objSIPParameters = StructureFactory<SIPParameters>.GetStructure(new byte[Marshal.SizeOf(objSIPParameters)]);
+                // A blank structure, as the marshaller gave it on Windows: Mono cannot marshal its LTPValues[] field (no SAFEARRAY), so GetStructure threw here.
+                objSIPParameters = default(SIPParameters);
                 objSIPParameters.BasketName = fpsSIPReqBookSheet.Cells[row, fpsSIPReqBookSheet.Columns[colSIPName].Index].Text;
                 objSIPParameters.BasketRefID = Convert.ToDouble(fpsSIPReqBookSheet.Cells[row, fpsSIPReqBookSheet.Columns[colRefNo].Index].Text);
                 objSIPParameters.SIPType = fpsSIPReqBookSheet.Cells[row, fpsSIPReqBookSheet.Columns[colType].Index].Text;
