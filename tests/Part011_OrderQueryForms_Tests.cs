@@ -819,6 +819,49 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void OfferToBuyDematHoldsTheClientsSharesForTheBuyBack()
+        {
+            string otherDemat = clsBALCommon.gobjclsLogin.Its_Demat_Bal_Servlet, otherDp = clsBALCommon.gobjclsLogin.ITS_DP_URL, otherType = clsVariables.gstrUserType;
+            Dictionary<string, string> otherDps = clsVariables.DP_Name_Colcn;
+            clsVariables.gstrUserType = "T";
+            clsBALCommon.gobjclsLogin.Its_Demat_Bal_Servlet = standIn.Server.Servlet("demat");
+            clsBALCommon.gobjclsLogin.ITS_DP_URL = standIn.Server.Servlet("dp");
+            // the depositories the logon downloads, as it keeps them in memory
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "DpMaster.txt"));
+            File.WriteAllLines(Path.Combine(dir, "DpMaster.txt"), lines.Take(lines.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "DpMaster.txt"), "DP_MASTER");
+            clsBALCommon.gobjclsFunction.Refresh_DP_Name_Collection();
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuOtbDemat_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmDematBalance form = mdi.gobjfrmDematBalance;
+                TextBox client = Find<TextBox>(form, "txtClientId");
+                client.Text = "C001";
+                typeof(Control).GetMethod("OnLeave", Any).Invoke(client, new object[] { EventArgs.Empty });
+                ComboBox accounts = Find<ComboBox>(form, "CboDpName");
+                Pump(() => accounts.Items.Count == 2);
+                Click(Find<Button>(form, "cmdHold"));
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsDematBlnc").ActiveSheet;
+                Pump(() => rows.RowCount == 2);
+                // each security of the first DP account is held for the buy back; 20 ACME ticked and sent
+                Assert.Equal("ACME INE000A01011 BUYBACK|BOLT INE000B01012 BUYBACK", string.Join("|", Enumerable.Range(0, 2).Select(r => rows.Cells[r, 1].Text + " " + rows.Cells[r, 2].Text + " " + rows.Cells[r, 9].Text)));
+                rows.Cells[0, 0].Value = true;
+                rows.Cells[0, 10].Text = "20";
+                Click(Find<Button>(form, "cmdSubmit"));
+                Pump(() => boxes.Count > 0);
+                Assert.Equal("The transaction has been successful.", boxes.Single());
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.Its_Demat_Bal_Servlet = otherDemat;
+                clsBALCommon.gobjclsLogin.ITS_DP_URL = otherDp;
+                clsVariables.gstrUserType = otherType;
+                clsVariables.gblnDematFromBuyBack = false;
+                clsVariables.DP_Name_Colcn = otherDps;
+            }
+        }
+
+        [Fact]
         public void QuickSipTemplatesComeWithTheUpdateRequestAndARequestFromOneIsCreatedByTheServer()
         {
             bool otherDiy = clsVariables.gblnDIYSIPAllow;

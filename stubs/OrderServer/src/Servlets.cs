@@ -340,7 +340,7 @@ namespace OrderServer
         }
 
         /// <summary>The demat balance of a client's DP account: "sequence|S|" and a bracketed row per security
-        /// (ISIN, security, name, quantity free, held, pledged, valuation, E).</summary>
+        /// (security, name, ISIN, quantity free, held, pledged, valuation, E: the places the window reads).</summary>
         string DematBalance(string client, string dp, string account)
         {
             List<Dictionary<string, string>> holdings = Holdings(client).Where(h => (string.IsNullOrEmpty(dp) || h["DPCode"] == dp) && (string.IsNullOrEmpty(account) || h["DpAccNo"] == account)).ToList();
@@ -348,7 +348,7 @@ namespace OrderServer
             {
                 return "0|F|No demat balance for client " + client;
             }
-            return "0|S|" + string.Join(",", holdings.Select(h => "[" + string.Join(",", h["ISIN"], h["SecurityId"], h["SecurityId"], h["Free"], h["Held"], "0", (Number(h, "Qty") * Number(h, "Price")).ToString("0.00"), "E") + "]"));
+            return "0|S|" + string.Join(",", holdings.Select(h => "[" + string.Join(",", h["SecurityId"], h["SecurityId"], h["ISIN"], h["Free"], h["Held"], "0", (Number(h, "Qty") * Number(h, "Price")).ToString("0.00"), "E") + "]"));
         }
 
         /// <summary>A SIP/SWP registration's previous trail: each version of the MF order, "record]|record]|..." with a record's
