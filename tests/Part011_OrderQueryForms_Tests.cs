@@ -298,6 +298,32 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void OmsTradeAllocationListsTheUnallocatedTradesOfEachOrderInstruction()
+        {
+            // two trades of an order placed for instruction 9000001, as the order server's trade confirmations leave them
+            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_INTERNALREFID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRADE_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE) "
+                + "values (1100000000001, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'T', 'C', 1, 5001, 6, 2450), (1100000000001, 3, 'NSE', 'C003', 'ACME', 9000001, 'B', 'T', 'C', 1, 5002, 4, 2460)");
+            Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi; // the main window, which the window is placed beside
+            try
+            {
+                frmOITradeAllocation form = new frmOITradeAllocation((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi)) { Owner = mdi };
+                form.Show();
+                // as the menu opens it from the order blotter's equity instruction, then the status chosen: the unallocated trades
+                form.SetData(new BlotterSnapShot { InstrumentType = "EQUITY" });
+                ComboBox status = Find<ComboBox>(form, "cboAllocStatus");
+                status.SelectedIndex = 2;
+                status.SelectedIndex = 0;
+                Assert.Equal("EQU|OI-NO|UN-ALLOC", Find<ComboBox>(form, "cboSegment").Text + "|" + Find<ComboBox>(form, "cboOINo").Text + "|" + status.Text);
+                Assert.Equal("9000001|NSE|ACME|C003|B|10|24540", string.Join("|", new[] { 0, 1, 2, 4, 5, 7, 13 }.Select(c => Cell(form, "fpOITradeAllocation", 0, c))));
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+            }
+        }
+
+        [Fact]
         public void EtfBuyCallsEquityOrderEntryForTheChosenFund()
         {
             Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, SMST_SECURITY_NAME, SEM_ETF_FLAG, SEM_DERIVATIVE_FLG) values ('NIFTYBEES', 'NSE', 'Nifty ETF', 'Y', 'N')");

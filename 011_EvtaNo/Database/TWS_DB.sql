@@ -2679,3 +2679,20 @@ CREATE VIEW NetPosCmdquery AS SELECT * FROM NetposCmdNoModquery;
 -- The bulk order entry's commodity offline orders (its offline query reads them beside the equity, derivative and
 -- currency ones), with the currency table's columns.
 CREATE TABLE BSO_CMD_ORDERS_OFFLINE AS SELECT * FROM BSO_CDX_ORDERS_OFFLINE WHERE 0;
+-- The OMS trade allocation's trades of each order instruction (ORD_INTERNALREFID): traded quantity and value per
+-- exchange, client, security and side, from each trade's latest row, as the window's own detail queries sum them
+-- (frmOITradeAllocation reads these views for an instruction list without an instruction number).
+CREATE VIEW TradeAllocOrdersViewOIWISE AS
+  SELECT a.ORD_EXCH_ID AS exch, CASE a.ORD_CLIENT_ID WHEN 'Dealer' THEN 'PRO' ELSE a.ORD_CLIENT_ID END AS ord_client_id,
+    a.ORD_SEM_SMST_SECURITY_ID AS security_id, a.ORD_INTERNALREFID AS ref_id, a.ORD_BUY_SELL_IND AS b_s_ind,
+    SUM(a.ORD_TRADE_QTY) AS Trade_Qty, SUM(a.ORD_TRADE_QTY * a.ORD_TRADE_PRICE) AS Trade_Val
+  FROM ORDERS a WHERE a.ORD_TRD_SERIAL_NO = (SELECT MAX(c.ORD_TRD_SERIAL_NO) FROM ORDERS c WHERE c.ORD_ORDER_NO = a.ORD_ORDER_NO
+    AND c.ORD_TRD_EXCH_TRADE_NO = a.ORD_TRD_EXCH_TRADE_NO) AND a.ORD_TRADE_STATUS = 'C'
+  GROUP BY a.ORD_EXCH_ID, a.ORD_CLIENT_ID, a.ORD_SEM_SMST_SECURITY_ID, a.ORD_INTERNALREFID, a.ORD_BUY_SELL_IND;
+CREATE VIEW TradeAllocDrvOrdersViewOIWISE AS
+  SELECT a.ORD_EXCH_ID AS exch, CASE a.ORD_CLIENT_ID WHEN 'Dealer' THEN 'PRO' ELSE a.ORD_CLIENT_ID END AS ord_client_id,
+    a.ORD_SEM_SMST_SECURITY_ID AS security_id, a.SYMBOL AS SYMBOL, a.ORD_INTERNALREFID AS ref_id, a.ORD_BUY_SELL_IND AS b_s_ind,
+    SUM(a.ORD_TRD_TRADE_QTY) AS Trade_Qty, SUM(a.ORD_TRD_TRADE_QTY * a.ORD_TRD_TRADE_PRICE) AS Trade_Val
+  FROM DRV_ORDERS a WHERE a.ORD_TRD_SERIAL_NO = (SELECT MAX(c.ORD_TRD_SERIAL_NO) FROM DRV_ORDERS c WHERE c.ORD_ORDER_NO = a.ORD_ORDER_NO
+    AND c.ORD_TRD_EXCH_TRADE_NO = a.ORD_TRD_EXCH_TRADE_NO) AND a.ORD_TRD_STATUS = 'C'
+  GROUP BY a.ORD_EXCH_ID, a.ORD_CLIENT_ID, a.ORD_SEM_SMST_SECURITY_ID, a.SYMBOL, a.ORD_INTERNALREFID, a.ORD_BUY_SELL_IND;
