@@ -298,6 +298,32 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void OmsTradeAllocationListsTheUnallocatedTradesOfEachOrderInstruction()
+        {
+            // two trades of an order placed for instruction 9000001, as the order server's trade confirmations leave them
+            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_INTERNALREFID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRADE_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE) "
+                + "values (1100000000001, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'T', 'C', 1, 5001, 6, 2450), (1100000000001, 3, 'NSE', 'C003', 'ACME', 9000001, 'B', 'T', 'C', 1, 5002, 4, 2460)");
+            Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi; // the main window, which the window is placed beside
+            try
+            {
+                frmOITradeAllocation form = new frmOITradeAllocation((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi)) { Owner = mdi };
+                form.Show();
+                // as the menu opens it from the order blotter's equity instruction, then the status chosen: the unallocated trades
+                form.SetData(new BlotterSnapShot { InstrumentType = "EQUITY" });
+                ComboBox status = Find<ComboBox>(form, "cboAllocStatus");
+                status.SelectedIndex = 2;
+                status.SelectedIndex = 0;
+                Assert.Equal("EQU|OI-NO|UN-ALLOC", Find<ComboBox>(form, "cboSegment").Text + "|" + Find<ComboBox>(form, "cboOINo").Text + "|" + status.Text);
+                Assert.Equal("9000001|NSE|ACME|C003|B|10|24540", string.Join("|", new[] { 0, 1, 2, 4, 5, 7, 13 }.Select(c => Cell(form, "fpOITradeAllocation", 0, c))));
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+            }
+        }
+
+        [Fact]
         public void EtfBuyCallsEquityOrderEntryForTheChosenFund()
         {
             Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, SMST_SECURITY_NAME, SEM_ETF_FLAG, SEM_DERIVATIVE_FLG) values ('NIFTYBEES', 'NSE', 'Nifty ETF', 'Y', 'N')");
@@ -787,6 +813,112 @@ namespace TraderWorkstation.Tests
             lines = OperatorReport("mnuOptrNetPosition_Click", clsConstantsEnums.ReportType.DAYBOOK);
             int client = Array.FindIndex(lines, l => l.StartsWith("Client ID :C002 : VIKRAM SHAH"));
             Assert.Matches(@"^EQUITY\tACME\s.*\s2\s+4800\s+2400\s+-2\s+4800\s", lines[client + 2]);
+        }
+
+        [Fact]
+        public void SipRequestBookListsTheClientsSipsAndShowsTheDetailsOfOne()
+        {
+            bool otherDiy = clsVariables.gblnDIYSIPAllow;
+            clsVariables.gblnDIYSIPAllow = true;
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuSIPReqBook_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmSIPRequestBook book = mdi.gobjfrmSipRequestBook;
+                Click(Find<Button>(book, "btnGo"));
+                Assert.Equal("Please enter the Client Id", Find<Label>(book, "lblErrMsg").Text);
+                Find<TextBox>(book, "txtClientId").Text = "C001";
+                Click(Find<Button>(book, "btnGo"));
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(book, "fpsSIPReqBook").ActiveSheet;
+                Pump(() => rows.Cells[0, 2].Text != "");
+                Assert.Equal("BLUE CHIPS|1001", rows.Cells[0, 1].Text + "|" + rows.Cells[0, 2].Text);
+                // View Details: the server's details of the SIP, then its window
+                Click(Find<Button>(book, "btnViewDet"));
+                Assert.True(clsBALCommon.gobjclsSipOrders.PropSIPDetailsQueryRespRecieved);
+                ListView details = (ListView)typeof(frmSIPRequestDetails).GetField("lvDetails", Any).GetValue(mdi.gobjfrmSipRequestDetails);
+                Assert.Contains(details.Items.Cast<ListViewItem>(), i => i.Text == "BasketName" && i.SubItems[1].Text == "BLUE CHIPS");
+                Assert.Contains(details.Items.Cast<ListViewItem>(), i => i.Text == "ClientId" && i.SubItems[1].Text == "C001");
+            }
+            finally
+            {
+                clsVariables.gblnDIYSIPAllow = otherDiy;
+            }
+        }
+
+        [Fact]
+        public void OfferToBuyDematHoldsTheClientsSharesForTheBuyBack()
+        {
+            string otherDemat = clsBALCommon.gobjclsLogin.Its_Demat_Bal_Servlet, otherDp = clsBALCommon.gobjclsLogin.ITS_DP_URL, otherType = clsVariables.gstrUserType;
+            Dictionary<string, string> otherDps = clsVariables.DP_Name_Colcn;
+            clsVariables.gstrUserType = "T";
+            clsBALCommon.gobjclsLogin.Its_Demat_Bal_Servlet = standIn.Server.Servlet("demat");
+            clsBALCommon.gobjclsLogin.ITS_DP_URL = standIn.Server.Servlet("dp");
+            // the depositories the logon downloads, as it keeps them in memory
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "DpMaster.txt"));
+            File.WriteAllLines(Path.Combine(dir, "DpMaster.txt"), lines.Take(lines.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "DpMaster.txt"), "DP_MASTER");
+            clsBALCommon.gobjclsFunction.Refresh_DP_Name_Collection();
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuOtbDemat_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmDematBalance form = mdi.gobjfrmDematBalance;
+                TextBox client = Find<TextBox>(form, "txtClientId");
+                client.Text = "C001";
+                typeof(Control).GetMethod("OnLeave", Any).Invoke(client, new object[] { EventArgs.Empty });
+                ComboBox accounts = Find<ComboBox>(form, "CboDpName");
+                Pump(() => accounts.Items.Count == 2);
+                Click(Find<Button>(form, "cmdHold"));
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsDematBlnc").ActiveSheet;
+                Pump(() => rows.RowCount == 2);
+                // each security of the first DP account is held for the buy back; 20 ACME ticked and sent
+                Assert.Equal("ACME INE000A01011 BUYBACK|BOLT INE000B01012 BUYBACK", string.Join("|", Enumerable.Range(0, 2).Select(r => rows.Cells[r, 1].Text + " " + rows.Cells[r, 2].Text + " " + rows.Cells[r, 9].Text)));
+                rows.Cells[0, 0].Value = true;
+                rows.Cells[0, 10].Text = "20";
+                Click(Find<Button>(form, "cmdSubmit"));
+                Pump(() => boxes.Count > 0);
+                Assert.Equal("The transaction has been successful.", boxes.Single());
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.Its_Demat_Bal_Servlet = otherDemat;
+                clsBALCommon.gobjclsLogin.ITS_DP_URL = otherDp;
+                clsVariables.gstrUserType = otherType;
+                clsVariables.gblnDematFromBuyBack = false;
+                clsVariables.DP_Name_Colcn = otherDps;
+            }
+        }
+
+        [Fact]
+        public void QuickSipTemplatesComeWithTheUpdateRequestAndARequestFromOneIsCreatedByTheServer()
+        {
+            bool otherDiy = clsVariables.gblnDIYSIPAllow;
+            clsVariables.gblnDIYSIPAllow = true;
+            try
+            {
+                // Settings > Update Request: Quick SIP Master and Details ticked (the stand-in's QuickSipTemplate* files)
+                using (frmUpdateRequest update = new frmUpdateRequest())
+                {
+                    FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmUpdateRequest).GetField("fpsUpdateRequest_Sheet1", Any).GetValue(update);
+                    sheet.Cells[40, 1].Value = sheet.Cells[41, 1].Value = true;
+                    Button button = Find<Button>(update, "btnUpdate");
+                    Click(button);
+                    Pump(() => button.Enabled);
+                }
+                typeof(frmMDI).GetMethod("mnuCreateQuickSIPRequest_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmQuickSIPTemplate templates = mdi.gobjfrmQuickSIPTemplate;
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(templates, "fpsQuickSIPTemplate").ActiveSheet;
+                Assert.Equal("ACME MONTHLY|ACME|Amount|NSE", string.Join("|", new[] { 1, 2, 3, 9 }.Select(c => rows.Cells[0, c].Text)));
+                Assert.Equal("BOLT QUARTERLY|BOLT|Quantity|BSE", string.Join("|", new[] { 1, 2, 3, 9 }.Select(c => rows.Cells[1, c].Text)));
+                Click(templates.Controls.Find("btnQuickSIP", true).Single());
+                frmQuickSIPOrderEntry entry = mdi.gobjfrmQuickSIPOrderEntry;
+                Find<TextBox>(entry, "txtNameRequest").Text = "MY ACME";
+                Find<TextBox>(entry, "txtClientId").Text = "C001";
+                Click(Find<Button>(entry, "btnSubmit"));
+                Pump(() => boxes.Any(b => b.StartsWith("Quick SIP Request created successfully.")));
+            }
+            finally
+            {
+                clsVariables.gblnDIYSIPAllow = otherDiy;
+            }
         }
     }
 }
