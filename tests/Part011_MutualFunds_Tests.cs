@@ -595,5 +595,52 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // Register Sip > SIP, Submit (sent for the organisations the code names): the client's demat accounts, which the DP
+        // reply puts into the database, fill the entry's DP list by their depository names, so the SIP goes out with its
+        // demat account and the stand-in confirms it (the depositories were listed as "name-account", which matched no
+        // depository name, and the stand-in's accounts were not enabled: the list stayed empty and Submit sent nothing).
+        [Fact]
+        public void TheRegisteredSipGoesOutWithTheClientsDematAccount()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "AmcMaster", "AMC_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER", "MfeSipMaster", "MFE_SIP_MASTER",
+                    "BankMaster", "BANK_MASTER", "DpMaster", "DP_MASTER");
+                clsLogin.GetClientMaster();
+                clsVariables.tblBseExchSeriesOpTime = clsBALCommon.gobjclsFunction.PopulatetblBseExchSeriesOpTime();
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                int confirmations = 0;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
+                layer.OnInternalOrderConfReceived += confirmed;
+                foreach (string reply in new[] { "BANK_DETAILS_RESP_HDR", "BANK_DETAILS_RESP", "DP_DETAILS_RESP_HDR", "DP_DETAILS_RESP" })
+                    typeof(clsSocketLayer).GetEvent("TC_INT_OWS_CLIENT_" + reply + "_Received").AddEventHandler(layer,
+                        Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, typeof(frmMDI).GetMethod("mobjSocketLayer_TC_INT_OWS_CLIENT_" + reply + "_Received", Any)));
+                clsVariables.gstrOrganisation = "FENSANOR";
+                clsVariables.gstrEntityID = "1001";
+                clsVariables.gnOrderType = 1;
+                frmMFSIPSWPOrderEntry form = mdi.gobfrmMFESIPSWPOrderEntry = new frmMFSIPSWPOrderEntry(layer);
+                try
+                {
+                    form.PopulateFromPlaceRequest("ALPHAMF", "INF000A01AA1", "ALPHA BLUECHIP FUND GROWTH", 'I', "BSE");
+                    form.Show();
+                    MethodInfo leave = typeof(frmMFSIPSWPOrderEntry).GetMethod("txtClientId_Leave", Any);
+                    form.Controls.Find("txtClientId", true).Single().Text = "C001";
+                    leave.Invoke(form, new object[] { null, EventArgs.Empty });
+                    Pump(() => clsVariables.gblnOWSCliDPDone && clsVariables.gblnOWSCliBankDone);
+                    leave.Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("NSDL HDFC DP-10001234", form.Controls.Find("cboDpPhysical", true).Single().Text);
+                    form.txtAmount.Text = "1000";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnSIPSWP", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => confirmations == 1 && form.IsDisposed);
+                }
+                finally
+                {
+                    layer.OnInternalOrderConfReceived -= confirmed;
+                    if (!form.IsDisposed) form.Close();
+                    mdi.gobfrmMFESIPSWPOrderEntry = null;
+                }
+            });
+        }
     }
 }

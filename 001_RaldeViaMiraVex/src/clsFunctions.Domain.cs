@@ -363,7 +363,7 @@ namespace RaldeVia.MiraVex
 
         public void PopulateDPDetails(ref ComboBox pcboDP, string pstrClientId)
         {
-            FillDistinct(pcboDP, ClientDPs(pstrClientId).Rows.Cast<DataRow>().Select(r => r["DM_DP_NAME"].ToString().Trim() + "-" + r["EDD_AC_NO"].ToString().Trim()));
+            FillDistinct(pcboDP, ClientDPs(pstrClientId).Rows.Cast<DataRow>().Select(r => r["DM_DP_NAME"].ToString().Trim()));
         }
 
         public void Populate_BankDp_Details(ref ComboBox pcboBank, ref ComboBox pcboDP, string pstrClientId)
@@ -393,7 +393,7 @@ namespace RaldeVia.MiraVex
 
         public void Populate_Dp_Details_Demat(ref ComboBox pcboDP, string pstrClientId, bool pblnFromMF)
         {
-            PopulateDPDetails(ref pcboDP, pstrClientId);
+            FillDistinct(pcboDP, ClientDPs(pstrClientId).Rows.Cast<DataRow>().Select(r => r["DM_DP_NAME"].ToString().Trim() + "-" + r["EDD_AC_NO"].ToString().Trim()));
         }
 
         /// <summary>
