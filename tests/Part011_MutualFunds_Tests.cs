@@ -642,5 +642,46 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // Update Request > MF Exch Series Op Time: the update request's FTP list names the stand-in's timings file for the
+        // table (it named none: the timings never came, and the SIP entry took every scheme as open), and the exchanges'
+        // timing tables then give the scheme its window by its settlement type.
+        [Fact]
+        public void TheUpdateRequestLoadsTheMfExchangeSeriesTimings()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                clsLogin login = clsBALCommon.gobjclsLogin;
+                string[] otherFtp = { login.FTPServer, login.FTPLoginId, login.FTPPassword };
+                var otherMode = clsVariables.RegistryFTPMode;
+                System.Data.DataTable otherNse = clsVariables.tblNseExchSeriesOpTime, otherBse = clsVariables.tblBseExchSeriesOpTime;
+                login.FTPServer = standIn.Server.Setting("FtpHost");
+                login.FTPLoginId = login.FTPPassword = "tws";
+                clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+                try
+                {
+                    using (frmUpdateRequest form = new frmUpdateRequest())
+                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                    {
+                        closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                        closer.Start();
+                        ((FarPoint.Win.Spread.SheetView)typeof(frmUpdateRequest).GetField("fpsUpdateRequest_Sheet1", Any).GetValue(form)).Cells[34, 1].Value = true;
+                        Button update = (Button)form.Controls.Find("btnUpdate", true).Single();
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(update, new object[] { EventArgs.Empty });
+                        Pump(() => update.Enabled);
+                    }
+                    foreach (System.Data.DataTable timings in new[] { clsVariables.tblNseExchSeriesOpTime, clsVariables.tblBseExchSeriesOpTime })
+                        Assert.Equal("INF000A01AA1|09:00:00|15:00:00", string.Join("|", timings.Select("MSM_SCHEME_ID = 'INF000A01AA1'").First().ItemArray));
+                }
+                finally
+                {
+                    login.FTPServer = otherFtp[0]; login.FTPLoginId = otherFtp[1]; login.FTPPassword = otherFtp[2];
+                    clsVariables.RegistryFTPMode = otherMode;
+                    clsVariables.tblNseExchSeriesOpTime = otherNse;
+                    clsVariables.tblBseExchSeriesOpTime = otherBse;
+                }
+            });
+        }
     }
 }
