@@ -683,5 +683,51 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // Mandate Reg > Submit: the stand-in's mandate servlet registers the e-mandate on the client's bank account (it
+        // answered "No servlet mandate"), and Mandate Status Query then lists it, registered, after the client's two mandates.
+        [Fact]
+        public void TheMandateRegisteredIsListedByTheMandateStatusQuery()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "BankMaster", "BANK_MASTER");
+                clsLogin.GetClientMaster();
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                foreach (string reply in new[] { "BANK_DETAILS_RESP_HDR", "BANK_DETAILS_RESP", "DP_DETAILS_RESP_HDR", "DP_DETAILS_RESP" })
+                    typeof(clsSocketLayer).GetEvent("TC_INT_OWS_CLIENT_" + reply + "_Received").AddEventHandler(layer,
+                        Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, typeof(frmMDI).GetMethod("mobjSocketLayer_TC_INT_OWS_CLIENT_" + reply + "_Received", Any)));
+                string otherUrl = clsBALCommon.gobjclsLogin.ITS_Mandate_URL;
+                clsBALCommon.gobjclsLogin.ITS_Mandate_URL = standIn.Server.Servlet("mandate");
+                try
+                {
+                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                    using (frmMandateRegistration form = mdi.gobjfrmMadatereg = new frmMandateRegistration(layer))
+                    using (frmMandateStatus status = mdi.gobjfrmMadateStatus = new frmMandateStatus(layer))
+                    {
+                        closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                        closer.Start();
+                        form.Show();
+                        form.Controls.Find("txtClientIDMandate", true).Single().Text = "C001";
+                        typeof(frmMandateRegistration).GetMethod("txtClientIDMandate_Leave", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                        Pump(() => ((ComboBox)form.Controls.Find("cboBankName", true).Single()).Items.Count == 2);
+                        form.Controls.Find("txtIFSC", true).Single().Text = "HDFC0000001";
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnSubmit", true).Single(), new object[] { EventArgs.Empty });
+                        status.Show();
+                        status.Controls.Find("txtClientId", true).Single().Text = "C001";
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(status.Controls.Find("btnView", true).Single(), new object[] { EventArgs.Empty });
+                        FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmMandateStatus).GetField("fpsMandateStatus_Sheet1", Any).GetValue(status);
+                        Pump(() => sheet.RowCount == 4);
+                        Assert.Equal("MND0003|HDFCBANK|001122334455|REGISTERED", string.Join("|", Enumerable.Range(0, 5).Where(c => c != 3).Select(c => sheet.Cells[2, c].Text)));
+                    }
+                }
+                finally
+                {
+                    clsBALCommon.gobjclsLogin.ITS_Mandate_URL = otherUrl;
+                    mdi.gobjfrmMadatereg = null;
+                    mdi.gobjfrmMadateStatus = null;
+                }
+            });
+        }
     }
 }

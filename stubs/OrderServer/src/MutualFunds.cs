@@ -250,7 +250,7 @@ namespace OrderServer
         static object Mandates(Connection c, MANDATE_QRY_REQ request, MANDATE_QRY_RESP reply)
         {
             Server s = c.Server;
-            List<object> replies = s.Packed(request, typeof(MANDATE_QRY_RESP), EnumInternalTranscode.TC_INT_MANDATE_QRY_RESP, "SubResp", "NoOfRec", "MsgType", s.Records("MANDATE", Text(request.ClientId)), 'T');
+            List<object> replies = s.Packed(request, typeof(MANDATE_QRY_RESP), EnumInternalTranscode.TC_INT_MANDATE_QRY_RESP, "SubResp", "NoOfRec", "MsgType", s.Records("MANDATE", Text(request.ClientId)).Concat(s.RegisteredMandates.Where(m => m["Key"] == Text(request.ClientId)).ToList()).ToList(), 'T');
             replies.ForEach(r => c.Send(Put(r, "IntRespHeader.Segment", 'M')));
             return replies.Count == 0 ? Put(Put(reply, "MsgType", 'T'), "IntRespHeader.Segment", 'M') : null;
         }

@@ -147,6 +147,9 @@ namespace OrderServer
                         : First(query, "transactionType") == "UnitHolding" ? UnitHolding(First(query, "clientId") ?? First(query, "clientid"))
                         : First(query, "transactionType") == "PreviousTrail" ? PreviousTrail(First(query, "ordernumber"))
                         : "F|No MF service " + First(query, "transactionType");
+                case "mandate":
+                    return First(query, "method") == "register" ? RegisterMandate(First(query, "clientId"), First(query, "accountNo"), First(query, "bankName"), First(query, "amount"), First(query, "startDate"), First(query, "endDate"))
+                        : "Failure|No mandate method " + First(query, "method");
                 default:
                     return "0|F|No servlet " + name;
             }
@@ -361,6 +364,38 @@ namespace OrderServer
                 return string.Join("|", mobjMfOrders.Where(o => o["OrderNum"] == order && o["SIPSWPInd"].Trim('\0', ' ').Length > 0)
                     .Select(o => string.Join(",", o["OrderDateTime"], o["OrderNum"], o["SIPSWPInd"], o["FreqType"], o["Validperiod"], o["StartDate"], o["status"],
                         o["Amount"], o["Source"], o["Qty"]) + "]"));
+            }
+        }
+
+        /// <summary>The e-mandates registered through the mandate servlet, listed by the mandate query with the clients
+        /// file's MANDATE records.</summary>
+        public readonly List<Dictionary<string, string>> RegisteredMandates = new List<Dictionary<string, string>>();
+
+        /// <summary>An e-mandate of a client's bank account (its account number, as the bank records hold it) for an
+        /// amount between two dates: "Success|mandate id", or "Failure|why not".</summary>
+        string RegisterMandate(string client, string account, string bank, string amount, string start, string end)
+        {
+            if (!Known(client))
+            {
+                return "Failure|Invalid client id " + client;
+            }
+            if (!Records("BANK", client).Any(b => b["AccountNo"] == account))
+            {
+                return "Failure|Account " + account + " is not a bank account of client " + client;
+            }
+            double value;
+            if (!double.TryParse(amount, NumberStyles.Float, CultureInfo.InvariantCulture, out value) || value <= 0)
+            {
+                return "Failure|Invalid amount " + amount;
+            }
+            Func<string, string> day = d => { DateTime date; return DateTime.TryParse(d, CultureInfo.InvariantCulture, DateTimeStyles.None, out date) ? date.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) : d; };
+            lock (RegisteredMandates)
+            {
+                string id = "MND" + (Records("MANDATE").Count + RegisteredMandates.Count + 1).ToString("0000");
+                RegisteredMandates.Add(new Dictionary<string, string> { { "Key", client }, { "SipMandateID", id }, { "BankName", bank ?? string.Empty }, { "BankAccountNo", account },
+                    { "MandateType", "A" }, { "Amount", value.ToString(CultureInfo.InvariantCulture) }, { "StartDate", day(start) }, { "EndDate", day(end) },
+                    { "RegDate", DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) }, { "status", "2" } });
+                return "Success|" + id;
             }
         }
     }
