@@ -729,5 +729,37 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // Dividend Query: the stand-in's MF servlet answers the dividends paid between the dates on the schemes the client
+        // holds (it answered an empty list), and the book shows each with the units held, the dividend a unit and the gross.
+        [Fact]
+        public void TheDividendBookListsTheDividendsOnTheClientsSchemes()
+        {
+            WithRelay(standIn =>
+            {
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                string otherServlet = clsVariables.gsUnitHoldServlet;
+                clsVariables.gsUnitHoldServlet = standIn.Server.Servlet("mf");
+                try
+                {
+                    using (frmDividendBookQuery form = mdi.gobjfrmDividendBookQuery = new frmDividendBookQuery(layer))
+                    {
+                        form.Show();
+                        form.Controls.Find("txtClientID", true).Single().Text = "C001";
+                        ((DateTimePicker)form.Controls.Find("dtTimePickerFromDate", true).Single()).Value = new DateTime(2026, 11, 1);
+                        ((DateTimePicker)form.Controls.Find("dtTimePickerToDate", true).Single()).Value = new DateTime(2026, 12, 31);
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                        Pump(() => form.fpSprDividendSheet.Cells[1, 1].Text.Length > 0);
+                        Assert.Equal("ALPHAMF|INF000A01AA1|1.20|01-Dec-2026|150.5000|180.60,BETAMF|INF000B01BB2|2.50|15-Nov-2026|20.0000|50.00",
+                            string.Join(",", Enumerable.Range(0, 2).Select(r => string.Join("|", new[] { 0, 1, 4, 5, 6, 7 }.Select(c => form.fpSprDividendSheet.Cells[r, c].Text)))));
+                    }
+                }
+                finally
+                {
+                    clsVariables.gsUnitHoldServlet = otherServlet;
+                    mdi.gobjfrmDividendBookQuery = null;
+                }
+            });
+        }
     }
 }

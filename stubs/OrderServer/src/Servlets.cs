@@ -143,7 +143,7 @@ namespace OrderServer
                 case "mf":
                     return First(query, "transactionType") == "FATCA" ? Fatca(First(query, "clientId"), First(query, "FATCAFlg"), First(query, "cntryTaxRes"))
                         : First(query, "transactionType") == "CashFlow" ? CashFlow(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"), First(query, "amcId"), First(query, "source"))
-                        : First(query, "transactionType") == "DividendBook" ? "S|0|[[]]" // the clients file holds no dividends: an empty list
+                        : First(query, "transactionType") == "DividendBook" ? DividendBook(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"))
                         : First(query, "transactionType") == "UnitHolding" ? UnitHolding(First(query, "clientId") ?? First(query, "clientid"))
                         : First(query, "transactionType") == "PreviousTrail" ? PreviousTrail(First(query, "ordernumber"))
                         : "F|No MF service " + First(query, "transactionType");
@@ -397,6 +397,21 @@ namespace OrderServer
                     { "RegDate", DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) }, { "status", "2" } });
                 return "Success|" + id;
             }
+        }
+
+        /// <summary>The dividends (DIVIDEND records: a scheme's date and dividend a unit) paid between two dates (MM/dd/yyyy) on
+        /// the schemes a client holds (MFHOLDING), "S|count|[[count],[row],...]]]" with a row's fields as the dividend book
+        /// reads them: scheme, date, AMC, scheme name, units, amount invested (units at the NAV), NAV, gross dividend (units
+        /// at the dividend), folio, dividend a unit, fund category and sub category (none held here); none: "S|0|[[]]".</summary>
+        string DividendBook(string client, string from, string to)
+        {
+            Func<string, DateTime> date = d => DateTime.ParseExact(d, "MM/dd/yyyy", CultureInfo.InvariantCulture);
+            List<string> rows = Records("MFHOLDING", client).SelectMany(h => Records("DIVIDEND", h["SchemeId"]).Select(d => new { h, d, scheme = Records("MFSCHEME", h["SchemeId"]).FirstOrDefault() }))
+                .Where(x => x.scheme != null && DateTime.ParseExact(x.d["Date"], "dd-MMM-yyyy", CultureInfo.InvariantCulture) >= date(from) && DateTime.ParseExact(x.d["Date"], "dd-MMM-yyyy", CultureInfo.InvariantCulture) <= date(to))
+                .Select(x => "[" + string.Join(",", x.h["SchemeId"], x.d["Date"], x.scheme["AmcId"], x.scheme["SchemeName"], x.h["Units"],
+                    (Number(x.h, "Units") * Number(x.scheme, "NAV")).ToString("0.00", CultureInfo.InvariantCulture), x.scheme["NAV"],
+                    (Number(x.h, "Units") * Number(x.d, "PerUnit")).ToString("0.00", CultureInfo.InvariantCulture), x.h["FolioId"], x.d["PerUnit"], "", "") + "]").ToList();
+            return rows.Count == 0 ? "S|0|[[]]" : "S|" + rows.Count + "|[[" + rows.Count + "]," + string.Join(",", rows) + "]]]";
         }
     }
 }
