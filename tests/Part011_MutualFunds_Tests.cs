@@ -761,5 +761,42 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // NFOFMP List (dates in the program's date format): the new fund offer (NSE) and the fixed maturity plan (BSE) of the
+        // stand-in's scheme master, open till 2036, are listed with their exchange and offer dates (no
+        // scheme was flagged: "No Data Found.").
+        [Fact]
+        public void TheNfoFmpListShowsTheOpenOffersOfEachExchange()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "AmcMaster", "AMC_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                System.Globalization.CultureInfo otherCulture = Thread.CurrentThread.CurrentCulture, otherUiCulture = Thread.CurrentThread.CurrentUICulture;
+                frmNFOFMP form = null;
+                try
+                {
+                    typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
+                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                    {
+                        closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                        closer.Start();
+                        typeof(frmMDI).GetMethod("nFOFMPListToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    }
+                    form = mdi.gobjfrmNFOFMPListMF;
+                    FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmNFOFMP).GetField("fpSprNFOFMPSheet", Any).GetValue(form);
+                    Assert.True(form.Visible);
+                    Assert.Equal("EXCHANGE|BSE|GAMMA FIXED MATURITY PLAN SERIES 1|01 Dec 2026|31 Dec 2036,EXCHANGE|NSE|GAMMA FLEXI CAP FUND NFO|01 Dec 2026|31 Dec 2036",
+                        string.Join(",", Enumerable.Range(0, 2).Select(r => string.Join("|", new[] { 0, 1, 3, 5, 6 }.Select(c => sheet.Cells[r, c].Text)))));
+                }
+                finally
+                {
+                    if (form != null) form.Close();
+                    mdi.gobjfrmNFOFMPListMF = null;
+                    clsVariables.isNFOFMPLoaded = false;
+                    Thread.CurrentThread.CurrentCulture = otherCulture;
+                    Thread.CurrentThread.CurrentUICulture = otherUiCulture;
+                }
+            });
+        }
     }
 }
