@@ -595,5 +595,208 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // Register Sip > SIP, Submit (sent for the organisations the code names): the client's demat accounts, which the DP
+        // reply puts into the database, fill the entry's DP list by their depository names, so the SIP goes out with its
+        // demat account and the stand-in confirms it (the depositories were listed as "name-account", which matched no
+        // depository name, and the stand-in's accounts were not enabled: the list stayed empty and Submit sent nothing).
+        [Fact]
+        public void TheRegisteredSipGoesOutWithTheClientsDematAccount()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "AmcMaster", "AMC_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER", "MfeSipMaster", "MFE_SIP_MASTER",
+                    "BankMaster", "BANK_MASTER", "DpMaster", "DP_MASTER");
+                clsLogin.GetClientMaster();
+                clsVariables.tblBseExchSeriesOpTime = clsBALCommon.gobjclsFunction.PopulatetblBseExchSeriesOpTime();
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                int confirmations = 0;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
+                layer.OnInternalOrderConfReceived += confirmed;
+                foreach (string reply in new[] { "BANK_DETAILS_RESP_HDR", "BANK_DETAILS_RESP", "DP_DETAILS_RESP_HDR", "DP_DETAILS_RESP" })
+                    typeof(clsSocketLayer).GetEvent("TC_INT_OWS_CLIENT_" + reply + "_Received").AddEventHandler(layer,
+                        Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, typeof(frmMDI).GetMethod("mobjSocketLayer_TC_INT_OWS_CLIENT_" + reply + "_Received", Any)));
+                clsVariables.gstrOrganisation = "FENSANOR";
+                clsVariables.gstrEntityID = "1001";
+                clsVariables.gnOrderType = 1;
+                frmMFSIPSWPOrderEntry form = mdi.gobfrmMFESIPSWPOrderEntry = new frmMFSIPSWPOrderEntry(layer);
+                try
+                {
+                    form.PopulateFromPlaceRequest("ALPHAMF", "INF000A01AA1", "ALPHA BLUECHIP FUND GROWTH", 'I', "BSE");
+                    form.Show();
+                    MethodInfo leave = typeof(frmMFSIPSWPOrderEntry).GetMethod("txtClientId_Leave", Any);
+                    form.Controls.Find("txtClientId", true).Single().Text = "C001";
+                    leave.Invoke(form, new object[] { null, EventArgs.Empty });
+                    Pump(() => clsVariables.gblnOWSCliDPDone && clsVariables.gblnOWSCliBankDone);
+                    leave.Invoke(form, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("NSDL HDFC DP-10001234", form.Controls.Find("cboDpPhysical", true).Single().Text);
+                    form.txtAmount.Text = "1000";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnSIPSWP", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => confirmations == 1 && form.IsDisposed);
+                }
+                finally
+                {
+                    layer.OnInternalOrderConfReceived -= confirmed;
+                    if (!form.IsDisposed) form.Close();
+                    mdi.gobfrmMFESIPSWPOrderEntry = null;
+                }
+            });
+        }
+
+        // Update Request > MF Exch Series Op Time: the update request's FTP list names the stand-in's timings file for the
+        // table (it named none: the timings never came, and the SIP entry took every scheme as open), and the exchanges'
+        // timing tables then give the scheme its window by its settlement type.
+        [Fact]
+        public void TheUpdateRequestLoadsTheMfExchangeSeriesTimings()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                clsLogin login = clsBALCommon.gobjclsLogin;
+                string[] otherFtp = { login.FTPServer, login.FTPLoginId, login.FTPPassword };
+                var otherMode = clsVariables.RegistryFTPMode;
+                System.Data.DataTable otherNse = clsVariables.tblNseExchSeriesOpTime, otherBse = clsVariables.tblBseExchSeriesOpTime;
+                login.FTPServer = standIn.Server.Setting("FtpHost");
+                login.FTPLoginId = login.FTPPassword = "tws";
+                clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
+                try
+                {
+                    using (frmUpdateRequest form = new frmUpdateRequest())
+                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                    {
+                        closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                        closer.Start();
+                        ((FarPoint.Win.Spread.SheetView)typeof(frmUpdateRequest).GetField("fpsUpdateRequest_Sheet1", Any).GetValue(form)).Cells[34, 1].Value = true;
+                        Button update = (Button)form.Controls.Find("btnUpdate", true).Single();
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(update, new object[] { EventArgs.Empty });
+                        Pump(() => update.Enabled);
+                    }
+                    foreach (System.Data.DataTable timings in new[] { clsVariables.tblNseExchSeriesOpTime, clsVariables.tblBseExchSeriesOpTime })
+                        Assert.Equal("INF000A01AA1|09:00:00|15:00:00", string.Join("|", timings.Select("MSM_SCHEME_ID = 'INF000A01AA1'").First().ItemArray));
+                }
+                finally
+                {
+                    login.FTPServer = otherFtp[0]; login.FTPLoginId = otherFtp[1]; login.FTPPassword = otherFtp[2];
+                    clsVariables.RegistryFTPMode = otherMode;
+                    clsVariables.tblNseExchSeriesOpTime = otherNse;
+                    clsVariables.tblBseExchSeriesOpTime = otherBse;
+                }
+            });
+        }
+
+        // Mandate Reg > Submit: the stand-in's mandate servlet registers the e-mandate on the client's bank account (it
+        // answered "No servlet mandate"), and Mandate Status Query then lists it, registered, after the client's two mandates.
+        [Fact]
+        public void TheMandateRegisteredIsListedByTheMandateStatusQuery()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "BankMaster", "BANK_MASTER");
+                clsLogin.GetClientMaster();
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                foreach (string reply in new[] { "BANK_DETAILS_RESP_HDR", "BANK_DETAILS_RESP", "DP_DETAILS_RESP_HDR", "DP_DETAILS_RESP" })
+                    typeof(clsSocketLayer).GetEvent("TC_INT_OWS_CLIENT_" + reply + "_Received").AddEventHandler(layer,
+                        Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, typeof(frmMDI).GetMethod("mobjSocketLayer_TC_INT_OWS_CLIENT_" + reply + "_Received", Any)));
+                string otherUrl = clsBALCommon.gobjclsLogin.ITS_Mandate_URL;
+                clsBALCommon.gobjclsLogin.ITS_Mandate_URL = standIn.Server.Servlet("mandate");
+                try
+                {
+                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                    using (frmMandateRegistration form = mdi.gobjfrmMadatereg = new frmMandateRegistration(layer))
+                    using (frmMandateStatus status = mdi.gobjfrmMadateStatus = new frmMandateStatus(layer))
+                    {
+                        closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                        closer.Start();
+                        form.Show();
+                        form.Controls.Find("txtClientIDMandate", true).Single().Text = "C001";
+                        typeof(frmMandateRegistration).GetMethod("txtClientIDMandate_Leave", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                        Pump(() => ((ComboBox)form.Controls.Find("cboBankName", true).Single()).Items.Count == 2);
+                        form.Controls.Find("txtIFSC", true).Single().Text = "HDFC0000001";
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnSubmit", true).Single(), new object[] { EventArgs.Empty });
+                        status.Show();
+                        status.Controls.Find("txtClientId", true).Single().Text = "C001";
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(status.Controls.Find("btnView", true).Single(), new object[] { EventArgs.Empty });
+                        FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmMandateStatus).GetField("fpsMandateStatus_Sheet1", Any).GetValue(status);
+                        Pump(() => sheet.RowCount == 4);
+                        Assert.Equal("MND0003|HDFCBANK|001122334455|REGISTERED", string.Join("|", Enumerable.Range(0, 5).Where(c => c != 3).Select(c => sheet.Cells[2, c].Text)));
+                    }
+                }
+                finally
+                {
+                    clsBALCommon.gobjclsLogin.ITS_Mandate_URL = otherUrl;
+                    mdi.gobjfrmMadatereg = null;
+                    mdi.gobjfrmMadateStatus = null;
+                }
+            });
+        }
+
+        // Dividend Query: the stand-in's MF servlet answers the dividends paid between the dates on the schemes the client
+        // holds (it answered an empty list), and the book shows each with the units held, the dividend a unit and the gross.
+        [Fact]
+        public void TheDividendBookListsTheDividendsOnTheClientsSchemes()
+        {
+            WithRelay(standIn =>
+            {
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                string otherServlet = clsVariables.gsUnitHoldServlet;
+                clsVariables.gsUnitHoldServlet = standIn.Server.Servlet("mf");
+                try
+                {
+                    using (frmDividendBookQuery form = mdi.gobjfrmDividendBookQuery = new frmDividendBookQuery(layer))
+                    {
+                        form.Show();
+                        form.Controls.Find("txtClientID", true).Single().Text = "C001";
+                        ((DateTimePicker)form.Controls.Find("dtTimePickerFromDate", true).Single()).Value = new DateTime(2026, 11, 1);
+                        ((DateTimePicker)form.Controls.Find("dtTimePickerToDate", true).Single()).Value = new DateTime(2026, 12, 31);
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                        Pump(() => form.fpSprDividendSheet.Cells[1, 1].Text.Length > 0);
+                        Assert.Equal("ALPHAMF|INF000A01AA1|1.20|01-Dec-2026|150.5000|180.60,BETAMF|INF000B01BB2|2.50|15-Nov-2026|20.0000|50.00",
+                            string.Join(",", Enumerable.Range(0, 2).Select(r => string.Join("|", new[] { 0, 1, 4, 5, 6, 7 }.Select(c => form.fpSprDividendSheet.Cells[r, c].Text)))));
+                    }
+                }
+                finally
+                {
+                    clsVariables.gsUnitHoldServlet = otherServlet;
+                    mdi.gobjfrmDividendBookQuery = null;
+                }
+            });
+        }
+
+        // NFOFMP List (dates in the program's date format): the new fund offer (NSE) and the fixed maturity plan (BSE) of the
+        // stand-in's scheme master, open till 2036, are listed with their exchange and offer dates (no
+        // scheme was flagged: "No Data Found.").
+        [Fact]
+        public void TheNfoFmpListShowsTheOpenOffersOfEachExchange()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "AmcMaster", "AMC_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                System.Globalization.CultureInfo otherCulture = Thread.CurrentThread.CurrentCulture, otherUiCulture = Thread.CurrentThread.CurrentUICulture;
+                frmNFOFMP form = null;
+                try
+                {
+                    typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
+                    using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                    {
+                        closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                        closer.Start();
+                        typeof(frmMDI).GetMethod("nFOFMPListToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    }
+                    form = mdi.gobjfrmNFOFMPListMF;
+                    FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmNFOFMP).GetField("fpSprNFOFMPSheet", Any).GetValue(form);
+                    Assert.True(form.Visible);
+                    Assert.Equal("EXCHANGE|BSE|GAMMA FIXED MATURITY PLAN SERIES 1|01 Dec 2026|31 Dec 2036,EXCHANGE|NSE|GAMMA FLEXI CAP FUND NFO|01 Dec 2026|31 Dec 2036",
+                        string.Join(",", Enumerable.Range(0, 2).Select(r => string.Join("|", new[] { 0, 1, 3, 5, 6 }.Select(c => sheet.Cells[r, c].Text)))));
+                }
+                finally
+                {
+                    if (form != null) form.Close();
+                    mdi.gobjfrmNFOFMPListMF = null;
+                    clsVariables.isNFOFMPLoaded = false;
+                    Thread.CurrentThread.CurrentCulture = otherCulture;
+                    Thread.CurrentThread.CurrentUICulture = otherUiCulture;
+                }
+            });
+        }
     }
 }

@@ -143,10 +143,13 @@ namespace OrderServer
                 case "mf":
                     return First(query, "transactionType") == "FATCA" ? Fatca(First(query, "clientId"), First(query, "FATCAFlg"), First(query, "cntryTaxRes"))
                         : First(query, "transactionType") == "CashFlow" ? CashFlow(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"), First(query, "amcId"), First(query, "source"))
-                        : First(query, "transactionType") == "DividendBook" ? "S|0|[[]]" // the clients file holds no dividends: an empty list
+                        : First(query, "transactionType") == "DividendBook" ? DividendBook(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"))
                         : First(query, "transactionType") == "UnitHolding" ? UnitHolding(First(query, "clientId") ?? First(query, "clientid"))
                         : First(query, "transactionType") == "PreviousTrail" ? PreviousTrail(First(query, "ordernumber"))
                         : "F|No MF service " + First(query, "transactionType");
+                case "mandate":
+                    return First(query, "method") == "register" ? RegisterMandate(First(query, "clientId"), First(query, "accountNo"), First(query, "bankName"), First(query, "amount"), First(query, "startDate"), First(query, "endDate"))
+                        : "Failure|No mandate method " + First(query, "method");
                 default:
                     return "0|F|No servlet " + name;
             }
@@ -362,6 +365,53 @@ namespace OrderServer
                     .Select(o => string.Join(",", o["OrderDateTime"], o["OrderNum"], o["SIPSWPInd"], o["FreqType"], o["Validperiod"], o["StartDate"], o["status"],
                         o["Amount"], o["Source"], o["Qty"]) + "]"));
             }
+        }
+
+        /// <summary>The e-mandates registered through the mandate servlet, listed by the mandate query with the clients
+        /// file's MANDATE records.</summary>
+        public readonly List<Dictionary<string, string>> RegisteredMandates = new List<Dictionary<string, string>>();
+
+        /// <summary>An e-mandate of a client's bank account (its account number, as the bank records hold it) for an
+        /// amount between two dates: "Success|mandate id", or "Failure|why not".</summary>
+        string RegisterMandate(string client, string account, string bank, string amount, string start, string end)
+        {
+            if (!Known(client))
+            {
+                return "Failure|Invalid client id " + client;
+            }
+            if (!Records("BANK", client).Any(b => b["AccountNo"] == account))
+            {
+                return "Failure|Account " + account + " is not a bank account of client " + client;
+            }
+            double value;
+            if (!double.TryParse(amount, NumberStyles.Float, CultureInfo.InvariantCulture, out value) || value <= 0)
+            {
+                return "Failure|Invalid amount " + amount;
+            }
+            Func<string, string> day = d => { DateTime date; return DateTime.TryParse(d, CultureInfo.InvariantCulture, DateTimeStyles.None, out date) ? date.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) : d; };
+            lock (RegisteredMandates)
+            {
+                string id = "MND" + (Records("MANDATE").Count + RegisteredMandates.Count + 1).ToString("0000");
+                RegisteredMandates.Add(new Dictionary<string, string> { { "Key", client }, { "SipMandateID", id }, { "BankName", bank ?? string.Empty }, { "BankAccountNo", account },
+                    { "MandateType", "A" }, { "Amount", value.ToString(CultureInfo.InvariantCulture) }, { "StartDate", day(start) }, { "EndDate", day(end) },
+                    { "RegDate", DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture) }, { "status", "2" } });
+                return "Success|" + id;
+            }
+        }
+
+        /// <summary>The dividends (DIVIDEND records: a scheme's date and dividend a unit) paid between two dates (MM/dd/yyyy) on
+        /// the schemes a client holds (MFHOLDING), "S|count|[[count],[row],...]]]" with a row's fields as the dividend book
+        /// reads them: scheme, date, AMC, scheme name, units, amount invested (units at the NAV), NAV, gross dividend (units
+        /// at the dividend), folio, dividend a unit, fund category and sub category (none held here); none: "S|0|[[]]".</summary>
+        string DividendBook(string client, string from, string to)
+        {
+            Func<string, DateTime> date = d => DateTime.ParseExact(d, "MM/dd/yyyy", CultureInfo.InvariantCulture);
+            List<string> rows = Records("MFHOLDING", client).SelectMany(h => Records("DIVIDEND", h["SchemeId"]).Select(d => new { h, d, scheme = Records("MFSCHEME", h["SchemeId"]).FirstOrDefault() }))
+                .Where(x => x.scheme != null && DateTime.ParseExact(x.d["Date"], "dd-MMM-yyyy", CultureInfo.InvariantCulture) >= date(from) && DateTime.ParseExact(x.d["Date"], "dd-MMM-yyyy", CultureInfo.InvariantCulture) <= date(to))
+                .Select(x => "[" + string.Join(",", x.h["SchemeId"], x.d["Date"], x.scheme["AmcId"], x.scheme["SchemeName"], x.h["Units"],
+                    (Number(x.h, "Units") * Number(x.scheme, "NAV")).ToString("0.00", CultureInfo.InvariantCulture), x.scheme["NAV"],
+                    (Number(x.h, "Units") * Number(x.d, "PerUnit")).ToString("0.00", CultureInfo.InvariantCulture), x.h["FolioId"], x.d["PerUnit"], "", "") + "]").ToList();
+            return rows.Count == 0 ? "S|0|[[]]" : "S|" + rows.Count + "|[[" + rows.Count + "]," + string.Join(",", rows) + "]]]";
         }
     }
 }
