@@ -478,6 +478,40 @@ namespace TraderWorkstation.Tests
                 clsVariables.gbWindow = window; clsVariables.gbFile = file; clsVariables.ReportCreated = created;
             }
         }
+
+        // The masters that the logon downloads from the stand-in's FTP folder and that Queries and Common list: the IL
+        // series (Show IL Series), the pre-open securities in status R or I (Pre Open Security Master) and the
+        // custodians of an exchange in every segment (Custodian List with "ALL"), the suspended one left out.
+        [Fact]
+        public void TheMasterListsShowWhatTheLogonDownloads()
+        {
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            foreach (string[] master in new[] { new[] { "ILSementSecurity", "ILSementSecurity" }, new[] { "PreOpenSecurityMaster", "PRE_OPEN_SECURITY_MASTER" },
+                new[] { "ParticipantMaster", "PARTICIPANT_MASTER" }, new[] { "DrvParticipantMaster", "DRV_PARTICIPANT_MASTER" } })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
+                string file = Path.Combine(dir, master[0] + ".txt");
+                File.WriteAllLines(file, lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(file, master[1]);
+            }
+            DataTable[] kept = { clsVariables.gdtEQCustodian, clsVariables.gdtDrvCustodian, clsVariables.gdtCdxCustodian, clsVariables.gdtCmdCustodian };
+            clsLogin.GetCustodian();
+
+            Menu("mnuShowILSeries_Click");
+            Form il = mdi.gobjfrmILActivityQuery;
+            Assert.Equal("ACME EQ|ACMEIL IL|BOLT EQ|BOLTIL IL", string.Join("|", Enumerable.Range(0, 4).Select(r => Cell(il, "fpILSeries", r, 1) + " " + Cell(il, "fpILSeries", r, 2))));
+            Menu("mnuPreOpenSecurityMaster_Click");
+            Form preOpen = mdi.gobjfrmPreOpenSecurityMaster;
+            Assert.Equal("BSE BOLT R|NSE ACME I", string.Join("|", Enumerable.Range(0, 2).Select(r => string.Join(" ", Enumerable.Range(0, 3).Select(c => Cell(preOpen, "fpPreOpenSecMaster", r, c))))));
+            Assert.Equal("", Cell(preOpen, "fpPreOpenSecMaster", 2, 1));
+
+            frmCustodianList custodians = new frmCustodianList { Exchange = "NSE", InstrumentType = "ALL", Owner = mdi };
+            custodians.Show();
+            Assert.Equal("S1001 STANDIN CUSTODIAN ONE|S1001 STANDIN CUSTODIAN ONE|S1002 STANDIN CUSTODIAN THREE|", string.Join("|", Enumerable.Range(0, 4).Select(r => (Cell(custodians, "fpCustodianList", r, 0) + " " + Cell(custodians, "fpCustodianList", r, 1)).Trim())));
+            custodians.Close();
+            clsVariables.gdtEQCustodian = kept[0]; clsVariables.gdtDrvCustodian = kept[1]; clsVariables.gdtCdxCustodian = kept[2]; clsVariables.gdtCmdCustodian = kept[3];
+        }
+
         // GTD Order Book: Go asks for a client's book; without a client id the window says so, and a book without GTD
         // orders ends as "No Data Found".
         [Fact]
