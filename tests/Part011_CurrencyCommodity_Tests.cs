@@ -93,7 +93,8 @@ namespace TraderWorkstation.Tests
             foreach (string file in new[] { "CDXSecurityMaster.txt", "CmdSecurityMaster.txt" })
                 clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, file), "SECURITY_EXCH_MAP");
             foreach (string[] master in new[] { new[] { "ClientMaster", "CLIENT_MASTER" }, new[] { "StockExchMaster", "STOCK_EXCH_MASTER" },
-                new[] { "CdxBookTypeMaster", "CDX_BOOK_TYPE_MASTER" }, new[] { "CmdBookTypeMaster", "CMD_MCX_BOOK_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" } })
+                new[] { "CdxBookTypeMaster", "CDX_BOOK_TYPE_MASTER" }, new[] { "CmdBookTypeMaster", "CMD_MCX_BOOK_MASTER" }, new[] { "InstrumentMaster", "INSTRUMENT_MASTER" },
+                new[] { "EquBookTypeMaster", "EQUITY_BOOK_TYPE_MASTER" } })
             {
                 string[] lines = File.ReadAllLines(Path.Combine(ftp, master[0] + ".txt"));
                 string file = Path.Combine(dir, master[0] + ".txt");
@@ -209,6 +210,43 @@ namespace TraderWorkstation.Tests
             finally
             {
                 clsBALCommon.gobjclsVariable.IsBulkModifyClick = 0;
+            }
+        }
+
+        // A traded currency order shows once in the trade book and the net position of segment CUR, as the Queries menu opens
+        // them (the books join the order to the security master by the security id alone: an id the master held on two
+        // exchanges showed the trade twice).
+        [Fact]
+        public void ACurrencyTradeShowsOnceInTheTradeBookAndTheNetPosition()
+        {
+            Logon();
+            Order("NSE", "FUTCUR", "USDINR", "27/01/2027", "83.5", "1");
+            Pump(() => Query("select * from CDX_ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            try
+            {
+                foreach (var book in new[] { Tuple.Create(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", (Func<Form>)(() => mdi.gobjfrmPreviousTrades), "fpSpreadBuy"),
+                    Tuple.Create(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", (Func<Form>)(() => mdi.gobjfrmNetPosition), "fpNetPosition") })
+                {
+                    mdi.OpenClientQuery(book.Item1, book.Item2);
+                    Find<ComboBox>(mdi._objfrmClientQuery, "cboSegment").SelectedItem = "CUR";
+                    Find<ComboBox>(mdi._objfrmClientQuery, "cboInstrument").Text = "FUTCUR";
+                    Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                    Pump(() => book.Item3() != null && !book.Item3().IsDisposed && Find<FarPoint.Win.Spread.FpSpread>(book.Item3(), book.Item4).ActiveSheet.NonEmptyRowCount > 0);
+                    Thread.Sleep(500);
+                    Application.DoEvents();
+                    Assert.Equal(1, Find<FarPoint.Win.Spread.FpSpread>(book.Item3(), book.Item4).ActiveSheet.NonEmptyRowCount);
+                    Assert.Equal("1000", Find<TextBox>(book.Item3(), "txtBuyQty").Text);
+                    book.Item3().Close();
+                }
+            }
+            finally
+            {
+                child.Close();
+                mdi.Hide();
             }
         }
 
