@@ -309,8 +309,8 @@ namespace EvtaNo.BNCSUI
         public void ShowForm(clsConstantsEnums.EnumOrderSide buysell)
         {
             // Any other side value leaves the side combo unchanged.
-            if (buysell == clsConstantsEnums.EnumOrderSide.Buy) cboBuySell.Text = "BUY";
-            else if (buysell == clsConstantsEnums.EnumOrderSide.SELL) cboBuySell.Text = "SELL";
+            if (buysell == clsConstantsEnums.EnumOrderSide.Buy || buysell == clsConstantsEnums.EnumOrderSide.BUY) cboBuySell.Text = "BUY";
+            else if (buysell == clsConstantsEnums.EnumOrderSide.Sell || buysell == clsConstantsEnums.EnumOrderSide.SELL) cboBuySell.Text = "SELL";
 
             this.BringToFront();
             // Clearing runs after the side is set and does not reset cboBuySell, so the chosen
@@ -523,7 +523,7 @@ namespace EvtaNo.BNCSUI
                         clsBALCommon.gobjclsVariable.isSquareOff = false;
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Both, "frmOrderEntry - unloadfrom()", "isSquareOff : " + clsBALCommon.gobjclsVariable.isSquareOff);
                     }
-                    if (clsBALCommon.gobjclsVariable.Interoperability && clsBALCommon.gobjclsVariable.isPendingModify)
+                    if (clsBALCommon.gobjclsVariable.isPendingModify)
                     {
                         clsBALCommon.gobjclsVariable.isPendingModify = false;
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Both, "frmOrderEntry - unloadfrom()", "isPendingModify : " + clsBALCommon.gobjclsVariable.isPendingModify);
