@@ -263,6 +263,32 @@ namespace TraderWorkstation.Tests
             Assert.True(mdi.gobjfrmOrderEntry != null && mdi.gobjfrmOrderEntry.Visible);
         }
 
+        // Sell (F2, the tool bar) opens the ticket on SELL, also after a modification from the pending book: the book's
+        // Modify leaves its flag set, which kept every later ticket in modification mode (the next new order went out as a
+        // modification of the old one) until the ticket's close cleared it.
+        [Fact]
+        public void SellAfterAModificationOpensANewSellTicket()
+        {
+            foreach (Form child in mdi.MdiChildren) child.Hide();
+            mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            clsBALCommon.gobjclsVariable.isPendingModify = true; // as the pending book's Modify leaves it
+            form.mobjOrder.orderMode = clsOrderEntry.EnumOrderMode.Modification;
+            form.mobjOrder.OrderNo = 1100000000099;
+            Click(Find<Button>(form, "btnCancel"));
+            mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Sell);
+            Assert.Same(form, mdi.gobjfrmOrderEntry);
+            Assert.Equal("SELL", Find<ComboBox>(form, "cboBuySell").Text);
+            form.SetExchInstrument("NSE", "EQUITY", clsConstantsEnums.EnumOrderSide.Sell, out bool valid, false);
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtPrice", "2400");
+            Type(form, "txtQty", "2");
+            Type(form, "txtClientId", "C001");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => standIn.Server.Orders.Count == 1);
+            Assert.Equal('S', standIn.Server.Orders[0].Side);
+        }
+
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo
         // collection the blotter's Send To Algo menu probes (strategy ids 1 to 7) holds them; with the table empty every
         // strategy stayed disabled.
