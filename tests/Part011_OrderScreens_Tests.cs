@@ -289,6 +289,31 @@ namespace TraderWorkstation.Tests
             Assert.Equal('S', standIn.Server.Orders[0].Side);
         }
 
+        // A calendar spread's exchange confirmation carries each leg's side, book and quantity: the stand-in's legs held only
+        // their security, so the confirmation's write stopped and the book had no leg of the order.
+        [Fact]
+        public void ACalendarSpreadsConfirmationWritesBothLegs()
+        {
+            frmSpreadOrderEntry form = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+            mdi.gobjfrmSpreadOrderEntry = form;
+            form.Show(mdi);
+            form.LoadEvents();
+            Find<ComboBox>(form, "cboInstrument").Text = Find<ComboBox>(form, "cboInstrument1").Text = "FUTSTK";
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtExpDt", "28/01/2027");
+            Type(form, "txtSecId1", "ACME");
+            Type(form, "txtExpDt1", "25/02/2027");
+            Type(form, "txtQty1", "500");
+            Type(form, "txtPrice1", "15");
+            Type(form, "txtClientId", "C001");
+            Type(form, "txtCustID", "S1001");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => standIn.Server.Orders.Count == 1 && clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_ORDERS").Rows.Count == 2);
+            DataTable legs = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_SEM_SMST_SECURITY_ID, ORD_BUY_SELL_IND, ORD_QTY_ORIGINAL from DRV_ORDERS order by ORD_SEM_SMST_SECURITY_ID");
+            Assert.Equal(new[] { "ACME27FEBFUT B 500", "ACME27JANFUT S 500" }, legs.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            mdi.gobjfrmSpreadOrderEntry = null;
+        }
+
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo
         // collection the blotter's Send To Algo menu probes (strategy ids 1 to 7) holds them; with the table empty every
         // strategy stayed disabled.

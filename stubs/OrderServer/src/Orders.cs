@@ -363,7 +363,21 @@ namespace OrderServer
             push.LastModifiedTime = Seconds(DateTime.Now);
             for (int i = 0; i < push.Spread_leg.Length && i < request.Spread_leg.Length; i++)
             {
-                push.Spread_leg[i].SecurityId = request.Spread_leg[i].SecurityId;
+                // Each leg's terms as the exchange's confirmation carries them (side 1 buy / 2 sell, the regular lot book).
+                SUB_OE_REQUEST_SPREAD leg = request.Spread_leg[i];
+                push.Spread_leg[i].SecurityId = leg.SecurityId;
+                push.Spread_leg[i].BuyOrSell = (short)(Text(leg.BuyOrSell) == "B" ? 1 : 2);
+                push.Spread_leg[i].BookType = 1;
+                push.Spread_leg[i].TotalQty = leg.TotalQty;
+                push.Spread_leg[i].TotalQtyRemaining = leg.TotalQtyRemaining;
+                push.Spread_leg[i].DiscQty = leg.DiscQty;
+                push.Spread_leg[i].DiscQtyRemaining = leg.DiscQtyRemaining;
+                push.Spread_leg[i].Price = leg.Price;
+                push.Spread_leg[i].OrderTerms.DayTerm = 'Y';
+                push.Spread_leg[i].OrderTerms.Market = 'N';
+                push.Spread_leg[i].OpenCloseFlg = leg.OpenCloseFlg;
+                push.Spread_leg[i].CoverUncoverFlg = leg.CoverUncoverFlg;
+                push.Spread_leg[i].GiveUpFlag = leg.GiveUpFlag;
             }
             s.Push(order.User, Flags(request, push));
             s.OrderChanged?.Invoke(order);
