@@ -314,6 +314,19 @@ namespace TraderWorkstation.Tests
             mdi.gobjfrmSpreadOrderEntry = null;
         }
 
+        // The spread window's Cancel closes it (its button had no handler: the window stayed open until the program ended).
+        [Fact]
+        public void TheSpreadWindowsCancelClosesIt()
+        {
+            frmSpreadOrderEntry form = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+            mdi.gobjfrmSpreadOrderEntry = form;
+            form.Show(mdi);
+            form.LoadEvents();
+            Click(Find<Button>(form, "btnCancel"));
+            Assert.False(form.Visible);
+            mdi.gobjfrmSpreadOrderEntry = null;
+        }
+
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo
         // collection the blotter's Send To Algo menu probes (strategy ids 1 to 7) holds them; with the table empty every
         // strategy stayed disabled.

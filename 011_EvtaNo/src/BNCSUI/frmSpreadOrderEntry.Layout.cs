@@ -103,6 +103,7 @@ namespace EvtaNo.BNCSUI
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Instrument1", Bounds = new System.Drawing.Rectangle(568, 117, 110, 20) });
             this.Controls.Add(new System.Windows.Forms.Label() { Text = "Qty1", Bounds = new System.Drawing.Rectangle(568, 143, 110, 20) });
             this.btnBuy.Click += new System.EventHandler(this.btnBuy_Click);
+            this.btnCancel.Click += (sender, e) => this.UnloadForm();
             this.txtQty1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtQty1_KeyDown);
             this.txtPrice1.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtPrice1_KeyDown);
             this.txtPrice1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.txtPrice1_KeyPress);
