@@ -262,9 +262,11 @@ namespace OrderServer
         static object Modify(Connection c, OE_REQUEST request, OE_RESPONSE reply)
         {
             Order order = c.Server.OpenOrder(request.OrderNum);
-            if (order == null || c.Server.OutOfBand(order, request.Price) != null)
+            // A modification to the market price (the bulk book's Modify to MKT: price 0, market flag) has no band to keep.
+            string band = order == null || "1Y".Contains(Text(request.MKTFlag).PadRight(1)[0]) ? null : c.Server.OutOfBand(order, request.Price);
+            if (order == null || band != null)
             {
-                return c.Server.Refuse(request, order == null ? "Order " + request.OrderNum + " is not open: it cannot be modified" : c.Server.OutOfBand(order, request.Price));
+                return c.Server.Refuse(request, order == null ? "Order " + request.OrderNum + " is not open: it cannot be modified" : band);
             }
             lock (order)
             {
