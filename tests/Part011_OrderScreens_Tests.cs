@@ -18,7 +18,7 @@ namespace TraderWorkstation.Tests
 {
     // The order screens as the main window opens them, logged on to the stand-in order server: the derivatives window's
     // exchange list, bulk order entry's grid, the retail basket's instrument list, the order instruction's side and the
-    // Buy hot key with no window open.
+    // Buy hot key with no window open, Sell after a modification, the spread window and its confirmation, Upload Orders.
     [Collection("Part011")]
     public class Part011_OrderScreens_Tests : IDisposable
     {
@@ -325,6 +325,39 @@ namespace TraderWorkstation.Tests
             Click(Find<Button>(form, "btnCancel"));
             Assert.False(form.Visible);
             mdi.gobjfrmSpreadOrderEntry = null;
+        }
+
+        // Orders > Upload Orders (Offline Upload, segment EQUITY): each line of the offline file that passes its checks goes
+        // into the offline orders that Bulk Order Entry lists and sends, and its log says so.
+        [Fact]
+        public void UploadOrdersPutsTheFilesEquityOrdersIntoTheOfflineBook()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "p011u" + Path.GetRandomFileName() + ".txt");
+            File.WriteAllLines(file, new[] { "1,1,1,ACME,EQ,1,0,,,2470,0,5,,,2,C001,t1,C,,0,NSE,1", "1,1,1,ACME,EQ,1,0,,,2300,0,2,,,2,C001,t2,C,,0,NSE,1",
+                "1,1,1,ACME,EQ,1,0,1,,2300,0,2,,,2,C001,t3,C,,0,NSE,1" });
+            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
+            close.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
+            };
+            close.Start();
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuUploadOrders_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                Form form = mdi.gobjfrmUploadOrders;
+                typeof(frmUploadOrders).GetMethod("UploadEQOfflineOrders", Any).Invoke(form, new object[] { file });
+                form.Close();
+            }
+            finally
+            {
+                close.Dispose();
+            }
+            string[] log = File.ReadAllLines(Path.ChangeExtension(file, "log"));
+            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Minimum Fill OR All or None entry not allowed" }, log.Select(l => l.Split('|').Last()));
+            DataTable offline = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORDO_QTY_ORIGINAL, ORDO_ORDER_PRICE from EQUITY_ORDERS_OFFLINE order by ORDO_SERIAL_NO");
+            Assert.Equal(new[] { "5 2470", "2 2300" }, offline.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0]) + " " + Convert.ToDouble(r[1])));
+            File.Delete(file);
+            File.Delete(Path.ChangeExtension(file, "log"));
         }
 
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo
