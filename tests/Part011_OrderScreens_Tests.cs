@@ -18,7 +18,7 @@ namespace TraderWorkstation.Tests
 {
     // The order screens as the main window opens them, logged on to the stand-in order server: the derivatives window's
     // exchange list, bulk order entry's grid, the retail basket's instrument list, the order instruction's side and the
-    // Buy hot key with no window open.
+    // Buy hot key with no window open, Sell after a modification, the spread window and its confirmation, Upload Orders.
     [Collection("Part011")]
     public class Part011_OrderScreens_Tests : IDisposable
     {
@@ -261,6 +261,103 @@ namespace TraderWorkstation.Tests
             foreach (Form child in mdi.MdiChildren) child.Hide();
             mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Buy);
             Assert.True(mdi.gobjfrmOrderEntry != null && mdi.gobjfrmOrderEntry.Visible);
+        }
+
+        // Sell (F2, the tool bar) opens the ticket on SELL, also after a modification from the pending book: the book's
+        // Modify leaves its flag set, which kept every later ticket in modification mode (the next new order went out as a
+        // modification of the old one) until the ticket's close cleared it.
+        [Fact]
+        public void SellAfterAModificationOpensANewSellTicket()
+        {
+            foreach (Form child in mdi.MdiChildren) child.Hide();
+            mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            clsBALCommon.gobjclsVariable.isPendingModify = true; // as the pending book's Modify leaves it
+            form.mobjOrder.orderMode = clsOrderEntry.EnumOrderMode.Modification;
+            form.mobjOrder.OrderNo = 1100000000099;
+            Click(Find<Button>(form, "btnCancel"));
+            mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Sell);
+            Assert.Same(form, mdi.gobjfrmOrderEntry);
+            Assert.Equal("SELL", Find<ComboBox>(form, "cboBuySell").Text);
+            form.SetExchInstrument("NSE", "EQUITY", clsConstantsEnums.EnumOrderSide.Sell, out bool valid, false);
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtPrice", "2400");
+            Type(form, "txtQty", "2");
+            Type(form, "txtClientId", "C001");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => standIn.Server.Orders.Count == 1);
+            Assert.Equal('S', standIn.Server.Orders[0].Side);
+        }
+
+        // A calendar spread's exchange confirmation carries each leg's side, book and quantity: the stand-in's legs held only
+        // their security, so the confirmation's write stopped and the book had no leg of the order.
+        [Fact]
+        public void ACalendarSpreadsConfirmationWritesBothLegs()
+        {
+            frmSpreadOrderEntry form = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+            mdi.gobjfrmSpreadOrderEntry = form;
+            form.Show(mdi);
+            form.LoadEvents();
+            Find<ComboBox>(form, "cboInstrument").Text = Find<ComboBox>(form, "cboInstrument1").Text = "FUTSTK";
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtExpDt", "28/01/2027");
+            Type(form, "txtSecId1", "ACME");
+            Type(form, "txtExpDt1", "25/02/2027");
+            Type(form, "txtQty1", "500");
+            Type(form, "txtPrice1", "15");
+            Type(form, "txtClientId", "C001");
+            Type(form, "txtCustID", "S1001");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => standIn.Server.Orders.Count == 1 && clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_ORDERS").Rows.Count == 2);
+            DataTable legs = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_SEM_SMST_SECURITY_ID, ORD_BUY_SELL_IND, ORD_QTY_ORIGINAL from DRV_ORDERS order by ORD_SEM_SMST_SECURITY_ID");
+            Assert.Equal(new[] { "ACME27FEBFUT B 500", "ACME27JANFUT S 500" }, legs.Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray)));
+            mdi.gobjfrmSpreadOrderEntry = null;
+        }
+
+        // The spread window's Cancel closes it (its button had no handler: the window stayed open until the program ended).
+        [Fact]
+        public void TheSpreadWindowsCancelClosesIt()
+        {
+            frmSpreadOrderEntry form = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+            mdi.gobjfrmSpreadOrderEntry = form;
+            form.Show(mdi);
+            form.LoadEvents();
+            Click(Find<Button>(form, "btnCancel"));
+            Assert.False(form.Visible);
+            mdi.gobjfrmSpreadOrderEntry = null;
+        }
+
+        // Orders > Upload Orders (Offline Upload, segment EQUITY): each line of the offline file that passes its checks goes
+        // into the offline orders that Bulk Order Entry lists and sends, and its log says so.
+        [Fact]
+        public void UploadOrdersPutsTheFilesEquityOrdersIntoTheOfflineBook()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "p011u" + Path.GetRandomFileName() + ".txt");
+            File.WriteAllLines(file, new[] { "1,1,1,ACME,EQ,1,0,,,2470,0,5,,,2,C001,t1,C,,0,NSE,1", "1,1,1,ACME,EQ,1,0,,,2300,0,2,,,2,C001,t2,C,,0,NSE,1",
+                "1,1,1,ACME,EQ,1,0,1,,2300,0,2,,,2,C001,t3,C,,0,NSE,1" });
+            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
+            close.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
+            };
+            close.Start();
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuUploadOrders_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                Form form = mdi.gobjfrmUploadOrders;
+                typeof(frmUploadOrders).GetMethod("UploadEQOfflineOrders", Any).Invoke(form, new object[] { file });
+                form.Close();
+            }
+            finally
+            {
+                close.Dispose();
+            }
+            string[] log = File.ReadAllLines(Path.ChangeExtension(file, "log"));
+            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Minimum Fill OR All or None entry not allowed" }, log.Select(l => l.Split('|').Last()));
+            DataTable offline = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORDO_QTY_ORIGINAL, ORDO_ORDER_PRICE from EQUITY_ORDERS_OFFLINE order by ORDO_SERIAL_NO");
+            Assert.Equal(new[] { "5 2470", "2 2300" }, offline.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0]) + " " + Convert.ToDouble(r[1])));
+            File.Delete(file);
+            File.Delete(Path.ChangeExtension(file, "log"));
         }
 
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo

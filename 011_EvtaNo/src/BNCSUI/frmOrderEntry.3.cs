@@ -523,7 +523,7 @@ namespace EvtaNo.BNCSUI
                         clsBALCommon.gobjclsVariable.isSquareOff = false;
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Both, "frmOrderEntry - unloadfrom()", "isSquareOff : " + clsBALCommon.gobjclsVariable.isSquareOff);
                     }
-                    if (clsBALCommon.gobjclsVariable.Interoperability && clsBALCommon.gobjclsVariable.isPendingModify)
+                    if (clsBALCommon.gobjclsVariable.isPendingModify)
                     {
                         clsBALCommon.gobjclsVariable.isPendingModify = false;
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Both, "frmOrderEntry - unloadfrom()", "isPendingModify : " + clsBALCommon.gobjclsVariable.isPendingModify);
