@@ -505,8 +505,15 @@ namespace TraderWorkstation.Tests
             Assert.Equal("BSE BOLT R|NSE ACME I", string.Join("|", Enumerable.Range(0, 2).Select(r => string.Join(" ", Enumerable.Range(0, 3).Select(c => Cell(preOpen, "fpPreOpenSecMaster", r, c))))));
             Assert.Equal("", Cell(preOpen, "fpPreOpenSecMaster", 2, 1));
 
-            frmCustodianList custodians = new frmCustodianList { Exchange = "NSE", InstrumentType = "ALL", Owner = mdi };
-            custodians.Show();
+            // Custodian List: the segment window opens on the first exchange with its segments ("ALL" first), and Ok lists them.
+            bool nse = clsVariables.gblnNSE;
+            clsVariables.gblnNSE = true;
+            Menu("mnuCustodianList_Click");
+            Form segments = mdi.gobjfrmSegmentSelection;
+            Assert.Equal("NSE ALL", Find<ComboBox>(segments, "cboExch").Text + " " + Find<ComboBox>(segments, "cboSegment").Text);
+            Find<Button>(segments, "btnOk").PerformClick();
+            clsVariables.gblnNSE = nse;
+            frmCustodianList custodians = mdi.gobjfrmCustodianList;
             Assert.Equal("S1001 STANDIN CUSTODIAN ONE|S1001 STANDIN CUSTODIAN ONE|S1002 STANDIN CUSTODIAN THREE|", string.Join("|", Enumerable.Range(0, 4).Select(r => (Cell(custodians, "fpCustodianList", r, 0) + " " + Cell(custodians, "fpCustodianList", r, 1)).Trim())));
             custodians.Close();
             clsVariables.gdtEQCustodian = kept[0]; clsVariables.gdtDrvCustodian = kept[1]; clsVariables.gdtCdxCustodian = kept[2]; clsVariables.gdtCmdCustodian = kept[3];

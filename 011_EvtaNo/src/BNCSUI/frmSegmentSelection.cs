@@ -35,14 +35,14 @@ namespace EvtaNo.BNCSUI
             lblSegment.Text = "Segment";
             btnOk.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_btnOk");
             btnCancel.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmSegmentSelection_btnCancel");
-            object exchanges = cboExch;
-            clsBALCommon.gobjclsFunction.PopulateExchange(ref exchanges, false);
             cboExch.SelectedIndexChanged += delegate
             {
                 object instruments = cboSegment;
                 clsBALCommon.gobjclsFunction.PopulateInstrument(ref instruments, cboExch.Text, string.Empty, true);
                 cboSegment.SelectedIndex = 0;
             };
+            object exchanges = cboExch;
+            clsBALCommon.gobjclsFunction.PopulateExchange(ref exchanges, false);
             if (cboExch.Items.Count != 0)
             {
                 cboExch.SelectedIndex = 0;
