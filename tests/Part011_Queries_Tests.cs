@@ -519,6 +519,32 @@ namespace TraderWorkstation.Tests
             clsVariables.gdtEQCustodian = kept[0]; clsVariables.gdtDrvCustodian = kept[1]; clsVariables.gdtCdxCustodian = kept[2]; clsVariables.gdtCmdCustodian = kept[3];
         }
 
+        // Portfolio Master saves a portfolio (a symbol it does not know refused), and Queries > Portfolio lists it with the
+        // stand-in's last prices and issue sizes, each valued at their product, and their total.
+        [Fact]
+        public void ThePortfolioSummaryPricesAPortfolioSavedInPortfolioMaster()
+        {
+            Menu("mnuPortfolioMaster_Click");
+            Form master = mdi.gobjfrmPortfolioMaster;
+            Click(Find<Button>(master, "btnAddPortfolio"));
+            Find<ComboBox>(master, "cboPortfolio").Text = "MYPF";
+            foreach (string symbol in new[] { "ZZZZ", "ACME", "BOLT" })
+            {
+                Find<TextBox>(master, "txtSymbol").Text = symbol;
+                Click(Find<Button>(master, "btnAddSecurity"));
+                if (symbol == "ZZZZ") Assert.Equal("Security does not exist", Find<Label>(master, "lblErrorMsg").Text);
+            }
+            Click(Find<Button>(master, "btnSave"));
+            master.Close();
+            Menu("mnuPortfolioSummary_Click");
+            frmPortfolioInterface form = mdi.gobjfrmPortfolioInterface;
+            Pump(() => Find<ComboBox>(form, "cboPortfolio").Text == "MYPF");
+            Click(Find<Button>(form, "btnGo"));
+            Pump(() => Cell(form, "fpsHoldings", 0, 3) != "" && Cell(form, "fpsHoldings", 1, 3) != "");
+            Assert.Equal("NSE ACME 150000000 2451.50 367725000000.00|NSE BOLT 82000000 812.25 66604500000.00", string.Join("|", Enumerable.Range(0, Rows(form, "fpsHoldings")).Select(r => string.Join(" ", Enumerable.Range(0, 5).Select(c => Cell(form, "fpsHoldings", r, c))))));
+            Assert.Equal("Value 434329500000.00", Find<Label>(form, "lblTotal").Text);
+        }
+
         // GTD Order Book: Go asks for a client's book; without a client id the window says so, and a book without GTD
         // orders ends as "No Data Found".
         [Fact]
