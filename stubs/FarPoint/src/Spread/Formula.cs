@@ -1,5 +1,5 @@
 // Stands in for the formula engine of FarPoint.Win.Spread (the FarPoint Spread grid), as far as the program's
-// formulas go: A1 cell references, numbers, + - * /, brackets and SUM over a range such as B2:B9.
+// formulas go: A1 cell references, numbers, + - * /, brackets, SUM over a range such as B2:B9 and ROUND(x, digits).
 using System;
 using System.Globalization;
 
@@ -87,6 +87,14 @@ namespace FarPoint.Win.Spread
                 if (letters.Length == 0) throw new FormatException();
                 if (Take('('))
                 {
+                    if (letters == "ROUND")
+                    {
+                        double x = Expression();
+                        if (!Take(',')) throw new FormatException();
+                        int digits = (int)Expression();
+                        if (!Take(')')) throw new FormatException();
+                        return Math.Round(x, digits, MidpointRounding.AwayFromZero);
+                    }
                     if (letters != "SUM") throw new FormatException();
                     double sum = 0;
                     do
