@@ -324,6 +324,69 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void TradeAllocationSplitsAnInstructionsTradesToAClientAndReportsIt()
+        {
+            // two trades of 50 @ 2451.5 of instruction 9000001's orders for C003, and C2, a client to allocate to
+            Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE) values ('C003', 'Client Three', 'NC'), ('C2', 'Client Two', 'NC')");
+            Sql("insert into SECURITY_EXCH_MAP (SEM_EXM_EXCH_ID, SEM_SMST_SECURITY_ID, SEM_EXCH_SECURITY_ID, INSTRUMENT_NAME) values ('NSE', 'ACME', '101', 'EQUITY')");
+            Sql("insert into ORDER_INSTRUCTION (OIB_INT_ORDINSTRUCT_ID, OIB_CLIENT_ID) values (9000001, 'C003')");
+            Sql("insert into INSTRUMENT_MASTER (INS_INSTRUMENT_ID, INS_EXCH_ID, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV) values ('EQUITY', 'NSE', 'YY', 'YY')");
+            Masters();
+            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_INTERNALREFID, ORD_BUY_SELL_IND, ORD_PRODUCTID, ORD_STATUS, ORD_TRADE_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE) "
+                + "values (1100000000001, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5001, 50, 2451.5), (1100000000002, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5002, 50, 2451.5)");
+            Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath }); // as the logon reads it
+            string login = clsBALCommon.gobjclsVariable.LoginID;
+            clsBALCommon.gobjclsVariable.LoginID = "7";
+            try
+            {
+                // as the menu opens it on the blotter's instruction
+                frmTradeAllocation form = mdi.gobjfrmTradeAllocation = new frmTradeAllocation((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi)) { Owner = mdi };
+                form.Show();
+                form.LoadData("NSE", "B", "ACME", 0, "C003", "9000001", "EQUITY", "0", "", "", null, EventArgs.Empty);
+                Assert.Equal("100", Find<Label>(form, "lbltxtTradedQty").Text.Trim());
+                Click(Find<Button>(form, "btnAllocate"));
+                frmClientWiseAllocation alloc = mdi.gobjfrmClientWiseAllocation;
+                Assert.NotNull(alloc);
+                // 60 % of the trades to C2: the percentage's quantity is worked out by the grid's formula
+                Find<TextBox>(alloc, "txtAddClient").Text = "C2";
+                Click(Find<Button>(alloc, "btnAddClient"));
+                FarPoint.Win.Spread.SheetView lower = Find<FarPoint.Win.Spread.FpSpread>(alloc, "fpsLowerAlloc").ActiveSheet;
+                lower.Cells[1, 1].Value = 60;
+                typeof(frmClientWiseAllocation).GetMethod("fpsLowerAlloc_Change", Any).Invoke(alloc, new object[] { null, new FarPoint.Win.Spread.ChangeEventArgs(new FarPoint.Win.Spread.SpreadView(), 1, 1) });
+                Assert.Equal("C2|60", lower.Cells[1, 0].Text + "|" + lower.Cells[1, 2].Text);
+                Click(Find<Button>(alloc, "btnDone"));
+                // Report: the order server reports the 60 (the first order's 50, 10 of the second) to C2
+                System.Threading.Tasks.Task<TRADE_ALLOCATION_REPORT_REQ> served = System.Threading.Tasks.Task.Run(() =>
+                {
+                    TRADE_ALLOCATION_REPORT_REQ request = Request<TRADE_ALLOCATION_REPORT_REQ>();
+                    Reply<TRADE_ALLOCATION_REPORT_RESP>(clsConstantsEnums.EnumInternalTranscode.TC_INT_TRADE_ALLOCATION_RESP, r =>
+                    {
+                        r.noOfRec = request.noOfRec;
+                        r.allocationResp = new SUB_TRADE_ALLOCATION_RESP[2];
+                        for (int i = 0; i < request.noOfRec; i++)
+                            r.allocationResp[i] = new SUB_TRADE_ALLOCATION_RESP { TRD_ALLOC_ORDER_NO = request.allocation[i].TRD_ALLOC_ORDER_NO, TRD_ALLOC_SERIAL_NO = request.allocation[i].TRD_ALLOC_SERIAL_NO, TRD_ALLOC_STATUS = 'R' };
+                        return r;
+                    });
+                    return request;
+                });
+                Click(Find<Button>(alloc, "btnReport"));
+                TRADE_ALLOCATION_REPORT_REQ sent = served.Result;
+                Assert.Equal("2|C2|50|C2|10", sent.noOfRec + "|" + new string(sent.allocation[0].TRD_ALLOC_NEW_CLIENT_ID).Trim() + "|" + sent.allocation[0].TRD_ALLOC_QTY + "|" + new string(sent.allocation[1].TRD_ALLOC_NEW_CLIENT_ID).Trim() + "|" + sent.allocation[1].TRD_ALLOC_QTY);
+                Pump(() => Find<TextBox>(alloc, "txtReportedQty").Text == "60");
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+                mdi.gobjfrmTradeAllocation = null;
+                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                clsBALCommon.gobjclsVariable.LoginID = login;
+            }
+        }
+
+        [Fact]
         public void EtfBuyCallsEquityOrderEntryForTheChosenFund()
         {
             Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, SMST_SECURITY_NAME, SEM_ETF_FLAG, SEM_DERIVATIVE_FLG) values ('NIFTYBEES', 'NSE', 'Nifty ETF', 'Y', 'N')");
