@@ -297,14 +297,28 @@ namespace TraderWorkstation.Tests
             Pump(() => Find<Label>(form, "lblErrMsg").Text.EndsWith("Market closed"));
         }
 
+        // The dealer's client C003 and another, C2, NSE ACME, equity and instruction 9000001, as the logon and the
+        // instruction leave them.
+        static void InstructionMasters()
+        {
+            Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE) values ('C003', 'Client Three', 'NC'), ('C2', 'Client Two', 'NC')");
+            Sql("insert into SECURITY_EXCH_MAP (SEM_EXM_EXCH_ID, SEM_SMST_SECURITY_ID, SEM_EXCH_SECURITY_ID, INSTRUMENT_NAME) values ('NSE', 'ACME', '101', 'EQUITY')");
+            Sql("insert into ORDER_INSTRUCTION (OIB_INT_ORDINSTRUCT_ID, OIB_CLIENT_ID) values (9000001, 'C003')");
+            Sql("insert into INSTRUMENT_MASTER (INS_INSTRUMENT_ID, INS_EXCH_ID, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV) values ('EQUITY', 'NSE', 'YY', 'YY')");
+            Masters();
+        }
+
         [Fact]
         public void OmsTradeAllocationListsTheUnallocatedTradesOfEachOrderInstruction()
         {
             // two trades of an order placed for instruction 9000001, as the order server's trade confirmations leave them
             Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_INTERNALREFID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRADE_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE) "
                 + "values (1100000000001, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'T', 'C', 1, 5001, 6, 2450), (1100000000001, 3, 'NSE', 'C003', 'ACME', 9000001, 'B', 'T', 'C', 1, 5002, 4, 2460)");
+            InstructionMasters();
             Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
             clsBALCommon.gobjclsVariable.ActiveForm = mdi; // the main window, which the window is placed beside
+            clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath }); // as the logon reads it
             try
             {
                 frmOITradeAllocation form = new frmOITradeAllocation((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi)) { Owner = mdi };
@@ -316,10 +330,15 @@ namespace TraderWorkstation.Tests
                 status.SelectedIndex = 0;
                 Assert.Equal("EQU|OI-NO|UN-ALLOC", Find<ComboBox>(form, "cboSegment").Text + "|" + Find<ComboBox>(form, "cboOINo").Text + "|" + status.Text);
                 Assert.Equal("9000001|NSE|ACME|C003|B|10|24540", string.Join("|", new[] { 0, 1, 2, 4, 5, 7, 13 }.Select(c => Cell(form, "fpOITradeAllocation", 0, c))));
+                // Allocate on the row: Trade Allocation lists the instruction's equity trades
+                Click(Find<Button>(form, "btnAllocate"));
+                Assert.Equal("10", Find<Label>(mdi.gobjfrmTradeAllocation, "lbltxtTradedQty").Text.Trim());
             }
             finally
             {
                 clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                mdi.gobjfrmTradeAllocation = null;
             }
         }
 
@@ -327,11 +346,7 @@ namespace TraderWorkstation.Tests
         public void TradeAllocationSplitsAnInstructionsTradesToAClientAndReportsIt()
         {
             // two trades of 50 @ 2451.5 of instruction 9000001's orders for C003, and C2, a client to allocate to
-            Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE) values ('C003', 'Client Three', 'NC'), ('C2', 'Client Two', 'NC')");
-            Sql("insert into SECURITY_EXCH_MAP (SEM_EXM_EXCH_ID, SEM_SMST_SECURITY_ID, SEM_EXCH_SECURITY_ID, INSTRUMENT_NAME) values ('NSE', 'ACME', '101', 'EQUITY')");
-            Sql("insert into ORDER_INSTRUCTION (OIB_INT_ORDINSTRUCT_ID, OIB_CLIENT_ID) values (9000001, 'C003')");
-            Sql("insert into INSTRUMENT_MASTER (INS_INSTRUMENT_ID, INS_EXCH_ID, INS_BUY_PRODUCT_PRIV, INS_SELL_PRODUCT_PRIV) values ('EQUITY', 'NSE', 'YY', 'YY')");
-            Masters();
+            InstructionMasters();
             Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_INTERNALREFID, ORD_BUY_SELL_IND, ORD_PRODUCTID, ORD_STATUS, ORD_TRADE_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE) "
                 + "values (1100000000001, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5001, 50, 2451.5), (1100000000002, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5002, 50, 2451.5)");
             Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;

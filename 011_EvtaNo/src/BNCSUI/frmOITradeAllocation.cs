@@ -246,10 +246,11 @@ namespace EvtaNo.BNCSUI
                         break;
                 }
 
-                // Equity passes no instrument details, so symbol, expiry and option type stay
-                // empty and strReportType stays "0".
+                // Equity passes its instrument only, so expiry and option type stay empty and
+                // strReportType stays "0".
                 if (cboSegment.Text == "EQU")
                 {
+                    strSymbol = "EQUITY";
                     if (clsMain.gobjFrmMdi.gobjfrmTradeAllocation == null)
                     {
                         clsMain.gobjFrmMdi.gobjfrmTradeAllocation = new frmTradeAllocation(_mobjSocket);
