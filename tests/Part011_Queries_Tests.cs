@@ -505,11 +505,44 @@ namespace TraderWorkstation.Tests
             Assert.Equal("BSE BOLT R|NSE ACME I", string.Join("|", Enumerable.Range(0, 2).Select(r => string.Join(" ", Enumerable.Range(0, 3).Select(c => Cell(preOpen, "fpPreOpenSecMaster", r, c))))));
             Assert.Equal("", Cell(preOpen, "fpPreOpenSecMaster", 2, 1));
 
-            frmCustodianList custodians = new frmCustodianList { Exchange = "NSE", InstrumentType = "ALL", Owner = mdi };
-            custodians.Show();
+            // Custodian List: the segment window opens on the first exchange with its segments ("ALL" first), and Ok lists them.
+            bool nse = clsVariables.gblnNSE;
+            clsVariables.gblnNSE = true;
+            Menu("mnuCustodianList_Click");
+            Form segments = mdi.gobjfrmSegmentSelection;
+            Assert.Equal("NSE ALL", Find<ComboBox>(segments, "cboExch").Text + " " + Find<ComboBox>(segments, "cboSegment").Text);
+            Find<Button>(segments, "btnOk").PerformClick();
+            clsVariables.gblnNSE = nse;
+            frmCustodianList custodians = mdi.gobjfrmCustodianList;
             Assert.Equal("S1001 STANDIN CUSTODIAN ONE|S1001 STANDIN CUSTODIAN ONE|S1002 STANDIN CUSTODIAN THREE|", string.Join("|", Enumerable.Range(0, 4).Select(r => (Cell(custodians, "fpCustodianList", r, 0) + " " + Cell(custodians, "fpCustodianList", r, 1)).Trim())));
             custodians.Close();
             clsVariables.gdtEQCustodian = kept[0]; clsVariables.gdtDrvCustodian = kept[1]; clsVariables.gdtCdxCustodian = kept[2]; clsVariables.gdtCmdCustodian = kept[3];
+        }
+
+        // Portfolio Master saves a portfolio (a symbol it does not know refused), and Queries > Portfolio lists it with the
+        // stand-in's last prices and issue sizes, each valued at their product, and their total.
+        [Fact]
+        public void ThePortfolioSummaryPricesAPortfolioSavedInPortfolioMaster()
+        {
+            Menu("mnuPortfolioMaster_Click");
+            Form master = mdi.gobjfrmPortfolioMaster;
+            Click(Find<Button>(master, "btnAddPortfolio"));
+            Find<ComboBox>(master, "cboPortfolio").Text = "MYPF";
+            foreach (string symbol in new[] { "ZZZZ", "ACME", "BOLT" })
+            {
+                Find<TextBox>(master, "txtSymbol").Text = symbol;
+                Click(Find<Button>(master, "btnAddSecurity"));
+                if (symbol == "ZZZZ") Assert.Equal("Security does not exist", Find<Label>(master, "lblErrorMsg").Text);
+            }
+            Click(Find<Button>(master, "btnSave"));
+            master.Close();
+            Menu("mnuPortfolioSummary_Click");
+            frmPortfolioInterface form = mdi.gobjfrmPortfolioInterface;
+            Pump(() => Find<ComboBox>(form, "cboPortfolio").Text == "MYPF");
+            Click(Find<Button>(form, "btnGo"));
+            Pump(() => Cell(form, "fpsHoldings", 0, 3) != "" && Cell(form, "fpsHoldings", 1, 3) != "");
+            Assert.Equal("NSE ACME 150000000 2451.50 367725000000.00|NSE BOLT 82000000 812.25 66604500000.00", string.Join("|", Enumerable.Range(0, Rows(form, "fpsHoldings")).Select(r => string.Join(" ", Enumerable.Range(0, 5).Select(c => Cell(form, "fpsHoldings", r, c))))));
+            Assert.Equal("Value 434329500000.00", Find<Label>(form, "lblTotal").Text);
         }
 
         // GTD Order Book: Go asks for a client's book; without a client id the window says so, and a book without GTD

@@ -735,7 +735,7 @@ namespace RaldeVia.MiraVex
             SSP,
             B = 7,
             BOTH = 8,
-            BUY = 9,
+            BUY = Buy, // the windows name the buy and sell sides in both spellings
             BUY_SIDE_PASSIVE = 10,
             BackToBack = 11,
             BearSpread = 12,
@@ -747,7 +747,7 @@ namespace RaldeVia.MiraVex
             None = 18,
             OrderSideBuy = 19,
             OrderSideSell = 20,
-            SELL = 21,
+            SELL = Sell,
             SELL_SIDE_PASSIVE = 22,
             SPREAD_BUY = 23,
             SPREAD_SELL = 24,

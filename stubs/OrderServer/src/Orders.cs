@@ -262,9 +262,11 @@ namespace OrderServer
         static object Modify(Connection c, OE_REQUEST request, OE_RESPONSE reply)
         {
             Order order = c.Server.OpenOrder(request.OrderNum);
-            if (order == null || c.Server.OutOfBand(order, request.Price) != null)
+            // A modification to the market price (the bulk book's Modify to MKT: price 0, market flag) has no band to keep.
+            string band = order == null || "1Y".Contains(Text(request.MKTFlag).PadRight(1)[0]) ? null : c.Server.OutOfBand(order, request.Price);
+            if (order == null || band != null)
             {
-                return c.Server.Refuse(request, order == null ? "Order " + request.OrderNum + " is not open: it cannot be modified" : c.Server.OutOfBand(order, request.Price));
+                return c.Server.Refuse(request, order == null ? "Order " + request.OrderNum + " is not open: it cannot be modified" : band);
             }
             lock (order)
             {
@@ -363,7 +365,21 @@ namespace OrderServer
             push.LastModifiedTime = Seconds(DateTime.Now);
             for (int i = 0; i < push.Spread_leg.Length && i < request.Spread_leg.Length; i++)
             {
-                push.Spread_leg[i].SecurityId = request.Spread_leg[i].SecurityId;
+                // Each leg's terms as the exchange's confirmation carries them (side 1 buy / 2 sell, the regular lot book).
+                SUB_OE_REQUEST_SPREAD leg = request.Spread_leg[i];
+                push.Spread_leg[i].SecurityId = leg.SecurityId;
+                push.Spread_leg[i].BuyOrSell = (short)(Text(leg.BuyOrSell) == "B" ? 1 : 2);
+                push.Spread_leg[i].BookType = 1;
+                push.Spread_leg[i].TotalQty = leg.TotalQty;
+                push.Spread_leg[i].TotalQtyRemaining = leg.TotalQtyRemaining;
+                push.Spread_leg[i].DiscQty = leg.DiscQty;
+                push.Spread_leg[i].DiscQtyRemaining = leg.DiscQtyRemaining;
+                push.Spread_leg[i].Price = leg.Price;
+                push.Spread_leg[i].OrderTerms.DayTerm = 'Y';
+                push.Spread_leg[i].OrderTerms.Market = 'N';
+                push.Spread_leg[i].OpenCloseFlg = leg.OpenCloseFlg;
+                push.Spread_leg[i].CoverUncoverFlg = leg.CoverUncoverFlg;
+                push.Spread_leg[i].GiveUpFlag = leg.GiveUpFlag;
             }
             s.Push(order.User, Flags(request, push));
             s.OrderChanged?.Invoke(order);
