@@ -36,6 +36,7 @@ namespace TraderWorkstation.Tests
                 xml.SetAttributeValue(pair.Split('=')[0], pair.Substring(pair.IndexOf('=') + 1));
             mobjFtp = Start("/usr/bin/python3", string.Format("-m pyftpdlib -i 127.0.0.1 -p {0} -u {1} -P {2} -w -d \"{3}\"",
                 ftp, xml.Attribute("FtpUser").Value, xml.Attribute("FtpPassword").Value, Path.Combine(dir, xml.Attribute("FtpRoot").Value)));
+            WaitFor(ftp); // listening before the stand-in takes its free ports, which could otherwise be this one
             Server = new Server(xml);
             Server.Start();
             if (broadcast)
@@ -44,7 +45,6 @@ namespace TraderWorkstation.Tests
                 Start("mono-service", "-l:" + mstrBroadcastLock + " -d:" + dir + " " + Path.Combine(dir, "006_com.exe")).WaitForExit();
                 WaitFor(5683);
             }
-            WaitFor(ftp);
         }
 
         static Process Start(string program, string arguments)
