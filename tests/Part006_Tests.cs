@@ -9,10 +9,15 @@ using Xunit;
 
 namespace TraderWorkstation.Tests
 {
+    // Alone: the market data tests start the same service on the same port.
+    [CollectionDefinition("Part006", DisableParallelization = true)]
+    public class Part006Collection { }
+
     /// <summary>
     /// The broadcast filter service (006) started the way the README says, under mono-service; it
     /// listens on 127.0.0.1:5683, so the tests of this class run one after another.
     /// </summary>
+    [Collection("Part006")]
     public class Part006_Tests
     {
         sealed class Service : IDisposable
