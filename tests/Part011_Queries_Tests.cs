@@ -712,5 +712,19 @@ namespace TraderWorkstation.Tests
                 if (!segment) v.GetSegment.Remove("FUTSTK");
             }
         }
+
+        // Don't Know Messages: the relay logon's download list asks for them (-2400); the stand-in, which takes no trade it
+        // doesn't know, holds none and answers a header of no records (-2401), which ends the download.
+        [Fact]
+        public void TheLogonsDownloadAsksTheDontKnowMessagesAndTheEmptyListEndsIt()
+        {
+            Join("TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received", "mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received");
+            mdi.mclsUpdate = new clsUpdate();
+            typeof(frmMDI).GetMethod("RequestToDownload", Any).Invoke(mdi, new object[] { "SYSTEM_MESSAGES" });
+            Pump(() => mdi.mblnDontKnowMsgDone == DownladStatus.DONE);
+            DataRow header = mdi.gdtTcpDownloads.Rows.Cast<DataRow>().Single(r => r["Transcode"].ToString() == "TC_INT_SYSTEM_MESSAGES_EQ_HDR_RESP");
+            Assert.Equal("0", header["NoOfRec"].ToString());
+            Assert.Equal("Y", header["IsDownLoadComplete"].ToString());
+        }
     }
 }

@@ -1,6 +1,6 @@
 // The stand-in's logon and access group: the login server's answer to the logon request, the relay (order server)
 // logon, and what the workstation waits for before its main window opens (the day's system messages, the
-// file-wise order downloads) or asks right after (additional logon data, the exchange links) or while it runs
+// file-wise order downloads) or asks right after (additional logon data, the exchange links, the don't-know messages) or while it runs
 // (keep-alive). State: the users file (id|password|date of the last password change, yyyy-MM-dd|the exchanges of
 // its mutual fund segments, comma-separated, optional|its function privileges, optional|the exchanges of its currency
 // (NSE, BSE) and commodity (MCX, NCDEX) segments, optional) and the system
@@ -31,6 +31,9 @@ namespace OrderServer
             Row.Of<INT_UPDATE_FILE_WISE_REQ, INT_FILE_WISE_ORDERS_UPD_RESP>(EnumInternalTranscode.TC_INT_DRV_FILE_WISE_ORDERS_UPD_REQ, EnumInternalTranscode.TC_INT_DRV_FILE_WISE_ORDERS_UPD_RESP, FileWiseOrders),
             Row.Of<INT_UPDATE_FILE_WISE_REQ, INT_FILE_WISE_ORDERS_UPD_RESP>(EnumInternalTranscode.TC_INT_CDX_FILE_WISE_ORDERS_UPD_REQ, EnumInternalTranscode.TC_INT_CDX_FILE_WISE_ORDERS_UPD_RESP, FileWiseOrders),
             Row.Of<INT_UPDATE_FILE_WISE_REQ, INT_FILE_WISE_ORDERS_UPD_RESP>(EnumInternalTranscode.TC_INT_MCX_FILE_WISE_ORDERS_UPD_REQ, EnumInternalTranscode.TC_INT_CMD_FILE_WISE_ORDERS_UPD_RESP, FileWiseOrders),
+            // The don't-know messages (system messages of code -2402): the stand-in trades only orders it holds, so it
+            // has none; the header names no records and no data follows.
+            Row.Of<INT_UPDATE_COMMON_REQ, INT_DOWNLOAD_COMMON_RESP_HDR>(EnumInternalTranscode.TC_INT_DK_MESSAGE_REQ, EnumInternalTranscode.TC_INT_DK_MESSAGE_RESP_HDR),
         };
 
         /// <summary>The user's line of the users file (id, password, last password change), or null.</summary>
