@@ -798,5 +798,89 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // View Details of the SIP/SWP book and Order Trail of the STP book: the stand-in's MF servlet answers an order's trail
+        // (SipDetails: here a SIP and its modification, and an STP), which opens the Order Trail window on the trail's table
+        // (the tables had no columns, so the trail's first line threw, and the servlet did not answer SipDetails).
+        [Fact]
+        public void TheBooksViewDetailsShowTheOrderTrailOfASipAndOfAnStp()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                clsLogin.GetClientMaster();
+                clsBALCommon.gobjclsFunction.setTableMFSIPSWPViewDetails();
+                clsBALCommon.gobjclsFunction.setTableMFSTPViewDetails();
+                string otherServlet = clsVariables.gsUnitHoldServlet;
+                clsVariables.gsUnitHoldServlet = standIn.Server.Servlet("mf");
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                byte[] confirmation = null;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmation = confirmation ?? bytes;
+                layer.OnInternalOrderConfReceived += confirmed;
+                layer.OnMFESTPOrderEntryReceived += confirmed;
+                try
+                {
+                    OE_MF_REQUEST order = (OE_MF_REQUEST)Server.New(typeof(OE_MF_REQUEST));
+                    order.ClientId = Server.Text("C001", 12);
+                    order.SecurityId = Server.Text("INF000A01AA1", 30);
+                    order.PurchRedeem = 'P';
+                    order.SIPSWPInd = 'I';
+                    order.FreqType = 'M';
+                    order.Amount = 1000;
+                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
+                    order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    order.IntReqHeader.Segment = new[] { 'M' };
+                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    Pump(() => confirmation != null);
+                    order.OrderNum = ((OE_MF_REPLY)clsBALCommon.ConvertByteTOStructure(confirmation, typeof(OE_MF_REPLY))).Twiddle().OrderNum;
+                    order.Amount = 1500;
+                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY;
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    typeof(frmMDI).GetMethod("sIPSWPQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    mdi.gobjfrmSIPSWPQueryMF.Controls.Find("txtClientID", true).Single().Text = "C001";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(mdi.gobjfrmSIPSWPQueryMF.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSIPSWPbookMF != null && mdi.gobjfrmSIPSWPbookMF.Visible);
+                    typeof(frmSIPSWPbook).GetMethod("btnViewDetails_Click", Any).Invoke(mdi.gobjfrmSIPSWPbookMF, new object[] { null, EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSIPSWPViewDetailsMF != null && mdi.gobjfrmSIPSWPViewDetailsMF.Visible);
+                    FarPoint.Win.Spread.SheetView trail = mdi.gobjfrmSIPSWPViewDetailsMF.fpSprSIPSWPViewDetailsSheet;
+                    Assert.Equal(order.OrderNum + "|1000|1500|T", trail.Cells[0, 0].Text + "|" + trail.Cells[0, trail.Columns["Amount"].Index].Text + "|"
+                        + trail.Cells[1, trail.Columns["Amount"].Index].Text + "|" + trail.Cells[1, trail.Columns["UserType"].Index].Text);
+
+                    confirmation = null;
+                    OE_STP_REQUEST stp = (OE_STP_REQUEST)Server.New(typeof(OE_STP_REQUEST));
+                    stp.FromSecurityId = Server.Text("INF000A01AA1", 30);
+                    stp.ToSecurityId = Server.Text("INF000A01AB9", 30);
+                    stp.ClientId = Server.Text("C001", 12);
+                    stp.Amount = 1000;
+                    stp.FreqType = 'M';
+                    stp.SessionType = 'N';
+                    stp.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_STP_OE_REQ;
+                    stp.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    stp.IntReqHeader.Segment = new[] { 'M' };
+                    stp.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    stp.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(stp);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(stp));
+                    Pump(() => confirmation != null);
+                    typeof(frmMDI).GetMethod("STPOrderBookQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    mdi.gobjfrmSTPOrderQueryMF.Controls.Find("txtClient", true).Single().Text = "C001";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(mdi.gobjfrmSTPOrderQueryMF.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSTPOrderBookMF != null && mdi.gobjfrmSTPOrderBookMF.Visible);
+                    typeof(frmSTPOrderBook).GetMethod("btnOrderTrail_Click", Any).Invoke(mdi.gobjfrmSTPOrderBookMF, new object[] { null, EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSTPViewDetailsMF != null && mdi.gobjfrmSTPViewDetailsMF.Visible);
+                    Assert.Equal("STP|M|1000", string.Join("|", clsVariables.tblMFSTPViewDetails.Rows[0]["Type"], clsVariables.tblMFSTPViewDetails.Rows[0]["Frequency"],
+                        clsVariables.tblMFSTPViewDetails.Rows[0]["Amount"]));
+                }
+                finally
+                {
+                    layer.OnInternalOrderConfReceived -= confirmed;
+                    layer.OnMFESTPOrderEntryReceived -= confirmed;
+                    clsVariables.gsUnitHoldServlet = otherServlet;
+                    foreach (Form open in new Form[] { mdi.gobjfrmSIPSWPViewDetailsMF, mdi.gobjfrmSIPSWPQueryMF, mdi.gobjfrmSIPSWPbookMF, mdi.gobjfrmSTPViewDetailsMF,
+                        mdi.gobjfrmSTPOrderQueryMF, mdi.gobjfrmSTPOrderBookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
+        }
     }
 }

@@ -100,6 +100,15 @@ namespace RaldeVia.MiraVex
             "SIPOrdRef", "FacilitatorCode", "Reserved", "RejectionReason", "Remark", "OffOnMkt" };
 
         /// <summary>
+        /// The STP book's columns (frmSTPOrderBook reads its grid by position: exchange 0, order number 1, source 3, transaction
+        /// type 4, scheme 5): the switch/STP query reply record's fields, the others in their order.
+        /// </summary>
+        private static readonly string[] marrStpBook = { "ExcgId", "OrderNum", "ClientId", "Source", "TransType", "SchemeId", "EntityId", "Acccode", "SerialNum",
+            "SchemeName", "PurchRedeem", "PurchaseType", "Amount", "Qty", "OrigAmount", "OrigQty", "SessionType", "Remarks", "ExchOrderNum", "OrderDateTime", "Transcode",
+            "status", "channel", "Settlementtype", "DpTxnMode", "DPId", "DPAccCode", "Folio", "Kyc", "LastNAV", "NAVDate", "AmcId", "Holder1", "Holder2", "TransIndicator",
+            "SipRefId", "RejectionReason", "FacilitatorCode", "ToOrderNum", "ToSchemeId", "ToSchemeName", "ToExchOrderNum", "SipOrderNum", "ToLastNAV", "ToAmcId" };
+
+        /// <summary>
         /// The SIP/SWP book's texts for the record's codes as the SIP/SWP query names them: the type (I SIP, W SWP, X XSIP,
         /// T STP) and the status (A Active, D Cancelled, X Closed, O Confirmation Pending, R Rejected, E Transit, U UnderProcess).
         /// </summary>
@@ -186,10 +195,22 @@ namespace RaldeVia.MiraVex
         }
         public void setTableFolioForRedeemSWP() { clsVariables.tblFolioForRedeemSWPDetails = new DataTable("FolioForRedeemSWP"); }
         public void setTableSIPSWPbook() { clsVariables.tblSIPSWPbook = new DataTable("SIPSWPbook"); }
-        public void setTableSIPSWPViewDetails() { clsVariables.tblSIPSWPViewDetails = new DataTable("SIPSWPViewDetails"); }
-        public void setTableMFSIPSWPViewDetails() { clsVariables.tblMFSIPSWPViewDetails = new DataTable("MFSIPSWPViewDetails"); }
+        public void setTableSIPSWPViewDetails() { clsVariables.tblSIPSWPViewDetails = OrderTrailTable("SIPSWPViewDetails"); }
+        public void setTableMFSIPSWPViewDetails() { clsVariables.tblMFSIPSWPViewDetails = OrderTrailTable("MFSIPSWPViewDetails"); }
         public void setTableMFSTPOrderBook() { clsVariables.tblMFESTPOrderBook = new DataTable("MFSTPOrderBook"); }
-        public void setTableMFSTPViewDetails() { clsVariables.tblMFSTPViewDetails = new DataTable("MFSTPViewDetails"); }
+        public void setTableMFSTPViewDetails() { clsVariables.tblMFSTPViewDetails = OrderTrailTable("MFSTPViewDetails"); }
+
+        /// <summary>
+        /// An order trail's table (the SIP/SWP and STP books' View Details): the columns their parsers add a trail line's
+        /// fields to, in that order.
+        /// </summary>
+        private static DataTable OrderTrailTable(string pstrName)
+        {
+            DataTable dtTrail = new DataTable(pstrName);
+            foreach (string strName in new[] { "OrderNo", "Date", "StartDate", "Type", "Frequency", "Amount", "Units", "UserType", "Status", "Remarks" })
+                dtTrail.Columns.Add(strName);
+            return dtTrail;
+        }
         public void setTableOfferViewDetails() { clsVariables.tableOfferActivityBook = new DataTable("OfferViewDetails"); }
         public void setTableOfferbook() { clsVariables.tableOfferRecords = new DataTable("Offerbook"); }
 
@@ -198,7 +219,7 @@ namespace RaldeVia.MiraVex
         public void fillTableActivityLog(object pobjResponse) { AppendRecords(clsVariables.tableActivityBook, pobjResponse); }
         public void filltableExchangeSwitch(object pobjResponse) { AppendRecords(clsVariables.tableExchangeSwitch, pobjResponse); }
         public void fillTableSwitchActivityLog(object pobjResponse) { AppendRecords(clsVariables.tableSwitchActivityBook, pobjResponse); }
-        public void filltableExchangeSTP(object pobjResponse) { AppendRecords(clsVariables.tableExchangeSTP, pobjResponse); }
+        public void filltableExchangeSTP(object pobjResponse) { AppendRecords(clsVariables.tableExchangeSTP, pobjResponse, marrStpBook); }
         public void fillTableSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPbook, pobjResponse); }
         public void fillTableMFSIPSWPbook(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPbook, pobjResponse, marrSipSwpBook); }
         public void fillTableViewDetails(object pobjResponse) { AppendRecords(clsVariables.tblSIPSWPViewDetails, pobjResponse); }

@@ -111,6 +111,7 @@ namespace OrderServer
                 order["LastNAV"] = record["NAV"];
                 order["Source"] = "EXCHANGE";
                 order["User"] = c.User.ToString();
+                order["UserType"] = Text(request.IntReqHeader.UserTypeOrLogInfoType);
                 s.mobjMfOrders.Add(order);
             }
             reply.OrderNum = Number(order, "OrderNum");
@@ -327,7 +328,7 @@ namespace OrderServer
                     { "TransType", "SW" }, { "status", "C" }, { "Settlementtype", request.Settlementtype.ToString() }, { "DpTxnMode", request.DpTxnMode.ToString() }, { "DPId", Text(request.DPCode) },
                     { "DPAccCode", Text(request.DPAccNo) }, { "Folio", Text(request.Folio) }, { "LastNAV", scheme["NAV"] }, { "AmcId", scheme["AmcId"] }, { "ToSchemeId", to },
                     { "ToSchemeName", target["SchemeName"] }, { "ToLastNAV", target["NAV"] }, { "ToAmcId", target["AmcId"] }, { "TxnType", request.TxnType.ToString() }, { "UCC", Text(request.UCC) },
-                    { "User", c.User.ToString() },
+                    { "User", c.User.ToString() }, { "UserType", Text(request.IntReqHeader.UserTypeOrLogInfoType) },
                 };
                 order["ExchOrderNum"] = order["OrderNum"];
                 s.mobjSwitchOrders.Add(order);
@@ -388,7 +389,10 @@ namespace OrderServer
             OE_SWITCH_RESP order = (OE_SWITCH_RESP)taken;
             lock (c.Server.mobjSwitchOrders)
             {
-                c.Server.mobjSwitchOrders.Last(o => o["OrderNum"] == order.OrderNum.ToString())["TransType"] = "STP";
+                Dictionary<string, string> stp = c.Server.mobjSwitchOrders.Last(o => o["OrderNum"] == order.OrderNum.ToString());
+                stp["TransType"] = "STP";
+                stp["FreqType"] = request.FreqType.ToString();
+                stp["StartDate"] = Text(request.SIPStartDate);
             }
             reply.OrderNum = order.OrderNum;
             reply.SerialNum = 1;

@@ -146,6 +146,7 @@ namespace OrderServer
                         : First(query, "transactionType") == "DividendBook" ? DividendBook(First(query, "clientId") ?? First(query, "clientid"), First(query, "fromDate"), First(query, "toDate"))
                         : First(query, "transactionType") == "UnitHolding" ? UnitHolding(First(query, "clientId") ?? First(query, "clientid"))
                         : First(query, "transactionType") == "PreviousTrail" ? PreviousTrail(First(query, "ordernumber"))
+                        : First(query, "transactionType") == "SipDetails" ? SipDetails(First(query, "ordernumber"))
                         : "F|No MF service " + First(query, "transactionType");
                 case "mandate":
                     return First(query, "method") == "register" ? RegisterMandate(First(query, "clientId"), First(query, "accountNo"), First(query, "bankName"), First(query, "amount"), First(query, "startDate"), First(query, "endDate"))
@@ -412,6 +413,26 @@ namespace OrderServer
                     (Number(x.h, "Units") * Number(x.scheme, "NAV")).ToString("0.00", CultureInfo.InvariantCulture), x.scheme["NAV"],
                     (Number(x.h, "Units") * Number(x.d, "PerUnit")).ToString("0.00", CultureInfo.InvariantCulture), x.h["FolioId"], x.d["PerUnit"], "", "") + "]").ToList();
             return rows.Count == 0 ? "S|0|[[]]" : "S|" + rows.Count + "|[[" + rows.Count + "]," + string.Join(",", rows) + "]]]";
+        }
+
+        /// <summary>A SIP/SWP or STP order's trail (the SIP/SWP and STP books' View Details): each version of the MF order, or
+        /// of the switch/STP order, "S|[[record],[record],...,[EOF]]" with a record's fields as the books' parsers read them:
+        /// date, start date, order number, SIP/SWP indicator or transaction type, amount, units, the entering user's type,
+        /// status (C ordered, D cancelled), remarks, frequency; none: an empty answer.</summary>
+        string SipDetails(string order)
+        {
+            List<Dictionary<string, string>> versions;
+            lock (mobjMfOrders)
+            {
+                versions = mobjMfOrders.Where(o => o["OrderNum"] == order && o["SIPSWPInd"].Trim('\0', ' ').Length > 0).ToList();
+            }
+            lock (mobjSwitchOrders)
+            {
+                versions.AddRange(mobjSwitchOrders.Where(o => o["OrderNum"] == order && o["TransType"] == "STP"));
+            }
+            Func<Dictionary<string, string>, string, string> field = (o, name) => o.ContainsKey(name) ? o[name] : string.Empty;
+            return versions.Count == 0 ? string.Empty : "S|[[" + string.Join("],[", versions.Select(o => string.Join(",", o["OrderDateTime"], field(o, "StartDate"), o["OrderNum"],
+                o.ContainsKey("SIPSWPInd") ? o["SIPSWPInd"] : o["TransType"], o["Amount"], o["Qty"], field(o, "UserType"), o["status"], o["Remarks"], field(o, "FreqType")))) + "],[EOF]]";
         }
     }
 }
