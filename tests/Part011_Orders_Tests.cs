@@ -841,5 +841,51 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsLogin.EntityId = entity;
             }
         }
+
+        // The equity ticket switched to BSE (its Exch list): the Book list is refilled with BSE's books and one is chosen,
+        // RL with BSE's SES order type (the list stayed without a choice), and the order goes out on it.
+        [Fact]
+        public void AnEquityOrderOnBseGoesOutOnTheBookChosenWhenTheExchangeIsPicked()
+        {
+            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            ComboBox exchange = Find<ComboBox>(form, "cboExchange");
+            exchange.SelectedIndex = exchange.FindStringExact("BSE");
+            Assert.Equal("BSE RL SES", exchange.Text + " " + Find<ComboBox>(form, "cboBook").Text + " " + Find<ComboBox>(form, "cboOrdType").Text);
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtPrice", "2500");
+            Type(form, "txtQty", "5");
+            Type(form, "txtClientId", "C001");
+            Click(Find<Button>(form, "btnBuy"));
+            Pump(() => Query("select * from ORDERS").Rows.Count == 1);
+            DataRow order = Query("select * from ORDERS").Rows[0];
+            Assert.Equal("BSE RL", order["ORD_EXCH_ID"] + " " + order["ORD_BTM_BOOK_TYPE"]);
+        }
+
+        // The instruction of an Iceberg order modified from the dealer's blotter (the main window's OIAlgoModify, as the
+        // blotter's amendment calls it): the algo modification carries the next version after the stored one (its stored
+        // one-exchange indicator, "0" space-padded, took the two-exchange branch and threw; its serial lookup on the
+        // space-padded exchange found none and sent version 0).
+        [Fact]
+        public void AnInstructionsIcebergIsModifiedWithItsNextVersion()
+        {
+            OnADealingInstruction(800, (blotter, sheet, row) =>
+            {
+                blotter.AlgoCreater("ICEBERG");
+                frmAlgoOrderCreater creator = mdi.gobjfrmAlgoOrderCreater;
+                Pump(() => creator != null && creator.Visible);
+                foreach (var f in new[] { "txtIcebergSliceInterval=60", "txtIcebergMaxOrderQty=100", "txtIcebergMaxOrderQtyPer=25", "txtIcebergMinDisclosedQty=10", "txtIcebergMaxPerVolume=10",
+                    "txtIcebergAggressionMonitoringInterval=5", "txtICEBERGBulkTrdQtyToBeExcluded=0", "txtIcebergMktProtPct=5", "txtIcebergTicksize=1" })
+                    Find<TextBox>(creator, f.Split('=')[0]).Text = f.Split('=')[1];
+                Create(creator);
+                double number = (double)typeof(frmAlgoOrderCreater).GetField("OINumber", Any).GetValue(creator);
+                Pump(() => sheet.Cells[row, sheet.Columns["OIB_ALGO_STATUS"].Index].Text == "ICEBERG");
+                Func<string> serials = () => string.Join(" ", Query("select AO_SERIAL_NUM || ':' || AO_TOTAL_QTY from ALGO_OIB where AO_OIB_NUM = " + number + " and AO_STATUS = 'C' order by AO_SERIAL_NUM").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+                Pump(() => serials() == "1:800");
+                Assert.True(mdi.OIAlgoModify(number, "2", "2", 2400, 2400, "EQUITY", true, 800, 700));
+                Pump(() => serials().Contains("700"));
+                Assert.Equal("1:800 2:700", serials());
+            });
+        }
     }
 }

@@ -197,7 +197,7 @@ namespace EvtaNo.BNCSUI
                             // to manage only 1 ORDER IN to exchange
                             if (OIModify)
                             {
-                                if (dt.Rows[i]["AO_EXCH_ALL_IND"].ToString() != "0" && dt.Rows[i]["AO_EXCH_ALL_IND"].ToString() != string.Empty)
+                                if (dt.Rows[i]["AO_EXCH_ALL_IND"].ToString().Trim() != "0" && dt.Rows[i]["AO_EXCH_ALL_IND"].ToString().Trim() != string.Empty)
                                 {
                                     if (i == 0)
                                     {
@@ -358,7 +358,7 @@ namespace EvtaNo.BNCSUI
                                 algoordentry.SubAlgoOrdEntry.stParameter2 = dt.Rows[i]["AO_PARAMETER2"].ToString().PadRight(250).ToCharArray();
                             }
 
-                            strQuery = "Select max(AO_SERIAL_NUM) from ALGO_OIB where AO_CHILD_OIB_NUM = " + clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[i]["AO_CHILD_OIB_NUM"].ToString()).ToString() + " and AO_STRATEGY_ID = " + iStrategyId.ToString() + " and AO_EXCH_ID = '" + clsBALCommon.gobjclsFunction.getString(algoordentry.ReqHeader.ExcgId).Replace("'", "''") + "' ";
+                            strQuery = "Select max(AO_SERIAL_NUM) from ALGO_OIB where AO_CHILD_OIB_NUM = " + clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[i]["AO_CHILD_OIB_NUM"].ToString()).ToString() + " and AO_STRATEGY_ID = " + iStrategyId.ToString() + " and AO_EXCH_ID = '" + clsBALCommon.gobjclsFunction.getString(algoordentry.ReqHeader.ExcgId).Trim().Replace("'", "''") + "' ";
 
                             DataTable tempDT = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
                             int sNum;
