@@ -842,8 +842,9 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        // The equity ticket switched to BSE (its Exch list): the Book list is refilled with BSE's books and one is chosen,
-        // RL with BSE's SES order type (the list stayed without a choice), and the order goes out on it.
+        // The equity ticket switched to BSE (its Exch list): the Book list is refilled with BSE's books and RL chosen, as on
+        // NSE, with BSE's SES order type (the list stayed without a choice, the order type NSE's DAY), and the order goes
+        // out on it.
         [Fact]
         public void AnEquityOrderOnBseGoesOutOnTheBookChosenWhenTheExchangeIsPicked()
         {
@@ -857,9 +858,8 @@ namespace TraderWorkstation.Tests
             Type(form, "txtQty", "5");
             Type(form, "txtClientId", "C001");
             Click(Find<Button>(form, "btnBuy"));
-            Pump(() => Query("select * from ORDERS").Rows.Count == 1);
-            DataRow order = Query("select * from ORDERS").Rows[0];
-            Assert.Equal("BSE RL", order["ORD_EXCH_ID"] + " " + order["ORD_BTM_BOOK_TYPE"]);
+            Pump(() => standIn.Server.Orders.Count == 1);
+            Assert.Equal("BSE RL", standIn.Server.Orders[0].Exchange + " " + new string(((OE_REQUEST)standIn.Server.Orders[0].Request).BookType).Trim());
         }
 
         // The instruction of an Iceberg order modified from the dealer's blotter (the main window's OIAlgoModify, as the

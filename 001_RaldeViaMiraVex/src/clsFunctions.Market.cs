@@ -692,8 +692,7 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// The book types open for an exchange and instrument, the first one chosen (the equity window picks RL again
-        /// on NSE only and keeps this choice on BSE).
+        /// The book types open for an exchange and instrument.
         /// </summary>
         public void PopulateBook(ref object pobjCombo, bool pblnWithAll, string pstrExch, string pstrInstrument)
         {
@@ -702,7 +701,6 @@ namespace RaldeVia.MiraVex
             IEnumerable<string> enmBooks = dtBook == null ? Enumerable.Empty<string>()
                 : dtBook.Rows.Cast<DataRow>().Where(r => SameText(r["BTM_EMM_EXM_EXCH_ID"], pstrExch)).Select(r => r["BTM_BOOK_TYPE"].ToString().Trim());
             FillCombo(pobjCombo, enmBooks, pblnWithAll);
-            if (AsCombo(pobjCombo)?.Items.Count > 0) AsCombo(pobjCombo).SelectedIndex = 0;
         }
 
         public void PopulateOptionType(ref object pobjCombo, bool pblnWithAll)

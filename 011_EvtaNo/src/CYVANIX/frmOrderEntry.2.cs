@@ -453,9 +453,9 @@ namespace EvtaNo.BNCSUI
                     // object local.
                     object TempCbobook = cboBook;
                     clsBALCommon.gobjclsFunction.PopulateBook(ref TempCbobook, false, cboExchange.Text, cboInstrument.Text);
-                    if (cboExchange.Text == "NSE")
+                    if (cboExchange.Text == "NSE" || cboExchange.Text == "BSE")
                     {
-                        // NSE always starts on the RL book after the books are refilled.
+                        // NSE and BSE always start on the RL book after the books are refilled.
                         cboBook.Text = "RL";
                     }
                     if ((!IsBulkOrderEntry))
