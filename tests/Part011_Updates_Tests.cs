@@ -312,5 +312,44 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsLogin.CurrentVersion = version;
             }
         }
+
+        // After a reconnect (AFI) the dealer desk's client order book is deleted and asked for again per segment
+        // (-20242 order instructions, -20199 algo orders): the instruction the stand-in holds comes back as a download
+        // (header, then its record), whose store step saves it into ORDER_INSTRUCTION again and ends the download.
+        [Fact]
+        public void TheReconnectsClientOrderBookDownloadStoresTheServersInstructionsAgain()
+        {
+            var handlers = new[] { "TC_INT_RALVEVEL_OIB_DLOAD_DATA_RESP_Received", "TC_INT_ALGO_OIB_DLOAD_DATA_RESP_Received" }.Select(name => new { Event = typeof(clsSocketLayer).GetEvent(name),
+                Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToList();
+            handlers.Add(new { Event = typeof(clsSocketLayer).GetEvent("TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received"), Handler = Delegate.CreateDelegate(
+                typeof(clsSocketLayer.TC_INT_DOWNLOAD_COMMON_RESP_HDR_EventHandler), mdi, "mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received") });
+            foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
+            if (typeof(frmMDI).GetField("gdtTcpDownloads", Any).GetValue(mdi) == null) typeof(frmMDI).GetMethod("InitializeTcpDownloads", Any).Invoke(mdi, null);
+            try
+            {
+                clsOrderInstruction oi = new clsOrderInstruction();
+                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_REQ; oi.Product = "M";
+                oi.VwapType = "1"; oi.CarryForward = "Y"; oi.AccountId = "C003"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2";
+                oi.OrderQuantity = 700; oi.Price = 2400; oi.Source = "4"; oi.HandleInstruction = "9";
+                mdi.SendDataToOrs(oi.SendOIRequest());
+                var held = (System.Collections.IDictionary)typeof(Server).GetField("mobjInstructions", Any).GetValue(standIn.Server);
+                Pump(() => held.Count == 1);
+                using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    // The question before the update is answered by closing its box (not "No").
+                    closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
+                    closer.Start();
+                    Assert.True((bool)typeof(frmMDI).GetMethod("ReconnectUpdateClientOrderBook", Any).Invoke(mdi, null));
+                }
+                Pump(() => Query("select * from ORDER_INSTRUCTION").Rows.Count == 1 && mdi.mblnEqOIDone == DownladStatus.DONE && mdi.mblnDrvOIDone == DownladStatus.DONE);
+                Assert.Equal("C003|ACME|700|" + held.Keys.Cast<double>().Single(), Rows(Query("select OIB_CLIENT_ID, OIB_SECURITY_ID, OIB_QUANTITY, OIB_INT_ORDINSTRUCT_ID from ORDER_INSTRUCTION")));
+            }
+            finally
+            {
+                typeof(frmMDI).GetField("tmr_ReConnect_UpdateOrdersTrades", Any).GetValue(mdi).GetType().GetMethod("Stop").Invoke(typeof(frmMDI).GetField("tmr_ReConnect_UpdateOrdersTrades", Any).GetValue(mdi), null);
+                foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
+            }
+        }
     }
 }

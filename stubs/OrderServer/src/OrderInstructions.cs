@@ -99,6 +99,7 @@ namespace OrderServer
                 data.iOrdRecptTime = isNew ? Seconds(DateTime.Now) : data.iOrdRecptTime;
                 data.iIntTransTime = data.iGORSTransTime = Seconds(DateTime.Now);
                 s.mobjInstructions[number] = data;
+                s.mobjInstructionSegments[number] = First(request.IntReqHeader.Segment);
             }
             reply.subOIRespData = data;
             int dealer;
