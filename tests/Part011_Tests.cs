@@ -1,13 +1,20 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
 using EvtaNo.BNCSUI;
+using OrderServer;
 using RaldeVia.BRAVERELComponentLayer.BRAVERELOrsSocket;
 using RaldeVia.BRAVERELComponentLayer.ExtendedControls;
+using RaldeVia.FenreNor;
 using RaldeVia.MiraVex;
 using Xunit;
 
@@ -229,6 +236,125 @@ namespace TraderWorkstation.Tests
                 Assert.True(((CheckBox)logon.Controls.Find("chkNSEEq", true)[0]).Checked);
                 Assert.True(clsVariables.gblnNSEDrv && clsVariables.gblnBSE && !clsVariables.gblnBSEDrv);
             });
+        }
+    }
+
+    // An offer to buy application modified from the offer book, through the main window's socket layer logged on to the
+    // stand-in (as Part011_Orders_Tests does): the book row's DP is the depository's code, which the modify window takes
+    // (it lists no DP for a name, and its Submit then says "DP Details are not available for this client").
+    [Collection("Part011")]
+    public class Part011_OfferModify_Tests : IDisposable
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        static frmMDI mdi;
+        readonly StandIn standIn = new StandIn();
+        readonly clsSocketLayer layer = new clsSocketLayer();
+        readonly Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+        readonly frmMDI otherMdi = clsMain.gobjFrmMdi;
+        readonly Form otherActiveForm = clsBALCommon.gobjclsVariable.ActiveForm;
+        readonly Dictionary<string, string> otherDps = clsVariables.DP_Name_Colcn;
+        readonly DateTime cmDate = clsBALCommon.gobjclsLogin.CurrentCmDate;
+
+        static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));
+
+        public Part011_OfferModify_Tests()
+        {
+            if (mdi == null)
+            {
+                Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+                mdi = new frmMDI();
+            }
+            clsMain.gobjFrmMdi = mdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            string dir = Path.Combine(Path.GetTempPath(), "p011m" + Path.GetRandomFileName());
+            Directory.CreateDirectory(dir);
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+            clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            // The logon's masters (the stand-in's files, their closing line dropped, as the download leaves them).
+            foreach (string master in new[] { "ClientMaster|CLIENT_MASTER", "StockExchMaster|STOCK_EXCH_MASTER", "OfbSecurityMaster|OFB_SECURITY_MASTER", "DpMaster|DP_MASTER" })
+            {
+                string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", master.Split('|')[0] + ".txt"));
+                File.WriteAllLines(Path.Combine(dir, master.Split('|')[0] + ".txt"), lines.Take(lines.Length - 1));
+                clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, master.Split('|')[0] + ".txt"), master.Split('|')[1]);
+            }
+            clsLogin.GetClientMaster();
+            clsBALCommon.gobjclsFunction.Refresh_DP_Name_Collection();
+            clsBALCommon.gobjclsLogin.CurrentCmDate = new DateTime(2026, 12, 15); // within the offer's days
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
+            v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            v.GlobalSessionKeysEnc = new byte[256];
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsVariables.gstrUserType = "T";
+            clsVariables.gstrEntityID = "1001";
+            clsVariables.gblnNSE = true;
+            clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            layer.TC_INT_BUYBACK_ORDER_RESP_RespReceived += mdi.mobjSocketLayer_OfferQueryResponse;
+            byte[] relayReply = null;
+            layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
+            layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            Pump(() => relayReply != null);
+        }
+
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != mdi && !otherForms.Contains(f)).ToList()) form.Close();
+            layer.TC_INT_BUYBACK_ORDER_RESP_RespReceived -= mdi.mobjSocketLayer_OfferQueryResponse;
+            mdi.gobjfrmOfferToBuyOrderEntry = null;
+            mdi.gobjfrmOfferToBuyQuery = null;
+            mdi.gobjfrmOfferToBuyOrderBook = null;
+            clsVariables.isOTBBookLoaded = clsVariables.isOTBQueryLoaded = false;
+            layer.MatrixOrsRelayDisconnect();
+            standIn.Dispose();
+            clsBALCommon.gobjclsLogin.CurrentCmDate = cmDate;
+            clsVariables.DP_Name_Colcn = otherDps;
+            clsMain.gobjFrmMdi = otherMdi;
+            clsBALCommon.gobjclsVariable.ActiveForm = otherActiveForm;
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 1000 && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(done());
+        }
+
+        static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
+
+        static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+
+        [Fact]
+        public void AnOfferApplicationModifiedFromTheBookKeepsItsDematAccount()
+        {
+            // Otb Place Order: the offer, the client (its DP accounts come from the server), the quantity, sent.
+            mdi.GetType().GetMethod("mnuOtbPlaceOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            frmOfferToBuyOrderEntry entry = mdi.gobjfrmOfferToBuyOrderEntry;
+            Click(Find<Button>(entry, "btnProceed"));
+            Find<TextBox>(entry, "txtClientId").Text = "C001";
+            ComboBox dp = Find<ComboBox>(entry, "cboDPDetails");
+            Pump(() => dp.Items.Count > 0);
+            Assert.Equal("NSDL HDFC DP-10001234", dp.Text);
+            Find<TextBox>(entry, "txtOfferQty").Text = "20";
+            typeof(frmOfferToBuyOrderEntry).GetMethod("SendOfferRequest", Any).Invoke(entry, null);
+            Pump(() => standIn.Server.Orders.Count == 1);
+            // Otb Order Book, the application's row, Modify: the window opens on the application, ready to submit.
+            mdi.GetType().GetMethod("mnuOtbOrderBook_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            Find<TextBox>(mdi.gobjfrmOfferToBuyQuery, "txtClient").Text = "C001";
+            Click(Find<Button>(mdi.gobjfrmOfferToBuyQuery, "btnoK"));
+            Pump(() => mdi.gobjfrmOfferToBuyOrderBook != null && mdi.gobjfrmOfferToBuyOrderBook.Visible);
+            mdi.gobjfrmOfferToBuyOrderBook.fpSprOTBBook_Sheet1.SetActiveCell(0, 0);
+            Click(Find<Button>(mdi.gobjfrmOfferToBuyOrderBook, "btnModify"));
+            Pump(() => mdi.gobjfrmOfferToBuyOrderEntry != null && mdi.gobjfrmOfferToBuyOrderEntry != entry);
+            entry = mdi.gobjfrmOfferToBuyOrderEntry;
+            Assert.Equal("IN300001-10001234", Find<ComboBox>(entry, "cboDPDetails").Text);
+            Find<TextBox>(entry, "txtOfferQty").Text = "30";
+            Assert.True((bool)typeof(frmOfferToBuyOrderEntry).GetMethod("InitialValidations", Any).Invoke(entry, null), Find<Label>(entry, "lblError").Text);
         }
     }
 }

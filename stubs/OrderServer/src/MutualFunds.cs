@@ -283,7 +283,9 @@ namespace OrderServer
                     { "ExchOrderNum", order.OrderNo }, { "SerialNum", order.Serial }, { "EntityId", Text(application.EntityId) }, { "Client_Id", order.Client },
                     { "Acccode", Text(application.Acccode) }, { "Settlementtype", application.Settlementtype }, { "Symbol", order.Security }, { "OfferType", Text(application.OfferType) },
                     { "ExchId", order.Exchange }, { "BuyOrSell", application.BuyOrSell }, { "ProductID", application.ProductID }, { "OfferedQty", order.Quantity },
-                    { "OfferedPrice", order.Price }, { "ApplnAmt", order.Quantity * order.Price }, { "DpAccNo", Text(application.DpAccNo) }, { "DP_Id", Text(application.DP_Id) },
+                    { "OfferedPrice", order.Price }, { "ApplnAmt", order.Quantity * order.Price }, { "DpAccNo", Text(application.DpAccNo) },
+                    // the depository of the client's account, by its code (the book looks the DP up by code; the application names it)
+                    { "DP_Id", c.Server.Records("DP", order.Client).Where(d => d["AccountNo"] == Text(application.DpAccNo)).Select(d => d["DPCode"]).FirstOrDefault() ?? Text(application.DP_Id) },
                     // the query's status codes (C ordered, D cancelled) and the last action (1 entry, 3 modification, 4 cancellation)
                     { "Status", order.Status == 'C' ? 'D' : 'C' }, { "Transcode", (short)(order.Status == 'C' ? 4 : order.Serial > 1 ? 3 : 1) },
                 })
