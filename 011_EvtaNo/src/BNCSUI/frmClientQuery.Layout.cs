@@ -42,7 +42,7 @@ namespace EvtaNo.BNCSUI
             this.cboOms = new System.Windows.Forms.ComboBox() { Name = "cboOms", Bounds = new System.Drawing.Rectangle(402, 114, 156, 21), TabIndex = 17 };
             this.btnOk = new System.Windows.Forms.Button() { Name = "btnOk", Text = "OK", Bounds = new System.Drawing.Rectangle(8, 519, 90, 25), TabIndex = 44 };
             this.btnClose = new System.Windows.Forms.Button() { Name = "btnClose", Text = "Close", Bounds = new System.Drawing.Rectangle(104, 519, 90, 25), TabIndex = 45 };
-            this.gbSortBy = new System.Windows.Forms.GroupBox() { Name = "gbSortBy", Text = "Sort By", Bounds = new System.Drawing.Rectangle(8, 302, 300, 211), TabIndex = 43 };
+            this.gbSortBy = new System.Windows.Forms.GroupBox() { Name = "gbSortBy", Text = "Sort By", Bounds = new System.Drawing.Rectangle(568, 10, 300, 211), TabIndex = 43 };
             this.lstbxSort = new System.Windows.Forms.ListBox() { Name = "lstbxSort", Bounds = new System.Drawing.Rectangle(8, 20, 250, 150), TabIndex = 0 };
             this.btnUp = new System.Windows.Forms.Button() { Name = "btnUp", Text = "Up", Bounds = new System.Drawing.Rectangle(8, 176, 90, 25), TabIndex = 1 };
             this.btnDown = new System.Windows.Forms.Button() { Name = "btnDown", Text = "Down", Bounds = new System.Drawing.Rectangle(104, 176, 90, 25), TabIndex = 2 };
@@ -92,7 +92,7 @@ namespace EvtaNo.BNCSUI
             this.cboStatus.SelectedIndexChanged += new System.EventHandler(this.cboStatus_SelectedIndexChanged);
             this.cboOms.SelectedIndexChanged += new System.EventHandler(this.cboOmsNonOms_SelectedIndexChanged);
             this.KeyPreview = true;
-            this.ClientSize = new System.Drawing.Size(576, 554);
+            this.ClientSize = new System.Drawing.Size(876, 554);
             this.Name = "frmClientQuery";
             this.ResumeLayout(false);
         }
