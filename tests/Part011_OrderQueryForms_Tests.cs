@@ -691,6 +691,36 @@ namespace TraderWorkstation.Tests
             mdi.gobjfrmMKTWatch.Dispose();
             mdi.gobjfrmMKTWatch = null;
         }
+
+        // Net Position's selection hides its sort group and narrows itself by the group's width, as the main window opens
+        // it: its client id stays inside the window, and a client that is not local is refused there.
+        [Fact]
+        public void NetPositionSelectionKeepsItsClientIdInTheNarrowedWindow()
+        {
+            clsConstantsEnums.EnumQueries before = clsBALCommon.gobjclsVariable.Queries;
+            Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi; // the main window, which the window is placed beside
+            clsBALCommon.gobjclsVariable.Queries = clsConstantsEnums.EnumQueries.NetPosition;
+            frmClientQuery selection = mdi._objfrmClientQuery = new frmClientQuery(Field<clsSocketLayer>(mdi, "mobjSocketLayer")) { ShowInTaskbar = false, Text = "Net Position Query" };
+            try
+            {
+                selection.Show();
+                Pump(() => selection.Visible);
+                Assert.False(Find<GroupBox>(selection, "gbSortBy").Visible);
+                foreach (string field in new[] { "txtClientId", "cboProductId" })
+                    Assert.True(Find<Control>(selection, field).Right <= selection.ClientSize.Width, field + " lies outside the window");
+                Find<TextBox>(selection, "txtClientId").Text = "ZZ9";
+                Click(Find<Button>(selection, "btnOk"));
+                Assert.StartsWith("ZZ9 is not a valid Local Client", Find<Label>(selection, "lblError").Text);
+            }
+            finally
+            {
+                selection.Close();
+                mdi._objfrmClientQuery = null;
+                clsBALCommon.gobjclsVariable.Queries = before;
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+            }
+        }
     }
 
     // The queries and reports of the main window's menus against the stand-in order server, through the main window's
