@@ -721,6 +721,29 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
             }
         }
+
+        // Update Mkt Status reads each currency market type's status from the currency book type master, as the order
+        // windows look the segment up (F): BSE's currency market, which the derivative master does not hold, shows its own.
+        [Fact]
+        public void MarketStatusReadsTheCurrencyMarketsFromTheCurrencyBookTypes()
+        {
+            Sql("insert into CDX_BOOK_TYPE_MASTER values ('RL', 'NSE', 'NL', '1')");
+            Sql("insert into CDX_BOOK_TYPE_MASTER values ('RL', 'BSE', 'NL', '2')");
+            Sql("insert into DRV_BOOK_TYPE_MASTER (BTM_BOOK_TYPE, BTM_EMM_EXM_EXCH_ID, BTM_EMM_MKT_TYPE, BTM_STATUS) values ('RL', 'NSE', 'NL', '0')");
+            frmMarketStatus form = new frmMarketStatus(Field<clsSocketLayer>(mdi, "mobjSocketLayer"));
+            try
+            {
+                form.Show();
+                ListView list = Find<ListView>(form, "lvStatus");
+                Pump(() => list.Items.Count > 0);
+                Assert.Equal("NSE NL Open,BSE NL Close", string.Join(",", list.Items.Cast<ListViewItem>().Where(i => i.SubItems[1].Text == "CURRENCY")
+                    .Select(i => i.SubItems[0].Text + " " + i.SubItems[2].Text + " " + i.SubItems[3].Text)));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 
     // The queries and reports of the main window's menus against the stand-in order server, through the main window's

@@ -18,7 +18,7 @@ namespace EvtaNo.BNCSUI
         private static readonly string[][] marrSegments = {
             new string[] { "EQUITY", "E", "EQUITY_BOOK_TYPE_MASTER", "BTM" },
             new string[] { "DERIVATIVE", "D", "DRV_BOOK_TYPE_MASTER", "BTM" },
-            new string[] { "CURRENCY", "C", "CDX_BOOK_TYPE_MASTER", "BTM" },
+            new string[] { "CURRENCY", "F", "CDX_BOOK_TYPE_MASTER", "BTM" },
             new string[] { "MF", string.Empty, "MF_BOOK_TYPE_MASTER", "MBTM" } };
         private readonly clsSocketLayer mobjSocketLayer;
         private readonly Label lblExch = new Label() { Name = "lblExch", Bounds = new Rectangle(8, 13, 110, 20) };
