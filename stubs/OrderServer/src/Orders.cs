@@ -610,6 +610,7 @@ namespace OrderServer
             push.QtyFilledToday = order.Traded;
             push.EntryTime = Seconds(order.Time);
             push.LastModifiedTime = Seconds(DateTime.Now);
+            push.IntRespHeader.TimeStamp = push.LastModifiedTime; // stamped as the trade push is: the system messages show its time
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';
             return Flags(order.Request, Common(order.Request, push));
