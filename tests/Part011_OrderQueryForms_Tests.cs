@@ -722,6 +722,30 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Research Calls lists the calls the logon loads (the stand-in's file, as the logon's download loads it) under the
+        // tab they belong to: its tabs are the call types by index (Fundamental first), as the call list's filter takes them.
+        [Fact]
+        public void ResearchCallsListTheFundamentalCallsUnderTheirTab()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ResearchCall" + Path.GetRandomFileName());
+            File.Copy(Path.Combine(Repo(), "stubs", "OrderServer", "ftp", "ResearchCall.txt"), file);
+            Assert.True(clsBALCommon.gobjclsLogin.BulkInsert(file, "RESEARCH_CALLS"));
+            File.Delete(file);
+            frmResearchCalls form = new frmResearchCalls(Field<clsSocketLayer>(mdi, "mobjSocketLayer"));
+            try
+            {
+                form.Show();
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsFundamentalCalls").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount == 2);
+                Assert.Equal("BUY BOLT, BUY ACME", Cell(form, "fpsFundamentalCalls", 0, 7) + " " + Cell(form, "fpsFundamentalCalls", 0, 9) + ", "
+                    + Cell(form, "fpsFundamentalCalls", 1, 7) + " " + Cell(form, "fpsFundamentalCalls", 1, 9));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
         // Update Mkt Status reads each currency market type's status from the currency book type master, as the order
         // windows look the segment up (F): BSE's currency market, which the derivative master does not hold, shows its own.
         [Fact]

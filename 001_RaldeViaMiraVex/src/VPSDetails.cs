@@ -512,8 +512,8 @@ namespace RaldeVia.MiraVex
     public enum ResearchCallType
     {
         FundamentalCalls, TechnicalCalls,
-        FUNDAMENTAL = 2,
-        TECHNICAL = 3,
+        FUNDAMENTAL = FundamentalCalls,
+        TECHNICAL = TechnicalCalls,
     }
 
     /// <summary>

@@ -194,6 +194,7 @@ namespace OrderServer
         public void Start()
         {
             ServeTheEditionsMasters();
+            ServeTheResearchCalls();
             IPAddress host = IPAddress.Parse(Setting("Host"));
             mobjLogin = new TcpListener(host, int.Parse(Setting("LoginPort")));
             mobjRelay = new TcpListener(host, int.Parse(Setting("RelayPort")));
