@@ -691,6 +691,83 @@ namespace TraderWorkstation.Tests
             mdi.gobjfrmMKTWatch.Dispose();
             mdi.gobjfrmMKTWatch = null;
         }
+
+        // Net Position's selection hides its sort group and narrows itself by the group's width, as the main window opens
+        // it: its client id stays inside the window, and a client that is not local is refused there.
+        [Fact]
+        public void NetPositionSelectionKeepsItsClientIdInTheNarrowedWindow()
+        {
+            clsConstantsEnums.EnumQueries before = clsBALCommon.gobjclsVariable.Queries;
+            Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi; // the main window, which the window is placed beside
+            clsBALCommon.gobjclsVariable.Queries = clsConstantsEnums.EnumQueries.NetPosition;
+            frmClientQuery selection = mdi._objfrmClientQuery = new frmClientQuery(Field<clsSocketLayer>(mdi, "mobjSocketLayer")) { ShowInTaskbar = false, Text = "Net Position Query" };
+            try
+            {
+                selection.Show();
+                Pump(() => selection.Visible);
+                Assert.False(Find<GroupBox>(selection, "gbSortBy").Visible);
+                foreach (string field in new[] { "txtClientId", "cboProductId" })
+                    Assert.True(Find<Control>(selection, field).Right <= selection.ClientSize.Width, field + " lies outside the window");
+                Find<TextBox>(selection, "txtClientId").Text = "ZZ9";
+                Click(Find<Button>(selection, "btnOk"));
+                Assert.StartsWith("ZZ9 is not a valid Local Client", Find<Label>(selection, "lblError").Text);
+            }
+            finally
+            {
+                selection.Close();
+                mdi._objfrmClientQuery = null;
+                clsBALCommon.gobjclsVariable.Queries = before;
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+            }
+        }
+
+        // Research Calls lists the calls the logon loads (the stand-in's file, as the logon's download loads it) under the
+        // tab they belong to: its tabs are the call types by index (Fundamental first), as the call list's filter takes them.
+        [Fact]
+        public void ResearchCallsListTheFundamentalCallsUnderTheirTab()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ResearchCall" + Path.GetRandomFileName());
+            File.Copy(Path.Combine(Repo(), "stubs", "OrderServer", "ftp", "ResearchCall.txt"), file);
+            Assert.True(clsBALCommon.gobjclsLogin.BulkInsert(file, "RESEARCH_CALLS"));
+            File.Delete(file);
+            frmResearchCalls form = new frmResearchCalls(Field<clsSocketLayer>(mdi, "mobjSocketLayer"));
+            try
+            {
+                form.Show();
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsFundamentalCalls").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount == 2);
+                Assert.Equal("BUY BOLT, BUY ACME", Cell(form, "fpsFundamentalCalls", 0, 7) + " " + Cell(form, "fpsFundamentalCalls", 0, 9) + ", "
+                    + Cell(form, "fpsFundamentalCalls", 1, 7) + " " + Cell(form, "fpsFundamentalCalls", 1, 9));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        // Update Mkt Status reads each currency market type's status from the currency book type master, as the order
+        // windows look the segment up (F): BSE's currency market, which the derivative master does not hold, shows its own.
+        [Fact]
+        public void MarketStatusReadsTheCurrencyMarketsFromTheCurrencyBookTypes()
+        {
+            Sql("insert into CDX_BOOK_TYPE_MASTER values ('RL', 'NSE', 'NL', '1')");
+            Sql("insert into CDX_BOOK_TYPE_MASTER values ('RL', 'BSE', 'NL', '2')");
+            Sql("insert into DRV_BOOK_TYPE_MASTER (BTM_BOOK_TYPE, BTM_EMM_EXM_EXCH_ID, BTM_EMM_MKT_TYPE, BTM_STATUS) values ('RL', 'NSE', 'NL', '0')");
+            frmMarketStatus form = new frmMarketStatus(Field<clsSocketLayer>(mdi, "mobjSocketLayer"));
+            try
+            {
+                form.Show();
+                ListView list = Find<ListView>(form, "lvStatus");
+                Pump(() => list.Items.Count > 0);
+                Assert.Equal("NSE NL Open,BSE NL Close", string.Join(",", list.Items.Cast<ListViewItem>().Where(i => i.SubItems[1].Text == "CURRENCY")
+                    .Select(i => i.SubItems[0].Text + " " + i.SubItems[2].Text + " " + i.SubItems[3].Text)));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 
     // The queries and reports of the main window's menus against the stand-in order server, through the main window's
