@@ -373,6 +373,12 @@ namespace RaldeVia.MiraVex
             {
                 ExchUserId = d.ExchUserId, ExchGroupId = d.ExchGroupId, Settlor = f.getString(d.Settlor).Trim(), ExchOffset = d.ExchOffset
             });
+            // the user's privileges per exchange (the spread screens' pro/client lists, the books' trade check): the reply's EPM records, 'Y' for a granted flag
+            clsVariables.structProdPriv = Array.ConvertAll(pstructLogonResponse.epm_val, p => new Privilege
+            {
+                exch = (p.epm_exm_exch_id ?? "").Trim(), TradePriv = p.epm_status == 'Y', eq_retail_prvl = p.epm_equ_privilege_flags == 'Y', der_retail_prvl = p.epm_drv_privilege_flags == 'Y',
+                cdx_retail_prvl = p.epm_cdx_privilege_flags == 'Y', epm_pro_allowed = p.epm_drv_pro_allowed == 'Y', epm_cdx_pro_allowed = p.epm_cdx_pro_allowed == 'Y'
+            });
             // the user's mutual fund segments: the NSE and BSE places (2, 6) of the details that carry segment M
             clsVariables.gblnNSEMF = pstructLogonResponse.exch_User_det[2].Segment == clsConstantsEnums.SEGMF;
             clsVariables.gblnBSEMF = pstructLogonResponse.exch_User_det[6].Segment == clsConstantsEnums.SEGMF;

@@ -177,36 +177,37 @@ namespace RaldeVia.MiraVex
                 {
                     //Show Confirmed Orders New & Modified Orders
                     case clsConstantsEnums.EnumQueries.CONFIRM:
+                    case clsConstantsEnums.EnumQueries.PENDING:
                     case clsConstantsEnums.EnumQueries.NET_POSITION:
                     case clsConstantsEnums.EnumQueries.BULK_ORD_MOD_CANCEL:
                     case clsConstantsEnums.EnumQueries.OIQUERY_BULK_CANCEL:
-                        // Enum members are cast to int so the SQL receives plain numbers, giving a
-                        // list like "(n,m)" of the NEW and MODIFIED codes.
+                        // The spread confirmations' codes, new (2124) and modified (2136), as the
+                        // exchange's spread confirmation writes them.
                         sqlWhereClauseD.Append("and a.ord_status in ('C') " +
                                     "And a.ord_trans_code in " +
-                                    " (" + (int)clsBALCommon.Orders.NEW + "," + (int)clsBALCommon.Orders.MODIFIED + ")");
+                                    " (" + 2124 + "," + 2136 + ")");
 
                         // Each status select is a CASE that labels a row and falls back to '' for
                         // any status/code pair not listed; the alias ORD_STATUS is what the grid
                         // reads.
                         sqlSelectClauseD.Append(" " +
-                                    " case when a.ord_status in ('C') And a.ord_trans_Code = " + (int)clsBALCommon.Orders.NEW + " then 'NEW'  " +
-                                    " when a.ord_status in ('C') And a.ord_trans_Code = " + (int)clsBALCommon.Orders.MODIFIED + " then  'MOD' " +
+                                    " case when a.ord_status in ('C') And a.ord_trans_Code = " + 2124 + " then 'NEW'  " +
+                                    " when a.ord_status in ('C') And a.ord_trans_Code = " + 2136 + " then  'MOD' " +
                                     " else '' end  AS ORD_STATUS");
 
                         sqlWhereClauseF.Append("and a.ord_status in ('C') " +
                                     "And a.ord_trans_code in " +
-                                    " (" + (int)clsBALCommon.Orders.NEW + "," + (int)clsBALCommon.Orders.MODIFIED + ")");
+                                    " (" + 2124 + "," + 2136 + ")");
 
                         sqlSelectClauseF.Append(" " +
-                                    " case when a.ord_status in ('C') And a.ord_trans_Code = " + (int)clsBALCommon.Orders.NEW + " then 'NEW'  " +
-                                    " when a.ord_status in ('C') And a.ord_trans_Code = " + (int)clsBALCommon.Orders.MODIFIED + " then  'MOD' " +
+                                    " case when a.ord_status in ('C') And a.ord_trans_Code = " + 2124 + " then 'NEW'  " +
+                                    " when a.ord_status in ('C') And a.ord_trans_Code = " + 2136 + " then  'MOD' " +
                                     " else '' end  AS ORD_STATUS");
 
                         break;
 
                     //Show Pending Orders-- Trans, CXL_TRANS, MODTRANS
-                    case clsConstantsEnums.EnumQueries.PENDING:
+                    case clsConstantsEnums.EnumQueries.TRANSIT:
                         // The where list holds TRANS, CXLTRANS and MODTRANS only, while the CASE
                         // below also labels CXLTRANS1 and MODTRANS1; rows with those codes appear
                         // only if another filter lets them in.

@@ -147,6 +147,12 @@ namespace OrderServer
                     }
                 }
             }
+            // The user's privileges on NSE and BSE (EPM records): trading, client and own account dealing in each segment.
+            for (int i = 0; i < 2; i++)
+            {
+                reply.epm_val[i] = new epm_values { epm_exm_exch_id = new[] { "NSE", "BSE" }[i], epm_status = 'Y', epm_equ_pro_allowed = 'Y', epm_drv_pro_allowed = 'Y',
+                    epm_cdx_pro_allowed = 'Y', epm_equ_privilege_flags = 'Y', epm_drv_privilege_flags = 'Y', epm_cdx_privilege_flags = 'Y', epm_mf_allowed = 'Y' };
+            }
             s.Addresses(ref reply);
             c.Send(reply);
             c.Close();

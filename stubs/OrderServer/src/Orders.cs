@@ -363,6 +363,7 @@ namespace OrderServer
             push.OrdSerialNo = push.OrdSerialNo2 = (short)order.Serial;
             push.EntryTime = Seconds(order.Time);
             push.LastModifiedTime = Seconds(DateTime.Now);
+            push.ProductID = request.ProductId;
             for (int i = 0; i < push.Spread_leg.Length && i < request.Spread_leg.Length; i++)
             {
                 // Each leg's terms as the exchange's confirmation carries them (side 1 buy / 2 sell, the regular lot book).
