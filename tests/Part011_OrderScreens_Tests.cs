@@ -568,5 +568,93 @@ namespace TraderWorkstation.Tests
                 strip.Close();
             }
         }
+
+        // Pending Orders on a market watch's spread row: the spread selection (Pending) opens the spread order book with the open
+        // spread orders; Shift+F2 on a row opens the spread window in modification mode, and a new price difference and quantity
+        // modify the order (2136). The selection stopped in its load (no case for the PENDING it is opened with, then privileges
+        // that nothing filled), and its query read the plain orders' codes and had no sort order, so no book opened.
+        [Fact]
+        public void TheSpreadBookModifiesASpreadOrder()
+        {
+            Privilege[] otherPrivileges = clsVariables.structProdPriv;
+            clsConstantsEnums.EnumQueries otherQueries = clsBALCommon.gobjclsVariable.Queries;
+            clsVariables.UISettings otherTheme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" }; // the selection's buttons take its colour
+            clsVariables.structProdPriv = new[] { new Privilege { exch = "NSE", TradePriv = true, der_retail_prvl = true } };
+            new clsUpdateRequest().ReadFTPFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "SpreadCmbMaster035000.txt"), "SPREAD_CMB_MASTER", "", false);
+            try
+            {
+                foreach (string[] order in new[] { new[] { "15", "500" }, new[] { "20", "1000" } })
+                {
+                    frmSpreadOrderEntry entry = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+                    mdi.gobjfrmSpreadOrderEntry = entry;
+                    entry.Show(mdi);
+                    entry.LoadEvents();
+                    Find<ComboBox>(entry, "cboInstrument").Text = Find<ComboBox>(entry, "cboInstrument1").Text = "FUTSTK";
+                    foreach (string[] field in new[] { new[] { "txtSecId", "ACME" }, new[] { "txtExpDt", "28/01/2027" }, new[] { "txtSecId1", "ACME" },
+                        new[] { "txtExpDt1", "25/02/2027" }, new[] { "txtQty1", order[1] }, new[] { "txtPrice1", order[0] }, new[] { "txtClientId", "C001" }, new[] { "txtCustID", "S1001" } })
+                        Type(entry, field[0], field[1]);
+                    int count = standIn.Server.Orders.Count;
+                    Click(Find<Button>(entry, "btnBuy"));
+                    Pump(() => standIn.Server.Orders.Count == count + 1 && Legs("C").Rows.Count == 2 * (count + 1));
+                }
+                frmPendingOrders book = SpreadBook();
+                FarPoint.Win.Spread.SheetView rows = (FarPoint.Win.Spread.SheetView)typeof(frmPendingOrders).GetField("fpBuy_Sheet1", Any).GetValue(book);
+                Assert.Equal(2, rows.RowCount);
+
+                Pick(book, rows, standIn.Server.Orders[0].OrderNo);
+                typeof(frmPendingOrders).GetMethod("cmdOrderModify_Click", Any).Invoke(book, new object[] { book, EventArgs.Empty });
+                frmSpreadOrderEntry modification = mdi.gobjfrmSpreadOrderEntry;
+                Assert.Equal("Modify", Find<Button>(modification, "btnBuy").Text);
+                Type(modification, "txtQty1", "700");
+                Type(modification, "txtPrice1", "12");
+                Click(Find<Button>(modification, "btnBuy"));
+                Pump(() => Legs("C").Rows.Cast<DataRow>().Count(r => r["ORD_TRANS_CODE"].ToString() == "2136") == 2);
+                Assert.Equal(new[] { "700 12" }, Legs("C").Rows.Cast<DataRow>().Where(r => r["ORD_TRANS_CODE"].ToString() == "2136")
+                    .Select(r => r["ORD_QTY_ORIGINAL"] + " " + r["ORD_SPREAD_PRICE_DIFF"]).Distinct());
+            }
+            finally
+            {
+                clsVariables.structProdPriv = otherPrivileges;
+                clsBALCommon.gobjclsVariable.ActiveTheme = otherTheme;
+                clsBALCommon.gobjclsVariable.Queries = otherQueries;
+                clsBALCommon.gobjclsVariable.IsSpreadPendingOrders = false;
+                clsBALCommon.gobjclsVariable.isPendingModify = clsVariables.gbModCanBuy = clsVariables.gbModCanSELL = false; // as the book's Modify left them
+                mdi.gobjfrmPendingOrder = null;
+                mdi._objfrmSpreadClientQuery = null;
+                mdi.gobjfrmSpreadOrderEntry = null;
+            }
+        }
+
+        // Pending Orders on a spread row (the main window opens the spread selection with PENDING), FUTSTK, all clients and
+        // orders, Ok: the spread order book.
+        static frmPendingOrders SpreadBook()
+        {
+            clsBALCommon.gobjclsVariable.Queries = clsConstantsEnums.EnumQueries.PENDING;
+            frmSpreadClientQuery selection = new frmSpreadClientQuery { Owner = mdi };
+            mdi._objfrmSpreadClientQuery = selection;
+            selection.Show();
+            Find<ComboBox>(selection, "cboInstrument").SelectedItem = "FUTSTK";
+            Find<ComboBox>(selection, "cboProCli").SelectedItem = "ALL";
+            Find<ComboBox>(selection, "cboOms").SelectedItem = "ALL"; // the OMS choice (shown in the AFI edition); its first, OMS, lists only OMS orders
+            frmPendingOrders before = mdi.gobjfrmPendingOrder;
+            Click(Find<Button>(selection, "btnOk"));
+            Pump(() => mdi.gobjfrmPendingOrder != null && mdi.gobjfrmPendingOrder != before && mdi.gobjfrmPendingOrder.Visible);
+            return mdi.gobjfrmPendingOrder;
+        }
+
+        static DataTable Legs(string status) => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_ORDERS where ORD_STATUS = '" + status + "' order by ORD_SERIAL_NO");
+
+        // The book's row of an order, active and selected as a click leaves it, in the buy grid.
+        static void Pick(frmPendingOrders book, FarPoint.Win.Spread.SheetView rows, long orderNo)
+        {
+            int row = Enumerable.Range(0, rows.RowCount).Single(r => Convert.ToInt64(rows.Cells[r, rows.Columns["ORD_ORDER_NO"].Index].Value) == orderNo);
+            rows.SetActiveCell(row, 0);
+            rows.ClearSelection();
+            rows.AddSelection(row, 0, 1, rows.ColumnCount);
+            typeof(frmPendingOrders).GetField("buyGridSelected", Any).SetValue(book, true);
+            typeof(frmPendingOrders).GetField("sellGridSelected", Any).SetValue(book, false);
+        }
+
     }
 }

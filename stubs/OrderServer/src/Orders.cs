@@ -338,6 +338,13 @@ namespace OrderServer
             {
                 return s.Refuse(request, order == null ? "Order " + request.OrderNum + " is not open" : "Security " + missing + " is not in the " + order.Exchange + " securities master");
             }
+            if (kind == Modification && first.TotalQty <= 0)
+            {
+                // the exchange refuses a leg of no quantity: the spread window takes the two-leg error reply
+                INT_ERRORRESPONCESEND refusal = (INT_ERRORRESPONCESEND)s.Refuse(request, "Quantity " + first.TotalQty + " is invalid: order " + order.OrderNo + " not modified");
+                refusal.IntRespHeader.MsgCode = (short)TC_INT_DRV_2L_ERROR_RSP;
+                return refusal;
+            }
             lock (order)
             {
                 order.Quantity = order.Remaining = first.TotalQty;
