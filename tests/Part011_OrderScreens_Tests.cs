@@ -571,10 +571,10 @@ namespace TraderWorkstation.Tests
 
         // Pending Orders on a market watch's spread row: the spread selection (Pending) opens the spread order book with the open
         // spread orders; Shift+F2 on a row opens the spread window in modification mode, and a new price difference and quantity
-        // modify the order (2136). The selection stopped in its load (no case for the PENDING it is opened with, then privileges
+        // modify the order (2136); the other is cancelled (2130). The selection stopped in its load (no case for the PENDING it is opened with, then privileges
         // that nothing filled), and its query read the plain orders' codes and had no sort order, so no book opened.
         [Fact]
-        public void TheSpreadBookModifiesASpreadOrder()
+        public void TheSpreadBookModifiesOneSpreadOrderAndCancelsTheOther()
         {
             Privilege[] otherPrivileges = clsVariables.structProdPriv;
             clsConstantsEnums.EnumQueries otherQueries = clsBALCommon.gobjclsVariable.Queries;
@@ -612,6 +612,18 @@ namespace TraderWorkstation.Tests
                 Pump(() => Legs("C").Rows.Cast<DataRow>().Count(r => r["ORD_TRANS_CODE"].ToString() == "2136") == 2);
                 Assert.Equal(new[] { "700 12" }, Legs("C").Rows.Cast<DataRow>().Where(r => r["ORD_TRANS_CODE"].ToString() == "2136")
                     .Select(r => r["ORD_QTY_ORIGINAL"] + " " + r["ORD_SPREAD_PRICE_DIFF"]).Distinct());
+                // the cancellation the book's Bulk Cancel (Shift+F1) sends for the other order's row (both legs at serial 1), Yes
+                System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
+                yes.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes")?.PerformClick();
+                };
+                yes.Start();
+                mdi.SendSpreadOrderCancellation("D", standIn.Server.Orders[1].OrderNo, 1, 1, "FUTSTK", "", "", "RL");
+                yes.Dispose();
+                Pump(() => Legs("D").Rows.Count == 2);
+                Assert.Equal(standIn.Server.Orders[1].OrderNo.ToString(), Legs("D").Rows[0]["ORD_ORDER_NO"].ToString());
             }
             finally
             {
