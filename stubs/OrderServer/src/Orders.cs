@@ -338,6 +338,13 @@ namespace OrderServer
             {
                 return s.Refuse(request, order == null ? "Order " + request.OrderNum + " is not open" : "Security " + missing + " is not in the " + order.Exchange + " securities master");
             }
+            if (kind == Modification && first.TotalQty <= 0)
+            {
+                // the exchange refuses a leg of no quantity: the spread window takes the two-leg error reply
+                INT_ERRORRESPONCESEND refusal = (INT_ERRORRESPONCESEND)s.Refuse(request, "Quantity " + first.TotalQty + " is invalid: order " + order.OrderNo + " not modified");
+                refusal.IntRespHeader.MsgCode = (short)TC_INT_DRV_2L_ERROR_RSP;
+                return refusal;
+            }
             lock (order)
             {
                 order.Quantity = order.Remaining = first.TotalQty;
@@ -363,6 +370,7 @@ namespace OrderServer
             push.OrdSerialNo = push.OrdSerialNo2 = (short)order.Serial;
             push.EntryTime = Seconds(order.Time);
             push.LastModifiedTime = Seconds(DateTime.Now);
+            push.ProductID = request.ProductId;
             for (int i = 0; i < push.Spread_leg.Length && i < request.Spread_leg.Length; i++)
             {
                 // Each leg's terms as the exchange's confirmation carries them (side 1 buy / 2 sell, the regular lot book).
