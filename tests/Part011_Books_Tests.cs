@@ -106,9 +106,9 @@ namespace TraderWorkstation.Tests
 
         static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
 
-        void Order(string price, string quantity)
+        void Order(string price, string quantity, string exchange = "NSE")
         {
-            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            mdi.ShowOrderEntry("E", exchange, "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
             frmOrderEntry form = mdi.gobjfrmOrderEntry;
             foreach (string[] field in new[] { new[] { "txtSecId", "ACME" }, new[] { "txtPrice", price }, new[] { "txtQty", quantity }, new[] { "txtClientId", "C001" } })
             {
@@ -275,6 +275,79 @@ namespace TraderWorkstation.Tests
                 child.Close();
                 mdi.Hide();
                 clsBALCommon.gobjclsVariable.IsBulkModifyClick = 0;
+            }
+        }
+
+        // A BSE order cancelled from the pending book: the exchange's cancellation is read for the quantity it cancelled
+        // (the first word of its reply text), and the order book marks the order cancelled, so the refreshed book is empty.
+        [Fact]
+        public void ABseOrderCancelledFromThePendingBookLeavesTheBook()
+        {
+            Order("2300", "2", "BSE");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_EXCH_ID = 'BSE' and ORD_STATUS = 'C'").Rows.Count == 1, () => "order");
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
+            yes.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes");
+                    if (answer != null) answer.PerformClick(); else box.Close();
+                }
+            };
+            yes.Start();
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                frmPendingOrders book = mdi.gobjfrmPendingOrder;
+                FarPoint.Win.Spread.FpSpread grid = Find<FarPoint.Win.Spread.FpSpread>(book, "fpBuy");
+                grid.ActiveSheet.SetActiveCell(0, 0);
+                grid.ActiveSheet.AddSelection(0, 0, 1, 1);
+                typeof(Control).GetMethod("OnEnter", Any).Invoke(grid, new object[] { EventArgs.Empty });
+                Click(Find<Button>(book, "cmdOrderCancel"));
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'D'").Rows.Count == 1, () => "no local cancel");
+                Click(Find<Button>(book, "cmdRefresh"));
+                Pump(() => grid.ActiveSheet.NonEmptyRowCount == 0, () => grid.ActiveSheet.NonEmptyRowCount + " rows after the refresh");
+            }
+            finally
+            {
+                yes.Dispose();
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
+        // A stock option bought from the derivative window, as the user fills it (strike, symbol, expiry, call): the
+        // request carries the contract's security id (12 characters), which the stand-in's masters must name, and it trades.
+        [Fact]
+        public void AStockOptionFromTheDerivativeWindowTrades()
+        {
+            mdi.ShowOrderEntry("D", "NSE", "OPTSTK", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
+            try
+            {
+                Assert.Equal("OPTSTK", Find<ComboBox>(form, "cboInstrument").Text);
+                foreach (string[] field in new[] { new[] { "txtStkPrc", "2500" }, new[] { "txtSecId", "ACME" }, new[] { "txtExpDt", "28/01/2027" },
+                    new[] { "txtPrice", "86" }, new[] { "txtQty", "500" }, new[] { "txtClientId", "C001" } })
+                {
+                    TextBox box = Find<TextBox>(form, field[0]);
+                    box.Text = field[1];
+                    typeof(Control).GetMethod("OnLeave", Any).Invoke(box, new object[] { EventArgs.Empty });
+                }
+                Assert.Equal("CE", Find<ComboBox>(form, "cboOptType").Text);
+                Click(Find<Button>(form, "btnBuy"));
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows.Count == 1,
+                    () => string.Join(" / ", standIn.Server.Orders.Select(o => o.Security + " " + o.Status)));
+                Assert.Equal(86.0, standIn.Server.Orders.Single().Price);
+            }
+            finally
+            {
+                form.Close();
+                mdi.gobjfrmOrderEntryDrv = null;
             }
         }
 

@@ -612,6 +612,10 @@ namespace OrderServer
             push.LastModifiedTime = Seconds(DateTime.Now);
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';
+            if (code == (short)TC_EXCH_ORDER_CANCEL_CONFIRMATION)
+            {
+                push.ReplyText = Text(order.Remaining + " cancelled", 40); // BSE's cancellation text leads with the quantity cancelled
+            }
             return Flags(order.Request, Common(order.Request, push));
         }
 
