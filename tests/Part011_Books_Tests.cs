@@ -321,34 +321,38 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        // A stock option bought from the derivative window, as the user fills it (strike, symbol, expiry, call): the
-        // request carries the contract's security id (12 characters), which the stand-in's masters must name, and it trades.
+        // Stock options bought from the derivative window, as the user fills it (strike, symbol, expiry, call): the request
+        // carries the contract's security id (12 characters), which the stand-in's masters must name; one above the last
+        // price trades, one below it stays open.
         [Fact]
-        public void AStockOptionFromTheDerivativeWindowTrades()
+        public void StockOptionsFromTheDerivativeWindowTradeOrStayOpen()
         {
-            mdi.ShowOrderEntry("D", "NSE", "OPTSTK", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
-            frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
-            try
+            foreach (string price in new[] { "86", "80" })
             {
-                Assert.Equal("OPTSTK", Find<ComboBox>(form, "cboInstrument").Text);
-                foreach (string[] field in new[] { new[] { "txtStkPrc", "2500" }, new[] { "txtSecId", "ACME" }, new[] { "txtExpDt", "28/01/2027" },
-                    new[] { "txtPrice", "86" }, new[] { "txtQty", "500" }, new[] { "txtClientId", "C001" } })
+                mdi.ShowOrderEntry("D", "NSE", "OPTSTK", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+                frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
+                try
                 {
-                    TextBox box = Find<TextBox>(form, field[0]);
-                    box.Text = field[1];
-                    typeof(Control).GetMethod("OnLeave", Any).Invoke(box, new object[] { EventArgs.Empty });
+                    Assert.Equal("OPTSTK", Find<ComboBox>(form, "cboInstrument").Text);
+                    foreach (string[] field in new[] { new[] { "txtStkPrc", "2500" }, new[] { "txtSecId", "ACME" }, new[] { "txtExpDt", "28/01/2027" },
+                        new[] { "txtPrice", price }, new[] { "txtQty", "500" }, new[] { "txtClientId", "C001" } })
+                    {
+                        TextBox box = Find<TextBox>(form, field[0]);
+                        box.Text = field[1];
+                        typeof(Control).GetMethod("OnLeave", Any).Invoke(box, new object[] { EventArgs.Empty });
+                    }
+                    Assert.Equal("CE", Find<ComboBox>(form, "cboOptType").Text);
+                    Click(Find<Button>(form, "btnBuy"));
+                    Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_ORDERS where ORD_STATUS = '" + (price == "86" ? "T" : "C") + "'").Rows.Count == 1,
+                        () => string.Join(" / ", standIn.Server.Orders.Select(o => o.Security + " " + o.Status)));
                 }
-                Assert.Equal("CE", Find<ComboBox>(form, "cboOptType").Text);
-                Click(Find<Button>(form, "btnBuy"));
-                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows.Count == 1,
-                    () => string.Join(" / ", standIn.Server.Orders.Select(o => o.Security + " " + o.Status)));
-                Assert.Equal(86.0, standIn.Server.Orders.Single().Price);
+                finally
+                {
+                    form.Close();
+                    mdi.gobjfrmOrderEntryDrv = null;
+                }
             }
-            finally
-            {
-                form.Close();
-                mdi.gobjfrmOrderEntryDrv = null;
-            }
+            Assert.Equal(new[] { 'T', 'O' }, standIn.Server.Orders.Select(o => o.Status));
         }
 
         // Basket Order Entry in the dealer's (AFI) edition, whose main window loads no product privileges: a saved basket

@@ -797,8 +797,10 @@ namespace RaldeVia.MiraVex
 
         private void ProductPrivilageSource(ComboBox pcboProduct, string pstrInstrument, string pstrExch)
         {
+            string strCurrent = pcboProduct.Text;
             PopulateProduct(ref pcboProduct, MasterPrivilege(pstrInstrument, pstrExch, "B"), pstrInstrument, "B", pstrExch);
             pcboProduct.Items.Insert(0, "ALL");
+            if (strCurrent == "ALL" || pcboProduct.SelectedIndex < 0) pcboProduct.SelectedIndex = 0; // ALL stays chosen
         }
 
         public DataTable PopulateSpreadBook(string pstrExch)
