@@ -621,6 +621,10 @@ namespace OrderServer
             push.IntRespHeader.TimeStamp = push.LastModifiedTime; // stamped as the trade push is: the system messages show its time
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';
+            if (code == (short)TC_EXCH_ORDER_CANCEL_CONFIRMATION)
+            {
+                push.ReplyText = Text(order.Remaining + " cancelled", 40); // BSE's cancellation text leads with the quantity cancelled
+            }
             return Flags(order.Request, Common(order.Request, push));
         }
 
