@@ -507,7 +507,7 @@ namespace TraderWorkstation.Tests
                     Pump(() => mdi.gobjfrmSIPSWPbookMF != null && mdi.gobjfrmSIPSWPbookMF.Visible);
                     frmSIPSWPbook book = mdi.gobjfrmSIPSWPbookMF;
                     Assert.Equal(2, book.fpSprSIPSWPBookSheet.RowCount);
-                    Assert.Equal("EXCHANGE|SIP|Active|2000", book.fpSprSIPSWPBookSheet.Cells[1, 3].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 4].Text + "|"
+                    Assert.Equal("BSE|SIP|Active|2000", book.fpSprSIPSWPBookSheet.Cells[1, 3].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 4].Text + "|"
                         + book.fpSprSIPSWPBookSheet.Cells[1, 17].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 9].Text);
                     typeof(frmSIPSWPbook).GetMethod("btnPrevTrail_Click", Any).Invoke(book, new object[] { null, EventArgs.Empty });
                     Pump(() => mdi.gobjfrmSIPSWPViewDetailsMF != null && mdi.gobjfrmSIPSWPViewDetailsMF.Visible);

@@ -92,25 +92,34 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// The SIP/SWP book's columns for the exchange's SIP/SWP registrations (frmSIPSWPbook reads its grid by position:
-        /// request date 0, order reference 1, originator 3, SIP/SWP type 4, status 17, mode 26): the reply record's fields.
+        /// The SIP/SWP book's columns for the exchange's SIP/SWP registrations (frmSIPSWPbook and the SIP entry it modifies
+        /// from read its grid by position: request date 0, order reference 1, originator 3, SIP/SWP type 4, fund house 5,
+        /// scheme 7 and its name 8, amount 9, units 10, frequency 11 and interval 12, valid period 13, start date 14, status 17,
+        /// folio 18, holders 19 and 20, settlement 21, exchange 23, facilitator 24, mode 26, remark 27, mandate 29, transaction
+        /// type 30, UCC 31): the reply record's fields (it has no settlement type or exchange: those columns stay empty).
         /// </summary>
-        private static readonly string[] marrSipSwpBook = { "RequestDate", "OrdReference", "ClientId", "Source", "SipSwpInd", "SchemeId", "SchemeName", "AmcId",
-            "AMCName", "Amount", "Qty", "FrequencyType", "FreqInertval", "StartDate", "NextDate", "ValidPeriod", "Folio", "Status", "Holder1", "Holder2", "AccType",
-            "SIPOrdRef", "FacilitatorCode", "Reserved", "RejectionReason", "Remark", "OffOnMkt" };
+        private static readonly string[] marrSipSwpBook = { "RequestDate", "OrdReference", "ClientId", "Source", "SipSwpInd", "AmcId", "AMCName", "SchemeId",
+            "SchemeName", "Amount", "Qty", "FrequencyType", "FreqInertval", "ValidPeriod", "StartDate", "NextDate", "FromDate", "Status", "Folio", "Holder1", "Holder2",
+            "Settlementtype", "SIPType", "ExcgId", "FacilitatorCode", "SIPOrdRef", "OffOnMkt", "Remark", "RejectionReason", "SipMandateID", "TxnType", "UCC", "AccType",
+            "Reserved", "EntityId", "Src", "MandateType" };
 
         /// <summary>
         /// The STP book's columns (frmSTPOrderBook reads its grid by position: exchange 0, order number 1, source 3, transaction
-        /// type 4, scheme 5): the switch/STP query reply record's fields, the others in their order.
+        /// type 4, scheme 5, client 7, account 8, folio 9, KYC 10, NAV 11, serial 14, purchase type 16, amount 18, units 19,
+        /// remarks 23, settlement 26, status 27, target scheme 35, fund house 36, the STP's order number 38, target fund house 40,
+        /// facilitator 43): the switch/STP query reply record's fields.
         /// </summary>
-        private static readonly string[] marrStpBook = { "ExcgId", "OrderNum", "ClientId", "Source", "TransType", "SchemeId", "EntityId", "Acccode", "SerialNum",
-            "SchemeName", "PurchRedeem", "PurchaseType", "Amount", "Qty", "OrigAmount", "OrigQty", "SessionType", "Remarks", "ExchOrderNum", "OrderDateTime", "Transcode",
-            "status", "channel", "Settlementtype", "DpTxnMode", "DPId", "DPAccCode", "Folio", "Kyc", "LastNAV", "NAVDate", "AmcId", "Holder1", "Holder2", "TransIndicator",
-            "SipRefId", "RejectionReason", "FacilitatorCode", "ToOrderNum", "ToSchemeId", "ToSchemeName", "ToExchOrderNum", "SipOrderNum", "ToLastNAV", "ToAmcId" };
+        private static readonly string[] marrStpBook = { "ExcgId", "OrderNum", "EntityId", "Source", "TransType", "SchemeId", "SchemeName", "ClientId", "Acccode",
+            "Folio", "Kyc", "LastNAV", "NAVDate", "ExchOrderNum", "SerialNum", "PurchRedeem", "PurchaseType", "SessionType", "Amount", "Qty", "DpTxnMode", "DPId",
+            "DPAccCode", "Remarks", "OrigAmount", "OrderDateTime", "Settlementtype", "status", "RejectionReason", "Holder1", "Holder2", "TransIndicator", "SipRefId",
+            "channel", "Transcode", "ToSchemeId", "AmcId", "ToSchemeName", "SipOrderNum", "ToExchOrderNum", "ToAmcId", "ToLastNAV", "OrigQty", "FacilitatorCode",
+            "ToOrderNum" };
 
         /// <summary>
         /// The SIP/SWP book's texts for the record's codes as the SIP/SWP query names them: the type (I SIP, W SWP, X XSIP,
-        /// T STP) and the status (A Active, D Cancelled, X Closed, O Confirmation Pending, R Rejected, E Transit, U UnderProcess).
+        /// T STP), the status (A Active, D Cancelled, X Closed, O Confirmation Pending, R Rejected, E Transit, U UnderProcess),
+        /// the frequency as the SIP entry lists it (MONTHLY, QUARTERLY ...: its periods follow that name) and the transaction
+        /// type (P PHYSICAL, D DEMAT).
         /// </summary>
         private void SipSwpBookTexts(DataRow pdrBook)
         {
@@ -119,6 +128,11 @@ namespace RaldeVia.MiraVex
             strCode = pdrBook["Status"].ToString();
             pdrBook["Status"] = strCode == "A" ? "Active" : strCode == "D" ? "Cancelled" : strCode == "X" ? "Closed" : strCode == "O" ? "Confirmation Pending"
                 : strCode == "R" ? "Rejected" : strCode == "E" ? "Transit" : strCode == "U" ? "UnderProcess" : strCode;
+            strCode = pdrBook["FrequencyType"].ToString();
+            pdrBook["FrequencyType"] = strCode == "M" ? "MONTHLY" : strCode == "Q" ? "QUARTERLY" : strCode == "H" ? "HALF YEARLY" : strCode == "Y" ? "YEARLY"
+                : strCode == "W" ? "WEEKLY" : strCode == "F" ? "FORTNIGHTLY" : strCode == "D" ? "DAILY" : strCode;
+            strCode = pdrBook["TxnType"].ToString();
+            pdrBook["TxnType"] = strCode == "P" ? "PHYSICAL" : strCode == "D" ? "DEMAT" : strCode;
         }
 
         /// <summary>

@@ -1215,6 +1215,11 @@ namespace EvtaNo.BNCSUI
                                 OnDataReceived(OnMFESTPOrderEntryRejected, pbytReceived);
                                 break;
 
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_STP_OC_RESP:
+                            case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_STP_OC_RESP:
+                                OnDataReceived(OnMFESTPOrderCancellationReceived, pbytReceived);
+                                break;
+
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OC_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.TC_INT_OFF_MF_SWITCH_OC_RESP:
                             case clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderCancellationReceived:

@@ -1794,9 +1794,9 @@ namespace EvtaNo.BNCSUI
                 }              
                 if (objActiveSpread != null && objActiveSheet != null)
                 {
-                    // Only rows whose column 1 text is "EXCHANGE" are sent for cancellation. Any
+                    // Only rows whose source (column 3) is "EXCHANGE" are sent for cancellation. Any
                     // other row does nothing after the confirmation dialog.
-                    if (objActiveSpread.ActiveSheet.Cells[objActiveSheet.ActiveRow.Index, 1].Text.Trim() == "EXCHANGE")
+                    if (objActiveSpread.ActiveSheet.Cells[objActiveSheet.ActiveRow.Index, 3].Text.Trim() == "EXCHANGE")
                     {
                         SendCancelRequest();
                     }

@@ -41,6 +41,8 @@ namespace OrderServer
             Row.Of<OE_STP_REQUEST, OE_STP_RESP>(EnumInternalTranscode.TC_INT_MF_STP_OE_REQ, EnumInternalTranscode.TC_INT_MF_STP_OE_RESP, StpOrder),
             Row.Of<OE_STP_REQUEST, OE_STP_RESP>(EnumInternalTranscode.TC_INT_OFF_MF_STP_OE_REQ, EnumInternalTranscode.TC_INT_OFF_MF_STP_OE_RESP, StpOrder),
             Row.Of<MFE_FOLIO_QUERY_REQ, MFE_FOLIO_QUERY_RESP>(EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_REQ, EnumInternalTranscode.TC_INT_MFE_FOLIO_QUERY_RESP, ExchangeFolios),
+            Row.Of<OE_STP_REQUEST, OE_STP_RESP>(EnumInternalTranscode.TC_INT_MF_STP_OC_REQ, EnumInternalTranscode.TC_INT_MF_STP_OC_RESP, StpCancellation),
+            Row.Of<OE_STP_REQUEST, OE_STP_RESP>(EnumInternalTranscode.TC_INT_OFF_MF_STP_OC_REQ, EnumInternalTranscode.TC_INT_OFF_MF_STP_OC_RESP, StpCancellation),
         };
 
         /// <summary>The MF orders of the day (the fields of SUB_MFD_ORDER_QRY_RESP), each version of an order in turn.</summary>
@@ -209,7 +211,7 @@ namespace OrderServer
         }
 
         /// <summary>The SIP/SWP registrations (the user's MF orders with a SIP/SWP indicator) of the asked client and
-        /// scheme family.</summary>
+        /// scheme family; their source is the exchange they were registered at (the book's Modify opens the SIP entry on it).</summary>
         static object MfSipBook(Connection c, SIP_MFD_REQUEST_BOOK_REQ request, SIP_MFD_REQUEST_BOOK_RESP reply)
         {
             Server s = c.Server;
@@ -222,7 +224,8 @@ namespace OrderServer
                         { "ClientId", o["ClientId"] }, { "EntityId", o["ClientId"] }, { "RequestDate", o["OrderDateTime"] }, { "OrdReference", o["OrderNum"] },
                         { "SchemeId", o["SchemeId"] }, { "SchemeName", o["SchemeName"] }, { "AmcId", o["AmcId"] }, { "Amount", o["Amount"] }, { "Qty", o["Qty"] },
                         { "FrequencyType", o["FreqType"] }, { "StartDate", o["StartDate"] }, { "Status", o["status"] == "D" ? "D" : "A" }, { "SipSwpInd", o["SIPSWPInd"] },
-                        { "Folio", o["Folio"] }, { "ValidPeriod", o["Validperiod"] }, { "Source", o["Source"] }, { "FacilitatorCode", o["FacilitatorCode"] },
+                        { "Folio", o["Folio"] }, { "ValidPeriod", o["Validperiod"] }, { "Source", o["ExcgId"] }, { "FacilitatorCode", o["FacilitatorCode"] },
+                        { "TxnType", o["TxnType"] }, { "UCC", o["UCC"] },
                     }));
         }
 
@@ -352,7 +355,7 @@ namespace OrderServer
             List<Dictionary<string, string>> orders;
             lock (s.mobjSwitchOrders)
             {
-                orders = s.mobjSwitchOrders.Where(o => o["User"] == c.User.ToString() && (exchange.Length == 0 || o["ExcgId"] == exchange) && (client.Length == 0 || o["ClientId"] == client)
+                orders = s.mobjSwitchOrders.GroupBy(o => o["OrderNum"]).Select(g => g.Last()).Where(o => o["User"] == c.User.ToString() && (exchange.Length == 0 || o["ExcgId"] == exchange) && (client.Length == 0 || o["ClientId"] == client)
                     && (scheme.Length == 0 || o["SchemeId"] == scheme) && (status == '%' || status == '\0' || o["status"] == status.ToString())).ToList();
             }
             return s.MfRecords(c, request, typeof(INT_MFE_SWITCH_ORDER_QRY_RESP), EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP, "SubRespRecords.0.", orders);
@@ -393,11 +396,42 @@ namespace OrderServer
                 stp["TransType"] = "STP";
                 stp["FreqType"] = request.FreqType.ToString();
                 stp["StartDate"] = Text(request.SIPStartDate);
+                stp["SipOrderNum"] = stp["OrderNum"];
             }
             reply.OrderNum = order.OrderNum;
             reply.SerialNum = 1;
             reply.ExchOrderNum = Text(Text(order.ExchOrderNum), reply.ExchOrderNum.Length);
             reply.EntryTime = reply.LastModifiedTime = order.EntryTime;
+            reply.IntRespHeader.Segment = 'M';
+            return reply;
+        }
+
+        /// <summary>An STP order's cancellation (the STP book's Order Cancel): the user's pending STP of the order number is kept
+        /// again as cancelled (status D, its serial the next); a refusal is -20461 with its text (segment M).</summary>
+        static object StpCancellation(Connection c, OE_STP_REQUEST request, OE_STP_RESP reply)
+        {
+            Server s = c.Server;
+            Dictionary<string, string> order;
+            lock (s.mobjSwitchOrders)
+            {
+                order = s.mobjSwitchOrders.LastOrDefault(o => Number(o, "OrderNum") == request.OrderNum && o["User"] == c.User.ToString() && o["TransType"] == "STP");
+                if (order == null || order["status"] != "C")
+                {
+                    INT_ERRORRESPONCESEND error = (INT_ERRORRESPONCESEND)s.Refuse(request, "STP order " + request.OrderNum + " is not pending");
+                    error.IntRespHeader.Segment = 'M';
+                    return error;
+                }
+                order = new Dictionary<string, string>(order) { ["status"] = "D", ["SessionType"] = request.SessionType.ToString() };
+                order["SerialNum"] = ((int)Number(order, "SerialNum") + 1).ToString();
+                order["OrderDateTime"] = DateTime.Now.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+                s.mobjSwitchOrders.Add(order);
+            }
+            reply.OrderNum = request.OrderNum;
+            reply.SerialNum = (short)Number(order, "SerialNum");
+            reply.Qty = Number(order, "Qty");
+            reply.SessionType = request.SessionType;
+            reply.ExchOrderNum = Text(order["OrderNum"], reply.ExchOrderNum.Length);
+            reply.EntryTime = reply.LastModifiedTime = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds;
             reply.IntRespHeader.Segment = 'M';
             return reply;
         }
