@@ -882,5 +882,128 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // SIP/SWP book, two SIPs of C001: Modify opens the SIP entry on the row's scheme (its table held the fund house's name
+        // where the entry reads the scheme's: "SchemeName cannot be blank") and frequency; Cancel of the other row goes out
+        // as the SIP's cancellation, which the stand-in takes (it read the valid period at the start date, threw, and sent
+        // a request with no transaction code).
+        [Fact]
+        public void TheSipSwpBooksModifyOpensTheSipEntryAndItsCancelIsTaken()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                clsLogin.GetClientMaster();
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                int confirmations = 0;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
+                layer.OnInternalOrderConfReceived += confirmed;
+                try
+                {
+                    foreach (double amount in new[] { 1000.0, 2000.0 })
+                    {
+                        OE_MF_REQUEST order = (OE_MF_REQUEST)Server.New(typeof(OE_MF_REQUEST));
+                        order.ClientId = Server.Text("C001", 12);
+                        order.SecurityId = Server.Text("INF000A01AA1", 30);
+                        order.PurchRedeem = 'P';
+                        order.SIPSWPInd = 'I';
+                        order.FreqType = 'M';
+                        order.Validperiod = 12;
+                        order.TxnType = 'P';
+                        order.Amount = amount;
+                        order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
+                        order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        order.IntReqHeader.Segment = new[] { 'M' };
+                        order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                        order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                        mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    }
+                    Pump(() => confirmations == 2);
+                    typeof(frmMDI).GetMethod("sIPSWPQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    mdi.gobjfrmSIPSWPQueryMF.Controls.Find("txtClientID", true).Single().Text = "C001";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(mdi.gobjfrmSIPSWPQueryMF.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSIPSWPbookMF != null && mdi.gobjfrmSIPSWPbookMF.Visible);
+                    frmSIPSWPbook book = mdi.gobjfrmSIPSWPbookMF;
+                    typeof(frmSIPSWPbook).GetMethod("btnModify_Click", Any).Invoke(book, new object[] { null, EventArgs.Empty });
+                    frmMFSIPSWPOrderEntry entry = mdi.gobfrmMFESIPSWPOrderEntry;
+                    Assert.Equal("INF000A01AA1|ALPHA BLUECHIP FUND GROWTH|MONTHLY", entry.txtSchID.Text + "|" + entry.txtSchemeName.Text + "|" + entry.cmbFrequency.Text);
+                    entry.Close();
+
+                    clsVariables.gstrEntityID = "1001";
+                    book.fpSprSIPSWPBookSheet.ActiveRowIndex = 1;
+                    OE_MF_REQUEST cancel = book.cancelMFSIPSWPRequest(book.fpSprSIPSWPBook, book.fpSprSIPSWPBookSheet);
+                    Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL, (short)cancel.IntReqHeader.InternalTransCode);
+                    Assert.Equal(book.fpSprSIPSWPBookSheet.Cells[1, 1].Text + "|12|P", cancel.OrderNum + "|" + cancel.Validperiod + "|" + cancel.TxnType);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(cancel));
+                    MethodInfo orders = typeof(Server).GetMethod("MfOrders", Any);
+                    Pump(() => ((System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)orders.Invoke(standIn.Server, new object[] { 1001 }))
+                        .Single(o => o["OrderNum"] == book.fpSprSIPSWPBookSheet.Cells[1, 1].Text)["status"] == "D");
+                }
+                finally
+                {
+                    layer.OnInternalOrderConfReceived -= confirmed;
+                    foreach (Form open in new Form[] { mdi.gobfrmMFESIPSWPOrderEntry, mdi.gobjfrmSIPSWPQueryMF, mdi.gobjfrmSIPSWPbookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
+        }
+
+        // STP book, two STPs of C001: the book's table holds the source where Order Cancel checks it (column 3) and the
+        // fields its cancellation reads; the second row's cancellation goes out with its order number and amount, the
+        // stand-in takes it, and its reply reaches the book's handler (nothing raised the STP cancellation's event).
+        [Fact]
+        public void TheStpBooksOrderCancelIsTakenAndItsReplyReachesTheBook()
+        {
+            WithRelay(standIn =>
+            {
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                int confirmations = 0;
+                byte[] cancelled = null;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
+                clsSocketLayer.DataReceivedEventHandler cancellation = bytes => cancelled = bytes;
+                layer.OnMFESTPOrderEntryReceived += confirmed;
+                layer.OnMFESTPOrderCancellationReceived += cancellation;
+                try
+                {
+                    foreach (double amount in new[] { 1000.0, 2000.0 })
+                    {
+                        OE_STP_REQUEST stp = (OE_STP_REQUEST)Server.New(typeof(OE_STP_REQUEST));
+                        stp.FromSecurityId = Server.Text("INF000A01AA1", 30);
+                        stp.ToSecurityId = Server.Text("INF000A01AB9", 30);
+                        stp.ClientId = Server.Text("C001", 12);
+                        stp.Amount = amount;
+                        stp.FreqType = 'M';
+                        stp.SessionType = 'N';
+                        stp.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_STP_OE_REQ;
+                        stp.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        stp.IntReqHeader.Segment = new[] { 'M' };
+                        stp.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                        stp.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(stp);
+                        mdi.SendDataToOrs(clsBALCommon.RawSerialize(stp));
+                    }
+                    Pump(() => confirmations == 2);
+                    typeof(frmMDI).GetMethod("STPOrderBookQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    mdi.gobjfrmSTPOrderQueryMF.Controls.Find("txtClient", true).Single().Text = "C001";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(mdi.gobjfrmSTPOrderQueryMF.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSTPOrderBookMF != null && mdi.gobjfrmSTPOrderBookMF.Visible);
+                    frmSTPOrderBook book = mdi.gobjfrmSTPOrderBookMF;
+                    FarPoint.Win.Spread.SheetView sheet = book.fpSprSTPOrderBook_Sheet1;
+                    Assert.Equal("EXCHANGE|C001|2000", sheet.Cells[1, 3].Text + "|" + sheet.Cells[1, 7].Text + "|" + sheet.Cells[1, 18].Text);
+                    clsVariables.gstrEntityID = "1001";
+                    sheet.ActiveRowIndex = 1;
+                    OE_STP_REQUEST cancel = book.cancelRequest(book.objActiveSpread, book.objActiveSheet);
+                    Assert.Equal(sheet.Cells[1, 1].Text + "|2000|" + (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_STP_OC_REQ,
+                        cancel.OrderNum + "|" + cancel.Amount + "|" + cancel.IntReqHeader.InternalTransCode);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(cancel));
+                    Pump(() => cancelled != null);
+                    Assert.Equal(cancel.OrderNum, ((OE_STP_RESP)clsBALCommon.ConvertByteTOStructure(cancelled, typeof(OE_STP_RESP))).OrderNum);
+                }
+                finally
+                {
+                    layer.OnMFESTPOrderEntryReceived -= confirmed;
+                    layer.OnMFESTPOrderCancellationReceived -= cancellation;
+                    foreach (Form open in new Form[] { mdi.gobjfrmSTPOrderQueryMF, mdi.gobjfrmSTPOrderBookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
+        }
     }
 }
