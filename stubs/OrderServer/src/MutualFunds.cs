@@ -48,7 +48,7 @@ namespace OrderServer
         /// <summary>The MF orders of the day (the fields of SUB_MFD_ORDER_QRY_RESP), each version of an order in turn.</summary>
         readonly List<Dictionary<string, string>> mobjMfOrders = new List<Dictionary<string, string>>();
         long mlngMfOrderNo = 2600000000;
-        /// <summary>The MF switch orders of the day (the fields of SUB_MFE_SWITCH_ORDER_QRY_RESP).</summary>
+        /// <summary>The MF switch orders of the day (the fields of SUB_MFE_SWITCH_ORDER_QRY_RESP), each version of an order in turn.</summary>
         readonly List<Dictionary<string, string>> mobjSwitchOrders = new List<Dictionary<string, string>>();
 
         static Row MfOrder(EnumInternalTranscode request, EnumInternalTranscode reply, int kind)
