@@ -181,5 +181,38 @@ namespace TraderWorkstation.Tests
                 Assert.True(clsMain.gobjclsVariable.DaysToPasswordExpiry <= 0);
             }
         }
+
+        [Fact]
+        public void TheLogonsFileWiseDownloadOfABookWithOrdersEndsSoTheMainWindowLoads()
+        {
+            // A second logon of the day: the main window on the stand-in's relay (the fixture of the update tests), an open
+            // order in the user's book, then the logon's download of the equity orders (AppConfig's -8965 row).
+            const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+            using (Part011_Updates_Tests fixture = new Part011_Updates_Tests())
+            {
+                frmMDI mdi = clsMain.gobjFrmMdi;
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                foreach (string name in new[] { "TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP", "TC_INT_EQU_ORDERS_UPD_RESP" })
+                    typeof(clsSocketLayer).GetEvent(name + "_Received").AddEventHandler(layer, Delegate.CreateDelegate(
+                        typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name + "_Received"));
+                typeof(Part011_Updates_Tests).GetMethod("Order", Any).Invoke(null, new object[] { "E", "EQUITY", "2400", "5", null });
+                Func<bool> pending = () => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_ORDERS").Rows.Count == 1;
+                for (int i = 0; i < 1000 && !pending(); i++, Thread.Sleep(10)) Application.DoEvents();
+                clsUpdate update = mdi.mclsUpdate;
+                mdi.mclsUpdate = new clsUpdate();
+                try
+                {
+                    typeof(frmMDI).GetMethod("RequestToDownload", Any).Invoke(mdi, new object[] { "ORDERS" });
+                    // The logon's timer loads the main window only once both exchanges' file-wise downloads have ended.
+                    Func<bool> ended = () => mdi.mblnNseFileEqOrdDone == DownladStatus.DONE && mdi.mblnBseFileEqOrdDone == DownladStatus.DONE;
+                    for (int i = 0; i < 1000 && !ended(); i++, Thread.Sleep(10)) Application.DoEvents();
+                    Assert.True(ended());
+                }
+                finally
+                {
+                    mdi.mclsUpdate = update;
+                }
+            }
+        }
     }
 }

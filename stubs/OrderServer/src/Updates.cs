@@ -152,7 +152,8 @@ namespace OrderServer
         /// <summary>The Update Request window's file-wise update of the equity or derivative book (-8965/-8967): the
         /// user's rows of both exchanges go down first (TC_INT_EQU_ORDERS_UPD_RESP / TC_INT_DRV_ORDERS_UPD_RESP, MsgType
         /// 'D', the rows of BookLines), then the reply names their number with Operation 'L', on which the workstation
-        /// saves the rows it was sent into its book. An empty book leaves the reply at 0.</summary>
+        /// saves the rows it was sent into its book; a last reply of 0 records then ends the download (the logon waits for
+        /// it). An empty book leaves the reply at 0.</summary>
         partial void OrderFile(Connection c, INT_UPDATE_FILE_WISE_REQ request, ref INT_FILE_WISE_ORDERS_UPD_RESP reply)
         {
             EnumInternalTranscode code = (EnumInternalTranscode)reply.IntRespHeader.MsgCode;
@@ -183,6 +184,9 @@ namespace OrderServer
                 }
             }
             reply.Operation = 'L';
+            if (reply.TotalNumOfRec == 0) return;
+            c.Send(reply);
+            reply.TotalNumOfRec = 0;
         }
 
         // The book's field names that the order rows' structures hold under another name (the others match without '_').
