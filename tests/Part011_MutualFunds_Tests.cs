@@ -597,9 +597,10 @@ namespace TraderWorkstation.Tests
         }
 
         // Register Sip > SIP, Submit (sent for the organisations the code names): the client's demat accounts, which the DP
-        // reply puts into the database, fill the entry's DP list by their depository names, so the SIP goes out with its
-        // demat account and the stand-in confirms it (the depositories were listed as "name-account", which matched no
-        // depository name, and the stand-in's accounts were not enabled: the list stayed empty and Submit sent nothing).
+        // reply puts into the database, fill the entry's DP list by their depository names after the client field's first
+        // Leave, so the SIP goes out with its demat account and the stand-in confirms it (the depositories were listed as
+        // "name-account", which matched no depository name, the stand-in's accounts were not enabled, and the reply filled
+        // only the hidden hold lists: the list stayed empty until a second Leave, and Submit threw).
         [Fact]
         public void TheRegisteredSipGoesOutWithTheClientsDematAccount()
         {
@@ -627,9 +628,7 @@ namespace TraderWorkstation.Tests
                     MethodInfo leave = typeof(frmMFSIPSWPOrderEntry).GetMethod("txtClientId_Leave", Any);
                     form.Controls.Find("txtClientId", true).Single().Text = "C001";
                     leave.Invoke(form, new object[] { null, EventArgs.Empty });
-                    Pump(() => clsVariables.gblnOWSCliDPDone && clsVariables.gblnOWSCliBankDone);
-                    leave.Invoke(form, new object[] { null, EventArgs.Empty });
-                    Assert.Equal("NSDL HDFC DP-10001234", form.Controls.Find("cboDpPhysical", true).Single().Text);
+                    Pump(() => form.Controls.Find("cboDpPhysical", true).Single().Text == "NSDL HDFC DP-10001234");
                     form.txtAmount.Text = "1000";
                     typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnSIPSWP", true).Single(), new object[] { EventArgs.Empty });
                     Pump(() => confirmations == 1 && form.IsDisposed);

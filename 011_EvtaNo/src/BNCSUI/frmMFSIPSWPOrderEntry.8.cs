@@ -260,9 +260,11 @@ namespace EvtaNo.BNCSUI
                 return;
             }
 
-            // This fills the visible bank and depository combos directly, then moves focus to the
-            // hold button.
+            // This fills the visible bank and depository combos directly (and a demat entry's DP list
+            // from the accounts the reply brought), then moves focus to the hold button.
             clsBALCommon.gobjclsFunction.Populate_BankDp_Details(ref cboBankName, ref cboDPName, txtClientId.Text);
+            if (rdoDemat.Checked)
+                PopulatePhysicalDPDetails();
             cmdHold.Focus();
 
         }
