@@ -9,8 +9,8 @@ namespace EvtaNo.BNCSUI
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpread1", Bounds = new System.Drawing.Rectangle(8, 247, 309, 240), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 6 };
-            this.fpSprSIPSWPBook = new FarPoint.Win.Spread.FpSpread() { Name = "fpSprSIPSWPBook", Bounds = new System.Drawing.Rectangle(323, 247, 309, 240), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 7 };
+            this.fpSpread1 = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpread1", Bounds = new System.Drawing.Rectangle(8, 68, 309, 200), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left, TabIndex = 6 };
+            this.fpSprSIPSWPBook = new FarPoint.Win.Spread.FpSpread() { Name = "fpSprSIPSWPBook", Bounds = new System.Drawing.Rectangle(323, 68, 309, 200), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 7 };
             this.fpSprSIPSWPBookSheet = new FarPoint.Win.Spread.SheetView();
             this.lblErrorMsg = new System.Windows.Forms.Label() { Name = "lblErrorMsg", Text = "", Bounds = new System.Drawing.Rectangle(8, 13, 270, 20), TabIndex = 0 };
             this.btnViewDetails = new System.Windows.Forms.Button() { Name = "btnViewDetails", Text = "View Details", Bounds = new System.Drawing.Rectangle(8, 493, 112, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 8 };
@@ -22,7 +22,7 @@ namespace EvtaNo.BNCSUI
             this.btnPrevTrail = new System.Windows.Forms.Button() { Name = "btnPrevTrail", Text = "Prev Trail", Bounds = new System.Drawing.Rectangle(628, 493, 96, 25), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 14 };
             this.lblPassword = new System.Windows.Forms.Label() { Name = "lblPassword", Text = "Password", Bounds = new System.Drawing.Rectangle(8, 39, 110, 20), TabIndex = 2 };
             this.txtPassword = new System.Windows.Forms.TextBox() { Name = "txtPassword", Bounds = new System.Drawing.Rectangle(122, 36, 156, 21), PasswordChar = '*', TabIndex = 1 };
-            this.panelOrderCancellation = new System.Windows.Forms.Panel() { Name = "panelOrderCancellation", Bounds = new System.Drawing.Rectangle(8, 68, 316, 173), TabIndex = 3 };
+            this.panelOrderCancellation = new System.Windows.Forms.Panel() { Name = "panelOrderCancellation", Bounds = new System.Drawing.Rectangle(8, 314, 316, 173), Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 3 };
             this.cboReasonToCancel = new System.Windows.Forms.ComboBox() { Name = "cboReasonToCancel", Bounds = new System.Drawing.Rectangle(122, 6, 156, 21), TabIndex = 0 };
             this.btnNoCancellation = new System.Windows.Forms.Button() { Name = "btnNoCancellation", Text = "No Cancellation", Bounds = new System.Drawing.Rectangle(8, 138, 136, 25), TabIndex = 4 };
             this.btnOK = new System.Windows.Forms.Button() { Name = "btnOK", Text = "OK", Bounds = new System.Drawing.Rectangle(150, 138, 90, 25), TabIndex = 5 };
