@@ -668,5 +668,35 @@ namespace TraderWorkstation.Tests
             typeof(frmPendingOrders).GetField("sellGridSelected", Any).SetValue(book, false);
         }
 
+        [Fact]
+        public void APortfolioOrderAddedToPortfolioBulkOrderEntryReachesItsGrid()
+        {
+            // The portfolio's add asks the stand-in for the security's last price and issue size (-20243) on a worker
+            // thread, then shows the saved rows.
+            string settings = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath, exch = clsBALCommon.gobjclsVariable.LoginExch, segment = clsBALCommon.gobjclsVariable.LoginSegment;
+            clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            try
+            {
+                clsBALCommon.gobjclsLogin.SetORSConnectionParameter("NSE", "E"); // as the logon sets it
+                mdi.OpenPortfolioBulkOrderEntry("NSE", "B");
+                frmBulkOrderEntry bulk = mdi.gobjfrmBulkOrderEntry;
+                Click(Find<Button>(bulk, "btnAdd"));
+                frmOrderEntry form = mdi.gobjfrmOrderEntry;
+                Type(form, "txtSecId", "ACME");
+                Type(form, "txtPrice", "2460");
+                Type(form, "txtQty", "7");
+                Type(form, "txtClientId", "C001");
+                Click(Find<Button>(form, "btnBuy"));
+                FarPoint.Win.Spread.FpSpread grid = (FarPoint.Win.Spread.FpSpread)bulk.Controls.Find("fpsBulkOrder", true).Single();
+                Pump(() => grid.ActiveSheet.NonEmptyRowCount == 1);
+                Assert.Equal("ACME", grid.ActiveSheet.Cells[0, grid.ActiveSheet.Columns["Symbol"].Index].Text);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
+                clsBALCommon.gobjclsVariable.viewPortfolioOrders = clsBALCommon.gobjclsVariable.addmodifyportfolio = false;
+                clsBALCommon.gobjclsLogin.SetORSConnectionParameter(exch, segment);
+            }
+        }
     }
 }

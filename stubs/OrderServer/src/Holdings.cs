@@ -46,6 +46,7 @@ namespace OrderServer
             Row.Of<INT_ENTITY_LIMIT_DETAILS_REQ, INT_LIMIT_DETAILS_RESP>(EnumInternalTranscode.TC_INT_ENTITY_LIMIT_DETAILS_REQ, EnumInternalTranscode.TC_INT_ENTITY_LIMIT_DETAILS_RESP, Limits),
             Row.Of<PORTFOLIO_SECURITY_REQ, PORTFOLIO_SECURITY_RESP>(EnumInternalTranscode.TC_INT_PORTFOLIO_SECURITY_REQ, EnumInternalTranscode.TC_INT_PORTFOLIO_SECURITY_RESP, PortfolioSecurity),
             Row.Of<INT_SPEEDEX_DOB_VAL_REQ, INT_DOWNLOAD_ERROR_RESP>(EnumInternalTranscode.TC_SPEEDEX_DOB_VAL_REQ, EnumInternalTranscode.TC_SPEEDEX_DOB_VAL_RESP, DateOfBirth),
+            Row.Of<PORTFOLIO_SECURITY_REQ, PORTFOLIO_SECURITY_RESP>(EnumInternalTranscode.OLD_PORTFOLIO_SEC_REQUEST, EnumInternalTranscode.TC_INT_PORTFOLIO_SECURITY_RESP, PortfolioSecurity),
         };
 
         // what the workstation changes: bank holds (client|bank account -> amount), DP holds and collateral
