@@ -53,7 +53,7 @@ namespace RaldeVia.MiraVex
             /// BOS_OPERATION_DELETE
             /// </summary>
             OperationDelete,
-            ADD = 4,
+            ADD = Bulkorderbook,
             Add = 5,
             AddOperation = 6,
             Bulkorderbook = 7,

@@ -129,7 +129,7 @@ namespace EvtaNo.BNCSUI
                 if (lobjstruct.successFlag == true)
                 {
 
-                    BulkOrderEntryRefresh(0, lobjstruct.serialNo, lobjstruct.Exchange, string.Empty, clsConstantsEnums.BulkOrderOperationType.Bulkorderbook);
+                    BulkOrderEntryRefresh(0, lobjstruct.serialNo, lobjstruct.Exchange, string.Empty, clsConstantsEnums.BulkOrderOperationType.ADD);
                 }
                 else
                 {
