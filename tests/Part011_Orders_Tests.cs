@@ -887,5 +887,70 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("1:800 2:700", serials());
             });
         }
+
+        // Modify /Re Open and Cancel Order Instruction on the blotter's row (the blotter set ModifyOI and Cancelled, which the
+        // instruction window read under other names, and handed it no row: it opened empty and sent transcode 0; the row's
+        // LIMIT showed as "Stop Loss", which the window's type list lacks): the window opens on the row in the dealer's
+        // modify mode (quantity locked, the dealer to be named), sends the modification (-1051), then the cancellation (-1052).
+        [Fact]
+        public void AnInstructionIsModifiedAndCancelledFromTheBlotter()
+        {
+            clsConstantsEnums.EnumOIValues mode = clsBALCommon.gobjclsVariable.OIValues;
+            var types = clsConstantsEnums.OITypes.ToList();
+            // The instruction types as the logon downloads them and takes them (its PopulateOITypeCollection).
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "OInstExecMaster.txt"));
+            string file = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName());
+            File.WriteAllLines(file, lines.Take(lines.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(file, "OINSTEXECMASTER");
+            clsBALCommon.gobjclsFunction.PopulateOITypeCollection();
+            try
+            {
+                OnADealingInstruction(100, (blotter, sheet, row) =>
+                {
+                    Assert.Equal("LIMIT", sheet.Cells[row, sheet.Columns["OIB_ORDER_TYPE"].Index].Text); // sent as 2 (it showed "Stop Loss")
+                    object socket = typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                    mdi.Show(); // the blotter as the active window of the main window, as the menu's handlers find it
+                    typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, socket); // as its load leaves it connected
+                    blotter.MdiParent = mdi;
+                    blotter.Show();
+                    try
+                    {
+                        Pump(() => mdi.ActiveMdiChild == blotter);
+                        string number = sheet.Cells[row, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text;
+                        Func<string, frmNewOrderInstruction> open = menu =>
+                        {
+                            sheet.SetActiveCell(row, 0);
+                            typeof(frmBlotter).GetMethod(menu, Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                            frmNewOrderInstruction window = mdi.gobjfrmNewOrderInstruction;
+                            Assert.Equal(number + " ACME", Find<TextBox>(window, "txtOINumber").Text + " " + Find<TextBox>(window, "txtSecurity").Text);
+                            return window;
+                        };
+                        frmNewOrderInstruction oi = open("mnuModifyOI_Click");
+                        Assert.Equal("100 False True &Modify", Find<TextBox>(oi, "txtQuantity").Text + " " + Find<TextBox>(oi, "txtQuantity").Enabled + " " + Find<TextBox>(oi, "txtDealer").Enabled + " " + Find<Button>(oi, "btnOk").Text);
+                        Meanwhile(() => Click(Find<Button>(oi, "btnOk")));
+                        Assert.Equal("Invalid dealer Id", Find<Label>(oi, "lblErrMessage").Text.Trim());
+                        Find<TextBox>(oi, "txtDealer").Text = "1001";
+                        Meanwhile(() => Click(Find<Button>(oi, "btnOk")));
+                        Pump(() => oi.IsDisposed); // closed by the server's confirmation (-1301)
+                        oi = open("mnuCancelOI_Click");
+                        Assert.Equal("&Cancel OI", Find<Button>(oi, "btnOk").Text);
+                        Find<TextBox>(oi, "txtDealer").Text = "1001";
+                        Meanwhile(() => Click(Find<Button>(oi, "btnOk")));
+                        Pump(() => oi.IsDisposed); // and by its cancellation's (-1302)
+                    }
+                    finally
+                    {
+                        blotter.Hide();
+                        mdi.Hide();
+                        clsBALCommon.gobjclsVariable.OIValues = mode;
+                    }
+                });
+            }
+            finally
+            {
+                clsConstantsEnums.OITypes.Clear();
+                foreach (var type in types) clsConstantsEnums.OITypes[type.Key] = type.Value;
+            }
+        }
     }
 }

@@ -695,7 +695,12 @@ namespace RaldeVia.MiraVex
             dsMasters.Tables.Add(dtType);
         }
 
-        public void PopulateOITypeCollection() { CacheAttributeType("OI_TYPE"); }
+        // The instruction types (OInstExecMaster) at the tag values the instructions carry, as the blotter names them.
+        public void PopulateOITypeCollection()
+        {
+            foreach (DataRow row in CommonDatabaseQuery(clsQueries.mstrGetOITypes).Rows)
+                clsConstantsEnums.OITypes[ConvertToInt(row["OEIM_TAG_VALUE"].ToString())] = row["OEIM_INSTRUCTION_TYPE"].ToString();
+        }
         public void PopulateSubClientType() { CacheAttributeType("SUB_CLIENT_TYPE"); }
         public void PopulateAlgoActivity() { CacheAttributeType("ALGO_ACTIVITY"); }
 

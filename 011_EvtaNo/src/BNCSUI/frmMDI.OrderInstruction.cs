@@ -22,6 +22,8 @@ namespace EvtaNo.BNCSUI
                 if (gobjfrmNewOrderInstruction == null || gobjfrmNewOrderInstruction.IsDisposed)
                 {
                     gobjfrmNewOrderInstruction = new frmNewOrderInstruction(mobjSocketLayer);
+                    if (this.ActiveMdiChild is frmBlotter)
+                        gobjfrmNewOrderInstruction.SnapShot = ((frmBlotter)this.ActiveMdiChild).GetBlotterSnapShot();
                     gobjfrmNewOrderInstruction.Owner = this;
                     gobjfrmNewOrderInstruction.ShowInTaskbar = false;
                     gobjfrmNewOrderInstruction.Show();

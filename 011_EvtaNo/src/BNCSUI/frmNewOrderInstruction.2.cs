@@ -324,7 +324,7 @@ namespace EvtaNo.BNCSUI
                     lsAccType = "CLI";
                 cboProCli.Text = lsAccType;
                 txtClientId.Text = SnapShot.OIB_CLIENT_ID;
-                dtpTimeStamp.Text = SnapShot.OrderReceiptTime;
+                dtpTimeStamp.Value = Convert.ToDateTime(SnapShot.OrderReceiptTime); // as the Text setter parses it on Windows (Mono reads only the picker's time pattern)
                 cboProduct.Text = SnapShot.OIB_PRODUCT;
                 cboVwapType.Text = SnapShot.VwapType;
                 if (SnapShot.CarryForward == "Y")
