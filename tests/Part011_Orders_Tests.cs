@@ -932,11 +932,13 @@ namespace TraderWorkstation.Tests
                         Find<TextBox>(oi, "txtDealer").Text = "1001";
                         Meanwhile(() => Click(Find<Button>(oi, "btnOk")));
                         Pump(() => oi.IsDisposed); // closed by the server's confirmation (-1301)
+                        Assert.Equal("AmendReq", sheet.Cells[row, sheet.Columns["OIB_STATUS"].Index].Text);
                         oi = open("mnuCancelOI_Click");
                         Assert.Equal("&Cancel OI", Find<Button>(oi, "btnOk").Text);
                         Find<TextBox>(oi, "txtDealer").Text = "1001";
                         Meanwhile(() => Click(Find<Button>(oi, "btnOk")));
                         Pump(() => oi.IsDisposed); // and by its cancellation's (-1302)
+                        Assert.Equal("Cancelled", sheet.Cells[row, sheet.Columns["OIB_STATUS"].Index].Text);
                     }
                     finally
                     {
