@@ -129,8 +129,10 @@ namespace RaldeVia.MiraVex
             pdrBook["Status"] = strCode == "A" ? "Active" : strCode == "D" ? "Cancelled" : strCode == "X" ? "Closed" : strCode == "O" ? "Confirmation Pending"
                 : strCode == "R" ? "Rejected" : strCode == "E" ? "Transit" : strCode == "U" ? "UnderProcess" : strCode;
             strCode = pdrBook["FrequencyType"].ToString();
-            pdrBook["FrequencyType"] = strCode == "M" ? "MONTHLY" : strCode == "Q" ? "QUARTERLY" : strCode == "H" ? "HALF YEARLY" : strCode == "Y" ? "YEARLY"
-                : strCode == "W" ? "WEEKLY" : strCode == "F" ? "FORTNIGHTLY" : strCode == "D" ? "DAILY" : strCode;
+            pdrBook["FrequencyType"] = strCode == clsConstantsEnums.MONTHS_IND ? clsConstantsEnums.CONST_MONTHS : strCode == clsConstantsEnums.QUARTERS_IND ? clsConstantsEnums.CONST_QUARTERS
+                : strCode == clsConstantsEnums.HALFYEAR_IND ? clsConstantsEnums.CONST_HALFYEAR : strCode == clsConstantsEnums.YEAR_IND ? clsConstantsEnums.CONST_YEARS
+                : strCode == clsConstantsEnums.WEEK_IND ? clsConstantsEnums.CONST_WEEKS : strCode == clsConstantsEnums.FORTNIGHTLY_IND ? clsConstantsEnums.CONST_FORTNIGHTLY
+                : strCode == clsConstantsEnums.DAYS_IND ? clsConstantsEnums.CONST_DAYS : strCode;
             strCode = pdrBook["TxnType"].ToString();
             pdrBook["TxnType"] = strCode == "P" ? "PHYSICAL" : strCode == "D" ? "DEMAT" : strCode;
         }
