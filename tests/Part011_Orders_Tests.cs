@@ -195,6 +195,10 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void AFuturesOrderIsAnsweredToItsWindowAndTradedIntoTheDerivativeBook()
         {
+            // The trade's refresh of the books comes at the end of its write (an empty statement batch there threw).
+            bool tradeRefreshed = false;
+            UpdateSelOrders refreshed = parameters => tradeRefreshed |= parameters.isTradesOrConfimation && parameters.Segment == "D";
+            DbUpdate.UpdatedSelOrders += refreshed;
             mdi.ShowOrderEntry("D", "NSE", "FUTSTK", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
             frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
             Type(form, "txtSecId", "ACME");
@@ -207,6 +211,8 @@ namespace TraderWorkstation.Tests
             DataRow trade = Query("select * from DRV_ORDERS where ORD_STATUS = 'T'").Rows[0];
             Assert.Equal(500L, trade["ORD_TRD_TRADE_QTY"]);
             Assert.Equal(2465.0, trade["ORD_TRD_TRADE_PRICE"]);
+            Pump(() => tradeRefreshed);
+            DbUpdate.UpdatedSelOrders -= refreshed;
         }
         [Fact]
         public void ACalendarSpreadIsAnsweredToItsWindowAndConfirmedOpen()

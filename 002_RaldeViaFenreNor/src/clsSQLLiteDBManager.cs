@@ -1001,7 +1001,7 @@ namespace RaldeVia.FenreNor
             {
                 Monitor.Enter(dbLock);
                 cmdSqlLite.CommandText = cmdName;
-                cmdSqlLite.ExecuteNonQuery();
+                if (cmdName.Trim().Length != 0) cmdSqlLite.ExecuteNonQuery(); // an empty batch runs nothing, as in System.Data.SQLite 1.0 (2.0 throws)
                 Monitor.Exit(dbLock);
             }
             catch (Exception e)
