@@ -214,6 +214,25 @@ namespace TraderWorkstation.Tests
             Pump(() => tradeRefreshed);
             DbUpdate.UpdatedSelOrders -= refreshed;
         }
+        // The reply to a derivative order carries its one-character flags, which its "ORDER SENT" message shows (a NUL
+        // there ended the message's SQL text, so Messages never held it).
+        [Fact]
+        public void AnOpenFuturesOrdersSentMessageIsKeptInTheMessages()
+        {
+            mdi.ShowOrderEntry("D", "NSE", "FUTSTK", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
+            Type(form, "txtSecId", "ACME");
+            Type(form, "txtExpDt", "28/01/2027");
+            Type(form, "txtPrice", "2400");
+            Type(form, "txtQty", "500");
+            Type(form, "txtClientId", "C001");
+            Click(Find<Button>(form, "btnBuy"));
+            string order = null;
+            Pump(() => (order = standIn.Server.Orders.FirstOrDefault()?.OrderNo.ToString()) != null
+                && clsBALCommon.gobjSqlLiteDB.ExecuteReaderSysMsg("select * from SYSTEM_MESSAGES").Rows.Cast<DataRow>()
+                    .Any(r => r["SM_GENERAL_MESG"].ToString().StartsWith("ORDER SENT TO NSE Internal Order number :" + order)));
+        }
+
         [Fact]
         public void ACalendarSpreadIsAnsweredToItsWindowAndConfirmedOpen()
         {

@@ -579,7 +579,7 @@ namespace OrderServer
             reply.IntRespHeader.MsgCode = OrderReply(order.Segment, kind);
             reply.OrderNum = order.OrderNo;
             reply.SerialNum = (short)order.Serial;
-            c.Send(reply);
+            c.Send(Flags(order.Request, reply));
             Confirm(order, kind);
             return null;
         }
