@@ -217,7 +217,7 @@ namespace TraderWorkstation.Tests
 
         // Switch Order Book Query: the stand-in answers the switch order query (-9214 -> -9215) from the switch orders it
         // took; with none, one reply without records, which the query window shows as "No records found"; a switch
-        // order of the client then fills the switch book's table.
+        // order of the client then fills the switch book's table, and the book's Refresh lists it again.
         [Fact]
         public void TheSwitchOrderQueryShowsNoRecordsThenTheSwitchOrderTaken()
         {
@@ -243,7 +243,12 @@ namespace TraderWorkstation.Tests
                     order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
                     mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
                     typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
-                    Pump(() => clsVariables.tableExchangeSwitch != null && clsVariables.tableExchangeSwitch.Rows.Count == 1);
+                    Pump(() => mdi.gobjfrmSwitchOrderBookMF != null && mdi.gobjfrmSwitchOrderBookMF.Visible);
+                    // The book's Refresh asks again for status A (all; "No Records Found" when the stand-in took A as a status).
+                    frmSwitchOrderBook book = mdi.gobjfrmSwitchOrderBookMF;
+                    book.RefreshButton();
+                    Pump(() => book.btnRefresh.Enabled);
+                    Assert.Equal("SW|C001", clsVariables.tableExchangeSwitch.Rows.Cast<System.Data.DataRow>().Single()["TransType"] + "|" + clsVariables.tableExchangeSwitch.Rows[0]["ClientId"]);
                 }
                 finally
                 {
@@ -401,7 +406,8 @@ namespace TraderWorkstation.Tests
         }
 
         // STP: the stand-in takes an STP order (-9151) as a transfer of the client's held units, the socket layer hands its
-        // reply (-9152) to the STP window's event, and the STP Order Book Query's reply opens the STP book on the order.
+        // reply (-9152) to the STP window's event, and the STP Order Book Query's reply opens the STP book on the order alone
+        // (the client's switch order beside it, which the query's blank type does not ask for, listed there too before).
         [Fact]
         public void TheStpOrderTakenOpensTheStpBookFromItsQuery()
         {
@@ -413,6 +419,17 @@ namespace TraderWorkstation.Tests
                 layer.OnMFESTPOrderEntryReceived += confirmed;
                 try
                 {
+                    OE_SWITCH_REQUEST switchOrder = (OE_SWITCH_REQUEST)Server.New(typeof(OE_SWITCH_REQUEST));
+                    switchOrder.FromSecurityId = Server.Text("INF000A01AA1", 30);
+                    switchOrder.ToSecurityId = Server.Text("INF000B01BB2", 30);
+                    switchOrder.ClientId = Server.Text("C001", 12);
+                    switchOrder.Qty = 10;
+                    switchOrder.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ;
+                    switchOrder.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    switchOrder.IntReqHeader.Segment = new[] { 'M' };
+                    switchOrder.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    switchOrder.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(switchOrder);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(switchOrder));
                     OE_STP_REQUEST order = (OE_STP_REQUEST)Server.New(typeof(OE_STP_REQUEST));
                     order.FromSecurityId = Server.Text("INF000A01AA1", 30);
                     order.ToSecurityId = Server.Text("INF000A01AB9", 30);
@@ -432,7 +449,7 @@ namespace TraderWorkstation.Tests
                     query.Controls.Find("txtClient", true).Single().Text = "C001";
                     typeof(Control).GetMethod("OnClick", Any).Invoke(query.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
                     Pump(() => mdi.gobjfrmSTPOrderBookMF != null && mdi.gobjfrmSTPOrderBookMF.Visible);
-                    Assert.Equal("STP|C001", clsVariables.tableExchangeSTP.Rows[0]["TransType"] + "|" + clsVariables.tableExchangeSTP.Rows[0]["ClientId"]);
+                    Assert.Equal("STP|C001", clsVariables.tableExchangeSTP.Rows.Cast<System.Data.DataRow>().Single()["TransType"] + "|" + clsVariables.tableExchangeSTP.Rows[0]["ClientId"]);
                 }
                 finally
                 {
@@ -465,7 +482,8 @@ namespace TraderWorkstation.Tests
     
 
         // SIPSWP Query: the stand-in answers the exchange's SIP/SWP book (-9128 -> -9129) from the SIPs it took, the book opens
-        // on the client's two SIPs (its table took the replies into another table, which nothing showed), and Prev Trail
+        // on the client's two SIPs (its table took the replies into another table, which nothing showed), each row's cancel
+        // goes to the SIP's exchange (it went with a blank one), and Prev Trail
         // opens the SIP's trail from the MF servlet in the grid list MFSIPPreviousTrail (none shipped: the trail stayed shut).
         [Fact]
         public void TheSipSwpQueryOpensTheBookAndThePreviousTrailOfASip()
@@ -493,7 +511,7 @@ namespace TraderWorkstation.Tests
                         order.Validperiod = 12;
                         order.Amount = amount;
                         order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
-                        order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        order.IntReqHeader.ExcgId = (amount == 1000 ? "NSE   " : "BSE   ").ToCharArray();
                         order.IntReqHeader.Segment = new[] { 'M' };
                         order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
                         order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
@@ -509,6 +527,14 @@ namespace TraderWorkstation.Tests
                     Assert.Equal(2, book.fpSprSIPSWPBookSheet.RowCount);
                     Assert.Equal("BSE|SIP|Active|2000", book.fpSprSIPSWPBookSheet.Cells[1, 3].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 4].Text + "|"
                         + book.fpSprSIPSWPBookSheet.Cells[1, 17].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 9].Text);
+                    // The book's cancel sends the row's exchange (column 23), which the reply names in its header only.
+                    clsVariables.gstrEntityID = "C001";
+                    Assert.Equal("NSE|BSE", string.Join("|", new[] { 0, 1 }.Select(row =>
+                    {
+                        book.fpSprSIPSWPBookSheet.ActiveRowIndex = row;
+                        return new string(book.cancelMFSIPSWPRequest(book.fpSprSIPSWPBook, book.fpSprSIPSWPBookSheet).IntReqHeader.ExcgId).Trim();
+                    })));
+                    book.fpSprSIPSWPBookSheet.ActiveRowIndex = 0;
                     typeof(frmSIPSWPbook).GetMethod("btnPrevTrail_Click", Any).Invoke(book, new object[] { null, EventArgs.Empty });
                     Pump(() => mdi.gobjfrmSIPSWPViewDetailsMF != null && mdi.gobjfrmSIPSWPViewDetailsMF.Visible);
                     FarPoint.Win.Spread.SheetView trail = mdi.gobjfrmSIPSWPViewDetailsMF.fpSprSIPSWPViewDetailsSheet;
@@ -911,7 +937,7 @@ namespace TraderWorkstation.Tests
                         order.TxnType = 'P';
                         order.Amount = amount;
                         order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
-                        order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        order.IntReqHeader.ExcgId = (amount == 1000 ? "NSE   " : "BSE   ").ToCharArray();
                         order.IntReqHeader.Segment = new[] { 'M' };
                         order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
                         order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);

@@ -66,6 +66,7 @@ namespace RaldeVia.MiraVex
                     }
                     if (parrColumns == marrSipSwpBook)
                     {
+                        drBook["ExcgId"] = getString(((RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER)pobjResponse.GetType().GetField("IntRespHeader").GetValue(pobjResponse)).ExcgId).Trim();
                         SipSwpBookTexts(drBook);
                     }
                     pdtBook.Rows.Add(drBook);
@@ -96,7 +97,8 @@ namespace RaldeVia.MiraVex
         /// from read its grid by position: request date 0, order reference 1, originator 3, SIP/SWP type 4, fund house 5,
         /// scheme 7 and its name 8, amount 9, units 10, frequency 11 and interval 12, valid period 13, start date 14, status 17,
         /// folio 18, holders 19 and 20, settlement 21, exchange 23, facilitator 24, mode 26, remark 27, mandate 29, transaction
-        /// type 30, UCC 31): the reply record's fields (it has no settlement type or exchange: those columns stay empty).
+        /// type 30, UCC 31): the reply record's fields, and the exchange its reply's header names (the record has none; it has
+        /// no settlement type either: that column stays empty).
         /// </summary>
         private static readonly string[] marrSipSwpBook = { "RequestDate", "OrdReference", "ClientId", "Source", "SipSwpInd", "AmcId", "AMCName", "SchemeId",
             "SchemeName", "Amount", "Qty", "FrequencyType", "FreqInertval", "ValidPeriod", "StartDate", "NextDate", "FromDate", "Status", "Folio", "Holder1", "Holder2",

@@ -121,7 +121,7 @@ namespace OrderServer
 
         static Dictionary<string, string> Prefix(string prefix, IDictionary<string, string> record)
         {
-            return record.ToDictionary(p => prefix + p.Key, p => p.Value);
+            return record.ToDictionary(p => p.Key.StartsWith("IntRespHeader.") ? p.Key : prefix + p.Key, p => p.Value);
         }
 
         /// <summary>A trade as the trade book shows it.</summary>

@@ -211,7 +211,8 @@ namespace OrderServer
         }
 
         /// <summary>The SIP/SWP registrations (the user's MF orders with a SIP/SWP indicator) of the asked client and
-        /// scheme family; their source is the exchange they were registered at (the book's Modify opens the SIP entry on it).</summary>
+        /// scheme family; their source is the exchange they were registered at (the book's Modify opens the SIP entry on it),
+        /// which each one's reply header names too (the book's cancel sends it).</summary>
         static object MfSipBook(Connection c, SIP_MFD_REQUEST_BOOK_REQ request, SIP_MFD_REQUEST_BOOK_RESP reply)
         {
             Server s = c.Server;
@@ -225,7 +226,7 @@ namespace OrderServer
                         { "SchemeId", o["SchemeId"] }, { "SchemeName", o["SchemeName"] }, { "AmcId", o["AmcId"] }, { "Amount", o["Amount"] }, { "Qty", o["Qty"] },
                         { "FrequencyType", o["FreqType"] }, { "StartDate", o["StartDate"] }, { "Status", o["status"] == "D" ? "D" : "A" }, { "SipSwpInd", o["SIPSWPInd"] },
                         { "Folio", o["Folio"] }, { "ValidPeriod", o["Validperiod"] }, { "Source", o["ExcgId"] }, { "FacilitatorCode", o["FacilitatorCode"] },
-                        { "TxnType", o["TxnType"] }, { "UCC", o["UCC"] },
+                        { "TxnType", o["TxnType"] }, { "UCC", o["UCC"] }, { "IntRespHeader.ExcgId", o["ExcgId"] },
                     }));
         }
 
@@ -347,18 +348,22 @@ namespace OrderServer
             return reply;
         }
 
-        /// <summary>The user's switch orders of the asked exchange, client, scheme and status ("%" or blank: any), one to a
-        /// reply (-9215), the last flagged 'T'; none: one reply with no records.</summary>
+        /// <summary>The user's switch orders of the asked exchange, client, scheme and status ("%", blank or A, all, as the
+        /// switch book's refresh asks: any), one to a reply (-9215), the last flagged 'T'; none: one reply with no records. The
+        /// switch screens ask with type SW (the switch orders' transaction type) and get those; the STP query leaves its type
+        /// blank and gets the STP orders.</summary>
         static object SwitchQuery(Connection c, INT_MFD_QRY_REQ request, INT_MFE_SWITCH_ORDER_QRY_RESP reply)
         {
             Server s = c.Server;
             string exchange = Text(request.ExcgId).Trim('%'), client = Text(request.ClientId).Trim('%'), scheme = Text(request.SchemeId).Trim('%');
+            string type = Text(request.Type);
             char status = request.ReqOrdStatus;
             List<Dictionary<string, string>> orders;
             lock (s.mobjSwitchOrders)
             {
                 orders = s.mobjSwitchOrders.GroupBy(o => o["OrderNum"]).Select(g => g.Last()).Where(o => o["User"] == c.User.ToString() && (exchange.Length == 0 || o["ExcgId"] == exchange) && (client.Length == 0 || o["ClientId"] == client)
-                    && (scheme.Length == 0 || o["SchemeId"] == scheme) && (status == '%' || status == '\0' || o["status"] == status.ToString())).ToList();
+                    && (scheme.Length == 0 || o["SchemeId"] == scheme) && ("%\0A".IndexOf(status) >= 0 || o["status"] == status.ToString())
+                    && o["TransType"] == (type.Length == 0 ? "STP" : type)).ToList();
             }
             return s.MfRecords(c, request, typeof(INT_MFE_SWITCH_ORDER_QRY_RESP), EnumInternalTranscode.TC_INT_MF_SWITCH_EXCH_ORDER_QRY_RESP, "SubRespRecords.0.", orders);
         }
