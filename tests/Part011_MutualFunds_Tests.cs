@@ -258,7 +258,7 @@ namespace TraderWorkstation.Tests
         }
 
         // Cash Flow: the stand-in's MF servlet answers the cash flow of a client from its MF orders; the window lists an
-        // ordered purchase as an outflow of its amount.
+        // ordered purchase as an outflow of its amount, of the fund house picked only.
         [Fact]
         public void TheCashFlowListsThePurchaseOfTheClient()
         {
@@ -272,23 +272,31 @@ namespace TraderWorkstation.Tests
                 layer.OnInternalOrderConfReceived += confirmed;
                 try
                 {
-                    OE_MF_REQUEST order = new OE_MF_REQUEST { ClientId = "C001".PadRight(12).ToCharArray(), SecurityId = "INF000A01AA1".PadRight(30).ToCharArray(), PurchRedeem = 'P', Amount = 5000 };
-                    foreach (FieldInfo field in typeof(OE_MF_REQUEST).GetFields().Where(f => f.FieldType == typeof(char[]) && f.GetValue(order) == null))
-                        field.SetValue(order = (OE_MF_REQUEST)(object)order, new char[((System.Runtime.InteropServices.MarshalAsAttribute)field.GetCustomAttributes(typeof(System.Runtime.InteropServices.MarshalAsAttribute), false)[0]).SizeConst]);
-                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
-                    order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
-                    order.IntReqHeader.Segment = new[] { 'M' };
-                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
-                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
-                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
-                    Pump(() => confirmation != null);
+                    foreach (string scheme in new[] { "INF000A01AA1", "INF000B01BB2" })
+                    {
+                        OE_MF_REQUEST order = new OE_MF_REQUEST { ClientId = "C001".PadRight(12).ToCharArray(), SecurityId = scheme.PadRight(30).ToCharArray(), PurchRedeem = 'P', Amount = 5000 };
+                        foreach (FieldInfo field in typeof(OE_MF_REQUEST).GetFields().Where(f => f.FieldType == typeof(char[]) && f.GetValue(order) == null))
+                            field.SetValue(order = (OE_MF_REQUEST)(object)order, new char[((System.Runtime.InteropServices.MarshalAsAttribute)field.GetCustomAttributes(typeof(System.Runtime.InteropServices.MarshalAsAttribute), false)[0]).SizeConst]);
+                        order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
+                        order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        order.IntReqHeader.Segment = new[] { 'M' };
+                        order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                        order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                        confirmation = null;
+                        mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                        Pump(() => confirmation != null);
+                    }
+                    // The fund house list shows the names its lookup takes (it showed the ids, which found no fund house: all listed).
+                    Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                    clsVariables.tblOnlyAMCName = clsBALCommon.gobjclsFunction.PopulatetblAmcName();
                     typeof(frmMDI).GetMethod("mnuCashFlow_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
                     using (frmCashFlow form = mdi.gobjfrmCashFlow)
                     {
                         form.Controls.Find("txtClientID", true).Single().Text = "C001";
+                        form.Controls.Find("cboAMCName", true).Single().Text = "BETA MUTUAL FUND";
                         typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
                         FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmCashFlow).GetField("fpsprCashFlow", Any).GetValue(form);
-                        Assert.Equal("ALPHA BLUECHIP FUND GROWTH|OUTFLOW|5,000.00", sheet.Cells[0, 3].Text + "|" + sheet.Cells[0, 6].Text + "|" + sheet.Cells[0, 7].Text);
+                        Assert.Equal("BETA LIQUID FUND DAILY IDCW|OUTFLOW|5,000.00|", sheet.Cells[0, 3].Text + "|" + sheet.Cells[0, 6].Text + "|" + sheet.Cells[0, 7].Text + "|" + sheet.Cells[1, 3].Text);
                     }
                 }
                 finally

@@ -255,7 +255,7 @@ namespace RaldeVia.MiraVex
         public DataTable PopulatetblSearchBSEAmc() { return MasterQuery("tblSearchBSEAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "BSE"); }
         public DataTable PopulatetblSearchNSEAmc() { return MasterQuery("tblSearchNSEAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "NSE"); }
         public DataTable PopulatetblSearchDTBNAmc() { return MasterQuery("tblSearchDTBNAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "MFD"); }
-        public DataTable PopulatetblAmcName() { return ExecuteReaderMasters("select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER"); }
+        public DataTable PopulatetblAmcName() { return ExecuteReaderMasters("select distinct MSM_AMC_NAME as AMC_Name, MSM_AMC_ID as AMC_ID from MF_SCHEME_MASTER"); }
         public DataTable PopulatetblNseExchSeriesOpTime() { return MasterQuery("tblNseExchSeriesOpTime", "select M.MSM_SCHEME_ID, S.MEST_START_TIME, S.MEST_END_TIME from MF_EXCH_SERIES_OPERATION_TIME S, MF_SCHEME_MASTER M where S.MEST_SERIES = M.MSM_SETTLEMENT_TYPE and S.MEST_EXCH_ID = @exch ", "NSE"); }
         public DataTable PopulatetblBseExchSeriesOpTime() { return MasterQuery("tblBseExchSeriesOpTime", "select M.MSM_SCHEME_ID, S.MEST_START_TIME, S.MEST_END_TIME from MF_EXCH_SERIES_OPERATION_TIME S, MF_SCHEME_MASTER M where S.MEST_SERIES = M.MSM_SETTLEMENT_TYPE and S.MEST_EXCH_ID = @exch ", "BSE"); }
         public DataTable PopulatetblOfbSecurityMaster() { return ExecuteReaderMasters("select * from OFB_SECURITY_MASTER"); }
