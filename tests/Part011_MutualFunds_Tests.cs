@@ -718,7 +718,8 @@ namespace TraderWorkstation.Tests
         }
 
         // Mandate Reg > Submit: the stand-in's mandate servlet registers the e-mandate on the client's bank account (it
-        // answered "No servlet mandate"), and Mandate Status Query then lists it, registered, after the client's two mandates.
+        // answered "No servlet mandate"), and Mandate Status Query then lists it, registered, after the client's two mandates
+        // (registered too: the stand-in's records carried codes the query has no status for).
         [Fact]
         public void TheMandateRegisteredIsListedByTheMandateStatusQuery()
         {
@@ -752,6 +753,7 @@ namespace TraderWorkstation.Tests
                         FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmMandateStatus).GetField("fpsMandateStatus_Sheet1", Any).GetValue(status);
                         Pump(() => sheet.RowCount == 4);
                         Assert.Equal("MND0003|HDFCBANK|001122334455|REGISTERED", string.Join("|", Enumerable.Range(0, 5).Where(c => c != 3).Select(c => sheet.Cells[2, c].Text)));
+                        Assert.Equal("REGISTERED|REGISTERED", sheet.Cells[0, 4].Text + "|" + sheet.Cells[1, 4].Text);
                     }
                 }
                 finally
