@@ -217,7 +217,7 @@ namespace TraderWorkstation.Tests
 
         // Switch Order Book Query: the stand-in answers the switch order query (-9214 -> -9215) from the switch orders it
         // took; with none, one reply without records, which the query window shows as "No records found"; a switch
-        // order of the client then fills the switch book's table.
+        // order of the client then fills the switch book's table, and the book's Refresh lists it again.
         [Fact]
         public void TheSwitchOrderQueryShowsNoRecordsThenTheSwitchOrderTaken()
         {
@@ -243,7 +243,12 @@ namespace TraderWorkstation.Tests
                     order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
                     mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
                     typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
-                    Pump(() => clsVariables.tableExchangeSwitch != null && clsVariables.tableExchangeSwitch.Rows.Count == 1);
+                    Pump(() => mdi.gobjfrmSwitchOrderBookMF != null && mdi.gobjfrmSwitchOrderBookMF.Visible);
+                    // The book's Refresh asks again for status A (all; "No Records Found" when the stand-in took A as a status).
+                    frmSwitchOrderBook book = mdi.gobjfrmSwitchOrderBookMF;
+                    book.RefreshButton();
+                    Pump(() => book.btnRefresh.Enabled);
+                    Assert.Equal("SW|C001", clsVariables.tableExchangeSwitch.Rows.Cast<System.Data.DataRow>().Single()["TransType"] + "|" + clsVariables.tableExchangeSwitch.Rows[0]["ClientId"]);
                 }
                 finally
                 {
@@ -253,7 +258,7 @@ namespace TraderWorkstation.Tests
         }
 
         // Cash Flow: the stand-in's MF servlet answers the cash flow of a client from its MF orders; the window lists an
-        // ordered purchase as an outflow of its amount.
+        // ordered purchase as an outflow of its amount, of the fund house picked only.
         [Fact]
         public void TheCashFlowListsThePurchaseOfTheClient()
         {
@@ -267,23 +272,31 @@ namespace TraderWorkstation.Tests
                 layer.OnInternalOrderConfReceived += confirmed;
                 try
                 {
-                    OE_MF_REQUEST order = new OE_MF_REQUEST { ClientId = "C001".PadRight(12).ToCharArray(), SecurityId = "INF000A01AA1".PadRight(30).ToCharArray(), PurchRedeem = 'P', Amount = 5000 };
-                    foreach (FieldInfo field in typeof(OE_MF_REQUEST).GetFields().Where(f => f.FieldType == typeof(char[]) && f.GetValue(order) == null))
-                        field.SetValue(order = (OE_MF_REQUEST)(object)order, new char[((System.Runtime.InteropServices.MarshalAsAttribute)field.GetCustomAttributes(typeof(System.Runtime.InteropServices.MarshalAsAttribute), false)[0]).SizeConst]);
-                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
-                    order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
-                    order.IntReqHeader.Segment = new[] { 'M' };
-                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
-                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
-                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
-                    Pump(() => confirmation != null);
+                    foreach (string scheme in new[] { "INF000A01AA1", "INF000B01BB2" })
+                    {
+                        OE_MF_REQUEST order = new OE_MF_REQUEST { ClientId = "C001".PadRight(12).ToCharArray(), SecurityId = scheme.PadRight(30).ToCharArray(), PurchRedeem = 'P', Amount = 5000 };
+                        foreach (FieldInfo field in typeof(OE_MF_REQUEST).GetFields().Where(f => f.FieldType == typeof(char[]) && f.GetValue(order) == null))
+                            field.SetValue(order = (OE_MF_REQUEST)(object)order, new char[((System.Runtime.InteropServices.MarshalAsAttribute)field.GetCustomAttributes(typeof(System.Runtime.InteropServices.MarshalAsAttribute), false)[0]).SizeConst]);
+                        order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
+                        order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        order.IntReqHeader.Segment = new[] { 'M' };
+                        order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                        order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                        confirmation = null;
+                        mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                        Pump(() => confirmation != null);
+                    }
+                    // The fund house list shows the names its lookup takes (it showed the ids, which found no fund house: all listed).
+                    Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                    clsVariables.tblOnlyAMCName = clsBALCommon.gobjclsFunction.PopulatetblAmcName();
                     typeof(frmMDI).GetMethod("mnuCashFlow_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
                     using (frmCashFlow form = mdi.gobjfrmCashFlow)
                     {
                         form.Controls.Find("txtClientID", true).Single().Text = "C001";
+                        form.Controls.Find("cboAMCName", true).Single().Text = "BETA MUTUAL FUND";
                         typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
                         FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmCashFlow).GetField("fpsprCashFlow", Any).GetValue(form);
-                        Assert.Equal("ALPHA BLUECHIP FUND GROWTH|OUTFLOW|5,000.00", sheet.Cells[0, 3].Text + "|" + sheet.Cells[0, 6].Text + "|" + sheet.Cells[0, 7].Text);
+                        Assert.Equal("BETA LIQUID FUND DAILY IDCW|OUTFLOW|5,000.00|", sheet.Cells[0, 3].Text + "|" + sheet.Cells[0, 6].Text + "|" + sheet.Cells[0, 7].Text + "|" + sheet.Cells[1, 3].Text);
                     }
                 }
                 finally
@@ -401,7 +414,8 @@ namespace TraderWorkstation.Tests
         }
 
         // STP: the stand-in takes an STP order (-9151) as a transfer of the client's held units, the socket layer hands its
-        // reply (-9152) to the STP window's event, and the STP Order Book Query's reply opens the STP book on the order.
+        // reply (-9152) to the STP window's event, and the STP Order Book Query's reply opens the STP book on the order alone
+        // (the client's switch order beside it, which the query's blank type does not ask for, listed there too before).
         [Fact]
         public void TheStpOrderTakenOpensTheStpBookFromItsQuery()
         {
@@ -413,6 +427,17 @@ namespace TraderWorkstation.Tests
                 layer.OnMFESTPOrderEntryReceived += confirmed;
                 try
                 {
+                    OE_SWITCH_REQUEST switchOrder = (OE_SWITCH_REQUEST)Server.New(typeof(OE_SWITCH_REQUEST));
+                    switchOrder.FromSecurityId = Server.Text("INF000A01AA1", 30);
+                    switchOrder.ToSecurityId = Server.Text("INF000B01BB2", 30);
+                    switchOrder.ClientId = Server.Text("C001", 12);
+                    switchOrder.Qty = 10;
+                    switchOrder.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ;
+                    switchOrder.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    switchOrder.IntReqHeader.Segment = new[] { 'M' };
+                    switchOrder.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    switchOrder.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(switchOrder);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(switchOrder));
                     OE_STP_REQUEST order = (OE_STP_REQUEST)Server.New(typeof(OE_STP_REQUEST));
                     order.FromSecurityId = Server.Text("INF000A01AA1", 30);
                     order.ToSecurityId = Server.Text("INF000A01AB9", 30);
@@ -432,7 +457,7 @@ namespace TraderWorkstation.Tests
                     query.Controls.Find("txtClient", true).Single().Text = "C001";
                     typeof(Control).GetMethod("OnClick", Any).Invoke(query.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
                     Pump(() => mdi.gobjfrmSTPOrderBookMF != null && mdi.gobjfrmSTPOrderBookMF.Visible);
-                    Assert.Equal("STP|C001", clsVariables.tableExchangeSTP.Rows[0]["TransType"] + "|" + clsVariables.tableExchangeSTP.Rows[0]["ClientId"]);
+                    Assert.Equal("STP|C001", clsVariables.tableExchangeSTP.Rows.Cast<System.Data.DataRow>().Single()["TransType"] + "|" + clsVariables.tableExchangeSTP.Rows[0]["ClientId"]);
                 }
                 finally
                 {
@@ -465,7 +490,8 @@ namespace TraderWorkstation.Tests
     
 
         // SIPSWP Query: the stand-in answers the exchange's SIP/SWP book (-9128 -> -9129) from the SIPs it took, the book opens
-        // on the client's two SIPs (its table took the replies into another table, which nothing showed), and Prev Trail
+        // on the client's two SIPs (its table took the replies into another table, which nothing showed), each row's cancel
+        // goes to the SIP's exchange (it went with a blank one), and Prev Trail
         // opens the SIP's trail from the MF servlet in the grid list MFSIPPreviousTrail (none shipped: the trail stayed shut).
         [Fact]
         public void TheSipSwpQueryOpensTheBookAndThePreviousTrailOfASip()
@@ -493,7 +519,7 @@ namespace TraderWorkstation.Tests
                         order.Validperiod = 12;
                         order.Amount = amount;
                         order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
-                        order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        order.IntReqHeader.ExcgId = (amount == 1000 ? "NSE   " : "BSE   ").ToCharArray();
                         order.IntReqHeader.Segment = new[] { 'M' };
                         order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
                         order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
@@ -509,6 +535,14 @@ namespace TraderWorkstation.Tests
                     Assert.Equal(2, book.fpSprSIPSWPBookSheet.RowCount);
                     Assert.Equal("BSE|SIP|Active|2000", book.fpSprSIPSWPBookSheet.Cells[1, 3].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 4].Text + "|"
                         + book.fpSprSIPSWPBookSheet.Cells[1, 17].Text + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 9].Text);
+                    // The book's cancel sends the row's exchange (column 23), which the reply names in its header only.
+                    clsVariables.gstrEntityID = "C001";
+                    Assert.Equal("NSE|BSE", string.Join("|", new[] { 0, 1 }.Select(row =>
+                    {
+                        book.fpSprSIPSWPBookSheet.ActiveRowIndex = row;
+                        return new string(book.cancelMFSIPSWPRequest(book.fpSprSIPSWPBook, book.fpSprSIPSWPBookSheet).IntReqHeader.ExcgId).Trim();
+                    })));
+                    book.fpSprSIPSWPBookSheet.ActiveRowIndex = 0;
                     typeof(frmSIPSWPbook).GetMethod("btnPrevTrail_Click", Any).Invoke(book, new object[] { null, EventArgs.Empty });
                     Pump(() => mdi.gobjfrmSIPSWPViewDetailsMF != null && mdi.gobjfrmSIPSWPViewDetailsMF.Visible);
                     FarPoint.Win.Spread.SheetView trail = mdi.gobjfrmSIPSWPViewDetailsMF.fpSprSIPSWPViewDetailsSheet;
@@ -684,7 +718,8 @@ namespace TraderWorkstation.Tests
         }
 
         // Mandate Reg > Submit: the stand-in's mandate servlet registers the e-mandate on the client's bank account (it
-        // answered "No servlet mandate"), and Mandate Status Query then lists it, registered, after the client's two mandates.
+        // answered "No servlet mandate"), and Mandate Status Query then lists it, registered, after the client's two mandates
+        // (registered too: the stand-in's records carried codes the query has no status for).
         [Fact]
         public void TheMandateRegisteredIsListedByTheMandateStatusQuery()
         {
@@ -718,6 +753,7 @@ namespace TraderWorkstation.Tests
                         FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmMandateStatus).GetField("fpsMandateStatus_Sheet1", Any).GetValue(status);
                         Pump(() => sheet.RowCount == 4);
                         Assert.Equal("MND0003|HDFCBANK|001122334455|REGISTERED", string.Join("|", Enumerable.Range(0, 5).Where(c => c != 3).Select(c => sheet.Cells[2, c].Text)));
+                        Assert.Equal("REGISTERED|REGISTERED", sheet.Cells[0, 4].Text + "|" + sheet.Cells[1, 4].Text);
                     }
                 }
                 finally
@@ -911,7 +947,7 @@ namespace TraderWorkstation.Tests
                         order.TxnType = 'P';
                         order.Amount = amount;
                         order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
-                        order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                        order.IntReqHeader.ExcgId = (amount == 1000 ? "NSE   " : "BSE   ").ToCharArray();
                         order.IntReqHeader.Segment = new[] { 'M' };
                         order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
                         order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);

@@ -66,6 +66,7 @@ namespace RaldeVia.MiraVex
                     }
                     if (parrColumns == marrSipSwpBook)
                     {
+                        drBook["ExcgId"] = getString(((RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_RESP_HEADER)pobjResponse.GetType().GetField("IntRespHeader").GetValue(pobjResponse)).ExcgId).Trim();
                         SipSwpBookTexts(drBook);
                     }
                     pdtBook.Rows.Add(drBook);
@@ -96,7 +97,8 @@ namespace RaldeVia.MiraVex
         /// from read its grid by position: request date 0, order reference 1, originator 3, SIP/SWP type 4, fund house 5,
         /// scheme 7 and its name 8, amount 9, units 10, frequency 11 and interval 12, valid period 13, start date 14, status 17,
         /// folio 18, holders 19 and 20, settlement 21, exchange 23, facilitator 24, mode 26, remark 27, mandate 29, transaction
-        /// type 30, UCC 31): the reply record's fields (it has no settlement type or exchange: those columns stay empty).
+        /// type 30, UCC 31): the reply record's fields, and the exchange its reply's header names (the record has none; it has
+        /// no settlement type either: that column stays empty).
         /// </summary>
         private static readonly string[] marrSipSwpBook = { "RequestDate", "OrdReference", "ClientId", "Source", "SipSwpInd", "AmcId", "AMCName", "SchemeId",
             "SchemeName", "Amount", "Qty", "FrequencyType", "FreqInertval", "ValidPeriod", "StartDate", "NextDate", "FromDate", "Status", "Folio", "Holder1", "Holder2",
@@ -253,7 +255,7 @@ namespace RaldeVia.MiraVex
         public DataTable PopulatetblSearchBSEAmc() { return MasterQuery("tblSearchBSEAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "BSE"); }
         public DataTable PopulatetblSearchNSEAmc() { return MasterQuery("tblSearchNSEAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "NSE"); }
         public DataTable PopulatetblSearchDTBNAmc() { return MasterQuery("tblSearchDTBNAmc", "select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER where MSM_EXCH_ID = @exch ", "MFD"); }
-        public DataTable PopulatetblAmcName() { return ExecuteReaderMasters("select distinct MSM_AMC_ID as AMC_ID, MSM_AMC_NAME as AMC_Name from MF_SCHEME_MASTER"); }
+        public DataTable PopulatetblAmcName() { return ExecuteReaderMasters("select distinct MSM_AMC_NAME as AMC_Name, MSM_AMC_ID as AMC_ID from MF_SCHEME_MASTER"); }
         public DataTable PopulatetblNseExchSeriesOpTime() { return MasterQuery("tblNseExchSeriesOpTime", "select M.MSM_SCHEME_ID, S.MEST_START_TIME, S.MEST_END_TIME from MF_EXCH_SERIES_OPERATION_TIME S, MF_SCHEME_MASTER M where S.MEST_SERIES = M.MSM_SETTLEMENT_TYPE and S.MEST_EXCH_ID = @exch ", "NSE"); }
         public DataTable PopulatetblBseExchSeriesOpTime() { return MasterQuery("tblBseExchSeriesOpTime", "select M.MSM_SCHEME_ID, S.MEST_START_TIME, S.MEST_END_TIME from MF_EXCH_SERIES_OPERATION_TIME S, MF_SCHEME_MASTER M where S.MEST_SERIES = M.MSM_SETTLEMENT_TYPE and S.MEST_EXCH_ID = @exch ", "BSE"); }
         public DataTable PopulatetblOfbSecurityMaster() { return ExecuteReaderMasters("select * from OFB_SECURITY_MASTER"); }
