@@ -806,5 +806,90 @@ namespace TraderWorkstation.Tests
                 Assert.Equal(new[] { "HDFC BANK 180000.00", "ICICI BANK 70000.00" }, balances);
             });
         }
+
+        // The main window's Change Password checks the new password's length against the login's limits, which only the
+        // logon form's own change set (8 to 15): after a plain logon they were 0 and 0 and refused every password.
+        [Fact]
+        public void ChangePasswordAfterAPlainLogonTakesANewPasswordOfTheLogonsLength()
+        {
+            clsLogin login = clsBALCommon.gobjclsLogin;
+            clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
+            clsChangePassword change = clsBALCommon.gobjclsChangePassword;
+            string id = clsBALCommon.gobjclsVariable.LoginID, password = clsBALCommon.gobjclsVariable.LoginPassword;
+            string[] typed = { change.OldPassword, change.NewPassword, change.ConfirmPassword };
+            string refused = null;
+            clsChangePassword.InvalidPassword refuse = message => refused = message;
+            change.invalidPasswordLengthSent += refuse;
+            try
+            {
+                clsBALCommon.gobjclsLogin = new clsLogin();
+                clsBALCommon.gobjSqlLiteDB = null;
+                clsBALCommon.gobjclsVariable.LoginID = "1001";
+                clsBALCommon.gobjclsVariable.LoginPassword = change.OldPassword = "secret1";
+                change.NewPassword = change.ConfirmPassword = "Newpass9x";
+                Assert.True(change.Formvalidation(), refused);
+                change.NewPassword = change.ConfirmPassword = "Npass9x";
+                Assert.False(change.Formvalidation());
+                Assert.NotNull(refused);
+            }
+            finally
+            {
+                change.invalidPasswordLengthSent -= refuse;
+                clsBALCommon.gobjclsLogin = login;
+                clsBALCommon.gobjSqlLiteDB = database;
+                clsBALCommon.gobjclsVariable.LoginID = id;
+                clsBALCommon.gobjclsVariable.LoginPassword = password;
+                change.OldPassword = typed[0];
+                change.NewPassword = typed[1];
+                change.ConfirmPassword = typed[2];
+            }
+        }
+
+        // Access > Reconnect Streamer shows in the MULTICAST broadcast mode; its dialog restores the streamer in the mode it
+        // reads as Multicast (one mode): the streamer of the logon reply goes back on the re-logon list.
+        [Fact]
+        public void ReconnectStreamerInTheMulticastModePutsTheStreamerBackOnTheReLogonList()
+        {
+            WithTheMainWindow(mdi => WithTheOrderServer(mdi, request =>
+            {
+                clsConstantsEnums.EnumBCastMode mode = clsVariables.RegistryBCastMode;
+                var logins = clsVariables.loginParameters;
+                string ip = clsVariables.StreamerIP, id = clsBALCommon.gobjclsVariable.LoginID, encrypted = clsBALCommon.gobjclsVariable.LoginEncryptPassword;
+                int port = clsVariables.StreamerPort;
+                bool again = clsVariables.gbStreamerReconnect, encrypt = clsVariables.gblnEncrypt;
+                byte[] keys = clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc;
+                try
+                {
+                    clsVariables.RegistryBCastMode = clsConstantsEnums.EnumBCastMode.MULTICAST;
+                    clsVariables.loginParameters = new System.Collections.Generic.Dictionary<string, clsVariables.LoginParameters>();
+                    clsVariables.StreamerIP = "127.0.0.1";
+                    clsVariables.StreamerPort = 9;
+                    clsVariables.gbStreamerReconnect = clsVariables.gblnEncrypt = true;
+                    clsBALCommon.gobjclsVariable.LoginID = "1001";
+                    clsBALCommon.gobjclsVariable.LoginEncryptPassword = clsBALCommon.gobjclsFunction.EncryptPassword("1001", "secret1");
+                    clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc = new byte[256];
+                    using (frmReconnect form = new frmReconnect((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mdi), null))
+                    {
+                        Find<TextBox>(form, "txtPassword").Text = "secret1";
+                        typeof(frmReconnect).GetMethod("btnReconnect_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
+                    }
+                    clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                    Assert.Equal(clsConstantsEnums.LoginType.STREAMER, clsVariables.loginParameters["127.0.0.19"].logType);
+                }
+                finally
+                {
+                    clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                    clsVariables.RegistryBCastMode = mode;
+                    clsVariables.loginParameters = logins;
+                    clsVariables.StreamerIP = ip;
+                    clsVariables.StreamerPort = port;
+                    clsVariables.gbStreamerReconnect = again;
+                    clsVariables.gblnEncrypt = encrypt;
+                    clsBALCommon.gobjclsVariable.LoginID = id;
+                    clsBALCommon.gobjclsVariable.LoginEncryptPassword = encrypted;
+                    clsBALCommon.gobjclsVariable.GlobalSessionKeysEnc = keys;
+                }
+            }));
+        }
     }
 }

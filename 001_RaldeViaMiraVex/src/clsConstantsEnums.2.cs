@@ -276,7 +276,7 @@ namespace RaldeVia.MiraVex
             Matrix = 49,
             MaxTokenByteArrayBcast = 50,
             MemoryMapped = 51,
-            Multicast = 52,
+            Multicast = MULTICAST,
             NC_Bcast = 53,
             OEBCAST = 54,
             OEBCAST_MW = 55,

@@ -104,8 +104,8 @@ namespace RaldeVia.MiraVex
         /// Minimum length is a long while the maximum is a double. A check comparing a password
         /// length with both mixes integer and floating comparison.
         /// </summary>
-        private long mlngPwdMinLength;
-        private double mdblPwdMaxLength;
+        private long mlngPwdMinLength = 8L;
+        private double mdblPwdMaxLength = 15.0;
         private char mchrPwdCheckReserveWord;
         private char mchrPwdThreeCharDiff;
         private char mchrDP_DBLINK_FLG;
