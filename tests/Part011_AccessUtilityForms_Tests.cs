@@ -818,8 +818,10 @@ namespace TraderWorkstation.Tests
             string id = clsBALCommon.gobjclsVariable.LoginID, password = clsBALCommon.gobjclsVariable.LoginPassword;
             string[] typed = { change.OldPassword, change.NewPassword, change.ConfirmPassword };
             string refused = null;
-            clsChangePassword.InvalidPassword refuse = message => refused = message;
-            change.invalidPasswordLengthSent += refuse;
+            // Only this test hears the length rule: a window of another test may have left its message box on the event.
+            FieldInfo length = typeof(clsChangePassword).GetField("invalidPasswordLengthSent", BindingFlags.NonPublic | BindingFlags.Instance);
+            object heard = length.GetValue(change);
+            length.SetValue(change, (clsChangePassword.InvalidPassword)(message => refused = message));
             try
             {
                 clsBALCommon.gobjclsLogin = new clsLogin();
@@ -834,7 +836,7 @@ namespace TraderWorkstation.Tests
             }
             finally
             {
-                change.invalidPasswordLengthSent -= refuse;
+                length.SetValue(change, heard);
                 clsBALCommon.gobjclsLogin = login;
                 clsBALCommon.gobjSqlLiteDB = database;
                 clsBALCommon.gobjclsVariable.LoginID = id;
