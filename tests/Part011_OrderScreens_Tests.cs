@@ -304,7 +304,7 @@ namespace TraderWorkstation.Tests
             Type(form, "txtSecId1", "ACME");
             Type(form, "txtExpDt1", "25/02/2027");
             Type(form, "txtQty1", "500");
-            Type(form, "txtPrice1", "15");
+            Type(form, "txtPrice1", "10"); // under the spread's last price (15), so it stays open
             Type(form, "txtClientId", "C001");
             Type(form, "txtCustID", "S1001");
             Click(Find<Button>(form, "btnBuy"));
@@ -584,7 +584,7 @@ namespace TraderWorkstation.Tests
             new clsUpdateRequest().ReadFTPFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "SpreadCmbMaster035000.txt"), "SPREAD_CMB_MASTER", "", false);
             try
             {
-                foreach (string[] order in new[] { new[] { "15", "500" }, new[] { "20", "1000" } })
+                foreach (string[] order in new[] { new[] { "10", "500" }, new[] { "12", "1000" } }) // under the spread's last price (15): open
                 {
                     frmSpreadOrderEntry entry = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
                     mdi.gobjfrmSpreadOrderEntry = entry;
@@ -632,6 +632,55 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsVariable.Queries = otherQueries;
                 clsBALCommon.gobjclsVariable.IsSpreadPendingOrders = false;
                 clsBALCommon.gobjclsVariable.isPendingModify = clsVariables.gbModCanBuy = clsVariables.gbModCanSELL = false; // as the book's Modify left them
+                mdi.gobjfrmPendingOrder = null;
+                mdi._objfrmSpreadClientQuery = null;
+                mdi.gobjfrmSpreadOrderEntry = null;
+            }
+        }
+
+        // A spread order trades when its price difference crosses the spread's last price (the legs' last prices, Feb 2475 less
+        // Jan 2460): one at 10 stays open; modified from the spread book to 20 it trades, each leg a trade (2222) of its own,
+        // which DbUpdate books (the stand-in had no last price for a spread, so no spread order ever traded).
+        [Fact]
+        public void ASpreadOrderModifiedToCrossTheSpreadsLastPriceTradesBothLegs()
+        {
+            Privilege[] otherPrivileges = clsVariables.structProdPriv;
+            clsConstantsEnums.EnumQueries otherQueries = clsBALCommon.gobjclsVariable.Queries;
+            clsVariables.UISettings otherTheme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" };
+            clsVariables.structProdPriv = new[] { new Privilege { exch = "NSE", TradePriv = true, der_retail_prvl = true } };
+            new clsUpdateRequest().ReadFTPFile(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "SpreadCmbMaster035000.txt"), "SPREAD_CMB_MASTER", "", false);
+            try
+            {
+                frmSpreadOrderEntry entry = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+                mdi.gobjfrmSpreadOrderEntry = entry;
+                entry.Show(mdi);
+                entry.LoadEvents();
+                Find<ComboBox>(entry, "cboInstrument").Text = Find<ComboBox>(entry, "cboInstrument1").Text = "FUTSTK";
+                foreach (string[] field in new[] { new[] { "txtSecId", "ACME" }, new[] { "txtExpDt", "28/01/2027" }, new[] { "txtSecId1", "ACME" },
+                    new[] { "txtExpDt1", "25/02/2027" }, new[] { "txtQty1", "500" }, new[] { "txtPrice1", "10" }, new[] { "txtClientId", "C001" }, new[] { "txtCustID", "S1001" } })
+                    Type(entry, field[0], field[1]);
+                Click(Find<Button>(entry, "btnBuy"));
+                Pump(() => Legs("C").Rows.Count == 2);
+                Assert.Equal(0, Legs("T").Rows.Count);
+
+                frmPendingOrders book = SpreadBook();
+                Pick(book, (FarPoint.Win.Spread.SheetView)typeof(frmPendingOrders).GetField("fpBuy_Sheet1", Any).GetValue(book), standIn.Server.Orders[0].OrderNo);
+                typeof(frmPendingOrders).GetMethod("cmdOrderModify_Click", Any).Invoke(book, new object[] { book, EventArgs.Empty });
+                Type(mdi.gobjfrmSpreadOrderEntry, "txtPrice1", "20");
+                Click(Find<Button>(mdi.gobjfrmSpreadOrderEntry, "btnBuy"));
+                Pump(() => Legs("T").Rows.Count == 2);
+                Assert.Equal(new[] { "ACME27FEBFUT B 500 2480", "ACME27JANFUT S 500 2460" }, Legs("T").Rows.Cast<DataRow>()
+                    .Select(r => r["ORD_SEM_SMST_SECURITY_ID"] + " " + r["ORD_BUY_SELL_IND"] + " " + r["ORD_TRD_TRADE_QTY"] + " " + r["ORD_TRD_TRADE_PRICE"]).OrderBy(r => r));
+                Assert.Equal(0, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_DRV_ORDERS").Rows.Count);
+            }
+            finally
+            {
+                clsVariables.structProdPriv = otherPrivileges;
+                clsBALCommon.gobjclsVariable.ActiveTheme = otherTheme;
+                clsBALCommon.gobjclsVariable.Queries = otherQueries;
+                clsBALCommon.gobjclsVariable.IsSpreadPendingOrders = false;
+                clsBALCommon.gobjclsVariable.isPendingModify = clsVariables.gbModCanBuy = clsVariables.gbModCanSELL = false;
                 mdi.gobjfrmPendingOrder = null;
                 mdi._objfrmSpreadClientQuery = null;
                 mdi.gobjfrmSpreadOrderEntry = null;

@@ -325,8 +325,8 @@ namespace OrderServer
 
         /// <summary>
         /// A two-leg spread order (new, modified, cancelled): the reply of its segment (currency F or derivatives) and the
-        /// exchange's spread confirmation (2124, 2136, 2130). Its price is the legs' price difference; it stays open until
-        /// cancelled (no last price to cross).
+        /// exchange's spread confirmation (2124, 2136, 2130). Its price is the legs' price difference; it trades when it
+        /// crosses the spread's last price (SpreadCross), else stays open until modified or cancelled.
         /// </summary>
         static object Spread(Connection c, OE_REQUEST_SPREAD_2L request, OE_RESPONSE_SPREAD_2L reply, int kind)
         {
@@ -391,7 +391,47 @@ namespace OrderServer
             }
             s.Push(order.User, Flags(request, push));
             s.OrderChanged?.Invoke(order);
+            if (order.Status == 'O')
+            {
+                s.SpreadCross(order, request);
+            }
             return null;
+        }
+
+        /// <summary>
+        /// A spread's last price is its second leg's last price less its first's (a buy spread's long leg less its short
+        /// leg, as the request's price difference reads). An open spread order that crosses it (buying the second leg at a
+        /// difference at or above it, selling at or below), or a market one (the second leg's market flag), trades at once,
+        /// a limit order at its difference, a market order at the last: each leg a trade of its own (2222) under the
+        /// order's number, the first leg at its last price, the second at that plus the difference traded.
+        /// </summary>
+        void SpreadCross(Order order, OE_REQUEST_SPREAD_2L request)
+        {
+            SUB_OE_REQUEST_SPREAD[] legs = request.Spread_leg;
+            double first = LastPrice(order.Exchange, Text(legs[0].SecurityId)), second = LastPrice(order.Exchange, Text(legs[1].SecurityId));
+            bool market = "1Y".Contains(legs[1].MKTFlag), buy = Text(legs[1].BuyOrSell) == "B";
+            if (first <= 0 || second <= 0 || !market && (buy ? order.Price < second - first : order.Price > second - first))
+            {
+                return;
+            }
+            double difference = market ? second - first : order.Price;
+            for (int i = 0; i < 2; i++)
+            {
+                Order leg = new Order
+                {
+                    OrderNo = order.OrderNo, User = order.User, Exchange = order.Exchange, Segment = order.Segment, Security = Text(legs[i].SecurityId),
+                    Client = order.Client, Side = Text(legs[i].BuyOrSell) == "S" ? 'S' : 'B', Quantity = order.Quantity, Remaining = order.Remaining,
+                    Price = i == 0 ? first : first + difference, Status = 'O', Serial = order.Serial, Time = order.Time, Request = request
+                };
+                leg.Token = Token(leg.Exchange, leg.Security);
+                Fill(leg, leg.Price);
+            }
+            lock (order)
+            {
+                order.Remaining = 0;
+                order.Status = 'T';
+            }
+            OrderChanged?.Invoke(order);
         }
 
         /// <summary>
