@@ -1005,7 +1005,7 @@ namespace RaldeVia.MiraVex
             Trailing = 178,
             Transit = TRANSIT,
             TransitSellOrder = 180,
-            TrdPrcsng = 181,
+            TrdPrcsng = PREVIOUS_TRADES,
             TrdPrcsngPending = 182,
             TriPend = 183,
             Trigger = 184,
