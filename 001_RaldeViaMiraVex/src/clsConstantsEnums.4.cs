@@ -1023,7 +1023,7 @@ namespace RaldeVia.MiraVex
             enmQueryBulkPendingOrdersScripWise = 196,
             enmQueryBulkPendingStopLossOrders = 197,
             enmQueryBulkPendingTrades = 198,
-            enmQueryBulkPreviousTrades = 199,
+            enmQueryBulkPreviousTrades = PREVIOUS_TRADES,
             enmQueryBulkSellPressureAlert = 200,
             enmQueryBulkShortDeliveryAlert = 201,
             enmQueryUCCClientWise = 202,
