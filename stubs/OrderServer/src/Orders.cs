@@ -401,7 +401,7 @@ namespace OrderServer
         /// <summary>
         /// A spread's last price is its second leg's last price less its first's (a buy spread's long leg less its short
         /// leg, as the request's price difference reads). An open spread order that crosses it (buying the second leg at a
-        /// difference at or above it, selling at or below), or a market one (the second leg's market flag), trades at once,
+        /// difference above it, selling below; at the last price itself it waits), or a market one (the second leg's market flag), trades at once,
         /// a limit order at its difference, a market order at the last: each leg a trade of its own (2222) under the
         /// order's number, the first leg at its last price, the second at that plus the difference traded.
         /// </summary>
@@ -410,7 +410,7 @@ namespace OrderServer
             SUB_OE_REQUEST_SPREAD[] legs = request.Spread_leg;
             double first = LastPrice(order.Exchange, Text(legs[0].SecurityId)), second = LastPrice(order.Exchange, Text(legs[1].SecurityId));
             bool market = "1Y".Contains(legs[1].MKTFlag), buy = Text(legs[1].BuyOrSell) == "B";
-            if (first <= 0 || second <= 0 || !market && (buy ? order.Price < second - first : order.Price > second - first))
+            if (first <= 0 || second <= 0 || !market && (buy ? order.Price <= second - first : order.Price >= second - first))
             {
                 return;
             }
