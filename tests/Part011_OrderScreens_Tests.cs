@@ -640,9 +640,10 @@ namespace TraderWorkstation.Tests
 
         // A spread order trades when its price difference crosses the spread's last price (the legs' last prices, Feb 2475 less
         // Jan 2460): one at 10 stays open; modified from the spread book to 20 it trades, each leg a trade (2222) of its own,
-        // which DbUpdate books (the stand-in had no last price for a spread, so no spread order ever traded).
+        // which DbUpdate books (the stand-in had no last price for a spread, so no spread order ever traded); the spread
+        // Previous Trades book then lists both legs' trades.
         [Fact]
-        public void ASpreadOrderModifiedToCrossTheSpreadsLastPriceTradesBothLegs()
+        public void ASpreadOrderModifiedToCrossTheSpreadsLastPriceTradesBothLegsAndTheSpreadTradeBookListsThem()
         {
             Privilege[] otherPrivileges = clsVariables.structProdPriv;
             clsConstantsEnums.EnumQueries otherQueries = clsBALCommon.gobjclsVariable.Queries;
@@ -673,9 +674,24 @@ namespace TraderWorkstation.Tests
                 Assert.Equal(new[] { "ACME27FEBFUT B 500 2480", "ACME27JANFUT S 500 2460" }, Legs("T").Rows.Cast<DataRow>()
                     .Select(r => r["ORD_SEM_SMST_SECURITY_ID"] + " " + r["ORD_BUY_SELL_IND"] + " " + r["ORD_TRD_TRADE_QTY"] + " " + r["ORD_TRD_TRADE_PRICE"]).OrderBy(r => r));
                 Assert.Equal(0, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_DRV_ORDERS").Rows.Count);
+
+                // Previous Trades on the spread row: the selection (PreviousTrades; its load and its result read TrdPrcsng and
+                // enmQueryBulkPreviousTrades, which had values of their own: no list filled, no book opened), FUTSTK, all, Ok
+                clsBALCommon.gobjclsVariable.Queries = clsConstantsEnums.EnumQueries.PreviousTrades;
+                frmSpreadClientQuery selection = new frmSpreadClientQuery { Owner = mdi };
+                mdi._objfrmSpreadClientQuery = selection;
+                selection.Show();
+                Find<ComboBox>(selection, "cboInstrument").SelectedItem = "FUTSTK";
+                Find<ComboBox>(selection, "cboProCli").SelectedItem = "ALL";
+                Find<ComboBox>(selection, "cboOms").SelectedItem = "ALL";
+                Click(Find<Button>(selection, "btnOk"));
+                Pump(() => mdi.gobjfrmPreviousTrades != null && mdi.gobjfrmPreviousTrades.Visible);
+                Assert.Equal(new[] { "500", "500" }, new[] { "txtBuyQty", "txtSellQty" }.Select(box => Find<TextBox>(mdi.gobjfrmPreviousTrades, box).Text));
             }
             finally
             {
+                mdi.gobjfrmPreviousTrades?.Close();
+                mdi.gobjfrmPreviousTrades = null;
                 clsVariables.structProdPriv = otherPrivileges;
                 clsBALCommon.gobjclsVariable.ActiveTheme = otherTheme;
                 clsBALCommon.gobjclsVariable.Queries = otherQueries;
