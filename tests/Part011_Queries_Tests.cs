@@ -726,5 +726,51 @@ namespace TraderWorkstation.Tests
             Assert.Equal("0", header["NoOfRec"].ToString());
             Assert.Equal("Y", header["IsDownLoadComplete"].ToString());
         }
+        // Bulk Client Code Correction (Queries): BSE's traded orders listed under the window's shipped column list (its tick
+        // box first); the ticked trade's client code rectification goes to the order server, which moves its trade to the
+        // new client, and the main window writes the trade under the new client.
+        [Fact]
+        public void BulkClientCodeCorrectionMovesTheTickedBseTradeToTheNewClient()
+        {
+            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE, ORD_PRODUCTID) "
+                + "values (1100000000001, 2, 'BSE', 'C001', 'ACME', 'B', 'T', 1, 5001, 1, 2505, 'C'), (1100000000002, 2, 'BSE', 'C002', 'ACME', 'B', 'T', 1, 5002, 1, 2505, 'C')");
+            lock (standIn.Server.Trades)
+            {
+                standIn.Server.Trades.Add(new Trade { TradeNo = 5001, OrderNo = 1100000000001, User = 1001, Exchange = "BSE", Security = "ACME", Client = "C001", Side = 'B', Quantity = 1 });
+            }
+            Join("TC_INT_EQU_CLIENT_CODE_RECTIFY_RESP_Recieved", "mobjSocket_TC_INT_EQU_CLIENT_CODE_RECTIFY_RESP_Recieved");
+            System.Globalization.CultureInfo otherCulture = Thread.CurrentThread.CurrentCulture, otherUiCulture = Thread.CurrentThread.CurrentUICulture;
+            typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null); // the program's date format, as its start sets it
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture; // for the reply's thread too
+            Menu("mnuBulkClientCodeCorrection_Click");
+            frmBulkClientCodeCorrection form = mdi.gobjfrmBulkClientCodeCorr;
+            try
+            {
+                Find<ComboBox>(form, "cboExch").Text = "BSE";
+                Assert.Equal("ALL", Find<ComboBox>(form, "cboSecurityId").Text);
+                Click(Find<Button>(form, "btnShow"));
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpBuySellOrdDetails").ActiveSheet;
+                Assert.Equal(2, sheet.RowCount);
+                Assert.Equal("C001|ACME|5001|B", string.Join("|", new[] { "ORD_CLIENT_ID", "ORD_SEM_SMST_SECURITY_ID", "ORD_TRD_EXCH_TRADE_NO", "ORD_BUY_SELL_IND" }.Select(c => sheet.Cells[0, sheet.Columns[c].Index].Text)));
+                Assert.Equal("Client Id", sheet.ColumnHeader.Cells[0, sheet.Columns["ORD_CLIENT_ID"].Index].Text);
+                sheet.Cells[0, 0].Value = true;
+                Find<TextBox>(form, "txtNewClientid").Text = "C003";
+                Click(Find<Button>(form, "btnRectify"));
+                object[] none = null;
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("", "select * from ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_CLIENT_ID = 'C003'", ref none).Rows.Count > 0);
+                lock (standIn.Server.Trades) Assert.Equal("C003", standIn.Server.Trades.Single().Client);
+                // Show again: each trade as it stands, the corrected one under its new client
+                Click(Find<Button>(form, "btnShow"));
+                Assert.Equal("C002,C003", string.Join(",", Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, sheet.Columns["ORD_CLIENT_ID"].Index].Text).OrderBy(c => c)));
+            }
+            finally
+            {
+                form.Close();
+                mdi.gobjfrmBulkClientCodeCorr = null;
+                Thread.CurrentThread.CurrentCulture = otherCulture;
+                Thread.CurrentThread.CurrentUICulture = otherUiCulture;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+            }
+        }
     }
 }

@@ -31,7 +31,8 @@ namespace RaldeVia.MiraVex
         public DataTable ResOMSId(string pstrWhat, string pstrExch, bool pblnOmsMode, string pstrOmsInst, string pstrInstrument)
         {
             string lstrColumn = pstrWhat == "CLI" ? "ORD_CLIENT_ID" : pstrWhat == "SEC" ? "ORD_SEM_SMST_SECURITY_ID" : "ORD_INTERNALREFID";
-            string lstrTable = IsEquity(pblnOmsMode, pstrOmsInst, pstrInstrument) ? "ORDERS" : "DRV_ORDERS";
+            // the window lists BSE equity trades only (its instrument list, hidden then, keeps the NSE choice)
+            string lstrTable = pstrExch != "NSE" || IsEquity(pblnOmsMode, pstrOmsInst, pstrInstrument) ? "ORDERS" : "DRV_ORDERS";
             object[] lobjValues = new object[] { pstrExch };
             return clsBALCommon.gobjSqlLiteDB.ExecuteReader("BulkCCC_" + lstrTable + lstrColumn,
                 "SELECT DISTINCT " + lstrColumn + " FROM " + lstrTable + " WHERE ORD_EXCH_ID = @EXCH AND ORD_TRD_SERIAL_NO > 0 ORDER BY " + lstrColumn, ref lobjValues);
@@ -55,11 +56,20 @@ namespace RaldeVia.MiraVex
         {
             List<object> lobjValues = new List<object> { pstrExch };
             StringBuilder sb = new StringBuilder();
-            sb.Append("SELECT a.*, c.cm_name, b.INSTRUMENT_NAME, b.SYMBOL, b.OPTION_TYPE, b.EXPIRY_DATE, b.STRIKE_PRICE, ");
-            sb.Append("a.ORD_TRADE_QTY AS TRADE_QTY, a.ORD_TRADE_PRICE AS TRADE_PRICE, a.ORD_TRADE_QTY AS ORD_TRD_TRADE_QTY, a.ORD_TRADE_PRICE AS ORD_TRD_TRADE_PRICE ");
+            // The columns of the grid's BulkClientCodeCorr list (AppSettings.xml), in its order: the grid keeps a bound
+            // row's values by position. The tick box first; the last four as each table holds them.
+            sb.Append("SELECT 0 AS SELECTBOX, a.ORD_EXCH_ID, a.ORD_CLIENT_ID, c.cm_name, a.ORD_SETTLER, a.ORD_PRODUCTID, a.ORD_SEM_SMST_SECURITY_ID, ");
+            sb.Append("b.INSTRUMENT_NAME, b.SYMBOL, b.EXPIRY_DATE, b.STRIKE_PRICE, b.OPTION_TYPE, a.ORD_BUY_SELL_IND, a.ORD_TRADE_QTY AS TRADE_QTY, ");
+            sb.Append("a.ORD_TRADE_PRICE AS TRADE_PRICE, a.ORD_TRADE_TIME, a.ORD_ORDER_NO, a.ORD_TRD_EXCH_TRADE_NO, a.ORD_TRD_SERIAL_NO, a.ORD_SERIAL_NO, ");
+            sb.Append("a.ORD_EXCH_ORDER_NO, a.ORD_QTY_REMAINING, a.ORD_INTERNALREFID, a.ORD_BTM_BOOK_TYPE, a.ORD_BTM_EMM_MKT_TYPE, a.ORD_COUNTER_BROKER_CODE, ");
+            sb.Append("a.ORD_EPM_EM_ENTITY_ID, a.ORD_ORIGIN, ");
+            sb.Append(pstrTable == "ORDERS" ? "a.ORD_CA_CLIENT_TYPE, a.TRD_OPEN_CLOSE AS ORD_OPEN_CLOSE, a.TRD_COVER_UNCOVER AS ORD_COVER_UNCOVER, a.ORD_BUY_BACK_FLG "
+                : "NULL AS ORD_CA_CLIENT_TYPE, a.ORD_OPEN_CLOSE, a.ORD_COVER_UNCOVER, NULL AS ORD_BUY_BACK_FLG ");
             sb.Append("FROM " + pstrTable + " a LEFT JOIN SECURITY_EXCH_MAP b ON b.SEM_SMST_SECURITY_ID = a.ORD_SEM_SMST_SECURITY_ID AND b.SEM_EXM_EXCH_ID = a.ORD_EXCH_ID ");
             sb.Append("LEFT JOIN CLIENT_MASTER c ON c.CM_ENTITY_ID = a.ORD_CLIENT_ID ");
             sb.Append("WHERE a.ORD_EXCH_ID = @EXCH AND a.ORD_TRD_SERIAL_NO > 0");
+            // each trade as it stands: a correction adds the trade's next version (its trade serial number one more)
+            sb.Append(" AND a.ORD_TRD_SERIAL_NO = (SELECT MAX(t.ORD_TRD_SERIAL_NO) FROM " + pstrTable + " t WHERE t.ORD_ORDER_NO = a.ORD_ORDER_NO AND t.ORD_TRD_EXCH_TRADE_NO = a.ORD_TRD_EXCH_TRADE_NO)");
             if (Given(pstrClientId)) { sb.Append(" AND a.ORD_CLIENT_ID = @CLIENT"); lobjValues.Add(pstrClientId); }
             if (Given(pstrSecurityId)) { sb.Append(" AND a.ORD_SEM_SMST_SECURITY_ID = @SECID"); lobjValues.Add(pstrSecurityId); }
             if (pblnOmsMode && Given(pstrOmsId)) { sb.Append(" AND a.ORD_INTERNALREFID = @OMSID"); lobjValues.Add(pstrOmsId); }

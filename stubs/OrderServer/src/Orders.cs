@@ -656,6 +656,7 @@ namespace OrderServer
             push.SecurityId = Text(order.Security, 12);
             push.ClientId = Text(order.Client, 12);
             push.TradeNumber = (int)trade.TradeNo;
+            push.BseTradeNumber = (uint)trade.TradeNo; // BSE's trades carry it here (the workstation reads it for BSE)
             push.BseExchOrderNum = Text(order.OrderNo.ToString(), 25);
             push.BuyOrSell = (short)(order.Side == 'B' ? 1 : 2);
             push.OriginalQty = order.Quantity;

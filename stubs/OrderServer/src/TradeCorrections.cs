@@ -1,0 +1,64 @@
+// The stand-in's trade corrections (a part of the partial class Server): Bulk Client Code Correction and Trade Modify
+// move a trade of the day to another client. BSE trades: a client code (-20023 -> -20445) or client type (-20022 ->
+// -20444) rectification, answered with a reply code (0 done, 1 and a text when the trade is not found) and the trade's new client and security; NSE trades:
+// a trade modification (-20205/-20210/-20204/-20206 -> -20439), answered with the trade number as its text, or a
+// trade error (-20551) with the reason. A client code correction changes the client of the trade that the stand-in
+// holds, which its books and positions then show.
+using System.Linq;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using static RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
+
+namespace OrderServer
+{
+    public partial class Server
+    {
+        static readonly Row[] TradeCorrectionRows =
+        {
+            Row.Of<INT_CLIENT_CODE_RECTIFY_REQ, INT_CLIENT_CODE_RECTIFY_RESP>(BSE_CLIENT_CODE_RECTIFY_REQ, TC_INT_EQU_CLIENT_CODE_RECTIFY_RESP_Recieved,
+                (c, q, r) =>
+                {
+                    r.ReplyCode = c.Server.MoveTrade(c.User, q.ExchTradeNo, q.BuySell, Text(q.NewClientId)) ? (short)0 : (short)1;
+                    r.ReplyText = Text(r.ReplyCode == 0 ? "" : "Trade not found", 40);
+                    // its texts NUL-padded, as the workstation looks them up in its tables unpadded
+                    r.NewClientId = Text(Text(q.NewClientId), 12);
+                    r.SecurityId = Text(Text(q.SecurityId), 12);
+                    return r;
+                }),
+            Row.Of<INT_CA_CLASS_RECTIFY_REQ, INT_CA_CLASS_RECTIFY_RESP>(BSE_CA_CLASS_RECTIFY_REQ, TC_INT_EQU_CA_CLASS_RECTIFY_RESP_Recieved,
+                (c, q, r) => { r.ReplyCode = c.Server.MoveTrade(c.User, q.ExchTradeNo, q.buysell[0], null) ? (short)0 : (short)1; r.ReplyText = Text(r.ReplyCode == 0 ? "" : "Trade not found", 40); return r; }),
+            Row.Of<T_REQUEST, INT_ERRORRESPONCESEND>(NSE_CM_Trd_Modify, TC_INT_DRV_TRADE_MODIFY_RSP_Recieved, TradeModification),
+            Row.Of<T_REQUEST, INT_ERRORRESPONCESEND>(NSE_FO_Trd_Modify, TC_INT_DRV_TRADE_MODIFY_RSP_Recieved, TradeModification),
+            Row.Of<T_REQUEST, INT_ERRORRESPONCESEND>(NSE_CD_Trd_Modify, TC_INT_DRV_TRADE_MODIFY_RSP_Recieved, TradeModification),
+            Row.Of<T_REQUEST, INT_ERRORRESPONCESEND>(NSE_COMM_Trd_Modify, TC_INT_DRV_TRADE_MODIFY_RSP_Recieved, TradeModification),
+        };
+
+        static object TradeModification(Connection c, T_REQUEST request, INT_ERRORRESPONCESEND reply)
+        {
+            if (c.Server.MoveTrade(c.User, request.EXCH_TRADE_NO, request.BUY_SELL_IND[0], Text(request.Client_Id)))
+            {
+                reply.ErrorMessage = request.EXCH_TRADE_NO.ToString();
+            }
+            else
+            {
+                reply.IntRespHeader.MsgCode = (short)TC_INT_TRADE_ERROR_RESP;
+                reply.ErrorMessage = "Trade " + request.EXCH_TRADE_NO + " not found";
+            }
+            return reply;
+        }
+
+        /// <summary>Gives the user's trade of that number and side to the new client (none: the client stays, as for
+        /// a client type); false when there is no such trade.</summary>
+        bool MoveTrade(int user, long tradeNo, char side, string client)
+        {
+            lock (Trades)
+            {
+                Trade trade = Trades.FirstOrDefault(t => t.User == user && t.TradeNo == tradeNo && t.Side == side);
+                if (trade != null && !string.IsNullOrEmpty(client))
+                {
+                    trade.Client = client;
+                }
+                return trade != null;
+            }
+        }
+    }
+}
