@@ -772,5 +772,29 @@ namespace TraderWorkstation.Tests
                 System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
             }
         }
+        // Utilities > Freeze Unfreeze: the account status, freeze and unfreeze of the client the user acts for, as the
+        // main window asks the order server and says what it answers.
+        [Fact]
+        public void FreezeUnfreezeAnswersTheAccountStatusOfTheClient()
+        {
+            Join("TC_INT_FREEZE_UNFREEZE_RESP", "mobjSocketLayer_TC_INT_FREEZE_UNFREEZE_RESP");
+            string client = clsVariables.gstrClientId;
+            try
+            {
+                clsVariables.gstrClientId = "C001";
+                foreach (string item in new[] { "mnuAccountStatus_Click", "mnuFreezeAccount_Click", "mnuAccountStatus_Click", "mnuUnfreezeAccount_Click", "mnuAccountStatus_Click" })
+                {
+                    int seen = boxes.Count;
+                    Menu(item);
+                    Pump(() => boxes.Count > seen);
+                }
+                Assert.Equal("Account status for client  C001  is UnFreezed.|Freeze client  C001  Successfull.|Account status for client  C001  is Freezed.|Unfreeze of client  C001  Successfull.|Account status for client  C001  is UnFreezed.",
+                    string.Join("|", boxes.Skip(boxes.Count - 5)));
+            }
+            finally
+            {
+                clsVariables.gstrClientId = client;
+            }
+        }
     }
 }
