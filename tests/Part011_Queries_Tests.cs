@@ -796,5 +796,56 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrClientId = client;
             }
         }
+        // Bulk Client Code Correction of an NSE futures trade: the trade modification goes to the order server, which
+        // moves its trade and answers with the trade number; the window writes the trade under the new client.
+        [Fact]
+        public void BulkClientCodeCorrectionModifiesTheTickedNseFuturesTrade()
+        {
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
+            File.WriteAllLines(Path.Combine(dir, "DrvSecurityMaster.txt"), File.ReadAllLines(Path.Combine(ftp, "DrvSecurityMaster.txt")).Reverse().Skip(1).Reverse());
+            clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(dir, "DrvSecurityMaster.txt"), "SECURITY_EXCH_MAP");
+            File.WriteAllLines(Path.Combine(dir, "InstrumentMaster.txt"), File.ReadAllLines(Path.Combine(ftp, "InstrumentMaster.txt")).Reverse().Skip(1).Reverse());
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            clsBALCommon.gobjclsFunction.InitializeParameters(); // the instrument lookups, as the logon fills them
+            Sql("insert into DRV_ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE, ORD_QTY_REMAINING, ORD_PRODUCTID, ORD_TRD_STATUS) "
+                + "values (1100000000003, 2, 'NSE', 'C001', 'ACME27JANFUT', 'B', 'T', 1, 5003, 500, 2460, 0, 'N', 'C')");
+            lock (standIn.Server.Trades)
+            {
+                standIn.Server.Trades.Add(new Trade { TradeNo = 5003, OrderNo = 1100000000003, User = 1001, Exchange = "NSE", Security = "ACME27JANFUT", Client = "C001", Side = 'B', Quantity = 500 });
+            }
+            bool segment = clsBALCommon.gobjclsVariable.GetSegment.ContainsKey("FUTSTK");
+            clsBALCommon.gobjclsVariable.GetSegment["FUTSTK"] = "D";
+            System.Globalization.CultureInfo otherCulture = Thread.CurrentThread.CurrentCulture, otherUiCulture = Thread.CurrentThread.CurrentUICulture;
+            typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null); // the program's date format, as its start sets it
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture; // for the reply's thread too
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1001" }).ToArray(); // the logon's settlers
+            Menu("mnuBulkClientCodeCorrection_Click");
+            frmBulkClientCodeCorrection form = mdi.gobjfrmBulkClientCodeCorr;
+            try
+            {
+                Find<ComboBox>(form, "cboInstrument").Text = "FUTSTK";
+                Find<TextBox>(form, "txtExpDate").Text = "28/01/2027"; // the contract's expiry, as the window takes it
+                Click(Find<Button>(form, "btnShow"));
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpBuySellOrdDetails").ActiveSheet;
+                Assert.True(sheet.RowCount == 1, Find<Label>(form, "lblErrorMsg").Text + "|" + Find<ComboBox>(form, "cboClientId").Text + "|" + Find<TextBox>(form, "txtExpDate").Text);
+                sheet.Cells[0, 0].Value = true;
+                Find<TextBox>(form, "txtNewClientid").Text = "C003";
+                Click(Find<Button>(form, "btnRectify"));
+                object[] none = null;
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("", "select * from DRV_ORDERS where ORD_ORDER_NO = 1100000000003 and ORD_CLIENT_ID = 'C003'", ref none).Rows.Count > 0);
+                lock (standIn.Server.Trades) Assert.Equal("C003", standIn.Server.Trades.Single().Client);
+            }
+            finally
+            {
+                form.Close();
+                mdi.gobjfrmBulkClientCodeCorr = null;
+                if (!segment) clsBALCommon.gobjclsVariable.GetSegment.Remove("FUTSTK");
+                clsVariables.ExchUserDetail = exchUsers;
+                Thread.CurrentThread.CurrentCulture = otherCulture;
+                Thread.CurrentThread.CurrentUICulture = otherUiCulture;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+            }
+        }
     }
 }
