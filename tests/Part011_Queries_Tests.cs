@@ -741,6 +741,7 @@ namespace TraderWorkstation.Tests
             Join("TC_INT_EQU_CLIENT_CODE_RECTIFY_RESP_Recieved", "mobjSocket_TC_INT_EQU_CLIENT_CODE_RECTIFY_RESP_Recieved");
             System.Globalization.CultureInfo otherCulture = Thread.CurrentThread.CurrentCulture, otherUiCulture = Thread.CurrentThread.CurrentUICulture;
             typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null); // the program's date format, as its start sets it
+            System.Globalization.CultureInfo otherDefault = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture; // for the reply's thread too
             Menu("mnuBulkClientCodeCorrection_Click");
             frmBulkClientCodeCorrection form = mdi.gobjfrmBulkClientCodeCorr;
@@ -769,7 +770,7 @@ namespace TraderWorkstation.Tests
                 mdi.gobjfrmBulkClientCodeCorr = null;
                 Thread.CurrentThread.CurrentCulture = otherCulture;
                 Thread.CurrentThread.CurrentUICulture = otherUiCulture;
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = otherDefault;
             }
         }
         // Utilities > Freeze Unfreeze: the account status, freeze and unfreeze of the client the user acts for, as the
@@ -817,6 +818,7 @@ namespace TraderWorkstation.Tests
             clsBALCommon.gobjclsVariable.GetSegment["FUTSTK"] = "D";
             System.Globalization.CultureInfo otherCulture = Thread.CurrentThread.CurrentCulture, otherUiCulture = Thread.CurrentThread.CurrentUICulture;
             typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null); // the program's date format, as its start sets it
+            System.Globalization.CultureInfo otherDefault = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
             System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture; // for the reply's thread too
             RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
             clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1001" }).ToArray(); // the logon's settlers
@@ -844,7 +846,7 @@ namespace TraderWorkstation.Tests
                 clsVariables.ExchUserDetail = exchUsers;
                 Thread.CurrentThread.CurrentCulture = otherCulture;
                 Thread.CurrentThread.CurrentUICulture = otherUiCulture;
-                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = null;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = otherDefault;
             }
         }
     }
