@@ -768,6 +768,54 @@ namespace TraderWorkstation.Tests
                 form.Close();
             }
         }
+
+        // Upload Orders' portfolio rows (flag P, each with its market cap, last price and the portfolio's value in lakhs),
+        // View Portfolio, then Ord Cancel on one of them: the value is shared again over the rest by market cap.
+        [Fact]
+        public void PortfolioOrdersFromAnUploadShareTheirValueOverTheRowsLeftAfterOneIsCancelled()
+        {
+            Sql("insert into SECURITY_EXCH_MAP (SEM_EXM_EXCH_ID, SEM_SMST_SECURITY_ID, INSTRUMENT_NAME, SYMBOL) values ('NSE', 'ACME', 'EQUITY', 'ACME')");
+            Sql("insert into SECURITY_EXCH_MAP (SEM_EXM_EXCH_ID, SEM_SMST_SECURITY_ID, INSTRUMENT_NAME, SYMBOL) values ('NSE', 'BOLT', 'EQUITY', 'BOLT')");
+            string file = Path.Combine(Path.GetTempPath(), "p011p" + Path.GetRandomFileName() + ".csv");
+            Func<string, string, string, string> line = (security, ltp, cap) => string.Join(",", new[] { security, "", "EQUITY", "", "", "0", "", "NL", "RL", "NSE", "C1", "B", "1" }
+                .Concat(Enumerable.Repeat("0", 14)).Concat(new[] { "2", "", "", "pf", "", "", "", "", "C", "N", "EQ", "", "0", "P", ltp, cap, "1", "0", "", "" }));
+            File.WriteAllLines(file, new[] { "header", line("ACME", "2451.5", "200"), line("BOLT", "812.25", "100") });
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            bool view = v.viewPortfolioOrders, reverse = v.reverseportfolio, add = v.addmodifyportfolio;
+            string login = v.LoginID;
+            v.LoginID = "7";
+            Timer ok = new Timer { Interval = 50 };
+            ok.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+            };
+            try
+            {
+                Menu("mnuUploadOrders_Click");
+                typeof(frmUploadOrders).GetMethod("UploadOrder", Any).Invoke(mdi.gobjfrmUploadOrders, new object[] { file });
+                Click(Field<Button>(mdi.gobjfrmUploadOrders, "btnViewPortfolio"));
+                frmBulkOrderEntry bulk = mdi.gobjfrmBulkOrderEntry;
+                FarPoint.Win.Spread.SheetView grid = Field<FarPoint.Win.Spread.FpSpread>(bulk, "fpsBulkOrder").ActiveSheet;
+                Pump(() => grid.Cells[1, 6].Text != "");
+                for (int row = 0; row < 2; row++) grid.Cells[row, 0].Value = grid.Cells[row, 6].Text == "BOLT";
+                ok.Start();
+                // (the window's load ends first: a box asked before it is answered Cancel at once)
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                typeof(frmBulkOrderEntry).GetMethod("btnOrdCancel_Click", Any).Invoke(bulk, new object[] { null, EventArgs.Empty });
+                ok.Stop();
+                // ACME alone holds the value: 1 lakh / 2451.5 = 41 shares, for the row and its reverse.
+                DataTable rows = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORDO_SEM_SMST_SECURITY_ID, ORDO_BUY_SELL_IND, ORDO_QTY_ORIGINAL from EQUITY_ORDERS_OFFLINE order by ORDO_SERIAL_NO");
+                Assert.Equal(new[] { "ACME B 41", "ACME S 41" }, rows.Rows.Cast<DataRow>().Select(r => r[0] + " " + r[1] + " " + Convert.ToInt32(r[2])));
+                Assert.Equal("41", grid.Cells[0, 11].Text);
+            }
+            finally
+            {
+                ok.Dispose();
+                v.viewPortfolioOrders = view; v.reverseportfolio = reverse; v.addmodifyportfolio = add; v.LoginID = login;
+                File.Delete(file);
+            }
+        }
     }
 
     // The queries and reports of the main window's menus against the stand-in order server, through the main window's
