@@ -783,7 +783,9 @@ namespace TraderWorkstation.Tests
             clsVariables v = clsBALCommon.gobjclsVariable;
             bool view = v.viewPortfolioOrders, reverse = v.reverseportfolio, add = v.addmodifyportfolio;
             string login = v.LoginID;
+            Form otherActive = v.ActiveForm;
             v.LoginID = "7";
+            v.ActiveForm = mdi; // the main window, which the upload window is placed beside
             Timer ok = new Timer { Interval = 50 };
             ok.Tick += delegate
             {
@@ -812,7 +814,7 @@ namespace TraderWorkstation.Tests
             finally
             {
                 ok.Dispose();
-                v.viewPortfolioOrders = view; v.reverseportfolio = reverse; v.addmodifyportfolio = add; v.LoginID = login;
+                v.viewPortfolioOrders = view; v.reverseportfolio = reverse; v.addmodifyportfolio = add; v.LoginID = login; v.ActiveForm = otherActive;
                 File.Delete(file);
             }
         }

@@ -201,7 +201,7 @@ namespace OrderServer
             }
         }
 
-        /// <summary>A new order: its number, the reply, the exchange's confirmation, and a trade when it crosses.</summary>
+        /// <summary>A new order: its number, the reply, the exchange's confirmation, and a trade when it crosses (refused for a quantity of 0 or a price outside the band).</summary>
         static object Place(Connection c, OE_REQUEST request, OE_RESPONSE reply)
         {
             Server s = c.Server;
@@ -211,9 +211,9 @@ namespace OrderServer
                 return s.Refuse(request, "Security " + order.Security + " is not in the " + order.Exchange + " securities master");
             }
             Take(order, request);
-            if (s.OutOfBand(order) != null)
+            if (order.Quantity <= 0 || s.OutOfBand(order) != null)
             {
-                return s.Refuse(request, s.OutOfBand(order));
+                return s.Refuse(request, order.Quantity <= 0 ? "Quantity " + order.Quantity + " is invalid" : s.OutOfBand(order));
             }
             s.Keep(order);
             EnumInternalTranscode code;
