@@ -818,6 +818,48 @@ namespace TraderWorkstation.Tests
                 File.Delete(file);
             }
         }
+
+        // Generate Multiple Orders' price tab by number of orders: the price strategy spreads the instruction's quantity over
+        // the orders (100 in 2: 50 each); its list was never filled, so every row went out without a quantity.
+        [Fact]
+        public void GenerateMultipleOrdersByNumberOfOrdersGivesEachOrderItsShareOfTheQuantity()
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            string settings = v.ApplicationSettingsXMLPath;
+            clsVariables.UISettings theme = v.ActiveTheme;
+            v.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { v.ApplicationSettingsXMLPath });
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
+            clsVariables.ExchUserDetail = exchUsers ?? Enumerable.Repeat(new ExchUserDetails { Settlor = "P7" }, 8).ToArray(); // as the logon fills them
+            try
+            {
+                BlotterSnapShot instruction = new BlotterSnapShot { OIB_ID = 9000001, Exchange = "NSE", InstrumentType = "EQUITY", SecurityId = "ACME", Side = "B", MktType = "NL", OIB_CLIENT_ID = "C1" };
+                mdi.ShowMultiOrdCreate(instruction, new BlotterQuantity { OIB_ID = 9000001, OutStandingQuantity = 100 });
+                frmMultiOrdCreate slicer = mdi.gobjfmMultiOrdCreate;
+                Pump(() => slicer.Visible);
+                Assert.Equal("100", Find<TextBox>(slicer, "txtOutQuantity").Text);
+                Find<RadioButton>(slicer, "rdbNoOfOrders").Checked = true;
+                Find<TextBox>(slicer, "txtNoOfOrders").Text = "2";
+                Find<TextBox>(slicer, "txtOrdQty").Text = "50";
+                Find<ComboBox>(slicer, "cboPrice").SelectedItem = "MYPRICE";
+                Find<TextBox>(slicer, "txtPrice").Text = "2400";
+                typeof(frmMultiOrdCreate).GetMethod("CreatePriceSlices", Any).Invoke(slicer, new object[] { "NSE" });
+                FarPoint.Win.Spread.SheetView grid = Field<FarPoint.Win.Spread.SheetView>(slicer, "fpsMainSheet");
+                Assert.Equal(new[] { "NSE 2400 50", "NSE 2400 50" }, Enumerable.Range(0, 2).Select(r => grid.Cells[r, grid.Columns["EXCHANGE"].Index].Text + " "
+                    + grid.Cells[r, grid.Columns["PRICE"].Index].Text + " " + grid.Cells[r, grid.Columns["QUANTITY"].Index].Text));
+            }
+            finally
+            {
+                mdi.gobjfmMultiOrdCreate?.Close();
+                mdi.gobjfmMultiOrdCreate = null;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+                clsVariables.ExchUserDetail = exchUsers;
+                v.ApplicationSettingsXMLPath = settings;
+                v.ActiveTheme = theme;
+            }
+        }
     }
 
     // The queries and reports of the main window's menus against the stand-in order server, through the main window's
