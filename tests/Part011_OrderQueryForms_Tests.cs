@@ -802,7 +802,7 @@ namespace TraderWorkstation.Tests
                 Pump(() => grid.Cells[1, 6].Text != "");
                 for (int row = 0; row < 2; row++) grid.Cells[row, 0].Value = grid.Cells[row, 6].Text == "BOLT";
                 ok.Start();
-                // (the window's load ends first: a box asked before it is answered Cancel at once)
+                // (a moment of the window loop first: a box asked at once came back Cancel here)
                 for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
                 typeof(frmBulkOrderEntry).GetMethod("btnOrdCancel_Click", Any).Invoke(bulk, new object[] { null, EventArgs.Empty });
                 ok.Stop();
