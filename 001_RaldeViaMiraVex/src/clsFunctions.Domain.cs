@@ -398,16 +398,17 @@ namespace RaldeVia.MiraVex
 
         /// <summary>
         /// Whether a bank account can be put on hold online: 0 eligible, 1 the mandate (POA) is
-        /// missing, 2 not linked. The entity type and the bank code come back too.
+        /// missing, 2 not linked (with the error text; empty otherwise, as the callers read it). The bank code comes back too.
         /// </summary>
-        public int GetBankHoldEligibility(string pstrClientId, string pstrSettlementType, string pstrBankName, string pstrAccount, out string pstrEntityType, out string pstrBankCode)
+        public int GetBankHoldEligibility(string pstrClientId, string pstrSettlementType, string pstrBankName, string pstrAccount, out string pstrError, out string pstrBankCode)
         {
-            pstrEntityType = GetClientType(pstrClientId);
+            pstrError = string.Empty;
             DataRow drBank = ClientBanks(pstrClientId).Rows.Cast<DataRow>().FirstOrDefault(r => r["BM_BANK_NAME"].ToString().Trim() == (pstrBankName ?? string.Empty).Trim()
                 && r["EBD_ACC_NUMBER"].ToString().Trim() == (pstrAccount ?? string.Empty).Trim());
             pstrBankCode = drBank == null ? string.Empty : drBank["EBD_BM_BANK_CODE"].ToString().Trim();
             if (drBank == null)
             {
+                pstrError = "Bank account " + pstrAccount + " is not linked to client " + pstrClientId;
                 return 2;
             }
             return drBank["EBD_POA_STATUS"].ToString().Trim().Equals("Y", StringComparison.OrdinalIgnoreCase) ? 0 : 1;
