@@ -351,5 +351,104 @@ namespace TraderWorkstation.Tests
                 foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
             }
         }
+            // A master of the stand-in's logon download, loaded as the logon loads it (its closing line dropped).
+        void Load(string file, string table)
+        {
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", file + ".txt"));
+            File.WriteAllLines(Path.Combine(dir, file + ".txt"), lines.Take(lines.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, file + ".txt"), table);
+        }
+
+        // Mutual Funds > MF Order Entry > Hold Rel: C001's HDFC account from the stand-in is eligible for a hold, with no error
+        // text (the eligibility handed the client type back where its callers read an error text, so Submit showed "IC" and
+        // sent nothing; seen in a trial: holds of 5000 and 2000, a release of 3000).
+        [Fact]
+        public void TheMfHoldRelFindsTheClientsBankAccountEligibleWithNoError()
+        {
+            Load("BankMaster", "BANK_MASTER");
+            Load("DpMaster", "DP_MASTER");
+            clsBALCommon.gobjclsFunction.Refresh_Bank_Name_Collection();
+            foreach (string reply in new[] { "BANK", "DP", "UPI" }.SelectMany(k => new[] { "TC_INT_OWS_CLIENT_" + k + "_DETAILS_RESP_HDR_Received", "TC_INT_OWS_CLIENT_" + k + "_DETAILS_RESP_Received" }))
+            {
+                EventInfo e = typeof(clsSocketLayer).GetEvent(reply);
+                e.AddEventHandler(layer, Delegate.CreateDelegate(e.EventHandlerType, mdi, "mobjSocketLayer_" + reply));
+            }
+            bool fromMF = clsBALCommon.gobjclsVariable.gblnFromMF;
+            bool[] rights = { clsVariables.gblnFundBlockAllowed, clsVariables.gbBankHold, clsVariables.gbBankRel, clsVariables.gbDpHold, clsVariables.gbDpRel };
+            // the fund blocking and hold/release rights the logon grants this user
+            clsVariables.gblnFundBlockAllowed = clsVariables.gbBankHold = clsVariables.gbBankRel = clsVariables.gbDpHold = clsVariables.gbDpRel = true;
+            try
+            {
+                mdi.mnuHoldRel_Click1();
+                frmAdhocHoldRelease form = mdi.gobjfrmAdhocHoldRelease;
+                Type(form, "txtClientIDBank", "C001");
+                ComboBox bank = (ComboBox)form.Controls.Find("cboBankName", true).Single();
+                Pump(() => bank.Items.Count > 0);
+                bank.SelectedItem = "HDFC BANK";
+                ComboBox account = (ComboBox)form.Controls.Find("cboBankDetails", true).Single();
+                Pump(() => account.Items.Count > 0);
+                account.SelectedIndex = 0;
+                // the eligibility that Submit asks before it sends the hold, with the window's client, bank and account
+                string error, code;
+                int eligible = clsBALCommon.gobjclsFunction.GetBankHoldEligibility(form.txtClientIDBank.Text.Trim(), "", bank.Text.Trim(), account.SelectedValue.ToString().Trim(), out error, out code);
+                Assert.Equal("0||HDFC", eligible + "|" + error + "|" + code);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.gblnFromMF = fromMF;
+                clsVariables.gblnFundBlockAllowed = rights[0]; clsVariables.gbBankHold = rights[1]; clsVariables.gbBankRel = rights[2]; clsVariables.gbDpHold = rights[3]; clsVariables.gbDpRel = rights[4];
+                mdi.gobjfrmAdhocHoldRelease = null;
+            }
+        }
+
+        // Offer To Buy > Offer List: an offer of status E reads "Enabled", the only status whose Place Order the main window
+        // opens (it read "E", and every offer was refused: "Orders can be placed only on 'Enabled' offer.").
+        [Fact]
+        public void TheOfferListShowsTheStandInsOffersEnabled()
+        {
+            Load("OfbSecurityMaster", "OFB_SECURITY_MASTER");
+            DateTime date = clsBALCommon.gobjclsLogin.CurrentCmDate;
+            clsBALCommon.gobjclsLogin.CurrentCmDate = new DateTime(2026, 12, 15);
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuOfferList_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                var offer = mdi.gobjfrmOfferToBuy.GetSnapShot();
+                Assert.Equal("ACME INDUSTRIES LTD|Buy Back|Enabled", offer.CompanyName + "|" + offer.OfferType + "|" + offer.OfferStatus);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.CurrentCmDate = date;
+                mdi.gobjfrmOfferToBuy?.Close();
+                mdi.gobjfrmOfferToBuy = null;
+                clsVariables.isOTBLoaded = false;
+            }
+        }
+
+        // The scheme search's Add To WatchList with no NAV watch open keeps the scheme in the saved watch list, which
+        // Marketwatch MF > New Watch lists (it went to a table nothing read).
+        [Fact]
+        public void ASchemeAddedWithNoWatchOpenIsListedByTheNextNewWatch()
+        {
+            Load("AmcMaster", "AMC_MASTER");
+            Load("MfSchemeMaster", "MF_SCHEME_MASTER");
+            bool loaded = clsVariables.isMKTWatchloaded;
+            clsVariables.isMKTWatchloaded = false;
+            try
+            {
+                clsBALCommon.gobjclsFunction.PopulateMarketWatch("INF000A01AB9", "BSE");
+                mdi.NewWatchClick();
+                Assert.Contains("INF000A01AB9", Enumerable.Range(0, mdi.gobjfrmMKTWatch.fpsMktWatchSheet.RowCount).Select(r => mdi.gobjfrmMKTWatch.fpsMktWatchSheet.Cells[r, 33].Text));
+            }
+            finally
+            {
+                if (mdi.gobjfrmMKTWatch != null)
+                {
+                    mdi.gobjfrmMKTWatch.mblToBeSaved = false;
+                    mdi.gobjfrmMKTWatch.Close();
+                    mdi.gobjfrmMKTWatch = null;
+                }
+                clsVariables.isMKTWatchloaded = loaded;
+            }
+        }
     }
 }

@@ -351,7 +351,7 @@ namespace RaldeVia.MiraVex
         public string decodeOfferType(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == clsConstantsEnums.gstrBuyBack_IND ? clsConstantsEnums.gstrBuyBack1 : strCode == clsConstantsEnums.gstrTakeOver_IND ? clsConstantsEnums.gstrTakeOver : strCode == clsConstantsEnums.gstrDelist_IND ? clsConstantsEnums.gstrDelist : strCode; }
         public string GetOfferType(string pstrText) { string strText = (pstrText ?? string.Empty).Trim(); return strText == clsConstantsEnums.gstrBuyBack1 ? clsConstantsEnums.gstrBuyBack_IND : strText == clsConstantsEnums.gstrTakeOver ? clsConstantsEnums.gstrTakeOver_IND : strText == clsConstantsEnums.gstrDelist ? clsConstantsEnums.gstrDelist_IND : strText; }
         public string getIssueType(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "T" ? "TENDER OFFER" : strCode == "O" ? "OPEN MARKET" : strCode; }
-        public string getOfferStatus(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "O" ? "OPEN" : strCode == "C" ? "CLOSED" : strCode; }
+        public string getOfferStatus(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "E" ? "Enabled" : strCode; }
         public string DecodeTrailDesc(string pstrCode) { string strCode = (pstrCode ?? string.Empty).Trim().ToUpperInvariant(); return strCode == "P" ? "POINTS" : strCode == "%" || strCode == "R" ? "PERCENT" : strCode; }
         #endregion
 
@@ -769,7 +769,7 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Adds a scheme to the mutual fund market watch list (MF_MARKET_WATCH).
+        /// Adds a scheme to the saved NAV watch list (MF_NAV_WATCHLIST), which the NAV watch lists when it opens.
         /// </summary>
         public void PopulateMarketWatch(string pstrSchemeId, string pstrExch)
         {
@@ -779,7 +779,7 @@ namespace RaldeVia.MiraVex
         public void PopulateMarketWatchDist(string pstrSchemeId, string pstrCategory, string pstrExch)
         {
             object[] objValues = { pstrSchemeId, pstrCategory, pstrExch };
-            ExecuteNonQuery("PopulateMarketWatchDist", "insert or replace into MF_MARKET_WATCH (SCHEME_ID, SCHEME_CATEGORY, EXCH_ID) values ( @scheme , @category , @exch )", ref objValues);
+            ExecuteNonQuery("PopulateMarketWatchDist", "insert into MF_NAV_WATCHLIST (MSM_SCHEME_ID, MSM_SOURCE, MSM_EXCHID) values ( @scheme , @category , @exch )", ref objValues);
         }
         #endregion
     }
