@@ -492,6 +492,7 @@ namespace OrderServer
             reply.Client_Code = Text(order.Client, reply.Client_Code.Length);
             reply.ApplnAmt = order.Quantity * order.Price;
             reply = Flags(request, reply);
+            reply.IntRespHeader.TimeStamp = Seconds(DateTime.Now); // stamped as the orders' confirmations are: the system messages show its time
             c.Send(reply);
             reply.IntRespHeader.MsgCode = (short)Confirmations[kind];
             Push(order.User, reply);
