@@ -247,5 +247,38 @@ namespace TraderWorkstation.Tests
             Assert.StartsWith("Please Use Courier", Report("Order Log", "Courier", true));
             Assert.Contains("ACME", Report("Order Status", "1100000000008"));
         }
+
+        // Open Positions: a blank client is refused before anything is sent; C001's margin trades come back netted per
+        // security (its cash trade not), and a product it has no trades in lists none.
+        [Fact]
+        public void OpenPositionsListTheClientsTradesInTheProductNettedPerSecurity()
+        {
+            long number = 1100000000100;
+            foreach (var (security, side, quantity, price, product) in new[] { ("ACME", 'B', 10, 2500.0, "M"), ("ACME", 'S', 4, 2510.0, "M"), ("BOLT", 'B', 20, 815.0, "M"), ("CRUX", 'B', 5, 100.0, "C") })
+            {
+                object request = Server.Put(Server.New(typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_REQUEST)), "ProductID", product);
+                lock (standIn.Server.Orders) standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = ++number, User = 1001, Exchange = "NSE", Security = security, Client = "C001", Segment = 'E', Side = side, Quantity = quantity, Price = price, Status = 'T', Time = DateTime.Now, Request = request });
+                lock (standIn.Server.Trades) standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = number, OrderNo = number, User = 1001, Exchange = "NSE", Security = security, Client = "C001", Segment = 'E', Side = side, Quantity = quantity, Price = price, Time = DateTime.Now });
+            }
+            // the instruments and their segments, as the logon loads them
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "InstrumentMaster.txt"), Path.Combine(dir, "InstrumentMaster.txt"));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            Menu("mnuOpenPositions_Click");
+            frmOpenPositions form = mdi.gobjfrmOpenPositions;
+            Find<TextBox>(form, "txtClientId").Text = "";
+            Click(Find<Button>(form, "btnView"));
+            Assert.Equal("ClientID cannot be blank", Find<Label>(form, "lblErrormsg").Text);
+            Find<TextBox>(form, "txtClientId").Text = "C001";
+            Find<ComboBox>(form, "cboProduct").Text = "MARGIN";
+            Click(Find<Button>(form, "btnView"));
+            FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpOpenPosition").ActiveSheet;
+            Pump(() => Find<Button>(form, "btnView").Enabled);
+            Assert.Equal("ACME 10 4 6|BOLT 20 0 20|", string.Join("|", Enumerable.Range(0, 3).Select(r => string.Join(" ", new[] { 2, 8, 9, 10 }.Select(col => sheet.Cells[r, col].Text)).Trim())));
+            Find<ComboBox>(form, "cboProduct").Text = "INTRADAY";
+            Click(Find<Button>(form, "btnView"));
+            Pump(() => Find<Label>(form, "lblErrormsg").Text == "No records found");
+        }
     }
 }
