@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using System.Xml;
 using EvtaNo.BNCSUI;
 using FarPoint.Win.Spread;
@@ -370,6 +371,37 @@ namespace TraderWorkstation.Tests
             {
                 clsBALCommon.gobjclsFunction.SftpConnClose();
                 clsVariables.RegistryFTPMode = mode;
+            }
+        }
+    
+
+        // Bulk Order Entry ticks a row itself in CellClick; one click of the user on a row's tick box (mouse down, then up
+        // on the grid) leaves that row ticked and the others not, so Send goes with that row alone.
+        [Fact]
+        public void OneClickOnABulkOrderRowsTickBoxTicksThatRowAlone()
+        {
+            // the grid's columns as the program ships them
+            string settings = clsMain.gobjclsVariable.ApplicationSettingsXMLPath;
+            clsMain.gobjclsVariable.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            try
+            {
+                using (frmBulkOrderEntry bulk = new frmBulkOrderEntry())
+                {
+                    FpSpread grid = (FpSpread)bulk.Controls.Find("fpsBulkOrder", true).Single();
+                    SheetView sheet = grid.ActiveSheet;
+                    for (int row = 0; row < 3; row++) // three orders added: their ticks unlocked, as the window does
+                    { sheet.Cells[row, 0].Value = false; sheet.Cells[row, 0].Locked = false; sheet.Cells[row, 1].Value = "ACME"; }
+                    Point at = Enumerable.Range(0, grid.Height).SelectMany(y => Enumerable.Range(0, grid.Width).Select(x => new Point(x, y)))
+                        .First(p => { var c = grid.GetCellFromPixel(0, 0, p.X, p.Y); return c.Row == 1 && c.Column == 0; });
+                    foreach (string step in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(step, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                            .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+                    Assert.Equal(new[] { false, true, false }, Enumerable.Range(0, 3).Select(row => Convert.ToBoolean(sheet.Cells[row, 0].Value)));
+                }
+            }
+            finally
+            {
+                clsMain.gobjclsVariable.ApplicationSettingsXMLPath = settings;
             }
         }
     }

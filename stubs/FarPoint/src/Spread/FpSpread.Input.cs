@@ -21,6 +21,8 @@ namespace FarPoint.Win.Spread
         private int dragColumn = -1, dragStartX;
         private bool dragging;
         private Point lastTipCell = new Point(-2, -2);
+        private Point pendingToggle = new Point(-1, -1);
+        private bool pendingToggleFrom;
 
         #region mouse
         protected override void OnMouseDown(MouseEventArgs e)
@@ -60,7 +62,10 @@ namespace FarPoint.Win.Spread
             SelectOnClick(s, cell.Row, cell.Column, false);
             ICellType type = s.GetCellType(SheetArea.Data, cell.Row, cell.Column);
             if (type is CheckBoxCellType && CanEdit(cell.Row, cell.Column))
-                ToggleCheckBox(cell.Row, cell.Column);
+            {   // toggled when the mouse goes up, after CellClick, from the value it has now
+                pendingToggle = new Point(cell.Column, cell.Row);
+                pendingToggleFrom = CheckBoxCellType.IsChecked(s.Cells[cell.Row, cell.Column].Value);
+            }
             else if (type is ComboBoxCellType && CanEdit(cell.Row, cell.Column))
                 BeginEdit(null);
         }
@@ -135,6 +140,9 @@ namespace FarPoint.Win.Spread
             CellRange cell = GetCellFromPixel(0, 0, e.X, e.Y);
             if (cell.Row >= 0 && cell.Column >= 0)
                 CellClick?.Invoke(this, new CellClickEventArgs(View, cell.Row, cell.Column, e.X, e.Y, e.Button, false, false));
+            Point toggle = pendingToggle;
+            pendingToggle = new Point(-1, -1);
+            if (toggle == new Point(cell.Column, cell.Row)) ToggleCheckBox(cell.Row, cell.Column, pendingToggleFrom);
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
@@ -269,10 +277,12 @@ namespace FarPoint.Win.Spread
             menu.Show(this, at);
         }
 
-        private void ToggleCheckBox(int row, int column)
+        /// <summary>Sets the check box to the negation of the value it had when the user's click or key began
+        /// (a CellClick or KeyDown handler that toggled it already ends with the same single toggle).</summary>
+        private void ToggleCheckBox(int row, int column, bool from)
         {
             Cell cell = activeSheet.Cells[row, column];
-            cell.Value = !CheckBoxCellType.IsChecked(cell.Value);
+            cell.Value = !from;
             ButtonClicked?.Invoke(this, new EditorNotifyEventArgs(View, null, row, column));
         }
         #endregion
@@ -292,6 +302,8 @@ namespace FarPoint.Win.Spread
 
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            SheetView a = activeSheet;
+            bool spaceFrom = a != null && a.ActiveRowIndex >= 0 && a.ActiveColumnIndex >= 0 && CheckBoxCellType.IsChecked(a.Cells[a.ActiveRowIndex, a.ActiveColumnIndex].Value);
             base.OnKeyDown(e);
             SheetView s = activeSheet;
             if (e.Handled || s == null) return;
@@ -313,7 +325,7 @@ namespace FarPoint.Win.Spread
                 case Keys.Tab: AdvanceFrom(row, column, !e.Shift, false); break;
                 case Keys.F2: if (CanEdit(row, column)) BeginEdit(null); break;
                 case Keys.Space:
-                    if (s.GetCellType(SheetArea.Data, row, column) is CheckBoxCellType && CanEdit(row, column)) ToggleCheckBox(row, column);
+                    if (s.GetCellType(SheetArea.Data, row, column) is CheckBoxCellType && CanEdit(row, column)) ToggleCheckBox(row, column, spaceFrom);
                     break;
                 case Keys.C: if (e.Control) CopySelection(); break;
                 default: return;
