@@ -670,7 +670,7 @@ namespace TraderWorkstation.Tests
                 typeof(frmPendingOrders).GetMethod("cmdOrderModify_Click", Any).Invoke(book, new object[] { book, EventArgs.Empty });
                 Type(mdi.gobjfrmSpreadOrderEntry, "txtPrice1", "20");
                 Click(Find<Button>(mdi.gobjfrmSpreadOrderEntry, "btnBuy"));
-                Pump(() => Legs("T").Rows.Count == 2);
+                Pump(() => Legs("T").Rows.Count == 2 && clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_DRV_ORDERS").Rows.Count == 0);
                 Assert.Equal(new[] { "ACME27FEBFUT B 500 2480", "ACME27JANFUT S 500 2460" }, Legs("T").Rows.Cast<DataRow>()
                     .Select(r => r["ORD_SEM_SMST_SECURITY_ID"] + " " + r["ORD_BUY_SELL_IND"] + " " + r["ORD_TRD_TRADE_QTY"] + " " + r["ORD_TRD_TRADE_PRICE"]).OrderBy(r => r));
                 Assert.Equal(0, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_DRV_ORDERS").Rows.Count);
