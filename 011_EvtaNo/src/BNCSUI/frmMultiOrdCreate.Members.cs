@@ -25,7 +25,8 @@ namespace EvtaNo.BNCSUI
                 txtProductID.Text = _snapshot.Product;
                 txtOutQuantity.Text = (_quantitySnapshot.OutStandingQuantity - clsMain.gobjFrmMdi.gobjfrmBlotter.GetSlicedQty(_snapshot.OIB_ID.ToString())).ToString();
                 PopulateExchange();
-                cboPriceStrategy.Items.AddRange(new object[] { "Acc. At Beginning", "Acc. At End", "Remaining At End", "Remaining At Start", "Residual" }); // the price and price-quantity tabs' strategies, as the price-time tab's
+                PopulatePTStartegy(); // the price-time tab's strategies, which the price and price-quantity tabs' list offers too
+                foreach (object objStrategy in cboPTStrategy.Items) cboPriceStrategy.Items.Add(objStrategy);
                 cboPriceStrategy.Text = "Remaining At End";
                 SubscribeEvents();
                 Set_Tab_Settings();

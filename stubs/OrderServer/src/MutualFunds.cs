@@ -119,7 +119,7 @@ namespace OrderServer
             reply.OrderNum = Number(order, "OrderNum");
             reply.SerialNum = (short)Number(order, "SerialNum");
             reply.ExchOrderNum = Text(order["OrderNum"], 25);
-            reply.EntryTime = reply.LastModifiedTime = reply.IntRespHeader.TimeStamp = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds; // stamped: the system messages show its time
+            reply.EntryTime = reply.LastModifiedTime = reply.IntRespHeader.TimeStamp = Seconds(DateTime.Now); // stamped: the system messages show its time
             reply.IntRespHeader.Segment = 'M';
             return reply;
         }
@@ -343,7 +343,7 @@ namespace OrderServer
             reply.SerialNum = 1;
             reply.PurchRedeem = 'R';
             reply.ExchOrderNum = Text(order["OrderNum"], reply.ExchOrderNum.Length);
-            reply.EntryTime = reply.LastModifiedTime = reply.IntRespHeader.TimeStamp = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds; // stamped: the system messages show its time
+            reply.EntryTime = reply.LastModifiedTime = reply.IntRespHeader.TimeStamp = Seconds(DateTime.Now); // stamped: the system messages show its time
             reply.IntRespHeader.Segment = 'M';
             return reply;
         }
@@ -438,7 +438,7 @@ namespace OrderServer
             reply.Qty = Number(order, "Qty");
             reply.SessionType = request.SessionType;
             reply.ExchOrderNum = Text(order["OrderNum"], reply.ExchOrderNum.Length);
-            reply.EntryTime = reply.LastModifiedTime = reply.IntRespHeader.TimeStamp = (int)(DateTime.Now - new DateTime(1970, 1, 1)).TotalSeconds; // stamped: the system messages show its time
+            reply.EntryTime = reply.LastModifiedTime = reply.IntRespHeader.TimeStamp = Seconds(DateTime.Now); // stamped: the system messages show its time
             reply.IntRespHeader.Segment = 'M';
             return reply;
         }
