@@ -359,6 +359,7 @@ namespace EvtaNo.BNCSUI
                 {
                     cboExchange.Text = "NSE";
                 }
+                InitializeProCli();
             }
             catch (System.Exception ex)
             {

@@ -371,6 +371,7 @@ namespace OrderServer
             push.EntryTime = Seconds(order.Time);
             push.LastModifiedTime = Seconds(DateTime.Now);
             push.ProductID = request.ProductId;
+            push.ProCLi = (short)(Text(request.ProCLi).StartsWith("P") ? 2 : 1); // as the plain confirmation: 1 client, 2 own account
             for (int i = 0; i < push.Spread_leg.Length && i < request.Spread_leg.Length; i++)
             {
                 // Each leg's terms as the exchange's confirmation carries them (side 1 buy / 2 sell, the regular lot book).
