@@ -1040,5 +1040,118 @@ namespace TraderWorkstation.Tests
                 }
             });
         }
+
+        // The STP book's Refresh asks again with the query's values and the STP type (it only emptied the grid: nothing sent
+        // its query, whose values had no source and whose type was the switch book's), and its reply refreshes the open book
+        // (it checked the switch book's flag and built a second book): the STP taken since is listed, the switch is not.
+        [Fact]
+        public void TheStpBooksRefreshListsTheStpOrdersTakenSince()
+        {
+            WithRelay(standIn =>
+            {
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                int confirmations = 0;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
+                layer.OnMFESTPOrderEntryReceived += confirmed;
+                Action<double> stp = amount =>
+                {
+                    OE_STP_REQUEST order = (OE_STP_REQUEST)Server.New(typeof(OE_STP_REQUEST));
+                    order.FromSecurityId = Server.Text("INF000A01AA1", 30);
+                    order.ToSecurityId = Server.Text("INF000A01AB9", 30);
+                    order.ClientId = Server.Text("C001", 12);
+                    order.Amount = amount;
+                    order.Qty = 10;
+                    order.SessionType = 'N';
+                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_STP_OE_REQ;
+                    order.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    order.IntReqHeader.Segment = new[] { 'M' };
+                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                };
+                try
+                {
+                    stp(1000);
+                    Pump(() => confirmations == 1);
+                    typeof(frmMDI).GetMethod("STPOrderBookQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    mdi.gobjfrmSTPOrderQueryMF.Controls.Find("txtClient", true).Single().Text = "C001";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(mdi.gobjfrmSTPOrderQueryMF.Controls.Find("btnOk", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSTPOrderBookMF != null && mdi.gobjfrmSTPOrderBookMF.Visible);
+                    frmSTPOrderBook book = mdi.gobjfrmSTPOrderBookMF;
+                    OE_SWITCH_REQUEST switchOrder = (OE_SWITCH_REQUEST)Server.New(typeof(OE_SWITCH_REQUEST));
+                    switchOrder.FromSecurityId = Server.Text("INF000A01AA1", 30);
+                    switchOrder.ToSecurityId = Server.Text("INF000B01BB2", 30);
+                    switchOrder.ClientId = Server.Text("C001", 12);
+                    switchOrder.Qty = 10;
+                    switchOrder.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MF_SWITCH_OE_REQ;
+                    switchOrder.IntReqHeader.ExcgId = "BSE   ".ToCharArray();
+                    switchOrder.IntReqHeader.Segment = new[] { 'M' };
+                    switchOrder.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    switchOrder.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(switchOrder);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(switchOrder));
+                    stp(1500);
+                    Pump(() => confirmations == 2);
+                    typeof(frmSTPOrderBook).GetMethod("btnRefresh_Click", Any).Invoke(book, new object[] { null, EventArgs.Empty });
+                    Pump(() => book.btnRefresh.Enabled && clsVariables.tableExchangeSTP.Rows.Count == 2);
+                    Assert.Same(book, mdi.gobjfrmSTPOrderBookMF);
+                    Assert.Equal("STP 1000|STP 1500", string.Join("|", clsVariables.tableExchangeSTP.Rows.Cast<System.Data.DataRow>().Select(r => r["TransType"] + " " + r["Amount"])));
+                }
+                finally
+                {
+                    layer.OnMFESTPOrderEntryReceived -= confirmed;
+                    foreach (Form open in new Form[] { mdi.gobjfrmSTPOrderQueryMF, mdi.gobjfrmSTPOrderBookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
+        }
+
+        // SIP/SWP book: the settlement type column shows the name of the record's AccType code (the code the book's query sends
+        // its settlement filter as), and the row's cancel sends that type back (the column stayed empty, so a non-resident
+        // client's SIP was cancelled as a resident's, 0).
+        [Fact]
+        public void TheSipSwpBookShowsAndCancelsWithTheSipsSettlementType()
+        {
+            WithRelay(standIn =>
+            {
+                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
+                clsLogin.GetClientMaster();
+                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                int confirmations = 0;
+                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
+                layer.OnInternalOrderConfReceived += confirmed;
+                try
+                {
+                    OE_MF_REQUEST order = (OE_MF_REQUEST)Server.New(typeof(OE_MF_REQUEST));
+                    order.ClientId = Server.Text("C001", 12);
+                    order.SecurityId = Server.Text("INF000A01AA1", 30);
+                    order.PurchRedeem = 'P';
+                    order.SIPSWPInd = 'I';
+                    order.FreqType = 'M';
+                    order.Validperiod = 12;
+                    order.Amount = 1000;
+                    order.Settlementtype = (short)clsBALCommon.gobjclsFunction.GetSettlementType(clsConstantsEnums.gsNROPIS);
+                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
+                    order.IntReqHeader.ExcgId = "NSE   ".ToCharArray();
+                    order.IntReqHeader.Segment = new[] { 'M' };
+                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
+                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
+                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
+                    Pump(() => confirmations == 1);
+                    typeof(frmMDI).GetMethod("sIPSWPQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                    mdi.gobjfrmSIPSWPQueryMF.Controls.Find("txtClientID", true).Single().Text = "C001";
+                    typeof(Control).GetMethod("OnClick", Any).Invoke(mdi.gobjfrmSIPSWPQueryMF.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
+                    Pump(() => mdi.gobjfrmSIPSWPbookMF != null && mdi.gobjfrmSIPSWPbookMF.Visible);
+                    frmSIPSWPbook book = mdi.gobjfrmSIPSWPbookMF;
+                    book.fpSprSIPSWPBookSheet.ActiveRowIndex = 0;
+                    clsVariables.gstrEntityID = "C001";
+                    Assert.Equal(clsConstantsEnums.gsNROPIS + "|" + order.Settlementtype, book.fpSprSIPSWPBookSheet.Cells[0, 21].Text + "|"
+                        + book.cancelMFSIPSWPRequest(book.fpSprSIPSWPBook, book.fpSprSIPSWPBookSheet).Settlementtype);
+                }
+                finally
+                {
+                    layer.OnInternalOrderConfReceived -= confirmed;
+                    foreach (Form open in new Form[] { mdi.gobjfrmSIPSWPQueryMF, mdi.gobjfrmSIPSWPbookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
+                }
+            });
+        }
     }
 }

@@ -97,8 +97,8 @@ namespace RaldeVia.MiraVex
         /// from read its grid by position: request date 0, order reference 1, originator 3, SIP/SWP type 4, fund house 5,
         /// scheme 7 and its name 8, amount 9, units 10, frequency 11 and interval 12, valid period 13, start date 14, status 17,
         /// folio 18, holders 19 and 20, settlement 21, exchange 23, facilitator 24, mode 26, remark 27, mandate 29, transaction
-        /// type 30, UCC 31): the reply record's fields, and the exchange its reply's header names (the record has none; it has
-        /// no settlement type either: that column stays empty).
+        /// type 30, UCC 31): the reply record's fields, and the exchange its reply's header names (the record has none; its
+        /// settlement type is the AccType code).
         /// </summary>
         private static readonly string[] marrSipSwpBook = { "RequestDate", "OrdReference", "ClientId", "Source", "SipSwpInd", "AmcId", "AMCName", "SchemeId",
             "SchemeName", "Amount", "Qty", "FrequencyType", "FreqInertval", "ValidPeriod", "StartDate", "NextDate", "FromDate", "Status", "Folio", "Holder1", "Holder2",
@@ -121,7 +121,8 @@ namespace RaldeVia.MiraVex
         /// The SIP/SWP book's texts for the record's codes as the SIP/SWP query names them: the type (I SIP, W SWP, X XSIP,
         /// T STP), the status (A Active, D Cancelled, X Closed, O Confirmation Pending, R Rejected, E Transit, U UnderProcess),
         /// the frequency as the SIP entry lists it (MONTHLY, QUARTERLY ...: its periods follow that name) and the transaction
-        /// type (P PHYSICAL, D DEMAT).
+        /// type (P PHYSICAL, D DEMAT); the settlement type's name for the record's AccType, the code the book's query sends its
+        /// settlement filter as (0, a resident client's, shows empty as in the order books).
         /// </summary>
         private void SipSwpBookTexts(DataRow pdrBook)
         {
@@ -137,6 +138,7 @@ namespace RaldeVia.MiraVex
                 : strCode == clsConstantsEnums.DAYS_IND ? clsConstantsEnums.CONST_DAYS : strCode;
             strCode = pdrBook["TxnType"].ToString();
             pdrBook["TxnType"] = strCode == "P" ? "PHYSICAL" : strCode == "D" ? "DEMAT" : strCode;
+            pdrBook["Settlementtype"] = fillSettlementtype((short)ConvertToInt(pdrBook["AccType"]));
         }
 
         /// <summary>

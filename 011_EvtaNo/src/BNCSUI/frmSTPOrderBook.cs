@@ -262,7 +262,7 @@ namespace EvtaNo.BNCSUI
                 lsINT_MFD_QRY_REQ.SchemeId = PropScheme.PadRight(30).ToCharArray();
                 lsINT_MFD_QRY_REQ.ReqOrdStatus = PropStatus;
                 lsINT_MFD_QRY_REQ.Source = Source.PadRight(12).ToCharArray();
-                lsINT_MFD_QRY_REQ.Type = "SW".PadRight(5).ToCharArray();
+                lsINT_MFD_QRY_REQ.Type = string.Empty.PadRight(5).ToCharArray();
                 // Twiddle's result is assigned back, and that value is what gets serialized.
                 lsINT_MFD_QRY_REQ = lsINT_MFD_QRY_REQ.Twiddle();
                 lbteOrderMF = clsBALCommon.RawSerialize(lsINT_MFD_QRY_REQ);
@@ -540,8 +540,8 @@ namespace EvtaNo.BNCSUI
         }
 
         /// <summary>
-        /// This only clears the grid, resets the label and shows the wait cursor. The query
-        /// response handler sets the cursor back.
+        /// This clears the grid and the book's table, resets the label, shows the wait cursor and
+        /// sends the book's query again. The query response handler sets the cursor back.
         /// </summary>
         public void RefreshButton()
         {
@@ -554,8 +554,10 @@ namespace EvtaNo.BNCSUI
                 {
                     lblErrMsg.Visible = false;
                     fpSprSTPOrderBook_Sheet1.Rows.Clear();
+                    clsVariables.tableExchangeSTP.Clear();
                     lblErrMsg.Text = string.Empty;
                     this.Cursor = Cursors.WaitCursor;
+                    SendMFESTPQueryRequest();
                 }
                 #endregion
             }
@@ -1188,7 +1190,7 @@ namespace EvtaNo.BNCSUI
                 // only go through filltableExchangeSTP.
                 if (lsINT_MFE_ORDER_QRY_RESP.MsgType == 'T')
                 {
-                    if (!clsVariables.isSwitchOrderBookLoaded)
+                    if (!clsVariables.isSTPOrderBookLoaded)
                     {
                         clsMain.gobjFrmMdi.OpenMFExchangeSTPOrderBook();
                     }

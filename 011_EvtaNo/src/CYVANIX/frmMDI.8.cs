@@ -123,6 +123,14 @@ namespace EvtaNo.BNCSUI
             {
                 clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF = new frmSTPOrderBook(mobjSocketLayer);
                 clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.Owner = clsMain.gobjFrmMdi;
+                // The book's refresh asks again with the query's values (generateQueryForm gives them back to the query).
+                frmSTPOrderQuery objQuery = clsMain.gobjFrmMdi.gobjfrmSTPOrderQueryMF;
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.PropExcgId = objQuery.cmbExcgId.Text.Trim();
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.PropClient = objQuery.txtClient.Text.Trim();
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.PropScheme = "%";
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.PropStatus = Convert.ToChar(objQuery.cboStatus.SelectedValue);
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.PropSource = objQuery.cboSource.Text.Trim();
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.OnlineOfflineMode = objQuery.OffOnLumpOrderStat.Trim();
                 clsMain.gobjFrmMdi.gobjfrmSTPOrderQueryMF.Close();
                 clsMain.gobjFrmMdi.gobjfrmSTPOrderBookMF.Show();
                 clsVariables.isSTPOrderBookLoaded = true;

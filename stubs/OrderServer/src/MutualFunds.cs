@@ -226,7 +226,7 @@ namespace OrderServer
                         { "SchemeId", o["SchemeId"] }, { "SchemeName", o["SchemeName"] }, { "AmcId", o["AmcId"] }, { "Amount", o["Amount"] }, { "Qty", o["Qty"] },
                         { "FrequencyType", o["FreqType"] }, { "StartDate", o["StartDate"] }, { "Status", o["status"] == "D" ? "D" : "A" }, { "SipSwpInd", o["SIPSWPInd"] },
                         { "Folio", o["Folio"] }, { "ValidPeriod", o["Validperiod"] }, { "Source", o["ExcgId"] }, { "FacilitatorCode", o["FacilitatorCode"] },
-                        { "TxnType", o["TxnType"] }, { "UCC", o["UCC"] }, { "IntRespHeader.ExcgId", o["ExcgId"] },
+                        { "TxnType", o["TxnType"] }, { "UCC", o["UCC"] }, { "IntRespHeader.ExcgId", o["ExcgId"] }, { "AccType", o["Settlementtype"] },
                     }));
         }
 
