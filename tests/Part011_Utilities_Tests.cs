@@ -280,5 +280,62 @@ namespace TraderWorkstation.Tests
             Click(Find<Button>(form, "btnView"));
             Pump(() => Find<Label>(form, "lblErrormsg").Text == "No records found");
         }
+
+        // E-Margin Details: C001's E-MARGIN positions come back a row a security, BOLT with the two earlier days' buys of
+        // the stand-in's clients file dated from its first day; the button serves only a row of an earlier day than the
+        // logon's date, and lists that security's earlier days, a row a day.
+        [Fact]
+        public void EMarginDetailsListTheEarlierDaysOfAnEMarginPosition()
+        {
+            long number = 1100000000200;
+            foreach (var (security, quantity, price) in new[] { ("BOLT", 10, 815.0), ("ACME", 5, 2460.0) })
+            {
+                object request = Server.Put(Server.New(typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_REQUEST)), "ProductID", "E");
+                lock (standIn.Server.Orders) standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = ++number, User = 1001, Exchange = "NSE", Security = security, Client = "C001", Segment = 'E', Side = 'B', Quantity = quantity, Price = price, Status = 'T', Time = DateTime.Now, Request = request });
+                lock (standIn.Server.Trades) standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = number, OrderNo = number, User = 1001, Exchange = "NSE", Security = security, Client = "C001", Segment = 'E', Side = 'B', Quantity = quantity, Price = price, Time = DateTime.Now });
+            }
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "InstrumentMaster.txt"), Path.Combine(dir, "InstrumentMaster.txt"));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            DateTime cmDate = clsBALCommon.gobjclsLogin.CurrentCmDate;
+            bool cdx = clsVariables.gblnNSECdx;
+            clsBALCommon.gobjclsLogin.CurrentCmDate = DateTime.Today; // as the logon sets it
+            clsVariables.gblnNSECdx = true; // all of NSE's segments: the window's segment list starts at ALL
+            try
+            {
+                Menu("mnuOpenPositions_Click");
+                frmOpenPositions form = mdi.gobjfrmOpenPositions;
+                Find<TextBox>(form, "txtClientId").Text = "C001";
+                Find<ComboBox>(form, "cboProduct").Text = "E-MARGIN";
+                Assert.Equal("E-MARGIN", Find<ComboBox>(form, "cboProduct").Text);
+                Click(Find<Button>(form, "btnView"));
+                Pump(() => Find<Button>(form, "btnView").Enabled);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpOpenPosition").ActiveSheet;
+                string today = DateTime.Today.ToString("dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture).ToUpper();
+                Assert.Equal("09 DEC 2026 BOLT E-MARGIN 40|" + today + " ACME E-MARGIN 5", string.Join("|", Enumerable.Range(0, 2).Select(r => string.Join(" ", new[] { 0, 2, 3, 8 }.Select(col => sheet.Cells[r, col].Text)))));
+                Button details = Find<Button>(form, "btnEmarginDetails");
+                Action<int> select = row =>
+                {
+                    sheet.SetActiveCell(row, 0);
+                    typeof(frmOpenPositions).GetMethod("fpOpenPosition_SelectionChanged", Any).Invoke(form, new object[] { null, new FarPoint.Win.Spread.SelectionChangedEventArgs(null, new FarPoint.Win.Spread.Model.CellRange(row, -1, 1, -1)) });
+                };
+                select(1);
+                Assert.False(details.Enabled);
+                select(0);
+                Assert.True(details.Enabled);
+                Click(details);
+                Pump(() => mdi.gobjfrmPreviousOpenPositionDetails != null);
+                FarPoint.Win.Spread.SheetView days = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPreviousOpenPositionDetails, "fpsPositions").ActiveSheet;
+                int held = (DateTime.Today - new DateTime(2026, 12, 9)).Days;
+                Assert.Equal("09 DEC 2026 NSE 20 790.00 " + held + " 08 JAN 2027|11 DEC 2026 NSE 10 805.00 " + (held - 2) + " 10 JAN 2027",
+                    string.Join("|", Enumerable.Range(0, days.RowCount).Select(r => string.Join(" ", Enumerable.Range(0, 6).Select(col => days.Cells[r, col].Text)))));
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.CurrentCmDate = cmDate;
+                clsVariables.gblnNSECdx = cdx;
+            }
+        }
     }
 }

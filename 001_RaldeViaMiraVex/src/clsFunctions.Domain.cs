@@ -552,7 +552,7 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public void PopulateProduct(ref ComboBox pcboProduct, string pstrInstrument, string pstrExchInstrument, string pstrSegment)
         {
-            ProductPrivilage priv = MasterPrivilege(pstrExchInstrument, string.Empty, "B");
+            ProductPrivilage priv = MasterPrivilege(pstrExchInstrument, "NSE", "B");
             PopulateProduct(ref pcboProduct, HasAnyPrivilege(priv) ? priv : InitProdPriv_InstMaster("NSE", pstrSegment), pstrInstrument, "B", "NSE");
         }
 

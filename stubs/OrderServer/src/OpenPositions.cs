@@ -1,7 +1,9 @@
 // The stand-in's open positions (a part of the partial class Server): the open positions window's cumulative request
 // (-5912) answered from the trades the orders group (Orders.cs) took, one position a record (exchange and security of
-// the client's trades in the asked product, bought and sold netted), and its previous-day request (-5564), of which the
-// stand-in holds none.
+// the client's trades in the asked product, bought and sold netted, an E-MARGIN position with the client's E-MARGIN
+// trades of earlier days that it carries), its previous-day request (-5564), of which the stand-in holds none, and its
+// E-Margin Details request (-6949): those earlier days' E-MARGIN positions, a record a day (EMARGIN records of the
+// clients file: Date dd MMM yyyy, exchange, SecurityId, Side, Qty, Price, SqOffDate).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -17,6 +19,7 @@ namespace OrderServer
         {
             Row.Of<INT_OPEN_POSITION_REQ, INT_OPEN_POSITION_DATA_RESP>(EnumInternalTranscode.TC_INT_CUMM_OPEN_POSITION_REQ, EnumInternalTranscode.TC_INT_CUMM_OPEN_POSITION_DATA_RESP, OpenPositions),
             Row.Of<INT_OPEN_POSITION_REQ, INT_OPEN_POSITION_DATA_RESP>(EnumInternalTranscode.TC_INT_DRV_CUMM_POSITION_REQ, EnumInternalTranscode.TC_INT_DRV_CUMM_POSITION_RESP),
+            Row.Of<INT_OPEN_POSITION_REQ, INT_PREV_DAY_EMAR_POS_DATA_RESP>(EnumInternalTranscode.TC_INT_OPEN_POSITION_CUMM_REQ, EnumInternalTranscode.TC_INT_OPEN_POSITION_CUMM_DATA_RESP, EMarginPositions),
         };
 
         /// <summary>The client's positions of the day in the asked exchange, segment, security and product ('%' or blank:
@@ -38,8 +41,14 @@ namespace OrderServer
             {
                 trades = s.Trades.Where(t => orders.Any(o => o.OrderNo == t.OrderNo)).ToList();
             }
+            if (product.Length == 0 || product == "E")
+            {
+                trades.InsertRange(0, s.Records("EMARGIN", client).Select(Carried).Where(t => (exchange.Length == 0 || t.Exchange == exchange)
+                    && (security.Length == 0 || t.Security == security) && (segment.Length == 0 || segment[0] == t.Segment)));
+            }
+            Func<Trade, string> productOf = t => t.OrderNo == 0 ? "E" : Text(((OE_REQUEST)orders.First(o => o.OrderNo == t.OrderNo).Request).ProductID);
             List<Dictionary<string, string>> records = new List<Dictionary<string, string>>();
-            foreach (IGrouping<string, Trade> group in trades.GroupBy(t => t.Exchange + "|" + t.Security))
+            foreach (IGrouping<string, Trade> group in trades.GroupBy(t => t.Exchange + "|" + t.Security + "|" + productOf(t)))
             {
                 Trade first = group.First();
                 int bought = group.Where(t => t.Side == 'B').Sum(t => t.Quantity), sold = group.Where(t => t.Side != 'B').Sum(t => t.Quantity), net = bought - sold;
@@ -54,10 +63,46 @@ namespace OrderServer
                     { "PendingBuyQty", open.Where(o => o.Side == 'B').Sum(o => o.Remaining).ToString() }, { "PendingSellQty", open.Where(o => o.Side != 'B').Sum(o => o.Remaining).ToString() },
                     { "AvgTradePrice", (net == 0 ? 0 : (buyValue - sellValue) / net).ToString(CultureInfo.InvariantCulture) }, { "LastTradePrice", last.ToString(CultureInfo.InvariantCulture) },
                     { "ProfitLoss", (sellValue - buyValue + net * last).ToString(CultureInfo.InvariantCulture) },
-                    { "ProductID", Text(((OE_REQUEST)orders.First(o => o.OrderNo == first.OrderNo).Request).ProductID) }, { "Multiplier", "1" },
+                    { "ProductID", productOf(first) }, { "Multiplier", "1" },
                 });
             }
             List<object> replies = s.Packed(request, typeof(INT_OPEN_POSITION_DATA_RESP), EnumInternalTranscode.TC_INT_CUMM_OPEN_POSITION_DATA_RESP, "SubOPRespRecs", "NoOfRecords", "DataType", records, 'T');
+            replies.ForEach(c.Send);
+            return replies.Count == 0 ? (object)reply : null;
+        }
+
+        /// <summary>An E-MARGIN trade of an earlier day (an EMARGIN record), as a trade of no order of the day.</summary>
+        static Trade Carried(Dictionary<string, string> record)
+        {
+            return new Trade
+            {
+                Client = record["Key"], Exchange = record["exchange"], Security = record["SecurityId"], Segment = 'E', Side = record["Side"][0],
+                Quantity = (int)Number(record, "Qty"), Price = Number(record, "Price"), Time = DateTime.ParseExact(record["Date"], "dd MMM yyyy", CultureInfo.InvariantCulture),
+            };
+        }
+
+        /// <summary>The client's E-MARGIN positions of earlier days in the asked exchange and security: per day and exchange
+        /// the trades netted (net quantity, average price), the days held until today and the square-off date, one a reply
+        /// flagged as -5912's; none: the reply with no records.</summary>
+        static object EMarginPositions(Connection c, INT_OPEN_POSITION_REQ request, INT_PREV_DAY_EMAR_POS_DATA_RESP reply)
+        {
+            Server s = c.Server;
+            string exchange = Text(request.exchange).Trim('%'), security = Text(request.Symbol).Trim('%');
+            List<Dictionary<string, string>> records = s.Records("EMARGIN", Text(request.ClientId))
+                .Where(r => (exchange.Length == 0 || r["exchange"] == exchange) && (security.Length == 0 || r["SecurityId"] == security))
+                .GroupBy(r => r["exchange"] + "|" + r["Date"]).Select(day =>
+                {
+                    List<Trade> trades = day.Select(Carried).ToList();
+                    int net = trades.Sum(t => t.Side == 'B' ? t.Quantity : -t.Quantity);
+                    double value = trades.Sum(t => (t.Side == 'B' ? 1 : -1) * t.Quantity * t.Price);
+                    return new Dictionary<string, string>
+                    {
+                        { "ObligationDate", day.First()["Date"] }, { "exchange", trades[0].Exchange }, { "NetQuantity", net.ToString() },
+                        { "AvgTradePrice", (net == 0 ? 0 : value / net).ToString(CultureInfo.InvariantCulture) },
+                        { "NoofDays", (DateTime.Today - trades[0].Time.Date).Days.ToString() }, { "SqOffDate", day.First()["SqOffDate"] },
+                    };
+                }).ToList();
+            List<object> replies = s.Packed(request, typeof(INT_PREV_DAY_EMAR_POS_DATA_RESP), EnumInternalTranscode.TC_INT_OPEN_POSITION_CUMM_DATA_RESP, "SubOPRespRecs", "NoOfRecords", "DataType", records, 'T');
             replies.ForEach(c.Send);
             return replies.Count == 0 ? (object)reply : null;
         }

@@ -16,10 +16,12 @@ namespace RaldeVia.BRAVERELComponentLayer.ExtendedControls
         /// <summary>
         /// Setting the text sets the value from any date or time text of the current culture, as
         /// the screens set it (a time of day alone is today at that time); empty text resets it.
+        /// A custom format with no format text shows the short date, as the Windows control does
+        /// (Mono's gives an empty text).
         /// </summary>
         public override string Text
         {
-            get { return base.Text; }
+            get { return Format == DateTimePickerFormat.Custom && CustomFormat == null ? Value.ToShortDateString() : base.Text; }
             set
             {
                 if (string.IsNullOrEmpty(value))
