@@ -979,5 +979,49 @@ namespace TraderWorkstation.Tests
                 foreach (var type in types) clsConstantsEnums.OITypes[type.Key] = type.Value;
             }
         }
+
+        // Basket Back Out (AFI): a basket sent from Basket Order Entry trades at the stand-in; its order picked in the
+        // back out tree, BackOut asks to confirm each row and sends the opposite order, which trades into the books.
+        [Fact]
+        public void ABasketBackOutSellsWhatTheSentBasketBought()
+        {
+            Sql("insert into BASKET_MASTER (BM_BASKET_ID, BM_BASKET_NAME, BM_BASKET_TYPE, BM_PRICE_TYPE) values ('7', 'B1', 'Q', 'L')");
+            Sql("insert into BASKET_DETAILS (BD_BASKET_ID, BD_SERIAL_NO, BD_EXCH_ID, BD_INSTRUMENT, BD_SECURITY_ID, BD_QTY_PCT, BD_PRICE) values ('7', 1, 'NSE', 'EQUITY', 'ACME', 5, 2460)");
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 };
+            ok.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+                }
+            };
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuBasketOrderEntry_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                frmBasketOrdEntry entry = mdi.gobjfrmBasketOrdEntry;
+                Find<ComboBox>(entry, "cboBasketName").Text = "B1";
+                Type(entry, "txtClientId", "C001");
+                Find<TextBox>(entry, "txtQtyVal").Text = "2";
+                Click(Find<Button>(entry, "btnSend"));
+                Pump(() => Query("select * from ORDERS where ORD_BUY_SELL_IND = 'B' and ORD_STATUS = 'T'").Rows.Count == 1);
+                typeof(frmMDI).GetMethod("mnuBasketBackOut_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                frmBasketBackOut backOut = mdi.gobjfrmBasketBackOut;
+                TreeNode order = Find<TreeView>(backOut, "nodeBasket").Nodes[0].Nodes[0].Nodes[0];
+                typeof(frmBasketBackOut).GetMethod("nodeBasket_NodeMouseClick", Any).Invoke(backOut, new object[] { backOut, new TreeNodeMouseClickEventArgs(order, MouseButtons.Left, 1, 0, 0) });
+                ok.Start();
+                Click(Find<Button>(backOut, "btnBackOut"));
+                Pump(() => Query("select * from ORDERS where ORD_BUY_SELL_IND = 'S' and ORD_STATUS = 'T'").Rows.Count == 1);
+                Assert.Contains(boxes, b => b.StartsWith("Confirm Order for"));
+                Assert.Equal(Tuple.Create('S', 10, 'T'), Tuple.Create(standIn.Server.Orders[1].Side, standIn.Server.Orders[1].Quantity, standIn.Server.Orders[1].Status));
+            }
+            finally
+            {
+                ok.Dispose();
+                mdi.gobjfrmBasketBackOut?.Close();
+                mdi.gobjfrmBasketOrdEntry?.Close();
+                mdi.gobjfrmBasketOrdEntry = null;
+            }
+        }
     }
 }
