@@ -507,5 +507,31 @@ namespace TraderWorkstation.Tests
                 details.Dispose();
             }
         }
+
+        // Settings > Update Request > Client List reloads the client master from the update's own file: the clients keep
+        // their limit strategy (the file left it empty, and Collateral then refused C001: "Strategy cannot be Blank").
+        [Fact]
+        public void CollateralStillTakesTheClientAfterTheUpdateRequestsClientList()
+        {
+            string entity = clsBALCommon.gobjclsLogin.EntityId;
+            clsBALCommon.gobjclsLogin.EntityId = "1001";
+            string file = Path.Combine(Path.GetTempPath(), "p011b" + Path.GetRandomFileName() + ".txt");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "ClientMaster035000.txt"), file);
+            try
+            {
+                new clsUpdateRequest().SaveToDb(file, "CLIENT_MASTER", true);
+                using (frmCollaterals form = new frmCollaterals(layer))
+                {
+                    Find<TextBox>(form, "txtClientId").Text = "C001";
+                    Assert.True((bool)typeof(frmCollaterals).GetMethod("validateCollateralDetails", Any).Invoke(form, null),
+                        Find<Label>(form, "lblErrorMsg").Text);
+                }
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.EntityId = entity;
+                File.Delete(file);
+            }
+        }
     }
 }
