@@ -921,7 +921,8 @@ namespace TraderWorkstation.Tests
         // SIP/SWP book, two SIPs of C001: Modify opens the SIP entry on the row's scheme (its table held the fund house's name
         // where the entry reads the scheme's: "SchemeName cannot be blank") and frequency; Cancel of the other row goes out
         // as the SIP's cancellation, which the stand-in takes (it read the valid period at the start date, threw, and sent
-        // a request with no transaction code).
+        // a request with no transaction code) with the SIP's settlement type, whose name the book shows from the record's AccType
+        // (the column stayed empty, so a non-resident client's SIP was cancelled as a resident's, 0).
         [Fact]
         public void TheSipSwpBooksModifyOpensTheSipEntryAndItsCancelIsTaken()
         {
@@ -946,6 +947,7 @@ namespace TraderWorkstation.Tests
                         order.Validperiod = 12;
                         order.TxnType = 'P';
                         order.Amount = amount;
+                        order.Settlementtype = (short)clsBALCommon.gobjclsFunction.GetSettlementType(clsConstantsEnums.gsNROPIS);
                         order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
                         order.IntReqHeader.ExcgId = (amount == 1000 ? "NSE   " : "BSE   ").ToCharArray();
                         order.IntReqHeader.Segment = new[] { 'M' };
@@ -968,7 +970,8 @@ namespace TraderWorkstation.Tests
                     book.fpSprSIPSWPBookSheet.ActiveRowIndex = 1;
                     OE_MF_REQUEST cancel = book.cancelMFSIPSWPRequest(book.fpSprSIPSWPBook, book.fpSprSIPSWPBookSheet);
                     Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL, (short)cancel.IntReqHeader.InternalTransCode);
-                    Assert.Equal(book.fpSprSIPSWPBookSheet.Cells[1, 1].Text + "|12|P", cancel.OrderNum + "|" + cancel.Validperiod + "|" + cancel.TxnType);
+                    Assert.Equal(book.fpSprSIPSWPBookSheet.Cells[1, 1].Text + "|12|P|" + clsConstantsEnums.gsNROPIS + "|" + clsBALCommon.gobjclsFunction.GetSettlementType(clsConstantsEnums.gsNROPIS),
+                        cancel.OrderNum + "|" + cancel.Validperiod + "|" + cancel.TxnType + "|" + book.fpSprSIPSWPBookSheet.Cells[1, 21].Text + "|" + cancel.Settlementtype);
                     mdi.SendDataToOrs(clsBALCommon.RawSerialize(cancel));
                     MethodInfo orders = typeof(Server).GetMethod("MfOrders", Any);
                     Pump(() => ((System.Collections.Generic.List<System.Collections.Generic.Dictionary<string, string>>)orders.Invoke(standIn.Server, new object[] { 1001 }))
@@ -1100,56 +1103,6 @@ namespace TraderWorkstation.Tests
                 {
                     layer.OnMFESTPOrderEntryReceived -= confirmed;
                     foreach (Form open in new Form[] { mdi.gobjfrmSTPOrderQueryMF, mdi.gobjfrmSTPOrderBookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
-                }
-            });
-        }
-
-        // SIP/SWP book: the settlement type column shows the name of the record's AccType code (the code the book's query sends
-        // its settlement filter as), and the row's cancel sends that type back (the column stayed empty, so a non-resident
-        // client's SIP was cancelled as a resident's, 0).
-        [Fact]
-        public void TheSipSwpBookShowsAndCancelsWithTheSipsSettlementType()
-        {
-            WithRelay(standIn =>
-            {
-                Database("ClientMaster", "CLIENT_MASTER", "ExchMaster", "EXCH_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER");
-                clsLogin.GetClientMaster();
-                clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
-                int confirmations = 0;
-                clsSocketLayer.DataReceivedEventHandler confirmed = bytes => confirmations++;
-                layer.OnInternalOrderConfReceived += confirmed;
-                try
-                {
-                    OE_MF_REQUEST order = (OE_MF_REQUEST)Server.New(typeof(OE_MF_REQUEST));
-                    order.ClientId = Server.Text("C001", 12);
-                    order.SecurityId = Server.Text("INF000A01AA1", 30);
-                    order.PurchRedeem = 'P';
-                    order.SIPSWPInd = 'I';
-                    order.FreqType = 'M';
-                    order.Validperiod = 12;
-                    order.Amount = 1000;
-                    order.Settlementtype = (short)clsBALCommon.gobjclsFunction.GetSettlementType(clsConstantsEnums.gsNROPIS);
-                    order.IntReqHeader.InternalTransCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_ENTRY;
-                    order.IntReqHeader.ExcgId = "NSE   ".ToCharArray();
-                    order.IntReqHeader.Segment = new[] { 'M' };
-                    order.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' };
-                    order.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(order);
-                    mdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
-                    Pump(() => confirmations == 1);
-                    typeof(frmMDI).GetMethod("sIPSWPQueryToolStripMenuItem_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
-                    mdi.gobjfrmSIPSWPQueryMF.Controls.Find("txtClientID", true).Single().Text = "C001";
-                    typeof(Control).GetMethod("OnClick", Any).Invoke(mdi.gobjfrmSIPSWPQueryMF.Controls.Find("btnGo", true).Single(), new object[] { EventArgs.Empty });
-                    Pump(() => mdi.gobjfrmSIPSWPbookMF != null && mdi.gobjfrmSIPSWPbookMF.Visible);
-                    frmSIPSWPbook book = mdi.gobjfrmSIPSWPbookMF;
-                    book.fpSprSIPSWPBookSheet.ActiveRowIndex = 0;
-                    clsVariables.gstrEntityID = "C001";
-                    Assert.Equal(clsConstantsEnums.gsNROPIS + "|" + order.Settlementtype, book.fpSprSIPSWPBookSheet.Cells[0, 21].Text + "|"
-                        + book.cancelMFSIPSWPRequest(book.fpSprSIPSWPBook, book.fpSprSIPSWPBookSheet).Settlementtype);
-                }
-                finally
-                {
-                    layer.OnInternalOrderConfReceived -= confirmed;
-                    foreach (Form open in new Form[] { mdi.gobjfrmSIPSWPQueryMF, mdi.gobjfrmSIPSWPbookMF }.Where(f => f != null && !f.IsDisposed)) open.Close();
                 }
             });
         }
