@@ -193,6 +193,35 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // SIP Stock List and the Quick SIP templates: their Load turns ShowInTaskbar off (GetFormSettings); with the flag on
+        // from the designer Mono recreates the window inside that setter and raises Load again, joining everything twice and
+        // leaving a stale first window whose next pointer move throws and ends the program.
+        [Fact]
+        public void TheSipListAndTheQuickSipTemplatesRunTheirLoadOnce()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+                typeof(clsLogin).GetMethod("ReadUserThemeSetting", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                    .Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath }); // as the logon reads it
+                try
+                {
+                    foreach (Form form in new Form[] { new frmSIPList("ALL", string.Empty), new frmQuickSIPTemplate() })
+                    {
+                        int loads = 0;
+                        form.Load += (s, e) => loads++;
+                        form.Show();
+                        form.Close();
+                        Assert.Equal(form.Name + " 1", form.Name + " " + loads);
+                    }
+                }
+                finally
+                {
+                    clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                }
+            });
+        }
+
         [Fact]
         public void ViewLimitsOffersTheAvailableStockOnlyForAClient()
         {

@@ -713,6 +713,7 @@ namespace EvtaNo.BNCSUI
             this.Text = "Adhoc Hold/Release";
             this.Activated += new System.EventHandler(this.frmAdhocHoldRelease_Activated);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmAdhocHoldRelease_FormClosed);
+            this.ShowInTaskbar = false; // as the Load sets it (GetFormSettings), so Mono does not recreate the window there
             this.Load += new System.EventHandler(this.frmAdhocHoldRelease_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmAdhocHoldRelease_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.fpsHRTBank)).EndInit();

@@ -396,6 +396,7 @@ namespace EvtaNo.BNCSUI
             this.ForeColor = System.Drawing.SystemColors.ControlText;
             this.Name = "frmDematBalance";
             this.Text = "Demat Balance";
+            this.ShowInTaskbar = false; // as the Load sets it (GetFormSettings), so Mono does not recreate the window there
             this.Load += new System.EventHandler(this.frmDematBalance_Load);
             ((System.ComponentModel.ISupportInitialize)(this.fpsDematBlnc)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpsDematBlnc_Sheet1)).EndInit();

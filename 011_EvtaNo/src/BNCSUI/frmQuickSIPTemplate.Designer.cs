@@ -91,6 +91,7 @@ namespace EvtaNo.BNCSUI
             this.Font = new System.Drawing.Font("Verdana", 8.25F);
             this.Name = "frmQuickSIPTemplate";
             this.Text = "Quick SIP Templates";
+            this.ShowInTaskbar = false; // as the Load sets it (GetFormSettings), so Mono does not recreate the window there
             this.Load += new System.EventHandler(this.frmQuickSIPTemplate_Load);
             ((System.ComponentModel.ISupportInitialize)(this.fpsQuickSIPTemplate)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpsQuickSIPTemplate_Sheet1)).EndInit();

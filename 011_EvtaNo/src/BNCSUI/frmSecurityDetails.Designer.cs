@@ -156,6 +156,7 @@ namespace EvtaNo.BNCSUI
 			this.Font = new System.Drawing.Font("Verdana", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
 			this.Name = "frmSecurityDetails";
 			this.Text = "frmSecurityDetails";
+			this.ShowInTaskbar = false; // as the Load sets it (GetFormSettings), so Mono does not recreate the window there
 			this.Load += new System.EventHandler(this.frmSecurityDetails_Load);
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmSecurityDetails_MouseMove);
 			((System.ComponentModel.ISupportInitialize)(this.fpsTotalLimits)).EndInit();

@@ -319,6 +319,7 @@ namespace EvtaNo.BNCSUI
             this.ShowIcon = false;
             this.Text = "Stock Details";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmStockDetails_FormClosed);
+            this.ShowInTaskbar = false; // as the Load sets it (GetFormSettings), so Mono does not recreate the window there
             this.Load += new System.EventHandler(this.frmStockDetails_Load);
             ((System.ComponentModel.ISupportInitialize)(this.fpStockDetails)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.fpStockDetails_Sheet1)).EndInit();

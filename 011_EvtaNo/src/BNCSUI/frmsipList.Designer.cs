@@ -142,6 +142,7 @@ namespace EvtaNo.BNCSUI
             this.Name = "frmSIPList";
             this.ShowIcon = false;
             this.Text = "SIP List";
+            this.ShowInTaskbar = false; // as the Load sets it (GetFormSettings), so Mono does not recreate the window there
             this.Load += new System.EventHandler(this.frmSIPList_Load);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmSIPList_FormClosed);
             this.pnlCollateral.ResumeLayout(false);
