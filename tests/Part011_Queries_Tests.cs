@@ -797,6 +797,54 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrClientId = client;
             }
         }
+        // A web/client ('W') user (the stand-in's 1004): its logon reply makes the workstation's user a 'W' user, whose Client
+        // Authentication keeps the client it authenticates (the date of birth asked after it is taken as answered here), so
+        // that Freeze Unfreeze acts for that client.
+        [Fact]
+        public void AWebUsersClientAuthenticationGivesFreezeUnfreezeItsClient()
+        {
+            Join("TC_OWS_INT_VALIDATE_TOKEN_RESP_Received", "mobjSocketLayer_TC_OWS_INT_VALIDATE_TOKEN_RESP_Received");
+            Join("TC_INT_FREEZE_UNFREEZE_RESP", "mobjSocketLayer_TC_INT_FREEZE_UNFREEZE_RESP");
+            string client = clsVariables.gstrClientId, mdiClient = mdi.ClientId;
+            char type = clsBALCommon.gobjclsLogin.UserType;
+            try
+            {
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LOGON_REQ request = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LOGON_REQ
+                {
+                    UserId = "1004".PadRight(30).ToCharArray(), exchid = "NSE   NSE   ".PadRight(36).ToCharArray(), Segment = "ED    ".ToCharArray(), Pwd = new char[16],
+                    version_no = "035000".PadRight(10).ToCharArray(), encryp_pwd = Server.Password("1004", "secret4").ToCharArray(), sessionKey = new char[256]
+                };
+                using (System.Net.Sockets.TcpClient login = new System.Net.Sockets.TcpClient("127.0.0.1", standIn.Server.LoginPort))
+                {
+                    byte[] bytes = clsBALCommon.RawSerialize(request);
+                    login.GetStream().Write(bytes, 0, bytes.Length);
+                    byte[] reply = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LOGON_RESPONSE))];
+                    for (int done = 0, read; done < reply.Length && (read = login.GetStream().Read(reply, done, reply.Length - done)) > 0; done += read) { }
+                    clsLogin logon = new clsLogin();
+                    typeof(clsLogin).GetMethod("SetGlobalValues", Any).Invoke(logon, new object[] { clsBALCommon.ConvertByteTOStructure(reply, typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LOGON_RESPONSE)) });
+                    clsBALCommon.gobjclsLogin.UserType = logon.UserType;
+                }
+                clsVariables.gstrClientId = null;
+                mdi.gobjfrmDOB = new frmDOB(layer);
+                Menu("mnuClientAuthentication_Click");
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtClientId").Text = "C001";
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtTokenNo").Text = "1111";
+                Click(Find<Button>(mdi.gobjfrmClientAuth, "btnSubmit"));
+                Pump(() => clsVariables.gstrClientId != null);
+                Menu("mnuAccountStatus_Click");
+                Pump(() => boxes.Count > 0);
+                Assert.Equal("Account status for client  C001  is UnFreezed.", boxes.Last());
+            }
+            finally
+            {
+                mdi.gobjfrmDOB.Dispose();
+                mdi.gobjfrmDOB = null;
+                mdi.gobjfrmClientAuthSuccess?.Dispose();
+                clsBALCommon.gobjclsLogin.UserType = type;
+                clsVariables.gstrClientId = client;
+                mdi.ClientId = mdiClient;
+            }
+        }
         // Bulk Client Code Correction of an NSE futures trade: the trade modification goes to the order server, which
         // moves its trade and answers with the trade number; the window writes the trade under the new client.
         [Fact]

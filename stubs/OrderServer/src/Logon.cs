@@ -3,7 +3,7 @@
 // file-wise order downloads) or asks right after (additional logon data, the exchange links, the don't-know messages) or while it runs
 // (keep-alive). State: the users file (id|password|date of the last password change, yyyy-MM-dd|the exchanges of
 // its mutual fund segments, comma-separated, optional|its function privileges, optional|the exchanges of its currency
-// (NSE, BSE) and commodity (MCX, NCDEX) segments, optional) and the system
+// (NSE, BSE) and commodity (MCX, NCDEX) segments, optional|its user type, T or W, optional: T) and the system
 // messages file (user|exchange|segment|text).
 using System;
 using System.Globalization;
@@ -88,7 +88,7 @@ namespace OrderServer
                 reply.um_last_passwd_chng_date = Stamp(DateTime.ParseExact(s.User(id)[2], "yyyy-MM-dd", CultureInfo.InvariantCulture));
                 reply.um_em_entity_id = Text(id, 12);
                 reply.um_local_workstation_id = Text(user.ToString(), 40);
-                reply.um_user_type = 'T';
+                reply.um_user_type = (s.User(id).ElementAtOrDefault(6) + "T")[0]; // the users file's seventh field, optional: T (trader) or W (web/client)
                 reply.em_entity_type = Text("DL", 2);
                 reply.cm_days_allowed = short.Parse(s.Setting("DaysAllowed"));
                 reply.um_passwd_change_req = 'N';
