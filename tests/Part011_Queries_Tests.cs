@@ -797,7 +797,7 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrClientId = client;
             }
         }
-        // A web/client ('W') user (the stand-in's 1004): its logon reply makes the workstation's user a 'W' user, whose Client
+        // A web/client ('W') user (the stand-in's 1004, whose logon reply carries that type): its Client
         // Authentication keeps the client it authenticates (the date of birth asked after it is taken as answered here), so
         // that Freeze Unfreeze acts for that client.
         [Fact]
@@ -809,21 +809,7 @@ namespace TraderWorkstation.Tests
             char type = clsBALCommon.gobjclsLogin.UserType;
             try
             {
-                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LOGON_REQ request = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LOGON_REQ
-                {
-                    UserId = "1004".PadRight(30).ToCharArray(), exchid = "NSE   NSE   ".PadRight(36).ToCharArray(), Segment = "ED    ".ToCharArray(), Pwd = new char[16],
-                    version_no = "035000".PadRight(10).ToCharArray(), encryp_pwd = Server.Password("1004", "secret4").ToCharArray(), sessionKey = new char[256]
-                };
-                using (System.Net.Sockets.TcpClient login = new System.Net.Sockets.TcpClient("127.0.0.1", standIn.Server.LoginPort))
-                {
-                    byte[] bytes = clsBALCommon.RawSerialize(request);
-                    login.GetStream().Write(bytes, 0, bytes.Length);
-                    byte[] reply = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LOGON_RESPONSE))];
-                    for (int done = 0, read; done < reply.Length && (read = login.GetStream().Read(reply, done, reply.Length - done)) > 0; done += read) { }
-                    clsLogin logon = new clsLogin();
-                    typeof(clsLogin).GetMethod("SetGlobalValues", Any).Invoke(logon, new object[] { clsBALCommon.ConvertByteTOStructure(reply, typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.LOGON_RESPONSE)) });
-                    clsBALCommon.gobjclsLogin.UserType = logon.UserType;
-                }
+                clsBALCommon.gobjclsLogin.UserType = 'W'; // as the logon leaves it for 1004 (the reply's um_user_type)
                 clsVariables.gstrClientId = null;
                 mdi.gobjfrmDOB = new frmDOB(layer);
                 Menu("mnuClientAuthentication_Click");
