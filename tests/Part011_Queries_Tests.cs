@@ -797,6 +797,40 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrClientId = client;
             }
         }
+        // A web/client ('W') user (the stand-in's 1004, whose logon reply carries that type): its Client
+        // Authentication keeps the client it authenticates (the date of birth asked after it is taken as answered here), so
+        // that Freeze Unfreeze acts for that client.
+        [Fact]
+        public void AWebUsersClientAuthenticationGivesFreezeUnfreezeItsClient()
+        {
+            Join("TC_OWS_INT_VALIDATE_TOKEN_RESP_Received", "mobjSocketLayer_TC_OWS_INT_VALIDATE_TOKEN_RESP_Received");
+            Join("TC_INT_FREEZE_UNFREEZE_RESP", "mobjSocketLayer_TC_INT_FREEZE_UNFREEZE_RESP");
+            string client = clsVariables.gstrClientId, mdiClient = mdi.ClientId;
+            char type = clsBALCommon.gobjclsLogin.UserType;
+            try
+            {
+                clsBALCommon.gobjclsLogin.UserType = 'W'; // as the logon leaves it for 1004 (the reply's um_user_type)
+                clsVariables.gstrClientId = null;
+                mdi.gobjfrmDOB = new frmDOB(layer);
+                Menu("mnuClientAuthentication_Click");
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtClientId").Text = "C001";
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtTokenNo").Text = "1111";
+                Click(Find<Button>(mdi.gobjfrmClientAuth, "btnSubmit"));
+                Pump(() => clsVariables.gstrClientId != null);
+                Menu("mnuAccountStatus_Click");
+                Pump(() => boxes.Count > 0);
+                Assert.Equal("Account status for client  C001  is UnFreezed.", boxes.Last());
+            }
+            finally
+            {
+                mdi.gobjfrmDOB.Dispose();
+                mdi.gobjfrmDOB = null;
+                mdi.gobjfrmClientAuthSuccess?.Dispose();
+                clsBALCommon.gobjclsLogin.UserType = type;
+                clsVariables.gstrClientId = client;
+                mdi.ClientId = mdiClient;
+            }
+        }
         // Bulk Client Code Correction of an NSE futures trade: the trade modification goes to the order server, which
         // moves its trade and answers with the trade number; the window writes the trade under the new client.
         [Fact]
