@@ -507,11 +507,13 @@ namespace TraderWorkstation.Tests
         public void ACoverOrderFromItsWindowGoesToTheServerAndItsStopLossLegIsModifiedFromThePendingBook()
         {
             Action putBack = Keep();
+            frmSecurityList list = mdi.gobjfrmSecurityList;
             try
             {
                 // The retail login's menus (their cover order rights per segment), then Orders > Cover Order (the book
                 // type masters hold the market open): a buy at the market with its stop loss.
                 mdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.RetailLogin);
+                mdi.gobjfrmSecurityList = null; // no security list opened: the security typed in
                 mdi.GetType().GetMethod("mnuCoverOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
                 Form form = (Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi);
                 Find<ComboBox>(form, "cboInstrument").Text = "EQUITY";
@@ -524,7 +526,7 @@ namespace TraderWorkstation.Tests
                 Type(form, "txtTriggerPrice", "2400");
                 Type(form, "txtLeg2Price", "2395");
                 Click(Find<Button>(form, "btnOK"));
-                Pump(() => standIn.Server.Orders.Count == 2);
+                Pump(() => standIn.Server.Orders.Count == 2 && form.IsDisposed); // the order's reply closes the window
                 Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.ADD_COVER_ORDER_REQ_IN, ((AT_BRACKET_ORDER_REQ)standIn.Server.Orders[0].Request).IntReqHeader.InternalTransCode);
                 Assert.Equal(5, standIn.Server.Orders[0].Quantity);
                 // Its stop loss leg (a sell, trigger 2400, price 2395) stays open: a cover order of the COVER product in ORDERS,
@@ -589,6 +591,7 @@ namespace TraderWorkstation.Tests
             finally
             {
                 typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).SetValue(mdi, null);
+                mdi.gobjfrmSecurityList = list;
                 putBack();
             }
         }

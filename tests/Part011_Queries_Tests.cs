@@ -831,6 +831,66 @@ namespace TraderWorkstation.Tests
                 mdi.ClientId = mdiClient;
             }
         }
+        // A 'W' (speedex operator) user's Client Authentication completes the client login once the client's details, bank
+        // and DP accounts are in (the login's bank and DP request answered with both lists): the client login's menus show
+        // Cover Order, whose window takes the authenticated client, whom the order's client check finds.
+        [Fact]
+        public void AWebUsersClientLoginShowsCoverOrderForTheAuthenticatedClient()
+        {
+            foreach (string[] join in new[] { new[] { "TC_OWS_INT_VALIDATE_TOKEN_RESP_Received", "mobjSocketLayer_TC_OWS_INT_VALIDATE_TOKEN_RESP_Received" },
+                new[] { "TC_OWS_INT_LOGIN_RESP_Received", "mobjSocketLayer_TC_OWS_INT_LOGIN_RESP_Received" },
+                new[] { "TC_INT_OWS_CLIENT_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DETAILS_RESP_Received" },
+                new[] { "TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR_Received" },
+                new[] { "TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_Received" },
+                new[] { "TC_INT_OWS_CLIENT_DP_DETAILS_RESP_HDR_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DP_DETAILS_RESP_HDR_Received" },
+                new[] { "TC_INT_OWS_CLIENT_DP_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DP_DETAILS_RESP_Received" } })
+                Join(join[0], join[1]);
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp"); // the instruments (their product rights), as the logon saves them
+            File.WriteAllLines(Path.Combine(dir, "InstrumentMaster.txt"), File.ReadAllLines(Path.Combine(ftp, "InstrumentMaster.txt")).Reverse().Skip(1).Reverse());
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            string client = clsVariables.gstrClientId, mdiClient = mdi.ClientId;
+            char type = clsBALCommon.gobjclsLogin.UserType;
+            bool operatorClient = clsVariables.gblnOperatorClient;
+            RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
+            try
+            {
+                clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1004" }).ToArray(); // the logon's settlers
+                clsBALCommon.gobjclsLogin.UserType = 'W'; // as the logon leaves it for 1004 (the reply's um_user_type)
+                clsVariables.gstrUserType = "W";
+                clsVariables.gstrClientId = null;
+                clsVariables.gblnOWSCliDetDone = clsVariables.gblnOWSCliBankDone = clsVariables.gblnOWSCliDPDone = clsVariables.gblnOperatorClient = false;
+                mdi.gobjfrmDOB = new frmDOB(layer);
+                mdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.OPERATOR); // the operator's menus, as the main window's Load gives them
+                ToolStripMenuItem cover = (ToolStripMenuItem)typeof(frmMDI).GetField("mnuCoverOrder", Any).GetValue(mdi);
+                Assert.False(cover.Available);
+                Menu("mnuClientAuthentication_Click");
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtClientId").Text = "C001";
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtTokenNo").Text = "1111";
+                Click(Find<Button>(mdi.gobjfrmClientAuth, "btnSubmit"));
+                Pump(() => clsVariables.gblnOperatorClient);
+                Assert.True(cover.Available);
+                Menu("mnuCoverOrder_Click");
+                Form form = (Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi);
+                Assert.Equal("C001|C001", Find<TextBox>(form, "txtClientId").Text + "|" + Find<TextBox>(form, "txtexchclientid").Text);
+                // the order's client checks, on the client master that the details reply wrote: a local client (no message)
+                // whose exchange client id is the window's
+                string message = null;
+                Assert.Equal("True|", clsBALCommon.gobjclsValidation.Client_Validation("C001", "CLI", ref message) + "|" + message);
+                Assert.Equal("C001", clsVariables.gdtClientMaster.Select("CM_ENTITY_ID = 'C001' and EM_ACC_TYPE = 'N'").Single()["EM_EXCH_CLIENT_ID"]);
+            }
+            finally
+            {
+                mdi.gobjfrmDOB.Dispose();
+                mdi.gobjfrmDOB = null;
+                clsVariables.ExchUserDetail = exchUsers;
+                typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).SetValue(mdi, null);
+                clsBALCommon.gobjclsLogin.UserType = type;
+                clsVariables.gstrUserType = type.ToString();
+                clsVariables.gstrClientId = client;
+                clsVariables.gblnOperatorClient = operatorClient;
+                mdi.ClientId = mdiClient;
+            }
+        }
         // Bulk Client Code Correction of an NSE futures trade: the trade modification goes to the order server, which
         // moves its trade and answers with the trade number; the window writes the trade under the new client.
         [Fact]

@@ -8260,7 +8260,7 @@ namespace RaldeVia.MiraVex
 
 
 
-        public char OPERATOR_SPEEDEX_USER;
+        public char OPERATOR_SPEEDEX_USER = 'W'; // the user type that the logon (clsLogin.2.cs: the workstation check) and the client authentication (frmMDI.5.cs) name 'W'
         public string OPERATOR_SPEEDEX_TERMINAL;
 
         public static bool gbStreamerResponse;

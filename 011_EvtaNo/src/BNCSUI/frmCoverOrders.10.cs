@@ -485,7 +485,8 @@ namespace EvtaNo.BNCSUI
                 mobjSocketLayer.TC_INT_CURR_NSE_OE_RESP_Recieved -= mobjMatrixSock_TC_INT_CURR_NSE_OE_RESP_Recieved;
                 mobjSocketLayer.TC_INT_CDX_MRG_PLS_ORDER_ENTRY_RESP_Received -= mobjSocketLayer_TC_INT_CDX_MRG_PLS_ORDER_ENTRY_RESP_Received;
                 mobjOrder.InvalidCovOrderEntry -= mobjOrder_InvalidCovOrderEntry;
-                clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent -= SetSecurityDataSent;
+                if (clsMain.gobjFrmMdi.gobjfrmSecurityList != null) // the security list exists once a window has opened it
+                    clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent -= SetSecurityDataSent;
                 mobjSocketLayer.TC_INT_EQU_ORDER_ENTRY_RSP_Recieved -= mobjMatrixSock_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved;
                 mobjSocketLayer.TC_INT_EQU_ORDER_MODIFY_RSP_Recieved -= mobjMatrixSock_TC_INT_EQU_ORDER_MODIFY_RSP_Recieved;
                 mobjSocketLayer.TC_INT_LTP_NETPOSITION_RESP -= mobjMatrixSock_TC_INT_LTP_NETPOSITION_RESP_Received;

@@ -16,7 +16,14 @@ namespace OrderServer
         static readonly Row[] HoldingRows =
         {
             Accounts<INT_OWS_CLIENT_BANK_DP_REQ, INT_OWS_CLIENT_BANK_DETAILS_RESP>(EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ, EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR, EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_RESP, "BANK", "SubBankDetails"),
-            Accounts<INT_OWS_CLIENT_BANK_DP_REQ, INT_OWS_CLIENT_BANK_DETAILS_RESP>(EnumInternalTranscode.INT_OWS_CLIENT_BANK_DP_REQ, EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR, EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_RESP, "BANK", "SubBankDetails"),
+            // the client login's bank and DP request: the bank list, then the DP list (the login waits on both)
+            Row.Of<INT_OWS_CLIENT_BANK_DP_REQ, INT_OWS_DOWNLOAD_COMMON_RESP_HDR>(EnumInternalTranscode.INT_OWS_CLIENT_BANK_DP_REQ, EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR, (c, q, r) =>
+            {
+                SendAccounts(c, q, Text(q.ClientId), r, typeof(INT_OWS_CLIENT_BANK_DETAILS_RESP), EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_RESP, "BANK", "SubBankDetails");
+                SendAccounts(c, q, Text(q.ClientId), (INT_OWS_DOWNLOAD_COMMON_RESP_HDR)c.Server.Fill(q, typeof(INT_OWS_DOWNLOAD_COMMON_RESP_HDR), (short)EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_RESP_HDR),
+                    typeof(INT_OWS_CLIENT_DP_DETAILS_RESP), EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_RESP, "DP", "SubDPDetails");
+                return null;
+            }),
             Accounts<INT_OWS_CLIENT_BANK_DP_REQ, INT_OWS_CLIENT_DP_DETAILS_RESP>(EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_REQ, EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_RESP_HDR, EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_RESP, "DP", "SubDPDetails"),
             Accounts<INT_OWS_CLIENT_BANK_DP_REQ, INT_OWS_CLIENT_UPI_DETAILS_RESP>(EnumInternalTranscode.TC_INT_OWS_CLIENT_UPI_DETAILS_REQ, EnumInternalTranscode.TC_INT_OWS_CLIENT_UPI_DETAILS_RESP_HDR, EnumInternalTranscode.TC_INT_OWS_CLIENT_UPI_DETAILS_RESP, "UPI", "SubUPIDetails"),
             Accounts<INT_OWS_CLIENT_BANK_DP_REQ, INT_OWS_CLIENT_UPI_DETAILS_RESP>(EnumInternalTranscode.INT_OWS_CLIENT_UPI_BANKDTLS_REQ, EnumInternalTranscode.TC_INT_OWS_CLIENT_UPI_DETAILS_RESP_HDR, EnumInternalTranscode.TC_INT_OWS_CLIENT_UPI_DETAILS_RESP, "UPI", "SubUPIDetails"),
@@ -67,16 +74,21 @@ namespace OrderServer
         {
             return Row.Of<TRequest, INT_OWS_DOWNLOAD_COMMON_RESP_HDR>(request, header, (c, q, r) =>
             {
-                Server s = c.Server;
-                List<Dictionary<string, string>> records = s.Records(kind, Text((char[])typeof(TRequest).GetField("ClientId").GetValue(q)));
-                r.NoOfRecord = (short)records.Count;
-                c.Send(r);
-                foreach (object one in s.Packed(q, typeof(TReply), reply, array, "NoofRecs", "MsgType", records))
-                {
-                    c.Send(one);
-                }
+                SendAccounts(c, q, Text((char[])typeof(TRequest).GetField("ClientId").GetValue(q)), r, typeof(TReply), reply, kind, array);
                 return null;
             });
+        }
+
+        static void SendAccounts(Connection c, object q, string client, INT_OWS_DOWNLOAD_COMMON_RESP_HDR header, Type type, EnumInternalTranscode reply, string kind, string array)
+        {
+            Server s = c.Server;
+            List<Dictionary<string, string>> records = s.Records(kind, client);
+            header.NoOfRecord = (short)records.Count;
+            c.Send(header);
+            foreach (object one in s.Packed(q, type, reply, array, "NoofRecs", "MsgType", records))
+            {
+                c.Send(one);
+            }
         }
 
         /// <summary>A client's holdings (HOLDING records: SecurityId, ISIN, Qty, DPCode, DpAccNo, HairCut, Price)
