@@ -869,6 +869,9 @@ namespace TraderWorkstation.Tests
                 Click(Find<Button>(mdi.gobjfrmClientAuth, "btnSubmit"));
                 Pump(() => clsVariables.gblnOperatorClient);
                 Assert.True(cover.Available);
+                // the client's privileges, from the details reply's privilege string (buy/sell, hold/release, fund transfer,
+                // conversion to delivery, exercise, payout)
+                Assert.Equal("YYYYYY", clsVariables.gstrBuySell + clsVariables.gstrHoldRel + clsVariables.gstrFundTransfer + clsVariables.gstrConvertToDelivery + clsVariables.gstrExercise + clsVariables.gstrPayOut);
                 Menu("mnuCoverOrder_Click");
                 Form form = (Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi);
                 Assert.Equal("C001|C001", Find<TextBox>(form, "txtClientId").Text + "|" + Find<TextBox>(form, "txtexchclientid").Text);

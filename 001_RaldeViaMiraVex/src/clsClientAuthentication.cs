@@ -343,17 +343,17 @@ clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].CAClientType).ToUpper
                         // FundTransfer Y, ConvertToDelivery Y and Exercise N. Each row overwrites
                         // the same globals, so the last row in the list decides the session
                         // privileges.
-                        clsVariables.gstrBuySell = lstArrOWSClidl[idx].c_ClientPrivilege.ToString().Trim().Substring(1, 1);
-                        clsVariables.gstrHoldRel = lstArrOWSClidl[idx].c_ClientPrivilege.ToString().Trim().Substring(2, 1);
-                        clsVariables.gstrFundTransfer = lstArrOWSClidl[idx].c_ClientPrivilege.ToString().Trim().Substring(3, 1);
-                        clsVariables.gstrConvertToDelivery = lstArrOWSClidl[idx].c_ClientPrivilege.ToString().Trim().Substring(4, 1);
-                        clsVariables.gstrExercise = lstArrOWSClidl[idx].c_ClientPrivilege.ToString().Trim().Substring(5, 1);
+                        clsVariables.gstrBuySell = clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].c_ClientPrivilege).Trim().Substring(1, 1);
+                        clsVariables.gstrHoldRel = clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].c_ClientPrivilege).Trim().Substring(2, 1);
+                        clsVariables.gstrFundTransfer = clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].c_ClientPrivilege).Trim().Substring(3, 1);
+                        clsVariables.gstrConvertToDelivery = clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].c_ClientPrivilege).Trim().Substring(4, 1);
+                        clsVariables.gstrExercise = clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].c_ClientPrivilege).Trim().Substring(5, 1);
                         // Position 6 (PayOut) is read only when the string is longer than 6
                         // characters. Otherwise PayOut keeps the "Y" set at the start of the
                         // method, so "XYNYYN" leaves PayOut at Y.
-                        if (lstArrOWSClidl[idx].c_ClientPrivilege.ToString().Trim().Length > 6)
+                        if (clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].c_ClientPrivilege).Trim().Length > 6)
                         {
-                            clsVariables.gstrPayOut = lstArrOWSClidl[idx].c_ClientPrivilege.ToString().Trim().Substring(6, 1);
+                            clsVariables.gstrPayOut = clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].c_ClientPrivilege).Trim().Substring(6, 1);
                         }
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGTWS, "TcpUpdateOWSClientMaster", "The Client Privileges are BuySell:" + clsVariables.gstrBuySell + " HoldRel:" + clsVariables.gstrHoldRel + " FundTransfer:" + clsVariables.gstrFundTransfer +
                          " Convert2Delivery:" + clsVariables.gstrConvertToDelivery + " Exercise:" + clsVariables.gstrExercise);
