@@ -26,6 +26,7 @@ namespace TraderWorkstation.Tests
         readonly string dir = Path.Combine(Path.GetTempPath(), "p011q" + Path.GetRandomFileName());
         readonly StandIn standIn;
         readonly clsSocketLayer layer = new clsSocketLayer();
+        byte[] relayReply; // the relay's logon reply
         readonly List<string> boxes = new List<string>();
         readonly System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 };
         // What the other test classes find and keep: put back when a test ends.
@@ -81,7 +82,6 @@ namespace TraderWorkstation.Tests
             clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
             clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
-            byte[] relayReply = null;
             layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
             layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
             Pump(() => relayReply != null);
@@ -892,6 +892,25 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrClientId = client;
                 clsVariables.gblnOperatorClient = operatorClient;
                 mdi.ClientId = mdiClient;
+            }
+        }
+        // The operator (a 'W' user) downloads nothing at its relay logon: the downloads that the logon's timer waits on
+        // start there all the same (and so are over), so that the application loads (its settings, market watch, system
+        // messages and, for a 'W' user, the login of its own client).
+        [Fact]
+        public void AnOperatorsRelayLogonLeavesTheLogonNothingToWaitFor()
+        {
+            string userType = clsVariables.gstrUserType;
+            try
+            {
+                clsVariables.gstrUserType = "W";
+                mdi.mblnNseEqOrdFTPDone = DownladStatus.NotStarted; // as the main window starts
+                typeof(frmMDI).GetMethod("mobjSocketLayer_TC_INT_LOGON_RSP", Any).Invoke(mdi, new object[] { relayReply });
+                Assert.Equal(DownladStatus.INITIALIZE, mdi.mblnNseEqOrdFTPDone);
+            }
+            finally
+            {
+                clsVariables.gstrUserType = userType;
             }
         }
         // Bulk Client Code Correction of an NSE futures trade: the trade modification goes to the order server, which

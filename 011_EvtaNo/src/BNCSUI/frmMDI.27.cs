@@ -525,6 +525,8 @@ namespace EvtaNo.BNCSUI
                     if (clsVariables.gstrUserType != clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString())
 
                         RequestToDownload(string.Empty);
+                    else
+                        InitializeTcpDownloads(); // the operator downloads nothing: the logon's wait starts and ends at once
 
                     if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Matrix ||
                         clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Both)
