@@ -435,6 +435,43 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A speedex operator ('W', the client login's user) holds the offered shares at the DP servlet and the application
+        // goes out: Hold names the operator's terminal (OPERATOR_SPEEDEX_TERMINAL, which nothing set: Hold threw on it).
+        [Fact]
+        public void AnOperatorsOfferToBuyHoldsTheSharesAndSendsTheApplication()
+        {
+            Action putBack = Keep();
+            try
+            {
+                clsBALCommon.gobjclsLogin.CurrentCmDate = new DateTime(2026, 12, 15); // within the offer's days
+                clsBALCommon.gobjclsLogin.UserType = 'W';
+                clsVariables.gstrUserType = "W";
+                clsVariables.gstrClientId = "C001"; // the authenticated client
+                clsBALCommon.gobjclsLogin.ITS_DP_URL = standIn.Server.Servlet("dp");
+                clsVariables.gdFundsQty = 20; // the shares to hold
+                clsVariables.gbPublicChk = clsVariables.gbSelectiveChk = false; // no password or token step
+                string dpMaster = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName());
+                File.WriteAllLines(dpMaster, File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "DpMaster.txt")).Where(l => !l.StartsWith("*")));
+                clsBALCommon.gobjclsLogin.SaveToDb(dpMaster, "DP_MASTER");
+                mdi.GetType().GetMethod("mnuOtbPlaceOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                frmOfferToBuyOrderEntry entry = mdi.gobjfrmOfferToBuyOrderEntry;
+                Click(Find<Button>(entry, "btnProceed"));
+                Find<TextBox>(entry, "txtClientId").Text = "C001";
+                Find<TextBox>(entry, "txtOfferQty").Text = "20";
+                ComboBox dp = Find<ComboBox>(entry, "cboDPDetails");
+                dp.Items.Clear();
+                dp.SelectedIndex = dp.Items.Add("NSDL HDFC DP-10001234");
+                Meanwhile(() => Click(Find<Button>(entry, "btnHold")));
+                Pump(() => standIn.Server.Orders.Count == 1);
+                Assert.Contains("The Online Hold has been successful.", boxes);
+            }
+            finally
+            {
+                mdi.gobjfrmOfferToBuyOrderEntry = null;
+                putBack();
+            }
+        }
+
         // The offer book's row as its buttons read it (status 18, company 6, quantity 8 ...): Modify opens the application
         // in the place order window, whose Submit modifies it; Cancel, answered OK, cancels it; the book shows each.
         [Fact]

@@ -8261,7 +8261,7 @@ namespace RaldeVia.MiraVex
 
 
         public char OPERATOR_SPEEDEX_USER = 'W'; // the user type that the logon (clsLogin.2.cs: the workstation check) and the client authentication (frmMDI.5.cs) name 'W'
-        public string OPERATOR_SPEEDEX_TERMINAL;
+        public string OPERATOR_SPEEDEX_TERMINAL = clsConstantsEnums.gstrSPEEDEX_TERMINAL; // "STW", the terminal the first commit names beside the speedex user 'W' (the trader's "TWS" in the code's other branches)
 
         public static bool gbStreamerResponse;
         public static bool gbMarketWatchLoaded;
