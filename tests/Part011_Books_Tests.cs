@@ -533,5 +533,60 @@ namespace TraderWorkstation.Tests
                 File.Delete(file);
             }
         }
+
+        // A 'W' (speedex operator) user's query screens go the remote way for the client its Client Authentication left
+        // (its selection window, under the shipped layout and theme, locked to "Remote" and that client): the stand-in's books of the client's trade and open
+        // order fill the pending book, the previous trades (whose remote table carries its SOR columns only for LANNELIA and
+        // FENSANOR) and the net position.
+        [Fact]
+        public void TheOperatorsRemoteBooksShowTheAuthenticatedClientsOrders()
+        {
+            Order("2460", "10");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            Order("2400", "5");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS").Rows.Count == 3);
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            foreach (string reply in new[] { "TC_INT_D2C1_ORD_TRD_RESP_HDR", "TC_EQTY_MOD_CAN_CLI_QRY_RESP", "TC_EQTY_D2C1_TRADESDONE_QRY_RESP", "TC_DRV_D2C1_NETPOS_QRY_RESP" })
+            {
+                EventInfo e = typeof(clsSocketLayer).GetEvent(reply + "_Received");
+                e.AddEventHandler(layer, Delegate.CreateDelegate(e.EventHandlerType, mdi, "mobjSocketLayer_" + reply + "_Received"));
+            }
+            char type = clsBALCommon.gobjclsLogin.UserType;
+            string client = clsVariables.gstrClientId, organisation = clsVariables.gstrOrganisation;
+            short layout = clsBALCommon.gobjclsVariable.RtlLayoutValue;
+            clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            try
+            {
+                clsBALCommon.gobjclsVariable.RtlLayoutValue = (short)clsConstantsEnums.EnumRTLLayout.LTR; // as AppConfig ships it: with a theme,
+                typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath }); // the screens' lists are fixed (DropDownList)
+                clsBALCommon.gobjclsLogin.UserType = 'W';
+                clsVariables.gstrUserType = "W";
+                clsVariables.gstrClientId = "C001";
+                clsVariables.gstrOrganisation = "LANNELIA";
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                Assert.Equal(" Pending Orders for Client C001", mdi.gobjfrmPendingOrder.Text);
+                Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
+                Assert.Equal(" Trade Details for Client C001", mdi.gobjfrmPreviousTrades.Text);
+                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.UserType = type;
+                clsVariables.gstrUserType = type.ToString();
+                clsVariables.gstrClientId = client;
+                clsVariables.gstrOrganisation = organisation;
+                clsBALCommon.gobjclsVariable.RtlLayoutValue = layout;
+                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                clsBALCommon.gobjclsVariable.isRemote = clsVariables.gbRemoteFlag = clsVariables.gbNetPosition = false;
+                clsBALCommon.gobjclsVariable.gbOnlineOrders = true;
+                mdi.gobjfrmNetPosition?.Close();
+                child.Close();
+                mdi.Hide();
+            }
+        }
     }
 }

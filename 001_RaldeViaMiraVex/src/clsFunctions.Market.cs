@@ -780,8 +780,7 @@ namespace RaldeVia.MiraVex
 
         public void PopulateClientType(ref ComboBox pcboClientType)
         {
-            FillCombo(pcboClientType, clsVariables.gdtClientMaster == null ? Enumerable.Empty<string>()
-                : clsVariables.gdtClientMaster.Rows.Cast<DataRow>().Select(r => r["CM_CLIENT_TYPE"].ToString().Trim()), true);
+            FillCombo(pcboClientType, new[] { "Local", "Remote" }, false); // the texts the query screens read
         }
 
         /// <summary>
