@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using EnumInternalTranscode = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
 
@@ -35,19 +36,23 @@ namespace OrderServer
         /// <summary>An order as the books show it: its status NEW (C), MOD (M), CXL (D) or TRD (T).</summary>
         static Dictionary<string, string> OrderRecord(Order order)
         {
-            OE_REQUEST request = (OE_REQUEST)order.Request;
+            // the request's own fields by name (in any case): a plain order's OE_REQUEST has them all; a cover order's
+            // AT_BRACKET_ORDER_REQ has some of them, and its first AtCommonStruct the client's
+            Func<object, string, string> named = (o, name) => o?.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(o) is char[] value ? Text(value) : null;
+            object common = (order.Request.GetType().GetField("AtCommonStruct")?.GetValue(order.Request) as Array)?.GetValue(0);
+            Func<string, string> field = name => named(order.Request, name) ?? named(common, name) ?? (name == "MarketType" ? named(order.Request, "MktType") : null) ?? string.Empty;
             char status = order.Status == 'C' ? 'D' : order.Status == 'T' ? 'T' : order.Serial > 1 ? 'M' : 'C';
             return new Dictionary<string, string>
             {
                 { "IntOrderNo", order.OrderNo.ToString() }, { "ExcgId", order.Exchange }, { "Price", order.Price.ToString(CultureInfo.InvariantCulture) },
-                { "Qty", order.Quantity.ToString() }, { "BookType", Text(request.BookType) }, { "MktType", Text(request.MarketType) }, { "ClientId", order.Client },
+                { "Qty", order.Quantity.ToString() }, { "BookType", field("BookType") }, { "MktType", field("MarketType") }, { "ClientId", order.Client },
                 { "OrdTrdDateTime", order.Time.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) }, { "SecurityId", order.Security },
                 { "BuySellInd", order.Side.ToString() }, { "status", status.ToString() }, { "QtyRemaining", order.Remaining.ToString() },
                 { "TriggerPrice", order.TriggerPrice.ToString(CultureInfo.InvariantCulture) }, { "DiscQty", order.DisclosedQuantity.ToString() },
-                { "QtyDiscRem", order.DisclosedQuantity.ToString() }, { "ProCLi", Text(request.ProCLi) }, { "EntityId", order.Client }, { "QtyFilledToday", order.Traded.ToString() },
+                { "QtyDiscRem", order.DisclosedQuantity.ToString() }, { "ProCLi", field("ProCLi") }, { "EntityId", order.Client }, { "QtyFilledToday", order.Traded.ToString() },
                 { "MKTFlag", order.Market ? "1" : "0" }, { "Instrument", order.Segment == 'D' ? "FUTSTK" : "EQUITY" }, { "Symbol", order.Security },
-                { "SerialNo", order.Serial.ToString() }, { "ExchOrdTrdNo", order.OrderNo.ToString() }, { "ProductID", Text(request.ProductID) },
-                { "GTDayDate", Text(request.GoodTillDate).Length == 0 ? "0" : Text(request.GoodTillDate) }, { "MultiplierFactor", "1" }, { "Remarks", Text(request.Remarks) },
+                { "SerialNo", order.Serial.ToString() }, { "ExchOrdTrdNo", order.OrderNo.ToString() }, { "ProductID", field("ProductID") },
+                { "GTDayDate", field("GoodTillDate").Length == 0 ? "0" : field("GoodTillDate") }, { "MultiplierFactor", "1" }, { "Remarks", field("Remarks") },
             };
         }
 
