@@ -130,10 +130,9 @@ namespace TraderWorkstation.Tests
                 () => caption + ": " + Find<FarPoint.Win.Spread.FpSpread>(book(), grid).ActiveSheet.NonEmptyRowCount + " rows");
         }
 
-        // An order that traded and one that stays open: the pending book holds the open one, the previous trades and the
-        // net position the trade, the activity log both confirmations and the trade.
-        [Fact]
-        public void TheQueryMenusBooksShowTheOrdersAndTrades()
+        // An order that trades (ACME 10 @ 2460) and one that stays open (5 @ 2400), then the main window shown with a child
+        // (the query menus read the active one).
+        Form TwoOrdersShown()
         {
             Order("2460", "10");
             Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
@@ -143,6 +142,15 @@ namespace TraderWorkstation.Tests
             Form child = new Form { MdiParent = mdi };
             child.Show();
             Pump(() => mdi.ActiveMdiChild == child);
+            return child;
+        }
+
+        // An order that traded and one that stays open: the pending book holds the open one, the previous trades and the
+        // net position the trade, the activity log both confirmations and the trade.
+        [Fact]
+        public void TheQueryMenusBooksShowTheOrdersAndTrades()
+        {
+            Form child = TwoOrdersShown();
             try
             {
                 Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
@@ -448,14 +456,7 @@ namespace TraderWorkstation.Tests
             FieldInfo bcast = typeof(frmMDI).GetField("mobjBcastSocketLayer", Any);
             object savedBcast = bcast.GetValue(mdi);
             bcast.SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
-            Order("2460", "10");
-            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
-            Order("2400", "5");
-            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS").Rows.Count == 3);
-            mdi.Show();
-            Form child = new Form { MdiParent = mdi };
-            child.Show();
-            Pump(() => mdi.ActiveMdiChild == child);
+            Form child = TwoOrdersShown();
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
             try
             {
@@ -541,14 +542,7 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void TheOperatorsRemoteBooksShowTheAuthenticatedClientsOrders()
         {
-            Order("2460", "10");
-            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
-            Order("2400", "5");
-            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS").Rows.Count == 3);
-            mdi.Show();
-            Form child = new Form { MdiParent = mdi };
-            child.Show();
-            Pump(() => mdi.ActiveMdiChild == child);
+            Form child = TwoOrdersShown();
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
             foreach (string reply in new[] { "TC_INT_D2C1_ORD_TRD_RESP_HDR", "TC_EQTY_MOD_CAN_CLI_QRY_RESP", "TC_EQTY_D2C1_TRADESDONE_QRY_RESP", "TC_DRV_D2C1_NETPOS_QRY_RESP" })
             {

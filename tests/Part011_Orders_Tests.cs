@@ -345,6 +345,21 @@ namespace TraderWorkstation.Tests
             return () => back.ForEach(a => a());
         }
 
+        // A timer (not started) that answers OK to each message box and keeps its text.
+        System.Windows.Forms.Timer OkToBoxes()
+        {
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 };
+            ok.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
+                }
+            };
+            return ok;
+        }
+
         static bool Shown(string menu) => ((ToolStripMenuItem)typeof(frmMDI).GetField(menu, Any).GetValue(mdi)).Available;
 
         [Fact]
@@ -650,15 +665,7 @@ namespace TraderWorkstation.Tests
             child.Show();
             Pump(() => mdi.ActiveMdiChild == child);
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
-            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 };
-            ok.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
-                }
-            };
+            System.Windows.Forms.Timer ok = OkToBoxes();
             try
             {
                 mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query");
@@ -1027,15 +1034,7 @@ namespace TraderWorkstation.Tests
         {
             Sql("insert into BASKET_MASTER (BM_BASKET_ID, BM_BASKET_NAME, BM_BASKET_TYPE, BM_PRICE_TYPE) values ('7', 'B1', 'Q', 'L')");
             Sql("insert into BASKET_DETAILS (BD_BASKET_ID, BD_SERIAL_NO, BD_EXCH_ID, BD_INSTRUMENT, BD_SECURITY_ID, BD_QTY_PCT, BD_PRICE) values ('7', 1, 'NSE', 'EQUITY', 'ACME', 5, 2460)");
-            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 };
-            ok.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick();
-                }
-            };
+            System.Windows.Forms.Timer ok = OkToBoxes();
             try
             {
                 typeof(frmMDI).GetMethod("mnuBasketOrderEntry_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });

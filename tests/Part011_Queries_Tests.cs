@@ -797,7 +797,7 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrClientId = client;
             }
         }
-        // A web/client ('W') user (the stand-in's 1004, whose logon reply carries that type): its Client
+        // A speedex operator ('W') user (the stand-in's 1004, whose logon reply carries that type): its Client
         // Authentication keeps the client it authenticates (the date of birth asked after it is taken as answered here), so
         // that Freeze Unfreeze acts for that client.
         [Fact]
