@@ -183,7 +183,7 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
-        public void TheLogonsFileWiseDownloadOfABookWithOrdersEndsSoTheMainWindowLoads()
+        public void TheLogonsFileWiseDownloadOfABookWithOrdersEndsSoTheMainWindowLoadsWithEachOrderOnce()
         {
             // A second logon of the day: the main window on the stand-in's relay (the fixture of the update tests), an open
             // order in the user's book, then the logon's download of the equity orders (AppConfig's -8965 row).
@@ -195,6 +195,10 @@ namespace TraderWorkstation.Tests
                 foreach (string name in new[] { "TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP", "TC_INT_EQU_ORDERS_UPD_RESP" })
                     typeof(clsSocketLayer).GetEvent(name + "_Received").AddEventHandler(layer, Delegate.CreateDelegate(
                         typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name + "_Received"));
+                // The push's thread writes the order's time into HISTORY, which the window's thread reads back: both in the
+                // program's day-first culture, as under the start command's LANG.
+                System.Globalization.CultureInfo otherDefault = System.Globalization.CultureInfo.DefaultThreadCurrentCulture;
+                System.Globalization.CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture;
                 typeof(Part011_Updates_Tests).GetMethod("Order", Any).Invoke(null, new object[] { "E", "EQUITY", "2400", "5", null });
                 Func<bool> pending = () => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_ORDERS").Rows.Count == 1;
                 for (int i = 0; i < 1000 && !pending(); i++, Thread.Sleep(10)) Application.DoEvents();
@@ -207,10 +211,15 @@ namespace TraderWorkstation.Tests
                     Func<bool> ended = () => mdi.mblnNseFileEqOrdDone == DownladStatus.DONE && mdi.mblnBseFileEqOrdDone == DownladStatus.DONE;
                     for (int i = 0; i < 1000 && !ended(); i++, Thread.Sleep(10)) Application.DoEvents();
                     Assert.True(ended());
+                    // It asks for what changed after the last order the book has seen: the open order stands once (the
+                    // rows of a download are saved after it has ended: a while is given them).
+                    for (int i = 0; i < 300 && pending(); i++, Thread.Sleep(10)) Application.DoEvents();
+                    Assert.True(pending());
                 }
                 finally
                 {
                     mdi.mclsUpdate = update;
+                    System.Globalization.CultureInfo.DefaultThreadCurrentCulture = otherDefault;
                 }
             }
         }

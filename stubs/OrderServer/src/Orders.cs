@@ -33,6 +33,8 @@ namespace OrderServer
         /// <summary>The serial number of the order's last confirmation (1 when new, one more with each change).</summary>
         public int Serial;
         public DateTime Time;
+        /// <summary>The time of its last confirmation.</summary>
+        public DateTime Confirmed;
         /// <summary>The request as it came (its latest modification): the replies and pushes of later steps are filled from it.</summary>
         public object Request;
 
@@ -659,7 +661,7 @@ namespace OrderServer
             push.TotalQtyRemaining = order.Remaining;
             push.QtyFilledToday = order.Traded;
             push.EntryTime = Seconds(order.Time);
-            push.LastModifiedTime = Seconds(DateTime.Now);
+            push.LastModifiedTime = Seconds(order.Confirmed = DateTime.Now);
             push.IntRespHeader.TimeStamp = push.LastModifiedTime; // stamped as the trade push is: the system messages show its time
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';

@@ -358,6 +358,19 @@ namespace OrderServer
             };
         }
 
+        /// <summary>The time an INT_TIMESTAMP names (the earliest time for one that names none).</summary>
+        public static DateTime When(INT_TIMESTAMP stamp)
+        {
+            try
+            {
+                return new DateTime(stamp.Century * 100 + stamp.Year, stamp.month, stamp.Day, stamp.Hour, stamp.Minute, stamp.second);
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+                return DateTime.MinValue;
+            }
+        }
+
         public byte[] Bytes(object message)
         {
             int size = Marshal.SizeOf(message.GetType());

@@ -129,6 +129,7 @@ namespace OrderServer
         {
             OE_REQUEST request = (OE_REQUEST)order.Request;
             string time = order.Time.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture);
+            string changed = (order.Confirmed > order.Time ? order.Confirmed : order.Time).ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture);
             return new Dictionary<string, string>
             {
                 { "ORDER_NO", order.OrderNo.ToString() }, { "SERIAL_NO", order.Serial.ToString() }, { "SECURITY_ID", order.Security },
@@ -142,7 +143,7 @@ namespace OrderServer
                 { "MKT_FLG", order.Market ? "1" : "0" }, { "GOOD_TILL_DATE", Text(request.GoodTillDate) }, { "UM_USER_ID", order.User.ToString() },
                 { "PRO_CLIENT", Text(request.ProCLi) }, { "REMARKS", Text(request.Remarks) }, { "PRODUCTID", Text(request.ProductID) },
                 { "ORDER_TYPE", "RL" }, { "OPEN_CLOSE", "O" }, { "COVER_UNCOVER", "U" }, { "LEG_NO", "1" },
-                { "TRADE_TIME", time }, { "LAST_MODIFYING_TIME", time }, { "TRADE_STATUS", "" }, { "TRL_AT_MKT_FLAG", "N" },
+                { "TRADE_TIME", time }, { "LAST_MODIFYING_TIME", changed }, { "TRADE_STATUS", "" }, { "TRL_AT_MKT_FLAG", "N" },
                 { "ACC_CODE", Text(request.Acccode) }, { "EXT_CLIENT_ID", order.Client }, { "PARTICIPANT_CODE", Text(request.ParticipantCode) },
                 { "PARTICIPANT_TYPE", Text(request.ParticipantType) }, { "SETTLER", Text(request.Settlor) }, { "SOURCE_FLG", Text(request.SourceFlag) },
                 { "BUY_BACK_FLG", Text(request.BuyBackFlag) }, { "D2C1FLAG", Text(request.D2C1Flag) }, { "RETAILFIFLAG", Text(request.RetailFIFlag) },
@@ -153,7 +154,8 @@ namespace OrderServer
         /// user's rows of both exchanges go down first (TC_INT_EQU_ORDERS_UPD_RESP / TC_INT_DRV_ORDERS_UPD_RESP, MsgType
         /// 'D', the rows of BookLines), then the reply names their number with Operation 'L', on which the workstation
         /// saves the rows it was sent into its book; a last reply of 0 records then ends the download (the logon waits for
-        /// it). An empty book leaves the reply at 0.</summary>
+        /// it). An empty book leaves the reply at 0. Only the rows changed after the request's time go (the logon asks from
+        /// the last order or trade its book has seen, the Update Request window from 1980).</summary>
         partial void OrderFile(Connection c, INT_UPDATE_FILE_WISE_REQ request, ref INT_FILE_WISE_ORDERS_UPD_RESP reply)
         {
             EnumInternalTranscode code = (EnumInternalTranscode)reply.IntRespHeader.MsgCode;
@@ -161,9 +163,12 @@ namespace OrderServer
             char segment = code == TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP ? 'E' : 'D';
             Type type = segment == 'E' ? typeof(INT_EQU_ORDERS_UPD_RESP) : typeof(INT_ORDERS_UPD_RESP);
             string[] fields = segment == 'E' ? EquityFields : DerivativeFields;
+            DateTime since = When(request.LastUpdTime);
+            int changed = Array.IndexOf(fields, "LAST_MODIFYING_TIME");
             foreach (string exchange in new[] { "NSE", "BSE" })
             {
-                foreach (string line in BookLines(c.User, exchange, segment))
+                foreach (string line in BookLines(c.User, exchange, segment)
+                    .Where(l => DateTime.ParseExact(l.Split('|')[changed], "dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) > since))
                 {
                     object row = Fill(request, type, (short)(segment == 'E' ? TC_INT_EQU_ORDERS_UPD_RESP : TC_INT_DRV_ORDERS_UPD_RESP));
                     FieldInfo recordField = type.GetField("SubOrder");
