@@ -33,7 +33,8 @@ namespace OrderServer
             return codes.Select(code => Row.Of<INT_D2C1_QUERY_REQ, INT_D2C1_ORD_TRD_RESP_HEADER>(code, EnumInternalTranscode.TC_INT_D2C1_ORD_TRD_RESP_HDR, (c, q, r) => ClientQuery(c, q, r, kind))).ToArray();
         }
 
-        /// <summary>An order as the books show it: its status NEW (C), MOD (M), CXL (D) or TRD (T).</summary>
+        /// <summary>An order as the books show it: its status NEW (C), MOD (M), CXL (D) or TRD (T); an order with a trigger in the
+        /// stop loss book (as its confirmation: a cover order's stop loss leg comes under its request's book).</summary>
         static Dictionary<string, string> OrderRecord(Order order)
         {
             // the request's own fields by name (in any case): a plain order's OE_REQUEST has them all; a cover order's
@@ -45,7 +46,7 @@ namespace OrderServer
             return new Dictionary<string, string>
             {
                 { "IntOrderNo", order.OrderNo.ToString() }, { "ExcgId", order.Exchange }, { "Price", order.Price.ToString(CultureInfo.InvariantCulture) },
-                { "Qty", order.Quantity.ToString() }, { "BookType", field("BookType") }, { "MktType", field("MarketType") }, { "ClientId", order.Client },
+                { "Qty", order.Quantity.ToString() }, { "BookType", order.TriggerPrice > 0 ? "SL" : field("BookType") }, { "MktType", field("MarketType") }, { "ClientId", order.Client },
                 { "OrdTrdDateTime", order.Time.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) }, { "SecurityId", order.Security },
                 { "BuySellInd", order.Side.ToString() }, { "status", status.ToString() }, { "QtyRemaining", order.Remaining.ToString() },
                 { "TriggerPrice", order.TriggerPrice.ToString(CultureInfo.InvariantCulture) }, { "DiscQty", order.DisclosedQuantity.ToString() },
