@@ -542,9 +542,34 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void TheOperatorsRemoteBooksShowTheAuthenticatedClientsOrders()
         {
+            AsTheOperator(() =>
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                Assert.Equal(" Pending Orders for Client C001", mdi.gobjfrmPendingOrder.Text);
+                Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
+                Assert.Equal(" Trade Details for Client C001", mdi.gobjfrmPreviousTrades.Text);
+                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
+            });
+        }
+
+        // The operator's Activity Log goes the remote way too: the stand-in's activity log of the client's two orders fills it.
+        [Fact]
+        public void TheOperatorsRemoteActivityLogShowsTheClientsOrders()
+        {
+            AsTheOperator(() =>
+            {
+                Book(clsConstantsEnums.EnumQueries.RequestActivityLog, "ActivityLog Details", () => mdi.gobjfrmActivityLog, "fpBuyActivity", 2);
+                Assert.Equal(" Activity Log for Client C001", mdi.gobjfrmActivityLog.Text);
+            });
+        }
+
+        // The books' checks as the 'W' operator with client C001 authenticated, after the client's two orders, the main
+        // window taking the D2C1 replies.
+        void AsTheOperator(Action books)
+        {
             Form child = TwoOrdersShown();
             typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
-            foreach (string reply in new[] { "TC_INT_D2C1_ORD_TRD_RESP_HDR", "TC_EQTY_MOD_CAN_CLI_QRY_RESP", "TC_EQTY_D2C1_TRADESDONE_QRY_RESP", "TC_DRV_D2C1_NETPOS_QRY_RESP" })
+            foreach (string reply in new[] { "TC_INT_D2C1_ORD_TRD_RESP_HDR", "TC_EQTY_MOD_CAN_CLI_QRY_RESP", "TC_EQTY_D2C1_TRADESDONE_QRY_RESP", "TC_DRV_D2C1_NETPOS_QRY_RESP", "TC_EQTY_ACTLOG_QRY_RESP" })
             {
                 EventInfo e = typeof(clsSocketLayer).GetEvent(reply + "_Received");
                 e.AddEventHandler(layer, Delegate.CreateDelegate(e.EventHandlerType, mdi, "mobjSocketLayer_" + reply + "_Received"));
@@ -561,11 +586,7 @@ namespace TraderWorkstation.Tests
                 clsVariables.gstrUserType = "W";
                 clsVariables.gstrClientId = "C001";
                 clsVariables.gstrOrganisation = "LANNELIA";
-                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
-                Assert.Equal(" Pending Orders for Client C001", mdi.gobjfrmPendingOrder.Text);
-                Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
-                Assert.Equal(" Trade Details for Client C001", mdi.gobjfrmPreviousTrades.Text);
-                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
+                books();
             }
             finally
             {

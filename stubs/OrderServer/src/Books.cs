@@ -22,8 +22,8 @@ namespace OrderServer
                 EnumInternalTranscode.SpPendingOrder, EnumInternalTranscode.SPREAD_REFRESH_MOD_CAN_BOOK, EnumInternalTranscode.TriOrderInqOff, EnumInternalTranscode.None,
                 EnumInternalTranscode.CliOutDrv, EnumInternalTranscode.OAAInqDrv, EnumInternalTranscode.OAAInqDrvOff),
             Queries(TradeBook, EnumInternalTranscode.TwoNinetyNineDash, EnumInternalTranscode.CliTrd),
-            Queries(ActivityLog, EnumInternalTranscode.TwoNinetyNineDashOne),
-            Queries(NetPositionBook, EnumInternalTranscode.TwoNinetyFive, EnumInternalTranscode.ThreeFiveZero, EnumInternalTranscode.TC_INT_NET_POSITION),
+            Queries(ActivityLog, EnumInternalTranscode.TwoNinetyFive, EnumInternalTranscode.ThreeFiveZero),
+            Queries(NetPositionBook, EnumInternalTranscode.TwoNinetyNineDashOne, EnumInternalTranscode.TC_INT_NET_POSITION),
             new[] { Row.Of<INT_GTDT_ORD_BOOK_REQ, INT_GTDT_ORD_BOOK_RESP>(EnumInternalTranscode.TC_INT_GTD_ORDERBOOK_REQ, EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, GtdBook) },
         }.SelectMany(r => r).ToArray();
 
@@ -106,7 +106,7 @@ namespace OrderServer
                 default:
                     records = s.Replies(request, typeof(INT_ORD_MOD_CAN_QRY_RESP), kind == ActivityLog ? (derivative ? EnumInternalTranscode.TC_DRV_D2C1_ACTLOG_QRY_RESP : EnumInternalTranscode.TC_EQTY_ACTLOG_QRY_RESP)
                         : derivative ? EnumInternalTranscode.TC_DRV_D2C1_MOD_CAN_QRY_RESP : EnumInternalTranscode.TC_EQTY_MOD_CAN_CLI_QRY_RESP,
-                        orders.Where(o => kind == ActivityLog ? HasStatus(o, status == "Day" || status == "Cumm" ? "E" : status) : HasStatus(o, status)).Select(o => Prefix("SubRespRecords.", OrderRecord(o))));
+                        orders.Where(o => HasStatus(o, status)).Select(o => Prefix("SubRespRecords.", OrderRecord(o))));
                     break;
             }
             for (int i = 0; i < records.Count; i++)
