@@ -552,6 +552,21 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // The operator's remote pending book asks again on its Refresh (the segment combo's "ALL" goes out as segment A): the
+        // client's open order is listed again.
+        [Fact]
+        public void TheOperatorsRemotePendingBooksRefreshListsTheOpenOrder()
+        {
+            AsTheOperator(() =>
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet;
+                Click(Find<Button>(mdi.gobjfrmPendingOrder, "cmdRefresh"));
+                Pump(() => Enumerable.Range(0, sheet.NonEmptyRowCount).Any(r => Enumerable.Range(0, sheet.ColumnCount).Any(c => sheet.Cells[r, c].Text.StartsWith("2400"))),
+                    () => sheet.NonEmptyRowCount + " rows");
+            });
+        }
+
         // The operator's Activity Log goes the remote way too: the stand-in's activity log of the client's two orders fills it.
         [Fact]
         public void TheOperatorsRemoteActivityLogShowsTheClientsOrders()

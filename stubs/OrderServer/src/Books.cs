@@ -73,14 +73,14 @@ namespace OrderServer
         }
 
         /// <summary>A client query: the header with the number of records, then the records flagged 'D' until the
-        /// last, of the user's orders (or trades, or net positions) on the asked exchange ('%': any), segment and
-        /// client (none: any), and status.</summary>
+        /// last, of the user's orders (or trades, or net positions) on the asked exchange ('%': any), segment ('%' or A,
+        /// the first letter of the segment list's ALL that the books' Refresh sends: any) and client (none: any), and status.</summary>
         static object ClientQuery(Connection c, INT_D2C1_QUERY_REQ request, INT_D2C1_ORD_TRD_RESP_HEADER reply, int kind)
         {
             Server s = c.Server;
             string exchange = Text(request.IntReqHeader.ExcgId).Trim('%'), client = Text(request.ClientId).Trim('%'), status = Text(request.OrderStat);
             char segment = request.IntReqHeader.Segment[0];
-            Func<string, char, string, bool> wanted = (e, g, cl) => (exchange.Length == 0 || e == exchange) && (segment == '\0' || segment == ' ' || segment == '%' || g == segment)
+            Func<string, char, string, bool> wanted = (e, g, cl) => (exchange.Length == 0 || e == exchange) && (segment == '\0' || segment == ' ' || segment == '%' || segment == 'A' || g == segment)
                 && (client.Length == 0 || string.Equals(cl, client, StringComparison.OrdinalIgnoreCase));
             List<Order> orders;
             List<Trade> trades;
