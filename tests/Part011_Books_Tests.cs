@@ -578,6 +578,42 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // The operator modifies the client's open order from its remote book while the program looks a client up in the remote
+        // client master (the operator's own client 1004 is none of the local master's; the test holds the database meanwhile,
+        // so the confirmation is written after the lookup): the modification's confirmation still reaches the books' refresh.
+        [Fact]
+        public void TheOperatorsModificationAfterARemoteClientLookupReachesTheBooksRefresh()
+        {
+            AsTheOperator(() =>
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet;
+                sheet.SetActiveCell(0, 0);
+                sheet.AddSelection(0, 0, 1, 1);
+                Click(Find<Button>(mdi.gobjfrmPendingOrder, "cmdOrderModify"));
+                TextBox price = Find<TextBox>(mdi.gobjfrmOrderEntry, "txtPrice");
+                price.Text = "2390";
+                typeof(Control).GetMethod("OnLeave", Any).Invoke(price, new object[] { EventArgs.Empty });
+                mdi.gobjfrmPendingOrder.Close(); // the refresh's only listener then is this test's
+                bool refreshed = false;
+                UpdateSelOrders seen = autoRef => refreshed = true;
+                lock (clsBALCommon.gobjSqlLiteDB.dbLock)
+                {
+                    Click(Find<Button>(mdi.gobjfrmOrderEntry, "btnBuy"));
+                    clsVariables.gdtRemoteClientMaster.Select("CM_ENTITY_ID ='1004'");
+                    DbUpdate.UpdatedSelOrders += seen;
+                }
+                try
+                {
+                    Pump(() => refreshed, () => "no refresh after the modification");
+                }
+                finally
+                {
+                    DbUpdate.UpdatedSelOrders -= seen;
+                }
+            });
+        }
+
         // The books' checks as the 'W' operator with client C001 authenticated, after the client's two orders, the main
         // window taking the D2C1 replies.
         void AsTheOperator(Action books)

@@ -1090,6 +1090,7 @@ namespace RaldeVia.FenreNor
             {
                 Monitor.Enter(dbLock);
                 PrepareCommand(sql, CommandType.Text);
+                daSqlLite = new SQLiteDataAdapter(cmdSqlLite); // as ExecuteDBReader: after ExecuteReaderForLog the shared adapter ran the command before it
                 daSqlLite.Fill(ds);
                 Monitor.Exit(dbLock);
                 return ds;
