@@ -648,6 +648,42 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Orders > Cover Order, Ord Type Bracket: a plain order request (AT order type 3) whose stand-in row parsed it as the
+        // cover order's structure ("Security  is not in the NSE securities master"): the entry, its stop loss and profit legs.
+        [Fact]
+        public void ABracketOrderFromTheCoverWindowGoesToTheServerWithItsStopLossAndProfitLegs()
+        {
+            Action putBack = Keep();
+            frmSecurityList list = mdi.gobjfrmSecurityList;
+            try
+            {
+                mdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.RetailLogin);
+                mdi.gobjfrmSecurityList = null;
+                mdi.GetType().GetMethod("mnuCoverOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Form form = (Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi);
+                Find<ComboBox>(form, "cboInstrument").Text = "EQUITY";
+                Type(form, "txtClientId", "C001"); // its details bind the order types again
+                Find<ComboBox>(form, "cboOrdType").SelectedIndex = 1; // Bracket
+                Find<ComboBox>(form, "cboBuySell").Text = "BUY";
+                Type(form, "txtSecurityId", "ACME");
+                Type(form, "txtQty", "5");
+                Pump(() => Find<TextBox>(form, "txtLtp").Text != ""); // the last price the trigger is checked against
+                Type(form, "txtTrlTgPrice", "2400");
+                Type(form, "txtTrlLeg2Price", "2395");
+                Type(form, "txtBookProfit", "2500");
+                Click(Find<Button>(form, "btnOK"));
+                Pump(() => standIn.Server.Orders.Count == 3 && form.IsDisposed);
+                Assert.Equal(new[] { "B 0 0 T", "S 2395 2400 O", "S 2500 0 O" },
+                    standIn.Server.Orders.Select(o => o.Side + " " + o.Price + " " + o.TriggerPrice + " " + o.Status));
+            }
+            finally
+            {
+                typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).SetValue(mdi, null);
+                mdi.gobjfrmSecurityList = list;
+                putBack();
+            }
+        }
+
         // Net Position's Bulk Square Off opens Bulk Order Entry with the opposite order; its Send, once the shortfall hold
         // question is answered OK, sends it to the server and the trade squares the position off.
         [Fact]

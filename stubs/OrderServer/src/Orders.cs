@@ -102,10 +102,13 @@ namespace OrderServer
             Rows<OE_REQUEST_SPREAD_2L, OE_RESPONSE_SPREAD_2L>((c, q, r) => Spread(c, q, r, Cancellation), TranscodeSpreadOrdCancellation,
                 TranscodeSpreadOrdComoCancellation, TranscodeFOSpreadOrdCancellation, TRANS_REQ_CAN_WOM_DEL),
             Rows<AT_BRACKET_ORDER_REQ, OE_RESPONSE>((c, q, r) => Cover(c, q, r, Entry), ADD_COVER_ORDER_REQ_IN, ADD_COVER_ONLINE_ORDER_REQ_IN_CUR,
-                ADD_COVER_ONLINE_ORDER_REQ_IN, ADD_BRACKET_ORDER_REQ_IN, ADD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, ADD_BRACKET_ONLINE_ORDER_REQ_IN_CUR,
+                ADD_COVER_ONLINE_ORDER_REQ_IN),
+            // The cover order window's other AT order types (Bracket, the trailing SL kinds) go out as plain order requests
+            // (frmCoverOrders.12.cs: SetOrderReqData), new or modified
+            Rows<OE_REQUEST, OE_RESPONSE>(Bracket, ADD_BRACKET_ORDER_REQ_IN, ADD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, ADD_BRACKET_ONLINE_ORDER_REQ_IN_CUR,
                 ADD_BRACKET_ONLINE_ORDER_REQ_IN),
-            Rows<AT_BRACKET_ORDER_REQ, OE_RESPONSE>((c, q, r) => Cover(c, q, r, Modification), MOD_BRACKET_ORDER_REQ_IN,
-                MOD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, MOD_BRACKET_ONLINE_ORDER_REQ_IN_CUR, MOD_BRACKET_ONLINE_ORDER_REQ_IN),
+            Rows<OE_REQUEST, OE_RESPONSE>(Modify, MOD_BRACKET_ORDER_REQ_IN, MOD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, MOD_BRACKET_ONLINE_ORDER_REQ_IN_CUR,
+                MOD_BRACKET_ONLINE_ORDER_REQ_IN),
             new[]
             {
                 Row.Of<INT_OWS_CLIENT_BANK_DP_REQ, INT_RESP_HEADER>(TC_INT_CLIENT_VALIDATION_REQ, TC_INT_CLIENT_VALIDATION_RESP, ValidateClient),
@@ -438,7 +441,7 @@ namespace OrderServer
         }
 
         /// <summary>
-        /// A cover or bracket order (new or modified): the main leg as an order, the reply of its segment and the exchange's
+        /// A cover order (new or modified): the main leg as an order, the reply of its segment and the exchange's
         /// confirmation, and its trade when it crosses.
         /// </summary>
         static object Cover(Connection c, AT_BRACKET_ORDER_REQ request, OE_RESPONSE reply, int kind)
@@ -479,6 +482,54 @@ namespace OrderServer
                 s.Confirm(leg2, Entry);
             }
             return null;
+        }
+
+        /// <summary>
+        /// A bracket or trailing stop loss order of the cover order window (AT order type 3, or 1, 2, 5, 6: dictOrderType): the
+        /// order (a bracket's entry, the trailing kinds' stop loss order; a price of 0 is the market), its reply and confirmation;
+        /// a bracket's stop loss leg (the other side at its second price, open until the last price reaches the trigger) and a
+        /// book profit's leg (a bracket's other side, the trailing order's own side, at the book profit price).
+        /// </summary>
+        static object Bracket(Connection c, OE_REQUEST request, OE_RESPONSE reply)
+        {
+            Server s = c.Server;
+            Order order = s.Open(request, Text(request.SecurityId), Text(request.ClientId), Text(request.BuyOrSell));
+            if (order.Token == null)
+            {
+                return s.Refuse(request, "Security " + order.Security + " is not in the " + order.Exchange + " securities master");
+            }
+            Take(order, request);
+            bool bracket = request.ATOrderType == 3;
+            order.TriggerPrice = bracket ? 0 : order.TriggerPrice; // a bracket's trigger is its stop loss leg's
+            order.Market |= order.Price == 0;
+            if (order.Quantity <= 0 || s.OutOfBand(order) != null)
+            {
+                return s.Refuse(request, order.Quantity <= 0 ? "Quantity " + order.Quantity + " is invalid" : s.OutOfBand(order));
+            }
+            s.Keep(order);
+            s.Answer(c, order, reply, Entry);
+            string other = order.Side == 'B' ? "S" : "B";
+            if (bracket && request.TriggerPrice > 0)
+            {
+                s.Leg(order, other, request.Leg2Price, request.TriggerPrice);
+            }
+            if (request.BookProfit > 0)
+            {
+                s.Leg(order, bracket ? other : order.Side.ToString(), request.BookProfit, 0);
+            }
+            return null;
+        }
+
+        /// <summary>A further leg of an AT order: the order's quantity on a side at a price (0: the market) and trigger, confirmed.</summary>
+        void Leg(Order order, string side, double price, double trigger)
+        {
+            Order leg = Open(order.Request, order.Security, order.Client, side);
+            leg.Quantity = leg.Remaining = order.Quantity;
+            leg.Price = price;
+            leg.TriggerPrice = trigger;
+            leg.Market = price == 0;
+            Keep(leg);
+            Confirm(leg, Entry);
         }
 
         /// <summary>The AT order's common terms (AT order type, product, leg 2, trailing terms) in a reply or push of the same
