@@ -209,6 +209,13 @@ namespace OrderServer
         /// <summary>A new order: its number, the reply, the exchange's confirmation, and a trade when it crosses (refused for a quantity of 0 or a price outside the band).</summary>
         static object Place(Connection c, OE_REQUEST request, OE_RESPONSE reply)
         {
+            return Place(c, request, reply, out Order placed);
+        }
+
+        /// <summary>A new order as above; placed: the order kept (null when refused).</summary>
+        static object Place(Connection c, OE_REQUEST request, OE_RESPONSE reply, out Order placed)
+        {
+            placed = null;
             Server s = c.Server;
             Order order = s.Open(request, Text(request.SecurityId), Text(request.ClientId), Text(request.BuyOrSell));
             if (order.Token == null)
@@ -221,6 +228,7 @@ namespace OrderServer
                 return s.Refuse(request, order.Quantity <= 0 ? "Quantity " + order.Quantity + " is invalid" : s.OutOfBand(order));
             }
             s.Keep(order);
+            placed = order;
             EnumInternalTranscode code;
             if (EntryReplies.TryGetValue(request.IntReqHeader.InternalTransCode, out code))
             {
@@ -492,22 +500,16 @@ namespace OrderServer
         /// </summary>
         static object Bracket(Connection c, OE_REQUEST request, OE_RESPONSE reply)
         {
-            Server s = c.Server;
-            Order order = s.Open(request, Text(request.SecurityId), Text(request.ClientId), Text(request.BuyOrSell));
-            if (order.Token == null)
-            {
-                return s.Refuse(request, "Security " + order.Security + " is not in the " + order.Exchange + " securities master");
-            }
-            Take(order, request);
             bool bracket = request.ATOrderType == 3;
-            order.TriggerPrice = bracket ? 0 : order.TriggerPrice; // a bracket's trigger is its stop loss leg's
-            order.Market |= order.Price == 0;
-            if (order.Quantity <= 0 || s.OutOfBand(order) != null)
+            OE_REQUEST entry = request;
+            entry.TriggerPrice = bracket ? 0 : request.TriggerPrice; // a bracket's trigger is its stop loss leg's
+            entry.MKTFlag = request.Price == 0 ? Text("Y", request.MKTFlag.Length) : request.MKTFlag;
+            object refusal = Place(c, entry, reply, out Order order);
+            if (order == null)
             {
-                return s.Refuse(request, order.Quantity <= 0 ? "Quantity " + order.Quantity + " is invalid" : s.OutOfBand(order));
+                return refusal;
             }
-            s.Keep(order);
-            s.Answer(c, order, reply, Entry);
+            Server s = c.Server;
             string other = order.Side == 'B' ? "S" : "B";
             if (bracket && request.TriggerPrice > 0)
             {
