@@ -24,6 +24,8 @@ namespace TraderWorkstation.Tests
         // clsVariables' statics as an earlier test left them: put back.
         readonly object[] statics = typeof(clsVariables).GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => !f.IsLiteral && !f.IsInitOnly).Select(f => f.GetValue(null)).ToArray();
         readonly clsSQLLiteDBManager otherDb = clsBALCommon.gobjSqlLiteDB;
+        // One window a thread: xunit runs the tests on pool threads, and the window's Invoke waits for the thread that made it.
+        [ThreadStatic]
         static frmMDI mdi;
 
         static string Repo([CallerFilePath] string pstrThisFile = "") => Path.GetDirectoryName(Path.GetDirectoryName(pstrThisFile));

@@ -25,6 +25,8 @@ namespace TraderWorkstation.Tests
     public class Part011_OrderQueryForms_Tests : IDisposable
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        // One window a thread: xunit runs the tests on pool threads, and the window's Invoke waits for the thread that made it.
+        [ThreadStatic]
         static frmMDI mdi;
         readonly TcpListener server = new TcpListener(IPAddress.Loopback, 0);
         readonly TcpClient client;

@@ -22,6 +22,8 @@ namespace TraderWorkstation.Tests
     public class Part011_Updates_Tests : IDisposable
     {
         const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static;
+        // One window a thread: xunit runs the tests on pool threads, and the window's Invoke waits for the thread that made it.
+        [ThreadStatic]
         static frmMDI mdi;
         readonly StandIn standIn = new StandIn();
         readonly clsSocketLayer layer = new clsSocketLayer();
