@@ -152,11 +152,12 @@ namespace TraderWorkstation.Tests
             {
                 foreach (var row in Families)
                 {
-                    int subscribed = 70001, other = 80002, from = FreeUdpPort();
+                    int subscribed = 70001, other = 80002;
                     using (var receiver = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
                     using (var sender = new UdpClient())
                     using (var c = new Client())
                     {
+                        int from = FreeUdpPort(); // after the receiver's bind, which could take it
                         receiver.Client.ReceiveTimeout = 3000;
                         c.Send("102;" + ((IPEndPoint)receiver.Client.LocalEndPoint).Port + ";");
                         Assert.EndsWith(";1", c.Send(row.setPort + ";" + from + ";"));
