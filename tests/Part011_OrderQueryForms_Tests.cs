@@ -66,12 +66,14 @@ namespace TraderWorkstation.Tests
             // As the main window's Load makes it (the window itself is not shown: its Load ends the
             // machine's clock processes).
             clsSocketLayer layer = new clsSocketLayer();
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
             socket.DataArrival += (IWinsock.DataArrivalEventHandler)Delegate.CreateDelegate(typeof(IWinsock.DataArrivalEventHandler), layer, "mobjMartixSock_DataArrival");
             layer.mobjMartixSock = socket;
             socket.Connect();
             client = server.AcceptTcpClient();
             Pump(() => socket.State == WinsockStates.Connected);
+            // The window's layer only once it is connected: the program's relay re-logon timer (a main window's load starts it)
+            // connects the layer of each loaded window on the window's thread, in the pump above, and drops a connection in progress.
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
         }
 
         public void Dispose()
@@ -935,11 +937,13 @@ namespace TraderWorkstation.Tests
             clsBALCommon.gobjclsLogin.FTPServer = standIn.Server.Setting("FtpHost");
             clsBALCommon.gobjclsLogin.FTPLoginId = clsBALCommon.gobjclsLogin.FTPPassword = "tws";
             clsVariables.RegistryFTPMode = clsConstantsEnums.EnumFtpMode.FTP;
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
             byte[] relayReply = null;
             layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
             layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
             Pump(() => relayReply != null);
+            // The window's layer only once it is connected: the program's relay re-logon timer (a main window's load starts it)
+            // connects the layer of each loaded window on the window's thread, in the pump above, and drops a connection in progress.
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
         }
 
         public void Dispose()

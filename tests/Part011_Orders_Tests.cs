@@ -68,11 +68,13 @@ namespace TraderWorkstation.Tests
             if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
             clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new ExchUserDetails { Settlor = "S1001" }).ToArray();
             clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
             byte[] relayReply = null;
             layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
             layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
             Pump(() => relayReply != null);
+            // The window's layer only once it is connected: the program's relay re-logon timer (a main window's load starts it)
+            // connects the layer of each loaded window on the window's thread, in the pump above, and drops a connection in progress.
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
         }
 
         public void Dispose()

@@ -293,12 +293,14 @@ namespace TraderWorkstation.Tests
             clsVariables.gstrEntityID = "1001";
             clsVariables.gblnNSE = true;
             clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
             layer.TC_INT_BUYBACK_ORDER_RESP_RespReceived += mdi.mobjSocketLayer_OfferQueryResponse;
             byte[] relayReply = null;
             layer.TC_INT_LOGON_RSP += bytes => relayReply = bytes;
             layer.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
             Pump(() => relayReply != null);
+            // The window's layer only once it is connected: the program's relay re-logon timer (a main window's load starts it)
+            // connects the layer of each loaded window on the window's thread, in the pump above, and drops a connection in progress.
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
         }
 
         public void Dispose()
