@@ -570,10 +570,13 @@ namespace TraderWorkstation.Tests
         public void TheBlottersBulkSlicesShowInTheMultiOrderSendAndTheSlicedOrdersList()
         {
             var exchUsers = clsVariables.ExchUserDetail;
-            // the logon's exchange users (offsets 0, the settlor a custodian-less client takes)
-            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1001" }).ToArray();
+            // the logon's exchange users (the settlor a custodian-less client takes), their clock (local time plus the offset, at most
+            // 9 hours) between 09:05 and 14:55 and the preferences' NSE equity slice end time 15:30, so that three slices a minute apart
+            // fit whatever the hour
+            short offset = (short)Math.Max(short.MinValue, Math.Min(short.MaxValue, (DateTime.Today.AddHours(10) - DateTime.Now).TotalSeconds));
+            clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1001", ExchOffset = offset }).ToArray();
             string sliceEnd = clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq;
-            clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = "23:59:59"; // the preferences' NSE equity slice end time
+            clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = "15:30:00";
             bool segments = clsBALCommon.gobjclsVariable.GetSegment.ContainsKey("EQUITY");
             clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E"; // as the logon's instrument master gives it
             clsVariables.gstrAFI = true;
