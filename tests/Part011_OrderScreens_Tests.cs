@@ -460,7 +460,7 @@ namespace TraderWorkstation.Tests
             typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath });
             IntPtr window = mdi.Handle; // replies cross to the window thread through it
             clsVariables.gstrAFI = true;
-            // The exchange clock (local time plus the exchange users' offset, at most 9 hours) between 09:15 and 15:00
+            // The exchange clock (local time plus the exchange users' offset, at most 9 hours) between 09:05 and 14:55
             // whatever the time of day, the preferences' slice end time and the TWAP and POV end times 15:30 (unset, the end time is
             // the time the creator opened): the creator's times do not depend on the hour.
             ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;

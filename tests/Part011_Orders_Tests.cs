@@ -787,7 +787,7 @@ namespace TraderWorkstation.Tests
         }
 
         // The dealer's own instruction (NSE ACME BUY, limit 2400, for C003), confirmed into the order instruction blotter and
-        // accepted there (Accept Request: Dealing), with the exchange clock between 09:15 and 15:00 and the slice and algo
+        // accepted there (Accept Request: Dealing), with the exchange clock between 09:05 and 14:55 and the slice and algo
         // end times 15:30 whatever the hour; the job runs on the blotter and its row, and what it changes is put back.
         void OnADealingInstruction(int quantity, Action<frmBlotter, FarPoint.Win.Spread.SheetView, int> job)
         {
