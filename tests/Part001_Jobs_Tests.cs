@@ -81,6 +81,7 @@ namespace TraderWorkstation.Tests
             {
                 clsVariables.ExchUserDetail[i].Settlor = "";
             }
+            clsBALCommon.gobjclsVariable.viewPortfolioOrders = false; // an order window's order, not the portfolio view's
             clsOrderEntry order = new clsOrderEntry { Exchange = "BSE", Segment = "E", ClientID = "C1", ProCli = "CLI", ExchClientID = "X1", CustID = "", BookType = "RL", PriceType = "L", OrdQty = 10, OrdPrice = 101.5, MktLot = 1 };
             string msg;
             clsOrderEntry.EnumOrderValidation invalid;
@@ -134,8 +135,9 @@ namespace TraderWorkstation.Tests
             Assert.Equal((short)'T', req.usertype);
             Assert.Equal("035000", new string(req.version_no).Trim());
             Assert.Equal(clsVariables.gstrLoginAllExchange.Substring(0, req.exchid.Length), new string(req.exchid));
-            Assert.Contains("NSE", new string(req.exchid));
-            Assert.DoesNotContain("BSE", new string(req.exchid));
+            // a slot of 6 for each exchange and segment: BSE equity first, NSE equity third (the other flags are the earlier tests')
+            Assert.Equal("      ", new string(req.exchid, 0, 6));
+            Assert.Equal("NSE   ", new string(req.exchid, 12, 6));
             Assert.Equal(clsBALCommon.gobjclsVariable.LoginEncryptPassword, new string(req.encryp_pwd).Trim());
         }
         // A reply as the order server sends it: the structure put in wire order and made bytes,
