@@ -542,7 +542,7 @@ namespace TraderWorkstation.Tests
         // A 'W' (speedex operator) user's query screens go the remote way for the client its Client Authentication left
         // (its selection window, under the shipped layout and theme, locked to "Remote" and that client): the stand-in's books of the client's trade and open
         // order fill the pending book, the previous trades (whose remote table carries its SOR columns only for LANNELIA and
-        // FENSANOR) and the net position.
+        // FENSANOR: under the shipped Organisation its rows leave them out) and the net position.
         [Fact]
         public void TheOperatorsRemoteBooksShowTheAuthenticatedClientsOrders()
         {
@@ -640,7 +640,7 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsLogin.UserType = 'W';
                 clsVariables.gstrUserType = "W";
                 clsVariables.gstrClientId = "C001";
-                clsVariables.gstrOrganisation = "LANNELIA";
+                clsVariables.gstrOrganisation = ""; // as AppConfig ships it
                 books();
             }
             finally

@@ -204,16 +204,21 @@ namespace EvtaNo.BNCSUI
                     {
                         dr["ORD_GOOD_TILL_DATE"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[intCount - 1].SubRespRecords.GTDayDate);//GTD
                     }
-                    if (clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[intCount - 1].SubRespRecords.OrderType) == "8")
+                    // Only for the two organisations whose table has ORD_SOR_REFID (GetRemoteOITableStructure), as
+                    // PopulateTableForOrders does.
+                    if (clsVariables.gstrOrganisation == "LANNELIA" || clsVariables.gstrOrganisation == "FENSANOR")
                     {
-                        dr["ORD_ALGO_FLAG"] = "SOR";   //SOR FLAG
-                        // For SOR orders (order type "8"), the SOR reference id comes from the
-                        // strikeprice field of the response. All other orders get 0.
-                        dr["ORD_SOR_REFID"] = mlstModCanRespData[intCount - 1].SubRespRecords.strikeprice; //SOR REFERENCE ID
-                    }
-                    else
-                    {
-                        dr["ORD_SOR_REFID"] = 0;
+                        if (clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[intCount - 1].SubRespRecords.OrderType) == "8")
+                        {
+                            dr["ORD_ALGO_FLAG"] = "SOR";   //SOR FLAG
+                            // For SOR orders (order type "8"), the SOR reference id comes from the
+                            // strikeprice field of the response. All other orders get 0.
+                            dr["ORD_SOR_REFID"] = mlstModCanRespData[intCount - 1].SubRespRecords.strikeprice; //SOR REFERENCE ID
+                        }
+                        else
+                        {
+                            dr["ORD_SOR_REFID"] = 0;
+                        }
                     }
                     // These columns have no source in this response, so they get fixed defaults to
                     // keep the columns filled.

@@ -118,16 +118,20 @@ namespace EvtaNo.BNCSUI
                     {
                         // For non-option instruments with order type "8", the strikeprice field is
                         // read as the SOR reference ID. Every other order type is marked manual
-                        // with reference 0.
-                        if (clsBALCommon.gobjclsFunction.getString(mlstTrdRespData[intCnt - 1].SubRespRecords.OrderType) == "8")
+                        // with reference 0. Only for the two organisations whose table has these
+                        // columns (GetRemoteTradeTableStructure), as PopulateTableForOrders does.
+                        if (clsVariables.gstrOrganisation == "LANNELIA" || clsVariables.gstrOrganisation == "FENSANOR")
                         {
-                            dr["ORD_ALGO_FLAG"] = "SOR";
-                            dr["ORD_SOR_REFID"] = mlstTrdRespData[intCnt - 1].SubRespRecords.strikeprice.ToString();
-                        }
-                        else
-                        {
-                            dr["ORD_ALGO_FLAG"] = "Manual";
-                            dr["ORD_SOR_REFID"] = 0;
+                            if (clsBALCommon.gobjclsFunction.getString(mlstTrdRespData[intCnt - 1].SubRespRecords.OrderType) == "8")
+                            {
+                                dr["ORD_ALGO_FLAG"] = "SOR";
+                                dr["ORD_SOR_REFID"] = mlstTrdRespData[intCnt - 1].SubRespRecords.strikeprice.ToString();
+                            }
+                            else
+                            {
+                                dr["ORD_ALGO_FLAG"] = "Manual";
+                                dr["ORD_SOR_REFID"] = 0;
+                            }
                         }
                         dr["STRIKE_PRICE"] = "";
                         dr["OPTION_TYPE"] = "";

@@ -126,19 +126,21 @@ namespace EvtaNo.BNCSUI
                         // reference when the order type is "8". For example, order type "8" with
                         // strikeprice 1234 shows "SOR" and reference "1234". Any other type shows
                         // "Manual" with reference 0.
-                        if (clsBALCommon.gobjclsFunction.getString(mlstTrdRespData[iCount - 1].SubRespRecords.OrderType) == "8") //sor
+                        // ORD_ALGO_FLAG and ORD_SOR_REFID exist only when the table comes from
+                        // GetRemoteTradeTableStructure for the two organisations it checks, so
+                        // they are written for those alone (as PopulateTableForOrders does).
+                        if (clsVariables.gstrOrganisation == "LANNELIA" || clsVariables.gstrOrganisation == "FENSANOR")
                         {
-                            // ORD_ALGO_FLAG and ORD_SOR_REFID exist only when the table comes from
-                            // GetRemoteTradeTableStructure for the two organisations it checks.
-                            // Tables passed in here must have both columns whenever this branch
-                            // runs.
-                            dr["ORD_ALGO_FLAG"] = "SOR";
-                            dr["ORD_SOR_REFID"] = mlstTrdRespData[iCount - 1].SubRespRecords.strikeprice.ToString();
-                        }
-                        else
-                        {
-                            dr["ORD_ALGO_FLAG"] = "Manual";
-                            dr["ORD_SOR_REFID"] = 0;
+                            if (clsBALCommon.gobjclsFunction.getString(mlstTrdRespData[iCount - 1].SubRespRecords.OrderType) == "8") //sor
+                            {
+                                dr["ORD_ALGO_FLAG"] = "SOR";
+                                dr["ORD_SOR_REFID"] = mlstTrdRespData[iCount - 1].SubRespRecords.strikeprice.ToString();
+                            }
+                            else
+                            {
+                                dr["ORD_ALGO_FLAG"] = "Manual";
+                                dr["ORD_SOR_REFID"] = 0;
+                            }
                         }
                         dr["STRIKE_PRICE"] = "";
                         dr["OPTION_TYPE"] = "";
