@@ -37,11 +37,7 @@ namespace OrderServer
         /// stop loss book (as its confirmation: a cover order's stop loss leg comes under its request's book).</summary>
         static Dictionary<string, string> OrderRecord(Order order)
         {
-            // the request's own fields by name (in any case): a plain order's OE_REQUEST has them all; a cover order's
-            // AT_BRACKET_ORDER_REQ has some of them, and its first AtCommonStruct the client's
-            Func<object, string, string> named = (o, name) => o?.GetType().GetField(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(o) is char[] value ? Text(value) : null;
-            object common = (order.Request.GetType().GetField("AtCommonStruct")?.GetValue(order.Request) as Array)?.GetValue(0);
-            Func<string, string> field = name => named(order.Request, name) ?? named(common, name) ?? (name == "MarketType" ? named(order.Request, "MktType") : null) ?? string.Empty;
+            Func<string, string> field = name => Field(order, name);
             char status = order.Status == 'C' ? 'D' : order.Status == 'T' ? 'T' : order.Serial > 1 ? 'M' : 'C';
             return new Dictionary<string, string>
             {
@@ -55,6 +51,15 @@ namespace OrderServer
                 { "SerialNo", order.Serial.ToString() }, { "ExchOrdTrdNo", order.OrderNo.ToString() }, { "ProductID", field("ProductID") },
                 { "GTDayDate", field("GoodTillDate").Length == 0 ? "0" : field("GoodTillDate") }, { "MultiplierFactor", "1" }, { "Remarks", field("Remarks") },
             };
+        }
+
+        /// <summary>A field of the order's request by name (in any case; none, no order or request: empty): a plain order's OE_REQUEST has
+        /// them all; a cover order's AT_BRACKET_ORDER_REQ has some of them, and its first AtCommonStruct the client's.</summary>
+        static string Field(Order order, string name)
+        {
+            Func<object, string, string> named = (o, n) => o?.GetType().GetField(n, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(o) is char[] value ? Text(value) : null;
+            object common = (order?.Request?.GetType().GetField("AtCommonStruct")?.GetValue(order.Request) as Array)?.GetValue(0);
+            return named(order?.Request, name) ?? named(common, name) ?? (name == "MarketType" ? named(order?.Request, "MktType") : null) ?? string.Empty;
         }
 
         /// <summary>Whether an order has the status a query asks for (P: open; T: traded; D: cancelled; M: modified;
@@ -138,23 +143,29 @@ namespace OrderServer
             {
                 order = s.Orders.FirstOrDefault(o => o.OrderNo == trade.OrderNo);
             }
-            OE_REQUEST request = order == null ? (OE_REQUEST)New(typeof(OE_REQUEST)) : (OE_REQUEST)order.Request;
             return new Dictionary<string, string>
             {
                 { "IntOrderNo", trade.OrderNo.ToString() }, { "ExcgId", trade.Exchange }, { "Price", trade.Price.ToString(CultureInfo.InvariantCulture) },
-                { "Qty", trade.Quantity.ToString() }, { "BookType", Text(request.BookType) }, { "MktType", Text(request.MarketType) }, { "ClientId", trade.Client },
+                { "Qty", trade.Quantity.ToString() }, { "BookType", Field(order, "BookType") }, { "MktType", Field(order, "MarketType") }, { "ClientId", trade.Client },
                 { "OrdTrdDateTime", trade.Time.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture) }, { "SecurityId", trade.Security },
                 { "BuySellInd", trade.Side.ToString() }, { "status", "T" }, { "EntityId", trade.Client }, { "Instrument", trade.Segment == 'D' ? "FUTSTK" : "EQUITY" },
-                { "Symbol", trade.Security }, { "SerialNo", "1" }, { "ExchOrdTrdNo", trade.TradeNo.ToString() }, { "ProductID", Text(request.ProductID) }, { "MultiplierFactor", "1" },
+                { "Symbol", trade.Security }, { "SerialNo", "1" }, { "ExchOrdTrdNo", trade.TradeNo.ToString() }, { "ProductID", Field(order, "ProductID") }, { "MultiplierFactor", "1" },
             };
         }
 
-        /// <summary>The net positions of trades, by exchange, client and security: bought and sold quantities and values,
-        /// their averages, the net, and its mark to market at the last price.</summary>
+        /// <summary>The net positions of trades, by exchange, client, security and their orders' product: bought and sold
+        /// quantities and values, their averages, the net, and its mark to market at the last price.</summary>
         List<Dictionary<string, string>> NetPositions(IEnumerable<Trade> trades)
         {
             List<Dictionary<string, string>> positions = new List<Dictionary<string, string>>();
-            foreach (IGrouping<string, Trade> group in trades.GroupBy(t => t.Exchange + "|" + t.Client + "|" + t.Security))
+            Func<Trade, string> productOf = t =>
+            {
+                lock (Orders)
+                {
+                    return Field(Orders.FirstOrDefault(o => o.OrderNo == t.OrderNo), "ProductID");
+                }
+            };
+            foreach (IGrouping<string, Trade> group in trades.GroupBy(t => t.Exchange + "|" + t.Client + "|" + t.Security + "|" + productOf(t)))
             {
                 Trade first = group.First();
                 int bought = group.Where(t => t.Side == 'B').Sum(t => t.Quantity), sold = group.Where(t => t.Side != 'B').Sum(t => t.Quantity);
@@ -171,7 +182,7 @@ namespace OrderServer
                     { "GrossQty", (bought + sold).ToString() }, { "TotGrossVal", (buyValue + sellValue).ToString(CultureInfo.InvariantCulture) },
                     { "Instrument", first.Segment == 'D' ? "FUTSTK" : "EQUITY" }, { "Symbol", first.Security }, { "MktType", "NL" },
                     { "M2M", (sellValue - buyValue + net * last).ToString(CultureInfo.InvariantCulture) }, { "LastTradedPrice", last.ToString(CultureInfo.InvariantCulture) },
-                    { "ProductID", "C" }, { "MultiplierFactor", "1" },
+                    { "ProductID", productOf(first) }, { "MultiplierFactor", "1" },
                 });
             }
             return positions;
