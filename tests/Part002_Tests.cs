@@ -52,6 +52,19 @@ namespace TraderWorkstation.Tests
                 Assert.True(File.Exists(Path.Combine(dir, name)), name);
         }
 
+        // ExecuteReaderForLog makes a command of its own: the data set readers after it run their own SQL, not the command before it.
+        [Fact]
+        public void DataSetQueriesAfterALogReadRunTheirOwnSql()
+        {
+            clsSQLLiteDBManager db = Open(NewFolderWithScripts());
+            db.ExecuteNRowsAffected("insert into CLIENT_MASTER values('C1', 'First')");
+            db.ExecuteReaderForLog("select 'log'");
+            Assert.Equal("First", db.ExecuteQueries("select CM_NAME from CLIENT_MASTER").Tables[0].Rows[0][0]);
+            db.ExecuteReaderForLog("select 'log'");
+            object[] key = { "C1" };
+            Assert.Equal("C1", db.ExecuteQueries("Get_Code", "select CM_CODE from CLIENT_MASTER where CM_NAME = 'First' and CM_CODE = @code", ref key).Tables[0].Rows[0][0]);
+        }
+
         [Fact]
         public void MalformedDatabaseFile_RaisesPromptRelogin()
         {

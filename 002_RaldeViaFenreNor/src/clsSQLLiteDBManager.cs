@@ -1068,6 +1068,7 @@ namespace RaldeVia.FenreNor
                 Monitor.Enter(dbLock);
                 PrepareCommand(sql, CommandType.Text);
                 AssignParameterValues(cmdSqlLite, cmdName, parameterValues);
+                daSqlLite = new SQLiteDataAdapter(cmdSqlLite); // as ExecuteQueries(sql)
                 daSqlLite.Fill(ds);
                 Monitor.Exit(dbLock);
                 return ds;
