@@ -206,25 +206,33 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void TheUpdateRequestWindowsFileWiseUpdateLoadsTheServersOrdersAndTradesIntoTheBook()
         {
-            foreach (string name in new[] { "TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP", "TC_INT_EQU_ORDERS_UPD_RESP" })
+            foreach (string name in new[] { "TC_INT_EQU_FILE_WISE_ORDERS_UPD_RESP", "TC_INT_EQU_ORDERS_UPD_RESP", "TC_INT_DRV_FILE_WISE_ORDERS_UPD_RESP", "TC_INT_DRV_ORDERS_UPD_RESP" })
                 typeof(clsSocketLayer).GetEvent(name + "_Received").AddEventHandler(layer, Delegate.CreateDelegate(
                     typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name + "_Received"));
             Order("E", "EQUITY", "2460", "10");
             Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
             Order("E", "EQUITY", "2400", "5");
             Pump(() => standIn.Server.Orders.Count == 2 && Query("select * from ORDERS where ORD_ORDER_NO = " + standIn.Server.Orders[1].OrderNo).Rows.Count == 1);
+            Order("D", "FUTSTK", "2400", "500", "28/01/2027");
+            Pump(() => standIn.Server.Orders.Count == 3 && Query("select * from PENDING_DRV_ORDERS").Rows.Count == 1);
             string equity = Rows(Query(Book));
             using (frmUpdateRequest form = new frmUpdateRequest())
             using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 closer.Tick += delegate { foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close(); };
                 closer.Start();
-                Assert.True(form.FtpFileUpdateOrdersTradesRequest(true, false, false, false, false, false, false, false, false));
+                Assert.True(form.FtpFileUpdateOrdersTradesRequest(true, true, false, false, false, false, false, false, false));
             }
-            // The window empties the book; the rows sent before the reply ('L') are saved and the open order is pending again.
+            // The window empties the books; the rows sent before the reply ('L') are saved and the open orders are pending again
+            // (the derivative one rebuilt from DRV_ORDERS, whose columns PENDING_DRV_ORDERS has).
             Pump(() => Rows(Query(Book)) == equity);
-            Pump(() => Query("select ORD_ORDER_NO from PENDING_ORDERS").Rows.Count == 1);
+            Pump(() => Query("select ORD_ORDER_NO from PENDING_ORDERS").Rows.Count == 1 && Query("select * from DRV_ORDERS").Rows.Count == 1);
             Assert.Equal(standIn.Server.Orders[1].OrderNo, (long)Query("select ORD_ORDER_NO from PENDING_ORDERS").Rows.Cast<DataRow>().Single()[0]);
+            Pump(() => Query("select ORD_ORDER_NO from PENDING_DRV_ORDERS").Rows.Count == 1);
+            Assert.Equal(standIn.Server.Orders[2].OrderNo, (long)Query("select ORD_ORDER_NO from PENDING_DRV_ORDERS").Rows.Cast<DataRow>().Single()[0]);
+            // their times in the seconds of the books' From/To filter (clsClientQueries' getTimeFormat), as the pushes' are
+            long now = clsBALCommon.gobjclsFunction.GetUnixDate(DateTime.Now);
+            Assert.Equal(0, Query("select * from ORDERS where LAST_UPDT_TIME not between " + (now - 3600) + " and " + (now + 60)).Rows.Count);
         }
 
         [Fact]

@@ -87,7 +87,7 @@ namespace RaldeVia.MiraVex
                                                               lstEqOrdResp[i].SubOrder.SubOrdersDetail.MktProtectPer,
                                                               clsBALCommon.gobjclsFunction.getString(lstEqOrdResp[i].SubOrder.SubOrdersDetail.CAClientType).Trim(),
                                                               lstEqOrdResp[i].SubOrder.SubOrdersDetail.ClientSettlemenType,
-                                                              clsBALCommon.gobjclsFunction.GetGMTInMS(clsBALCommon.ConvertToDateTime(lstEqOrdResp[i].SubOrder.TradeTime)),
+                                                              clsBALCommon.gobjclsFunction.GetUnixDate(clsBALCommon.ConvertToDateTime(lstEqOrdResp[i].SubOrder.TradeTime)),
                                                               lstEqOrdResp[i].SubOrder.SubOrdersDetail.Leg2Price,
                                                               lstEqOrdResp[i].SubOrder.SubOrdersDetail.TrailPrice,
                                                               lstEqOrdResp[i].SubOrder.SubOrdersDetail.TrailAmt,
@@ -192,7 +192,7 @@ namespace RaldeVia.MiraVex
                                                               lstEqOrdResp[i].SubOrder.SubOrdersDetail.MktProtectPer,
                                                               clsBALCommon.gobjclsFunction.getString(lstEqOrdResp[i].SubOrder.SubOrdersDetail.CAClientType).Trim(),
                                                               lstEqOrdResp[i].SubOrder.SubOrdersDetail.ClientSettlemenType,
-                                                              clsBALCommon.gobjclsFunction.GetGMTInMS(clsBALCommon.ConvertToDateTime(lstEqOrdResp[i].SubOrder.TradeTime)),
+                                                              clsBALCommon.gobjclsFunction.GetUnixDate(clsBALCommon.ConvertToDateTime(lstEqOrdResp[i].SubOrder.TradeTime)),
                                                               //Trailing Stoploss
                                                               0,
                                                               0,

@@ -83,7 +83,7 @@ namespace RaldeVia.MiraVex
                     // The order of this array must match the column list of the insert below, slot
                     // for slot. Some columns take values whose names differ from the column:
                     // SessionType fills ORD_Origin. OrdBobBasketType fills both
-                    // ORD_BOB_BASKET_TYPE and ORD_Reserved. LAST_UPDT_TIME is GetGMTInMS of the
+                    // ORD_BOB_BASKET_TYPE and ORD_Reserved. LAST_UPDT_TIME is GetUnixDate of the
                     // trade time, not the time of this call. The date fields go through
                     // ConvertToDateTime and are stored as strings in the current culture's format.
                     // Every field is read through SubOrder.SubOrdersDetail. If either of these is
@@ -121,7 +121,7 @@ namespace RaldeVia.MiraVex
                         lstOrdResp[icnt].SubOrder.SubOrdersDetail.OrdTrdSeqNo,lstOrdResp[icnt].SubOrder.SubOrdersDetail.OrdBobBasketOrderNum,clsBALCommon.gobjclsFunction.getString(lstOrdResp[icnt].SubOrder.SubOrdersDetail.OrdBobBasketType).Trim(),
                         lstOrdResp[icnt].SubOrder.SubOrdersDetail.ClientSettlemenType,lstOrdResp[icnt].SubOrder.SubOrdersDetail.OIRefNumber,
                         clsBALCommon.gobjclsFunction.getString(lstOrdResp[icnt].SubOrder.SubOrdersDetail.D2C1Flag).Trim(),clsBALCommon.gobjclsFunction.getString(lstOrdResp[icnt].SubOrder.SubOrdersDetail.RetailFlag).Trim(),
-                        clsBALCommon.gobjclsFunction.getString(lstOrdResp[icnt].SubOrder.SubOrdersDetail.OrdBobBasketType).Trim(),clsBALCommon.gobjclsFunction.GetGMTInMS(clsBALCommon.ConvertToDateTime(lstOrdResp[icnt].SubOrder.TradeTime)),
+                        clsBALCommon.gobjclsFunction.getString(lstOrdResp[icnt].SubOrder.SubOrdersDetail.OrdBobBasketType).Trim(),clsBALCommon.gobjclsFunction.GetUnixDate(clsBALCommon.ConvertToDateTime(lstOrdResp[icnt].SubOrder.TradeTime)),
                         lstOrdResp[icnt].SubOrder.SubOrdersDetail.Leg2Price,lstOrdResp[icnt].SubOrder.SubOrdersDetail.TrailPrice,lstOrdResp[icnt].SubOrder.SubOrdersDetail.TrailAmt,
                         lstOrdResp[icnt].SubOrder.SubOrdersDetail.BookProfit,lstOrdResp[icnt].SubOrder.SubOrdersDetail.ATOrderType,
                         lstOrdResp[icnt].SubOrder.SubOrdersDetail.TrailingOrderRefID,clsBALCommon.gobjclsFunction.getString(lstOrdResp[icnt].SubOrder.SubOrdersDetail.TrlAtMktFlag).Trim()

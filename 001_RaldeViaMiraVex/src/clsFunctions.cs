@@ -302,18 +302,6 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Milliseconds since 1 Jan 1970 GMT of a local time.
-        /// </summary>
-        public long GetGMTInMS(DateTime pdtDate)
-        {
-            if (pdtDate == DateTime.MinValue)
-            {
-                return 0;
-            }
-            return (long)(pdtDate.ToUniversalTime() - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalMilliseconds;
-        }
-
-        /// <summary>
         /// Seconds since midnight.
         /// </summary>
         public long ConvertTime2Seconds(DateTime pdtTime)

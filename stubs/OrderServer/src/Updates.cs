@@ -142,7 +142,7 @@ namespace OrderServer
                 { "ORDER_PRICE", order.Price.ToString(CultureInfo.InvariantCulture) }, { "TRIGGER_PRICE", order.TriggerPrice.ToString(CultureInfo.InvariantCulture) },
                 { "MKT_FLG", order.Market ? "1" : "0" }, { "GOOD_TILL_DATE", Text(request.GoodTillDate) }, { "UM_USER_ID", order.User.ToString() },
                 { "PRO_CLIENT", Text(request.ProCLi) }, { "REMARKS", Text(request.Remarks) }, { "PRODUCTID", Text(request.ProductID) },
-                { "ORDER_TYPE", "RL" }, { "OPEN_CLOSE", "O" }, { "COVER_UNCOVER", "U" }, { "LEG_NO", "1" },
+                { "ORDER_TYPE", "1L" }, { "OPEN_CLOSE", "O" }, { "COVER_UNCOVER", "U" }, { "LEG_NO", "1" },
                 { "TRADE_TIME", time }, { "LAST_MODIFYING_TIME", changed }, { "TRADE_STATUS", "" }, { "TRL_AT_MKT_FLAG", "N" },
                 { "ACC_CODE", Text(request.Acccode) }, { "EXT_CLIENT_ID", order.Client }, { "PARTICIPANT_CODE", Text(request.ParticipantCode) },
                 { "PARTICIPANT_TYPE", Text(request.ParticipantType) }, { "SETTLER", Text(request.Settlor) }, { "SOURCE_FLG", Text(request.SourceFlag) },
