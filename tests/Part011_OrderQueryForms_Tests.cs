@@ -1065,7 +1065,7 @@ namespace TraderWorkstation.Tests
             // each client's position in its own row under the client, not only the client's totals
             lines = OperatorReport("mnuOptrNetPosition_Click", clsConstantsEnums.ReportType.DAYBOOK);
             int client = Array.FindIndex(lines, l => l.StartsWith("Client ID :C002 : VIKRAM SHAH"));
-            Assert.Matches(@"^EQUITY\tACME\s.*\s2\s+4800\s+2400\s+-2\s+4800\s", lines[client + 2]);
+            Assert.Matches(@"^EQUITY\tACME\s.*\s2\s+4800\s+2400\s+-2\s+-4800\s", lines[client + 2]);
         }
 
         [Fact]

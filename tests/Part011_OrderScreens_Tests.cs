@@ -662,12 +662,20 @@ namespace TraderWorkstation.Tests
                 typeof(frmPendingOrders).GetMethod("cmdOrderModify_Click", Any).Invoke(book, new object[] { book, EventArgs.Empty });
                 frmSpreadOrderEntry modification = mdi.gobjfrmSpreadOrderEntry;
                 Assert.Equal("Modify", Find<Button>(modification, "btnBuy").Text);
+                // quantity 0, refused by the server; the same window's next Modify sends its own values (it sent the refused
+                // request again: its order rows were read under the serial that request had advanced)
+                Type(modification, "txtQty1", "0");
+                Click(Find<Button>(modification, "btnBuy"));
+                Pump(() => Find<Label>(modification, "lblErrMsg").Text.Contains("not modified"));
                 Type(modification, "txtQty1", "700");
                 Type(modification, "txtPrice1", "12");
                 Click(Find<Button>(modification, "btnBuy"));
                 Pump(() => Legs("C").Rows.Cast<DataRow>().Count(r => r["ORD_TRANS_CODE"].ToString() == "2136") == 2);
                 Assert.Equal(new[] { "700 12" }, Legs("C").Rows.Cast<DataRow>().Where(r => r["ORD_TRANS_CODE"].ToString() == "2136")
                     .Select(r => r["ORD_QTY_ORIGINAL"] + " " + r["ORD_SPREAD_PRICE_DIFF"]).Distinct());
+                // the book's Refresh enables its buttons again (its column lists missing, it stopped before them)
+                typeof(frmPendingOrders).GetMethod("cmdRefresh_Click", Any).Invoke(book, new object[] { book, EventArgs.Empty });
+                Assert.True(Find<Panel>(book, "pnlButtons").Enabled);
                 // the cancellation the book's Bulk Cancel (Shift+F1) sends for the other order's row (both legs at serial 1), Yes
                 System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
                 yes.Tick += (sender, e) =>

@@ -1038,7 +1038,8 @@ namespace TraderWorkstation.Tests
                             return window;
                         };
                         frmNewOrderInstruction oi = open("mnuModifyOI_Click");
-                        Assert.Equal("100 False True &Modify", Find<TextBox>(oi, "txtQuantity").Text + " " + Find<TextBox>(oi, "txtQuantity").Enabled + " " + Find<TextBox>(oi, "txtDealer").Enabled + " " + Find<Button>(oi, "btnOk").Text);
+                        // the product as the instruction's code M names it (the blotter's "MAR" left the list at CASH)
+                        Assert.Equal("100 False True &Modify MARGIN", Find<TextBox>(oi, "txtQuantity").Text + " " + Find<TextBox>(oi, "txtQuantity").Enabled + " " + Find<TextBox>(oi, "txtDealer").Enabled + " " + Find<Button>(oi, "btnOk").Text + " " + Find<ComboBox>(oi, "cboProduct").Text);
                         Meanwhile(() => Click(Find<Button>(oi, "btnOk")));
                         Assert.Equal("Invalid dealer Id", Find<Label>(oi, "lblErrMessage").Text.Trim());
                         Find<TextBox>(oi, "txtDealer").Text = "1001";

@@ -190,10 +190,10 @@ namespace TraderWorkstation.Tests
                 standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = 9003, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C002", Segment = 'E', Side = 'B', Quantity = 2, Price = 2440, Time = DateTime.Now });
             }
             Assert.StartsWith("ACME 1 Sell @ 2460 on NSE", Report("Confirms for Day", "Sell @"));
-            Assert.Matches(@"ACME\s+NA\s.*\s3\s+7350\s.*\s1\s+2460\s.*\s2\s+-4890\s", Report("Client Net Position", "-4890\t"));
-            Assert.Matches(@"ACME\s+NA\s.*\s5\s+12230\s.*\s1\s+2460\s.*\s4\s+-9770\s", Report("Dealer Net Position", "EQUITY"));
+            Assert.Matches(@"ACME\s+NA\s.*\s3\s+7350\s.*\s1\s+2460\s.*\s2\s+4890\s", Report("Client Net Position", "4890\t"));
+            Assert.Matches(@"ACME\s+NA\s.*\s5\s+12230\s.*\s1\s+2460\s.*\s4\s+9770\s", Report("Dealer Net Position", "EQUITY"));
             // the remote clients' net positions, one a client
-            Assert.Matches(@"ACME\s+NA\s.*\s2\s+4880\s.*\s0\s+0\s.*\s2\s+-4880\s", Report("Net Position for Remote Clients", "-4880\t"));
+            Assert.Matches(@"ACME\s+NA\s.*\s2\s+4880\s.*\s0\s+0\s.*\s2\s+4880\s", Report("Net Position for Remote Clients", "4880\t"));
             // the remote clients' order log and trades done, and the day's bank holds and releases
             Assert.Contains("ACME", Report("Order Log for Remote Clients ", "1100000000007"));
             Assert.Matches(@"9003\s.*ACME\s.*\s2\s+2440", Report("Trades Done for Remote Clients", "9003"));

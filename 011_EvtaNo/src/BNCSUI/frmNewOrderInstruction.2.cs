@@ -325,7 +325,11 @@ namespace EvtaNo.BNCSUI
                 cboProCli.Text = lsAccType;
                 txtClientId.Text = SnapShot.OIB_CLIENT_ID;
                 dtpTimeStamp.Value = Convert.ToDateTime(SnapShot.OrderReceiptTime); // as the Text setter parses it on Windows (Mono reads only the picker's time pattern)
-                cboProduct.Text = SnapShot.OIB_PRODUCT;
+                // The blotter shows the product's short text (clsConstantsEnums.Product, "MAR" for several codes); the list
+                // holds the names of the codes, so the instruction's stored code names it.
+                DataTable ldtOI = clsBALCommon.gobjclsorderBlotter.GetOIRow(SnapShot.OIB_ID);
+                string lsProduct;
+                cboProduct.Text = ldtOI != null && ldtOI.Rows.Count > 0 && clsConstantsEnums.ProductValuesRev.TryGetValue(ldtOI.Rows[0]["OIB_PRODUCT"].ToString(), out lsProduct) ? lsProduct : SnapShot.OIB_PRODUCT;
                 cboVwapType.Text = SnapShot.VwapType;
                 if (SnapShot.CarryForward == "Y")
                 {

@@ -353,7 +353,7 @@ namespace EvtaNo.BNCSUI
                     }
                 }
                 Segment = clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()];
-                DataTable dtOrderDetails = mobjSpreadClientQuery.GetOrdDtls(Segment, mobjSpreadOrder.OrderNo, mobjSpreadOrder.SerialNo);
+                DataTable dtOrderDetails = mobjSpreadClientQuery.GetOrdDtls(Segment, orderNO, serialNo1);
 
                 // For first spread order id details
                 drOrdDtls = dtOrderDetails.Rows[0];

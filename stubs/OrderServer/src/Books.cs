@@ -178,7 +178,7 @@ namespace OrderServer
                     { "TotBuyVal", buyValue.ToString(CultureInfo.InvariantCulture) }, { "BuyAvg", (bought == 0 ? 0 : buyValue / bought).ToString(CultureInfo.InvariantCulture) },
                     { "SellQty", sold.ToString() }, { "TotSellVal", sellValue.ToString(CultureInfo.InvariantCulture) },
                     { "SellAvg", (sold == 0 ? 0 : sellValue / sold).ToString(CultureInfo.InvariantCulture) }, { "NetQty", net.ToString() },
-                    { "TotNetVal", (sellValue - buyValue).ToString(CultureInfo.InvariantCulture) }, { "NetAvg", (net == 0 ? 0 : (buyValue - sellValue) / net).ToString(CultureInfo.InvariantCulture) },
+                    { "TotNetVal", (buyValue - sellValue).ToString(CultureInfo.InvariantCulture) }, { "NetAvg", (net == 0 ? 0 : (buyValue - sellValue) / net).ToString(CultureInfo.InvariantCulture) },
                     { "GrossQty", (bought + sold).ToString() }, { "TotGrossVal", (buyValue + sellValue).ToString(CultureInfo.InvariantCulture) },
                     { "Instrument", first.Segment == 'D' ? "FUTSTK" : "EQUITY" }, { "Symbol", first.Security }, { "MktType", "NL" },
                     { "M2M", (sellValue - buyValue + net * last).ToString(CultureInfo.InvariantCulture) }, { "LastTradedPrice", last.ToString(CultureInfo.InvariantCulture) },

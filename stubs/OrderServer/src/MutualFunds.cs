@@ -261,7 +261,7 @@ namespace OrderServer
         }
 
         /// <summary>The user's offer-to-buy applications (segment I) of the asked client, symbol and offer type ("ALL", "%" or
-        /// blank: any), or the one application of the trail; one to a reply, the last flagged 'T' (none: TotRecords 0).</summary>
+        /// blank: any), or the versions of the one application of the trail; one to a reply, the last flagged 'T' (none: TotRecords 0).</summary>
         static object OfferBook(Connection c, BUYBACK_REQ_BOOK_REQ request, BUYBACK_QRY_BOOK_RESP reply)
         {
             Func<string, string> any = t => t == "ALL" || t == "%" ? string.Empty : t;
@@ -270,8 +270,8 @@ namespace OrderServer
             List<Order> applications;
             lock (c.Server.Orders)
             {
-                applications = c.Server.Orders.Where(o => o.User == c.User && o.Segment == 'I' && (trail ? o.OrderNo == (long)request.InternalOrderNo
-                    : (client.Length == 0 || o.Client == client) && (symbol.Length == 0 || o.Security == symbol) && (type.Length == 0 || Text(((BUYBACK_APPLICATION_REQ)o.Request).OfferType) == type))).ToList();
+                applications = trail ? c.Server.ApplicationVersions.Where(o => o.User == c.User && o.OrderNo == (long)request.InternalOrderNo).ToList()
+                    : c.Server.Orders.Where(o => o.User == c.User && o.Segment == 'I' && (client.Length == 0 || o.Client == client) && (symbol.Length == 0 || o.Security == symbol) && (type.Length == 0 || Text(((BUYBACK_APPLICATION_REQ)o.Request).OfferType) == type)).ToList();
             }
             reply.IntRespHeader.Segment = 'I';
             reply.MsgType = 'T';

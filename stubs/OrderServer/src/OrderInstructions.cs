@@ -168,6 +168,7 @@ namespace OrderServer
                 cancel = new[] { TC_INT_OI_CAN_CONF_RESP, TC_INT_OI_CAN_REJ_RESP, TC_INT_LOCAL_OI_CAN_ACK_RESP, TC_INT_LOCAL_OI_CAN_REJ_RESP }.Contains(code);
             reply.CTCode = (int)(cancel ? (reject ? OIRejectedCancel : OICancelled) : amend ? (reject ? OIRejectedAmend : OIAmendAccepted)
                 : reject ? OIRejectedMarket : OIAcceptedToMarket);
+            reply.IntRespHeader.TimeStamp = Seconds(DateTime.Now); // stamped: the blotter's audit trail shows its time
             Server s = c.Server;
             lock (s.mobjInstructions)
             {

@@ -42,6 +42,12 @@ namespace OrderServer
         {
             get { return Quantity - Remaining; }
         }
+
+        /// <summary>The order as it stands now (a version of it).</summary>
+        public Order Copy()
+        {
+            return (Order)MemberwiseClone();
+        }
     }
 
     /// <summary>A trade of an order (all of it or a part) at a price.</summary>
@@ -60,6 +66,8 @@ namespace OrderServer
     {
         /// <summary>Every order of the day, in the order they came.</summary>
         public readonly List<Order> Orders = new List<Order>();
+        /// <summary>Each version of the offer-to-buy applications (under the orders' lock).</summary>
+        readonly List<Order> ApplicationVersions = new List<Order>();
         /// <summary>Every trade of the day, in the order they were made.</summary>
         public readonly List<Trade> Trades = new List<Trade>();
         /// <summary>Raised after an order is placed, modified, cancelled or traded, and after each trade.</summary>
@@ -582,6 +590,10 @@ namespace OrderServer
             if (kind == Entry)
             {
                 Keep(order);
+            }
+            lock (Orders)
+            {
+                ApplicationVersions.Add(order.Copy()); // the application's trail lists each version
             }
             reply.IntOrderNo = reply.ExchOrderNo = order.OrderNo;
             reply.ApplicationNum = Text(order.OrderNo.ToString(), reply.ApplicationNum.Length);
