@@ -161,9 +161,9 @@ namespace TraderWorkstation.Tests
         }
 
         // An order from the derivative order window, as a user types it.
-        frmOrderEntryDrv Order(string exchange, string instrument, string symbol, string expiry, string price, string lots)
+        frmOrderEntryDrv Order(string exchange, string instrument, string symbol, string expiry, string price, string lots, clsConstantsEnums.EnumOrderSide side = clsConstantsEnums.EnumOrderSide.BuySellIndBUY)
         {
-            mdi.ShowOrderEntry("D", exchange, instrument, frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.BuySellIndBUY);
+            mdi.ShowOrderEntry("D", exchange, instrument, frmMDI.EnumLoadUnload.Load, side);
             frmOrderEntryDrv form = mdi.gobjfrmOrderEntryDrv;
             Assert.Equal(exchange, Find<ComboBox>(form, "cboExchange").Text);
             Assert.Equal(instrument, Find<ComboBox>(form, "cboInstrument").Text);
@@ -262,6 +262,26 @@ namespace TraderWorkstation.Tests
             Order("MCX", "FUTCOM", "GOLD", "05/02/2027", "78100", "1");
             Pump(() => Query("select * from CMD_ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
             Assert.Equal('T', standIn.Server.Orders.Single().Status);
+
+            // A sell above the last price stays open; its cancellation is a row of its own (the cancellation's inserts were
+            // built and not run, so it overwrote the order's last row).
+            Order("MCX", "FUTCOM", "GOLD", "05/02/2027", "80000", "2", clsConstantsEnums.EnumOrderSide.Sell);
+            Pump(() => standIn.Server.Orders.Count == 2);
+            Assert.Equal('S', standIn.Server.Orders[1].Side);
+            long open = standIn.Server.Orders[1].OrderNo;
+            Func<string> rows = () => string.Join(" ", Query("select ORD_SERIAL_NO || ORD_STATUS from CMD_ORDERS where ORD_ORDER_NO = " + open + " order by ORD_SERIAL_NO").Rows.Cast<DataRow>().Select(r => r[0]));
+            Pump(() => rows() == "1C");
+            clsBALCommon.gobjclsVariable.IsBulkModifyClick = 1;
+            try
+            {
+                mdi.SendOrderCancellation("G", open, 1);
+                Pump(() => standIn.Server.Orders[1].Status == 'C' && rows().Contains("D"));
+                Assert.Equal("1C 2D", rows());
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.IsBulkModifyClick = 0;
+            }
         }
     }
 }

@@ -388,7 +388,7 @@ namespace RaldeVia.MiraVex
                 // Every update in this file falls back to an insert when it touches no row, so a
                 // response for an order not yet stored locally still leaves a record.
                 if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                    drvOrderResp.InsertDrvOrd();
+                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(drvOrderResp.InsertDrvOrd());
 
                 // A full cancel happens when the cancelled quantity equals the remaining quantity
                 // of the latest row, for example 100 - 100 = 0, which gives status D. Otherwise
@@ -413,11 +413,11 @@ namespace RaldeVia.MiraVex
 
                 sqlQry = drvOrderResp.UpdDrvPendOrdCancConf();
                 if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                    drvOrderResp.InsertDrvPendOrd();
+                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(drvOrderResp.InsertDrvPendOrd());
 
                 // A new order row is written for the partial-cancel step even when the update
                 // above succeeded, so the order table keeps one row per step.
-                drvOrderResp.InsertDrvOrd();
+                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(drvOrderResp.InsertDrvOrd());
             }
             else
             {
@@ -435,7 +435,7 @@ namespace RaldeVia.MiraVex
                     // with the serial number and remaining quantity the exchange sent.
                     sqlQry = drvOrderResp.UpdDrvPendOrdCancConf();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        drvOrderResp.InsertDrvPendOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(drvOrderResp.InsertDrvPendOrd());
 
                     // Reason code 9999 matches the row still in the inserted state, not one
                     // already confirmed as cancelled, so the update finds its target.
@@ -450,7 +450,7 @@ namespace RaldeVia.MiraVex
                     }
                     sqlQry = drvOrderResp.UpdDrvExchOrdCancConf();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        drvOrderResp.InsertDrvOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(drvOrderResp.InsertDrvOrd());
 
                 }
                 else if (drvOrderResp.ORD_IOC_FLG == 1)
@@ -462,12 +462,12 @@ namespace RaldeVia.MiraVex
 
                     sqlQry = drvOrderResp.UpdDrvPendOrdCancConf();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        drvOrderResp.InsertDrvPendOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(drvOrderResp.InsertDrvPendOrd());
 
                     // IOC orders use their own update statement against the order table.
                     sqlQry = drvOrderResp.UpdDrvExchOrdCancConfForIOC();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        drvOrderResp.InsertDrvOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(drvOrderResp.InsertDrvOrd());
                 }
 
                 // If the latest stored row was left partly cancelled (C), it is closed as deleted
@@ -479,7 +479,7 @@ namespace RaldeVia.MiraVex
 
                     sqlQry = drvOrderResp.UpdDrvOrdByMaxSLNo();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        drvOrderResp.InsertDrvOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(drvOrderResp.InsertDrvOrd());
                 }
             }
 
@@ -535,7 +535,7 @@ namespace RaldeVia.MiraVex
 
                 sqlQry = cmdOrderResp.UpdCmdExchOrdCancConf();
                 if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                    cmdOrderResp.InsertCmdOrd();
+                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cmdOrderResp.InsertCmdOrd());
 
                 // A zero difference means the whole remaining quantity is cancelled (D). Any other
                 // value marks a partial cancel (C).
@@ -557,11 +557,11 @@ namespace RaldeVia.MiraVex
 
                 sqlQry = cmdOrderResp.UpdCmdPendOrdCancConf();
                 if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                    cmdOrderResp.InsertCmdPendOrd();
+                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cmdOrderResp.InsertCmdPendOrd());
 
                 // A new order row is written for the partial-cancel step even after a successful
                 // update.
-                cmdOrderResp.InsertCmdOrd();
+                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cmdOrderResp.InsertCmdOrd());
             }
             else
             {
@@ -574,7 +574,7 @@ namespace RaldeVia.MiraVex
 
                     sqlQry = cmdOrderResp.UpdCmdPendOrdCancConf();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        cmdOrderResp.InsertCmdPendOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cmdOrderResp.InsertCmdPendOrd());
 
                     // Reason code 9999 targets the row still in the inserted state.
                     if (tcpOrd.ReasonCode == 9999)
@@ -588,7 +588,7 @@ namespace RaldeVia.MiraVex
                     }
                     sqlQry = cmdOrderResp.UpdCmdExchOrdCancConf();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        cmdOrderResp.InsertCmdOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cmdOrderResp.InsertCmdOrd());
 
                 }
                 else if (cmdOrderResp.ORD_IOC_FLG == 1)
@@ -600,11 +600,11 @@ namespace RaldeVia.MiraVex
 
                     sqlQry = cmdOrderResp.UpdCmdPendOrdCancConf();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        cmdOrderResp.InsertCmdPendOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cmdOrderResp.InsertCmdPendOrd());
 
                     sqlQry = cmdOrderResp.UpdCmdExchOrdCancConfForIOC();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        cmdOrderResp.InsertCmdOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cmdOrderResp.InsertCmdOrd());
                 }
 
                 // A partly cancelled latest row is closed as deleted.
@@ -614,7 +614,7 @@ namespace RaldeVia.MiraVex
                     cmdOrderResp.ORD_STATUS = "D";
                     sqlQry = cmdOrderResp.UpdCmdOrdByMaxSLNo();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sqlQry) == 0)
-                        cmdOrderResp.InsertCmdOrd();
+                        clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cmdOrderResp.InsertCmdOrd());
                 }
             }
 

@@ -336,11 +336,11 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                if (buysell == clsConstantsEnums.EnumOrderSide.BuySellIndBUY)
+                if (buysell == clsConstantsEnums.EnumOrderSide.BuySellIndBUY || buysell == clsConstantsEnums.EnumOrderSide.Buy)
                 {
                     cboBuySell.Text = "BUY";
                 }
-                else if (buysell == clsConstantsEnums.EnumOrderSide.BuySellIndSELL)
+                else if (buysell == clsConstantsEnums.EnumOrderSide.BuySellIndSELL || buysell == clsConstantsEnums.EnumOrderSide.Sell)
                 {
                     cboBuySell.Text = "SELL";
                 }
