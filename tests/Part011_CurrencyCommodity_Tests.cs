@@ -182,6 +182,7 @@ namespace TraderWorkstation.Tests
         {
             Logon();
             Assert.True(clsVariables.gblnNSECdx && clsVariables.gblnBSECdx);
+            Assert.Equal(30, clsVariables.giGTDDays); // the good-till-date orders' days, from the logon reply (nothing kept them)
 
             // A buy above the last price (83.25) trades at once.
             Order("NSE", "FUTCUR", "USDINR", "27/01/2027", "83.5", "1");

@@ -224,11 +224,11 @@ namespace RaldeVia.MiraVex
 						if (dtOrderDtls.Rows.Count != 0)
 						{
 							// The slice is the stored remaining quantity minus the quantity left
-							// by this reply; for example, 500 stored minus 150 left gives 350. The
-							// cast needs the column to come back as a double, otherwise an
-							// InvalidCastException is raised. With no matching row the slice stays
-							// 0, and the BSE split below is skipped.
-							intRemQtySlice = (double)dtOrderDtls.Rows[0]["ORD_QTY_REMAINING"] - intRemQty;
+							// by this reply; for example, 500 stored minus 150 left gives 350 (the
+							// column comes back as an integer, so it is converted rather than
+							// unboxed). With no matching row the slice stays 0, and the BSE split
+							// below is skipped.
+							intRemQtySlice = clsBALCommon.gobjclsFunction.ConvertToDouble(dtOrderDtls.Rows[0]["ORD_QTY_REMAINING"].ToString()) - intRemQty;
 						}
 					}
 

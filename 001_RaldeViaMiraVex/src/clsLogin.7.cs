@@ -395,6 +395,7 @@ namespace RaldeVia.MiraVex
             EntityId = f.getString(pstructLogonResponse.um_em_entity_id).Trim();
             clsVariables.gstrEntityID = EntityId; // the order screens send the entity from there
             DaysAllowed = pstructLogonResponse.cm_days_allowed;
+            clsVariables.giGTDDays = pstructLogonResponse.Max_GTD_Days; // the farthest good-till date from today (the order window's GTDt default and check)
             CompanyName = f.getString(pstructLogonResponse.cm_company_name).Trim(); // the reports' title line
             FtpDownloadReq = pstructLogonResponse.FtpDownloadReq;
             // a reply that names an FTP server lets the logon download from it

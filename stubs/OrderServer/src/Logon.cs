@@ -91,6 +91,7 @@ namespace OrderServer
                 reply.um_user_type = (s.User(id).ElementAtOrDefault(6) + "T")[0]; // the users file's seventh field, optional: T (trader) or W (the speedex operator, whose logon logs in the client of its own id)
                 reply.em_entity_type = Text("DL", 2);
                 reply.cm_days_allowed = short.Parse(s.Setting("DaysAllowed"));
+                int.TryParse(s.Setting("MaxGtdDays"), out reply.Max_GTD_Days); // the good-till-date orders' farthest day from today
                 reply.um_passwd_change_req = 'N';
                 reply.cm_eod_flag = 'N';
                 reply.um_updated_by = 'A';

@@ -705,6 +705,17 @@ namespace OrderServer
             {
                 Fill(order, order.Market && last > 0 ? last : order.Price);
             }
+            if (order.Status == 'O' && kind != Cancellation && order.Request is OE_REQUEST oe && Text(oe.IOCFlag) == "1")
+            {
+                // an IOC order's rest that did not trade at once is cancelled, as the exchange does
+                lock (order)
+                {
+                    order.Status = 'C';
+                    order.Serial++;
+                }
+                Push(order.User, Confirmation(order, (short)Confirmations[Cancellation]));
+                OrderChanged?.Invoke(order);
+            }
         }
 
         /// <summary>The exchange's confirmation of an order (2073 new, 2074 modified, 2075 cancelled) as its request and
@@ -730,6 +741,19 @@ namespace OrderServer
             push.IntRespHeader.TimeStamp = push.LastModifiedTime; // stamped as the trade push is: the system messages show its time
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';
+            if (order.Request is OE_REQUEST terms)
+            {
+                // the order's validity as its request gives it ('1' set), where the workstation reads it
+                push.OrderTerms.DayTerm = (Text(terms.DayFlag) + "0")[0];
+                push.OrderTerms.IOCTerm = (Text(terms.IOCFlag) + "0")[0];
+                push.OrderTerms.GTCTerm = (Text(terms.GTCFlag) + "0")[0];
+                push.OrderTerms.StopLossTerm = (Text(terms.StopLossFlag) + "0")[0];
+                DateTime till;
+                if (DateTime.TryParse(Text(terms.GoodTillDate).Trim(), CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out till))
+                {
+                    push.GoodTillDate = (int)(till.Date - new DateTime(1970, 1, 1)).TotalSeconds;
+                }
+            }
             if (code == (short)TC_EXCH_ORDER_CANCEL_CONFIRMATION)
             {
                 push.ReplyText = Text(order.Remaining + " cancelled", 40); // BSE's cancellation text leads with the quantity cancelled
