@@ -485,6 +485,9 @@ namespace EvtaNo.BNCSUI
             // mnuSimultaneousOrderEntry
             // 
             this.mnuSimultaneousOrderEntry.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(224)))), ((int)(((byte)(240)))), ((int)(((byte)(253)))));
+            this.mnuSimultaneousOrderEntry.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.mnuSimultaneousAcrossExch,
+            this.mnuSimultaneousSameExch});
             this.mnuSimultaneousOrderEntry.Name = "mnuSimultaneousOrderEntry";
             resources.ApplyResources(this.mnuSimultaneousOrderEntry, "mnuSimultaneousOrderEntry");
             // 

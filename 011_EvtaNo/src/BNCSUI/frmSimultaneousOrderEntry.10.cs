@@ -52,6 +52,8 @@ namespace EvtaNo.BNCSUI
                     _DualRespSecondLegMktPrice = response.prices[1].LastTradedPrice;
                     _CheckOrder = true;
                     lblErrMsg.Text = _confirmOrder;
+                    btnOk.Enabled = true;
+                    btnCancel.Enabled = true;
                 }
                 else
                 {

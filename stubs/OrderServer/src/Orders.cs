@@ -86,7 +86,8 @@ namespace OrderServer
                 ORD_ENT_TRANSCODE, FO_NEW_ORDER_REQ_IN, CD_NEW_ORDER_REQ_IN, BC_NEW_ORDER_REQ_IN, tranOrderEntryDriv, ORS_OT_APPROVE_NORMAL,
                 ORS_OT_APPROVE_NORMAL_MANUAL, sEQ_NEW_ORD_SINGLE, sNEW_ORD, sCURRENCY_NEW_ORD, sCOMMODITY_NEW_ORD, R_SPREAD_ORDER, NewOrder,
                 NewOrderFuture_Single, NewOrderOption_Single, EQ_ONLINE_ORDER_ENTRY_REQ, FO_PRO_ORDER_ENTRY_REQ, SLB_ORDER_ENTRY_REQ,
-                INT_EQU_ORDER_ENTRY, INT_DRV_ORDER_ENTRY, BASKTBACKOUTEQU, BASKTBACKOUTDRV),
+                INT_EQU_ORDER_ENTRY, INT_DRV_ORDER_ENTRY, BASKTBACKOUTEQU, BASKTBACKOUTDRV,
+                ET_EQT_NEW_ORDER_BOOK, ET_DRV_NEW_ORDER_BOOK, ET_CURFUT_NEW_ORDER_BOOK, NEWORDER, DER_NEW_REQUEST, SWP_Order_Cove_New_Request),
             Rows<OE_REQUEST, OE_RESPONSE>(Modify, ORD_ONLINE_MOD_OME_JRM, ORD_OFFLINE_MOD_OME_JRM, DERV_OL_ORD_MOD_TRANSCODE,
                 OL_ORD_MOD_TRANSCODE, DRV_ORD_MOD_TRANSCODE, ORD_MOD_TRANSCODE, trancodeInternalCancelModBuyFutOrder, Equity_Modify,
                 FutFutModifyOrder, CdCdModifyOrder, FoFoModifyOrder, TokenEQOrderCreateRequest, TokenOPTOrderCreateRequest,
@@ -156,6 +157,17 @@ namespace OrderServer
         {
             EnumInternalTranscode[] codes;
             return (short)(OrderReplies.TryGetValue(segment, out codes) ? codes : OrderReplies['E'])[kind];
+        }
+
+        /// <summary>The simultaneous order window's check of its two legs (ARBITRAGE_REQ, the first leg in DrvRequest, the
+        /// second in EquRequest): no error, the legs' last prices.</summary>
+        static object SimultaneousCheck(Connection c, ARBITRAGE_REQ request, SIMUL_OE_RESP reply)
+        {
+            reply.prices = new SUB_PRICES[2];
+            reply.prices[0].LastTradedPrice = c.Server.LastPrice(Text(request.DrvRequest.IntReqHeader.ExcgId), Text(request.DrvRequest.SecurityId));
+            reply.prices[1].LastTradedPrice = c.Server.LastPrice(Text(request.EquRequest.IntReqHeader.ExcgId), Text(request.EquRequest.SecurityId));
+            reply.Error_Message = Text("", 150);
+            return reply;
         }
 
         /// <summary>The last trade price of a security (its exchange and security id as the orders name it): the last

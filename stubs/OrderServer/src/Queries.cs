@@ -45,6 +45,7 @@ namespace OrderServer
 
         static readonly Row[] UtilityRows =
         {
+            Row.Of<ARBITRAGE_REQ, SIMUL_OE_RESP>(EnumInternalTranscode.OE_COMBO_REJ, EnumInternalTranscode.TC_INT_SIMUL_ORDER_VALID_RESP, SimultaneousCheck),
             Row.Of<SEC_HEADER_REQ, INT_DRV_OPEN_INTEREST_RESP>(EnumInternalTranscode.INT_DRV_OPEN_INTEREST_REQ, EnumInternalTranscode.TC_INT_DRV_OPEN_INTEREST_RESP, OpenInterest),
             Row.Of<UTIL_INDEX_VAL_REQ, UTIL_INDEX_VAL_RESP>(EnumInternalTranscode.InternalReq_UTIL_INDEX_VAL_REQ, EnumInternalTranscode.TC_INT_INDEX_VAL_RESP, IndexValue),
             Row.Of<MS_LTP_PFOLIO_REQ, MS_LTP_PFOLIO_RESP>(EnumInternalTranscode.InternalReq_MS_LTP_PFOLIO_REQ, EnumInternalTranscode.TC_INT_LTP_PORTFOLIO_RESP, PortfolioPrices),
