@@ -755,7 +755,57 @@ namespace TraderWorkstation.Tests
                 mdi.gobjfrmCreateRetailBasket = null;
             }
         }
-    
+
+
+        // Client Retail Basket: the logon's exchange choice names the exchange its requests go under (nothing set it, so no
+        // request left the window); a basket of two rows is created, listed, shown again and placed: its orders.
+        [Fact]
+        public void ARetailBasketIsCreatedShownAgainAndPlaced()
+        {
+            clsBALCommon.gobjclsLogin.SetExchangePrivilage(true, true, true, false); // as the logon form keeps its choice
+            typeof(frmMDI).GetMethod("mnuClientRetailBasket_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+            frmCreateRetailBasket basket = mdi.gobjfrmCreateRetailBasket;
+            System.Windows.Forms.Timer ok = OkToBoxes(); // the replies' boxes are shown while the window loop runs
+            ok.Start();
+            try
+            {
+                ComboBox ids = Find<ComboBox>(basket, "cboBasketId");
+                Type(basket, "txtClientId", "C001");
+                Pump(() => ids.Items.Contains("NEW"));
+                foreach (string[] row in new[] { new[] { "ACME", "BUY", "5", "2460" }, new[] { "BOLT", "SELL", "3", "900" } })
+                {
+                    Find<ComboBox>(basket, "cboExch").Text = "NSE";
+                    Find<ComboBox>(basket, "cboInst").Text = "EQUITY";
+                    Find<ComboBox>(basket, "cboBuySell").Text = row[1];
+                    Type(basket, "txtSecId", row[0]);
+                    Type(basket, "txtQuantity", row[2]);
+                    Type(basket, "txtPrice", row[3]);
+                    Click(Find<Button>(basket, "btnAdd"));
+                }
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(basket, "fpBasketClientOrder").ActiveSheet;
+                Assert.Equal(2, rows.NonEmptyRowCount);
+                Find<RadioButton>(basket, "rdBasketCreate").Checked = true;
+                Type(basket, "txtBasketName", "TWO");
+                Click(Find<Button>(basket, "btnSubmit"));
+                Pump(() => boxes.Contains("Basket Created Successfully") && ids.Items.Contains("1"));
+                Find<TabControl>(basket, "tbCOB").SelectedIndex = 1;
+                ids.Text = "1";
+                FarPoint.Win.Spread.SheetView placement = Find<FarPoint.Win.Spread.FpSpread>(basket, "fpBasketPlacement").ActiveSheet;
+                Pump(() => placement.NonEmptyRowCount == 2);
+                placement.Cells[0, 0].Value = placement.Cells[1, 0].Value = true;
+                Click(Find<Button>(basket, "btnSubmit"));
+                Pump(() => boxes.Contains("Basket Placed Successfully") && Query("select distinct ORD_ORDER_NO from ORDERS").Rows.Count == 2
+                    && Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+                Assert.Equal("ACME B 5 T, BOLT S 3 O", string.Join(", ", standIn.Server.Orders.Select(o => $"{o.Security} {o.Side} {o.Quantity} {o.Status}")));
+                Assert.Equal("C", Query("select ORD_PRODUCTID from ORDERS where ORD_STATUS = 'T'").Rows[0][0]);
+            }
+            finally
+            {
+                ok.Dispose();
+                mdi.gobjfrmCreateRetailBasket?.Close();
+                mdi.gobjfrmCreateRetailBasket = null;
+            }
+        }    
 
         // Portfolio Order Entry's Cal View lists the portfolio's orders that are saved offline (an uploaded order file's
         // rows flagged P, whose reverse leg is flagged R) for its exchange and side in the Portfolio Bulk Order Entry.

@@ -675,6 +675,13 @@ namespace RaldeVia.MiraVex
         public void PopulateInstrumentForExchAndInst(ref object pobjCombo, string pstrGroup, string pstrExch)
         {
             FillCombo(pobjCombo, InstrumentRows().Where(r => InGroup(r, pstrGroup) && SameText(r["INS_EXCH_ID"], pstrExch)).Select(r => r["INS_INSTRUMENT_ID"].ToString().Trim()), false);
+            // the first instrument chosen: the callers go on with the list's text (the retail basket's book, products and
+            // its load's segment lookup, GetSegment[cboInst.Text], which an empty text made throw)
+            ComboBox cboTarget = AsCombo(pobjCombo);
+            if (cboTarget != null && cboTarget.Items.Count > 0 && cboTarget.SelectedIndex < 0)
+            {
+                cboTarget.SelectedIndex = 0;
+            }
         }
 
         public void PopulateInstrumentForExchAndInstDrvCurrency(ref object pobjCombo, string pstrGroup, string pstrExch)

@@ -438,6 +438,10 @@ namespace RaldeVia.MiraVex
             clsVariables.gblnNSEDrv = pblnNSEDrv;
             clsVariables.gblnBSE = pblnBSEEq;
             clsVariables.gblnBSEDrv = pblnBSEDrv;
+            // the exchange and segment of the requests of no one exchange (the retail basket's, the pledge report's, the
+            // streamer's unregistration): the first chosen, its segment as the streamer picks it (D only without equity)
+            clsVariables.gsExchToBeSent = pblnNSEEq || pblnNSEDrv || !(pblnBSEEq || pblnBSEDrv) ? "NSE" : "BSE";
+            clsVariables.gsSegmentToBeSent = (pblnNSEDrv || pblnBSEDrv) && !pblnNSEEq && !pblnBSEEq ? "D" : "E";
         }
     }
 }

@@ -2,6 +2,7 @@ namespace EvtaNo.BNCSUI
 {
     /// <summary>
     /// Column indexes of the client order grid of the retail basket (frmCreateRetailBasket); column 23 is the delete tick box.
+    /// The requests and the basket's rows take the security's exchange id (token) at 22, a spread's second leg at 17 and 18.
     /// </summary>
     public enum BasketOrderGrid
     {
@@ -22,11 +23,11 @@ namespace EvtaNo.BNCSUI
         COL_ORDPROCTYPE = 14,
         COL_PRODUCT = 15,
         COL_EMARGINDATE = 16,
-        COL_TOKENID = 17,
+        COL_BOSYMBOLNAME = 17,
         COL_BOEXPIRYDATE = 18,
         COL_COVERORDER = 19,
         COL_BRACKETORDER = 20,
         COL_PRICETYPE = 21,
-        COL_BOSYMBOLNAME = 22
+        COL_TOKENID = 22
     }
 }

@@ -76,6 +76,8 @@ namespace OrderServer
         readonly Dictionary<string, double> mobjLastPrices = new Dictionary<string, double>();
         Dictionary<string, string> mobjTokens;
         long mlngOrderNo = 1100000000000, mlngTradeNo = 5000, mlngBasketNo;
+        /// <summary>The retail baskets saved, by number (under their own lock): the request that saved each, its rows numbered.</summary>
+        readonly Dictionary<double, CLIENT_ORDER_BASKET_CREATION_REQ> RetailBaskets = new Dictionary<double, CLIENT_ORDER_BASKET_CREATION_REQ>();
 
         const int Entry = 0, Modification = 1, Cancellation = 2;
 
@@ -126,6 +128,12 @@ namespace OrderServer
             },
             Rows<CLIENT_ORDER_BASKET_CREATION_REQ, CLIENT_ORDER_BASKET_RESP>(RetailBasket, BASKET_CREATION, CLIENT_ORDER_BASKET_MODIFY,
                 ClIENT_ORDER_BASKET_DELETE, BASKET_ORDER_PLACEMENT),
+            new[]
+            {
+                Row.Of<CLIENT_ORDER_BASKET_DETAILS_REQ, CLIENT_ORDER_BASKET_DETAILS_RESP>(EnumInternalTranscode.CLIENT_ORDER_BASKET_DETAILS_REQ, TC_INT_CLIENT_ORDER_BASKET_DETAILS_RESP, RetailBasketList),
+                Row.Of<CLIENT_ORDER_BASKET_DETAILS_REQ, CLIENT_ORDER_BASKET_DETAILS_POPULATION_RESP>(CLIENT_ORDER_BASKET_POPULATION_REQ,
+                    TC_INT_CLIENT_ORDER_BASKET_DETAILS_POPULATION_RESP, RetailBasketRows),
+            },
         }.SelectMany(r => r).ToArray();
 
         /// <summary>Replies of their own for some entries (MarginPlus), by request code.</summary>
@@ -661,11 +669,28 @@ namespace OrderServer
             reply.IntRespHeader.MsgCode = (short)TC_INT_CLIENT_ORDER_BASKET_RESP;
             reply.Action = code == (short)BASKET_CREATION ? 'A' : code == (short)CLIENT_ORDER_BASKET_MODIFY ? 'M' : code == (short)ClIENT_ORDER_BASKET_DELETE ? 'D' : 'N';
             reply.BasketId = request.BasketId != 0 ? request.BasketId : Interlocked.Increment(ref s.mlngBasketNo);
+            lock (s.RetailBaskets)
+            {
+                CLIENT_ORDER_BASKET_CREATION_REQ saved;
+                if (reply.Action == 'A' || reply.Action == 'M')
+                {
+                    // the rows kept: the request's, less those deleted (by their Action or left out by serial); a new one numbered
+                    short serial = s.RetailBaskets.TryGetValue(reply.BasketId, out saved) ? saved.SubClientOrdBasketSecDetails.Select(r => r.SerialNo).DefaultIfEmpty().Max() : (short)0;
+                    request.BasketId = reply.BasketId;
+                    request.SubClientOrdBasketSecDetails = request.SubClientOrdBasketSecDetails.Take(request.NoOfRecord)
+                        .Where(r => r.Action != 'D' && Text(r.exchange) != string.Empty).Select(r => { r.SerialNo = r.SerialNo != 0 ? r.SerialNo : ++serial; return r; }).ToArray();
+                    s.RetailBaskets[reply.BasketId] = request;
+                }
+                else if (reply.Action == 'D')
+                {
+                    s.RetailBaskets.Remove(reply.BasketId);
+                }
+            }
             c.Send(reply);
             for (int i = 0; reply.Action == 'N' && i < request.NoOfRecord && i < request.SubClientOrdBasketSecDetails.Length; i++)
             {
                 SUB_CLIENT_ORDER_BASKET_SEC_DETAILS row = request.SubClientOrdBasketSecDetails[i];
-                Order order = s.Open(request, Text(row.Symbol), Text(request.ClientId), row.BuySellIndictor.ToString());
+                Order order = s.Open(request, s.Find(Text(row.exchange), Text(row.Symbol))?.Id, Text(request.ClientId), row.BuySellIndictor.ToString());
                 order.Exchange = Text(row.exchange);
                 order.Segment = row.Segment;
                 order.Token = s.Token(order.Exchange, order.Security);
@@ -673,11 +698,93 @@ namespace OrderServer
                 order.Price = row.Price;
                 order.TriggerPrice = row.TriggerPrice;
                 order.Market = row.Price == 0;
+                // the row's own terms (product, validity, disclosed quantity) as an order request carries them: the
+                // confirmations are filled from the order's request, and the basket request has them only per row
+                OE_REQUEST terms = (OE_REQUEST)New(typeof(OE_REQUEST));
+                terms.IntReqHeader = request.intReqHeader;
+                terms.ProductID = Text(Text(row.ProductID), terms.ProductID.Length);
+                terms.DayFlag = Text(Text(row.OrderType) == "IOC" ? "0" : "1", terms.DayFlag.Length);
+                terms.IOCFlag = Text(Text(row.OrderType) == "IOC" ? "1" : "0", terms.IOCFlag.Length);
+                terms.DiscQty = terms.DiscQtyRemaining = row.DiscQuantity;
+                order.Request = terms;
                 if (order.Token != null)
                 {
                     s.Keep(order);
                     s.Confirm(order, Entry);
                 }
+            }
+            return null;
+        }
+
+        /// <summary>The retail basket window's list of a client's baskets of a settlement type (as many as the reply holds).</summary>
+        static object RetailBasketList(Connection c, CLIENT_ORDER_BASKET_DETAILS_REQ request, CLIENT_ORDER_BASKET_DETAILS_RESP reply)
+        {
+            lock (c.Server.RetailBaskets)
+            {
+                CLIENT_ORDER_BASKET_CREATION_REQ[] baskets = c.Server.RetailBaskets.Values
+                    .Where(b => Text(b.ClientId) == Text(request.ClientId) && b.AccType == request.AccType).Take(reply.BasketDetails.Length).ToArray();
+                reply.NoOfRecord = (short)baskets.Length;
+                for (int i = 0; i < baskets.Length; i++)
+                {
+                    reply.BasketDetails[i].BasketId = baskets[i].BasketId;
+                    reply.BasketDetails[i].BasketName = Text(Text(baskets[i].BasketName), 30);
+                    reply.BasketDetails[i].ClientId = baskets[i].ClientId;
+                    reply.BasketDetails[i].ModificationAllowed = 'Y';
+                    reply.BasketDetails[i].AccType = baskets[i].AccType;
+                }
+            }
+            return reply;
+        }
+
+        /// <summary>The rows of a retail basket: a reply each (MsgType 'D'), the last one 'E' (one with no rows for an empty or
+        /// unknown basket). The row's order type is its validity; its price type MKT for price 0, else LMT, as the window sets it.</summary>
+        static object RetailBasketRows(Connection c, CLIENT_ORDER_BASKET_DETAILS_REQ request, CLIENT_ORDER_BASKET_DETAILS_POPULATION_RESP reply)
+        {
+            CLIENT_ORDER_BASKET_CREATION_REQ basket;
+            SUB_CLIENT_ORDER_BASKET_SEC_DETAILS[] rows;
+            lock (c.Server.RetailBaskets)
+            {
+                rows = c.Server.RetailBaskets.TryGetValue(request.BasketId, out basket) ? basket.SubClientOrdBasketSecDetails : new SUB_CLIENT_ORDER_BASKET_SEC_DETAILS[0];
+            }
+            reply.BasketName = Text(Text(basket.BasketName ?? new char[0]), 30);
+            reply.NoOfRecord = (short)rows.Length;
+            for (int i = 0; i < Math.Max(rows.Length, 1); i++)
+            {
+                reply.MsgType = i < rows.Length - 1 ? 'D' : 'E';
+                if (i < rows.Length)
+                {
+                    SUB_CLIENT_ORDER_BASKET_SEC_DETAILS row = rows[i];
+                    SUB_CLIENT_ORDER_BASKET_SEC_DETAILS_POPULATION shown = reply.BasketDetails[0];
+                    shown.BasketId = request.BasketId;
+                    shown.SerialNo = row.SerialNo;
+                    shown.AccType = row.AccType;
+                    shown.Segment = row.Segment;
+                    shown.exchange = row.exchange;
+                    shown.BuySellIndictor = row.BuySellIndictor;
+                    shown.Instrument = row.Instrument;
+                    // the row keeps the exchange's security id (the token); the window shows an equity row's SecurityId
+                    // (the security's name) and places it by its ExchSecurityId
+                    Security security = c.Server.Find(Text(row.exchange), Text(row.Symbol));
+                    shown.SecurityId = shown.Symbol = security != null ? Text(security.Id, 12) : row.Symbol;
+                    shown.ExchSecurityId = security != null ? Text(security.Token, 12) : row.Symbol;
+                    shown.ExpiryDate = row.ExpiryDate;
+                    shown.strikeprice = row.strikeprice;
+                    shown.OptionType = row.OptionType;
+                    shown.Quantity = row.Quantity;
+                    shown.Price = row.Price;
+                    shown.ProductID = row.ProductID;
+                    shown.DiscQuantity = row.DiscQuantity;
+                    shown.TriggerPrice = row.TriggerPrice;
+                    shown.DayFlag = row.OrderType;
+                    shown.OrderType = Text(row.Price == 0 ? "MKT" : "LMT", 3);
+                    shown.OrderAllowed = 'Y';
+                    shown.SpreadIndicator = row.SpreadIndicator;
+                    shown.Symbol1 = row.Symbol1;
+                    shown.ExpiryDate1 = row.ExpiryDate1;
+                    shown.EMarginDate = row.EMarginDate;
+                    reply.BasketDetails[0] = shown;
+                }
+                c.Send(reply);
             }
             return null;
         }
