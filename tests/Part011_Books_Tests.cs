@@ -161,6 +161,9 @@ namespace TraderWorkstation.Tests
                 Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
                 Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
                 Book(clsConstantsEnums.EnumQueries.RequestActivityLog, "ActivityLog Details", () => mdi.gobjfrmActivityLog, "fpBuyActivity", 3);
+                // Its Close saves its grids' shipped lists (none were shipped: it threw and the window stayed open).
+                Click(Find<Button>(mdi.gobjfrmActivityLog, "btnClose"));
+                Pump(() => mdi.gobjfrmActivityLog == null, () => "the activity log stayed open");
                 // The pending selection's other statuses open the order book with that status's rows: the open order is
                 // outstanding (ALL), the traded one traded, nothing was modified or cancelled.
                 foreach (var status in new[] { Tuple.Create("ALL", "2400"), Tuple.Create("Traded", "2460"), Tuple.Create("Modified", ""), Tuple.Create("Cancelled", "") })

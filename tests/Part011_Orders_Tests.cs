@@ -807,6 +807,61 @@ namespace TraderWorkstation.Tests
             }
         }    
 
+        // Orders > Simultaneous Order Entry > Across Exch (AFI, a market watch active), twice: Ok checks the legs, Ctrl sends
+        // both (NSE, BSE), the second's reply hides the window; reopened (the same window), Ok checks again (it sent nothing).
+        [Fact]
+        public void ASimultaneousOrderSendsBothLegsAndTheReopenedWindowChecksAndSendsAgain()
+        {
+            Action putBack = Keep();
+            List<string> servers = clsVariables.loginParameters.Keys.ToList();
+            clsVariables.gstrAFI = true;
+            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" }; // the watch's menus take its colour
+            mdi.Show();
+            frmMarketWatch watch = new frmMarketWatch { MdiParent = mdi, Text = "Simultaneous" };
+            clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[watch.Text] = watch;
+            watch.Show();
+            Pump(() => mdi.ActiveMdiChild == watch);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            int checks = 0;
+            layer.TC_INT_SIMUL_ORDER_VALID_RESP += bytes => checks++;
+            try
+            {
+                for (int pair = 1; pair <= 2; pair++)
+                {
+                    typeof(frmMDI).GetMethod("mnuSimultaneousAcrossExch_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                    frmSimultaneousOrderEntry form = mdi.gobjfrmSimultaneousOrderEntry;
+                    Assert.Equal("NSE BSE", Find<ComboBox>(form, "cboExchange").Text + " " + Find<ComboBox>(form, "cboExchange1").Text);
+                    foreach (string leg in new[] { "", "1" })
+                    {
+                        Find<ComboBox>(form, "cboInstrument" + leg).Text = "EQUITY";
+                        Find<ComboBox>(form, "cboBuySell" + leg).Text = "BUY";
+                        Type(form, "txtSecId" + leg, "ACME");
+                        Type(form, "txtQty" + leg, "5");
+                        Type(form, "txtPrice" + leg, "2460");
+                        Type(form, "txtClientId" + leg, "C003");
+                    }
+                    Click(Find<Button>(form, "btnOk"));
+                    Pump(() => checks == pair && Find<Label>(form, "lblErrMsg").Text == " PRESS CONTROL TO CONFIRM THE ORDER");
+                    typeof(Control).GetMethod("OnKeyDown", Any).Invoke(form, new object[] { new KeyEventArgs(Keys.ControlKey | Keys.Control) });
+                    Pump(() => !form.Visible && Query("select distinct ORD_ORDER_NO from ORDERS").Rows.Count == 2 * pair);
+                    Assert.Same(form, mdi.gobjfrmSimultaneousOrderEntry);
+                }
+                Assert.Equal("BSE ACME 5 T, BSE ACME 5 T, NSE ACME 5 T, NSE ACME 5 T", string.Join(", ", standIn.Server.Orders.Select(o => $"{o.Exchange} {o.Security} {o.Quantity} {o.Status}").OrderBy(o => o)));
+                Assert.Equal("BSE 2, NSE 2", string.Join(", ", Query("select ORD_EXCH_ID || ' ' || count(distinct ORD_ORDER_NO) from ORDERS where ORD_STATUS = 'T' group by ORD_EXCH_ID order by 1").Rows.Cast<DataRow>().Select(r => r[0])));
+            }
+            finally
+            {
+                mdi.gobjfrmSimultaneousOrderEntry?.Dispose();
+                mdi.gobjfrmSimultaneousOrderEntry = null;
+                clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.Remove(watch.Text);
+                watch.Dispose();
+                mdi.Hide();
+                clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                foreach (string server in clsVariables.loginParameters.Keys.Except(servers).ToList()) clsVariables.loginParameters.Remove(server);
+                putBack();
+            }
+        }
+
         // Portfolio Order Entry's Cal View lists the portfolio's orders that are saved offline (an uploaded order file's
         // rows flagged P, whose reverse leg is flagged R) for its exchange and side in the Portfolio Bulk Order Entry.
         [Fact]

@@ -110,6 +110,12 @@ namespace EvtaNo.BNCSUI
         /// <param name="data"></param>
         void mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved(byte[] data)
         {
+            // on the window's thread, as its other replies are (hidden from the socket's thread, it never returned under Mono)
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new ORSResp(mobjSocket_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved), new object[] { data });
+                return;
+            }
             try
             {
                 OE_RESPONSE sORDERRESPONSE = new OE_RESPONSE();

@@ -25,7 +25,6 @@ namespace EvtaNo.BNCSUI
                 order.Twiddle();
                 clsMain.gobjFrmMdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
                 _GlobalSeqNumber = _Leg1SequenceNo;
-                lblYesNo.Text = "Yes";
             }
             catch (Exception ex)
             {
@@ -47,7 +46,6 @@ namespace EvtaNo.BNCSUI
                 order.Twiddle();
                 clsMain.gobjFrmMdi.SendDataToOrs(clsBALCommon.RawSerialize(order));
                 _GlobalSeqNumber = _Leg2SequenceNo;
-                lblYesNo1.Text = "Yes";
             }
             catch (Exception ex)
             {
