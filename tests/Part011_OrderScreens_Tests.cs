@@ -751,6 +751,9 @@ namespace TraderWorkstation.Tests
                 Click(Find<Button>(selection, "btnOk"));
                 Pump(() => mdi.gobjfrmPreviousTrades != null && mdi.gobjfrmPreviousTrades.Visible);
                 Assert.Equal(new[] { "500", "500" }, new[] { "txtBuyQty", "txtSellQty" }.Select(box => Find<TextBox>(mdi.gobjfrmPreviousTrades, box).Text));
+                // Under the shipped PreviousTrades list (the plain book's columns), each column shows the field it names.
+                FarPoint.Win.Spread.SheetView buys = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPreviousTrades, "fpSpreadBuy").ActiveSheet;
+                Assert.Equal("2480 500", string.Join(" ", new[] { "Trade Price", "Trade Qty" }.Select(h => buys.Cells[0, Enumerable.Range(0, buys.ColumnCount).First(c => buys.ColumnHeader.Cells[0, c].Text == h)].Text)));
             }
             finally
             {

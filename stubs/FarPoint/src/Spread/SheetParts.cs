@@ -243,7 +243,8 @@ namespace FarPoint.Win.Spread
 
         public bool Resizable { get => Info.Resizable ?? sheet.DefaultColOf(area).Resizable ?? true; set => Each(c => c.Resizable = value); }
         public object Tag { get => Info.Tag; set => Each(c => c.Tag = value); }
-        public string DataField { get => Info.DataField; set => Each(c => c.DataField = value); }
+        /// <summary>The field of the bound list that the column shows: set on a bound sheet, its values come from that field.</summary>
+        public string DataField { get => Info.DataField; set { Each(c => c.DataField = value); if (area == SheetArea.Data) sheet.Reload(); } }
         public bool AllowAutoSort { get => Info.AllowAutoSort; set => Each(c => c.AllowAutoSort = value); }
         public bool AllowAutoFilter { get => Info.AllowAutoFilter; set => Each(c => c.AllowAutoFilter = value); }
         public SortIndicator SortIndicator { get => Info.SortIndicator; set => Each(c => c.SortIndicator = value); }

@@ -630,6 +630,19 @@ namespace FarPoint.Win.Spread
             for (int r = 0; r < list.Count; r++) LoadRow(r, list[r], props);
         }
 
+        /// <summary>The bound list's rows again, each column from its field (a column whose field the list lacks keeps its values).</summary>
+        internal void Reload()
+        {
+            lock (Sync)
+            {
+                IList list = BoundList;
+                if (list == null) return;
+                PropertyDescriptorCollection props = Props(list);
+                for (int r = 0; r < list.Count && r < rows.Count; r++) LoadRow(r, list[r], props);
+            }
+            Changed();
+        }
+
         private void LoadRow(int r, object item, PropertyDescriptorCollection props)
         {
             foreach (ColInfo c in cols)
