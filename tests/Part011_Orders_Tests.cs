@@ -855,6 +855,10 @@ namespace TraderWorkstation.Tests
                 mdi.gobjfrmSimultaneousOrderEntry = null;
                 clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.Remove(watch.Text);
                 watch.Dispose();
+                // The window's snapshot of the empty watch threw inside the market watches' lock and kept it: the program's
+                // one window thread takes it again, but another test's thread would wait on it for ever.
+                object rows = typeof(RaldeVia.DrataVex.MarketWatch.MWControl).GetField("mwThread", Any).GetValue(null);
+                while (Monitor.IsEntered(rows)) Monitor.Exit(rows);
                 mdi.Hide();
                 clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
                 foreach (string server in clsVariables.loginParameters.Keys.Except(servers).ToList()) clsVariables.loginParameters.Remove(server);
