@@ -545,7 +545,8 @@ namespace TraderWorkstation.Tests
         // A 'W' (speedex operator) user's query screens go the remote way for the client its Client Authentication left
         // (its selection window, under the shipped layout and theme, locked to "Remote" and that client): the stand-in's books of the client's trade and open
         // order fill the pending book, the previous trades (whose remote table carries its SOR columns only for LANNELIA and
-        // FENSANOR: under the shipped Organisation its rows leave them out) and the net position.
+        // FENSANOR: under the shipped Organisation its rows leave them out; its lists, PreviousTrades_D2C1 and
+        // PreviousTradesD2C1_Sell, ship in AppSettings.xml) and the net position.
         [Fact]
         public void TheOperatorsRemoteBooksShowTheAuthenticatedClientsOrders()
         {
@@ -555,6 +556,9 @@ namespace TraderWorkstation.Tests
                 Assert.Equal(" Pending Orders for Client C001", mdi.gobjfrmPendingOrder.Text);
                 Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
                 Assert.Equal(" Trade Details for Client C001", mdi.gobjfrmPreviousTrades.Text);
+                // Its shipped D2C1 lists loaded, the operator's column hiding after them runs: no client column.
+                FarPoint.Win.Spread.SheetView trades = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPreviousTrades, "fpSpreadBuy").ActiveSheet;
+                Pump(() => !trades.Columns["ORD_CLIENT_ID"].Visible, () => "the client column is shown");
                 Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
             });
         }

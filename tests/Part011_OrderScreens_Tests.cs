@@ -705,7 +705,8 @@ namespace TraderWorkstation.Tests
         // A spread order trades when its price difference crosses the spread's last price (the legs' last prices, Feb 2475 less
         // Jan 2460): one at 10 stays open; modified from the spread book to 20 it trades, each leg a trade (2222) of its own,
         // which DbUpdate books (the stand-in had no last price for a spread, so no spread order ever traded); the spread
-        // Previous Trades book then lists both legs' trades.
+        // Previous Trades book then lists both legs' trades, as PRO: the window modifies C001's (an internet client's) order
+        // as an own-account one, under "Dealer", the name that the books read (it sent "Dealing", which none read).
         [Fact]
         public void ASpreadOrderModifiedToCrossTheSpreadsLastPriceTradesBothLegsAndTheSpreadTradeBookListsThem()
         {
@@ -753,7 +754,7 @@ namespace TraderWorkstation.Tests
                 Assert.Equal(new[] { "500", "500" }, new[] { "txtBuyQty", "txtSellQty" }.Select(box => Find<TextBox>(mdi.gobjfrmPreviousTrades, box).Text));
                 // Under the shipped PreviousTrades list (the plain book's columns), each column shows the field it names.
                 FarPoint.Win.Spread.SheetView buys = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPreviousTrades, "fpSpreadBuy").ActiveSheet;
-                Assert.Equal("2480 500", string.Join(" ", new[] { "Trade Price", "Trade Qty" }.Select(h => buys.Cells[0, Enumerable.Range(0, buys.ColumnCount).First(c => buys.ColumnHeader.Cells[0, c].Text == h)].Text)));
+                Assert.Equal("2480 500 PRO", string.Join(" ", new[] { "Trade Price", "Trade Qty", "Client ID" }.Select(h => buys.Cells[0, Enumerable.Range(0, buys.ColumnCount).First(c => buys.ColumnHeader.Cells[0, c].Text == h)].Text)));
             }
             finally
             {

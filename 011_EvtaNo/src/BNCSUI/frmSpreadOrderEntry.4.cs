@@ -475,14 +475,14 @@ namespace EvtaNo.BNCSUI
                     mobjSpreadOrder.CommOrdType = (short)clsConstantsEnums.EnumOrderType.SSP;
                 }
                 // Only client and "FI" orders keep the saved client id; every other pro/client
-                // value is sent under "Dealing", which also drives the D2C1 flag below.
+                // value is sent under "Dealer", which also drives the D2C1 flag below.
                 if (cboProCli.Text == "CLI" || cboProCli.Text == "FI")
                 {
                     mobjSpreadOrder.ClientID = drOrdDtls["ORD_CLIENT_ID"].ToString();
                 }
                 else
                 {
-                    mobjSpreadOrder.ClientID = "Dealing".ToString();
+                    mobjSpreadOrder.ClientID = "Dealer".ToString();
                 }
 
                 mobjSpreadOrder.D2C1Flg = clsBALCommon.gobjclsFunction.GetD2C1Flag(mobjSpreadOrder.ClientID);
