@@ -706,7 +706,8 @@ namespace TraderWorkstation.Tests
         // Jan 2460): one at 10 stays open; modified from the spread book to 20 it trades, each leg a trade (2222) of its own,
         // which DbUpdate books (the stand-in had no last price for a spread, so no spread order ever traded); the spread
         // Previous Trades book then lists both legs' trades, as PRO: the window modifies C001's (an internet client's) order
-        // as an own-account one, under "Dealer", the name that the books read (it sent "Dealing", which none read).
+        // as an own-account one, under "Dealer", the name that the books read (it sent "Dealing", which none read); and the
+        // PRO net position lists both legs (its views name the own account's trades PRO, as its PRO filter reads them).
         [Fact]
         public void ASpreadOrderModifiedToCrossTheSpreadsLastPriceTradesBothLegsAndTheSpreadTradeBookListsThem()
         {
@@ -755,6 +756,7 @@ namespace TraderWorkstation.Tests
                 // Under the shipped PreviousTrades list (the plain book's columns), each column shows the field it names.
                 FarPoint.Win.Spread.SheetView buys = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPreviousTrades, "fpSpreadBuy").ActiveSheet;
                 Assert.Equal("2480 500 PRO", string.Join(" ", new[] { "Trade Price", "Trade Qty", "Client ID" }.Select(h => buys.Cells[0, Enumerable.Range(0, buys.ColumnCount).First(c => buys.ColumnHeader.Cells[0, c].Text == h)].Text)));
+                Assert.Equal(new[] { "-500 PRO", "500 PRO" }, NetPosition("PRO"));
             }
             finally
             {
@@ -786,6 +788,39 @@ namespace TraderWorkstation.Tests
             Click(Find<Button>(selection, "btnOk"));
             Pump(() => mdi.gobjfrmPendingOrder != null && mdi.gobjfrmPendingOrder != before && mdi.gobjfrmPendingOrder.Visible);
             return mdi.gobjfrmPendingOrder;
+        }
+
+        // Queries > Net Position (segment DRV, FUTSTK, the Pro/Cli given, no client), from a main window up with a window of its
+        // own active, as the menu needs (disposed after): each row's net quantity and client.
+        string[] NetPosition(string proCli)
+        {
+            frmMDI shown = new frmMDI();
+            shown.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), shown, "frmMDI_Load");
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(shown, layer);
+            typeof(frmMDI).GetField("mobjBcastSocketLayer", Any).SetValue(shown, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
+            clsMain.gobjFrmMdi = shown;
+            try
+            {
+                shown.Show();
+                Form child = new Form { MdiParent = shown };
+                child.Show();
+                Pump(() => shown.ActiveMdiChild == child);
+                shown.OpenClientQuery(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query");
+                Find<ComboBox>(shown._objfrmClientQuery, "cboSegment").SelectedItem = "DRV";
+                Find<ComboBox>(shown._objfrmClientQuery, "cboInstrument").Text = "FUTSTK";
+                Find<ComboBox>(shown._objfrmClientQuery, "cboProCli").SelectedItem = proCli;
+                Click(Find<Button>(shown._objfrmClientQuery, "btnOk"));
+                Pump(() => shown.gobjfrmNetPosition != null && shown.gobjfrmNetPosition.Visible);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(shown.gobjfrmNetPosition, "fpNetPosition").ActiveSheet;
+                return Enumerable.Range(0, sheet.NonEmptyRowCount).Select(r => sheet.Cells[r, sheet.Columns["NETQTY"].Index].Text + " "
+                    + sheet.Cells[r, sheet.Columns["ORD_CLIENT_ID"].Index].Text).OrderBy(r => r, StringComparer.Ordinal).ToArray();
+            }
+            finally
+            {
+                shown.gobjfrmNetPosition?.Close();
+                shown.Dispose();
+                clsMain.gobjFrmMdi = mdi;
+            }
         }
 
         static DataTable Legs(string status) => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_ORDERS where ORD_STATUS = '" + status + "' order by ORD_SERIAL_NO");
