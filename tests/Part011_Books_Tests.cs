@@ -542,6 +542,34 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A net position that finds nothing says so in its selection window, whose OK asks again: the net position's load
+        // set the query kind under names of its own (SELLAVGPRICE), so the message was never shown and the next OK opened
+        // nothing and stayed greyed.
+        [Fact]
+        public void ANetPositionThatFindsNothingSaysSoAndItsOkAsksAgain()
+        {
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            try
+            {
+                mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query");
+                frmClientQuery selection = mdi._objfrmClientQuery;
+                for (int ok = 0; ok < 2; ok++)
+                {
+                    Click(Find<Button>(selection, "btnOk"));
+                    Assert.Equal(clsBALCommon.gobjclsFunction.GetResourceString("NODATAFOUND_ERRMSG"), Find<Label>(selection, "lblError").Text);
+                    Assert.True(Find<Button>(selection, "btnOk").Enabled);
+                }
+            }
+            finally
+            {
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
         // A 'W' (speedex operator) user's query screens go the remote way for the client its Client Authentication left
         // (its selection window, under the shipped layout and theme, locked to "Remote" and that client): the stand-in's books of the client's trade and open
         // order fill the pending book, the previous trades (whose remote table carries its SOR columns only for LANNELIA and

@@ -898,7 +898,9 @@ namespace RaldeVia.MiraVex
             FROZEN_ORDER = 71,
             FloppyOrders = 72,
             Freezed = 73,
-            FrmExchGainOrLoss = 74,
+            // the net position's load sets the query kind under these names, and its selection's next OK and its no-data
+            // message read it as the net position's
+            FrmExchGainOrLoss = NET_POSITION,
             Frozen = FROZEN,
             FrozenOrder = 76,
             GTCCanceledOrders = 77,
@@ -980,9 +982,9 @@ namespace RaldeVia.MiraVex
             Returned = RETURNED,
             ReturnedOrder = 154,
             SAVED_ORDERS = 155,
-            SAVED_ORDERS_NET_POS = 156,
+            SAVED_ORDERS_NET_POS = NET_POSITION,
             SELECTION_QUERY = 157,
-            SELLAVGPRICE = 158,
+            SELLAVGPRICE = NET_POSITION,
             SHOW_PREVTRD_DETAILS = 159,
             SLOrdHitNotTraded = 160,
             SQUARE_OFF_DETAIL = 161,
