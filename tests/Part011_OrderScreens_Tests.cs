@@ -335,22 +335,17 @@ namespace TraderWorkstation.Tests
         // the list stayed empty on every way in, the menu's and F1's, so orders went out without a client category). A CLI
         // spread of C001 that crosses the spread's last price (Feb 2475 less Jan 2460: 15) trades both legs, stored as client
         // orders (the stand-in's spread confirmation carried no pro/client, which DbUpdate stores as P), and the net position
-        // of C001 (Queries > Net Position, FUTSTK) lists each leg: the Feb buy of 500 and the Jan sell of 500.
+        // (Queries > Net Position, FUTSTK, CLI) lists each leg of C001: the Feb buy of 500 and the Jan sell of 500.
         [Fact]
         public void ACliSpreadThatTradesShowsBothLegsInTheClientsNetPosition()
         {
             Privilege[] otherPrivileges = clsVariables.structProdPriv;
             clsVariables.structProdPriv = new[] { new Privilege { exch = "NSE", TradePriv = true, der_retail_prvl = true } };
-            frmMDI shown = new frmMDI(); // a main window up with a window of its own active, as the Queries menu needs; disposed after
-            shown.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), shown, "frmMDI_Load");
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(shown, layer);
-            typeof(frmMDI).GetField("mobjBcastSocketLayer", Any).SetValue(shown, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
-            clsMain.gobjFrmMdi = shown;
             try
             {
-                frmSpreadOrderEntry entry = new frmSpreadOrderEntry(layer) { Owner = shown, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
-                shown.gobjfrmSpreadOrderEntry = entry;
-                entry.Show(shown);
+                frmSpreadOrderEntry entry = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+                mdi.gobjfrmSpreadOrderEntry = entry;
+                entry.Show(mdi);
                 entry.LoadEvents();
                 Assert.Equal("CLI", Find<ComboBox>(entry, "cboProCli").Text);
                 Find<ComboBox>(entry, "cboInstrument").Text = Find<ComboBox>(entry, "cboInstrument1").Text = "FUTSTK";
@@ -362,23 +357,11 @@ namespace TraderWorkstation.Tests
                 Assert.Equal('C', ((OE_REQUEST_SPREAD_2L)standIn.Server.Orders[0].Request).ProCLi[0]);
                 Assert.Equal(new[] { "C", "C" }, Legs("T").Rows.Cast<DataRow>().Select(r => r["ORD_PRO_CLIENT"].ToString()));
 
-                shown.Show();
-                Form child = new Form { MdiParent = shown };
-                child.Show();
-                Pump(() => shown.ActiveMdiChild == child);
-                shown.OpenClientQuery(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query");
-                Find<ComboBox>(shown._objfrmClientQuery, "cboInstrument").Text = "FUTSTK";
-                Find<TextBox>(shown._objfrmClientQuery, "txtClientId").Text = "C001";
-                Click(Find<Button>(shown._objfrmClientQuery, "btnOk"));
-                Pump(() => shown.gobjfrmNetPosition != null && Find<FarPoint.Win.Spread.FpSpread>(shown.gobjfrmNetPosition, "fpNetPosition").ActiveSheet.NonEmptyRowCount == 2);
-                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(shown.gobjfrmNetPosition, "fpNetPosition").ActiveSheet;
-                Assert.Equal(new[] { "-500 C001", "500 C001" }, Enumerable.Range(0, 2).Select(r => sheet.Cells[r, sheet.Columns["NETQTY"].Index].Text + " "
-                    + sheet.Cells[r, sheet.Columns["ORD_CLIENT_ID"].Index].Text).OrderBy(r => r, StringComparer.Ordinal));
+                Assert.Equal(new[] { "-500 C001", "500 C001" }, NetPosition("CLI"));
             }
             finally
             {
-                shown.gobjfrmNetPosition?.Close();
-                shown.Dispose();
+                mdi.gobjfrmSpreadOrderEntry = null;
                 clsVariables.structProdPriv = otherPrivileges;
             }
         }
