@@ -353,7 +353,7 @@ namespace TraderWorkstation.Tests
             WithTheMainWindow(mdi =>
             {
                 clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
-                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h18a" + Path.GetRandomFileName())).FullName;
+                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "mktstatus" + Path.GetRandomFileName())).FullName;
                 foreach (string script in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"), "*.sql"))
                     File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
                 clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U7.db"), "", Path.Combine(dir, "TWS_DB.sql"));
@@ -568,7 +568,7 @@ namespace TraderWorkstation.Tests
                 string login = clsBALCommon.gobjclsVariable.LoginID, user = clsBALCommon.gobjclsLogin.UserId;
                 char type = clsBALCommon.gobjclsLogin.UserType;
                 Form active = clsBALCommon.gobjclsVariable.ActiveForm;
-                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h40" + Path.GetRandomFileName())).FullName;
+                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "oiupload" + Path.GetRandomFileName())).FullName;
                 string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
                 foreach (string script in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"), "*.sql"))
                     File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
@@ -587,7 +587,7 @@ namespace TraderWorkstation.Tests
                     // its equity securities with their ISINs (an equity line names the ISIN of the NSE series EQ)
                     clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(ftp, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
                     object[] future = { "ACME27JANFUT", "FUTSTK", "ACME", "28/01/2027", "NSE", "46387" };
-                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("h40future", "insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, INSTRUMENT_NAME, SYMBOL, EXPIRY_DATE, STRIKE_PRICE, OPTION_TYPE, " +
+                    clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("future", "insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, INSTRUMENT_NAME, SYMBOL, EXPIRY_DATE, STRIKE_PRICE, OPTION_TYPE, " +
                         "SEM_EXM_EXCH_ID, SEM_EXCH_SECURITY_ID, MKT_LOT) values (@id, @instrument, @symbol, @expiry, 0, 'XX', @exchange, @token, 500)", ref future);
                     clsLogin.GetSemMasterData();
                     clsVariables.gblnNSEDrv = clsVariables.gblnNSE = true;
@@ -637,7 +637,7 @@ namespace TraderWorkstation.Tests
         // download in a database of its own; pump runs the window loop until its condition holds.
         static void WithTheStandIn(Action<frmMDI, Action<Func<bool>>> check)
         {
-            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h61" + Path.GetRandomFileName())).FullName;
+            string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "relay" + Path.GetRandomFileName())).FullName;
             string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp");
             clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
             System.Data.DataTable clients = clsVariables.gdtClientMaster;

@@ -293,7 +293,7 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void ClearHistoricalDataEmptiesTheChartsDataFolder()
         {
-            string folder = Path.Combine(clsBALCommon.gobjclsVariable.DefaultDirectory, "TWS", "GraphData"), file = Path.Combine(folder, "h48" + Path.GetRandomFileName());
+            string folder = Path.Combine(clsBALCommon.gobjclsVariable.DefaultDirectory, "TWS", "GraphData"), file = Path.Combine(folder, "graph" + Path.GetRandomFileName());
             bool existed = Directory.Exists(folder);
             Directory.CreateDirectory(folder);
             File.WriteAllText(file, "09:15:00|2450");
