@@ -25,9 +25,10 @@ namespace TraderWorkstation.Tests
         /// The logon form after OK with the user and password, until it closes or the logon fails (then after runs)
         /// or 40 s pass; message boxes are answered (their texts in boxes). The Logon key points at the stand-in for
         /// the time of the call; the user's databases are new before and removed after it (the user folder too, when
-        /// the call made it).
+        /// the call made it). With retry, a failed logon gives the form its fields back and the user types that password and
+        /// presses OK once more.
         /// </summary>
-        static frmLogon Logon(StandIn standIn, string user, string password, List<string> boxes, Action<frmLogon> after = null)
+        static frmLogon Logon(StandIn standIn, string user, string password, List<string> boxes, Action<frmLogon> after = null, string retry = null)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             Dictionary<string, object> saved = new Dictionary<string, object>();
@@ -81,6 +82,12 @@ namespace TraderWorkstation.Tests
                     {
                         boxes.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                         box.BeginInvoke((MethodInvoker)box.Close);
+                    }
+                    if (retry != null && variables.TWSLogonFailed && form.Controls.Find("txtLoginid", true)[0].Enabled)
+                    {
+                        form.Controls.Find("txtPassword", true)[0].Text = retry;
+                        retry = null;
+                        ((Button)form.Controls.Find("btnOk", true)[0]).PerformClick();
                     }
                     if (form.IsDisposed || variables.TWSLogonFailed && form.Controls.Find("txtLoginid", true)[0].Enabled || DateTime.Now > end)
                     {
@@ -156,15 +163,14 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
-        public void ARefusedLogonShowsTheServersTextAndKeepsTheLogonForm()
+        public void ARefusedLogonShowsTheServersTextAndKeepsTheLogonFormWhoseNextOKLogsOn()
         {
             using (StandIn standIn = new StandIn())
             {
                 List<string> boxes = new List<string>();
-                Logon(standIn, "1002", "wrong", boxes, f => Assert.True(!f.IsDisposed && f.Controls.Find("txtLoginid", true)[0].Enabled));
+                Logon(standIn, "1002", "wrong", boxes, f => Assert.True(f.IsDisposed), "secret2");
                 Assert.Contains(boxes, b => b.Contains("Invalid password"));
-                Assert.False(clsMain.gobjclsVariable.IsTWSLogon);
-                Assert.True(clsMain.gobjclsVariable.TWSLogonFailed);
+                Assert.True(clsMain.gobjclsVariable.IsTWSLogon && clsMain.gobjclsVariable.IsLogonComplete);
             }
         }
 

@@ -901,9 +901,10 @@ namespace RaldeVia.MiraVex
 
         /// <summary>
         /// After a connection of the given kind succeeded: its servers stop being retried and
-        /// their counters start again.
+        /// their counters start again. With pblnRetry (the server refused the logon) they are
+        /// dialled again when the re-logon timer next starts.
         /// </summary>
-        public void ClearNoOfTriesWithNoTimer(clsConstantsEnums.LoginType pType)
+        public void ClearNoOfTriesWithNoTimer(clsConstantsEnums.LoginType pType, bool pblnRetry = false)
         {
             if (clsVariables.loginParameters == null)
             {
@@ -917,8 +918,9 @@ namespace RaldeVia.MiraVex
                     if (LoginGroup(loginParameter.logType) == LoginGroup(pType))
                     {
                         loginParameter.retryTimes = 0;
-                        loginParameter.isRetry = false;
+                        loginParameter.isRetry = pblnRetry;
                         loginParameter.isConnectionSent = false;
+                        loginParameter.isConnectionSuccessful &= !pblnRetry;
                         clsVariables.loginParameters[strKey] = loginParameter;
                     }
                 }

@@ -537,6 +537,7 @@ namespace RaldeVia.MiraVex
                 {
                     if (clsBALCommon.gobjclsFunction.ValidateProxcyConnector(structLogonResponse.IntRespHeader, clsBALCommon.gobjclsFunction.getString(structLogonResponse.Reserved)))
                     {
+                        clsBALCommon.gobjclsFunction.ClearNoOfTriesWithNoTimer(clsConstantsEnums.LoginType.Proxy, true);
                         clsBALCommon.gobjclsVariable.LogonMessage = "ProgressStop";
                         clsBALCommon.gobjclsVariable.ProgressValue = 100;
                         clsBALCommon.gobjclsVariable.TWSLogonFailed = true;
