@@ -375,6 +375,87 @@ namespace TraderWorkstation.Tests
         }
     
 
+        // Show Clock in the preferences with the program started as the start command starts it (README: from the program's
+        // folder, where ClockControl.exe has no execute bit, with 011_EvtaNo/mono on the PATH): Apply starts the clock and Ok
+        // after it no second one, as both look it up by its name, ClockControl; Access > Exit, OK ends it by that name.
+        [Fact]
+        public void ShowClockStartsOneClockThatExitEnds()
+        {
+            WithTheStart(variables =>
+            {
+                const System.Reflection.BindingFlags Any = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+                string folder = Environment.CurrentDirectory, path = Environment.GetEnvironmentVariable("PATH");
+                string settings = variables.ApplicationSettingsXMLPath, database = variables.ApplicationDbPath, user = clsBALCommon.gobjclsLogin.UserId;
+                // Apply and the exit save the preferences and set the program's variables (the default exchange and the like,
+                // which later tests read), as do the logon's steps below: both put back after
+                byte[] kept = File.ReadAllBytes(settings);
+                var values = typeof(clsVariables).GetProperties().Where(p => p.GetGetMethod() != null && p.GetSetMethod() != null && !p.GetGetMethod().IsStatic && p.GetIndexParameters().Length == 0)
+                    .ToDictionary(p => p, p => p.GetValue(variables));
+                clsSQLLiteDBManager db = clsBALCommon.gobjSqlLiteDB;
+                frmMDI other = clsMain.gobjFrmMdi;
+                var users = clsVariables.ExchUserDetail;
+                Func<int> clocks = () => System.Diagnostics.Process.GetProcessesByName("ClockControl").Length;
+                Action<Func<bool>> wait = done => { for (int i = 0; i < 300 && !done(); i++, System.Threading.Thread.Sleep(20)) Application.DoEvents(); };
+                Action<Control> click = button => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
+                Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
+                Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo(), "011_EvtaNo", "mono") + ":" + path);
+                try
+                {
+                    // what the logon leaves: the user's database, the exchange users (whose offsets the clock gets), the theme
+                    // and the preferences that the main window's load reads from the user's settings
+                    clsBALCommon.gobjclsLogin.UserId = "U36";
+                    Assert.True(clsBALCommon.gobjclsFunction.CreateLogUserLocalDB());
+                    clsVariables.ExchUserDetail = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails[16];
+                    typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { settings });
+                    Assert.True(clsMain.gobjclsFunction.GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                    using (frmMDI mdi = new frmMDI())
+                    {
+                        // the main window up without its Load, with its broadcast layer (whose receivers need 006, not started)
+                        clsMain.gobjFrmMdi = mdi;
+                        mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "frmMDI_Load");
+                        mdi.Show();
+                        typeof(frmMDI).GetField("mobjBcastSocketLayer", Any).SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
+                        using (frmPreferences preferences = new frmPreferences())
+                        {
+                            preferences.Show();
+                            ((CheckBox)preferences.Controls.Find("chkShowClock", true)[0]).Checked = true;
+                            click(preferences.Controls.Find("btnApply", true)[0]);
+                            wait(() => clocks() > 0);
+                            click(preferences.Controls.Find("btnOk", true)[0]);
+                            wait(() => clocks() > 1);
+                            Assert.Equal(1, clocks());
+                        }
+                        // Access > Exit, the question answered OK
+                        using (Timer ok = new Timer { Interval = 50 })
+                        {
+                            ok.Tick += delegate
+                            {
+                                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                                    box.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
+                            };
+                            ok.Start();
+                            mdi.mnuExit_Click(null, EventArgs.Empty);
+                        }
+                        wait(() => clocks() == 0);
+                        Assert.Equal(0, clocks());
+                    }
+                }
+                finally
+                {
+                    foreach (System.Diagnostics.Process clock in System.Diagnostics.Process.GetProcessesByName("ClockControl")) clock.Kill();
+                    clsMain.gobjFrmMdi = other;
+                    if (variables.ApplicationDbPath != database) File.Delete(variables.ApplicationDbPath);
+                    foreach (var value in values) value.Key.SetValue(variables, value.Value);
+                    clsBALCommon.gobjSqlLiteDB = db;
+                    clsBALCommon.gobjclsLogin.UserId = user;
+                    clsVariables.ExchUserDetail = users;
+                    File.WriteAllBytes(settings, kept);
+                    Environment.CurrentDirectory = folder;
+                    Environment.SetEnvironmentVariable("PATH", path);
+                }
+            });
+        }
+
         // Bulk Order Entry ticks a row itself in CellClick; one click of the user on a row's tick box (mouse down, then up
         // on the grid) leaves that row ticked and the others not, so Send goes with that row alone.
         [Fact]
