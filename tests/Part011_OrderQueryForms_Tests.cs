@@ -583,44 +583,6 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
-        public void IntradayChartAsksForTheTicksAndDrawsThem()
-        {
-            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID) values ('ACME', 'NSE')");
-            Menu("mnuIntraday_Click");
-            frmGraph form = mdi.gobjfrmGraph;
-            Assert.Equal(clsConstantsEnums.IntraDayChart, form.graphType);
-            form.setSecurityfromList("NOSUCH");
-            Click(Find<Button>(form, "btnShow"));
-            Assert.Equal("Invalid Security", Find<Label>(form, "lblErrMsg").Text);
-
-            form.setSecurityfromList("ACME");
-            Click(Find<Button>(form, "btnShow"));
-            TICK_GRAPH_REQ request = Request<TICK_GRAPH_REQ>();
-            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_TICK_GRAPH_REQ, request.IntReqHeader.InternalTransCode);
-            Assert.Equal("ACME", new string(request.SecurityId).Trim());
-            Reply<TICK_GRAPH_RESP>(clsConstantsEnums.EnumInternalTranscode.TC_INT_TICK_GRAPH_RESP, r =>
-            {
-                r.SecurityId = Text("ACME", 12);
-                r.NoofRecs = 2;
-                r.Ticks[0] = new SUB_TICK_GRAPH_RESP { TickTime = 33300, LTP = 100 };
-                r.Ticks[1] = new SUB_TICK_GRAPH_RESP { TickTime = 36000, LTP = 110 };
-                return r;
-            });
-            Panel chart = Find<Panel>(form, "pnlChart");
-            Pump(() => Field<List<KeyValuePair<int, double>>>(form, "mlstTicks").Count == 2);
-            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(chart.Width, chart.Height))
-            {
-                chart.DrawToBitmap(picture, new System.Drawing.Rectangle(System.Drawing.Point.Empty, chart.Size));
-                // The line runs from the lowest price at the first tick to the highest at the last:
-                // the middle column of the plot is blue halfway up.
-                int x = 60 + (chart.ClientSize.Width - 70) / 2, y = 10 + (chart.ClientSize.Height - 40) / 2;
-                Assert.Contains(Enumerable.Range(y - 2, 5), row => picture.GetPixel(x, row).ToArgb() == System.Drawing.Color.Blue.ToArgb());
-            }
-            form.Close();
-            Assert.Null(mdi.gobjfrmGraph);
-        }
-
-        [Fact]
         public void ObligationListsTheClientsObligationsForTheSecurity()
         {
             Sql("insert into OBLIGATIONS (OBG_DT, OBG_ENTITY_ID, OBG_EXM_EXCH_ID, OBG_SMST_SECURITY_ID, OBG_PRODUCT_TYPE, OBG_CUM_BUY_QTY, OBG_CUM_SELL_QTY, OBG_CUM_BUY_AMT, OBG_CUM_SELL_AMT) values ('02-Jan-2027', 'C1', 'NSE', 'ACME', 'E', 30, 10, 3000, 1100)");
@@ -1001,6 +963,38 @@ namespace TraderWorkstation.Tests
             Find<DateTimePicker>(form, "dtpDate").Value = day.AddDays(-7);
             Click(Find<Button>(form, "btnShow"));
             Pump(() => Find<Label>(form, "lblErrMsg").Text == "No Data Found");
+        }
+
+        [Fact]
+        public void IntradayChartDrawsTheTradesOfTheDayOfTheSecurity()
+        {
+            lock (standIn.Server.Trades)
+            {
+                standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = 9001, OrderNo = 1100000000011, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'B', Quantity = 10, Price = 2500, Time = DateTime.Today.AddHours(10) });
+            }
+            typeof(frmMDI).GetMethod("mnuIntraday_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            frmGraph form = mdi.gobjfrmGraph;
+            Assert.Equal(clsConstantsEnums.IntraDayChart, form.graphType);
+            Find<ComboBox>(form, "cboExch").Text = "NSE";
+            form.setSecurityfromList("ZZZZ");
+            Click(Find<Button>(form, "btnShow"));
+            Assert.Equal("Invalid Security", Find<Label>(form, "lblErrMsg").Text);
+            form.setSecurityfromList("ACME");
+            Click(Find<Button>(form, "btnShow"));
+            List<KeyValuePair<int, double>> ticks = (List<KeyValuePair<int, double>>)typeof(frmGraph).GetField("mlstTicks", Any).GetValue(form);
+            Pump(() => ticks.Count > 0);
+            // the stand-in's tick of the trade: 10:00:00 at 2500
+            Assert.Equal(new KeyValuePair<int, double>(36000, 2500), ticks.Single());
+            Panel chart = Find<Panel>(form, "pnlChart");
+            using (System.Drawing.Bitmap picture = new System.Drawing.Bitmap(chart.Width, chart.Height))
+            {
+                chart.DrawToBitmap(picture, new System.Drawing.Rectangle(System.Drawing.Point.Empty, chart.Size));
+                // a single tick is a level line across the plot: the middle column is blue halfway up
+                int x = 60 + (chart.ClientSize.Width - 70) / 2, y = 10 + (chart.ClientSize.Height - 40) / 2;
+                Assert.Contains(Enumerable.Range(y - 2, 5), row => picture.GetPixel(x, row).ToArgb() == System.Drawing.Color.Blue.ToArgb());
+            }
+            form.Close();
+            Assert.Null(mdi.gobjfrmGraph);
         }
 
         [Fact]

@@ -4,7 +4,8 @@
 // FTP folder: exchange|name), and the market view requests on the relay, answered from those quotes: market
 // watch (-6622/-6602, again on each change), market by price (-6618/-6604, commodity and currency with the
 // request's segment, again on each change), last prices (-6799), snap quote (-20495), top gainers and losers
-// (-6616), index inquiry (-6682 + -6683) and the index bar's value (-6801; market status is the queries group's). Broadcast.cs sends the same quotes to the
+// (-6616), index inquiry (-6682 + -6683), the index bar's value (-6801; market status is the queries group's) and the
+// chart's ticks (-6896, the day's trades). Broadcast.cs sends the same quotes to the
 // broadcast ports, Streamer.cs to the streamer's clients.
 using System;
 using System.Collections.Generic;
@@ -95,6 +96,7 @@ namespace OrderServer
                 Row.Of<TOP_LOSERS_GAINERS_REQ, TOP_LOSERS_GAINERS_RESP>(TC_INT_LOSSERS_GAINERS_REQ, TC_INT_LOSSERS_GAINERS_RESP, GainersLosers),
                 Row.Of<INT_REQUEST_HEADER, MULTI_INDEX_HEADER_RESP>(TCINTMIIREQ, TC_INT_MII_HEADER_RESP, IndexInquiry),
                 Row.Of<INT_INDEX_DATA_REQ, INT_INDEX_DATA_RESP>(EnumInternalTranscode.INT_INDEX_DATA_REQ, TC_INT_INDEX_DATA_RESP, IndexData),
+                Row.Of<TICK_GRAPH_REQ, TICK_GRAPH_RESP>(TC_INT_TICK_GRAPH_REQ, TC_INT_TICK_GRAPH_RESP, TickGraph),
             }).ToArray();
 
         List<Security> mobjSecurities;
@@ -430,6 +432,41 @@ namespace OrderServer
             reply.IndexVal = (float)index.Value;
             reply.ClosingDiff = (float)Math.Round(index.Value - index.Close, 2);
             return reply;
+        }
+
+        /// <summary>The chart's ticks: each trade of the day of the security a tick (seconds since midnight, price), one
+        /// tick at its close when it has none; 50 to a reply flagged 'D' until the last ('E'). A security not in the
+        /// masters gets ErrorId 1.</summary>
+        static object TickGraph(Connection c, TICK_GRAPH_REQ request, TICK_GRAPH_RESP reply)
+        {
+            Security security = c.Server.Find(Text(request.IntReqHeader.ExcgId), Text(request.SecurityId));
+            reply.SecurityId = Text(Text(request.SecurityId), 12);
+            if (security == null)
+            {
+                return Error(reply);
+            }
+            SUB_TICK_GRAPH_RESP[] ticks;
+            lock (c.Server.Trades)
+            {
+                ticks = c.Server.Trades.Where(t => t.Exchange == security.Exchange && t.Security == security.Id)
+                    .Select(t => new SUB_TICK_GRAPH_RESP { TickTime = (int)t.Time.TimeOfDay.TotalSeconds, LTP = t.Price }).ToArray();
+            }
+            if (ticks.Length == 0)
+            {
+                ticks = new[] { new SUB_TICK_GRAPH_RESP { TickTime = (int)DateTime.Now.TimeOfDay.TotalSeconds, LTP = c.Server.Close(security) } };
+            }
+            for (int at = 0; at < ticks.Length; at += 50)
+            {
+                TICK_GRAPH_RESP one = (TICK_GRAPH_RESP)c.Server.Fill(request, typeof(TICK_GRAPH_RESP), (short)TC_INT_TICK_GRAPH_RESP);
+                one.SecurityId = reply.SecurityId;
+                foreach (SUB_TICK_GRAPH_RESP tick in ticks.Skip(at).Take(50))
+                {
+                    one.Ticks[one.NoofRecs++] = tick;
+                }
+                one.MsgType = at + 50 < ticks.Length ? 'D' : 'E';
+                c.Send(one);
+            }
+            return null;
         }
     }
 }
