@@ -898,7 +898,7 @@ namespace TraderWorkstation.Tests
         // The dealer's own instruction (NSE ACME BUY, limit 2400, for C003), confirmed into the order instruction blotter and
         // accepted there (Accept Request: Dealing), with the exchange clock between 09:05 and 14:55 and the slice and algo
         // end times 15:30 whatever the hour; the job runs on the blotter and its row, and what it changes is put back.
-        void OnADealingInstruction(int quantity, Action<frmBlotter, FarPoint.Win.Spread.SheetView, int> job)
+        void OnADealingInstruction(int quantity, Action<frmBlotter, FarPoint.Win.Spread.SheetView, int> job, string product = "M")
         {
             clsVariables v = clsBALCommon.gobjclsVariable;
             clsVariables.UISettings theme = v.ActiveTheme;
@@ -932,7 +932,7 @@ namespace TraderWorkstation.Tests
                 FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
                 clsOrderInstruction oi = new clsOrderInstruction();
                 foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = product; oi.VwapType = "1"; oi.CarryForward = "Y";
                 oi.AccountId = "C003"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
                 oi.Source = "4"; oi.HandleInstruction = "9";
                 mdi.SendDataToOrs(oi.SendOIRequest());
@@ -1025,7 +1025,7 @@ namespace TraderWorkstation.Tests
 
         // Generate Multiple Orders on one accepted instruction (the blotter's single-OI slicer): the price tab's grid takes
         // its named columns from the settings (OISLICING), Generate slices the 300 left into three orders of 100 at the
-        // price given, and Send sends them to the exchange.
+        // price given, and Send sends them to the exchange with the CASH instruction's product C (the blotter shows NRM).
         [Fact]
         public void AnAcceptedInstructionIsSlicedIntoOrdersThatAreSent()
         {
@@ -1052,8 +1052,8 @@ namespace TraderWorkstation.Tests
                     Assert.Equal("NSE 100", grid.Cells[2, grid.Columns["EXCHANGE"].Index].Text + " " + grid.Cells[2, grid.Columns["QUANTITY"].Index].Text);
                     Meanwhile(() => typeof(frmMultiOrdCreate).GetMethod("btnSend_Click", Any).Invoke(slicer, new object[] { null, EventArgs.Empty }));
                     Pump(() => standIn.Server.Orders.Count == 3);
-                    Assert.All(standIn.Server.Orders, o => Assert.Equal("ACME 100 2400", o.Security + " " + o.Quantity + " " + o.Price));
-                });
+                    Assert.All(standIn.Server.Orders, o => Assert.Equal("ACME 100 2400 C", o.Security + " " + o.Quantity + " " + o.Price + " " + new string(((OE_REQUEST)o.Request).ProductID).Trim()));
+                }, "C");
             }
             finally
             {

@@ -22,7 +22,11 @@ namespace EvtaNo.BNCSUI
                 txtBuySell.Text = _snapshot.Side;
                 txtClientId.Text = _snapshot.OIB_CLIENT_ID;
                 txtOmsId.Text = _snapshot.ClordId;
-                txtProductID.Text = _snapshot.Product;
+                // The blotter shows the product's short text (clsConstantsEnums.Product, "NRM" for C, "MAR" for several codes);
+                // the slices look the product up among the names, so the instruction's stored code names it.
+                System.Data.DataTable ldtOI = clsBALCommon.gobjclsorderBlotter.GetOIRow(_snapshot.OIB_ID);
+                string lsProduct;
+                txtProductID.Text = ldtOI != null && ldtOI.Rows.Count > 0 && clsConstantsEnums.ProductValuesRev.TryGetValue(ldtOI.Rows[0]["OIB_PRODUCT"].ToString(), out lsProduct) ? lsProduct : _snapshot.Product;
                 txtOutQuantity.Text = (_quantitySnapshot.OutStandingQuantity - clsMain.gobjFrmMdi.gobjfrmBlotter.GetSlicedQty(_snapshot.OIB_ID.ToString())).ToString();
                 PopulateExchange();
                 PopulatePTStartegy(); // the price-time tab's strategies, which the price and price-quantity tabs' list offers too
