@@ -345,7 +345,7 @@ namespace TraderWorkstation.Tests
                             clsVariables.gstrAFI = true;
                             clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(clsBALCommon.gobjclsVariable.ApplicationFTPDirectory, "EquSecurityMaster.txt"), "SECURITY_EXCH_MAP");
                             isins = clsBALCommon.gobjclsFunction.ExecuteReaderMasters("select * from SECURITY_EXCH_MAP where ISIN = 'INE000A01011' and SERIES = 'EQ'").Rows.Count;
-                        }) });
+                        }), null });
                 // the NSE line of ACME, as Upload Order Instructions looks an equity line's ISIN up
                 Assert.Equal(1, isins);
             }
