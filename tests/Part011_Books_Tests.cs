@@ -146,6 +146,7 @@ namespace TraderWorkstation.Tests
             Form child = new Form { MdiParent = mdi };
             child.Show();
             Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
             return child;
         }
 
@@ -158,6 +159,9 @@ namespace TraderWorkstation.Tests
             try
             {
                 Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                // the open order's row shows the last price that the book's market watch brings (the trade's)
+                FarPoint.Win.Spread.SheetView pending = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet;
+                Pump(() => pending.Columns["LTP"] != null && pending.Cells[0, pending.Columns["LTP"].Index].Text == "2460", () => "no last price");
                 Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
                 Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
                 Book(clsConstantsEnums.EnumQueries.RequestActivityLog, "ActivityLog Details", () => mdi.gobjfrmActivityLog, "fpBuyActivity", 3);

@@ -493,6 +493,26 @@ namespace TraderWorkstation.Tests
             Assert.Equal("CE", Find<Label>(mdi.gobjfrmSecDtl, "lblValue3").Text);
             mdi.gobjfrmSecDtl.Close();
             Assert.Null(mdi.gobjfrmSecDtl);
+            // Shift+F8 on the active market watch's row hands nothing: the window shows the row's security
+            clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E";
+            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" }; // the watch's menus take its colour
+            mdi.Show();
+            frmMarketWatch watch = new frmMarketWatch(null, string.Empty) { Text = "Details" };
+            clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[watch.Text] = watch;
+            try
+            {
+                watch.Show();
+                watch.mwControl1.AddDetails("NSE", "11536", "ACME", string.Empty, string.Empty, string.Empty, "EQUITY", "NL");
+                Pump(() => mdi.ActiveMdiChild == watch);
+                typeof(frmMarketWatch).GetMethod("frmMarketWatch_KeyUp", Any).Invoke(watch, new object[] { watch, new KeyEventArgs(Keys.F8 | Keys.Shift) });
+                Assert.Equal("EQUITY", Find<Label>(mdi.gobjfrmSecDtl, "lblValue0").Text);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.Remove(watch.Text);
+                watch.Dispose();
+                mdi.Hide();
+            }
         }
 
         // The MF order query's book reads its grids by position (status 27, amount 18): the reply's purchases fill them

@@ -9,7 +9,9 @@ using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 namespace EvtaNo.BNCSUI
 {
     /// <summary>
-    /// Details of one security; the main window sets instrument, expiry, strike and option type before showing it.
+    /// Details of one security; the main window sets instrument, expiry, strike and option type before showing it. Its
+    /// callers that set none (the market watch's Shift+F8, the alert window's Show) mean the security just chosen: the
+    /// active market watch's current row.
     /// </summary>
     public partial class frmSecDet : Form
     {
@@ -40,6 +42,15 @@ namespace EvtaNo.BNCSUI
             btnClose.Click += delegate { Close(); };
             Shown += delegate
             {
+                Form frmActiveChild = clsMain.gobjFrmMdi.ActiveMdiChild;
+                if (_Inst == null && frmActiveChild is frmMarketWatch && clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsValue(frmActiveChild))
+                {
+                    RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot mwSnapShot = ((frmMarketWatch)frmActiveChild).mwControl1.GetDetailsOfCurrentRow();
+                    _Inst = mwSnapShot.InstrumentType;
+                    _ExpiryDate = mwSnapShot.ExpiryDate;
+                    _StrikePrice = mwSnapShot.StrikePrice;
+                    _OptType = mwSnapShot.OptionType;
+                }
                 Text = "Security Details " + _Inst + " " + _ExpiryDate + " " + _StrikePrice + " " + _OptType;
                 string[] arrValues = { _Inst, _ExpiryDate, _StrikePrice, _OptType };
                 for (int i = 0; i < arrValues.Length; i++) marrValues[i].Text = arrValues[i];

@@ -576,7 +576,8 @@ namespace FarPoint.Win.Spread
 
         #region data binding
         /// <summary>A DataTable, DataView, DataSet (first table) or list; its rows and columns fill the sheet and
-        /// changes to it show in the sheet; null unbinds it and empties the sheet.</summary>
+        /// changes to it show in the sheet (the source it is bound to already: its rows again, the columns as they are);
+        /// null unbinds it and empties the sheet.</summary>
         public object DataSource
         {
             get => dataSource;
@@ -584,6 +585,7 @@ namespace FarPoint.Win.Spread
             {
                 lock (Sync)
                 {
+                    bool again = value != null && value == dataSource;
                     Unbind();
                     dataSource = value;
                     if (value == null) { LoadAll(null, false); Changed(); return; }
@@ -591,7 +593,7 @@ namespace FarPoint.Win.Spread
                                : value is IListSource ls ? ls.GetList() : value as IList;
                     boundList = list as IBindingList;
                     if (boundList != null) boundList.ListChanged += OnListChanged;
-                    LoadAll(list, true);
+                    LoadAll(list, !again);
                 }
                 if (DataAutoSizeColumns)
                     for (int c = 0; c < cols.Count; c++)
