@@ -381,11 +381,11 @@ namespace TraderWorkstation.Tests
         public void TheDealersBasketSentWithQuantityZeroPlacesItsLegsQuantities()
         {
             object[] basket = { 5.0, "TWO", "Q", "M" };
-            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("h45Basket", "insert into BASKET_MASTER (BM_BASKET_ID, BM_BASKET_NAME, BM_BASKET_TYPE, BM_PRICE_TYPE) values (@id, @name, @type, @price)", ref basket);
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("basket", "insert into BASKET_MASTER (BM_BASKET_ID, BM_BASKET_NAME, BM_BASKET_TYPE, BM_PRICE_TYPE) values (@id, @name, @type, @price)", ref basket);
             foreach (object[] leg in new[] { new object[] { 5.0, 1, "ACME", 5 }, new object[] { 5.0, 2, "BOLT", 2 } })
             {
                 object[] values = leg;
-                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("h45Leg", "insert into BASKET_DETAILS (BD_BASKET_ID, BD_SERIAL_NO, BD_EXCH_ID, BD_INSTRUMENT, BD_SECURITY_ID, BD_QTY_PCT, BD_PRICE) values (@id, @serial, 'NSE', 'EQUITY', @security, @qty, 0)", ref values);
+                clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("leg", "insert into BASKET_DETAILS (BD_BASKET_ID, BD_SERIAL_NO, BD_EXCH_ID, BD_INSTRUMENT, BD_SECURITY_ID, BD_QTY_PCT, BD_PRICE) values (@id, @serial, 'NSE', 'EQUITY', @security, @qty, 0)", ref values);
             }
             var privileges = new[] { clsVariables.ProductPrivInstMaster, clsVariables.ProductPrivInstMasterBuy, clsVariables.ProductPrivInstMasterSell };
             var saved = privileges.Select(d => d.ToList()).ToArray();

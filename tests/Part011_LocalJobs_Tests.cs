@@ -302,7 +302,7 @@ namespace TraderWorkstation.Tests
             {
                 clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
                 string user = clsBALCommon.gobjclsLogin.UserId, path = variables.ApplicationDbPath;
-                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "h40up" + Path.GetRandomFileName())).FullName;
+                string folder = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "upload" + Path.GetRandomFileName())).FullName;
                 try
                 {
                     // the logon's client database, as it makes it
