@@ -1026,16 +1026,22 @@ namespace TraderWorkstation.Tests
         // Generate Multiple Orders on one accepted instruction (the blotter's single-OI slicer): the price tab's grid takes
         // its named columns from the settings (OISLICING), Generate slices the 300 left into three orders of 100 at the
         // price given, and Send sends them to the exchange with the CASH instruction's product C (the blotter shows NRM).
+        // At 2460, above the stand-in's last price, each slice trades as it is confirmed, and the blotter row shows the
+        // instruction's fills (the confirmations' and trades' update of the row threw on the quantity's type).
         [Fact]
         public void AnAcceptedInstructionIsSlicedIntoOrdersThatAreSent()
         {
             string settings = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath, entity = clsBALCommon.gobjclsLogin.EntityId;
             clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
             clsBALCommon.gobjclsLogin.EntityId = "1001"; // as the logon reply leaves it
+            TormeDex.OIFromOrders fills = null;
             try
             {
                 OnADealingInstruction(300, (blotter, sheet, row) =>
                 {
+                    // the instructions' fills, as the shown blotter's load joins them, on its window thread
+                    IntPtr window = blotter.Handle;
+                    TormeDex.OIHandler.OIFromOrdersResp += fills = (TormeDex.OIFromOrders)Delegate.CreateDelegate(typeof(TormeDex.OIFromOrders), blotter, "SetData_T");
                     sheet.SetActiveCell(row, 0);
                     typeof(frmBlotter).GetMethod("mnuGenMulOrders_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
                     frmMultiOrdCreate slicer = mdi.gobjfmMultiOrdCreate;
@@ -1045,18 +1051,22 @@ namespace TraderWorkstation.Tests
                     FarPoint.Win.Spread.SheetView grid = (FarPoint.Win.Spread.SheetView)typeof(frmMultiOrdCreate).GetField("fpsMainSheet", Any).GetValue(slicer);
                     Assert.Equal("300", Find<TextBox>(slicer, "txtOutQuantity").Text);
                     Find<ComboBox>(slicer, "cboPrice").SelectedItem = "MYPRICE";
-                    Find<TextBox>(slicer, "txtPrice").Text = "2400";
+                    Find<TextBox>(slicer, "txtPrice").Text = "2460";
                     Type(slicer, "txtOrdQty", "100"); // 33.33 % of what is left, three orders
                     Meanwhile(() => typeof(frmMultiOrdCreate).GetMethod("btnGenerate_Click", Any).Invoke(slicer, new object[] { null, EventArgs.Empty }));
                     Assert.Equal(3, grid.NonEmptyRowCount);
                     Assert.Equal("NSE 100", grid.Cells[2, grid.Columns["EXCHANGE"].Index].Text + " " + grid.Cells[2, grid.Columns["QUANTITY"].Index].Text);
                     Meanwhile(() => typeof(frmMultiOrdCreate).GetMethod("btnSend_Click", Any).Invoke(slicer, new object[] { null, EventArgs.Empty }));
                     Pump(() => standIn.Server.Orders.Count == 3);
-                    Assert.All(standIn.Server.Orders, o => Assert.Equal("ACME 100 2400 C", o.Security + " " + o.Quantity + " " + o.Price + " " + new string(((OE_REQUEST)o.Request).ProductID).Trim()));
+                    Assert.All(standIn.Server.Orders, o => Assert.Equal("ACME 100 2460 C", o.Security + " " + o.Quantity + " " + o.Price + " " + new string(((OE_REQUEST)o.Request).ProductID).Trim()));
+                    Func<string, string> cell = column => sheet.Cells[row, sheet.Columns[column].Index].Text;
+                    Pump(() => cell("OIB_TOT_EXEC_QTY") == "300");
+                    Assert.Equal("100 0 0 2460 Reported", string.Join(" ", new[] { "ExecutedQtyPer", "OutStandingQty", "TotalOutAtExchange", "OIB_AVG_PRICE", "OIB_STATUS" }.Select(cell)));
                 }, "C");
             }
             finally
             {
+                TormeDex.OIHandler.OIFromOrdersResp -= fills;
                 mdi.gobjfmMultiOrdCreate?.Close();
                 clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
                 clsBALCommon.gobjclsLogin.EntityId = entity;
