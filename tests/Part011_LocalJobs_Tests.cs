@@ -376,7 +376,8 @@ namespace TraderWorkstation.Tests
     
 
         // Show Clock in the preferences with the program started as the start command starts it (README: from the program's
-        // folder, where ClockControl.exe has no execute bit, with 011_EvtaNo/mono on the PATH): Apply starts the clock and Ok
+        // folder, where ClockControl.exe has no execute bit, with 011_EvtaNo/mono on the PATH): the Appearance tab's Display Clock
+        // starts one clock, named ClockControl, and Hide Clock ends it; Apply starts the clock and Ok
         // after it no second one, as both look it up by its name, ClockControl; Access > Exit, OK ends it by that name.
         [Fact]
         public void ShowClockStartsOneClockThatExitEnds()
@@ -418,6 +419,14 @@ namespace TraderWorkstation.Tests
                         using (frmPreferences preferences = new frmPreferences())
                         {
                             preferences.Show();
+                            // Appearance > Display Clock, then the same button as Hide Clock
+                            Control display = preferences.Controls.Find("btnExchTime", true)[0];
+                            click(display);
+                            wait(() => clocks() > 0);
+                            Assert.Equal(1, clocks());
+                            click(display);
+                            wait(() => clocks() == 0);
+                            Assert.Equal(0, clocks());
                             ((CheckBox)preferences.Controls.Find("chkShowClock", true)[0]).Checked = true;
                             click(preferences.Controls.Find("btnApply", true)[0]);
                             wait(() => clocks() > 0);

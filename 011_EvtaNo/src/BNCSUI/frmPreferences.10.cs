@@ -557,6 +557,7 @@ namespace EvtaNo.BNCSUI
                                         + "$" + clsVariables.ExchUserDetail[11].ExchOffset.ToString()
                                         + "$" + clsVariables.ExchUserDetail[10].ExchOffset.ToString()
                                         + "$" + clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath;
+                        withBlock.StartInfo.UseShellExecute = false;
                         withBlock.Start();
                         // The window handle is only usable once the process is idle for input;
                         // reparenting before that could target a window that does not exist yet.
