@@ -122,7 +122,7 @@ namespace TraderWorkstation.Tests
         // The handlers of earlier logon forms and main windows on the logon's events go (the program makes one logon form a run).
         static void Unsubscribe()
         {
-            foreach (string name in new[] { "StartProxyLogin", "ConnectingServer", "UpdateMessage", "StartStreamerLogin" })
+            foreach (string name in new[] { "StartProxyLogin", "ConnectingServer", "UpdateMessage", "StartStreamerLogin", "StartRelayLogin" })
                 typeof(clsFunctions).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             typeof(clsFunctions).GetField("InvalidCredential", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(clsBALCommon.gobjclsFunction, null);
         }
@@ -177,14 +177,70 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void APasswordChangedLongerAgoThanTheDaysAllowedHasExpired()
         {
-            using (StandIn standIn = new StandIn())
+            using (StandIn standIn = new StandIn(true))
             {
                 List<string> boxes = new List<string>();
+                string title = null;
                 clsMain.gobjclsVariable.ForceChangePWDExpiry = false;
-                Logon(standIn, "1003", "secret3", boxes);
-                Assert.True(clsMain.gobjclsVariable.ForceChangePWDExpiry);
-                Assert.Single(boxes);
+                Logon(standIn, "1003", "secret3", boxes, f =>
+                {
+                    Assert.True(clsMain.gobjclsVariable.ForceChangePWDExpiry);
+                    Assert.Single(boxes);
+                    // The start goes on as the program's: the main window, whose load (with the broadcast service up) logs on
+                    // to the relay and asks for the day's files (this user has no system messages); once all are in, its logon
+                    // timer loads the workstation: the privileges box, then the Change Password dialog for the expiry (its title
+                    // once the server allows the change), then the first start's preferences. A timer answers the boxes and
+                    // closes the two dialogs.
+                    Form[] otherForms = Application.OpenForms.Cast<Form>().ToArray();
+                    // A first logon, not a reconnect (another class's main window whose relay dropped leaves that set); put back
+                    // after, with what the preferences window's load sets when no exchange is chosen.
+                    clsVariables variables = clsMain.gobjclsVariable;
+                    bool reconnect = variables.RelayReConnect;
+                    var autoLock = variables.UserChkAutoLock;
+                    var autoRefresh = variables.UserAutoRefOrdersTrd;
+                    variables.RelayReConnect = false;
+                    frmMDI mdi = clsMain.gobjFrmMdi = new frmMDI();
+                    HashSet<Form> answered = new HashSet<Form>();
+                    System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm" && answered.Add(b)).ToArray())
+                        {
+                            boxes.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
+                            box.BeginInvoke((MethodInvoker)box.Close);
+                        }
+                        frmChangePassword change = mdi.gobjfrmChangePassword;
+                        if (title == null && change != null && change.Text.Contains("Expiration"))
+                        {
+                            title = change.Text;
+                            change.BeginInvoke((MethodInvoker)change.Close);
+                        }
+                        frmPreferences preferences = mdi.gobjfrmPreferences;
+                        if (preferences != null && preferences.Visible) preferences.BeginInvoke((MethodInvoker)preferences.Close);
+                    };
+                    answer.Start();
+                    try
+                    {
+                        mdi.Show();
+                        // The dialogs are modal within the timer's tick: this loop goes on once that tick has ended.
+                        for (int i = 0; i < 3000 && title == null; i++, Thread.Sleep(10)) Application.DoEvents();
+                    }
+                    finally
+                    {
+                        ((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mdi))?.MatrixOrsRelayDisconnect();
+                        foreach (Form form in Application.OpenForms.Cast<Form>().Where(o => o != mdi && !otherForms.Contains(o)).ToList()) form.Close();
+                        mdi.Dispose();
+                        answer.Dispose();
+                        // The broadcast layer's link to this stand-in's 006 goes, as the market data test's does.
+                        RaldeVia.DrataVex.MarketWatch.ServiceInteractionClass.RemoveInstance(1);
+                        variables.RelayReConnect = reconnect;
+                        variables.UserChkAutoLock = autoLock;
+                        variables.UserAutoRefOrdersTrd = autoRefresh;
+                    }
+                });
                 Assert.True(clsMain.gobjclsVariable.DaysToPasswordExpiry <= 0);
+                Assert.Contains(boxes, b => b.Contains("Last Login Time"));
+                Assert.Equal("Change Password For Password Expiration", title);
             }
         }
 

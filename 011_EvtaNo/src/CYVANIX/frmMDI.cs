@@ -202,9 +202,9 @@ namespace EvtaNo.BNCSUI
 				if (lobjDataHeader.ErrorId == 0)
 				{
 					clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.SYS, "System Messages Update (FTP) received", "System Messages Update (FTP) Response successful. No Of Records : " + lobjDataHeader.TotalNumOfRec.ToString());
-                    // Zero records marks system messages as NONE and skips the download.
+                    // Zero records marks system messages as DONE and skips the download.
                     if (lobjDataHeader.TotalNumOfRec == 0)
-                        mblnSystemMsgDone = DownladStatus.NONE;
+                        mblnSystemMsgDone = DownladStatus.DONE;
                     else
 					    StartSystemMsgUpload();
 				}
