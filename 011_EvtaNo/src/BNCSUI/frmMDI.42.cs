@@ -466,6 +466,12 @@ namespace EvtaNo.BNCSUI
 				}
 
 				LoadChangePwdForm();
+				// OK on the quit question after an expired password's change closes this window within the
+				// dialog, whose loop alone takes the exit under Mono: the process ends here, as on a reset.
+				if (IsDisposed)
+				{
+					Environment.Exit(0);
+				}
 
 				clsBALCommon.gobjclsFunction.LogException(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.TRADERWORKSTATION, null, "LoadTWSApplication() before ST orders req : " + mobjSocketLayer.mobjMartixSock.State.ToString());
 				//Download orders and trades
