@@ -56,15 +56,21 @@ namespace RaldeVia.MiraVex
                         _go.WaitOne();
                         LogStructure[] dataSet = null;
                         Monitor.Enter(LogLock);
-                        if (LogQ.Count > 0)
+                        try
                         {
-                            // Copies the queue and clears it while holding LogLock, then writes
-                            // the files after releasing it. Producers in EnqueLogs therefore never
-                            // wait on disk I/O, only on this short swap.
-                            dataSet = LogQ.ToArray();
-                            LogQ.Clear();
+                            if (LogQ.Count > 0)
+                            {
+                                // Copies the queue and clears it while holding LogLock, then writes
+                                // the files after releasing it. Producers in EnqueLogs therefore never
+                                // wait on disk I/O, only on this short swap.
+                                dataSet = LogQ.ToArray();
+                                LogQ.Clear();
+                            }
                         }
-                        Monitor.Exit(LogLock);
+                        finally
+                        {
+                            Monitor.Exit(LogLock);
+                        }
                         if (dataSet != null)
                         {
                             // Entries in the batch are written in enqueue order. If one writer
