@@ -219,8 +219,8 @@ namespace TraderWorkstation.Tests
                 shown.ShowNewOIInstruction();
                 frmNewOrderInstruction form = shown.gobjfrmNewOrderInstruction;
                 Assert.Equal("EQUITY", Find<ComboBox>(form, "cboInstrument").Text);
-                // The user picks the side and Pro/Cli from the window's lists (filled at its load).
-                foreach (string[] pick in new[] { new[] { "cboSide", "SELL" }, new[] { "cboProCli", "CLI" } })
+                // The user picks the exchange ALL, the side and Pro/Cli from the window's lists (filled at its load).
+                foreach (string[] pick in new[] { new[] { "cboExchange", "ALL" }, new[] { "cboSide", "SELL" }, new[] { "cboProCli", "CLI" } })
                 {
                     ComboBox list = Find<ComboBox>(form, pick[0]);
                     list.SelectedIndex = list.FindStringExact(pick[1]);
@@ -231,6 +231,8 @@ namespace TraderWorkstation.Tests
                 Type(form, "txtPrice", "2400");
                 Type(form, "txtClientId", "C003");
                 Type(form, "txtDealer", "1001");
+                // ALL lists the products of the instrument on NSE, as it is sent.
+                Assert.Equal(new[] { "CASH", "MARGIN", "INTRADAY", "COVER", "E-MARGIN" }, Find<ComboBox>(form, "cboProduct").Items.Cast<string>());
                 Click(Find<Button>(form, "btnOk"));
                 System.Collections.IDictionary sent = (System.Collections.IDictionary)typeof(Server).GetField("mobjInstructions", Any).GetValue(standIn.Server);
                 Pump(() => sent.Count == 1);

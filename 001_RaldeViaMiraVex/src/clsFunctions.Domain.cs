@@ -512,7 +512,7 @@ namespace RaldeVia.MiraVex
             if (clsVariables.ProductPrivInstMaster.Count == 0) clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster(); // the AFI edition's main window does not load them
             Dictionary<string, ProductPrivilage> dictMaster = (pstrBuySell ?? string.Empty).Trim().StartsWith("B", StringComparison.OrdinalIgnoreCase)
                 ? clsVariables.ProductPrivInstMasterBuy : clsVariables.ProductPrivInstMasterSell;
-            string strKey = (pstrInstrument ?? string.Empty).Trim() + ((pstrExch ?? string.Empty).Trim() == "SOR" ? "NSE" : (pstrExch ?? string.Empty).Trim());
+            string strKey = (pstrInstrument ?? string.Empty).Trim() + ((pstrExch ?? string.Empty).Trim() == "SOR" || (pstrExch ?? string.Empty).Trim() == "ALL" ? "NSE" : (pstrExch ?? string.Empty).Trim());
             ProductPrivilage priv;
             if (dictMaster != null && dictMaster.TryGetValue(strKey, out priv))
             {

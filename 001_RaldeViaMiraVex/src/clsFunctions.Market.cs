@@ -806,7 +806,7 @@ namespace RaldeVia.MiraVex
             string strCurrent = pcboProduct.Text;
             PopulateProduct(ref pcboProduct, MasterPrivilege(pstrInstrument, pstrExch, "B"), pstrInstrument, "B", pstrExch);
             pcboProduct.Items.Insert(0, "ALL");
-            if (strCurrent == "ALL" || pcboProduct.SelectedIndex < 0) pcboProduct.SelectedIndex = 0; // ALL stays chosen
+            if (strCurrent == "ALL" || pcboProduct.SelectedIndex < 0) pcboProduct.Text = "ALL"; // ALL stays chosen
         }
 
         public DataTable PopulateSpreadBook(string pstrExch)
