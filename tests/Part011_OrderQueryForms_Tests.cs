@@ -400,6 +400,57 @@ namespace TraderWorkstation.Tests
             {
                 clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
                 mdi.gobjfrmTradeAllocation = null;
+                mdi.gobjfrmClientWiseAllocation = null; // closed by Dispose, its closing stops (saving the settings) before it clears this
+                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                clsBALCommon.gobjclsVariable.LoginID = login;
+            }
+        }
+
+        [Fact]
+        public void TradeAllocationChecksAQuantitySplitAgainstTheTradesAsItIsTyped()
+        {
+            // two trades of 50 @ 2451.5 of instruction 9000001's orders for C003, and C2, a client to allocate to
+            InstructionMasters();
+            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_INTERNALREFID, ORD_BUY_SELL_IND, ORD_PRODUCTID, ORD_STATUS, ORD_TRADE_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE) "
+                + "values (1100000000001, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5001, 50, 2451.5), (1100000000002, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5002, 50, 2451.5)");
+            Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
+            clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath });
+            string login = clsBALCommon.gobjclsVariable.LoginID;
+            clsBALCommon.gobjclsVariable.LoginID = "7";
+            try
+            {
+                frmTradeAllocation form = mdi.gobjfrmTradeAllocation = new frmTradeAllocation((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi)) { Owner = mdi };
+                form.Show();
+                form.LoadData("NSE", "B", "ACME", 0, "C003", "9000001", "EQUITY", "0", "", "", null, EventArgs.Empty);
+                Click(Find<Button>(form, "btnAllocate"));
+                frmClientWiseAllocation alloc = mdi.gobjfrmClientWiseAllocation;
+                Find<RadioButton>(alloc, "rdoQuantity").Checked = true;
+                // a quantity typed into the client's row of the grid, ended with Enter
+                FarPoint.Win.Spread.FpSpread grid = Find<FarPoint.Win.Spread.FpSpread>(alloc, "fpsLowerAlloc");
+                void TypeQuantity(int row, string quantity)
+                {
+                    grid.ActiveSheet.SetActiveCell(row, 2);
+                    typeof(Control).GetMethod("OnKeyPress", Any).Invoke(grid, new object[] { new KeyPressEventArgs(quantity[0]) });
+                    TextBox editor = grid.Controls.OfType<TextBox>().Single();
+                    editor.Text = quantity;
+                    typeof(Control).GetMethod("OnKeyDown", Any).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+                }
+                // C003 0, then C2 added above it with the 100: the value column's formulas stay with their rows
+                TypeQuantity(1, "0");
+                Find<TextBox>(alloc, "txtAddClient").Text = "C2";
+                Click(Find<Button>(alloc, "btnAddClient"));
+                Assert.Equal("C2|100|2452|True", grid.ActiveSheet.Cells[1, 0].Text + "|" + Find<TextBox>(alloc, "txtAllocQty").Text + "|" + Find<TextBox>(alloc, "txtVWAP").Text + "|" + Find<Button>(alloc, "btnDone").Enabled);
+                // 150 for C2 is past the 100 traded
+                TypeQuantity(1, "150");
+                Assert.Equal("Allocated Quantity (150)  greater than Total Available quantity (100)|False", Find<Label>(alloc, "lblErrMsg").Text + "|" + Find<Button>(alloc, "btnDone").Enabled);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+                mdi.gobjfrmTradeAllocation = null;
+                mdi.gobjfrmClientWiseAllocation = null;
                 clsBALCommon.gobjclsVariable.ActiveTheme = theme;
                 clsBALCommon.gobjclsVariable.LoginID = login;
             }

@@ -196,6 +196,7 @@ namespace FarPoint.Win.Spread
     public delegate void AdvanceEventHandler(object sender, AdvanceEventArgs e);
     public delegate void SubEditorOpeningEventHandler(object sender, SubEditorOpeningEventArgs e);
     public delegate void EditorNotifyEventHandler(object sender, EditorNotifyEventArgs e);
+    public delegate void ChangeEventHandler(object sender, ChangeEventArgs e);
     public delegate void AutoSortingColumnEventHandler(object sender, AutoSortingColumnEventArgs e);
     public delegate void AutoSortedColumnEventHandler(object sender, AutoSortedColumnEventArgs e);
     public delegate void AutoFilteringColumnEventHandler(object sender, AutoFilteringColumnEventArgs e);

@@ -2,12 +2,23 @@
 // formulas go: A1 cell references, numbers, + - * /, brackets, SUM over a range such as B2:B9 and ROUND(x, digits).
 using System;
 using System.Globalization;
+using System.Linq;
+using System.Text.RegularExpressions;
 
 namespace FarPoint.Win.Spread
 {
     internal static class FormulaEvaluator
     {
         [ThreadStatic] private static int depth;
+
+        /// <summary>Rows were inserted (by > 0) or removed (by < 0) before the zero-based row <paramref name="from"/>: the
+        /// sheet's formulas refer to that row and the rows below it at their new places, as in a spreadsheet.</summary>
+        public static void MoveRows(SheetView sheet, int from, int by)
+        {
+            foreach (CellInfo c in sheet.rows.SelectMany(r => r.Cells.Values).Where(c => c.Formula != null))
+                c.Formula = Regex.Replace(c.Formula, @"(?<![\w.$])(\$?[A-Za-z]+\$?)(\d+)",
+                    m => int.Parse(m.Groups[2].Value) > from ? m.Groups[1].Value + (int.Parse(m.Groups[2].Value) + by) : m.Value);
+        }
 
         /// <summary>The formula's value, or null when it cannot be worked out (bad text, circular reference).</summary>
         public static object Evaluate(SheetView sheet, string formula)

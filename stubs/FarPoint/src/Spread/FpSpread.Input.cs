@@ -510,19 +510,23 @@ namespace FarPoint.Win.Spread
             else if (e.KeyCode == Keys.Tab) { EndEdit(true); e.Handled = true; AdvanceFrom(activeSheet.ActiveRowIndex, activeSheet.ActiveColumnIndex, !e.Shift, false); }
         }
 
-        /// <summary>Closes the editor; with commit, the typed text becomes the value if its cell type accepts it.</summary>
+        /// <summary>Closes the editor; with commit, the typed text becomes the value if its cell type accepts it, and Change is raised.</summary>
         private void EndEdit(bool commit)
         {
             Control c = editor;
             if (c == null) return;
             editor = null;
             SheetView s = activeSheet;
+            ChangeEventArgs changed = null;
             if (commit && s != null && editRow < s.RowCount && editColumn < s.ColumnCount)
             {
                 ICellType type = s.GetCellType(SheetArea.Data, editRow, editColumn);
                 string text = c.Text;
                 if (text != s.GetText(SheetArea.Data, editRow, editColumn) && (!(type is BaseCellType b) || b.Accepts(text)))
+                {
                     s.Cells[editRow, editColumn].Text = text;
+                    changed = new ChangeEventArgs(View, editRow, editColumn);
+                }
             }
             editRow = editColumn = -1;
             Controls.Remove(c);
@@ -530,6 +534,7 @@ namespace FarPoint.Win.Spread
             c.Dispose();
             if (hadFocus) Focus();
             Invalidate();
+            if (changed != null) Change?.Invoke(this, changed);
         }
         #endregion
     }

@@ -207,6 +207,7 @@ namespace FarPoint.Win.Spread
         public event SubEditorOpeningEventHandler SubEditorOpening;
         public event EditorNotifyEventHandler ButtonClicked;
         public event EditorNotifyEventHandler ComboSelChange;
+        public event ChangeEventHandler Change;
         public event AutoSortingColumnEventHandler AutoSortingColumn;
         public event AutoSortedColumnEventHandler AutoSortedColumn;
         public event AutoFilteringColumnEventHandler AutoFilteringColumn;

@@ -321,6 +321,7 @@ namespace FarPoint.Win.Spread
             {
                 List<RowInfo> l = sheet.RowList(area);
                 for (int i = 0; i < count; i++) l.Insert(Math.Min(Math.Max(0, row), l.Count), new RowInfo());
+                if (area == SheetArea.Data) FormulaEvaluator.MoveRows(sheet, row, count);
             }
             sheet.Changed();
         }
@@ -332,6 +333,7 @@ namespace FarPoint.Win.Spread
                 List<RowInfo> l = sheet.RowList(area);
                 if (row < 0 || row >= l.Count) throw new ArgumentOutOfRangeException(nameof(row));
                 l.RemoveRange(row, Math.Min(count, l.Count - row));
+                if (area == SheetArea.Data) FormulaEvaluator.MoveRows(sheet, row + count, -count);
             }
             sheet.Changed();
         }
