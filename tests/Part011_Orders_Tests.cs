@@ -1187,6 +1187,51 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Another desk's instruction and its cancellation (the sales trader 1005, logged on beside, names dealer 1001): the
+        // stand-in pushes both to 1001 (-1000, -1002), whose database keeps them, the side as the FIX code 1 (the instruction
+        // window's B); the cancellation's insert read the earlier row's base volumes, declared TEXT, as doubles and threw.
+        [Fact]
+        public void AnotherDesksCancelRequestReachesTheNamedDealerAndIsStored()
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            clsSocketLayer desk = new clsSocketLayer();
+            byte[] logon = null;
+            desk.TC_INT_LOGON_RSP += bytes => logon = bytes;
+            v.LoginID = "1005"; v.LoginEncryptPassword = Server.Password("1005", "secret5");
+            desk.MatrixOrsRelayConnect(clsBALCommon.gobjclsLogin.SendRelayLoginRequestData(), "127.0.0.1", standIn.Server.RelayPort);
+            v.LoginID = "1001"; v.LoginEncryptPassword = Server.Password("1001", "secret1");
+            clsVariables.UISettings theme = v.ActiveTheme;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { v.ApplicationSettingsXMLPath });
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            var handlers = new[] { "TC_INT_OI_REQ_Received", "TC_INT_OI_CAN_REQ_Recieved" }.Select(name => new { Event = typeof(clsSocketLayer).GetEvent(name),
+                Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
+            foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
+            try
+            {
+                Pump(() => logon != null);
+                clsOrderInstruction oi = new clsOrderInstruction();
+                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                oi.AccountId = "C003"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "B"; oi.OrderType = "2"; oi.OrderQuantity = 100; oi.Price = 2400;
+                desk.SendData(oi.SendOIRequest());
+                Pump(() => Query("select * from ORDER_INSTRUCTION").Rows.Count == 1);
+                oi.InternalOINumber = (double)Query("select OIB_INT_ORDINSTRUCT_ID from ORDER_INSTRUCTION").Rows[0][0];
+                oi.Transcode = -1052;
+                desk.SendData(oi.SendOIRequest());
+                Pump(() => Query("select * from ORDER_INSTRUCTION").Rows.Count == 2);
+                Assert.Equal("1 1001 1 -1000|2 1001 1 -1002", string.Join("|", Query("select OIB_SL_NO, OIB_DEALER_ID, OIB_SIDE, OIB_TRANSCODE from ORDER_INSTRUCTION order by OIB_SL_NO")
+                    .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray))));
+            }
+            finally
+            {
+                foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
+                desk.MatrixOrsRelayDisconnect();
+                v.ActiveTheme = theme;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+            }
+        }
+
         // Basket Back Out (AFI): a basket sent from Basket Order Entry trades at the stand-in; its order picked in the
         // back out tree, BackOut asks to confirm each row and sends the opposite order, which trades into the books.
         [Fact]

@@ -88,7 +88,7 @@ namespace OrderServer
                 reply.um_last_passwd_chng_date = Stamp(DateTime.ParseExact(s.User(id)[2], "yyyy-MM-dd", CultureInfo.InvariantCulture));
                 reply.um_em_entity_id = Text(id, 12);
                 reply.um_local_workstation_id = Text(user.ToString(), 40);
-                reply.um_user_type = (s.User(id).ElementAtOrDefault(6) + "T")[0]; // the users file's seventh field, optional: T (trader) or W (the speedex operator, whose logon logs in the client of its own id)
+                reply.um_user_type = (s.User(id).ElementAtOrDefault(6) + "T")[0]; // the users file's seventh field, optional: T (trader), H (sales trader) or W (the speedex operator, whose logon logs in the client of its own id)
                 reply.em_entity_type = Text("DL", 2);
                 reply.cm_days_allowed = short.Parse(s.Setting("DaysAllowed"));
                 int.TryParse(s.Setting("MaxGtdDays"), out reply.Max_GTD_Days); // the good-till-date orders' farthest day from today
