@@ -1190,6 +1190,8 @@ namespace TraderWorkstation.Tests
         // Another desk's instruction and its cancellation (the sales trader 1005, logged on beside, names dealer 1001): the
         // stand-in pushes both to 1001 (-1000, -1002), whose database keeps them, the side as the FIX code 1 (the instruction
         // window's B); the cancellation's insert read the earlier row's base volumes, declared TEXT, as doubles and threw.
+        // The other way, the window's user a sales trader (H) naming 1005: 1005's accept (its security id blank-padded, as a
+        // dealer's blotter sends it) reaches the sales trader too, whose row turns Dealing on the same security.
         [Fact]
         public void AnotherDesksCancelRequestReachesTheNamedDealerAndIsStored()
         {
@@ -1203,12 +1205,14 @@ namespace TraderWorkstation.Tests
             clsVariables.UISettings theme = v.ActiveTheme;
             typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { v.ApplicationSettingsXMLPath });
             frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
-            var handlers = new[] { "TC_INT_OI_REQ_Received", "TC_INT_OI_CAN_REQ_Recieved" }.Select(name => new { Event = typeof(clsSocketLayer).GetEvent(name),
+            var handlers = new[] { "TC_INT_OI_REQ_Received", "TC_INT_OI_CAN_REQ_Recieved", "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved" }
+                .Select(name => new { Event = typeof(clsSocketLayer).GetEvent(name),
                 Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
             foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
             try
             {
                 Pump(() => logon != null);
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
                 clsOrderInstruction oi = new clsOrderInstruction();
                 foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
                 oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
@@ -1221,9 +1225,24 @@ namespace TraderWorkstation.Tests
                 Pump(() => Query("select * from ORDER_INSTRUCTION").Rows.Count == 2);
                 Assert.Equal("1 1001 1 -1000|2 1001 1 -1002", string.Join("|", Query("select OIB_SL_NO, OIB_DEALER_ID, OIB_SIDE, OIB_TRANSCODE from ORDER_INSTRUCTION order by OIB_SL_NO")
                     .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray))));
+                clsVariables.gstrUserType = "H";
+                oi.Transcode = -1050; oi.DealerId = "1005"; oi.SalesTrader = 1001; oi.HandleInstruction = "4";
+                mdi.SendDataToOrs(oi.SendOIRequest());
+                Func<int> row = () => Enumerable.Range(0, sheet.RowCount).FirstOrDefault(r => sheet.Cells[r, sheet.Columns["OIB_DEALER_ID"].Index].Text == "1005");
+                Pump(() => row() > 0);
+                FIX_OI_REQ_ACK_REJ accept = new FIX_OI_REQ_ACK_REJ { InternalOINumber = (double)sheet.Cells[row(), sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Value,
+                    SerialNumber = 1, SecurityId = "ACME".PadRight(12).ToCharArray() };
+                accept.IntReqHeader.InternalTransCode = -1056; // the dealer's accept of a local instruction
+                accept.IntReqHeader.Segment = new[] { 'E' }; accept.IntReqHeader.UserTypeOrLogInfoType = new[] { 'T' }; accept.IntReqHeader.ExcgId = "NSE".PadRight(6).ToCharArray();
+                accept.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(accept);
+                accept.Twiddle();
+                desk.SendData(clsBALCommon.RawSerialize(accept));
+                Pump(() => sheet.Cells[row(), sheet.Columns["OIB_STATUS"].Index].Text == "Dealing");
+                Assert.Equal("ACME", sheet.Cells[row(), sheet.Columns["TokenId"].Index].Text);
             }
             finally
             {
+                clsVariables.gstrUserType = "T";
                 foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
                 desk.MatrixOrsRelayDisconnect();
                 v.ActiveTheme = theme;

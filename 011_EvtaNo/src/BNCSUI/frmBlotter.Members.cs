@@ -17,22 +17,26 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                string status = string.Empty;
+                string status = string.Empty, source = string.Empty;
                 double oiNumber = 0;
                 if (fpMainSheet.ActiveRowIndex >= 0 && fpMainSheet.ActiveRowIndex < fpMainSheet.NonEmptyRowCount)
                 {
                     status = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[Status].Index].Text;
+                    source = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[Source].Index].Text;
                     oiNumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Text);
                 }
                 bool hasOI = oiNumber != 0;
-                bool isRequest = status == "Assigned" || status == "AmendReq" || status == "CancelReq" || status == "ReassignReq";
+                // A sales trader's (H) own instruction to a dealer (source 4) is none of his to accept or close for the day (its
+                // executor's); Assigned or AmendReq, he modifies or cancels it (the Shift+M / Shift+C rules).
+                bool isOwn = clsVariables.gstrUserType == "H" && source == "4";
+                bool isRequest = (status == "Assigned" || status == "AmendReq") && !isOwn || status == "CancelReq" || status == "ReassignReq";
                 bool isClosed = status == "Reported" || status == "Cancelled" || status == "DoneForDay" || status == "Transit";
 
-                mnuAcceptRequest.Enabled = hasOI && isRequest;
-                mnuRejectRequest.Enabled = hasOI && isRequest;
+                mnuAcceptRequest.Enabled = hasOI && isRequest && !isOwn;
+                mnuRejectRequest.Enabled = hasOI && isRequest && !isOwn;
                 mnuModifyOI.Enabled = hasOI && !isRequest && !isClosed;
                 mnuCancelOI.Enabled = hasOI && !isRequest && !isClosed;
-                mnuDFD.Enabled = hasOI && !isRequest && !isClosed;
+                mnuDFD.Enabled = hasOI && !isRequest && !isClosed && !isOwn;
                 mnuModCancelSlice.Enabled = hasOI;
                 mnuOIDetails.Enabled = hasOI;
 

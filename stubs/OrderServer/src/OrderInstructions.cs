@@ -2,8 +2,8 @@
 // (OI) taken, modified, cancelled, reassigned, allocated, delegated; each confirmed to the sender (-1300 family, the
 // OI with its number and status) and, when it names another dealer, pushed to that dealer as an incoming OI (-1000);
 // a zero quantity or an unknown OI is refused (-20470 with the text). The dealer lists (-7054 active, -7050 rule
-// engine) are the users file's users, active while logged on; a dealer's accept or reject of an OI is acknowledged
-// (-1157 / -1158, the local ones -1310 / -1311).
+// engine) are the users file's users, active while logged on; a dealer's accept or reject of an OI is taken (-1157, the
+// local ones -1310, with the outcome), answered to the dealer and to the OI's sales trader.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -156,31 +156,34 @@ namespace OrderServer
             return active;
         }
 
-        /// <summary>A dealer's accept or reject of an OI: acknowledged under the accept or reject code with the outcome,
-        /// the OI's status then dealing (D) or rejected (R).</summary>
+        /// <summary>A dealer's accept or reject of an OI: taken, under the accept code with the outcome (the reject code
+        /// would refuse the dealer's answer, its CTCode the answer's code), the OI's status then dealing (D) or rejected
+        /// (R); the same pushed to the OI's sales trader, another user.</summary>
         static object Acknowledge(Connection c, FIX_OI_REQ_ACK_REJ request, FIX_OI_RESP_ACK_REJ reply)
         {
             EnumInternalTranscode code = (EnumInternalTranscode)request.IntReqHeader.InternalTransCode;
             bool local = code > TC_INT_OI_CONF_RESP, reject = new[] { TC_INT_OI_REJ_RESP, TC_INT_OI_MOD_REJ_RESP, TC_INT_OI_CAN_REJ_RESP,
                 TC_INT_LOCAL_OI_REJ_RESP, TC_INT_LOCAL_OI_MOD_REJ_RESP, TC_INT_LOCAL_OI_CAN_REJ_RESP, TC_INT_LOCAL_OI_REASSGN_REJ_RESP }.Contains(code);
-            reply.IntRespHeader.MsgCode = (short)(local ? (reject ? TC_INT_LOCAL_OI_RESP_REJECT : TC_INT_LOCAL_OI_RESP_ACCEPT)
-                : reject ? TC_INT_OI_RESP_REJECT : TC_INT_OI_RESP_ACCEPT);
+            reply.IntRespHeader.MsgCode = (short)(local ? TC_INT_LOCAL_OI_RESP_ACCEPT : TC_INT_OI_RESP_ACCEPT);
             // The outcome the blotter reads (CTCode): an amendment's, a cancellation's, else the OI's to the market.
             bool amend = new[] { TC_INT_OI_MOD_CONF_RESP, TC_INT_OI_MOD_REJ_RESP, TC_INT_LOCAL_OI_MOD_ACK_RESP, TC_INT_LOCAL_OI_MOD_REJ_RESP }.Contains(code),
                 cancel = new[] { TC_INT_OI_CAN_CONF_RESP, TC_INT_OI_CAN_REJ_RESP, TC_INT_LOCAL_OI_CAN_ACK_RESP, TC_INT_LOCAL_OI_CAN_REJ_RESP }.Contains(code);
             reply.CTCode = (int)(cancel ? (reject ? OIRejectedCancel : OICancelled) : amend ? (reject ? OIRejectedAmend : OIAmendAccepted)
                 : reject ? OIRejectedMarket : OIAcceptedToMarket);
             reply.IntRespHeader.TimeStamp = Seconds(DateTime.Now); // stamped: the blotter's audit trail shows its time
+            reply.SecurityId = Text(Text(reply.SecurityId), 12); // NUL-padded: blank-padded, a sales trader's blotter read a series change
             Server s = c.Server;
+            SUB_LOCAL_OI_RESP_DATA data;
             lock (s.mobjInstructions)
             {
-                SUB_LOCAL_OI_RESP_DATA data;
                 if (s.mobjInstructions.TryGetValue(request.InternalOINumber, out data))
                 {
                     data.cStatus[0] = reject ? 'R' : 'D';
                     s.mobjInstructions[request.InternalOINumber] = data;
                 }
             }
+            if (data.SalesTraderId != 0 && data.SalesTraderId != c.User)
+                s.Push(data.SalesTraderId, reply);
             return reply;
         }
     }
