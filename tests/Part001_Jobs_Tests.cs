@@ -292,6 +292,21 @@ namespace TraderWorkstation.Tests
             Assert.Equal(6L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
         }
 
+        // Net Position on a product: the selection window hands the product's name (CASH), the trades hold its code (C).
+        [Fact]
+        public void NetPosition_OnAProduct_SumsThatProductsTrades()
+        {
+            NewDatabase();
+            foreach (string trade in new[] { "1, 'NSE', 'C'", "2, 'BSE', 'C'", "3, 'NSE', 'M'" })
+                Sql("insert into ORDERS (ORD_ORDER_NO, ORD_EXCH_ID, ORD_PRODUCTID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRADE_QTY, ORD_TRADE_PRICE) values (" + trade + ", 'ACME', 'C003', 'B', 'T', 10, 100)");
+            clsClientQueries query = new clsClientQueries { Segment = "E", Exchange = "ALL", Product = "CASH", ProCli = "CLI", ClientID = "C003", Symbol = "", BookID = "", AlgoNonalgo = "", OrderStatusNetPos = "Day", sortlist = "ord_exch_id" };
+
+            query.GetPartQueriesNetPosition();
+
+            DataTable rows = clsBALCommon.gobjSqlLiteDB.ExecuteReader(query.GetNetPositionWholeQuery());
+            Assert.Equal(20L, rows.Rows.Cast<DataRow>().Sum(r => Convert.ToInt64(r["buy_qty"])));
+        }
+
         [Fact]
         public void SystemMessages_OfAnOrderConfirmationAndATrade_AreStoredAsTheirText()
         {

@@ -102,7 +102,8 @@ namespace RaldeVia.MiraVex
 
             if (Product != "ALL" || Product == "")
             {
-                otherWhereCond.Append(" and ORD_PRODUCTID = '" + EscapeSqlValue(Product) + "' ");
+                clsConstantsEnums.ProductValues.TryGetValue(Product, out string updatedValue);
+                otherWhereCond.Append(" and ORD_PRODUCTID = '" + updatedValue + "' ");
             }
 
             //Validating for the exchange
