@@ -1187,6 +1187,50 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Orders > Simultaneous Order Entry > Simultaneous Across Exch on an accepted MARGIN instruction's blotter row: both
+        // legs, their product lists locked, take the instruction's product (they stayed at CASH, and Ok answered "Product ID
+        // that you have entered is different from that of the OMS ID"); 5 and 5 go out and trade with its code M.
+        [Fact]
+        public void ASimultaneousOrderFromAMarginInstructionGoesOutWithItsProduct()
+        {
+            OnADealingInstruction(10, (blotter, sheet, row) =>
+            {
+                object socket = typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                mdi.Show(); // the blotter as the active window of the main window, as the menu's handlers find it
+                typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, socket);
+                blotter.MdiParent = mdi;
+                blotter.Show();
+                int checks = 0;
+                layer.TC_INT_SIMUL_ORDER_VALID_RESP += bytes => checks++;
+                try
+                {
+                    Pump(() => mdi.ActiveMdiChild == blotter);
+                    sheet.SetActiveCell(row, 0);
+                    typeof(frmMDI).GetMethod("mnuSimultaneousAcrossExch_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                    frmSimultaneousOrderEntry form = mdi.gobjfrmSimultaneousOrderEntry;
+                    Assert.Equal("MARGIN False MARGIN False", string.Join(" ", new[] { "cboProduct", "cboProduct1" }.Select(n => Find<ComboBox>(form, n).Text + " " + Find<ComboBox>(form, n).Enabled)));
+                    foreach (string leg in new[] { "", "1" })
+                    {
+                        Type(form, "txtQty" + leg, "5");
+                        Type(form, "txtPrice" + leg, "2460");
+                    }
+                    Click(Find<Button>(form, "btnOk"));
+                    Pump(() => checks == 1 && Find<Label>(form, "lblErrMsg").Text == " PRESS CONTROL TO CONFIRM THE ORDER");
+                    typeof(Control).GetMethod("OnKeyDown", Any).Invoke(form, new object[] { new KeyEventArgs(Keys.ControlKey | Keys.Control) });
+                    Pump(() => Query("select distinct ORD_ORDER_NO from ORDERS where ORD_STATUS = 'T'").Rows.Count == 2);
+                    Assert.Equal("ACME 5 M, ACME 5 M", string.Join(", ", standIn.Server.Orders.Select(o => o.Security + " " + o.Quantity + " " + new string(((OE_REQUEST)o.Request).ProductID).Trim())));
+                    Assert.Equal("M", string.Join(" ", Query("select distinct ORD_PRODUCTID from ORDERS where ORD_STATUS = 'T'").Rows.Cast<DataRow>().Select(r => r[0])));
+                }
+                finally
+                {
+                    mdi.gobjfrmSimultaneousOrderEntry?.Dispose();
+                    mdi.gobjfrmSimultaneousOrderEntry = null;
+                    blotter.Hide();
+                    mdi.Hide();
+                }
+            });
+        }
+
         // Another desk's instruction and its cancellation (the sales trader 1005, logged on beside, names dealer 1001): the
         // stand-in pushes both to 1001 (-1000, -1002), whose database keeps them, the side as the FIX code 1 (the instruction
         // window's B); the cancellation's insert read the earlier row's base volumes, declared TEXT, as doubles and threw.

@@ -433,6 +433,12 @@ namespace EvtaNo.BNCSUI
                 // Both legs use the blotter order's single client.
                 txtClientId.Text = _bSnapShot.clientId;
                 txtClientId1.Text = _bSnapShot.clientId;
+                // Both legs take the product the instruction's stored code names (the blotter shows only its short text,
+                // "MAR" for several codes), as Generate Multiple Orders does; the locked lists are checked against it.
+                System.Data.DataTable ldtOI = clsBALCommon.gobjclsorderBlotter.GetOIRow(clsBALCommon.gobjclsFunction.ConvertToDouble(_bSnapShot.OINo));
+                string lsProduct;
+                if (ldtOI != null && ldtOI.Rows.Count > 0 && clsConstantsEnums.ProductValuesRev.TryGetValue(ldtOI.Rows[0]["OIB_PRODUCT"].ToString(), out lsProduct))
+                    cboProduct.Text = cboProduct1.Text = lsProduct;
             }
             else if (isLoadedMktWatch)
             {
