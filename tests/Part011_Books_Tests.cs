@@ -190,6 +190,39 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // In the dealer's (AFI) edition a query for one security sets its book's grids side by side and shortens the window
+        // (SetSpreadSheetPosition, SetSpreadPosition): the pending book's and the previous trades' buy and sell grids both lie
+        // in the window.
+        [Fact]
+        public void TheDealersBooksForOneSecurityShowBothGrids()
+        {
+            Form child = TwoOrdersShown();
+            clsVariables.gstrAFI = true;
+            try
+            {
+                foreach (var book in new[] { Tuple.Create(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", (Func<Form>)(() => mdi.gobjfrmPendingOrder), "fpBuy", "fpSell"),
+                    Tuple.Create(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", (Func<Form>)(() => mdi.gobjfrmPreviousTrades), "fpSpreadBuy", "fpSpreadSell") })
+                {
+                    mdi.OpenClientQuery(book.Item1, book.Item2);
+                    Find<TextBox>(mdi._objfrmClientQuery, "txtSymbol").Text = "ACME";
+                    Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                    Pump(() => book.Item3() != null && !book.Item3().IsDisposed && book.Item3().Visible, () => book.Item2 + " opened no book");
+                    Form form = book.Item3();
+                    foreach (string grid in new[] { book.Item4, book.Item5 })
+                    {
+                        System.Drawing.Rectangle bounds = Find<FarPoint.Win.Spread.FpSpread>(form, grid).Bounds;
+                        Assert.True(bounds.Height > 0 && form.ClientRectangle.Contains(bounds), book.Item2 + ": " + grid + " at " + bounds + " in " + form.ClientRectangle);
+                    }
+                }
+            }
+            finally
+            {
+                clsVariables.gstrAFI = false;
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
         // The pending book's row as the user picks it (the grid entered, the row selected) and its buttons: Modify opens the
         // order window with the order in modification, whose new price trades; Cancel, answered Yes, cancels the other.
         [Fact]

@@ -46,7 +46,7 @@ namespace EvtaNo.BNCSUI
             this.fpsLowerAlloc = new FarPoint.Win.Spread.FpSpread() { Name = "fpsLowerAlloc", Bounds = new System.Drawing.Rectangle(8, 328, 624, 128), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 16 };
             this.fpsUpperAlloc = new FarPoint.Win.Spread.FpSpread() { Name = "fpsUpperAlloc", Bounds = new System.Drawing.Rectangle(8, 32, 624, 164), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 17 };
             this.lblIncWAP = new System.Windows.Forms.Label() { Name = "lblIncWAP", Text = "Inc WAP", Bounds = new System.Drawing.Rectangle(428, 225, 90, 20), TabIndex = 6 };
-            this.lbltxtClientUpper = new System.Windows.Forms.Label() { Name = "lbltxtClientUpper", Text = "txt Client Upper", Bounds = new System.Drawing.Rectangle(8, 277, 200, 20), TabIndex = 8 };
+            this.lbltxtClientUpper = new System.Windows.Forms.Label() { Name = "lbltxtClientUpper", Text = "", Bounds = new System.Drawing.Rectangle(8, 277, 200, 20), TabIndex = 8 };
             this.lblUnallocatedQty = new System.Windows.Forms.Label() { Name = "lblUnallocatedQty", Text = "Unallocated Qty", Bounds = new System.Drawing.Rectangle(218, 225, 90, 20), TabIndex = 10 };
             this.rdoPercentage = new System.Windows.Forms.RadioButton() { Name = "rdoPercentage", Text = "Percentage", Bounds = new System.Drawing.Rectangle(8, 222, 100, 20), TabIndex = 11 };
             this.rdoQuantity = new System.Windows.Forms.RadioButton() { Name = "rdoQuantity", Text = "Quantity", Bounds = new System.Drawing.Rectangle(108, 222, 100, 20), TabIndex = 13 };

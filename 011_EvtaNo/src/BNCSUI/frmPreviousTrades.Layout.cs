@@ -3,8 +3,11 @@ namespace EvtaNo.BNCSUI
     partial class frmPreviousTrades
     {
         /// <summary>
-        /// Creates the controls that no other piece creates, puts them in plain rows (label and
-        /// field side by side, grids across, buttons below) and wires the handlers of the pieces.
+        /// Creates the controls that no other piece creates and wires the handlers of the pieces. The
+        /// buy grid lies across the top with its totals row under it, the sell grid across under
+        /// that with its own row, the buttons below: the dealer edition's SetSpreadPosition for
+        /// one security halves the grids, sets the sell grid beside the buy grid, each sell label and
+        /// box 5 px under its buy one and the panel under them, and shortens the form.
         /// </summary>
         private void InitializeComponent()
         {
@@ -12,35 +15,35 @@ namespace EvtaNo.BNCSUI
             this.fpSpreadBuy_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.fpSpreadSell_Sheet1 = new FarPoint.Win.Spread.SheetView();
             this.btnQuery = new System.Windows.Forms.Button() { Name = "btnQuery", Text = "Query", Bounds = new System.Drawing.Rectangle(8, 6, 90, 25), TabIndex = 0 };
-            this.fpSpreadBuy = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpreadBuy", Bounds = new System.Drawing.Rectangle(8, 407, 497, 240), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left, TabIndex = 19 };
-            this.fpSpreadSell = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpreadSell", Bounds = new System.Drawing.Rectangle(511, 407, 497, 240), Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right, TabIndex = 20 };
-            this.txtBuyQty = new System.Windows.Forms.TextBox() { Name = "txtBuyQty", Bounds = new System.Drawing.Rectangle(122, 10, 156, 21), TabIndex = 0 };
-            this.txtSellQty = new System.Windows.Forms.TextBox() { Name = "txtSellQty", Bounds = new System.Drawing.Rectangle(122, 36, 156, 21), TabIndex = 2 };
-            this.lblBuyQty = new System.Windows.Forms.Label() { Name = "lblBuyQty", Text = "Buy Qty", Bounds = new System.Drawing.Rectangle(8, 13, 110, 20), TabIndex = 1 };
-            this.lblSellQty = new System.Windows.Forms.Label() { Name = "lblSellQty", Text = "Sell Qty", Bounds = new System.Drawing.Rectangle(8, 39, 110, 20), TabIndex = 3 };
+            this.fpSpreadBuy = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpreadBuy", Bounds = new System.Drawing.Rectangle(0, 0, 1016, 200), TabIndex = 19 };
+            this.fpSpreadSell = new FarPoint.Win.Spread.FpSpread() { Name = "fpSpreadSell", Bounds = new System.Drawing.Rectangle(0, 231, 1016, 200), TabIndex = 20 };
+            this.txtBuyQty = new System.Windows.Forms.TextBox() { Name = "txtBuyQty", Bounds = new System.Drawing.Rectangle(80, 205, 90, 21), TabIndex = 0 };
+            this.txtSellQty = new System.Windows.Forms.TextBox() { Name = "txtSellQty", Bounds = new System.Drawing.Rectangle(80, 436, 90, 21), TabIndex = 2 };
+            this.lblBuyQty = new System.Windows.Forms.Label() { Name = "lblBuyQty", Text = "Buy Qty", Bounds = new System.Drawing.Rectangle(8, 208, 70, 20), TabIndex = 1 };
+            this.lblSellQty = new System.Windows.Forms.Label() { Name = "lblSellQty", Text = "Sell Qty", Bounds = new System.Drawing.Rectangle(8, 439, 70, 20), TabIndex = 3 };
             this.btnClose = new System.Windows.Forms.Button() { Name = "btnClose", Text = "Close", Bounds = new System.Drawing.Rectangle(104, 6, 90, 25), TabIndex = 1 };
             this.btnRefresh = new System.Windows.Forms.Button() { Name = "btnRefresh", Text = "Refresh", Bounds = new System.Drawing.Rectangle(200, 6, 90, 25), TabIndex = 2 };
-            this.lblErrMsg = new System.Windows.Forms.Label() { Name = "lblErrMsg", Text = "", Bounds = new System.Drawing.Rectangle(8, 65, 270, 20), TabIndex = 4 };
+            this.lblErrMsg = new System.Windows.Forms.Label() { Name = "lblErrMsg", Text = "", Bounds = new System.Drawing.Rectangle(104, 40, 880, 20), TabIndex = 4 };
             this.btnClientCodeCorrection = new System.Windows.Forms.Button() { Name = "btnClientCodeCorrection", Text = "Client Code Correction", Bounds = new System.Drawing.Rectangle(296, 6, 192, 25), TabIndex = 3 };
             this.btnClientTypeCorrection = new System.Windows.Forms.Button() { Name = "btnClientTypeCorrection", Text = "Client Type Correction", Bounds = new System.Drawing.Rectangle(494, 6, 192, 25), TabIndex = 4 };
-            this.lblAvgSellPr = new System.Windows.Forms.Label() { Name = "lblAvgSellPr", Text = "Avg Sell Pr", Bounds = new System.Drawing.Rectangle(8, 91, 110, 20), TabIndex = 6 };
-            this.lblSellValue = new System.Windows.Forms.Label() { Name = "lblSellValue", Text = "Sell Value", Bounds = new System.Drawing.Rectangle(8, 117, 110, 20), TabIndex = 8 };
-            this.lblAvgBuyPr = new System.Windows.Forms.Label() { Name = "lblAvgBuyPr", Text = "Avg Buy Pr", Bounds = new System.Drawing.Rectangle(8, 143, 110, 20), TabIndex = 10 };
-            this.lblBuyValue = new System.Windows.Forms.Label() { Name = "lblBuyValue", Text = "Buy Value", Bounds = new System.Drawing.Rectangle(8, 169, 110, 20), TabIndex = 12 };
-            this.txtAvgBuyPr = new System.Windows.Forms.TextBox() { Name = "txtAvgBuyPr", Bounds = new System.Drawing.Rectangle(122, 140, 156, 21), TabIndex = 9 };
-            this.txtBuyVal = new System.Windows.Forms.TextBox() { Name = "txtBuyVal", Bounds = new System.Drawing.Rectangle(122, 166, 156, 21), TabIndex = 11 };
-            this.txtAvgSellPr = new System.Windows.Forms.TextBox() { Name = "txtAvgSellPr", Bounds = new System.Drawing.Rectangle(122, 88, 156, 21), TabIndex = 5 };
-            this.txtSellVal = new System.Windows.Forms.TextBox() { Name = "txtSellVal", Bounds = new System.Drawing.Rectangle(122, 114, 156, 21), TabIndex = 7 };
+            this.lblAvgSellPr = new System.Windows.Forms.Label() { Name = "lblAvgSellPr", Text = "Avg Sell Pr", Bounds = new System.Drawing.Rectangle(178, 439, 80, 20), TabIndex = 6 };
+            this.lblSellValue = new System.Windows.Forms.Label() { Name = "lblSellValue", Text = "Sell Value", Bounds = new System.Drawing.Rectangle(358, 439, 70, 20), TabIndex = 8 };
+            this.lblAvgBuyPr = new System.Windows.Forms.Label() { Name = "lblAvgBuyPr", Text = "Avg Buy Pr", Bounds = new System.Drawing.Rectangle(178, 208, 80, 20), TabIndex = 10 };
+            this.lblBuyValue = new System.Windows.Forms.Label() { Name = "lblBuyValue", Text = "Buy Value", Bounds = new System.Drawing.Rectangle(358, 208, 70, 20), TabIndex = 12 };
+            this.txtAvgBuyPr = new System.Windows.Forms.TextBox() { Name = "txtAvgBuyPr", Bounds = new System.Drawing.Rectangle(260, 205, 90, 21), TabIndex = 9 };
+            this.txtBuyVal = new System.Windows.Forms.TextBox() { Name = "txtBuyVal", Bounds = new System.Drawing.Rectangle(430, 205, 100, 21), TabIndex = 11 };
+            this.txtAvgSellPr = new System.Windows.Forms.TextBox() { Name = "txtAvgSellPr", Bounds = new System.Drawing.Rectangle(260, 436, 90, 21), TabIndex = 5 };
+            this.txtSellVal = new System.Windows.Forms.TextBox() { Name = "txtSellVal", Bounds = new System.Drawing.Rectangle(430, 436, 100, 21), TabIndex = 7 };
             this.btnConvert = new System.Windows.Forms.Button() { Name = "btnConvert", Text = "Convert", Bounds = new System.Drawing.Rectangle(692, 6, 90, 25), TabIndex = 5 };
-            this.pnlButtons = new System.Windows.Forms.Panel() { Name = "pnlButtons", Bounds = new System.Drawing.Rectangle(8, 250, 1000, 72), TabIndex = 17 };
-            this.lblBuyNoOfLots = new System.Windows.Forms.Label() { Name = "lblBuyNoOfLots", Text = "Buy No Of Lots", Bounds = new System.Drawing.Rectangle(8, 195, 110, 20), TabIndex = 14 };
-            this.lblSellNoOfLots = new System.Windows.Forms.Label() { Name = "lblSellNoOfLots", Text = "Sell No Of Lots", Bounds = new System.Drawing.Rectangle(8, 221, 110, 20), TabIndex = 16 };
-            this.txtBuyNoOfLots = new System.Windows.Forms.TextBox() { Name = "txtBuyNoOfLots", Bounds = new System.Drawing.Rectangle(122, 192, 156, 21), TabIndex = 13 };
-            this.txtSellNoOfLots = new System.Windows.Forms.TextBox() { Name = "txtSellNoOfLots", Bounds = new System.Drawing.Rectangle(122, 218, 156, 21), TabIndex = 15 };
+            this.pnlButtons = new System.Windows.Forms.Panel() { Name = "pnlButtons", Bounds = new System.Drawing.Rectangle(8, 462, 1000, 72), TabIndex = 17 };
+            this.lblBuyNoOfLots = new System.Windows.Forms.Label() { Name = "lblBuyNoOfLots", Text = "Buy No Of Lots", Bounds = new System.Drawing.Rectangle(538, 208, 104, 20), TabIndex = 14 };
+            this.lblSellNoOfLots = new System.Windows.Forms.Label() { Name = "lblSellNoOfLots", Text = "Sell No Of Lots", Bounds = new System.Drawing.Rectangle(538, 439, 104, 20), TabIndex = 16 };
+            this.txtBuyNoOfLots = new System.Windows.Forms.TextBox() { Name = "txtBuyNoOfLots", Bounds = new System.Drawing.Rectangle(644, 205, 80, 21), TabIndex = 13 };
+            this.txtSellNoOfLots = new System.Windows.Forms.TextBox() { Name = "txtSellNoOfLots", Bounds = new System.Drawing.Rectangle(644, 436, 80, 21), TabIndex = 15 };
             this.bwprevioustrades = new System.ComponentModel.BackgroundWorker();
             this.btnActivityLog = new System.Windows.Forms.Button() { Name = "btnActivityLog", Text = "Activity Log", Bounds = new System.Drawing.Rectangle(788, 6, 112, 25), TabIndex = 6 };
             this.tmrAutoRefresh = new System.Windows.Forms.Timer(this.components);
-            this.pnlProdConversion = new System.Windows.Forms.Panel() { Name = "pnlProdConversion", Bounds = new System.Drawing.Rectangle(8, 328, 300, 73), TabIndex = 18 };
+            this.pnlProdConversion = new System.Windows.Forms.Panel() { Name = "pnlProdConversion", Bounds = new System.Drawing.Rectangle(8, 540, 300, 73), TabIndex = 18 };
             this.lblToProduct = new System.Windows.Forms.Label() { Name = "lblToProduct", Text = "To Product", Bounds = new System.Drawing.Rectangle(8, 9, 110, 20), TabIndex = 1 };
             this.cboToProduct = new System.Windows.Forms.ComboBox() { Name = "cboToProduct", Bounds = new System.Drawing.Rectangle(122, 6, 156, 21), TabIndex = 0 };
             this.btnCancel = new System.Windows.Forms.Button() { Name = "btnCancel", Text = "Cancel", Bounds = new System.Drawing.Rectangle(8, 38, 90, 25), TabIndex = 2 };
@@ -51,11 +54,11 @@ namespace EvtaNo.BNCSUI
             this.fpSpreadSell.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpSpreadSell_Sheet1 });
             this.pnlButtons.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.btnQuery, this.btnClose, this.btnRefresh, this.btnClientCodeCorrection, this.btnClientTypeCorrection, this.btnConvert,
-                this.btnActivityLog, this.btnExport });
+                this.btnActivityLog, this.btnExport, this.lblErrMsg });
             this.pnlProdConversion.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.lblToProduct, this.cboToProduct, this.btnCancel, this.btnOK });
             this.Controls.AddRange(new System.Windows.Forms.Control[] {
-                this.fpSpreadBuy, this.fpSpreadSell, this.txtBuyQty, this.txtSellQty, this.lblBuyQty, this.lblSellQty, this.lblErrMsg,
+                this.fpSpreadBuy, this.fpSpreadSell, this.txtBuyQty, this.txtSellQty, this.lblBuyQty, this.lblSellQty,
                 this.lblAvgSellPr, this.lblSellValue, this.lblAvgBuyPr, this.lblBuyValue, this.txtAvgBuyPr, this.txtBuyVal, this.txtAvgSellPr,
                 this.txtSellVal, this.pnlButtons, this.lblBuyNoOfLots, this.lblSellNoOfLots, this.txtBuyNoOfLots, this.txtSellNoOfLots,
                 this.pnlProdConversion });
@@ -81,7 +84,7 @@ namespace EvtaNo.BNCSUI
             this.cboToProduct.SelectedIndexChanged += new System.EventHandler(this.cboToProduct_SelectedIndexChanged);
             this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
             this.KeyPreview = true;
-            this.ClientSize = new System.Drawing.Size(1016, 657);
+            this.ClientSize = new System.Drawing.Size(1016, 619);
             this.Name = "frmPreviousTrades";
             this.ResumeLayout(false);
         }
