@@ -1233,7 +1233,8 @@ namespace TraderWorkstation.Tests
 
         // Another desk's instruction and its cancellation (the sales trader 1005, logged on beside, names dealer 1001): the
         // stand-in pushes both to 1001 (-1000, -1002), whose database keeps them, the side as the FIX code 1 (the instruction
-        // window's B); the cancellation's insert read the earlier row's base volumes, declared TEXT, as doubles and threw.
+        // window's B), each with the OMS id (the instruction's number) and today's receipt and transaction times that 1005's
+        // confirmation gives; the cancellation's insert read the earlier row's base volumes, declared TEXT, as doubles and threw.
         // The other way, the window's user a sales trader (H) naming 1005: 1005's accept (its security id blank-padded, as a
         // dealer's blotter sends it) reaches the sales trader too, whose row turns Dealing on the same security.
         [Fact]
@@ -1267,7 +1268,9 @@ namespace TraderWorkstation.Tests
                 oi.Transcode = -1052;
                 desk.SendData(oi.SendOIRequest());
                 Pump(() => Query("select * from ORDER_INSTRUCTION").Rows.Count == 2);
-                Assert.Equal("1 1001 1 -1000|2 1001 1 -1002", string.Join("|", Query("select OIB_SL_NO, OIB_DEALER_ID, OIB_SIDE, OIB_TRANSCODE from ORDER_INSTRUCTION order by OIB_SL_NO")
+                string today = DateTime.Now.ToString("dd MMM yyyy"), pushed = $" {oi.InternalOINumber} {today} {today}";
+                Assert.Equal($"1 1001 1 -1000{pushed}|2 1001 1 -1002{pushed}", string.Join("|", Query("select OIB_SL_NO, OIB_DEALER_ID, OIB_SIDE, OIB_TRANSCODE, OIB_CLORD_ID, "
+                    + "substr(OIB_ORDER_RECEIPT_TIME, 1, 11), substr(OIB_INT_TRANSACTTIME, 1, 11) from ORDER_INSTRUCTION order by OIB_SL_NO")
                     .Rows.Cast<DataRow>().Select(r => string.Join(" ", r.ItemArray))));
                 clsVariables.gstrUserType = "H";
                 oi.Transcode = -1050; oi.DealerId = "1005"; oi.SalesTrader = 1001; oi.HandleInstruction = "4";

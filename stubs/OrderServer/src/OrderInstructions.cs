@@ -108,6 +108,9 @@ namespace OrderServer
                 FIX_OI_REQUEST push = (FIX_OI_REQUEST)s.Fill(request, typeof(FIX_OI_REQUEST), (short)(isNew ? TC_INT_OI_REQ : status == 'C' ? TC_INT_OI_CAN_REQ : TC_INT_OI_MOD_REQ));
                 push.subOIRequest.SubOIData.InternalOINumber = data.dIntOINum;
                 push.subOIRequest.SubOIData.SerialNumber = data.sOISerialNum;
+                push.subOIRequest.SubOIData.ClOrdId = data.cCIOrdId_a; // the OMS id and times as confirmed to the sender
+                push.subOIRequest.SubOIData.TranscationTime = data.iIntTransTime;
+                push.subOIRequest.OrderReceiptTime = data.iOrdRecptTime;
                 if (data.SpreadInd == 0) // a single leg's side as the OMS's FIX code (1 buy, 2 sell); a spread's B/S as it is
                     push.subOIRequest.SubOIData.Side[0] = data.cSide == 'B' ? '1' : data.cSide == 'S' ? '2' : data.cSide;
                 s.Push(dealer, push);
