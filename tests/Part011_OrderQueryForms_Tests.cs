@@ -346,10 +346,10 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        [Fact]
-        public void TradeAllocationSplitsAnInstructionsTradesToAClientAndReportsIt()
+        // Trade Allocation as the menu opens it on the blotter's instruction 9000001, whose orders for C003 have two trades of
+        // 50 @ 2451.5 (C2 is a client to allocate to)
+        void InTradeAllocationOfAnInstructionsTrades(Action<frmTradeAllocation> body)
         {
-            // two trades of 50 @ 2451.5 of instruction 9000001's orders for C003, and C2, a client to allocate to
             InstructionMasters();
             Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_INTERNALREFID, ORD_BUY_SELL_IND, ORD_PRODUCTID, ORD_STATUS, ORD_TRADE_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE) "
                 + "values (1100000000001, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5001, 50, 2451.5), (1100000000002, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5002, 50, 2451.5)");
@@ -361,10 +361,26 @@ namespace TraderWorkstation.Tests
             clsBALCommon.gobjclsVariable.LoginID = "7";
             try
             {
-                // as the menu opens it on the blotter's instruction
                 frmTradeAllocation form = mdi.gobjfrmTradeAllocation = new frmTradeAllocation((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi)) { Owner = mdi };
                 form.Show();
                 form.LoadData("NSE", "B", "ACME", 0, "C003", "9000001", "EQUITY", "0", "", "", null, EventArgs.Empty);
+                body(form);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+                mdi.gobjfrmTradeAllocation = null;
+                mdi.gobjfrmClientWiseAllocation = null; // closed by Dispose, its closing stops (saving the settings) before it clears this
+                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                clsBALCommon.gobjclsVariable.LoginID = login;
+            }
+        }
+
+        [Fact]
+        public void TradeAllocationSplitsAnInstructionsTradesToAClientAndReportsIt()
+        {
+            InTradeAllocationOfAnInstructionsTrades(form =>
+            {
                 Assert.Equal("100", Find<Label>(form, "lbltxtTradedQty").Text.Trim());
                 Click(Find<Button>(form, "btnAllocate"));
                 frmClientWiseAllocation alloc = mdi.gobjfrmClientWiseAllocation;
@@ -395,35 +411,14 @@ namespace TraderWorkstation.Tests
                 TRADE_ALLOCATION_REPORT_REQ sent = served.Result;
                 Assert.Equal("2|C2|50|C2|10", sent.noOfRec + "|" + new string(sent.allocation[0].TRD_ALLOC_NEW_CLIENT_ID).Trim() + "|" + sent.allocation[0].TRD_ALLOC_QTY + "|" + new string(sent.allocation[1].TRD_ALLOC_NEW_CLIENT_ID).Trim() + "|" + sent.allocation[1].TRD_ALLOC_QTY);
                 Pump(() => Find<TextBox>(alloc, "txtReportedQty").Text == "60");
-            }
-            finally
-            {
-                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
-                mdi.gobjfrmTradeAllocation = null;
-                mdi.gobjfrmClientWiseAllocation = null; // closed by Dispose, its closing stops (saving the settings) before it clears this
-                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
-                clsBALCommon.gobjclsVariable.LoginID = login;
-            }
+            });
         }
 
         [Fact]
         public void TradeAllocationChecksAQuantitySplitAgainstTheTradesAsItIsTyped()
         {
-            // two trades of 50 @ 2451.5 of instruction 9000001's orders for C003, and C2, a client to allocate to
-            InstructionMasters();
-            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_CLIENT_ID, ORD_SEM_SMST_SECURITY_ID, ORD_INTERNALREFID, ORD_BUY_SELL_IND, ORD_PRODUCTID, ORD_STATUS, ORD_TRADE_STATUS, ORD_TRD_SERIAL_NO, ORD_TRD_EXCH_TRADE_NO, ORD_TRADE_QTY, ORD_TRADE_PRICE) "
-                + "values (1100000000001, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5001, 50, 2451.5), (1100000000002, 2, 'NSE', 'C003', 'ACME', 9000001, 'B', 'N', 'T', 'C', 1, 5002, 50, 2451.5)");
-            Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
-            clsBALCommon.gobjclsVariable.ActiveForm = mdi;
-            clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
-            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath });
-            string login = clsBALCommon.gobjclsVariable.LoginID;
-            clsBALCommon.gobjclsVariable.LoginID = "7";
-            try
+            InTradeAllocationOfAnInstructionsTrades(form =>
             {
-                frmTradeAllocation form = mdi.gobjfrmTradeAllocation = new frmTradeAllocation((clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi)) { Owner = mdi };
-                form.Show();
-                form.LoadData("NSE", "B", "ACME", 0, "C003", "9000001", "EQUITY", "0", "", "", null, EventArgs.Empty);
                 Click(Find<Button>(form, "btnAllocate"));
                 frmClientWiseAllocation alloc = mdi.gobjfrmClientWiseAllocation;
                 Find<RadioButton>(alloc, "rdoQuantity").Checked = true;
@@ -445,15 +440,7 @@ namespace TraderWorkstation.Tests
                 // 150 for C2 is past the 100 traded
                 TypeQuantity(1, "150");
                 Assert.Equal("Allocated Quantity (150)  greater than Total Available quantity (100)|False", Find<Label>(alloc, "lblErrMsg").Text + "|" + Find<Button>(alloc, "btnDone").Enabled);
-            }
-            finally
-            {
-                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
-                mdi.gobjfrmTradeAllocation = null;
-                mdi.gobjfrmClientWiseAllocation = null;
-                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
-                clsBALCommon.gobjclsVariable.LoginID = login;
-            }
+            });
         }
 
         [Fact]
