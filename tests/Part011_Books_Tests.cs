@@ -190,6 +190,65 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A trade (ACME 10 @ 2460, C001, CASH) on the exchange, the main window shown with the child, and the previous trades'
+        // book with the trade's row picked as a click picks it (selected, active, the buy grid chosen).
+        frmPreviousTrades TradeInTheBook(string exchange, Form child)
+        {
+            Order("2460", "10", exchange);
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            mdi.Show();
+            child.MdiParent = mdi;
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
+            frmPreviousTrades book = mdi.gobjfrmPreviousTrades;
+            FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpSpreadBuy").ActiveSheet;
+            sheet.SetActiveCell(0, 0);
+            sheet.AddSelection(0, -1, 1, -1);
+            typeof(frmPreviousTrades).GetMethod("fpSpreadBuy_SelectionChanged", Any).Invoke(book, new object[] { null, null });
+            return book;
+        }
+
+        // Previous Trades' Client Code Correction on a BSE trade (after a Convert left by its Cancel), new client C003, Ok: the
+        // window corrects the client (not Convert's product) of the trade, finds its orders table (GetOrdersTable) and sends the
+        // rectification, the stand-in moves its trade, and the main window writes the trade under C003, which the book shows.
+        [Fact]
+        public void PreviousTradesClientCodeCorrectionMovesTheBseTradeToC003()
+        {
+            Form child = new Form();
+            var privileges = clsVariables.structProdPriv;
+            clsVariables.structProdPriv = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.Privilege[0]; // the logon's: none refused
+            EventInfo rectified = typeof(clsSocketLayer).GetEvent("TC_INT_EQU_CLIENT_CODE_RECTIFY_RESP_Recieved");
+            rectified.AddEventHandler(layer, Delegate.CreateDelegate(rectified.EventHandlerType, mdi, "mobjSocket_TC_INT_EQU_CLIENT_CODE_RECTIFY_RESP_Recieved"));
+            System.Windows.Forms.Timer boxes = new System.Windows.Forms.Timer { Interval = 50 }; // a box shown during a click closed
+            boxes.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+            boxes.Start();
+            try
+            {
+                frmPreviousTrades book = TradeInTheBook("BSE", child);
+                Click(Find<Button>(book, "btnConvert"));
+                Click(Find<Button>(book, "btnCancel"));
+                Click(Find<Button>(book, "btnClientCodeCorrection"));
+                Pump(() => mdi.gobjfrmTrdModify != null && mdi.gobjfrmTrdModify.Visible, () => Find<Label>(book, "lblErrMsg").Text);
+                Find<TextBox>(mdi.gobjfrmTrdModify, "txtNewClientId").Text = "C003";
+                Click(Find<Button>(mdi.gobjfrmTrdModify, "btnOk"));
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T' and ORD_CLIENT_ID = 'C003'").Rows.Count > 0, () => "not moved");
+                lock (standIn.Server.Trades) Assert.Equal("C003", standIn.Server.Trades.Single().Client);
+                Click(Find<Button>(book, "btnRefresh"));
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpSpreadBuy").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount == 1 && sheet.Cells[0, sheet.Columns["ORD_CLIENT_ID"].Index].Text == "C003", () => "the book: " + sheet.NonEmptyRowCount + " rows");
+            }
+            finally
+            {
+                boxes.Dispose();
+                mdi.gobjfrmTrdModify?.Close();
+                clsVariables.structProdPriv = privileges;
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
         // In the dealer's (AFI) edition a query for one security sets its book's grids side by side and shortens the window
         // (SetSpreadSheetPosition, SetSpreadPosition): the pending book's and the previous trades' buy and sell grids both lie
         // in the window.

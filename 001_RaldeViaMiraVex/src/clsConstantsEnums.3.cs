@@ -1704,7 +1704,8 @@ namespace RaldeVia.MiraVex
             EN_INT_TRANSCD_NONE = -20073,
             EQLTPUPD = -20074,
             EQMODIFY = -20075,
-            EQUITY_EXCHANGE_ANOUNCEMENTS = -20076,
+            // the code under which a client code correction writes the corrected trade, which the books read as CLI_MOD_TRD
+            EQUITY_EXCHANGE_ANOUNCEMENTS = TC_INT_EQU_CLIENT_CODE_RECTIFY_DB,
             EQUITY_MODIFY_ORDER = -20077,
             EQ_ONLINE_ORDER_ENTRY_REQ = -20078,
             EQ_TRADE_MODIFICATION_COMPLETED_DUE_TO_INTERNAL_CODING = -20079,

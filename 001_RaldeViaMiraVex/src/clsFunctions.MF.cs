@@ -381,7 +381,8 @@ namespace RaldeVia.MiraVex
         /// <summary>
         /// Loads the cached masters after the login data is in place, and the per-instrument
         /// lookups of INSTRUMENT_MASTER's instruments: the segment letter (E equity, D
-        /// derivatives, F currency, G commodities, by INS_SEGMENT), whether each is an equity,
+        /// derivatives, F currency, G commodities, by INS_SEGMENT) and its orders table (ORDERS,
+        /// DRV_ORDERS, CDX_ORDERS, CMD_ORDERS), whether each is an equity,
         /// future, option, index or stock derivative, or currency (by its name, as FUTIDX,
         /// OPTSTK, FUTCUR), and the numbered lists of future, option, equity and all instruments.
         /// </summary>
@@ -399,6 +400,7 @@ namespace RaldeVia.MiraVex
                     continue;
                 }
                 v.GetSegment[strId] = strSegment == "EQUITY" ? "E" : strSegment == "DERIVATIVE" ? "D" : strSegment.EndsWith("CDX") ? "F" : "G";
+                v.GetOrdersTable[strId] = v.GetSegment[strId] == "E" ? "ORDERS" : v.GetSegment[strId] == "D" ? "DRV_ORDERS" : v.GetSegment[strId] == "F" ? "CDX_ORDERS" : "CMD_ORDERS";
                 v.coll_EQUITIES[strId] = v.GetSegment[strId] == "E";
                 v.coll_CDX[strId] = v.GetSegment[strId] == "F";
                 v.coll_FUTURES[strId] = strId.StartsWith("FUT");

@@ -331,10 +331,12 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
-                // Exactly one of the two correction flags is set before TrdModify runs. These are
-                // shared variables, so TrdModify reads them to choose the correction type.
+                // Exactly one of the two correction flags is set before TrdModify runs, and Convert's
+                // MarktoDelivery is cleared. These are shared variables, so TrdModify reads them to
+                // choose the correction type.
                 clsVariables.ClientTypeCorrection = true;
                 clsVariables.ClientCodeCorrection = false;
+                clsVariables.MarktoDelivery = false;
                 TrdModify();
             }
             catch (Exception ex)
@@ -365,6 +367,7 @@ namespace EvtaNo.BNCSUI
                 // This mirrors the client type handler and sets the opposite flag pair.
                 clsVariables.ClientCodeCorrection = true;
                 clsVariables.ClientTypeCorrection = false;
+                clsVariables.MarktoDelivery = false;
                 TrdModify();
             }
             catch (Exception ex)
