@@ -210,6 +210,33 @@ namespace TraderWorkstation.Tests
             return book;
         }
 
+        // Previous Trades' Convert on the CASH trade shows the To Product panel (hidden until then); MARGIN and its OK go to the
+        // stand-in (-20172), which gives its trade the new product and answers (-20519); the book's handler writes MARGIN into
+        // the trade of the user's database (which the book and the net position read).
+        [Fact]
+        public void PreviousTradesConvertMakesTheCashTradeMargin()
+        {
+            Form child = new Form();
+            try
+            {
+                frmPreviousTrades book = TradeInTheBook("NSE", child);
+                Panel panel = Find<Panel>(book, "pnlProdConversion");
+                Assert.False(panel.Visible, "the To Product panel before Convert");
+                Click(Find<Button>(book, "btnConvert"));
+                Assert.True(panel.Visible, "the To Product panel after Convert");
+                ComboBox product = Find<ComboBox>(book, "cboToProduct");
+                product.SelectedIndex = product.Items.IndexOf("MARGIN");
+                Click(Find<Button>(book, "btnOK"));
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T' and ORD_PRODUCTID = 'M'").Rows.Count == 1, () => "the trade stayed CASH");
+                lock (standIn.Server.Orders) Assert.Equal('M', ((RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_REQUEST)standIn.Server.Orders.Single().Request).ProductID[0]);
+            }
+            finally
+            {
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
         // Previous Trades' Client Code Correction on a BSE trade (after a Convert left by its Cancel), new client C003, Ok: the
         // window corrects the client (not Convert's product) of the trade, finds its orders table (GetOrdersTable) and sends the
         // rectification, the stand-in moves its trade, and the main window writes the trade under C003, which the book shows.

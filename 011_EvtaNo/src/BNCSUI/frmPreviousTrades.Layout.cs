@@ -5,9 +5,11 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// Creates the controls that no other piece creates and wires the handlers of the pieces. The
         /// buy grid lies across the top with its totals row under it, the sell grid across under
-        /// that with its own row, the buttons below: the dealer edition's SetSpreadPosition for
-        /// one security halves the grids, sets the sell grid beside the buy grid, each sell label and
-        /// box 5 px under its buy one and the panel under them, and shortens the form.
+        /// that with its own row, the buttons below, under them the To Product panel (hidden until
+        /// Convert shows it and makes the form 32 px taller, IncDecHeight): the dealer edition's
+        /// SetSpreadPosition for one security halves the grids, sets the sell grid beside the buy
+        /// grid, each sell label and box 5 px under its buy one and the buttons under them, and
+        /// shortens the form.
         /// </summary>
         private void InitializeComponent()
         {
@@ -43,7 +45,7 @@ namespace EvtaNo.BNCSUI
             this.bwprevioustrades = new System.ComponentModel.BackgroundWorker();
             this.btnActivityLog = new System.Windows.Forms.Button() { Name = "btnActivityLog", Text = "Activity Log", Bounds = new System.Drawing.Rectangle(788, 6, 112, 25), TabIndex = 6 };
             this.tmrAutoRefresh = new System.Windows.Forms.Timer(this.components);
-            this.pnlProdConversion = new System.Windows.Forms.Panel() { Name = "pnlProdConversion", Bounds = new System.Drawing.Rectangle(8, 540, 300, 73), TabIndex = 18 };
+            this.pnlProdConversion = new System.Windows.Forms.Panel() { Name = "pnlProdConversion", Bounds = new System.Drawing.Rectangle(8, 540, 300, 73), TabIndex = 18, Visible = false };
             this.lblToProduct = new System.Windows.Forms.Label() { Name = "lblToProduct", Text = "To Product", Bounds = new System.Drawing.Rectangle(8, 9, 110, 20), TabIndex = 1 };
             this.cboToProduct = new System.Windows.Forms.ComboBox() { Name = "cboToProduct", Bounds = new System.Drawing.Rectangle(122, 6, 156, 21), TabIndex = 0 };
             this.btnCancel = new System.Windows.Forms.Button() { Name = "btnCancel", Text = "Cancel", Bounds = new System.Drawing.Rectangle(8, 38, 90, 25), TabIndex = 2 };
@@ -84,7 +86,7 @@ namespace EvtaNo.BNCSUI
             this.cboToProduct.SelectedIndexChanged += new System.EventHandler(this.cboToProduct_SelectedIndexChanged);
             this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
             this.KeyPreview = true;
-            this.ClientSize = new System.Drawing.Size(1016, 619);
+            this.ClientSize = new System.Drawing.Size(1016, 587);
             this.Name = "frmPreviousTrades";
             this.ResumeLayout(false);
         }

@@ -3,7 +3,9 @@
 // -20444) rectification, answered with a reply code (0 done, 1 and a text when the trade is not found) and the trade's new client and security; NSE trades:
 // a trade modification (-20205/-20210/-20204/-20206 -> -20439), answered with the trade number as its text, or a
 // trade error (-20551) with the reason. A client code correction changes the client of the trade that the stand-in
-// holds, which its books and positions then show.
+// holds, which its books and positions then show. Previous Trades' Convert (-20172 -> -20519) changes the product of the
+// trade (its order's, which the stand-in keeps), answered with the trade and its new product; a trade it does not hold
+// gets the reject -20461 with the reason.
 using System.Linq;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using static RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
@@ -30,6 +32,8 @@ namespace OrderServer
             Row.Of<T_REQUEST, INT_ERRORRESPONCESEND>(NSE_FO_Trd_Modify, TC_INT_DRV_TRADE_MODIFY_RSP_Recieved, TradeModification),
             Row.Of<T_REQUEST, INT_ERRORRESPONCESEND>(NSE_CD_Trd_Modify, TC_INT_DRV_TRADE_MODIFY_RSP_Recieved, TradeModification),
             Row.Of<T_REQUEST, INT_ERRORRESPONCESEND>(NSE_COMM_Trd_Modify, TC_INT_DRV_TRADE_MODIFY_RSP_Recieved, TradeModification),
+            Row.Of<POSITION_TRANSFER_REQUEST, POSITION_TRANSFER_RESPONSE>(InternalClientCodeModTransferAndOrderConversionReq, TC_INT_PRODUCT_CONVERSION_RESP,
+                (c, q, r) => c.Server.ConvertTrade(c.User, q.EXCH_TRADE_NO, q.BUY_SELL_IND[0], q.ToProductID[0]) ? r : c.Server.Refuse(q, "Trade " + q.EXCH_TRADE_NO + " not found")),
         };
 
         static object TradeModification(Connection c, T_REQUEST request, INT_ERRORRESPONCESEND reply)
@@ -58,6 +62,27 @@ namespace OrderServer
                     trade.Client = client;
                 }
                 return trade != null;
+            }
+        }
+
+        /// <summary>Gives the user's trade of that number and side the new product (the product of its order, which the
+        /// books and positions show for the order's trades); false when there is no such trade.</summary>
+        bool ConvertTrade(int user, long tradeNo, char side, char product)
+        {
+            Trade trade;
+            lock (Trades)
+            {
+                trade = Trades.FirstOrDefault(t => t.User == user && t.TradeNo == tradeNo && t.Side == side);
+            }
+            lock (Orders)
+            {
+                object request = Orders.FirstOrDefault(o => trade != null && o.OrderNo == trade.OrderNo)?.Request;
+                char[] held = request?.GetType().GetField("ProductID")?.GetValue(request) as char[];
+                if (held != null)
+                {
+                    held[0] = product;
+                }
+                return held != null;
             }
         }
     }
