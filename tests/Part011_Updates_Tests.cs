@@ -257,7 +257,7 @@ namespace TraderWorkstation.Tests
                     // The window's timer ends the update ("Process Completed") and enables Update again.
                     Pump(() => update.Enabled);
                 }
-                Assert.Equal("C001|ANITA RAO|1001\nC002|VIKRAM SHAH|1001\nC003|MEERA IYER|1001",
+                Assert.Equal("C001|ANITA RAO|1001\nC002|VIKRAM SHAH|1001\nC003|MEERA IYER|1001\nC004|ORION CAPITAL|1001",
                     Rows(Query("select CM_ENTITY_ID, CM_NAME, CM_CONTROLLER_ID from CLIENT_MASTER order by CM_ENTITY_ID")));
                 Assert.Equal("INE000A01011|N", Rows(Query("select ISIN, SEM_T2ALLOWED_FLAG from SECURITY_EXCH_MAP where SEM_SMST_SECURITY_ID = 'ACME' and SEM_EXM_EXCH_ID = 'NSE'")));
                 Assert.Equal(4, Query("select * from SECURITY_EXCH_MAP where INSTRUMENT_NAME in ('FUTSTK', 'OPTSTK')").Rows.Count);
