@@ -339,5 +339,46 @@ namespace TraderWorkstation.Tests
                 clsVariables.gblnNSECdx = cdx;
             }
         }
+
+        // Convert on C001's E-MARGIN BOLT 30 offers DELIVERY; 10 of it is converted, 25 more from the row still showing 30
+        // get the stand-in's refusal, and View then shows the E-MARGIN position of 20.
+        [Fact]
+        public void ConvertToDeliveryMovesTheQuantityOfAnEMarginPosition()
+        {
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "InstrumentMaster.txt"), Path.Combine(dir, "InstrumentMaster.txt"));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            clsLogin.GetInstrMasterData();
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            string entity = clsBALCommon.gobjclsLogin.EntityId;
+            clsBALCommon.gobjclsLogin.EntityId = "1001"; // as the logon reply leaves it
+            try
+            {
+                Menu("mnuOpenPositions_Click");
+                frmOpenPositions form = mdi.gobjfrmOpenPositions;
+                Find<TextBox>(form, "txtClientId").Text = "C001";
+                Find<ComboBox>(form, "cboProduct").Text = "E-MARGIN";
+                Click(Find<Button>(form, "btnView"));
+                Pump(() => Find<Button>(form, "btnView").Enabled);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpOpenPosition").ActiveSheet;
+                Label message = Find<Label>(form, "lblErrormsg");
+                foreach (string quantity in new[] { "10", "25" })
+                {
+                    sheet.SetActiveCell(0, 0);
+                    Click(Find<Button>(form, "btnConvert"));
+                    Assert.Equal("DELIVERY", Find<ComboBox>(form, "cboToProduct").Text);
+                    Find<TextBox>(form, "txtQuantityToBeConverted").Text = quantity;
+                    Click(Find<Button>(form, "btnOK"));
+                    Pump(() => message.Text != "");
+                    Assert.Equal(quantity == "10" ? "Convert To Delivery successful." : "the e-margin position of bolt is only 20", message.Text);
+                }
+                Click(Find<Button>(form, "btnView"));
+                Pump(() => Find<Button>(form, "btnView").Enabled);
+                Assert.Equal("BOLT E-MARGIN 20 0 20", string.Join(" ", new[] { 2, 3, 8, 9, 10 }.Select(col => sheet.Cells[0, col].Text)));
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.EntityId = entity;
+            }
+        }
     }
 }

@@ -3,7 +3,8 @@
 // the client's trades in the asked product, bought and sold netted, an E-MARGIN position with the client's E-MARGIN
 // trades of earlier days that it carries), its previous-day request (-5564), of which the stand-in holds none, and its
 // E-Margin Details request (-6949): those earlier days' E-MARGIN positions, a record a day (EMARGIN records of the
-// clients file: Date dd MMM yyyy, exchange, SecurityId, Side, Qty, Price, SqOffDate).
+// clients file: Date dd MMM yyyy, exchange, SecurityId, Side, Qty, Price, SqOffDate), and its Convert To Delivery
+// (-5562), which moves a quantity of an E-MARGIN position to DELIVERY (the positions then show both).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -20,7 +21,12 @@ namespace OrderServer
             Row.Of<INT_OPEN_POSITION_REQ, INT_OPEN_POSITION_DATA_RESP>(EnumInternalTranscode.TC_INT_CUMM_OPEN_POSITION_REQ, EnumInternalTranscode.TC_INT_CUMM_OPEN_POSITION_DATA_RESP, OpenPositions),
             Row.Of<INT_OPEN_POSITION_REQ, INT_OPEN_POSITION_DATA_RESP>(EnumInternalTranscode.TC_INT_DRV_CUMM_POSITION_REQ, EnumInternalTranscode.TC_INT_DRV_CUMM_POSITION_RESP),
             Row.Of<INT_OPEN_POSITION_REQ, INT_PREV_DAY_EMAR_POS_DATA_RESP>(EnumInternalTranscode.TC_INT_OPEN_POSITION_CUMM_REQ, EnumInternalTranscode.TC_INT_OPEN_POSITION_CUMM_DATA_RESP, EMarginPositions),
+            Row.Of<INT_EMARGIN_DELIVERY_CONVERT_REQ, INT_EMARGIN_DELIVERY_CONVERT_RESP>(EnumInternalTranscode.TC_INT_EMARGIN_DELIVERY_CONVERT_REQ, EnumInternalTranscode.TC_INT_EMARGIN_DELIVERY_CONVERT_RESP, ConvertToDelivery),
         };
+
+        /// <summary>The E-MARGIN positions converted to DELIVERY (-5562), each conversion as two trades of no order of the
+        /// day: the quantity taken off the E-MARGIN position (OrderNo 0, a negative quantity) and the DELIVERY one (OrderNo -1).</summary>
+        readonly List<Trade> mobjDelivered = new List<Trade>();
 
         /// <summary>The client's positions of the day in the asked exchange, segment, security and product ('%' or blank:
         /// any), one reply a record flagged 'D' until the last ('T'); none: the reply with no records.</summary>
@@ -41,12 +47,12 @@ namespace OrderServer
             {
                 trades = s.Trades.Where(t => orders.Any(o => o.OrderNo == t.OrderNo)).ToList();
             }
-            if (product.Length == 0 || product == "E")
+            Func<Trade, string> productOf = t => t.OrderNo == 0 ? "E" : t.OrderNo < 0 ? "D" : Text(((OE_REQUEST)orders.First(o => o.OrderNo == t.OrderNo).Request).ProductID);
+            lock (s.mobjDelivered)
             {
-                trades.InsertRange(0, s.Records("EMARGIN", client).Select(Carried).Where(t => (exchange.Length == 0 || t.Exchange == exchange)
-                    && (security.Length == 0 || t.Security == security) && (segment.Length == 0 || segment[0] == t.Segment)));
+                trades.InsertRange(0, s.Records("EMARGIN", client).Select(Carried).Concat(s.mobjDelivered.Where(t => t.Client == client)).Where(t => (product.Length == 0 || productOf(t) == product)
+                    && (exchange.Length == 0 || t.Exchange == exchange) && (security.Length == 0 || t.Security == security) && (segment.Length == 0 || segment[0] == t.Segment)));
             }
-            Func<Trade, string> productOf = t => t.OrderNo == 0 ? "E" : Text(((OE_REQUEST)orders.First(o => o.OrderNo == t.OrderNo).Request).ProductID);
             List<Dictionary<string, string>> records = new List<Dictionary<string, string>>();
             foreach (IGrouping<string, Trade> group in trades.GroupBy(t => t.Exchange + "|" + t.Security + "|" + productOf(t)))
             {
@@ -69,6 +75,46 @@ namespace OrderServer
             List<object> replies = s.Packed(request, typeof(INT_OPEN_POSITION_DATA_RESP), EnumInternalTranscode.TC_INT_CUMM_OPEN_POSITION_DATA_RESP, "SubOPRespRecs", "NoOfRecords", "DataType", records, 'T');
             replies.ForEach(c.Send);
             return replies.Count == 0 ? (object)reply : null;
+        }
+
+        /// <summary>E-MARGIN to DELIVERY: the asked quantity of the client's E-MARGIN position in the security, on the asked
+        /// side (the earlier days' and the day's E-MARGIN trades less what was converted), moves to DELIVERY at the position's
+        /// average price, answered with the security and quantity; ErrorId 1 and the reason when the position is smaller.</summary>
+        static object ConvertToDelivery(Connection c, INT_EMARGIN_DELIVERY_CONVERT_REQ request, INT_EMARGIN_DELIVERY_CONVERT_RESP reply)
+        {
+            Server s = c.Server;
+            string client = Text(request.ClientId), exchange = Text(request.IntReqHeader.ExcgId), security = Text(request.SecurityId);
+            char side = request.BuySellInd[0];
+            int quantity = (int)request.Qty;
+            List<long> orders;
+            lock (s.Orders)
+            {
+                orders = s.Orders.Where(o => o.Request is OE_REQUEST && Text(((OE_REQUEST)o.Request).ProductID) == "E").Select(o => o.OrderNo).ToList();
+            }
+            List<Trade> held;
+            lock (s.Trades)
+            {
+                held = s.Trades.Where(t => orders.Contains(t.OrderNo)).ToList();
+            }
+            lock (s.mobjDelivered)
+            {
+                held = held.Concat(s.Records("EMARGIN", client).Select(Carried)).Concat(s.mobjDelivered.Where(t => t.OrderNo == 0))
+                    .Where(t => t.Client == client && t.Exchange == exchange && t.Security == security).ToList();
+                int net = held.Sum(t => t.Side == side ? t.Quantity : -t.Quantity);
+                if (quantity > net)
+                {
+                    reply.IntRespHeader.ErrorId = 1;
+                    reply.sRetStr = Text(net <= 0 ? "No E-MARGIN position of " + security + " for " + client : "The E-MARGIN position of " + security + " is only " + net, 128);
+                    return reply;
+                }
+                double price = held.Sum(t => (t.Side == side ? 1 : -1) * t.Quantity * t.Price) / net;
+                foreach (int moved in new[] { -quantity, quantity })
+                {
+                    s.mobjDelivered.Add(new Trade { OrderNo = moved < 0 ? 0 : -1, Client = client, Exchange = exchange, Security = security, Segment = 'E', Side = side, Quantity = moved, Price = price, Time = DateTime.Now });
+                }
+            }
+            reply.sRetStr = Text(security + " " + quantity, 128);
+            return reply;
         }
 
         /// <summary>An E-MARGIN trade of an earlier day (an EMARGIN record), as a trade of no order of the day.</summary>
