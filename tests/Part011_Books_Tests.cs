@@ -369,6 +369,76 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // One open order (ACME 5 @ 2400) in the pending book, its row picked as the user picks it, then the book's check.
+        void OneOrdersBook(Action<frmPendingOrders, long> check)
+        {
+            Order("2400", "5");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'C'").Rows.Count == 1, () => "order");
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                FarPoint.Win.Spread.FpSpread grid = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy");
+                grid.ActiveSheet.SetActiveCell(0, 0);
+                grid.ActiveSheet.AddSelection(0, 0, 1, 1);
+                typeof(Control).GetMethod("OnEnter", Any).Invoke(grid, new object[] { EventArgs.Empty });
+                check(mdi.gobjfrmPendingOrder, standIn.Server.Orders.Single().OrderNo);
+            }
+            finally
+            {
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
+        // The pending book's View Details (the ITS token, then the hold servlet's GTDOrderDetail): the details window shows the order.
+        [Fact]
+        public void ThePendingBooksViewDetailsShowsTheOrder()
+        {
+            string hold = clsBALCommon.gobjclsLogin.Its_Hold_Rel_Servlet_Ows;
+            clsBALCommon.gobjclsLogin.Its_Hold_Rel_Servlet_Ows = standIn.Server.Servlet("hold");
+            try
+            {
+                OneOrdersBook((book, order) =>
+                {
+                    Click(Find<Button>(book, "btnViewDetails"));
+                    Pump(() => mdi.gobjfrmGTD != null && mdi.gobjfrmGTD.Visible, () => "no details window");
+                    FarPoint.Win.Spread.SheetView details = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmGTD, "fpGTDOrderDetails").ActiveSheet;
+                    Assert.Equal(order + "|ACME|B|5|2400", string.Join("|", new[] { "ORD_ORDER_NO", "SYMBOL", "ORD_BUY_SELL_IND", "ORD_QTY_ORIGINAL", "ORD_ORDER_PRICE" }
+                        .Select(c => details.Cells[0, details.Columns[c].Index].Text)));
+                });
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.Its_Hold_Rel_Servlet_Ows = hold;
+            }
+        }
+
+        // The pending book's View Trail of its order modified from the book (2400, then 2410): the trail window lists the
+        // entry and the modification.
+        [Fact]
+        public void ThePendingBooksViewTrailListsTheEntryAndTheModification()
+        {
+            OneOrdersBook((book, order) =>
+            {
+                Click(Find<Button>(book, "cmdOrderModify"));
+                TextBox price = Find<TextBox>(mdi.gobjfrmOrderEntry, "txtPrice");
+                price.Text = "2410";
+                typeof(Control).GetMethod("OnLeave", Any).Invoke(price, new object[] { EventArgs.Empty });
+                Click(Find<Button>(mdi.gobjfrmOrderEntry, "btnBuy"));
+                Pump(() => standIn.Server.Orders.Single().Serial == 2, () => "not modified");
+                Click(Find<Button>(book, "btnViewTrail"));
+                Pump(() => mdi.frmTrailingOrderDetails != null, () => "no trail window");
+                FarPoint.Win.Spread.SheetView trail = Find<FarPoint.Win.Spread.FpSpread>(mdi.frmTrailingOrderDetails, "fpTrailDtls").ActiveSheet;
+                Assert.Equal("@2400|MOD@2410", string.Join("|", Enumerable.Range(0, trail.RowCount)
+                    .Select(r => trail.Cells[r, trail.Columns["ORD_TRL_REC_TYPE"].Index].Text.Trim() + "@" + trail.Cells[r, trail.Columns["ORD_LEG2_PRICE"].Index].Text)));
+            });
+        }
+
         // Orders > Bulk Order Modification/Cancellation: the selection's OK opens the book with its tick column; the ticked
         // row's Bulk Cancel, answered Yes, cancels it, and the book's refresh leaves no row.
         [Fact]

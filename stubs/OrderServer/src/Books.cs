@@ -1,6 +1,6 @@
 // The stand-in's books (a part of the partial class Server): the client queries of the workstation (orders by status,
-// trades, activity log, net positions, the GTD book) answered from the orders and trades the orders group (Orders.cs)
-// took, and the pending orders the freeze of an account counts.
+// trades, activity log, net positions, the GTD book, an order's trail) answered from the orders and trades the orders
+// group (Orders.cs) took, and the pending orders the freeze of an account counts.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +25,7 @@ namespace OrderServer
             Queries(ActivityLog, EnumInternalTranscode.TwoNinetyFive, EnumInternalTranscode.ThreeFiveZero),
             Queries(NetPositionBook, EnumInternalTranscode.TwoNinetyNineDashOne, EnumInternalTranscode.TC_INT_NET_POSITION),
             new[] { Row.Of<INT_GTDT_ORD_BOOK_REQ, INT_GTDT_ORD_BOOK_RESP>(EnumInternalTranscode.TC_INT_GTD_ORDERBOOK_REQ, EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, GtdBook) },
+            new[] { Row.Of<ORDER_TRAIL_DETAILS_REQUEST, ORDER_TRAIL_DETAILS_RESPONSE>(EnumInternalTranscode.ListOrderTrailDetails, EnumInternalTranscode.TC_INT_TRAILING_ORDER_DTLS_RESP, OrderTrail) },
         }.SelectMany(r => r).ToArray();
 
         /// <summary>A client query of one kind under each of its request codes.</summary>
@@ -204,6 +205,44 @@ namespace OrderServer
             List<object> records = s.Replies(request, typeof(INT_GTDT_ORD_BOOK_RESP), EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, orders.Select(o => Prefix("SubRespRecords.", OrderRecord(o))));
             records.ForEach(r => Put(r, "TotRecords", records.Count));
             return s.Flagged(c, request, typeof(INT_GTDT_ORD_BOOK_RESP), EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, "MsgType", records, records.Count == 0 ? 'T' : 'L');
+        }
+
+        /// <summary>The pending book's View Trail: the steps of the order numbered TrailOrderRefID, each confirmed version (its
+        /// entry, a modification as record type M, its cancellation: the time, the last price then, its trigger and limit price
+        /// and trailing terms) and then its trade (the trade's time and price as the last price); a header ('H') with their
+        /// number, then ten records a reply ('D') until the last ('T'); none: the header alone.</summary>
+        static object OrderTrail(Connection c, ORDER_TRAIL_DETAILS_REQUEST request, ORDER_TRAIL_DETAILS_RESPONSE reply)
+        {
+            Server s = c.Server;
+            long number = (long)request.TrailOrderRefID;
+            Func<DateTime, double, Order, string, Dictionary<string, string>> step = (time, last, order, type) =>
+            {
+                OE_REQUEST terms = order.Request as OE_REQUEST? ?? default(OE_REQUEST);
+                return new Dictionary<string, string>
+                {
+                    { "DateTime", time.ToString("HH:mm:ss", CultureInfo.InvariantCulture) }, { "LTP", last.ToString(CultureInfo.InvariantCulture) },
+                    { "TriggerPrice", order.TriggerPrice.ToString(CultureInfo.InvariantCulture) }, { "LimitPrice", order.Price.ToString(CultureInfo.InvariantCulture) },
+                    { "BookProfit", terms.BookProfit.ToString(CultureInfo.InvariantCulture) }, { "TrailAmt", terms.TrailAmt.ToString(CultureInfo.InvariantCulture) },
+                    { "TrailAtPrice", terms.TrailPrice.ToString(CultureInfo.InvariantCulture) }, { "RecordType", type },
+                };
+            };
+            List<Dictionary<string, string>> steps;
+            Order now;
+            lock (s.Orders)
+            {
+                now = s.Orders.FirstOrDefault(o => o.OrderNo == number);
+                steps = s.OrderVersions.Where(v => v.Item1.OrderNo == number).Select(v => step(v.Item1.Confirmed, v.Item2, v.Item1, v.Item1.Status == 'O' && v.Item1.Serial > 1 ? "M" : "")).ToList();
+            }
+            lock (s.Trades)
+            {
+                steps.AddRange(s.Trades.Where(t => t.OrderNo == number).Select(t => step(t.Time, t.Price, now, "")));
+            }
+            reply.NoOfRecords = (short)steps.Count;
+            reply.TrailDataType = 'H';
+            c.Send(reply);
+            s.Packed(request, typeof(ORDER_TRAIL_DETAILS_RESPONSE), EnumInternalTranscode.TC_INT_TRAILING_ORDER_DTLS_RESP, "TrailDetails", "NoOfRecords", "TrailDataType", steps, 'T')
+                .ForEach(r => c.Send(Put(r, "NoOfRecords", steps.Count)));
+            return null;
         }
 
         /// <summary>The open orders of a client, in equity and in derivatives.</summary>

@@ -68,6 +68,8 @@ namespace OrderServer
         public readonly List<Order> Orders = new List<Order>();
         /// <summary>Each version of the offer-to-buy applications (under the orders' lock).</summary>
         readonly List<Order> ApplicationVersions = new List<Order>();
+        /// <summary>Each confirmed version of the orders, with its security's last price then (under the orders' lock).</summary>
+        readonly List<Tuple<Order, double>> OrderVersions = new List<Tuple<Order, double>>();
         /// <summary>Every trade of the day, in the order they were made.</summary>
         public readonly List<Trade> Trades = new List<Trade>();
         /// <summary>Raised after an order is placed, modified, cancelled or traded, and after each trade.</summary>
@@ -857,6 +859,11 @@ namespace OrderServer
             push.QtyFilledToday = order.Traded;
             push.EntryTime = Seconds(order.Time);
             push.LastModifiedTime = Seconds(order.Confirmed = DateTime.Now);
+            Tuple<Order, double> version = Tuple.Create(order.Copy(), LastPrice(order.Exchange, order.Security));
+            lock (Orders)
+            {
+                OrderVersions.Add(version); // the order trail lists each version
+            }
             push.IntRespHeader.TimeStamp = push.LastModifiedTime; // stamped as the trade push is: the system messages show its time
             push.OrderTerms.Market = order.Market ? 'Y' : 'N';
             push.OrderTerms.DayTerm = 'Y';

@@ -112,7 +112,7 @@ namespace OrderServer
                     {
                         answer = Servlet(name, query);
                     }
-                    catch (Exception ex) when (ex is KeyNotFoundException || ex is FormatException || ex is IndexOutOfRangeException || ex is NullReferenceException)
+                    catch (Exception ex)
                     {
                         answer = "0|F|" + ex.Message;
                     }
@@ -137,6 +137,7 @@ namespace OrderServer
                     string type = First(query, "transactionType");
                     return First(query, "Flag") == "BL" || type == "3" ? BankBalance(First(query, "clientId"), First(query, "bankId"), First(query, "accountNo"))
                         : type == "2" || type == "1" && First(query, "symbol") == null ? Transfer(First(query, "clientId"), type == "2" ? First(query, "amtToTrasnfer") : null)
+                        : type == "GTDOrderDetail" ? OrderDetail(First(query, "ordrefid"))
                         : Hold(query);
                 case "payout":
                     return Payout(First(query, "entityId"), First(query, "reqFor"), First(query, "amount"), First(query, "channel"), First(query, "userId"));
@@ -341,6 +342,37 @@ namespace OrderServer
             }
             BankHold(client, bank, account, release ? -amount : amount);
             return reference + "|S|" + (release ? "Released " : "Held ") + amount;
+        }
+
+        /// <summary>An order's details (the pending and GTD books' View Details: transactionType GTDOrderDetail, ordrefid its
+        /// number) as the details window reads them: "S|row", the row's comma-separated fields at the window's places (order
+        /// time, company, exchange, symbol, book, side, quantity, price, currency, traded quantity and price, remaining,
+        /// disclosed and its rest, minimum fill, trigger, exchange order number and time, validity, good-till date,
+        /// commission, status, order number, channel, settlement type, reason, serial number, two unread, instrument, series,
+        /// symbol); an unknown order: "F|...".</summary>
+        string OrderDetail(string number)
+        {
+            Order order;
+            lock (Orders)
+            {
+                order = Orders.FirstOrDefault(o => o.OrderNo.ToString() == number);
+            }
+            if (order == null)
+            {
+                return "F|No order " + number;
+            }
+            double price;
+            lock (Trades)
+            {
+                price = Trades.Where(t => t.OrderNo == order.OrderNo).Select(t => t.Price).LastOrDefault();
+            }
+            Dictionary<string, string> r = OrderRecord(order);
+            OE_REQUEST terms = order.Request as OE_REQUEST? ?? default(OE_REQUEST);
+            string till = Field(order, "GoodTillDate");
+            return "S|" + string.Join(",", r["OrdTrdDateTime"], "", r["ExcgId"], r["Symbol"], r["BookType"], r["BuySellInd"], r["Qty"], r["Price"], "INR", r["QtyFilledToday"],
+                price.ToString(CultureInfo.InvariantCulture), r["QtyRemaining"], r["DiscQty"], r["QtyDiscRem"], "0", r["TriggerPrice"], r["ExchOrdTrdNo"],
+                order.Confirmed.ToString("dd MMM yyyy HH:mm:ss", CultureInfo.InvariantCulture), Field(order, "IOCFlag") == "1" ? "IOC" : till.Length == 0 ? "DAY" : "GTD", till,
+                "0", r["status"], r["IntOrderNo"], "TWS", terms.ClientSettlemenType.ToString(), "", r["SerialNo"], "", "", r["Instrument"], "", r["Symbol"]);
         }
 
         /// <summary>The demat balance of a client's DP account: "sequence|S|" and a bracketed row per security
