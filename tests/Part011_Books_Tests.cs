@@ -653,29 +653,69 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void TheNetPositionsLowerGridShowsThePositionsOpenOrder()
         {
-            FieldInfo bcast = typeof(frmMDI).GetField("mobjBcastSocketLayer", Any);
-            object savedBcast = bcast.GetValue(mdi);
-            bcast.SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
-            Form child = TwoOrdersShown();
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
-            try
+            NetPositionShown(book =>
             {
-                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
-                FarPoint.Win.Spread.SheetView buy = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpBuySpread").ActiveSheet;
+                FarPoint.Win.Spread.SheetView buy = Find<FarPoint.Win.Spread.FpSpread>(book, "fpBuySpread").ActiveSheet;
                 Pump(() => buy.NonEmptyRowCount == 1, () => buy.NonEmptyRowCount + " rows: " + string.Join(",", Enumerable.Range(0, buy.ColumnCount).Select(c => buy.Columns[c].DataField)));
                 Assert.Equal("Price", buy.Columns[12].Label);
                 Assert.Equal("2400", buy.Cells[0, 12].Text.Split('.')[0]);
                 Assert.Equal("5", buy.Cells[0, buy.Columns["ORD_QTY_REMAINING"].Index].Text);
-                Assert.Equal(0, Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpSellSpread").ActiveSheet.NonEmptyRowCount);
+                Assert.Equal(0, Find<FarPoint.Win.Spread.FpSpread>(book, "fpSellSpread").ActiveSheet.NonEmptyRowCount);
+            });
+        }
+
+        // The net position book on the traded buy and the open one, with the broadcast layer it subscribes to at its load.
+        void NetPositionShown(Action<frmNetPosition> use)
+        {
+            FieldInfo bcast = typeof(frmMDI).GetField("mobjBcastSocketLayer", Any);
+            object savedBcast = bcast.GetValue(mdi);
+            bcast.SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
+            Form child = TwoOrdersShown();
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query", () => mdi.gobjfrmNetPosition, "fpNetPosition", 1);
+                use(mdi.gobjfrmNetPosition);
             }
             finally
             {
+                mdi.gobjfrmViewNetPositionDetails?.Close();
                 mdi.gobjfrmNetPosition?.Close();
                 child.Close();
                 mdi.Hide();
                 bcast.SetValue(mdi, savedBcast);
             }
         }
+
+        // Export (its save dialog answered with a name) writes each grid that has rows as a named sheet with its column
+        // labels: the open buy and the position (it wrote only the first grid, without labels).
+        [Fact]
+        public void TheNetPositionsExportWritesEachGridWithItsColumnNames()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "p011x" + Path.GetRandomFileName());
+            NetPositionShown(book =>
+            {
+                Pump(() => Find<FarPoint.Win.Spread.FpSpread>(book, "fpBuySpread").ActiveSheet.NonEmptyRowCount == 1);
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
+                    if (dialog == null) return;
+                    answer.Stop();
+                    foreach (Control c in All(dialog)) if (c is ComboBox && c.Text.StartsWith("NetPositions_")) c.Text = file;
+                    foreach (Control c in All(dialog)) if (c is Button && c.Text.Contains("Save")) ((Button)c).PerformClick();
+                };
+                answer.Start();
+                Click(Find<Button>(book, "btnExport"));
+                Pump(() => File.Exists(file + ".xls") && File.ReadAllText(file + ".xls").EndsWith("</Workbook>\r\n"));
+            });
+            string xls = File.ReadAllText(file + ".xls");
+            File.Delete(file + ".xls");
+            Assert.Contains("<Worksheet ss:Name=\"BuyPending\">", xls);
+            Assert.Contains("<Worksheet ss:Name=\"NetPositions\">", xls);
+            Assert.Contains(">NetQty<", xls);
+        }
+
+        static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         // A remote client's net position details (the D2C1 reply's table) take the shipped NetPositionD2C1 columns: the
         // remote table's places, named and captioned, the selected position's row filled.

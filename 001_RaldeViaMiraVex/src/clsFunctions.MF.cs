@@ -501,17 +501,11 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Saves a grid as a tab-separated file.
+        /// Saves every sheet of a spread as an Excel workbook, each under its name with its column labels.
         /// </summary>
         public static void ExportData(FarPoint.Win.Spread.FpSpread pobjSpread, string pstrFileName)
         {
-            FarPoint.Win.Spread.SheetView sheet = pobjSpread.ActiveSheet;
-            StringBuilder sbSheet = new StringBuilder();
-            for (int intRow = 0; intRow < sheet.RowCount; intRow++)
-            {
-                sbSheet.AppendLine(string.Join("\t", Enumerable.Range(0, sheet.ColumnCount).Select(c => sheet.Cells[intRow, c].Text)));
-            }
-            File.WriteAllText(pstrFileName, sbSheet.ToString());
+            pobjSpread.SaveExcel(pstrFileName, FarPoint.Win.Spread.IncludeHeaders.BothCustomOnly);
         }
 
         /// <summary>
