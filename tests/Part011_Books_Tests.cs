@@ -717,6 +717,23 @@ namespace TraderWorkstation.Tests
 
         static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
+        // View Details on the position lists it (the book's sort list put back: the pending orders' one names no column of
+        // it), and leaves the books out of the Recover Queries mode (SetTradeModflag set it, and the details never loaded).
+        [Fact]
+        public void TheNetPositionsViewDetailsListsThePosition()
+        {
+            NetPositionShown(book =>
+            {
+                Click(Find<Button>(book, "btnViewDetails"));
+                FarPoint.Win.Spread.SheetView sheet = null;
+                Pump(() => mdi.gobjfrmViewNetPositionDetails != null
+                    && (sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmViewNetPositionDetails, "fpViewNetPosition").ActiveSheet).NonEmptyRowCount == 1);
+                Assert.Equal("ACME", sheet.Cells[0, 5].Text);
+                Assert.Equal("10", sheet.Cells[0, 15].Text);
+                Assert.False(clsVariables.gbRecoverQueries);
+            });
+        }
+
         // A remote client's net position details (the D2C1 reply's table) take the shipped NetPositionD2C1 columns: the
         // remote table's places, named and captioned, the selected position's row filled.
         [Fact]
@@ -792,8 +809,9 @@ namespace TraderWorkstation.Tests
                 for (int ok = 0; ok < 2; ok++)
                 {
                     Click(Find<Button>(selection, "btnOk"));
-                    Assert.Equal(clsBALCommon.gobjclsFunction.GetResourceString("NODATAFOUND_ERRMSG"), Find<Label>(selection, "lblError").Text);
-                    Assert.True(Find<Button>(selection, "btnOk").Enabled);
+                    // the book's load runs on its worker (no longer in the Recover Queries mode)
+                    Pump(() => Find<Label>(selection, "lblError").Text == clsBALCommon.gobjclsFunction.GetResourceString("NODATAFOUND_ERRMSG")
+                        && Find<Button>(selection, "btnOk").Enabled, () => Find<Label>(selection, "lblError").Text);
                 }
             }
             finally

@@ -231,6 +231,7 @@ namespace TraderWorkstation.Tests
             Form child = new Form { MdiParent = mdi };
             child.Show();
             Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
             try
             {
                 foreach (var book in new[] { Tuple.Create(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", (Func<Form>)(() => mdi.gobjfrmPreviousTrades), "fpSpreadBuy"),

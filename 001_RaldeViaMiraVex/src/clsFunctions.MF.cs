@@ -430,12 +430,15 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Marks that trades may have been modified since the net position was built, so the next
-        /// refresh reads them again.
+        /// Sets the equity, derivative and currency trade modification flags from the counts of
+        /// their order rows that carry a trade serial number, so the net position reads the
+        /// matching views.
         /// </summary>
         public void SetTradeModflag()
         {
-            clsVariables.gbRecoverQueries = true;
+            clsVariables.gbEQModDone = Convert.ToInt32(clsBALCommon.gobjclsLogin.getSetTradeModflagEqty()) > 0;
+            clsVariables.gbDRVModDone = Convert.ToInt32(clsBALCommon.gobjclsLogin.getSetTradeModflagDrv()) > 0;
+            clsVariables.gbCDXModDone = Convert.ToInt32(clsBALCommon.gobjclsLogin.getSetTradeModflagCdx()) > 0;
         }
 
         /// <summary>

@@ -338,6 +338,11 @@ namespace EvtaNo.BNCSUI
                 mobjQuery.NetPosClientID = fpNetPosition_Sheet1.Cells[fpNetPosition_Sheet1.ActiveRowIndex, 1].Value.ToString();
                 mobjQuery.NetPosProductID = fpNetPosition_Sheet1.Cells[fpNetPosition_Sheet1.ActiveRowIndex, 2].Value.ToString();
                 mobjQuery.NetPosSecurityID = fpNetPosition_Sheet1.Cells[fpNetPosition_Sheet1.ActiveRowIndex, 3].Value.ToString();
+                // The pending orders' load left its own sort list on the query; the details sort as the book does.
+                if (SortingList != string.Empty)
+                {
+                    mobjQuery.sortlist = SortingList;
+                }
 
                 if (clsMain.gobjFrmMdi.gobjfrmViewNetPositionDetails == null || clsMain.gobjFrmMdi.gobjfrmViewNetPositionDetails.IsDisposed)
                 {

@@ -276,6 +276,7 @@ namespace EvtaNo.BNCSUI
             // bwNetPosition
             // 
             this.bwNetPosition.DoWork += new System.ComponentModel.DoWorkEventHandler(this.bwNetPosition_DoWork);
+            this.bwNetPosition.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(this.bwNetPosition_RunWorkerCompleted);
             // 
             // pnlNetPosition
             // 
