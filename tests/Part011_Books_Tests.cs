@@ -142,11 +142,18 @@ namespace TraderWorkstation.Tests
             Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
             Order("2400", "5");
             Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS").Rows.Count == 3);
+            return ChildShown();
+        }
+
+        // The main window shown with a child window active and the tests' connected layer (the window's first showing made a
+        // layer of its own).
+        Form ChildShown()
+        {
             mdi.Show();
             Form child = new Form { MdiParent = mdi };
             child.Show();
             Pump(() => mdi.ActiveMdiChild == child);
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
             return child;
         }
 
@@ -317,11 +324,7 @@ namespace TraderWorkstation.Tests
             Order("2400", "5");
             Order("2400", "3");
             Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'C'").Rows.Count == 2);
-            mdi.Show();
-            Form child = new Form { MdiParent = mdi };
-            child.Show();
-            Pump(() => mdi.ActiveMdiChild == child);
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            Form child = ChildShown();
             List<string> seen = new List<string>();
             System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
             yes.Tick += (s, e) =>
@@ -374,11 +377,7 @@ namespace TraderWorkstation.Tests
         {
             Order("2400", "5");
             Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'C'").Rows.Count == 1, () => "order");
-            mdi.Show();
-            Form child = new Form { MdiParent = mdi };
-            child.Show();
-            Pump(() => mdi.ActiveMdiChild == child);
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            Form child = ChildShown();
             try
             {
                 Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
@@ -446,11 +445,7 @@ namespace TraderWorkstation.Tests
         {
             Order("2400", "5");
             Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'C'").Rows.Count == 1, () => "order");
-            mdi.Show();
-            Form child = new Form { MdiParent = mdi };
-            child.Show();
-            Pump(() => mdi.ActiveMdiChild == child);
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            Form child = ChildShown();
             System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
             yes.Tick += (s, e) =>
             {
@@ -493,11 +488,7 @@ namespace TraderWorkstation.Tests
         {
             Order("2300", "2", "BSE");
             Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_EXCH_ID = 'BSE' and ORD_STATUS = 'C'").Rows.Count == 1, () => "order");
-            mdi.Show();
-            Form child = new Form { MdiParent = mdi };
-            child.Show();
-            Pump(() => mdi.ActiveMdiChild == child);
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            Form child = ChildShown();
             System.Windows.Forms.Timer yes = new System.Windows.Forms.Timer { Interval = 50 };
             yes.Tick += (s, e) =>
             {
