@@ -418,23 +418,34 @@ namespace TraderWorkstation.Tests
         }
 
         // The pending book's View Trail of its order modified from the book (2400, then 2410): the trail window lists the
-        // entry and the modification.
+        // entry and the modification; modified again (2420), the trail window's Refresh adds that step.
         [Fact]
         public void ThePendingBooksViewTrailListsTheEntryAndTheModification()
         {
             OneOrdersBook((book, order) =>
             {
-                Click(Find<Button>(book, "cmdOrderModify"));
-                TextBox price = Find<TextBox>(mdi.gobjfrmOrderEntry, "txtPrice");
-                price.Text = "2410";
-                typeof(Control).GetMethod("OnLeave", Any).Invoke(price, new object[] { EventArgs.Empty });
-                Click(Find<Button>(mdi.gobjfrmOrderEntry, "btnBuy"));
-                Pump(() => standIn.Server.Orders.Single().Serial == 2, () => "not modified");
+                Action<string> modify = to =>
+                {
+                    Click(Find<Button>(book, "cmdOrderModify"));
+                    TextBox price = Find<TextBox>(mdi.gobjfrmOrderEntry, "txtPrice");
+                    price.Text = to;
+                    typeof(Control).GetMethod("OnLeave", Any).Invoke(price, new object[] { EventArgs.Empty });
+                    Click(Find<Button>(mdi.gobjfrmOrderEntry, "btnBuy"));
+                    Pump(() => standIn.Server.Orders.Single().Price == double.Parse(to), () => "not modified to " + to);
+                };
+                Func<string> steps = () =>
+                {
+                    FarPoint.Win.Spread.SheetView trail = Find<FarPoint.Win.Spread.FpSpread>(mdi.frmTrailingOrderDetails, "fpTrailDtls").ActiveSheet;
+                    return string.Join("|", Enumerable.Range(0, trail.RowCount)
+                        .Select(r => trail.Cells[r, trail.Columns["ORD_TRL_REC_TYPE"].Index].Text.Trim() + "@" + trail.Cells[r, trail.Columns["ORD_LEG2_PRICE"].Index].Text));
+                };
+                modify("2410");
                 Click(Find<Button>(book, "btnViewTrail"));
                 Pump(() => mdi.frmTrailingOrderDetails != null, () => "no trail window");
-                FarPoint.Win.Spread.SheetView trail = Find<FarPoint.Win.Spread.FpSpread>(mdi.frmTrailingOrderDetails, "fpTrailDtls").ActiveSheet;
-                Assert.Equal("@2400|MOD@2410", string.Join("|", Enumerable.Range(0, trail.RowCount)
-                    .Select(r => trail.Cells[r, trail.Columns["ORD_TRL_REC_TYPE"].Index].Text.Trim() + "@" + trail.Cells[r, trail.Columns["ORD_LEG2_PRICE"].Index].Text)));
+                Assert.Equal("@2400|MOD@2410", steps());
+                modify("2420");
+                Click(Find<Button>(mdi.frmTrailingOrderDetails, "cmdRefresh"));
+                Pump(() => steps() == "@2400|MOD@2410|MOD@2420", steps);
             });
         }
 

@@ -25,7 +25,7 @@ namespace OrderServer
             Queries(ActivityLog, EnumInternalTranscode.TwoNinetyFive, EnumInternalTranscode.ThreeFiveZero),
             Queries(NetPositionBook, EnumInternalTranscode.TwoNinetyNineDashOne, EnumInternalTranscode.TC_INT_NET_POSITION),
             new[] { Row.Of<INT_GTDT_ORD_BOOK_REQ, INT_GTDT_ORD_BOOK_RESP>(EnumInternalTranscode.TC_INT_GTD_ORDERBOOK_REQ, EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, GtdBook) },
-            new[] { Row.Of<ORDER_TRAIL_DETAILS_REQUEST, ORDER_TRAIL_DETAILS_RESPONSE>(EnumInternalTranscode.ListOrderTrailDetails, EnumInternalTranscode.TC_INT_TRAILING_ORDER_DTLS_RESP, OrderTrail) },
+            new[] { EnumInternalTranscode.ListOrderTrailDetails, EnumInternalTranscode.TC_INT_TRAILING_ORDER_DTLS_REQ }.Select(code => Row.Of<ORDER_TRAIL_DETAILS_REQUEST, ORDER_TRAIL_DETAILS_RESPONSE>(code, EnumInternalTranscode.TC_INT_TRAILING_ORDER_DTLS_RESP, OrderTrail)).ToArray(),
         }.SelectMany(r => r).ToArray();
 
         /// <summary>A client query of one kind under each of its request codes.</summary>
@@ -207,7 +207,7 @@ namespace OrderServer
             return s.Flagged(c, request, typeof(INT_GTDT_ORD_BOOK_RESP), EnumInternalTranscode.TC_INT_GTD_ORDER_RESP, "MsgType", records, records.Count == 0 ? 'T' : 'L');
         }
 
-        /// <summary>The pending book's View Trail: the steps of the order numbered TrailOrderRefID, each confirmed version (its
+        /// <summary>The pending book's View Trail (and the trail window's Refresh, the cover order's trail): the steps of the order numbered TrailOrderRefID, each confirmed version (its
         /// entry, a modification as record type M, its cancellation: the time, the last price then, its trigger and limit price
         /// and trailing terms) and then its trade (the trade's time and price as the last price); a header ('H') with their
         /// number, then ten records a reply ('D') until the last ('T'); none: the header alone.</summary>
