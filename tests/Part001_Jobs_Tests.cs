@@ -298,7 +298,7 @@ namespace TraderWorkstation.Tests
         {
             NewDatabase();
             foreach (string trade in new[] { "1, 'NSE', 'C'", "2, 'BSE', 'C'", "3, 'NSE', 'M'" })
-                Sql("insert into ORDERS (ORD_ORDER_NO, ORD_EXCH_ID, ORD_PRODUCTID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRADE_QTY, ORD_TRADE_PRICE) values (" + trade + ", 'ACME', 'C003', 'B', 'T', 10, 100)");
+                Sql("insert into ORDERS (ORD_ORDER_NO, ORD_EXCH_ID, ORD_PRODUCTID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRADE_QTY, ORD_TRADE_PRICE, ORD_TRD_EXCH_TRADE_NO, ORD_TRD_SERIAL_NO) values (" + trade + ", 'ACME', 'C003', 'B', 'T', 10, 100, " + trade.Substring(0, 1) + ", 1)");
             clsClientQueries query = new clsClientQueries { Segment = "E", Exchange = "ALL", Product = "CASH", ProCli = "CLI", ClientID = "C003", Symbol = "", BookID = "", AlgoNonalgo = "", OrderStatusNetPos = "Day", sortlist = "ord_exch_id" };
 
             query.GetPartQueriesNetPosition();

@@ -272,6 +272,11 @@ namespace TraderWorkstation.Tests
                 Click(Find<Button>(book, "btnRefresh"));
                 FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpSpreadBuy").ActiveSheet;
                 Pump(() => sheet.NonEmptyRowCount == 1 && sheet.Cells[0, sheet.Columns["ORD_CLIENT_ID"].Index].Text == "C003", () => "the book: " + sheet.NonEmptyRowCount + " rows");
+                // The net position (its trade modification flags, then its query) counts the moved trade once, under C003.
+                clsBALCommon.gobjclsFunction.SetTradeModflag();
+                clsClientQueries query = new clsClientQueries { Segment = "E", Exchange = "ALL", Product = "CASH", ProCli = "CLI", ClientID = "", Symbol = "", BookID = "", AlgoNonalgo = "", OrderStatusNetPos = "Day", sortlist = "ord_exch_id" };
+                query.GetPartQueriesNetPosition();
+                Assert.Equal("C003 10", string.Join("|", clsBALCommon.gobjSqlLiteDB.ExecuteReader(query.GetNetPositionWholeQuery()).Rows.Cast<System.Data.DataRow>().Select(r => r["ord_client_id"] + " " + r["buy_qty"])));
             }
             finally
             {
