@@ -951,5 +951,32 @@ namespace TraderWorkstation.Tests
                 mdi.Hide();
             }
         }
+
+        // Two trades in ACME (10 @ 2460, 5 @ 2470), then Market Movement's Show for NSE ACME: the stand-in's figures of the
+        // security (-20152) and its rows, the day's trades by the minute (-20150).
+        [Fact]
+        public void MarketMovementShowsTheFiguresAndRowsOfTheTradedSecurity()
+        {
+            Order("2460", "10");
+            Order("2470", "5");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 2);
+            frmMarketMovement form = new frmMarketMovement(layer, null) { Owner = mdi };
+            try
+            {
+                form.Show();
+                Find<ComboBox>(form, "cboExchange").Text = "NSE";
+                form.cboInstType.Text = "EQUITY";
+                Find<TextBox>(form, "txtSymbol").Text = "ACME";
+                Click(Find<Button>(form, "btnShow"));
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsMktMovement").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount > 0 && Find<TextBox>(form, "txtLTP").Text != "", () => "no figures or rows");
+                Assert.Equal("2470.00 15 2470.00 2460.00", string.Join(" ", new[] { "txtLTP", "txtTotalTradeQty", "txtHigh", "txtLow" }.Select(t => Find<TextBox>(form, t).Text)));
+                Assert.Equal(15, Enumerable.Range(0, sheet.NonEmptyRowCount).Sum(r => Convert.ToInt32(sheet.Cells[r, sheet.Columns["TradeQty"].Index].Value)));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
     }
 }

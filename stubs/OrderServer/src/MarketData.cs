@@ -4,8 +4,9 @@
 // FTP folder: exchange|name), and the market view requests on the relay, answered from those quotes: market
 // watch (-6622/-6602, again on each change), market by price (-6618/-6604, commodity and currency with the
 // request's segment, again on each change), last prices (-6799), snap quote (-20495), top gainers and losers
-// (-6616), index inquiry (-6682 + -6683), the index bar's value (-6801; market status is the queries group's) and the
-// chart's ticks (-6896, the day's trades). Broadcast.cs sends the same quotes to the
+// (-6616), index inquiry (-6682 + -6683), the index bar's value (-6801; market status is the queries group's), the
+// chart's ticks (-6896, the day's trades) and market movement (-6820, and -6817 + -6818: the day's trades by the
+// minute). Broadcast.cs sends the same quotes to the
 // broadcast ports, Streamer.cs to the streamer's clients.
 using System;
 using System.Collections.Generic;
@@ -97,6 +98,8 @@ namespace OrderServer
                 Row.Of<INT_REQUEST_HEADER, MULTI_INDEX_HEADER_RESP>(TCINTMIIREQ, TC_INT_MII_HEADER_RESP, IndexInquiry),
                 Row.Of<INT_INDEX_DATA_REQ, INT_INDEX_DATA_RESP>(EnumInternalTranscode.INT_INDEX_DATA_REQ, TC_INT_INDEX_DATA_RESP, IndexData),
                 Row.Of<TICK_GRAPH_REQ, TICK_GRAPH_RESP>(TC_INT_TICK_GRAPH_REQ, TC_INT_TICK_GRAPH_RESP, TickGraph),
+                Row.Of<SUB_ARBIT_REQ, MWC_SEC_MVMT_RESP>(INT_MW_EQU_ARBITRAGE_REQStartRange, TC_INT_EQU_MWC_SEC_MVMT_RESP, Movement),
+                Row.Of<SUB_ARBIT_REQ, DSMM_HEADER_RESP>(INT_MW_EQU_MKT_DEPTH_REQStartRange + 3, TC_INT_EQU_HEADER_ESMM_SEC_MVMT_RESP, MovementByMinute),
             }).ToArray();
 
         List<Security> mobjSecurities;
@@ -465,6 +468,62 @@ namespace OrderServer
                 }
                 one.MsgType = at + 50 < ticks.Length ? 'D' : 'E';
                 c.Send(one);
+            }
+            return null;
+        }
+
+        /// <summary>Market movement's figures (-20152): the security's quote, the open orders' buy and sell quantities, the
+        /// day's volume, high, low, average and last price, its open and close (-6820); ErrorId 5 for a security not in
+        /// the masters.</summary>
+        static object Movement(Connection c, SUB_ARBIT_REQ request, MWC_SEC_MVMT_RESP reply)
+        {
+            Security security = c.Server.Find(Text(request.IntReqHeader.ExcgId), Text(request.securityID));
+            if (security == null)
+            {
+                reply.intRespHeader.ErrorId = 5;
+                return reply;
+            }
+            Quote q = c.Server.Quote(security);
+            reply.ObjMwc = new SUB_SEC_MVMT_RESP
+            {
+                BuyQty = q.TotalBuy, SellQty = q.TotalSell, LastTraded_VolTradeQty = q.Volume, HighPrice = q.High, LowPrice = q.Low, AvgTradePrice = q.Average, LastTradePrice = q.Last
+            };
+            reply.OpenPrice = q.Open;
+            reply.ClosingPrice = q.Close;
+            return reply;
+        }
+
+        /// <summary>Market movement's rows (-20150): the security's trades of the day by the minute, each minute's bought,
+        /// sold and traded quantity, high, low, average and last price at its last trade's time; a header (-6817) with the
+        /// number of packets, then six rows to a packet (-6818), the last 'T'. ErrorId 5 in the header when there is no
+        /// trade.</summary>
+        static object MovementByMinute(Connection c, SUB_ARBIT_REQ request, DSMM_HEADER_RESP reply)
+        {
+            Security security = c.Server.Find(Text(request.IntReqHeader.ExcgId), Text(request.securityID));
+            Trade[] trades;
+            lock (c.Server.Trades)
+            {
+                trades = c.Server.Trades.Where(t => security != null && t.Exchange == security.Exchange && t.Security == security.Id).ToArray();
+            }
+            DSMM_SEC_MVMT_RESP[] rows = trades.GroupBy(t => t.Time.ToString("yyyyMMddHHmm")).Select(g => new DSMM_SEC_MVMT_RESP
+            {
+                ObjSecMvmt = new SUB_SEC_MVMT_RESP
+                {
+                    BuyQty = g.Where(t => t.Side == 'B').Sum(t => t.Quantity), SellQty = g.Where(t => t.Side != 'B').Sum(t => t.Quantity), LastTraded_VolTradeQty = g.Sum(t => t.Quantity),
+                    HighPrice = g.Max(t => t.Price), LowPrice = g.Min(t => t.Price), AvgTradePrice = Math.Round(g.Sum(t => t.Price * t.Quantity) / g.Sum(t => t.Quantity), 2), LastTradePrice = g.Last().Price
+                },
+                DSMMTime = Stamp(g.Last().Time)
+            }).ToArray();
+            reply.NoOfPackets = (short)((rows.Length + 5) / 6);
+            reply.intRespHeader.ErrorId = (short)(rows.Length == 0 ? 5 : 0);
+            c.Send(reply);
+            for (int at = 0; at < rows.Length; at += 6)
+            {
+                DSMM_DATA_RESP data = (DSMM_DATA_RESP)c.Server.Fill(request, typeof(DSMM_DATA_RESP), (short)TC_INT_EQU_DATA_DSMM_SEC_MVMT_RESP);
+                data.NoOfRec = (short)Math.Min(6, rows.Length - at);
+                Array.Copy(rows, at, data.ObjData, 0, data.NoOfRec);
+                data.DataType[0] = at + 6 < rows.Length ? 'D' : 'T';
+                c.Send(data);
             }
             return null;
         }
