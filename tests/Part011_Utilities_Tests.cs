@@ -380,5 +380,36 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsLogin.EntityId = entity;
             }
         }
+
+        // Overdraft for C001, whose combined limit strategy makes Allocate ask for ALL C: 1500000 is over the client's
+        // limits and refused, 400000 confirmed, and the view then shows the new limit.
+        [Fact]
+        public void OverdraftAllocatesTheCombinedLimitWithinTheClientsLimits()
+        {
+            Menu("mnuOverdraft_Click");
+            frmOverdraft form = mdi.gobjfrmOverdraft;
+            Label limit = Find<Label>(form, "lblDlrODLimitValue"), message = Find<Label>(form, "lblErrorMsgModify");
+            Action view = () =>
+            {
+                TreeView tree = Find<TreeView>(form, "tvClient");
+                TreeNode node = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "C001");
+                typeof(frmOverdraft).GetMethod("tvClient_NodeMouseClick", Any).Invoke(form, new object[] { tree, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0) });
+                Pump(() => limit.Text != "");
+            };
+            view();
+            Assert.Equal("Rs. 500000", limit.Text);
+            Click(Find<Button>(form, "btnAllocate"));
+            foreach (string amount in new[] { "1500000", "400000" })
+            {
+                Find<TextBox>(form, "txtOverdraft").Text = amount;
+                Find<TextBox>(form, "txtMarginPct").Text = "50";
+                Click(Find<Button>(form, "btnOK"));
+                Pump(() => message.Text != "Requesting to Server...");
+                Assert.Equal(amount == "400000" ? "Overdraft limit updated." : "The overdraft exceeds the client's limits of 1000000.", message.Text);
+            }
+            Click(Find<Button>(form, "btnCancel"));
+            view();
+            Assert.Equal("Rs. 400000", limit.Text);
+        }
     }
 }

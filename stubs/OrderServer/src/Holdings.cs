@@ -271,7 +271,8 @@ namespace OrderServer
         }
 
         /// <summary>The overdraft limits of the client (OD records: c_Exchange, c_ClientSegment, f_DlrODLimit,
-        /// f_DlrODUtilized, f_ClientMargin, f_ClientM2M), with the limits the workstation set; the last packet 'T'.</summary>
+        /// f_DlrODUtilized, f_ClientMargin, f_ClientM2M), with the limits the workstation set (its combined limit, ALL C,
+        /// for each that has none of its own); the last packet 'T'.</summary>
         static object Overdraft(Connection c, INT_OD_VIEW_REQ request, INT_OD_VIEW_RESP reply)
         {
             Server s = c.Server;
@@ -282,7 +283,7 @@ namespace OrderServer
                 double limit;
                 lock (s.mobjOverdraft)
                 {
-                    if (s.mobjOverdraft.TryGetValue(client + "|" + record["c_Exchange"] + "|" + record["c_ClientSegment"], out limit))
+                    if (s.mobjOverdraft.TryGetValue(client + "|" + record["c_Exchange"] + "|" + record["c_ClientSegment"], out limit) || s.mobjOverdraft.TryGetValue(client + "|ALL|C", out limit))
                     {
                         record["f_DlrODLimit"] = limit.ToString();
                     }
@@ -296,12 +297,14 @@ namespace OrderServer
             return replies.Count == 0 ? Put(reply, "c_MsgType", 'T') : null;
         }
 
-        /// <summary>A new overdraft value of a client's exchange and segment (one the OD records have).</summary>
+        /// <summary>A new overdraft value of a client's exchange and segment (one the OD records have), or of its combined
+        /// limit (ALL C) up to the total of its limits (LIMIT records' TotLmt).</summary>
         static object OverdraftUpdate(Connection c, INT_OD_UPDATE_REQ request, INT_OD_UPDATE_RESP reply)
         {
             Server s = c.Server;
             string client = Text(request.c_ClientId), exchange = Text(request.c_Exchange), segment = Text(request.c_ClientSegment);
-            bool known = s.Records("OD", client).Any(r => r["c_Exchange"] == exchange && r["c_ClientSegment"] == segment);
+            double total = exchange == "ALL" && segment == "C" ? s.Records("LIMIT", client).Sum(r => Number(r, "TotLmt")) : 0;
+            bool known = total > 0 ? request.f_OverdraftValue <= total : s.Records("OD", client).Any(r => r["c_Exchange"] == exchange && r["c_ClientSegment"] == segment);
             if (known)
             {
                 lock (s.mobjOverdraft)
@@ -310,7 +313,7 @@ namespace OrderServer
                 }
             }
             reply.c_SucessFailFlag = Text(known ? "S" : "F", 1);
-            reply.c_Message = Text(known ? "Overdraft limit updated." : "No overdraft limit for the client on " + exchange + " " + segment + ".", 100);
+            reply.c_Message = Text(known ? "Overdraft limit updated." : total > 0 ? "The overdraft exceeds the client's limits of " + total + "." : "No overdraft limit for the client on " + exchange + " " + segment + ".", 100);
             return reply;
         }
 
