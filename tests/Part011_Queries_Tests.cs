@@ -842,14 +842,7 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void AWebUsersClientLoginShowsCoverOrderForTheAuthenticatedClient()
         {
-            foreach (string[] join in new[] { new[] { "TC_OWS_INT_VALIDATE_TOKEN_RESP_Received", "mobjSocketLayer_TC_OWS_INT_VALIDATE_TOKEN_RESP_Received" },
-                new[] { "TC_OWS_INT_LOGIN_RESP_Received", "mobjSocketLayer_TC_OWS_INT_LOGIN_RESP_Received" },
-                new[] { "TC_INT_OWS_CLIENT_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DETAILS_RESP_Received" },
-                new[] { "TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR_Received" },
-                new[] { "TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_Received" },
-                new[] { "TC_INT_OWS_CLIENT_DP_DETAILS_RESP_HDR_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DP_DETAILS_RESP_HDR_Received" },
-                new[] { "TC_INT_OWS_CLIENT_DP_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DP_DETAILS_RESP_Received" } })
-                Join(join[0], join[1]);
+            JoinClientLogin();
             string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp"); // the instruments (their product rights), as the logon saves them
             File.WriteAllLines(Path.Combine(dir, "InstrumentMaster.txt"), File.ReadAllLines(Path.Combine(ftp, "InstrumentMaster.txt")).Reverse().Skip(1).Reverse());
             clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
@@ -872,6 +865,8 @@ namespace TraderWorkstation.Tests
                 Find<TextBox>(mdi.gobjfrmClientAuth, "txtClientId").Text = "C001";
                 Find<TextBox>(mdi.gobjfrmClientAuth, "txtTokenNo").Text = "1111";
                 Click(Find<Button>(mdi.gobjfrmClientAuth, "btnSubmit"));
+                Pump(() => clsVariables.gstrClientId != null);
+                mdi.gobjfrmClientAuthSuccess.continueClick(); // as the date of birth's answer goes on (the success window is hidden)
                 Pump(() => clsVariables.gblnOperatorClient);
                 Assert.True(cover.Available);
                 // the client's privileges, from the details reply's privilege string (buy/sell, hold/release, fund transfer,
@@ -895,6 +890,47 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsLogin.UserType = type;
                 clsVariables.gstrUserType = type.ToString();
                 clsVariables.gstrClientId = client;
+                clsVariables.gblnOperatorClient = operatorClient;
+                mdi.ClientId = mdiClient;
+            }
+        }
+        // The client login's handlers, as the main window's Load joins them: the authentication's reply, the login's, and
+        // the replies to the login's follow-up requests (the client's details, bank and DP accounts).
+        void JoinClientLogin()
+        {
+            foreach (string[] join in new[] { new[] { "TC_OWS_INT_VALIDATE_TOKEN_RESP_Received", "mobjSocketLayer_TC_OWS_INT_VALIDATE_TOKEN_RESP_Received" },
+                new[] { "TC_OWS_INT_LOGIN_RESP_Received", "mobjSocketLayer_TC_OWS_INT_LOGIN_RESP_Received" },
+                new[] { "TC_INT_OWS_CLIENT_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DETAILS_RESP_Received" },
+                new[] { "TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_HDR_Received" },
+                new[] { "TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_BANK_DETAILS_RESP_Received" },
+                new[] { "TC_INT_OWS_CLIENT_DP_DETAILS_RESP_HDR_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DP_DETAILS_RESP_HDR_Received" },
+                new[] { "TC_INT_OWS_CLIENT_DP_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DP_DETAILS_RESP_Received" } })
+                Join(join[0], join[1]);
+        }
+        // A trader ('T', the stand-in's 1001): Continue in the success window of Client Authentication logs the client in,
+        // its follow-up requests asking for that client, whose details the stand-in answers: the client login completes.
+        [Fact]
+        public void ATradersContinueLogsTheAuthenticatedClientIn()
+        {
+            JoinClientLogin();
+            string client = clsVariables.gstrClientId, mdiClient = mdi.ClientId, name = clsVariables.gstrOWSClientName;
+            bool operatorClient = clsVariables.gblnOperatorClient;
+            try
+            {
+                clsVariables.gblnOperatorClient = false;
+                Menu("mnuClientAuthentication_Click");
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtClientId").Text = "C001";
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtTokenNo").Text = "1111";
+                Click(Find<Button>(mdi.gobjfrmClientAuth, "btnSubmit"));
+                Pump(() => mdi.gobjfrmClientAuthSuccess != null);
+                Click(mdi.gobjfrmClientAuthSuccess.Controls.OfType<Button>().Single(b => b.Text == "&Continue"));
+                Pump(() => clsVariables.gblnOperatorClient);
+                Assert.Equal("C001|ANITA RAO|&Client Logoff", clsVariables.gstrClientId + "|" + clsVariables.gstrOWSClientName + "|" + mdi.GetCliAuthMenuText());
+            }
+            finally
+            {
+                clsVariables.gstrClientId = client;
+                clsVariables.gstrOWSClientName = name;
                 clsVariables.gblnOperatorClient = operatorClient;
                 mdi.ClientId = mdiClient;
             }

@@ -411,10 +411,11 @@ namespace EvtaNo.BNCSUI
         }
      
         /// <summary>
-        /// This runs each time one of the follow-up replies has been handled. The login is
-        /// completed only when the details, bank and depository flags are all set.
+        /// This runs each time one of the follow-up replies has been handled (for a 'W' user), and
+        /// at each tick of the success form's timer. The login is completed only when the details,
+        /// bank and depository flags are all set.
         /// </summary>
-        private void OWSDetailsReceived()
+        internal void OWSDetailsReceived()
         {
             try
             {

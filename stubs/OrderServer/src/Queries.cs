@@ -28,6 +28,7 @@ namespace OrderServer
             Row.Of<RANDOM_TOKEN_GEN_REQ, RANDOM_TOKEN_GEN_RESP>(EnumInternalTranscode.TC_INT_RANDOM_TOKEN_GEN_REQ, EnumInternalTranscode.TC_INT_MFD_TOKEN_GENERATION_RESP, Token),
             Row.Of<INT_OWS_CLIENT_REGISTRATION_REQ, INT_OWS_CLIENT_REGISTRATION_RESP>(EnumInternalTranscode.OWS_CLIENT_REGISTRATION_REQ, EnumInternalTranscode.TC_OWS_INT_VALIDATE_TOKEN_RESP, (c, q, r) => ClientLogin(c, q, Text(q.ClientId), r)),
             Row.Of<INT_OWS_CLIENT_ANSWER_REQ, INT_OWS_CLIENT_REGISTRATION_RESP>(EnumInternalTranscode.OWS_CLIENT_ANSWER_REQ, EnumInternalTranscode.TC_OWS_INT_VALIDATE_TOKEN_RESP, (c, q, r) => ClientLogin(c, q, Text(q.ClientId), r)),
+            Row.Of<INT_OWS_CLIENT_REGISTRATION_REQ, INT_DOWNLOAD_ERROR_RESP>(EnumInternalTranscode.TC_OWS_INT_LOGIN_REQ, EnumInternalTranscode.TC_OWS_INT_LOGIN_RESP),
             Row.Of<INT_OWS_CLIENT_REGISTRATION_REQ, INT_DOWNLOAD_ERROR_RESP>(EnumInternalTranscode.TC_OWS_INT_CLIENT_LOGOUT, EnumInternalTranscode.TC_OWS_INT_CLIENT_LOGOFF_RESP),
             Row.Of<INT_OWS_CLIENT_BANK_DP_REQ, INT_OWS_CLIENT_DETAILS_RESP>(EnumInternalTranscode.INT_OWS_CLIENT_DETAILS_REQ, EnumInternalTranscode.TC_INT_OWS_CLIENT_DETAILS_RESP, ClientDetails),
         };
@@ -318,9 +319,9 @@ namespace OrderServer
         }
 
         /// <summary>Client authentication (its token, or the first-time answers): a known client whose TokenId (when
-        /// one was sent) is the CLIENT record's gets its name, token and strategy, and then the login reply, after
-        /// which the workstation asks for the client's details; else ErrorId 1 (invalid client id) or 8 (the token is
-        /// not valid).</summary>
+        /// one was sent) is the CLIENT record's gets its name, token and strategy (the client's login, which the
+        /// workstation's Continue asks for, is answered by its row); else ErrorId 1 (invalid client id) or 8 (the token
+        /// is not valid).</summary>
         static object ClientLogin(Connection c, object request, string client, INT_OWS_CLIENT_REGISTRATION_RESP reply)
         {
             Server s = c.Server;
@@ -340,10 +341,7 @@ namespace OrderServer
             reply.clientid = Text(client, 12);
             reply.ClinetName = Text(record["c_aClientName"], 60);
             reply.TokenId = Text(sent ?? string.Empty, 20);
-            Put(reply, record);
-            c.Send(reply);
-            c.Send(s.Fill(request, typeof(INT_DOWNLOAD_ERROR_RESP), (short)EnumInternalTranscode.TC_OWS_INT_LOGIN_RESP));
-            return null;
+            return Put(reply, record);
         }
 
         /// <summary>The client's details (its CLIENT record); ErrorId 1 for an unknown client.</summary>
