@@ -907,8 +907,9 @@ namespace TraderWorkstation.Tests
                 new[] { "TC_INT_OWS_CLIENT_DP_DETAILS_RESP_Received", "mobjSocketLayer_TC_INT_OWS_CLIENT_DP_DETAILS_RESP_Received" } })
                 Join(join[0], join[1]);
         }
-        // A trader ('T', the stand-in's 1001): Continue in the success window of Client Authentication logs the client in,
-        // its follow-up requests asking for that client, whose details the stand-in answers: the client login completes.
+        // A trader ('T', the stand-in's 1001): Client Authentication shows the stand-in's refusal of a wrong token and
+        // takes the right one; Continue in its success window logs the client in, its follow-up requests asking for that
+        // client, whose details the stand-in answers: the client login completes.
         [Fact]
         public void ATradersContinueLogsTheAuthenticatedClientIn()
         {
@@ -920,6 +921,10 @@ namespace TraderWorkstation.Tests
                 clsVariables.gblnOperatorClient = false;
                 Menu("mnuClientAuthentication_Click");
                 Find<TextBox>(mdi.gobjfrmClientAuth, "txtClientId").Text = "C001";
+                Find<TextBox>(mdi.gobjfrmClientAuth, "txtTokenNo").Text = "2222";
+                Click(Find<Button>(mdi.gobjfrmClientAuth, "btnSubmit"));
+                Label message = Find<Label>(mdi.gobjfrmClientAuth, "lblErrMsg");
+                Pump(() => message.Text == "The token ID is not valid,please enter the correct token ID.");
                 Find<TextBox>(mdi.gobjfrmClientAuth, "txtTokenNo").Text = "1111";
                 Click(Find<Button>(mdi.gobjfrmClientAuth, "btnSubmit"));
                 Pump(() => mdi.gobjfrmClientAuthSuccess != null);

@@ -2276,21 +2276,22 @@ namespace RaldeVia.MiraVex
         }
 
         /// <summary>
-        /// Error ids of the client registration reply (INT_OWS_CLIENT_REGISTRATION_RESP).
+        /// Error ids of the client registration reply (INT_OWS_CLIENT_REGISTRATION_RESP), the ones the
+        /// authentication form's TokenValidationErrorResponse reads.
         /// </summary>
         public enum TWS_MdiResponseCodes
         {
-            InvalidClientId = 1,
-            ProblemWithDataBase = 2,
-            AnswersAreIncorrect = 3,
-            ClientIdandTokenIdNotMatch = 4,
-            ClientIsAlreadyLoggedIn = 5,
-            ClientIdIsLocked = 6,
-            TokenIdIsInvalid = 7,
-            ClientHasNotYetAgreedToTheDisclaimer = 8,
-            ClientIsDisabled = 9,
-            TokenHasExpired = 10,
-            AttemptToLogTradeICustomer = 11
+            InvalidClientId = 21,
+            ProblemWithDataBase = 22,
+            AnswersAreIncorrect = 23,
+            ClientIdandTokenIdNotMatch = 24,
+            ClientIsAlreadyLoggedIn = 25,
+            ClientIdIsLocked = 26,
+            TokenIdIsInvalid = 27,
+            ClientHasNotYetAgreedToTheDisclaimer = 28,
+            ClientIsDisabled = 29,
+            TokenHasExpired = 31,
+            AttemptToLogTradeICustomer = 32
         }
 
         /// <summary>

@@ -14,6 +14,7 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
 using EnumInternalTranscode = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode;
+using TWS_MdiResponseCodes = RaldeVia.MiraVex.clsConstantsEnums.TWS_MdiResponseCodes;
 
 namespace OrderServer
 {
@@ -320,8 +321,8 @@ namespace OrderServer
 
         /// <summary>Client authentication (its token, or the first-time answers): a known client whose TokenId (when
         /// one was sent) is the CLIENT record's gets its name, token and strategy (the client's login, which the
-        /// workstation's Continue asks for, is answered by its row); else ErrorId 1 (invalid client id) or 8 (the token
-        /// is not valid).</summary>
+        /// workstation's Continue asks for, is answered by its row); else the invalid client id's or the invalid token's
+        /// error id.</summary>
         static object ClientLogin(Connection c, object request, string client, INT_OWS_CLIENT_REGISTRATION_RESP reply)
         {
             Server s = c.Server;
@@ -330,12 +331,12 @@ namespace OrderServer
             string sent = token == null ? null : Text((char[])token.GetValue(request));
             if (record == null)
             {
-                reply.IntRespHeader.ErrorId = 1;
+                reply.IntRespHeader.ErrorId = (short)TWS_MdiResponseCodes.InvalidClientId;
                 return reply;
             }
             if (sent != null && record.ContainsKey("TokenId") && record["TokenId"] != sent)
             {
-                reply.IntRespHeader.ErrorId = 8;
+                reply.IntRespHeader.ErrorId = (short)TWS_MdiResponseCodes.TokenIdIsInvalid;
                 return reply;
             }
             reply.clientid = Text(client, 12);
