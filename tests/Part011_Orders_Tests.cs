@@ -924,7 +924,8 @@ namespace TraderWorkstation.Tests
             clsVariables.Coll_GetAlgoStrategyName.Clear(); clsVariables.Coll_GetAlgoStrategyId.Clear();
             frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
             var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved", "TC_INT_ALGO_FIRST_LEVEL_ACK_Received",
-                "TC_INT_ALGO_ORDER_ENTRY_RSP_Received", "TC_INT_ALGO_ORDER_CAN_RSP_Received" }.Select(name =>
+                "TC_INT_ALGO_ORDER_ENTRY_RSP_Received", "TC_INT_ALGO_ORDER_CAN_RSP_Received", "TC_INT_OI_DONE_FOR_DAY_RESP_Received",
+                "TC_INT_LOCAL_OI_SERIES_CHANGE_RESP_Received" }.Select(name =>
                 new { Event = typeof(clsSocketLayer).GetEvent(name), Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
             foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
             try
@@ -1296,6 +1297,83 @@ namespace TraderWorkstation.Tests
                 mdi.gobjfrmBlotter = null;
                 blotter.Dispose();
             }
+        }
+
+        // Done For Day on an accepted instruction (the blotter's menu): the stand-in answers -1012 (it had no row for it) with
+        // its Y, and the row shows DoneForDay.
+        [Fact]
+        public void DoneForDayOnAnInstructionIsAnsweredAndShownOnItsRow()
+        {
+            OnADealingInstruction(100, (blotter, sheet, row) =>
+            {
+                sheet.SetActiveCell(row, 0);
+                Meanwhile(() => typeof(frmBlotter).GetMethod("mnuDFD_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty }));
+                Pump(() => sheet.Cells[row, sheet.Columns["OIB_STATUS"].Index].Text == "DoneForDay");
+            });
+        }
+
+        // Change Series on an accepted ACME instruction (the blotter's menu, the IL series picked in the series box): the
+        // stand-in answers -20171 (it had no row for it) with the instruction's number, and the row and the stored
+        // instruction move to ACMEIL.
+        [Fact]
+        public void ChangeSeriesOnAnInstructionIsAnsweredWithItsNumber()
+        {
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "ILSementSecurity.txt"));
+            string file = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName());
+            File.WriteAllLines(file, lines.Take(lines.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(file, "ILSementSecurity");
+            OnADealingInstruction(100, (blotter, sheet, row) =>
+            {
+                string number = sheet.Cells[row, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text;
+                sheet.SetActiveCell(row, 0);
+                using (System.Windows.Forms.Timer pick = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    pick.Tick += (s, e) =>
+                    {
+                        frmDecimal series = Application.OpenForms.OfType<frmDecimal>().FirstOrDefault(f => f.Visible);
+                        if (series == null) return;
+                        pick.Stop();
+                        Find<RadioButton>(series, "rdoIL").Checked = true;
+                        Click(Find<Button>(series, "btnOk"));
+                    };
+                    pick.Start();
+                    typeof(frmBlotter).GetMethod("mnuChangeSeries_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                }
+                Pump(() => sheet.Cells[row, sheet.Columns["TokenId"].Index].Text == "ACMEIL");
+                Assert.Equal("ACMEIL", Query("select distinct OIB_SECURITY_ID from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + number).Rows[0][0]);
+            });
+        }
+
+        // Release NSE Order(s) on an accepted BUY ACME instruction (the blotter's menu, the blotter the main window's active
+        // child): the order window opens with its security, its 100 and its product MARGIN (it opened at 1 with no products:
+        // " Product can not be blank"), and Buy sends the instruction's order, which the stand-in confirms.
+        [Fact]
+        public void ReleaseNseOnAnInstructionOpensItsOrderWhichIsConfirmed()
+        {
+            OnADealingInstruction(100, (blotter, sheet, row) =>
+            {
+                object socket = typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+                mdi.Show();
+                typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, socket);
+                blotter.MdiParent = mdi;
+                blotter.Show();
+                try
+                {
+                    Pump(() => mdi.ActiveMdiChild == blotter);
+                    string number = sheet.Cells[row, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text;
+                    sheet.SetActiveCell(row, 0);
+                    typeof(frmBlotter).GetMethod("mnuReleaseNSE_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                    frmOrderEntry form = mdi.gobjfrmOrderEntry;
+                    Assert.Equal("NSE ACME 100 MARGIN", string.Join(" ", new[] { "cboExchange", "txtSecId", "txtQty", "cboProduct" }.Select(n => form.Controls.Find(n, true).Single().Text)));
+                    Click(Find<Button>(form, "btnBuy"));
+                    Pump(() => Query("select * from ORDERS where ORD_STATUS = 'C' and ORD_INTERNALREFID = " + number).Rows.Count == 1);
+                }
+                finally
+                {
+                    blotter.Hide();
+                    mdi.Hide();
+                }
+            });
         }
 
         // Basket Back Out (AFI): a basket sent from Basket Order Entry trades at the stand-in; its order picked in the

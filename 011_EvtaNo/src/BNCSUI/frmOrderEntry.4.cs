@@ -717,6 +717,19 @@ namespace EvtaNo.BNCSUI
                 ATOrderType = mobjOrderSnapshot.ATOrderType;
                 TrailingOrderRefID = mobjOrderSnapshot.TrailingOrderRefID;
                 TrlAtMktFlag = mobjOrderSnapshot.TrlAtMktFlag;
+                // A blotter instruction released to an exchange (the dealer edition leaves the product list empty and the
+                // quantity at 1): the exchange's products with the instruction's own (its stored code; the blotter shows a
+                // short text), its outstanding quantity and its number, as the derivative window's PopulateOrderData takes them.
+                if (clsVariables.isReleaseNSE || clsVariables.isReleaseBSE)
+                {
+                    clsBALCommon.gobjclsFunction.PopulateProduct(ref cboProduct, new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage(), cboInstrument.Text, cboBuySell.Text.Trim(), cboExchange.Text.Trim());
+                    DataTable ldtOI = clsBALCommon.gobjclsorderBlotter.GetOIRow(clsBALCommon.gobjclsFunction.ConvertToDouble(mobjOrderSnapshot.OINo));
+                    string lsProduct;
+                    if (ldtOI != null && ldtOI.Rows.Count > 0 && clsConstantsEnums.ProductValuesRev.TryGetValue(ldtOI.Rows[0]["OIB_PRODUCT"].ToString(), out lsProduct))
+                        cboProduct.Text = lsProduct;
+                    txtOINo.Text = mobjOrderSnapshot.OINo;
+                    txtQty.Text = CalcOutstdExecQtyForOEForm().ToString();
+                }
             }
             catch (Exception exp)
             {

@@ -3,7 +3,8 @@
 // OI with its number and status) and, when it names another dealer, pushed to that dealer as an incoming OI (-1000);
 // a zero quantity or an unknown OI is refused (-20470 with the text). The dealer lists (-7054 active, -7050 rule
 // engine) are the users file's users, active while logged on; a dealer's accept or reject of an OI is taken (-1157, the
-// local ones -1310, with the outcome), answered to the dealer and to the OI's sales trader.
+// local ones -1310, with the outcome), answered to the dealer and to the OI's sales trader. Done for the day (-1012) is
+// answered -1171 (Y for an OI it holds), a series change (-20171) -1318 with the OI's number and its new security.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,6 +30,8 @@ namespace OrderServer
             Instructions(TC_INT_LOCAL_OI_ASSIGN_TO_ST_REQ, TC_INT_LOCAL_OI_ASSIGN_TO_ST_RESP, 'D'),
             Row.Of<INT_RE_DEALER_LIST_REQ, INT_MDI_ESMM_RESP_HDR>(TC_INT_ACTIVE_DEALER_LIST_REQ, TC_INT_ACTIVE_DEALER_LIST_RESP_HEADER, Dealers),
             Row.Of<INT_RE_DEALER_LIST_REQ, INT_MDI_ESMM_RESP_HDR>(TC_INT_RE_DEALER_LIST_REQ, TC_INT_RE_DEALER_LIST_RESP_HEADER, Dealers),
+            Row.Of<FIX_OI_DONE_FOR_THE_DAY_REQ, FIX_OI_DONE_FOR_THE_DAY_RESP>(TC_INT_OI_DONE_FOR_DAY_REQ, TC_INT_OI_DONE_FOR_DAY_RESP, DoneForDay),
+            Row.Of<FIX_SERIES_CHANGE_REQUEST, FIX_SERIES_CHANGE_RESP>(InteractiveSeriesChange, TC_INT_LOCAL_OI_SERIES_CHANGE_RESP),
         }.Concat(new[] { TC_INT_OI_CONF_RESP, TC_INT_OI_MOD_CONF_RESP, TC_INT_OI_CAN_CONF_RESP, TC_INT_OI_REASSGN_RESP,
             TC_INT_OI_REJ_RESP, TC_INT_OI_MOD_REJ_RESP, TC_INT_OI_CAN_REJ_RESP, TC_INT_LOCAL_OI_ACK_RESP, TC_INT_LOCAL_OI_REJ_RESP,
             TC_INT_LOCAL_OI_MOD_ACK_RESP, TC_INT_LOCAL_OI_MOD_REJ_RESP, TC_INT_LOCAL_OI_CAN_ACK_RESP, TC_INT_LOCAL_OI_CAN_REJ_RESP,
@@ -115,6 +118,18 @@ namespace OrderServer
                     push.subOIRequest.SubOIData.Side[0] = data.cSide == 'B' ? '1' : data.cSide == 'S' ? '2' : data.cSide;
                 s.Push(dealer, push);
             }
+            return reply;
+        }
+
+        /// <summary>Done for the day on an OI: Y (done) for an OI it holds, else N (the blotter's "Done for the day failed").</summary>
+        static object DoneForDay(Connection c, FIX_OI_DONE_FOR_THE_DAY_REQ request, FIX_OI_DONE_FOR_THE_DAY_RESP reply)
+        {
+            Server s = c.Server;
+            lock (s.mobjInstructions)
+            {
+                reply.Status[0] = s.mobjInstructions.ContainsKey(request.OINumber) ? 'Y' : 'N';
+            }
+            reply.IntRespHeader.TimeStamp = Seconds(DateTime.Now);
             return reply;
         }
 
