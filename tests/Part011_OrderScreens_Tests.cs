@@ -320,6 +320,59 @@ namespace TraderWorkstation.Tests
             mdi.gobjfrmSpreadOrderEntry = null;
         }
 
+        // The spread window's pickers: the Jan contract picked in the security list (the symbol's double-click) fills the first
+        // leg and the next contract the second; S1001 picked in the custodian list (the participant's double-click) fills the
+        // participant; the spread goes out with them (the window's tags and its handlers' tags had values of their own).
+        [Fact]
+        public void TheSpreadWindowsPickedContractAndCustodianGoOut()
+        {
+            string ftp = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp"), file = Path.Combine(Path.GetTempPath(), "p011c" + Path.GetRandomFileName());
+            string[] lines = File.ReadAllLines(Path.Combine(ftp, "DrvParticipantMaster.txt"));
+            File.WriteAllLines(file, lines.Take(lines.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(file, "DRV_PARTICIPANT_MASTER");
+            DataTable[] kept = { clsVariables.gdtEQCustodian, clsVariables.gdtDrvCustodian, clsVariables.gdtCdxCustodian, clsVariables.gdtCmdCustodian };
+            clsLogin.GetCustodian();
+            frmSecurityList otherList = mdi.gobjfrmSecurityList;
+            mdi.gobjfrmSecurityList = null;
+            frmSpreadOrderEntry form = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+            mdi.gobjfrmSpreadOrderEntry = form;
+            try
+            {
+                form.Show(mdi);
+                form.LoadEvents();
+                Find<ComboBox>(form, "cboInstrument").Text = Find<ComboBox>(form, "cboInstrument1").Text = "FUTSTK";
+                Type(form, "txtSecId", "ACME");
+                typeof(frmSpreadOrderEntry).GetMethod("txtSecId_MouseDoubleClick", Any).Invoke(form, new object[] { null, null });
+                frmSecurityList list = mdi.gobjfrmSecurityList;
+                FarPoint.Win.Spread.SheetView contracts = Find<FarPoint.Win.Spread.FpSpread>(list, "fpSecurityList").ActiveSheet;
+                Pump(() => contracts.RowCount == 2);
+                contracts.SetActiveCell(Enumerable.Range(0, 2).Single(r => Enumerable.Range(0, contracts.ColumnCount).Any(c => contracts.Cells[r, c].Text == "ACME27JANFUT")), 0);
+                Click(Find<Button>(list, "btnOk"));
+                Assert.Equal("ACME 28 Jan 2027 25 Feb 2027", string.Join(" ", new[] { "txtSecId", "txtExpDt", "txtExpDt1" }.Select(b => Find<TextBox>(form, b).Text)));
+                Type(form, "txtSecId1", "ACME");
+                Type(form, "txtQty1", "500");
+                Type(form, "txtPrice1", "10");
+                Type(form, "txtClientId", "C001");
+                typeof(frmSpreadOrderEntry).GetMethod("txtCustID_DoubleClick", Any).Invoke(form, new object[] { null, null });
+                frmCustodianList custodians = mdi.gobjfrmCustodianList;
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(custodians, "fpCustodianList").ActiveSheet;
+                rows.SetActiveCell(Enumerable.Range(0, rows.RowCount).First(r => rows.Cells[r, 0].Text == "S1001"), 0);
+                Click(Find<Button>(custodians, "btnOk"));
+                Assert.Equal("S1001", Find<TextBox>(form, "txtCustID").Text);
+                Click(Find<Button>(form, "btnBuy"));
+                Pump(() => standIn.Server.Orders.Count == 1 && clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_ORDERS").Rows.Count == 2);
+                Assert.Equal("S1001", new string(((OE_REQUEST_SPREAD_2L)standIn.Server.Orders[0].Request).Settlor).Trim('\0', ' '));
+                Assert.Equal(new[] { "ACME27FEBFUT", "ACME27JANFUT" }, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_SEM_SMST_SECURITY_ID from DRV_ORDERS order by 1").Rows.Cast<DataRow>().Select(r => r[0].ToString()));
+            }
+            finally
+            {
+                mdi.gobjfrmSpreadOrderEntry = null;
+                mdi.gobjfrmSecurityList?.Close();
+                mdi.gobjfrmSecurityList = otherList;
+                clsVariables.gdtEQCustodian = kept[0]; clsVariables.gdtDrvCustodian = kept[1]; clsVariables.gdtCdxCustodian = kept[2]; clsVariables.gdtCmdCustodian = kept[3];
+            }
+        }
+
         // The spread window's Cancel closes it (its button had no handler: the window stayed open until the program ended).
         [Fact]
         public void TheSpreadWindowsCancelClosesIt()
