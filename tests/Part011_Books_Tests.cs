@@ -110,11 +110,11 @@ namespace TraderWorkstation.Tests
 
         static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
 
-        void Order(string price, string quantity, string exchange = "NSE")
+        void Order(string price, string quantity, string exchange = "NSE", string client = "C001")
         {
             mdi.ShowOrderEntry("E", exchange, "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
             frmOrderEntry form = mdi.gobjfrmOrderEntry;
-            foreach (string[] field in new[] { new[] { "txtSecId", "ACME" }, new[] { "txtPrice", price }, new[] { "txtQty", quantity }, new[] { "txtClientId", "C001" } })
+            foreach (string[] field in new[] { new[] { "txtSecId", "ACME" }, new[] { "txtPrice", price }, new[] { "txtQty", quantity }, new[] { "txtClientId", client } })
             {
                 TextBox box = Find<TextBox>(form, field[0]);
                 box.Text = field[1];
@@ -123,11 +123,12 @@ namespace TraderWorkstation.Tests
             Click(Find<Button>(form, "btnBuy"));
         }
 
-        // The menu's query, its selection window's OK (as it opens), the book it opens and the rows of the book's (buy) grid.
-        void Book(clsConstantsEnums.EnumQueries query, string caption, Func<Form> book, string grid, int rows)
+        // The menu's query (or a selection window already open), its selection window's OK (as it opens), the book it opens and
+        // the rows of the book's (buy) grid.
+        void Book(clsConstantsEnums.EnumQueries query, string caption, Func<Form> book, string grid, int rows, frmClientQuery selection = null)
         {
-            mdi.OpenClientQuery(query, caption);
-            frmClientQuery selection = mdi._objfrmClientQuery;
+            if (selection == null) mdi.OpenClientQuery(query, caption);
+            selection = selection ?? mdi._objfrmClientQuery;
             Click(Find<Button>(selection, "btnOk"));
             Pump(() => book() != null && !book().IsDisposed, () => caption + ": " + string.Concat(selection.Controls.Find("lblError", true).Select(c => c.Text)));
             Pump(() => Find<FarPoint.Win.Spread.FpSpread>(book(), grid).ActiveSheet.NonEmptyRowCount == rows,
@@ -189,6 +190,63 @@ namespace TraderWorkstation.Tests
                     Pump(() => sheet.NonEmptyRowCount == (status.Item2 == "" ? 0 : 1), () => status.Item1 + ": " + sheet.NonEmptyRowCount + " rows");
                     Assert.True(status.Item2 == "" || Enumerable.Range(0, sheet.ColumnCount).Any(c => sheet.Cells[0, c].Text.StartsWith(status.Item2)), status.Item1);
                 }
+            }
+            finally
+            {
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
+        // Activity Log from the pending book (the open order's row) and from Previous Trades (the trade's row) opens the activity
+        // log of that order (the buttons' query kinds stood at values of their own, which the result window opens nothing for:
+        // the button then threw on the missing activity log).
+        [Fact]
+        public void ActivityLogFromEitherBookOpensTheOrdersActivityLog()
+        {
+            Form child = TwoOrdersShown();
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1);
+                FarPoint.Win.Spread.FpSpread grid = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy");
+                grid.ActiveSheet.SetActiveCell(0, 0);
+                typeof(Control).GetMethod("OnEnter", Any).Invoke(grid, new object[] { EventArgs.Empty });
+                Click(Find<Button>(mdi.gobjfrmPendingOrder, "btnActivityLog"));
+                Pump(() => mdi.gobjfrmActivityLog != null && Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmActivityLog, "fpBuyActivity").ActiveSheet.NonEmptyRowCount == 1, () => "no activity log of the open order");
+                Book(clsConstantsEnums.EnumQueries.PreviousTrades, "Previous Trades", () => mdi.gobjfrmPreviousTrades, "fpSpreadBuy", 1);
+                frmPreviousTrades book = mdi.gobjfrmPreviousTrades;
+                Find<FarPoint.Win.Spread.FpSpread>(book, "fpSpreadBuy").ActiveSheet.AddSelection(0, -1, 1, -1);
+                typeof(frmPreviousTrades).GetMethod("fpSpreadBuy_SelectionChanged", Any).Invoke(book, new object[] { null, null });
+                Click(Find<Button>(book, "btnActivityLog"));
+                Pump(() => mdi.gobjfrmActivityLog != null && Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmActivityLog, "fpBuyActivity").ActiveSheet.NonEmptyRowCount == 2, () => "no activity log of the traded order");
+            }
+            finally
+            {
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
+        // The pending book's Query opens its selection with its lists filled (it passed a query kind of its own, which the
+        // selection's load doesn't know), and its OK for C003 lists C003's open order, not C001's.
+        [Fact]
+        public void ThePendingBooksQueryOpensItsSelectionAndListsTheClientsOrders()
+        {
+            Order("2400", "5");
+            Order("2390", "3", client: "C003");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS").Rows.Count == 2);
+            Form child = ChildShown();
+            try
+            {
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 2);
+                Click(Find<Button>(mdi.gobjfrmPendingOrder, "cmdQuery"));
+                frmClientQuery selection = mdi._objfrmClientQuery;
+                Assert.True(new[] { "cboExch", "cboOrderStatus", "cboProductId" }.All(list => Find<ComboBox>(selection, list).Items.Count > 0), "an empty list");
+                Find<ComboBox>(selection, "cboProCli").Text = "CLI";
+                Find<TextBox>(selection, "txtClientId").Text = "C003";
+                Book(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection", () => mdi.gobjfrmPendingOrder, "fpBuy", 1, selection);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmPendingOrder, "fpBuy").ActiveSheet;
+                Assert.Equal("C003", sheet.Cells[0, sheet.Columns["ORD_CLIENT_ID"].Index].Text);
             }
             finally
             {
