@@ -373,6 +373,60 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The dealer blotter's Apply Filter applies what Set Filter saved: C003's instructions shown (the filter window's Show
+        // and Save Filter), the blotter then unfiltered, Apply Filter hides C001's row and says so (the menu asked for a kind of
+        // its own, which the filter window only reads, not applies).
+        [Fact]
+        public void TheBlottersApplyFilterAppliesTheSavedFilter()
+        {
+            string folder = clsBALCommon.gobjclsVariable.ApplicationFilterDirectory;
+            clsBALCommon.gobjclsVariable.ApplicationFilterDirectory = Path.Combine(Path.GetTempPath(), "p011f" + Path.GetRandomFileName());
+            clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml") });
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            List<string> boxes = new List<string>();
+            System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
+            close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
+                .ForEach(box => { boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box)); box.Close(); });
+            try
+            {
+                foreach (string client in new[] { "C001", "C003" })
+                {
+                    object row = new BlotterDetail();
+                    foreach (FieldInfo text in typeof(BlotterDetail).GetFields().Where(f => f.FieldType == typeof(string))) text.SetValue(row, "");
+                    BlotterDetail detail = (BlotterDetail)row;
+                    detail.OIB_ID = 9000000 + int.Parse(client.Substring(1)); detail.ClientId = client; detail.SecurityName = "ACME"; detail.Quantity = 10; detail.Status = "Assigned";
+                    blotter.AddBlotterDetail(detail);
+                }
+                typeof(frmBlotter).GetMethod("mnuSetFilter_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                frmFilter filter = mdi.gobjfrmFilter;
+                Find<ListBox>(filter, "lstSelectClient").SelectedItem = "C003";
+                Click(Find<Button>(filter, "btnAddClient"));
+                Click(Find<Button>(filter, "btnShow"));
+                Click(Find<Button>(filter, "btnSaveFilter"));
+                Click(Find<Button>(filter, "btnClose"));
+                blotter.ShowAllRows();
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
+                Func<string> shown = () => string.Join(" ", Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Rows[r].Visible && sheet.Cells[r, sheet.Columns["OIB_CLIENT_ID"].Index].Text != "")
+                    .Select(r => sheet.Cells[r, sheet.Columns["OIB_CLIENT_ID"].Index].Text));
+                Assert.Equal("C001 C003", shown());
+                close.Start();
+                typeof(frmBlotter).GetMethod("mnuApplyFilter_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                Assert.Equal("C003", shown());
+                Assert.Equal(new[] { "Filter has been applied" }, boxes);
+            }
+            finally
+            {
+                close.Dispose();
+                mdi.gobjfrmFilter?.Close();
+                mdi.gobjfrmFilter = null;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+                clsBALCommon.gobjclsVariable.ApplicationFilterDirectory = folder;
+                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+            }
+        }
+
         // The spread window's Cancel closes it (its button had no handler: the window stayed open until the program ended).
         [Fact]
         public void TheSpreadWindowsCancelClosesIt()

@@ -621,8 +621,8 @@ namespace RaldeVia.MiraVex
         {
             SetFilter = 1,
             ApplyFilter,
-            APPLYONLOGIN = 3,
-            Apply = 4,
+            APPLYONLOGIN = ApplyFilter,
+            Apply = ApplyFilter,
             Show = 5,
         }
 
