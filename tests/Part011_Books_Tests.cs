@@ -255,6 +255,65 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A pick in the picker another window opens fills the window: C003 in the client lists of Demat Balance and the
+        // preferences, ACME in the security lists of the pending selection and Cover Order, S1001 in Cover Order's custodian
+        // list (each window tagged its picker with one name of itself and its handler read another).
+        [Fact]
+        public void APickInTheOtherWindowsPickersFillsThem()
+        {
+            Action<Form, string, Func<Form>, string, string, string> choose = (form, opener, picker, grid, value, box) =>
+            {
+                form.GetType().GetMethod(opener, Any).Invoke(form, new object[] { null, null });
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(picker(), grid).ActiveSheet;
+                Func<int> row = () => Enumerable.Range(0, rows.RowCount).Where(r => Enumerable.Range(0, rows.ColumnCount).Any(c => rows.Cells[r, c].Text == value)).DefaultIfEmpty(-1).First();
+                Pump(() => row() >= 0, () => opener + ": no " + value);
+                rows.SetActiveCell(row(), 0);
+                Click(Find<Button>(picker(), "btnOk"));
+                Assert.Equal(opener + " " + value, opener + " " + Find<TextBox>(form, box).Text);
+            };
+            string[] lines = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "ParticipantMaster.txt"));
+            string file = Path.Combine(Path.GetTempPath(), "p011b" + Path.GetRandomFileName());
+            File.WriteAllLines(file, lines.Take(lines.Length - 1));
+            clsBALCommon.gobjclsLogin.SaveToDb(file, "PARTICIPANT_MASTER");
+            System.Data.DataTable[] kept = { clsVariables.gdtEQCustodian, clsVariables.gdtDrvCustodian, clsVariables.gdtCdxCustodian, clsVariables.gdtCmdCustodian };
+            clsLogin.GetCustodian();
+            frmSecurityList otherList = mdi.gobjfrmSecurityList;
+            clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml") });
+            bool fromMF = clsBALCommon.gobjclsVariable.gblnDematFromMF;
+            clsBALCommon.gobjclsVariable.gblnDematFromMF = false; // Orders > Demat Balance, not the MF menu's (its client list is the MF one)
+            Form child = ChildShown();
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuDematBalance_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                choose(mdi.gobjfrmDematBalance, "txtClientId_MouseDoubleClick", () => mdi.gobjfrmClientList, "fpClientList", "C003", "txtClientId");
+                using (frmPreferences preferences = new frmPreferences())
+                    choose(preferences, "txtClientId_DoubleClick", () => mdi.gobjfrmClientList, "fpClientList", "C003", "txtClientId");
+                mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.PENDING, "Pending Order Selection");
+                Find<ComboBox>(mdi._objfrmClientQuery, "cboExch").Text = "NSE";
+                Find<ComboBox>(mdi._objfrmClientQuery, "cboInstrument").Text = "EQUITY";
+                choose(mdi._objfrmClientQuery, "txtSymbol_MouseDoubleClick", () => mdi.gobjfrmSecurityList, "fpSecurityList", "ACME", "txtSymbol");
+                mdi.gobjfrmSecurityList.Close();
+                mdi.gobjfrmSecurityList = null;
+                typeof(frmMDI).GetMethod("mnuCoverOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Form cover = (Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi);
+                Find<ComboBox>(cover, "cboInstrument").Text = "EQUITY";
+                choose(cover, "txtSecurityId_MouseDoubleClick", () => mdi.gobjfrmSecurityList, "fpSecurityList", "ACME", "txtSecurityId");
+                choose(cover, "txtCustID_DoubleClick", () => mdi.gobjfrmCustodianList, "fpCustodianList", "S1001", "txtCustId");
+            }
+            finally
+            {
+                typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).SetValue(mdi, null);
+                mdi.gobjfrmSecurityList?.Close();
+                mdi.gobjfrmSecurityList = otherList;
+                clsVariables.gdtEQCustodian = kept[0]; clsVariables.gdtDrvCustodian = kept[1]; clsVariables.gdtCdxCustodian = kept[2]; clsVariables.gdtCmdCustodian = kept[3];
+                clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                clsBALCommon.gobjclsVariable.gblnDematFromMF = fromMF;
+                child.Close();
+                mdi.Hide();
+            }
+        }
+
         // A trade (ACME 10 @ 2460, C001, CASH) on the exchange, the main window shown with the child, and the previous trades'
         // book with the trade's row picked as a click picks it (selected, active, the buy grid chosen).
         frmPreviousTrades TradeInTheBook(string exchange, Form child)
