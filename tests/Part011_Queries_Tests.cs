@@ -438,6 +438,32 @@ namespace TraderWorkstation.Tests
                 blotter.Dispose();
             }
         }
+        // The blotter's Set Filter: a side added and Save keep the filter in the user's BlotterFilter folder, under the user.
+        [Fact]
+        public void ASavedBlotterFilterLiesInTheUsersBlotterFilterFolder()
+        {
+            string saved = Path.Combine(clsBALCommon.gobjclsVariable.DefaultDirectory, "TWS", "BlotterFilter", "1001", "FilterSettings.xml");
+            if (File.Exists(saved)) File.Delete(saved);
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            try
+            {
+                typeof(frmBlotter).GetMethod("mnuSetFilter_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                frmFilter filter = mdi.gobjfrmFilter;
+                Assert.Equal("Buy", Find<ListBox>(filter, "LstSelectSide").Text);
+                Click(Find<Button>(filter, "btnAddSide"));
+                Click(Find<Button>(filter, "btnSaveFilter"));
+                Assert.Equal("Filter saved as FilterSettings.xml", Find<Label>(filter, "lblErrMsg").Text);
+                Assert.Contains("Buy", File.ReadAllText(saved));
+            }
+            finally
+            {
+                mdi.gobjfrmFilter?.Close();
+                mdi.gobjfrmFilter = null;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+                if (File.Exists(saved)) File.Delete(saved);
+            }
+        }
         // Print To File: once the report is written (the save dialog offered, here cancelled), the reports window gives its
         // controls back as Print To Window does ("Report Generated", Show and Exit enabled) rather than keep "Generating Report..".
         [Fact]

@@ -147,6 +147,7 @@ namespace EvtaNo.BNCSUI
             lobjVariables.ApplicationDatabaseDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryDatabase)).FullName;
             lobjVariables.ApplicationMktWtchDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryMktFiles)).FullName;
             lobjVariables.ApplicationUploadDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryUpload)).FullName;
+            lobjVariables.ApplicationFilterDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryOIFilter)).FullName;
             Directory.CreateDirectory(Path.Combine(lobjVariables.DefaultDirectory, clsConstantsEnums.gstrConstDirectoryCommon));
 
             // The settings (root AppSettings), and the blotter's, the market watch's and the order
