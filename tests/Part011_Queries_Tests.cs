@@ -438,6 +438,56 @@ namespace TraderWorkstation.Tests
                 blotter.Dispose();
             }
         }
+        // Enable Tooltip (the blotter's menu) and the pointer on an instruction's row: the tooltip shows the row's quantities,
+        // status and prices beside their labels, each value drawn in its row.
+        [Fact]
+        public void TheBlottersTooltipShowsTheRowsQuantitiesStatusAndPrices()
+        {
+            clsVariables.gstrAFI = true;
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            clsSocketLayer.DataReceivedEventHandler confirmed = (clsSocketLayer.DataReceivedEventHandler)Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_TC_INT_LOCAL_OI_CONF_RESP_Received");
+            layer.TC_INT_LOCAL_OI_CONF_RESP_Received += confirmed;
+            try
+            {
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
+                clsOrderInstruction oi = new clsOrderInstruction();
+                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = 500; oi.Price = 2400;
+                mdi.SendDataToOrs(oi.SendOIRequest());
+                Pump(() => sheet.RowCount > 0 && sheet.Cells[0, sheet.Columns["OIB_QUANTITY"].Index].Text == "500");
+                typeof(frmBlotter).GetMethod("mnuEnableTooltip_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                FarPoint.Win.Spread.FpSpread spread = Find<FarPoint.Win.Spread.FpSpread>(blotter, "fpMainSpread");
+                System.Drawing.Point at = Enumerable.Range(0, spread.Height).SelectMany(y => Enumerable.Range(0, spread.Width).Select(x => new System.Drawing.Point(x, y)))
+                    .First(p => { var c = spread.GetCellFromPixel(0, 0, p.X, p.Y); return c.Row == 0 && c.Column == 0; });
+                typeof(Control).GetMethod("OnMouseMove", Any).Invoke(spread, new object[] { new MouseEventArgs(MouseButtons.None, 0, at.X, at.Y, 0) });
+                Assert.True(mdi.gobjfrmToolTip.Visible);
+                DataGridView tip = Find<DataGridView>(mdi.gobjfrmToolTip, "tooltip");
+                Assert.Equal("Total Qty 500|Pending Qty 500|Executed Qty 0|Status Assigned|Avg Price 0|Best Bid 0|LTP 0",
+                    string.Join("|", new[] { 1, 2, 3, 4, 5, 8, 10 }.Select(r => tip.Rows[r].Cells[0].Value + " " + tip.Rows[r].Cells[1].FormattedValue)));
+                // painted as the tooltip is: each of those values leaves dark pixels in its cell (its left half, clear of the border)
+                using (System.Drawing.Bitmap image = new System.Drawing.Bitmap(tip.Width, tip.Height))
+                using (System.Drawing.Graphics graphics = System.Drawing.Graphics.FromImage(image))
+                {
+                    typeof(Control).GetMethod("OnPaint", Any).Invoke(tip, new object[] { new PaintEventArgs(graphics, tip.ClientRectangle) });
+                    foreach (int row in new[] { 1, 2, 3, 4, 5, 8, 10 })
+                    {
+                        System.Drawing.Rectangle cell = tip.GetCellDisplayRectangle(1, row, false);
+                        Assert.True(Enumerable.Range(cell.Left, cell.Width / 2).Any(x => Enumerable.Range(cell.Top, cell.Height).Any(y => image.GetPixel(x, y).GetBrightness() < 0.4f)),
+                            tip.Rows[row].Cells[0].Value + " drawn blank");
+                    }
+                }
+            }
+            finally
+            {
+                layer.TC_INT_LOCAL_OI_CONF_RESP_Received -= confirmed;
+                clsVariables.gstrAFI = false;
+                mdi.gobjfrmBlotter = null;
+                mdi.gobjfrmToolTip?.Dispose();
+                mdi.gobjfrmToolTip = null;
+                blotter.Dispose();
+            }
+        }
         // The blotter's Set Filter: a side added and Save keep the filter in the user's BlotterFilter folder, under the user.
         [Fact]
         public void ASavedBlotterFilterLiesInTheUsersBlotterFilterFolder()

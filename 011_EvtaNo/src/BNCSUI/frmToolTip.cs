@@ -57,6 +57,9 @@ namespace EvtaNo.BNCSUI
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
             dataGridViewCellStyle2.Font = new System.Drawing.Font(FontFamily.GenericSansSerif, 7f, FontStyle.Bold);
             this.tooltip.Columns[0].DefaultCellStyle.ApplyStyle(dataGridViewCellStyle2);
+            // The rows are 15 px high; Mono draws no text taller than its cell, so the values take
+            // a 7 pt font as the labels do (the form's 8.25 pt left them blank).
+            this.tooltip.Columns[1].DefaultCellStyle.Font = new System.Drawing.Font(FontFamily.GenericSansSerif, 7f);
             this.tooltip.AlternatingRowsDefaultCellStyle = dataGridViewCellStyle;
             // 120 + 130 = 250, so both columns fit without a horizontal scroll.
             this.tooltip.Width = 250;
