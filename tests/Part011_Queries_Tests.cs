@@ -721,6 +721,119 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Modify/Cancel Sliced Orders (Shift+S on an instruction that Generate Multiple Orders sliced, its node clicked) shows
+        // its Modify and Cancel buttons beside the slices: Modify and its Save give one slice a new price, a tick and Cancel
+        // Selected Orders drop the other; once due, the multi-order send sends the modified slice alone, at its new price.
+        [Fact]
+        public void ModifyCancelSlicedOrdersModifiesOneSlicesPriceAndCancelsAnother()
+        {
+            string entity = clsBALCommon.gobjclsLogin.EntityId, sliceEnd = clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq;
+            var exchUsers = clsVariables.ExchUserDetail;
+            // the exchange clock (local time plus the offset, at most 9 hours) between 09:02 and 14:58, moved on by the seconds given
+            short offset = (short)Math.Max(short.MinValue + 200, Math.Min(short.MaxValue - 200, (DateTime.Today.AddHours(12) - DateTime.Now).TotalSeconds));
+            Action<int> clock = ahead => clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1001", ExchOffset = (short)(offset + ahead) }).ToArray();
+            clock(0);
+            clsBALCommon.gobjclsLogin.EntityId = "1001"; // as the logon reply leaves it
+            // as the logon leaves it: DbUpdate commits each reply's writes and starts the next transaction
+            clsBALCommon.gobjSqlLiteDB.StartTranscations();
+            clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = "15:30:00";
+            bool segments = clsBALCommon.gobjclsVariable.GetSegment.ContainsKey("EQUITY");
+            clsBALCommon.gobjclsVariable.GetSegment["EQUITY"] = "E";
+            clsVariables.gstrAFI = true;
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            var handlers = new[] { "TC_INT_LOCAL_OI_CONF_RESP_Received", "TC_INT_OI_RESP_ACCEPT_Receieved" }.Select(name =>
+                new { Event = typeof(clsSocketLayer).GetEvent(name), Handler = Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), mdi, "mobjSocketLayer_" + name) }).ToArray();
+            foreach (var h in handlers) h.Event.AddEventHandler(layer, h.Handler);
+            try
+            {
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
+                Action<int, Keys> key = (rows, k) =>
+                {
+                    sheet.Models.Selection.SetSelection(0, -1, rows, -1);
+                    sheet.SetActiveCell(0, 0);
+                    typeof(frmBlotter).GetMethod("fpMainSpread_SelectionChanged", Any).Invoke(blotter, new object[] { null, null });
+                    typeof(frmBlotter).GetMethod("fpMainSpread_KeyUp", Any).Invoke(blotter, new object[] { null, new KeyEventArgs(k | Keys.Shift) });
+                };
+                foreach (int quantity in new[] { 600, 300 })
+                {
+                    clsOrderInstruction oi = new clsOrderInstruction();
+                    foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+                    oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
+                    oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
+                    oi.Source = "4"; oi.HandleInstruction = "9";
+                    mdi.SendDataToOrs(oi.SendOIRequest());
+                    int row = quantity == 600 ? 0 : 1;
+                    Pump(() => sheet.RowCount > row && sheet.Cells[row, sheet.Columns["OIB_QUANTITY"].Index].Text == quantity.ToString());
+                    sheet.SetActiveCell(row, 0);
+                    typeof(frmBlotter).GetMethod("EnableDisableMenus", Any).Invoke(blotter, null);
+                    ((ToolStripMenuItem)typeof(frmBlotter).GetField("mnuAcceptRequest", Any).GetValue(blotter)).PerformClick();
+                    Pump(() => sheet.Cells[row, sheet.Columns["OIB_STATUS"].Index].Text == "Dealing");
+                }
+                // Generate Multiple Orders (Shift+G) on both, slices of 300 a minute apart, sent while none is due (the clock half a minute back)
+                key(2, Keys.G);
+                frmBulkOrderCreate bulk = mdi.gobjfrmBulkOrderCreate;
+                Pump(() => bulk != null && bulk.Visible);
+                Find<TextBox>(bulk, "txtPTOrdNSE").Text = "300";
+                Find<TextBox>(bulk, "txtPTTimeInt").Text = "1";
+                Click(Find<Button>(bulk, "btnGenerate"));
+                Pump(() => Find<FarPoint.Win.Spread.FpSpread>(bulk, "fpsMainSpread").ActiveSheet.Cells[0, 0].Text != "");
+                clock(-30);
+                Click(Find<Button>(bulk, "btnSend"));
+                // Shift+S on the first, then its node in the tree: its two slices
+                key(1, Keys.S);
+                frmModCanSlicedOrder sliced = mdi.gobjfrmModCanSlicedOrder;
+                FarPoint.Win.Spread.FpSpread grid = Find<FarPoint.Win.Spread.FpSpread>(sliced, "fpsModCanSlice");
+                FarPoint.Win.Spread.SheetView list = grid.ActiveSheet;
+                Func<string> prices = () => string.Join(",", Enumerable.Range(0, list.RowCount).Select(r => list.Cells[r, list.Columns["INTREF_ID"].Index].Text + ":" + list.Cells[r, list.Columns["PRICE"].Index].Text));
+                Pump(() => prices() == "9000001:0,9000001:0");
+                TreeView tree = Find<TreeView>(sliced, "tvModCanSlice");
+                tree.SelectedNode = tree.Nodes.Find("AA9000001", true).Single();
+                typeof(TreeView).GetMethod("OnNodeMouseClick", Any).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.SelectedNode, MouseButtons.Left, 1, 0, 0) });
+                Pump(() => prices() == "9000001:0,9000001:0");
+                Button modify = Find<Button>(sliced, "btnModify"), cancel = Find<Button>(sliced, "btnCancel1");
+                Assert.True(modify.Visible && cancel.Visible, "no Modify or Cancel button");
+                Action<int, int> click = (row, col) =>
+                {
+                    System.Drawing.Point at = Enumerable.Range(0, grid.Height).SelectMany(y => Enumerable.Range(0, grid.Width).Select(x => new System.Drawing.Point(x, y)))
+                        .First(p => { var c = grid.GetCellFromPixel(0, 0, p.X, p.Y); return c.Row == row && c.Column == col; });
+                    foreach (string step in new[] { "OnMouseDown", "OnMouseUp" })
+                        typeof(Control).GetMethod(step, Any).Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+                };
+                // the first slice: Modify, a new price, Save
+                click(0, 3);
+                Click(modify);
+                Find<TextBox>(sliced, "txtMPrice").Text = "2395";
+                Click(Find<Button>(sliced, "btnMSave"));
+                Pump(() => boxes.Contains("Order is modified") && prices() == "9000001:2395,9000001:0");
+                // the second: its tick, Cancel Selected Orders
+                click(1, 0);
+                Click(cancel);
+                Pump(() => prices() == "9000001:2395");
+                sliced.Close();
+                // a minute and more on: the slices due go out
+                clock(70);
+                mdi.StartSliceThreadingTimer();
+                Pump(() => mdi.gobjfrmMultiOrdSend != null && mdi.gobjfrmMultiOrdSend.Visible);
+                Find<CheckBox>(mdi.gobjfrmMultiOrdSend, "chkAll").Checked = true;
+                Click(Find<Button>(mdi.gobjfrmMultiOrdSend, "btnSend"));
+                Func<IEnumerable<OrderServer.Order>> first = () => { lock (standIn.Server.Orders) return standIn.Server.Orders.Where(o => ((RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_REQUEST)o.Request).InternalRefID == 9000001).ToList(); };
+                Pump(() => first().Any() && !mdi.gobjfrmMultiOrdSend.Visible);
+                Assert.Equal("300 2395 O", string.Join("|", first().Select(o => o.Quantity + " " + o.Price + " " + o.Status)));
+            }
+            finally
+            {
+                mdi.StopSliceThreadingTimer();
+                foreach (var h in handlers) h.Event.RemoveEventHandler(layer, h.Handler);
+                clsVariables.gstrAFI = false;
+                clsVariables.ExchUserDetail = exchUsers;
+                clsBALCommon.gobjclsLogin.EntityId = entity;
+                clsBALCommon.gobjclsVariable.UserSliceTimeNSEeq = sliceEnd;
+                if (!segments) clsBALCommon.gobjclsVariable.GetSegment.Remove("EQUITY");
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+            }
+        }
+
         // The bulk algo window (the blotter's Send To Algo on several instructions) loads its error report by the shipped
         // BulkAlgo list: the load looks the Max Qty column up by name and goes on past it.
         [Fact]

@@ -33,11 +33,11 @@ namespace EvtaNo.BNCSUI
             this.lblBefore = new System.Windows.Forms.Label() { Name = "lblBefore", Text = "Before", Bounds = new System.Drawing.Rectangle(8, 153, 270, 20), TabIndex = 7 };
             this.lblAfter = new System.Windows.Forms.Label() { Name = "lblAfter", Text = "After", Bounds = new System.Drawing.Rectangle(8, 179, 270, 20), TabIndex = 8 };
             this.txtQuantityAfter = new System.Windows.Forms.TextBox() { Name = "txtQuantityAfter", Bounds = new System.Drawing.Rectangle(122, 202, 156, 21), TabIndex = 9 };
-            this.btnModifyAll = new System.Windows.Forms.Button() { Name = "btnModifyAll", Text = "Modify All", Bounds = new System.Drawing.Rectangle(200, 260, 96, 25), TabIndex = 13 };
-            this.btnModify = new System.Windows.Forms.Button() { Name = "btnModify", Text = "Modify", Bounds = new System.Drawing.Rectangle(8, 156, 90, 25), TabIndex = 7 };
+            this.btnModifyAll = new System.Windows.Forms.Button() { Name = "btnModifyAll", Text = "Modify All", Bounds = new System.Drawing.Rectangle(114, 213, 210, 25), TabIndex = 13 };
+            this.btnModify = new System.Windows.Forms.Button() { Name = "btnModify", Text = "Modify", Bounds = new System.Drawing.Rectangle(8, 213, 100, 25), TabIndex = 7 };
             this.btnExit = new System.Windows.Forms.Button() { Name = "btnExit", Text = "Exit", Bounds = new System.Drawing.Rectangle(8, 812, 90, 25), TabIndex = 1 };
-            this.btnCancelAll = new System.Windows.Forms.Button() { Name = "btnCancelAll", Text = "Cancel All", Bounds = new System.Drawing.Rectangle(302, 260, 96, 25), TabIndex = 14 };
-            this.btnCancel1 = new System.Windows.Forms.Button() { Name = "btnCancel1", Text = "Cancel1", Bounds = new System.Drawing.Rectangle(404, 260, 90, 25), TabIndex = 15 };
+            this.btnCancelAll = new System.Windows.Forms.Button() { Name = "btnCancelAll", Text = "Cancel All", Bounds = new System.Drawing.Rectangle(166, 244, 158, 25), TabIndex = 14 };
+            this.btnCancel1 = new System.Windows.Forms.Button() { Name = "btnCancel1", Text = "Cancel1", Bounds = new System.Drawing.Rectangle(8, 244, 152, 25), TabIndex = 15 };
             this.lblQty = new System.Windows.Forms.Label() { Name = "lblQty", Text = "Qty", Bounds = new System.Drawing.Rectangle(8, 231, 270, 20), TabIndex = 10 };
             this.fpsModCanSlice = new FarPoint.Win.Spread.FpSpread() { Name = "fpsModCanSlice", Bounds = new System.Drawing.Rectangle(610, 546, 295, 240), TabIndex = 6 };
             this.fpsModCanSlice_Sheet1 = new FarPoint.Win.Spread.SheetView();
@@ -71,16 +71,16 @@ namespace EvtaNo.BNCSUI
             this.SuspendLayout();
             this.fpSpread1.Sheets.Add(new FarPoint.Win.Spread.SheetView());
             this.fpsModCanSlice.Sheets.AddRange(new FarPoint.Win.Spread.SheetView[] { this.fpsModCanSlice_Sheet1 });
+            this.fpsModCanSlice_Sheet1.DataAutoHeadings = false; // the tick column's header holds the check-all state that each reload reads
             this.gbSearch1.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.lblExch, this.rdoCLI, this.rdoOI, this.cboExchange });
             this.gbSearch.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.gbSearch1, this.btnSearch, this.txtSearch });
             this.gbModifyAll.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.lblLimit, this.txtRefPrice, this.lblRefPrice, this.cboPTPrice, this.lblPTRefPrice, this.txtLimit, this.btnCancel, this.btnSave,
-                this.txtQuantityBefore, this.lblBefore, this.lblAfter, this.txtQuantityAfter, this.btnModifyAll, this.btnCancelAll, this.btnCancel1,
-                this.lblQty });
+                this.txtQuantityBefore, this.lblBefore, this.lblAfter, this.txtQuantityAfter, this.lblQty });
             this.gbModify.Controls.AddRange(new System.Windows.Forms.Control[] {
-                this.btnModify, this.btnMSave, this.rdoMmanual, this.rdoMUniform, this.rdoMAuto, this.txtMPrice, this.lblMPrice, this.txtMQty,
+                this.btnMSave, this.rdoMmanual, this.rdoMUniform, this.rdoMAuto, this.txtMPrice, this.lblMPrice, this.txtMQty,
                 this.lblMQty });
             this.gbVTPerIncQty.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.lblVTExcchForBaseVal, this.lblVTExchBase, this.lblVTOINum, this.lblVTOI, this.lblVTExchSend, this.txtVTIncPer, this.lblVTIncPer,
@@ -88,7 +88,8 @@ namespace EvtaNo.BNCSUI
             this.pnlVTPerIncQty.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.gbVTPerIncQty });
             this.pnlMain.Controls.AddRange(new System.Windows.Forms.Control[] {
-                this.gbSearch, this.tvModCanSlice, this.fpSpread1, this.gbModifyAll, this.fpsModCanSlice, this.gbModify, this.pnlVTPerIncQty });
+                this.gbSearch, this.tvModCanSlice, this.fpSpread1, this.gbModifyAll, this.fpsModCanSlice, this.gbModify, this.pnlVTPerIncQty,
+                this.btnModify, this.btnModifyAll, this.btnCancel1, this.btnCancelAll }); // outside the group boxes that Load hides and they show
             this.Controls.AddRange(new System.Windows.Forms.Control[] {
                 this.btnExit, this.pnlMain });
             this.gbSearch.Controls.Add(new System.Windows.Forms.Label() { Text = "Search", Bounds = new System.Drawing.Rectangle(8, 23, 110, 20) });
