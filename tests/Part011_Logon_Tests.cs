@@ -104,7 +104,9 @@ namespace TraderWorkstation.Tests
             }
             finally
             {
+                // and its own entries go too: its main window's socket, closed with the stand-in, would start the timer again
                 clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                clsVariables.loginParameters?.Clear();
                 clsMain.gobjFrmMdi = otherMdi;
                 if (!form.IsDisposed) form.Dispose();
                 Unsubscribe();
@@ -120,7 +122,7 @@ namespace TraderWorkstation.Tests
         }
 
         // The handlers of earlier logon forms and main windows on the logon's events go (the program makes one logon form a run).
-        static void Unsubscribe()
+        internal static void Unsubscribe()
         {
             foreach (string name in new[] { "StartProxyLogin", "ConnectingServer", "UpdateMessage", "StartStreamerLogin", "StartRelayLogin" })
                 typeof(clsFunctions).GetField(name, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);

@@ -221,6 +221,8 @@ namespace TraderWorkstation.Tests
             }
             finally
             {
+                // the closed logon's handlers go, or a later test's re-logon timer shows its "No Connection" box on a pool thread
+                Part011_Logon_Tests.Unsubscribe();
                 clsMain.gobjclsVariable.ApplicationLogDirectory = logs;
                 if (!existed && Directory.Exists(user)) Directory.Delete(user, true);
             }

@@ -80,6 +80,15 @@ namespace OrderServer
                 {
                     return;
                 }
+                // each connection on its own thread: one that never sends its request holds up no other
+                new Thread(() => Reply(client)) { IsBackground = true }.Start();
+            }
+        }
+
+        void Reply(TcpClient client)
+        {
+            try
+            {
                 using (client)
                 using (NetworkStream stream = client.GetStream())
                 {
@@ -101,7 +110,7 @@ namespace OrderServer
                     for (int done = 0, read; done < length && (read = stream.Read(body, done, length - done)) > 0; done += read) { }
                     if (request.Length < 2)
                     {
-                        continue;
+                        return;
                     }
                     Uri url = new Uri("http://" + Setting("Host") + request[1]);
                     NameValueCollection query = HttpUtility.ParseQueryString(url.Query);
@@ -122,6 +131,10 @@ namespace OrderServer
                     stream.Write(head, 0, head.Length);
                     stream.Write(bytes, 0, bytes.Length);
                 }
+            }
+            catch (IOException)
+            {
+                // the client went away
             }
         }
 
