@@ -382,7 +382,7 @@ namespace TraderWorkstation.Tests
         }
 
         // Overdraft for C001, whose combined limit strategy makes Allocate ask for ALL C: 1500000 is over the client's
-        // limits and refused, 400000 confirmed, and the view then shows the new limit.
+        // limits and refused, 400000 confirmed, and the view then shows the new limit; 120000 used of 500000 reads 24 %.
         [Fact]
         public void OverdraftAllocatesTheCombinedLimitWithinTheClientsLimits()
         {
@@ -397,7 +397,7 @@ namespace TraderWorkstation.Tests
                 Pump(() => limit.Text != "");
             };
             view();
-            Assert.Equal("Rs. 500000", limit.Text);
+            Assert.Equal("Rs. 500000|24 %", limit.Text + "|" + Find<Label>(form, "lblDlrPctUtilizedValue").Text);
             Click(Find<Button>(form, "btnAllocate"));
             foreach (string amount in new[] { "1500000", "400000" })
             {

@@ -20,10 +20,10 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public char[] c_ClientSegment;
         public double f_DlrODUtilized;
         public double f_DlrODLimit;
-        public short i_PctODUtilizzed;
+        public int i_PctODUtilizzed;
         public double f_ClientMargin;
         public double f_ClientM2M;
-        public short i_DlrPctUtilized;
+        public int i_DlrPctUtilized;
         /// <summary>
         /// Every field wider than one byte is converted from network to host order. Char arrays are
         /// single-byte units on the wire and are left as received. The call changes this instance

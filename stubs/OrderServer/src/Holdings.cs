@@ -290,7 +290,7 @@ namespace OrderServer
                 }
                 record["c_ClientId"] = client;
                 double od = Number(record, "f_DlrODLimit");
-                record["i_PctODUtilizzed"] = (od == 0 ? 0 : (int)(100 * Number(record, "f_DlrODUtilized") / od)).ToString();
+                record["i_PctODUtilizzed"] = (od == 0 ? 0 : (int)(1000000 * Number(record, "f_DlrODUtilized") / od)).ToString();
             }
             List<object> replies = s.Packed(request, typeof(INT_OD_VIEW_RESP), EnumInternalTranscode.TC_INT_RMS_OD_VIEW_RESP, "SubODViewResp", "i_NoOfPackets", "c_MsgType", records, 'T');
             replies.ForEach(c.Send);
