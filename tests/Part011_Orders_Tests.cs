@@ -171,10 +171,11 @@ namespace TraderWorkstation.Tests
         }
 
         // An equity order from the order entry window (F1/F2), as a user types it.
-        frmOrderEntry EquityOrder(clsConstantsEnums.EnumOrderSide side, string security, string price, string quantity, string client = "C001")
+        frmOrderEntry EquityOrder(clsConstantsEnums.EnumOrderSide side, string security, string price, string quantity, string client = "C001", string product = null)
         {
             mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, side);
             frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            if (product != null) Find<ComboBox>(form, "cboProduct").Text = product;
             Type(form, "txtSecId", security);
             Type(form, "txtPrice", price);
             Type(form, "txtQty", quantity);
@@ -688,8 +689,9 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        // Net Position's Bulk Square Off opens Bulk Order Entry with the opposite order; its Send, once the shortfall hold
-        // question is answered OK, sends it to the server and the trade squares the position off.
+        // Net Position's Bulk Square Off opens Bulk Order Entry with the opposite order of each position, in its product (the
+        // MARGIN one went as CASH: the grid's product cell held the code, where its readers take the name); its Send, once the
+        // shortfall hold question is answered OK, sends them to the server and the trades square the positions off.
         [Fact]
         public void ASquaredOffPositionSentFromBulkOrderEntryReachesTheServerAndTheBooks()
         {
@@ -697,7 +699,8 @@ namespace TraderWorkstation.Tests
             object savedBcast = bcast.GetValue(mdi);
             bcast.SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
             EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "2460", "10");
-            Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            EquityOrder(clsConstantsEnums.EnumOrderSide.Buy, "ACME", "2460", "2", product: "MARGIN");
+            Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 2);
             Action putBack = Keep();
             List<string> servers = clsVariables.loginParameters.Keys.ToList();
             mdi.Show();
@@ -710,17 +713,18 @@ namespace TraderWorkstation.Tests
             {
                 mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query");
                 Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
-                Pump(() => mdi.gobjfrmNetPosition != null && Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpNetPosition").ActiveSheet.NonEmptyRowCount == 1);
+                Pump(() => mdi.gobjfrmNetPosition != null && Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpNetPosition").ActiveSheet.NonEmptyRowCount == 2);
                 Click(Find<Button>(mdi.gobjfrmNetPosition, "btnBulkSquareOff"));
                 Pump(() => mdi.gobjfrmNetPosition == null && mdi.gobjfrmBulkOrderEntry != null);
                 FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmBulkOrderEntry, "fpsBulkOrder").ActiveSheet;
-                Pump(() => sheet.NonEmptyRowCount == 1);
-                sheet.Cells[0, 0].Value = true;
+                Pump(() => sheet.NonEmptyRowCount == 2);
+                sheet.Cells[0, 0].Value = sheet.Cells[1, 0].Value = true;
                 ok.Start();
                 Click(Find<Button>(mdi.gobjfrmBulkOrderEntry, "btnSend"));
-                Pump(() => Query("select * from ORDERS where ORD_BUY_SELL_IND = 'S' and ORD_STATUS = 'T'").Rows.Count == 1);
+                Pump(() => Query("select * from ORDERS where ORD_BUY_SELL_IND = 'S' and ORD_STATUS = 'T'").Rows.Count == 2);
                 Assert.Contains(boxes, b => b.StartsWith("If any Fund/Security shortfall occurs"));
-                Assert.Equal(Tuple.Create(10, 'T'), Tuple.Create(standIn.Server.Orders[1].Quantity, standIn.Server.Orders[1].Status));
+                Assert.Equal("C S 10 T, M S 2 T", string.Join(", ", standIn.Server.Orders.Skip(2).Select(o => new string(((OE_REQUEST)o.Request).ProductID).Trim() + " " + o.Side + " " + o.Quantity + " " + o.Status).OrderBy(o => o)));
+                Assert.Equal("C 0, M 0", string.Join(", ", Query("select ORD_PRODUCTID || ' ' || sum(case ORD_BUY_SELL_IND when 'B' then ORD_TRADE_QTY else -ORD_TRADE_QTY end) from ORDERS where ORD_STATUS = 'T' group by ORD_PRODUCTID order by 1").Rows.Cast<DataRow>().Select(r => r[0])));
             }
             finally
             {

@@ -102,8 +102,7 @@ namespace RaldeVia.MiraVex
 
             if (Product != "ALL" || Product == "")
             {
-                clsConstantsEnums.ProductValues.TryGetValue(Product, out string updatedValue);
-                otherWhereCond.Append(" and ORD_PRODUCTID = '" + updatedValue + "' ");
+                otherWhereCond.Append(" and ORD_PRODUCTID = '" + EscapeSqlValue(Product) + "' ");
             }
 
             //Validating for the exchange
