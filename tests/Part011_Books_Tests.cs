@@ -64,6 +64,7 @@ namespace TraderWorkstation.Tests
             clsLogin.GetDrvBookTypeMasterData();
             clsLogin.GetInstrMasterData();
             clsBALCommon.gobjclsFunction.InitializeParameters();
+            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
             clsBALCommon.gobjclsFunction.PopulateProdFromInstMaster();
             clsVariables v = clsBALCommon.gobjclsVariable;
             v.LoginID = clsBALCommon.gobjclsLogin.UserId = "1001";
@@ -72,7 +73,6 @@ namespace TraderWorkstation.Tests
             clsBALCommon.gobjclsLogin.UserType = 'T';
             clsVariables.gstrUserType = "T";
             clsVariables.gstrEntityID = "1001";
-            clsVariables.gblnNSE = clsVariables.gblnNSEDrv = clsVariables.gblnBSE = true;
             if (clsConstantsEnums.ProductValues == null) clsConstantsEnums.ProductValues = new Dictionary<string, string> { { "CASH", "C" }, { "MARGIN", "M" }, { "INTRADAY", "I" }, { "DELIVERY", "D" } };
             clsVariables.ExchUserDetail = Enumerable.Range(0, 16).Select(i => new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ExchUserDetails { Settlor = "S1001" }).ToArray();
             clsVariables.loginParameters = clsVariables.loginParameters ?? new Dictionary<string, clsVariables.LoginParameters>();
@@ -110,10 +110,11 @@ namespace TraderWorkstation.Tests
 
         static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
 
-        void Order(string price, string quantity, string exchange = "NSE", string client = "C001")
+        void Order(string price, string quantity, string exchange = "NSE", string client = "C001", string product = null)
         {
             mdi.ShowOrderEntry("E", exchange, "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
             frmOrderEntry form = mdi.gobjfrmOrderEntry;
+            if (product != null) Find<ComboBox>(form, "cboProduct").Text = product;
             foreach (string[] field in new[] { new[] { "txtSecId", "ACME" }, new[] { "txtPrice", price }, new[] { "txtQty", quantity }, new[] { "txtClientId", client } })
             {
                 TextBox box = Find<TextBox>(form, field[0]);
@@ -769,6 +770,52 @@ namespace TraderWorkstation.Tests
                 child.Close();
                 mdi.Hide();
                 bcast.SetValue(mdi, savedBcast);
+            }
+        }
+
+        // Utilities > Open Positions, TSL Square Off on C001's MARGIN ACME 6 of NSE: Cover Orders opens on the row's exchange
+        // (it listed none: the trader's NSE cover right was never read), security and quantity, its order types by name (the
+        // square-off list showed their codes, which no branch reads); the trailing sell of the chosen type, in the position's
+        // product, goes to the server and is confirmed.
+        [Fact]
+        public void OpenPositionsTslSquareOffOpensCoverOrdersOnTheRowAndItsOrderIsConfirmed()
+        {
+            Order("2460", "6", product: "MARGIN");
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            typeof(frmMDI).GetMethod("mnuOpenPositions_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            frmOpenPositions positions = mdi.gobjfrmOpenPositions;
+            try
+            {
+                Find<TextBox>(positions, "txtClientId").Text = "C001";
+                Find<ComboBox>(positions, "cboProduct").Text = "MARGIN";
+                Button view = Find<Button>(positions, "btnView");
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(positions, "fpOpenPosition").ActiveSheet;
+                Click(view);
+                Pump(() => view.Enabled && sheet.Cells[0, 2].Text == "ACME");
+                typeof(frmOpenPositions).GetMethod("fpOpenPosition_SelectionChanged", Any).Invoke(positions, new object[] { null, new FarPoint.Win.Spread.SelectionChangedEventArgs(null, new FarPoint.Win.Spread.Model.CellRange(0, -1, 1, -1)) });
+                Click(Find<Button>(positions, "btnSqrOffATOrder"));
+                Form cover = (Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi);
+                ComboBox exchange = Find<ComboBox>(cover, "cboExchId");
+                Assert.Equal("NSE ACME 6 SELL Trail SL Lmt", string.Join(" ", new[] { exchange.SelectedIndex < 0 ? "(none)" : exchange.GetItemText(exchange.SelectedItem) }
+                    .Concat(new[] { "txtSecurityId", "txtQty", "cboBuySell", "cboOrdType" }.Select(n => Find<Control>(cover, n).Text))));
+                TextBox last = Find<TextBox>(cover, "txtLtp");
+                Find<ComboBox>(cover, "cboOrdType").Text = "Trail SL Mkt"; // its last price and the position's product come with the choice
+                Pump(() => last.Text == "2460.00", () => last.Text);
+                Assert.Equal("MARGIN", Find<ComboBox>(cover, "cboProductID").Text);
+                Find<TextBox>(cover, "txtTrlTgPrice").Text = "2440";
+                Find<TextBox>(cover, "txtTrailAmt").Text = "5";
+                Click(Find<Button>(cover, "btnOK"));
+                Pump(() => standIn.Server.Orders.Count == 2, () => cover.IsDisposed ? "closed" : Find<Label>(cover, "lblErrMsg").Text);
+                OrderServer.Order order = standIn.Server.Orders[1];
+                var request = (RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_REQUEST)order.Request;
+                Assert.Equal("NSE ACME S 6 2 M", order.Exchange + " " + order.Security + " " + order.Side + " " + order.Quantity + " " + request.ATOrderType + " " + new string(request.ProductID));
+                Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_ORDER_NO = " + order.OrderNo + " and ORD_STATUS = 'C' and ORD_EXCH_ID = 'NSE'").Rows.Count == 1);
+            }
+            finally
+            {
+                ((Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi))?.Close();
+                typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).SetValue(mdi, null);
+                positions.Close();
             }
         }
 

@@ -87,8 +87,8 @@ namespace RaldeVia.MiraVex
         public static Dictionary<string, string> dictOrderType = new Dictionary<string, string>() { { gstrOTypeCover, "4" }, { gstrOTypeBracket, "3" }, { gstrOTypeTSLLmt, "1" }, { gstrOTypeTSLMkt, "2" }, { gstrOTypeTSLLmtBookProfit, "5" }, { gstrOTypeTSLMktBookProfit, "6" } }; // the AT order types (ATOrderType*) the cover order window and the pending book read
         #endregion
             #region Quick Order
-        public static Dictionary<string, string> dictATSqaureOffOrderType = new Dictionary<string, string>(){ { "1", "TSL LMT" }, { "2", "TSL MKT" }, { "4", "COVER" },{ "5","TSL LMT BP"},{ "6","TSL MKT BP"} };
-        public static Dictionary<string, string> dictATSqaureOffOrderTypeNRI = new Dictionary<string, string>() { { "1", "TSL LMT" }, { "2", "TSL MKT" }, { "4", "COVER" }, { "5", "TSL LMT BP" }, { "6", "TSL MKT BP" }, { "7", "TSL" } };
+        public static Dictionary<string, string> dictATSqaureOffOrderType = new Dictionary<string, string>(){ { gstrOTypeTSLLmt, "1" }, { gstrOTypeTSLMkt, "2" }, { gstrOTypeCover, "4" },{ gstrOTypeTSLLmtBookProfit,"5"},{ gstrOTypeTSLMktBookProfit,"6"} };
+        public static Dictionary<string, string> dictATSqaureOffOrderTypeNRI = new Dictionary<string, string>() { { gstrOTypeTSLLmt, "1" }, { gstrOTypeTSLMkt, "2" }, { gstrOTypeCover, "4" }, { gstrOTypeTSLLmtBookProfit, "5" }, { gstrOTypeTSLMktBookProfit, "6" }, { "TSL", "7" } };
         public static Dictionary<string, int> dictOrderTypeFilter = new Dictionary<string, int>() { { "Normal Orders", 0 }, { "Bracket/TSL Orders", 1 }, { "ALL", 2 } };
             #endregion
         #endregion

@@ -565,6 +565,9 @@ namespace RaldeVia.MiraVex
                 clsVariables.ProductPrivInstMasterSell[strKey] = sell;
                 clsVariables.ProductPrivInstMaster[strKey] = PrivilegeFromFlags(new string(drInstrument[2].ToString().PadRight(16, 'N').Zip(drInstrument[3].ToString().PadRight(16, 'N'), (b, c) => b == 'Y' || c == 'Y' ? 'Y' : 'N').ToArray()));
             }
+            // the user's cover right on NSE equity (as the client logins' menus read it), by which the cover order window lists NSE
+            clsVariables.gblnNseBuy = clsVariables.gblnNSE && clsVariables.ProductPrivInstMasterBuy.TryGetValue("EQUITYNSE", out var nseBuy) && nseBuy.coverPriv;
+            clsVariables.gblnNseSell = clsVariables.gblnNSE && clsVariables.ProductPrivInstMasterSell.TryGetValue("EQUITYNSE", out var nseSell) && nseSell.coverPriv;
         }
 
         internal static RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage PrivilegeFromFlags(string pstrFlags)
