@@ -579,10 +579,7 @@ namespace TraderWorkstation.Tests
             try
             {
                 FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
-                clsOrderInstruction oi = new clsOrderInstruction();
-                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
-                oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = 700; oi.Price = 2400;
+                clsOrderInstruction oi = Part011_Queries_Tests.Instruction("C002", "1", 700);
                 oi.Source = "4"; oi.HandleInstruction = "9"; // as the instruction window sends the dealer's own
                 mdi.SendDataToOrs(oi.SendOIRequest());
                 Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == "700").DefaultIfEmpty(-1).First();

@@ -935,10 +935,7 @@ namespace TraderWorkstation.Tests
             try
             {
                 FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
-                clsOrderInstruction oi = new clsOrderInstruction();
-                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = product; oi.VwapType = "1"; oi.CarryForward = "Y";
-                oi.AccountId = "C003"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
+                clsOrderInstruction oi = Part011_Queries_Tests.Instruction("C003", "1", quantity, product);
                 oi.Source = "4"; oi.HandleInstruction = "9";
                 mdi.SendDataToOrs(oi.SendOIRequest());
                 Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == quantity.ToString()).DefaultIfEmpty(-1).First();
@@ -1263,10 +1260,7 @@ namespace TraderWorkstation.Tests
             {
                 Pump(() => logon != null);
                 FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
-                clsOrderInstruction oi = new clsOrderInstruction();
-                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
-                oi.AccountId = "C003"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "B"; oi.OrderType = "2"; oi.OrderQuantity = 100; oi.Price = 2400;
+                clsOrderInstruction oi = Part011_Queries_Tests.Instruction("C003", "B", 100);
                 desk.SendData(oi.SendOIRequest());
                 Pump(() => Query("select * from ORDER_INSTRUCTION").Rows.Count == 1);
                 oi.InternalOINumber = (double)Query("select OIB_INT_ORDINSTRUCT_ID from ORDER_INSTRUCTION").Rows[0][0];

@@ -144,6 +144,17 @@ namespace TraderWorkstation.Tests
 
         static T Find<T>(Form form, string name) where T : Control => (T)form.Controls.Find(name, true).Single();
 
+        // An instruction of ACME on NSE at 2400 (-1050), limit, carried forward, for dealer 1001, as the instruction window fills
+        // it (its other texts empty); the tests of the dealer's desk send it through the main window's socket layer.
+        internal static clsOrderInstruction Instruction(string client, string side, int quantity, string product = "M")
+        {
+            clsOrderInstruction oi = new clsOrderInstruction();
+            foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
+            oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = product; oi.VwapType = "1"; oi.CarryForward = "Y";
+            oi.AccountId = client; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = side; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
+            return oi;
+        }
+
         static void Click(Control button) => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
 
         // Message boxes are noted and closed (a timer of the window loop, so that it runs in a box's own loop too).
@@ -411,11 +422,7 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("Client Id", sheet.ColumnHeader.Cells[0, sheet.Columns["OIB_CLIENT_ID"].Index].Text);
                 foreach (string[] sent in new[] { new[] { "1", "500" }, new[] { "S", "300" } })
                 {
-                    clsOrderInstruction oi = new clsOrderInstruction();
-                    foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                    oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
-                    oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = sent[0]; oi.OrderType = "2";
-                    oi.OrderQuantity = int.Parse(sent[1]); oi.Price = 2400;
+                    clsOrderInstruction oi = Instruction("C002", sent[0], int.Parse(sent[1]));
                     mdi.SendDataToOrs(oi.SendOIRequest());
                     Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == sent[1]).DefaultIfEmpty(-1).First();
                     Pump(() => row() >= 0);
@@ -450,10 +457,7 @@ namespace TraderWorkstation.Tests
             try
             {
                 FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
-                clsOrderInstruction oi = new clsOrderInstruction();
-                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
-                oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = 500; oi.Price = 2400;
+                clsOrderInstruction oi = Instruction("C002", "1", 500);
                 mdi.SendDataToOrs(oi.SendOIRequest());
                 Pump(() => sheet.RowCount > 0 && sheet.Cells[0, sheet.Columns["OIB_QUANTITY"].Index].Text == "500");
                 typeof(frmBlotter).GetMethod("mnuEnableTooltip_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
@@ -665,10 +669,7 @@ namespace TraderWorkstation.Tests
                 FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
                 foreach (int quantity in new[] { 900, 600 })
                 {
-                    clsOrderInstruction oi = new clsOrderInstruction();
-                    foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                    oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
-                    oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
+                    clsOrderInstruction oi = Instruction("C002", "1", quantity);
                     oi.Source = "4"; oi.HandleInstruction = "9";
                     mdi.SendDataToOrs(oi.SendOIRequest());
                     Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == quantity.ToString()).DefaultIfEmpty(-1).First();
@@ -756,10 +757,7 @@ namespace TraderWorkstation.Tests
                 };
                 foreach (int quantity in new[] { 600, 300 })
                 {
-                    clsOrderInstruction oi = new clsOrderInstruction();
-                    foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                    oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = -1050; oi.Product = "M"; oi.VwapType = "1"; oi.CarryForward = "Y";
-                    oi.AccountId = "C002"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2"; oi.OrderQuantity = quantity; oi.Price = 2400;
+                    clsOrderInstruction oi = Instruction("C002", "1", quantity);
                     oi.Source = "4"; oi.HandleInstruction = "9";
                     mdi.SendDataToOrs(oi.SendOIRequest());
                     int row = quantity == 600 ? 0 : 1;

@@ -339,11 +339,8 @@ namespace TraderWorkstation.Tests
             if (typeof(frmMDI).GetField("gdtTcpDownloads", Any).GetValue(mdi) == null) typeof(frmMDI).GetMethod("InitializeTcpDownloads", Any).Invoke(mdi, null);
             try
             {
-                clsOrderInstruction oi = new clsOrderInstruction();
-                foreach (PropertyInfo text in typeof(clsOrderInstruction).GetProperties().Where(p => p.PropertyType == typeof(string) && p.CanWrite)) text.SetValue(oi, "");
-                oi.Segment = "E"; oi.Exchange = oi.OiExchange = "NSE"; oi.Transcode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_REQ; oi.Product = "M";
-                oi.VwapType = "1"; oi.CarryForward = "Y"; oi.AccountId = "C003"; oi.DealerId = "1001"; oi.SecurityId = "ACME"; oi.Side = "1"; oi.OrderType = "2";
-                oi.OrderQuantity = 700; oi.Price = 2400; oi.Source = "4"; oi.HandleInstruction = "9";
+                clsOrderInstruction oi = Part011_Queries_Tests.Instruction("C003", "1", 700);
+                oi.Source = "4"; oi.HandleInstruction = "9";
                 mdi.SendDataToOrs(oi.SendOIRequest());
                 var held = (System.Collections.IDictionary)typeof(Server).GetField("mobjInstructions", Any).GetValue(standIn.Server);
                 Pump(() => held.Count == 1);
