@@ -367,6 +367,35 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Preferences > Order Entry: the sell colour chosen (as the colour dialog leaves its label) and saved by Ok is the one
+        // that the next start's read of the preferences gives the order screens.
+        [Fact]
+        public void TheSellColourChosenInThePreferencesIsReadBackOnTheNextStart()
+        {
+            clsVariables variables = clsBALCommon.gobjclsVariable;
+            // Ok saves the settings file and sets the program's variables, which later tests read: both put back after.
+            byte[] kept = File.ReadAllBytes(variables.ApplicationSettingsXMLPath);
+            var values = typeof(clsVariables).GetProperties().Where(p => p.CanRead && p.CanWrite && p.GetIndexParameters().Length == 0).ToDictionary(p => p, p => p.GetValue(variables));
+            try
+            {
+                // as the main window's load reads them (the hot keys that Ok requires)
+                Assert.True(clsMain.gobjclsFunction.GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                frmPreferences preferences = new frmPreferences();
+                preferences.Show();
+                Find<Label>(preferences, "lblSellColorSet").BackColor = System.Drawing.Color.Green;
+                Click(Find<Button>(preferences, "btnOk"));
+                Assert.True(preferences.IsDisposed);
+                variables.UserSellBackColor = System.Drawing.Color.Red;
+                Assert.True(clsMain.gobjclsFunction.GetSetUserPreferences(clsConstantsEnums.EnumGetSetSettings.GET));
+                Assert.Equal(System.Drawing.Color.Green.ToArgb(), variables.UserSellBackColor.ToArgb());
+            }
+            finally
+            {
+                File.WriteAllBytes(variables.ApplicationSettingsXMLPath, kept);
+                foreach (var value in values) value.Key.SetValue(variables, value.Value);
+            }
+        }
+
         [Fact]
         public void OpenInterestQueryShowsTheLongPositionsOfTheDaysTradesInTheContract()
         {

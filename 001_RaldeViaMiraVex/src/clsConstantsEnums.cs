@@ -1027,9 +1027,9 @@ namespace RaldeVia.MiraVex
         public const string gstrConstXmlUserPrefMktOIPrcWarn = "MktOIPrcWarn";
         public const string gstrConstXmlUserPrefLimitOIPrcWarn = "LimitOIPrcWarn";
         public const string gstrConstXmlUserPrefRestrictNBOLimitOI = "RestrictNBOLimitOI";
-        public const string gstrConstXmlUserPrefBuyBackColorNSE = "BuyBackColorNSE";
+        public const string gstrConstXmlUserPrefBuyBackColorNSE = "BuyBackColor";
         public const string gstrConstXmlUserPrefBuyForeColorNSE = "BuyForeColorNSE";
-        public const string gstrConstXmlUserPrefSellBackColorNSE = "SellBackColorNSE";
+        public const string gstrConstXmlUserPrefSellBackColorNSE = "SellBackColor";
         public const string gstrConstXmlUserPrefSellForeColorNSE = "SellForeColorNSE";
         public const string gstrConstXmlUserPrefBuyBackColorBSE = "BuyBackColorBSE";
         public const string gstrConstXmlUserPrefBuyForeColorBSE = "BuyForeColorBSE";

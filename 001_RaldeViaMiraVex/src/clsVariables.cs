@@ -3422,9 +3422,9 @@ namespace RaldeVia.MiraVex
         private bool lblnEnableAlerts;
         private bool equityLot;
         private bool blnDefaultCustId;
-        private System.Drawing.Color lclrUserBuyBackColor;
+        private System.Drawing.Color lclrUserBuyBackColor = System.Drawing.Color.Blue;
         private System.Drawing.Color lclrUserBuyForeColorNSE;
-        private System.Drawing.Color lclrUserSellBackColor;
+        private System.Drawing.Color lclrUserSellBackColor = System.Drawing.Color.Red;
         private System.Drawing.Color lclrUserSellForeColorBSE;
         private System.Drawing.Color lclrMDIBackColor;
         private string lsMDIBackgroundImage;
