@@ -323,6 +323,45 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // Exit (SaveOpenMktWatch) keeps the market watches open then in the user's TWS/OpenMktWatches/<user>/, whence the next
+        // logon reopens them (ReloadMktWatch, as the main window's load does in the BCAST modes).
+        [Fact]
+        public void AWatchOpenAtExitIsKeptInTheUsersFolderAndComesBackAtTheNextLogon()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "frmMDI_Load");
+                mdi.Show();
+                clsVariables v = clsBALCommon.gobjclsVariable;
+                var watches = v.gobjMarketWatchCollection;
+                string id = v.LoginID, saved = Path.Combine(v.DefaultDirectory, "TWS", "OpenMktWatches", "1001", "mywatch.xml");
+                bool loaded = clsVariables.gbMarketWatchLoaded, streamer = clsVariables.gbStreamerResponse;
+                v.LoginID = "1001";
+                v.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" }; // the watch's menus take its colour
+                frmMarketWatch watch = new frmMarketWatch(null, string.Empty) { Text = "mywatch", MdiParent = mdi };
+                try
+                {
+                    watch.Show();
+                    watches.Add(watch.Text, watch);
+                    Call(mdi, "SaveOpenMktWatch");
+                    Assert.True(File.Exists(saved));
+                    watch.Dispose();
+                    clsVariables.gbMarketWatchLoaded = clsVariables.gbStreamerResponse = true;
+                    Call(mdi, "ReloadMktWatch");
+                    Assert.Contains(mdi.MdiChildren, f => f is frmMarketWatch && f != watch && f.Text == "mywatch");
+                }
+                finally
+                {
+                    foreach (Form form in mdi.MdiChildren) form.Close();
+                    watches.Clear();
+                    File.Delete(saved);
+                    v.LoginID = id;
+                    clsVariables.gbMarketWatchLoaded = loaded;
+                    clsVariables.gbStreamerResponse = streamer;
+                }
+            });
+        }
+
         [Fact]
         public void ChangeLogShowsTheTextOfTheFileBesideTheProgramOrThatItIsNotFound()
         {

@@ -146,6 +146,7 @@ namespace EvtaNo.BNCSUI
             lobjVariables.ApplicationFTPDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryFtpFile)).FullName;
             lobjVariables.ApplicationDatabaseDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryDatabase)).FullName;
             lobjVariables.ApplicationMktWtchDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryMktFiles)).FullName;
+            lobjVariables.ApplicationMktWtchSaveDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryMktOpenFiles)).FullName;
             lobjVariables.ApplicationUploadDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryUpload)).FullName;
             lobjVariables.ApplicationFilterDirectory = Directory.CreateDirectory(Path.Combine(lstrTWS, clsConstantsEnums.gstrConstDirectoryOIFilter)).FullName;
             Directory.CreateDirectory(Path.Combine(lobjVariables.DefaultDirectory, clsConstantsEnums.gstrConstDirectoryCommon));
