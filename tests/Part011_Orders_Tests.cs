@@ -1075,6 +1075,63 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Generate Multiple Orders' Price-Time tab at LTP (no limit): the slice keeps the reference price's name, and once due
+        // the Sliced Orders window sends it at the last price of the security's broadcast (it went at 0).
+        [Fact]
+        public void ASliceAtLtpGoesOutAtTheSecuritysLastPrice()
+        {
+            string settings = clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath, entity = clsBALCommon.gobjclsLogin.EntityId;
+            clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            clsBALCommon.gobjclsLogin.EntityId = "1001";
+            // the stand-in's NSE equity broadcast, as 006 forwards it to the broadcast layer, until it brings ACME (token 11536)
+            clsBALCommon.gobjclsVariable.BcastUpdateCollection.TryRemove("11536NSE", out _);
+            clsBcastHandlerLayer bcast = (clsBcastHandlerLayer)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer));
+            using (var udp = new System.Net.Sockets.UdpClient(new System.Net.IPEndPoint(System.Net.IPAddress.Loopback, int.Parse(standIn.Server.Setting("NseEquityPort")))))
+            {
+                udp.Client.ReceiveTimeout = 5000;
+                System.Net.IPEndPoint from = null;
+                while (!clsBALCommon.gobjclsVariable.BcastUpdateCollection.ContainsKey("11536NSE")) bcast.OnBCastDataArrival(udp.Receive(ref from));
+            }
+            try
+            {
+                OnADealingInstruction(200, (blotter, sheet, row) =>
+                {
+                    sheet.SetActiveCell(row, 0);
+                    typeof(frmBlotter).GetMethod("mnuGenMulOrders_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                    frmMultiOrdCreate slicer = mdi.gobjfmMultiOrdCreate;
+                    Pump(() => slicer != null && slicer.Visible);
+                    Thread.Sleep(100); Application.DoEvents();
+                    Find<TabControl>(slicer, "tbMultiOrd").SelectedIndex = 2;
+                    Find<ComboBox>(slicer, "cboPTPrice").SelectedItem = "LTP";
+                    Find<TextBox>(slicer, "txtPTLmtPrice").Text = "";
+                    Type(slicer, "txtPTOrdNSE", "200");
+                    Type(slicer, "txtPTTimeInt", "1");
+                    // Generate, OK to its question (the limit left blank)
+                    using (System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 })
+                    {
+                        ok.Tick += (s, e) => { foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name == "MessageBoxForm").ToList()) box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == "OK").PerformClick(); };
+                        ok.Start();
+                        typeof(frmMultiOrdCreate).GetMethod("btnGenerate_Click", Any).Invoke(slicer, new object[] { null, EventArgs.Empty });
+                    }
+                    // Save, then the Sliced Orders window with the slice due: Send
+                    Meanwhile(() => { typeof(frmMultiOrdCreate).GetMethod("btnSend_Click", Any).Invoke(slicer, new object[] { null, EventArgs.Empty }); Pump(() => boxes.Contains("Orders are saved")); });
+                    mdi.StartSliceThreadingTimer();
+                    Pump(() => mdi.gobjfrmMultiOrdSend != null && mdi.gobjfrmMultiOrdSend.Visible);
+                    Click(Find<Button>(mdi.gobjfrmMultiOrdSend, "btnSend"));
+                    Pump(() => standIn.Server.Orders.Count == 1);
+                    Assert.Equal("ACME 200 2451.5", standIn.Server.Orders.Select(o => o.Security + " " + o.Quantity + " " + o.Price).Single());
+                });
+            }
+            finally
+            {
+                mdi.StopSliceThreadingTimer();
+                mdi.gobjfrmMultiOrdSend?.Close();
+                mdi.gobjfmMultiOrdCreate?.Close();
+                clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
+                clsBALCommon.gobjclsLogin.EntityId = entity;
+            }
+        }
+
         // The equity ticket switched to BSE (its Exch list): the Book list is refilled with BSE's books and RL chosen, as on
         // NSE, with BSE's SES order type (the list stayed without a choice, the order type NSE's DAY), and the order goes
         // out on it.

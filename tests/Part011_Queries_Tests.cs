@@ -806,17 +806,17 @@ namespace TraderWorkstation.Tests
                 Pump(() => Find<FarPoint.Win.Spread.FpSpread>(bulk, "fpsMainSpread").ActiveSheet.Cells[0, 0].Text != "");
                 clock(-30);
                 Click(Find<Button>(bulk, "btnSend"));
-                // Shift+S on the first, then its node in the tree: its two slices
+                // Shift+S on the first, then its node in the tree: its two slices, at the bulk window's reference price LTP
                 key(1, Keys.S);
                 frmModCanSlicedOrder sliced = mdi.gobjfrmModCanSlicedOrder;
                 FarPoint.Win.Spread.FpSpread grid = Find<FarPoint.Win.Spread.FpSpread>(sliced, "fpsModCanSlice");
                 FarPoint.Win.Spread.SheetView list = grid.ActiveSheet;
                 Func<string> prices = () => string.Join(",", Enumerable.Range(0, list.RowCount).Select(r => list.Cells[r, list.Columns["INTREF_ID"].Index].Text + ":" + list.Cells[r, list.Columns["PRICE"].Index].Text));
-                Pump(() => prices() == "9000001:0,9000001:0");
+                Pump(() => prices() == "9000001:LTP,9000001:LTP");
                 TreeView tree = Find<TreeView>(sliced, "tvModCanSlice");
                 tree.SelectedNode = tree.Nodes.Find("AA9000001", true).Single();
                 typeof(TreeView).GetMethod("OnNodeMouseClick", Any).Invoke(tree, new object[] { new TreeNodeMouseClickEventArgs(tree.SelectedNode, MouseButtons.Left, 1, 0, 0) });
-                Pump(() => prices() == "9000001:0,9000001:0");
+                Pump(() => prices() == "9000001:LTP,9000001:LTP");
                 Button modify = Find<Button>(sliced, "btnModify"), cancel = Find<Button>(sliced, "btnCancel1");
                 Assert.True(modify.Visible && cancel.Visible, "no Modify or Cancel button");
                 Action<int, int> click = (row, col) =>
@@ -831,7 +831,7 @@ namespace TraderWorkstation.Tests
                 Click(modify);
                 Find<TextBox>(sliced, "txtMPrice").Text = "2395";
                 Click(Find<Button>(sliced, "btnMSave"));
-                Pump(() => boxes.Contains("Order is modified") && prices() == "9000001:2395,9000001:0");
+                Pump(() => boxes.Contains("Order is modified") && prices() == "9000001:2395,9000001:LTP");
                 // the second: its tick, Cancel Selected Orders
                 click(1, 0);
                 Click(cancel);

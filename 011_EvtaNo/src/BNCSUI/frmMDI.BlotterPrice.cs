@@ -32,8 +32,8 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// As PickPriceFromBlotter, but the best bid, ask and last traded price come from the
         /// broadcast cache (BcastUpdateCollection, keyed by exchange token followed by exchange)
-        /// for the security of the order instruction. An equity instruction for "ALL" exchanges is
-        /// looked up by its symbol on the given exchange.
+        /// for the security of the order instruction. An equity instruction, which names its security by
+        /// symbol, is looked up by its symbol on the given exchange.
         /// </summary>
         public string PickBroadCastPriceFromBlotter(string referencePrice, double oiNumber, string exchange, string buySell)
         {
@@ -41,7 +41,7 @@ namespace EvtaNo.BNCSUI
             {
                 BlotterSnapShot snapShot = gobjfrmBlotter.GetBlotterSnapShot(oiNumber);
                 string token = snapShot.SecurityId;
-                if (snapShot.InstrumentType == "EQUITY" && snapShot.Exchange != exchange)
+                if (snapShot.InstrumentType == "EQUITY")
                 {
                     System.Data.DataRow[] rows = clsBALCommon.gobjclsFunction.GetSecurityID(exchange, snapShot.InstrumentType, snapShot.SecurityName);
                     token = rows.Length > 0 ? rows[0]["SEM_EXCH_SECURITY_ID"].ToString() : string.Empty;
