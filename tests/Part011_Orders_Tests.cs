@@ -1399,36 +1399,63 @@ namespace TraderWorkstation.Tests
             });
         }
 
-        // Release NSE Order(s) on an accepted BUY ACME instruction (the blotter's menu, the blotter the main window's active
-        // child): the order window opens with its security, its 100 and its product MARGIN (it opened at 1 with no products:
-        // " Product can not be blank"), and Buy sends the instruction's order, which the stand-in confirms.
+        // Release NSE Order(s) on an accepted BUY ACME instruction (the blotter's menu): the order window opens with its
+        // security, its 100 and its product MARGIN (it opened at 1 with no products: " Product can not be blank"), and Buy
+        // sends the instruction's order, which the stand-in confirms.
         [Fact]
         public void ReleaseNseOnAnInstructionOpensItsOrderWhichIsConfirmed()
         {
-            OnADealingInstruction(100, (blotter, sheet, row) =>
+            OnADealingInstruction(100, (blotter, sheet, row) => Shown(blotter, () =>
             {
-                object socket = typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
-                mdi.Show();
-                typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, socket);
-                blotter.MdiParent = mdi;
-                blotter.Show();
-                try
-                {
-                    Pump(() => mdi.ActiveMdiChild == blotter);
-                    string number = sheet.Cells[row, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text;
-                    sheet.SetActiveCell(row, 0);
-                    typeof(frmBlotter).GetMethod("mnuReleaseNSE_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
-                    frmOrderEntry form = mdi.gobjfrmOrderEntry;
-                    Assert.Equal("NSE ACME 100 MARGIN", string.Join(" ", new[] { "cboExchange", "txtSecId", "txtQty", "cboProduct" }.Select(n => form.Controls.Find(n, true).Single().Text)));
-                    Click(Find<Button>(form, "btnBuy"));
-                    Pump(() => Query("select * from ORDERS where ORD_STATUS = 'C' and ORD_INTERNALREFID = " + number).Rows.Count == 1);
-                }
-                finally
-                {
-                    blotter.Hide();
-                    mdi.Hide();
-                }
-            });
+                string number = sheet.Cells[row, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text;
+                sheet.SetActiveCell(row, 0);
+                typeof(frmBlotter).GetMethod("mnuReleaseNSE_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                frmOrderEntry form = mdi.gobjfrmOrderEntry;
+                Assert.Equal("NSE ACME 100 MARGIN", string.Join(" ", new[] { "cboExchange", "txtSecId", "txtQty", "cboProduct" }.Select(n => form.Controls.Find(n, true).Single().Text)));
+                Click(Find<Button>(form, "btnBuy"));
+                Pump(() => Query("select * from ORDERS where ORD_STATUS = 'C' and ORD_INTERNALREFID = " + number).Rows.Count == 1);
+            }));
+        }
+
+        // Done For Day on an instruction with an order of it pending (Release NSE, 30 at 2000, under the last price): the view
+        // of the instruction's outstanding orders opens with it (its query, under MODIFICATION_TYPES, had no status column).
+        [Fact]
+        public void DoneForDayOnAnInstructionWithAPendingOrderShowsItsOutstandingOrders()
+        {
+            OnADealingInstruction(100, (blotter, sheet, row) => Shown(blotter, () =>
+            {
+                string number = sheet.Cells[row, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text;
+                sheet.SetActiveCell(row, 0);
+                typeof(frmBlotter).GetMethod("mnuReleaseNSE_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                Type(mdi.gobjfrmOrderEntry, "txtQty", "30");
+                Type(mdi.gobjfrmOrderEntry, "txtPrice", "2000");
+                Click(Find<Button>(mdi.gobjfrmOrderEntry, "btnBuy"));
+                Pump(() => Query("select * from ORDERS where ORD_STATUS = 'C' and ORD_INTERNALREFID = " + number).Rows.Count == 1);
+                Meanwhile(() => typeof(frmBlotter).GetMethod("mnuDFD_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty }));
+                Assert.True(mdi.gobjFrmOIQuery != null, "no view of the outstanding orders");
+                Assert.Equal(1, Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjFrmOIQuery, "fpsPending").ActiveSheet.RowCount);
+                mdi.gobjFrmOIQuery.Close();
+            }));
+        }
+
+        // The job on the blotter as the main window's active child (the order window takes its order from the active child).
+        void Shown(frmBlotter blotter, Action job)
+        {
+            object socket = typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
+            mdi.Show();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, socket);
+            blotter.MdiParent = mdi;
+            blotter.Show();
+            try
+            {
+                Pump(() => mdi.ActiveMdiChild == blotter);
+                job();
+            }
+            finally
+            {
+                blotter.Hide();
+                mdi.Hide();
+            }
         }
 
         // Basket Back Out (AFI): a basket sent from Basket Order Entry trades at the stand-in; its order picked in the

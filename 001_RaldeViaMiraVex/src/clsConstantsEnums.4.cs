@@ -915,7 +915,7 @@ namespace RaldeVia.MiraVex
             LTP = 86,
             MARKET_BY_ORDER = 87,
             MF_STOPLOSS = 88,
-            MODIFICATION_TYPES = 89,
+            MODIFICATION_TYPES = OIQUERY_BULK_CANCEL,
             MODIFIED_ORDER = 90,
             MOST_ACTIVE = 91,
             ManualQuery = 92,
