@@ -1438,6 +1438,32 @@ namespace TraderWorkstation.Tests
             }));
         }
 
+        // Release VWAP Orders > NSE on the instruction (BUY), a sell of 30 at 2455 pending and the NSE VWAP 2460: the order
+        // window opens with the 30 fillable at the VWAP, the instruction's number and its product (it opened at 1 with no
+        // number), and its order trades as the instruction's.
+        [Fact]
+        public void ReleaseVwapOpensTheInstructionsOrderOfTheQuantityFillableAtTheVwap()
+        {
+            EquityOrder(clsConstantsEnums.EnumOrderSide.Sell, "ACME", "2455", "30");
+            Pump(() => Query("select * from ORDERS where ORD_STATUS = 'C'").Rows.Count == 1);
+            OnADealingInstruction(100, (blotter, sheet, row) => Shown(blotter, () =>
+            {
+                string number = sheet.Cells[row, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text;
+                sheet.SetActiveCell(row, 0);
+                sheet.Cells[row, sheet.Columns["OIB_dNseVWAvgPrice"].Index].Text = "2460"; // as the broadcast's VWAP puts it
+                using (System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 })
+                {
+                    ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                    ok.Start();
+                    typeof(frmBlotter).GetMethod("mnuReleaseVWAPNSE_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                }
+                frmOrderEntry form = mdi.gobjfrmOrderEntry;
+                Assert.Equal("30 " + number + " MARGIN", string.Join(" ", new[] { "txtQty", "txtOINo", "cboProduct" }.Select(n => form.Controls.Find(n, true).Single().Text)));
+                Click(Find<Button>(form, "btnBuy"));
+                Pump(() => Query("select * from ORDERS where ORD_STATUS = 'T' and ORD_INTERNALREFID = " + number).Rows.Count == 1);
+            }));
+        }
+
         // The job on the blotter as the main window's active child (the order window takes its order from the active child).
         void Shown(frmBlotter blotter, Action job)
         {

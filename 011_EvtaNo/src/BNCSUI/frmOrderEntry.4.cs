@@ -717,10 +717,13 @@ namespace EvtaNo.BNCSUI
                 ATOrderType = mobjOrderSnapshot.ATOrderType;
                 TrailingOrderRefID = mobjOrderSnapshot.TrailingOrderRefID;
                 TrlAtMktFlag = mobjOrderSnapshot.TrlAtMktFlag;
-                // A blotter instruction released to an exchange (the dealer edition leaves the product list empty and the
-                // quantity at 1): the exchange's products with the instruction's own (its stored code; the blotter shows a
-                // short text), its outstanding quantity and its number, as the derivative window's PopulateOrderData takes them.
-                if (clsVariables.isReleaseNSE || clsVariables.isReleaseBSE)
+                // A blotter instruction released to an exchange, or a new order of its own quantity that the instruction's row
+                // hands over (Release VWAP Orders: the quantity fillable at the VWAP; the row's own snapshot carries the lot
+                // beside the instruction's allQuantity). The dealer edition leaves the product list empty and the quantity at 1:
+                // the exchange's products with the instruction's own (its stored code; the blotter shows a short text), its
+                // outstanding (or the handed) quantity and its number, as the derivative window's PopulateOrderData takes them.
+                bool lblnHanded = mobjOrder.orderMode != clsOrderEntry.EnumOrderMode.Modify && mobjOrderSnapshot.allQuantity == null && !string.IsNullOrEmpty(mobjOrderSnapshot.quantity) && BlotterQty.OIB_ID != 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(mobjOrderSnapshot.OINo) == BlotterQty.OIB_ID;
+                if (clsVariables.isReleaseNSE || clsVariables.isReleaseBSE || lblnHanded)
                 {
                     clsBALCommon.gobjclsFunction.PopulateProduct(ref cboProduct, new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ProductPrivilage(), cboInstrument.Text, cboBuySell.Text.Trim(), cboExchange.Text.Trim());
                     DataTable ldtOI = clsBALCommon.gobjclsorderBlotter.GetOIRow(clsBALCommon.gobjclsFunction.ConvertToDouble(mobjOrderSnapshot.OINo));
@@ -728,7 +731,7 @@ namespace EvtaNo.BNCSUI
                     if (ldtOI != null && ldtOI.Rows.Count > 0 && clsConstantsEnums.ProductValuesRev.TryGetValue(ldtOI.Rows[0]["OIB_PRODUCT"].ToString(), out lsProduct))
                         cboProduct.Text = lsProduct;
                     txtOINo.Text = mobjOrderSnapshot.OINo;
-                    txtQty.Text = CalcOutstdExecQtyForOEForm().ToString();
+                    txtQty.Text = lblnHanded ? mobjOrderSnapshot.quantity : CalcOutstdExecQtyForOEForm().ToString();
                 }
             }
             catch (Exception exp)
