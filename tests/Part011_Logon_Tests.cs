@@ -144,7 +144,7 @@ namespace TraderWorkstation.Tests
                 Logon(standIn, "1001", "secret1", boxes, f =>
                 {
                     Assert.True(f.IsDisposed);
-                    Assert.Equal(18, Count("SECURITY_EXCH_MAP")); // equity (an ETF among them), derivative, currency and commodity
+                    Assert.Equal(20, Count("SECURITY_EXCH_MAP")); // equity (an ETF and two IL series among them), derivative, currency and commodity
                     Assert.Equal(3, Count("EXCH_REASON_MASTER"));
                     Assert.Equal(4, Count("CLIENT_MASTER"));
                     // The relay logon of the main window: the reply reaches the socket layer's listeners.

@@ -1369,7 +1369,7 @@ namespace TraderWorkstation.Tests
 
         // Change Series on an accepted ACME instruction (the blotter's menu, the IL series picked in the series box): the
         // stand-in answers -20171 (it had no row for it) with the instruction's number, and the row and the stored
-        // instruction move to ACMEIL.
+        // instruction move to ACME-IL, its name and series IL (the name was blank and the series EQ).
         [Fact]
         public void ChangeSeriesOnAnInstructionIsAnsweredWithItsNumber()
         {
@@ -1394,8 +1394,9 @@ namespace TraderWorkstation.Tests
                     pick.Start();
                     typeof(frmBlotter).GetMethod("mnuChangeSeries_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
                 }
-                Pump(() => sheet.Cells[row, sheet.Columns["TokenId"].Index].Text == "ACMEIL");
-                Assert.Equal("ACMEIL", Query("select distinct OIB_SECURITY_ID from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + number).Rows[0][0]);
+                Pump(() => sheet.Cells[row, sheet.Columns["TokenId"].Index].Text == "ACME-IL");
+                Assert.Equal("ACME-IL", sheet.Cells[row, sheet.Columns["OIB_SYMBOL"].Index].Text);
+                Assert.Equal("ACME-IL ACME-IL IL", string.Join(" ", Query("select distinct OIB_SECURITY_ID, OIB_SYMBOL, OIB_SERIES_ID from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + number).Rows[0].ItemArray));
             });
         }
 

@@ -610,7 +610,7 @@ namespace TraderWorkstation.Tests
 
             Menu("mnuShowILSeries_Click");
             Form il = mdi.gobjfrmILActivityQuery;
-            Assert.Equal("ACME EQ|ACMEIL IL|BOLT EQ|BOLTIL IL", string.Join("|", Enumerable.Range(0, 4).Select(r => Cell(il, "fpILSeries", r, 1) + " " + Cell(il, "fpILSeries", r, 2))));
+            Assert.Equal("ACME EQ|ACME-IL IL|BOLT EQ|BOLT-IL IL", string.Join("|", Enumerable.Range(0, 4).Select(r => Cell(il, "fpILSeries", r, 1) + " " + Cell(il, "fpILSeries", r, 2))));
             Menu("mnuPreOpenSecurityMaster_Click");
             Form preOpen = mdi.gobjfrmPreOpenSecurityMaster;
             Assert.Equal("BSE BOLT R|NSE ACME I", string.Join("|", Enumerable.Range(0, 2).Select(r => string.Join(" ", Enumerable.Range(0, 3).Select(c => Cell(preOpen, "fpPreOpenSecMaster", r, c))))));
