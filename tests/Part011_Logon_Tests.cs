@@ -147,6 +147,8 @@ namespace TraderWorkstation.Tests
                     Assert.Equal(20, Count("SECURITY_EXCH_MAP")); // equity (an ETF and two IL series among them), derivative, currency and commodity
                     Assert.Equal(3, Count("EXCH_REASON_MASTER"));
                     Assert.Equal(4, Count("CLIENT_MASTER"));
+                    // the segment masters' files load into SECURITY_EXCH_MAP alone (SaveToDb found no EQU_/DRV_SECURITY_EXCH_MAP)
+                    Assert.DoesNotContain("no such table: EQU_SECURITY_EXCH_MAP", string.Concat(Directory.GetFiles(clsMain.gobjclsVariable.ApplicationLogDirectory, "*.txt").Select(File.ReadAllText)));
                     // The relay logon of the main window: the reply reaches the socket layer's listeners.
                     clsSocketLayer socket = new clsSocketLayer();
                     socket.TC_INT_LOGON_RSP += bytes => relayReply = bytes;

@@ -93,7 +93,10 @@ namespace RaldeVia.MiraVex
         {
             try
             {
-                SaveToDb(pstrFileName, pstrTableName);
+                // A segment's security master (EQU_, DRV_, CDX_, CMD_SECURITY_EXCH_MAP) has no table: the download's
+                // SECURITY_EXCH_MAP entry reads its file into SECURITY_EXCH_MAP (BulkInsertIntosecMaster).
+                if (!pstrTableName.EndsWith("_" + _securityMaster))
+                    SaveToDb(pstrFileName, pstrTableName);
                 return true;
             }
             catch (Exception ex)
