@@ -1198,14 +1198,8 @@ namespace TraderWorkstation.Tests
                 OnADealingInstruction(100, (blotter, sheet, row) =>
                 {
                     Assert.Equal("LIMIT", sheet.Cells[row, sheet.Columns["OIB_ORDER_TYPE"].Index].Text); // sent as 2 (it showed "Stop Loss")
-                    object socket = typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
-                    mdi.Show(); // the blotter as the active window of the main window, as the menu's handlers find it
-                    typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, socket); // as its load leaves it connected
-                    blotter.MdiParent = mdi;
-                    blotter.Show();
-                    try
+                    Shown(blotter, () =>
                     {
-                        Pump(() => mdi.ActiveMdiChild == blotter);
                         string number = sheet.Cells[row, sheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].Text;
                         Func<string, frmNewOrderInstruction> open = menu =>
                         {
@@ -1230,17 +1224,12 @@ namespace TraderWorkstation.Tests
                         Meanwhile(() => Click(Find<Button>(oi, "btnOk")));
                         Pump(() => oi.IsDisposed); // and by its cancellation's (-1302)
                         Assert.Equal("Cancelled", sheet.Cells[row, sheet.Columns["OIB_STATUS"].Index].Text);
-                    }
-                    finally
-                    {
-                        blotter.Hide();
-                        mdi.Hide();
-                        clsBALCommon.gobjclsVariable.OIValues = mode;
-                    }
+                    });
                 });
             }
             finally
             {
+                clsBALCommon.gobjclsVariable.OIValues = mode;
                 clsConstantsEnums.OITypes.Clear();
                 foreach (var type in types) clsConstantsEnums.OITypes[type.Key] = type.Value;
             }
@@ -1252,18 +1241,12 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void ASimultaneousOrderFromAMarginInstructionGoesOutWithItsProduct()
         {
-            OnADealingInstruction(10, (blotter, sheet, row) =>
+            OnADealingInstruction(10, (blotter, sheet, row) => Shown(blotter, () =>
             {
-                object socket = typeof(frmMDI).GetField("mobjSocketLayer", Any).GetValue(mdi);
-                mdi.Show(); // the blotter as the active window of the main window, as the menu's handlers find it
-                typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, socket);
-                blotter.MdiParent = mdi;
-                blotter.Show();
                 int checks = 0;
                 layer.TC_INT_SIMUL_ORDER_VALID_RESP += bytes => checks++;
                 try
                 {
-                    Pump(() => mdi.ActiveMdiChild == blotter);
                     sheet.SetActiveCell(row, 0);
                     typeof(frmMDI).GetMethod("mnuSimultaneousAcrossExch_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
                     frmSimultaneousOrderEntry form = mdi.gobjfrmSimultaneousOrderEntry;
@@ -1284,10 +1267,8 @@ namespace TraderWorkstation.Tests
                 {
                     mdi.gobjfrmSimultaneousOrderEntry?.Dispose();
                     mdi.gobjfrmSimultaneousOrderEntry = null;
-                    blotter.Hide();
-                    mdi.Hide();
                 }
-            });
+            }));
         }
 
         // Another desk's instruction and its cancellation (the sales trader 1005, logged on beside, names dealer 1001): the
