@@ -835,6 +835,19 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // A position whose security is in no market watch shows the last price that the book's market-watch request brings
+        // (the trade's), and its M2M on it, without a Refresh (the reply stored the price and left the row empty).
+        [Fact]
+        public void TheNetPositionShowsItsLastPriceWithoutARefresh()
+        {
+            NetPositionShown(book =>
+            {
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpNetPosition").ActiveSheet;
+                Pump(() => sheet.Cells[0, 28].Text == "2460", () => "LTP '" + sheet.Cells[0, 28].Text + "', M2M " + sheet.Cells[0, 21].Text);
+                Assert.Equal(0, clsBALCommon.gobjclsFunction.ConvertToDouble(sheet.Cells[0, 21].Text));
+            });
+        }
+
         // The net position book on the traded buy and the open one, with the broadcast layer it subscribes to at its load.
         void NetPositionShown(Action<frmNetPosition> use)
         {

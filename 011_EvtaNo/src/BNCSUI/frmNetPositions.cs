@@ -236,6 +236,7 @@ namespace EvtaNo.BNCSUI
                         dictM2MLtpValuesNetPos.Add(key, Math.Round(MwUpd.LastTrdPrice, 4));
                         clsMain.gobjFrmMdi.dictLtpValues.Add(key, Math.Round(MwUpd.LastTrdPrice, 4).ToString());
                     }
+                    RefreshM2MRealTime(key);
                    
                     #region "Buy Spread"
                     if (fpBuySpread_Sheet1.Rows.Count > 0)
@@ -365,6 +366,7 @@ namespace EvtaNo.BNCSUI
                         dictM2MLtpValuesNetPos.Add(key, Math.Round(MwUpd.LastTrdPrice, 4));
                         clsMain.gobjFrmMdi.dictLtpValues.Add(key, Math.Round(MwUpd.LastTrdPrice, 4).ToString());
                     }
+                    RefreshM2MRealTime(key);
 
                     #region "Buy Spread"
                     if (fpBuySpread_Sheet1.Rows.Count > 0)
