@@ -256,6 +256,38 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A currency future added to a market watch, in the streamer mode of README section 3, shows the relay's prices to the
+        // currency's four places (the precision that formats them, DecimalPrecisionCdx, was never set: 83.25 showed as 83).
+        [Fact]
+        public void ACurrencyRowOfTheMarketWatchShowsItsPricesToFourPlaces()
+        {
+            Logon();
+            mdi.Show();
+            // The main window's load hooks its layer's market watch replies (the window's first showing made a layer of its own).
+            layer.TC_INT_EQU_DRV_MKT_WATCH_RESP_Received += bytes => typeof(frmMDI).GetMethod("mobjSocketLayer_TC_INT_EQU_DRV_MKT_WATCH_RESP_Received", Any).Invoke(mdi, new object[] { bytes });
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" }; // the watch's menus take its colour
+            clsConstantsEnums.EnumBCastMode mode = clsVariables.RegistryBCastMode;
+            clsVariables.RegistryBCastMode = clsConstantsEnums.EnumBCastMode.Streamer;
+            mdi.mnuNewScreen_Click(null, EventArgs.Empty);
+            frmMarketWatch watch = mdi.gobjMarketWatch;
+            try
+            {
+                // USDINR27JAN of the stand-in's currency master (price 83.25 in its prices file), as the add-security mask hands it on.
+                watch.PopulateMKTWatch("NSE", "3101", "USDINR", "0", "27/01/2027", "XX", "FUTCUR", "NL");
+                FarPoint.Win.Spread.SheetView sheet = watch.mwControl1.fpMainSheet;
+                Pump(() => sheet.Cells[0, sheet.Columns["LTP"].Index].Text != string.Empty);
+                Assert.Equal("83.2500", sheet.Cells[0, sheet.Columns["LTP"].Index].Text);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.Remove(watch.Text);
+                watch.Dispose();
+                mdi.Hide();
+                clsVariables.RegistryBCastMode = mode;
+            }
+        }
+
         [Fact]
         public void ACommodityOrderIsTradedIntoTheCommodityBook()
         {

@@ -8680,7 +8680,7 @@ namespace RaldeVia.MiraVex
         #region Common Profile
         private int lblnUserDiscQty;
         private int ldblDecimalPrecision = DecimalSettingcurvalueMktWatch;
-        private int ldblDecimalPrecisionCdx;
+        private int ldblDecimalPrecisionCdx = DecimalSettingforCdx;
 
         public static Dictionary<string, int> dictM2MValuesMktWatch = new Dictionary<string, int>();
         #endregion
