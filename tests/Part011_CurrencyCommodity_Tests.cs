@@ -288,6 +288,42 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Snap Quote on a currency future, picked through the security list, shows the relay's quote to the currency's four
+        // places (the shipped grid's price columns were number cells of two places, which cut the reply's 83.2500 to 83.25).
+        [Fact]
+        public void SnapQuoteOnACurrencyFutureShowsItsPricesToFourPlaces()
+        {
+            Logon();
+            mdi.Show();
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            // the broadcast layer the quote subscribes to at its load (no sockets: nothing is broadcast here)
+            FieldInfo bcast = typeof(frmMDI).GetField("mobjBcastSocketLayer", Any);
+            object savedBcast = bcast.GetValue(mdi);
+            bcast.SetValue(mdi, System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer)));
+            typeof(frmMDI).GetMethod("mnuSnapQuote_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            frmSnapQuote quote = mdi.gobjfrmSnapQuote;
+            try
+            {
+                Find<ComboBox>(quote, "cboInstrument").Text = "FUTCUR";
+                // USDINR27JAN of the stand-in's currency master (83.25 in its prices file), as the security list hands it on.
+                mdi.gobjfrmSecurityList = new frmSecurityList { Exchange = "NSE", Symbol = "USDINR", StrikePrice = "0", Expiry = new DateTime(2027, 1, 27).ToString() };
+                typeof(frmSnapQuote).GetMethod("SetSecurityDataSent", Any).Invoke(quote, new object[] { clsConstantsEnums.EnumForms.frmsnapquote });
+                Click(Find<Button>(quote, "btnOK"));
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(quote, "fpSnapQuote").ActiveSheet;
+                Pump(() => sheet.Cells[0, 5].Text != string.Empty);
+                Assert.Equal("0.0000|83.2500", sheet.Cells[0, 2].Text + "|" + sheet.Cells[0, 5].Text);
+            }
+            finally
+            {
+                mdi.gobjfrmSecurityList.Dispose();
+                mdi.gobjfrmSecurityList = null;
+                quote.Close();
+                mdi.gobjfrmSnapQuote = null;
+                bcast.SetValue(mdi, savedBcast);
+                mdi.Hide();
+            }
+        }
+
         [Fact]
         public void ACommodityOrderIsTradedIntoTheCommodityBook()
         {
