@@ -35,7 +35,7 @@ namespace RaldeVia.MiraVex
                 // This query fetches only the latest version of the instruction in "Dealing"
                 // status. The subquery picks the highest OIB_SL_NO for the same instruction id and
                 // status, so older versions never match.
-                objSqlListDt = clsBALCommon.gobjSqlLiteDB.ExecuteReader("mstrGetDealingOI", "select OIB_SOURCE_FLAG,OIB_DEALER_ID " +
+                objSqlListDt = clsBALCommon.gobjSqlLiteDB.ExecuteReader("mstrGetDealingOI", "select * " +
                         " from    order_instruction OO where OIB_INT_ORDINSTRUCT_ID  = @INT_REF_ID and OIB_STATUS = @OI_STATUS " +
                         " and OIB_SL_NO=(select max(OIB_SL_NO) from ORDER_INSTRUCTION OS where OS.OIB_INT_ORDINSTRUCT_ID = OO.OIB_INT_ORDINSTRUCT_ID " +
                         "    and OS.OIB_STATUS = @OI_STATUS )", ref objSqlLiteParam);
@@ -44,9 +44,9 @@ namespace RaldeVia.MiraVex
                 // method returns quietly.
                 if (objSqlListDt.Rows.Count > 0)
                 {
-                    if (objSqlListDt.Rows[0]["ORD_STATUS"].ToString() == "Dealing")
+                    if (objSqlListDt.Rows[0]["OIB_STATUS"].ToString() != "Dealing")
                     {
-                        clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:InsertDMA", "Status is Dealing");
+                        clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:InsertDMA", "Status is not Dealing");
                         return;
                     }
                     else
@@ -95,9 +95,9 @@ namespace RaldeVia.MiraVex
                         // The new version's serial number is the current maximum plus one, for
                         // example 4 becomes 5. The max(OIB_SL_NO) lookups then treat this row as
                         // the newest one.
-                        objSqlLiteParam[1] = (int)objSqlListDt.Rows[0]["OIB_SL_NO"] + 1;
+                        objSqlLiteParam[1] = clsBALCommon.gobjclsFunction.ConvertToInt(objSqlListDt.Rows[0]["OIB_SL_NO"].ToString()) + 1;
                         objSqlLiteParam[2] = objSqlListDt.Rows[0]["OIB_CLORD_ID"];
-                        objSqlLiteParam[3] = objSqlListDt.Rows[0]["OIB_ORIGCLORD_ID "];
+                        objSqlLiteParam[3] = objSqlListDt.Rows[0]["OIB_ORIGCLORD_ID"];
                         objSqlLiteParam[4] = objSqlListDt.Rows[0]["OIB_USER_ID"];
                         objSqlLiteParam[5] = objSqlListDt.Rows[0]["OIB_DEALER_ID"];
                         objSqlLiteParam[6] = objSqlListDt.Rows[0]["OIB_CLIENT_ID"];
@@ -159,7 +159,7 @@ namespace RaldeVia.MiraVex
                         objSqlLiteParam[52] = objSqlListDt.Rows[0]["OIB_NSEBASE_AVG_PRICE"];
                         objSqlLiteParam[53] = objSqlListDt.Rows[0]["OIB_BSEBASE_AVG_PRICE"];
 
-                        objSqlLiteParam[54] = objSqlListDt.Rows[0]["OIB_TRIGGER_PRICE "];
+                        objSqlLiteParam[54] = objSqlListDt.Rows[0]["OIB_TRIGGER_PRICE"];
                         objSqlLiteParam[55] = objSqlListDt.Rows[0]["OIB_SERIES_ID"];
                         objSqlLiteParam[56] = objSqlListDt.Rows[0]["OIB_NSE_STOP_VOL"];
                         objSqlLiteParam[57] = objSqlListDt.Rows[0]["OIB_BSE_STOP_VOL"];
