@@ -292,6 +292,29 @@ namespace TraderWorkstation.Tests
             Assert.Equal(6L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
         }
 
+        // A BSE derivative order of 100 cut to 50 while 40 of it traded: the exchange's confirmation of the modification
+        // leaves 10 to trade, in the order's history and in its pending row (it left 110, and no pending row).
+        [Fact]
+        public void ModificationConfirmation_OfABseDerivativeOrderCutAfterATrade_LeavesTheRestOfTheNewQuantity()
+        {
+            NewDatabase();
+            // the entry confirmed, the modification to 50 sent, then the trade of 40 and the order's row for the 60 left
+            foreach (string row in new[] { "1, 'C', 2073, 100, 100", "2, 'E', 2040, 50, 100", "3, 'T', 2222, 100, 60", "4, 'C', 2073, 100, 60" })
+                Sql("insert into DRV_ORDERS (ORD_ORDER_NO, ORD_EXCH_ID, ORD_SERIAL_NO, ORD_STATUS, ORD_TRANS_CODE, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING) values (1100000000001, 'BSE', " + row + ")");
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.ExcgId = Text("BSE", 6);
+            reply.IntRespHeader.Segment = 'D';
+            reply.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP;
+            reply.OrdSerialNo = 2;
+            reply.TotalQty = 50;
+            reply.TotalQtyRemaining = 10;
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+
+            DataTable rest = WaitFor("select * from DRV_ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_STATUS = 'D'", dt => dt.Rows.Count > 0);
+            Assert.Equal(10L, rest.Rows[0]["ORD_QTY_REMAINING"]);
+            Assert.Equal(10L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_DRV_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
+        }
+
         // Net Position on a product: the selection window hands the product's name (CASH), the trades hold its code (C).
         [Fact]
         public void NetPosition_OnAProduct_SumsThatProductsTrades()

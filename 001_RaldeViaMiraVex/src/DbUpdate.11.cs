@@ -83,8 +83,8 @@ namespace RaldeVia.MiraVex
                         if (intPreOrigQty < intPreQty)
                         {
                             // Worked example: original 50 and remaining 80 give a difference of
-                            // -30, so a base of 20 becomes 20 - (-30) = 50.
-                            intRemain = intOrigQty - intQtyDiff;
+                            // -30, so a base of 20 becomes 20 + (-30) = -10.
+                            intRemain = intOrigQty + intQtyDiff;
                         }
                         // addition happens
                         else
@@ -159,6 +159,7 @@ namespace RaldeVia.MiraVex
                             f.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                             f.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                             f.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
+                            UpdCmdPendOrdExchResp(f, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, f.ORD_STATUS);
 
                             f.chkTranscode = 2040;
                             strSQL = f.UpdCmdExchOrdResp();

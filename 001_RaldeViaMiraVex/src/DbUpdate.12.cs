@@ -92,11 +92,11 @@ namespace RaldeVia.MiraVex
 
                         // Example: original 100 and remaining before 60 make OldQty not less than
                         // ResReqQty, so the sum is taken; with newQty 20 that gives 60. If the
-                        // original were 50 and remaining 60, the difference -10 is subtracted: 20
-                        // - (-10) = 30. Both paths give newQty + |difference| for these numbers.
+                        // original were 50 and remaining 60, the difference -10 is added: 20
+                        // + (-10) = 10. Both paths give newQty plus the signed difference.
                         if (OldQty < ResReqQty)
                         {
-                            newQtyRemain = newQty - MaxOrderSlNo;
+                            newQtyRemain = newQty + MaxOrderSlNo;
                         }
                         else
                         {
@@ -184,6 +184,8 @@ namespace RaldeVia.MiraVex
                             drvOrdDtl.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                             drvOrdDtl.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                             drvOrdDtl.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
+
+                            UpdDrvPendOrdExchResp(drvOrdDtl, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, drvOrdDtl.ORD_STATUS);
 
                             drvOrdDtl.chkTranscode = 2040;
 

@@ -280,6 +280,7 @@ namespace RaldeVia.MiraVex
                             cdxOrd.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                             cdxOrd.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                             cdxOrd.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
+                            UpdCDXPendOrdExchResp(cdxOrd, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, cdxOrd.ORD_STATUS);
                             cdxOrd.chkTranscode = 2040;
                             strSQL = cdxOrd.UpdCDXExchOrdResp();
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strSQL) == 0)
