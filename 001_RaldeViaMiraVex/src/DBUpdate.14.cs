@@ -336,9 +336,9 @@ namespace RaldeVia.MiraVex
             {
                 // Insert errors are logged and swallowed here.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:InsertCmdOrd", "", ex, string.Empty, clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                return false;
             }
-            // The method returns true even when the insert failed and was only logged, so callers
-            // cannot use the return value to detect failure.
+            // Returns true only when the insert succeeded; a failure returns false above.
             return true;
         }
 

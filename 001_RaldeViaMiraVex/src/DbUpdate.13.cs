@@ -144,9 +144,9 @@ namespace RaldeVia.MiraVex
             {
                 // The exception is logged and not rethrown.
                 MiraVex.clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:InsertDrvOrd", "", ex, string.Empty, clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                return false;
             }
-            // Returns true whether or not the insert succeeded, because a failure is only logged
-            // above.
+            // Returns true only when the insert succeeded; a failure returns false above.
             return true;
         }
         /// <summary>
