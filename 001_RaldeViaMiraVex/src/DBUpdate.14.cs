@@ -388,10 +388,10 @@ namespace RaldeVia.MiraVex
                 }
                 else if (transcode == -8083)
                 {
-                    // "order by 1" sorts by AO_SERIAL_NUM ascending, so Rows[0] below is the
-                    // lowest-serial row for this child.
+                    // "order by 1 desc" sorts by AO_SERIAL_NUM descending, so Rows[0] below is the
+                    // highest-serial row for this child.
                     sqlStr = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " +
-                                lobjStructAlgoResp.SubAlgoOrdEntry.fChildOIBNum.ToString() + " order by 1";
+                                lobjStructAlgoResp.SubAlgoOrdEntry.fChildOIBNum.ToString() + " order by 1 desc";
                     DataTable dtAlgoOIInfo = clsBALCommon.gobjclsFunction.ExecuteReader(sqlStr);
                     // If the child has no rows, or the reader returns null, nothing is updated.
                     if (dtAlgoOIInfo != null && dtAlgoOIInfo.Rows.Count > 0)

@@ -80,7 +80,7 @@ namespace RaldeVia.MiraVex
 
         /// <summary>
         /// Stores a rejection response for a child algo order as a new ALGO_OIB row with status
-        /// "R". Exchange quantities and average price come from the child's lowest-serial row, and
+        /// "R". Exchange quantities and average price come from the child's highest-serial row, and
         /// the remaining quantity is worked out again from the response's order quantity.
         /// </summary>
         public void InsertRejectAlgoOIToDatabase(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.ALGO_ORD_ENTRY_RESP lobjStructAlgoResp)
@@ -118,9 +118,9 @@ namespace RaldeVia.MiraVex
 
             try
             {
-                // The "order by 1" sorts on AO_SERIAL_NUM, so Rows[0] is the child's lowest-serial
-                // row and not the latest one.
-                mstrSQL = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_REM_QTY, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " + lobjStructAlgoResp.SubAlgoOrdEntry.fChildOIBNum.ToString() + " order by 1";
+                // The "order by 1 desc" sorts on AO_SERIAL_NUM, so Rows[0] is the child's
+                // highest-serial row, the latest one.
+                mstrSQL = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_REM_QTY, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " + lobjStructAlgoResp.SubAlgoOrdEntry.fChildOIBNum.ToString() + " order by 1 desc";
                 ldtbRecord = clsBALCommon.gobjclsFunction.ExecuteReader(mstrSQL);
                 // When there is no earlier row, the exchange quantity, traded quantity and average
                 // price stay at the zero they were given when declared.
@@ -340,8 +340,8 @@ namespace RaldeVia.MiraVex
             try
             {
                 // The rows are sorted by serial as in the rejection path, so the carried
-                // quantities come from the child's lowest-serial row.
-                mstrSQL = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_REM_QTY, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " + lobjStructAlgoResp.SubAlgoOrdEntry.fChildOIBNum.ToString() + " order by 1";
+                // quantities come from the child's highest-serial row.
+                mstrSQL = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_REM_QTY, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " + lobjStructAlgoResp.SubAlgoOrdEntry.fChildOIBNum.ToString() + " order by 1 desc";
                 ldtbRecord = clsBALCommon.gobjclsFunction.ExecuteReader(mstrSQL);
                 // With no earlier row, the remaining, exchange and traded quantities and the
                 // average price all stay at zero. In that case the row is written with zero
@@ -556,9 +556,9 @@ namespace RaldeVia.MiraVex
                 if (lstrSplitFix != "Y")
                 {
 
-                    // The earlier values come from the lowest-serial row for the child, because
-                    // "order by 1" sorts on AO_SERIAL_NUM.
-                    mstrSQL = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_REM_QTY, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " + lobjStructAlgoResp.SubAlgoOrdEntry.fChildOIBNum.ToString() + " order by 1";
+                    // The earlier values come from the highest-serial row for the child, because
+                    // "order by 1 desc" sorts on AO_SERIAL_NUM.
+                    mstrSQL = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_REM_QTY, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " + lobjStructAlgoResp.SubAlgoOrdEntry.fChildOIBNum.ToString() + " order by 1 desc";
                     ldtbRecord = clsBALCommon.gobjclsFunction.ExecuteReader(mstrSQL);
                     if (ldtbRecord != null)
                     {

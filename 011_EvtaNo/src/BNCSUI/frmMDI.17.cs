@@ -177,10 +177,10 @@ namespace EvtaNo.BNCSUI
                         MiraVex.clsBALCommon.gobjclsSystemMessages.SendAlgoSystemMessage("Algo Order Cancellation Confirmation for  Strategy ID :" + MiraVex.clsVariables.Coll_GetAlgoStrategyName[objAlgoCancelRespPkt.strategyRunning]);
                     }
 
-                    // Ordering by the first column (AO_SERIAL_NUM) makes Rows[0] the lowest serial
-                    // for this child OI. Its quantities and average price are copied into the
-                    // update below.
-                    string strSql = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_REM_QTY, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " + objAlgoCancelRespPkt.fChildOIBNum.ToString() + " order by 1";
+                    // Ordering by the first column (AO_SERIAL_NUM) descending makes Rows[0] the
+                    // highest serial for this child OI. Its quantities and average price are
+                    // copied into the update below.
+                    string strSql = "select AO_SERIAL_NUM, AO_OUT_AT_EXCH, AO_REM_QTY, AO_TRADED_QTY, AO_AVG_PRICE from ALGO_OIB where AO_CHILD_OIB_NUM = " + objAlgoCancelRespPkt.fChildOIBNum.ToString() + " order by 1 desc";
 
                     long lngAvePrice;
 
