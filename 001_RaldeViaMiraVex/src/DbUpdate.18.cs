@@ -88,7 +88,7 @@ namespace RaldeVia.MiraVex
                         {
                             expDate = clsBALCommon.gobjclsFunction.ConvToFormDate(sem_row[0]["EXPIRY_DATE"].ToString());
                         }
-                        if (sem_row[0]["STRIKE_PRICE"] == null)
+                        if (sem_row[0]["STRIKE_PRICE"] == null || Convert.IsDBNull(sem_row[0]["STRIKE_PRICE"]))
                         {
                             strPrice = 0;
                         }
