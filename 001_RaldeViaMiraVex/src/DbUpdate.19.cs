@@ -208,7 +208,7 @@ namespace RaldeVia.MiraVex
                             sExpireDateOut = "";
                         else
                             sExpireDateOut = clsBALCommon.gobjclsFunction.ConvToFormDate(drSEMMaster[0]["EXPIRY_DATE"].ToString());
-                        if (drSEMMaster[0]["STRIKE_PRICE"] == null)
+                        if (drSEMMaster[0]["STRIKE_PRICE"] == null || drSEMMaster[0].IsNull("STRIKE_PRICE"))
                             dStrikePriceOut = 0;
                         else
                             dStrikePriceOut = double.Parse(drSEMMaster[0]["STRIKE_PRICE"].ToString());

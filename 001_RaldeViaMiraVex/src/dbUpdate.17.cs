@@ -201,7 +201,7 @@ namespace RaldeVia.MiraVex
                             OIB_EXPDATE = "";
                         else
                             OIB_EXPDATE = clsBALCommon.gobjclsFunction.ConvToFormDate(dr[0]["EXPIRY_DATE"].ToString());
-                        if (dr[0]["STRIKE_PRICE"] == null)
+                        if (dr[0]["STRIKE_PRICE"] == null || dr[0].IsNull("STRIKE_PRICE"))
                             OIB_STRIKE_PRICE = 0;
                         else
                             OIB_STRIKE_PRICE = double.Parse(dr[0]["STRIKE_PRICE"].ToString());
