@@ -296,8 +296,8 @@ namespace RaldeVia.MiraVex
 
         /// <summary>
         /// This is the same conversion for the old response layout. Only BSE and NSE get
-        /// exchange-specific defaults, the trailing and second-leg fields are always zeroed, and
-        /// the client type comes only from the in-memory map.
+        /// exchange-specific defaults, and the trailing and second-leg fields are always zeroed.
+        /// The client type is resolved as in the new layout.
         /// </summary>
         private TCP_ORDER ConvertTcpDataToOrderOLD(ORDER_OLD eocResp)
         {
@@ -477,9 +477,33 @@ namespace RaldeVia.MiraVex
             tcpOrder.ORD_CARRY_FORWARD_FLAG = ord_CARRY_FORWARD_FLAG;
             tcpOrder.ORD_SERIES = eocResp.SecSeriesInd.ToString();
             tcpOrder.ORD_MKT_PROTECT_PER = (int)eocResp.MktProtectPer;
-            // The dictionary indexer throws KeyNotFoundException when CAClientType is not in the
-            // map, because no database fallback is tried here.
-            tcpOrder.ORD_CA_CLIENT_TYPE = clsBALCommon.gobjclsVariable.ClientTypeName[eocResp.CAClientType];
+            // The client type comes from the in-memory map, then CLIENT_MASTER, then
+            // REMOTE_CLIENT_MASTER, and finally "0" when none of them knows the client.
+            if (clsBALCommon.gobjclsVariable.ClientTypeName.ContainsKey(eocResp.CAClientType))
+            {
+                tcpOrder.ORD_CA_CLIENT_TYPE = clsBALCommon.gobjclsVariable.ClientTypeName[eocResp.CAClientType];
+            }
+            else
+            {
+                object[] clientParam = new object[] { ord_CLIENT_ID };
+                System.Data.DataTable dtClient = clsBALCommon.gobjclsFunction.ExecuteReaderMasters("GetCAClientType", "Select CM_CA_CLIENT_TYPE from CLIENT_MASTER where CM_ENTITY_ID = @CLIENT_ID", ref clientParam);
+                if (dtClient != null && dtClient.Rows.Count > 0)
+                {
+                    tcpOrder.ORD_CA_CLIENT_TYPE = dtClient.Rows[0]["CM_CA_CLIENT_TYPE"].ToString();
+                }
+                else
+                {
+                    System.Data.DataTable dtRClient = clsBALCommon.gobjclsFunction.ExecuteReaderMasters("GetRemoteCAClientType", "Select CM_CA_CLIENT_TYPE from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = @CLIENT_ID", ref clientParam);
+                    if (dtRClient != null && dtRClient.Rows.Count > 0)
+                    {
+                        tcpOrder.ORD_CA_CLIENT_TYPE = dtRClient.Rows[0]["CM_CA_CLIENT_TYPE"].ToString();
+                    }
+                    else
+                    {
+                        tcpOrder.ORD_CA_CLIENT_TYPE = "0";
+                    }
+                }
+            }
             tcpOrder.reply = clsBALCommon.gobjclsFunction.getString(eocResp.ReplyText).Trim();
             tcpOrder.ReasonCode = eocResp.ReasonCode;
             tcpOrder.HandlInst = eocResp.HandleInst.ToString();
