@@ -610,10 +610,9 @@ namespace RaldeVia.MiraVex
                     if (internalTransCode == EnumInternalTranscode.TC_INT_OI_CAN_CONF_RESP ||
                         internalTransCode == EnumInternalTranscode.TC_INT_LOCAL_OI_CAN_ACK_RESP)
                     {
-                        // Unlike the other branches, Status and quantity are set here only when
-                        // IsMulInstofOIPresent(…, true) returns true. Otherwise a status refresh
-                        // is requested.
-                        if (clsBALCommon.gobjclsorderBlotter.IsMulInstofOIPresent(internalOINumber, true))
+                        // Status and quantity are set here only when IsMulInstofOIPresent(…, true)
+                        // returns false. Otherwise a status refresh is requested.
+                        if (!clsBALCommon.gobjclsorderBlotter.IsMulInstofOIPresent(internalOINumber, true))
                         {
                             blotterUpdatedDetails.Status = EnumOrderStatus.Cancelled.ToString();
                             blotterUpdatedDetails.UpdateQuantity = true;
