@@ -99,14 +99,14 @@ namespace RaldeVia.MiraVex
                         strQuery = " select * from drv_orders where ord_order_no = " + drvOrder.ORD_ORDER_NO + " and ord_serial_no = " + (prevSerialNo - 1) + "";
                         drvOrders = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strQuery);
                         drv = drvOrders.Rows[0];
-                        if (drv[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() == null)
+                        if (drv[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() != null)
                         {
                             if (drv[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() == "")
                                 pendOrdCounterBrokerCode = "CB";
                             else
                                 pendOrdCpCode = drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
                         }
-                        if (drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString() != null || drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == "")
+                        if (drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == null || drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == "")
                             pendOrdCustodianCode = CommonConstants.statusC;
                         else
                             pendOrdCustodianCode = drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
@@ -194,17 +194,17 @@ namespace RaldeVia.MiraVex
                         qtyRemain = clsBALCommon.gobjclsFunction.ConvertToDouble(eq["ORD_QTY_REMAINING"].ToString());
                         discRemain = clsBALCommon.gobjclsFunction.ConvertToDouble(eq["ORD_QTY_DISC_REMAINING"].ToString());
                         discQty = clsBALCommon.gobjclsFunction.ConvertToDouble(eq["ORD_QTY_DISC"].ToString());
-                        if (eq[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() == null)
+                        if (eq[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() != null)
                         {
                             if (eq[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() == "")
                                 pendOrdCounterBrokerCode = "CB";
                             else
-                                pendOrdCpCode = drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
+                                pendOrdCpCode = eq[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
                         }
-                        if (eq[CommonStructure.strORD_CUSTODIAN_CODE].ToString() != null || drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == "")
+                        if (eq[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == null || eq[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == "")
                             pendOrdCustodianCode = CommonConstants.statusC;
                         else
-                            pendOrdCustodianCode = drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
+                            pendOrdCustodianCode = eq[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
                         pendOrdAmdInd = CommonStructure.strT;
                         pendOrdSettlementCode = eqOrder.ORD_D2C1FLAG;
                         pendOrdSelOwnInd = eq["ORD_RETAILFIFLAG"].ToString();
@@ -306,17 +306,17 @@ namespace RaldeVia.MiraVex
                         strQuery = " select * from cdx_orders where ord_order_no = " + cdxOrder.ORD_ORDER_NO + " and ord_serial_no = " + (prevSerialNo - 1) + "";
                         orders = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strQuery);
                         ordersRow = orders.Rows[0];
-                        if (ordersRow[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() == null)
+                        if (ordersRow[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() != null)
                         {
                             if (ordersRow[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() == "")
                                 pendOrdCounterBrokerCode = "CB";
                             else
                                 pendOrdCpCode = ordersRow[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
                         }
-                        if (ordersRow[CommonStructure.strORD_CUSTODIAN_CODE].ToString() != null || ordersRow[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == "")
+                        if (ordersRow[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == null || ordersRow[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == "")
                             pendOrdCustodianCode = CommonConstants.statusC;
                         else
-                            pendOrdCustodianCode = drv[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
+                            pendOrdCustodianCode = ordersRow[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
                         pendOrdAmdInd = CommonStructure.strT;
                         pendOrdSettlementCode = cdxOrder.ORD_D2C1FLAG;
                         pendOrdSelOwnInd = ordersRow["ORD_RETAILFIFLAG"].ToString();
@@ -395,14 +395,14 @@ namespace RaldeVia.MiraVex
                         strQuery = " select * from cmd_orders where ord_order_no = " + cmdOrder.ORD_ORDER_NO + " and ord_serial_no = " + (prevSerialNo - 1) + "";
                         cmdOrders = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strQuery);
                         cmd = cmdOrders.Rows[0];
-                        if (cmd[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() == null)
+                        if (cmd[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() != null)
                         {
                             if (cmd[CommonStructure.strORD_COUNTER_BROKER_CODE].ToString() == "")
                                 pendOrdCounterBrokerCode = "CB";
                             else
                                 pendOrdCpCode = cmd[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
                         }
-                        if (cmd[CommonStructure.strORD_CUSTODIAN_CODE].ToString() != null || cmd[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == "")
+                        if (cmd[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == null || cmd[CommonStructure.strORD_CUSTODIAN_CODE].ToString() == "")
                             pendOrdCustodianCode = CommonConstants.statusC;
                         else
                             pendOrdCustodianCode = cmd[CommonStructure.strORD_CUSTODIAN_CODE].ToString();
