@@ -155,16 +155,15 @@ namespace RaldeVia.MiraVex
 							strCounterbrokerCode = drEqDataOld["ORD_CUSTODIAN_CODE"].ToString();
 						}
 					}
-					// The first test is always true because ToString() never returns null, so the
-					// custodian code is always "C"; drEqDataOld is null in this branch, yet the
-					// second test is never reached.
-					if (drOld["ORD_CUSTODIAN_CODE"].ToString() != null || drEqDataOld["ORD_CUSTODIAN_CODE"].ToString() == "")
+					// An empty custodian code in the history row falls back to "C"; otherwise the
+					// code from the history row is kept.
+					if (string.IsNullOrEmpty(drOld["ORD_CUSTODIAN_CODE"].ToString()))
 					{
 						strCustodianCode = "C";
 					}
 					else
 					{
-						strCustodianCode = drEqDataOld["ORD_CUSTODIAN_CODE"].ToString();
+						strCustodianCode = drOld["ORD_CUSTODIAN_CODE"].ToString();
 					}
 					strCpCode = "T";
 					strUserOrgName = eqOrderData.ORD_D2C1FLAG;
@@ -179,11 +178,10 @@ namespace RaldeVia.MiraVex
 					{
 						strBuyBackOrder = "N";
 					}
-					// The result of ToString() is discarded, so strCarryForwardFlag stays empty
-					// whatever the row holds.
+					// The carry-forward flag is taken from the history row when it holds one.
 					if (drOld["ORD_CARRY_FORWARD_FLAG"] != null)
 					{
-						drOld["ORD_CARRY_FORWARD_FLAG"].ToString();
+						strCarryForwardFlag = drOld["ORD_CARRY_FORWARD_FLAG"].ToString();
 					}
 
 					lngAuctionNo = clsBALCommon.gobjclsFunction.ConvertToLong(drOld["ORD_AUCTION_NO"].ToString());
