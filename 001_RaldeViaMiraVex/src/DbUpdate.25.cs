@@ -196,9 +196,9 @@ namespace RaldeVia.MiraVex {
                                 countCode = drCmd["ORD_CUSTODIAN_CODE"].ToString();
                             }
                         }
-                        // For the same reason the first test is always true, so custcode is always
-                        // "C" here.
-                        if (drCmd["ORD_CUSTODIAN_CODE"].ToString() != null || drCmd["ORD_CUSTODIAN_CODE"].ToString() == "")
+                        // custcode is "C" only when the custodian code is empty. Otherwise the
+                        // stored code is kept.
+                        if (drCmd["ORD_CUSTODIAN_CODE"].ToString() == null || drCmd["ORD_CUSTODIAN_CODE"].ToString() == "")
                         {
                             custcode = "C";
                         }
@@ -310,8 +310,8 @@ namespace RaldeVia.MiraVex {
 
                         drCmd = cmdorders.Rows[0];
 
-                        // Neither test can take its effect: countCode stays empty and custcode is
-                        // always "C", as in the derivatives branch.
+                        // The counter-broker test cannot take its effect, so countCode stays empty.
+                        // custcode is "C" only for an empty custodian code, as in the derivatives branch.
                         if (drCmd["ORD_COUNTER_BROKER_CODE"].ToString() == null)
                         {
                             if (drCmd["ORD_COUNTER_BROKER_CODE"].ToString() == "")
@@ -323,7 +323,7 @@ namespace RaldeVia.MiraVex {
                                 countCode = drCmd["ORD_CUSTODIAN_CODE"].ToString();
                             }
                         }
-                        if (drCmd["ORD_CUSTODIAN_CODE"].ToString() != null || drCmd["ORD_CUSTODIAN_CODE"].ToString() == "")
+                        if (drCmd["ORD_CUSTODIAN_CODE"].ToString() == null || drCmd["ORD_CUSTODIAN_CODE"].ToString() == "")
                         {
                             custcode = "C";
                         }
@@ -513,9 +513,10 @@ namespace RaldeVia.MiraVex {
 
                             objNewEqOrdinDetail.ORD_TRANS_CODE = 2075d;
                             objNewEqOrdinDetail.ORD_STATUS = "D";
-                            // The SQL string this returns is not run, so no orders row is written
-                            // here. Only the PENDING_ORDERS update below takes effect.
-                            objNewEqOrdinDetail.OrderInsert();
+                            // The 'D' row is written to orders here, and the PENDING_ORDERS row is
+                            // updated below.
+                            str = objNewEqOrdinDetail.OrderInsert();
+                            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(str);
                             // Single quotes in the date and time are doubled before they are
                             // placed inside the literal, so the quotes do not break the statement.
                             str = "Update PENDING_ORDERS set ord_status='D',Ord_Entry_Date = '" + ("" + objNewEqOrdinDetail.ORD_ENTRY_DATE).Replace("'", "''") + "', Ord_Order_time = '" + ("" + objNewEqOrdinDetail.ORD_ORDER_TIME).Replace("'", "''") +
@@ -569,16 +570,16 @@ namespace RaldeVia.MiraVex {
                                             countCode = drCmd["ORD_CUSTODIAN_CODE"].ToString();
                                         }
                                     }
-                                    // drEQ's string is never null, so the || test is true before
-                                    // drCmd is read, and custcode becomes "C".
-                                    if (drEQ["ORD_CUSTODIAN_CODE"].ToString() != null || drCmd["ORD_CUSTODIAN_CODE"].ToString() == "")
+                                    // custcode becomes "C" only when drEQ's custodian code is
+                                    // empty. Otherwise that code is kept.
+                                    if (drEQ["ORD_CUSTODIAN_CODE"].ToString() == null || drEQ["ORD_CUSTODIAN_CODE"].ToString() == "")
                                     {
                                         custcode = "C";
 
                                     }
                                     else
                                     {
-                                        custcode = drCmd["ORD_CUSTODIAN_CODE"].ToString();
+                                        custcode = drEQ["ORD_CUSTODIAN_CODE"].ToString();
 
                                     }
 
@@ -683,9 +684,9 @@ namespace RaldeVia.MiraVex {
 
                             objNewEqOrdinDetail.ORD_TRANS_CODE = 2075d;
                             objNewEqOrdinDetail.ORD_STATUS = "D";
-                            // The SQL string this returns is not run, so no row is written by this
-                            // call.
-                            objNewEqOrdinDetail.OrderInsert();
+                            // The 'D' row is written to orders by this call.
+                            str = objNewEqOrdinDetail.OrderInsert();
+                            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(str);
 
                             // After the 'D' values are set, the quantities are switched to the
                             // reduced remainder and to the disclosed values from the message,
@@ -728,14 +729,15 @@ namespace RaldeVia.MiraVex {
                             }
                         }
 
-                        // The first test is always true, so custcode is "C" and drCmd is not read.
-                        if (drEQ["ORD_CUSTODIAN_CODE"].ToString() != null || drCmd["ORD_CUSTODIAN_CODE"].ToString() == "")
+                        // custcode is "C" only when drEQ's custodian code is empty. Otherwise that
+                        // code is kept.
+                        if (drEQ["ORD_CUSTODIAN_CODE"].ToString() == null || drEQ["ORD_CUSTODIAN_CODE"].ToString() == "")
                         {
                             custcode = "C";
                         }
                         else
                         {
-                            custcode = drCmd["ORD_CUSTODIAN_CODE"].ToString();
+                            custcode = drEQ["ORD_CUSTODIAN_CODE"].ToString();
                         }
 
                         internalOpenCloseFlag = "T";
@@ -860,15 +862,15 @@ namespace RaldeVia.MiraVex {
                                 countCode = drCdx["ORD_CUSTODIAN_CODE"].ToString();
                             }
                         }
-                        // The first test is always true, so custcode is "C", and the drCmd read in
-                        // the else branch, where drCmd can be null for this segment, never runs.
-                        if (drCdx["ORD_CUSTODIAN_CODE"].ToString() != null || drCdx["ORD_CUSTODIAN_CODE"].ToString() == "")
+                        // custcode is "C" only when the custodian code is empty. Otherwise the
+                        // stored code from drCdx is kept.
+                        if (drCdx["ORD_CUSTODIAN_CODE"].ToString() == null || drCdx["ORD_CUSTODIAN_CODE"].ToString() == "")
                         {
                             custcode = "C";
                         }
                         else
                         {
-                            custcode = drCmd["ORD_CUSTODIAN_CODE"].ToString();
+                            custcode = drCdx["ORD_CUSTODIAN_CODE"].ToString();
                         }
 
                         internalOpenCloseFlag = "T";
