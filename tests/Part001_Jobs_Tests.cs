@@ -270,6 +270,29 @@ namespace TraderWorkstation.Tests
             Assert.Equal(0L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select (select count(*) from ORDERS) + (select count(*) from CMD_ORDERS)").Rows[0][0]);
         }
 
+        // BSE's cancellation of a currency order: its text leads with the quantity cancelled, here the whole order.
+        [Fact]
+        public void BseCurrencyCancelConfirmation_OfTheWholeOrder_ClosesTheOrder()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.ExcgId = Text("BSE", 6);
+            reply.IntRespHeader.Segment = 'F';
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+            WaitFor("select * from CDX_ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            // The row the cancel window writes for the request: trans code 2070, status 'E'.
+            Sql("insert into CDX_ORDERS select * from CDX_ORDERS where ORD_ORDER_NO = 1100000000001");
+            Sql("update CDX_ORDERS set ORD_SERIAL_NO = 2, ORD_TRANS_CODE = 2070, ORD_STATUS = 'E' where rowid = (select max(rowid) from CDX_ORDERS)");
+            reply.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_ORDER_CANCEL_CONFIRMATION;
+            reply.OrdSerialNo = 3;
+            reply.ReplyText = Text("10 cancelled", reply.ReplyText.Length);
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+
+            DataTable pending = WaitFor("select ORD_STATUS from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0 && (string)dt.Rows[0][0] == "D");
+            Assert.Equal("D", pending.Rows[0][0]);
+            Assert.Equal("D", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_STATUS from CDX_ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO desc").Rows[0][0]);
+        }
+
         [Fact]
         public void TradeOnAConfirmedOrder_AppliedByDbUpdate_AddsTheTradeAndUpdatesTheOrder()
         {

@@ -344,11 +344,11 @@ namespace RaldeVia.MiraVex
                 case "BSE":
                     // For a stop-loss order the whole original quantity counts as cancelled.
                     // Otherwise the cancelled quantity is parsed from the exchange reply text,
-                    // starting one character before its first space.
+                    // the text before its first space.
                     if (drvOrderResp.ORD_STOP_LOSS_FLG == 1)
                         lngAlreadyCanceledQty = tcpOrd.ORD_QTY_ORIGINAL;
                     else
-                        lngAlreadyCanceledQty = clsBALCommon.gobjclsFunction.ConvertToInt(drvOrderResp.replyText.Substring(drvOrderResp.replyText.IndexOf(" ") - 1));
+                        lngAlreadyCanceledQty = clsBALCommon.gobjclsFunction.ConvertToInt(drvOrderResp.replyText.Split(' ')[0]);
 
                     drvOrderResp.chkTranscode = (int)EnumInternalTranscode.mintExcgCancConf;
                     sqlQry = drvOrderResp.GetDrvOrdDtlByTcodeNStatus();
@@ -508,7 +508,7 @@ namespace RaldeVia.MiraVex
                     if (cmdOrderResp.ORD_STOP_LOSS_FLG == 1)
                         lngAlreadyCanceledQty = tcpOrd.ORD_QTY_ORIGINAL;
                     else
-                        lngAlreadyCanceledQty = clsBALCommon.gobjclsFunction.ConvertToInt(cmdOrderResp.replyText.Substring(cmdOrderResp.replyText.IndexOf(" ") - 1));
+                        lngAlreadyCanceledQty = clsBALCommon.gobjclsFunction.ConvertToInt(cmdOrderResp.replyText.Split(' ')[0]);
 
                     cmdOrderResp.chkTranscode = (int)EnumInternalTranscode.mintExcgCancConf;
                     sqlQry = cmdOrderResp.GetCmdOrdDtlByTcodeNStatus();

@@ -27,13 +27,12 @@ namespace RaldeVia.MiraVex
             }
             catch (System.Exception ex)
             {
-                // The exception is logged and not rethrown, so the caller carries on as if the row
-                // was written.
+                // The exception is logged and not rethrown; false tells the caller the row was not
+                // written.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:InsertCDXOrd", "", ex, string.Empty, clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
-
+                return false;
             }
-            // True is returned even when the insert threw. A failure only shows up in the critical
-            // log entry.
+            // True is returned only when the insert did not throw.
             return true;
         }
 
@@ -224,10 +223,10 @@ namespace RaldeVia.MiraVex
 
                         // With physQty = 40 and origQty = 50, the else branch gives newQty = 90.
                         // With ordPendQty 40 and pndingQty 60, physQty is -20 and this branch
-                        // gives origQty - (-20), so the result also rises by 20.
+                        // gives origQty + (-20), so the result falls by 20.
                         if (ordPendQty < pndingQty)
                         {
-                            newQty = origQty - physQty;
+                            newQty = origQty + physQty;
                         }
                         else
                         {
@@ -406,7 +405,7 @@ namespace RaldeVia.MiraVex
                 if (cdxOrd.ORD_STOP_LOSS_FLG == 1)
                     ord_qty_rem = tcpOrd.ORD_QTY_ORIGINAL;
                 else
-                    ord_qty_rem = clsBALCommon.gobjclsFunction.ConvertToInt(cdxOrd.replyText.Substring(cdxOrd.replyText.IndexOf(" ") - 1));
+                    ord_qty_rem = clsBALCommon.gobjclsFunction.ConvertToInt(cdxOrd.replyText.Split(' ')[0]);
                 cdxOrd.chkTranscode = 2070;
                 strSQL = cdxOrd.GetCDXOrdDtlByTcodeNStatus();
                 dt = clsBALCommon.gobjSqlLiteDB.ExecuteReader("GetCDXOrdDtlByTCodeNStatus", strSQL);
