@@ -338,6 +338,24 @@ namespace TraderWorkstation.Tests
             Assert.Equal(10L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_DRV_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
         }
 
+        // An order whose remarks hold an apostrophe is stored, and its trade rows, copies of the stored row, too.
+        [Fact]
+        public void TradeOnAnOrderWhoseRemarksHoldAnApostrophe_AddsTheTradeRow()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            reply.Remarks = Text("Ram's order", reply.Remarks.Length);
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+            WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            MS_TRADE_CONF_RESP trade = TradeOn(reply);
+            ToDbUpdate(trade.IntRespHeader.MsgCode, Wire(trade, t => t.twiddle()));
+
+            DataTable rows = WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO", dt => dt.Rows.Count > 2);
+            DataRow traded = rows.Select("ORD_STATUS = 'T'").Single();
+            Assert.Equal(5001L, traded["ORD_TRD_EXCH_TRADE_NO"]);
+            Assert.Equal("Ram's order", traded["ORD_REMARKS"]);
+        }
+
         // Net Position on a product: the selection window hands the product's name (CASH), the trades hold its code (C).
         [Fact]
         public void NetPosition_OnAProduct_SumsThatProductsTrades()

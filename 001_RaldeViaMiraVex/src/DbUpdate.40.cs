@@ -151,7 +151,7 @@ namespace RaldeVia.MiraVex
                     "'" + drOrdDlts["ORD_COUNTER_BROKER_CODE"] + "', " +
                     "'" + drOrdDlts["ORD_CUSTODIAN_CODE"] + "', " +
                     "'" + drOrdDlts["ORD_SETTLER"] + "', " +
-                    "'" + drOrdDlts["ORD_REMARKS"] + "', " +
+                    "'" + SqlText(drOrdDlts["ORD_REMARKS"].ToString()) + "', " +
                     drOrdDlts["ORD_ERROR_CODE"] + ", " +
                     "'" + drOrdDlts["ORD_SOURCE_FLG"] + "', " +
                     "'" + drOrdDlts["ORD_GIVE_UP_FLG"] + "', " +
@@ -326,7 +326,7 @@ namespace RaldeVia.MiraVex
                         " '" + drOrdDlts["ORD_COUNTER_BROKER_CODE"] + "', " +
                         " '" + drOrdDlts["ORD_CUSTODIAN_CODE"] + "', " +
                         " '" + drOrdDlts["ORD_SETTLER"] + "', " +
-                        " '" + drOrdDlts["ORD_REMARKS"] + "', " +
+                        " '" + SqlText(drOrdDlts["ORD_REMARKS"].ToString()) + "', " +
                         "" + drOrdDlts["ORD_ERROR_CODE"] + ", " +
                         " '" + drOrdDlts["ORD_SOURCE_FLG"] + "', " +
                         " '" + drOrdDlts["ORD_GIVE_UP_FLG"] + "', " +
