@@ -31,10 +31,10 @@ namespace RaldeVia.MiraVex
         /// <returns>formatted number</returns>
         private static string SqlNumber(object value)
         {
-            // A null value returns null and DBNull returns an empty string, so neither goes
+            // A null value returns null and DBNull returns the sql NULL keyword, so neither goes
             // through the decimal conversion below.
             if (value == null || value is DBNull)
-                return value?.ToString();
+                return value == null ? null : "NULL";
             // Going through decimal keeps the text in plain positional form for every numeric
             // column type. For example, a double 0.00001 prints as "1E-05", but once converted to
             // decimal it prints as "0.00001". Values outside the decimal range throw here rather
