@@ -105,7 +105,7 @@ namespace RaldeVia.MiraVex
                         eQORDER.ORD_SOLICITOR_PERIOD = 0;
                         eQORDER.ORD_PRO_CLIENT = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.ProCLi).Trim();
                         eQORDER.ORD_PARTICIPANT_TYPE = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.ParticipantType).Trim();
-                        eQORDER.ORD_PARTICIPANT_TYPE = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.ParticipantCode).Trim();
+                        eQORDER.ORD_PARTICIPANT_CODE = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.ParticipantCode).Trim();
                         eQORDER.ORD_COUNTER_BROKER_CODE = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.CBrokerCode).Trim();
                         eQORDER.ORD_CUSTODIAN_CODE = "C";
                         eQORDER.ORD_SETTLER = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.Settlor).Trim();
