@@ -374,7 +374,7 @@ namespace RaldeVia.MiraVex
                 }
                 // The history is marked only after every write succeeded. An exception skips it,
                 // so listeners see no change.
-                clsBALCommon.gobjclsFunction.UpdateHistoryTable("DRV_ORDERS", true, 0, cdxOrd.ORD_ORDER_TIME);
+                clsBALCommon.gobjclsFunction.UpdateHistoryTable("CDX_ORDERS", true, 0, cdxOrd.ORD_ORDER_TIME);
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("SYSTEM_MESGS", true, 0, cdxOrd.ORD_ORDER_TIME);
 
             }
@@ -539,7 +539,7 @@ namespace RaldeVia.MiraVex
                 }
             }
             // History is marked on every path that did not throw, keyed by the reply's order time.
-            clsBALCommon.gobjclsFunction.UpdateHistoryTable("DRV_ORDERS", true, 0, tcpOrd.ORD_ORDER_TIME);
+            clsBALCommon.gobjclsFunction.UpdateHistoryTable("CDX_ORDERS", true, 0, tcpOrd.ORD_ORDER_TIME);
             clsBALCommon.gobjclsFunction.UpdateHistoryTable("SYSTEM_MESGS", true, 0, tcpOrd.ORD_ORDER_TIME);
         }
     }

@@ -1285,7 +1285,7 @@ namespace RaldeVia.MiraVex
                         }
 
                     }
-                    clsBALCommon.gobjclsFunction.UpdateHistoryTable("DRV_ORDERS", true, 0, ORD_TRADE_TIME1);
+                    clsBALCommon.gobjclsFunction.UpdateHistoryTable("CDX_ORDERS", true, 0, ORD_TRADE_TIME1);
                     clsBALCommon.gobjclsFunction.UpdateHistoryTable("SYSTEM_MESGS", true, 0, ORD_TRADE_TIME1);
 
                 }
