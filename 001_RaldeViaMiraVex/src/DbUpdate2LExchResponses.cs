@@ -185,7 +185,7 @@ namespace RaldeVia.MiraVex
 
                             }
 
-                            if (dr["ORD_CUSTODIAN_CODE"].ToString() != null || dr["ORD_CUSTODIAN_CODE"].ToString() == "")
+                            if (dr["ORD_CUSTODIAN_CODE"].ToString() == null || dr["ORD_CUSTODIAN_CODE"].ToString() == "")
                             {
                                 custodian = "C";
                             }
@@ -298,7 +298,7 @@ namespace RaldeVia.MiraVex
 
                             }
 
-                            if (dr["ORD_CUSTODIAN_CODE"].ToString() != null || dr["ORD_CUSTODIAN_CODE"].ToString() == "")
+                            if (dr["ORD_CUSTODIAN_CODE"].ToString() == null || dr["ORD_CUSTODIAN_CODE"].ToString() == "")
                             {
                                 custodian = "C";
                             }
@@ -413,20 +413,20 @@ namespace RaldeVia.MiraVex
                                 }
                                 else
                                 {
-                                    // This line and line 388 read from dr, the row variable of the
+                                    // This line reads from dr, the row variable of the
                                     // derivative path, which is never assigned in this branch.
                                     custodian = dr["ORD_CUSTODIAN_CODE"].ToString();
                                 }
 
                             }
 
-                            if (dr2["ORD_CUSTODIAN_CODE"].ToString() != null || dr2["ORD_CUSTODIAN_CODE"].ToString() == "")
+                            if (dr2["ORD_CUSTODIAN_CODE"].ToString() == null || dr2["ORD_CUSTODIAN_CODE"].ToString() == "")
                             {
                                 custodian = "C";
                             }
                             else
                             {
-                                custodian = dr["ORD_CUSTODIAN_CODE"].ToString();
+                                custodian = dr2["ORD_CUSTODIAN_CODE"].ToString();
                             }
 
                             pending_status = "T";
@@ -529,7 +529,7 @@ namespace RaldeVia.MiraVex
 
                             }
 
-                            if (dr2["ORD_CUSTODIAN_CODE"].ToString() != null || dr2["ORD_CUSTODIAN_CODE"].ToString() == "")
+                            if (dr2["ORD_CUSTODIAN_CODE"].ToString() == null || dr2["ORD_CUSTODIAN_CODE"].ToString() == "")
                             {
                                 custodian = "C";
                             }
