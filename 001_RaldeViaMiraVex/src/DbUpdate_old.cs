@@ -314,6 +314,7 @@ namespace RaldeVia.MiraVex
                 }
                 tradeNumber = giveUpResp.TradeNumber;
                 exchangeId = clsBALCommon.gobjclsFunction.getString(giveUpResp.IntRespHeader.ExcgId);
+                securityId = clsBALCommon.gobjclsFunction.getString(giveUpResp.SecurityId).Trim();
                 modifyTime = clsBALCommon.gobjclsFunction.Convert_To_Date(giveUpResp.IntRespHeader.TimeStamp).ToString("dd MMM yyyy HH:mm:ss");
                 // Any BuyOrSell value other than 1 is treated as a sell.
                 if (giveUpResp.BuyOrSell == 1)
@@ -365,13 +366,13 @@ namespace RaldeVia.MiraVex
                 // escaped.
                 exchangeId = (exchangeId ?? string.Empty).Replace("'", "''");
                 giveUpFlag = (giveUpFlag ?? string.Empty).Replace("'", "''");
+                securityId = (securityId ?? string.Empty).Replace("'", "''");
 
                 query = "select max(ORD_TRD_SERIAL_NO) from " + tableName.ToLower() + " where ORD_TRD_EXCH_TRADE_NO = " + tradeNumber.ToString();
                 query = query + " and ORD_BUY_SELL_IND = '" + buySell + "'";
                 query = query + " and ORD_EXCH_ID = '" + exchangeId + "'";
                 query += " and ORD_STATUS = 'T' ";
-                // securityId is never assigned from the message, so this filter compares against
-                // an empty string.
+                // securityId is taken from the message, so this filter matches the traded security.
                 query = query + " and ORD_SEM_SMST_SECURITY_ID = '" + securityId + "'";
                 result = clsBALCommon.gobjclsFunction.ExecuteReader(query);
                 // A max() query normally returns a single row even when nothing matches. In that
