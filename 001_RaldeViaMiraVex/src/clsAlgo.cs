@@ -237,8 +237,9 @@ namespace RaldeVia.MiraVex
             catch (Exception ex)
             {
                 gobjclsFunction.LogInformation(EnumLogFOR.LOGTWS, "AlgoValidations", "AlgoValidations", ex, "", EnumCriticality.Information, EnumRespOutputColor.Red, "", EnumRequestType.EXCEPTION);
+                return false;
             }
-            // Reached when the single-leg path passes, and also when an exception is logged.
+            // Reached when the single-leg path passes.
             return true;
         }
 
@@ -565,7 +566,7 @@ namespace RaldeVia.MiraVex
                     PriceRange = DT.Rows[0]["sem_price_range"].ToString();
                     // One is taken off the stored freeze quantity, so the value returned is the
                     // largest quantity allowed. For example, 1800 becomes 1799.
-                    freezeqty = DT.Rows[0]["NSE_FREEZE_QUANTITY"] == null ? 0 : gobjclsFunction.ConvertToDouble(DT.Rows[0]["NSE_FREEZE_QUANTITY"].ToString()) - 1;
+                    freezeqty = DT.Rows[0]["NSE_FREEZE_QUANTITY"] == DBNull.Value ? 0 : gobjclsFunction.ConvertToDouble(DT.Rows[0]["NSE_FREEZE_QUANTITY"].ToString()) - 1;
                     if (exch == "NSE")
                     {
                         series = DT.Rows[0]["series"] == null ? string.Empty : DT.Rows[0]["series"].ToString();
@@ -671,7 +672,7 @@ namespace RaldeVia.MiraVex
                     retVal = true;
                     MktLotSize = gobjclsFunction.ConvertToDouble(DT.Rows[0]["MKT_LOT"].ToString());
                     PriceRange = DT.Rows[0]["sem_price_range"].ToString();
-                    freezeqty = DT.Rows[0]["NSE_FREEZE_QUANTITY"] == null ? 0 : gobjclsFunction.ConvertToDouble(DT.Rows[0]["NSE_FREEZE_QUANTITY"].ToString()) - 1;
+                    freezeqty = DT.Rows[0]["NSE_FREEZE_QUANTITY"] == DBNull.Value ? 0 : gobjclsFunction.ConvertToDouble(DT.Rows[0]["NSE_FREEZE_QUANTITY"].ToString()) - 1;
                     if (PriceRange == "- -")
                     {
                         PriceRange = "";
@@ -747,7 +748,7 @@ namespace RaldeVia.MiraVex
                 // starts the string. "Px:5;Qty:10" splits to "5;Qty:10", so the single-piece
                 // branch rebuilds it as "Px:6;Qty:10".
                 sarray = Parameter.Split(spliter1, StringSplitOptions.RemoveEmptyEntries);
-                if (sarray.Length == 0)
+                if (sarray.Length == 0 || (sarray.Length == 1 && !Parameter.StartsWith(delimstr1)))
                 {
                     modifiedParamString = Parameter;
                 }

@@ -327,8 +327,7 @@ namespace EvtaNo.BNCSUI
         /// ("SINGLE", "CASHARB", "ROLLOVER" as tested below), and on return it carries the
         /// accumulated messages. With a single leg the messages are appended to whatever was passed
         /// in, so the mode tag stays at the front. With two legs it is reset first. Any exception
-        /// is logged and the method falls through to return true, so a failure inside the checks is
-        /// treated as a pass.
+        /// is logged and the method returns false.
         /// </summary>
         private bool AlgoValidations(BlotterSnapShot snapshot_leg1, BlotterSnapShot snapshot_leg2, out double availableQty_1, out double availableQty_2, ref string errorMsg)
         {
@@ -545,6 +544,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DEBUG, "AlgoValidations", this.Name + "AlgoValidations", ex, "", clsConstantsEnums.EnumCriticality.ERROR, clsConstantsEnums.EnumRespOutputColor.WHITE, "", clsConstantsEnums.EnumRequestType.DNR);
+                return false;
             }
             return true;
         }

@@ -415,7 +415,7 @@ namespace EvtaNo.BNCSUI
                             // stays strictly under the exchange freeze limit. For example, a
                             // master value of 1800 gives freezeqty 1799. Everywhere else in this
                             // form, freezeqty 0 means "no freeze cap".
-                            freezeqty = dt.Rows[0]["NSE_FREEZE_QUANTITY"] == null ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0]["NSE_FREEZE_QUANTITY"].ToString())-1;
+                            freezeqty = dt.Rows[0]["NSE_FREEZE_QUANTITY"] == DBNull.Value ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0]["NSE_FREEZE_QUANTITY"].ToString())-1;
                             // A negative or zero range is shown as "-", the same as no range.
                             if (PriceRange.StartsWith("-") || PriceRange == "0")
                             {
