@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 
 #endregion
 
@@ -107,10 +108,10 @@ namespace RaldeVia.MiraVex
                 strBasketDetails = mstrBasketDetailsInsert + "(" + dBasketId.ToString() + "," +
                             clsBALCommon.gobjclsFunction.ConvertToInt(arrStrBasketDetails[0]).ToString() + ",'" + EscapeSqlValue(arrStrBasketDetails[1]) + "','" + EscapeSqlValue(arrStrBasketDetails[2]) +
                             "','" + EscapeSqlValue(arrStrBasketDetails[4]) + "','" + EscapeSqlValue(arrStrBasketDetails[5]) +
-                            "'," + clsBALCommon.gobjclsFunction.ConvertToDouble(arrStrBasketDetails[6]).ToString() +
+                            "'," + clsBALCommon.gobjclsFunction.ConvertToDouble(arrStrBasketDetails[6]).ToString(CultureInfo.InvariantCulture) +
                             ",'" + EscapeSqlValue(arrStrBasketDetails[7]) + "','" + System.Convert.ToChar(arrStrBasketDetails[11]).ToString() + "','" + EscapeSqlValue(arrStrBasketDetails[8]) +
-                            "'," + clsBALCommon.gobjclsFunction.ConvertToDouble(arrStrBasketDetails[10]).ToString() +
-                            "," + clsBALCommon.gobjclsFunction.ConvertToDouble(arrStrBasketDetails[12]).ToString() +
+                            "'," + clsBALCommon.gobjclsFunction.ConvertToDouble(arrStrBasketDetails[10]).ToString(CultureInfo.InvariantCulture) +
+                            "," + clsBALCommon.gobjclsFunction.ConvertToDouble(arrStrBasketDetails[12]).ToString(CultureInfo.InvariantCulture) +
                             ",'" + EscapeSqlValue(arrStrBasketDetails[3]) + "')";
 
                 rowAffected = clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strBasketDetails);
