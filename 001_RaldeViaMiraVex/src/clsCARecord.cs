@@ -197,7 +197,7 @@ namespace RaldeVia.MiraVex
 
             // iPos always holds the length of sOutSt before the current character is added, so the
             // 'D' branch can reach back to the last two characters already written.
-            iPos = 0;
+            iPos = sOutSt.Length;
             i = 0;
 
             while (i < sInSt.Length)
@@ -208,7 +208,7 @@ namespace RaldeVia.MiraVex
                         // A 'D' followed by C, P, F or X is copied as a pair and the second letter
                         // is skipped; any other 'D' repeats the last two characters written so
                         // far.
-                        if (sInSt.ToUpper()[i + 1] == 'C' || sInSt.ToUpper()[i + 1] == 'P' || sInSt.ToUpper()[i + 1] == 'F' || sInSt.ToUpper()[i + 1] == 'X')
+                        if (i + 1 < sInSt.Length && (sInSt.ToUpper()[i + 1] == 'C' || sInSt.ToUpper()[i + 1] == 'P' || sInSt.ToUpper()[i + 1] == 'F' || sInSt.ToUpper()[i + 1] == 'X'))
                         {
                             sOutSt = sOutSt + sInSt.ToUpper()[i] + sInSt.ToUpper()[i + 1];
                             if (sInSt.ToUpper().Substring(i, 2) == "DG")
@@ -217,13 +217,13 @@ namespace RaldeVia.MiraVex
                             i = i + 1;
                         }
                         else
-                            sOutSt = sOutSt + sOutSt.Substring(iPos - 2, 2);
+                            sOutSt = sOutSt + sOutSt.Substring(Math.Max(iPos - 2, 0), Math.Min(iPos, 2));
                         break;
 
                     case 'I':
                         // "ID" is copied unchanged as a pair; an 'I' not followed by 'D' is
                         // written as "%I".
-                        if (sInSt.ToUpper()[i + 1] == 'D')
+                        if (i + 1 < sInSt.Length && sInSt.ToUpper()[i + 1] == 'D')
                         {
                             sOutSt = sOutSt + 'I' + 'D';
                             i = i + 1;
