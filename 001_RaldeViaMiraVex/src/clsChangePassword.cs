@@ -582,7 +582,7 @@ namespace RaldeVia.MiraVex
                 return false;
             }
 
-            lstrSql = "Select WORD from WORD_MASTER where WORD like '%" + NewPassword.Replace("'", "''") + "%'";
+            lstrSql = "Select WORD from WORD_MASTER where '" + NewPassword.Replace("'", "''") + "' like '%' || WORD || '%'";
             if (clsBALCommon.gobjSqlLiteDB != null)
             {
                 ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lstrSql);
@@ -605,7 +605,7 @@ namespace RaldeVia.MiraVex
 
             if (clsBALCommon.gobjclsLogin.PwdFirstLetterAlphabet == '1')
             {
-                int c = Convert.ToInt32(NewPassword.Substring(0, 1).Trim()[0]);
+                int c = Convert.ToInt32(NewPassword.Substring(0, 1)[0]);
                 if ((c >= 65 && c <= 90) || (c >= 97 && c <= 122))
                 {
                     lblnStatus = true;
