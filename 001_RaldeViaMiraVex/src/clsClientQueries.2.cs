@@ -156,7 +156,7 @@ namespace RaldeVia.MiraVex
                     }
                     else
                     {
-                        otherWhereCond.Append(" and EXISTS(select cm_entity_id from client_master where CM_CLIENT_TYPE != '' and em_acc_type='N') ");
+                        otherWhereCond.Append(" and EXISTS(select cm_entity_id from client_master where ord_client_id=cm_entity_id and CM_CLIENT_TYPE != '' and em_acc_type='N') ");
                         PositionCond.Append(" and a.ord_client_id like '%'");
                         Mlbpositioncond.Append(" and a.ord_client_id like '%'");
                     }
@@ -174,7 +174,7 @@ namespace RaldeVia.MiraVex
                     }
                     else
                     {
-                        bookCond = " and exists(select cm_entity_id from client_master where CM_CLIENT_TYPE != '' and em_acc_type='B') ";
+                        bookCond = " and exists(select cm_entity_id from client_master where ORD_CLIENT_ID=cm_entity_id and CM_CLIENT_TYPE != '' and em_acc_type='B') ";
                         otherWhereCond.Append(bookCond);
                         PositionCond.Append(bookCond);
                         Mlbpositioncond.Append(bookCond);
@@ -753,7 +753,7 @@ namespace RaldeVia.MiraVex
                 {
                     strSecCondStringBuilder.Append(" and ord_sem_smst_security_id like  '" + EscapeSqlValue(Symbol) + "%'");
                 }
-                else if (Segment == "D" || Segment == "ALL")
+                else if (Segment == "D" || Segment == "F" || Segment == "G" || Segment == "ALL")
                 {
                     strSecCondStringBuilder.Append(" and  b.SYMBOL like '" + EscapeSqlValue(Symbol) + "%' ");
                     if (ExpDt != "")
