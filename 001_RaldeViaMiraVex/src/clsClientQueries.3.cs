@@ -287,7 +287,7 @@ namespace RaldeVia.MiraVex
                    lsquery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                     lsquery.Append(", ORD_TRL_ORD_REFID ");
                    lsquery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                   lsquery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                   lsquery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 then ORD_TRL_AT_MKT_FLAG when 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                    lsquery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                    lsquery.Append(" from  ORDERS a ");
                    lsquery.Append("where a.ORD_BUY_SELL_IND = '" + EscapeSqlQuote(buysell) + "' ");
@@ -358,7 +358,7 @@ namespace RaldeVia.MiraVex
                    lsquery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                     lsquery.Append(", ORD_TRL_ORD_REFID");
                    lsquery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                   lsquery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                   lsquery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 then ORD_TRL_AT_MKT_FLAG when 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                    lsquery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                    lsquery.Append(" from  ORDERS a ");
                    lsquery.Append(" where  a.ORD_BUY_SELL_IND = '" + EscapeSqlQuote(buysell) + "' ");
