@@ -93,7 +93,7 @@ namespace RaldeVia.MiraVex
                 // A 'Y' flag is shown as it is. An 'N' flag is kept only when the inner order-type
                 // test matches and otherwise becomes 'NA'. Any other flag value is 'NA'.
                 lsbport.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                lsbport.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                lsbport.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 lsbport.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 // Old-style comma join. The join condition is added in the where clause below, so
                 // these two parts must stay together.
@@ -187,7 +187,7 @@ namespace RaldeVia.MiraVex
                 lsbport.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 lsbport.Append(", ORD_TRL_ORD_REFID");
                 lsbport.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                lsbport.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                lsbport.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 lsbport.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 lsbport.Append(" from DRV_ORDERS a,SECURITY_EXCH_MAP b ");
                 // Same quoting rule as the other branch: quotes doubled, null becomes an empty
@@ -280,7 +280,7 @@ namespace RaldeVia.MiraVex
                 lsbport.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 lsbport.Append(", ORD_TRL_ORD_REFID");
                 lsbport.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                lsbport.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                lsbport.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 lsbport.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 lsbport.Append(" from CMD_ORDERS a,SECURITY_EXCH_MAP b ");
                 lsbport.Append("where a.ORD_BUY_SELL_IND = '" + (buysell ?? "").Replace("'", "''") + "'");
@@ -359,7 +359,7 @@ namespace RaldeVia.MiraVex
                 lsbport.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 lsbport.Append(", ORD_TRL_ORD_REFID");
                 lsbport.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                lsbport.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                lsbport.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 lsbport.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 lsbport.Append(" from CMD_ORDERS a,SECURITY_EXCH_MAP b ");
                 // Side quoting as in the other branches. A null side becomes an empty literal.
