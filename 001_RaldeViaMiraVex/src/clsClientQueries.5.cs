@@ -106,7 +106,7 @@ namespace RaldeVia.MiraVex
                 sbr.Append(", ORD_TRL_ORD_REFID");
 
                 sbr.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sbr.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sbr.Append(" when 'N' then CASE when ORD_AT_ORDER_TYPE in (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sbr.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
 
                 // The two tables are joined through the security id condition in the where clause,
@@ -205,7 +205,7 @@ namespace RaldeVia.MiraVex
                 sbr.Append(", ORD_TRL_ORD_REFID");
 
                 sbr.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sbr.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sbr.Append(" when 'N' then CASE when ORD_AT_ORDER_TYPE in (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sbr.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
 
                 sbr.Append(" from CDX_ORDERS a,SECURITY_EXCH_MAP b ");
