@@ -371,6 +371,21 @@ namespace TraderWorkstation.Tests
             Assert.Equal(20L, rows.Rows.Cast<DataRow>().Sum(r => Convert.ToInt64(r["buy_qty"])));
         }
 
+        // Pending Orders: a cover order (type 4) shows its trail-at-market flag N, as a plain order (type 0) does.
+        [Fact]
+        public void PendingOrders_ACoverOrder_ShowsItsTrailAtMarketFlag()
+        {
+            NewDatabase();
+            Sql("insert into PENDING_ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_PRODUCTID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRANS_CODE, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_AT_ORDER_TYPE, ORD_TRL_AT_MKT_FLAG) values (1, 1, 'NSE', 'V', 'ACME', 'C003', 'B', 'C', 2073, 10, 10, 4, 'N')");
+            clsBALCommon.gobjclsVariable.Queries = clsConstantsEnums.EnumQueries.PENDING;
+            clsClientQueries query = new clsClientQueries { Segment = "E", Exchange = "ALL", Instrument = "ALL", Product = "ALL", ProCli = "CLI", ClientID = "C003", Symbol = "", BookID = "", BookType = "ALL", AlgoNonalgo = "", OMSType = "ALL", orderTypeFilter = 2, sortlist = "ORD_ORDER_NO" };
+
+            query.GetPartQueriesPendingOrders();
+
+            DataTable rows = clsBALCommon.gobjSqlLiteDB.ExecuteReader(query.GetOrderWholeQuery("B"));
+            Assert.Equal("N", rows.Rows.Cast<DataRow>().Single()["ORD_TRL_AT_MKT_FLAG"]);
+        }
+
         [Fact]
         public void SystemMessages_OfAnOrderConfirmationAndATrade_AreStoredAsTheirText()
         {

@@ -104,7 +104,7 @@ namespace RaldeVia.MiraVex
                 // the order type; otherwise it is 'NA'. Any other flag value, including null,
                 // shows 'NA'.
                 buildQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                buildQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                buildQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 buildQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 // Only equity tables carry an auction number. The other segments emit 0 in this
                 // position.
@@ -200,7 +200,7 @@ namespace RaldeVia.MiraVex
                 buildQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 buildQuery.Append(", ORD_TRL_ORD_REFID");
                 buildQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                buildQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                buildQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 buildQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 // Emits 0 so this select has the same column count as the equity select, which
                 // carries a real auction number.
@@ -288,7 +288,7 @@ namespace RaldeVia.MiraVex
                 buildQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 buildQuery.Append(", ORD_TRL_ORD_REFID");
                 buildQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                buildQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                buildQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 buildQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 buildQuery.Append(" ,0 as ORD_AUCTION_NO ");
                 if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.TRADED)
@@ -373,7 +373,7 @@ namespace RaldeVia.MiraVex
                 buildQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 buildQuery.Append(", ORD_TRL_ORD_REFID");
                 buildQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                buildQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                buildQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 buildQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 buildQuery.Append(" ,0 as ORD_AUCTION_NO ");
 
@@ -461,7 +461,7 @@ namespace RaldeVia.MiraVex
                 buildQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 buildQuery.Append(", ORD_TRL_ORD_REFID");
                 buildQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                buildQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                buildQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 buildQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 buildQuery.Append(" ,ORD_AUCTION_NO ");
                 if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.TRADED)
@@ -541,7 +541,7 @@ namespace RaldeVia.MiraVex
                 buildQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 buildQuery.Append(", ORD_TRL_ORD_REFID");
                 buildQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                buildQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                buildQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 buildQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 buildQuery.Append(" ,0 as ORD_AUCTION_NO ");
                 if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.TRADED)
@@ -611,7 +611,7 @@ namespace RaldeVia.MiraVex
                 buildQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 buildQuery.Append(", ORD_TRL_ORD_REFID");
                 buildQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                buildQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                buildQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 buildQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 buildQuery.Append(" ,0 as ORD_AUCTION_NO ");
                 if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.TRADED)
@@ -689,7 +689,7 @@ namespace RaldeVia.MiraVex
                 buildQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 buildQuery.Append(", ORD_TRL_ORD_REFID");
                 buildQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                buildQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                buildQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 buildQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 buildQuery.Append(" ,0 as ORD_AUCTION_NO ");
                 if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.TRADED)

@@ -77,7 +77,7 @@ namespace RaldeVia.MiraVex
                 // A 'Y' flag is passed through as it is. Any value other than 'Y' or 'N',
                 // including NULL, shows as 'NA'.
                 sCommand.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sCommand.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sCommand.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sCommand.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 // Only equity rows carry a real auction number. The other segments select a
                 // constant 0 in this column so the union columns still line up.
@@ -172,7 +172,7 @@ namespace RaldeVia.MiraVex
                 sCommand.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 sCommand.Append(", ORD_TRL_ORD_REFID");
                 sCommand.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sCommand.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sCommand.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sCommand.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 sCommand.Append(" ,0 as ORD_AUCTION_NO ");
 
@@ -263,7 +263,7 @@ namespace RaldeVia.MiraVex
                 sCommand.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 sCommand.Append(", ORD_TRL_ORD_REFID");
                 sCommand.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sCommand.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sCommand.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sCommand.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 sCommand.Append(" ,0 as ORD_AUCTION_NO ");
 
@@ -354,7 +354,7 @@ namespace RaldeVia.MiraVex
                 sCommand.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 sCommand.Append(", ORD_TRL_ORD_REFID");
                 sCommand.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sCommand.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sCommand.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sCommand.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 sCommand.Append(" ,0 as ORD_AUCTION_NO ");
 
@@ -446,7 +446,7 @@ namespace RaldeVia.MiraVex
                 sCommand.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 sCommand.Append(", ORD_TRL_ORD_REFID");
                 sCommand.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sCommand.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sCommand.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sCommand.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 sCommand.Append(" ,ORD_AUCTION_NO ");
 
@@ -519,7 +519,7 @@ namespace RaldeVia.MiraVex
                 sCommand.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 sCommand.Append(", ORD_TRL_ORD_REFID");
                 sCommand.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sCommand.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sCommand.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sCommand.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 sCommand.Append(" ,0 as ORD_AUCTION_NO ");
 
@@ -595,7 +595,7 @@ namespace RaldeVia.MiraVex
                 sCommand.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 sCommand.Append(", ORD_TRL_ORD_REFID");
                 sCommand.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sCommand.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sCommand.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sCommand.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 sCommand.Append(" ,0 as ORD_AUCTION_NO ");
 
@@ -673,7 +673,7 @@ namespace RaldeVia.MiraVex
                 sCommand.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
                 sCommand.Append(", ORD_TRL_ORD_REFID");
                 sCommand.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-                sCommand.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+                sCommand.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE IN (4, 0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
                 sCommand.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
                 sCommand.Append(" ,0 as ORD_AUCTION_NO ");
                 if (clsBALCommon.gobjclsVariable.Queries == clsConstantsEnums.EnumQueries.TRADED)
