@@ -852,10 +852,10 @@ namespace RaldeVia.MiraVex
                     // database.
                     return Qrystringg;
                 }
-                else if (Segment == "E")
+                else if (Segment == "E" && !(Product == "ML" && OrderStatusNetPos.ToString() == "Cumm"))
                 {
-                    // Equity has no cumulative query in this method, so the day-wise text is
-                    // returned in both views.
+                    // Except for product ML in the cumulative view, equity returns the day-wise
+                    // text in both views.
                     return sbqry.ToString();
                 }
                 else if (Segment == "D")
