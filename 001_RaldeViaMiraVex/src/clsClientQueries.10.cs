@@ -61,7 +61,7 @@ namespace RaldeVia.MiraVex
 
             sbQuery.Append(", ORD_TRL_ORD_REFID");
             sbQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-            sbQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+            sbQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE in (4,0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
             sbQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
             sbQuery.Append(" ,0 as ORD_AUCTION_NO ");
           
@@ -121,7 +121,7 @@ namespace RaldeVia.MiraVex
 
             sbQuery.Append(", ORD_TRL_ORD_REFID");
             sbQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-            sbQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+            sbQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE in (4,0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
             sbQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
             sbQuery.Append(" ,0 as ORD_AUCTION_NO ");
 

@@ -74,7 +74,7 @@ namespace RaldeVia.MiraVex
             strQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
             strQuery.Append(", ORD_TRL_ORD_REFID");
             strQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-            strQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+            strQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE in (4,0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
             strQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
             strQuery.Append(" ,ORD_AUCTION_NO ");
             // buysell is the only caller value placed inline, so it goes through
@@ -140,7 +140,7 @@ namespace RaldeVia.MiraVex
             strQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
             strQuery.Append(", ORD_TRL_ORD_REFID");
             strQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-            strQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+            strQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE in (4,0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
             strQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
             strQuery.Append(" ,ORD_AUCTION_NO ");
             strQuery.Append("  FROM ORDERS a WHERE ORD_BUY_SELL_IND ='" + EscapeQuoteLiteral(buysell) + "' ");
@@ -201,7 +201,7 @@ namespace RaldeVia.MiraVex
             strQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
             strQuery.Append(", ORD_TRL_ORD_REFID");
             strQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-            strQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+            strQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE in (4,0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
             strQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
             // This table supplies no auction number. A literal 0 keeps the column present under
             // the same alias as the equity query.
@@ -261,7 +261,7 @@ namespace RaldeVia.MiraVex
             strQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
             strQuery.Append(", ORD_TRL_ORD_REFID");
             strQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-            strQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+            strQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE in (4,0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
             strQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
             strQuery.Append(" ,0 as ORD_AUCTION_NO ");
             strQuery.Append(" FROM DRV_ORDERS a,SECURITY_EXCH_MAP b");
@@ -321,7 +321,7 @@ namespace RaldeVia.MiraVex
             strQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
             strQuery.Append(", ORD_TRL_ORD_REFID");
             strQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-            strQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+            strQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE in (4,0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
             strQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
             strQuery.Append(" ,0 as ORD_AUCTION_NO ");
             // This is a comma join, so an order with no SECURITY_EXCH_MAP row is left out.
@@ -374,7 +374,7 @@ namespace RaldeVia.MiraVex
             strQuery.Append(" else 'NA' END  ORD_AT_ORDER_TYPE");
             strQuery.Append(", ORD_TRL_ORD_REFID");
             strQuery.Append(", CASE ORD_TRL_AT_MKT_FLAG when 'Y' then ORD_TRL_AT_MKT_FLAG ");
-            strQuery.Append(" when 'N' then CASE ORD_AT_ORDER_TYPE when 4 OR 0 then ORD_TRL_AT_MKT_FLAG else 'NA' END");
+            strQuery.Append(" when 'N' then CASE WHEN ORD_AT_ORDER_TYPE in (4,0) then ORD_TRL_AT_MKT_FLAG else 'NA' END");
             strQuery.Append(" else 'NA' END  ORD_TRL_AT_MKT_FLAG");
             strQuery.Append(" ,0 as ORD_AUCTION_NO ");
             strQuery.Append(" FROM CDX_ORDERS a,SECURITY_EXCH_MAP b");
