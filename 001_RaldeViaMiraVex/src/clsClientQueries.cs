@@ -604,9 +604,13 @@ namespace RaldeVia.MiraVex
         /// </summary>
         private void getTimeFormat()
         {
-            // Both times are parsed before the empty and "00.00.00" checks run, so FromTime and
-            // ToTime must each hold text Convert.ToDateTime accepts even when that bound is meant
-            // to be open; an empty or unparseable value throws here.
+            // An empty FromTime returns before parsing. Otherwise both times are parsed before the
+            // "00.00.00" checks run, so FromTime and ToTime must each hold text Convert.ToDateTime
+            // accepts even when that bound is meant to be open; an unparseable value throws here.
+            if (FromTime == "")
+            {
+                return;
+            }
             long lFromTime = clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(FromTime));
             long lToTime = clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(ToTime));
             // "00.00.00" marks an open bound. With both bounds set the filter is a closed range,
