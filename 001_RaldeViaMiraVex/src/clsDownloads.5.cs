@@ -280,7 +280,7 @@ namespace RaldeVia.MiraVex
 
                         case "C":
                             {
-                                if (iiTransCode == clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_CAN_REQ | iiTransCode == clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_CAN_REQ)
+                                if (iiTransCode == clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_CAN_REQ | iiTransCode == clsConstantsEnums.EnumInternalTranscode.TC_INT_OI_CAN_REQ)
                                     contractstatus = "CancelReq";
                                 else if (iiTransCode == clsConstantsEnums.EnumInternalTranscode.TC_INT_OI_CAN_CONF_RESP | iiTransCode == clsConstantsEnums.EnumInternalTranscode.TC_INT_LOCAL_OI_CAN_ACK_RESP)
                                     contractstatus = "Cancelled";
