@@ -853,6 +853,28 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void APayoutBookOfOneRequestListsThatRequest()
+        {
+            WithTheStandIn((mdi, pump) =>
+            {
+                BankDetails(mdi, pump);
+                Call(mdi, "mnuRequestPayout_Click");
+                Form payout = mdi.gobjfrmFundPayout;
+                Find<TextBox>(payout, "txtClientId").Text = "C001";
+                Handler(payout, "txtClientId_Leave");
+                Find<TextBox>(payout, "txtAmtToTransfer").Text = "1000";
+                Handler(payout, "btnSubmit_Click");
+                Call(mdi, "mnuPayoutBook_Click");
+                Form book = mdi.gobjfrmFundPayoutBook;
+                Find<TextBox>(book, "txtClientId").Text = "C001";
+                Handler(book, "btnShow_Click");
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpsFundPayoutBook").ActiveSheet;
+                Assert.Equal(1, sheet.RowCount);
+                Assert.Equal("1000", sheet.Cells[0, 1].Text);
+            });
+        }
+
+        [Fact]
         public void TheBankBalanceOfEachAccountOfTheClientComesFromTheServer()
         {
             WithTheStandIn((mdi, pump) =>

@@ -143,10 +143,10 @@ namespace RaldeVia.MiraVex
                         arrStrData = arrStrData[0].Split(new String[] { "data" }, 2, StringSplitOptions.RemoveEmptyEntries);
                         if (!string.IsNullOrEmpty(arrStrData[1]))
                         {
-                            // A multi-row payload contains "], [" and must keep its commas,
+                            // A row payload contains "[[" and must keep its commas,
                             // because FormatDataString splits rows on "], [" and getData splits
                             // fields on ','. Only a single value has its commas blanked out.
-                            if (!arrStrData[1].Contains("], ["))
+                            if (!arrStrData[1].Contains("[["))
                             {
                                 data = arrStrData[1].Replace('"', ' ').Replace('=', ' ').Replace(',', ' ').Trim();
                             }
