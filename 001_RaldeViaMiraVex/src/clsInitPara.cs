@@ -199,17 +199,17 @@ namespace RaldeVia.MiraVex
 
                     // Config joins the encryption, SFTP and single-file FTP flags in that order,
                     // using "N" where a flag is null. For example, "Y", "N" and "Y" give "YNY".
-                    if (Encryption == null)
+                    if (string.IsNullOrEmpty(Encryption))
                         Config = "N";
                     else
                         Config = Encryption;
 
-                    if (SFtp == null)
+                    if (string.IsNullOrEmpty(SFtp))
                         Config = Config + "N";
                     else
                         Config = Config + SFtp;
 
-                    if (SingleFileFtp == null)
+                    if (string.IsNullOrEmpty(SingleFileFtp))
                         Config = Config + "N";
                     else
                         Config = Config + SingleFileFtp;
