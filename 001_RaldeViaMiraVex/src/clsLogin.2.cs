@@ -139,7 +139,7 @@ namespace RaldeVia.MiraVex
                     {
                         dtFtpTime = DateTime.Now;
                     }
-                    clsBALCommon.gobjStructLogonRequest.gen_ftp_timestamp.Century = (char)Convert.ToInt16(dtFtpTime.Year.ToString().Substring(1, 2));
+                    clsBALCommon.gobjStructLogonRequest.gen_ftp_timestamp.Century = (char)Convert.ToInt16(dtFtpTime.Year.ToString().Substring(0, 2));
 
                     clsBALCommon.gobjStructLogonRequest.gen_ftp_timestamp.Day = (char)dtFtpTime.Day;
                     clsBALCommon.gobjStructLogonRequest.gen_ftp_timestamp.Hour = (char)dtFtpTime.Hour;
@@ -593,7 +593,7 @@ namespace RaldeVia.MiraVex
                 }
                 else
                 {
-                    strYear = pStrucSysDateTime.Century.ToString();
+                    strYear = pStrucSysDateTime.Year.ToString();
                 }
                 string strMonth = string.Empty;
                 if (Strings.Asc(pStrucSysDateTime.month) < SEM_ASSET_TOKEN)
