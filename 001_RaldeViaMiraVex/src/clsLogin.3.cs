@@ -532,12 +532,14 @@ namespace RaldeVia.MiraVex
             try
             {
                 // For a single-file download, the file is first copied into the FTP directory and
-                // the rest of the method works on that copy. File.Copy throws if a file with that
-                // name already exists there, and the load then stops in the catch.
+                // the rest of the method works on that copy. A file with that name already there
+                // is replaced, and a file picked from that directory is used where it is.
                 if (clsVariables.gbFromSingleFileDwnld == true)
                 {
                     var strParts = pstrFilename.Split("\\".ToCharArray());
-                    File.Copy(pstrFilename.Trim(), clsBALCommon.gobjclsVariable.ApplicationFTPDirectory + "\\" + strParts[strParts.Length - 1]);
+                    string lstrDestFile = clsBALCommon.gobjclsVariable.ApplicationFTPDirectory + "\\" + strParts[strParts.Length - 1];
+                    if (!string.Equals(Path.GetFullPath(pstrFilename.Trim()), Path.GetFullPath(lstrDestFile), StringComparison.OrdinalIgnoreCase))
+                        File.Copy(pstrFilename.Trim(), lstrDestFile, true);
                     pstrFilename = clsBALCommon.gobjclsVariable.ApplicationFTPDirectory + "\\" + strParts[strParts.Length - 1];
                 }
                 // Schema.ini is created in the FTP directory only when it is missing. An existing
