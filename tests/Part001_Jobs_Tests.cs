@@ -504,5 +504,28 @@ namespace TraderWorkstation.Tests
             Assert.Equal("14:00", cutOff);
             Assert.Equal("N", swp);
         }
+
+        [Fact]
+        public void LogonWithoutNseDerivatives_DropsNseDerivativesOnly_AndKeepsBseDerivatives()
+        {
+            NewDatabase();
+            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, INSTRUMENT_NAME, SEM_DERIVATIVE_FLG) values ('NFUT', 'NSE', 'FUTSTK', 'Y')");
+            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, INSTRUMENT_NAME, SEM_DERIVATIVE_FLG) values ('BFUT', 'BSE', 'FUTSTK', 'Y')");
+            bool nseDrv = clsVariables.gblnNSEDrv, bseDrv = clsVariables.gblnBSEDrv;
+            clsVariables.gblnNSEDrv = false;
+            clsVariables.gblnBSEDrv = true;
+            try
+            {
+                clsLogin.FilterOutLDB();
+            }
+            finally
+            {
+                clsVariables.gblnNSEDrv = nseDrv;
+                clsVariables.gblnBSEDrv = bseDrv;
+            }
+
+            DataTable left = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select SEM_SMST_SECURITY_ID from SECURITY_EXCH_MAP");
+            Assert.Equal(new[] { "BFUT" }, left.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
+        }
     }
 }

@@ -252,7 +252,7 @@ namespace RaldeVia.MiraVex
                 }
                 if (!clsVariables.gblnNSEDrv)
                 {
-                    clsBALCommon.gobjclsFunction.ExecuteNonQuery("delete from SECURITY_EXCH_MAP where SEM_EXM_EXCH_ID = 'NSE' and INSTRUMENT_NAME in ('FUTIDX','FUTSTK','OPTIDX','OPTSTK','FUTIVX') OR sem_derivative_flg = 'Y'");
+                    clsBALCommon.gobjclsFunction.ExecuteNonQuery("delete from SECURITY_EXCH_MAP where SEM_EXM_EXCH_ID = 'NSE' and (INSTRUMENT_NAME in ('FUTIDX','FUTSTK','OPTIDX','OPTSTK','FUTIVX') OR sem_derivative_flg = 'Y')");
                 }
                 if (!clsVariables.gblnNSE)
                 {
