@@ -132,6 +132,7 @@ namespace RaldeVia.MiraVex
             string gstrNSEFlag = string.Empty;
             string gstrNSEDrvFlag = string.Empty;
             string gstrBSEFlag = string.Empty;
+            string gstrBSEDrvFlag = string.Empty;
             string gstrBSEMFFlag = string.Empty;
             string gstrNSEMFFlag = string.Empty;
             string gstrNSECdxFlag = string.Empty;
@@ -184,10 +185,10 @@ namespace RaldeVia.MiraVex
                             gstrNSEFlag = xmlFTPNode.Attributes["NSE"].Value.ToString();
                             gstrNSEDrvFlag = xmlFTPNode.Attributes["NSEDrv"].Value.ToString();
                             gstrBSEFlag = xmlFTPNode.Attributes["BSE"].Value.ToString();
-                            // BSEDrv is read only so that a missing attribute fails here like the
-                            // others. Every attribute read above must exist, or the outer catch
-                            // returns false and the remaining files are not processed.
-                            _ = xmlFTPNode.Attributes["BSEDrv"].Value.ToString();
+                            // BSEDrv is read like the others. Every attribute read above must
+                            // exist, or the outer catch returns false and the remaining files are
+                            // not processed.
+                            gstrBSEDrvFlag = xmlFTPNode.Attributes["BSEDrv"].Value.ToString();
                             gstrBSEMFFlag = xmlFTPNode.Attributes["BSEMF"].Value.ToString();
                             gstrNSEMFFlag = xmlFTPNode.Attributes["NSEMF"].Value.ToString();
                             gstrNSECdxFlag = xmlFTPNode.Attributes["NSECDX"].Value.ToString();
@@ -265,6 +266,10 @@ namespace RaldeVia.MiraVex
                                                     lstrPerformDownload = true;
                                                 }
                                                 else if (clsVariables.gblnBSE && (clsVariables.gblnBSE == Convert.ToBoolean(gstrBSEFlag)))
+                                                {
+                                                    lstrPerformDownload = true;
+                                                }
+                                                else if (clsVariables.gblnBSEDrv && (clsVariables.gblnBSEDrv == Convert.ToBoolean(gstrBSEDrvFlag)))
                                                 {
                                                     lstrPerformDownload = true;
                                                 }

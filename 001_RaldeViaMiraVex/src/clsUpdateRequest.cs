@@ -596,6 +596,8 @@ namespace RaldeVia.MiraVex
 
             if (clsVariables.gblnBSE && clsVariables.gblnBSE == Convert.ToBoolean(lstrbse))
                 blnExchFiles = true;
+            if (clsVariables.gblnBSEDrv && clsVariables.gblnBSEDrv == Convert.ToBoolean(lstrDrvBse))
+                blnExchFiles = true;
             if (clsVariables.gblnBSEMF && clsVariables.gblnBSEMF == Convert.ToBoolean(lstrbsemf))
                 blnExchFiles = true;
             if (clsVariables.gblnNSEMF && clsVariables.gblnNSEMF == Convert.ToBoolean(lstrnsemf))
