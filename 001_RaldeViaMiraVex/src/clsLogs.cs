@@ -216,18 +216,26 @@ namespace RaldeVia.MiraVex
                 }
 
                 Monitor.Enter(_lock);
-                StreamWriter writer = File.AppendText(ExceptionErrorLog);
-                writer.Write(errorMsg);
-                writer.Close();
-                FileInfo info = new FileInfo(ExceptionErrorLog);
-                // The size is checked after the write, so the live file can pass the limit by one
-                // entry before it is renamed. 3145728 = 3 × 1024 × 1024 bytes (3 MB). The next
-                // write finds no file and starts a fresh one with a header.
-                if (info.Length >= 3145728)
+                StreamWriter writer = null;
+                try
                 {
-                    info.MoveTo(strOldFile);
+                    writer = File.AppendText(ExceptionErrorLog);
+                    writer.Write(errorMsg);
+                    writer.Close();
+                    FileInfo info = new FileInfo(ExceptionErrorLog);
+                    // The size is checked after the write, so the live file can pass the limit by one
+                    // entry before it is renamed. 3145728 = 3 × 1024 × 1024 bytes (3 MB). The next
+                    // write finds no file and starts a fresh one with a header.
+                    if (info.Length >= 3145728)
+                    {
+                        info.MoveTo(strOldFile);
+                    }
                 }
-                Monitor.Exit(_lock);
+                finally
+                {
+                    if (writer != null) writer.Close();
+                    Monitor.Exit(_lock);
+                }
             }
             catch (Exception ex)
             {
@@ -255,30 +263,37 @@ namespace RaldeVia.MiraVex
 
                 Monitor.Enter(_lock);
                 StreamWriter writer = null;
-                // The "New File Created" header goes only into a file that does not exist yet,
-                // which means the first write after startup in an empty directory or the first
-                // write after a rollover.
-                if (!File.Exists(strExceptionErrorLog))
+                try
                 {
-                    newFileCreated.Append("Date : " +System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fffffff") + " ");
-                    newFileCreated.Append("Source : TWS BENCH MARKING ");
-                    newFileCreated.Append("Message : New File Created" + System.Environment.NewLine);
-                    newFileCreated.Append("=============================================================================================================" + System.Environment.NewLine);
+                    // The "New File Created" header goes only into a file that does not exist yet,
+                    // which means the first write after startup in an empty directory or the first
+                    // write after a rollover.
+                    if (!File.Exists(strExceptionErrorLog))
+                    {
+                        newFileCreated.Append("Date : " +System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fffffff") + " ");
+                        newFileCreated.Append("Source : TWS BENCH MARKING ");
+                        newFileCreated.Append("Message : New File Created" + System.Environment.NewLine);
+                        newFileCreated.Append("=============================================================================================================" + System.Environment.NewLine);
 
+                    }
+                    writer = File.AppendText(strExceptionErrorLog);
+                    if (Strings.Len(newFileCreated.ToString()) > 0)
+                    {
+                        writer.Write(newFileCreated);
+                    }
+                    writer.Write(msg);
+                    writer.Close();
+                    FileInfo info = new FileInfo(strExceptionErrorLog);
+                    if (info.Length >= 3145728)
+                    {
+                        info.MoveTo(strOldFile);
+                    }
                 }
-                writer = File.AppendText(strExceptionErrorLog);
-                if (Strings.Len(newFileCreated.ToString()) > 0)
+                finally
                 {
-                    writer.Write(newFileCreated);
+                    if (writer != null) writer.Close();
+                    Monitor.Exit(_lock);
                 }
-                writer.Write(msg);
-                writer.Close();
-                FileInfo info = new FileInfo(strExceptionErrorLog);
-                if (info.Length >= 3145728)
-                {
-                    info.MoveTo(strOldFile);
-                }
-                Monitor.Exit(_lock);
             }
             catch (Exception ex)
             {
@@ -359,27 +374,34 @@ namespace RaldeVia.MiraVex
 
                 Monitor.Enter(_lock);
                 StreamWriter writer = null;
-                if (!File.Exists(strExceptionErrorLog))
+                try
                 {
-                    newFileCreated.Append("Date : " + System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fffffff") + " ");
-                    newFileCreated.Append("Source : TWS ");
-                    newFileCreated.Append("Message : New File Created" + System.Environment.NewLine);
-                    newFileCreated.Append("=============================================================================================================" + System.Environment.NewLine);
+                    if (!File.Exists(strExceptionErrorLog))
+                    {
+                        newFileCreated.Append("Date : " + System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fffffff") + " ");
+                        newFileCreated.Append("Source : TWS ");
+                        newFileCreated.Append("Message : New File Created" + System.Environment.NewLine);
+                        newFileCreated.Append("=============================================================================================================" + System.Environment.NewLine);
 
+                    }
+                    writer = File.AppendText(strExceptionErrorLog);
+                    if (Strings.Len(newFileCreated.ToString()) > 0)
+                    {
+                        writer.Write(newFileCreated);
+                    }
+                    writer.Write(msg);
+                    writer.Close();
+                    FileInfo info = new FileInfo(strExceptionErrorLog);
+                    if (info.Length >= 3145728)
+                    {
+                        info.MoveTo(strOldFile);
+                    }
                 }
-                writer = File.AppendText(strExceptionErrorLog);
-                if (Strings.Len(newFileCreated.ToString()) > 0)
+                finally
                 {
-                    writer.Write(newFileCreated);
+                    if (writer != null) writer.Close();
+                    Monitor.Exit(_lock);
                 }
-                writer.Write(msg);
-                writer.Close();
-                FileInfo info = new FileInfo(strExceptionErrorLog);
-                if (info.Length >= 3145728)
-                {
-                    info.MoveTo(strOldFile);
-                }
-                Monitor.Exit(_lock);
             }
             catch (Exception ex)
             {
@@ -434,27 +456,34 @@ namespace RaldeVia.MiraVex
 
                 Monitor.Enter(_lock);
                 StreamWriter writer = null;
-                if (!File.Exists(strExceptionErrorLog))
+                try
                 {
-                    newFileCreated.Append("Date : " + System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fffffff") + " ");
-                    newFileCreated.Append("Source : TWS ");
-                    newFileCreated.Append("Message : New File Created" + System.Environment.NewLine);
-                    newFileCreated.Append("=============================================================================================================" + System.Environment.NewLine);
+                    if (!File.Exists(strExceptionErrorLog))
+                    {
+                        newFileCreated.Append("Date : " + System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fffffff") + " ");
+                        newFileCreated.Append("Source : TWS ");
+                        newFileCreated.Append("Message : New File Created" + System.Environment.NewLine);
+                        newFileCreated.Append("=============================================================================================================" + System.Environment.NewLine);
 
+                    }
+                    writer = File.AppendText(strExceptionErrorLog);
+                    if (Strings.Len(newFileCreated.ToString()) > 0)
+                    {
+                        writer.Write(newFileCreated);
+                    }
+                    writer.Write(msg);
+                    writer.Close();
+                    FileInfo info = new FileInfo(strExceptionErrorLog);
+                    if (info.Length >= 3145728)
+                    {
+                        info.MoveTo(strOldFile);
+                    }
                 }
-                writer = File.AppendText(strExceptionErrorLog);
-                if (Strings.Len(newFileCreated.ToString()) > 0)
+                finally
                 {
-                    writer.Write(newFileCreated);
+                    if (writer != null) writer.Close();
+                    Monitor.Exit(_lock);
                 }
-                writer.Write(msg);
-                writer.Close();
-                FileInfo info = new FileInfo(strExceptionErrorLog);
-                if (info.Length >= 3145728)
-                {
-                    info.MoveTo(strOldFile);
-                }
-                Monitor.Exit(_lock);
             }
             catch (Exception ex)
             {
@@ -565,27 +594,34 @@ namespace RaldeVia.MiraVex
 
                 Monitor.Enter(_lock);
                 StreamWriter writer = null;
-                if (!File.Exists(strExceptionErrorLog))
+                try
                 {
-                    newFileCreated.Append("Date : " + System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fffffff") + " ");
-                    newFileCreated.Append("Source : TWS ");
-                    newFileCreated.Append("Message : New File Created" + System.Environment.NewLine);
-                    newFileCreated.Append("=============================================================================================================" + System.Environment.NewLine);
+                    if (!File.Exists(strExceptionErrorLog))
+                    {
+                        newFileCreated.Append("Date : " + System.DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:fffffff") + " ");
+                        newFileCreated.Append("Source : TWS ");
+                        newFileCreated.Append("Message : New File Created" + System.Environment.NewLine);
+                        newFileCreated.Append("=============================================================================================================" + System.Environment.NewLine);
 
+                    }
+                    writer = File.AppendText(strExceptionErrorLog);
+                    if (Strings.Len(newFileCreated.ToString()) > 0)
+                    {
+                        writer.Write(newFileCreated);
+                    }
+                    writer.Write(msg);
+                    writer.Close();
+                    FileInfo info = new FileInfo(strExceptionErrorLog);
+                    if (info.Length >= 3145728)
+                    {
+                        info.MoveTo(strOldFile);
+                    }
                 }
-                writer = File.AppendText(strExceptionErrorLog);
-                if (Strings.Len(newFileCreated.ToString()) > 0)
+                finally
                 {
-                    writer.Write(newFileCreated);
+                    if (writer != null) writer.Close();
+                    Monitor.Exit(_lock);
                 }
-                writer.Write(msg);
-                writer.Close();
-                FileInfo info = new FileInfo(strExceptionErrorLog);
-                if (info.Length >= 3145728)
-                {
-                    info.MoveTo(strOldFile);
-                }
-                Monitor.Exit(_lock);
             }
             catch (Exception ex)
             {

@@ -528,20 +528,26 @@ namespace RaldeVia.FenreNor
                 // _lock is static, so appends are serialized across every clsDBManager instance in
                 // the process, not just this one.
                 Monitor.Enter(_lock);
-
-                if (!File.Exists(KillFileName))
+                StreamWriter w = null;
+                try
                 {
-                    objDefaultData.Append("Date".PadRight(20));
-                    objDefaultData.Append("Source".PadRight(55));
-                    objDefaultData.Append("Message" + Environment.NewLine);
-                    objDefaultData.Append("=============================================================================================================" + Environment.NewLine);
+                    if (!File.Exists(KillFileName))
+                    {
+                        objDefaultData.Append("Date".PadRight(20));
+                        objDefaultData.Append("Source".PadRight(55));
+                        objDefaultData.Append("Message" + Environment.NewLine);
+                        objDefaultData.Append("=============================================================================================================" + Environment.NewLine);
+                    }
+
+                    w = File.AppendText(KillFileName);
+                    w.Write(objData);
+                    w.Close();
                 }
-
-                StreamWriter w = File.AppendText(KillFileName);
-                w.Write(objData);
-                w.Close();
-
-                Monitor.Exit(_lock);
+                finally
+                {
+                    if (w != null) w.Close();
+                    Monitor.Exit(_lock);
+                }
 
                 //Check File size 3MB = 3x1024x1024= 3145728Byte
                 FileInfo objKillFileInfo = new FileInfo(KillFileName);

@@ -1229,7 +1229,7 @@ namespace RaldeVia.FenreNor
                 strFileName = dir + "\\DBserviceLog_sqlite" + DateTime.Now.ToString("ddMMyyyyHHmmss") + "_" + fileCounter.ToString() + ".txt";
                 StringBuilder objMsg = new StringBuilder();
                 StringBuilder objHd = new StringBuilder();
-                System.IO.StreamWriter objSW;
+                System.IO.StreamWriter objSW = null;
 
                 // Ex may be null for informational entries. The message and trace then stay empty.
                 if (Ex != null)
@@ -1248,20 +1248,27 @@ namespace RaldeVia.FenreNor
                 objMsg.AppendLine("Action to be taken: " + pstrActionToBetaken);
 
                 Monitor.Enter(_lockSql);
-                if (!System.IO.File.Exists(txtLogFile))
+                try
                 {
-                    objHd.Append(("Date").PadRight(20));
-                    objHd.Append(("Source").PadRight(55));
-                    objHd.Append("Message" + Environment.NewLine);
-                    objHd.Append("=============================================================================================================" + Environment.NewLine);
-                }
+                    if (!System.IO.File.Exists(txtLogFile))
+                    {
+                        objHd.Append(("Date").PadRight(20));
+                        objHd.Append(("Source").PadRight(55));
+                        objHd.Append("Message" + Environment.NewLine);
+                        objHd.Append("=============================================================================================================" + Environment.NewLine);
+                    }
 
-                // File.AppendText creates the file when it is missing. Each entry is appended
-                // under _lockSql.
-                objSW = System.IO.File.AppendText(txtLogFile);
-                objSW.Write(objMsg);
-                objSW.Close();
-                Monitor.Exit(_lockSql);
+                    // File.AppendText creates the file when it is missing. Each entry is appended
+                    // under _lockSql.
+                    objSW = System.IO.File.AppendText(txtLogFile);
+                    objSW.Write(objMsg);
+                    objSW.Close();
+                }
+                finally
+                {
+                    if (objSW != null) objSW.Close();
+                    Monitor.Exit(_lockSql);
+                }
                 FileInfo fileNew = new FileInfo(txtLogFile);
                 // 3 * 1024 * 1024 = 3,145,728 bytes. Once a write brings the file to that size, it
                 // is renamed to strFileName and the next call starts a new file.
