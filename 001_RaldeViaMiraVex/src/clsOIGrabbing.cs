@@ -196,10 +196,9 @@ namespace RaldeVia.MiraVex
                     }
                 }
                 // The times arrive as numbers and are stored as text in the form "dd MMM yyyy
-                // hh:mm ss tt", which has no colon before the seconds. InsertOIToGrabTable uses
-                // "hh:mm:ss", so GRAB_OI can hold both forms.
-                fields[oi_orderReceiptTime] = clsBALCommon.gobjclsFunction.Convert_To_Date(clsBALCommon.gobjclsFunction.ConvertToLong(fields[oi_orderReceiptTime])).ToString("dd MMM yyyy hh:mm ss tt");
-                fields[oi_transcationTime] = clsBALCommon.gobjclsFunction.Convert_To_Date(clsBALCommon.gobjclsFunction.ConvertToLong(fields[oi_transcationTime])).ToString("dd MMM yyyy hh:mm ss tt");
+                // hh:mm:ss tt", the same form that InsertOIToGrabTable uses.
+                fields[oi_orderReceiptTime] = clsBALCommon.gobjclsFunction.Convert_To_Date(clsBALCommon.gobjclsFunction.ConvertToLong(fields[oi_orderReceiptTime])).ToString("dd MMM yyyy hh:mm:ss tt");
+                fields[oi_transcationTime] = clsBALCommon.gobjclsFunction.Convert_To_Date(clsBALCommon.gobjclsFunction.ConvertToLong(fields[oi_transcationTime])).ToString("dd MMM yyyy hh:mm:ss tt");
                 // Both transaction-time columns get the same converted value.
                 fields[oi_transcatTime] = fields[oi_transcationTime];
                 // The order must match the GRAB_OI column list below, one value per oi_ index. Any
