@@ -207,7 +207,7 @@ namespace RaldeVia.MiraVex
                 // For non-BSP/SSP orders a price bound is added. Side "1" keeps slices whose limit
                 // is above lsPrice, side "2" keeps those below it, and market-price slices are
                 // excluded. Any other side adds no bound.
-                if ((lsPrice != null) || (Convert.ToDouble(lsPrice) != 0))
+                if (!string.IsNullOrEmpty(lsPrice) && (Convert.ToDouble(lsPrice) != 0))
                 {
                     if (lsSide == "1")
                     {
@@ -241,7 +241,7 @@ namespace RaldeVia.MiraVex
                 lsSQuery = "select OS_InternalRefId,OS_BUY_SELL_IND, OS_EXCH_ID, OS_CLIENT_ID,   OS_INSTRUMENT_NAME, OS_SEM_SMST_SECURITY_ID, OS_SYMBOL,  OS_EXPIRY_DATE, OS_STRIKE_PRICE, OS_OPTION_TYPE, OS_QTY_ORIGINAL,  OS_ORDER_PRICE, OS_ORDER_LIMIT_PRICE, OS_ORDER_TIME, OS_SLICE_TYPE,OS_SERIAL_NO from order_slicing  WHERE OS_InternalRefId " + lsWhereClause + " and  OS_BULK_SLICE='N'";
                 // The same side-based limit-price filter as the overload taking an OI number,
                 // applied after the OS_BULK_SLICE filter.
-                if ((lsPrice != null) || (Convert.ToDouble(lsPrice) != 0))
+                if (!string.IsNullOrEmpty(lsPrice) && (Convert.ToDouble(lsPrice) != 0))
                 {
                     if (lsSide == "1")
                     {
