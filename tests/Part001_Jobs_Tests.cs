@@ -527,5 +527,16 @@ namespace TraderWorkstation.Tests
             DataTable left = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select SEM_SMST_SECURITY_ID from SECURITY_EXCH_MAP");
             Assert.Equal(new[] { "BFUT" }, left.Rows.Cast<DataRow>().Select(r => r[0].ToString()).ToArray());
         }
+
+        [Fact]
+        public void ActingDealer_OfAnInstructionNotYetDealt_IsItsAssignedDealer()
+        {
+            NewDatabase();
+            clsBALCommon.gobjclsVariable.LoginID = "1234";
+            Sql("insert into ORDER_INSTRUCTION (OIB_INT_ORDINSTRUCT_ID, OIB_SL_NO, OIB_STATUS, OIB_DEALER_ID) values (31, 1, 'Assigned', '5678')");
+
+            Assert.Equal("5678", clsBALCommon.gobjclsorderBlotter.GetActingDealerId(31));
+        }
+
     }
 }

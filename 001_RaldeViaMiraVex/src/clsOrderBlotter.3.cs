@@ -110,9 +110,9 @@ namespace RaldeVia.MiraVex
             try
             {
                 DataTable dt = clsBALCommon.gobjSqlLiteDB.ExecuteReader(string.Empty, SQry);
-                // The Assigned lookup below is tried only when the first query returns a null
-                // table. An empty but non-null table skips it and keeps the login id.
-                if (dt != null)
+                // The Assigned lookup below is tried when the first query returns a null or
+                // empty table.
+                if (dt != null && dt.Rows.Count > 0)
                 {
                     if (dt.Rows.Count > 0)
                     {
