@@ -538,5 +538,21 @@ namespace TraderWorkstation.Tests
             Assert.Equal("5678", clsBALCommon.gobjclsorderBlotter.GetActingDealerId(31));
         }
 
+        [Fact]
+        public void OrderInstructionsFromOrders_GiveEachInstructionItsOwnLegs()
+        {
+            NewDatabase();
+            // a spread instruction, its legs' trades sharing trade number 7, then an equity instruction with no trades
+            Sql("insert into ORDER_INSTRUCTION (OIB_INT_ORDINSTRUCT_ID, OIB_SL_NO, OIB_STATUS, OIB_INSTRUMENT, OIB_SPREAD_IND) values (41, 1, 'Dealing', 'FUTSTK', '1'), (42, 1, 'Dealing', 'EQUITY', '0')");
+            Sql("insert into DRV_ORDERS (ORD_ORDER_NO, ORD_INTERNALREFID, ORD_EXCH_ID, ORD_LEG_NO, ORD_TRD_STATUS, ORD_TRD_EXCH_TRADE_NO, ORD_TRD_SERIAL_NO, ORD_TRD_TRADE_PRICE, ORD_TRD_TRADE_QTY) values "
+                + "(2100000000001, 41, 'NSE', '1', 'C', 7, 1, 100, 10), (2100000000001, 41, 'NSE', '2', 'C', 7, 1, 105, 10), (2100000000001, 41, 'NSE', '2', 'C', 8, 1, 107, 10)");
+
+            clsBALCommon.gobjclsorderBlotter.Update_OrderInstruction_From_Orders();
+
+            object[] none = null;
+            DataTable rows = clsBALCommon.gobjSqlLiteDB.ExecuteReader("", "select OIB_INT_ORDINSTRUCT_ID, OIB_TOT_EXEC_QTY, OIB_TOT_EXEC_QTY1, OIB_AVG_PRICE1, OIB_AVG_PRICE2 from ORDER_INSTRUCTION order by OIB_INT_ORDINSTRUCT_ID", ref none);
+            Assert.Equal("41|10|20|100|106", string.Join("|", rows.Rows[0].ItemArray));
+            Assert.Equal("42|0|0|0|0", string.Join("|", rows.Rows[1].ItemArray));
+        }
     }
 }

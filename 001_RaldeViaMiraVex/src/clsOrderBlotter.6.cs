@@ -89,6 +89,9 @@ namespace RaldeVia.MiraVex
                         douNSE_QtyOut = 0;
                         strOldID = string.Empty;
                         dblOldVal = -1;
+                        l_dblTrdQty = 0;
+                        l_dAvgPrice1 = 0;
+                        l_dAvgPrice2 = 0;
 
                         // EQUITY instructions read trades from ORDERS, and their outstanding
                         // quantity from PENDING_ORDERS. Any other series, including an empty one,
@@ -258,6 +261,8 @@ namespace RaldeVia.MiraVex
 
                                 l_dAvgPrice2 = 0;
                                 l_dblTrdQty = 0;
+                                strOldID = string.Empty;
+                                dblOldVal = -1;
                                 if (l_dt != null && l_dt.Rows.Count > (int)Is_Int_Empty.IS_INT_ZERO)
                                 {
                                     for (i = 0; i < l_dt.Rows.Count; i++)
