@@ -141,7 +141,7 @@ using System.Linq;
                         strsql = "select ORD_InternalRefId, sum(ORD_QTY_REMAINING) as ORD_QTY_REMAINING from " + strOrd_Status
                                     + " where Ord_order_no in (select ORD_ORDER_NO from " + strOrd_Status + " where ORD_TRANS_CODE ="
                                     + 2118 + " and ORD_InternalRefId != 0 and ORD_LEG_NO = '1')"
-                                    + " and ord_serial_no = (select max(Ord_serial_no)-1  from orders) and ord_exch_id ='NSE' and ORD_LEG_NO = '1' group by ORD_InternalRefId";
+                                    + " and ord_serial_no = (select max(Ord_serial_no)-1  from " + strOrd_Status + ") and ord_exch_id ='NSE' and ORD_LEG_NO = '1' group by ORD_InternalRefId";
                         dtNSEQtyLeg1 = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strsql);
 
                         strsql = "Select ORD_InternalRefId,sum(ord_qty_remaining) as NSE_OUT_QTY from " + strOrder_TransactionCode
