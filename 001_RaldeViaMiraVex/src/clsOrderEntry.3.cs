@@ -280,6 +280,7 @@ namespace RaldeVia.MiraVex
                     case EnumInternalTranscode.TC_INT_EQU_OFFLINE_ORDER_ENTRY:
                     case EnumInternalTranscode.TC_INT_DRV_ORDER_ENTRY:
                     case EnumInternalTranscode.TC_INT_OFF_DRV_ORDER_ENTRY:
+                    case EnumInternalTranscode.TC_INT_CMD_ORDER_ENTRY:
                     case EnumInternalTranscode.TC_INT_OFF_CDX_ORDER_ENTRY:
                     case EnumInternalTranscode.TC_INT_CURR_NSE_OE_REQ:
                         GOBjOrdReq.ExchTcode = 2000;
