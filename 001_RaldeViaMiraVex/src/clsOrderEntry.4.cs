@@ -621,7 +621,7 @@ namespace RaldeVia.MiraVex
                 sb.Append("','");
                 sb.Append(EscapeSql(ExpDt));
                 sb.Append("',");
-                sb.Append(StrikePrice);
+                sb.Append(StrikePrice.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 sb.Append(",'");
                 sb.Append(EscapeSql(OptType));
                 sb.Append("','");

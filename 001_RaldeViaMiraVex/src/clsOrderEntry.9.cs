@@ -226,7 +226,7 @@ namespace RaldeVia.MiraVex
                 objSBQuery.Append(EscapeSqlText(this.ExpDt));
                 objSBQuery.Append("',");
                 // StrikePrice is a double appended unquoted, so it must stay a plain number.
-                objSBQuery.Append(this.StrikePrice);
+                objSBQuery.Append(this.StrikePrice.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 objSBQuery.Append(",'");
                 objSBQuery.Append(EscapeSqlText(this.OptType));
                 objSBQuery.Append("','");
