@@ -48,6 +48,10 @@ namespace RaldeVia.MiraVex
                 strQry.Append(",'");
                 strQry.Append(EscapeSql(OptType));
                 strQry.Append("','");
+                strQry.Append(OC);
+                strQry.Append("','");
+                strQry.Append(UV);
+                strQry.Append("','");
                 strQry.Append(EscapeSql(BookType));
                 strQry.Append("','");
                 strQry.Append(EscapeSql(MktType));
@@ -82,6 +86,8 @@ namespace RaldeVia.MiraVex
                 strQry.Append(",");
                 strQry.Append(clsBALCommon.gobjclsFunction.ConvertToInt(StopLossFlg));
                 strQry.Append(",");
+                strQry.Append(MITFlg);
+                strQry.Append(",");
                 strQry.Append(AONFlg);
                 strQry.Append(",");
                 strQry.Append(GoodTillDays);
@@ -99,14 +105,6 @@ namespace RaldeVia.MiraVex
                 strQry.Append(EscapeSql(CustID));
                 strQry.Append("','");
                 strQry.Append(EscapeSql(ErrMsg));
-
-                strQry.Append("','");              
-                strQry.Append(EscapeSql(BuyBackFlg));
-                strQry.Append("','");
-                strQry.Append(EscapeSql(CarryFwdFlg));
-                strQry.Append("','");
-                strQry.Append(ProdID);
-
                 strQry.Append("')");
 
                 strQuery = strQry.ToString();
@@ -274,6 +272,10 @@ namespace RaldeVia.MiraVex
                 strQry.Append(",'");
                 strQry.Append(EscapeSql(OptType));
                 strQry.Append("','");
+                strQry.Append(OC);
+                strQry.Append("','");
+                strQry.Append(UV);
+                strQry.Append("','");
                 strQry.Append(EscapeSql(BookType));
                 strQry.Append("','");
                 strQry.Append(EscapeSql(MktType));
@@ -306,6 +308,8 @@ namespace RaldeVia.MiraVex
                 strQry.Append(",");
                 strQry.Append(clsBALCommon.gobjclsFunction.ConvertToInt(StopLossFlg));
                 strQry.Append(",");
+                strQry.Append(MITFlg);
+                strQry.Append(",");
                 strQry.Append(AONFlg);
                 strQry.Append(",");
                 strQry.Append(GoodTillDays);
@@ -323,14 +327,6 @@ namespace RaldeVia.MiraVex
                 strQry.Append(EscapeSql(CustID));
                 strQry.Append("','");
                 strQry.Append(EscapeSql(ErrMsg));
-
-                strQry.Append("','");                
-                strQry.Append(EscapeSql(BuyBackFlg));
-                strQry.Append("','");
-                strQry.Append(EscapeSql(CarryFwdFlg));
-                strQry.Append("','");
-                strQry.Append(ProdID);
-
                 strQry.Append("')");
 
                 strQuery = strQry.ToString();
@@ -616,7 +612,7 @@ namespace RaldeVia.MiraVex
                 strQry.Append("','");
                 strQry.Append(EscapeSql(CarryFwdFlg));
                 strQry.Append("','");
-                strQry.Append(ProdID);
+                strQry.Append(Mprot);
 
                 strQry.Append("')");
 
@@ -733,8 +729,8 @@ namespace RaldeVia.MiraVex
                 strQry.Append("',ORDO_COVER_UNCOVER = '");
                 strQry.Append(UV.ToString());
                 strQry.Append("',ORDO_MIT_FLG = ");
-                // ORDO_MIT_FLG takes its value from MKTFlg.
-                strQry.Append(clsBALCommon.gobjclsFunction.ConvertToInt(MKTFlg.ToString()));
+                // ORDO_MIT_FLG takes its value from MITFlg.
+                strQry.Append(clsBALCommon.gobjclsFunction.ConvertToInt(MITFlg.ToString()));
                 strQry.Append(",ORDO_ORDER_TYPE = '");
                 strQry.Append(EscapeSql(OrdType));
 
