@@ -645,9 +645,9 @@ namespace RaldeVia.MiraVex
 
                 strQry.Append("update ORDERS_OFFLINE ");
                 strQry.Append(" SET ORDO_ORDER_NO = ");
-                // Numeric fields are turned into text and back through ConvertToDouble before
-                // being appended, so each one is written as a plain number.
-                strQry.Append(clsBALCommon.gobjclsFunction.ConvertToDouble(OrderNo.ToString()));
+                // The order number is appended as it is. The other numeric fields are turned into
+                // text and back through ConvertToDouble before being appended.
+                strQry.Append(OrderNo);
                 strQry.Append(",ORDO_EXCH_ID = '");
                 strQry.Append(EscapeSql(Exchange));
 

@@ -26,7 +26,7 @@ namespace RaldeVia.MiraVex
 
                 StrBUpdateEqOffLineOrdOrdEntry.Append(" SET ORDO_ORDER_NO = ");
 
-                StrBUpdateEqOffLineOrdOrdEntry.Append(clsBALCommon.gobjclsFunction.ConvertToDouble(this.OrderNo.ToString()));
+                StrBUpdateEqOffLineOrdOrdEntry.Append(this.OrderNo);
 
                 StrBUpdateEqOffLineOrdOrdEntry.Append(",ORDO_EXCH_ID = '");
 
@@ -208,7 +208,7 @@ namespace RaldeVia.MiraVex
 
                 StrBUpdateEqOFFlineOrdRecalculateWeightage.Append(" SET ORDO_ORDER_NO = ");
 
-                StrBUpdateEqOFFlineOrdRecalculateWeightage.Append(clsBALCommon.gobjclsFunction.ConvertToDouble(this.OrderNo.ToString()));
+                StrBUpdateEqOFFlineOrdRecalculateWeightage.Append(this.OrderNo);
 
                 StrBUpdateEqOFFlineOrdRecalculateWeightage.Append(",ORDO_EXCH_ID = '");
 

@@ -319,9 +319,7 @@ namespace RaldeVia.MiraVex
                 StringBuilder objParamQry2 = new StringBuilder();
                 objParamQry.Append("update CDX_ORDERS_OFFLINE ");
                 objParamQry.Append(" SET ORDO_ORDER_NO = ");
-                // OrderNo is a long, passed through ToString and ConvertToDouble before it is
-                // appended.
-                objParamQry.Append(clsBALCommon.gobjclsFunction.ConvertToDouble(this.OrderNo.ToString()));
+                objParamQry.Append(this.OrderNo);
                 objParamQry.Append(",ORDO_EXCH_ID = '");
                 objParamQry.Append(EscapeSqlText(this.Exchange));
                 objParamQry.Append("',ORDO_UM_USER_ID = ");
@@ -439,7 +437,7 @@ namespace RaldeVia.MiraVex
                 objParamQry.Append("update CMD_ORDERS_OFFLINE ");
                 // The same two-builder split at the ORDO_MKT_FLG value applies here.
                 objParamQry.Append(" SET ORDO_ORDER_NO = ");
-                objParamQry.Append(clsBALCommon.gobjclsFunction.ConvertToDouble(this.OrderNo.ToString()));
+                objParamQry.Append(this.OrderNo);
                 objParamQry.Append(",ORDO_EXCH_ID = '");
                 objParamQry.Append(EscapeSqlText(this.Exchange));
                 objParamQry.Append("',ORDO_UM_USER_ID = ");
