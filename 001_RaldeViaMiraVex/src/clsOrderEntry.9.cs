@@ -400,9 +400,8 @@ namespace RaldeVia.MiraVex
                 objParamQry2.Append(this.UV.ToString());
                 //MIFlg
                 objParamQry2.Append("',ORDO_MIT_FLG = ");
-                // This value is built from MKTFlg, the same property used for ORDO_MKT_FLG, not
-                // from MITFlg.
-                objParamQry2.Append(clsBALCommon.gobjclsFunction.ConvertToInt(this.MKTFlg.ToString()));
+                // This value is built from MITFlg.
+                objParamQry2.Append(clsBALCommon.gobjclsFunction.ConvertToInt(this.MITFlg));
                 //OrdType
                 objParamQry2.Append(",ORDO_ORDER_TYPE = '");
                 objParamQry2.Append(EscapeSqlText(this.OrdType));
@@ -513,8 +512,8 @@ namespace RaldeVia.MiraVex
                 objParamQry2.Append(this.UV.ToString());
                 //MIFlg
                 objParamQry2.Append("',ORDO_MIT_FLG = ");
-                // As in the CDX variant, this value comes from MKTFlg.
-                objParamQry2.Append(clsBALCommon.gobjclsFunction.ConvertToInt(this.MKTFlg.ToString()));
+                // As in the CDX variant, this value comes from MITFlg.
+                objParamQry2.Append(clsBALCommon.gobjclsFunction.ConvertToInt(this.MITFlg));
                 //OrdType
                 objParamQry2.Append(",ORDO_ORDER_TYPE = '");
                 objParamQry2.Append(EscapeSqlText(this.OrdType));
