@@ -240,7 +240,7 @@ namespace RaldeVia.MiraVex
                                                 "  m.sem_expiry_date as sem_expiry_date,     " +
                                                 " m.sem_strike_price as sem_strike_price,     m.sem_option_type as sem_option_type " +
                                                 "FROM SECURITY_EXCH_MAP m where  ds.ord_sem_smst_security_id = m.sem_smst_security_id  " +
-                                                " and ds.ord_exch_id = m.sem_smst_security_id ) b where b.sem_smst_security_id = ds.ord_sem_smst_security_id ";
+                                                " and ds.ord_exch_id = m.sem_exch_id ) b where b.sem_smst_security_id = ds.ord_sem_smst_security_id ";
 
         // To Update all Pending Orders and Insert into - Pending_Orders
         public const string mstrUpdPendOrdExchWise = "Delete from PENDING_ORDERS where ORD_EXCH_ID = @ORD_EXCH_ID ; " +
@@ -548,7 +548,7 @@ namespace RaldeVia.MiraVex
         /// The select returns rows of any status, newest first.
         /// </summary>
         public const string mstrUpdateOIWithAlgoByRefID = "Update ORDER_INSTRUCTION set OIB_NSE_OUT_QTY = " +
-                                " @OIB_NSE_OUT_QTY - OIB_NSE_OUT_QTY , OIB_BSE_OUT_QTY = @OIB_BSE_OUT_QTY - OIB_BSE_OUT_QTY , " +
+                                " OIB_NSE_OUT_QTY - @OIB_NSE_OUT_QTY , OIB_BSE_OUT_QTY = OIB_BSE_OUT_QTY - @OIB_BSE_OUT_QTY , " +
                                 " OIB_ALGO_OUT_AT_EXCH =  OIB_ALGO_OUT_AT_EXCH - @OIB_ALGO_OUT_AT_EXCH where OIB_INT_ORDINSTRUCT_ID = @INT_REF_ID ;" +
                                 " select OIB_INT_ORDINSTRUCT_ID , OIB_QUANTITY , OIB_PREV_EXEC_QTY ,OIB_NSE_OUT_QTY , OIB_BSE_OUT_QTY , " +
                                 " OIB_TOT_EXEC_QTY , OIB_AVG_PRICE from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = @INT_REF_ID order by OIB_SL_NO desc";
@@ -578,7 +578,7 @@ namespace RaldeVia.MiraVex
         /// The select keeps only working statuses, like the increment version.
         /// </summary>
         public const string mstrUpdateOIByRefID = "Update ORDER_INSTRUCTION set OIB_NSE_OUT_QTY = " +
-                                         " @OIB_NSE_OUT_QTY - OIB_NSE_OUT_QTY , OIB_BSE_OUT_QTY = @OIB_BSE_OUT_QTY - OIB_BSE_OUT_QTY " +
+                                         " OIB_NSE_OUT_QTY - @OIB_NSE_OUT_QTY , OIB_BSE_OUT_QTY = OIB_BSE_OUT_QTY - @OIB_BSE_OUT_QTY " +
                                           " where OIB_INT_ORDINSTRUCT_ID = @INT_REF_ID ;" +
                                           " select OIB_INT_ORDINSTRUCT_ID , OIB_QUANTITY , OIB_PREV_EXEC_QTY , OIB_NSE_OUT_QTY , OIB_BSE_OUT_QTY , " +
                                          "  OIB_TOT_EXEC_QTY , OIB_AVG_PRICE from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = @INT_REF_ID " +
@@ -592,8 +592,8 @@ namespace RaldeVia.MiraVex
 
         public const string mstrGetOIByRefID = "SELECT * from ORDER_INSTRUCTION WHERE OIB_INT_ORDINSTRUCT_ID = @INT_REF_ID ";
 
-        public const string mstrGetMaxSLByStatus = "SELECT MAX(ORD_SERIAL_NO) FROM ORDERS WHERE ORD_ORDER_STATUS = @ORD_STATUS " +
-                                                   "and ORDER_ORDER_NO = @ORD_NO ";
+        public const string mstrGetMaxSLByStatus = "SELECT MAX(ORD_SERIAL_NO) FROM ORDERS WHERE ORD_STATUS = @ORD_STATUS " +
+                                                   "and ORD_ORDER_NO = @ORD_NO ";
 
         /// <summary>
         /// Targets one exact serial, unlike the max-serial variant above.
@@ -1064,7 +1064,8 @@ namespace RaldeVia.MiraVex
                                                 " @TRD_ALLOC_INTERNALREFID , @TRD_ALLOC_ORDER_NO , @TRD_ALLOC_EXCHANGE_ORDER_NO , " +
                                                 " @TRD_ALLOC_SECURITY_ID , @TRD_ALLOC_BS_IND , @TRD_ALLOC_PRODUCT_ID , @TRD_ALLOC_SERIAL_NO , @TRD_ALLOC_EXCH_ID , @TRD_ALLOC_SEGMENT_ID , " +
                                                 " @TRD_ALLOC_OLD_CLIENT_ID , @TRD_ALLOC_NEW_CLIENT_ID , @TRD_ALLOC_PER , @TRD_ALLOC_QTY , @TRD_ALLOC_WAP , @TRD_ALLOC_REMARKS , " +
-                                                " @TRD_ALLOC_STATUS , @TRD_ALLOC_TIME , @TRD_ALLOC_DLR_ENTITY_ID , @TRD_ALLOC_DLR_USER_ID " +
+                                                " @TRD_ALLOC_STATUS , @TRD_ALLOC_TIME , @TRD_ALLOC_DLR_ENTITY_ID , @TRD_ALLOC_DLR_USER_ID , " +
+                                                " @TRD_ALLOC_CHARGE_PCT " +
                                                 " ) ";
 
         public const string mstrTcpDnDrvOrders = "insert into DRV_ORDERS ( ORD_ORDER_NO , ORD_SERIAL_NO , ORD_ORDER_TYPE , " +
