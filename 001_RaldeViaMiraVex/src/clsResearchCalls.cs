@@ -240,7 +240,7 @@ namespace RaldeVia.MiraVex
                 }
 
                 dvResearchCalls.RowFilter = string.Empty;
-                dvResearchCalls.RowFilter = strFilterBuilder.ToString();
+                dvResearchCalls.RowFilter = strFilterBuilder.ToString().StartsWith(" AND ") ? strFilterBuilder.ToString().Substring(5) : strFilterBuilder.ToString();
                 error = string.Empty;
             }
             catch (Exception ex)
