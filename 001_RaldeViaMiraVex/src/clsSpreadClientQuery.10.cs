@@ -316,8 +316,13 @@ namespace RaldeVia.MiraVex
         /// </summary>
         private void getTimeFormat()
         {
-            // Both times are converted before any check, so this conversion runs even when the
+            // An empty FromTime adds no condition, so nothing is converted. Otherwise both times
+            // are converted before the bound checks, so this conversion runs even when the
             // bound turns out to be unset.
+            if (FromTime == "")
+            {
+                return;
+            }
             long strTime = clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(FromTime));
             long endTime = clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(ToTime));
 
