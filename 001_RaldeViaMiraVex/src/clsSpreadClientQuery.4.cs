@@ -253,7 +253,7 @@ namespace RaldeVia.MiraVex
                     strBldr.Append(" when 'I' then 'INTRADAY'");
                     strBldr.Append(" else '' end  ORD_PRODUCTID ,");
                     strBldr.Append("a.ord_sem_smst_security_id , scb1.SCM_INSTRUMENT_NAME1," );
-                    strBldr.Append(" scb1.SCM_SYMBOL1,CASE WHEN scb1.SCM_OPTION_TYPE1 = 'XX' then ' ' else scb1.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1  ,scb1.SCM_COMB_EXP, CASE WHEN scb1.SCM_STRIKE_PRICE1 = -0.01 or scb1.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1 ,a.ord_btm_book_type, ");
+                    strBldr.Append(" scb1.SCM_SYMBOL1,CASE WHEN scb1.SCM_OPTION_TYPE1 = 'XX' then ' ' else scb1.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1  ,scb1.SCM_COMB_EXP, CASE WHEN scb1.SCM_STRIKE_PRICE1 = -0.01 or scb1.SCM_STRIKE_PRICE1 = 0 then ' ' else scb1.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1 ,a.ord_btm_book_type, ");
                     strBldr.Append(" a.ord_qty_original,a.ord_qty_remaining,a.ORD_SPREAD_PRICE_DIFF,a.ORD_TRIGGER_PRICE, ");
                     strBldr.Append(rmks);
                     strBldr.Append(" , a.ORD_QTY_DISC_REMAINING, a.ORD_ORDER_TIME, ");
@@ -308,7 +308,7 @@ namespace RaldeVia.MiraVex
                     strBldr.Append(" when 'I' then 'INTRADAY'");
                     strBldr.Append(" else '' end  ORD_PRODUCTID ,");
                     strBldr.Append("a.ord_sem_smst_security_id , scb1.SCM_INSTRUMENT_NAME1,");
-                    strBldr.Append(" scb1.SCM_SYMBOL1,CASE WHEN scb1.SCM_OPTION_TYPE1 = 'XX' then ' ' else scb1.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1  ,scb1.SCM_COMB_EXP, CASE WHEN scb1.SCM_STRIKE_PRICE1 = -0.01 or scb1.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1 ,a.ord_btm_book_type, ");
+                    strBldr.Append(" scb1.SCM_SYMBOL1,CASE WHEN scb1.SCM_OPTION_TYPE1 = 'XX' then ' ' else scb1.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1  ,scb1.SCM_COMB_EXP, CASE WHEN scb1.SCM_STRIKE_PRICE1 = -0.01 or scb1.SCM_STRIKE_PRICE1 = 0 then ' ' else scb1.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1 ,a.ord_btm_book_type, ");
                     strBldr.Append(" a.ord_qty_original,a.ord_qty_remaining,a.ORD_SPREAD_PRICE_DIFF,a.ORD_TRIGGER_PRICE, ");
                     strBldr.Append(rmks);
                     strBldr.Append(" , a.ORD_QTY_DISC_REMAINING, a.ORD_ORDER_TIME, ");
@@ -368,7 +368,7 @@ namespace RaldeVia.MiraVex
                     strBldr.Append(" when 'I' then 'INTRADAY'");
                     strBldr.Append(" else '' end  ORD_PRODUCTID ,");
                     strBldr.Append("a.ord_sem_smst_security_id ord_sem_smst_security_id, scb1.SCM_INSTRUMENT_NAME1 SCM_INSTRUMENT_NAME1,");
-                    strBldr.Append(" scb1.SCM_SYMBOL1 SCM_SYMBOL1,CASE WHEN scb1.SCM_OPTION_TYPE1 = 'XX' then ' ' else scb1.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1  ,scb1.SCM_COMB_EXP SCM_COMB_EXP, CASE WHEN scb1.SCM_STRIKE_PRICE1 = -0.01 or scb1.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1 ,a.ord_btm_book_type ord_btm_book_type, ");
+                    strBldr.Append(" scb1.SCM_SYMBOL1 SCM_SYMBOL1,CASE WHEN scb1.SCM_OPTION_TYPE1 = 'XX' then ' ' else scb1.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1  ,scb1.SCM_COMB_EXP SCM_COMB_EXP, CASE WHEN scb1.SCM_STRIKE_PRICE1 = -0.01 or scb1.SCM_STRIKE_PRICE1 = 0 then ' ' else scb1.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1 ,a.ord_btm_book_type ord_btm_book_type, ");
                     strBldr.Append(" a.ord_qty_original ord_qty_original,a.ord_qty_remaining ord_qty_remaining,a.ORD_SPREAD_PRICE_DIFF ORD_SPREAD_PRICE_DIFF,a.ORD_TRIGGER_PRICE ORD_TRIGGER_PRICE, ");
                     strBldr.Append(rmks);
                     strBldr.Append(" , a.ORD_QTY_DISC_REMAINING ORD_QTY_DISC_REMAINING, a.ORD_ORDER_TIME ORD_ORDER_TIME, ");
@@ -417,7 +417,7 @@ namespace RaldeVia.MiraVex
                     strBldr.Append(" when 'I' then 'INTRADAY'");
                     strBldr.Append(" else '' end  ORD_PRODUCTID ,");
                     strBldr.Append("c.ord_sem_smst_security_id ord_sem_smst_security_id , scb3.SCM_INSTRUMENT_NAME1 SCM_INSTRUMENT_NAME1,");
-                    strBldr.Append(" scb3.SCM_SYMBOL1 SCM_SYMBOL1,CASE WHEN scb3.SCM_OPTION_TYPE1 = 'XX' then ' ' else scb3.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1  ,scb3.SCM_COMB_EXP SCM_COMB_EXP, CASE WHEN scb3.SCM_STRIKE_PRICE1 = -0.01 or scb3.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1 ,c.ord_btm_book_type ord_btm_book_type, ");
+                    strBldr.Append(" scb3.SCM_SYMBOL1 SCM_SYMBOL1,CASE WHEN scb3.SCM_OPTION_TYPE1 = 'XX' then ' ' else scb3.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1  ,scb3.SCM_COMB_EXP SCM_COMB_EXP, CASE WHEN scb3.SCM_STRIKE_PRICE1 = -0.01 or scb3.SCM_STRIKE_PRICE1 = 0 then ' ' else scb3.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1 ,c.ord_btm_book_type ord_btm_book_type, ");
                     strBldr.Append(" c.ord_qty_original ord_qty_original,c.ord_qty_remaining ord_qty_remaining,c.ORD_SPREAD_PRICE_DIFF ORD_SPREAD_PRICE_DIFF,c.ORD_TRIGGER_PRICE ORD_TRIGGER_PRICE, ");
                     rmks_drv = rmks_drv.Replace("a.", "c.");
                     strBldr.Append(rmks_drv);
