@@ -1226,21 +1226,19 @@ namespace RaldeVia.MiraVex
                             "," + 5445 +
                             "," + 2223 + " )");
 
-                        // Code 1193 appears under several labels. CASE returns the first matching
-                        // arm, so rows with 1193 show 'CLI_MOD_TRD'.
                         ord_status_pen.Append(" case when a.ORD_TRADE_TRANSCODE = " + 2222 + " then 'NEW' ");
                         ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + -5086 + " then 'FILL' ");
                         ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 2287 + " then 'MOD' ");
-                        ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " then 'CLI_MOD_TRD' ");
+                        ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " and a.ORD_TRADE_STATUS not in ('E','D','R') then 'CLI_MOD_TRD' ");
                         ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 2223 + " then 'RET_TRD' ");
                         ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 5440 + " then 'CXLTRANS_TRD'  ");
                         ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 5445 + " then 'MODTRANS_TRD'  ");
-                        ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " then 'CLI_MODTRANS_TRD' ");
+                        ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " and a.ORD_TRADE_STATUS = 'E' then 'CLI_MODTRANS_TRD' ");
 
                         ord_status_pen.Append(" when a.ORD_TRADE_STATUS = 'E' then 'TRANS'  ");
-                        ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " then 'CLI_MODCXL_TRD' ");
+                        ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " and a.ORD_TRADE_STATUS = 'D' then 'CLI_MODCXL_TRD' ");
                         ord_status_pen.Append(" when a.ORD_TRADE_STATUS = 'D' then 'CXL'   ");
-                        ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " then 'CLI_MODRETURNED_TRD' ");
+                        ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " and a.ORD_TRADE_STATUS = 'R' then 'CLI_MODRETURNED_TRD' ");
                         ord_status_pen.Append(" when a.ORD_TRADE_STATUS = 'R'  then  'RET' ");
                         ord_status_pen.Append(" when a.ORD_TRADE_STATUS  ='X'  then 'RET_TRD'");
                         ord_status_pen.Append(" else '' end ORD_TRADE_STATUS");
@@ -1380,16 +1378,16 @@ namespace RaldeVia.MiraVex
                             ord_status_pen.Append(" case when a.ORD_TRADE_TRANSCODE = " + 2222 + " then 'NEW' ");
                             ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 2287 + " then  'MOD' ");
                             ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + -5086 + " then 'FILL' ");
-                            ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " then  'CLI_MOD_TRD' ");
+                            ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " and a.ORD_TRADE_STATUS not in ('E','D','R') then 'CLI_MOD_TRD' ");
                             ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 2223 + " then 'RET_TRD'");
                             ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 5440 + " then  'CXLTRANS_TRD'  ");
                             ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 5445 + " then  'MODTRANS_TRD'  ");
-                            ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " then 'CLI_MODTRANS_TRD' ");
+                            ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " and a.ORD_TRADE_STATUS = 'E' then 'CLI_MODTRANS_TRD' ");
 
                             ord_status_pen.Append(" when a.ORD_TRADE_STATUS = 'E'  then 'TRANS' ");
-                            ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " then 'CLI_MODCXL_TRD' ");
+                            ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " and a.ORD_TRADE_STATUS = 'D' then 'CLI_MODCXL_TRD' ");
                             ord_status_pen.Append(" when a.ORD_TRADE_STATUS = 'D' then 'CXL'   ");
-                            ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " then 'CLI_MODRETURNED_TRD' ");
+                            ord_status_pen.Append(" when a.ORD_TRADE_TRANSCODE = " + 1193 + " and a.ORD_TRADE_STATUS = 'R' then 'CLI_MODRETURNED_TRD' ");
                             ord_status_pen.Append(" when a.ORD_TRADE_STATUS = 'R' then  'RET' ");
                             ord_status_pen.Append(" when a.ORD_TRADE_STATUS  ='X'  then 'RET_TRD' ");
                             ord_status_pen.Append(" else '' end ORD_TRADE_STATUS");

@@ -510,15 +510,15 @@ namespace RaldeVia.MiraVex
                             // branches decides which label a row gets.
                             sqlSelectClauseTradeF.Append(" case when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.NEW_TRD + " then 'NEW' " +
                                                     " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.MOD_TRD + " then 'MOD' " +
-                                                    " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " then 'CLI_MOD_TRD' " +
+                                                    " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " and a.ORD_TRADE_STATUS not in ('E','D','R') then 'CLI_MOD_TRD' " +
                                                     " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.RET_TRD + " then 'RET_TRD' " +
                                                     " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CXLTRANS_TRD + " then 'CXLTRANS_TRD'  " +
                                                     " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.MODTRANS_TRADE + " then 'MODTRANS_TRD'  " +
-                                                    " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " then 'CLI_MODTRANS_TRD' " +
+                                                    " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " and a.ORD_TRADE_STATUS = 'E' then 'CLI_MODTRANS_TRD' " +
                                                     " when a.ORD_TRADE_STATUS = 'E' then 'TRANS'  " +
-                                                    " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " then 'CLI_MODCXL_TRD' " +
+                                                    " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " and a.ORD_TRADE_STATUS = 'D' then 'CLI_MODCXL_TRD' " +
                                                     " when a.ORD_TRADE_STATUS = 'D' then 'CXL'   " +
-                                                    " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " then 'CLI_MODRETURNED_TRD' " +
+                                                    " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " and a.ORD_TRADE_STATUS = 'R' then 'CLI_MODRETURNED_TRD' " +
                                                     " when a.ORD_TRADE_STATUS = 'R'  then  'RET' " +
                                                     " when a.ORD_TRADE_STATUS  ='X'  then 'RET_TRD'" +
                                                     " else '' end ORD_TRADE_STATUS");
@@ -578,15 +578,15 @@ namespace RaldeVia.MiraVex
 
                         sqlSelectClauseTradeF.Append(" case when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.NEW_TRD + " then 'NEW' " +
                                                 " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.MOD_TRD + " then 'MOD' " +
-                                                " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " then 'CLI_MOD_TRD' " +
+                                                " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " and a.ORD_TRADE_STATUS not in ('E','D','R') then 'CLI_MOD_TRD' " +
                                                 " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.RET_TRD + " then 'RET_TRD' " +
                                                 " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CXLTRANS_TRD + " then 'CXLTRANS_TRD'  " +
                                                 " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.MODTRANS_TRADE + " then 'MODTRANS_TRD'  " +
-                                                " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " then 'CLI_MODTRANS_TRD' " +
+                                                " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " and a.ORD_TRADE_STATUS = 'E' then 'CLI_MODTRANS_TRD' " +
                                                 " when a.ORD_TRADE_STATUS = 'E' then 'TRANS'  " +
-                                                " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " then 'CLI_MODCXL_TRD' " +
+                                                " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " and a.ORD_TRADE_STATUS = 'D' then 'CLI_MODCXL_TRD' " +
                                                 " when a.ORD_TRADE_STATUS = 'D' then 'CXL'   " +
-                                                " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " then 'CLI_MODRETURNED_TRD' " +
+                                                " when a.ORD_TRADE_TRANSCODE = " + (int)clsBALCommon.Orders.CLI_MOD_TRD + " and a.ORD_TRADE_STATUS = 'R' then 'CLI_MODRETURNED_TRD' " +
                                                 " when a.ORD_TRADE_STATUS = 'R'  then  'RET' " +
                                                 " when a.ORD_TRADE_STATUS  ='X'  then 'RET_TRD'" +
                                                 " else '' end ORD_TRADE_STATUS");

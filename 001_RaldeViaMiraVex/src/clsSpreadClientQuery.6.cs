@@ -438,12 +438,9 @@ namespace RaldeVia.MiraVex
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " +
                                             2287 +
                                             " then 'MOD' ");
-                            // Code 1193 appears in several WHENs. Because the first match wins,
-                            // every 1193 row gets 'CLI_MOD_TRD', and the later 1193 branches never
-                            // apply.
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " +
                                             1193 +
-                                            " then 'CLI_MOD_TRD' ");
+                                            " and c.ORD_TRADE_STATUS not in ('E','D','R') then 'CLI_MOD_TRD' ");
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " +
                                             2223 +
                                             " then 'RET_TRD' ");
@@ -455,17 +452,17 @@ namespace RaldeVia.MiraVex
                                             " then 'MODTRANS_TRD'  ");
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " +
                                             1193 +
-                                            " then 'CLI_MODTRANS_TRD' ");
+                                            " and c.ORD_TRADE_STATUS = 'E' then 'CLI_MODTRANS_TRD' ");
                             // The status test for 'E' sits between code tests, so moving lines
                             // here changes which label a row receives.
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_STATUS = 'E' then 'TRANS'  ");
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " +
                                             1193 +
-                                            " then 'CLI_MODCXL_TRD' ");
+                                            " and c.ORD_TRADE_STATUS = 'D' then 'CLI_MODCXL_TRD' ");
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_STATUS = 'D' then 'CXL'   ");
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " +
                                             1193 +
-                                            " then 'CLI_MODRETURNED_TRD' ");
+                                            " and c.ORD_TRADE_STATUS = 'R' then 'CLI_MODRETURNED_TRD' ");
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_STATUS = 'R'  then  'RET' ");
                             sbSelectTrdBook.Append(" when c.ORD_TRADE_STATUS  ='X'  then 'RET_TRD'");
                             sbSelectTrdBook.Append(" else '' end ORD_TRADE_STATUS");
@@ -537,7 +534,7 @@ namespace RaldeVia.MiraVex
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " + 2287 +
                                         " then 'MOD' ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " + 1193 +
-                                        " then 'CLI_MOD_TRD' ");
+                                        " and c.ORD_TRADE_STATUS not in ('E','D','R') then 'CLI_MOD_TRD' ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " + 2223 +
                                         " then 'RET_TRD' ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " +
@@ -548,13 +545,13 @@ namespace RaldeVia.MiraVex
                                         " then 'MODTRANS_TRD'  ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " +
                                         1193 +
-                                        " then 'CLI_MODTRANS_TRD' ");
+                                        " and c.ORD_TRADE_STATUS = 'E' then 'CLI_MODTRANS_TRD' ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_STATUS = 'E' then 'TRANS'  ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " + 1193 +
-                                        " then 'CLI_MODCXL_TRD' ");
+                                        " and c.ORD_TRADE_STATUS = 'D' then 'CLI_MODCXL_TRD' ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_STATUS = 'D' then 'CXL'   ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_TRANSCODE = " + 1193 +
-                                        " then 'CLI_MODRETURNED_TRD' ");
+                                        " and c.ORD_TRADE_STATUS = 'R' then 'CLI_MODRETURNED_TRD' ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_STATUS = 'R'  then  'RET' ");
                         sbSelectTrdBook.Append(" when c.ORD_TRADE_STATUS  ='X'  then 'RET_TRD'");
                         sbSelectTrdBook.Append(" else '' end ORD_TRADE_STATUS");
