@@ -38,7 +38,7 @@ namespace RaldeVia.MiraVex
                 fullQueryString.Append(" when 'I' then 'INTRADAY'");
                 fullQueryString.Append(" else '' end  ORD_PRODUCTID ,");
                 // An option type of 'XX' is blanked to a space.
-                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
+                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' else b.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
                 // Executed rows take quantity, time and exchange number from the trade columns.
                 // The exchange trade number is cast to TEXT so it lines up with the exchange order
                 // number selected at the same position in the pending block.
@@ -85,7 +85,7 @@ namespace RaldeVia.MiraVex
                 fullQueryString.Append(" when 'S' then 'C-SELL'");
                 fullQueryString.Append(" when 'I' then 'INTRADAY'");
                 fullQueryString.Append(" else '' end  ORD_PRODUCTID ,");
-                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
+                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' else b.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
                 // Pending rows report the remaining quantity and the order time under the same QTY
                 // and ORD_TRD_TRADE_TIME aliases. Executed and pending rows therefore share one
                 // result layout.
@@ -117,7 +117,7 @@ namespace RaldeVia.MiraVex
                 fullQueryString.Append(" when 'S' then 'C-SELL'");
                 fullQueryString.Append(" when 'I' then 'INTRADAY'");
                 fullQueryString.Append(" else '' end  ORD_PRODUCTID ,");
-                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
+                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' else b.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
                 fullQueryString.Append(" a.ORD_BTM_EMM_MKT_TYPE ORD_BTM_EMM_MKT_TYPE,a.ORD_TRD_TRADE_QTY QTY,a.ORD_SPREAD_PRICE_DIFF PRICE,a.ORD_TRD_TRADE_TIME ORD_TRD_TRADE_TIME,a.ORD_INTERNALREFID ORD_INTERNALREFID,a.ORD_ORDER_NO ORD_ORDER_NO,cast(a.ORD_TRD_EXCH_TRADE_NO as TEXT) as EXCHTRDORDERNO , ");
                 fullQueryString.Append(statusCond);
                 fullQueryString.Append(" ,a.ORD_SETTLER ORD_SETTLER,a.ORD_SERIAL_NO ORD_SERIAL_NO,a.ORD_TRD_SERIAL_NO ORD_TRD_SERIAL_NO,a.ord_acc_code ord_acc_code,a.LAST_UPDT_TIME LAST_UPDT_TIME");
@@ -146,7 +146,7 @@ namespace RaldeVia.MiraVex
                 fullQueryString.Append(" when 'S' then 'C-SELL'");
                 fullQueryString.Append(" when 'I' then 'INTRADAY'");
                 fullQueryString.Append(" else '' end  ORD_PRODUCTID ,");
-                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
+                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' else b.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
                 fullQueryString.Append(" a.ORD_BTM_EMM_MKT_TYPE ORD_BTM_EMM_MKT_TYPE,a.ORD_QTY_REMAINING QTY,a.ORD_SPREAD_PRICE_DIFF PRICE,a.ORD_ORDER_TIME ORD_TRD_TRADE_TIME,a.ORD_INTERNALREFID ORD_INTERNALREFID,a.ORD_ORDER_NO ORD_ORDER_NO,a.ORD_EXCH_ORDER_NO EXCHTRDORDERNO , ");
                 fullQueryString.Append(statusCond);
                 fullQueryString.Append(" ,a.ORD_SETTLER ORD_SETTLER,a.ORD_SERIAL_NO ORD_SERIAL_NO,a.ORD_TRD_SERIAL_NO ORD_TRD_SERIAL_NO,a.ord_acc_code ord_acc_code,a.LAST_UPDT_TIME LAST_UPDT_TIME");
@@ -177,7 +177,7 @@ namespace RaldeVia.MiraVex
                 fullQueryString.Append(" when 'S' then 'C-SELL'");
                 fullQueryString.Append(" when 'I' then 'INTRADAY'");
                 fullQueryString.Append(" else '' end  ORD_PRODUCTID ,");
-                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
+                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' else b.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
                 fullQueryString.Append(" a.ORD_BTM_EMM_MKT_TYPE ORD_BTM_EMM_MKT_TYPE,a.ORD_TRD_TRADE_QTY QTY,a.ORD_SPREAD_PRICE_DIFF PRICE,a.ORD_TRD_TRADE_TIME ORD_TRD_TRADE_TIME,a.ORD_INTERNALREFID ORD_INTERNALREFID,a.ORD_ORDER_NO ORD_ORDER_NO,cast(a.ORD_TRD_EXCH_TRADE_NO as TEXT) as EXCHTRDORDERNO , ");
                 fullQueryString.Append(statusCond);
                 fullQueryString.Append(" ,a.ORD_SETTLER ORD_SETTLER,a.ORD_SERIAL_NO ORD_SERIAL_NO,a.ORD_TRD_SERIAL_NO ORD_TRD_SERIAL_NO,a.ord_acc_code ord_acc_code,a.LAST_UPDT_TIME LAST_UPDT_TIME");
@@ -204,7 +204,7 @@ namespace RaldeVia.MiraVex
                 fullQueryString.Append(" when 'S' then 'C-SELL'");
                 fullQueryString.Append(" when 'I' then 'INTRADAY'");
                 fullQueryString.Append(" else '' end  ORD_PRODUCTID ,");
-                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
+                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' else b.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
                 fullQueryString.Append(" a.ORD_BTM_EMM_MKT_TYPE ORD_BTM_EMM_MKT_TYPE,a.ORD_QTY_REMAINING QTY,a.ORD_SPREAD_PRICE_DIFF PRICE,a.ORD_ORDER_TIME ORD_TRD_TRADE_TIME,a.ORD_INTERNALREFID ORD_INTERNALREFID,a.ORD_ORDER_NO ORD_ORDER_NO,a.ORD_EXCH_ORDER_NO EXCHTRDORDERNO , ");
                 fullQueryString.Append(statusCond);
                 fullQueryString.Append(" ,a.ORD_SETTLER ORD_SETTLER,a.ORD_SERIAL_NO ORD_SERIAL_NO,a.ORD_TRD_SERIAL_NO ORD_TRD_SERIAL_NO,a.ord_acc_code ord_acc_code,a.LAST_UPDT_TIME LAST_UPDT_TIME");
@@ -233,7 +233,7 @@ namespace RaldeVia.MiraVex
                 fullQueryString.Append(" when 'S' then 'C-SELL'");
                 fullQueryString.Append(" when 'I' then 'INTRADAY'");
                 fullQueryString.Append(" else '' end  ORD_PRODUCTID ,");
-                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
+                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' else b.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
                 fullQueryString.Append(" a.ORD_BTM_EMM_MKT_TYPE ORD_BTM_EMM_MKT_TYPE,a.ORD_TRD_TRADE_QTY QTY,a.ORD_SPREAD_PRICE_DIFF PRICE,a.ORD_TRD_TRADE_TIME ORD_TRD_TRADE_TIME,a.ORD_INTERNALREFID ORD_INTERNALREFID,a.ORD_ORDER_NO ORD_ORDER_NO,cast(a.ORD_TRD_EXCH_TRADE_NO as TEXT) as EXCHTRDORDERNO , ");
                 fullQueryString.Append(statusCond);
                 fullQueryString.Append(" ,a.ORD_SETTLER ORD_SETTLER,a.ORD_SERIAL_NO ORD_SERIAL_NO,a.ORD_TRD_SERIAL_NO ORD_TRD_SERIAL_NO,a.ord_acc_code ord_acc_code,a.LAST_UPDT_TIME LAST_UPDT_TIME");
@@ -260,7 +260,7 @@ namespace RaldeVia.MiraVex
                 fullQueryString.Append(" when 'S' then 'C-SELL'");
                 fullQueryString.Append(" when 'I' then 'INTRADAY'");
                 fullQueryString.Append(" else '' end  ORD_PRODUCTID ,");
-                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
+                fullQueryString.Append(" a.ORD_SEM_SMST_SECURITY_ID ORD_SEM_SMST_SECURITY_ID, b.SCM_INSTRUMENT_NAME1 INSTRUMENT,b.SCM_SYMBOL1 SYMBOL,CASE WHEN b.SCM_OPTION_TYPE1 = 'XX' then ' ' else b.SCM_OPTION_TYPE1 END as  SCM_OPTION_TYPE1 ,b.SCM_COMB_EXP SCM_COMB_EXP,CASE WHEN b.SCM_STRIKE_PRICE1 = -0.01 or b.SCM_STRIKE_PRICE1 = 0 then ' ' else b.SCM_STRIKE_PRICE1 END as SCM_STRIKE_PRICE1,a.ORD_BTM_BOOK_TYPE ORD_BTM_BOOK_TYPE, ");
                 fullQueryString.Append(" a.ORD_BTM_EMM_MKT_TYPE ORD_BTM_EMM_MKT_TYPE,a.ORD_QTY_REMAINING QTY,a.ORD_SPREAD_PRICE_DIFF PRICE,a.ORD_ORDER_TIME ORD_TRD_TRADE_TIME,a.ORD_INTERNALREFID ORD_INTERNALREFID,a.ORD_ORDER_NO ORD_ORDER_NO,a.ORD_EXCH_ORDER_NO EXCHTRDORDERNO , ");
                 fullQueryString.Append(statusCond);
                 fullQueryString.Append(" ,a.ORD_SETTLER ORD_SETTLER,a.ORD_SERIAL_NO ORD_SERIAL_NO,a.ORD_TRD_SERIAL_NO ORD_TRD_SERIAL_NO,a.ord_acc_code ord_acc_code,a.LAST_UPDT_TIME LAST_UPDT_TIME");
