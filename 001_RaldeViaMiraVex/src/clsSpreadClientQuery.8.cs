@@ -152,7 +152,7 @@ namespace RaldeVia.MiraVex
                     
                     return sqlBuilderDrv.ToString();
                 }
-                else if (Segment == "E")
+                else if (Segment == "E" && !(Product == "ML" && OrderStatusNetPos.ToString() == "Cumm"))
                 {
                     return sqlBuilderCM.ToString();
                 }
