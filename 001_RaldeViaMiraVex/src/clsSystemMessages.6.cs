@@ -309,9 +309,7 @@ namespace RaldeVia.MiraVex
                             clsBALCommon.gobjclsSystemMessages.SysMessage = "ORDER CANCELLATION SENT TO " + clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId) + " Internal Order number :" + oeResp.OrderNum.ToString() + " : " + pBuyOrSell + expirydate + " : Price: " + Price + " : Quantity : " + oeResp.TotalQtyRemaining.ToString() + " :Amount :" + Convert.ToString(oeResp.TotalQty * oeResp.Price * _dLotSize) + " : ClientID: " + clsBALCommon.gobjclsFunction.getString(oeResp.clientid);
                             break;
                         case "MODIFIED BUT NOT SENT":
-                            // The text "MODIFIED BUT SENT" is what the "MODIFIED BUT NOT SENT"
-                            // status prints.
-                            clsBALCommon.gobjclsSystemMessages.SysMessage = "ORDER MODIFIED BUT SENT TO " + clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId) + " Internal Order number :" + oeResp.OrderNum.ToString() + " : " + pBuyOrSell + expirydate + " : Price: " + Price + " : Quantity : " + oeResp.TotalQty.ToString() + " :Amount :" + Convert.ToString(oeResp.TotalQty * oeResp.Price * _dLotSize) + " : ClientID: " + clsBALCommon.gobjclsFunction.getString(oeResp.clientid);
+                            clsBALCommon.gobjclsSystemMessages.SysMessage = "ORDER MODIFIED BUT NOT SENT TO " + clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId) + " Internal Order number :" + oeResp.OrderNum.ToString() + " : " + pBuyOrSell + expirydate + " : Price: " + Price + " : Quantity : " + oeResp.TotalQty.ToString() + " :Amount :" + Convert.ToString(oeResp.TotalQty * oeResp.Price * _dLotSize) + " : ClientID: " + clsBALCommon.gobjclsFunction.getString(oeResp.clientid);
                             break;
                     }
 
@@ -330,7 +328,7 @@ namespace RaldeVia.MiraVex
                             clsBALCommon.gobjclsSystemMessages.SysMessage = "ORDER CANCELLATION SENT TO " + clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId) + " Internal Order number :" + oeResp.OrderNum.ToString() + " : " + pBuyOrSell + " : Security: " + clsBALCommon.gobjclsFunction.getString(oeResp.SecurityId) + " : Price: " + Price + " : Quantity : " + oeResp.TotalQtyRemaining.ToString() + " :Amount :" + Convert.ToString(oeResp.TotalQty * oeResp.Price) + " : ClientID: " + clsBALCommon.gobjclsFunction.getString(oeResp.clientid);
                             break;
                         case "MODIFIED BUT NOT SENT":
-                            clsBALCommon.gobjclsSystemMessages.SysMessage = "ORDER MODIFIED BUT SENT TO " + clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId) + " Internal Order number :" + oeResp.OrderNum.ToString() + " : " + pBuyOrSell + " : Security: " + clsBALCommon.gobjclsFunction.getString(oeResp.SecurityId) + " : Price: " + Price + " : Quantity : " + oeResp.TotalQty.ToString() + " :Amount :" + Convert.ToString(oeResp.TotalQty * oeResp.Price) + " : ClientID: " + clsBALCommon.gobjclsFunction.getString(oeResp.clientid);
+                            clsBALCommon.gobjclsSystemMessages.SysMessage = "ORDER MODIFIED BUT NOT SENT TO " + clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId) + " Internal Order number :" + oeResp.OrderNum.ToString() + " : " + pBuyOrSell + " : Security: " + clsBALCommon.gobjclsFunction.getString(oeResp.SecurityId) + " : Price: " + Price + " : Quantity : " + oeResp.TotalQty.ToString() + " :Amount :" + Convert.ToString(oeResp.TotalQty * oeResp.Price) + " : ClientID: " + clsBALCommon.gobjclsFunction.getString(oeResp.clientid);
                             break;
                     }
                 }
