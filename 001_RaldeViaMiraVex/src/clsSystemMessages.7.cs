@@ -269,9 +269,10 @@ namespace RaldeVia.MiraVex {
                             double QtyRem = 0;
                             // BSE IOC cancellations take the remaining quantity from the text
                             // before the first space of ReplyText, and the amount is computed from
-                            // that quantity. ReplyText must contain a space, because IndexOf
-                            // returns -1 otherwise and Substring throws.
-                            QtyRem = clsBALCommon.gobjclsFunction.ConvertToDouble(clsBALCommon.gobjclsFunction.getString(oeResp.ReplyText).Substring(0, clsBALCommon.gobjclsFunction.getString(oeResp.ReplyText).IndexOf(" ")));
+                            // that quantity. If ReplyText has no space, the whole text is used.
+                            string replyText = clsBALCommon.gobjclsFunction.getString(oeResp.ReplyText);
+                            int spaceIdx = replyText.IndexOf(" ");
+                            QtyRem = clsBALCommon.gobjclsFunction.ConvertToDouble(spaceIdx >= 0 ? replyText.Substring(0, spaceIdx) : replyText);
                             // GTC cancellations drop the "EXCH" prefix. Otherwise the text matches
                             // the non-GTC branch.
                             if (oeResp.OrderTerms.GTCTerm == '1') {

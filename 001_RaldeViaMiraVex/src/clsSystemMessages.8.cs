@@ -156,9 +156,11 @@ namespace RaldeVia.MiraVex
                         if (oeResp.OrderTerms.IOCTerm.ToString() == "1" && gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId) == "BSE")
                         {
                             // For a BSE IOC cancellation, the quantity is the leading text of
-                            // ReplyText, up to the first space. That same quantity also drives the
-                            // amount here, instead of TotalQty.
-                            double Closequantity = gobjclsFunction.ConvertToDouble(gobjclsFunction.getString(oeResp.ReplyText).Substring(0, gobjclsFunction.getString(oeResp.ReplyText).IndexOf(" ")));
+                            // ReplyText, up to the first space (the whole text if it has none). That
+                            // same quantity also drives the amount here, instead of TotalQty.
+                            string replyText = gobjclsFunction.getString(oeResp.ReplyText);
+                            int spaceIdx = replyText.IndexOf(" ");
+                            double Closequantity = gobjclsFunction.ConvertToDouble(spaceIdx >= 0 ? replyText.Substring(0, spaceIdx) : replyText);
                             // GTC orders get a message without the leading "EXCH" text and with a
                             // leading space. Any code that matches on the prefix has to allow for
                             // both forms.
