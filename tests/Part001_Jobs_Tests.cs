@@ -413,6 +413,31 @@ namespace TraderWorkstation.Tests
             Assert.Equal(2222L, messages.Rows[1]["SM_TRANS_CODE"]);
         }
 
+        // BSE's trades carry their number in BseTradeNumber; the cancellation of a cash trade names it.
+        [Fact]
+        public void SystemMessages_OfABseCashTradeCancellation_NameItsBseTradeNumber()
+        {
+            NewDatabase();
+            Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE) values ('C1', 'First Client', 'NC')");
+            clsLogin.GetClientMaster();
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.ExcgId = Text("BSE", 6);
+            MS_TRADE_CONF_RESP trade = TradeOn(reply);
+            trade.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_TRADE_CAN_CONF_RESP;
+            trade.TradeNumber = 0;
+            trade.BseTradeNumber = 5001;
+            clsSystemMessages.EnqueSysMessages(new SysMsgEntry { transcode = (clsConstantsEnums.EnumInternalTranscode)trade.IntRespHeader.MsgCode, pbyteReceived = Wire(trade, t => t.twiddle()), Segment = 'E' });
+
+            DataTable messages = null;
+            for (int i = 0; i < 100 && (messages == null || messages.Rows.Count < 1); i++)
+            {
+                System.Threading.Thread.Sleep(100);
+                messages = clsBALCommon.gobjSqlLiteDB.ExecuteReaderSysMsg("select * from SYSTEM_MESSAGES order by rowid");
+            }
+            Assert.StartsWith("EXCH TRADE CANCELLATION CONFIRMATION Exch : BSE Exchange Trade Number :5001 ", (string)messages.Rows[0]["SM_GENERAL_MESG"]);
+        }
+
         [Fact]
         public void TradeModifyConfirmation_OfOwnModification_ConfirmsItsTradeRow()
         {

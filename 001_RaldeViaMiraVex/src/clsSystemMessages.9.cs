@@ -305,10 +305,10 @@ namespace RaldeVia.MiraVex
                     }
                    else if (pStatus == "CANCELLATION CONFIRMED")
                     {
-                      // The cash cancellation for BSE reads TradeNumber, not BseTradeNumber, even
-                      // though the BSE trade texts above use BseTradeNumber.
+                      // The cash cancellation for BSE reads BseTradeNumber, like the BSE trade
+                      // texts above.
                       clsBALCommon.gobjclsSystemMessages.SysMessage = "EXCH TRADE CANCELLATION CONFIRMATION Exch : " + clsBALCommon.gobjclsFunction.getString(trdResp.IntRespHeader.ExcgId)
-                      + " Exchange Trade Number :" + trdResp.TradeNumber.ToString() + " :  Security: " + clsBALCommon.gobjclsFunction.getString(trdResp.SecurityId) + " : Price: " + trdResp.TradePrice.ToString()
+                      + " Exchange Trade Number :" + trdResp.BseTradeNumber.ToString() + " :  Security: " + clsBALCommon.gobjclsFunction.getString(trdResp.SecurityId) + " : Price: " + trdResp.TradePrice.ToString()
                         + " : Quantity : " + trdResp.QtyTraded.ToString() + " :Amount :" + Convert.ToString(dbTradePrice * trdResp.QtyTraded * db_lotsize) + " : ClientID: "
                         + clsBALCommon.gobjclsFunction.getString(trdResp.ClientId);
                     }
