@@ -290,12 +290,17 @@ namespace RaldeVia.MiraVex
                 InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND structMessage = new InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND();
                 structMessage = (InteractiveLib.InteractiveStructure.INT_ERRORRESPONCESEND)clsBALCommon.ConvertByteTOStructure(dataReceived.pbyteReceived, structMessage.GetType());
                 structMessage.Twiddle();
+                clsBALCommon.gobjclsSystemMessages.SysMessage = string.Empty;
 
                 if (structMessage.IntRespHeader.Segment.ToString() == "D")
                 {
                     if (structMessage.IntRespHeader.MsgCode == (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_CONVERT_TO_DELIVERY_RESP)
                     {
                         clsBALCommon.gobjclsSystemMessages.SysMessage = " TRADE MARKED FOR DELIVERY,  TRADE NO : " + structMessage.ErrorMessage.Trim();
+                    }
+                    else if (structMessage.IntRespHeader.MsgCode == (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_INTRADAY_TO_MARGIN_RESP)
+                    {
+                        clsBALCommon.gobjclsSystemMessages.SysMessage = " TRADE MARKED FOR MARGIN FROM INTRA-DAY,  TRADE NO : " + structMessage.ErrorMessage.Trim();
                     }
                 }
                 else if (structMessage.IntRespHeader.Segment.ToString() == "E")
@@ -367,6 +372,7 @@ namespace RaldeVia.MiraVex
                 InteractiveLib.InteractiveStructure.POSITION_TRANSFER_RESPONSE structMessage = new InteractiveLib.InteractiveStructure.POSITION_TRANSFER_RESPONSE();
                 structMessage = (InteractiveLib.InteractiveStructure.POSITION_TRANSFER_RESPONSE)clsBALCommon.ConvertByteTOStructure(dataReceived.pbyteReceived, structMessage.GetType());
                 structMessage.Twiddle();
+                clsBALCommon.gobjclsSystemMessages.SysMessage = string.Empty;
 
                 if (structMessage.IntRespHeader.Segment.ToString() == "D")
                 {
