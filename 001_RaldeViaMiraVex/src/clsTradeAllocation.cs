@@ -161,9 +161,9 @@ namespace RaldeVia.MiraVex
                 if (viWAPMode == 2)
                 {
                     valordqty = trdQty;
-                    // This query does not filter on buy or sell side, so rows with status R, E and
-                    // S on both sides are taken in.
-                    lsQry = "Select TRD_ALLOC_QTY,TRD_ALLOC_WAP from TRD_ALLOC where TRD_ALLOC_ORDER_NO=" + ldOrdNo.ToString() + " and TRD_ALLOC_STATUS in ('R','E','S') and trd_alloc_old_client_id='" + EscapeSql(lsClientID) + "'";
+                    // This query takes in rows with status R, E and S on the given buy or sell
+                    // side only.
+                    lsQry = "Select TRD_ALLOC_QTY,TRD_ALLOC_WAP from TRD_ALLOC where TRD_ALLOC_ORDER_NO=" + ldOrdNo.ToString() + " and TRD_ALLOC_STATUS in ('R','E','S') and trd_alloc_old_client_id='" + EscapeSql(lsClientID) + "' and TRD_ALLOC_BS_IND ='" + EscapeSql(lsbuysellord) + "'";
                     lDataTable = clsBALCommon.gobjSqlLiteDB.ExecuteReader(lsQry);
                     if (lDataTable != null && lDataTable.Rows.Count > 0)
                     {
