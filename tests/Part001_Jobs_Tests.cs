@@ -468,6 +468,20 @@ namespace TraderWorkstation.Tests
             Assert.Equal(6L, copy["ORD_QTY_REMAINING"]);
         }
 
+        // A trade modification on a part-traded derivative order writes its open rest again, remarks and all.
+        [Fact]
+        public void TradeModification_OfAPartTradedOrder_CopiesItsRemarksWithAnApostrophe()
+        {
+            NewDatabase();
+            Sql("insert into DRV_ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_BUY_SELL_IND, ORD_CLIENT_ID, ORD_STATUS, ORD_QTY_REMAINING, ORD_ORDER_TIME, ORD_REMARKS) values (9, 3, 'NSE', 'B', 'C1', 'C', 6, '10/12/2026 10:00:00', 'client''s hedge')");
+            clsTrdModify trd = clsBALCommon.gobjclsTrdModify;
+
+            Assert.Equal(1, trd.InsertIntoDrvOrdPartial(0, trd.GetDrvOrdersDetails(9, "NSE", "B"), 4, "S", "N", "N", "N", ""));
+            DataRow copy = trd.GetDrvOrdersDetails(9, "NSE", "B").Rows[0];
+            Assert.Equal(4L, copy["ORD_SERIAL_NO"]);
+            Assert.Equal("client's hedge", copy["ORD_REMARKS"]);
+        }
+
         [Fact]
         public void StreamerLogon_CarriesTheSignedInUser_AndAProxyPortOfZeroStopsTheLogon()
         {

@@ -9,6 +9,12 @@ namespace RaldeVia.MiraVex
         {
             string lQry = string.Empty;
             lQry = SubQueryInsertIntoCmdOrdPartial();
+            ldtIntRespModobj = EscapeQuotes(ldtIntRespModobj);
+            lTRD_SOURCE_FLG = EscapeSqlText(lTRD_SOURCE_FLG);
+            lTRD_GIVEN_UP_FLG = EscapeSqlText(lTRD_GIVEN_UP_FLG);
+            lProductID = EscapeSqlText(lProductID);
+            lOrderSessionType = EscapeSqlText(lOrderSessionType);
+            lCounterB = EscapeSqlText(lCounterB);
 
             lQry = lQry + clsBALCommon.gobjclsFunction.ConvertToDouble(ldtIntRespModobj.Rows[0]["ORD_ORDER_NO"].ToString()).ToString() + "," + lOrdSerialNo.ToString() + ",'" + ldtIntRespModobj.Rows[0]["ORD_ORDER_TYPE"].ToString() + "'," +
                             "'" + ldtIntRespModobj.Rows[0]["ORD_OPEN_CLOSE"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_COVER_UNCOVER"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_LEG_NO"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_SEM_SMST_SECURITY_ID"].ToString() + "'," +
@@ -40,6 +46,12 @@ namespace RaldeVia.MiraVex
         {
             string lQry = string.Empty;
             lQry = SubQueryInsertIntoDrvOrdPartial();
+            ldtIntRespModobj = EscapeQuotes(ldtIntRespModobj);
+            lTRD_SOURCE_FLG = EscapeSqlText(lTRD_SOURCE_FLG);
+            lTRD_GIVEN_UP_FLG = EscapeSqlText(lTRD_GIVEN_UP_FLG);
+            lProductID = EscapeSqlText(lProductID);
+            lOrderSessionType = EscapeSqlText(lOrderSessionType);
+            lCounterB = EscapeSqlText(lCounterB);
 
             lQry = lQry  + clsBALCommon.gobjclsFunction.ConvertToDouble(ldtIntRespModobj.Rows[0]["ORD_ORDER_NO"].ToString()).ToString() + "," + lOrdSerialNo.ToString() + ",'" + ldtIntRespModobj.Rows[0]["ORD_ORDER_TYPE"].ToString() + "'," +
                             "'" + ldtIntRespModobj.Rows[0]["ORD_OPEN_CLOSE"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_COVER_UNCOVER"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_LEG_NO"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_SEM_SMST_SECURITY_ID"].ToString() + "'," +
@@ -72,6 +84,16 @@ namespace RaldeVia.MiraVex
         {
             string lQry = string.Empty;
             lQry = SubQueryInsertIntoDrvOrders();
+            ldtIntRespModobj = EscapeQuotes(ldtIntRespModobj);
+            lTRD_CLIENT_ID = EscapeSqlText(lTRD_CLIENT_ID);
+            lNewAccCode = EscapeSqlText(lNewAccCode);
+            lTrd_Settler = EscapeSqlText(lTrd_Settler);
+            lTRD_SOURCE_FLG = EscapeSqlText(lTRD_SOURCE_FLG);
+            lTRD_GIVEN_UP_FLG = EscapeSqlText(lTRD_GIVEN_UP_FLG);
+            lProductID = EscapeSqlText(lProductID);
+            lOrderSessionType = EscapeSqlText(lOrderSessionType);
+            lCounterB = EscapeSqlText(lCounterB);
+            lTrdQty = EscapeSqlText(lTrdQty);
 
             lQry = lQry + clsBALCommon.gobjclsFunction.ConvertToDouble(ldtIntRespModobj.Rows[0]["ORD_ORDER_NO"].ToString()).ToString() + "," + lTrdSerialNo.ToString() + ",'" + ldtIntRespModobj.Rows[0]["ORD_ORDER_TYPE"].ToString() + "'," +
                                "'" + ldtIntRespModobj.Rows[0]["ORD_OPEN_CLOSE"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_COVER_UNCOVER"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_LEG_NO"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_SEM_SMST_SECURITY_ID"].ToString() + "'," +
@@ -97,11 +119,23 @@ namespace RaldeVia.MiraVex
                                "'" + DateTime.Now.Day.ToString() + "/" + DateTime.Now.Month.ToString("00") + "/" + DateTime.Now.Year.ToString() + " " + DateTime.Now.ToString("HH:mm:ss") + "'," +
                                "'" + DateTime.Now.Day.ToString() + "/" + DateTime.Now.Month.ToString("00") + "/" + DateTime.Now.Year.ToString() + " " + DateTime.Now.ToString("HH:mm:ss") + "','" + ldtIntRespModobj.Rows[0]["ORD_TRD_MODIFYING_CLIENT_ID"].ToString() + "'," +
                                "" + clsBALCommon.gobjclsFunction.ConvertToDouble(ldtIntRespModobj.Rows[0]["ORD_BOB_BASKET_ORD_NO"].ToString()).ToString() + ",'" + ldtIntRespModobj.Rows[0]["ORD_BOB_BASKET_TYPE"].ToString() + "','" + ldtIntRespModobj.Rows[0]["ORD_Reserved"].ToString() + "'," +
-                               "" + clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(DateTime.Now.Day.ToString() + "/" + DateTime.Now.Month.ToString("00") + "/" + DateTime.Now.Year.ToString() + " " + DateTime.Now.ToString("HH:mm:ss"))).ToString() + ")";
+                               "" + clsBALCommon.gobjclsFunction.GetUnixDate(new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.Hour, DateTime.Now.Minute, DateTime.Now.Second)).ToString() + ")";
 
             return clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(lQry);   
         }
 
+
+        private static DataTable EscapeQuotes(DataTable adtSource)
+        {
+            DataTable ldtEscaped = new DataTable();
+            foreach (DataColumn lColumn in adtSource.Columns)
+                ldtEscaped.Columns.Add(lColumn.ColumnName, typeof(string));
+            DataRow ldrEscaped = ldtEscaped.NewRow();
+            foreach (DataColumn lColumn in adtSource.Columns)
+                ldrEscaped[lColumn.Ordinal] = adtSource.Rows[0][lColumn].ToString().Replace("'", "''");
+            ldtEscaped.Rows.Add(ldrEscaped);
+            return ldtEscaped;
+        }
 
     }
 }
