@@ -30,7 +30,7 @@ namespace RaldeVia.MiraVex
             ldtObj.Rows[0]["Ord_Origin"].ToString() + "," + ldtObj.Rows[0]["ord_series"].ToString() + "," + ldtObj.Rows[0]["ORD_TRD_EXCH_TRADE_NO"].ToString() + ",'" + EscapeSqlText(lTrdQty) + "'," + clsBALCommon.gobjclsFunction.ConvertToDouble(ldtObj.Rows[0]["ORD_TRADE_PRICE"].ToString()).ToString() + ",'" +
             System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss") + "'," + ldtObj.Rows[0]["ORD_TRD_MODIFYING_CLIENT_ID"].ToString() + "," + lTransCode.ToString() + ",C," + lTrdSerialNo.ToString() + ",'" +
             System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss") + "'," +
-            ldtObj.Rows[0]["ORD_CA_CLIENT_TYPE"].ToString() + "," + ldtObj.Rows[0]["ORD_MKT_PROTECT_PER"].ToString() + "," + clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss"))) + ")";
+            ldtObj.Rows[0]["ORD_CA_CLIENT_TYPE"].ToString() + "," + ldtObj.Rows[0]["ORD_MKT_PROTECT_PER"].ToString() + "," + clsBALCommon.gobjclsFunction.GetUnixDate(DateTime.ParseExact(System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss"), "d/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)) + ")";
 
             return clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(lsSQLQuery);
         }
@@ -55,7 +55,7 @@ namespace RaldeVia.MiraVex
             ldtObj.Rows[0]["ORD_SOURCE_FLG"].ToString() + "," + ldtObj.Rows[0]["ORD_BUY_BACK_FLG"].ToString() + "," + ldtObj.Rows[0]["ORD_CARRY_FORWARD_FLAG"].ToString() + "," + ldtObj.Rows[0]["ORD_D2C1FLAG"].ToString() + "," +
             ldtObj.Rows[0]["ORD_RETAILFIFLAG"].ToString() + "," + ldtObj.Rows[0]["ORD_INTERNALREFID"].ToString() + "," + ldtObj.Rows[0]["ORD_BOB_BASKET_ORD_NO"].ToString() + "," + ldtObj.Rows[0]["ORD_Reserved"].ToString() + "," + ldtObj.Rows[0]["Ord_ProductID"].ToString() + "," +
             ldtObj.Rows[0]["Ord_Origin"].ToString() + "," + ldtObj.Rows[0]["ord_series"].ToString() + "," + ldtObj.Rows[0]["ORD_BOB_BASKET_TYPE"].ToString() + "," +
-            ldtObj.Rows[0]["ORD_CA_CLIENT_TYPE"].ToString() + "," + ldtObj.Rows[0]["ORD_MKT_PROTECT_PER"].ToString() + "," + clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss"))) + ")";
+            ldtObj.Rows[0]["ORD_CA_CLIENT_TYPE"].ToString() + "," + ldtObj.Rows[0]["ORD_MKT_PROTECT_PER"].ToString() + "," + clsBALCommon.gobjclsFunction.GetUnixDate(DateTime.ParseExact(System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss"), "d/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)) + ")";
 
             return clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(lsSQLQuery);
         }
@@ -82,7 +82,7 @@ namespace RaldeVia.MiraVex
             ldtObj.Rows[0]["Ord_Origin"].ToString() + "," + ldtObj.Rows[0]["ord_series"].ToString() + "," + ldtObj.Rows[0]["ORD_TRD_EXCH_TRADE_NO"].ToString() + ",'" + EscapeSqlText(lTrdQty) + "'," + clsBALCommon.gobjclsFunction.ConvertToDouble(ldtObj.Rows[0]["ORD_TRADE_PRICE"].ToString()).ToString() + ",'" +
             System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss") + "'," + ldtObj.Rows[0]["ORD_TRD_MODIFYING_CLIENT_ID"].ToString() + "," + lTransCode.ToString() + ",C," + lTrdSerialNo.ToString() + ",'" +
             System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss") + "'," + ldtObj.Rows[0]["ORD_CA_CLIENT_TYPE"].ToString() + "," +
-            ldtObj.Rows[0]["ORD_MKT_PROTECT_PER"].ToString() + "," + clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss"))) + ")";
+            ldtObj.Rows[0]["ORD_MKT_PROTECT_PER"].ToString() + "," + clsBALCommon.gobjclsFunction.GetUnixDate(DateTime.ParseExact(System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss"), "d/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)) + ")";
 
             return clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(lsSQLQuery);
         }
@@ -108,8 +108,8 @@ namespace RaldeVia.MiraVex
             ldtObj.Rows[0]["ORD_RETAILFIFLAG"].ToString() + "," + ldtObj.Rows[0]["ORD_INTERNALREFID"].ToString() + "," + ldtObj.Rows[0]["ORD_BOB_BASKET_ORD_NO"].ToString() + "," + ldtObj.Rows[0]["ORD_Reserved"].ToString() + "," + ldtObj.Rows[0]["Ord_ProductID"].ToString() + "," +
             ldtObj.Rows[0]["Ord_Origin"].ToString() + "," + ldtObj.Rows[0]["ord_series"].ToString() + "," + ldtObj.Rows[0]["ORD_TRD_EXCH_TRADE_NO"].ToString() + ",'" + EscapeSqlText(lTrdQty) + "'," + clsBALCommon.gobjclsFunction.ConvertToDouble(ldtObj.Rows[0]["ORD_TRADE_PRICE"].ToString()).ToString() + ",'" +
             System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss") + "'," + ldtObj.Rows[0]["ORD_TRD_MODIFYING_CLIENT_ID"].ToString() + "," +
-            lTransCode.ToString() + ",E,'" + EscapeSqlText(lTrd_Settler) + "','" + System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " +
-            System.DateTime.Now.ToString("HH:mm:ss") + "'," + ldtObj.Rows[0]["ORD_CA_CLIENT_TYPE"].ToString() + "," + ldtObj.Rows[0]["ORD_MKT_PROTECT_PER"].ToString() + "," + clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss"))) + ")";
+            lTransCode.ToString() + ",E," + lTrdSerialNo.ToString() + ",'" + System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " +
+            System.DateTime.Now.ToString("HH:mm:ss") + "'," + ldtObj.Rows[0]["ORD_CA_CLIENT_TYPE"].ToString() + "," + ldtObj.Rows[0]["ORD_MKT_PROTECT_PER"].ToString() + "," + clsBALCommon.gobjclsFunction.GetUnixDate(DateTime.ParseExact(System.DateTime.Now.Day.ToString() + "/" + System.DateTime.Now.Month.ToString("00") + "/" + System.DateTime.Now.Year.ToString() + " " + System.DateTime.Now.ToString("HH:mm:ss"), "d/MM/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)) + ")";
 
             return clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(lsSQLQuery);
         }
