@@ -14,12 +14,6 @@ namespace RaldeVia.MiraVex
     {
         public partial struct EQ_ORDERS
         {
-            private static string SqlLiteralText(object value)
-            {
-                string text = value?.ToString();
-                return text?.Replace("'", "''");
-            }
-
             public string InsertOrdDataRow(System.Data.DataRow drOrdDlts)
             {
                 return "Insert into orders ( ORD_ORDER_NO , ORD_SERIAL_NO , ORD_SEM_SMST_SECURITY_ID , ORD_BTM_EMM_MKT_TYPE , " +
@@ -47,7 +41,7 @@ namespace RaldeVia.MiraVex
                    drOrdDlts["ORD_ACC_CODE"]?.ToString() + "', " + drOrdDlts["ORD_UM_USER_ID"]?.ToString() + ", " + drOrdDlts["ORD_MIN_FILL_QTY"]?.ToString() + ", " + drOrdDlts["ORD_SETTLEMENT_DAYS"]?.ToString() + ", " +
                    drOrdDlts["ORD_COMPETITOR_PERIOD"]?.ToString() + ", " + drOrdDlts["ORD_SOLICITOR_PERIOD"]?.ToString() + ", '" + drOrdDlts["ORD_PRO_CLIENT"]?.ToString() + "', '" + drOrdDlts["ORD_PARTICIPANT_TYPE"]?.ToString() + "', '" +
                    drOrdDlts["ORD_PARTICIPANT_CODE"]?.ToString() + "', '" + drOrdDlts["ORD_COUNTER_BROKER_CODE"]?.ToString() + "', '" + drOrdDlts["ORD_CUSTODIAN_CODE"]?.ToString() + "', '" + drOrdDlts["ORD_SETTLER"]?.ToString() + "', '" +
-                   SqlLiteralText(drOrdDlts["ORD_REMARKS"]) + "', '" + SqlLiteralText(drOrdDlts["ORD_BSE_NOTICE_NUM"]) + "', '" + SqlLiteralText(drOrdDlts["ORD_BSE_DELV_FLAG"]) + "', '" + SqlLiteralText(drOrdDlts["ORD_EXT_CLIENT_ID"]) + "', '" + SqlLiteralText(drOrdDlts["ORD_SOURCE_FLG"]) + "', '" +
+                   EscapeLiteral(drOrdDlts["ORD_REMARKS"]) + "', '" + EscapeLiteral(drOrdDlts["ORD_BSE_NOTICE_NUM"]) + "', '" + EscapeLiteral(drOrdDlts["ORD_BSE_DELV_FLAG"]) + "', '" + EscapeLiteral(drOrdDlts["ORD_EXT_CLIENT_ID"]) + "', '" + EscapeLiteral(drOrdDlts["ORD_SOURCE_FLG"]) + "', '" +
                    drOrdDlts["ORD_BUY_BACK_FLG"]?.ToString() + "', '" + drOrdDlts["ORD_CARRY_FORWARD_FLAG"]?.ToString() + "', '" + drOrdDlts["ORD_D2C1FLAG"]?.ToString() + "', '" + drOrdDlts["ORD_RETAILFIFLAG"]?.ToString() + "', " + drOrdDlts["ORD_INTERNALREFID"]?.ToString() + ", " + drOrdDlts["ORD_BOB_BASKET_ORD_NO"]?.ToString() + ", '" +
                    drOrdDlts["ORD_Reserved"]?.ToString() + "', '" + drOrdDlts["ORD_PRODUCTID"]?.ToString() + "', '" +
                    drOrdDlts["ORD_ORIGIN"]?.ToString() + "', '" + drOrdDlts["ORD_SERIES"]?.ToString() + "', " + drOrdDlts["ORD_CLIENT_SETTLEMENT_TYPE"]?.ToString() + ", '" + drOrdDlts["ORD_CA_CLIENT_TYPE"]?.ToString() + "', " + drOrdDlts["ORD_MKT_PROTECT_PER"]?.ToString() + ", " +
@@ -83,7 +77,7 @@ namespace RaldeVia.MiraVex
                                     drOrdDlts["ORD_ACC_CODE"]?.ToString() + "', " + drOrdDlts["ORD_UM_USER_ID"]?.ToString() + ", " + drOrdDlts["ORD_MIN_FILL_QTY"]?.ToString() + ", " + drOrdDlts["ORD_SETTLEMENT_DAYS"]?.ToString() + ", " +
                                     drOrdDlts["ORD_COMPETITOR_PERIOD"]?.ToString() + ", " + drOrdDlts["ORD_SOLICITOR_PERIOD"]?.ToString() + ", '" + drOrdDlts["ORD_PRO_CLIENT"]?.ToString() + "', '" + drOrdDlts["ORD_PARTICIPANT_TYPE"]?.ToString() + "', '" +
                                     drOrdDlts["ORD_PARTICIPANT_CODE"]?.ToString() + "', '" + drOrdDlts["ORD_COUNTER_BROKER_CODE"]?.ToString() + "', '" + drOrdDlts["ORD_CUSTODIAN_CODE"]?.ToString() + "', '" + drOrdDlts["ORD_SETTLER"]?.ToString() + "', '" +
-                                    SqlLiteralText(drOrdDlts["ORD_REMARKS"]) + "', '" + SqlLiteralText(drOrdDlts["ORD_BSE_NOTICE_NUM"]) + "', '" + SqlLiteralText(drOrdDlts["ORD_BSE_DELV_FLAG"]) + "', '" + SqlLiteralText(drOrdDlts["ORD_EXT_CLIENT_ID"]) + "', '" + SqlLiteralText(drOrdDlts["ORD_SOURCE_FLG"]) + "', '" +
+                                    EscapeLiteral(drOrdDlts["ORD_REMARKS"]) + "', '" + EscapeLiteral(drOrdDlts["ORD_BSE_NOTICE_NUM"]) + "', '" + EscapeLiteral(drOrdDlts["ORD_BSE_DELV_FLAG"]) + "', '" + EscapeLiteral(drOrdDlts["ORD_EXT_CLIENT_ID"]) + "', '" + EscapeLiteral(drOrdDlts["ORD_SOURCE_FLG"]) + "', '" +
                                     drOrdDlts["ORD_BUY_BACK_FLG"]?.ToString() + "', '" + drOrdDlts["ORD_CARRY_FORWARD_FLAG"]?.ToString() + "', '" + drOrdDlts["ORD_D2C1FLAG"]?.ToString() + "', '" + drOrdDlts["ORD_RETAILFIFLAG"]?.ToString() + "', " + drOrdDlts["ORD_INTERNALREFID"]?.ToString() + ", " + drOrdDlts["ORD_BOB_BASKET_ORD_NO"]?.ToString() + ", '" +
                                     drOrdDlts["ORD_Reserved"]?.ToString() + "', '" + drOrdDlts["ORD_PRODUCTID"]?.ToString() + "', '" +
                                     drOrdDlts["ORD_ORIGIN"]?.ToString() + "', '" + drOrdDlts["ORD_SERIES"]?.ToString() + "', " + drOrdDlts["ORD_CLIENT_SETTLEMENT_TYPE"]?.ToString() + ", '" + drOrdDlts["ORD_CA_CLIENT_TYPE"]?.ToString() + "', " + drOrdDlts["ORD_MKT_PROTECT_PER"]?.ToString() + ", " +
