@@ -1745,6 +1745,11 @@ namespace RaldeVia.MiraVex
                                     case _CmdParticipantMaster:
                                         InsertIntoCmdParticipant(fields);
                                         break;
+                                    case _EquParticipantMaster:
+                                    case _DrvParticipantMaster:
+                                    case _CdxParticipantMaster:
+                                        InsertIntoParticipant(pstrTableName, fields);
+                                        break;
 
                                     default:
                                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGTWS, "UpdateRequest", "default case: " + pstrTableName);
@@ -3013,6 +3018,13 @@ namespace RaldeVia.MiraVex
             {
                 throw;
             }
+        }
+
+        // Equity, derivative and currency participants share the commodity participant layout
+        private void InsertIntoParticipant(string pstrTableName, string[] fields)
+        {
+            string lstrQuery = "Insert into " + pstrTableName + "(PM_EXM_EXCH_ID,PM_PARTICIPANT_ID ,PM_PARTICIPANT_NAME,PM_STATUS,PM_DELETE_FLG) values( '" + fields[0] + "' ,'" + fields[1] + "' ,'" + fields[2] + "' ,'" + fields[3] + "' ,'" + fields[4] + "' )";
+            clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrQuery);
         }
 
         private void InsertIntoMFESSMaster(string[] fields)
