@@ -468,6 +468,15 @@ namespace TraderWorkstation.Tests
             Assert.Equal(6L, copy["ORD_QTY_REMAINING"]);
         }
 
+        // The MF order sequence number where its registry key is not there yet: the key is made and the numbers count up.
+        [Fact]
+        public void OrderSequenceNo_WithoutItsRegistryKey_CountsUp()
+        {
+            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree("Software\\VB and VBA Program Settings\\DTWS" + clsBALCommon.gobjclsVariable.CurrentVersionNumber + "\\MFOrderSequenceNo", false);
+            Assert.Equal(1, clsVariables.GetOrderSequenceNo());
+            Assert.Equal(2, clsVariables.GetOrderSequenceNo());
+        }
+
         // A trade modification on a part-traded derivative order writes its open rest again, remarks and all.
         [Fact]
         public void TradeModification_OfAPartTradedOrder_CopiesItsRemarksWithAnApostrophe()

@@ -9103,7 +9103,7 @@ namespace RaldeVia.MiraVex
             short lshtSequenceNo = 0;
             try
             {
-                Microsoft.Win32.RegistryKey lobjKey = Microsoft.Win32.Registry.CurrentUser.OpenSubKey(lstrKeyPath, true);
+                Microsoft.Win32.RegistryKey lobjKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(lstrKeyPath);
                 lshtSequenceNo = Convert.ToInt16(lobjKey.GetValue("SequenceValue"));
                 lshtSequenceNo++;
                 if (lshtSequenceNo >= 32767)
