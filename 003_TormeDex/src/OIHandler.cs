@@ -31,6 +31,11 @@ namespace TormeDex
             _oithread.IsBackground = true;
             _oithread.Name = "OIHandler";
             _oithread.Start();
+
+            Thread msgThread = new Thread(new ThreadStart(ProcessMsgQueue));
+            msgThread.IsBackground = true;
+            msgThread.Name = "OIHandlerMsg";
+            msgThread.Start();
         }
 
 
