@@ -147,6 +147,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
 			if (!BroadCastConstantVariables.BCastTwiddle)
 				return this;
 
+			bHeader.Twiddle();
 			// NoOfRec is swapped first. The loop below runs over every array slot, not only the
 			// first NoOfRec.
 			NoOfRec = IPAddress.HostToNetworkOrder(NoOfRec);
