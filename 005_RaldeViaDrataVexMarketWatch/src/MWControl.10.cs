@@ -42,6 +42,8 @@ namespace RaldeVia.DrataVex.MarketWatch
                     // rows are written. Any other code touching the sheet under mwThread is kept
                     // out for that span.
                     System.Threading.Monitor.Enter(mwThread);
+                    try
+                    {
                     string mktPro = new string(MKT.MboMbpData[k].mktType);
 
                     // The row lookup key is the trimmed exchange id, then the token, then the
@@ -512,9 +514,13 @@ namespace RaldeVia.DrataVex.MarketWatch
                         }
 
                     }
+                    }
+                    finally
+                    {
                     // This releases the lock taken at the top of this record's iteration, once all
-                    // mapped rows are written.
+                    // mapped rows are written or an exception ends the record.
                     System.Threading.Monitor.Exit(mwThread);
+                    }
                 }
             }
             catch (Exception ex)
