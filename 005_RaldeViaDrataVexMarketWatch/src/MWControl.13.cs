@@ -38,6 +38,8 @@ namespace RaldeVia.DrataVex.MarketWatch
                     // that record. This keeps token2tagMap and the rows from being changed by
                     // other code holding the same lock while this record is written.
                     Monitor.Enter(mwThread);
+                    try
+                    {
 
                     string strToken = "SS";
 
@@ -169,7 +171,11 @@ namespace RaldeVia.DrataVex.MarketWatch
                         }
 
                     }
-                    Monitor.Exit(mwThread);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(mwThread);
+                    }
 
                 }
             }
@@ -202,6 +208,8 @@ namespace RaldeVia.DrataVex.MarketWatch
                 {
                     // The lock is held for one record at a time, as in the spread handler.
                     Monitor.Enter(mwThread);
+                    try
+                    {
 
                     string strToken = "NL";
 
@@ -291,7 +299,11 @@ namespace RaldeVia.DrataVex.MarketWatch
                             }
                         }
                     }
-                    Monitor.Exit(mwThread);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(mwThread);
+                    }
                 }
             }
             catch (Exception ex)
