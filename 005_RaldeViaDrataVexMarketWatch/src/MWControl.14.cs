@@ -58,6 +58,8 @@ namespace RaldeVia.DrataVex.MarketWatch
                     // that record. All rows mapped to the record's token are written while it is
                     // held, so other code locking the same object does not see a row half updated.
                     Monitor.Enter(mwThread);
+                    try
+                    {
                     string mbpCode = "NL";
                     // Builds the lookup key from the trimmed exchange id, the numeric token id and
                     // the fixed suffix "NL". For example, exchange id "X " and token 500 give
@@ -355,9 +357,13 @@ namespace RaldeVia.DrataVex.MarketWatch
                             }
                         }
                     }
-                    // Releases the lock taken for this record before the next record takes it
-                    // again.
-                    Monitor.Exit(mwThread);
+                    }
+                    finally
+                    {
+                        // Releases the lock taken for this record before the next record takes it
+                        // again.
+                        Monitor.Exit(mwThread);
+                    }
                 }
             }
             catch (Exception Ex)
