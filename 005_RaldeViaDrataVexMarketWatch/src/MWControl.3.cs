@@ -361,6 +361,8 @@ namespace RaldeVia.DrataVex.MarketWatch
             try
             {
                 System.Threading.Monitor.Enter(_lock);
+                try
+                {
                 // DeleteDetails runs first, while the active row still points at the row being
                 // removed.
                 DeleteDetails();
@@ -371,7 +373,11 @@ namespace RaldeVia.DrataVex.MarketWatch
                 {
                     fpMainSheet.RowCount = _minimumRows;
                 }
-                System.Threading.Monitor.Exit(_lock);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(_lock);
+                }
             }
             catch (Exception ex)
             {
