@@ -115,6 +115,7 @@ namespace RaldeVia.DrataVex.MarketWatch
             }
             catch (Exception Exp)
             {
+                if (Monitor.IsEntered(mwThread)) Monitor.Exit(mwThread);
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BACK_OFFICE_TRACE, "MWControl",
                                                            "AddDetailsForUnderlyingSecurities", Exp, "",
                                                            clsConstantsEnums.EnumCriticality.Medium,
@@ -287,6 +288,7 @@ namespace RaldeVia.DrataVex.MarketWatch
             }
             catch (Exception Exp)
             {
+                if (Monitor.IsEntered(mwThread)) Monitor.Exit(mwThread);
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BACK_OFFICE_TRACE, "MWControl",
                                                            "AddDetails", Exp, "",
                                                            clsConstantsEnums.EnumCriticality.Medium,
@@ -475,6 +477,7 @@ namespace RaldeVia.DrataVex.MarketWatch
             }
             catch (Exception Exp)
             {
+                if (Monitor.IsEntered(mwThread)) Monitor.Exit(mwThread);
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BACK_OFFICE_TRACE, "MWControl",
                                                            "DeleteDetails", Exp, string.Empty,
                                                            clsConstantsEnums.EnumCriticality.Highest,
