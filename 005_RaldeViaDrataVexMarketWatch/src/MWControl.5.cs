@@ -28,12 +28,13 @@ namespace RaldeVia.DrataVex.MarketWatch
             MarketWatchSnapShot objMWSnapShot = new MarketWatchSnapShot();
             double ldbl;
             int lint;
+            bool lockTaken = false;
             try
             {
                 // The mwThread monitor is held while the cells are read. This keeps broadcast
                 // updates that take the same lock from changing the row halfway through the
                 // snapshot.
-                Monitor.Enter(mwThread);
+                Monitor.Enter(mwThread, ref lockTaken);
                 // Side effect: the active row index is also published to clsVariables.gsLineNo, so
                 // other screens see which line was last read.
                 clsVariables.gsLineNo = fpMainSheet.ActiveRowIndex;
@@ -220,13 +221,18 @@ namespace RaldeVia.DrataVex.MarketWatch
                     objMWSnapShot.open_interest = 0;
                 }
 
-                Monitor.Exit(mwThread);
-
             }
             catch (Exception ex)
             {
 
                 clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.APPLICATION, "MWControl", "GetDetailsOfCurrentRow", ex, string.Empty, EnumCriticality.NORMAL, EnumRespOutputColor.SPRED_BLACK);
+            }
+            finally
+            {
+                if (lockTaken)
+                {
+                    Monitor.Exit(mwThread);
+                }
             }
             return objMWSnapShot;
         }
