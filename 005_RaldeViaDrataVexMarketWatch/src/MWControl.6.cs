@@ -308,11 +308,12 @@ namespace RaldeVia.DrataVex.MarketWatch
 
         public void EnableAutoSorting(HeaderTags header, bool Ascending)
         {
+            bool lockTaken = false;
             try
             {
                 // The lock is taken before the sort settings change, so they are not changed while
                 // another caller holds the same lock.
-                Monitor.Enter(_lock);
+                Monitor.Enter(_lock, ref lockTaken);
                 EnableAutoSort = true;
                 SortAscending = Ascending;
                 AutoSortColumn = header;
@@ -327,11 +328,17 @@ namespace RaldeVia.DrataVex.MarketWatch
                 // after every column drag.
                 sortInfo[0] = new SortInfo(fpMainSheet.GetViewColumnFromModelColumn(fpMainSheet.Columns[header.ToString()].Index), SortAscending);
                 this.SortOnColumn();
-                Monitor.Exit(_lock);
             }
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.FILE_LOG, "MWControl", "EnableAutoSorting", ex);
+            }
+            finally
+            {
+                if (lockTaken)
+                {
+                    Monitor.Exit(_lock);
+                }
             }
         }
 
