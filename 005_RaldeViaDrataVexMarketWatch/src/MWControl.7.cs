@@ -103,9 +103,11 @@ namespace RaldeVia.DrataVex.MarketWatch
                     for (int i = 0; i < MBP.NoOfRecords; i++)
                     {
                         // The lock is taken per record and released after it. If a sheet lookup
-                        // throws inside the loop, the outer catch runs without Monitor.Exit, so
-                        // the lock stays held by the UI thread.
+                        // throws inside the loop, the record is logged and the finally block
+                        // releases the lock before the next record.
                         Monitor.Enter(_lock);
+                        try
+                        {
 
                         string mktType = new string(MBP.MboMbpData[i].mktType);
                         // Key is token, then trimmed exchange id, then market type, concatenated
@@ -138,7 +140,15 @@ namespace RaldeVia.DrataVex.MarketWatch
                             }
                         }
 
-                        Monitor.Exit(_lock);
+                        }
+                        catch (Exception ex)
+                        {
+                            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.MARKET_WATCH, "MWControl", "UpdateMKtWatchBPSLtp", ex, String.Empty, clsConstantsEnums.EnumCriticality.APPLICATION_CRITICAL, clsConstantsEnums.EnumRespOutputColor.RED, String.Empty, clsConstantsEnums.EnumRequestType.EMPTY);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(_lock);
+                        }
                     }
                 }
 
@@ -167,6 +177,8 @@ namespace RaldeVia.DrataVex.MarketWatch
                     for (int i = 0; i < MKT.NoOfRecords; i++)
                     {
                         Monitor.Enter(_lock);
+                        try
+                        {
 
                         string mktType = new string(MKT.MboMbpData[i].mktType);
                         string key = MKT.MboMbpData[i].Token_Id.ToString() + MKT.bHeader.ExchID.Trim() + mktType;
@@ -187,7 +199,15 @@ namespace RaldeVia.DrataVex.MarketWatch
                             }
                         }
 
-                        Monitor.Exit(_lock);
+                        }
+                        catch (Exception ex)
+                        {
+                            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.MARKET_WATCH, "MWControl", "UpdateMKtWatchBPSLtp-MKT", ex, String.Empty, clsConstantsEnums.EnumCriticality.APPLICATION_CRITICAL, clsConstantsEnums.EnumRespOutputColor.RED, String.Empty, clsConstantsEnums.EnumRequestType.EMPTY);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(_lock);
+                        }
                     }
                 }
 
@@ -215,6 +235,8 @@ namespace RaldeVia.DrataVex.MarketWatch
                     for (int i = 0; i < OpenInterest.NoOfRec; i++)
                     {
                         Monitor.Enter(_lock);
+                        try
+                        {
 
                         string mktType = "NL";
                         // This key puts the exchange first and fixes exchange "NSE" and market
@@ -246,7 +268,15 @@ namespace RaldeVia.DrataVex.MarketWatch
                             }
                         }
 
-                        Monitor.Exit(_lock);
+                        }
+                        catch (Exception ex)
+                        {
+                            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.MARKET_WATCH, "MWControl", "UpdateFromBroadcast", ex, String.Empty, clsConstantsEnums.EnumCriticality.APPLICATION_CRITICAL, clsConstantsEnums.EnumRespOutputColor.RED, String.Empty, clsConstantsEnums.EnumRequestType.EMPTY);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(_lock);
+                        }
                     }
                 }
             }
