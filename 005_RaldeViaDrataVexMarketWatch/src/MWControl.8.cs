@@ -42,6 +42,8 @@ namespace RaldeVia.DrataVex.MarketWatch
                         // packet. Other code that locks mwThread can run between two records of
                         // the same packet.
                         Monitor.Enter(mwThread);
+                        try
+                        {
                         string mtype = new string(MBP.MboMbpData[MBPTILLNO].mktType);
                         // The lookup key is the trimmed exchange id, then the token, then the
                         // market type. For example, exchange "NSE", token 1234 and type "N" give
@@ -309,9 +311,13 @@ namespace RaldeVia.DrataVex.MarketWatch
                                 }
                             }
                         }
-                        // The lock is released after all rows mapped to this record are written,
-                        // before the next record is taken.
-                        Monitor.Exit(mwThread);
+                        }
+                        finally
+                        {
+                            // The lock is released after all rows mapped to this record are written,
+                            // before the next record is taken.
+                            Monitor.Exit(mwThread);
+                        }
                     }
                 }
             }
