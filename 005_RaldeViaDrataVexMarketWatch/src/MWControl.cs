@@ -251,14 +251,17 @@ using System.Security.Permissions;
                 }
 
                 System.Threading.Monitor.Enter(mwThread);
+                try
+                {
                 // This counts down across the batch so SubscribeTokens fires on the batch's last
                 // full step. With a batch of 10 it starts at 9 and reaches 0 on the tenth row,
                 // which sends the whole accumulated list at once. If a batch is cut short by the
-                // row count, it never reaches 0 and no subscription is raised for that batch.
+                // row count, the list is sent on that batch's last row instead.
                 lintPaintCount = clsBALCommon.gobjclsVariable.UnderlyingPaintingCount - 1;
                 for (lintCounter = mintkeyStartcount; lintCounter < countToPaint; lintCounter++)
                 {
 
+                    strExpiryDate = strOptionType = strStrikePrice = string.Empty;
                     strExCode = dtUnderlyingSecurities.DefaultView[lintCounter].Row["SEM_EXM_EXCH_ID"].ToString();
                     strTokenNo = dtUnderlyingSecurities.DefaultView[lintCounter].Row["SEM_EXCH_SECURITY_ID"].ToString();
                     strSymbol = dtUnderlyingSecurities.DefaultView[lintCounter].Row["SYMBOL"].ToString();
@@ -275,7 +278,7 @@ using System.Security.Permissions;
                         lobjTemp.Token = strTokenNo;
                         lobjTemp.SecId = strSecType;
                         BroadcastDetails.Add(lobjTemp);
-                        if (SubscribeTokens != null && lintPaintCount == 0)
+                        if (SubscribeTokens != null && (lintPaintCount == 0 || lintCounter == countToPaint - 1))
                         {
                             SubscribeTokens(BroadcastDetails);
                         }
@@ -311,7 +314,11 @@ using System.Security.Permissions;
                 }
                 // The next batch continues from the first row this batch did not paint.
                 mintkeyStartcount = lintCounter;
-                System.Threading.Monitor.Exit(mwThread);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(mwThread);
+                }
             }
             catch (Exception err)
             {
