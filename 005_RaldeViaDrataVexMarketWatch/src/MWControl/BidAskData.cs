@@ -23,7 +23,7 @@ namespace MWControl
 
         public static bool operator ==(BidAskData a, BidAskData b)
         {
-            return (a.BuyPrice == b.BuyPrice && a.BuyQuantity == b.BuyQuantity && a.SellPrice == b.SellPrice && a.SellQuantity == b.SellQuantity && a.BuyOrder == b.BuyOrder);
+            return (a.BuyPrice == b.BuyPrice && a.BuyQuantity == b.BuyQuantity && a.SellPrice == b.SellPrice && a.SellQuantity == b.SellQuantity && a.BuyOrder == b.BuyOrder && a.SellOrder == b.SellOrder);
         }
 
         public static bool operator !=(BidAskData a, BidAskData b)
