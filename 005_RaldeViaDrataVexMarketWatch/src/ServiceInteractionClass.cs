@@ -25,7 +25,7 @@ namespace RaldeVia.DrataVex.MarketWatch
         /// Held for the whole WriteLine so that lines from concurrent callers on one instance never
         /// interleave on the stream.
         /// </summary>
-        private object outputLock;
+        private object outputLock = new object();
         /// <summary>
         /// Static registry of open connections keyed by InstanceID. A short ID is widened to int
         /// when used as a key.
@@ -308,7 +308,7 @@ namespace RaldeVia.DrataVex.MarketWatch
 
         /// <summary>
         /// Opens the TCP connection only when the broadcast mode is neither VSAT nor BOTH. In those
-        /// two modes, the socket, reader, writer and outputLock all stay null.
+        /// two modes, the socket, reader and writer stay null.
         /// </summary>
         private ServiceInteractionClass()
         {
