@@ -137,6 +137,18 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void ADisposedBroadcastPortIsTakenAgain()
+        {
+            int port;
+            using (var free = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))
+                port = ((IPEndPoint)free.Client.LocalEndPoint).Port;
+            // As the broadcast layer's StopServices frees its port before a new layer takes it.
+            UDPAllocator first = UDPAllocator.GetInstance(port);
+            first.Dispose(port);
+            Assert.NotSame(first, UDPAllocator.GetInstance(port));
+        }
+
+        [Fact]
         public void ServiceClientSubscribesAndUnsubscribesATokenAtTheBroadcastService()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory, lockFile = Path.Combine(Path.GetTempPath(), "bs" + Path.GetRandomFileName() + ".lock");

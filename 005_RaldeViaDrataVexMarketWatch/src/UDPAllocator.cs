@@ -19,23 +19,24 @@ namespace RaldeVia.DrataVex.MarketWatch
     public class UDPAllocator : IDisposable
     {
         /// <summary>
-        /// Holds one listener per port. Entries are created on first request and dropped only when
-        /// the whole map is cleared.
+        /// Holds one listener per port. Entries are created on first request and dropped when
+        /// their port is disposed or the whole map is cleared.
         /// </summary>
         private static Dictionary<int, UDPAllocator> resourceMap;
 
         private Socket listener;
         private Thread workerThread;
+        private Thread processorThread;
         private bool running;
         private bool isCtrlRPressed;
         private byte[] buffer;
-        private static Queue<byte[]> _BroadCastQueue = new Queue<byte[]>();
-        private static object _BroadCastLock = new object();
+        private Queue<byte[]> _BroadCastQueue = new Queue<byte[]>();
+        private object _BroadCastLock = new object();
         /// <summary>
         /// AutoReset means each Set releases a single WaitOne. Several enqueues before the waiter
         /// wakes collapse into one signal, which is why the reader drains the whole queue at once.
         /// </summary>
-        private static EventWaitHandle _go = new EventWaitHandle(false, EventResetMode.AutoReset);
+        private EventWaitHandle _go = new EventWaitHandle(false, EventResetMode.AutoReset);
         public static EventWaitHandle _stopServices = new EventWaitHandle(false, EventResetMode.AutoReset);
 
         // define the event
@@ -78,6 +79,9 @@ namespace RaldeVia.DrataVex.MarketWatch
             // close.
             workerThread.IsBackground = true;
             workerThread.Start();
+            processorThread = new Thread(ProcessThread);
+            processorThread.IsBackground = true;
+            processorThread.Start();
         }
 
         /// <summary>
@@ -188,7 +192,14 @@ namespace RaldeVia.DrataVex.MarketWatch
         /// </summary>
         public void Dispose()
         {
-            // Only forgets the listeners. Their sockets and threads keep running.
+            // Stops every listener, then forgets them.
+            if (resourceMap != null)
+            {
+                foreach (KeyValuePair<int, UDPAllocator> entry in resourceMap.ToList())
+                {
+                    entry.Value.Dispose(entry.Key);
+                }
+            }
             resourceMap = null;
         }
 
@@ -205,13 +216,26 @@ namespace RaldeVia.DrataVex.MarketWatch
 
             // Cleanup
             
+            try
+            {
                 listener.Shutdown(SocketShutdown.Both);
+            }
+            catch (SocketException)
+            {
+            }
+            catch (ObjectDisposedException)
+            {
+            }
             listener.Close();
             workerThread.Abort();
+            processorThread.Abort();
 
-            // Clears the map for every port, not just this one. A later GetInstance call builds a
+            // Removes only this port from the map. A later GetInstance call builds a
             // new listener and binds the port again.
-            resourceMap = null;
+            if (resourceMap != null)
+            {
+                resourceMap.Remove(port);
+            }
             isCtrlRPressed = false;
         }
         #endregion
