@@ -26,7 +26,7 @@ namespace com.obdavio.galrivia.BCastFilter
 
             blacklistFilter = new BlacklistFilter();
 
-            eventLog = new System.Diagnostics.EventLog(LOG_FILE);
+            eventLog = new System.Diagnostics.EventLog(LOG_FILE, ".", LOG_FILE);
 
             // Only transaction code 125 is handled. Packets with any other code pass through
             // unchanged.

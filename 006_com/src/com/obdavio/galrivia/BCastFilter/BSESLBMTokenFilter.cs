@@ -48,7 +48,7 @@ namespace com.obdavio.galrivia.BCastFilter
             // the first packet onward.
             transcodeMap = new Dictionary<int, TranscodeHandler>();
             blacklistFilter = new BlacklistFilter();
-            eventLog = new System.Diagnostics.EventLog(LOG_FILE);
+            eventLog = new System.Diagnostics.EventLog(LOG_FILE, ".", LOG_FILE);
 
             // Types mapped to blacklistFilter are always dropped, because its isFiltered returns
             // true. The general message type (193) is not mapped here, so it passes until
@@ -89,12 +89,12 @@ namespace com.obdavio.galrivia.BCastFilter
         }
 
         /// <summary>
-        /// Dictionary.Add throws ArgumentException if the key is already present, so calling this
-        /// twice without an Enable in between fails.
+        /// Setting the entry through the indexer leaves the broadcast disabled even if the key is
+        /// already present.
         /// </summary>
         public void DisableBSESLBMTickerBcast()
         {
-            transcodeMap.Add(TC_INT_BSE_SLBM_MULTIPLE_INDEX_BCAST, blacklistFilter);
+            transcodeMap[TC_INT_BSE_SLBM_MULTIPLE_INDEX_BCAST] = blacklistFilter;
         }
 
         public void EnableBSESLBMGeneralMessageBcast()
@@ -103,12 +103,12 @@ namespace com.obdavio.galrivia.BCastFilter
         }
 
         /// <summary>
-        /// As with the ticker toggle, a second Disable without an Enable throws because the key is
-        /// duplicated.
+        /// As with the ticker toggle, a second Disable without an Enable leaves the broadcast
+        /// disabled.
         /// </summary>
         public void DisableBSESLBMGeneralMessageBcast()
         {
-            transcodeMap.Add(TC_INT_BSE_SLBM_GENERAL_MSG_BCAST, blacklistFilter);
+            transcodeMap[TC_INT_BSE_SLBM_GENERAL_MSG_BCAST] = blacklistFilter;
         }
 
         public void EnableBSESLBMAuctionBroadcast()

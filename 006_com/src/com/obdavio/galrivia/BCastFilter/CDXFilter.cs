@@ -75,11 +75,11 @@ namespace com.obdavio.galrivia.BCastFilter
         }
 
         /// <summary>
-        /// Throws ArgumentException if general messages are already disabled.
+        /// Leaves general messages disabled if they already are.
         /// </summary>
         public void DisableCDXGeneralMessageBcast()
         {
-            transcodeMap.Add(TC_INT_CDX_GENERAL_MSG_BCAST, blacklistFilter);
+            transcodeMap[TC_INT_CDX_GENERAL_MSG_BCAST] = blacklistFilter;
         }
 
 

@@ -74,9 +74,9 @@ namespace com.obdavio.galrivia.BCastFilter
 
         public void DisableNseDrvTickerBcast()
         {
-            // Dictionary.Add throws ArgumentException if the code is already present. Calling
-            // Disable twice without Enable in between therefore fails.
-            transcodeMap.Add(TC_DRV_TICKER_MARKET_INDEX_BCAST, blacklistFilter);
+            // Setting the entry through the indexer leaves the code disabled even if it is
+            // already present, so calling Disable twice is harmless.
+            transcodeMap[TC_DRV_TICKER_MARKET_INDEX_BCAST] = blacklistFilter;
         }
 
         public void EnableNseDrvGeneralMessageBcast()
@@ -87,8 +87,8 @@ namespace com.obdavio.galrivia.BCastFilter
 
         public void DisableNseDrvGeneralMessageBcast()
         {
-            // Throws if already disabled, like DisableNseDrvTickerBcast.
-            transcodeMap.Add(TC_DRV_GENERAL_MSG_BCAST, blacklistFilter);
+            // Harmless if already disabled, like DisableNseDrvTickerBcast.
+            transcodeMap[TC_DRV_GENERAL_MSG_BCAST] = blacklistFilter;
         }
 
         /// <summary>

@@ -49,7 +49,7 @@ namespace com.obdavio.galrivia.BCastFilter
 
             transcodeMap = new Dictionary<int, TranscodeHandler>();
             blacklistFilter = new BlacklistFilter();
-            eventLog = new EventLog(LOG_FILE);
+            eventLog = new EventLog(LOG_FILE, ".", LOG_FILE);
             transcodeMap.Add(TC_DRV_GENERAL_MSG_BCAST, blacklistFilter);
             transcodeMap.Add(TC_DRV_MBP_BCAST, blacklistFilter);
             transcodeMap.Add(TC_DRV_MKT_MVMT_OPEN_INTEREST_BCAST, blacklistFilter);
@@ -75,8 +75,8 @@ namespace com.obdavio.galrivia.BCastFilter
 
         public void DisableNseEquTickerBcast()
         {
-            // Throws ArgumentException if ticker broadcasts are already disabled.
-            transcodeMap.Add(TC_TICKER_MARKET_INDEX_BCAST, blacklistFilter);
+            // Leaves ticker broadcasts disabled if they already are.
+            transcodeMap[TC_TICKER_MARKET_INDEX_BCAST] = blacklistFilter;
         }
 
         public void EnableNseEquGeneralMessageBcast()
@@ -86,7 +86,7 @@ namespace com.obdavio.galrivia.BCastFilter
 
         public void DisableNseEquGeneralMessageBcast()
         {
-            transcodeMap.Add(TC_GENERAL_MSG_BCAST, blacklistFilter);
+            transcodeMap[TC_GENERAL_MSG_BCAST] = blacklistFilter;
         }
 
         /// <summary>
