@@ -179,5 +179,31 @@ namespace TraderWorkstation.Tests
                 }
             }
         }
+
+        // Three 222-byte spread records from offset 4, the first not subscribed: both later ones are kept.
+        [Fact]
+        public void CdxSpreadKeepsEverySubscribedRecordAfterADroppedOne()
+        {
+            using (new Service())
+            using (var receiver = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            using (var sender = new UdpClient())
+            using (var c = new Client())
+            {
+                int from = FreeUdpPort();
+                receiver.Client.ReceiveTimeout = 3000;
+                c.Send("102;" + ((IPEndPoint)receiver.Client.LocalEndPoint).Port + ";");
+                c.Send("198;" + from + ";");
+                Assert.Equal("175;1", c.Send("145;"));
+                c.Send("109;ORSINTERFACE;70001-70002;");
+                byte[] p = new byte[4 + 3 * 222];
+                p[3] = 81;
+                p[4] = 3;
+                for (int i = 0; i < 3; i++)
+                    LE(i == 0 ? 80001 : 70001).Concat(LE(i == 0 ? 80002 : 70002)).ToArray().CopyTo(p, 5 + 222 * i);
+                sender.Send(p, p.Length, new IPEndPoint(IPAddress.Loopback, from));
+                IPEndPoint source = null;
+                Assert.Equal(2, receiver.Receive(ref source)[4]);
+            }
+        }
     }
 }

@@ -316,10 +316,11 @@ namespace com.obdavio.galrivia.BCastFilter
 
                 // Every spread record has a fixed length: 4 + 2 + 72 + 148 - 4 = 222 bytes.
                 int typeLength = 4 + 2 + 72 + 148 - 4;
+                int records = data[4];
 
                 try
                 {
-                    for (int i = 0; i < data[4]; i++)
+                    for (int i = 0; i < records; i++)
                     {
                         // The key is a string, so the token list must hold the pair in this exact
                         // order with the "-" separator.
