@@ -357,6 +357,10 @@ namespace com.obdavio.galrivia.BCastFilter {
 				actionMap[TC_NBCAST_NSE_EQU_INTERNAL_STOP_REQ].HandleRequest(null);
 				actionMap[TC_NBCAST_BSE_EQU_INTERNAL_STOP_REQ].HandleRequest(null);
 				actionMap[TC_NBCAST_NSE_DRV_INTERNAL_STOP_REQ].HandleRequest(null);
+				actionMap[TC_NBCAST_BSE_DRV_INTERNAL_STOP_REQ].HandleRequest(null);
+				actionMap[TC_NBCAST_CDX_DRV_INTERNAL_STOP_REQ].HandleRequest(null);
+				actionMap[TC_NBCAST_NSE_SLBM_INTERNAL_STOP_REQ].HandleRequest(null);
+				actionMap[TC_NBCAST_BSE_SLBM_INTERNAL_STOP_REQ].HandleRequest(null);
 
 				eventLog.WriteEntry("ClientHandler»Run»Closing out client thread.", EventLogEntryType.Information);
 			}
@@ -1722,7 +1726,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 									.Append(e.Message)
 									.ToString();
 				}
-				return new StringBuilder().Append(TC_NBCAST_NSE_DRV_INTERNAL_STOP_RESP)
+				return new StringBuilder().Append(TC_NBCAST_CDX_DRV_INTERNAL_STOP_RESP)
 								.Append(DELIMITER)
 								.Append(OK)
 								.ToString();
@@ -2345,7 +2349,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 
 			public string HandleRequest (string[] tokens) {
 				if(home.BSESLBMFilter == null)
-					return new StringBuilder().Append(TC_NBCAST_NSE_EQU_INTERNAL_STOP_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_SLBM_INTERNAL_STOP_RESP)
 									.Append(DELIMITER)
 									.Append(OK)
 									.ToString();
@@ -2357,14 +2361,14 @@ namespace com.obdavio.galrivia.BCastFilter {
 					//EVENT LOG
 					home.eventLog.WriteEntry("StopBSESLBMHandler»HandleRequest»" + e.Message, EventLogEntryType.Error);
 
-					return new StringBuilder().Append(TC_NBCAST_NSE_EQU_INTERNAL_STOP_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_SLBM_INTERNAL_STOP_RESP)
 									.Append(DELIMITER)
 									.Append(FAILED)
 									.Append(DELIMITER)
 									.Append(e.Message)
 									.ToString();
 				}
-				return new StringBuilder().Append(TC_NBCAST_NSE_EQU_INTERNAL_STOP_RESP)
+				return new StringBuilder().Append(TC_NBCAST_BSE_SLBM_INTERNAL_STOP_RESP)
 								.Append(DELIMITER)
 								.Append(OK)
 								.ToString();
@@ -2379,14 +2383,14 @@ namespace com.obdavio.galrivia.BCastFilter {
 
 			public string HandleRequest (string[] tokens) {
 				if(home.BSESLBMPort < 1)
-					return new StringBuilder().Append(TC_NBCAST_NSE_EQU_INTERNAL_START_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_SLBM_INTERNAL_START_RESP)
 									.Append(DELIMITER)
 									.Append(FAILED)
 									.Append(DELIMITER)
 									.Append(PORT_ERROR)
 									.ToString();
 				else if(home.BSESLBMFilter != null)
-					return new StringBuilder().Append(TC_NBCAST_NSE_EQU_INTERNAL_START_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_SLBM_INTERNAL_START_RESP)
 									.Append(DELIMITER)
 									.Append(FAILED)
 									.Append(DELIMITER)
@@ -2394,7 +2398,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 									.ToString();
 				try {
 					home.BSESLBMFilter = new BSESLBMTokenFilter("BSE SLBM", home.IncomingPort, home.BSESLBMPort, home.tokenList, home.outputDir, home.GroupID);
-					return new StringBuilder().Append(TC_NBCAST_NSE_EQU_INTERNAL_START_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_SLBM_INTERNAL_START_RESP)
 									.Append(DELIMITER)
 									.Append(OK)
 									.ToString();
@@ -2402,7 +2406,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 					//EVENT LOG
 					home.eventLog.WriteEntry("StartBSESLBMHandler»HandleRequest»" + e.Message, EventLogEntryType.Error);
 
-					return new StringBuilder().Append(TC_NBCAST_NSE_EQU_INTERNAL_START_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_SLBM_INTERNAL_START_RESP)
 									.Append(DELIMITER)
 									.Append(FAILED)
 									.Append(DELIMITER)
@@ -2421,7 +2425,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 			public string HandleRequest (string[] tokens) {
 				try {
 					home.BSESLBMPort = int.Parse(tokens[1]);
-					return new StringBuilder().Append(TC_NBCAST_NSE_SET_EQU_PORT_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_SET_SLBM_PORT_RESP)
 									.Append(DELIMITER)
 									.Append(OK)
 									.ToString();
@@ -2429,7 +2433,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 					//EVENT LOG
 					home.eventLog.WriteEntry("SetBSESLBMPortHandler»HandleRequest»" + e.Message, EventLogEntryType.Error);
 
-					return new StringBuilder().Append(TC_NBCAST_NSE_SET_EQU_PORT_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_SET_SLBM_PORT_RESP)
 									.Append(DELIMITER)
 									.Append(FAILED)
 									.Append(DELIMITER)
@@ -2447,7 +2451,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 
 			public string HandleRequest (string[] tokens) {
 				try {
-					return new StringBuilder().Append(TC_NBCAST_NSE_GET_EQU_PORT_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_GET_SLBM_PORT_RESP)
 									.Append(DELIMITER)
 									.Append(OK)
 									.Append(DELIMITER)
@@ -2457,7 +2461,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 					//EVENT LOG
 					home.eventLog.WriteEntry("GetBSESLBMPortHandler»HandleRequest»" + e.Message, EventLogEntryType.Error);
 
-					return new StringBuilder().Append(TC_NBCAST_NSE_GET_EQU_PORT_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_GET_SLBM_PORT_RESP)
 									.Append(DELIMITER)
 									.Append(FAILED)
 									.Append(DELIMITER)
@@ -2475,7 +2479,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 
 			public string HandleRequest (string[] tokens) {
 				if(home.BSESLBMFilter == null)
-					return new StringBuilder().Append(TC_NBCAST_NSE_ADD_EQU_TOKEN_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_ADD_SLBM_TOKEN_RESP)
 									.Append(DELIMITER)
 									.Append(FAILED)
 									.Append(DELIMITER)
@@ -2483,7 +2487,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 									.ToString();
 				home.BSESLBMFilter.addToken(tokens[1], tokens[2]);
 
-				return new StringBuilder().Append(TC_NBCAST_NSE_ADD_EQU_TOKEN_RESP)
+				return new StringBuilder().Append(TC_NBCAST_BSE_ADD_SLBM_TOKEN_RESP)
 								.Append(DELIMITER)
 								.Append(OK)
 								.ToString();
@@ -2498,7 +2502,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 
 			public string HandleRequest (string[] tokens) {
 				if(home.BSESLBMFilter == null)
-					return new StringBuilder().Append(TC_NBCAST_NSE_REMOVE_EQU_TOKEN_RESP)
+					return new StringBuilder().Append(TC_NBCAST_BSE_REMOVE_SLBM_TOKEN_RESP)
 									.Append(DELIMITER)
 									.Append(FAILED)
 									.Append(DELIMITER)
@@ -2506,7 +2510,7 @@ namespace com.obdavio.galrivia.BCastFilter {
 									.ToString();
 				home.BSESLBMFilter.removeToken(tokens[1], tokens[2]);
 
-				return new StringBuilder().Append(TC_NBCAST_NSE_REMOVE_EQU_TOKEN_RESP)
+				return new StringBuilder().Append(TC_NBCAST_BSE_REMOVE_SLBM_TOKEN_RESP)
 								.Append(DELIMITER)
 								.Append(OK)
 								.ToString();
