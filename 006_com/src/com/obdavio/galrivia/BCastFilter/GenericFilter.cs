@@ -203,10 +203,10 @@ namespace com.obdavio.galrivia.BCastFilter
         {
             try
             {
-                // Copies exactly 1600 bytes, so a shorter packet throws and is only logged by the
-                // general catch below, and every forwarded packet is 1600 bytes whatever its
-                // length on arrival.
-                Array.Copy(data, buffer, buffer.Length);
+                // Copies at most 1600 bytes; a forwarded packet keeps its length on arrival, up to
+                // that limit.
+                int length = Math.Min(data.Length, buffer.Length);
+                Array.Copy(data, buffer, length);
                 if (logStatistics)
                 {
                     // Counters grow by the byte at offset 4 (0 to 255), not by one per packet.
@@ -220,7 +220,7 @@ namespace com.obdavio.galrivia.BCastFilter
                 // counted below come from the buffer as it stands after the call.
                 if (!isFiltered(ref buffer))
                 {
-                    dispatcher.SendTo(buffer, destination);
+                    dispatcher.SendTo(buffer, Math.Min(length, buffer.Length), SocketFlags.None, destination);
                     if (logStatistics)
                     {
                         ratio.IncrementBy(buffer[4]);
@@ -246,7 +246,7 @@ namespace com.obdavio.galrivia.BCastFilter
 
         public bool IsRunning()
         {
-            return listener != null;
+            return listener != null || MultiCastListener != null;
         }
 
         public void Dispose()
