@@ -340,7 +340,8 @@ namespace com.obdavio.galrivia.BCastFilter
                 {
                     if (data.Length <= 4)
                         return true;
-                    for (var i = 0; i < data[4]; i++)
+                    var recCount = data[4];
+                    for (var i = 0; i < recCount; i++)
                     {
                         // A whole 222-byte record must fit, or the packet is dropped.
                         if (rcrLength + typePairLength > data.Length)
