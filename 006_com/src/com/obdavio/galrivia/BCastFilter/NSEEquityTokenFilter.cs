@@ -101,10 +101,9 @@ namespace com.obdavio.galrivia.BCastFilter
 
         public void DisableNseEqAuctionBroadcast()
         {
-            // Throws on the first Add if auction broadcasts are already disabled, and then the
-            // second code is not re-added.
-            transcodeMap.Add(TC_INT_AUCTION_DATA_BCAST, blacklistFilter);
-            transcodeMap.Add(TC_INT_AUCTION_STATUS_CHANGE_BCAST, blacklistFilter);
+            // Both codes are set to the blacklist, whether or not they are already disabled.
+            transcodeMap[TC_INT_AUCTION_DATA_BCAST] = blacklistFilter;
+            transcodeMap[TC_INT_AUCTION_STATUS_CHANGE_BCAST] = blacklistFilter;
         }
 
         private class NSEEquityMBPHandler : TranscodeHandler
