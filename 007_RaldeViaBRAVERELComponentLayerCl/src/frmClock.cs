@@ -525,7 +525,7 @@ namespace RaldeVia.BRAVERELComponentLayer.ClockControl
         }
 
         [DllImport("user32.dll")]
-        public static extern int SetWindowPos(int hwnd, int hWndInsertAfter, int x, int y, long cy, int cx, int wFlags);
+        public static extern int SetWindowPos(int hwnd, int hWndInsertAfter, int x, int y, int cx, int cy, int wFlags);
 
         public int SetTopMostWindow(long hwnd, bool Topmost)
         {

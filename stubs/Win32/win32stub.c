@@ -281,9 +281,9 @@ int32_t ShowWindow(uintptr_t hWnd, int32_t nCmdShow)
     return x_end(d);
 }
 
-/* The callers' shape (the fifth argument 64-bit). Only the z-order: HWND_TOPMOST (-1) and HWND_TOP (0) raise the
+/* Only the z-order: HWND_TOPMOST (-1) and HWND_TOP (0) raise the
    top-level, HWND_BOTTOM (1) lowers it, HWND_NOTOPMOST (-2) leaves it; SWP_NOZORDER (4) skips that. */
-int32_t SetWindowPos(int32_t hWnd, int32_t hWndInsertAfter, int32_t X, int32_t Y, int64_t cx, int32_t cy, int32_t uFlags)
+int32_t SetWindowPos(int32_t hWnd, int32_t hWndInsertAfter, int32_t X, int32_t Y, int32_t cx, int32_t cy, int32_t uFlags)
 {
     (void)X; (void)Y; (void)cx; (void)cy;
     void *d = x_begin();
