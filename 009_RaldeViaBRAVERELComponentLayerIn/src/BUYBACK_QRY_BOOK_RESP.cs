@@ -104,8 +104,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public char[] Reserved;
 
         /// <summary>
-        /// Swaps every numeric field except AllotmentQty and AllotmentPrice, which are left in
-        /// received byte order. Char fields need no conversion.
+        /// Swaps every numeric field, including AllotmentQty and AllotmentPrice. Char fields need
+        /// no conversion.
         /// </summary>
         public SUB_BUYBACK_QRY_BOOK_RESP Twiddle()
         {
@@ -125,6 +125,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             Transcode = IPAddress.NetworkToHostOrder(Transcode);
             PayinQty = IPAddress.NetworkToHostOrder(PayinQty);
             PayinAmt = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(PayinAmt)));
+            AllotmentQty = IPAddress.NetworkToHostOrder(AllotmentQty);
+            AllotmentPrice = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(AllotmentPrice)));
 
             return this;
         }
