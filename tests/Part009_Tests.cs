@@ -48,5 +48,24 @@ namespace TraderWorkstation.Tests
                 ConstantVariables.InteractiveTwiddle = twiddle;
             }
         }
+
+        [Fact]
+        public void SystemMessageUpdate_TwiddleSwapsTheNestedTranscode()
+        {
+            bool twiddle = ConstantVariables.InteractiveTwiddle;
+            ConstantVariables.InteractiveTwiddle = true;
+            try
+            {
+                byte[] wire = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(INT_SYS_MSG_UPD_RESP))];
+                int transcode = System.Runtime.InteropServices.Marshal.OffsetOf(typeof(INT_SYS_MSG_UPD_RESP), "SubSystemMsg").ToInt32();
+                wire[transcode + 2] = 1;
+                wire[transcode + 3] = 2;
+                Assert.Equal(258, StructureFactory<INT_SYS_MSG_UPD_RESP>.GetStructure(wire).Twiddle().SubSystemMsg.Transcode);
+            }
+            finally
+            {
+                ConstantVariables.InteractiveTwiddle = twiddle;
+            }
+        }
     }
 }

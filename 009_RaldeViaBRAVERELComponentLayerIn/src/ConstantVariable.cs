@@ -709,9 +709,10 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             if (!ConstantVariables.InteractiveTwiddle)
                 return this;
 
-            // Only the header is swapped. SubSystemMsg and SysMsgTimeDate keep their received byte
-            // order unless the caller twiddles them separately.
+            // The header and SubSystemMsg are fields of this struct, so each is swapped in place
+            // here. SysMsgTimeDate holds only chars and needs no conversion.
             IntRespHeader.Twiddle();
+            SubSystemMsg.Twiddle();
 
             return this;
         }
