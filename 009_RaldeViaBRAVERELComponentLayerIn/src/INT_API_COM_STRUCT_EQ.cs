@@ -263,8 +263,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             {
                 return this;
             }
-            // NoOfPackets is the only converted field here, and it should not exceed 20, the
-            // number of slots in BASKET_LTP_RESP.
+            IntRespHeader.Twiddle();
+            // NoOfPackets should not exceed 20, the number of slots in BASKET_LTP_RESP.
             NoOfPackets = IPAddress.NetworkToHostOrder(NoOfPackets);
             return this;
         }
@@ -588,6 +588,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             // read back as a float. The same bytes are reused, so the value is not rounded along
             // the way.
             FreezePct = BitConverter.ToSingle(BitConverter.GetBytes(IPAddress.NetworkToHostOrder(BitConverter.ToInt32(BitConverter.GetBytes(FreezePct), 0))), 0);
+            Settlement = IPAddress.NetworkToHostOrder(Settlement);
 
             return this;
 
