@@ -28,7 +28,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
 
     }
     /// <summary>
-    /// Best price reply; its response header is not converted in Twiddle, only the two prices.
+    /// Best price reply; Twiddle converts its response header and the two prices.
     /// </summary>
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 4)]
@@ -47,6 +47,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         {
 
             if (!ConstantVariables.InteractiveTwiddle) return this;
+            IntRespHeader.Twiddle();
             this.BuyPrice = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(this.BuyPrice)));
             this.SellPrice = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(this.SellPrice)));
             return this;
