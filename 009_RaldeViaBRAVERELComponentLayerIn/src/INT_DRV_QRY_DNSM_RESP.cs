@@ -22,8 +22,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public short Settlement;
 
         /// <summary>
-        /// Settlement is a short, but only the nested records are converted here, so it stays in
-        /// the byte order it arrived in.
+        /// Converts the nested records and the Settlement short to host byte order.
         /// </summary>
         public INT_DRV_QRY_DNSM_RESP Twiddle()
         {
@@ -34,6 +33,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             IntRespHeader.Twiddle();
             SubSemEsmmQryResp.Twiddle();
             SubSecDrvNSMQryResp.Twiddle();
+            Settlement = System.Net.IPAddress.NetworkToHostOrder(Settlement);
             return this;
         }
     }
