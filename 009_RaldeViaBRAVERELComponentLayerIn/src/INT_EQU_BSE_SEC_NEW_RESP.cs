@@ -40,7 +40,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public short Settlement;
 
         /// <summary>
-        /// Converts the header, the nested records and FreezePct in place. The text fields,
+        /// Converts the header, the nested records, FreezePct and Settlement in place. The text fields,
         /// including Settlement's neighbours, are left as received.
         /// </summary>
         public INT_EQU_BSE_SEC_NEW_RESP Twiddle()
@@ -62,6 +62,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             // Same float reinterpretation as in SUB_SEC_COMM_QRY_RESP: swap the 4 raw bytes, not
             // the value.
             FreezePct = BitConverter.ToSingle(BitConverter.GetBytes(System.Net.IPAddress.NetworkToHostOrder(BitConverter.ToInt32(BitConverter.GetBytes(FreezePct), 0))), 0);
+            Settlement = System.Net.IPAddress.NetworkToHostOrder(Settlement);
             return this;
         }
     }
