@@ -1,5 +1,6 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
 using System;
+using System.Collections;
 using System.Net;
 using System.Runtime.InteropServices;
 
@@ -44,10 +45,10 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             if (obj is INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP)
             {
                 INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP es = (INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP)obj;
-                // Every field must match, including the detail array. object.Equals keeps a null
-                // array on either side from throwing.
-                if (this.IntRespHeader.Equals(es.IntRespHeader) && object.Equals(this.MsgType, es.MsgType) && this.NoofRecs.Equals(es.NoofRecs)
-                    && object.Equals(this.SubBrokerageDetails, es.SubBrokerageDetails))
+                // Every field must match, including the detail array. The structural comparer compares
+                // array contents and keeps a null array on either side from throwing.
+                if (this.IntRespHeader.Equals(es.IntRespHeader) && StructuralComparisons.StructuralEqualityComparer.Equals(this.MsgType, es.MsgType) && this.NoofRecs.Equals(es.NoofRecs)
+                    && StructuralComparisons.StructuralEqualityComparer.Equals(this.SubBrokerageDetails, es.SubBrokerageDetails))
                     return true;
             }
 

@@ -1,5 +1,6 @@
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Net;
 using System.Runtime.InteropServices;
@@ -76,15 +77,15 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public char[] Reserved;
 
         /// <summary>
-        /// The char arrays compare by reference, not by content, and a NaN rate never equals
-        /// itself. So two copies marshalled separately from the same bytes are not equal.
+        /// The char arrays compare by content, so two copies marshalled separately from the same
+        /// bytes are equal. A NaN rate never equals itself.
         /// </summary>
         public override bool Equals(object obj)
         {
             if (obj is SUB_BEOKERAGE_DETAILS)
             {
                 SUB_BEOKERAGE_DETAILS local = (SUB_BEOKERAGE_DETAILS)obj;
-                return (((((((((((((((((((((((this.SchemeId == local.SchemeId) && EqualityComparer<char[]>.Default.Equals(this.Segment, local.Segment)) && (this.GST == local.GST)) && (this.STT == local.STT)) && (this.STO == local.STO)) && (this.ETO == local.ETO)) && (this.SD == local.SD)) && (this.Buy == local.Buy)) && (this.Sell == local.Sell)) && (this.SqrOffBuy == local.SqrOffBuy)) && (this.SqrOffSell == local.SqrOffSell)) && EqualityComparer<char[]>.Default.Equals(this.OptBrokerageFlg, local.OptBrokerageFlg)) && (this.MinBrokVal == local.MinBrokVal)) && (this.OptLotBrokVal == local.OptLotBrokVal)) && (this.BuyFixBrokerage == local.BuyFixBrokerage)) && (this.SellFixBrokerage == local.SellFixBrokerage)) && (this.BuySqrFixBrokerage == local.BuySqrFixBrokerage)) && (this.SellSqrFixBrokerage == local.SellSqrFixBrokerage)) && (this.OptionSTTBrokerage == local.OptionSTTBrokerage)) && (this.BSESTTBrokerage == local.BSESTTBrokerage)) && EqualityComparer<char[]>.Default.Equals(this.BrokerageType, local.BrokerageType)) && (this.FlatBrokerageValue == local.FlatBrokerageValue)) && (this.EMarginBrokerage == local.EMarginBrokerage)) && EqualityComparer<char[]>.Default.Equals(this.Reserved, local.Reserved);
+                return (((((((((((((((((((((((this.SchemeId == local.SchemeId) && StructuralComparisons.StructuralEqualityComparer.Equals(this.Segment, local.Segment)) && (this.GST == local.GST)) && (this.STT == local.STT)) && (this.STO == local.STO)) && (this.ETO == local.ETO)) && (this.SD == local.SD)) && (this.Buy == local.Buy)) && (this.Sell == local.Sell)) && (this.SqrOffBuy == local.SqrOffBuy)) && (this.SqrOffSell == local.SqrOffSell)) && StructuralComparisons.StructuralEqualityComparer.Equals(this.OptBrokerageFlg, local.OptBrokerageFlg)) && (this.MinBrokVal == local.MinBrokVal)) && (this.OptLotBrokVal == local.OptLotBrokVal)) && (this.BuyFixBrokerage == local.BuyFixBrokerage)) && (this.SellFixBrokerage == local.SellFixBrokerage)) && (this.BuySqrFixBrokerage == local.BuySqrFixBrokerage)) && (this.SellSqrFixBrokerage == local.SellSqrFixBrokerage)) && (this.OptionSTTBrokerage == local.OptionSTTBrokerage)) && (this.BSESTTBrokerage == local.BSESTTBrokerage)) && StructuralComparisons.StructuralEqualityComparer.Equals(this.BrokerageType, local.BrokerageType)) && (this.FlatBrokerageValue == local.FlatBrokerageValue)) && (this.EMarginBrokerage == local.EMarginBrokerage)) && StructuralComparisons.StructuralEqualityComparer.Equals(this.Reserved, local.Reserved);
             }
             return false;
         }
@@ -131,7 +132,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
 
 
         /// <summary>
-        /// Boxes both sides and goes through Equals(object), so the array-reference rule applies
+        /// Boxes both sides and goes through Equals(object), so the array-content rule applies
         /// here too.
         /// </summary>
         public static bool operator ==(SUB_BEOKERAGE_DETAILS left, SUB_BEOKERAGE_DETAILS right)
