@@ -36,10 +36,12 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             if (obj is INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP_HDR)
             {
                 INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP_HDR es = (INT_OWS_CLIENT_BROKERAGE_SCHEME_RESP_HDR)obj;
-                // Header, message type and record count must all match. object.Equals lets a null
-                // MsgType on either side be compared without throwing.
+                // Header, message type and record count must all match. MsgType is compared by
+                // content, and a null MsgType on either side is compared without throwing.
                 if (this.IntRespHeader.Equals(es.IntRespHeader)
-                    && object.Equals(this.MsgType, es.MsgType) && this.NoOfRecord.Equals(es.NoOfRecord))
+                    && (object.ReferenceEquals(this.MsgType, es.MsgType)
+                        || (this.MsgType != null && es.MsgType != null && System.Linq.Enumerable.SequenceEqual(this.MsgType, es.MsgType)))
+                    && this.NoOfRecord.Equals(es.NoOfRecord))
                     return true;
             }
 

@@ -48,5 +48,20 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             this.TimeStamp = IPAddress.NetworkToHostOrder(this.TimeStamp);
             return this;
         }
+
+        /// <summary>
+        /// ExcgId is compared by content, so headers read separately from the same bytes are equal.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is INT_RESP_HEADER h && SeqNo == h.SeqNo && MsgLength == h.MsgLength && MsgCode == h.MsgCode
+                && System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(ExcgId, h.ExcgId) && ErrorId == h.ErrorId
+                && UserIdOrLogPktId == h.UserIdOrLogPktId && UserTypeOrLogInfoType == h.UserTypeOrLogInfoType && TimeStamp == h.TimeStamp && Segment == h.Segment;
+        }
+
+        public override int GetHashCode()
+        {
+            return SeqNo ^ MsgCode;
+        }
     }
 }
