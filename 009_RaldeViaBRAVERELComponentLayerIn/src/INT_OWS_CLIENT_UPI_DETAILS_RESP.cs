@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
@@ -34,7 +35,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 {
                     return false;
                 }
-                if (!EqualityComparer<Char[]>.Default.Equals(this.MsgType, sTRUCT.MsgType))
+                if (!StructuralComparisons.StructuralEqualityComparer.Equals(this.MsgType, sTRUCT.MsgType))
                 {
                     return false;
                 }
@@ -42,7 +43,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 {
                     return false;
                 }
-                return EqualityComparer<SUB_UPI_DETAILS[]>.Default.Equals(this.SubUPIDetails, sTRUCT.SubUPIDetails);
+                return StructuralComparisons.StructuralEqualityComparer.Equals(this.SubUPIDetails, sTRUCT.SubUPIDetails);
             }
             return false;
         }
