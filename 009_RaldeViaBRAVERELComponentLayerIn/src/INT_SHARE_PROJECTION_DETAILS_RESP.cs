@@ -14,7 +14,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
     {
         public INT_RESP_HEADER IntRespHeader;
         
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
+        [MarshalAs(UnmanagedType.I4)]
         public int Buy_Qty;
         public int Sell_Qty;
         public int IS_Sold;
