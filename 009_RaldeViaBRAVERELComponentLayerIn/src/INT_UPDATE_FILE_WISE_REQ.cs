@@ -63,7 +63,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public double Reserved2;
 
         /// <summary>
-        /// OiNo and LastUpdTime are left in received byte order, and only the count, LinkFile and
+        /// LastUpdTime is left in received byte order, and only the count, LinkFile, OiNo and
         /// Reserved2 are converted.
         /// </summary>
         public INT_FILE_WISE_ORDERS_UPD_RESP Twiddle()
@@ -75,6 +75,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             IntRespHeader.Twiddle();
             TotalNumOfRec = IPAddress.NetworkToHostOrder(TotalNumOfRec);
             LinkFile = IPAddress.NetworkToHostOrder(LinkFile);
+            OiNo = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(OiNo)));
             Reserved2 = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(Reserved2)));
             return this;
         }
