@@ -314,6 +314,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             ExchOrdTrdNo = IPAddress.NetworkToHostOrder(ExchOrdTrdNo);
             ClientSettlemenType = IPAddress.NetworkToHostOrder(ClientSettlemenType);
             MultiplierFactor = IPAddress.NetworkToHostOrder(MultiplierFactor);
+            SerialNo = IPAddress.NetworkToHostOrder(SerialNo);
             // The trailing-order doubles use the same long reinterpretation as the prices above.
             Leg2Price = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(Leg2Price)));
             TrailPrice = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TrailPrice)));
@@ -435,6 +436,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             ExchOrdTrdNo = IPAddress.NetworkToHostOrder(ExchOrdTrdNo);
             ClientSettlemenType = IPAddress.NetworkToHostOrder(ClientSettlemenType);
             MultiplierFactor = IPAddress.NetworkToHostOrder(MultiplierFactor);
+            SerialNo = IPAddress.NetworkToHostOrder(SerialNo);
 
             return this;
         }
