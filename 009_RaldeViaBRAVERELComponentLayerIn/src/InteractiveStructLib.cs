@@ -244,6 +244,10 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             AllVWAvgPrice = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(AllVWAvgPrice)));
             BseATP = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(BseATP)));
             NseATP = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(NseATP)));
+            NseIncrVol = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(NseIncrVol)));
+            BseIncrVol = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(BseIncrVol)));
+            BseIncrATP = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(BseIncrATP)));
+            NseIncrATP = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(NseIncrATP)));
                 
             return this;
 
