@@ -151,6 +151,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
            // The call works on the field itself, not on a copy, so any changes it makes to itself
            // are kept. Its return value is not needed.
            this.IntRespHeader.Twiddle();
+           this.NoofFundRecs = IPAddress.NetworkToHostOrder(this.NoofFundRecs);
+           this.NoofRecs = IPAddress.NetworkToHostOrder(this.NoofRecs);
                      
            // All slots are swapped, including unused ones past the record count. A null array
            // throws here, but only when the setting is on.
@@ -229,6 +231,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
            }
 
           
+
+           this.IntRespHeader.Twiddle();
 
            for (Int32 i = 0; i < this.ObjNeDet.Length; i++)
            {
