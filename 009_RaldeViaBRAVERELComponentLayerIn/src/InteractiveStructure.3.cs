@@ -268,12 +268,13 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public char[] Param;
 
         /// <summary>
-        /// Only OINum is converted in this method. The header is not touched here.
+        /// The header and OINum are converted in this method.
         /// </summary>
         public OI_DETAILS_RESP Twiddle()
         {
             if (!ConstantVariables.InteractiveTwiddle)
                 return this;
+            IntRespHeader.Twiddle();
             OINum = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(OINum)));
             return this;
         }
