@@ -620,12 +620,16 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 exch_User_det[i].Twiddle();
             }
             // The fields after the exchange user array are still swapped one by one. The
-            // Cmd_Exch_User_Details and epm arrays and the nested setup and timestamp structs are
+            // epm arrays and the nested setup and timestamp structs are
             // not passed through any Twiddle here.
             Max_GTD_Days = IPAddress.NetworkToHostOrder(Max_GTD_Days);
             rm_failover_port_no = IPAddress.NetworkToHostOrder(rm_failover_port_no);
             ORSVersionNo = IPAddress.NetworkToHostOrder(ORSVersionNo);
             Ncdex_Bcast_Port = IPAddress.NetworkToHostOrder(Ncdex_Bcast_Port);
+            for (int i = 0; i < 2; i++)
+            {
+                Cmd_Exch_User_Details[i].Twiddle();
+            }
             // The converted copy is returned. Calling Twiddle a second time on the result would
             // swap the bytes back to network order, so it must run exactly once for each received
             // record.
