@@ -37,6 +37,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
 
             IntRespHeader.Twiddle();
             NoOfRec = System.Net.IPAddress.NetworkToHostOrder(NoOfRec);
+            ErrorCode = System.Net.IPAddress.NetworkToHostOrder(ErrorCode);
             // SubResp is indexed directly, so the array must have been filled by unmarshalling. On
             // a default instance it is null.
             for (int loopCnt = 0; loopCnt <= SubResp.Length - 1; loopCnt++)
