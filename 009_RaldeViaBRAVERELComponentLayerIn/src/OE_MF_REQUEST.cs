@@ -527,6 +527,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             Settlementtype = IPAddress.HostToNetworkOrder(Settlementtype);
             EntryTime = IPAddress.HostToNetworkOrder(EntryTime);
             LastModifiedTime = IPAddress.HostToNetworkOrder(LastModifiedTime);
+            NAVValue = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(NAVValue)));
             return this;
         }
     }
@@ -635,6 +636,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             Settlementtype = IPAddress.HostToNetworkOrder(Settlementtype);
             EntryTime = IPAddress.HostToNetworkOrder(EntryTime);
             LastModifiedTime = IPAddress.HostToNetworkOrder(LastModifiedTime);
+            NAVValue = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(NAVValue)));
             ReplyCode = IPAddress.HostToNetworkOrder(ReplyCode);
             return this;
         }
