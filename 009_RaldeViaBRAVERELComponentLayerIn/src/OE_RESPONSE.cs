@@ -237,6 +237,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
 			BookProfit = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(BookProfit)));
 			ATOrderType = IPAddress.NetworkToHostOrder(ATOrderType);
 			TrailingOrderRefID = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TrailingOrderRefID)));
+			SORRefId = IPAddress.NetworkToHostOrder(SORRefId);
 			HandShakingNo = IPAddress.NetworkToHostOrder(HandShakingNo);			
 			EMarginDate = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(EMarginDate)));
 			EMarginNoOfDays = IPAddress.NetworkToHostOrder(EMarginNoOfDays);			
