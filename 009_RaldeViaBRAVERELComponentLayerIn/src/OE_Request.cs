@@ -199,7 +199,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public double TrailingOrderRefID; // 8 bytes: Unique ID for all ALO orders, Should be 0 for all other orders 
 
         /// <summary>
-        /// TrlAtMktFlag and SORRefId are not swapped in Twiddle.
+        /// TrlAtMktFlag is not swapped in Twiddle; SORRefId is.
         /// </summary>
         public char TrlAtMktFlag; // 1 byte: Trigger the order at market to book / limit of the order to book order
 
@@ -276,9 +276,10 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             BookProfit = System.BitConverter.Int64BitsToDouble(System.Net.IPAddress.HostToNetworkOrder(System.BitConverter.DoubleToInt64Bits(BookProfit)));
             ATOrderType = IPAddress.HostToNetworkOrder(ATOrderType);
             TrailingOrderRefID = System.BitConverter.Int64BitsToDouble(System.Net.IPAddress.HostToNetworkOrder(System.BitConverter.DoubleToInt64Bits(TrailingOrderRefID)));
+            SORRefId = IPAddress.HostToNetworkOrder(SORRefId);
 
-            // The fields between TrailingOrderRefID and HandShakingNo are all byte-wide or char
-            // data, so nothing is swapped for them.
+            // The other fields between TrailingOrderRefID and HandShakingNo are all byte-wide or
+            // char data, so nothing is swapped for them.
             HandShakingNo = IPAddress.HostToNetworkOrder(HandShakingNo);
             EMarginDate = System.BitConverter.Int64BitsToDouble(System.Net.IPAddress.HostToNetworkOrder(System.BitConverter.DoubleToInt64Bits(EMarginDate)));
             EMarginNoOfDays = IPAddress.HostToNetworkOrder(EMarginNoOfDays);
