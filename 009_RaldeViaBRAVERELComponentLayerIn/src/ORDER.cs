@@ -434,8 +434,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             BookProfit = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(BookProfit)));
             ATOrderType = IPAddress.NetworkToHostOrder((Int16)ATOrderType);
             TrailingOrderRefID = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TrailingOrderRefID)));
-            // SORRefId is an Int32 but is not passed to NetworkToHostOrder in this method, so its
-            // value is used as it arrives.
+            // SORRefId is an Int32 and is swapped as a plain integer.
+            SORRefId = IPAddress.NetworkToHostOrder((int)SORRefId);
             HandShakingNo = IPAddress.NetworkToHostOrder((int)HandShakingNo);
             EMarginDate = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(EMarginDate)));
             // EMarginNoOfDays has no cast because the field is already Int16, which selects the
