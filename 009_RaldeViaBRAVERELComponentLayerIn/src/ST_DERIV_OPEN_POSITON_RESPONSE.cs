@@ -114,8 +114,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public Int32 Multiplier;
 
         /// <summary>
-        /// Only the fields listed below are reversed. CFQty, CostPriceATP, AvgTransPrice and
-        /// Multiplier are left in the byte order in which they arrived.
+        /// Only the fields listed below are reversed, including CFQty, CostPriceATP, AvgTransPrice
+        /// and Multiplier.
         /// </summary>
         public SUB_OPEN_POSITION_RESP Twiddle()
         {
@@ -145,6 +145,10 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             // mark to market percentage and mark to market amount
             fToneMarPerc = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(fToneMarPerc)));
             fToneM2M = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(fToneM2M)));
+            CFQty = IPAddress.NetworkToHostOrder(CFQty);
+            CostPriceATP = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(CostPriceATP)));
+            AvgTransPrice = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(AvgTransPrice)));
+            Multiplier = IPAddress.NetworkToHostOrder(Multiplier);
             return this;
         }
     }
@@ -245,6 +249,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             NetQuantity = IPAddress.NetworkToHostOrder(NetQuantity);
             PendBuyQty = IPAddress.NetworkToHostOrder(PendBuyQty);
             PendSellQty = IPAddress.NetworkToHostOrder(PendSellQty);
+            strikeprice = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(strikeprice)));
             // HostToNetworkOrder performs the same 8-byte reversal as NetworkToHostOrder, so these
             // prices end up in host order as well.
             AvgTradePrice = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(AvgTradePrice)));
@@ -422,10 +427,10 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 return this;
 
             IntReqHeader.Twiddle();
-            // Only BasketOrderNo, AccType and Qty are reversed here. SettlementDate is left as it
-            // is.
+            // BasketOrderNo, AccType, SettlementDate and Qty are reversed here.
             BasketOrderNo = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(BasketOrderNo)));
             AccType = IPAddress.NetworkToHostOrder(AccType);
+            SettlementDate = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(SettlementDate)));
             Qty = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(Qty)));
             return this;
         }
