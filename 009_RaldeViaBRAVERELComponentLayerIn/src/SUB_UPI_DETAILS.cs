@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
@@ -30,23 +31,23 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             if (obj is SUB_UPI_DETAILS)
             {
                 SUB_UPI_DETAILS sTRUCT = (SUB_UPI_DETAILS)obj;
-                if (!EqualityComparer<Char[]>.Default.Equals(this.AccountNo, sTRUCT.AccountNo))
+                if (!StructuralComparisons.StructuralEqualityComparer.Equals(this.AccountNo, sTRUCT.AccountNo))
                 {
                     return false;
                 }
-                if (!EqualityComparer<Char[]>.Default.Equals(this.BankCode, sTRUCT.BankCode))
+                if (!StructuralComparisons.StructuralEqualityComparer.Equals(this.BankCode, sTRUCT.BankCode))
                 {
                     return false;
                 }
-                if (!EqualityComparer<Char[]>.Default.Equals(this.EntityId, sTRUCT.EntityId))
+                if (!StructuralComparisons.StructuralEqualityComparer.Equals(this.EntityId, sTRUCT.EntityId))
                 {
                     return false;
                 }
-                if (!EqualityComparer<Char[]>.Default.Equals(this.Status, sTRUCT.Status))
+                if (!StructuralComparisons.StructuralEqualityComparer.Equals(this.Status, sTRUCT.Status))
                 {
                     return false;
                 }
-                return EqualityComparer<Char[]>.Default.Equals(this.UpiId, sTRUCT.UpiId);
+                return StructuralComparisons.StructuralEqualityComparer.Equals(this.UpiId, sTRUCT.UpiId);
             }
             return false;
         }
