@@ -169,10 +169,10 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
         public char[] entity_status;
         /// <summary>
-        /// This field is a char array but is marked ByValTStr, which the marshaller applies to
-        /// strings. The layout expects five bytes at this point.
+        /// This field is a char array marked ByValArray, like the other char array fields.
+        /// The layout expects five bytes at this point.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 5)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
         public char[] ClientType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
         public char[] GlobalEntityId;
