@@ -24,8 +24,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public char[] Reserv;
 
         /// <summary>
-        /// Only the header is converted here. Settlementtype is not swapped, so it is sent in host
-        /// order.
+        /// The header and Settlementtype are converted here.
         /// </summary>
         public UTIL_AMT_MANDATE_QRY_REQ Twiddle()
         {
@@ -35,6 +34,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             }
 
             IntReqHeader.Twiddle();
+            Settlementtype = System.Net.IPAddress.HostToNetworkOrder(Settlementtype);
 
             return this;
         }
