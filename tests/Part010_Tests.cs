@@ -156,6 +156,19 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The same names with or without MONO_IOMAP, as the logger writes them.
+        [Fact]
+        public void LogReaching3MBIsMovedAside()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "clog" + Path.GetRandomFileName()), log = dir + "\\TWS\\logs\\RTDLOG035000.txt";
+            Directory.CreateDirectory(Path.Combine(dir, "TWS", "logs"));
+            File.WriteAllBytes(log, new byte[3145728]);
+            new TorteNix.Clogger().log("x", dir);
+            Assert.False(File.Exists(log));
+            File.Delete(dir + "\\TWS\\logs\\RTDLOG035000_old.txt");
+            Directory.Delete(dir, true);
+        }
+
         [Fact]
         public void UnknownSymbolGetsInvalidSecurity()
         {

@@ -43,7 +43,7 @@ namespace TorteNix
             string strBackupFilePath = string.Empty;
 
             strFilePath = (Path) + "\\TWS\\logs\\RTDLOG035000.txt";
-            strBackupFilePath = (Path) + "\\TWS\\logs\\RTDLOG035000.txt";
+            strBackupFilePath = (Path) + "\\TWS\\logs\\RTDLOG035000_old.txt";
 
             // Writes are serialized only among callers sharing this instance; other instances or
             // processes are not held back.
@@ -61,7 +61,10 @@ namespace TorteNix
             // 3145728 is 3 × 1024 × 1024 bytes, so the check fires once the file reaches 3 MB,
             // counting the entry just written.
             if (objFileInfo.Length >= 3145728L)
+            {
+                File.Delete(strBackupFilePath);
                 objFileInfo.MoveTo(strBackupFilePath);
+            }
 
             return objReturn;
         }
@@ -82,7 +85,7 @@ namespace TorteNix
             string strFilePath = string.Empty;
             string strBackupFilePath = string.Empty;
             strFilePath = (Path) + "\\TWS\\logs\\RTDLOG035000.txt";
-            strBackupFilePath = (Path) + "\\TWS\\logs\\RTDLOG035000.txt";
+            strBackupFilePath = (Path) + "\\TWS\\logs\\RTDLOG035000_old.txt";
 
             lock (this)
             {
@@ -95,7 +98,10 @@ namespace TorteNix
             FileInfo objFileInfo = new FileInfo(strFilePath);
             // Same 3 MB (3 × 1024 × 1024 bytes) threshold as the exception overload.
             if (objFileInfo.Length >= 3145728L)
+            {
+                File.Delete(strBackupFilePath);
                 objFileInfo.MoveTo(strBackupFilePath);
+            }
 
             return objReturn;
         }
