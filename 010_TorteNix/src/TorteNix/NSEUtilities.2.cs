@@ -285,7 +285,7 @@ namespace TorteNix
                         _TemplateIntMBP.Bid = ((dynamic)_TemplateIntMBP.pricediff + byteArrayToShort(0, Buffer[(int)(currentPointer + 37)])) * 5 / 100.0;
                         _TemplateIntMBP.Ask = ((dynamic)_TemplateIntMBP.pricediff + byteArrayToShort(0, Buffer[(int)(currentPointer + 43)])) * 5 / 100.0;
                         _TemplateIntMBP.AskSize = ((long)byteArrayTolong(Buffer[currentPointer + 39], Buffer[currentPointer + 40], Buffer[currentPointer + 41], Buffer[currentPointer + 42]));
-                        _TemplateIntMBP.Vol = ((long)byteArrayTolong(0, Buffer[currentPointer + 10], Buffer[currentPointer + 11], Buffer[currentPointer + 12]));
+                        _TemplateIntMBP.Vol = ((long)byteArrayTolong(Buffer[currentPointer + 8], Buffer[currentPointer + 9], Buffer[currentPointer + 10], Buffer[currentPointer + 11]));
                         _TemplateIntMBP.High = ((dynamic)_TemplateIntMBP.pricediff + byteArrayToShort(0, Buffer[(int)(currentPointer + 23)])) * 5 / 100.0;
                         _TemplateIntMBP.Low = ((dynamic)_TemplateIntMBP.pricediff + byteArrayToShort(0, Buffer[(int)(currentPointer + 24)])) * 5 / 100.0;
                         _TemplateIntMBP.ltp = ((dynamic)_TemplateIntMBP.pricediff + byteArrayToShort(0, Buffer[(int)(currentPointer + 26)])) * 5 / 100.0;
@@ -295,15 +295,13 @@ namespace TorteNix
                         _TemplateIntMBP.totalbuy = ((long)byteArrayTolong(0, Buffer[currentPointer + 12], Buffer[currentPointer + 13], Buffer[currentPointer + 14]));
 
 
-                        // pclose reads offset 24, the same byte used for Low just above. Both
-                        // therefore decode to the same price in this layout.
-                        _TemplateIntMBP.pclose = ((dynamic)_TemplateIntMBP.pricediff + byteArrayTolong(0, 0, 0, Buffer[(int)(currentPointer + 24)])) * 5 / 100.0;
+                        // pclose reads offset 25, the byte between Low and ltp.
+                        _TemplateIntMBP.pclose = ((dynamic)_TemplateIntMBP.pricediff + byteArrayTolong(0, 0, 0, Buffer[(int)(currentPointer + 25)])) * 5 / 100.0;
                         _TemplateIntMBP.Pchg = Strings.Format((_TemplateIntMBP.ltp - _TemplateIntMBP.pclose) * 100 / _TemplateIntMBP.pclose, "0.00");
                         break;
                     }
-                // Layout 9 reads pricediff from bytes 15 to 18, and totalbuy and totalSell from
-                // bytes 13 to 16. These ranges overlap, so the totals here come from bytes shared
-                // with the base price.
+                // Layout 9 reads pricediff from bytes 15 to 18, and the three-byte totalbuy and
+                // totalSell from bytes 9 to 14, just before the base price.
                 case 0x9:
                     {
                         _TemplateIntMBP.token = ((long)byteArrayTolong(Buffer[currentPointer + 1], Buffer[currentPointer + 2], Buffer[currentPointer + 3], Buffer[currentPointer + 4]));
@@ -321,9 +319,9 @@ namespace TorteNix
                         _TemplateIntMBP.ATP = ((dynamic)_TemplateIntMBP.pricediff + byteArrayToShort(0, Buffer[(int)(currentPointer + 24)])) * 5 / 100.0;
                         _TemplateIntMBP.ltq = byteArrayToShort(0, Buffer[(int)(currentPointer + 5)]);
 
-                        _TemplateIntMBP.totalSell = ((long)byteArrayTolong(0, 0, Buffer[currentPointer + 15], Buffer[currentPointer + 16]));
+                        _TemplateIntMBP.totalSell = ((long)byteArrayTolong(0, Buffer[currentPointer + 12], Buffer[currentPointer + 13], Buffer[currentPointer + 14]));
 
-                        _TemplateIntMBP.totalbuy = ((long)byteArrayTolong(0, 0, Buffer[currentPointer + 13], Buffer[currentPointer + 14]));
+                        _TemplateIntMBP.totalbuy = ((long)byteArrayTolong(0, Buffer[currentPointer + 9], Buffer[currentPointer + 10], Buffer[currentPointer + 11]));
 
 
                         _TemplateIntMBP.pclose = ((dynamic)_TemplateIntMBP.pricediff + byteArrayTolong(0, 0, 0, Buffer[(int)(currentPointer + 22)])) * 5 / 100.0;
