@@ -55,6 +55,7 @@ namespace TorteNix
         /// updates all cells that watch that security.
         /// </summary>
         private Dictionary<string, System.Collections.ArrayList> m_colToken;
+        private readonly object m_TokenLock = new object();
         private System.Collections.ArrayList m_myArray;
         private Microsoft.VisualBasic.Collection m_colTopicToken = new Microsoft.VisualBasic.Collection();
         /// <summary>
@@ -1088,9 +1089,9 @@ namespace TorteNix
                 short iRow;
                 for (iRow = 0; iRow <= checked(lstrOpenIntrs.NoOfRec - 1) && iRow < lstrOpenIntrs.OpenInterstInInfo.Length; iRow = checked((short)unchecked(iRow + 1)))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(lstrOpenIntrs.OpenInterstInInfo[iRow].Token)))
+                    arrTempAL = GetTickers(Conversions.ToString(lstrOpenIntrs.OpenInterstInInfo[iRow].Token));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(lstrOpenIntrs.OpenInterstInInfo[(int)iRow].Token)];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1129,9 +1130,9 @@ namespace TorteNix
 
                 for (iRow = 0; iRow <= checked(lstruMboMbp.NoOfRecords - 1); iRow = checked((short)unchecked(iRow + 1)))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id)))
+                    arrTempAL = GetTickers(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(lstruMboMbp.MboMbpData[(int)iRow].Token_Id)];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1198,9 +1199,9 @@ namespace TorteNix
                 short iRow;
                 for (iRow = 0; iRow <= checked(lstruMboMbp.NoOfRecords - 1); iRow = checked((short)unchecked(iRow + 1)))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id)))
+                    arrTempAL = GetTickers(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(lstruMboMbp.MboMbpData[(int)iRow].Token_Id)];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1260,9 +1261,9 @@ namespace TorteNix
                 short iRow;
                 for (iRow = 0; iRow <= checked(lstruMboMbp.NoOfRecords - 1); iRow = checked((short)unchecked(iRow + 1)))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id)))
+                    arrTempAL = GetTickers(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(lstruMboMbp.MboMbpData[(int)iRow].Token_Id)];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1322,9 +1323,9 @@ namespace TorteNix
                 short iRow;
                 for (iRow = 0; iRow <= checked(lstruMboMbp.NoOfRecords - 1); iRow = checked((short)unchecked(iRow + 1)))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id)))
+                    arrTempAL = GetTickers(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(lstruMboMbp.MboMbpData[(int)iRow].Token_Id)];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1383,9 +1384,9 @@ namespace TorteNix
                 short iRow;
                 for (iRow = 0; iRow <= checked(lstruMboMbp.NoOfRecords - 1); iRow = checked((short)unchecked(iRow + 1)))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id)))
+                    arrTempAL = GetTickers(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(lstruMboMbp.MboMbpData[(int)iRow].Token_Id)];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1445,9 +1446,9 @@ namespace TorteNix
                 short iRow;
                 for (iRow = 0; iRow <= checked((short)(lstruMboMbp.NoOfrecord - 1)); iRow = checked((short)unchecked((short)(iRow + 1))))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(Convert.ToString(lstruMboMbp.SpreadMbpInfo[(int)iRow].Token1) + "-" + Convert.ToString(lstruMboMbp.SpreadMbpInfo[(int)iRow].Token2))))
+                    arrTempAL = GetTickers(Conversions.ToString(Convert.ToString(lstruMboMbp.SpreadMbpInfo[(int)iRow].Token1) + "-" + Convert.ToString(lstruMboMbp.SpreadMbpInfo[(int)iRow].Token2)));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(Convert.ToString(lstruMboMbp.SpreadMbpInfo[(int)iRow].Token1) + "-" + Convert.ToString(lstruMboMbp.SpreadMbpInfo[(int)iRow].Token2))];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1501,9 +1502,9 @@ namespace TorteNix
                 short iRow;
                 for (iRow = 0; iRow <= checked((short)(lstruMboMbp.NoOfRecords - 1)); iRow = checked((short)unchecked(iRow + 1)))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id)))
+                    arrTempAL = GetTickers(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token_Id));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(lstruMboMbp.MboMbpData[(int)iRow].Token_Id)];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1564,9 +1565,9 @@ namespace TorteNix
                 short iRow;
                 for (iRow = 0; iRow <= checked((short)(lstruMboMbp.NoOfRecords - 1)) && iRow < lstruMboMbp.MboMbpData.Length; iRow = checked((short)unchecked(iRow + 1)))
                 {
-                    if (m_colToken.ContainsKey(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token)))
+                    arrTempAL = GetTickers(Conversions.ToString(lstruMboMbp.MboMbpData[iRow].Token));
+                    if (arrTempAL != null)
                     {
-                        arrTempAL = m_colToken[Conversions.ToString(lstruMboMbp.MboMbpData[(int)iRow].Token)];
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
@@ -1736,6 +1737,7 @@ namespace TorteNix
                 if (!string.IsNullOrEmpty(lsToken))
                 {
                     RTDData Ticker;
+                    lock (m_TokenLock)
                     try
                     {
                         // Indexing the VB Collection by a missing key throws. The catch below is
@@ -1944,6 +1946,7 @@ namespace TorteNix
             RTDData Ticker;
             System.Collections.ArrayList arrTempAL;
 
+            lock (m_TokenLock)
             foreach (RTDData tempLoopVar_Ticker in m_colRTDData)
             {
                 Ticker = tempLoopVar_Ticker;
@@ -1984,6 +1987,21 @@ namespace TorteNix
                     m_colRTDData.Remove(Ticker.TopicID.ToString());
                 }
             }
+        }
+
+        /// <summary>
+        /// Returns a copy of the tickers subscribed to a token, taken under the token lock, or null
+        /// when the token has no subscribers.
+        /// </summary>
+        private System.Collections.ArrayList GetTickers(string lsToken)
+        {
+            lock (m_TokenLock)
+            {
+                System.Collections.ArrayList arrTempAL;
+                if (m_colToken.TryGetValue(lsToken, out arrTempAL))
+                    return (System.Collections.ArrayList)arrTempAL.Clone();
+            }
+            return null;
         }
 
         public System.Array RefreshData(ref int TopicCount)
