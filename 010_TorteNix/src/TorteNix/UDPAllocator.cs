@@ -49,10 +49,10 @@ namespace TorteNix
             listener.Bind(new IPEndPoint(IPAddress.Any, port));
             running = true;
 
-            // Receive writes at most 2049 bytes per datagram; handlers get the whole buffer, not
-            // just the bytes received.
+            // Receive writes at most 2049 bytes per datagram; handlers get only the bytes received.
             buffer = new Byte[2049];
             workerThread = new Thread(Worker);
+            workerThread.IsBackground = true;
             workerThread.Start();
 
         }
@@ -63,12 +63,14 @@ namespace TorteNix
             {
                 try
                 {
-                    listener.Receive(buffer);
+                    int received = listener.Receive(buffer);
+                    Byte[] data = new Byte[received];
+                    Array.Copy(buffer, data, received);
                     // Copying the delegate first keeps a handler removed mid-check from being
                     // called as null.
                     BCastDataHandler handler = OnBCastDataArrival;
                     if (handler!=null)
-                        handler(buffer);
+                        handler(data);
                 }
                 catch (SocketException)
                 {

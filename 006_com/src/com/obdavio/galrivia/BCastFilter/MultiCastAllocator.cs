@@ -56,8 +56,8 @@ namespace com.obdavio.galrivia.BCastFilter
             listener.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(GroupID));
             GroupEP = new IPEndPoint(GroupID, port);
             running = true;
-            // One 2048-byte buffer is reused for every receive. Subscribers get the whole buffer,
-            // not the received length, and must finish with or copy the data before returning.
+            // One 2048-byte buffer is reused for every receive. Subscribers get a copy of the
+            // bytes received.
             buffer = new byte[2048];
             workerThread = new Thread(new ThreadStart(this.Worker));
             // Background, like UDPAllocator's, so the receive loop that never ends does not keep
@@ -81,9 +81,11 @@ namespace com.obdavio.galrivia.BCastFilter
                     eventLog = new EventLog(LOG, ".", LOG_SOURCE);
                     // Blocks until a datagram arrives, so a change to running is only seen after
                     // the next receive.
-                    listener.Receive(buffer);
+                    int received = listener.Receive(buffer);
+                    byte[] data = new byte[received];
+                    Array.Copy(buffer, data, received);
                     if (OnBCastDataArrival != null)
-                        OnBCastDataArrival(buffer);
+                        OnBCastDataArrival(data);
                 }
                 catch (SocketException e)
                 {
