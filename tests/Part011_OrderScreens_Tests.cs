@@ -955,5 +955,17 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsLogin.SetORSConnectionParameter(exch, segment);
             }
         }
+
+        // The algo window's BSE quantity left with it and the total empty: NSE gets 0 and the message says so (the trim of
+        // the empty text threw out of the Leave handler).
+        [Fact]
+        public void TheAlgoWindowsEmptyBseQuantityCanBeLeft()
+        {
+            using (frmAlgoOrderCreater creator = new frmAlgoOrderCreater())
+            {
+                typeof(frmAlgoOrderCreater).GetMethod("txtBSEQty_Leave", Any).Invoke(creator, new object[] { null, EventArgs.Empty });
+                Assert.Equal("0 NSE Qty cannot be 0", Find<TextBox>(creator, "txtNSEQty").Text + " " + Find<Label>(creator, "lblErrorMsg").Text);
+            }
+        }
     }
 }

@@ -494,11 +494,13 @@ namespace EvtaNo.BNCSUI
                     }
 
                 }
-                if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtTWAPTickSize.Text) != 0)
+                // Tested on the text as it would be once this key is applied, scaled as a decimal so
+                // that exact ticks leave no remainder; Backspace is not checked, so the field can
+                // always be corrected.
+                string twapNewText = txtTWAPTickSize.Text.Remove(txtTWAPTickSize.SelectionStart, txtTWAPTickSize.SelectionLength).Insert(txtTWAPTickSize.SelectionStart, e.KeyChar.ToString());
+                if (e.KeyChar != 8 && !e.Handled && clsBALCommon.gobjclsFunction.ConvertToDouble(twapNewText) != 0)
                 {
-                    // Floating-point scaling can leave a remainder for values that look exact, so
-                    // a valid tick may still be flagged.
-                    if ((clsBALCommon.gobjclsFunction.ConvertToDouble(txtTWAPTickSize.Text) * 100) % 5 != 0)
+                    if ((Convert.ToDecimal(clsBALCommon.gobjclsFunction.ConvertToDouble(twapNewText)) * 100) % 5 != 0)
                     {
                         lblErrorMsg.Text = "Tick Size is not in Multiples of .05";
                         Interaction.Beep();
@@ -683,9 +685,10 @@ namespace EvtaNo.BNCSUI
             else if ((clsBALCommon.gobjclsFunction.ConvertToInt(txtTotalQty.Text) - clsBALCommon.gobjclsFunction.ConvertToInt(txtBSEQty.Text)) == 0)
             {
                 lblErrorMsg.Text = "NSE Qty cannot be 0";
-                // Substring assumes the text is not empty. That holds here because the difference
-                // reaching 0 or below means BSE is at least the total.
-                txtBSEQty.Text = txtBSEQty.Text.Substring(0, txtBSEQty.Text.Length - 1);
+                // Substring needs the text to be non-empty. It is empty when both fields are
+                // empty, and then the trim is skipped.
+                if (txtBSEQty.Text.Length > 0)
+                    txtBSEQty.Text = txtBSEQty.Text.Substring(0, txtBSEQty.Text.Length - 1);
                 txtBSEQty.SelectAll();
                 int intQty = clsBALCommon.gobjclsFunction.ConvertToInt(txtTotalQty.Text) - clsBALCommon.gobjclsFunction.ConvertToInt(txtBSEQty.Text);
                 txtNSEQty.Text = intQty.ToString();
@@ -720,7 +723,8 @@ namespace EvtaNo.BNCSUI
             else if ((clsBALCommon.gobjclsFunction.ConvertToInt(txtTotalQty.Text) - clsBALCommon.gobjclsFunction.ConvertToInt(txtNSEQty.Text)) == 0)
             {
                 lblErrorMsg.Text = "BSE Qty cannot be 0";
-                txtNSEQty.Text = txtNSEQty.Text.Substring(0, txtNSEQty.Text.Length - 1);
+                if (txtNSEQty.Text.Length > 0)
+                    txtNSEQty.Text = txtNSEQty.Text.Substring(0, txtNSEQty.Text.Length - 1);
                 txtNSEQty.SelectAll();
                 int intQty = clsBALCommon.gobjclsFunction.ConvertToInt(txtTotalQty.Text) - clsBALCommon.gobjclsFunction.ConvertToInt(txtNSEQty.Text);
                 txtBSEQty.Text = intQty.ToString();
