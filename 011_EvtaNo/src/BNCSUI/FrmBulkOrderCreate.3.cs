@@ -158,7 +158,7 @@ namespace EvtaNo.BNCSUI
 				dblBSE = 0;
 				string instSeg = clsBALCommon.gobjclsVariable.GetSegment[Sec.ToString()];
 
-				if (Sec != "EQUITY")
+				if ((Sec != "EQUITY") && (instSeg != "G"))
 				{
 					SecType = Convert.ToInt16(EnumInternalTranscode.TC_EQ_DERIVATIVE);
 					prodtype = clsConstantsEnums.ProductValues[prodtype];
@@ -415,7 +415,7 @@ namespace EvtaNo.BNCSUI
 
 				if ((Sec == "EQUITY") && (clsBALCommon.gobjclsVariable.UserDiscQty == 0) && (txtDQPerVT.Text != string.Empty))
 				{
-					clsBALCommon.gobjclsFunction.ConvertToDouble(txtDQPerVT.Text);
+					dispqtyperslice = clsBALCommon.gobjclsFunction.ConvertToDouble(txtDQPerVT.Text);
 				}
 
 				sql = "Insert into ORDER_SLICING(OS_ORDER_NO , OS_SERIAL_NO, OS_SEM_SMST_SECURITY_ID,";
@@ -435,19 +435,25 @@ namespace EvtaNo.BNCSUI
 				sql += ",OS_VT_POPUP_APPEAR,OS_Limit_Price_Flag) values";
 
 				sql += "(";
-				sql += "0," + sno.ToString() + ",'" + SecId + "','" + Sec + "','" + InstN + "','" + ExpiryDate + "', '" + strPr + "',";
-				sql += "'" + tradetype + "','NL','RL','" + strvtbase + "','" + clsBALCommon.gobjclsLogin.EntityId + "'";
-				sql += ",0,'" + entityid + "','" + Side + "'," + SecType.ToString() + ",'O','" + System.DateTime.Now.ToShortDateString() + "','" + storedtime + "'," + timeinsecs.ToString() + "," + Qty.ToString() + string.Empty;
-				sql += "," + Qty.ToString() + "," + discqty.ToString() + ",0," + Qty.ToString() + ",'" + refprc + "'," + Prc.ToString() + ",0,0 ";
-				sql += ",0," + NooftimesTobeSlice.ToString() + ",0,0," + mktp + ",0,0,0,' ','" + entityid + "','" + clsBALCommon.gobjclsVariable.LoginID + "',0,7,0";
-				sql += ",0,'" + cliId + "','A','898',' ','1442','" + brkrid + "',';','" + dispqtyperslice.ToString() + "','N','" + settletype + "','" + mcsf + "','" + direct_send + "'," + SecSubType + "," + latencyval.ToString() + ",'" + sliceType + "'," + mintervaltime.ToString() + ",'" + restrictfurthervolatil.ToString() + "','" + bookCat + "'," + dblNSE.ToString() + "," + dblBSE.ToString() + ",'" + prodtype + "'," + mktprt.ToString() + ",'" + Flag + "','Y','" + Scd + "','" + Ecd + "' ,'" + (System.Convert.ToDateTime(storedtime).ToShortTimeString() != System.Convert.ToDateTime(strfrom).ToShortTimeString() ? "Y" : "N") + "','" + limitPriceFlag + "')";
+				sql += "0," + sno.ToString() + ",'" + SqlText(SecId) + "','" + SqlText(Sec) + "','" + SqlText(InstN) + "','" + SqlText(ExpiryDate) + "', '" + SqlText(strPr) + "',";
+				sql += "'" + SqlText(tradetype) + "','NL','RL','" + SqlText(strvtbase) + "','" + clsBALCommon.gobjclsLogin.EntityId + "'";
+				sql += ",0,'" + SqlText(entityid) + "','" + SqlText(Side) + "'," + SecType.ToString() + ",'O','" + System.DateTime.Now.ToShortDateString() + "','" + SqlText(storedtime) + "'," + timeinsecs.ToString() + "," + Qty.ToString() + string.Empty;
+				sql += "," + Qty.ToString() + "," + discqty.ToString() + ",0," + Qty.ToString() + ",'" + SqlText(refprc) + "'," + Prc.ToString() + ",0,0 ";
+				sql += ",0," + NooftimesTobeSlice.ToString() + ",0,0," + mktp + ",0,0,0,' ','" + SqlText(entityid) + "','" + clsBALCommon.gobjclsVariable.LoginID + "',0,7,0";
+				sql += ",0,'" + SqlText(cliId) + "','A','898',' ','1442','" + SqlText(brkrid) + "',';','" + dispqtyperslice.ToString() + "','N','" + SqlText(settletype) + "','" + SqlText(mcsf) + "','" + SqlText(direct_send) + "'," + SecSubType + "," + latencyval.ToString() + ",'" + sliceType + "'," + mintervaltime.ToString() + ",'" + restrictfurthervolatil.ToString() + "','" + SqlText(bookCat) + "'," + dblNSE.ToString() + "," + dblBSE.ToString() + ",'" + SqlText(prodtype) + "'," + mktprt.ToString() + ",'" + Flag + "','Y','" + SqlText(Scd) + "','" + SqlText(Ecd) + "' ,'" + (System.Convert.ToDateTime(storedtime).ToShortTimeString() != System.Convert.ToDateTime(strfrom).ToShortTimeString() ? "Y" : "N") + "','" + limitPriceFlag + "')";
 				clsBALCommon.gobjclsorderBlotter.GetSliceData(sql);
 				_errmsg = "Successful Generation";
 			}
 			catch (Exception ex)
 			{
+				_errmsg = "Volume time sliced order could not be saved. " + ex.Message;
 				clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.SERVER_EXCEPTION, string.Empty, " VT_SLICE_SAVE", ex, string.Empty, EnumCriticality.Normal, EnumRespOutputColor.DEFAULT, System.DateTime.Now.ToString(), EnumRequestType.INTERNAL);
 			}
+		}
+
+		private static string SqlText(string value)
+		{
+			return value == null ? null : value.Replace("'", "''");
 		}
 
 		private bool ValidateVTOrder()
