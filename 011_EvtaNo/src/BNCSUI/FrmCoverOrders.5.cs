@@ -59,6 +59,7 @@ namespace EvtaNo.BNCSUI
                 if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && clsVariables.gstrHoldRel == "N")
                 {
                     clsBALCommon.gobjclsFunction.MessageBoxShow(clsBALCommon.gobjclsFunction.GetResourceString("Client does not have privilege to perform Hold"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
                 DataTable dt = new DataTable();
                 string strSegmentType = "";
