@@ -78,10 +78,10 @@ namespace EvtaNo.BNCSUI
                 gobjfrmNewOrderInstruction.UnloadForm();
             }
 
-            if (gobjfrmBulkAssign != null)
+            if (gobjfrmBulkAssign != null && objOrdResp.IntRespHeader.ErrorId == 0)
             {
-                // The bulk-assign form receives a success message with the instruction number even
-                // when ErrorId was non-zero.
+                // The bulk-assign form receives a success message with the instruction number only
+                // when ErrorId was zero.
                 gobjfrmBulkAssign.ShowSuccessMsg(objOrdResp.subOIRespData.dIntOINum.ToString());
             }
         }
@@ -168,6 +168,7 @@ namespace EvtaNo.BNCSUI
                 objOrdResp.Twiddle();
 
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.APP, ToString(), "mobjSocketLayer_TC_INT_LOCAL_OI_ST1_DELEGATE_RESP", null, clsBALCommon.gobjclsFunction.StructureToString(objOrdResp), clsConstantsEnums.EnumCriticality.HIGH, clsConstantsEnums.EnumRespOutputColor.IN, string.Empty, clsConstantsEnums.EnumRequestType.CONFIRMED);
+                bool blnInserted = false;
 
 
                 if (objOrdResp.IntRespHeader.ErrorId == 0)
@@ -176,10 +177,11 @@ namespace EvtaNo.BNCSUI
 
                     BlotterDetail objBlotterData;
                     // If the insert fails, the row stays on the blotter and the history table is
-                    // not refreshed. The forms below are still unloaded or notified.
+                    // not refreshed. The instruction form below is still unloaded.
                     if (clsBALCommon.gobjclsDbUpdate.InsertOIToDatabase(objOrdResp, strOidlocalId, out objBlotterData)) 
                     {
 
+                        blnInserted = true;
                         clsMain.gobjFrmMdi.gobjfrmBlotter.DeleteOIRow(objOrdResp.subOIRespData.dIntOINum);
                         clsBALCommon.gobjclsorderBlotter.DeleteOIOrdersTrades(objOrdResp.subOIRespData.dIntOINum, System.Convert.ToString(objOrdResp.IntRespHeader.Segment));
                         clsMain.gobjFrmMdi.gobjfrmBlotter.UpdateHistoryTableForOI();
@@ -195,8 +197,8 @@ namespace EvtaNo.BNCSUI
                 {
                     gobjfrmNewOrderInstruction.UnloadForm();
                 }
-                // As in the re-delegate handler, this message is shown on the error path too.
-                if (gobjfrmBulkAssign != null)
+                // The success message is shown only when the instruction was inserted.
+                if (gobjfrmBulkAssign != null && blnInserted)
                 {
                     gobjfrmBulkAssign.ShowSuccessMsg(objOrdResp.subOIRespData.dIntOINum.ToString());
                 }

@@ -75,9 +75,8 @@ namespace EvtaNo.BNCSUI
                 gobjfrmNewOrderInstruction.UnloadForm();
             }
 
-            // The bulk-assign form also gets the OI number on the error path, because this step
-            // does not check ErrorId.
-            if (gobjfrmBulkAssign != null)
+            // The bulk-assign form gets the OI number only when ErrorId was zero.
+            if (gobjfrmBulkAssign != null && objResp.IntRespHeader.ErrorId == 0)
             {
                 gobjfrmBulkAssign.ShowSuccessMsg(objResp.subOIRespData.dIntOINum.ToString());
             }

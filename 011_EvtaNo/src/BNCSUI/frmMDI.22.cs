@@ -220,13 +220,13 @@ namespace EvtaNo.BNCSUI
                     clsBALCommon.gobjclsFunction.MessageBoxShow("Error occured .Unable to process OI", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
-                // The new-instruction window is closed and the bulk-assign window told, whether or
-                // not the confirmation carried an error.
+                // The new-instruction window is closed whether or not the confirmation carried an
+                // error; the bulk-assign window is told only of a success.
                 if(gobjfrmNewOrderInstruction!=null)
                 {
                     gobjfrmNewOrderInstruction.UnloadForm();
                 }
-                if (gobjfrmBulkAssign != null)
+                if (gobjfrmBulkAssign != null && structResOICONF.IntRespHeader.ErrorId == 0)
                 {
                     gobjfrmBulkAssign.ShowSuccessMsg(structResOICONF.subOIRespData.dIntOINum.ToString());
                 }
