@@ -592,12 +592,14 @@ namespace EvtaNo.BNCSUI
                 {
                     if (cmbExcgId.Text.Trim() == "NSE" && clsVariables.gstrMFNseClientPriv == "N")
                     {
+                        lblErrorMessage.Visible = true;
                         lblErrorMessage.Text = "Client does not have privilege on NSE MF";
                         return;
                     }
 
                     if (cmbExcgId.Text.Trim() == "BSE" && clsVariables.gstrMFBseClientPriv == "N")
                     {
+                        lblErrorMessage.Visible = true;
                         lblErrorMessage.Text = "Client does not have privilege on BSE MF";
                         return;
                     }

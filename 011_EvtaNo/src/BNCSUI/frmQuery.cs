@@ -621,11 +621,13 @@ namespace EvtaNo.BNCSUI
                     {
                         if (this.cmbExcgId.Text.Trim() == "NSE" && clsVariables.gstrMFNseClientPriv == "N")
                         {
+                            this.lblErrorMessage.Visible = true;
                             this.lblErrorMessage.Text = "Client does not have privilege on NSE MF";
                             return;
                         }
                         else if (this.cmbExcgId.Text.Trim() == "BSE" && clsVariables.gstrMFBseClientPriv == "N")
                         {
+                            this.lblErrorMessage.Visible = true;
                             this.lblErrorMessage.Text = "Client does not have privilege on BSE MF";
                             return;
                         }

@@ -423,11 +423,13 @@ namespace EvtaNo.BNCSUI
                 {
                     if (cmbExcgId.Text.Trim() == "NSE" && clsVariables.gstrMFNseClientPriv == "N")
                     {
+                        lblErrorMessage.Visible = true;
                         lblErrorMessage.Text = "Client does not have privilege on NSE MF";
                         return;
                     }
                     else if (cmbExcgId.Text.Trim() == "BSE" && clsVariables.gstrMFBseClientPriv == "N")
                     {
+                        lblErrorMessage.Visible = true;
                         lblErrorMessage.Text = "Client does not have privilege on BSE MF";
                         return;
                     }
