@@ -452,9 +452,9 @@ namespace EvtaNo.BNCSUI
                             break;
                         case "f12":
                             MiraVex.clsBALCommon.dateTimeCellType.DateTimeFormat = FarPoint.Win.Spread.CellType.DateTimeFormat.UserDefined;
-                            // In .NET custom date formats "mm" means minutes, so this pattern puts
-                            // minutes between day and year.
-                            MiraVex.clsBALCommon.dateTimeCellType.UserDefinedFormat = "dd/mm/yyyy";
+                            // In .NET custom date formats "MM" means the month and "mm" means
+                            // minutes.
+                            MiraVex.clsBALCommon.dateTimeCellType.UserDefinedFormat = "dd/MM/yyyy";
                             fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].CellType = MiraVex.clsBALCommon.dateTimeCellType;
                             fpMainSheet.ColumnHeader.Cells[0, Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Value = clsBALCommon.gobjclsFunction.GetResourceString(columnNode.Attributes[_cHeaderText].Value);
                             break;
@@ -1349,7 +1349,7 @@ namespace EvtaNo.BNCSUI
                             break;
                         case "f12":
                             MiraVex.clsBALCommon.dateTimeCellType.DateTimeFormat = FarPoint.Win.Spread.CellType.DateTimeFormat.UserDefined;
-                            MiraVex.clsBALCommon.dateTimeCellType.UserDefinedFormat = "dd/mm/yyyy";
+                            MiraVex.clsBALCommon.dateTimeCellType.UserDefinedFormat = "dd/MM/yyyy";
                             fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].CellType = MiraVex.clsBALCommon.dateTimeCellType;
                             break;
                         default:
@@ -1456,7 +1456,7 @@ namespace EvtaNo.BNCSUI
                             break;
                         case "f12":
                             MiraVex.clsBALCommon.dateTimeCellType.DateTimeFormat = FarPoint.Win.Spread.CellType.DateTimeFormat.UserDefined;
-                            MiraVex.clsBALCommon.dateTimeCellType.UserDefinedFormat = "dd/mm/yyyy";
+                            MiraVex.clsBALCommon.dateTimeCellType.UserDefinedFormat = "dd/MM/yyyy";
                             fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].CellType = MiraVex.clsBALCommon.dateTimeCellType;
                             fpMainSheet.ColumnHeader.Cells[0, Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Value = clsBALCommon.gobjclsFunction.GetResourceString(columnNode.Attributes[_cHeaderText].Value);
                             break;
@@ -1499,17 +1499,18 @@ namespace EvtaNo.BNCSUI
                 // Sized to the node count, so every UserIndex must be 0..Count-1 and unique, or a
                 // name is lost or the index is out of range.
                 string[] dtColumnNames = new string[columnsNode.Count];
+                XmlNode[] dtColumnNodes = new XmlNode[columnsNode.Count];
                 foreach (XmlNode columnNode in columnsNode)
                 {
-                    // Names are placed by UserIndex, while the type below comes from the node at
-                    // position i in the document. The two agree only where UserIndex equals node
-                    // order.
+                    // Names and nodes are both placed by UserIndex, so the type below comes from
+                    // the same node as the name at position i.
                     dtColumnNames[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)] = clsBALCommon.gobjclsFunction.GetResourceString(columnNode.Attributes[_cHeaderText].Value);
+                    dtColumnNodes[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)] = columnNode;
                 }
                 for (int i = 0; i < dtColumnNames.Length; i++)
                 {
                     // f8 and f9 have no case here and become String columns.
-                    switch (columnsNode[i].Attributes[_cFormat].Value.ToString())
+                    switch (dtColumnNodes[i].Attributes[_cFormat].Value.ToString())
                     {
                         case "f0":
                             dtMainTable.Columns.Add(dtColumnNames[i], typeof(System.Int32));
