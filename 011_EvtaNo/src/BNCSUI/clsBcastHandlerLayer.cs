@@ -411,14 +411,13 @@ namespace EvtaNo.BNCSUI
                     }
                     else if (exchId == "BSE")
                     {
-                        // For BSE only segments E and F subscribe. Segment C, and any other
-                        // segment, is ignored here even though AddRemoveTokenIdToBcast routes BSE
-                        // C to the Cdx stream.
+                        // For BSE only segments E, F and C subscribe; F and C go to the Cdx
+                        // stream, as in AddRemoveTokenIdToBcast. Any other segment is ignored here.
                         if (clsBALCommon.gobjclsVariable.GetSegment[instId.Trim().ToUpper()] == "E")
                         {
                             _BcastIteraction.AddBseEquToken(tokenId);
                         }
-                        else if (clsBALCommon.gobjclsVariable.GetSegment[instId.Trim().ToUpper()] == "F")
+                        else if (clsBALCommon.gobjclsVariable.GetSegment[instId.Trim().ToUpper()] == "F" || clsBALCommon.gobjclsVariable.GetSegment[instId.Trim().ToUpper()] == "C")
                         {
                             _BcastIteraction.AddCdxDrvToken(tokenId);
                         }
