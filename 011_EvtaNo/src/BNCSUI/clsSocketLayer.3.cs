@@ -643,9 +643,10 @@ namespace EvtaNo.BNCSUI
 
                                     //EQUITY ORDER CANCEL
                                     case clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_RSP:
-                                        // Segment 'I' is checked, but 'M' is not, so an 'M' cancel
-                                        // reply falls into the regular branch below.
-                                        if (SegmentCheck.Equals('I')) OnDataReceived(OnInternalOfferOrderConfReceived, pbytReceived);
+                                        // Segments 'M' and 'I' go to their own events, as for
+                                        // entry and modify replies.
+                                        if (SegmentCheck.Equals('M')) OnDataReceived(OnInternalOrderConfReceived, pbytReceived);
+                                        else if (SegmentCheck.Equals('I')) OnDataReceived(OnInternalOfferOrderConfReceived, pbytReceived);
                                         else
                                         {
                                             OnDataReceived(TC_INT_EQU_ORDER_CANCEL_RSP_Recieved, pbytReceived);
