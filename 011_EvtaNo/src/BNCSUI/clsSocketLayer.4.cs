@@ -307,7 +307,7 @@ namespace EvtaNo.BNCSUI
             mobjInstTWSSock.ErrorReceived += mobjInstTWSSock_ErrorReceived;
             mobjInstTWSSock.SendComplete += mobjInstTWSSock_SendComplete;
             mobjInstTWSSock.Protocol = WinsockProtocol.Tcp;
-            mobjInstTWSSock.LocalPort = Port;
+            mobjInstTWSSock.RemotePort = Port;
             mobjInstTWSSock.LegacySupport = true;
             mobjInstTWSSock.Connect();
         }
