@@ -11,6 +11,7 @@ using System.Security.Permissions;
 using System.Runtime.InteropServices;
 using System.Globalization;
 using System.Threading;
+using System.Linq;
 
 namespace EvtaNo.BNCSUI
 {
@@ -57,17 +58,16 @@ namespace EvtaNo.BNCSUI
                         for (int i = 0; (i <= (pobjForm.Controls.Count - 1)); i++)
                         {
                             Control ctrl = pobjForm.Controls[i];
-                            // Returning here leaves the whole method, not just the loop. The
-                            // market watch form and the forms listed below therefore also skip the
-                            // theme colours, maximize box, border style, taskbar and scaling
-                            // settings that follow the switch.
+                            // Breaking here leaves only the loop. The market watch form and the
+                            // forms listed below therefore still get the theme colours, maximize
+                            // box, border style, taskbar and scaling settings that follow the switch.
                             if (pobjForm.GetType() == typeof(frmMarketWatch))
-                                return;
+                                break;
                             // These forms keep their own control layout. The check sits inside the
                             // loop, so it runs only when the form has at least one control; a form
                             // with no controls falls through to the settings below.
                             if (pobjForm.Name == "frmAlgoOrderCreater" || pobjForm.Name == "frmMask" || pobjForm.Name == "frmNewOrderInstruction" || pobjForm.Name == "frmSecInfo" || pobjForm.Name == "frmOrderEntry" || pobjForm.Name == "frmOrderEntryDrv" || pobjForm.Name == "frmPriceWarning" || pobjForm.Name == "frmFillDetails" || pobjForm.Name == "frmSimultaneousOrderEntry" || pobjForm.Name == "frmSpreadOrderEntry" || pobjForm.Name == "frmBcastStatus" || pobjForm.Name == "frmOBDecPlaces" || pobjForm.Name == "frmManualFills" || pobjForm.Name == "frmStatusScreen")
-                                return;
+                                break;
                             // Passing false sets every child control's RightToLeft to No, even
                             // though the RTL branch sets the form itself to Yes.
                             SetScreenLayout(ref ctrl, false, pobjForm.Name);
@@ -80,9 +80,9 @@ namespace EvtaNo.BNCSUI
                         {
                             Control ctrl = pobjForm.Controls[i];
                             if (pobjForm.GetType() == typeof(frmMarketWatch))
-                                return;
+                                break;
                             if (pobjForm.Name == "frmAlgoOrderCreater" || pobjForm.Name == "frmMask" || pobjForm.Name == "frmNewOrderInstruction" || pobjForm.Name == "frmSecInfo" || pobjForm.Name == "frmOrderEntry" || pobjForm.Name == "frmOrderEntryDrv" || pobjForm.Name == "frmPriceWarning" || pobjForm.Name == "frmFillDetails" || pobjForm.Name == "frmSimultaneousOrderEntry" || pobjForm.Name == "frmSpreadOrderEntry" || pobjForm.Name == "frmBcastStatus" || pobjForm.Name == "frmOBDecPlaces" || pobjForm.Name == "frmManualFills" || pobjForm.Name == "frmStatusScreen")
-                                return;
+                                break;
                             SetScreenLayout(ref ctrl, false, pobjForm.Name);
                         }
                         break;
@@ -389,21 +389,20 @@ namespace EvtaNo.BNCSUI
             else if (pobjControl is MenuStrip)
             {
                 ((MenuStrip)(pobjControl)).BackColor = ObjMenuBackColorTheme;
-                // The foreach casts every item to ToolStripMenuItem, so a separator or any other
-                // item type in the menu throws an InvalidCastException here. Only two levels below
-                // the top are restyled.
-                foreach (ToolStripMenuItem menuItem in ((MenuStrip)(pobjControl)).Items)
+                // Only ToolStripMenuItem entries are restyled; separators and other item types are
+                // skipped. Only two levels below the top are restyled.
+                foreach (ToolStripMenuItem menuItem in ((MenuStrip)(pobjControl)).Items.OfType<ToolStripMenuItem>())
                 {
 
                     menuItem.BackColor = ObjBCTheme;
-                    foreach (ToolStripMenuItem subMenu in menuItem.DropDownItems)
+                    foreach (ToolStripMenuItem subMenu in menuItem.DropDownItems.OfType<ToolStripMenuItem>())
                     {
                         subMenu.BackColor = ObjBCTheme;
                         subMenu.Font = new Font("Verdana", 8.0f, FontStyle.Regular);
                         subMenu.AutoSize = true;
                         // Negative vertical padding tightens the rows of the drop-down lists.
                         subMenu.Padding = new Padding(0, -2, 0, -2);
-                        foreach (ToolStripMenuItem subMenu1 in subMenu.DropDownItems)
+                        foreach (ToolStripMenuItem subMenu1 in subMenu.DropDownItems.OfType<ToolStripMenuItem>())
                         {
                             subMenu1.BackColor = ObjBCTheme;
                             subMenu1.Font = new Font("Verdana", 8.0f, FontStyle.Regular);
@@ -416,9 +415,9 @@ namespace EvtaNo.BNCSUI
             else if (pobjControl is ContextMenuStrip)
             {
                 ((ContextMenuStrip)(pobjControl)).BackColor = ContextMenuStripBackColor;
-                // Items are cast the same way here, so a separator in a context menu throws as
-                // well.
-                foreach (ToolStripMenuItem menuItem in ((ContextMenuStrip)(pobjControl)).Items)
+                // Items are filtered the same way here, so separators in a context menu are
+                // skipped as well.
+                foreach (ToolStripMenuItem menuItem in ((ContextMenuStrip)(pobjControl)).Items.OfType<ToolStripMenuItem>())
                 {
 
                     // Context menu items use the non-editable colour, while the strip itself uses
@@ -427,7 +426,7 @@ namespace EvtaNo.BNCSUI
                     menuItem.Font = new Font("Verdana", 8.0f, FontStyle.Regular);
                     menuItem.AutoSize = true;
                     menuItem.Padding = new Padding(0, -2, 0, -2);
-                    foreach (ToolStripMenuItem subMenu in menuItem.DropDownItems)
+                    foreach (ToolStripMenuItem subMenu in menuItem.DropDownItems.OfType<ToolStripMenuItem>())
                     {
                         subMenu.BackColor = objNonEditableControlTheme;
                         subMenu.Font = new Font("Verdana", 8.0f, FontStyle.Regular);
