@@ -606,7 +606,6 @@ namespace EvtaNo.BNCSUI
                     {
                         exchOrdNo = clsBALCommon.gobjclsFunction.ConvertToDouble(buyOrdersTable.Rows[rowIndex]["EXCH_ORD_ORDER_NO"].ToString());
                         expDate = buyOrdersTable.Rows[rowIndex][colTrdORD_EXP_DATE].ToString();
-                        legNo = clsBALCommon.gobjclsFunction.ConvertToInt(sellOrdersTable.Rows[rowIndex]["ORD_LEG_NO"].ToString());
                         // Each spread row is paired with the row on the other side that carries
                         // the same exchange order number. The number passes through a double and
                         // back to text, so 12345 is matched as '12345'. Only the first match is
@@ -615,8 +614,10 @@ namespace EvtaNo.BNCSUI
                         if (arrLocalRows != null && arrLocalRows.Length > 0)
                         {
                             string expDate1 = arrLocalRows[0][colTrdORD_EXP_DATE].ToString();
-                            // Combined expiry order: with leg number 2 the buy-side expiry comes
-                            // first; with any other leg number the sell-side expiry comes first.
+                            legNo = clsBALCommon.gobjclsFunction.ConvertToInt(arrLocalRows[0]["ORD_LEG_NO"].ToString());
+                            // Combined expiry order: with the paired sell leg's number 2 the
+                            // buy-side expiry comes first; with any other leg number the sell-side
+                            // expiry comes first.
                             if (legNo == 2)
                             {
                                 buyOrdersTable.Rows[rowIndex]["SCM_COMB_EXP"] = clsBALCommon.gobjclsFunction.getConcatenateDate(expDate, expDate1);
@@ -2079,7 +2080,7 @@ namespace EvtaNo.BNCSUI
             btnQuery.Enabled = enableDisable;
             btnRefresh.Enabled = enableDisable;
             btnClose.Enabled = enableDisable;
-            grpSearch.Enabled = false;
+            grpSearch.Enabled = enableDisable;
             fpBuyActivity.Enabled = enableDisable;
             fpSellActivity.Enabled = enableDisable;
         }
@@ -2334,8 +2335,7 @@ namespace EvtaNo.BNCSUI
                 Task.Run(() => 
                 {
                     clsFunctions.ExportData(DummySpread, lstrFileName + ".xls");
-                    btnExport.Enabled = true;
-                });
+                }).ContinueWith(t => { btnExport.Enabled = true; }, TaskScheduler.FromCurrentSynchronizationContext());
 
             }
             catch (Exception ex)

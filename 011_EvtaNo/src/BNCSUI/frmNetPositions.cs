@@ -484,8 +484,7 @@ namespace EvtaNo.BNCSUI
                     {
                         // ".xls" is always appended to whatever name the dialog returned.
                         clsFunctions.ExportData(DummySpread, mstrFileName + ".xls");
-                        btnExport.Enabled = true;
-                    });
+                    }).ContinueWith(t => { btnExport.Enabled = true; }, TaskScheduler.FromCurrentSynchronizationContext());
                 }
                 catch (Exception exp)
                 {

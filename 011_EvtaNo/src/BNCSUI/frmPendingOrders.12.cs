@@ -260,9 +260,6 @@ namespace EvtaNo.BNCSUI
                     {
                         ldblExchOrdOrderNo = clsBALCommon.gobjclsFunction.ConvertToDouble(dtbBuyPend.Rows[liCnt]["EXCH_ORD_ORDER_NO"].ToString());
                         lstrExpDate = dtbBuyPend.Rows[liCnt]["EXPIRY_DATE"].ToString();
-                        // The leg number comes from the sell-pending row at the same index as this
-                        // buy row, and the sell table can hold fewer rows than the buy table.
-                        lintLegNo = clsBALCommon.gobjclsFunction.ConvertToInt(dtbSellPend.Rows[liCnt]["ORD_LEG_NO"].ToString());
                         // Spread legs are paired across the two tables by exchange order number,
                         // so each buy leg looks up its partner in the sell table; only the first
                         // match is used.
@@ -270,6 +267,8 @@ namespace EvtaNo.BNCSUI
                         if ((drow != null && drow.Length > 0))
                         {
                             string lstrCompExpDate = drow[0]["EXPIRY_DATE"].ToString();
+                            // The leg number is the matching sell leg's.
+                            lintLegNo = clsBALCommon.gobjclsFunction.ConvertToInt(drow[0]["ORD_LEG_NO"].ToString());
                             // For leg 2, the buy row's own expiry goes first in the combined
                             // expiry, followed by the matching sell leg's expiry; any other leg
                             // number puts the sell leg's expiry first. The sell loop below fills

@@ -327,9 +327,7 @@ namespace EvtaNo.BNCSUI
                 {
                     clsFunctions.ExportData(DummySpread, lstrFileName + ".xls");
 
-                    btnExport.Enabled = true;
-
-                });
+                }).ContinueWith(t => { btnExport.Enabled = true; }, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
             }
             catch (Exception ex)
             {

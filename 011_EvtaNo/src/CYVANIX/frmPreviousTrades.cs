@@ -604,8 +604,7 @@ namespace EvtaNo.BNCSUI
                     {
                         RaldeVia.MiraVex.clsFunctions.ExportData
                             (DummySpread, lstrFileName + ".xls");
-                        btnExport.Enabled = true;
-                    });
+                    }).ContinueWith(t => { btnExport.Enabled = true; }, TaskScheduler.FromCurrentSynchronizationContext());
                 }
                 else
                 {
