@@ -1156,14 +1156,13 @@ namespace EvtaNo.BNCSUI
 
                             // Rows 0 to 499 have already been sent, so the 501st row stops the
                             // batch. For example, with 520 rows chosen, the first 500 are added.
-                            // Returning here also skips the streamer request and the broadcast
-                            // handling below.
+                            // Leaving the loop here still runs the streamer request and the
+                            // broadcast handling below, and the chosen list is cleared afterwards.
                             if (liGridRowIndex >= 500)
                             {
                                 lblErrMsg.Text = "Security in MarketWatch is More than 500.Can not Add More than 500";
                                 clsBALCommon.gobjclsFunction.MessageBoxShow("Security in MarketWatch is More than 500.Can not Add More than 500.Only First 500 Securities added to Market Watch", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                                dgvSelected.Rows.Clear();
-                                return;
+                                break;
                             }
 
                             // mktWatchindex is a field, so only the first security passed in the
