@@ -243,10 +243,9 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else
                                 {
-                                    // This non-NR list also includes BSE Derivative Margin,
-                                    // although BSE derivatives are not in this branch's condition.
-                                    // It is the same list as the all-four case.
-                                    arrHoldTradeType = new string[] { "NSE Equity CASH" + "\t" + "BSE Equity CASH" + "\t" + "NSE Equity Margin" + "\t" + "BSE Derivative Margin" + "\t" + "NSE Derivative Margin" + "\t" + "BSE Equity Margin" };
+                                    // This non-NR list leaves out BSE Derivative Margin, because
+                                    // BSE derivatives are not in this branch's condition.
+                                    arrHoldTradeType = new string[] { "NSE Equity CASH" + "\t" + "BSE Equity CASH" + "\t" + "NSE Equity Margin" + "\t" + "NSE Derivative Margin" + "\t" + "BSE Equity Margin" };
                                 }
                             }
                             else if (clsVariables.gblnBSE && clsVariables.gblnNSE && clsVariables.gblnBSEDrv)
