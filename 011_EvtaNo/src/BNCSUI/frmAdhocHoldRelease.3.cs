@@ -99,12 +99,13 @@ namespace EvtaNo.BNCSUI
                         dtIntDatatable = clsBALCommon.gobjclsFunction.ExecuteReader(strIntSql);
                         if (dtIntDatatable != null && dtIntDatatable.Rows.Count > 0)
                         {
-                            // An empty privilege flag only sets a message and does not return, so
-                            // the request still goes out with whatever prodPrivs the form already
-                            // held.
+                            // An empty privilege flag sets a message and stops the release, so no
+                            // request goes out with whatever prodPrivs the form already held.
                             if (dtIntDatatable.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString() == string.Empty)
                             {
                                 lblErrorMessage.Text = ("This client does not have any product privilege");
+                                txtClientIDBank.Enabled = true;
+                                return;
                             }
                             else
                             {
@@ -326,7 +327,16 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // Any exception is only logged; the controls locked above stay locked.
+                // Any exception is logged, shown to the user and the controls locked above are
+                // unlocked again.
+                lblErrorMessage.Text = ex.Message;
+                btnBankHold.Visible = clsVariables.gbBankHold;
+                btnBankRelease.Visible = true;
+                cboBankDetails.Enabled = true;
+                cboBankName.Enabled = true;
+                chkBank.Enabled = true;
+                tbDP.Enabled = true;
+                btnClose.Enabled = true;
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOG_FILE, "frmAdhocHoldRelease", "btnBankRelease_Click", ex, string.Empty, clsConstantsEnums.EnumCriticality.FATAL, clsConstantsEnums.EnumRespOutputColor.BLACK, string.Empty, clsConstantsEnums.EnumRequestType.WORK_JOB);
             }
         }

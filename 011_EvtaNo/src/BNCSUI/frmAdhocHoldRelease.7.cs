@@ -92,9 +92,8 @@ namespace EvtaNo.BNCSUI
                         if (dtResult != null && dtResult.Rows.Count > 0)
                         {
                             clsVariables.gstrOWSClientType = dtResult.Rows[0]["cm_client_type"].ToString();
-                            // A missing product privilege only shows a message and does not
-                            // return, so the request is still sent.
-                            if (dtResult.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString() == String.Empty) { lblErrorMessage.Text = "This client does not have any product privilege"; }
+                            // A missing product privilege shows a message and stops the request.
+                            if (dtResult.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString() == String.Empty) { lblErrorMessage.Text = "This client does not have any product privilege"; txtClientIDBank.Enabled = true; return; }
                             else
                             {
                                 prodPrivs = InitProdPrivs(txtClientIDBank.Text);
@@ -141,7 +140,7 @@ namespace EvtaNo.BNCSUI
                     if (dtResult != null && dtResult.Rows.Count > 0)
                     {
                         clsVariables.gstrOWSClientType = dtResult.Rows[0]["cm_client_type"].ToString();
-                        if (dtResult.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString() == String.Empty) { lblErrorMessage.Text = "This client does not have any product privilege"; }
+                        if (dtResult.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString() == String.Empty) { lblErrorMessage.Text = "This client does not have any product privilege"; return; }
                         else
                         {
                             // Privileges are built from the text box even though the lookup above
@@ -397,7 +396,7 @@ namespace EvtaNo.BNCSUI
                         if (dtResult != null && dtResult.Rows.Count > 0)
                         {
                             clsVariables.gstrOWSClientType = dtResult.Rows[0]["cm_client_type"].ToString();
-                            if (dtResult.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString() == String.Empty) { lblErrorMessage.Text = "This client does not have any product privilege"; }
+                            if (dtResult.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString() == String.Empty) { lblErrorMessage.Text = "This client does not have any product privilege"; return; }
                             else
                             {
                                 prodPrivs = InitProdPrivs(txtClientIDBank.Text);

@@ -342,6 +342,7 @@ namespace EvtaNo.BNCSUI
                                     if (string.Equals(dtResult.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString(), string.Empty))
                                     {
                                         lblErrorMessage.Text = "This client does not have any product privilege";
+                                        return;
                                     }
                                     else
                                     {
@@ -533,6 +534,7 @@ namespace EvtaNo.BNCSUI
                                 if (string.Equals(dtResult.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString(), string.Empty))
                                 {
                                     lblErrorMessage.Text = "This client does not have any product privilege";
+                                    return;
                                 }
                                 else
                                 {
