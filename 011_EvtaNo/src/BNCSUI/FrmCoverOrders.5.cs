@@ -197,12 +197,19 @@ namespace EvtaNo.BNCSUI
                             OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                             byte[] sendData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                             clsMain.gobjFrmMdi.SendDataToOrs(sendData);
-                            while (!tokenRecieved)
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
                                 // refreshing the screen
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             UnSubscribeEventsforToken();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
                             if (lblErrMsg.Text != "")
                             {
                                 return;
@@ -430,12 +437,19 @@ namespace EvtaNo.BNCSUI
                                     OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                                     byte[] sendData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                                     clsMain.gobjFrmMdi.SendDataToOrs(sendData);
-                                    while (!tokenRecieved)
+                                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                                     {
                                         // refreshing the screen
                                         Application.DoEvents();
+                                        System.Threading.Thread.Sleep(1);
                                     }
                                     UnSubscribeEventsforToken();
+                                    if (!tokenRecieved)
+                                    {
+                                        if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                        return;
+                                    }
                                     if (lblErrMsg.Text != "")
                                     {
                                         return;
@@ -611,12 +625,19 @@ namespace EvtaNo.BNCSUI
                                     OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                                     byte[] sendData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                                     clsMain.gobjFrmMdi.SendDataToOrs(sendData);
-                                    while (!tokenRecieved)
+                                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                                     {
                                         // refreshing the screen
                                         Application.DoEvents();
+                                        System.Threading.Thread.Sleep(1);
                                     }
                                     UnSubscribeEventsforToken();
+                                    if (!tokenRecieved)
+                                    {
+                                        if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                        return;
+                                    }
                                     if (lblErrMsg.Text != "")
                                     {
                                         return;

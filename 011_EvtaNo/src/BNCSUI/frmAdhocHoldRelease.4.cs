@@ -403,11 +403,28 @@ namespace EvtaNo.BNCSUI
 						// The loop pumps the message queue so ITS_Token_Received can run and set
 						// tokenRecieved; RandomTokenGen is read into the URL only after the flag
 						// turns true.
-						while (tokenRecieved == false)
+						// The wait also ends after the request timer's interval, when the timer stops
+						// or when the form closes.
+						DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+						while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && tmrAdhocHold.Enabled && !this.IsDisposed)
 						{
 							Application.DoEvents();
+							System.Threading.Thread.Sleep(1);
 						}
 						socketLayer.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(this.ITS_Token_Received);
+						if (tokenRecieved == false)
+						{
+							if (!this.IsDisposed)
+							{
+								lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+								tmrAdhocHold.Enabled = false;
+								tbDP.Enabled = true;
+								btnBankSubmit.Enabled = true;
+								btnBankCancel.Enabled = true;
+								btnClose.Enabled = true;
+							}
+							return;
+						}
 
 						if ("NORBENO".Equals(clsVariables.gstrOrganisation))
 						{

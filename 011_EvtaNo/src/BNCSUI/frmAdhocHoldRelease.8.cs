@@ -412,17 +412,31 @@ namespace EvtaNo.BNCSUI
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                         byte[] TokenReq = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientIDBank.Text.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(TokenReq);
-                        // This loop has no timeout and only ends once tokenRecieved turns true.
-                        // Application.DoEvents keeps pumping UI messages so that the subscribed
-                        // handler can run on this thread while the click handler is still on the
-                        // stack.
-                        while (!tokenRecieved)
+                        // This loop ends once tokenRecieved turns true, after the request timer's
+                        // interval or when the form closes. Application.DoEvents keeps pumping UI
+                        // messages so that the subscribed handler can run on this thread while the
+                        // click handler is still on the stack.
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                         // The handler is detached right after the wait, so token replies to later
                         // requests from elsewhere do not reach this form.
                         socketLayer.RaiseMFDTokenGenResp -= ITS_Token_Received;
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed)
+                            {
+                                lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+                                tmrAdhocHold.Enabled = false;
+                                btnDpSubmit.Enabled = true;
+                                btnDpCancel.Enabled = true;
+                                btnClose.Enabled = true;
+                            }
+                            return;
+                        }
                         if (clsVariables.gstrOrganisation == "NORBENO")
                         {
                             strResponse = clsBALCommon.gobjclsLogin.Its_Hold_Rel_Servlet_Ows + "transactionType=1&clientId=" + strClientId + "&userId=" + clsBALCommon.gobjclsLogin.UserId + "&symbol=" + strScripName + "&productId=" + productId + "&DPId=" + dpCode + "&DPAccNo=" + accountNumber + "&securityQty=" + DPReleaseQty.ToString() + "&flag=" + strHold + "&channel=" + clsVariables.gstrUserType + "&ISIN=" + strIsinCode + "&OWSPassword=" + clsBALCommon.gobjclsLogin.ItS_Hold_Rel_Servlet_Pass_Ows + "&terminal=" + terminal + "&clientType=" + strOrderFlag + "&exchange=ALL&productId=" + productId + "&segment=" + market + "&RT_TOKEN=" + RandomTokenGen.ToString();

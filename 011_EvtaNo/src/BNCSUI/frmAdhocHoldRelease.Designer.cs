@@ -242,12 +242,22 @@ namespace EvtaNo.BNCSUI
                                     byte[] byRawData = MiraVex.clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientIDBank.Text.Trim(), OrderSequenceNo);
                                     clsMain.gobjFrmMdi.SendDataToOrs(byRawData);
 
-                                    while (!tokenRecieved)
+                                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+                                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                                     {
                                         Application.DoEvents();
+                                        System.Threading.Thread.Sleep(1);
                                     }
 
                                     socketLayer.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                                    if (!tokenRecieved)
+                                    {
+                                        if (!this.IsDisposed)
+                                        {
+                                            lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+                                        }
+                                        return;
+                                    }
                                     sUrl = sUrl + "&RT_TOKEN=" + RandomTokenGen.ToString();
                                     sUrl = $"{MiraVex.clsBALCommon.gobjclsLogin.Its_UPI_Hold_URL}reqFrom=payment&publicnet=true&PublicNetReq=" + Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(sUrl));
                                     EnableDisableforUPI(false);

@@ -180,7 +180,13 @@ namespace EvtaNo.BNCSUI
                         // Pumps the message loop until the token reply sets tokenRecieved, so
                         // RandomTokenGen holds the fresh token only after this loop; the button
                         // stays clickable meanwhile, since it is disabled only further down.
-                        while (!tokenRecieved) { Application.DoEvents(); }
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed) { Application.DoEvents(); System.Threading.Thread.Sleep(1); }
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
                         // Any text in lblMsg after the wait stops the hold here without sending
                         // anything, so the label must be empty when the token request goes out.
                         if(!string.IsNullOrEmpty(lblMsg.Text.Trim()))
@@ -288,7 +294,13 @@ namespace EvtaNo.BNCSUI
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                         byte[] result = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(msclient.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(result);
-                        while (!tokenRecieved) { Application.DoEvents(); }
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed) { Application.DoEvents(); System.Threading.Thread.Sleep(1); }
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
                         if(!string.IsNullOrEmpty(lblMsg.Text.Trim()))
                         {
                             return;

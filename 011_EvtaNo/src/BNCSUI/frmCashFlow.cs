@@ -220,13 +220,20 @@ namespace EvtaNo.BNCSUI
                     // handler. It ends only when that handler sets tokenRecieved, which it does on
                     // success and on error replies, but only for a reply carrying this
                     // OrderSequenceNo.
-                    while (tokenRecieved == false)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
                     // The handler is detached as soon as the reply arrives, so later token replies
                     // are not handled by this form.
                     UnSubscribeEvents();
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) this.lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
                     // The handler clears lblErrMsg on success and fills it on every failure. Any
                     // text here therefore means there is no usable token, and no request is sent.
                     if (lblErrMsg.Text != "")

@@ -207,13 +207,20 @@ namespace EvtaNo.BNCSUI
                             byte[] btsTokenMsg = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                             clsMain.gobjFrmMdi.SendDataToOrs(btsTokenMsg);
                             // Pumps the message loop until the token handler sets tokenRecieved,
-                            // so the form stays responsive while the reply comes back; nothing
-                            // here ends the wait other than that flag.
-                            while (tokenRecieved == false)
+                            // so the form stays responsive while the reply comes back; the wait
+                            // also ends after 20 s or when the form closes.
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             UnSubscribeEventsforToken();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
                             // A non-empty error label after the wait means the token handler
                             // reported a failure, so no hold request is built or sent.
                             if (lblErrorMsg.Text != "")
@@ -451,11 +458,18 @@ namespace EvtaNo.BNCSUI
                             OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                             byte[] btsTokenMsg = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                             clsMain.gobjFrmMdi.SendDataToOrs(btsTokenMsg);
-                            while (tokenRecieved == false)
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             UnSubscribeEventsforToken();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
 
                             if (lblErrorMsg.Text != "")
                             {

@@ -62,16 +62,27 @@ namespace EvtaNo.BNCSUI
                         clsMain.gobjFrmMdi.SendDataToOrs(bMFDReqData);
 
                         // This busy-waits on the UI thread until ITS_Token_Received sets
-                        // tokenRecieved. DoEvents keeps the form pumping messages, but there is no
-                        // timeout, so the loop spins for as long as no token response arrives.
-                        while (!tokenRecieved)
+                        // tokenRecieved. DoEvents keeps the form pumping messages, and the wait
+                        // also ends after 20 s or when the form closes.
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
 
                         // The handler is detached once the token is in, so a later token response
                         // cannot change RandomTokenGen for this request.
                         mobjSocketLayer.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed)
+                            {
+                                ErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                cmdClose.Enabled = true;
+                            }
+                            return lsRequest;
+                        }
 
                         // This is the same query as the non-token path, plus RT_TOKEN. productId
                         // appears twice in both versions, so any parameter change has to be made

@@ -257,11 +257,18 @@ namespace EvtaNo.BNCSUI
                     // posted by ITS_Token_Received can run on this thread. The loop ends only when
                     // a response carrying this OrderSequenceNo sets tokenRecieved. Responses with
                     // other sequence numbers leave it false.
-                    while (tokenRecieved != true)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (tokenRecieved != true && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
                     UnSubscribeEvents();
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) lblError.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
                     // The token handler sets lblError to empty on success and to a message on
                     // every failure it reports. Any text here means no usable token, so the query
                     // is not sent.

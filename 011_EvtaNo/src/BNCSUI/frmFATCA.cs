@@ -220,11 +220,18 @@ namespace EvtaNo.BNCSUI
                         // The token handler reaches this thread through BeginInvoke, so it can
                         // only run while this loop pumps messages. The loop ends once the handler
                         // sets tokenRecieved, whether the token arrived or failed.
-                        while (!tokenRecieved)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                         UnSubscribeEvents();
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblError.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
                         // The handler writes lblError only on failure, and the label was cleared
                         // when this click began, so any text means the token step failed.
                         if (lblError.Text != "")

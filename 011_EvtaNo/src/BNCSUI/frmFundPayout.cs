@@ -386,13 +386,22 @@ namespace EvtaNo.BNCSUI
                     // ITS_Token_Received through BeginInvoke on this same UI thread. Other UI
                     // events, such as clicks, key presses or a second Leave, can also run during
                     // the wait.
-                    while (!tokenRecieved)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
+                    {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
+                    }
 
                     // The handler is detached once the wait ends, so later token replies are not
                     // handled by this form.
                     if (mobjSocket != null)
                         mobjSocket.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) this.lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
 
                     // ITS_Token_Received clears the label on success and fills it on failure, so
                     // any text left here means no usable token was obtained.
@@ -735,11 +744,20 @@ namespace EvtaNo.BNCSUI
                         byte[] objTokenReq = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(objTokenReq);
 
-                        while (!tokenRecieved)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
+                        {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
+                        }
 
                         if (mobjSocket != null)
                             mobjSocket.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) this.lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
 
                         if (this.lblErrorMessage.Text != "") return;
                         itsMsg = clsVariables.gsPayoutServlet + "userId=" + clsBALCommon.gobjclsLogin.UserId +
@@ -1015,11 +1033,20 @@ namespace EvtaNo.BNCSUI
                     byte[] objTokenReq = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                     clsMain.gobjFrmMdi.SendDataToOrs(objTokenReq);
 
-                    while (!tokenRecieved)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
+                    {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
+                    }
 
                     if (mobjSocket != null)
                         mobjSocket.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) this.lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
 
                     if (this.lblErrorMessage.Text != "") return;
                     itsMsg = clsVariables.gsPayoutServlet + "userId=" + clsBALCommon.gobjclsLogin.UserId +

@@ -513,9 +513,11 @@ namespace EvtaNo.BNCSUI
 					// Pumps the message queue so that ITS_Token_Received, which arrives through
 					// BeginInvoke, can run on this thread. That handler sets tokenRecieved on both
 					// success and failure, but only for a response that carries OrderSequenceNo.
-					while (tokenRecieved == false)
+					DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+					while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
 					{
 						System.Windows.Forms.Application.DoEvents();
+						System.Threading.Thread.Sleep(1);
 					}
 
 					if (mobjSocket != null)
@@ -523,6 +525,11 @@ namespace EvtaNo.BNCSUI
 						// Detached once the token has arrived, so later token responses no longer
 						// run ITS_Token_Received on this form.
 						this.mobjSocket.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+					}
+					if (!tokenRecieved)
+					{
+						if (!this.IsDisposed) this.lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+						return;
 					}
 					// ITS_Token_Received leaves this label empty only when the token belongs to
 					// the current client. Any text here means no usable token was received, so no

@@ -129,11 +129,13 @@ namespace EvtaNo.BNCSUI
                     // The token reply reaches ITS_Token_Received through BeginInvoke, which posts
                     // it to this form's message queue. Application.DoEvents keeps that queue
                     // pumping so the handler can run and set tokenRecieved; a plain blocking wait
-                    // would never see the flag change. The loop ends only when a reply with the
-                    // matching sequence number arrives.
-                    while (!tokenRecieved)
+                    // would never see the flag change. The loop ends when a reply with the
+                    // matching sequence number arrives, after 20 s or when the form closes.
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
 
                     if (mobjSocket != null)
@@ -141,6 +143,11 @@ namespace EvtaNo.BNCSUI
                         // Unsubscribing after the wait stops later token replies from reaching
                         // this form outside a request.
                         mobjSocket.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                    }
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
                     }
 
                     // Any text here means the token step failed. ITS_Token_Received replaces the
@@ -566,14 +573,21 @@ namespace EvtaNo.BNCSUI
                         Byte[] RandomTokenGenReq = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(RandomTokenGenReq);
 
-                        while (!tokenRecieved)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
 
                         if (mobjSocket != null)
                         {
                             mobjSocket.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                        }
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
                         }
 
                         if (lblErrorMessage.Text != "")
@@ -907,14 +921,21 @@ namespace EvtaNo.BNCSUI
                     Byte[] RandomTokenGenReq = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                     clsMain.gobjFrmMdi.SendDataToOrs(RandomTokenGenReq);
 
-                    while (!tokenRecieved)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
 
                     if (mobjSocket != null)
                     {
                         mobjSocket.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                    }
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) lblErrorMessage.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
                     }
 
                     if (lblErrorMessage.Text != "")

@@ -1380,14 +1380,21 @@ namespace EvtaNo.BNCSUI
                     // BeginInvoke posted from the socket thread reach ITS_Token_Received on this
                     // UI thread. Only a reply whose sequence number equals OrderSequenceNo ends
                     // the wait, and it ends on success and on both failure paths.
-                    while (!tokenRecieved)
+                    System.DateTime tokenWaitEnd = System.DateTime.Now.AddMilliseconds(20000);
+                    while (!tokenRecieved && System.DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
 
                     if (!(mobjSock == null))
                     {
                         mobjSock.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                    }
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) lblError.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
                     }
 
                     // ITS_Token_Received clears lblError on success and writes a message on

@@ -145,11 +145,22 @@ namespace EvtaNo.BNCSUI
                     // OrderSequenceNo and this client id. Application.DoEvents keeps the window
                     // pumping messages meanwhile, so other handlers on this form can run during
                     // the wait.
-                    while (tokenRecieved == false)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+                    while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
                     mobjSocket.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed)
+                        {
+                            ErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            cmdClose.Enabled = true;
+                        }
+                        return;
+                    }
                     if (clsVariables.gstrOrganisation == "NORBENO")
                     {
                         // For banks flagged "Y", the request omits OWSPassword. Instead it is

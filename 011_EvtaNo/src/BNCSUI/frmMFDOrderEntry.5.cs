@@ -153,11 +153,18 @@ namespace EvtaNo.BNCSUI
                             RandomTokenGen = 0;
                             OrderSequenceNo =clsVariables.GetOrderSequenceNo();
                             byte[] ltokenData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo); clsMain.gobjFrmMdi.SendDataToOrs(ltokenData);
-                            while (tokenRecieved == false)
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             UnSubscribeEventsforToken();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
                             if (lblErrMsg.Text != "")
                             {
                                 return;
@@ -303,11 +310,18 @@ namespace EvtaNo.BNCSUI
                             RandomTokenGen = 0;
                             OrderSequenceNo =clsVariables.GetOrderSequenceNo();
                             byte[] ltokenData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo); clsMain.gobjFrmMdi.SendDataToOrs(ltokenData);
-                            while (tokenRecieved == false)
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             UnSubscribeEventsforToken();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
                             if (lblErrMsg.Text != "")
                             {
                                 return;

@@ -473,14 +473,21 @@ namespace EvtaNo.BNCSUI
                             // only run while this loop pumps messages through DoEvents; the loop
                             // ends once ITS_Token_Received sets tokenRecieved, whether the token
                             // came back good or with an error.
-                            while (!tokenRecieved)
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
 
                                 System.Windows.Forms.Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             // Detach right after the wait, so later token replies meant for other
                             // requests are not handled by this form.
                             UnSubscribeEventsforToken();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
 
                             // This is the same query as the plain branch below, plus RT_TOKEN. For
                             // the listed organisations it is then Base64-encoded as UTF-8 and

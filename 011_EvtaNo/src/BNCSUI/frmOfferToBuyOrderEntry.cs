@@ -1016,11 +1016,18 @@ namespace EvtaNo.BNCSUI
                     // tokenRecieved. Every branch of that handler that matches OrderSequenceNo
                     // sets the flag. A reply carrying any other sequence number leaves the flag
                     // false, and the loop keeps running.
-                    while (!tokenRecieved)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         System.Windows.Forms.Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
                     this.UnSubscribeEventsforToken();
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) lblError.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
 
                     // On success ITS_Token_Received leaves lblError empty, and it fills the label
                     // on every failure path. A non-empty label here therefore means no usable

@@ -200,12 +200,19 @@ namespace EvtaNo.BNCSUI
                                 byte[] buffer = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                                 clsMain.gobjFrmMdi.SendDataToOrs(buffer);
 
-                                while (!tokenRecieved)
+                                DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                                while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                                 {
                                     Application.DoEvents();
+                                    System.Threading.Thread.Sleep(1);
                                 }
 
                                 UnSubscribeEventsforToken();
+                                if (!tokenRecieved)
+                                {
+                                    if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                    return;
+                                }
 
                                 if (lblErrMsg.Text != "")
                                 {
@@ -436,12 +443,19 @@ namespace EvtaNo.BNCSUI
                                 byte[] buffer = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                                 clsMain.gobjFrmMdi.SendDataToOrs(buffer);
 
-                                while (!tokenRecieved)
+                                DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                                while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                                 {
                                     Application.DoEvents();
+                                    System.Threading.Thread.Sleep(1);
                                 }
 
                                 UnSubscribeEventsforToken();
+                                if (!tokenRecieved)
+                                {
+                                    if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                    return;
+                                }
 
                                 if (lblErrMsg.Text != "")
                                 {

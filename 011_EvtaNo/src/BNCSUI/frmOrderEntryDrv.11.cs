@@ -240,12 +240,19 @@ namespace EvtaNo.BNCSUI
                         var tokenRequest = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(tokenRequest);
                         // Keeps pumping UI messages until the subscribed token handler sets
-                        // tokenRecieved. If that flag is never set, this loop never exits.
-                        while (!tokenRecieved)
+                        // tokenRecieved. The wait also ends after 20 s or when the form closes.
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                         UnSubscribeEventsforToken();
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
 
                         // Any text in lblErrMsg after the wait counts as a token failure. Earlier
                         // exits all return before this point, so on this path the label is

@@ -217,13 +217,20 @@ namespace EvtaNo.BNCSUI
 
                         // Blocks here, pumping window messages, until the token event handler sets
                         // tokenRecieved; the token reply arrives through those subscribed events,
-                        // so the loop only ends once that handler runs.
-                        while (tokenRecieved == false)
+                        // so the loop ends once that handler runs, after 20 s or when the form closes.
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
 
                         UnSubscribeEventsforToken();
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
 
                         // The token handlers report a failure through lblErrMsg, so any text there
                         // at this point stops the hold before a URL is built with the token.

@@ -190,11 +190,18 @@ namespace EvtaNo.BNCSUI
 								OrderSequenceNo);
 							clsMain.gobjFrmMdi.SendDataToOrs(btRequest);
 							// Loop until the token is received
-							while (!tokenRecieved)
+							DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+							while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
 							{
 								Application.DoEvents();
+								System.Threading.Thread.Sleep(1);
 							}
 							UnSubscribeEventsforToken();
+							if (!tokenRecieved)
+							{
+								if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+								return;
+							}
 							// The parameter list is the same as the branch without a token, apart
 							// from the trailing RT_TOKEN; keep the two in step when adding or
 							// renaming a field.
@@ -399,11 +406,18 @@ namespace EvtaNo.BNCSUI
 									OrderSequenceNo);
 								clsMain.gobjFrmMdi.SendDataToOrs(btRequest);
 								// Loop until the token is received
-								while (!tokenRecieved)
+								DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+								while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
 								{
 									Application.DoEvents();
+									System.Threading.Thread.Sleep(1);
 								}
 								UnSubscribeEventsforToken();
+								if (!tokenRecieved)
+								{
+									if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+									return;
+								}
 								
                                 // The DP request sends the scheme id as symbol, a fixed ISIN=0,
                                 // and both productId and ProductID with the value C.

@@ -77,14 +77,21 @@ namespace EvtaNo.BNCSUI
                 clsMain.gobjFrmMdi.SendDataToOrs(fndata);
 
                 //Wait till response is received
-                while (tokenRecieved != true)
+                DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                while (tokenRecieved != true && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                 {
                     // The token handler is marshalled with BeginInvoke onto this same UI thread,
                     // so messages must be pumped here or it would never run. The flag is set only
                     // when the sequence number, error id and client id all match.
                     System.Windows.Forms.Application.DoEvents();
+                    System.Threading.Thread.Sleep(1);
                 }
                 mobjMatrixSock.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                if (!tokenRecieved)
+                {
+                    if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                    return;
+                }
 
                 #endregion
 

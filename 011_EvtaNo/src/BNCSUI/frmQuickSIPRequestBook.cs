@@ -1583,13 +1583,20 @@ namespace EvtaNo.BNCSUI
                         // keeps the UI thread pumping, so the call posted by ITS_Token_Received
                         // can run here. It also lets other clicks on this form run during the
                         // wait.
-                        while (!tokenRecieved)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                         // Detached as soon as the token is in, so later token replies do not run
                         // this form's handler.
                         UnSubscribeEventsforToken();
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
                         // The button is disabled while the orders form is built and shown, then
                         // enabled again.
                         btnOrderDet.Enabled = false;
@@ -1659,11 +1666,18 @@ namespace EvtaNo.BNCSUI
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                         byte[] buffer = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(pobjTransferToOrderBook.ClientId.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(buffer);
-                        while (!tokenRecieved)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                         UnSubscribeEventsforToken();
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
                         btnPrevTrail.Enabled = false;
                         clsMain.gobjFrmMdi.gobjfrmQuickSipRequestOrders = new frmQuickSIPRequestOrders(pobjTransferToOrderBook, clsConstantsEnums.EnumSIPRequestType.PREVTRAIL, RandomTokenGen);
                         clsMain.gobjFrmMdi.gobjfrmQuickSipRequestOrders.Owner = clsMain.gobjFrmMdi;

@@ -1443,12 +1443,21 @@ namespace EvtaNo.BNCSUI
                         byte[] buffer = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(objSIPParameters.ClientId.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(buffer);
 
-                        while (!tokenRecieved)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
+                        {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
+                        }
 
                         // The handler is detached right after the reply, so later token traffic
                         // meant for other windows is not picked up here.
                         UnSubscribeEventsforToken();
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
 
                         // ITS_Token_Received fills lblErrMsg only when token generation failed.
                         // The label was cleared at the start of this click and again on success,
@@ -1588,10 +1597,19 @@ namespace EvtaNo.BNCSUI
                         byte[] buffer = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(objSIPParameters.ClientId.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(buffer);
 
-                        while (!tokenRecieved)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
+                        {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
+                        }
 
                         UnSubscribeEventsforToken();
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
 
                         if (lblErrMsg.Text != "")
                             return;

@@ -203,11 +203,18 @@ namespace EvtaNo.BNCSUI
                     // Blocks here while still pumping window messages, until the token handler
                     // sets tokenRecieved. The loop has no other exit, so the handler must set the
                     // flag on failure as well as on success.
-                    while (!tokenRecieved)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
                     UnSubscribeEventsforToken();             
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) lblErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
                     // lblErrorMsg was cleared on entry, so any text here was set while waiting for
                     // the token. It is taken as a failed token request, and no URL is built or
                     // sent.

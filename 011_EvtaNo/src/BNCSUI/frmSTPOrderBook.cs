@@ -1546,11 +1546,18 @@ namespace EvtaNo.BNCSUI
                     // Application.DoEvents keeps pumping messages, so the handler's BeginInvoke
                     // call can run inside this loop. A token response with another sequence number
                     // does not end the wait.
-                    while (!tokenRecieved)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
                     UnSubscribeEventsforToken();
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
 
                     // ITS_Token_Received leaves the label empty only on success. Any text here
                     // means the token was refused or came back for a different client.
@@ -1686,11 +1693,18 @@ namespace EvtaNo.BNCSUI
                     // Same wait as in btnPreviousTrail_Click. The loop ends only when a token
                     // response carrying OrderSequenceNo is handled, whether it succeeded or
                     // failed.
-                    while (!tokenRecieved)
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
                     UnSubscribeEventsforToken();
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
 
                     // The label was cleared at the top of this handler, so any text now came from
                     // ITS_Token_Received and means no usable token.

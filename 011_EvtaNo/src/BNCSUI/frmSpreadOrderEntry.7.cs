@@ -204,13 +204,20 @@ namespace EvtaNo.BNCSUI
 
                         // This busy-waits on the UI thread until ITS_Token_Received sets
                         // tokenRecieved. DoEvents keeps the message pump running so the response
-                        // can be handled. There is no timeout here, so the form stays in this loop
-                        // until a token response arrives.
-                        while (!tokenRecieved)
+                        // can be handled. The wait also ends after 20 s or when the form
+                        // closes.
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                         mobjMatrixSock.RaiseMFDTokenGenResp -= ITS_Token_Received;
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) this.lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
                         strPost = strPost + "&RT_TOKEN=" + RandomTokenGen.ToString();
                         // The whole query string built so far, token included, is Base64-encoded
                         // as one PublicNetReq parameter on a fresh base URL. So the fields above

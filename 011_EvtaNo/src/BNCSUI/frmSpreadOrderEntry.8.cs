@@ -157,11 +157,18 @@ namespace EvtaNo.BNCSUI
                             OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                             byte[] TokenGenerationData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                             clsMain.gobjFrmMdi.SendDataToOrs(TokenGenerationData);
-                            while (tokenRecieved == false)
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             mobjMatrixSock.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
                             if (lblErrMsg.Text != "")
                             {
                                 return;

@@ -171,16 +171,23 @@ namespace EvtaNo.BNCSUI
                             OnSendData(tokenpkt);
                             // Spins the message loop until ITS_Token_Received sets tokenRecieved;
                             // the token reply is raised through the socket event while this
-                            // handler is still running. There is no timeout here, so if no
-                            // matching reply arrives (wrong sequence number, error id, client
-                            // mismatch) this loop does not exit on its own.
-                            while (tokenRecieved != true)
+                            // handler is still running. If no matching reply arrives (wrong
+                            // sequence number, error id, client mismatch), the wait ends after 20 s
+                            // or when the form closes.
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (tokenRecieved != true && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             // Unsubscribe right after the token arrives so later token replies do
                             // not reach this form or change RandomTokenGen.
                             UnSubscribeEventsforToken();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblError.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
                             lsURLData = clsBALCommon.gobjclsLogin.ITS_DP_URL + "transactionType=" + ltransactionType.ToString() + "&" +
                                "clientId=" + Uri.EscapeDataString(txtClientId.Text.Trim()) + "&" +
                                "userId=" + clsBALCommon.gobjclsLogin.UserId + "&" +

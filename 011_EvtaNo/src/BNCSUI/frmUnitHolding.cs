@@ -1170,12 +1170,21 @@ namespace EvtaNo.BNCSUI
                             // request's sequence number, whether the token was accepted or
                             // refused, so leaving the loop does not by itself mean a token is
                             // held.
-                            while (!tokenRecieved)
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
+                            {
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
+                            }
 
                             // Detached once the wait ends, so token replies arriving later no
                             // longer reach this form.
                             UnSubscribeEvents();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblError.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
 
                             // lblError was cleared at the top of this click and is written here
                             // only by the token handler's failure branches. Non-empty text

@@ -163,19 +163,27 @@ namespace EvtaNo.BNCSUI
                         byte[] req = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(req);
 
-                        // This loop only ends once ITS_Token_Received sets tokenRecieved for a
-                        // reply whose sequence number matches OrderSequenceNo.
+                        // This loop ends once ITS_Token_Received sets tokenRecieved for a
+                        // reply whose sequence number matches OrderSequenceNo, after 20 s or
+                        // when the form closes.
                         // Application.DoEvents keeps the UI thread pumping messages so that
                         // handler, which is queued by BeginInvoke, can actually run here.
-                        while (tokenRecieved == false)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
 
                         // Detach right after the wait, so later token replies meant for other
                         // screens no longer reach this form. A new delegate instance detaches the
                         // old one because delegates compare equal by target and method.
                         mobjSocketLayer.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblCollReleaseErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
 
                         // The token path uses its own servlet base address and password and adds
                         // RT_TOKEN. The non-token path below builds the same fields against

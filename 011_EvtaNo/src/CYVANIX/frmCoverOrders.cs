@@ -498,16 +498,23 @@ namespace EvtaNo.BNCSUI
                         byte[] reqToken = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(reqToken);
                         // Blocks here, pumping the message loop until the token event sets
-                        // tokenRecieved; the loop has no timeout, so if no token ever arrives the
-                        // handler never returns. RandomTokenGen is reset to zero first so a value
+                        // tokenRecieved; if no token arrives, the wait ends after 20 s or when
+                        // the form closes. RandomTokenGen is reset to zero first so a value
                         // from an earlier request is not appended.
-                        while (!tokenRecieved)
+                        DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                         // The handler is detached as soon as the token arrives, so a later token
                         // reply does not change tokenRecieved or RandomTokenGen for this form.
                         UnSubscribeEventsforToken();
+                        if (!tokenRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                            return;
+                        }
                         strItsUrl = strItsUrl + "&RT_TOKEN=" + RandomTokenGen.ToString();
                         // The whole parameter string, token included, is UTF-8 encoded and Base64
                         // wrapped into PublicNetReq, so the final request carries only reqFrom,

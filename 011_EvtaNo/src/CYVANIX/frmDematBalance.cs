@@ -460,15 +460,22 @@ namespace EvtaNo.BNCSUI
                     clsMain.gobjFrmMdi.SendDataToOrs(bytMsg);
                     // Blocks the UI thread until ITS_Token_Received sets tokenRecieved;
                     // Application.DoEvents keeps messages pumping so the socket callback and timer
-                    // can run. There is no timeout here, so if no token response arrives this loop
-                    // never ends.
-                    while (tokenRecieved == false)
+                    // can run. The wait also ends after 20 s or when the form
+                    // closes.
+                    DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (tokenRecieved == false && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
+                        System.Threading.Thread.Sleep(1);
                     }
                     // The handler is detached once the token has arrived, so later token responses
                     // on the shared socket layer do not reach this form.
                     mobjSocketLayer.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
+                    if (!tokenRecieved)
+                    {
+                        if (!this.IsDisposed) ErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                        return;
+                    }
 
                     // This is the bank-network request: it carries RT_TOKEN from the socket reply
                     // but no settlementType, unlike the branch below. Coded values go through

@@ -263,13 +263,22 @@ namespace EvtaNo.BNCSUI
                             clsMain.gobjFrmMdi.SendDataToOrs(tradeBytes);
 
                             // Pumps the message loop so the BeginInvoke posted by
-                            // ITS_Token_Received can run on this thread. The loop exits only when
+                            // ITS_Token_Received can run on this thread. The loop exits when
                             // that handler sets tokenRecieved, which it does on success and on
-                            // both error replies.
-                            while (!tokenRecieved)
+                            // both error replies, after 20 s or when the form closes.
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
+                            {
                                 Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
+                            }
 
                             UnSubscribeEvents();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
 
                             // lblErrorMsg was cleared at the start of this click, so any text here
                             // was set by ITS_Token_Received and means no usable token.

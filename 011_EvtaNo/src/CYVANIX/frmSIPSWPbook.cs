@@ -63,15 +63,22 @@ namespace EvtaNo.BNCSUI
                             byte[] ReqBuffer_Msg = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(LS_ClientNo, OrderSequenceNo);
                             clsMain.gobjFrmMdi.SendDataToOrs(ReqBuffer_Msg);
                             // Pumps Windows messages so the token reply, delivered through the
-                            // handlers subscribed above, can set tokenRecieved. The click handler
-                            // does not return until that flag is set.
-                            while (!tokenRecieved)
+                            // handlers subscribed above, can set tokenRecieved. The wait ends
+                            // when that flag is set, after 20 s or when the form closes.
+                            DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                            while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                             {
                                 System.Windows.Forms.Application.DoEvents();
+                                System.Threading.Thread.Sleep(1);
                             }
                             // Unsubscribed once the token is in, so the token handlers stay
                             // attached only for the length of this request.
                             UnSubscribeEventsforToken();
+                            if (!tokenRecieved)
+                            {
+                                if (!this.IsDisposed) lblErrorMsg.Text = "There is some problem in token generation. Contact System Admin.";
+                                return;
+                            }
                             // A non-empty error label after the wait is taken as a token failure,
                             // and no page is opened. The grid's MouseHover handler clears this
                             // label, so text from before the click does not normally remain.
