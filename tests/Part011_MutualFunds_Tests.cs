@@ -100,6 +100,27 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A DP hold reply in two packets (SeqNo the total) fills the DP grid with both records.
+        [Fact]
+        public void TheAdhocDpHoldReplyFillsTheGridFromAllItsPackets()
+        {
+            clsVariables.DP_Name_Colcn = new System.Collections.Generic.Dictionary<string, string> { { "IN300", "NSDL" } };
+            using (frmAdhocHoldRelease form = new frmAdhocHoldRelease())
+            {
+                foreach (string isin in new[] { "INE000A01011", "INE000B01012" })
+                {
+                    INT_DP_HOLD_RESP reply = new INT_DP_HOLD_RESP { NoofRecs = 1, SubDpHoldResp = new SUB_DP_HOLD_RESP[13] };
+                    reply.IntRespHeader.MsgCode = -6844;
+                    reply.IntRespHeader.SeqNo = 2;
+                    reply.SubDpHoldResp[0].DPCode = "IN300".PadRight(12, '\0').ToCharArray();
+                    reply.SubDpHoldResp[0].IsinCode = isin.ToCharArray();
+                    typeof(frmAdhocHoldRelease).GetMethod("socketLayer_TC_INT_DP_Hold_RESP_Received", Any).Invoke(form, new object[] { clsBALCommon.RawSerialize(reply.Twiddle()) });
+                }
+                FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmAdhocHoldRelease).GetField("fpsDPRelease", Any).GetValue(form);
+                Assert.Equal(new[] { "INE000A01011", "INE000B01012" }, new[] { sheet.Cells[0, 7].Text, sheet.Cells[1, 7].Text });
+            }
+        }
+
         // A user's database with masters of the stand-in's logon download, loaded as the logon loads them (their closing
         // line dropped).
         static void Database(params string[] masters)

@@ -117,9 +117,12 @@ private void socketLayer_TC_INT_DP_Hold_RESP_Received(byte[] data)
             header.Twiddle();
             if (header.IntRespHeader.MsgCode == -6844)
             {
-                // This array is rebuilt on every packet with this code, so a later packet of a
-                // multi-packet reply replaces the records stored from earlier ones.
-                dPHoldResp = new SUB_DP_HOLD_RESP[header.NoofRecs];
+                // This array is rebuilt only on the first packet of a reply, so later packets of a
+                // multi-packet reply are added to the records stored from earlier ones.
+                if (dPCounter == 0)
+                {
+                    dPHoldResp = new SUB_DP_HOLD_RESP[Math.Max(header.NoofRecs, header.IntRespHeader.SeqNo)];
+                }
 
                 fpsDPRelease.Rows.Clear();
                 fpsDPRelease.SelectionPolicy=FarPoint.Win.Spread.Model.SelectionPolicy.Single;
@@ -312,7 +315,7 @@ private void socketLayer_TC_INT_DP_Hold_RESP_Received(byte[] data)
                             // between packets.
                             while (intCount < header.NoofRecs && dPCounter < header.IntRespHeader.SeqNo)
                             {
-                                dPHoldResp.SetValue(header.SubDpHoldResp[intCount], intCount);
+                                dPHoldResp.SetValue(header.SubDpHoldResp[intCount], dPCounter);
                                 intCount++;
                                 dPCounter++;
                             }
@@ -335,15 +338,15 @@ private void socketLayer_TC_INT_DP_Hold_RESP_Received(byte[] data)
                                 // Each pass writes into the first empty row, so the grid row index
                                 // grows as rows are filled.
                                 IRow = fpsDPRelease.NonEmptyRowCount;
-                                fpsDPRelease.ColumnCount = -1;
+                                fpsDPRelease.ColumnCount = Math.Max(fpsDPRelease.ColumnCount, 12);
                                 //-if fromDPSum window then no need to assign ISIN Code
 
                                 if (gobjclsVariable.gblnFromMF && dPRelease)
 
                                 {
                                     // For MF release, only schemes that allow redemption are
-                                    // shown; an ISIN with no such scheme is counted out of RECS.
-                                    LCSQL = "Select MSM_SCHEME_ID From MF_SCHEME_MASTER" + " Where MSM_ISIN ='" + gobjclsFunction.getString(dPHoldResp[IRow].IsinCode).Replace("'", "''") + "'" + " and MSM_REDEM_ALLOWED='Y'";
+                                    // shown; an ISIN with no such scheme is skipped.
+                                    LCSQL = "Select MSM_SCHEME_ID From MF_SCHEME_MASTER" + " Where MSM_ISIN ='" + gobjclsFunction.getString(dPHoldResp[RowCount].IsinCode).Replace("'", "''") + "'" + " and MSM_REDEM_ALLOWED='Y'";
                                     ddDataTable = gobjclsFunction.ExecuteReader(LCSQL);
                                     if (ddDataTable != null && ddDataTable.Rows.Count > 0)
                                     {
@@ -351,23 +354,23 @@ private void socketLayer_TC_INT_DP_Hold_RESP_Received(byte[] data)
                                     }
                                     else
                                     {
-                                        // Shortening RECS ends the loop one pass earlier. With 3
-                                        // records and one skipped scheme, RECS becomes 2.
-                                        RECS--;
+                                        // The record is skipped and its grid row is reused by the
+                                        // next record.
+                                        continue;
                                     }
                                     ddDataTable = null;
                                 }
                                 else
                                 {
-                                    fpsDPRelease.Cells[IRow, 6].Text = gobjclsFunction.getString(dPHoldResp[IRow].SecurityId);
+                                    fpsDPRelease.Cells[IRow, 6].Text = gobjclsFunction.getString(dPHoldResp[RowCount].SecurityId);
                                 }
 
                                 // The indexer has no fallback, so a DP code missing from
                                 // DP_Name_Colcn ends the fill at this row.
-                                fpsDPRelease.Cells[IRow, 1].Text = RaldeVia.MiraVex.clsVariables.DP_Name_Colcn[gobjclsFunction.getString(dPHoldResp[IRow].DPCode)];
-                                fpsDPRelease.Cells[IRow, 2].Text = gobjclsFunction.getString(dPHoldResp[IRow].DPCode);
-                                fpsDPRelease.Cells[IRow, 3].Text = gobjclsFunction.getString(dPHoldResp[IRow].DpAccNo);
-                                fpsDPRelease.Cells[IRow, 7].Text = gobjclsFunction.getString(dPHoldResp[IRow].IsinCode);
+                                fpsDPRelease.Cells[IRow, 1].Text = RaldeVia.MiraVex.clsVariables.DP_Name_Colcn[gobjclsFunction.getString(dPHoldResp[RowCount].DPCode)];
+                                fpsDPRelease.Cells[IRow, 2].Text = gobjclsFunction.getString(dPHoldResp[RowCount].DPCode);
+                                fpsDPRelease.Cells[IRow, 3].Text = gobjclsFunction.getString(dPHoldResp[RowCount].DpAccNo);
+                                fpsDPRelease.Cells[IRow, 7].Text = gobjclsFunction.getString(dPHoldResp[RowCount].IsinCode);
                                 // The settlement choice offered here is always CASH, preselected
                                 // and unlocked.
                                 holidaylist = new string[] { "CASH" };
@@ -378,8 +381,8 @@ private void socketLayer_TC_INT_DP_Hold_RESP_Received(byte[] data)
                                 if (dPRelease)
                                 {
                                     fpsHRTDP.ScrollBarMaxAlign = true;
-                                    fpsDPRelease.Cells[IRow, 8].Text = dPHoldResp[IRow].DayHold.ToString().Trim();
-                                    fpsDPRelease.Cells[IRow, 9].Text = dPHoldResp[IRow].MaxReleaseAmount.ToString().Trim();
+                                    fpsDPRelease.Cells[IRow, 8].Text = dPHoldResp[RowCount].DayHold.ToString().Trim();
+                                    fpsDPRelease.Cells[IRow, 9].Text = dPHoldResp[RowCount].MaxReleaseAmount.ToString().Trim();
                                 }
                                 // Only the first filled row is ticked by default.
                                 if (fpsDPRelease.NonEmptyRowCount == 1)
