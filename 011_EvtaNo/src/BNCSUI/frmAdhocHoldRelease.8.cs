@@ -130,8 +130,9 @@ namespace EvtaNo.BNCSUI
                     if (chkColateral.Checked)
                     {
                         strDpType = fpsDPRelease.Cells[SelectedRow, col_dpholdtype].Text;
-                        // In the collateral branch the strategy field is not reassigned, so it
-                        // holds whatever an earlier non-collateral submit left there, or null.
+                        // The strategy is read from the first row here as well, before the
+                        // segment is chosen.
+                        strategy = drstrategy.Rows[0]["RP_LMT_STRATERGY"].ToString();
                         if (strDpType == "NSE Equity CASH")
                         {
                             productId = "C";
