@@ -59,8 +59,8 @@ namespace EvtaNo.BNCSUI
                     // page from a proxy rather than a servlet reply. The length test keeps
                     // Substring(0, 6) from throwing on a first part shorter than six characters.
                     tmrAdhocHold.Enabled = false;
-                    btnDpSubmit.Enabled = true;
-                    btnDpCancel.Enabled = true;
+                    btnBankSubmit.Enabled = true;
+                    btnBankCancel.Enabled = true;
                     btnClose.Enabled = true;
                     clsBALCommon.gobjclsFunction.MessageBoxShow("Proxy has denied connection to the ITS web server.\r\nPlease contact your network (LAN) administrator.",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
                     return;
