@@ -59,6 +59,11 @@ namespace EvtaNo.BNCSUI
                                 txtClientIDBank.Focus();
                                 return;
                             }
+                        }
+                        else
+                        {
+                            TestValidation = true;
+                        }
                             if (string.Equals(MiraVex.clsVariables.gstrUserType, MiraVex.clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString()) &&
                                 string.Equals(MiraVex.clsVariables.gstrHoldRel, "N"))
                             {
@@ -287,7 +292,6 @@ namespace EvtaNo.BNCSUI
                                     }
                                 }
                             }
-                        }
                     }
                     catch (System.Exception ex)
                     {
