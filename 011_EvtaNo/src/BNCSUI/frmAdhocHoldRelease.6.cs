@@ -338,7 +338,7 @@ namespace EvtaNo.BNCSUI
             {
                 // Only the buttons on the selected tab carry & access keys. This keeps Alt+R,
                 // Alt+H, Alt+S and Alt+C from matching buttons on both tabs at once.
-                if (this.tbHRT.SelectedIndex == 0)
+                if (this.tbHRT.SelectedTab == tbBank)
                 {
                     //Bank Section
                     this.btnBankRelease.Text = "&Release";
@@ -353,7 +353,7 @@ namespace EvtaNo.BNCSUI
                     this.btnDpCancel.Text = "Cancel";
 
                 }
-                else if (this.tbHRT.SelectedIndex == 1)
+                else if (this.tbHRT.SelectedTab == tbDP)
                 {
                     this.btnBankRelease.Text = "Release";
                     this.btnBankHold.Text = "Hold";

@@ -305,10 +305,9 @@ namespace EvtaNo.BNCSUI
                 }
 
                 // Bank and DP tabs are removed as alternatives here: when the user has neither
-                // bank hold nor bank release, only the bank tab goes and DP privileges are not
-                // checked at all. Button-level hiding runs only when both tab groups survive, so a
-                // user with bank rights but no DP rights keeps the DP tab with all its buttons
-                // visible.
+                // bank hold nor bank release, only the bank tab goes; otherwise the DP tab goes
+                // when the user has no DP right. The buttons of the tab that stays are then
+                // hidden by privilege.
                 if (!(Convert.ToBoolean(clsVariables.gbBankHold) | Convert.ToBoolean(clsVariables.gbBankRel)))
                 {
                     tbHRT.TabPages.Remove(tbBank);
@@ -317,27 +316,25 @@ namespace EvtaNo.BNCSUI
                 {
                     tbHRT.TabPages.Remove(tbDP);
                 }
-                else
+
+                if (!Convert.ToBoolean(clsVariables.gbBankHold))
                 {
-                    if (!Convert.ToBoolean(clsVariables.gbBankHold))
-                    {
-                        btnBankHold.Visible = false;
-                    }
+                    btnBankHold.Visible = false;
+                }
 
-                    if (!Convert.ToBoolean(clsVariables.gbBankRel))
-                    {
-                        btnBankRelease.Visible = false;
-                    }
+                if (!Convert.ToBoolean(clsVariables.gbBankRel))
+                {
+                    btnBankRelease.Visible = false;
+                }
 
-                    if (!Convert.ToBoolean(clsVariables.gbDpHold))
-                    {
-                        btnDPHold.Visible = false;
-                    }
+                if (!Convert.ToBoolean(clsVariables.gbDpHold))
+                {
+                    btnDPHold.Visible = false;
+                }
 
-                    if (!Convert.ToBoolean(clsVariables.gbDpRel))
-                    {
-                        btnDpRelease.Visible = false;
-                    }
+                if (!Convert.ToBoolean(clsVariables.gbDpRel))
+                {
+                    btnDpRelease.Visible = false;
                 }
 
                 fpsBankRelease.SelectionPolicy = FarPoint.Win.Spread.Model.SelectionPolicy.Single;
@@ -351,8 +348,7 @@ namespace EvtaNo.BNCSUI
                 fpsHRTDP.AllowColumnMove = false;
 
                 // When opened from buy-back, the DP tab is selected before the bank tab is
-                // removed. After removal the DP tab sits at index 0, so index checks elsewhere
-                // that treat 0 as the bank tab see the DP tab instead.
+                // removed. After removal the DP tab sits at index 0.
                 if (clsVariables.gblnAdhocFromBuyBack)
                 {
                     tbHRT.SelectedIndex = 1;
@@ -367,10 +363,10 @@ namespace EvtaNo.BNCSUI
                     {
                         UpdateTransferMode();
                     }
-                    // Transfer mode controls are shown only when the bank tab (index 0) is
+                    // Transfer mode controls are shown only when the bank tab is
                     // selected. The UPI fields are hidden unless the mode text is exactly "UPI
                     // Transfer".
-                    TransferModeVisible(tbHRT.SelectedIndex == 0);
+                    TransferModeVisible(tbHRT.SelectedTab == tbBank);
                     if (!(cboTransferMode.Text == "UPI Transfer"))
                     {
                         UPITransferVisibilitySwitch(false);
@@ -498,7 +494,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                if (tbHRT.SelectedIndex == 0)
+                if (tbHRT.SelectedTab == tbBank)
                 {
                     if (clsVariables.gbUpiPriv)
                     {
@@ -523,7 +519,7 @@ namespace EvtaNo.BNCSUI
 
                     SetTabIndexBank();
                 }
-                else if (tbHRT.SelectedIndex == 1)
+                else if (tbHRT.SelectedTab == tbDP)
                 {
                     if (clsVariables.gbUpiPriv)
                     {
