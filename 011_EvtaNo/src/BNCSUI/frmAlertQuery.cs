@@ -321,7 +321,7 @@ namespace EvtaNo.BNCSUI
                 // since the spread holds only fpsAlerts_Sheet1.
                 for (int i = 0; i <= fpsAlerts.ActiveSheet.NonEmptyRowCount - 1; i++)
                 {
-                    intColID = Convert.ToInt32(SettingsManager.GetSelectedColumnIndex(fpsAlerts.Sheets[0], clsConstantsEnums.AlertHeaderTags.SYMBOL_TYPE.ToString()));
+                    intColID = Convert.ToInt32(SettingsManager.GetSelectedColumnIndex(fpsAlerts.Sheets[0], clsConstantsEnums.AlertHeaderTags.ID.ToString()));
                     if (fpsAlerts.Sheets[0].Cells[i, intColID].Value.ToString() == pobjClsUserAlert.ID)
                     {
                         // The matched row is blanked and then rewritten at the same index, so its
@@ -358,7 +358,7 @@ namespace EvtaNo.BNCSUI
                 int intColID = 0;
                 for (int i = 0; i <= fpsAlerts.ActiveSheet.NonEmptyRowCount - 1; i++)
                 {
-                    intColID = Convert.ToInt32(SettingsManager.GetSelectedColumnIndex(fpsAlerts.Sheets[0], clsConstantsEnums.AlertHeaderTags.SYMBOL_TYPE.ToString()));
+                    intColID = Convert.ToInt32(SettingsManager.GetSelectedColumnIndex(fpsAlerts.Sheets[0], clsConstantsEnums.AlertHeaderTags.ID.ToString()));
                     if (fpsAlerts.Sheets[0].Cells[i, intColID].Value.ToString() == pstrID)
                     {
                         // Only the first matching row is removed, and the rows below move up by
