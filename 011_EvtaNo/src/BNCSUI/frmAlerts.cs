@@ -2998,6 +2998,12 @@ namespace EvtaNo.BNCSUI
             {
                 clsVariables.ChoiceMenu = "0";
                 _socket.TC_INT_ALERT_RESP -= new clsSocketLayer.DataReceivedEventHandler(_socket_TC_INT_ALERT_RESP);
+                _socket.TC_INT_DRV_MBP_RESP -= new clsSocketLayer.DataReceivedEventHandler(_socket_TC_INT_DRV_MBP_RESP);
+                _socket.TC_INT_DRV_MBP_RESP_NEW -= new clsSocketLayer.DataReceivedEventHandler(_socket_TC_INT_DRV_MBP_RESP_NEW);
+                _socket.TC_INT_CMD_MBP_RESP -= new clsSocketLayer.DataReceivedEventHandler(_socket_TC_INT_CMD_MBP_RESP);
+                _socket.TC_INT_EQU_MBP_RESP -= new clsSocketLayer.DataReceivedEventHandler(_socket_TC_INT_EQU_MBP_RESP);
+                _socket.TC_INT_EQU_MBP_RESP_NEW -= new clsSocketLayer.DataReceivedEventHandler(_socket_TC_INT_EQU_MBP_RESP_NEW);
+                _socket.TC_INT_DRV_SPREAD_MBP_RESP -= new clsSocketLayer.DataReceivedEventHandler(_socket_TC_INT_DRV_SPREAD_MBP_RESP);
 
                 try
                 {
