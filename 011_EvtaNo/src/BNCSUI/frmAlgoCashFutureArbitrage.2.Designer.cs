@@ -52,7 +52,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtTickSize.Text) != 0)
                 {
-                    if ((clsBALCommon.gobjclsFunction.ConvertToDouble(txtTickSize.Text) * 100) % 5 != 0)
+                    if ((Convert.ToDecimal(clsBALCommon.gobjclsFunction.ConvertToDouble(txtTickSize.Text)) * 100) % 5 != 0)
                     {
                         //txtTickSize.Text left one char
                         txtTickSize.Text = txtTickSize.Text.Substring(0, txtTickSize.Text.Length - 1);
