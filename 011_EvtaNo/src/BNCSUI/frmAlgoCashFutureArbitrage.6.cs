@@ -395,7 +395,7 @@ namespace EvtaNo.BNCSUI
                                    "UCT:" + (chkRollOverTime.Checked == true ? "True" : "False") + ";" +
                                    "CMMn:" + strMn + ";" +
                                    "CMSc:" + strSc + ";" +
-                                   "CMHr:" + strSc + ";" +"";
+                                   "CMHr:" + strHr + ";" +"";
 
                     #endregion
 
@@ -446,7 +446,7 @@ namespace EvtaNo.BNCSUI
                 lblErrorMsg.Text = "Waiting for Response......";
                 // The modify log lines add each leg's child OI number as
                 // "OI,Child-Qty|OI,Child-Qty"; new-order lines use "OI-Qty|OI-Qty".
-                if (btnCreate.Text == "&Modify")
+                if (btnCreate.Text == "Modify")
                     clsBALCommon.gobjclsFunction.LogAlgoInformation(clsConstantsEnums.EnumAlgoType.MULTILEG, clsConstantsEnums.EnumAlgoMessageType.MODIFY, Request.MLOrder[0].fIntOINum + "," + Request.MLOrder[0].fChildOIBNum + "-" + Request.MLOrder[0].dOrdQty + "|" + Request.MLOrder[1].fIntOINum + "," + Request.MLOrder[1].fChildOIBNum + "-" + Request.MLOrder[1].dOrdQty);
                 else
                     clsBALCommon.gobjclsFunction.LogAlgoInformation(clsConstantsEnums.EnumAlgoType.MULTILEG, clsConstantsEnums.EnumAlgoMessageType.NEW, Request.MLOrder[0].fIntOINum + "-" + Request.MLOrder[0].dOrdQty + "|" + Request.MLOrder[1].fIntOINum + "-" + Request.MLOrder[1].dOrdQty);
@@ -460,7 +460,7 @@ namespace EvtaNo.BNCSUI
 
                 // After a modify is sent, both child OIs are marked in transit, but only when the
                 // blotter is open and currently showing one of this algo's parent OIs.
-                if (btnCreate.Text == "&Modify" && clsMain.gobjFrmMdi.gobjfrmAlgoOrderBlotter != null)
+                if (btnCreate.Text == "Modify" && clsMain.gobjFrmMdi.gobjfrmAlgoOrderBlotter != null)
                 {
                     
                     if (MultiLegStrategyType.ToUpper() == "CASHARB")
