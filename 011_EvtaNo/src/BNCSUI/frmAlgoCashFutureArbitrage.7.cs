@@ -448,7 +448,7 @@ namespace EvtaNo.BNCSUI
                 // 0.15 gives 15, 15 % 5 = 0, accepted, while 0.07 gives 7, 7 % 5 = 2, rejected.
                 // Zero is let through so a partly typed "0." or "0.0" is not cut.
                 if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTickSize.Text) != 0 &&
-                    ((clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTickSize.Text) * 100) % 5) != 0)
+                    (Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTickSize.Text) * 100, 6) % 5) != 0)
                 {
                     // Dropping the last character undoes the keystroke that broke the grid: "0.07"
                     // goes back to "0.0". Setting the text raises TextChanged again, and "0.0"

@@ -578,7 +578,7 @@ namespace EvtaNo.BNCSUI
                     // 101.05 passes and 101.03 is rejected.
                     if (txtNewPrice.Text.Split(Convert.ToChar("."))[0].Length > 1)
                     {
-                        if (mdnewprice * 100 % 5 != 0)
+                        if (Convert.ToDecimal(mdnewprice) * 100 % 5 != 0)
                         {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Price is not in tick size.", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             txtNewPrice.Text = string.Empty;

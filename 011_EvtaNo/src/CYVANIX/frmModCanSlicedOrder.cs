@@ -169,7 +169,7 @@ namespace EvtaNo.BNCSUI
                     return ret;
                 }
 
-                if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtMPrice.Text) * 100 % 5 != 0)
+                if (Convert.ToDecimal(clsBALCommon.gobjclsFunction.ConvertToDouble(txtMPrice.Text)) * 100 % 5 != 0)
                 {
                     clsBALCommon.gobjclsFunction.MessageBoxShow("Price is not in tick size", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return ret;
