@@ -364,6 +364,10 @@ namespace EvtaNo.BNCSUI
             {
                 int ActiveRow = 0;
                 List<int> rows2AlgoCancel = new List<int>();
+                if (!btnCancel.Enabled)
+                {
+                    return;
+                }
 
                 #region Code to Get Rows Selected
 
@@ -880,6 +884,7 @@ namespace EvtaNo.BNCSUI
                     }
                     else
                     {
+                        btnCancel.Enabled = true;
                         btnModify.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmAlgoOrderBlotter_btnModify");
                     }
 
@@ -1056,7 +1061,7 @@ namespace EvtaNo.BNCSUI
                                 ParentNonTransit = false;
                                 ChildNonTransit = false;
                                 FirstLegQty = TRADEDQTY;
-                                FirstLegValue = TotalValue;
+                                FirstLegValue = TRADEDQTY * AVGPRICE;
                             }
                             else if (ExchAllIndicator == 2)
                             {
@@ -1066,7 +1071,7 @@ namespace EvtaNo.BNCSUI
                                 RowIterator = fpsAlgoBlotter_Sheet.NonEmptyRowCount - 1;
                                 ChildNonTransit = false;
                                 SecondLegQty = TRADEDQTY;
-                                SecondLegValue = TotalValue;
+                                SecondLegValue = TRADEDQTY * AVGPRICE;
                             }
 
                             // A first leg in D, X or E does not set the row status yet;
