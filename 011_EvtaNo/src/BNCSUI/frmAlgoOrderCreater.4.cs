@@ -463,8 +463,8 @@ namespace EvtaNo.BNCSUI
 
             if (Strategy == "ICEBERG")
             {
-                // An interval of "0" skips the ICEBERG check completely.
-                if (txtIcebergSliceInterval.Text == "0")
+                // An interval of 0 or blank skips the ICEBERG check completely.
+                if (clsBALCommon.gobjclsFunction.ConvertToInt(txtIcebergSliceInterval.Text) == 0)
                 {
                     return true;
                 }
@@ -516,6 +516,10 @@ namespace EvtaNo.BNCSUI
             }
             else if (Strategy == "TWAP")
             {
+                if (clsBALCommon.gobjclsFunction.ConvertToInt(txtTWAPSliceInterval.Text) == 0)
+                {
+                    return true;
+                }
                 DateTime.TryParse(startTime.ToString(), out startdt);
                 DateTime.TryParse(((Control)dtEndTime).Text, out enddt);
                 noOfSlice = (int)((DateAndTime.DateDiff(DateInterval.Second, startdt, enddt, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1)) / (clsBALCommon.gobjclsFunction.ConvertToInt(txtTWAPSliceInterval.Text)));
