@@ -159,11 +159,12 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
                     }
                 }
             }
-            // Tick size must be a multiple of 0.05, tested as value*100 % 5 on the text before
-            // this key is applied. Example: 0.15 gives 15, so it is accepted; 0.12 gives 12, so it
-            // is rejected. A zero or empty value skips the check. On failure the key is swallowed
-            // even if an earlier rule allowed it.
-            if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtPOVTickSize.Text) != 0 && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtPOVTickSize.Text) * 100) % 5 != 0)
+            // Tick size must be a multiple of 0.05, tested as value*100 % 5 on the text as it
+            // would be once this key is applied. Example: 0.15 gives 15, so it is accepted; 0.12
+            // gives 12, so it is rejected. A zero or empty value, or Backspace, skips the check.
+            // On failure the key is swallowed even if an earlier rule allowed it.
+            string povNewText = txtPOVTickSize.Text.Remove(txtPOVTickSize.SelectionStart, txtPOVTickSize.SelectionLength).Insert(txtPOVTickSize.SelectionStart, e.KeyChar.ToString());
+            if (e.KeyChar != 8 && !e.Handled && clsBALCommon.gobjclsFunction.ConvertToDouble(povNewText) != 0 && (Convert.ToDecimal(clsBALCommon.gobjclsFunction.ConvertToDouble(povNewText)) * 100) % 5 != 0)
             {
                 this.lblErrorMsg.Text = "Tick Size is not in Multiples of .05";
                 Interaction.Beep();
@@ -545,7 +546,7 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
 
     /// <summary>
     /// Iceberg tick size: same rules as the POV tick size, including the 0.05 multiple check on the
-    /// pre-key text.
+    /// text as it would be after the key.
     /// </summary>
     private void txtIcebergTicksize_KeyPress(object sender, KeyPressEventArgs e)
     {
@@ -590,7 +591,8 @@ public partial class frmAlgoOrderCreater : System.Windows.Forms.Form
                     }
                 }
             }
-            if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtIcebergTicksize.Text) != 0 && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtIcebergTicksize.Text) * 100) % 5 != 0)
+            string icebergNewText = txtIcebergTicksize.Text.Remove(txtIcebergTicksize.SelectionStart, txtIcebergTicksize.SelectionLength).Insert(txtIcebergTicksize.SelectionStart, e.KeyChar.ToString());
+            if (e.KeyChar != 8 && !e.Handled && clsBALCommon.gobjclsFunction.ConvertToDouble(icebergNewText) != 0 && (Convert.ToDecimal(clsBALCommon.gobjclsFunction.ConvertToDouble(icebergNewText)) * 100) % 5 != 0)
             {
                 this.lblErrorMsg.Text = "Tick Size is not in Multiples of .05";
                 Interaction.Beep();
