@@ -139,14 +139,14 @@ namespace EvtaNo.BNCSUI
             }
         }
         /// <summary>
-        /// Both price-diff fields are read as integers on every change of either one. The error
+        /// Both price-diff fields are read as doubles on every change of either one. The error
         /// label is cleared only when the target is strictly greater than the minimum. Equal values
         /// leave the label as it was.
         /// </summary>
         private void txtTargetPriceDiff_TextChanged(object sender, EventArgs e)
         {
-            int iTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToInt(txtTargetPriceDiff.Text);
-            int iMinTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToInt(txtMinTargetPriceDiff.Text);
+            double iTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToDouble(txtTargetPriceDiff.Text);
+            double iMinTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToDouble(txtMinTargetPriceDiff.Text);
             if (iTargetPriceDiff > iMinTargetPriceDiff)
             {
                 lblError.Text = string.Empty;
@@ -165,8 +165,8 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void txtMinTargetPriceDiff_TextChanged(object sender, EventArgs e)
         {
-            int iTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToInt(txtTargetPriceDiff.Text);
-            int iMinTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToInt(txtMinTargetPriceDiff.Text);
+            double iTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToDouble(txtTargetPriceDiff.Text);
+            double iMinTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToDouble(txtMinTargetPriceDiff.Text);
             if (iTargetPriceDiff > iMinTargetPriceDiff)
             {
                 lblError.Text = string.Empty;
@@ -184,8 +184,8 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void txtROTargetPriceDiff_TextChanged(object sender, EventArgs e)
         {
-            int iTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToInt(txtROTargetPriceDiff.Text);
-            int iMinTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToInt(txtROMinTargetPriceDiff.Text);
+            double iTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTargetPriceDiff.Text);
+            double iMinTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToDouble(txtROMinTargetPriceDiff.Text);
             if (iTargetPriceDiff > iMinTargetPriceDiff)
             {
                 lblError.Text = string.Empty;
@@ -203,8 +203,8 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void txtROMinTargetPriceDiff_TextChanged(object sender, EventArgs e)
         {
-            int iTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToInt(txtROTargetPriceDiff.Text);
-            int iMinTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToInt(txtROMinTargetPriceDiff.Text);
+            double iTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTargetPriceDiff.Text);
+            double iMinTargetPriceDiff = clsBALCommon.gobjclsFunction.ConvertToDouble(txtROMinTargetPriceDiff.Text);
             if (iTargetPriceDiff > iMinTargetPriceDiff)
             {
                 lblError.Text = string.Empty;
