@@ -1289,7 +1289,7 @@ namespace EvtaNo.BNCSUI
             // 
             this.gbIcebergMandatory.Controls.Add(this.gbVWAPMandatory);
             this.gbIcebergMandatory.Controls.Add(this.gbTWAPMandatory);
-            this.gbIcebergMandatory.Controls.Add(this.txtTWAPSliceInterval);
+            this.gbIcebergMandatory.Controls.Add(this.textBox1);
             this.gbIcebergMandatory.Controls.Add(this.lblIcebergMaxDisclosedQty);
             this.gbIcebergMandatory.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.gbIcebergMandatory.Location = new System.Drawing.Point(7, 19);
@@ -1358,7 +1358,7 @@ namespace EvtaNo.BNCSUI
             // gbTWAPMandatory
             // 
             this.gbTWAPMandatory.Controls.Add(this.gbPOVMandatory);
-            this.gbTWAPMandatory.Controls.Add(this.textBox1);
+            this.gbTWAPMandatory.Controls.Add(this.txtTWAPSliceInterval);
             this.gbTWAPMandatory.Controls.Add(this.lblTWAPSliceInterval);
             this.gbTWAPMandatory.Location = new System.Drawing.Point(0, 16);
             this.gbTWAPMandatory.Name = "gbTWAPMandatory";
