@@ -216,6 +216,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 UnSubscribeEvents();
+                clsVariables.SquareOffBackOut = true;
                 SettingsManager.SaveFarPointColumnSettting(fpBasketDetails_Sheet1, "BasketBackOut");
                 SettingsManager.SaveSettings();
                 clsUICommon.Win32Helper.SetForegroundWindow(this.Handle);
@@ -696,7 +697,7 @@ namespace EvtaNo.BNCSUI
 
                             fpBasketDetails_Sheet1.Cells[iRowCnt, 12].Value = dTradedQty;
 
-                            if (pOrderResult.Rows[0]["ORD_STATUS"].ToString().Trim().ToUpper() == "C")
+                            if (pOrderResult.Rows[iCnt]["ORD_STATUS"].ToString().Trim().ToUpper() == "C")
                             {
                                 fpBasketDetails_Sheet1.Cells[iRowCnt, 11].Value = clsBALCommon.gobjclsFunction.ConvertToDouble(pEquityOrder.Rows[0]["PendingQty"].ToString());
                             }
@@ -856,7 +857,7 @@ namespace EvtaNo.BNCSUI
 
                                 fpBasketDetails_Sheet1.Cells[iRowCnt, 12].Value = dTradedQty;
 
-                                if (pOrderResult.Rows[0]["ORD_STATUS"].ToString().Trim().ToUpper() == "C")
+                                if (pOrderResult.Rows[iCnt]["ORD_STATUS"].ToString().Trim().ToUpper() == "C")
                                 {
                                     fpBasketDetails_Sheet1.Cells[iRowCnt, 11].Value = clsBALCommon.gobjclsFunction.ConvertToDouble(pEquityOrder.Rows[0]["PendingQty"].ToString());
                                 }
@@ -1087,6 +1088,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.eLogError, "Basket BackOut", "btnBackOut_Click", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.eLogAllMessages);
+                EnableFields();
             }
         }
 
@@ -1139,7 +1141,7 @@ namespace EvtaNo.BNCSUI
                     // The column indexes read here must match the layout written in
                     // GetBasketOrders. Column 3 holds "EQUITY" for cash legs, and any other value
                     // is treated as a derivative.
-                    for (iRowCnt = 0; iRowCnt < this.fpBasketDetails.ActiveSheet.NonEmptyRowCount; iRowCnt++)
+                    for (iRowCnt = 0; !this.IsDisposed && iRowCnt < this.fpBasketDetails.ActiveSheet.NonEmptyRowCount; iRowCnt++)
                     {
                         double dBackOutingTradedQty;
                         double dTradedQty;
@@ -1215,6 +1217,11 @@ namespace EvtaNo.BNCSUI
                             else
                             {
                                 CancelPendingDrvOrders(sSecId, sExch, sClientid, sBuySell, lDelQty, sSettler, sSource, sSeriesInd, RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToLong(mSeqNo.ToString()), dOrderId);
+                            }
+                            // A form closed during the wait sends nothing more.
+                            if (this.IsDisposed)
+                            {
+                                return;
                             }
                         }
 
@@ -1346,6 +1353,7 @@ namespace EvtaNo.BNCSUI
                         else
                         {
                             CheckBackout = true;
+                            break;
                         }
                     }
                 }
@@ -1413,7 +1421,7 @@ namespace EvtaNo.BNCSUI
                 // The send above runs on the UI thread, and every response handler marshals back
                 // to it through Invoke. So no response can set the flag before this reset, unless
                 // the send call itself pumps messages. The loop keeps pumping messages until one
-                // of this form's entry, cancel or error handlers sets SquareOffBackOut to true,
+                // of this form's entry, cancel or error handlers, or the form closing, sets SquareOffBackOut to true,
                 // and only then does BackOut move to the next row.
                 while (clsVariables.SquareOffBackOut == false)
                 {
@@ -1464,7 +1472,7 @@ namespace EvtaNo.BNCSUI
                 tmrBasketBackout.Start();
                 clsVariables.SquareOffBackOut = false;
                 // This is the same blocking wait as in CancelPendingEquityOrders. The next grid
-                // row is not processed until an entry, cancel or error response releases it.
+                // row is not processed until an entry, cancel or error response, or the form closing, releases it.
                 while (clsVariables.SquareOffBackOut == false)
                 {
                     Application.DoEvents();
