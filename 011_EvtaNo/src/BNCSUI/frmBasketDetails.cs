@@ -332,11 +332,15 @@ namespace EvtaNo.BNCSUI
                             lLTP = 0.0;
                         }
                         // The quantity is written to column 7 and read back as text. The actual
-                        // value then adds quantity times the column 9 price, which reads "MKT"
-                        // when the stored price is 0.
+                        // value then adds quantity times the stored price, or times the LTP when
+                        // the stored price is 0 and column 9 reads "MKT".
                         fpBasketDetails_Sheet1.Cells[i, 7].Text = CalculateQtyValue(ldt.Rows[i]["BD_SECURITY_ID"].ToString(), mOriginalBasketValue, lLTP, clsBALCommon.gobjclsFunction.ConvertToDouble(ldt.Rows[i]["BD_QTY_PCT"].ToString()), lInstrFlag).ToString();
                         lQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpBasketDetails_Sheet1.Cells[i, 7].Text);
-                        lOrdValue = clsBALCommon.gobjclsFunction.ConvertToDouble(fpBasketDetails_Sheet1.Cells[i, 9].Text);
+                        lOrdValue = clsBALCommon.gobjclsFunction.ConvertToDouble(ldt.Rows[i]["BD_PRICE"].ToString());
+                        if (lOrdValue == 0)
+                        {
+                            lOrdValue = lLTP;
+                        }
                         mActualBasketValue += lQty * lOrdValue;
                         
                     }
