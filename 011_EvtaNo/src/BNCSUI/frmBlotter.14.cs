@@ -201,8 +201,8 @@ namespace EvtaNo.BNCSUI
                     }
                     clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlQuery);
                 }
-                // The per-instruction incremental VWAP table is written here only when the
-                // instruction has no row yet.
+                // The per-instruction incremental VWAP table is updated when the instruction
+                // already has a row, and inserted into otherwise.
                 string query = "select * from vwap_oib where VWAP_OIB_INT_ORDINSTRUCT_ID =" + structVwapResp.intOINum.ToString();
                 DataTable vwapTable = clsBALCommon.gobjclsFunction.ExecuteReader(query);
                 if (vwapTable != null && vwapTable.Rows.Count > 0)
@@ -212,6 +212,8 @@ namespace EvtaNo.BNCSUI
                     dataRow["VWAP_OIB_NSE_INCR_VWAP"] = structVwapResp.NseIncrATP;
                     dataRow["VWAP_OIB_BSE_INCR_VOL"] = structVwapResp.BseIncrVol;
                     dataRow["VWAP_OIB_BSE_INCR_VWAP"] = structVwapResp.BseIncrATP;
+                    query = " Update VWAP_OIB set VWAP_OIB_NSE_INCR_VOL = " + structVwapResp.NseIncrVol.ToString() + ", VWAP_OIB_NSE_INCR_VWAP = " + structVwapResp.NseIncrATP.ToString() + ", VWAP_OIB_BSE_INCR_VOL = " + structVwapResp.BseIncrVol.ToString() + ", VWAP_OIB_BSE_INCR_VWAP = " + structVwapResp.BseIncrATP.ToString() + " where VWAP_OIB_INT_ORDINSTRUCT_ID =" + structVwapResp.intOINum.ToString();
+                    clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query);
                 }
                 else
                 {
