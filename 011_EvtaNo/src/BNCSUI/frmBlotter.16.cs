@@ -25,11 +25,10 @@ namespace EvtaNo.BNCSUI
             try
             {
 
-                // When today's volume equals base plus incremental volume the result is forced to
-                // 0 rather than computed. Note the divisor below is VolTrdToday - baseVol +
-                // incrVol, so this test does not guard every zero divisor; a zero divisor in
-                // double arithmetic yields Infinity or NaN, not an exception.
-                if ((VolTrdToday == (baseVol + incrVol)) == true)
+                // When the divisor below, VolTrdToday - baseVol + incrVol, is zero the result is
+                // forced to 0 rather than computed; a zero divisor in double arithmetic yields
+                // Infinity or NaN, not an exception.
+                if ((VolTrdToday - baseVol + incrVol == 0) == true)
                 {
                     mdblATP = 0;
                     return mdblATP;
