@@ -471,7 +471,7 @@ namespace EvtaNo.BNCSUI
                     clsSnapShot.Product         = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[rowNo].Index), this.fpMainSheet.Columns[ProductId].Index].Text;
                     clsSnapShot.OrderType       = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[rowNo].Index), this.fpMainSheet.Columns[OrderType].Index].Text;
                     clsSnapShot.SecurityName    = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[rowNo].Index), this.fpMainSheet.Columns[SecurityName].Index].Text;
-                    clsSnapShot.SecurityId      = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[rowNo].Index), this.fpMainSheet.Columns[TokenId].Index].Text;
+                    clsSnapShot.SecurityId      = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[rowNo].Index), this.fpMainSheet.Columns[SecurityId].Index].Text;
                     clsSnapShot.InstrumentType  = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[rowNo].Index), this.fpMainSheet.Columns[Instrument].Index].Text;
                     clsSnapShot.ExpiryDate      = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[rowNo].Index), this.fpMainSheet.Columns[ExpiryDate].Index].Text;
                     if (double.TryParse(this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[rowNo].Index), this.fpMainSheet.Columns[StrikePrice].Index].Text, out lTemp))
