@@ -502,7 +502,7 @@ namespace EvtaNo.BNCSUI
 
 					// For orders on "ALL", price1 is worked out again against the BSE quote. A
 					// zero limit then takes the BSE bid on a sell. In this block, a buy with a
-					// zero limit also takes the bid, while CD takes the ask.
+					// zero limit takes the BSE ask.
 					if (objorderSnapshot.exch == "ALL")
 					{
 						aBSEbidprice = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[BSEBidPrice].Index].Text.ToString());
@@ -550,7 +550,7 @@ namespace EvtaNo.BNCSUI
 								}
 								else
 								{
-									objorderSnapshot.price1 = aBSEbidprice.ToString();
+									objorderSnapshot.price1 = aBSEaskprice.ToString();
 								}
 
 							}
@@ -683,15 +683,14 @@ namespace EvtaNo.BNCSUI
 				}
 				else
 				{
-					// The exchange suffix on the key comes from the active row, while the security
-					// id is taken from the order's own row. The two agree only when the order's
-					// row is the active row.
-					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(series, fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text) + fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[ExchangeId].Index].Text;
+					// The exchange suffix on the key and the security id are both taken from the
+					// order's own row.
+					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(series, fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text) + str5;
 					if (this.token2tagMap.ContainsKey(key) && this.token2tagMap[key].Contains(str))
 					{
 						this.token2tagMap[key].Remove(str);
 					}
-					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(newsec, fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text) + fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[ExchangeId].Index].Text;
+					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(newsec, fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text) + str5;
 					if (!this.token2tagMap.ContainsKey(key))
 					{
 						this.token2tagMap.Add(key, new List<string>());
