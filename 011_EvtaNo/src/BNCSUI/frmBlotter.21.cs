@@ -149,11 +149,11 @@ namespace EvtaNo.BNCSUI
                     subreq.Twiddle();
                     byte[] PackedStruct;
                     PackedStruct = clsBALCommon.RawSerialize(subreq);
-                    clsMain.gobjFrmMdi.SendDataToOrs(PackedStruct);
-                    // Reset before waiting, so a reply left over from an earlier request is not
+                    // Reset before sending, so a reply left over from an earlier request is not
                     // taken as this one's.
                     clsVariables.GB_VWAP_RELEASE_TCPQ_STATUS = false;
                     clsVariables.GS_VWAP_RELEASE_TCP_STRING = string.Empty;
+                    clsMain.gobjFrmMdi.SendDataToOrs(PackedStruct);
                     // Keeps the UI pumping while it waits for the flag that says the depth reply
                     // is in. There is no timeout, so this loops until that flag is set.
                     do
@@ -455,11 +455,11 @@ namespace EvtaNo.BNCSUI
                 {
                     // Compared with the market of the reply's book type.
                     strMarket = "NL";
-                    clsMain.gobjFrmMdi.SendMBPRequest(exchange, sSecId, sSymbol, sInstrument);
-                    // Reset before waiting, so a reply left over from an earlier request is not
+                    // Reset before sending, so a reply left over from an earlier request is not
                     // taken as this one's.
                     clsVariables.GB_VWAP_RELEASE_TCPQ_STATUS = false;
                     clsVariables.GS_VWAP_RELEASE_TCP_STRING = string.Empty;
+                    clsMain.gobjFrmMdi.SendMBPRequest(exchange, sSecId, sSymbol, sInstrument);
                     // Keeps the UI pumping until the flag that says the depth reply is in is set.
                     // There is no timeout.
                     do
