@@ -477,6 +477,21 @@ namespace TraderWorkstation.Tests
             Assert.Equal(2, clsVariables.GetOrderSequenceNo());
         }
 
+        // A trade modification writes the equity order's rows again under the new client (as its window does: the traded
+        // quantity, then the status), remarks and trade kept.
+        [Fact]
+        public void TradeModification_OfAnEquityTrade_WritesTheOrderRowAgain()
+        {
+            NewDatabase();
+            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_BTM_EMM_MKT_TYPE, ORD_EXCH_ID, ORD_BUY_SELL_IND, ORD_CLIENT_ID, ORD_TRANS_CODE, ORD_STATUS, ORD_REMARKS) values (8, 5, 'NL', 'NSE', 'S', 'C1', 2073, 'C', 'client''s hedge')");
+            clsTrdModify trd = clsBALCommon.gobjclsTrdModify;
+
+            Assert.Equal(1, trd.InsertIntoOrdersQty(trd.GetEqOrders(8, "NSE", "S"), 6, "C2", "A2", "S2", "3", 4));
+            Assert.Equal(1, trd.InsertIntoOrdersStatus(trd.GetEqOrders(8, "NSE", "S"), 7, "C2", "A2", "S2", "3", 4));
+            DataRow copy = trd.GetEqOrders(8, "NSE", "S").Rows[0];
+            Assert.Equal("7 C2 NL client's hedge E 7", string.Join(" ", copy["ORD_SERIAL_NO"], copy["ORD_CLIENT_ID"], copy["ORD_BTM_EMM_MKT_TYPE"], copy["ORD_REMARKS"], copy["ORD_TRADE_STATUS"], copy["ORD_TRD_SERIAL_NO"]));
+        }
+
         // A trade modification on a part-traded derivative order writes its open rest again, remarks and all.
         [Fact]
         public void TradeModification_OfAPartTradedOrder_CopiesItsRemarksWithAnApostrophe()
