@@ -507,7 +507,7 @@ namespace RaldeVia.FenreNor
                 // folder, and File.AppendText throws if it is missing.
                 KillFileName = lsfilPath + "\\DBserviceLog_sqlite.txt";
 
-                AppBackupPath = lsfilPath + "\\DBserviceLog_sqlite" + DateTime.Today.ToString("ddmmyyyyhhmmss") + "_" + this.fileCounter + ".txt";
+                AppBackupPath = lsfilPath + "\\DBserviceLog_sqlite" + DateTime.Now.ToString("ddMMyyyyHHmmss") + "_" + this.fileCounter + ".txt";
 
                 StringBuilder objData = new StringBuilder();
 
@@ -559,6 +559,7 @@ namespace RaldeVia.FenreNor
                     // MoveTo throws IOException if a file named AppBackupPath already exists. That
                     // name varies only with the date text and fileCounter.
                     objKillFileInfo.MoveTo(AppBackupPath);
+                    this.fileCounter++;
                 }
             }
             catch (Exception e)
