@@ -33,9 +33,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             if (obj is INT_OWS_CLIENT_BROKERAGE_SCHEME_REQ)
             {
                 INT_OWS_CLIENT_BROKERAGE_SCHEME_REQ es = (INT_OWS_CLIENT_BROKERAGE_SCHEME_REQ)obj;
-                // ClientId contents are compared only when both are non-null, so a null ClientId on
-                // either side does not throw, and two null ClientIds count as equal.
-                if(this.IntReqHeader.Equals(es.IntReqHeader) && (this.ClientId == es.ClientId || (this.ClientId != null && es.ClientId != null && System.Linq.Enumerable.SequenceEqual(this.ClientId, es.ClientId))))
+                // ClientId is compared by content; two null ClientIds count as equal.
+                if(this.IntReqHeader.Equals(es.IntReqHeader) && System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.ClientId, es.ClientId))
                     return true;
             }
 

@@ -39,8 +39,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 // Header, message type and record count must all match. MsgType is compared by
                 // content, and a null MsgType on either side is compared without throwing.
                 if (this.IntRespHeader.Equals(es.IntRespHeader)
-                    && (object.ReferenceEquals(this.MsgType, es.MsgType)
-                        || (this.MsgType != null && es.MsgType != null && System.Linq.Enumerable.SequenceEqual(this.MsgType, es.MsgType)))
+                    && System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(this.MsgType, es.MsgType)
                     && this.NoOfRecord.Equals(es.NoOfRecord))
                     return true;
             }

@@ -36,8 +36,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 // The char arrays are compared by content, so two copies holding the same text
                 // are equal.
                 if ((EqualityComparer<INT_RESP_HEADER>.Default.Equals(IntRespHeader, response.IntRespHeader))  &&
-                    (CharArraysEqual(ITS_UPI_SERVLET, response.ITS_UPI_SERVLET)) &&
-                    (CharArraysEqual(ITS_MANDATE_REG_SERVLET, response.ITS_MANDATE_REG_SERVLET)) &&
+                    (System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(ITS_UPI_SERVLET, response.ITS_UPI_SERVLET)) &&
+                    (System.Collections.StructuralComparisons.StructuralEqualityComparer.Equals(ITS_MANDATE_REG_SERVLET, response.ITS_MANDATE_REG_SERVLET)) &&
                     (ReservedFlag == (response.ReservedFlag)) &&
                     (ReservedFlag2 == (response.ReservedFlag2)) &&
                     (ReservedFlag3 == (response.ReservedFlag3)))
@@ -47,29 +47,6 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             }
 
             return false;
-        }
-
-        private static bool CharArraysEqual(char[] left, char[] right)
-        {
-            if (ReferenceEquals(left, right))
-            {
-                return true;
-            }
-
-            if (left == null || right == null || left.Length != right.Length)
-            {
-                return false;
-            }
-
-            for (int i = 0; i < left.Length; i++)
-            {
-                if (left[i] != right[i])
-                {
-                    return false;
-                }
-            }
-
-            return true;
         }
 
         public LOGON_ADDITIONAL_RESPONSE Twiddle()

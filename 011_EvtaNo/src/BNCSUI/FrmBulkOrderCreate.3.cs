@@ -435,12 +435,12 @@ namespace EvtaNo.BNCSUI
 				sql += ",OS_VT_POPUP_APPEAR,OS_Limit_Price_Flag) values";
 
 				sql += "(";
-				sql += "0," + sno.ToString() + ",'" + SqlText(SecId) + "','" + SqlText(Sec) + "','" + SqlText(InstN) + "','" + SqlText(ExpiryDate) + "', '" + SqlText(strPr) + "',";
-				sql += "'" + SqlText(tradetype) + "','NL','RL','" + SqlText(strvtbase) + "','" + clsBALCommon.gobjclsLogin.EntityId + "'";
-				sql += ",0,'" + SqlText(entityid) + "','" + SqlText(Side) + "'," + SecType.ToString() + ",'O','" + System.DateTime.Now.ToShortDateString() + "','" + SqlText(storedtime) + "'," + timeinsecs.ToString() + "," + Qty.ToString() + string.Empty;
-				sql += "," + Qty.ToString() + "," + discqty.ToString() + ",0," + Qty.ToString() + ",'" + SqlText(refprc) + "'," + Prc.ToString() + ",0,0 ";
-				sql += ",0," + NooftimesTobeSlice.ToString() + ",0,0," + mktp + ",0,0,0,' ','" + SqlText(entityid) + "','" + clsBALCommon.gobjclsVariable.LoginID + "',0,7,0";
-				sql += ",0,'" + SqlText(cliId) + "','A','898',' ','1442','" + SqlText(brkrid) + "',';','" + dispqtyperslice.ToString() + "','N','" + SqlText(settletype) + "','" + SqlText(mcsf) + "','" + SqlText(direct_send) + "'," + SecSubType + "," + latencyval.ToString() + ",'" + sliceType + "'," + mintervaltime.ToString() + ",'" + restrictfurthervolatil.ToString() + "','" + SqlText(bookCat) + "'," + dblNSE.ToString() + "," + dblBSE.ToString() + ",'" + SqlText(prodtype) + "'," + mktprt.ToString() + ",'" + Flag + "','Y','" + SqlText(Scd) + "','" + SqlText(Ecd) + "' ,'" + (System.Convert.ToDateTime(storedtime).ToShortTimeString() != System.Convert.ToDateTime(strfrom).ToShortTimeString() ? "Y" : "N") + "','" + limitPriceFlag + "')";
+				sql += "0," + sno.ToString() + ",'" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(SecId) + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(Sec) + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(InstN) + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(ExpiryDate) + "', '" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(strPr) + "',";
+				sql += "'" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(tradetype) + "','NL','RL','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(strvtbase) + "','" + clsBALCommon.gobjclsLogin.EntityId + "'";
+				sql += ",0,'" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(entityid) + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(Side) + "'," + SecType.ToString() + ",'O','" + System.DateTime.Now.ToShortDateString() + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(storedtime) + "'," + timeinsecs.ToString() + "," + Qty.ToString() + string.Empty;
+				sql += "," + Qty.ToString() + "," + discqty.ToString() + ",0," + Qty.ToString() + ",'" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(refprc) + "'," + Prc.ToString() + ",0,0 ";
+				sql += ",0," + NooftimesTobeSlice.ToString() + ",0,0," + mktp + ",0,0,0,' ','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(entityid) + "','" + clsBALCommon.gobjclsVariable.LoginID + "',0,7,0";
+				sql += ",0,'" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(cliId) + "','A','898',' ','1442','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(brkrid) + "',';','" + dispqtyperslice.ToString() + "','N','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(settletype) + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(mcsf) + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(direct_send) + "'," + SecSubType + "," + latencyval.ToString() + ",'" + sliceType + "'," + mintervaltime.ToString() + ",'" + restrictfurthervolatil.ToString() + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(bookCat) + "'," + dblNSE.ToString() + "," + dblBSE.ToString() + ",'" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(prodtype) + "'," + mktprt.ToString() + ",'" + Flag + "','Y','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(Scd) + "','" + clsBALCommon.gobjclsFunction.ReplaceSingleQuote(Ecd) + "' ,'" + (System.Convert.ToDateTime(storedtime).ToShortTimeString() != System.Convert.ToDateTime(strfrom).ToShortTimeString() ? "Y" : "N") + "','" + limitPriceFlag + "')";
 				clsBALCommon.gobjclsorderBlotter.GetSliceData(sql);
 				_errmsg = "Successful Generation";
 			}
@@ -449,11 +449,6 @@ namespace EvtaNo.BNCSUI
 				_errmsg = "Volume time sliced order could not be saved. " + ex.Message;
 				clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.SERVER_EXCEPTION, string.Empty, " VT_SLICE_SAVE", ex, string.Empty, EnumCriticality.Normal, EnumRespOutputColor.DEFAULT, System.DateTime.Now.ToString(), EnumRequestType.INTERNAL);
 			}
-		}
-
-		private static string SqlText(string value)
-		{
-			return value == null ? null : value.Replace("'", "''");
 		}
 
 		private bool ValidateVTOrder()
