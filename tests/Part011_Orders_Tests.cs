@@ -851,7 +851,8 @@ namespace TraderWorkstation.Tests
                     Assert.Same(form, mdi.gobjfrmSimultaneousOrderEntry);
                 }
                 Assert.Equal("BSE ACME 5 T, BSE ACME 5 T, NSE ACME 5 T, NSE ACME 5 T", string.Join(", ", standIn.Server.Orders.Select(o => $"{o.Exchange} {o.Security} {o.Quantity} {o.Status}").OrderBy(o => o)));
-                Assert.Equal("BSE 2, NSE 2", string.Join(", ", Query("select ORD_EXCH_ID || ' ' || count(distinct ORD_ORDER_NO) from ORDERS where ORD_STATUS = 'T' group by ORD_EXCH_ID order by 1").Rows.Cast<DataRow>().Select(r => r[0])));
+                // the trades' confirmations reach the orders after the orders themselves
+                Pump(() => string.Join(", ", Query("select ORD_EXCH_ID || ' ' || count(distinct ORD_ORDER_NO) from ORDERS where ORD_STATUS = 'T' group by ORD_EXCH_ID order by 1").Rows.Cast<DataRow>().Select(r => r[0])) == "BSE 2, NSE 2");
             }
             finally
             {
