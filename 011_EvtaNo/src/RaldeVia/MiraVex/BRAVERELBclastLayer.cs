@@ -36,16 +36,16 @@ namespace RaldeVia.MiraVex
         {
             try
             {
-                // The worker thread starts before mobjBCastQ is assigned, so ProcessQ relies on no
-                // request being signalled until the constructor has returned.
+                // The cast throws if the argument is not a clsBcastHandlerLayer; the exception is
+                // only logged, and no worker is started.
+                mobjBCastQ = (EvtaNo.BNCSUI.clsBcastHandlerLayer)mobjBcastSocketLayer;
+                // The handler is assigned before the worker starts, because requests queued
+                // earlier are taken as soon as the worker runs.
                 BThrQ = new System.Threading.Thread(new System.Threading.ThreadStart(ProcessQ));
                 BThrQ.IsBackground = true;
                 BThrQ.Name = "BCastQ";
                 BThrQ.Priority = System.Threading.ThreadPriority.AboveNormal;
                 BThrQ.Start();
-                // The cast throws if the argument is not a clsBcastHandlerLayer; the exception is
-                // only logged, and the handler stays null.
-                mobjBCastQ = (EvtaNo.BNCSUI.clsBcastHandlerLayer)mobjBcastSocketLayer;
             }
             catch (Exception ex)
             {
