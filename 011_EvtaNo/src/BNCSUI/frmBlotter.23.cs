@@ -38,8 +38,8 @@ namespace EvtaNo.BNCSUI
                 // its first end time on later Reported updates.
                 if (status == "Reported" && fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns[VwapEnd].Index].Text == string.Empty)
                 {
-                    if (fpMainSheet.Cells[fpMainSheet.Rows[tag].Index, fpMainSheet.Columns[VwapType].Index].Text == "Deal-Rept"
-                        || fpMainSheet.Cells[fpMainSheet.Rows[tag].Index, fpMainSheet.Columns[VwapType].Index].Text == "Exe-Rept")
+                    if (fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns[VwapType].Index].Text == "Deal-Rept"
+                        || fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns[VwapType].Index].Text == "Exe-Rept")
                     {
 
                         // The grid cell is filled before the database update, so the next Reported
@@ -160,7 +160,7 @@ namespace EvtaNo.BNCSUI
                          // row until the flag drops. On every path where Sendackrejreqall sends
                          // nothing, it clears the flag itself.
                          clsBALCommon.gobjclsVariable.RejectResponse = true; 
-                         Sendackrejreqall(rejectRequest.isAccepted, rejectRequest.OINumber, clsBALCommon.gobjclsFunction.ConvertToInt(MulRowData.Rows[i]["OIB_SL_NO"].ToString()));
+                         this.Invoke(new Action(() => Sendackrejreqall(rejectRequest.isAccepted, rejectRequest.OINumber, clsBALCommon.gobjclsFunction.ConvertToInt(MulRowData.Rows[i]["OIB_SL_NO"].ToString()))));
                          // This polls every 5 ms with no timeout, and it blocks only this worker
                          // thread.
                          while (clsBALCommon.gobjclsVariable.RejectResponse == true)
@@ -470,6 +470,7 @@ namespace EvtaNo.BNCSUI
                                 // back, and the user is sent to the OI query.
                                 if((dblNSEOutQty + dblBSEOutQty !=0 || _isOISliced == true) & isAccepted == true)
                                 {
+                                    clsBALCommon.gobjclsVariable.RejectResponse = false;
                                     SHOW_OIQRY_FROM_ORDERBLOTTER(oiNumber, strInstrument, false, false, string.Empty, string.Empty); 
                                     return;
                                 }
@@ -489,6 +490,7 @@ namespace EvtaNo.BNCSUI
                                 strStatus = "Z";
                                 if (clsBALCommon.gobjclsorderBlotter.IsOrderInStatusPresent(oiNumber,Orders,strStatus ) == true)
                                 {
+                                    clsBALCommon.gobjclsVariable.RejectResponse = false;
                                    clsBALCommon.gobjclsFunction.MessageBoxShowReturn("There are frozen orders for this OI in your order book",MessageBoxIcon.Question);                           
                                     return;
 
@@ -497,6 +499,7 @@ namespace EvtaNo.BNCSUI
                                 if (clsBALCommon.gobjclsorderBlotter.IsOrderInStatusPresent(oiNumber,Orders,strStatus ) == true)
                                 {
                                     clsBALCommon.gobjclsFunction.MessageBoxShow("There are orders in transit for this OI in your order book!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                                    clsBALCommon.gobjclsVariable.RejectResponse = false;
                                     return;
                                 }                                 
 
@@ -507,6 +510,7 @@ namespace EvtaNo.BNCSUI
                                 // or reassign.
                                 if(_isOISliced == true & isAccepted == true)
                                 {
+                                    clsBALCommon.gobjclsVariable.RejectResponse = false;
                                     SHOW_OIQRY_FROM_ORDERBLOTTER(oiNumber, strInstrument, false, false, string.Empty, string.Empty); 
                                     return;
                                 }
