@@ -381,10 +381,10 @@ namespace EvtaNo.BNCSUI
                             }
                             break;
                         default:
-                            // An unknown request type only shows a message. It does not return, so
-                            // the message is still built and sent.
+                            // An unknown request type only shows a message and returns, so
+                            // nothing is sent.
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Please try again", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            break;
+                            return;
                     }
                 }
                 else
@@ -474,7 +474,7 @@ namespace EvtaNo.BNCSUI
                             break;
                         default:
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Please try again", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                            break;
+                            return;
                     }
                 }
 
