@@ -597,9 +597,9 @@ namespace RaldeVia.DrataVex.MarketWatch
                         }
 
                         // Key for the reset timer of one cell, unique while the column count stays
-                        // the same. Example: view row 3 in a 20-column sheet, column 5, gives 3 *
+                        // the same. Example: model row 3 in a 20-column sheet, column 5, gives 3 *
                         // 20 + 5 = 65.
-                        int index = (fpMainSheet.GetViewRowFromModelRow(rnRow) * fpMainSheet.ColumnCount) + (Col);
+                        int index = (rnRow * fpMainSheet.ColumnCount) + (Col);
 
                         if (!colColorReserTimer.ContainsKey(index))
                         {

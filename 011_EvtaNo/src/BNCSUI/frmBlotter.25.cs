@@ -42,7 +42,10 @@ namespace EvtaNo.BNCSUI
                     return;
                 string tag = this.tag2tagMap[key];
                 Monitor.Enter(frmBlotter.blotterThread);
-                string Oldstatus = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_STATUS"].Index].Text;
+                string Oldstatus, status;
+                try
+                {
+                Oldstatus = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_STATUS"].Index].Text;
                 // The lot size is read from the row's own OrdLot cell, so it has to be filled in
                 // before updates arrive.
                 int num = clsBALCommon.gobjclsFunction.ConvertToInt(this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OrdLot"].Index].Text.ToString());
@@ -56,7 +59,7 @@ namespace EvtaNo.BNCSUI
                     isSliced = true;
                 // The old status must be read before this line overwrites the cell, because both
                 // the status calculation and SetStatusColor compare against it.
-                string status = clsBALCommon.gobjclsorderBlotter.GetOIStatus(Oldstatus, blotterData.Quantity, blotterData.PreQuantity, blotterData.NseOutQuantity, blotterData.BseOutQuantity, blotterData.TotalExecutedQuantiy, isSliced);
+                status = clsBALCommon.gobjclsorderBlotter.GetOIStatus(Oldstatus, blotterData.Quantity, blotterData.PreQuantity, blotterData.NseOutQuantity, blotterData.BseOutQuantity, blotterData.TotalExecutedQuantiy, isSliced);
                 this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_STATUS"].Index].Text = status;
                 this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_NSE_OUT_QTY"].Index].Value = (object)blotterData.NseOutQuantity;
                 this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_BSE_OUT_QTY"].Index].Value = (object)blotterData.BseOutQuantity;
@@ -88,7 +91,11 @@ namespace EvtaNo.BNCSUI
                     this.GetTooltipData(this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index));
                 // SetStatusColor runs after the monitor is released, so colouring happens outside
                 // the locked section.
-                Monitor.Exit(frmBlotter.blotterThread);
+                }
+                finally
+                {
+                    Monitor.Exit(frmBlotter.blotterThread);
+                }
                 this.SetStatusColor(tag, status, Oldstatus);
                 // Only DoneForDay, Reported and Cancelled go on to remove the VWAP entry. Every
                 // other status, including empty or null, returns here.
@@ -428,7 +435,7 @@ namespace EvtaNo.BNCSUI
             // Each cell gets one integer key of row times column count plus column. With 20
             // columns, row 3 and column 5 give 65, and the tick handler splits it back with
             // DivRem.
-            int key = this.fpMainSheet.GetViewRowFromModelRow(rnRow) * this.fpMainSheet.ColumnCount + Col;
+            int key = rnRow * this.fpMainSheet.ColumnCount + Col;
             if (!this.colColorReserTimer.ContainsKey(key))
             {
                 this.m_ColorResetTimer = new Timer();
@@ -483,7 +490,10 @@ namespace EvtaNo.BNCSUI
                 {
                     throw ex;
                 }
-                Monitor.Exit(frmBlotter._lock);
+                finally
+                {
+                    Monitor.Exit(frmBlotter._lock);
+                }
             }
         }
     }

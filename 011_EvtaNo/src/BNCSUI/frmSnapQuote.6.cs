@@ -204,7 +204,7 @@ namespace EvtaNo.BNCSUI
                     // Packs row and column into one timer key. Example: with 6 columns, row 1,
                     // column 3 gives 1*6+3 = 9. The tick handler splits 9 back into row 1, column
                     // 3, so ColumnCount must not change while a timer is pending.
-                    int lnIndex = fpSnapQuote_Sheet1.GetViewRowFromModelRow(rnRow) * fpSnapQuote_Sheet1.ColumnCount + Col;
+                    int lnIndex = rnRow * fpSnapQuote_Sheet1.ColumnCount + Col;
                     // One timer per cell, created on its first change and kept for reuse. Both
                     // maps must stay in step, because the tick looks up its key by timer.
                     if (!colColorReserTimer.ContainsKey(lnIndex))
