@@ -317,7 +317,7 @@ namespace EvtaNo.BNCSUI
                                     blotter.TokenId = (string)drOI[SecurityId];
                                     blotter.SecurityID = (string)drOI[SecurityId];
                                 }
-                                if (drOI[ExpiryDate] != null)
+                                if (drOI[ExpiryDate] != DBNull.Value)
                                 {
                                     blotter.ExpDate = (string)drOI[ExpiryDate];
                                 }
@@ -681,11 +681,11 @@ namespace EvtaNo.BNCSUI
                             double modQuantity;
                             double originalQuantity = clsBALCommon.gobjclsFunction.ConvertToDouble(dtui.Rows[0][OrderQuantity].ToString());
 
-                            // The order quantity is written to the grid first, and the outstanding
-                            // figure is then computed from the cell's displayed text.
-                            fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[OrderQuantity].Index].Value = originalQuantity;
+                            // The previous order quantity is read from the grid before the new one
+                            // is written, and the outstanding figure moves by the difference.
                             modQuantity = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[OrderQuantity].Index].Text);
-                            fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = originalQuantity - modQuantity;
+                            fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[OrderQuantity].Index].Value = originalQuantity;
+                            fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[OutStandingQty].Index].Text) + originalQuantity - modQuantity;
                             fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[DealingInstruction].Index].Value = dtui.Rows[0][DealingInstruction].ToString();
                         }
                     }
