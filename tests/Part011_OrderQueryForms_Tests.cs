@@ -884,6 +884,38 @@ namespace TraderWorkstation.Tests
                 v.ActiveTheme = theme;
             }
         }
+
+        // The blotter's update of an instruction's orders and trades runs on a thread of its own, which keeps the
+        // system's culture: on a month-first one its fixed last update time (31 December 1889) failed to parse before
+        // the try, and the exception ended the program.
+        [Fact]
+        public void UpdatingAnInstructionsOrdersUnderAMonthFirstCultureEndsWithoutAnException()
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            string settings = v.ApplicationSettingsXMLPath;
+            clsVariables.UISettings theme = v.ActiveTheme;
+            v.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { v.ApplicationSettingsXMLPath });
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            bool single = clsVariables.isSingleOIOrdersUpdate, avoid = v.avoidupdatefordelegation;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                object request = Activator.CreateInstance(typeof(frmBlotter).GetNestedType("OIWiseStruct", Any)); // no exchange: nothing is downloaded
+                typeof(frmBlotter).GetMethod("UpdateOrdersTradesOIWise", Any).Invoke(blotter, new[] { request });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                clsVariables.isSingleOIOrdersUpdate = single;
+                v.avoidupdatefordelegation = avoid;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+                v.ApplicationSettingsXMLPath = settings;
+                v.ActiveTheme = theme;
+            }
+        }
     }
 
     // The queries and reports of the main window's menus against the stand-in order server, through the main window's

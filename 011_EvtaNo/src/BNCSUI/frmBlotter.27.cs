@@ -43,7 +43,7 @@ namespace EvtaNo.BNCSUI
             string strExch = string.Empty;
             // This fixed old timestamp is sent as the last update time so that the server returns
             // every order for the instruction. The year 1889 splits into century 18 and year 89.
-            DateTime dt = Convert.ToDateTime("31/12/1889 12:00:00 AM");
+            DateTime dt = new DateTime(1889, 12, 31, 0, 0, 0);
             string strSeg = string.Empty;
 
             try
@@ -373,11 +373,12 @@ namespace EvtaNo.BNCSUI
             string clickedOi = string.Empty;
             string otherToken = string.Empty;
             string toToken = string.Empty;
+            bool lockTaken = false;
             try
             {
                 //lock the thread so that simultaneous access to blotter ie. swapping, edit, invoked by trader and dealer does not occur
 
-                Monitor.Enter(blotterThread);
+                Monitor.Enter(blotterThread, ref lockTaken);
                 //swap the mappings in the grouping-oi mapping, MAXIMATM AND QQQ
                 grRow = tag2tagMap[SwapOiNumber];
                 clickedOi = tag2tagMap[clickedOiNumber];
@@ -409,12 +410,17 @@ namespace EvtaNo.BNCSUI
                         token2tagMap[toToken].Add(grRow);
                     }
                 }
-
-                Monitor.Exit(blotterThread);
             }
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.Blotter,"SwapCollections", string.Empty, ex, string.Empty, EnumCriticality.BRIEF, EnumRespOutputColor.RED, string.Empty, EnumRequestType.MAIN);
+            }
+            finally
+            {
+                if (lockTaken)
+                {
+                    Monitor.Exit(blotterThread);
+                }
             }
         }
 
@@ -506,10 +512,11 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void RepopulateCollections()
         {
+            bool lockTaken = false;
             try
             {
                 //lock the thread so that simultaneous access to blotter ie. swapping, edit, invoked by trader and dealer does not occur 
-                Monitor.Enter(blotterThread);
+                Monitor.Enter(blotterThread, ref lockTaken);
 
                 double abc;
                 string strGen;
@@ -525,6 +532,8 @@ namespace EvtaNo.BNCSUI
                         // at 5 the tag is "5" and counter becomes 6. The tag also selects the
                         // snapshot that is read.
                         string strMaxMasterGrp = (counter++).ToString();
+                        strNSETok = string.Empty;
+                        strBSETok = string.Empty;
 
                         blotterRecord = GetBlotterSnapShot(clsBALCommon.gobjclsFunction.ConvertToInt(strMaxMasterGrp));
 
@@ -628,11 +637,17 @@ namespace EvtaNo.BNCSUI
                         AddtoVwapCollection(abc, "NSE", 0, 0);
                     }
                 }
-                Monitor.Exit(blotterThread);
             }
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.Blotter,"RepopulateCollections", "RepopulateCollections", ex, string.Empty, EnumCriticality.INFO, EnumRespOutputColor.RED, string.Empty, EnumRequestType.MAIN);
+            }
+            finally
+            {
+                if (lockTaken)
+                {
+                    Monitor.Exit(blotterThread);
+                }
             }
         }
 
