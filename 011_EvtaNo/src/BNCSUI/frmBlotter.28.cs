@@ -443,7 +443,7 @@ namespace EvtaNo.BNCSUI {
                     aIsFinancialInsti = false;
                     if (aDT.Rows[0]["CM_CLIENT_TYPE"].ToString() == "FI")
                     {
-                        aIsFinancialInsti = false;
+                        aIsFinancialInsti = true;
                     }
                 }
                 if (aInstitutional || aIsFinancialInsti)
