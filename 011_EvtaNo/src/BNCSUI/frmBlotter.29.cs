@@ -171,6 +171,7 @@ namespace EvtaNo.BNCSUI
                         strBookType = "DRV_BOOK_TYPE_MASTER";
                     }
 
+                    blnNseBooking = false; blnBseBooking = false; blnCheckOut = true;
                     //Check the book status of NSE and BSE
                     dtDataTable = clsBALCommon.gobjclsorderBlotter.GetBookTypeTable(strBookType);
                     if (dtDataTable != null)
@@ -181,9 +182,8 @@ namespace EvtaNo.BNCSUI
                             // codes are table values and are used as they stand.
                             if ((Convert.ToString(dtDataTable.Rows[intLoop]["BTM_EMM_EXM_EXCH_ID"]) == "NSE") & (Convert.ToInt32(dtDataTable.Rows[intLoop]["BTM_STATUS"]) == 2))
                             {
-                                // The booking flags and blnCheckOut are declared outside the loop
-                                // and never reset. Once set by one OI, they carry over to every
-                                // later OI in the batch.
+                                // The booking flags and blnCheckOut are reset for each OI before
+                                // the book status is read.
                                 blnNseBooking = true;
                             }
                             else if ((Convert.ToString(dtDataTable.Rows[intLoop]["BTM_EMM_EXM_EXCH_ID"]) == "BSE") & (Convert.ToInt32(dtDataTable.Rows[intLoop]["BTM_STATUS"]) == 6))
