@@ -84,7 +84,11 @@ namespace EvtaNo.BNCSUI
             if (MiraVex.clsVariables.isBlotterMultiselected)
             {
                 // The two-leg strategies take the first two selected orders as the two legs. Fewer
-                // than two selected ids would make the indexing throw.
+                // than two selected ids stop the request.
+                if ((AlgoStrategies == "CASHARB" || AlgoStrategies == "ROLLOVER") && bulkSelectedOis.Count < 2)
+                {
+                    return;
+                }
                 if (AlgoStrategies == "CASHARB")
                 {
                     errorMessage = "CASHARB";
@@ -339,9 +343,10 @@ namespace EvtaNo.BNCSUI
                     if (newStatus != string.Empty)
                     {
                         // Same pattern as UpdateAlgoStatusOnBlotter. The grid writes are guarded
-                        // by blotterThread and then by this, and Exit is skipped if an exception
-                        // is thrown in between.
+                        // by blotterThread and then by this, and Exit runs in a finally block.
                         Monitor.Enter(blotterThread);
+                        try
+                        {
                         if (tag2tagMap.ContainsKey(OINumber))
                         {
                             string viewFPTag = tag2tagMap[OINumber];
@@ -351,7 +356,11 @@ namespace EvtaNo.BNCSUI
                             }
                             SetStatusColor(viewFPTag, newStatus, OldStatus);
                         }
-                        Monitor.Exit(blotterThread);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(blotterThread);
+                        }
                     }
                 }
                 // Both MULTILEG kinds show the algo average price, whether or not they are fully
@@ -650,9 +659,11 @@ namespace EvtaNo.BNCSUI
                 //Update the GUI with new status
                 if (newStatus != string.Empty)
                 {
-                    // Monitor.Exit is not in a finally block. If the grid update below throws, the
-                    // catch logs the error and blotterThread stays held.
+                    // Monitor.Exit runs in a finally block, so blotterThread is released even if
+                    // the grid update below throws.
                     Monitor.Enter(blotterThread);
+                    try
+                    {
                     if (tag2tagMap.ContainsKey(OINumber))
                     {
                         viewFPTag = tag2tagMap[OINumber];
@@ -682,7 +693,11 @@ namespace EvtaNo.BNCSUI
 
                         }
                     }
-                    Monitor.Exit(blotterThread);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(blotterThread);
+                    }
                 }
             }
             catch (Exception exp)
