@@ -198,9 +198,9 @@ namespace EvtaNo.BNCSUI
 
                             }
 
-							// When the strategy query returns no rows, resSubmit stays 0. The loop
-							// below then runs zero times, but the wait still follows.
-							if (resSubmit == 2)
+							// When the strategy query returns no rows, resSubmit stays 0 and
+							// nothing is sent, so the method returns without waiting.
+							if (resSubmit == 2 || dtAlgo.Rows.Count == 0)
                             {
                                 return;
                             }
