@@ -249,7 +249,7 @@ namespace EvtaNo.BNCSUI
                 {
 
                     // Cells here are read by raw row index i, without view/model conversion. The
-                    // font, however, is applied by the saved OIB_ROWNO and not by i.
+                    // font is applied to that same matched row i.
                     for (int i = 0; i < fpMainSheet.NonEmptyRowCount; i++)
                     {
                         double dOINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[i, fpMainSheet.Columns[OINumber].Index].Text);
@@ -267,7 +267,7 @@ namespace EvtaNo.BNCSUI
                             blnunderline = kvp.Value.OIB_UNDERLINE;
                             blnstrikeout = kvp.Value.OIB_STRIKEOUT;
                            
-                            intRowNo = kvp.Value.OIB_ROWNO;
+                            intRowNo = i;
                             // The pieces build a comma list such as "Bold, Italic, Underline,".
                             // The trailing comma is removed and the result trimmed, giving "Bold,
                             // Italic, Underline" for StringToFontStyle. When no flag is set, the
