@@ -300,6 +300,10 @@ namespace EvtaNo.BNCSUI
             AlgoModifyClicked("SWITCH");
 
         }
+        private void mnuPOVModify_Click(object sender, EventArgs e)
+        {
+            AlgoModifyClicked("POV");
+        }
         private void mnuPOV_Click_1(object sender, EventArgs e)
         {
             AlgoCreater( "POV");

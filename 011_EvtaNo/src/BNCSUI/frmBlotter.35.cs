@@ -338,6 +338,7 @@ namespace EvtaNo.BNCSUI
             this.mnuPOVModify.Name = "mnuPOVModify";
             this.mnuPOVModify.Size = new System.Drawing.Size(129, 22);
             this.mnuPOVModify.Text = "POV";
+            this.mnuPOVModify.Click += new System.EventHandler(this.mnuPOVModify_Click);
             // 
             // mnuTWAPModify
             // 
