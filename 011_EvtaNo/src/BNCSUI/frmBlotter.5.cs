@@ -19,6 +19,8 @@ namespace EvtaNo.BNCSUI
             // The lock on blotterThread is held for the whole refresh, so ticks from both
             // exchanges update rows one at a time.
             Monitor.Enter(blotterThread);
+            try
+            {
             string item;
             double nseVwap_Volume = 0;
             double bseVwap_Volume = 0;
@@ -367,6 +369,8 @@ namespace EvtaNo.BNCSUI
                                     // the row and from stored NSE data. This lets both halves of
                                     // the combined VWAP be summed.
                                     exchange_Value = clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[key].Index), this.fpMainSheet.Columns[NSEValue].Index].Text);
+                                    nseVwap_Value = 0;
+                                    Final_Nse_VWAP = 0;
                                     total_Volume = 0;
                                     total_Value = 0;
 
@@ -395,8 +399,8 @@ namespace EvtaNo.BNCSUI
                                     }
 
                                     // If the other exchange shows zero value, its numerator and
-                                    // divisor keep whatever they held earlier in this call. On
-                                    // this path they are still zero from their initialisation.
+                                    // divisor stay at the zero they were reset to above for this
+                                    // row.
                                     if (exchange_Value != 0)
                                     {
                                         nseVwap_Value = (exchange_Value - (total_Volume * total_Value) + (Current_Nse_Net_IncrVol * Current_Bse_Net_IncrVol));
@@ -408,6 +412,8 @@ namespace EvtaNo.BNCSUI
                                 else
                                 {
                                     exchange_Value = clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[key].Index), this.fpMainSheet.Columns[BSEValue].Index].Text);
+                                    bseVwap_Value = 0;
+                                    Final_Bse_VWAP = 0;
 
                                     total_Volume = 0;
                                     total_Value = 0;
@@ -470,7 +476,11 @@ namespace EvtaNo.BNCSUI
                     }
                 }
             }
-            Monitor.Exit(blotterThread);
+            }
+            finally
+            {
+                Monitor.Exit(blotterThread);
+            }
         }
     }
 }

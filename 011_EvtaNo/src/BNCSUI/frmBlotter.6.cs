@@ -16,10 +16,11 @@ namespace EvtaNo.BNCSUI
     /// </summary>
     public void PaintDataForMBP(string exchange, int exchangeSecuityId, string marketType, double buyPrice, int buyQuantity, double sellPrice, int sellQuantity, double lastTradedPrice, double volume, double averageTradedPrice)
     {
-      // The lock is released only by the Monitor.Exit at the end; per-row exceptions are caught
-      // inside the loop so they do not skip it, but anything thrown outside the try would leave
-      // the lock held.
+      // The lock is released in the finally block, so an exception outside the per-row try does
+      // not leave it held.
       Monitor.Enter(blotterThread);
+      try
+      {
 
       // Rows are keyed by security id followed by the trimmed exchange name, so the same id on NSE
       // and BSE maps to separate row lists.
@@ -288,8 +289,11 @@ namespace EvtaNo.BNCSUI
           }
         }
       }
-
-      Monitor.Exit(blotterThread);
+      }
+      finally
+      {
+        Monitor.Exit(blotterThread);
+      }
     }
     #endregion
   }
