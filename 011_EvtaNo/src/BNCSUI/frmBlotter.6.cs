@@ -26,8 +26,8 @@ namespace EvtaNo.BNCSUI
       // and BSE maps to separate row lists.
       string token = exchangeSecuityId.ToString() + exchange.Trim();
 
-      // These totals are declared outside the row loop, so values set for one row are still
-      // present when the next row is processed unless overwritten.
+      // These totals are declared outside the row loop and reset at the start of each row, so
+      // values set for one row do not carry into the next.
       double NseBaseQty = 0;
       double BseBaseQty = 0;
       double totalVwapValue = 0;
@@ -48,17 +48,20 @@ namespace EvtaNo.BNCSUI
           string SpreadIndicator = "";
           string strOrderStatus = "";
           double calcValue = 0;
+          totalVwapValue = 0;
+          totalValue = 0;
+          totalVol = 0;
+          totalBseVol = 0;
           
           try
           {
             // Cell reads and writes go through GetViewRowFromModelRow because the sheet may be
-            // sorted or filtered; the reads that use the model index directly address the model
-            // row position instead.
+            // sorted or filtered.
             OiNumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[OINumber].Index].Text);
             strOrderStatus = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text;
-            SpreadIndicator = fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[SPREAD_IND].Index].Text;
-            VwapEndTime = fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[VwapEnd].Index].Text;
-            VwapStartTime = fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[VwapStart].Index].Text;
+            SpreadIndicator = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[SPREAD_IND].Index].Text;
+            VwapEndTime = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[VwapEnd].Index].Text;
+            VwapStartTime = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[VwapStart].Index].Text;
             // Any exchange string other than "NSE" is treated as BSE.
             if (exchange == "NSE")
             {
@@ -86,7 +89,7 @@ namespace EvtaNo.BNCSUI
               // so those rows keep their last figure.
               if (strOrderStatus != "C" && strOrderStatus != "R" && strOrderStatus != "T" && strOrderStatus != "Assigned")
               {
-                NseBaseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[NSEBaseVolume].Index].Text);
+                NseBaseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Text);
                 // Volume since the order started is cumulative exchange volume minus the volume
                 // captured at the start, e.g. 15000 - 12000 = 3000.
                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[NseIncrementalVol].Index].Value = volume - NseBaseQty;
@@ -95,7 +98,7 @@ namespace EvtaNo.BNCSUI
                 // BSE's contribution to the combined figure is read from the BSE incremental
                 // column, not the BSE base column, so the combined total is NSE increment plus BSE
                 // increment.
-                BseBaseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[BseIncrementalVol].Index].Text);
+                BseBaseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[BseIncrementalVol].Index].Text);
                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[AllIncrementalVol].Index].Value = calcValue + BseBaseQty;
               }
               prevVwapVol = 0;
@@ -120,7 +123,7 @@ namespace EvtaNo.BNCSUI
                     // the old VWAP is left in place rather than dividing by zero.
                     if (totalVol != 0)
                     {
-                      fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[NseVwap].Index].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(totalVwapValue / totalVol), clsBALCommon.gobjclsVariable.UserDeimalPrcNetPosition);
+                      fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[NseVwap].Index].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(totalVwapValue / totalVol), clsBALCommon.gobjclsVariable.UserDeimalPrcNetPosition);
                     }
                   }
                   else
@@ -166,13 +169,13 @@ namespace EvtaNo.BNCSUI
               // Same status rule as the NSE branch, with the exchanges swapped.
               if (strOrderStatus != "C" && strOrderStatus != "R" && strOrderStatus != "T" && strOrderStatus != "Assigned")
               {
-                BseBaseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[BSEBaseVolume].Index].Text);
+                BseBaseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Text);
                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[BseIncrementalVol].Index].Value = volume - BseBaseQty;
                 calcValue = (volume - BseBaseQty);
 
                 // NSE's contribution is read from the NSE incremental column, mirroring the NSE
                 // branch.
-                NseBaseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[NseIncrementalVol].Index].Text);
+                NseBaseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[NseIncrementalVol].Index].Text);
                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[AllIncrementalVol].Index].Value = NseBaseQty + calcValue;
               }
               prevVwapPrice = 0;
@@ -192,7 +195,7 @@ namespace EvtaNo.BNCSUI
                     totalBseVol = (volume - prevVwapVol);
                     if (totalBseVol != 0)
                     {
-                      fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[BseVwap].Index].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(totalValue / totalBseVol), clsBALCommon.gobjclsVariable.UserDeimalPrcNetPosition);
+                      fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[BseVwap].Index].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(totalValue / totalBseVol), clsBALCommon.gobjclsVariable.UserDeimalPrcNetPosition);
                     }
                   }
                   else
@@ -220,7 +223,7 @@ namespace EvtaNo.BNCSUI
             // For equities the combined VWAP merges both exchanges, but only the other exchange is
             // recomputed here from its stored value and volume cells; the ticking exchange's
             // figures come from the block above.
-            if (fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[Instrument].Index].Text == "EQUITY")
+            if (fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[Instrument].Index].Text == "EQUITY")
             {
               if (VwapEndTime == string.Empty && VwapStartTime != string.Empty)
               {
@@ -230,7 +233,7 @@ namespace EvtaNo.BNCSUI
                 // volume times average price, less the NSE snapshot value.
                 if (exchange == "BSE")
                 {
-                  aveTradedPrice_Vwap = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[NSEValue].Index].Text);
+                  aveTradedPrice_Vwap = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[NSEValue].Index].Text);
 
                   prevVwapPrice = 0;
                   prevVwapVol = 0;
@@ -243,12 +246,12 @@ namespace EvtaNo.BNCSUI
                   if (aveTradedPrice_Vwap != 0)
                   {
                     totalVwapValue = (aveTradedPrice_Vwap - (prevVwapPrice * prevVwapVol));
-                    totalVol = (clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[NSEVolume].Index].Text) - prevVwapVol);
+                    totalVol = (clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[NSEVolume].Index].Text) - prevVwapVol);
                   }
                 }
                 else
                 {
-                  aveTradedPrice_Vwap = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[BSEValue].Index].Text);
+                  aveTradedPrice_Vwap = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[BSEValue].Index].Text);
 
                   prevVwapPrice = 0;
                   prevVwapVol = 0;
@@ -259,7 +262,7 @@ namespace EvtaNo.BNCSUI
                   if (aveTradedPrice_Vwap != 0)
                   {
                     totalValue = (aveTradedPrice_Vwap - (prevVwapPrice * prevVwapVol));
-                    totalBseVol = (clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[BSEVolume].Index].Text) - prevVwapVol);
+                    totalBseVol = (clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[BSEVolume].Index].Text) - prevVwapVol);
                   }
                 }
 
@@ -277,7 +280,7 @@ namespace EvtaNo.BNCSUI
               // not considered.
               if (SpreadIndicator != "SS")
               {
-                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[AllVwap].Index].Text = fpMainSheet.Cells[fpMainSheet.Rows[item].Index, fpMainSheet.Columns[NseVwap].Index].Text;
+                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[AllVwap].Index].Text = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[item].Index), fpMainSheet.Columns[NseVwap].Index].Text;
               }
             }
           }
