@@ -56,6 +56,8 @@ namespace EvtaNo.BNCSUI
             // a time. Each row's work has its own catch so that one bad row neither stops the rest
             // nor keeps the call from reaching Exit.
             Monitor.Enter(blotterThread);
+            try
+            {
             List<string> tempoiArr = new List<string>();
             string token;
             double nsebasevoldefault = 0;
@@ -90,6 +92,10 @@ namespace EvtaNo.BNCSUI
                 {
                     try
                     {
+                        tnseVolVAP = 0;
+                        tbseVolVAP = 0;
+                        tnseQtyVtc = 0;
+                        tbseQtyVtc = 0;
                         // Rows are found by tag and then mapped from model to view index, so
                         // values land on the right row while the sheet is sorted or filtered.
                         oion = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[key].Index), fpMainSheet.Columns[OINumber].Index].Text);
@@ -155,11 +161,11 @@ namespace EvtaNo.BNCSUI
                                 {
                                     if (nse_vwap_x_vol != 0 && nse_vwap != 0)
                                     {
-                                        // This is the VWAP since the start: (LTP x volume -
+                                        // This is the VWAP since the start: (ATP x volume -
                                         // startVWAP x startVolume) / (volume - startVolume). For
-                                        // example, LTP 101, volume 15000, start 100 and 10000 give
+                                        // example, ATP 101, volume 15000, start 100 and 10000 give
                                         // (1515000 - 1000000) / 5000 = 103.
-                                        tnseVolVAP = ((lastTradedPrice * volume) - (nse_vwap_x_vol * nse_vwap));
+                                        tnseVolVAP = ((averageTradedPrice * volume) - (nse_vwap_x_vol * nse_vwap));
                                         tnseQtyVtc = (volume - nse_vwap);
                                         // This guards the division. When volume has not moved
                                         // since the snapshot, nothing is painted.
@@ -171,15 +177,15 @@ namespace EvtaNo.BNCSUI
                                     else
                                     {
                                         // The first tick after the start records the current
-                                        // volume and LTP as the snapshot, and the snapshot is read
+                                        // volume and ATP as the snapshot, and the snapshot is read
                                         // back again. Volume then equals the snapshot volume, so
                                         // no VWAP is painted until volume moves.
-                                        Update_Vwap_Price_Volume(oion, exchange, volume, lastTradedPrice);
+                                        Update_Vwap_Price_Volume(oion, exchange, volume, averageTradedPrice);
                                         nse_vwap_x_vol = GetVwapData(oion, "NSE", VwapDataType.Price);
                                         nse_vwap = GetVwapData(oion, "NSE", VwapDataType.Volume);
                                         if (nse_vwap_x_vol != 0 && nse_vwap != 0)
                                         {
-                                            tnseVolVAP = ((lastTradedPrice * volume) - (nse_vwap_x_vol * nse_vwap));
+                                            tnseVolVAP = ((averageTradedPrice * volume) - (nse_vwap_x_vol * nse_vwap));
                                             tnseQtyVtc = (volume - nse_vwap);
                                             if (tnseQtyVtc != 0)
                                             {
@@ -233,7 +239,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         // This uses the same since-start VWAP formula as the NSE
                                         // branch, applied to BSE figures.
-                                        tbseVolVAP = ((lastTradedPrice * volume) - (nse_vwap_x_vol * nse_vwap));
+                                        tbseVolVAP = ((averageTradedPrice * volume) - (nse_vwap_x_vol * nse_vwap));
                                         tbseQtyVtc = (volume - nse_vwap);
                                         if (tbseQtyVtc != 0)
                                         {
@@ -242,12 +248,12 @@ namespace EvtaNo.BNCSUI
                                     }
                                     else
                                     {
-                                        Update_Vwap_Price_Volume(oion, "BSE", volume, lastTradedPrice);
+                                        Update_Vwap_Price_Volume(oion, "BSE", volume, averageTradedPrice);
                                         nse_vwap_x_vol = GetVwapData(oion, "BSE", VwapDataType.Price);
                                         nse_vwap = GetVwapData(oion, "BSE", VwapDataType.Volume);
                                         if (nse_vwap_x_vol != 0 && nse_vwap != 0)
                                         {
-                                            tbseVolVAP = ((lastTradedPrice * volume) - (nse_vwap_x_vol * nse_vwap));
+                                            tbseVolVAP = ((averageTradedPrice * volume) - (nse_vwap_x_vol * nse_vwap));
                                             tbseQtyVtc = (volume - nse_vwap);
                                             if (tbseQtyVtc != 0)
                                             {
@@ -333,7 +339,11 @@ namespace EvtaNo.BNCSUI
 
                 }
             }
-            Monitor.Exit(blotterThread);
+            }
+            finally
+            {
+                Monitor.Exit(blotterThread);
+            }
         }
 
 
