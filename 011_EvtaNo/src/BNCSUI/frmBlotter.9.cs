@@ -17,10 +17,12 @@ namespace EvtaNo.BNCSUI
         /// <param name="isCalledfromDatabase"></param>
         public void AddBlotterDetail(BlotterDetail BlotDetail, bool isCalledfromDatabase)
         {
+            bool blotterLockTaken = false;
             try
             {
                 // All map and grid changes in this method happen while blotterThread is held.
                 System.Threading.Monitor.Enter(blotterThread);
+                blotterLockTaken = true;
                 int intModelRowIndex;
                 double dblOINumber;
                 string strViewRowIndex;
@@ -335,12 +337,18 @@ namespace EvtaNo.BNCSUI
                         fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strViewRowIndex].Index), fpMainSheet.Columns[ExecutedQtyPer].Index].Value = (BlotDetail.TotalExecutedQuantiy / BlotDetail.Quantity) * 100;
                     }
                 }
-                System.Threading.Monitor.Exit(blotterThread);
             }
 
             catch (Exception e)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.UIEXCEPTION, "frmBlotter-AddBlotterDetails", string.Empty, e, string.Empty, clsConstantsEnums.EnumCriticality.NoAction, clsConstantsEnums.EnumRespOutputColor.Red, string.Empty, clsConstantsEnums.EnumRequestType.UiException);
+            }
+            finally
+            {
+                if (blotterLockTaken)
+                {
+                    System.Threading.Monitor.Exit(blotterThread);
+                }
             }
 
         }
