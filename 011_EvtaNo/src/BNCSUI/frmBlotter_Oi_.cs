@@ -57,7 +57,7 @@ namespace EvtaNo.BNCSUI
                 olddoneqty = double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
                 vstrUpdatedStatus = clsBALCommon.gobjclsorderBlotter.GetOIStatus("Dealing", buyqty, olddoneqty,
                     double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index), fpMainSheet.Columns[NSEOutQty].Index].Text),
-                    double.Parse(fpMainSheet.Cells[fpMainSheet.Rows[vstrViewrow].Index, fpMainSheet.Columns[BSEOutQty].Index].Text), execqty, false);
+                    double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index), fpMainSheet.Columns[BSEOutQty].Index].Text), execqty, false);
 
                 switch (fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index), fpMainSheet.Columns[Status].Index].Value.ToString())
                 {
