@@ -100,6 +100,7 @@ namespace EvtaNo.BNCSUI
                 {
                     this.tempBulkAlgoData = new BULK_ALGO_DATA();
                     OINumber = ListOINumber[i];
+                    pavaiableQty = 0;
                     if (ListavaiableQty.ContainsKey(OINumber))
                     {
                         pavaiableQty = ListavaiableQty[OINumber];
@@ -219,7 +220,7 @@ namespace EvtaNo.BNCSUI
                         {
                             this.tempBulkAlgoData.exch = "NSE";
                             this.tempBulkAlgoData.OIQtyBSE = 0;
-                            this.tempBulkAlgoData.OIQtyNSE = Math.Ceiling((clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtNSE.Text) * this.tempBulkAlgoData.OIQty) / 100);
+                            this.tempBulkAlgoData.OIQtyNSE = this.tempBulkAlgoData.OIQty;
                             MessageType = 2;
                             ErrorMessage = "Security Invalid on BSE so Exchange changed from ALL to NSE";
                             CurrentPriceRange = NSEPriceRange;
@@ -241,7 +242,7 @@ namespace EvtaNo.BNCSUI
                         {
                             this.tempBulkAlgoData.exch = "BSE";
                             this.tempBulkAlgoData.OIQtyNSE = 0;
-                            this.tempBulkAlgoData.OIQtyBSE = Math.Ceiling((clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtBSE.Text) * this.tempBulkAlgoData.OIQty) / 100);
+                            this.tempBulkAlgoData.OIQtyBSE = this.tempBulkAlgoData.OIQty;
                             MessageType = 2;
                             ErrorMessage = "Security Invalid on NSE so Exchange changed from ALL to BSE";
                             CurrentPriceRange = BSEPriceRange;
@@ -258,6 +259,14 @@ namespace EvtaNo.BNCSUI
                                 this.ShowBulkAlgoMessage(MessageType, this.tempBulkAlgoData.OINum, this.tempBulkAlgoData.exch, this.tempBulkAlgoData.OIQty, this.tempBulkAlgoData.OIQtyNSE, this.tempBulkAlgoData.OIQtyBSE, this.tempBulkAlgoData.MaxAlgoOrderQty, this.tempBulkAlgoData.OrdType, this.tempBulkAlgoData.LimitPrice, this.tempBulkAlgoData.TickSize, ErrorMessage);
                                 continue;
                             }
+                        }
+                        else
+                        {
+                            MessageType = 1;
+                            ErrorMessage = "Security is Invalid for NSE and BSE";
+                            this.tempBulkAlgoData.GenStatus = false;
+                            this.ShowBulkAlgoMessage(MessageType, this.tempBulkAlgoData.OINum, this.tempBulkAlgoData.exch, this.tempBulkAlgoData.OIQty, this.tempBulkAlgoData.OIQtyNSE, this.tempBulkAlgoData.OIQtyBSE, this.tempBulkAlgoData.MaxAlgoOrderQty, this.tempBulkAlgoData.OrdType, this.tempBulkAlgoData.LimitPrice, this.tempBulkAlgoData.TickSize, ErrorMessage);
+                            continue;
                         }
                     }
                     else
@@ -348,8 +357,9 @@ namespace EvtaNo.BNCSUI
                     {
                         if (NSEOILot != 0 && pFreezQty != 0)
                         {
-                            this.tempBulkAlgoData.MaxAlgoOrderQty = this.GetBulkAlgoMaxOrderQty(NSEOILot, pFreezQty, MaxPer, this.tempBulkAlgoData.SecurityId, this.tempBulkAlgoData.exch, this.tempBulkAlgoData.OIQtyNSE);
-                            if (this.tempBulkAlgoData.MaxAlgoOrderQty == pFreezQty && Math.Ceiling((MaxPer * this.tempBulkAlgoData.OIQtyNSE) / 100) != pFreezQty)
+                            double algoQty = this.tempBulkAlgoData.exch == "BSE" ? this.tempBulkAlgoData.OIQtyBSE : this.tempBulkAlgoData.OIQtyNSE;
+                            this.tempBulkAlgoData.MaxAlgoOrderQty = this.GetBulkAlgoMaxOrderQty(NSEOILot, pFreezQty, MaxPer, this.tempBulkAlgoData.SecurityId, this.tempBulkAlgoData.exch, algoQty);
+                            if (this.tempBulkAlgoData.MaxAlgoOrderQty == pFreezQty && Math.Ceiling((MaxPer * algoQty) / 100) != pFreezQty)
                             {
                                 if (ErrorMessage != string.Empty)
                                 {
@@ -365,7 +375,7 @@ namespace EvtaNo.BNCSUI
 
                             if (algoStrategy == "ICEBERG" && this.chkIcebergRandomnessFlag.Checked)
                             {
-                                this.tempBulkAlgoData.MinAlgoOrderQty = Math.Ceiling((Math.Ceiling((MinPer * this.tempBulkAlgoData.OIQtyNSE) / 100) / NSEOILot)) * NSEOILot;
+                                this.tempBulkAlgoData.MinAlgoOrderQty = Math.Ceiling((Math.Ceiling((MinPer * algoQty) / 100) / NSEOILot)) * NSEOILot;
                                 if (this.tempBulkAlgoData.MinAlgoOrderQty > pFreezQty)
                                 {
                                     this.tempBulkAlgoData.MinAlgoOrderQty = NSEOILot;
