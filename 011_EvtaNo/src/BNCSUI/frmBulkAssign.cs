@@ -173,10 +173,10 @@ namespace EvtaNo.BNCSUI
                     // The header's packet count sizes arrDealerSegStatus ahead of the data
                     // packets, which then assign into these slots by index.
                     liNumOfDealerId = stActiveDealerHdr.NoOfPackets;
+                    this.arrDealerSegStatus.Clear();
                     for (int idealer = 0; idealer < liNumOfDealerId; idealer++)
                     {
-                        // Entries are added, never cleared, so a repeated request grows the list
-                        // beyond the new count.
+                        // The list is cleared first, so it holds exactly the new count.
                         this.arrDealerSegStatus.Add(new InteractiveStructure.SEGMENT_STATUS());
                     }
                 }
@@ -219,6 +219,7 @@ namespace EvtaNo.BNCSUI
                     // Unlike ActiveDealerListHdr, no list is pre-sized here because REDealerList
                     // appends its IDs.
                     liNumOfDealerId = stActiveDealerHdr.NoOfPackets;
+                    arrDealerId.Clear();
                 }
                 else
                 {
@@ -263,6 +264,8 @@ namespace EvtaNo.BNCSUI
                 {
                     if (stDealersSegDetails.IntRespHeader.ErrorId == 0)
                     {
+                        // Slots already filled by earlier packets of this response.
+                        int liOffset = this.arrDealerSegStatus.Count - liNumOfDealerId;
                         if (clsBALCommon.gobjclsFunction.getString(stDealersSegDetails.MsgType) == "T")
                         {
                             liNumOfDealerIdForCount = liNumOfDealerId;
@@ -277,18 +280,17 @@ namespace EvtaNo.BNCSUI
                             liNumOfDealerId = liNumOfDealerId - 25;
                         }
 
-                        // Each packet writes from index 0 upward, so a later packet overwrites the
-                        // slots of the earlier one rather than appending after them.
+                        // Each packet writes after the slots filled by the earlier packets.
                         for (int i = 0; i < liNumOfDealerIdForCount; i++)
                         {
                             InteractiveStructure.SEGMENT_STATUS tempSegStatus = new InteractiveStructure.SEGMENT_STATUS();
                             // The status list was pre-sized in ActiveDealerListHdr; indexing here
                             // throws ArgumentOutOfRange if that header was not processed for this
                             // request.
-                            tempSegStatus = this.arrDealerSegStatus[i];
+                            tempSegStatus = this.arrDealerSegStatus[liOffset + i];
                             tempSegStatus.DealerId = stDealersSegDetails.SegmentStatus[i].DealerId;
                             tempSegStatus.SegmentString = stDealersSegDetails.SegmentStatus[i].SegmentString;
-                            this.arrDealerSegStatus[i] = tempSegStatus;
+                            this.arrDealerSegStatus[liOffset + i] = tempSegStatus;
                         }
                         // Only the terminating "T" packet triggers the grid refresh and re-enables
                         // the buttons; "D" packets just accumulate.
@@ -354,8 +356,8 @@ namespace EvtaNo.BNCSUI
 
                         for (int i = 0; i < liNumOfDealerIdForCount; i++)
                         {
-                            // IDs are appended, so arrDealerId keeps growing across packets and
-                            // across repeated requests; it is not cleared here.
+                            // IDs are appended, so arrDealerId keeps growing across packets; it is
+                            // cleared by the header of each request, not here.
                             arrDealerId.Add(stReDealerSegDetails.DealerId[i]);
                         }
                         if (stReDealerSegDetails.MsgType.ToString() == "T")
@@ -428,7 +430,7 @@ namespace EvtaNo.BNCSUI
             {
                 // Builds a quoted, comma-separated ID list, e.g. 101 and 205 give "'101' ,'205'
                 // ,"; the trailing comma is cut below.
-                for (int i = 0; i < liNumOfDealerId; i++)
+                for (int i = 0; i < this.arrDealerSegStatus.Count; i++)
                 {
                     segment = segment + "'" + this.arrDealerSegStatus[i].DealerId.ToString() + "' ,";
                 }
@@ -450,9 +452,8 @@ namespace EvtaNo.BNCSUI
                         // loaded at startup.
                         SettingsManager.LoadFarPointColumnSettting(this.fpsMainSheet, "ACTIVEDEALER");
                         fpsMainSheet.Rows.Count = dtDealer.Rows.Count;
-                        // Row i of the query result is paired with status slot i, but the query is
-                        // ordered by user ID, so the pairing holds only when the status list is in
-                        // the same order.
+                        // Each row of the query result is paired with the status entry of the
+                        // same dealer ID.
                         for (int i = 0; i < dtDealer.Rows.Count; i++)
                         {
                             // Any user type other than "T" is shown as "H".
@@ -467,7 +468,9 @@ namespace EvtaNo.BNCSUI
                             // The segment string is split on '|' and positions are read as 1 =
                             // broking share, 3 = F&O, 0 = CM, 2 = currency; fewer than four parts
                             // throws IndexOutOfRange.
-                            Segment = clsBALCommon.gobjclsFunction.getString(this.arrDealerSegStatus[i].SegmentString).Split('|');
+                            string lstrUserId = dtDealer.Rows[i]["DM_UM_USER_ID"].ToString();
+                            InteractiveStructure.SEGMENT_STATUS stRowStatus = this.arrDealerSegStatus.Find(ldealer => ldealer.DealerId.ToString() == lstrUserId);
+                            Segment = clsBALCommon.gobjclsFunction.getString(stRowStatus.SegmentString).Split('|');
                             // A value other than "A" or "I" leaves the previous row's text in
                             // place, since these strings are not reset per row.
                             if (Segment[1] == "A")
@@ -530,7 +533,7 @@ namespace EvtaNo.BNCSUI
 
             try
             {
-                for (int i = 0; i < liNumOfDealerId; i++)
+                for (int i = 0; i < this.arrDealerId.Count; i++)
                 {
                     // Unquoted IDs here, e.g. 101 and 205 give "101,205," before the trailing
                     // comma is removed.

@@ -624,6 +624,7 @@ namespace EvtaNo.BNCSUI
                 if (lofsMsgHdr.NoOfPackets != 0)
                 {
                     liNumOfDealerId = lofsMsgHdr.NoOfPackets;
+                    arrDealerSegStatus.Clear();
                     for (int liCnt = 0; liCnt < liNumOfDealerId; liCnt++)
                     {
                         arrDealerSegStatus.Add(new SEGMENT_STATUS());
@@ -673,6 +674,7 @@ namespace EvtaNo.BNCSUI
                 if (lofsMsgHdr.NoOfPackets != 0)
                 {
                     liNumOfDealerId = lofsMsgHdr.NoOfPackets;
+                    arrDealerId.Clear();
                 }
                 else
                 {

@@ -57,6 +57,8 @@ namespace EvtaNo.BNCSUI
 
                 if (objActiveDealerListResp.IntRespHeader.ErrorId == 0)
                 {
+                    // Slots already filled by earlier parts of this reply.
+                    int liOffset = arrDealerSegStatus.Count - liNumOfDealerId;
                     if (clsBALCommon.gobjclsFunction.getString(objActiveDealerListResp.MsgType) == "T")
                     {
                         // For the closing part, the loop count is the remainder left after all
@@ -75,10 +77,10 @@ namespace EvtaNo.BNCSUI
                     {
                         // The element is copied out, changed and stored back. This way the change
                         // reaches the array even when SEGMENT_STATUS is a value type.
-                        SEGMENT_STATUS temp = arrDealerSegStatus[i];
+                        SEGMENT_STATUS temp = arrDealerSegStatus[liOffset + i];
                         temp.DealerId = objActiveDealerListResp.SegmentStatus[i].DealerId;
                         temp.SegmentString = objActiveDealerListResp.SegmentStatus[i].SegmentString;
-                        arrDealerSegStatus[i] = temp;
+                        arrDealerSegStatus[liOffset + i] = temp;
                     }
 
                     // The list is shown and the buttons are re-enabled only on the closing part.
@@ -218,8 +220,7 @@ namespace EvtaNo.BNCSUI
         #region SelectDealer
 
         /// <summary>
-        /// Looks up names and user types for the first liNumOfDealerId entries of
-        /// arrDealerSegStatus and fills the dealer list window.
+        /// Looks up names and user types for the entries of arrDealerSegStatus and fills the dealer list window.
         /// </summary>
         private void ShowActiveDealerList()
         {
@@ -235,7 +236,7 @@ namespace EvtaNo.BNCSUI
 
             try
             {
-                for (int i = 0; i < liNumOfDealerId; i++)
+                for (int i = 0; i < arrDealerSegStatus.Count; i++)
                 {
                     // Single quotes in an id are doubled so the value stays one SQL string
                     // literal. Each id is followed by " ,".
@@ -272,9 +273,9 @@ namespace EvtaNo.BNCSUI
                             strDealerType = (char)ACTIVEDEALERTYPE.DEALER + "";
                         }
 
-                        // Segment status for row i is taken by position from arrDealerSegStatus.
-                        // Rows come back ordered by user id.
-                        arrSegment = clsBALCommon.gobjclsFunction.getString(arrDealerSegStatus[i].SegmentString).Split('|');
+                        // Segment status for row i is the entry of the same dealer id.
+                        string lstrUserId = ldt_DealerList.Rows[i]["DM_UM_USER_ID"].ToString();
+                        arrSegment = clsBALCommon.gobjclsFunction.getString(arrDealerSegStatus.Find(ldealer => ldealer.DealerId.ToString() == lstrUserId).SegmentString).Split('|');
 
                         if (arrSegment[1] == "A")
                             lstrEQ = "Active";
@@ -322,7 +323,7 @@ namespace EvtaNo.BNCSUI
 
             try
             {
-                for (int i = 0; i < liNumOfDealerId; i++)
+                for (int i = 0; i < arrDealerId.Count; i++)
                 {
                     // Quotes are doubled as in ShowActiveDealerList, and the trailing comma is
                     // removed the same way below.
