@@ -509,16 +509,16 @@ namespace EvtaNo.BNCSUI
                         // The trade number, side and security come from the grid row at
                         // TradeRowNo. They are compared with the values this request was sent for
                         // before the grid is changed.
-                        dblTrdNo1 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpBuySellOrdDetails_Sheet1.Cells[TradeRowNo, fpBuySellOrdDetails_Sheet1.Columns["ORD_TRD_EXCH_TRADE_NO"].Index].ToString());
-                        strBuySell = fpBuySellOrdDetails_Sheet1.Cells[TradeRowNo, fpBuySellOrdDetails_Sheet1.Columns[colTrdORD_BUYSELL].Index].ToString();
-                        strSecId = fpBuySellOrdDetails_Sheet1.Cells[TradeRowNo, fpBuySellOrdDetails_Sheet1.Columns[colTrdORD_SECURITY_ID].Index].ToString();
+                        dblTrdNo1 = clsBALCommon.gobjclsFunction.ConvertToDouble(Convert.ToString(fpBuySellOrdDetails_Sheet1.Cells[TradeRowNo, fpBuySellOrdDetails_Sheet1.Columns["ORD_TRD_EXCH_TRADE_NO"].Index].Value));
+                        strBuySell = Convert.ToString(fpBuySellOrdDetails_Sheet1.Cells[TradeRowNo, fpBuySellOrdDetails_Sheet1.Columns[colTrdORD_BUYSELL].Index].Value);
+                        strSecId = Convert.ToString(fpBuySellOrdDetails_Sheet1.Cells[TradeRowNo, fpBuySellOrdDetails_Sheet1.Columns[colTrdORD_SECURITY_ID].Index].Value);
                         for (int i = 0; i < fpBuySellOrdDetails_Sheet1.NonEmptyRowCount; i++)
                         {
                             // Rows are only changed when all four conditions hold. The row's check
                             // box is then cleared so it is not sent again.
-                            if (fpBuySellOrdDetails_Sheet1.RowCount == TradeRowNo && ExchTrdNo == dblTrdNo1 && BuySell == strBuySell && strSecId == SecurityID)
+                            if (i == TradeRowNo && ExchTrdNo == dblTrdNo1 && BuySell == strBuySell && strSecId == SecurityID)
                             {
-                                fpBuySellOrdDetails_Sheet1.Cells[i, fpBuySellOrdDetails_Sheet1.Columns[colTrdORD_CA_CLIENT_TYPE].Index].Value = txtNewClientid.Text;
+                                fpBuySellOrdDetails_Sheet1.Cells[i, fpBuySellOrdDetails_Sheet1.Columns[colTrdORD_CA_CLIENT_TYPE].Index].Value = cboNewClientType.Text;
                                 fpBuySellOrdDetails_Sheet1.Cells[i, 0].Value = false;
                             }
                         }
