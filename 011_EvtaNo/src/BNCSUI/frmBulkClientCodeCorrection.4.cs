@@ -124,8 +124,8 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // The handler is attached only when the picker is created. A reused instance just
-                // receives the new exchange and instrument and is brought forward.
+                // A reused instance receives the new exchange and instrument, is routed back to
+                // this form with its handler attached once, and is brought forward.
                 if (clsMain.gobjFrmMdi.gobjfrmCustodianList == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmCustodianList = new frmCustodianList();
@@ -140,6 +140,9 @@ namespace EvtaNo.BNCSUI
                 {
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExch.Text.ToString().Trim();
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = cboInstrument.Text;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.frmBulkCCCorrection;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(SetCustId);
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(SetCustId);
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
                 }
             }

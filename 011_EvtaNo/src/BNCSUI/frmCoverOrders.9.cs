@@ -532,7 +532,8 @@ namespace EvtaNo.BNCSUI
             try
             {
                 // The custodian list is likewise a single shared window owned by this form. A
-                // later call only updates its filters and activates it.
+                // later call updates its filters, routes it back to this form with its handler
+                // attached once, and activates it.
                 if (clsMain.gobjFrmMdi.gobjfrmCustodianList == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmCustodianList = new frmCustodianList();
@@ -547,6 +548,9 @@ namespace EvtaNo.BNCSUI
                 {
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExchId.Text.Trim();
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = cboInstrument.Text.ToString();
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = EnumForms.frmCoverOrders;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(SetCustId);
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(SetCustId);
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
                 }
 

@@ -295,8 +295,6 @@ namespace EvtaNo.BNCSUI
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExch.Text.Trim();
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = cboInst.Text;
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.ScripList;
-                    // The handler is attached only when the list is created. A reused instance
-                    // keeps its first subscription, so there is no double subscription.
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += SetCustId;
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Owner = this;
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Show(this);
@@ -305,6 +303,10 @@ namespace EvtaNo.BNCSUI
                 {
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExch.Text.Trim();
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = cboInst.Text;
+                    // A reused instance is routed back to this form, with its handler attached once.
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.ScripList;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= SetCustId;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += SetCustId;
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
                 }
             }

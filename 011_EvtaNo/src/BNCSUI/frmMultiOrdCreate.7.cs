@@ -27,8 +27,6 @@ namespace EvtaNo.BNCSUI
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExchange.Text.Trim();
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = txtInstrument.Text;
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.enumOrderEntry;
-                // The handler is attached only when the window is created. A reused window keeps
-                // the subscription it already has, so reuse does not add a second handler.
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(SetCustId);
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Owner = this;
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Show(this);
@@ -39,6 +37,9 @@ namespace EvtaNo.BNCSUI
                 // follows the latest selection on this screen.
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExchange.Text.Trim();
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = txtInstrument.Text;
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.enumOrderEntry;
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(SetCustId);
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(SetCustId);
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
             }
         }

@@ -302,9 +302,9 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // One picker is shared through the MDI form. If it already exists, only its
-                // exchange is refreshed and it is brought to the front. The SetCustodianDataSent
-                // handler is attached only when the picker is created.
+                // One picker is shared through the MDI form. If it already exists, its exchange is
+                // refreshed, it is routed back to this form with its handler attached once, and it
+                // is brought to the front.
                 if (clsMain.gobjFrmMdi.gobjfrmCustodianList == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmCustodianList = new frmCustodianList();
@@ -319,6 +319,9 @@ namespace EvtaNo.BNCSUI
                 {
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = this.cboExchange.Text.ToString();
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = string.Empty;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.Open_Interest_Limits;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= SetCustId;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += SetCustId;
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
                 }
             }

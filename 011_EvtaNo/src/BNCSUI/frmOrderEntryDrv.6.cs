@@ -138,8 +138,8 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // The handler is attached only when the picker is created. The reuse branch just
-                // updates its filters and activates it.
+                // The reuse branch updates its filters, routes it back to this form with its
+                // handler attached once and activates it.
                 if (clsMain.gobjFrmMdi.gobjfrmCustodianList == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmCustodianList = new frmCustodianList();
@@ -157,6 +157,9 @@ namespace EvtaNo.BNCSUI
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExchange.Text.Trim();
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = cboInstrument.Text;
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.PartcipantId = txtCustID.Text;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.OrderEntry;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(SetCustId);
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(SetCustId);
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
                 }
             }

@@ -262,10 +262,13 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    // A reused picker gets the current exchange and instrument, but its owner and
-                    // handler stay as they were first set.
+                    // A reused picker gets the current exchange and instrument and is routed back
+                    // to this form with its handler attached once; its owner stays as first set.
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExchange.Text.Trim();
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = cboInstrument.Text.ToString();
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.FrmOrderEntryClass;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(SetCustId);
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(SetCustId);
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
                 }
             }

@@ -63,6 +63,9 @@ namespace EvtaNo.BNCSUI
                     // participant ID it was created with.
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = txtExch.Text.Trim();
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = cboInstr.Text.Trim();
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.enumForm = clsConstantsEnums.EnumForms.TRADEMODIFY;
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(SetCustId);
+                    clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(SetCustId);
                     clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
                 }
             }
