@@ -359,7 +359,7 @@ namespace EvtaNo.BNCSUI
                                                     && clsBALCommon.gobjclsVariable.UserRestrictNBOLimitOI == Convert.ToInt32(false))
                                         {
                                             if (clsBALCommon.gobjclsFunction.MessageBoxShowReturn("You are trying to place orders at Market Price, but Price specified in OI's are Limit Price. " +
-                                                Environment.NewLine + "Do you want to continue?", MessageBoxIcon.Question) == Convert.ToInt16(clsConstantsEnums.EnumMessageboxReply.Yes))
+                                                Environment.NewLine + "Do you want to continue?", MessageBoxIcon.Question) != Convert.ToInt16(clsConstantsEnums.EnumMessageboxReply.Yes))
                                             {
                                                 clsVariables.BulkLimitWarning = true;
 
@@ -416,7 +416,7 @@ namespace EvtaNo.BNCSUI
                                      EscapeSqlValue(lClientID) + "'";
                                 lobjADOCommand = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(sqlStrParm);
 
-                                // With no CLIENT_MASTER row the disclosed percentage is 0.
+                                // With no CLIENT_MASTER row the OI is logged and skipped.
                                 if (lobjADOCommand.Rows.Count > 0)
                                 {
                                     lintDiscQty = clsBALCommon.gobjclsFunction.ConvertToDouble(lobjADOCommand.Rows[0]["iDiscQty"].ToString());
@@ -424,6 +424,8 @@ namespace EvtaNo.BNCSUI
                                 else
                                 {
                                     lintDiscQty = 0;
+                                    lErrMsg = lErrMsg + " " + lIntOIId.ToString() + " Client Not Found";
+                                    continue;
                                 }
 
                                 // BSE and NSE custodians are both worked out whatever the
