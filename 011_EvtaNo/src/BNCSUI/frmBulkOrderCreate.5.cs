@@ -376,8 +376,15 @@ namespace EvtaNo.BNCSUI
                 });
                 return;
             }
-            // Unlike the NSE quantity handler, there is no empty check and no check against
-            // outstanding here. An empty box converts through ConvertToLong before rounding.
+            // Unlike the NSE quantity handler, there is no empty check here. An empty box
+            // converts through ConvertToLong before rounding.
+            if (clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text) > clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text))
+            {
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Quantity cannot exceed outstanding quantity", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.txtPTBseQty.Text = "";
+                this.txtPTBseQty.Focus();
+                return;
+            }
             this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot(clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text)));
             this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot(clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text) - clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text)));
             double num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTBseQty.Text);
@@ -539,16 +546,15 @@ namespace EvtaNo.BNCSUI
                 if (clsBALCommon.gobjclsFunction.ConvertToInt(this.txtPTNseQty.Text) != 0)
                 {
                     num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTOrdNSE.Text);
-                    // Example: a total of 1,000 with 300 per order gives 30.00% and 3 orders. The
-                    // integer cast drops the final partial order of 100.
+                    // Example: a total of 1,000 with 300 per order gives 30.00% and 4 orders, the
+                    // last one for the remaining 100.
                     double num3 = num / num2 * 100.0;
                     this.txtPTPerNSE.Text = num3.ToString("0.00");
                     long num4;
-                    // Both branches compute the same truncated count, so a remainder does not add
-                    // an extra order.
+                    // A remainder adds one extra order for the final partial slice.
                     if (num2 % num > 0.0)
                     {
-                        num4 = (long)(num2 / num);
+                        num4 = (long)(num2 / num) + 1L;
                         this.txtPTNoOrdNSE.Text = Convert.ToString(num4);
                         return;
                     }
@@ -607,10 +613,10 @@ namespace EvtaNo.BNCSUI
                     double num3 = num / num2 * 100.0;
                     this.txtPTPerBSE.Text = num3.ToString("0.00");
                     long num4;
-                    // As on NSE, both branches truncate. A partial last slice is not counted.
+                    // As on NSE, a partial last slice adds one more order.
                     if (num2 % num > 0.0)
                     {
-                        num4 = (long)(num2 / num);
+                        num4 = (long)(num2 / num) + 1L;
                         this.txtPTNoOrdBSE.Text = Convert.ToString(num4);
                         return;
                     }
