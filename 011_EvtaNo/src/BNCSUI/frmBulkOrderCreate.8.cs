@@ -51,7 +51,7 @@ namespace EvtaNo.BNCSUI
                     // seconds. "2.30" gives 2 * 60 + 30 = 150 seconds, and "2.5" gives 2 minutes
                     // 50 seconds, not two and a half minutes.
                     subStrPTTimeInt = Microsoft.VisualBasic.Strings.Mid(txtPTTimeInt.Text, clsBALCommon.gobjclsFunction.Search_Decimal(this.txtPTTimeInt.Text));
-                    llngsecPTTimeInt1 = (long)(clsBALCommon.gobjclsFunction.ConvertToDouble(subStrPTTimeInt) * 100);
+                    llngsecPTTimeInt1 = (long)Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(subStrPTTimeInt) * 100);
 
                     if (clsBALCommon.gobjclsFunction.Search_Decimal(this.txtPTTimeInt.Text) == 1)
                         llngsecPTTimeInt2 = 0;
