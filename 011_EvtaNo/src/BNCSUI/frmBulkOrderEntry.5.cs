@@ -318,9 +318,10 @@ namespace EvtaNo.BNCSUI
                                 lstrClientID = fpsBulkOrder_Sheet1.Cells[lintRow, frmBulkOrderEntry_ClientID].Value.ToString();
                                 msclient = lstrClientID;
 
-                                // Once a custodian has been resolved below, this flag stays true
-                                // for the rest of the click. Later rows then keep the same settler
-                                // and do not take it from the grid or the stored order.
+                                // The flag is cleared for each row, so every row takes its settler
+                                // from the grid and the stored order before any custodian lookup
+                                // below.
+                                _Is_BSE_Settlor_flag = false;
                                 if (_Is_BSE_Settlor_flag == false)
                                 {
                                     lstrSettor = fpsBulkOrder_Sheet1.Cells[lintRow, frmBulkOrderEntry_Settler].Value.ToString();
@@ -633,6 +634,10 @@ namespace EvtaNo.BNCSUI
                                     {
                                         dMKProtPercentage = clsBALCommon.gobjclsFunction.ConvertToDouble(lstrOrdGTD);
                                     }
+                                    else
+                                    {
+                                        dMKProtPercentage = 0.0;
+                                    }
 
                                     // The flag is cleared before the send. The next pass waits in
                                     // the DoEvents loop until the acknowledgement sets it to true
@@ -755,7 +760,7 @@ namespace EvtaNo.BNCSUI
                                                 intMarketProtection = intMarketProtection * 100;
 
                                                 intDisclosedQty = clsBALCommon.gobjclsFunction.ConvertToInt(dttable.Rows[0]["ORDO_MKTPROT"].ToString());
-                                                intDisclosedQty = intMarketProtection * 100;
+                                                intDisclosedQty = intDisclosedQty * 100;
                                             }
                                             else
                                             {
@@ -857,8 +862,8 @@ namespace EvtaNo.BNCSUI
                                                         lstrSettor = clsVariables.ExchUserDetail[frmBulkOrderEntry_Price].Settlor.ToString();
                                                     }
                                                 }
-                                                // After this, every later row in the same click
-                                                // keeps this row's settler.
+                                                // This marks the settler as resolved for the
+                                                // current row.
                                                 _Is_BSE_Settlor_flag = true;
                                             }
                                             if (lstrExchange == "NSE")

@@ -438,8 +438,9 @@ namespace EvtaNo.BNCSUI
                             mclitype = mdt.Rows[i]["ORDO_PRO_CLIENT"].ToString();
                             remarks = mdt.Rows[i]["ORDO_REMARKS"].ToString();
 
-                            // The settlor is read from the row only until childform is set. After
-                            // it has been resolved once, every later row reuses the same mrands.
+                            // The flag is cleared for each row, so every row reads its own settlor
+                            // before the custodian lookup below.
+                            childform = false;
                             if (!childform)
                             {
                                 mrands = mdt.Rows[i]["ORDO_SETTLER"].ToString();
@@ -585,8 +586,7 @@ namespace EvtaNo.BNCSUI
                                             mrands = clsVariables.ExchUserDetail[(int)clsConstantsEnums.EnumExchanges.MCX].Settlor.ToString();
                                         }
                                     }
-                                    // From here on the resolved settlor is fixed for the rest of
-                                    // the loop.
+                                    // This marks the settlor as resolved for the current row.
                                     childform = true;
                                 }
                                 // The serial number of the current row identifies which offline
