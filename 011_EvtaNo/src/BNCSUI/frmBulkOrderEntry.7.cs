@@ -249,6 +249,7 @@ namespace EvtaNo.BNCSUI
                             " case when ORDO_MIN_FILL_FLG== 1 then 1 when ORDO_AON_FLG== 1 then 2 end as Special_terms,case when ORDO_MIN_FILL_QTY==0 then ' ' else ORDO_MIN_FILL_QTY end as Min_fill_qty, ORDO_ORDER_PRICE as Price,");
                         strDer.Append("ORDO_TRIGGER_PRICE as Trigger_Price, ORDO_QTY_ORIGINAL as Qty, case when ORDO_QTY_DISC==0 then ' ' else ORDO_QTY_DISC end as Disc_qty, 'INST' as Custodian,");
                         strDer.Append("case ORDO_PRO_CLIENT when 'PRO' then 1 when 'CLI' then 2 end as Pro_cli, ORDO_ACC_CODE as Client, ORDO_REMARKS as Remarks, ' ' as Order_No, ' ' as Error, ' ' as Return_char");
+                        strDer.Append(" FROM ORDERS_OFFLINE a, SPREAD_CMB_MASTER b");
                         if (mder == string.Empty)
                             strDer.Append(" where ORDO_SERIAL_NO in (null) and a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2");
                         else
@@ -289,6 +290,7 @@ namespace EvtaNo.BNCSUI
                             " case when ORDO_MIN_FILL_FLG== 1 then 1 when ORDO_AON_FLG== 1 then 2 end as Special_terms,case when ORDO_MIN_FILL_QTY==0 then ' ' else ORDO_MIN_FILL_QTY end as Min_fill_qty, ORDO_ORDER_PRICE as Price,");
                         strCur.Append("ORDO_TRIGGER_PRICE as Trigger_Price, ORDO_QTY_ORIGINAL as Qty, case when ORDO_QTY_DISC==0 then ' ' else ORDO_QTY_DISC end as Disc_qty, 'INST' as Custodian,");
                         strCur.Append("case ORDO_PRO_CLIENT when 'PRO' then 1 when 'CLI' then 2 end as Pro_cli, ORDO_ACC_CODE as Client, ORDO_REMARKS as Remarks, ' ' as Order_No, ' ' as Error, ' ' as Return_char");
+                        strCur.Append(" FROM CDX_ORDERS_OFFLINE a, SPREAD_CMB_MASTER b");
                         if (mder == string.Empty)
                             strCur.Append(" where ORDO_SERIAL_NO in (null) and a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2");
                         else
@@ -391,7 +393,7 @@ namespace EvtaNo.BNCSUI
                 // to be updated.
                 if (share)
                 {
-                    mdt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSq);
+                    mdt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(cboSegment.Text == "EQUITY" ? "select a.* FROM EQUITY_ORDERS_OFFLINE a, SECURITY_EXCH_MAP b" + strSq.Substring(strSq.IndexOf(" where ")) : strSq);
 
                     // The file name is the login id followed by the first character of each of the
                     // four exchange flags' text, plus ".TXT". The same name is used for the local
