@@ -228,9 +228,8 @@ namespace EvtaNo.BNCSUI
                     else
                         orderQuery = "delete from BSO_equity_orders_offline where ordo_serial_no = " + miSerialNo + " ";
                     // The internal order number is the first frmBulkOrderEntry_MProt characters of
-                    // ErrorMessage. A shorter message makes Substring throw, and the catch below
-                    // then skips both the delete and the reset.
-                    clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER ENTRY ON " + clsBALCommon.gobjclsFunction.getString(orderstruct.IntRespHeader.ExcgId) + ". Internal Order No : " + orderstruct.ErrorMessage.Substring(0, frmBulkOrderEntry_MProt) + " for Client: " + msclient);
+                    // ErrorMessage. A shorter message is used whole.
+                    clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER ENTRY ON " + clsBALCommon.gobjclsFunction.getString(orderstruct.IntRespHeader.ExcgId) + ". Internal Order No : " + orderstruct.ErrorMessage.Substring(0, Math.Min(frmBulkOrderEntry_MProt, orderstruct.ErrorMessage.Length)) + " for Client: " + msclient);
 
                     // The message is posted before the stored row is deleted, so a failed delete
                     // still leaves the confirmation message in place.
@@ -436,11 +435,15 @@ namespace EvtaNo.BNCSUI
         }
 
         /// <summary>
-        /// This handler never marshals to the UI thread, so ResetAfterSend runs on whichever thread
-        /// raised the reply.
+        /// This handler marshals to the UI thread, so ResetAfterSend runs on the form thread.
         /// </summary>
         private void TC_INT_CMD_ORDER_ENTRY_RSP_Recieved(byte[] data)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new ORSResp(TC_INT_CMD_ORDER_ENTRY_RSP_Recieved), new object[] { data });
+                return;
+            }
             string orderQuery = string.Empty;
             try
             {

@@ -1584,9 +1584,8 @@ namespace EvtaNo.BNCSUI
                 }
 
                 // The first 14 characters of ErrorMessage are shown as the internal order number.
-                // A shorter message throws; the exception is only logged and the buttons stay as
-                // they were.
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objErrCancelconf.IntRespHeader.ExcgId) + ". Internal Order No : " + objErrCancelconf.ErrorMessage.Substring(0, 14));
+                // A shorter message is used whole.
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objErrCancelconf.IntRespHeader.ExcgId) + ". Internal Order No : " + objErrCancelconf.ErrorMessage.Substring(0, Math.Min(14, objErrCancelconf.ErrorMessage.Length)));
                 DisableEnableButtons(true);
 
             }
@@ -1615,7 +1614,7 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
 
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objErrCancelconf.IntRespHeader.ExcgId) + ". Internal Order No : " + objErrCancelconf.ErrorMessage.Substring(0, 14));
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objErrCancelconf.IntRespHeader.ExcgId) + ". Internal Order No : " + objErrCancelconf.ErrorMessage.Substring(0, Math.Min(14, objErrCancelconf.ErrorMessage.Length)));
                 DisableEnableButtons(true);
 
                 // When gbOnlineOrders is false and the bulk-modify flag is 1, modify stays off
@@ -1654,7 +1653,7 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
 
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objErrCancelconf.IntRespHeader.ExcgId) + ". Internal Order No : " + objErrCancelconf.ErrorMessage.Substring(0, 14));
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objErrCancelconf.IntRespHeader.ExcgId) + ". Internal Order No : " + objErrCancelconf.ErrorMessage.Substring(0, Math.Min(14, objErrCancelconf.ErrorMessage.Length)));
                 DisableEnableButtons(true);
 
                 if (!(clsBALCommon.gobjclsVariable.gbOnlineOrders) && (clsBALCommon.gobjclsVariable.IsBulkModifyClick == 1))

@@ -563,10 +563,9 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
 
-                // Substring(0, 14) takes the internal order number from the start of ErrorMessage.
-                // It throws if the message is shorter than 14 characters, and the catch then only
-                // logs it, so the form stays open.
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER ENTRY ON " + clsBALCommon.gobjclsFunction.getString(obDRVConfirm_Cancel_Resp.IntRespHeader.ExcgId) + ". Internal Order No : " + obDRVConfirm_Cancel_Resp.ErrorMessage.Substring(0, 14) + " for Client: " + this.txtClientId.Text);
+                // Substring takes the internal order number from the start of ErrorMessage, at most
+                // 14 characters; a shorter message is used whole.
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER ENTRY ON " + clsBALCommon.gobjclsFunction.getString(obDRVConfirm_Cancel_Resp.IntRespHeader.ExcgId) + ". Internal Order No : " + obDRVConfirm_Cancel_Resp.ErrorMessage.Substring(0, Math.Min(14, obDRVConfirm_Cancel_Resp.ErrorMessage.Length)) + " for Client: " + this.txtClientId.Text);
 
                 // Stop the response timer before unloading so it cannot fire on a closing form.
                 tmrResp.Enabled = false;
@@ -602,7 +601,7 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
                 tmrResp.Enabled = false;
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER MODIFICATION ON " + clsBALCommon.gobjclsFunction.getString(objInt_ErrorResponceSend.IntRespHeader.ExcgId) + ". Internal Order No : " + objInt_ErrorResponceSend.ErrorMessage.Substring(0, 14) + " for Client: " + this.txtClientId.Text);
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER MODIFICATION ON " + clsBALCommon.gobjclsFunction.getString(objInt_ErrorResponceSend.IntRespHeader.ExcgId) + ". Internal Order No : " + objInt_ErrorResponceSend.ErrorMessage.Substring(0, Math.Min(14, objInt_ErrorResponceSend.ErrorMessage.Length)) + " for Client: " + this.txtClientId.Text);
 
                 unloadForm();
             }

@@ -40,9 +40,8 @@ namespace EvtaNo.BNCSUI
                 tmrResp.Enabled = false;
 
                 // The first 14 characters of ErrorMessage are reported as the internal order
-                // number. A shorter message makes Substring throw, which is caught below, so the
-                // form then stays open.
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER MODIFICATION ON " + clsBALCommon.gobjclsFunction.getString(iresp.IntRespHeader.ExcgId) + ". Internal Order No : " + iresp.ErrorMessage.Substring(0, 14) + " for Client: " + txtClientId.Text);
+                // number. A shorter message is used whole.
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER MODIFICATION ON " + clsBALCommon.gobjclsFunction.getString(iresp.IntRespHeader.ExcgId) + ". Internal Order No : " + iresp.ErrorMessage.Substring(0, Math.Min(14, iresp.ErrorMessage.Length)) + " for Client: " + txtClientId.Text);
                 unloadForm();
             }
             catch (Exception ex)

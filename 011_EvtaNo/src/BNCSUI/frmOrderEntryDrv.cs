@@ -477,11 +477,10 @@ namespace EvtaNo.BNCSUI
                 {
                     return;
                 }
-                // The internal order number is read as the first 14 characters of ErrorMessage. If
-                // the message is shorter than 14 characters, Substring throws. The catch block
-                // then logs the error, and the form stays open with its timer still running.
+                // The internal order number is read as the first 14 characters of ErrorMessage. A
+                // shorter message is used whole.
                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER ENTRY ON " + clsBALCommon.gobjclsFunction.getString(intErrResp.IntRespHeader.ExcgId) + ". Internal Order No : "
-                    + intErrResp.ErrorMessage.Substring(0, 14) + " for Client: " + txtClientId.Text);
+                    + intErrResp.ErrorMessage.Substring(0, Math.Min(14, intErrResp.ErrorMessage.Length)) + " for Client: " + txtClientId.Text);
                 // In this handler the timer is disabled only after the system message has been
                 // sent. If building the message throws, the timer is not disabled.
                 tmrResp.Enabled = false;
@@ -510,11 +509,10 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
                 // Unlike the entry handlers, this one disables the timer before building the
-                // message. A failure in Substring therefore still stops the timer, but the form is
-                // left open.
+                // message.
                 tmrResp.Enabled = false;
                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER MODIFICATION ON " + clsBALCommon.gobjclsFunction.getString(intErrResp.IntRespHeader.ExcgId) + ". Internal Order No : "
-                    + intErrResp.ErrorMessage.Substring(0, 14) + " for Client: " + txtClientId.Text);
+                    + intErrResp.ErrorMessage.Substring(0, Math.Min(14, intErrResp.ErrorMessage.Length)) + " for Client: " + txtClientId.Text);
                 unloadForm();
             }
             catch (Exception ex)
@@ -543,7 +541,7 @@ namespace EvtaNo.BNCSUI
                 // It is checked for segment 'M' and reports the first 14 characters of
                 // ErrorMessage as the internal order number.
                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER ENTRY ON " + clsBALCommon.gobjclsFunction.getString(intErrResp.IntRespHeader.ExcgId) + ". Internal Order No : "
-                    + intErrResp.ErrorMessage.Substring(0, 14) + " for Client: " + txtClientId.Text);
+                    + intErrResp.ErrorMessage.Substring(0, Math.Min(14, intErrResp.ErrorMessage.Length)) + " for Client: " + txtClientId.Text);
                 tmrResp.Enabled = false;
                 unloadForm();
             }

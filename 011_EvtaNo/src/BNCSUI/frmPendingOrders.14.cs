@@ -336,9 +336,8 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
                 // Only the first 14 characters of ErrorMessage are shown as the internal order
-                // number; Substring throws when the message is shorter, and the catch below then
-                // logs it, so the buttons are not re-enabled and the list is not refreshed.
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objORS.IntRespHeader.ExcgId) + ". Internal Order No : " + objORS.ErrorMessage.Substring(0, 14 ));
+                // number; a shorter message is shown whole.
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objORS.IntRespHeader.ExcgId) + ". Internal Order No : " + objORS.ErrorMessage.Substring(0, Math.Min(14, objORS.ErrorMessage.Length)));
 
                 DisableEnableButtons(true);
                 // The modify button stays disabled only when online orders are off and
@@ -417,7 +416,7 @@ namespace EvtaNo.BNCSUI
                 {
                     return;
                 }
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objORS.IntRespHeader.ExcgId) + ". Internal Order No : " + objORS.ErrorMessage.Substring(0, 14));
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objORS.IntRespHeader.ExcgId) + ". Internal Order No : " + objORS.ErrorMessage.Substring(0, Math.Min(14, objORS.ErrorMessage.Length)));
 
                 DisableEnableButtons(true);
                 if (!(!clsBALCommon.gobjclsVariable.gbOnlineOrders & clsBALCommon.gobjclsVariable.IsBulkModifyClick == 1))
@@ -457,7 +456,7 @@ namespace EvtaNo.BNCSUI
                 {
                     return;
                 }
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objORS.IntRespHeader.ExcgId) + ". Internal Order No : " + objORS.ErrorMessage.Substring(0, 14));
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(objORS.IntRespHeader.ExcgId) + ". Internal Order No : " + objORS.ErrorMessage.Substring(0, Math.Min(14, objORS.ErrorMessage.Length)));
                 
                 DisableEnableButtons(true);
                 if (!(!clsBALCommon.gobjclsVariable.gbOnlineOrders & clsBALCommon.gobjclsVariable.IsBulkModifyClick == 1))

@@ -193,7 +193,7 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
                 // The internal order number is read as the first 14 characters of ErrorMessage.
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(respCan.IntRespHeader.ExcgId) + ". Internal Order No : " + respCan.ErrorMessage.Substring(0, 14));
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(respCan.IntRespHeader.ExcgId) + ". Internal Order No : " + respCan.ErrorMessage.Substring(0, Math.Min(14, respCan.ErrorMessage.Length)));
                 DisableEnableButtons(true);
                 // While a bulk modify of non-online orders is in effect, Modify stays disabled
                 // after the cancellation. Otherwise it is re-enabled.
@@ -230,7 +230,7 @@ namespace EvtaNo.BNCSUI
                 {
                     return;
                 }
-                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(respCan.IntRespHeader.ExcgId) + ". Internal Order No : " + respCan.ErrorMessage.Substring(0, 14));
+                clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER CANCELLATION ON " + clsBALCommon.gobjclsFunction.getString(respCan.IntRespHeader.ExcgId) + ". Internal Order No : " + respCan.ErrorMessage.Substring(0, Math.Min(14, respCan.ErrorMessage.Length)));
                 DisableEnableButtons(true);
                 if (clsBALCommon.gobjclsVariable.gbOnlineOrders == false && clsBALCommon.gobjclsVariable.IsBulkModifyClick == 1)
                     cmdOrderModify.Enabled = false;
