@@ -217,6 +217,7 @@ namespace EvtaNo.BNCSUI
                 {
                     cboSegment.Text = "EQUITY";
                     cboSegment.Enabled = false;
+                    cboSegment_SelectedIndexChanged(this, new EventArgs());
                 
                 }
                 else
@@ -877,8 +878,8 @@ namespace EvtaNo.BNCSUI
                 objTC_INT_CASH_PROJECTION_DETAILS_RESP = (INT_CASH_PROJECTION_DETAILS_RESP)clsBALCommon.ConvertByteTOStructure(data, objTC_INT_CASH_PROJECTION_DETAILS_RESP.GetType());
                 objTC_INT_CASH_PROJECTION_DETAILS_RESP.Twiddle();
                 lblErrorMessage.Text = "";
-                // Every detail message starts from 1, so counts never carry over from an earlier
-                // message or request.
+                // Every detail message starts from 1. The count across the messages of one request
+                // is taken from mlstCPDetails below.
                 TotalRecords = 1;
 
                 // Each error path re-enables the summary grid as well, since
@@ -937,23 +938,18 @@ namespace EvtaNo.BNCSUI
 
                                 if (clsBALCommon.gobjclsFunction.getString(objTC_INT_CASH_PROJECTION_DETAILS_RESP.MsgType) == "D" || clsBALCommon.gobjclsFunction.getString(objTC_INT_CASH_PROJECTION_DETAILS_RESP.MsgType) == "T")
                                 {
-                                    // TotalRecords was reset to 1 when this message arrived, so
-                                    // after this addition it is this message's record count plus
-                                    // one. Example: 3 records gives TotalRecords 4, so four array
-                                    // entries are copied from index 0, and Pr_FillSpread then
-                                    // draws rows 0 to 2.
-                                    TotalRecords += objTC_INT_CASH_PROJECTION_DETAILS_RESP.No_of_Records;
-                                    // The list is rebuilt from scratch on every D or T message, so
-                                    // it holds only the entries of the latest message.
-                                    mlstCPDetails.Clear();
-                                    mlstCPDetails.Capacity = TotalRecords;
-
+                                    // The list is cleared when the detail request is sent, and
+                                    // each D or T message appends its records to it. TotalRecords
+                                    // is then the number of entries held plus one. Example: 3
+                                    // records in a D message and 2 in the T message give
+                                    // TotalRecords 6, and Pr_FillSpread then draws rows 0 to 4.
                                     k = 1;
-                                    for (int i = 0; i < TotalRecords; i++)
+                                    for (int i = 0; i < objTC_INT_CASH_PROJECTION_DETAILS_RESP.No_of_Records; i++)
                                     {
                                         mlstCPDetails.Add(objTC_INT_CASH_PROJECTION_DETAILS_RESP.cashprojection_details[i]);
                                         k++;
                                     }
+                                    TotalRecords = mlstCPDetails.Count + 1;
                                 }
 
                                 // Only a T message draws the grid. A D message only stores
@@ -1142,6 +1138,7 @@ namespace EvtaNo.BNCSUI
 
                 // Controls stay disabled until a detail reply arrives. The error replies re-enable
                 // them, and a success reply leaves that to the Back button.
+                mlstCPDetails.Clear();
                 TotalRecords = 1;
                 lblErrorMessage.Text = "Waiting For Response!!!";
                 cboExch.Enabled = false;
