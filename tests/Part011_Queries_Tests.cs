@@ -256,6 +256,25 @@ namespace TraderWorkstation.Tests
             Assert.Equal(0, BitConverter.ToInt16(reply, 14));
         }
 
+        // Change Password whose validity answer is an error (the database's): the box says so and Cancel comes back, so
+        // the dialog, which has no control box, can be closed.
+        [Fact]
+        public void ChangePasswordCanBeCancelledAfterAnErrorAnswer()
+        {
+            clsBALCommon.gobjclsVariable.ForceChangePWD = clsBALCommon.gobjclsVariable.ForceChangePWDExpiry = false;
+            Menu("mnuChangepassword_Click");
+            frmChangePassword form = mdi.gobjfrmChangePassword;
+            Button cancel = Find<Button>(form, "btnCancel");
+            cancel.Enabled = false; // as the form's load leaves it while the answer is awaited
+            var answer = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.PASSWD_CHNG_VALID_RESP { PwdChngAllowed = new[] { 'N' } };
+            answer.intRespHeader.ErrorId = 1;
+            typeof(frmChangePassword).GetMethod("mobjSocket_TC_INT_PASSWD_CHNG_VALID_RESP", Any).Invoke(form, new object[] { clsBALCommon.RawSerialize(answer) });
+            Assert.Equal(clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmChangePwd_dbProb"), boxes.Single());
+            Assert.True(cancel.Enabled);
+            Click(cancel);
+            Pump(() => form.IsDisposed);
+        }
+
         [Fact]
         public void MandateStatusListsTheClientsMfMandates()
         {

@@ -544,8 +544,8 @@ namespace EvtaNo.BNCSUI
                 // Twiddle must run before any field is read, ErrorId included.
                 lobjStructPasswdChngValid.Twiddle();
               
-                // Any ErrorId other than 0 only shows the database message, and the inputs stay
-                // disabled.
+                // Any ErrorId other than 0 shows the database message and enables only Cancel,
+                // unless the change is forced; the other inputs stay disabled.
                 if (lobjStructPasswdChngValid.intRespHeader.ErrorId == 0)
                 {
                     // Only "Y" after trimming allows the change; a blank or any other value counts
@@ -610,6 +610,7 @@ namespace EvtaNo.BNCSUI
                 {
                     clsBALCommon.gobjclsFunction.MessageBoxShow( clsBALCommon.gobjclsFunction.GetResourceString("frmChangePwd_dbProb"),
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    btnCancel.Enabled = !(clsBALCommon.gobjclsVariable.ForceChangePWDExpiry || clsBALCommon.gobjclsVariable.ForceChangePWD);
                 }
             }
             catch (Exception ex)
