@@ -108,9 +108,11 @@ namespace EvtaNo.BNCSUI
                 if (_bw.IsBusy)
                 {
                     _bw.CancelAsync();
+                    tmrChart.Enabled = false;
+                    return;
                 }
-                // Stops ticks during a run. A cancelled or failed run leaves the timer off until
-                // PrepareChart is called again.
+                // Stops ticks during a run. A cancelled run starts again when it completes; a
+                // failed run leaves the timer off until PrepareChart is called again.
                 tmrChart.Enabled = false;
                 _bw.RunWorkerAsync();
 
@@ -168,6 +170,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (e.Cancelled == true)
                 {
+                    PrepareChart();
                     return;
                 }
                 else if (e.Error != null)
