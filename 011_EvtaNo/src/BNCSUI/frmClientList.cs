@@ -605,6 +605,8 @@ namespace EvtaNo.BNCSUI
             {
                 // Writes cell text row by row instead of binding. Columns are found by name, not
                 // by position.
+                if (fpClientList_Sheet1.RowCount < ldtobj.Rows.Count)
+                    fpClientList_Sheet1.RowCount = ldtobj.Rows.Count;
                 for (int row = 0; row < ldtobj.Rows.Count; row++)
                 {
                     fpClientList_Sheet1.Cells[row, fpClientList_Sheet1.Columns["CM_ENTITY_ID"].Index].Text = ldtobj.Rows[row]["CM_ENTITY_ID"].ToString();
@@ -730,8 +732,9 @@ namespace EvtaNo.BNCSUI
 		{
 			try
 			{
-				// Nothing can be picked until a filter has bound the sheet.
-				if(fpClientList_Sheet1.DataSource==null)
+				// In client mode nothing can be picked until a filter has bound the sheet. Book
+				// mode leaves isLoaded false and fills cells without binding.
+				if(isLoaded && fpClientList_Sheet1.DataSource==null)
 				{
 					return;
 				}
