@@ -661,14 +661,14 @@ namespace EvtaNo.BNCSUI
                 if (cboOms.Items.Count > 0)
                 {
                     // The default OMS index depends on which MDI child was active when the window
-                    // opened. It assumes the OMS list has at least 3 entries and that an MDI child
-                    // is active.
+                    // opened. It assumes the OMS list has at least 3 entries. With no active MDI
+                    // child, index 2 is used.
                     Form FrmActive = clsMain.gobjFrmMdi.ActiveMdiChild;
-                    if (FrmActive.GetType() == typeof(frmMarketWatch))
+                    if (FrmActive != null && FrmActive.GetType() == typeof(frmMarketWatch))
                     {
                         cboOms.SelectedIndex = 2; //Select OMS for MW Blotter
                     }
-                    else if (FrmActive.GetType() == typeof(frmBlotter))
+                    else if (FrmActive != null && FrmActive.GetType() == typeof(frmBlotter))
                     {
                         cboOms.SelectedIndex = 0;
                     }

@@ -306,8 +306,8 @@ namespace EvtaNo.BNCSUI
                         lblOrderStatus.Visible = false;
                         PopulateData();
                         // When the dialog is opened over the market watch, the OMS filter starts
-                        // at its third entry.
-                        if (clsMain.gobjFrmMdi.ActiveMdiChild.GetType() == typeof(frmMarketWatch))
+                        // at its third entry. With no active MDI child it keeps its default.
+                        if (clsMain.gobjFrmMdi.ActiveMdiChild != null && clsMain.gobjFrmMdi.ActiveMdiChild.GetType() == typeof(frmMarketWatch))
                         {
                             cboOms.SelectedIndex = 2;
                         }
