@@ -128,6 +128,10 @@ namespace EvtaNo.BNCSUI
 					{
 						this.cboSegment.Text = "CUR";
 					}
+					else if(clsBALCommon.gobjclsVariable.GetSegment[strInstrumentType.Trim().ToUpper()] == "G")
+					{
+						this.cboSegment.Text = "CMD";
+					}
 				}
 				else
 				{
@@ -454,13 +458,17 @@ namespace EvtaNo.BNCSUI
 				
 				if(mobjOrderSnapshot.instrument != "EQUITY")
 				{
-					// This sets the raw codes "D" and "E", not the display names used in the other
-					// snapshot methods.
-					this.cboSegment.Text = "D";
+					// This sets the display names used in the other snapshot methods.
+					if(clsBALCommon.gobjclsVariable.GetSegment[mobjOrderSnapshot.instrument.Trim().ToUpper()] == "G")
+						this.cboSegment.Text = "CMD";
+					else if(clsBALCommon.gobjclsVariable.GetSegment[mobjOrderSnapshot.instrument.Trim().ToUpper()] == "F")
+						this.cboSegment.Text = "CUR";
+					else
+						this.cboSegment.Text = "DRV";
 				}
 				else
 				{
-					this.cboSegment.Text = "E";
+					this.cboSegment.Text = "EQU";
 				}
 				this.cboInstrument.Text = mobjOrderSnapshot.instrument;
 				if(mobjOrderSnapshot.proCli != null)
