@@ -270,9 +270,10 @@ namespace EvtaNo.BNCSUI
                             }
                         }
                         // The result window opens only when the query object builds. On failure
-                        // this returns with the OK button still disabled.
+                        // this returns with the OK button enabled again.
                         if (InitializeQry() == false)
                         {
+                            btnOk.Enabled = true;
                             return;
                         }
                         // The sort order is saved after the result is shown. On this local path

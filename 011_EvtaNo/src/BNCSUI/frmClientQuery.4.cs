@@ -241,7 +241,7 @@ namespace EvtaNo.BNCSUI
                 txtSymbol.Text = mobjQry.Symbol;
                 txtExpDt.Text = mobjQry.ExpDt;
                 cboOpt.Text = mobjQry.OptType;
-                cboClientType.Text = mobjQry.ClientID;
+                cboClientType.Text = mobjQry.ProCli;
                 cboProCli.Text = mobjQry.ProCli;
                 txtClientId.Text = mobjQry.ClientID;
                 txtBookId.Text = mobjQry.BookID;
@@ -496,7 +496,7 @@ namespace EvtaNo.BNCSUI
                             if (mobjQry.ExpDt.Length != 0 && mobjQry.ExpDt != string.Empty)
                             {
                                 // Convert.ToDateTime throws on text it cannot parse. The catch
-                                // below logs it, and the method still returns true without
+                                // below logs it, and the method returns false without
                                 // sending.
                                 strtxtExpDt = Convert.ToDateTime(mobjQry.ExpDt).Date;
                                 // The expiry is rebuilt as two-digit day, two-digit month and
@@ -674,9 +674,10 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERROR, "frmClientQuery", "frmClientQuery_ShowClientList", ex, string.Empty, clsConstantsEnums.EnumCriticality.HIGH, clsConstantsEnums.EnumRespOutputColor.RED, string.Empty, clsConstantsEnums.EnumRequestType.CLIENTQUERY);
+                return false;
             }
-            // True is returned both on success and after a logged exception. Only a failed
-            // security check returns false.
+            // True is returned on success. A failed security check or a logged exception
+            // returns false.
             return true;
         }
 
