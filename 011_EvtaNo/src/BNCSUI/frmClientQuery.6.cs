@@ -118,8 +118,10 @@ namespace EvtaNo.BNCSUI
                     else
                     {
                         // For any other exchange the lookup tries "BSE" first and falls back to
-                        // "NSE". Only the NSE error is shown if both fail, and the strike price is
-                        // not read from txtStrPrice on this path.
+                        // "NSE". Only the NSE error is shown if both fail; an empty or unparsable
+                        // strike price is sent as 0.
+                        double.TryParse(txtStrPrice.Text, out dblStrikePrice);
+                        mobjQry.StrikePrice = dblStrikePrice;
                         drSecurity = clsBALCommon.gobjclsValidation.ValidateSecurity(mobjQry.ClientID, "BSE", mobjQry.Symbol, mobjQry.Instrument, mobjQry.ExpDt, mobjQry.OptType, mobjQry.StrikePrice, lngTemp, out blnValid, out strError);
                         if (!blnValid)
                         {
@@ -293,9 +295,8 @@ namespace EvtaNo.BNCSUI
 
                             if (clsBALCommon.gobjclsVariable.Queries.Equals(clsConstantsEnums.EnumQueries.BulkModificationCancellation))
                             {
-                                // Compares against "OffMarket" with no hyphen, while the other
-                                // checks use "Off-Market".
-                                if (cboStatus.Text.Equals("OffMarket"))
+                                // Compares against "Off-Market", as the other checks do.
+                                if (cboStatus.Text.Equals("Off-Market"))
                                     clsVariables.gbOfflineOnlineFlg = true;
                             }
                             // NRI clients are refused the COLLATERAL product. This check runs only
