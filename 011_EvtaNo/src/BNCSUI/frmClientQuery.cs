@@ -562,7 +562,7 @@ namespace EvtaNo.BNCSUI
                         // is set. With one or none, the first entry is used.
                         if (cboInstrument.Items.Count > 1)
                         {
-                            cboInstrument.SelectedIndex = 5;
+                            cboInstrument.SelectedIndex = Math.Min(5, cboInstrument.Items.Count - 1);
                             cboInstrument.Text = "ALL";
                         }
                         else
