@@ -44,6 +44,10 @@ namespace EvtaNo.BNCSUI
                 // make it active, so the newest client is always row 1.
                 if (clsMain.gobjFrmMdi.gobjfrmTradeAllocation.OMS == "BO")
                 {
+                    if (this.fpsLowerAlloc_Sheet1.Cells[1, 2].Text != string.Empty)
+                    {
+                        clsVariables.gdTotalAllocQty -= clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpsLowerAlloc_Sheet1.Cells[1, 2].Text);
+                    }
                     this.fpsLowerAlloc_Sheet1.Cells[1, 0].Text = this.txtAddClient.Text;
                 }
                 else
@@ -170,9 +174,9 @@ namespace EvtaNo.BNCSUI
                         // the quantity left. For example, traded 1000 at 10 (10000), reported 200
                         // at 9 (1800), no transit and an allocation of 300 worth 3150 give (10000
                         // - 1800 - 3150) / (1000 - 300 - 200) = 10.1.
-                        if (((double.Parse(this.txtTradedQty.Text) - allocQty) - clsBALCommon.gobjclsVariable.gdTotalRepQty) != 0.0)
+                        if ((((double.Parse(this.txtTradedQty.Text) - allocQty) - clsBALCommon.gobjclsVariable.gdTotalRepQty) - transitQty) != 0.0)
                         {
-                            this.txtIncWAP.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString((double)(((((tradedQty * tradedWAP) - (reportedQty * reportedWAP)) - (transitQty * transitWAP)) - allocValue) / ((tradedQty - allocQty) - reportedQty))), clsBALCommon.gobjclsVariable.UserDeimalPrcNetPosition);
+                            this.txtIncWAP.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString((double)(((((tradedQty * tradedWAP) - (reportedQty * reportedWAP)) - (transitQty * transitWAP)) - allocValue) / (((tradedQty - allocQty) - reportedQty) - transitQty))), clsBALCommon.gobjclsVariable.UserDeimalPrcNetPosition);
                         }
                         else
                         {
