@@ -93,6 +93,7 @@ namespace TraderWorkstation.Tests
             clsLogin.GetInstrMasterData();
         }
 
+        static DataTable Query(string sql) => clsBALCommon.gobjSqlLiteDB.ExecuteReader(sql);
         static void Sql(string sql)
         {
             object[] none = null;
@@ -411,6 +412,29 @@ namespace TraderWorkstation.Tests
                 TRADE_ALLOCATION_REPORT_REQ sent = served.Result;
                 Assert.Equal("2|C2|50|C2|10", sent.noOfRec + "|" + new string(sent.allocation[0].TRD_ALLOC_NEW_CLIENT_ID).Trim() + "|" + sent.allocation[0].TRD_ALLOC_QTY + "|" + new string(sent.allocation[1].TRD_ALLOC_NEW_CLIENT_ID).Trim() + "|" + sent.allocation[1].TRD_ALLOC_QTY);
                 Pump(() => Find<TextBox>(alloc, "txtReportedQty").Text == "60");
+            });
+        }
+
+        [Fact]
+        public void TradeAllocationDoneAgainKeepsAClientThatFillsTheFirstOrderAndTheNextClientOnTheSecond()
+        {
+            InTradeAllocationOfAnInstructionsTrades(form =>
+            {
+                Click(Find<Button>(form, "btnAllocate"));
+                frmClientWiseAllocation alloc = mdi.gobjfrmClientWiseAllocation;
+                Find<TextBox>(alloc, "txtAddClient").Text = "C2";
+                Click(Find<Button>(alloc, "btnAddClient"));
+                // 50 % to C2, the first order's 50 exactly, and 30 % to C003 from the second order
+                FarPoint.Win.Spread.SheetView lower = Find<FarPoint.Win.Spread.FpSpread>(alloc, "fpsLowerAlloc").ActiveSheet;
+                foreach (int row in new[] { 1, 2 })
+                {
+                    lower.Cells[row, 1].Value = row == 1 ? 50 : 30;
+                    typeof(frmClientWiseAllocation).GetMethod("fpsLowerAlloc_Change", Any).Invoke(alloc, new object[] { null, new FarPoint.Win.Spread.ChangeEventArgs(new FarPoint.Win.Spread.SpreadView(), row, 1) });
+                }
+                // Done twice: the second run saves the same allocations again
+                Click(Find<Button>(alloc, "btnDone"));
+                Click(Find<Button>(alloc, "btnDone"));
+                Assert.Equal("1100000000001,C2,50|1100000000002,C003,30", string.Join("|", Query("select TRD_ALLOC_ORDER_NO, TRD_ALLOC_NEW_CLIENT_ID, TRD_ALLOC_QTY from TRD_ALLOC where TRD_ALLOC_STATUS = 'S' order by TRD_ALLOC_ORDER_NO").Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray))));
             });
         }
 

@@ -187,6 +187,12 @@ namespace EvtaNo.BNCSUI
                                     clsMain.gobjFrmMdi.gobjfrmTradeAllocation.LaAlloc[iCounter] = udtAllocationOrderDetails;
                                     lngQty = 0;
                                     iCounter = iCounter + 1;
+                                    if (iCounter < ((System.Collections.ICollection)clsMain.gobjFrmMdi.gobjfrmTradeAllocation.LaAlloc).Count)
+                                    {
+                                        udtAllocationOrderDetails = clsMain.gobjFrmMdi.gobjfrmTradeAllocation.LaAlloc[iCounter];
+                                        udtAllocationOrderDetails.TRD_ALLOC_ALLOC_QTY = 0;
+                                        clsMain.gobjFrmMdi.gobjfrmTradeAllocation.LaAlloc[iCounter] = udtAllocationOrderDetails;
+                                    }
                                 }
                                 else if (qty < lngQty)
                                 {
