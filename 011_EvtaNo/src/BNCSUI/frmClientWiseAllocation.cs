@@ -194,7 +194,7 @@ namespace EvtaNo.BNCSUI
                     tradeAllocReportReq.allocation[index].TRD_ALLOC_DATE_TIME = DateTime.Now.ToString().PadRight(CLW_ALLOC_QAWA).ToCharArray();
                     tradeAllocReportReq.allocation[index].TRD_ALLOC_DLR_ENTITY_ID = clsVariables.gstrEntityID.PadRight(CLW_ALLOC_ALLOC_QTY).ToCharArray();
                     tradeAllocReportReq.allocation[index].TRD_ALLOC_DLR_USER_ID = clsBALCommon.gobjclsVariable.LoginID.PadRight(CLW_ALLOC_ALLOC_QTY).ToCharArray();
-                    tradeAllocReportReq.allocation[index].TRD_ALLOC_CHARGE_PCT = double.Parse(fpsUpperAlloc_Sheet1.Cells[Convert.ToInt32(liRowArray[index]), CLW_ALLOC_CHARGE_PCT].Text);
+                    double.TryParse(fpsUpperAlloc_Sheet1.Cells[Convert.ToInt32(liRowArray[index]), CLW_ALLOC_CHARGE_PCT].Text, out tradeAllocReportReq.allocation[index].TRD_ALLOC_CHARGE_PCT);
 
                     // Each row is keyed by order number, serial number and dealer entity; single
                     // quotes in the entity id are doubled so the value stays inside its SQL
