@@ -781,12 +781,12 @@ namespace EvtaNo.BNCSUI
                 // goes through the MDI's SendMBPRequest.
                 if (BlotterSnapShot.MktType == "SS")
                 {
-                    byte[] buffer = clsBALCommon.gobjclsorderBlotter.GetMBPForBlotter(mstrExchID, mstrExchID);
+                    byte[] buffer = clsBALCommon.gobjclsorderBlotter.GetMBPForBlotter(mstrExchID, mstrExchSecID);
                     clsMain.gobjFrmMdi.SendDataToOrs(buffer);
                 }
                 else
                 {
-                    clsMain.gobjFrmMdi.SendMBPRequest(mstrExchID, mstrSecName, mstrExchID, mstrInstrumentName);
+                    clsMain.gobjFrmMdi.SendMBPRequest(mstrExchID, mstrSecName, mstrExchSecID, mstrInstrumentName);
                 }
 
                 base.Activate();
