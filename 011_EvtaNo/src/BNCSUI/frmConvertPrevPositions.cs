@@ -635,6 +635,11 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void mobjSocketLayer_TC_INT_ERROR_RSP_Received(byte[] data)
         {
+            if (this.InvokeRequired)
+            {
+                BeginInvoke(new DelegateForCrossThrading(mobjSocketLayer_TC_INT_ERROR_RSP_Received), new object[] { data });
+                return;
+            }
             try
             {
                 clsVariables.gbErrorReceived = true;
