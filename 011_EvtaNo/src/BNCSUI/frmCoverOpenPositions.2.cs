@@ -413,6 +413,10 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
+                if (queryCount == 0)
+                {
+                    btnView.Enabled = true;
+                }
                 // The Conversion caption makes the form taller. Any other caption is replaced with
                 // the Modify caption.
                 if (this.Text == "Cover Position Conversion")
@@ -425,6 +429,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
+                btnView.Enabled = true;
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOG_EXCEPTION,
                         MethodInfo.GetCurrentMethod().DeclaringType.Name,
                    "refreshScreen", ex, string.Empty,
