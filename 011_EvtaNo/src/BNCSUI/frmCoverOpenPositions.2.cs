@@ -668,7 +668,7 @@ namespace EvtaNo.BNCSUI
                         }
                         return;
                     }
-                    else if (openpos_resp.IntRespHeader.ErrorId == 0 && openpos_resp.NoOfRecords == 0)
+                    else if (openpos_resp.IntRespHeader.ErrorId == 0 && openpos_resp.NoOfRecords == 0 && !(openpos_resp.MsgType == 'T' && respCount != 0))
                     {
                         queryCount--;
                         if (queryCount == 0)
@@ -701,7 +701,8 @@ namespace EvtaNo.BNCSUI
                         {
                             hasEntered = true;
                             respCount++;
-                            lstOpenPosition.Add(openpos_resp);
+                            if (openpos_resp.NoOfRecords != 0)
+                                lstOpenPosition.Add(openpos_resp);
                             respCount = 0;
                             PopulateToSpread();
                             lstOpenPosition = new List<COVER_ORDERS>();

@@ -68,7 +68,7 @@ namespace EvtaNo.BNCSUI
                         return;
                     }
                     ////no records case
-                    else if (resp.IntRespHeader.ErrorId == 0 && resp.NoOfRecords == 0)
+                    else if (resp.IntRespHeader.ErrorId == 0 && resp.NoOfRecords == 0 && !(resp.MsgType == (char)CoverMessageType.TERMINATE && respCount != 0))
                     {
                         // A reply with no records also ends one outstanding query. btnView is
                         // re-enabled here whatever the count, so the user can query again even
@@ -103,9 +103,10 @@ namespace EvtaNo.BNCSUI
                         {
                             hasEntered = true;
                             respCount++;
-                            // The terminating message is itself appended, so for a reply of two
-                            // RESPONSE pages plus one TERMINATE the grid gets three rows.
-                            lstOpenPosition.Add(resp);
+                            // The terminating message is itself appended when it carries records,
+                            // so for a reply of two RESPONSE pages plus one TERMINATE the grid gets three rows.
+                            if (resp.NoOfRecords != 0)
+                                lstOpenPosition.Add(resp);
                             respCount = 0;
                             PopulateToSpread();
                             // A fresh list is created rather than cleared, because lstModifytoMKT
