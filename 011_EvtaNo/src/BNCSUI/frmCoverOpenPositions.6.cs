@@ -215,14 +215,14 @@ namespace EvtaNo.BNCSUI
                         if (words.Length > 1)
                         {
                             tempSymbol = words[0];
-                            // tempExpDt is only assigned when an expiry part exists. When it
-                            // doesn't, the date field below shows whatever value tempExpDt already
-                            // held.
+                            // tempExpDt is taken from the expiry part when one exists, and is
+                            // cleared when it doesn't.
                             tempExpDt = words[1];
                         }
                         else
                         {
                             tempSymbol = words[0];
+                            tempExpDt = string.Empty;
                         }
                         lblErrMsg.Text = string.Empty;
                         increased_decreased_Height("INC");
@@ -414,7 +414,8 @@ namespace EvtaNo.BNCSUI
                             // Futures and options are sent with the security id looked up from the
                             // contract details. Other instruments send the symbol typed in the
                             // panel.
-                            if (clsBALCommon.gobjclsVariable.coll_FUTURES[instrument] || clsBALCommon.gobjclsVariable.coll_OPTIONS[instrument])
+                            if ((clsBALCommon.gobjclsVariable.coll_FUTURES.ContainsKey(instrument) && clsBALCommon.gobjclsVariable.coll_FUTURES[instrument])
+                                || (clsBALCommon.gobjclsVariable.coll_OPTIONS.ContainsKey(instrument) && clsBALCommon.gobjclsVariable.coll_OPTIONS[instrument]))
                             {
                                 string exch = string.Empty;
                                 if ("ALL".Equals(cboExchId.Text.Trim()))
@@ -633,7 +634,7 @@ namespace EvtaNo.BNCSUI
                 return result;
             }
             result = true;
-            if (Convert.ToDouble(txtCTDQuantityToBeConverted.Text.Trim()) > Convert.ToDouble(txtNetQty.Text.Trim()))
+            if (Convert.ToDouble(txtCTDQuantityToBeConverted.Text.Trim()) > Math.Abs(Convert.ToDouble(txtNetQty.Text.Trim())))
             {
                 result = false;
                 lblErrMsg.Text = "Quantity to be converted cannot be greater than Net Quantity";
