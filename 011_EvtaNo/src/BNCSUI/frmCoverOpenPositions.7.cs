@@ -158,18 +158,19 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
+                string strOrderType = cboOrderType.Text.Trim();
                 cboOrderType.Items.Clear();
 
                 // Both indexers require cboInst.Text to be a key; a missing key throws and lands
                 // in the catch, leaving the list empty.
                 if (clsBALCommon.gobjclsVariable.coll_FUTURES[cboInst.Text.Trim()] || clsBALCommon.gobjclsVariable.coll_OPTIONS[cboInst.Text.Trim()])
                 {
-                    if (cboOrderType.Text.Trim() == "MARGIN" || cboOrderType.Text.Trim() == "ALL")
+                    if (strOrderType == "MARGIN" || strOrderType == "ALL")
                     {
                         cboOrderType.Items.Add("Cumm");
                         cboOrderType.Items.Add("Day");
                     }
-                    else if (cboOrderType.Text.Trim() == "INTRADAY")
+                    else if (strOrderType == "INTRADAY")
                     {
                         cboOrderType.Items.Add("Day");
                     }
@@ -177,17 +178,17 @@ namespace EvtaNo.BNCSUI
                 else if (cboInst.Text.Trim() == "EQUITY")
                 {
                     //if value selected is MARGIN//ALL
-                    if (cboOrderType.Text.Trim() == "MARGIN" || cboOrderType.Text.Trim() == "ALL")
+                    if (strOrderType == "MARGIN" || strOrderType == "ALL")
                     {
                         cboOrderType.Items.Add("Cumm");
                         cboOrderType.Items.Add("Day");
                     }
                     //if value seleccted is INTRADAY
-                    else if (cboOrderType.Text.Trim() == "INTRADAY")
+                    else if (strOrderType == "INTRADAY")
                     {
                         cboOrderType.Items.Add("Day");
                     }
-                    else if (cboOrderType.Text.Trim() == "E-MARGIN")
+                    else if (strOrderType == "E-MARGIN")
                     {
                         cboOrderType.Items.Add("Cumm");
                     }
@@ -571,7 +572,7 @@ namespace EvtaNo.BNCSUI
 
                     string strSegment = cOrder.IntRespHeader.Segment.ToString();
                     string strOrderSource = (Convert.ToString(lstModifytoMKT[rCnt].IntRespHeader.UserIdOrLogPktId)).Trim();
-                    string strOrderRefNo = clsBALCommon.gobjclsFunction.GetExhClientId(lstModifytoMKT[rCnt].ClientId.ToString()).Trim();
+                    string strOrderRefNo = clsBALCommon.gobjclsFunction.GetExhClientId(new string(lstModifytoMKT[rCnt].ClientId)).Trim();
 
                     string strUserType = clsBALCommon.gobjclsLogin.UserType.ToString().Trim();
 
