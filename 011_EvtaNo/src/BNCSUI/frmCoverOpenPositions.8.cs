@@ -175,8 +175,8 @@ namespace EvtaNo.BNCSUI
                             {
                                 lstrINT_COVER_CONVERT.ProductID = "V".PadRight(1).ToCharArray();
                             }
-                            if (lstrctbwArguments.fpSheet.Cells[lstrctbwArguments.fpSheet.ActiveRow.Index, dbSETTLEMENT_TYPE].Value != null)
-                                lstrINT_COVER_CONVERT.AccType = clsBALCommon.gobjclsFunction.ConvertToShort(Convert.ToString(lstrctbwArguments.fpSheet.Cells[lstrctbwArguments.fpSheet.ActiveRow.Index, dbSETTLEMENT_TYPE].Value));
+                            if (lstrctbwArguments.fpSheet.Cells[lndx, dbSETTLEMENT_TYPE].Value != null)
+                                lstrINT_COVER_CONVERT.AccType = clsBALCommon.gobjclsFunction.ConvertToShort(Convert.ToString(lstrctbwArguments.fpSheet.Cells[lndx, dbSETTLEMENT_TYPE].Value));
                             else
                                 lstrINT_COVER_CONVERT.AccType = 0;
                             if (!String.IsNullOrEmpty(txtCTDDate.Text.Trim()))
@@ -197,7 +197,7 @@ namespace EvtaNo.BNCSUI
                             // so the serialized bytes reflect it.
                             lstrINT_COVER_CONVERT.Twiddle();
                             lbyteData = clsBALCommon.RawSerialize(lstrINT_COVER_CONVERT);
-                            btnOK.Enabled = true;
+                            btnOK.BeginInvoke((MethodInvoker)delegate { btnOK.Enabled = true; });
                             // One request is sent per qualifying row. The loop does not wait for
                             // any reply.
                             clsMain.gobjFrmMdi.SendDataToOrs(lbyteData);
