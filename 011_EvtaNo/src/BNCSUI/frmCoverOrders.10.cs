@@ -145,6 +145,10 @@ namespace EvtaNo.BNCSUI
                                 minLot = 0;
                             }
                         }
+                        else
+                        {
+                            minLot = 0;
+                        }
                     }
 
                     // A lot of zero means no lot was found or the fields were empty. The quantity

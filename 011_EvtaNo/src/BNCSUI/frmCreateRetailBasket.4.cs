@@ -356,7 +356,7 @@ namespace EvtaNo.BNCSUI
                         // For EQUITY the lot comes from the FUTSTK contract on the same asset
                         // token with the earliest expiry. The token is escaped by doubling single
                         // quotes because it is placed inside a SQL string literal. If no row is
-                        // found, minLot keeps its previous value.
+                        // found, minLot is 0.
                         sqlStr = "select MKT_LOT,expiry_date from security_exch_map " +
                             "where SEM_ASSET_TOKEN = '" + (SecurityId ?? string.Empty).Replace("'", "''") + "' and instrument_name ='FUTSTK' order by expiry_date asc";
                         dtDataTable = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(sqlStr);
@@ -370,6 +370,10 @@ namespace EvtaNo.BNCSUI
                             {
                                 minLot = 0;
                             }
+                        }
+                        else
+                        {
+                            minLot = 0;
                         }
                     }
                     else

@@ -255,7 +255,7 @@ namespace EvtaNo.BNCSUI
                 string sqlStrMktLot = string.Empty;
                 System.Data.DataTable dsMktLot = null;
                 // Lot stepping in this block uses the nearest-expiry FUTSTK lot for the security.
-                // If no row is found, minLot keeps whatever value it had before.
+                // If no row is found, minLot is 0 and no stepping is done.
                 if (clsBALCommon.gobjclsVariable.UserEquityLot == true)
                 {
                     MinMktLotPopulation();
@@ -467,6 +467,8 @@ namespace EvtaNo.BNCSUI
                 else
                     minLot = 0;
             }
+            else
+                minLot = 0;
         }
         private void txtQty_TextChanged(object sender, EventArgs e)
         {
