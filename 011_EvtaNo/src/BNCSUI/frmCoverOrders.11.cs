@@ -176,7 +176,7 @@ namespace EvtaNo.BNCSUI
                         }
                         
                     }
-                    else if (lblLeg1Price.Text.ToUpper() == "BUY PRICE" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTriggerPrice.Text) > RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLeg1Price.Text))
+                    else if (lblLeg1Price.Text.ToUpper() == "SELL PRICE" && txtLeg1Price.Text != "MKT" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTriggerPrice.Text) > RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLeg1Price.Text))
                     {
                         txtTriggerPrice.Focus();
                         lblErrMsg.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCoverOrders_TrgPrcHigherBuyPrc");
