@@ -178,7 +178,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                if (clsMain.gobjFrmMdi.gobjfrmSelectSeries == null || clsMain.gobjFrmMdi.IsDisposed)
+                if (clsMain.gobjFrmMdi.gobjfrmSelectSeries == null || clsMain.gobjFrmMdi.gobjfrmSelectSeries.IsDisposed)
                 {
                     clsMain.gobjFrmMdi.gobjfrmSelectSeries = new frmSelectSeries();
                     clsMain.gobjFrmMdi.gobjfrmSelectSeries.Owner = clsMain.gobjFrmMdi;
