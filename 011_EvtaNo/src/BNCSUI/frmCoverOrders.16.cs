@@ -621,7 +621,7 @@ namespace EvtaNo.BNCSUI
                     objAT.GoodTillDays = 0;
                     objAT.IOCFlag = "0".PadRight(1).ToCharArray();
                     objAT.GTCFlag = "0".PadRight(1).ToCharArray();
-                    strMktType = GetMktType(cboExchId.Text, cboBookType.Text, objAT.IntReqHeader.Segment.ToString());
+                    strMktType = GetMktType(cboExchId.Text, cboBookType.Text, new string(objAT.IntReqHeader.Segment));
                     // An empty market type only sets the message and does not return. Building and
                     // sending continue with MarketType left at its zero-filled value.
                     if (strMktType == string.Empty)
@@ -758,7 +758,7 @@ namespace EvtaNo.BNCSUI
                     objAT.GoodTillDays = 0;
                     objAT.IOCFlag = "0".PadRight(1).ToCharArray();
                     objAT.GTCFlag = "0".PadRight(1).ToCharArray();
-                    strMktType = GetMktType(cboExchId.Text, cboBookType.Text, objAT.IntReqHeader.Segment.ToString());
+                    strMktType = GetMktType(cboExchId.Text, cboBookType.Text, new string(objAT.IntReqHeader.Segment));
                     if (strMktType == string.Empty)
                     {
                         lblErrMsg.Text = "No record for selected exchange, Contact System Admin";
