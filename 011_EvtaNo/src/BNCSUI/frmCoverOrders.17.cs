@@ -475,7 +475,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if (lblTrlLeg2Price.Text.ToUpper() == "Sell Price".ToUpper())
                         {
-                            dblLimitPrice = (dblTemp * LmtPct / 100 > LmtAbs) ? (ldTriggerPrice + (dblTemp) * LmtPct / 100) : (dblTemp - LmtAbs);
+                            dblLimitPrice = (dblTemp * LmtPct / 100 > LmtAbs) ? (dblTemp - ((dblTemp) * LmtPct / 100)) : (dblTemp - LmtAbs);
                             double.TryParse(dblLimitPrice.ToString(), out dblValue);
 
                             if (Convert.ToDecimal(dblValue) % Convert.ToDecimal(dblPrice) != 0)
@@ -501,7 +501,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else if (lblTrlLeg2Price.Text.ToUpper() == "Buy Price".ToUpper())
                         {
-                            dblLimitPrice = (dblTemp * LmtPct / 100 > LmtAbs) ? (dblTemp - ((dblTemp) * LmtPct / 100)) : (dblTemp + LmtAbs);
+                            dblLimitPrice = (dblTemp * LmtPct / 100 > LmtAbs) ? (dblTemp + ((dblTemp) * LmtPct / 100)) : (dblTemp + LmtAbs);
                             double.TryParse(dblLimitPrice.ToString(), out dblValue);
 
                             if (Convert.ToDecimal(dblValue) % Convert.ToDecimal(dblPrice) != 0)
