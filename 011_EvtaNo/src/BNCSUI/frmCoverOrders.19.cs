@@ -74,7 +74,7 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                iTemp = iTemp + clsBALCommon.gobjclsVariable.TickSizeDerivative;
+                                iTemp = iTemp + (clsBALCommon.gobjclsVariable.GetSegment[this.cboInstrument.Text.ToString()] == "E" ? clsBALCommon.gobjclsVariable.TickSizeEquity : clsBALCommon.gobjclsVariable.TickSizeDerivative);
                                 this.txtTrlTgPrice.Text = iTemp.ToString("f2");
                             }
                         }
@@ -262,7 +262,7 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                iTemp = iTemp + clsBALCommon.gobjclsVariable.TickSizeDerivative;
+                                iTemp = iTemp + (clsBALCommon.gobjclsVariable.GetSegment[this.cboInstrument.Text.ToString()] == "E" ? clsBALCommon.gobjclsVariable.TickSizeEquity : clsBALCommon.gobjclsVariable.TickSizeDerivative);
                                 this.txtTrailAmt.Text = iTemp.ToString("f2");
                             }
                         }
@@ -330,7 +330,7 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                iTemp = iTemp + clsBALCommon.gobjclsVariable.TickSizeDerivative;
+                                iTemp = iTemp + (clsBALCommon.gobjclsVariable.GetSegment[this.cboInstrument.Text.ToString()] == "E" ? clsBALCommon.gobjclsVariable.TickSizeEquity : clsBALCommon.gobjclsVariable.TickSizeDerivative);
                                 this.txtTrlLeg1Price.Text = iTemp.ToString("f2");
                             }
                         }
@@ -402,7 +402,7 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                iTemp = iTemp + clsBALCommon.gobjclsVariable.TickSizeDerivative;
+                                iTemp = iTemp + (clsBALCommon.gobjclsVariable.GetSegment[this.cboInstrument.Text.ToString()] == "E" ? clsBALCommon.gobjclsVariable.TickSizeEquity : clsBALCommon.gobjclsVariable.TickSizeDerivative);
                                 this.txtBookProfit.Text = iTemp.ToString("f2");
                             }
                         }

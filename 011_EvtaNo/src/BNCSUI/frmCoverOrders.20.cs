@@ -189,8 +189,8 @@ namespace EvtaNo.BNCSUI
                         {
                             // Up has no empty or zero check; an empty field becomes one tick.
                             double.TryParse(txtTrlLeg2Price.Text, out temp);
-                            // Going up, every segment except "F" uses the derivative tick size
-                            // with two decimals.
+                            // Going up, "F" uses the CDX tick with four decimals, "E" the equity
+                            // tick and every other segment the derivative tick, with two decimals.
                             if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text] == "F")
                             {
                                 result = temp + clsBALCommon.gobjclsVariable.TickSizeCDX;
@@ -198,7 +198,7 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                result = temp + clsBALCommon.gobjclsVariable.TickSizeDerivative;
+                                result = temp + (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text] == "E" ? clsBALCommon.gobjclsVariable.TickSizeEquity : clsBALCommon.gobjclsVariable.TickSizeDerivative);
                                 txtTrlLeg2Price.Text = result.ToString("f2");
                             }
                         }
@@ -630,7 +630,7 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                result = temp + clsBALCommon.gobjclsVariable.TickSizeDerivative;
+                                result = temp + (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text] == "E" ? clsBALCommon.gobjclsVariable.TickSizeEquity : clsBALCommon.gobjclsVariable.TickSizeDerivative);
                                 txtLtp.Text = result.ToString("f2");
                             }
                         }

@@ -123,8 +123,9 @@ namespace EvtaNo.BNCSUI
                         // Stepping up has no upper bound. A blank or unparsable box starts from 0,
                         // so the first Up gives exactly one tick.
                         double.TryParse(this.txtTriggerPrice.Text, out Value);
-                        // Only segment "F" uses the CDX tick and four decimals here. Every other
-                        // segment steps up by the derivative tick with two decimals.
+                        // Only segment "F" uses the CDX tick and four decimals here. "E" steps up
+                        // by the equity tick and every other segment by the derivative tick, with
+                        // two decimals.
                         if (clsBALCommon.gobjclsVariable.GetSegment[this.cboInstrument.Text] == "F")
                         {
                             Value += clsBALCommon.gobjclsVariable.TickSizeCDX;
@@ -132,7 +133,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                         {
-                            Value += clsBALCommon.gobjclsVariable.TickSizeDerivative;
+                            Value += (clsBALCommon.gobjclsVariable.GetSegment[this.cboInstrument.Text] == "E" ? clsBALCommon.gobjclsVariable.TickSizeEquity : clsBALCommon.gobjclsVariable.TickSizeDerivative);
                             this.txtTriggerPrice.Text = Value.ToString("f2");
                         }
 
