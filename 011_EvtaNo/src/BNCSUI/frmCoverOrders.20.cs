@@ -338,7 +338,7 @@ namespace EvtaNo.BNCSUI
                     }
                 }
                 
-                if(mobjOrderSnapshot.clientId != null)
+                if(mobjOrderSnapshot.clientId != null && mobjOrder.TrailingOrderMode != clsOrderEntry.EnumOrderMode.MODIFY)
                 {
                     txtClientId.Text = mobjOrderSnapshot.clientId;
                 }
@@ -405,7 +405,7 @@ namespace EvtaNo.BNCSUI
                         // whatever format the textbox uses. Convert.ToDateTime throws on
                         // unparseable text.
                         string expDt = time.Day.ToString("00") + "/" + time.Month.ToString("00") + "/" + time.Year;
-                        minLot = clsBALCommon.gobjclsFunction.getMinMktLot(txtExpDate.Text, cboInstrument.Text, expDt, cboOptType.Text, txtStkPrc.Text);
+                        minLot = clsBALCommon.gobjclsFunction.getMinMktLot(txtSecurityId.Text, cboInstrument.Text, expDt, cboOptType.Text, txtStkPrc.Text);
                     }
                 }
                 else if (clsBALCommon.gobjclsVariable.coll_FUTURES[cboInstrument.Text])

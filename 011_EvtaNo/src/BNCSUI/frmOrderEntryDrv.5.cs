@@ -256,7 +256,7 @@ namespace EvtaNo.BNCSUI
                         txtClientId.Text = clsBALCommon.gobjclsValidation.GetAccCode(txtClientId.Text);
                     }
                 }
-                if (mobjOrderSnapshot.clientId != null)
+                if (mobjOrderSnapshot.clientId != null && mobjOrder.orderMode != clsOrderEntry.EnumOrderMode.MODIFY)
                     txtClientId.Text = mobjOrderSnapshot.clientId;
                 string clientType = string.Empty;
                 clientType = clsBALCommon.gobjclsFunction.GetClientType(txtClientId.Text.Trim());
