@@ -252,8 +252,8 @@ namespace EvtaNo.BNCSUI
                 }
                 // Book type is set only for NSE and BSE. Cover and Bracket use "RL", but only in
                 // normal mode. All other types use "SL". Operators ('O') get the entry added to
-                // the list if it is missing, and index 0 is then selected, which may not be the
-                // entry just added. Other users get the text set directly.
+                // the list if it is missing, and that entry is then selected. Other users get the
+                // text set directly.
                 if (this.cboExchId.Text == "NSE" || cboExchId.Text == "BSE")
                 {
                     if (this.cboOrdType.Text == "Cover" || this.cboOrdType.Text == "Bracket")
@@ -267,8 +267,8 @@ namespace EvtaNo.BNCSUI
                                 if (!cboBookType.Items.Contains("RL"))
                                 {
                                     cboBookType.Items.Add("RL");
-                                    cboBookType.SelectedIndex = 0;
                                 }
+                                cboBookType.SelectedItem = "RL";
                             }
                             else
                             {
@@ -283,8 +283,8 @@ namespace EvtaNo.BNCSUI
                             if (!cboBookType.Items.Contains("SL"))
                             {
                                 cboBookType.Items.Add("SL");
-                                cboBookType.SelectedIndex = 0;
                             }
+                            cboBookType.SelectedItem = "SL";
                         }else
                             cboBookType.Text = "SL";
                     }
