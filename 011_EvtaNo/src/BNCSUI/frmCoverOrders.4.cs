@@ -270,6 +270,12 @@ namespace EvtaNo.BNCSUI
           
         }
 
+        private bool ClientHasBank(string strBankName)
+        {
+            DataTable dtAcc = clsBALCommon.gobjclsCoverOrders.GetAccNumber(strBankName, "C", clsBALCommon.gobjclsFunction.GetSettlementType(cboSettlementType.Text.Trim()), txtClientId.Text.Trim());
+            return dtAcc != null && dtAcc.Rows.Count > 0;
+        }
+
         private void cboSettlementType_SelectedIndexChanged(object sender, EventArgs e)
         {
             lblErrMsg.Text = "";
@@ -315,12 +321,12 @@ namespace EvtaNo.BNCSUI
                                 strBank = dRow["EBD_BM_BANK_CODE"].ToString().Trim();
                                 if (clsVariables.gstrOrganisation == "AXIS")
                                 {
-                                    if(clsVariables.Bank_Hold_Release_Auth_Req[strBank] == "N")
+                                    if(clsVariables.Bank_Hold_Release_Auth_Req[strBank] == "N" && ClientHasBank(clsVariables.Bank_Name_Colcn[strBank].Trim()))
                                     {
                                         cboBankName.Items.Add(clsVariables.Bank_Name_Colcn[dRow["EBD_BM_BANK_CODE"].ToString().Trim()].Trim());
                                     }
                                 }
-                                else
+                                else if (ClientHasBank(clsVariables.Bank_Name_Colcn[strBank].Trim()))
                                 {
                                     cboBankName.Items.Add(clsVariables.Bank_Name_Colcn[dRow["EBD_BM_BANK_CODE"].ToString().Trim()].Trim());
                                 }
