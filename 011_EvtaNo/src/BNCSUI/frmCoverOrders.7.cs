@@ -500,9 +500,9 @@ namespace EvtaNo.BNCSUI
                     }
                     else if (e.KeyCode == Keys.Up)
                     {
-                        // Stepping up treats every segment except F with the derivative tick,
-                        // including E. An empty price parses to 0, so Up from blank shows one
-                        // tick.
+                        // Stepping up uses the equity tick for E, the CDX tick for F and the
+                        // derivative tick otherwise. An empty price parses to 0, so Up from blank
+                        // shows one tick.
                         if (txtLeg2Price.Text != "MKT")
                         {
                             double.TryParse(txtLeg2Price.Text, out intCurrUP);
@@ -510,6 +510,11 @@ namespace EvtaNo.BNCSUI
                             {
                                 intCurrUP = intCurrUP + clsBALCommon.gobjclsVariable.TickSizeCDX;
                                 txtLeg2Price.Text = intCurrUP.ToString("f4");
+                            }
+                            else if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text] == "E")
+                            {
+                                intCurrUP = intCurrUP + clsBALCommon.gobjclsVariable.TickSizeEquity;
+                                txtLeg2Price.Text = intCurrUP.ToString("f2");
                             }
                             else
                             {
