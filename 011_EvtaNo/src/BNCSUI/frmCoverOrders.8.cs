@@ -416,7 +416,7 @@ namespace EvtaNo.BNCSUI
                     {
                         // A preset exchange is applied only if it is still in the filtered list.
                         // Otherwise the first entry is used.
-                        if (cboExchId.Items.Contains(clsVariables.exchFrmMktWatch))
+                        if (cboExchId.FindStringExact(clsVariables.exchFrmMktWatch) >= 0)
                         {
                             cboExchId.Text = clsVariables.exchFrmMktWatch;
                         }
@@ -427,7 +427,7 @@ namespace EvtaNo.BNCSUI
                     }
                     else if (exchFromOrderBook != string.Empty)
                     {
-                        if (cboExchId.Items.Contains(exchFromOrderBook))
+                        if (cboExchId.FindStringExact(exchFromOrderBook) >= 0)
                         {
                             cboExchId.Text = exchFromOrderBook;
                         }
@@ -701,7 +701,7 @@ namespace EvtaNo.BNCSUI
             {
                 for (int i = 0; i <= cboExchId.Items.Count - 1; i++)
                 {
-                    if (cboExchId.Items[i].ToString() == exch)
+                    if (cboExchId.GetItemText(cboExchId.Items[i]) == exch)
                     {
                         cboExchId.SelectedIndex = i;
                         isValid = true;
@@ -713,7 +713,7 @@ namespace EvtaNo.BNCSUI
                 int j = 0;
                 for (j = 0; j <= cboInstrument.Items.Count - 1; j++)
                 {
-                    if (cboInstrument.Items[j].ToString() == inst)
+                    if (cboInstrument.GetItemText(cboInstrument.Items[j]) == inst)
                     {
                         cboInstrument.SelectedIndex = j;
                         cboInstrument.Text = inst;
