@@ -260,7 +260,7 @@ namespace EvtaNo.BNCSUI
                 txtStkPrc.Text = lobjMarketSnapShot.StrikePrice;
                 cboOptType.Text = lobjMarketSnapShot.OptionType;
 
-                if (cboBuySell.Text == "Sell")
+                if (cboBuySell.Text.ToUpper() == "SELL")
                 {
                     // A UserOrdQty of 0 defaults the quantity to the opposite side's quantity in
                     // the snapshot, falling back to 1 when that side is 0. A value of 1 applies
@@ -282,7 +282,7 @@ namespace EvtaNo.BNCSUI
                         MinMktLotPopulation();
                     }
                 }
-                if (cboBuySell.Text == "Buy")
+                if (cboBuySell.Text.ToUpper() == "BUY")
                 {
                     if (clsBALCommon.gobjclsVariable.UserOrdQty == 0)
                     {
