@@ -497,6 +497,9 @@ namespace EvtaNo.BNCSUI
                 mobjSocketLayer.TC_INT_DRV_ORDER_ENTRY_RSP_Recieved -= mobjMatrixSock_TC_INT_DRV_ORDER_ENTRY_RSP_Recieved;
                 mobjSocketLayer.TC_INT_DRV_ORDER_MODIFY_RSP_Recieved -= mobjMatrixSock_TC_INT_DRV_ORDER_MODIFY_RSP_Recieved;
                 mobjSocketLayer.TC_INT_TRAILING_ORDER_DTLS_RESP -= mobjMatrixSock_TC_INT_TRAILING_ORDER_DTLS_RESP_Recieved;
+                mobjSocketLayer.TC_INT_CMD_ORDER_ENTRY_RSP_Recieved -= mobjMatrixSock_TC_INT_DRV_ORDER_ENTRY_RSP_Recieved;
+                mobjSocketLayer.TC_INT_CMD_ORDER_MODIFY_RSP_Recieved -= mobjMatrixSock_TC_INT_DRV_ORDER_MODIFY_RSP_Recieved;
+                mobjSocketLayer.TC_INT_CDX_ORDER_MODIFY_RSP_Recieved -= mobjMatrixSock_TC_INT_CDX_ORDER_MODIFY_RSP_Recieved;
                 clsVariables.gbModCanBuy = false;
                 clsVariables.gbModCanSELL = false;
                 if (clsMain.gobjFrmMdi.gobjfrmPendingOrder != null)

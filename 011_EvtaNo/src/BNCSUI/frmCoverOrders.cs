@@ -281,28 +281,44 @@ namespace EvtaNo.BNCSUI {
 				txtQty.KeyPress += new KeyPressEventHandler(clsBALCommon.gobjclsFunction.KeyPressNumeric);
 				txtSecurityId.KeyPress += new KeyPressEventHandler(clsBALCommon.gobjclsFunction.KeyPressAlphabets);
 				this.KeyPreview = true;
+				this.KeyDown -= new KeyEventHandler(frmCoverOrders_KeyDown);
 				this.KeyDown += new KeyEventHandler(frmCoverOrders_KeyDown);
-				// Socket handlers are attached with += on every load. Because LoadEvents calls
-				// this method again on an existing form, each reload adds another subscription,
-				// and every response then reaches the matching handler once per load.
+				// Socket handlers are removed and attached again on every load, so when LoadEvents
+				// calls this method again on an existing form, every response still reaches the
+				// matching handler once.
+				mobjSocketLayer.AT_MARGINPLUS_ORDER_ENTRY_RESP_Received -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_AT_MARGINPLUS_ORDER_ENTRY_RESP_Received);
 				mobjSocketLayer.AT_MARGINPLUS_ORDER_ENTRY_RESP_Received += new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_AT_MARGINPLUS_ORDER_ENTRY_RESP_Received);
+				mobjSocketLayer.TC_INT_DRV_MRG_PLS_ORDER_ENTRY_RESP_Received -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_DRV_MRG_PLS_ORDER_ENTRY_RESP_Received);
 				mobjSocketLayer.TC_INT_DRV_MRG_PLS_ORDER_ENTRY_RESP_Received += new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_DRV_MRG_PLS_ORDER_ENTRY_RESP_Received);
+				mobjSocketLayer.TC_INT_CDX_MRG_PLS_ORDER_ENTRY_RESP_Received -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_CDX_MRG_PLS_ORDER_ENTRY_RESP_Received);
 				mobjSocketLayer.TC_INT_CDX_MRG_PLS_ORDER_ENTRY_RESP_Received += new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_CDX_MRG_PLS_ORDER_ENTRY_RESP_Received);
+				mobjSocketLayer.TC_INT_MARGIN_RESP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_MARGIN_RESP_Recieved);
 				mobjSocketLayer.TC_INT_MARGIN_RESP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_MARGIN_RESP_Recieved);
+				mobjSocketLayer.TC_INT_EQU_ORDER_ENTRY_RSP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved);
 				mobjSocketLayer.TC_INT_EQU_ORDER_ENTRY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_EQU_ORDER_ENTRY_RSP_Recieved);
+				mobjSocketLayer.TC_INT_EQU_ORDER_MODIFY_RSP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_EQU_ORDER_MODIFY_RSP_Recieved);
 				mobjSocketLayer.TC_INT_EQU_ORDER_MODIFY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_EQU_ORDER_MODIFY_RSP_Recieved);
+				mobjSocketLayer.TC_INT_LTP_NETPOSITION_RESP -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_LTP_NETPOSITION_RESP_Received);
 				mobjSocketLayer.TC_INT_LTP_NETPOSITION_RESP += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_LTP_NETPOSITION_RESP_Received);
+				mobjSocketLayer.TC_INT_DRV_ORDER_ENTRY_RSP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_DRV_ORDER_ENTRY_RSP_Recieved);
 				mobjSocketLayer.TC_INT_DRV_ORDER_ENTRY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_DRV_ORDER_ENTRY_RSP_Recieved);
+				mobjSocketLayer.TC_INT_DRV_ORDER_MODIFY_RSP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_DRV_ORDER_MODIFY_RSP_Recieved);
 				mobjSocketLayer.TC_INT_DRV_ORDER_MODIFY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_DRV_ORDER_MODIFY_RSP_Recieved);
+				mobjSocketLayer.TC_INT_TRAILING_ORDER_DTLS_RESP -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_TRAILING_ORDER_DTLS_RESP_Recieved);
 				mobjSocketLayer.TC_INT_TRAILING_ORDER_DTLS_RESP += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_TRAILING_ORDER_DTLS_RESP_Recieved);
 				// The commodity order entry and modify responses go to the same derivative
 				// handlers as the DRV responses. The CDX modify and currency responses have their
 				// own handlers.
+				mobjSocketLayer.TC_INT_CMD_ORDER_ENTRY_RSP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_DRV_ORDER_ENTRY_RSP_Recieved);
 				mobjSocketLayer.TC_INT_CMD_ORDER_ENTRY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_DRV_ORDER_ENTRY_RSP_Recieved);
+				mobjSocketLayer.TC_INT_CMD_ORDER_MODIFY_RSP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_DRV_ORDER_MODIFY_RSP_Recieved);
 				mobjSocketLayer.TC_INT_CMD_ORDER_MODIFY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_DRV_ORDER_MODIFY_RSP_Recieved);
+				mobjSocketLayer.TC_INT_CDX_ORDER_MODIFY_RSP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_CDX_ORDER_MODIFY_RSP_Recieved);
 				mobjSocketLayer.TC_INT_CDX_ORDER_MODIFY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_CDX_ORDER_MODIFY_RSP_Recieved);
+				mobjSocketLayer.TC_INT_CURR_NSE_OE_RESP_Recieved -= new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_CURR_NSE_OE_RESP_Recieved);
 				mobjSocketLayer.TC_INT_CURR_NSE_OE_RESP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_CURR_NSE_OE_RESP_Recieved);
 				clsVariables.gstrCoverOrdType = "COVER";
+				apiRespProgress.ProgressChanged -= ApiRespProgress_ProgressChanged;
 				apiRespProgress.ProgressChanged += ApiRespProgress_ProgressChanged;
 				cbo2LExch.Enabled = false;
 				cbo2LExch.Visible = false;
