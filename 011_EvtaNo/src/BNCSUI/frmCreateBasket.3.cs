@@ -56,7 +56,8 @@ namespace EvtaNo.BNCSUI
                 // An empty path shows the message box and returns an empty result.
                 if (lstrPath != string.Empty)
                 {
-                    StreamReader objFile = new StreamReader(new FileStream(lstrPath, FileMode.Open));
+                    using (StreamReader objFile = new StreamReader(new FileStream(lstrPath, FileMode.Open)))
+                    {
                     int ilngBasketOrderCounter = 0;
 
                     string strDuplicateSeqNo = string.Empty;
@@ -424,6 +425,7 @@ namespace EvtaNo.BNCSUI
                             Environment.NewLine + Environment.NewLine +
                             "Please check the Order Sl No. " + strDuplicateSeqNo + Environment.NewLine +
                             "in the File as it could not be uploaded.", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    }
                     }
                 }
                 else
