@@ -357,10 +357,12 @@ namespace EvtaNo.BNCSUI
             try
             {
                 int i;
-                // Equity privileges are read only when the user has both NSE and BSE. A user with
-                // only one of the two exchanges keeps all four equity flags false.
-                if (clsVariables.gblnNSE && clsVariables.gblnBSE)
+                // Equity privileges are read for each equity exchange the user has. Flags for an
+                // exchange the user lacks stay false.
+                if (clsVariables.gblnNSE || clsVariables.gblnBSE)
                 {
+                    if (clsVariables.gblnNSE)
+                    {
                     // The loop finds the first "NSE" entry in the privilege table. If there is
                     // none, i ends at GetUpperBound(0) + 1 and the next line throws
                     // IndexOutOfRangeException. The catch below then logs it, and every privilege
@@ -380,6 +382,7 @@ namespace EvtaNo.BNCSUI
                     {
                         FiNseEq = true;
                     }
+                    }
                     // bse priv
                     for (i = 0; i <= clsVariables.structProdPriv.GetUpperBound(0); i++)
                     {
@@ -389,8 +392,7 @@ namespace EvtaNo.BNCSUI
                         }
                     }
     
-                    // This test always passes, because the outer condition has already required
-                    // gblnBSE.
+                    // BSE equity privileges count only when the user has BSE.
                     if (clsVariables.gblnBSE)
                     {
                         // BSE retail and FI equity privilege count only when NSE did not already
