@@ -504,7 +504,7 @@ namespace EvtaNo.BNCSUI
                         {
                             if (e.KeyChar != '.')
                             {
-                                if (txtQuantity.Text.Split(Convert.ToChar("."))[0].Length >= 3)
+                                if (txtQuantity.Text.Split(Convert.ToChar("."))[0].Length >= 2)
                                 {
                                     if (txtQuantity.SelectionLength > 0)
                                     {
@@ -529,14 +529,14 @@ namespace EvtaNo.BNCSUI
                     else
                     {
                         // With no dot and a value of 10 or more, the only digit still allowed is
-                        // '0'. So "10" can become "100", but "12" cannot become "123". A '.' is
+                        // '0', and only on "10". So "10" can become "100", but "12" cannot become "123". A '.' is
                         // not judged here and is decided below.
                         if ((txtQuantity.Text != null) && (txtQuantity.Text != string.Empty) && Convert.ToInt32(txtQuantity.Text) >= 10)
                         {
                             if (e.KeyChar != '.')
                             {
 
-                                if (e.KeyChar == '0')
+                                if (e.KeyChar == '0' && Convert.ToInt32(txtQuantity.Text) == 10)
                                 {
                                     e.Handled = false;
                                 }
