@@ -811,6 +811,35 @@ namespace TraderWorkstation.Tests
             }
         }    
 
+        // Client Retail Basket's upload of a file whose last row ends without a line break: that row is read too.
+        [Fact]
+        public void ARetailBasketUploadReadsTheLastRowWithoutALineBreak()
+        {
+            clsBALCommon.gobjclsLogin.SetExchangePrivilage(true, true, true, false); // as the logon form keeps its choice
+            typeof(frmMDI).GetMethod("mnuClientRetailBasket_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+            frmCreateRetailBasket basket = mdi.gobjfrmCreateRetailBasket;
+            System.Windows.Forms.Timer ok = OkToBoxes();
+            ok.Start();
+            string file = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName() + ".csv");
+            try
+            {
+                Type(basket, "txtClientId", "C001");
+                Pump(() => Find<ComboBox>(basket, "cboBasketId").Items.Contains("NEW"));
+                File.WriteAllText(file, "SrNo,SecId,Exch,Inst,Product,Symbol,Expiry,Strike,Opt,PriceType,Trigger,DiscQty,EMarginDate,OrderType,Qty,Price,BuySell,MktType,BookType\n"
+                    + "1,ACME,NSE,EQUITY,CASH,ACME,,0,,LMT,0,0,,DAY,5,2460,BUY,NL,RL");
+                typeof(frmCreateRetailBasket).GetMethod("UploadBasketOrder", Any).Invoke(basket, new object[] { file });
+                Assert.Contains("1 Basket Orders Uploaded", boxes);
+                Assert.Equal(1, Find<FarPoint.Win.Spread.FpSpread>(basket, "fpBasketClientOrder").ActiveSheet.NonEmptyRowCount);
+            }
+            finally
+            {
+                ok.Dispose();
+                File.Delete(file);
+                mdi.gobjfrmCreateRetailBasket?.Close();
+                mdi.gobjfrmCreateRetailBasket = null;
+            }
+        }
+
         // Orders > Simultaneous Order Entry > Across Exch (AFI, a market watch active), twice: Ok checks the legs, Ctrl sends
         // both (NSE, BSE), the second's reply hides the window; reopened (the same window), Ok checks again (it sent nothing).
         [Fact]

@@ -243,11 +243,13 @@ namespace EvtaNo.BNCSUI
                     // to check if file format is proper
                     string[] lstrEachString, strArrayAllLogValue;
                     strArrayAllLogValue = allFileTextContent.Split('\n');
+                    int intLastLine = strArrayAllLogValue[strArrayAllLogValue.Length - 1].Trim() == string.Empty ? strArrayAllLogValue.Length - 1 : strArrayAllLogValue.Length;
                     // Row 0 is the header and is never validated. The last element is skipped
-                    // because a file ending in a newline splits into an empty final element. For
+                    // only when it is empty, as happens when a file ending in a newline splits
+                    // into an empty final element. For
                     // example, "hdr\nr1\nr2\n" splits into 4 elements, so only indices 1 and 2 are
                     // checked.
-                    for (int ictr = 1; ictr < strArrayAllLogValue.Length - 1; ictr++)
+                    for (int ictr = 1; ictr < intLastLine; ictr++)
                     {
                         // A row that starts with a comma has a blank serial number, and one that
                         // starts with "0" has a zero-led serial. Either one rejects the whole file
@@ -269,7 +271,7 @@ namespace EvtaNo.BNCSUI
                     }
 
                     //4. To count grid rows That is securities in grid incuding file data
-                    if (fpBasketClientOrder_Sheet1.NonEmptyRowCount + strArrayAllLogValue.Length - 2 > 15)
+                    if (fpBasketClientOrder_Sheet1.NonEmptyRowCount + intLastLine - 1 > 15)
                     {
                         clsBALCommon.gobjclsFunction.MessageBoxShow("Maximum " + 15.ToString() + " securities allowed per basket.", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         lblErrorMsg.Text = result =  "Maximum " + 15.ToString() + " securities allowed per basket.";
@@ -282,7 +284,7 @@ namespace EvtaNo.BNCSUI
                     {
                         iSrNoCount[i] = 0; 
                     }
-                    for (int ictr = 1; ictr < strArrayAllLogValue.Length - 1; ictr++)
+                    for (int ictr = 1; ictr < intLastLine; ictr++)
                     {
                         strArrayAllLogValue[ictr] = strArrayAllLogValue[ictr].Trim();
                         lstrEachString = strArrayAllLogValue[ictr].Split(',');
@@ -293,7 +295,10 @@ namespace EvtaNo.BNCSUI
                         // The count is taken before any validation. If the same serial number
                         // appears twice, the first row may still be accepted and only the later
                         // repeats are reported as duplicates.
-                        iSrNoCount[objBasketOrderUpload.serialNo]++;
+                        if (objBasketOrderUpload.serialNo >= 0 && objBasketOrderUpload.serialNo < iSrNoCount.Length)
+                        {
+                            iSrNoCount[objBasketOrderUpload.serialNo]++;
+                        }
 
                         intNonEmptyRowCount++;
                         objBasketOrderUpload.securityId = lstrEachString[1].ToUpper();
@@ -330,7 +335,7 @@ namespace EvtaNo.BNCSUI
 
                         // Serial number checks come first. A row with an invalid or repeated
                         // serial number gets no further checks, so it gets only one error line.
-                        if (objBasketOrderUpload.serialNo.ToString() == string.Empty || objBasketOrderUpload.serialNo.ToString() == "0")
+                        if (objBasketOrderUpload.serialNo.ToString() == string.Empty || objBasketOrderUpload.serialNo.ToString() == "0" || objBasketOrderUpload.serialNo < 0 || objBasketOrderUpload.serialNo >= iSrNoCount.Length)
                         {
                             lstrErrorMsg = lstrErrorMsg + " Invalid Serial Number At : Sr No. " + objBasketOrderUpload.serialNo.ToString() + "\n ";
                             invalidSerialNos = invalidSerialNos + objBasketOrderUpload.serialNo.ToString() + ", "; 
@@ -588,12 +593,13 @@ namespace EvtaNo.BNCSUI
             }
             catch (IOException ioex)
             {
-                lblErrorMsg.Text = "File in use by another process.";
+                lblErrorMsg.Text = result = "File in use by another process.";
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.SURVEILLANCE, "frmCreateRetailBasket", "UploadBasketOrder",  ioex, "", clsConstantsEnums.EnumCriticality.EXCLAMATION, clsConstantsEnums.EnumRespOutputColor.B, "", clsConstantsEnums.EnumRequestType.OI);
                 return result;
             }
             catch (System.Exception exp)
             {
+                lblErrorMsg.Text = result = exp.Message;
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.SURVEILLANCE, "frmCreateRetailBasket", "UploadBasketOrder",  exp, "", clsConstantsEnums.EnumCriticality.EXCLAMATION, clsConstantsEnums.EnumRespOutputColor.B, "", clsConstantsEnums.EnumRequestType.OI);
                 return result;
             }
