@@ -583,12 +583,12 @@ namespace EvtaNo.BNCSUI
                     string sSegment = clsBALCommon.gobjclsVariable.GetSegment[cboInst.Text];
                     if (sSegment == "F")
                     {
-                        // Currency ("F") allows four decimals. With four already typed, a key is
-                        // blocked unless some text is selected for overwrite. A full selection
+                        // Currency ("F") allows four decimals. With four already typed, a key other
+                        // than backspace is blocked unless some text is selected for overwrite. A full selection
                         // skips the check, so typing over the whole value always works.
                         if (txtTriggerPrice.Text.Split(Convert.ToChar("."))[1].Length >= 4 && txtTriggerPrice.SelectedText.Length != txtTriggerPrice.Text.Length)
                         {
-                            if (txtTriggerPrice.SelectionLength > 0 && e.KeyChar != '.')
+                            if ((txtTriggerPrice.SelectionLength > 0 && e.KeyChar != '.') || e.KeyChar == (char)8)
                             {
                                 e.Handled = false;
                             }
@@ -619,7 +619,7 @@ namespace EvtaNo.BNCSUI
                         // selection and 12-integer-digit rules as the currency branch above.
                         if (txtTriggerPrice.Text.Split(Convert.ToChar("."))[1].Length >= 2 && txtTriggerPrice.SelectedText.Length != txtTriggerPrice.Text.Length)
                         {
-                            if (txtTriggerPrice.SelectionLength > 0 && e.KeyChar != '.')
+                            if ((txtTriggerPrice.SelectionLength > 0 && e.KeyChar != '.') || e.KeyChar == (char)8)
                             {
                                 e.Handled = false;
                             }
