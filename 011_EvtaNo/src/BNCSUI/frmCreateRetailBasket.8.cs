@@ -26,9 +26,9 @@ namespace EvtaNo.BNCSUI
             {
                 if (InvokeRequired)
                 {
-                    // Invoke blocks until the UI thread has handled the same data. The return
+                    // BeginInvoke queues the same data for the UI thread without waiting. The return
                     // keeps the body from running a second time on the socket thread.
-                    this.Invoke(new ORSResp(mobjSocket_TC_INT_LTP_NETPOSITION_RESP), data);
+                    this.BeginInvoke(new ORSResp(mobjSocket_TC_INT_LTP_NETPOSITION_RESP), data);
                     return;
                 }
                 if (clsBALCommon.gobjclsVariable.UserPrcWarn == 1)
@@ -480,7 +480,7 @@ namespace EvtaNo.BNCSUI
                 {
 
                     resStatus = (short)clsBALCommon.gobjclsFunction.GetSettlementType(this.cboSettlementType.Text.Trim());
-                    strSQLCmd = "SELECT EDD_AC_NO from entity_DP_details where EDD_DP_CODE = (select DM_DP_CODE from dp_master where DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "') AND  EDD_AC_STATUS = 'E' and EDD_RES_STATUS = '" + resStatus.ToString() + "' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
+                    strSQLCmd = "SELECT EDD_AC_NO from entity_DP_details where EDD_DP_CODE = (select DM_DP_CODE from dp_master where DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = '" + Segment + "') AND  EDD_AC_STATUS = 'E' and EDD_RES_STATUS = '" + resStatus.ToString() + "' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
                     DataTable dtBankDet = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLCmd);
                     if (dtBankDet.Rows.Count > 0 && dtBankDet != null)
                     {
@@ -510,7 +510,7 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     bool isDefDPAvl = false;
-                    strSQLCmd = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
+                    strSQLCmd = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = '" + Segment + "') AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
                     DataTable dtBankDet = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLCmd);
                     if (dtBankDet.Rows.Count > 0 && dtBankDet != null)
                     {
