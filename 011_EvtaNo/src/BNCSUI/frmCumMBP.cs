@@ -307,7 +307,7 @@ namespace EvtaNo.BNCSUI
                         }
                 }
 
-                if (mstrSecName.ToString() == "EQUITY" && clsBALCommon.gobjclsVariable.UserOrdQty == 1)
+                if (mstrInstrument == "EQUITY" && clsBALCommon.gobjclsVariable.UserOrdQty == 1)
                 {
                     CumMBP.cumQty = "1";
                 }
@@ -1801,6 +1801,10 @@ namespace EvtaNo.BNCSUI
             {
                 ClearData();
                 mstrBlotterSnapShot = BlotterSnapShot;
+                string lstrPrevExchID = mstrExchID;
+                string lstrPrevExchSecID = mstrExchSecID;
+                string lstrPrevInstrument = mstrInstrument;
+                string lstrPrevMktType = mstrMktType;
                 //Support ALL functionality in UI
                 mstrMktType = BlotterSnapShot.MktType;
                 // "ALL" is mapped to the user's exchange. For a user exchange other than NSE or
@@ -1850,6 +1854,17 @@ namespace EvtaNo.BNCSUI
                 {
                     clsMain.gobjFrmMdi.gobjfrmCumMBP.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmCumMBP_FormName")
                                 + "   FOR  " + mstrExchID + " / " + mstrSecName + "/" + mstrInstrument + " / " + mstrExpiryDt + " / " + BlotterSnapShot.StrikePrice.ToString() + " / " + BlotterSnapShot.OptionType;
+                }
+                // Unregister the previously shown security when a different one replaces it.
+                if (RaldeVia.MiraVex.clsVariables.RegistryBCastMode == RaldeVia.MiraVex.clsConstantsEnums.EnumBCastMode.WinSocket || RaldeVia.MiraVex.clsVariables.RegistryBCastMode == RaldeVia.MiraVex.clsConstantsEnums.EnumBCastMode.DllCall)
+                {
+                    if (!string.IsNullOrEmpty(lstrPrevExchSecID) && lstrPrevExchSecID != mstrExchSecID)
+                    {
+                        mbSameSecurity = false;
+                        mobjStreamerBCast = new clsStreamerBCast();
+                        byte[] objStreamerRequest = mobjStreamerBCast.UnRegTokenIdFromStreamer(lstrPrevExchID, lstrPrevExchSecID, lstrPrevInstrument, lstrPrevMktType);
+                        clsMain.gobjFrmMdi.SendDataToStreamer(objStreamerRequest);
+                    }
                 }
                 // Spread orders request depth through the blotter buffer, and everything else
                 // through the normal MBP request. Neither path sets sequenceNo here.
