@@ -2210,6 +2210,7 @@ namespace EvtaNo.BNCSUI
                             return false;
                         }
                     }
+                    txtRatioValue.Text = mdblRatio.ToString();
                 }
             }
             catch (Exception ex)
