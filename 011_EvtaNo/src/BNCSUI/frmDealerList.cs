@@ -252,11 +252,14 @@ namespace EvtaNo.BNCSUI
                 fpsDealer_Sheet1.Cells[rowcnt, 4].Text = lsNseDrvStatus;
                 fpsDealer_Sheet1.Cells[rowcnt, 5].Text = lsBseEqStatus;
                 fpsDealer_Sheet1.Cells[rowcnt, 6].Text = lsBseDrvStatus;
-                Monitor.Exit(dealerThread);
             }
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.UI, "frmDealerList-ShowActiveDealerList", "frmDealerList-ShowActiveDealerList", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.Red, string.Empty, clsConstantsEnums.EnumRequestType.Other);
+            }
+            finally
+            {
+                Monitor.Exit(dealerThread);
             }
         }
 
@@ -357,11 +360,14 @@ namespace EvtaNo.BNCSUI
                 {
                     btnOk.Enabled = false;
                 }
-                Monitor.Exit(dealerThread);
             }
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.UI, "frmDealerList-ShowDealerList", "frmDealerList-ShowDealerList", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.Red, string.Empty, clsConstantsEnums.EnumRequestType.Other);
+            }
+            finally
+            {
+                Monitor.Exit(dealerThread);
             }
         }
 
