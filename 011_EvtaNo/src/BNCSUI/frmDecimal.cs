@@ -596,6 +596,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
+                    IniInterval();
                     lsSQL = string.Empty;
                     lsSQL = "select EM_EXEC_TYPE,EM_EXEC_REPORT_INTERVAL from CLIENT_MASTER where CM_ENTITY_ID = '" + EscapeSqlValue(lsClientID) + "'";
                     DataTable ldtbl = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(lsSQL);
