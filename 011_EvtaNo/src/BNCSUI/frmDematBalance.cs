@@ -305,6 +305,7 @@ namespace EvtaNo.BNCSUI
 						}
 					}
 				}
+				string lsClientDelvStatus = lsDelvStatus;
 				// Any open NRI max-holding window is closed. The reference is cleared once that
 				// window is no longer visible.
 				if (clsMain.gobjFrmMdi.gobjfrmNriMaxHldLimit != null && !clsMain.gobjFrmMdi.gobjfrmNriMaxHldLimit.IsDisposed)
@@ -340,11 +341,15 @@ namespace EvtaNo.BNCSUI
 								if (fpsDematBlnc_Sheet1.Cells[k, 0].Value.ToString().Trim() == "True")
 								{
 									// "MF" in column 7 switches the delivery status to "M". This
-									// is never reset for later rows, so every row after an MF row
-									// in the loop also goes out as "M".
+									// is only for that row; other rows go out with the client's
+									// own delivery status.
 									if (fpsDematBlnc_Sheet1.Cells[k, 7].Value.ToString() == "MF")
 									{
 										lsDelvStatus = "M";
+									}
+									else
+									{
+										lsDelvStatus = lsClientDelvStatus;
 									}
 
 									lsExch = "C";
@@ -420,6 +425,10 @@ namespace EvtaNo.BNCSUI
 									{
 										lsDelvStatus = "M";
 									}
+									else
+									{
+										lsDelvStatus = lsClientDelvStatus;
+									}
 
 									symbol = fpsDematBlnc_Sheet1.Cells[k, 2].Value.ToString();
 									dbQTYToBeHeld = clsBALCommon.gobjclsFunction.ConvertToDouble(fpsDematBlnc_Sheet1.Cells[k, 8].Text);
@@ -473,6 +482,10 @@ namespace EvtaNo.BNCSUI
 								{
 									lsDelvStatus = "M";
 								}
+								else
+								{
+									lsDelvStatus = lsClientDelvStatus;
+								}
 
 								lsExch = "C";
 								symbol = fpsDematBlnc_Sheet1.Cells[k, 2].Value.ToString();
@@ -483,7 +496,7 @@ namespace EvtaNo.BNCSUI
 
 								lsHQty = fpsDematBlnc_Sheet1.Cells[k, 16].Value.ToString();
 
-								if (clsBALCommon.gobjclsFunction.ConvertToInt(fpsDematBlnc_Sheet1.Cells[k, 16].ToString()) == 0)
+								if (clsBALCommon.gobjclsFunction.ConvertToInt(fpsDematBlnc_Sheet1.Cells[k, 16].Value.ToString()) == 0)
 								{
 									clsBALCommon.gobjclsFunction.MessageBoxShow("Please enter quantity.", MessageBoxButtons.OK, MessageBoxIcon.Information);
 									return;
