@@ -539,7 +539,7 @@ namespace EvtaNo.BNCSUI
 
                 int i;
                 int intJ;
-                if (clsBALCommon.gobjclsFunction.getString(lobjMBP.IntRespHeader.ExcgId) == "NSE")
+                if (clsBALCommon.gobjclsFunction.getString(lobjMBP.IntRespHeader.ExcgId).Trim() == "NSE")
                 {
                     System.Threading.Monitor.Enter(cummbpThread);
                     // Single quotes are doubled so a name such as O'Neil becomes O''Neil inside

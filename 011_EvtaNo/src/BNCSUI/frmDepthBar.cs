@@ -1617,7 +1617,7 @@ namespace EvtaNo.BNCSUI
                 int kCounter = 5;
                 string lstrInstrumentType = string.Empty;
                 // Only responses whose exchange id reads "NSE" are drawn.
-                if (clsBALCommon.gobjclsFunction.getString(lobjMBP.IntRespHeader.ExcgId) == "NSE")
+                if (clsBALCommon.gobjclsFunction.getString(lobjMBP.IntRespHeader.ExcgId).Trim() == "NSE")
                 {
 
                     // Each SpreadMbp record holds both sides of one level. Asks fill columns 5 to

@@ -367,7 +367,7 @@ namespace EvtaNo.BNCSUI
 
                     // Only NSE spread replies are painted; for other exchanges the grid keeps
                     // whatever ClearGrids left.
-                    if (clsBALCommon.gobjclsFunction.getString(lobjMBP.IntRespHeader.ExcgId) == "NSE")
+                    if (clsBALCommon.gobjclsFunction.getString(lobjMBP.IntRespHeader.ExcgId).Trim() == "NSE")
                     {
 
                             for (int lintConCtr = 0; lintConCtr <= 4; lintConCtr++)
