@@ -1142,7 +1142,7 @@ namespace EvtaNo.BNCSUI
                 lblExch.Text = GetSetExchID;
                 lblSec.Text = GetSetSecName;
                 // Labels treat "&" as a mnemonic prefix, so it is doubled to show a literal
-                // ampersand. GetDepthChainSnapshot reads this text back in its doubled form.
+                // ampersand. GetDepthChainSnapshot undoes the doubling when it reads this text back.
                 lblSec.Text = lblSec.Text.Replace("&", "&&");
                 _GetSetSnapShot = snapshot;
 
@@ -1215,7 +1215,7 @@ namespace EvtaNo.BNCSUI
             {
                 // The security is the trimmed text before the first '-' in the label. A name
                 // without '-' is taken whole.
-                string[] arrSecurityName = lblSec.Text.Split(new char[] { '-' });
+                string[] arrSecurityName = lblSec.Text.Replace("&&", "&").Split(new char[] { '-' });
                 lobjMbp.security = arrSecurityName[0].Trim();
                 lobjMbp.exchID = lblExch.Text;
                 if (side == EnumOrderSide.Buy)
@@ -1251,11 +1251,9 @@ namespace EvtaNo.BNCSUI
                                 fpsDepthChain_Sheet1.Cells[fpsDepthChain_Sheet1.ActiveRowIndex, frmDepthChain_BidQty].Value = string.Empty;
                             }
                             lobjMbp.cumQty = fpsDepthChain_Sheet1.Cells[fpsDepthChain_Sheet1.ActiveRowIndex, frmDepthChain_BidQty].Value.ToString();
-                            // The price text is parsed and rounded to a whole number using
-                            // Math.Round's default to-even rule. For example, 101.6 becomes "102"
-                            // and 100.5 becomes "100". Parsing depends on the text that
-                            // Moneyformat wrote into the cell.
-                            lobjMbp.VWAP = Convert.ToString(Math.Round(double.Parse(fpsDepthChain_Sheet1.Cells[fpsDepthChain_Sheet1.ActiveRowIndex, frmDepthChain_Price].Value.ToString())));
+                            // The price text is parsed and passed on with its decimals. Parsing
+                            // depends on the text that Moneyformat wrote into the cell.
+                            lobjMbp.VWAP = Convert.ToString(double.Parse(fpsDepthChain_Sheet1.Cells[fpsDepthChain_Sheet1.ActiveRowIndex, frmDepthChain_Price].Value.ToString()));
                             break;
 
                         case EnumOrderSide.Sell:
@@ -1269,7 +1267,7 @@ namespace EvtaNo.BNCSUI
                                 fpsDepthChain_Sheet1.Cells[fpsDepthChain_Sheet1.ActiveRowIndex, frmDepthChain_AskQty].Value = string.Empty;
                             }
                             lobjMbp.cumQty = fpsDepthChain_Sheet1.Cells[fpsDepthChain_Sheet1.ActiveRowIndex, frmDepthChain_AskQty].Value.ToString();
-                            lobjMbp.VWAP = Convert.ToString(Math.Round(double.Parse(fpsDepthChain_Sheet1.Cells[fpsDepthChain_Sheet1.ActiveRowIndex, frmDepthChain_Price1].Value.ToString())));
+                            lobjMbp.VWAP = Convert.ToString(double.Parse(fpsDepthChain_Sheet1.Cells[fpsDepthChain_Sheet1.ActiveRowIndex, frmDepthChain_Price1].Value.ToString()));
                             break;
 
                         default:
@@ -1795,7 +1793,7 @@ namespace EvtaNo.BNCSUI
 
                     // Spread broadcasts are matched by "Token1-Token2" text, the same form stored
                     // in ExchSecID for spreads.
-                    if (lobjMBP.SpreadMbpInfo[0].Token1.ToString() + "-" + lobjMBP.SpreadMbpInfo[0].Token2.ToString() == ExchSecID)
+                    if (lobjMBP.SpreadMbpInfo[lintIntCounter].Token1.ToString() + "-" + lobjMBP.SpreadMbpInfo[lintIntCounter].Token2.ToString() == ExchSecID)
                     {
                         System.Threading.Monitor.Enter(depthThread);
 
