@@ -275,14 +275,14 @@ namespace EvtaNo.BNCSUI
                         {
                             resp = (string.Concat(clsVariables.gsUnitHoldServlet, "&terminalType=", clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_TERMINAL, "&transactionType=FATCA&channel=",
                                                     clsBALCommon.gobjclsLogin.UserType, "&entityId=", clsVariables.gstrClientId, "&clientId=", clsVariables.gstrClientId, "&FATCAFlg=", lsFATCACompliant, "&cntryOfBirth=",
-                                                    cboBirthCountry.SelectedValue.ToString().Trim(), "&cntryTaxRes=", cboTaxResidency.SelectedValue.ToString().Trim(), "&nationality=", cboBirthCountry.SelectedValue.ToString(), "&citizenship=", cboCitizenship.SelectedValue.ToString(), "&taxPayerIdnt=", txtIdentification.Text.Trim(), 
+                                                    cboBirthCountry.SelectedValue.ToString().Trim(), "&cntryTaxRes=", cboTaxResidency.SelectedValue.ToString().Trim(), "&nationality=", cboNationality.SelectedValue.ToString(), "&citizenship=", cboCitizenship.SelectedValue.ToString(), "&taxPayerIdnt=", txtIdentification.Text.Trim(), 
                                                     "&userId=", clsBALCommon.gobjclsLogin.UserId, "&ipAdd=", IPAddress));
                         }
                         else
                         {
                             resp = (string.Concat(clsVariables.gsUnitHoldServlet, "&terminalType=TWS&transactionType=FATCA&channel=", clsBALCommon.gobjclsLogin.UserType, "&entityId=",
                                  txtClientId.Text.Trim(), "&clientId=", txtClientId.Text.Trim(), "&FATCAFlg=", lsFATCACompliant, "&cntryOfBirth=", cboBirthCountry.SelectedValue.ToString().Trim(), "&cntryTaxRes=", cboTaxResidency.SelectedValue.ToString().Trim(),
-                                 "&nationality=", cboBirthCountry.SelectedValue.ToString(), "&citizenship=", cboCitizenship.SelectedValue.ToString(), "&taxPayerIdnt=", txtIdentification.Text.Trim(), "&userId=", clsBALCommon.gobjclsLogin.UserId, "&ipAdd=", IPAddress));
+                                 "&nationality=", cboNationality.SelectedValue.ToString(), "&citizenship=", cboCitizenship.SelectedValue.ToString(), "&taxPayerIdnt=", txtIdentification.Text.Trim(), "&userId=", clsBALCommon.gobjclsLogin.UserId, "&ipAdd=", IPAddress));
                         }
                     }
 
