@@ -533,8 +533,8 @@ namespace EvtaNo.BNCSUI
                         int iCheckAllowedSecurities_MBP = 0;
                         byte[] lbyaResultMBP = null;
 
-                        strSegment = clsBALCommon.gobjclsVariable.GetSegment[InstrumentName];
-                        strStramerMBPToken = ExchangeID + strSegment + SecurityID;
+                        strSegment = clsBALCommon.gobjclsVariable.GetSegment[InstrumentName.Trim()];
+                        strStramerMBPToken = ExchangeID.Trim() + strSegment + SecurityID.Trim();
                         iCheckAllowedSecurities_MBP = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
 
                         if (clsVariables.Streamer_MBP_RegUnReg_Coll.ContainsKey(strStramerMBPToken) == false)
