@@ -230,8 +230,8 @@ namespace EvtaNo.BNCSUI
 					return;
 				}
 				// The order tables are queried with B/S codes, so the OI side is mapped before the
-				// query is built. Only "1" becomes B; every other value becomes S.
-				if (side == "1")
+				// query is built. "1" and "B" become B; every other value becomes S.
+				if (side == "1" || side == "B")
 					side = "B";
 				else
 					side = "S";
@@ -244,7 +244,7 @@ namespace EvtaNo.BNCSUI
 				if (segment == "E")
 				{
 					strBuilder.Append("select ORD_UM_USER_ID,ORD_INTERNALREFID FROM ORDERS");
-					strBuilder.Append(" where ORD_ORDER_NO = " + ordernumber.ToString());
+					strBuilder.Append(" where ORD_ORDER_NO = " + ((long)ordernumber).ToString());
 					strBuilder.Append(" and ORD_EXCH_ID = '" + EscapeSqlLiteral(exchange));
 					strBuilder.Append("' and ORD_BUY_SELL_IND = '" + side + "'");
 					strBuilder.Append(" and ORD_SEM_SMST_SECURITY_ID = '" + EscapeSqlLiteral(securityId) + "'");
@@ -254,7 +254,7 @@ namespace EvtaNo.BNCSUI
 				else
 				{
 					strBuilder.Append("select ORD_UM_USER_ID,ORD_INTERNALREFID FROM DRV_ORDERS");
-					strBuilder.Append(" where ORD_ORDER_NO = " + ordernumber.ToString());
+					strBuilder.Append(" where ORD_ORDER_NO = " + ((long)ordernumber).ToString());
 					strBuilder.Append(" and ORD_EXCH_ID = '" + EscapeSqlLiteral(exchange));
 					strBuilder.Append("' and ORD_BUY_SELL_IND = '" + side + "'");
 					strBuilder.Append(" and ORD_SEM_SMST_SECURITY_ID = '" + EscapeSqlLiteral(securityId) + "'");
