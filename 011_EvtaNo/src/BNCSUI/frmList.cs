@@ -383,6 +383,11 @@ namespace EvtaNo.BNCSUI
                         clsMain.gobjFrmMdi.gobjfrmList = null;
                         break;
 
+                    case clsConstantsEnums.EnumForms.CostOfCarry:
+                        clsMain.gobjFrmMdi.gobjfrmCostOfCarry.SetSecurity(lstDisplay.Text);
+                        this.Close();
+                        clsMain.gobjFrmMdi.gobjfrmList = null;
+                        break;
 
                     case clsConstantsEnums.EnumForms.OrderEntryDrv:
                         clsMain.gobjFrmMdi.gobjfrmOrderEntryDrv.SetSecurity(lstDisplay.Text);
@@ -474,6 +479,20 @@ namespace EvtaNo.BNCSUI
                     clsMain.gobjFrmMdi.gobjfrmList = null;
                     break;
 
+                case clsConstantsEnums.EnumForms.SimultaneousOrderEntry:
+                    switch (EnumSimultaneous)
+                    {
+                        case clsConstantsEnums.EnumSimultaneous.Security1:
+                            clsMain.gobjFrmMdi.gobjfrmSimultaneousOrderEntry.SetSecurity(lstDisplay.Text, clsConstantsEnums.EnumSimultaneous.Security1);
+                            break;
+
+                        case clsConstantsEnums.EnumSimultaneous.Security2:
+                            clsMain.gobjFrmMdi.gobjfrmSimultaneousOrderEntry.SetSecurity(lstDisplay.Text, clsConstantsEnums.EnumSimultaneous.Security2);
+                            break;
+                    }
+                    this.Close();
+                    clsMain.gobjFrmMdi.gobjfrmList = null;
+                    break;
 
                 case clsConstantsEnums.EnumForms.OrderEntryDrv:
                     clsMain.gobjFrmMdi.gobjfrmOrderEntryDrv.SetSecurity(lstDisplay.Text);
