@@ -497,9 +497,13 @@ namespace EvtaNo.BNCSUI
         {
 
             // When the settings box is checked, the settings are saved before signing in. If a
-            // check fails, btnDone_Click only returns, and the sign-in below still runs.
+            // check fails, btnDone_Click leaves a message and the sign-in below does not run.
             if (chkInitParam.Checked)
+            {
                 btnDone_Click(sender, e);
+                if (lblMessage.Text != string.Empty)
+                    return;
+            }
 
             // The controls are locked while login runs. LoginMode(true) turns them back on.
             btnOk.Enabled = false;

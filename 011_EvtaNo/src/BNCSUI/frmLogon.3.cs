@@ -513,8 +513,10 @@ namespace EvtaNo.BNCSUI
                     if (chkInitParam.CheckState == System.Windows.Forms.CheckState.Checked)
                     {
                         // Enter applies the initial parameters first and then logs in, as long as
-                        // a login id is present.
+                        // a login id is present. A failed check leaves a message and stops here.
                         btnDone_Click(sender, e);
+                        if (lblMessage.Text != string.Empty)
+                            return;
                     }
                     if (txtLoginid.Text.Length > 0)
                     {
