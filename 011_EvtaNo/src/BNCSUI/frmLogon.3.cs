@@ -197,9 +197,12 @@ namespace EvtaNo.BNCSUI
                 //has the ip adress.
                 else if (RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.ProxyServerAddress == null)
                 {
-                    // On a null proxy address only a message box is shown. The form is not
-                    // returned to login mode and the timer keeps running.
+                    // On a null proxy address a message box is shown, the form is returned to
+                    // login mode and the status timer is stopped.
                     RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.MessageBoxShow("EMPTY_DNS", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    LoginMode(true);
+                    tmrLogonStatus.Enabled = false;
+                    tmrLogonStatus.Stop();
                 }
                 //If proxy server authenticates the login with valid user name and password and
                 //server response to login response is valid..
