@@ -46,6 +46,8 @@ namespace EvtaNo.BNCSUI
                             // The lock object is static, so updates from every open depth window
                             // are serialised while the grids and text boxes are written.
                             System.Threading.Monitor.Enter(mbpThread);
+                            try
+                            {
                             y = 0;
 
                             //record one at a time as record with lowest price comes first
@@ -120,7 +122,7 @@ namespace EvtaNo.BNCSUI
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "BSE")
                                     {
-                                        if (clsBALCommon.gobjclsFunction.ConvertToInt(lobjMBP.MboMbpData[l].MBPRecords[x].BuyQty.ToString()) > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[l].MBPRecords[x].BuyPrice.ToString()) <= 0)
+                                        if (clsBALCommon.gobjclsFunction.ConvertToInt(lobjMBP.MboMbpData[l].MBPRecords[x].SellQty.ToString()) > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[l].MBPRecords[x].SellPrice.ToString()) <= 0)
                                         {
                                             fpSell_Sheet1.Cells[y, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[y, 0].HorizontalAlignment = FarPoint.Win.Spread.CellHorizontalAlignment.Right;
@@ -358,7 +360,7 @@ namespace EvtaNo.BNCSUI
                                 // Today's date is formatted without a time and parsed back, so d2
                                 // falls at midnight and t.Days counts whole calendar days.
                                 gsServerDate = DateTime.Now.ToString("dd MM yyyy");
-                                DateTime.TryParse(gsServerDate, out d2);
+                                DateTime.TryParseExact(gsServerDate, "dd MM yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d2);
 
                                 // Whole days from today to the expiry picked in the combo. If
                                 // either date fails to parse it stays DateTime.MinValue, and an
@@ -428,7 +430,11 @@ namespace EvtaNo.BNCSUI
                                 }
 
                             }
-                            System.Threading.Monitor.Exit(mbpThread);
+                            }
+                            finally
+                            {
+                                System.Threading.Monitor.Exit(mbpThread);
+                            }
                         }
                     }
                 }
