@@ -37,6 +37,8 @@ namespace EvtaNo.BNCSUI
                         // mbpThread. The lock is static, so every instance of this window shares
                         // it with the spread update below.
                         System.Threading.Monitor.Enter(mbpThread);
+                        try
+                        {
                         row = 0;
                         for (level = 0; level <= 4; level++)
                         {
@@ -139,7 +141,11 @@ namespace EvtaNo.BNCSUI
                         {
                             fpSell_Sheet1.Cells[5, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(sellValue / (double)totalSellQty), (int)mintDecimalCount);
                         }
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(mbpThread);
+                        }
                     }
                 }
             }
@@ -162,9 +168,11 @@ namespace EvtaNo.BNCSUI
                 int row = 0;
                 for (int i = 0; i < (int)lobjMBP.NoOfrecord; i++)
                 {
-                    if (lobjMBP.SpreadMbpInfo[0].Token1.ToString() + "-" + lobjMBP.SpreadMbpInfo[0].Token2.ToString() == mstrNSEExchSecID)
+                    if (lobjMBP.SpreadMbpInfo[i].Token1.ToString() + "-" + lobjMBP.SpreadMbpInfo[i].Token2.ToString() == mstrNSEExchSecID)
                     {
                         System.Threading.Monitor.Enter(mbpThread);
+                        try
+                        {
                         // The segment comes from the currently selected instrument, not from the
                         // broadcast. It decides both how prices are rendered and how many decimals
                         // they use.
@@ -230,7 +238,11 @@ namespace EvtaNo.BNCSUI
                         {
                             txtLastTrdTime.Text = string.Empty;
                         }
+                        }
+                        finally
+                        {
                         System.Threading.Monitor.Exit(mbpThread);
+                        }
                     }
                 }
             }
