@@ -230,23 +230,26 @@ namespace EvtaNo.BNCSUI
                         string valsegement = clsBALCommon.gobjclsVariable.GetSegment[mstrSelInst.ToUpper()];
 
                         // ****** unsubscribing previous token ******
+                        string prevSecID = string.IsNullOrEmpty(msSecID) ? Exchange : msSecID;
+                        string prevExch = string.IsNullOrEmpty(msExchId) ? mstrSelExch : msExchId;
+                        string prevSegment = string.IsNullOrEmpty(msInstId) ? valsegement : clsBALCommon.gobjclsVariable.GetSegment[msInstId.ToUpper()];
                         int Buffercount = clsVariables.Streamer_Buffer_RegUnReg_Coll.Count;
                         // When tokens are waiting in the buffer collection, the previous token is
                         // removed from there first.
                         if (Buffercount > 0)
                         {
-                            CommonTokenCount = mobjStreamerBCast.RemovefromBufferColl(mstrSelExch, valsegement, Exchange);
+                            CommonTokenCount = mobjStreamerBCast.RemovefromBufferColl(prevExch, prevSegment, prevSecID);
                             // When the buffer-collection removal returns 655256, the token is
                             // removed from the MBP collection instead, and CommonTokenCount then
                             // comes from that second call.
                             if (CommonTokenCount == 655256)
                             {
-                                CommonTokenCount = mobjStreamerBCast.RemoveTokenFromMBPColl(mstrSelExch, valsegement, Exchange);
+                                CommonTokenCount = mobjStreamerBCast.RemoveTokenFromMBPColl(prevExch, prevSegment, prevSecID);
                             }
                         }
                         else
                         {
-                            CommonTokenCount = mobjStreamerBCast.RemoveTokenFromMBPColl(mstrSelExch, valsegement, Exchange);
+                            CommonTokenCount = mobjStreamerBCast.RemoveTokenFromMBPColl(prevExch, prevSegment, prevSecID);
                         }
 
                         // An unregister request goes to the streamer only when the removal reports
@@ -255,12 +258,12 @@ namespace EvtaNo.BNCSUI
                         {
                             if (marketType == "SS")
                             {
-                                outputbuffer = mobjStreamerBCast.StreamerSPREADMBPRegUnRegRequest(mstrSelExch, valsegement, Exchange, "U");
+                                outputbuffer = mobjStreamerBCast.StreamerSPREADMBPRegUnRegRequest(prevExch, prevSegment, prevSecID, "U");
                                 clsMain.gobjFrmMdi.SendDataToStreamer(outputbuffer);
                             }
                             else
                             {
-                                outputbuffer = mobjStreamerBCast.StreamerMBPRegUnRegRequest(mstrSelExch, valsegement, Exchange, "U");
+                                outputbuffer = mobjStreamerBCast.StreamerMBPRegUnRegRequest(prevExch, prevSegment, prevSecID, "U");
                                 clsMain.gobjFrmMdi.SendDataToStreamer(outputbuffer);
                             }
                         }
@@ -279,6 +282,7 @@ namespace EvtaNo.BNCSUI
                             if (CommonTokenCount > (clsVariables.SecuritiesAllowed + 10))
                             {
                                 StreamerMBPcountResult = mobjStreamerBCast.RemoveTokenFromMBPColl(mstrSelExch, valsegement, Exchange);
+                                msSecID = string.Empty;
 
                                 clsBALCommon.gobjclsFunction.MessageBoxShow("Market Data subscription limit : " + clsVariables.SecuritiesAllowed.ToString() + " has exhausted. Please unsubscribe(delete from market watch) some scrips to add new scrips. ", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return;
@@ -314,7 +318,9 @@ namespace EvtaNo.BNCSUI
                         // Recording the current token here is what lets the next refresh compare
                         // against it. This runs only in BroadCast or BroadCastWorker mode, and it
                         // is skipped when the subscription limit aborts the method above.
-                        msSecID = mstrNSEExchSecID;
+                        msSecID = Exchange;
+                        msExchId = mstrSelExch;
+                        msInstId = mstrSelInst;
                     }
 
                     // Field visibility by contract: non-equity normal markets show carry cost and
