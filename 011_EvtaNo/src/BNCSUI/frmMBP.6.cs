@@ -137,6 +137,7 @@ namespace EvtaNo.BNCSUI
 						{
 							// Segment F prices go through GetRTFString with the side's format
 							// string. Other segments use Moneyformat at mintDecimalCount places.
+							fpBuy_Sheet1.Cells[lintRow, 2].CellType = null;
 							fpBuy_Sheet1.Cells[lintRow, 2].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MBPRecords[lintLimitIndex].Price.ToString(), buyString);
 						}
 					}
@@ -148,6 +149,7 @@ namespace EvtaNo.BNCSUI
 					}
 					else
 					{
+						fpBuy_Sheet1.Cells[lintRow, 2].CellType = null;
 						fpBuy_Sheet1.Cells[lintRow, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintLimitIndex].Price.ToString(), (int)mintDecimalCount);
 					}
 					llngBuyQty = llngBuyQty + lobjMBP.MBPRecords[lintLimitIndex].Qty;
@@ -173,6 +175,7 @@ namespace EvtaNo.BNCSUI
 						}
 						else
 						{
+							fpSell_Sheet1.Cells[lintRow, 0].CellType = null;
 							fpSell_Sheet1.Cells[lintRow, 0].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MBPRecords[lintBookIndex].Price.ToString(), sellString);
 						}
 					}
@@ -184,6 +187,7 @@ namespace EvtaNo.BNCSUI
 					}
 					else
 					{
+						fpSell_Sheet1.Cells[lintRow, 0].CellType = null;
 						fpSell_Sheet1.Cells[lintRow, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintBookIndex].Price.ToString(), (int)mintDecimalCount);
 					}
 					llngSellQty = llngSellQty + lobjMBP.MBPRecords[lintBookIndex].Qty;

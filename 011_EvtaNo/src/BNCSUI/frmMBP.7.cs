@@ -94,6 +94,7 @@ namespace EvtaNo.BNCSUI
                 {
                     fpBuy_Sheet1.Cells[lintbuyerSellerRow, 0].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintCounter].NoOfOrders.ToString(), 0);
                     fpBuy_Sheet1.Cells[lintbuyerSellerRow, 1].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintCounter].Qty.ToString(), 0);
+                    fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].CellType = null;
                     if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                     {
                         // For a derivatives quote, a level prints the text "ATO" in place of a
@@ -128,6 +129,7 @@ namespace EvtaNo.BNCSUI
                     // count in 2.
                     fpSell_Sheet1.Cells[lintbuyerSellerRow, 1].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintSellerCounter].Qty.ToString(), 0);
                     fpSell_Sheet1.Cells[lintbuyerSellerRow, 2].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintSellerCounter].NoOfOrders.ToString(), 0);
+                    fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].CellType = null;
                     if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                     {
                         if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && (int)lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintSellerCounter].Qty > 0L && lobjMBP.MBPRecords[lintSellerCounter].Price <= 0.0))
