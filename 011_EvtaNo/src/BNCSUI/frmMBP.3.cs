@@ -152,14 +152,15 @@ namespace EvtaNo.BNCSUI
                     // msSecID holds the token subscribed by the last refresh. The broadcast is
                     // only re-pointed when the current token differs from it, so repeated
                     // refreshes of the same contract do not resubscribe.
-                    if (msSecID != mstrNSEExchSecID && (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.StreamerBCast))
+                    string lsCurSecID = (mstrSelInst == "EQUITY" && mstrSelExch == "BSE") ? mstrBSEExchSecID : mstrNSEExchSecID;
+                    if (msSecID != lsCurSecID && (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.StreamerBCast))
                     {
                         // In StreamerBCast mode, validation and subscription are delegated to
                         // AddTokenIdToBcast. In the broadcast modes the old events are dropped
                         // here and resubscription happens further down.
                         AddTokenIdToBcast();
                     }
-                    else if (msSecID != mstrNSEExchSecID && (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BroadCast ||
+                    else if (msSecID != lsCurSecID && (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BroadCast ||
                         clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.BroadCastWorker))
                     {
                         UnSubscribeBcastEvents();

@@ -117,12 +117,16 @@ namespace EvtaNo.BNCSUI
                     return false;
                 }
 
-                // Every returned row is visited, and each recognised exchange overwrites
-                // mstrSelSec. The last recognised row decides the result, and an unrecognised row
-                // clears it. A later recognised row sets it again, so the error label may stay set
-                // while the method still returns true.
+                // When several rows come back, only rows for the selected exchange are used. Each
+                // recognised exchange overwrites mstrSelSec, and an unrecognised row clears it. A
+                // later recognised row sets it again, so the error label may stay set while the
+                // method still returns true.
+                mstrSelSec = "";
                 for (int i = 0; i <= drSec.Length - 1; i++)
                 {
+                    if (drSec.Length > 1 && drSec[i]["SEM_EXM_EXCH_ID"].ToString() != mstrSelExch)
+                        continue;
+
                     if (drSec[i]["SEM_EXM_EXCH_ID"].ToString() == "BSE")
                     {
                         //============================================
