@@ -1,6 +1,7 @@
 namespace EvtaNo.BNCSUI
 {
     using System;
+    using System.Globalization;
     using System.Windows.Forms;
     using RaldeVia.MiraVex;
     using FarPoint.Win.Spread;
@@ -12,6 +13,7 @@ namespace EvtaNo.BNCSUI
         {
             // Any exception in this handler is logged to the broadcast log, not rethrown, so one
             // bad packet cannot stop later broadcasts from updating the screen.
+            bool lbLocked = false;
             try
             {
                 DateTime lExpDate;
@@ -49,6 +51,7 @@ namespace EvtaNo.BNCSUI
                             // path below must call Monitor.Exit, or later broadcasts will block on
                             // this lock.
                             System.Threading.Monitor.Enter(mbpThread);
+                            lbLocked = true;
 
                             // The row index restarts at zero for each matching record, so levels 0
                             // to 4 always land in grid rows 0 to 4.
@@ -428,7 +431,7 @@ namespace EvtaNo.BNCSUI
                                 // time part, so the difference below counts whole calendar days.
                                 gsServerDate = DateTime.Now.ToString("dd MM yyyy");
                                 DateTime lServerDate;
-                                DateTime.TryParse(gsServerDate, out lServerDate);
+                                DateTime.TryParseExact(gsServerDate, "dd MM yyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out lServerDate);
 
                                 // The number of days to expiry is the divisor for annualising, so
                                 // it must be positive.
@@ -449,6 +452,7 @@ namespace EvtaNo.BNCSUI
                                     if (msNSESpotPrice == "" || msNSESpotPrice == "0")
                                     {
                                         System.Threading.Monitor.Exit(mbpThread);
+                                        lbLocked = false;
                                         return;
                                     }
                                     lblBob.Text = "Buy CoC%";
@@ -486,6 +490,7 @@ namespace EvtaNo.BNCSUI
                             // This releases the lock taken for this record. Each matching record
                             // in the same broadcast takes and releases it again.
                             System.Threading.Monitor.Exit(mbpThread);
+                            lbLocked = false;
                         }
                     }
                 }
@@ -494,6 +499,8 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
+                if (lbLocked)
+                    System.Threading.Monitor.Exit(mbpThread);
                 // LỖI. GHI LẠI EVENT TRONG FILE
                 clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.Broadcast, "frmMBP", "UpdateFromNSEBroadcast", ex);
             }
