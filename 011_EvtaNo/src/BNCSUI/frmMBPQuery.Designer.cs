@@ -206,7 +206,7 @@ namespace EvtaNo.BNCSUI
             // 
             // cboStrikePrice
             // 
-            this.cboStrikePrice.BackColor = System.Drawing.Color.Black;
+            this.cboStrikePrice.BackColor = System.Drawing.SystemColors.Window;
             this.cboStrikePrice.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cboStrikePrice.ForeColor = System.Drawing.Color.Black;
             this.cboStrikePrice.FormattingEnabled = true;
