@@ -690,6 +690,16 @@ namespace TraderWorkstation.Tests
             Pump(() => Find<Label>(form, "lblError").Text == "No Data Found");
             form.Close();
         }
+
+        // A GTD order whose basket date falls after the twelfth of its month still loads, its e-margin date read day first.
+        [Fact]
+        public void TheGtdOrderBookLoadsAnOrderWhoseBasketDateIsTheFifteenth()
+        {
+            var order = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_GTDT_ORD_BOOK_RESP();
+            order.SubRespRecords.BobBasketOrdNo = 20240315;
+            DataSet book = mdi.PopulateTableForGTDOrders(mdi.GetRemoteGTDTOrderTableStructure(), new List<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_GTDT_ORD_BOOK_RESP> { order });
+            Assert.Equal(new DateTime(2024, 3, 15).ToString("dd MMM yyyy"), book.Tables["GTDOrders"].Rows[0]["EMARGIN_DATE"]);
+        }
         // The OI blotter's order tools on Dealing instructions (AFI): Generate Multiple Orders on two selected ones opens
         // the bulk slicer, whose result grid (BULKORDCREATE1) lists each instruction's slices; once sent, the multi-order
         // send (OIMULTIORDSEND) shows the slices that are due and Modify/Cancel Sliced Orders (MODCANCELSLICEORDER) lists

@@ -202,10 +202,9 @@ namespace EvtaNo.BNCSUI
                         string year = strDate.Substring(0, 4);
                         string month = strDate.Substring(4, 2);
                         string date = strDate.Substring(6, 2);
-                        // The string is built as dd/MM/yyyy and parsed with the current culture,
-                        // so a machine culture that reads month first will swap the day and month
-                        // or fail to parse.
-                        DateTime result = Convert.ToDateTime(date + "/" + month + "/" + year);
+                        // The string is built as dd/MM/yyyy and parsed with that exact format,
+                        // so the machine culture does not change how day and month are read.
+                        DateTime result = DateTime.ParseExact(date + "/" + month + "/" + year, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
                         dr["EMARGIN_DATE"] = result.ToString("dd MMM yyyy");
                     }
                     else
