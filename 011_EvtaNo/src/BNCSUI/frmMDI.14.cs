@@ -43,7 +43,7 @@ namespace EvtaNo.BNCSUI
                     oUdateSecId.TableName = "ARBTG_WTCH_TAB"; oUdateSecId.FieldName = "ARBTG_WTCH_SYMBOL2"; objSecDet.Add(oUdateSecId);
                     oUdateSecId.TableName = "ARBTG_STRATEGY"; oUdateSecId.FieldName = "ARBTG_SYMBOL1"; objSecDet.Add(oUdateSecId);
                     oUdateSecId.TableName = "ARBTG_STRATEGY"; oUdateSecId.FieldName = "ARBTG_SYMBOL2"; objSecDet.Add(oUdateSecId);
-                    oUdateSecId.TableName = "SYSTEM_MESGS"; oUdateSecId.FieldName = "SM_SECID"; objSecDet.Add(oUdateSecId);
+                    oUdateSecId.TableName = "SYSTEM_MESSAGES"; oUdateSecId.FieldName = "SM_SECID"; objSecDet.Add(oUdateSecId);
                     oUdateSecId.TableName = "ALERT_PORTFOLIO"; oUdateSecId.FieldName = "ALTP_SYMBOL_TYPE"; objSecDet.Add(oUdateSecId);
                     // Only user types H and T get the order, history and offline order tables
                     // rewritten.
@@ -107,7 +107,7 @@ namespace EvtaNo.BNCSUI
                 // If the file is missing, nothing is updated and nothing is logged.
                 if (System.IO.File.Exists(Filename))
                 {
-                    fileBhavCopyEQBSE = new System.IO.StreamReader(Filename);
+                    using (fileBhavCopyEQBSE = new System.IO.StreamReader(Filename))
                     while ((lsRecord = fileBhavCopyEQBSE.ReadLine()) != null)
                     {
                         SecurityChange = lsRecord.Split(delimiterChars);
@@ -131,10 +131,10 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else if (objRec.TableName == "SYSTEM_MESSAGES")
                                 {
-                                    object[] objParm = { SecurityChange[1], SecurityChange[0] };
+                                    object[] objParm = { SecurityChange[1].Replace("''", "'"), SecurityChange[0].Replace("''", "'") };
                                     // Only equity-segment messages ('E') are renamed.
                                     lsSqlQuery = "Update " + objRec.TableName + " set " + objRec.FieldName + " = @Field1 where " + objRec.FieldName + " = @Field2 and sm_segment ='E'";
-                                    clsBALCommon.gobjclsFunction.ExecuteNonQueryOnSystemMsg(lsSqlQuery);
+                                    clsBALCommon.gobjclsFunction.ExecuteNonQueryOnSystemMsg(lsSqlQuery, objParm);
                                 }
                                 else if (objRec.TableName == _securityMaster)
                                 {
@@ -420,7 +420,7 @@ namespace EvtaNo.BNCSUI
 
                 if (System.IO.File.Exists(Filename))
                 {
-                    fileBhavCopyEQBSE = new System.IO.StreamReader(Filename);
+                    using (fileBhavCopyEQBSE = new System.IO.StreamReader(Filename))
                     while ((lsRecord = fileBhavCopyEQBSE.ReadLine()) != null)
                     {
                         SecurityChange = lsRecord.Split(delimiterChars);
