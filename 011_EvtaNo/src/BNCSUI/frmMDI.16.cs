@@ -54,7 +54,7 @@ namespace EvtaNo.BNCSUI
                                 tsbIndicator.Visible = true;
                                 tsbIndicator.Image = (Image)clsBALCommon.gobjclsVariable.TWSResMgr.GetObject("down_arrow1", clsBALCommon.gobjclsVariable.CurrentCultureInfo);
                             }
-                            else if (dblIndexValDiff == dblCurrentIndVal)
+                            else if (dblIndexValDiff == 0)
                             {
                                 tslIndex.BackColor = Color.White;
                                 tslIndex.ForeColor = Color.Black;
@@ -84,7 +84,7 @@ namespace EvtaNo.BNCSUI
                                 tsbIndicator.Visible = true;
                                 tsbIndicator.Image = (Image)clsBALCommon.gobjclsVariable.TWSResMgr.GetObject("down_arrow1", clsBALCommon.gobjclsVariable.CurrentCultureInfo);
                             }
-                            else if (dblIndexValDiff == dblCurrentIndVal)
+                            else if (dblIndexValDiff == 0)
                             {
                                 tslIndex.BackColor = Color.White;
                                 tslIndex.ForeColor = Color.Black;
