@@ -142,6 +142,7 @@ namespace EvtaNo.BNCSUI
                         Number = cboBankDetails.SelectedValue.ToString().Trim();
                         // Transaction type 0 marks a bank funds hold; the demat path uses 5.
                         Transactiontype = 0;
+                        _dblFundShortfall = fundShortfall;
                     }
                     else
                     {
