@@ -384,14 +384,16 @@ namespace EvtaNo.BNCSUI
 
                     // The wait pumps messages with DoEvents, because the reply reaches
                     // ITS_Token_Received through BeginInvoke on this same UI thread. Other UI
-                    // events, such as clicks, key presses or a second Leave, can also run during
-                    // the wait.
+                    // events, such as key presses or a second Leave, can also run during the
+                    // wait; Submit stays disabled meanwhile, so it cannot send twice.
+                    btnSubmit.Enabled = false;
                     DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
                     while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(1);
                     }
+                    btnSubmit.Enabled = true;
 
                     // The handler is detached once the wait ends, so later token replies are not
                     // handled by this form.
@@ -558,8 +560,8 @@ namespace EvtaNo.BNCSUI
                         if (this.cboSetType.Items.Count > 0)
                             this.cboSetType.SelectedIndex = 0;
 
-                        // This returns before PopulatePayoutType. For NR clients the
-                        // maximum-amount request comes from the combo's selection change instead.
+                        // This returns before PopulatePayoutType. For NR clients the payout
+                        // type and maximum-amount request come from the combo's selection change.
                         return;
                     }
                     else
@@ -655,10 +657,12 @@ namespace EvtaNo.BNCSUI
                         this.Populate_BankDp_Details_tcp();
                         // Populate_BankDp_Details_tcp resets gblnOWSCliBankDone to false before
                         // sending, so this loop waits for the reply to this request, not to an
-                        // earlier one.
-                        while (!clsVariables.gblnOWSCliBankDone)
+                        // earlier one, or for the timer's interval (20 s).
+                        DateTime bankWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+                        while (!clsVariables.gblnOWSCliBankDone && DateTime.Now < bankWaitEnd)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                     }
                     else
@@ -1014,8 +1018,9 @@ namespace EvtaNo.BNCSUI
 			{
                 // This also runs when txtClientId_Leave sets SelectedIndex to 0 for an NR client.
                 // Every such lookup therefore sends its own token request and maximum-amount
-                // query.
+                // query, after setting the payout type for the chosen settlement type.
                 lsClientId = txtClientId.Text.Trim();
+                this.PopulatePayoutType();
                 if (clsVariables.gbPublicChk && ("NORBENO".Equals(clsVariables.gstrOrganisation) ||
                     "AXIS".Equals(clsVariables.gstrOrganisation) ||
                     "LANNELIA".Equals(clsVariables.gstrOrganisation) ||
