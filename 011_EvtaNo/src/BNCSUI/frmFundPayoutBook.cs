@@ -288,11 +288,13 @@ namespace EvtaNo.BNCSUI
 						objPacket.Twiddle();
 						byte[] buFFere = BusinessLayer.clsBALCommon.RawSerialize(objPacket);
 						clsMain.gobjFrmMdi.SendDataToOrs(buFFere);
-						// Pumps messages until gblnOWSCliBankDone is set again.
+						// Pumps messages until gblnOWSCliBankDone is set again, or for 20 s.
 						// ENTITY_BANK_DETAILS is read only after this.
-						while (clsVariables.gblnOWSCliBankDone == false)
+						DateTime bankWaitEnd = DateTime.Now.AddMilliseconds(20000);
+						while (clsVariables.gblnOWSCliBankDone == false && DateTime.Now < bankWaitEnd)
 						{
 							Application.DoEvents();
+							System.Threading.Thread.Sleep(1);
 						}
 
 						#endregion ClientBankDetailReq
