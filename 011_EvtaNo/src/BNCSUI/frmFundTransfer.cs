@@ -131,12 +131,15 @@ namespace EvtaNo.BNCSUI
                     // pumping so the handler can run and set tokenRecieved; a plain blocking wait
                     // would never see the flag change. The loop ends when a reply with the
                     // matching sequence number arrives, after 20 s or when the form closes.
+                    // Submit stays disabled meanwhile, so it cannot send twice.
+                    btnSubmit.Enabled = false;
                     DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
                     while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
                     {
                         Application.DoEvents();
                         System.Threading.Thread.Sleep(1);
                     }
+                    btnSubmit.Enabled = true;
 
                     if (mobjSocket != null)
                     {
@@ -486,9 +489,11 @@ namespace EvtaNo.BNCSUI
                         lstructReq.Twiddle();
                         Byte[] surrMsg = clsBALCommon.RawSerialize(lstructReq);
                         clsMain.gobjFrmMdi.SendDataToOrs(surrMsg);
-                        while (!clsVariables.gblnOWSCliBankDone)
+                        DateTime bankWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!clsVariables.gblnOWSCliBankDone && DateTime.Now < bankWaitEnd)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
 
                         cboSetType.Items.Clear();
@@ -943,6 +948,7 @@ namespace EvtaNo.BNCSUI
                         return;
                     }
 
+                    strClientId = (clsVariables.gstrUserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString()) ? clsVariables.gstrClientId : txtClientId.Text;
                     requestString = clsBALCommon.gobjclsLogin.Its_Hold_Rel_Servlet_Ows +
                         "userId=" + clsBALCommon.gobjclsLogin.UserId +
                         "&clientId=" + strClientId +
