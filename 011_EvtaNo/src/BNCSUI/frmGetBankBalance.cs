@@ -382,13 +382,15 @@ namespace EvtaNo.BNCSUI
                     dt = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT * FROM ENTITY_BANK_DETAILS WHERE EBD_EM_ENTITY_ID = '" + SqlText(txtClientIDBank.Text.Trim()) + "'");
 
                     // When there are no local bank rows, the details are requested from the order
-                    // server, and the form waits for the reply before filling the combos.
+                    // server, and the form waits for the reply, or 20 s, before filling the combos.
                     if (dt == null || dt.Rows.Count <= 0)
                     {
                         Populate_BankDp_Details_tcp(txtClientIDBank.Text.Trim());
-                        while (clsVariables.gblnOWSCliBankDone == false)
+                        DateTime bankWaitEnd = DateTime.Now.AddMilliseconds(tmrAdhocHold.Interval);
+                        while (clsVariables.gblnOWSCliBankDone == false && DateTime.Now < bankWaitEnd)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
                         }
                         Populate_Bank_details();
 
@@ -585,8 +587,8 @@ namespace EvtaNo.BNCSUI
                 stINT_OWS_BankReq.Twiddle();
                 Byte[] REQBankDet = clsBALCommon.RawSerialize(stINT_OWS_BankReq);
                 clsMain.gobjFrmMdi.SendDataToOrs(REQBankDet);
-                // txtClientIDBank_Leave waits until gblnOWSCliBankDone becomes true again before
-                // reading the bank details.
+                // txtClientIDBank_Leave waits until gblnOWSCliBankDone becomes true again, or 20 s,
+                // before reading the bank details.
                 clsVariables.gblnOWSCliBankDone = false;
             }
             catch (Exception ex)
@@ -964,7 +966,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 // Only an exact, case-sensitive "S" counts as success. Any other status shows the
-                // third field as the message.
+                // third field as the message, or the second when there is no third.
                 if (strResp == "S")
                 {
                     txtAccBalance.Text = strBalAmt;
@@ -975,7 +977,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    clsBALCommon.gobjclsFunction.MessageBoxShow(arrResp[2].ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    clsBALCommon.gobjclsFunction.MessageBoxShow(arrResp.Length > 2 ? arrResp[2] : strMsg, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
 
                 btnGetBalance.Enabled = true;
