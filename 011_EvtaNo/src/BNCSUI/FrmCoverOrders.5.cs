@@ -194,6 +194,7 @@ namespace EvtaNo.BNCSUI
                             SubscribeEventsforToken();
                             tokenRecieved = false;
                             RandomTokenGen = 0;
+                            btnHold.Enabled = false;
                             OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                             byte[] sendData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                             clsMain.gobjFrmMdi.SendDataToOrs(sendData);
@@ -204,6 +205,7 @@ namespace EvtaNo.BNCSUI
                                 Application.DoEvents();
                                 System.Threading.Thread.Sleep(1);
                             }
+                            btnHold.Enabled = true;
                             UnSubscribeEventsforToken();
                             if (!tokenRecieved)
                             {

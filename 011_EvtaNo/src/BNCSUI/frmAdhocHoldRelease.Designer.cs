@@ -241,6 +241,7 @@ namespace EvtaNo.BNCSUI
                                     socketLayer.RaiseMFDTokenGenResp += new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
                                     tokenRecieved = false;
                                     RandomTokenGen = 0;
+                                    btnBankHold.Enabled = false;
 
                                     OrderSequenceNo = MiraVex.clsVariables.GetOrderSequenceNo();
 
@@ -253,6 +254,7 @@ namespace EvtaNo.BNCSUI
                                         Application.DoEvents();
                                         System.Threading.Thread.Sleep(1);
                                     }
+                                    btnBankHold.Enabled = true;
 
                                     socketLayer.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
                                     if (!tokenRecieved)

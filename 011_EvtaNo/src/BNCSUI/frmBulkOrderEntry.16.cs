@@ -174,14 +174,16 @@ namespace EvtaNo.BNCSUI
                         // earlier hold is never reused in RT_TOKEN.
                         tokenRecieved = false;
                         RandomTokenGen = 0;
+                        btnHold.Enabled = false;
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                         byte[] result = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(msclient.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(result);
                         // Pumps the message loop until the token reply sets tokenRecieved, so
                         // RandomTokenGen holds the fresh token only after this loop; the button
-                        // stays clickable meanwhile, since it is disabled only further down.
+                        // is disabled meanwhile, so a second click cannot start another request.
                         DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
                         while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed) { Application.DoEvents(); System.Threading.Thread.Sleep(1); }
+                        btnHold.Enabled = true;
                         if (!tokenRecieved)
                         {
                             if (!this.IsDisposed) lblMsg.Text = "There is some problem in token generation. Contact System Admin.";
@@ -291,11 +293,13 @@ namespace EvtaNo.BNCSUI
                         }
                         tokenRecieved = false;
                         RandomTokenGen = 0;
+                        btnHold.Enabled = false;
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                         byte[] result = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(msclient.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(result);
                         DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
                         while (!tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed) { Application.DoEvents(); System.Threading.Thread.Sleep(1); }
+                        btnHold.Enabled = true;
                         if (!tokenRecieved)
                         {
                             if (!this.IsDisposed) lblMsg.Text = "There is some problem in token generation. Contact System Admin.";

@@ -56,6 +56,7 @@ namespace EvtaNo.BNCSUI
                         // request.
                         tokenRecieved = false;
                         RandomTokenGen = 0;
+                        cmdSubmit.Enabled = false;
 
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                         Byte[] bMFDReqData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
@@ -70,6 +71,7 @@ namespace EvtaNo.BNCSUI
                             Application.DoEvents();
                             System.Threading.Thread.Sleep(1);
                         }
+                        cmdSubmit.Enabled = true;
 
                         // The handler is detached once the token is in, so a later token response
                         // cannot change RandomTokenGen for this request.

@@ -151,6 +151,7 @@ namespace EvtaNo.BNCSUI
                             SubscribeEventsforToken();
                             tokenRecieved = false;
                             RandomTokenGen = 0;
+                            btnHold.Enabled = false;
                             OrderSequenceNo =clsVariables.GetOrderSequenceNo();
                             byte[] ltokenData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo); clsMain.gobjFrmMdi.SendDataToOrs(ltokenData);
                             DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
@@ -159,6 +160,7 @@ namespace EvtaNo.BNCSUI
                                 Application.DoEvents();
                                 System.Threading.Thread.Sleep(1);
                             }
+                            btnHold.Enabled = true;
                             UnSubscribeEventsforToken();
                             if (!tokenRecieved)
                             {
@@ -308,6 +310,7 @@ namespace EvtaNo.BNCSUI
                             SubscribeEventsforToken();
                             tokenRecieved = false;
                             RandomTokenGen = 0;
+                            btnHold.Enabled = false;
                             OrderSequenceNo =clsVariables.GetOrderSequenceNo();
                             byte[] ltokenData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo); clsMain.gobjFrmMdi.SendDataToOrs(ltokenData);
                             DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
@@ -316,6 +319,7 @@ namespace EvtaNo.BNCSUI
                                 Application.DoEvents();
                                 System.Threading.Thread.Sleep(1);
                             }
+                            btnHold.Enabled = true;
                             UnSubscribeEventsforToken();
                             if (!tokenRecieved)
                             {

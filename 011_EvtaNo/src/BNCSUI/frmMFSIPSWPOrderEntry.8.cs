@@ -462,6 +462,7 @@ namespace EvtaNo.BNCSUI
                             // the wait below or leave a stale token in the hold request.
                             tokenRecieved = false;
                             RandomTokenGen = 0;
+                            cmdHold.Enabled = false;
                             // The response handler accepts a reply only when its sequence number
                             // equals this value, so it must be set before the request is built and
                             // sent.
@@ -480,6 +481,7 @@ namespace EvtaNo.BNCSUI
                                 System.Windows.Forms.Application.DoEvents();
                                 System.Threading.Thread.Sleep(1);
                             }
+                            cmdHold.Enabled = true;
                             // Detach right after the wait, so later token replies meant for other
                             // requests are not handled by this form.
                             UnSubscribeEventsforToken();

@@ -235,6 +235,7 @@ namespace EvtaNo.BNCSUI
                         // request cannot end the wait below.
                         tokenRecieved = false;
                         RandomTokenGen = 0;
+                        btnHold.Enabled = false;
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
 
                         var tokenRequest = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
@@ -247,6 +248,7 @@ namespace EvtaNo.BNCSUI
                             Application.DoEvents();
                             System.Threading.Thread.Sleep(1);
                         }
+                        btnHold.Enabled = true;
                         UnSubscribeEventsforToken();
                         if (!tokenRecieved)
                         {

@@ -181,6 +181,7 @@ namespace EvtaNo.BNCSUI
 							// cannot satisfy this wait.
 							tokenRecieved = false;
 							RandomTokenGen = 0;
+							cmdHold.Enabled = false;
 							// A fresh sequence number is taken for each token request and passed
 							// to Send_ITS_Token_Req with the client id.
 							OrderSequenceNo = clsVariables.GetOrderSequenceNo();
@@ -196,6 +197,7 @@ namespace EvtaNo.BNCSUI
 								Application.DoEvents();
 								System.Threading.Thread.Sleep(1);
 							}
+							cmdHold.Enabled = true;
 							UnSubscribeEventsforToken();
 							if (!tokenRecieved)
 							{
@@ -399,6 +401,7 @@ namespace EvtaNo.BNCSUI
 								SubscribeEventsforToken();
 								tokenRecieved = false;
 								RandomTokenGen = 0;
+								cmdHold.Enabled = false;
 								OrderSequenceNo = clsVariables.GetOrderSequenceNo();
 
 								byte[] btRequest = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(
@@ -412,6 +415,7 @@ namespace EvtaNo.BNCSUI
 									Application.DoEvents();
 									System.Threading.Thread.Sleep(1);
 								}
+								cmdHold.Enabled = true;
 								UnSubscribeEventsforToken();
 								if (!tokenRecieved)
 								{

@@ -197,6 +197,7 @@ namespace EvtaNo.BNCSUI
                         // request.
                         tokenRecieved = false;
                         RandomTokenGen = 0;
+                        btnHold.Enabled = false;
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                         var wbuffer = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                         //send here
@@ -212,6 +213,7 @@ namespace EvtaNo.BNCSUI
                             Application.DoEvents();
                             System.Threading.Thread.Sleep(1);
                         }
+                        btnHold.Enabled = true;
                         mobjMatrixSock.RaiseMFDTokenGenResp -= ITS_Token_Received;
                         if (!tokenRecieved)
                         {

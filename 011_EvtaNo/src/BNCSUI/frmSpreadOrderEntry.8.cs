@@ -154,6 +154,7 @@ namespace EvtaNo.BNCSUI
                             mobjMatrixSock.RaiseMFDTokenGenResp += new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
                             tokenRecieved = false;
                             RandomTokenGen = 0;
+                            btnHold.Enabled = false;
                             OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                             byte[] TokenGenerationData = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                             clsMain.gobjFrmMdi.SendDataToOrs(TokenGenerationData);
@@ -163,6 +164,7 @@ namespace EvtaNo.BNCSUI
                                 Application.DoEvents();
                                 System.Threading.Thread.Sleep(1);
                             }
+                            btnHold.Enabled = true;
                             mobjMatrixSock.RaiseMFDTokenGenResp -= new clsSocketLayer.DataReceivedEventHandler(ITS_Token_Received);
                             if (!tokenRecieved)
                             {

@@ -163,6 +163,7 @@ namespace EvtaNo.BNCSUI
                             // hold cannot satisfy the wait loop below.
                             tokenRecieved = false;
                             RandomTokenGen = 0;
+                            btnHold.Enabled = false;
                             // The sequence number is stored before the request goes out so
                             // ITS_Token_Received can ignore token replies that belong to other
                             // requests.
@@ -180,6 +181,7 @@ namespace EvtaNo.BNCSUI
                                 Application.DoEvents();
                                 System.Threading.Thread.Sleep(1);
                             }
+                            btnHold.Enabled = true;
                             // Unsubscribe right after the token arrives so later token replies do
                             // not reach this form or change RandomTokenGen.
                             UnSubscribeEventsforToken();

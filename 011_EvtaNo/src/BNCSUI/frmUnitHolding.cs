@@ -1150,6 +1150,7 @@ namespace EvtaNo.BNCSUI
                             // against.
                             tokenRecieved = false;
                             RandomTokenGen = 0;
+                            btnChangeDividendOption.Enabled = false;
                             OrderSequenceNo = clsVariables.GetOrderSequenceNo();
 
                             // Operator users act for the global client id, and everyone else for
@@ -1176,6 +1177,7 @@ namespace EvtaNo.BNCSUI
                                 Application.DoEvents();
                                 System.Threading.Thread.Sleep(1);
                             }
+                            btnChangeDividendOption.Enabled = true;
 
                             // Detached once the wait ends, so token replies arriving later no
                             // longer reach this form.

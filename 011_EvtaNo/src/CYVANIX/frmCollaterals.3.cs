@@ -159,6 +159,7 @@ namespace EvtaNo.BNCSUI
                         tokenRecieved = false;
 
                         RandomTokenGen = 0;
+                        btnCollReleaseSubmit.Enabled = false;
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                         byte[] req = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
                         clsMain.gobjFrmMdi.SendDataToOrs(req);
@@ -174,6 +175,7 @@ namespace EvtaNo.BNCSUI
                             Application.DoEvents();
                             System.Threading.Thread.Sleep(1);
                         }
+                        btnCollReleaseSubmit.Enabled = true;
 
                         // Detach right after the wait, so later token replies meant for other
                         // screens no longer reach this form. A new delegate instance detaches the

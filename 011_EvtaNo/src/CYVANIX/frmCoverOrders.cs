@@ -493,6 +493,7 @@ namespace EvtaNo.BNCSUI
                         UnSubscribeEventsforToken();
                         SubscribeEventsforToken();
                         tokenRecieved = false; RandomTokenGen = 0;
+                        btnHold.Enabled = false;
                         OrderSequenceNo = clsVariables.GetOrderSequenceNo();
 
                         byte[] reqToken = clsBALCommon.gobjclsFunction.Send_ITS_Token_Req(txtClientId.Text.Trim(), OrderSequenceNo);
@@ -507,6 +508,7 @@ namespace EvtaNo.BNCSUI
                             Application.DoEvents();
                             System.Threading.Thread.Sleep(1);
                         }
+                        btnHold.Enabled = true;
                         // The handler is detached as soon as the token arrives, so a later token
                         // reply does not change tokenRecieved or RandomTokenGen for this form.
                         UnSubscribeEventsforToken();
