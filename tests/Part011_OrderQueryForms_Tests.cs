@@ -93,7 +93,6 @@ namespace TraderWorkstation.Tests
             clsLogin.GetInstrMasterData();
         }
 
-        static DataTable Query(string sql) => clsBALCommon.gobjSqlLiteDB.ExecuteReader(sql);
         static void Sql(string sql)
         {
             object[] none = null;
@@ -434,7 +433,7 @@ namespace TraderWorkstation.Tests
                 // Done twice: the second run saves the same allocations again
                 Click(Find<Button>(alloc, "btnDone"));
                 Click(Find<Button>(alloc, "btnDone"));
-                Assert.Equal("1100000000001,C2,50|1100000000002,C003,30", string.Join("|", Query("select TRD_ALLOC_ORDER_NO, TRD_ALLOC_NEW_CLIENT_ID, TRD_ALLOC_QTY from TRD_ALLOC where TRD_ALLOC_STATUS = 'S' order by TRD_ALLOC_ORDER_NO").Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray))));
+                Assert.Equal("1100000000001,C2,50|1100000000002,C003,30", string.Join("|", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select TRD_ALLOC_ORDER_NO, TRD_ALLOC_NEW_CLIENT_ID, TRD_ALLOC_QTY from TRD_ALLOC where TRD_ALLOC_STATUS = 'S' order by TRD_ALLOC_ORDER_NO").Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray))));
             });
         }
 
