@@ -397,10 +397,9 @@ namespace EvtaNo.BNCSUI
                             DataTable dt1 = clsBALCommon.gobjclsTrdModify.getOrdDet(dblOrderNumber, exchId, buysell, clsBALCommon.gobjclsFunction.getString(objIntNetPosition.SecurityId));
                             if (dt1.Rows.Count == 0)
                             {
-                                // If no order detail is found, the handler exits at once. That
-                                // skips the remaining rows and also skips re-enabling controls on
-                                // the trade forms below.
-                                return;
+                                // If no order detail is found, this row is skipped and the
+                                // remaining rows are still processed.
+                                continue;
                             }
                             string status = dt1.Rows[0]["ORD_STATUS"].ToString();
 

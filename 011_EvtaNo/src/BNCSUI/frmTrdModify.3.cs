@@ -81,11 +81,10 @@ namespace EvtaNo.BNCSUI
                             ordserailnumber++;
 
                             DataTable dtorderfetch = clsBALCommon.gobjclsTrdModify.getOrdDet(dblorderno, excgid, txtBuySell.Text, txtSymbol.Text);
-                            // An order with no details ends the whole handler. Later rows are
-                            // skipped, and the form is neither closed nor are the trade lists
-                            // refreshed.
+                            // An order with no details is skipped; the remaining rows are still
+                            // processed.
                             if (dtorderfetch.Rows.Count == 0)
-                                return;
+                                continue;
                             string dbStatus = dtorderfetch.Rows[0]["ORD_STATUS"].ToString();
                             // The order serial is taken again from the order row, overriding the
                             // value from the trade row, then bumped before the insert. For
