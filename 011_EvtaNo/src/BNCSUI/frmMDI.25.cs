@@ -711,11 +711,10 @@ namespace EvtaNo.BNCSUI
                                     strProductId = dtTableOrders.Rows[0]["Ord_ProductID"].ToString();
                                     strProdFlag = dtTableOrders.Rows[0]["Ord_Origin"].ToString();
 
-                                    // Unlike the other segments, the order number is incremented
-                                    // here before the lookup. The next query asks for order number
-                                    // + 1.
+                                    // As in the other segments, the lookup below uses this order's
+                                    // own number.
                                     intTradeSeries += 1;
-                                    dblOrderNo += 1;
+                                    intSerNo += 1;
 
                                     DataTable dtTableOrderss = clsBALCommon.gobjclsTrdModify.GetEqOrders(dblOrderNo, strExch, strBuySell);
                                     // Row 0 is read without a count check. If the lookup is empty,
@@ -773,9 +772,8 @@ namespace EvtaNo.BNCSUI
                                 // result throws, and the catch logs it.
                                 dblInternalRefID = clsBALCommon.gobjclsFunction.ConvertToDouble(dtTableOrder.Rows[0]["ORD_INTERNALREFID"].ToString());
                                 string strCAClientType;
-                                // Uses ClientId.ToString() directly, not getString as elsewhere,
-                                // so the text passed on is whatever that field's ToString returns.
-                                strCAClientType = Convert.ToString(clsBALCommon.gobjclsValidation.GetCAClientType(objMS_TRADE_CONF_RESP.ClientId.ToString()));
+                                // Reads ClientId through getString, as elsewhere.
+                                strCAClientType = Convert.ToString(clsBALCommon.gobjclsValidation.GetCAClientType(clsBALCommon.gobjclsFunction.getString(objMS_TRADE_CONF_RESP.ClientId)));
 
                                 int intOrdInsert;
                                 if (clsBALCommon.gobjclsFunction.getString(objMS_TRADE_CONF_RESP.IntRespHeader.ExcgId).Equals("BSE"))
