@@ -258,7 +258,7 @@ namespace EvtaNo.BNCSUI
             short intErrorID;
             string strInternalOrderReciptTime, strTransactionTime, strOrderReciptTime;
             short sVWAP;
-            string strVWAPStartDate, strVWAPST, strOrderQty1;
+            string strVWAPStartDate = string.Empty, strVWAPST = string.Empty, strOrderQty1;
             double dbAyncQty, dSeqNo, dAdjustedPrice, dbSeqNO;
             double dblNseOITraded = 0.0;
             double dblBseOITraded = 0.0;
@@ -309,14 +309,14 @@ namespace EvtaNo.BNCSUI
                 {
                     if (dr["OIB_NSE_OUT_QTY"].ToString() != null || dr["OIB_BSE_OUT_QTY"].ToString() != null)
                     {
-                        iNseBaseVol = double.Parse(dr["OIB_NSE_OUT_QTY"].ToString());
-                        iBseBaseVol = double.Parse(dr["OIB_BSE_OUT_QTY"].ToString());
-                        iTotExecQty = int.Parse(dr["OIB_TOT_EXEC_QTY"].ToString());
-                        dTotalExecQty = int.Parse(dr["OIB_TOT_EXEC_QTY1"].ToString());
-                        iExecQty = int.Parse(dr["OIB_PREV_EXEC_QTY"].ToString());
-                        dAvgPrice = double.Parse(dr["OIB_AVG_PRICE"].ToString());
-                        dAvgPrice1 = double.Parse(dr["OIB_AVG_PRICE1"].ToString());
-                        dAvgPrice2 = double.Parse(dr["OIB_AVG_PRICE2"].ToString());
+                        double.TryParse(dr["OIB_NSE_OUT_QTY"].ToString(), out iNseBaseVol);
+                        double.TryParse(dr["OIB_BSE_OUT_QTY"].ToString(), out iBseBaseVol);
+                        double.TryParse(dr["OIB_TOT_EXEC_QTY"].ToString(), out iTotExecQty);
+                        double.TryParse(dr["OIB_TOT_EXEC_QTY1"].ToString(), out dTotalExecQty);
+                        int.TryParse(dr["OIB_PREV_EXEC_QTY"].ToString(), out iExecQty);
+                        double.TryParse(dr["OIB_AVG_PRICE"].ToString(), out dAvgPrice);
+                        double.TryParse(dr["OIB_AVG_PRICE1"].ToString(), out dAvgPrice1);
+                        double.TryParse(dr["OIB_AVG_PRICE2"].ToString(), out dAvgPrice2);
                         if (dr["OIB_VWAP_START_DATE"].ToString() != null)
                         {
                             strVWAPStartDate = dr["OIB_VWAP_START_DATE"].ToString();
@@ -325,8 +325,8 @@ namespace EvtaNo.BNCSUI
                         {
                             strVWAPST = dr["OIB_VWAPST"].ToString();
                         }
-                        dblNseOITraded = double.Parse(dr["OIB_NSEBASE_VOL"].ToString());
-                        dblBseOITraded = double.Parse(dr["OIB_BSEBASE_VOL"].ToString());
+                        double.TryParse(dr["OIB_NSEBASE_VOL"].ToString(), out dblNseOITraded);
+                        double.TryParse(dr["OIB_BSEBASE_VOL"].ToString(), out dblBseOITraded);
                     }
                 }
                 strExchangeID = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.ExchangeId);
@@ -362,13 +362,13 @@ namespace EvtaNo.BNCSUI
                         //Option strike price is taken from SecurityExchangeMap table
                         if (clsBALCommon.gobjclsVariable.coll_OPTIONS[strInstrumentName.Trim()])
                         {
-                            dbStrikePrice = Convert.ToInt32(Convert.ToString((dtable.Rows[0]["STRIKE_PRICE"].ToString()) == null ? string.Empty : dtable.Rows[0]["STRIKE_PRICE"].ToString()));
+                            double.TryParse(dtable.Rows[0]["STRIKE_PRICE"].ToString(), out dbStrikePrice);
 
                             strOptionType = dtable.Rows[0]["OPTION_TYPE"].ToString() == null ? string.Empty : dtable.Rows[0]["OPTION_TYPE"].ToString();
                         }
                         if (strTriggerType == "SS" && clsBALCommon.gobjclsVariable.coll_FUTURES[strInstrumentName.Trim()])
                         {
-                            strSql1 = "SELECT EXPIRY_DATE FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID='" + clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityId).Replace("'", "''") + "'";
+                            strSql1 = "SELECT EXPIRY_DATE FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID='" + clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityID1).Replace("'", "''") + "'";
                             dtable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql1);
                             strFutExpDate = dtable.Rows[0]["EXPIRY_DATE"].ToString() == null ? string.Empty : dtable.Rows[0]["EXPIRY_DATE"].ToString();
                             strActualContractExpiryDate = clsBALCommon.gobjclsFunction.getConcatenateDate(strExpiryDate, strFutExpDate);
@@ -407,8 +407,8 @@ namespace EvtaNo.BNCSUI
                 strTransactionTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString();
                 strOrderReciptTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString();
                 sVWAP = short.Parse(clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.Vwap));
-                strVWAPST = string.Empty;
-                strVWAPStartDate = string.Empty;
+                strVWAPST = strVWAPST ?? string.Empty;
+                strVWAPStartDate = strVWAPStartDate ?? string.Empty;
                 strOrderQty1 = string.Empty;
                 dbAyncQty = fixOIRequest.IntRespHeader.SeqNo;
                 dSeqNo = 0.0;
