@@ -157,10 +157,9 @@ namespace EvtaNo.BNCSUI
             INT_UPDATE_COMMON_REQ structUPD = new INT_UPDATE_COMMON_REQ();
             try
             {
-                // Convert.ToDateTime parses with the current culture, so this string only parses
-                // where the culture reads day before month. Under a month-first culture it throws,
-                // and the catch below means no update request is sent at all.
-                DateTime _nullDT = System.Convert.ToDateTime("31/12/1889 12:00:00 AM");
+                // The sentinel date is built from its parts, so it does not depend on the current
+                // culture.
+                DateTime _nullDT = new DateTime(1889, 12, 31, 0, 0, 0);
                 char _organisation = 'H';
 
                 bool[] blnArray = new bool[4];
@@ -224,13 +223,13 @@ namespace EvtaNo.BNCSUI
                     else
                     {
                         // When only one flag is set, _exch names that exchange. If both are
-                        // requested but one exchange is not enabled, BSE wins because it is
-                        // assigned last, so only BSE rows are cleared here.
+                        // requested but one exchange is not enabled, the enabled one is used, so
+                        // only its rows are cleared here.
                         if (_NSE)
                         {
                             _exch = "NSE";
                         }
-                        if (_BSE)
+                        if (_BSE && (clsVariables.gblnBSE || !_NSE))
                         {
                             _exch = "BSE";
                         }

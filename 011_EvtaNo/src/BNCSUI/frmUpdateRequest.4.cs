@@ -531,7 +531,7 @@ namespace EvtaNo.BNCSUI
         {
             byte[] data = null;
             INT_UPDATE_COMMON_REQ objCommonREQ = new INT_UPDATE_COMMON_REQ();
-            DateTime _timestamp = Convert.ToDateTime("31/12/1889 12:00:00 AM");
+            DateTime _timestamp = new DateTime(1889, 12, 31, 0, 0, 0);
             try
             {
                 if (MessageBox.Show("Updation of Client Order Book may take some time. Would you like to continue ?", clsMain.gobjclsVariable.MessageboxTitle, MessageBoxButtons.YesNo) == DialogResult.No)

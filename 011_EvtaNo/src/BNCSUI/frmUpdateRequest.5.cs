@@ -21,9 +21,8 @@ namespace EvtaNo.BNCSUI
             string ls_SqlQuery = string.Empty;
             byte[] lbytBuffer = null;
             RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_UPDATE_COMMON_REQ aStructObject = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_UPDATE_COMMON_REQ();
-            // The date string is parsed with the current culture. It needs a day-first format to
-            // read as 31 December 1889.
-            DateTime ldtLastRefTime = Convert.ToDateTime("31/12/1889 12:00:00 AM");
+            // 31 December 1889, built from its parts so it does not depend on the current culture.
+            DateTime ldtLastRefTime = new DateTime(1889, 12, 31, 0, 0, 0);
             try
             {
                 // The user can still cancel here, before anything is deleted. Once the delete
@@ -99,7 +98,7 @@ namespace EvtaNo.BNCSUI
             byte[] lbytBuffer = null;
             RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_DOWNLOAD_ORDEROIWISE_REQ aStructObject = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_DOWNLOAD_ORDEROIWISE_REQ();
             string ls_SqlQuery = string.Empty;
-            DateTime ldtLastRefTime = Convert.ToDateTime("31/12/1889 12:00:00 AM");
+            DateTime ldtLastRefTime = new DateTime(1889, 12, 31, 0, 0, 0);
             string ls_Exchange = "";
             string ls_Segment = "";
             try

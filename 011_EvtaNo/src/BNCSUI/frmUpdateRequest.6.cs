@@ -39,9 +39,9 @@ namespace EvtaNo.BNCSUI
             try
             {
               // This fixed timestamp is sent as the last-update time in every request below, so
-              // each request covers the full history rather than changes since a recent point; the
-              // dd/MM text parses only under a culture that reads day before month.
-              DateTime dt1980 = Convert.ToDateTime("31/12/1889 12:00:00 AM");
+              // each request covers the full history rather than changes since a recent point; it
+              // is built from its parts, so it does not depend on the current culture.
+              DateTime dt1980 = new DateTime(1889, 12, 31, 0, 0, 0);
               string strExch = "";
               string strSegment = "";
                 if (MessageBox.Show( "Updation of Orders and Trades may take some time. Would you like to continue ?", clsBALCommon.gobjclsVariable.MessageboxTitle, MessageBoxButtons.YesNo) == DialogResult.No)
@@ -92,14 +92,14 @@ namespace EvtaNo.BNCSUI
               {
                   // Clearing every exchange is chosen only when both equity exchanges are enabled
                   // and both are selected; in every other case one exchange is named, and when
-                  // both flags are set without both enabled, BSE wins because it is assigned last.
+                  // both flags are set without both enabled, the enabled one is named.
                   if (clsVariables.gblnBSE & clsVariables.gblnNSE & _BSE & _NSE)
                       _deleteExch = string.Empty;
                         else
                         {
                             if (_NSE)
                                 _deleteExch = "NSE";
-                            if (_BSE)
+                            if (_BSE && (clsVariables.gblnBSE || !_NSE))
                                 _deleteExch = "BSE";
                   }
                   if (_NSE || _BSE)
