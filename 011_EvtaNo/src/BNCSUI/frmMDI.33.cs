@@ -250,9 +250,10 @@ namespace EvtaNo.BNCSUI
 						mblnNseDrvOrdDone = DownladStatus.DONE;
 						mblnBseDrvOrdDone = DownladStatus.DONE;
 						e.Result = new object[] { e.Argument, 1 };
-						// Only mlstDrvOrd is cleared here, even when the old-format list was the
-						// one saved.
+						// mlstDrvOrd is always cleared here, and the old-format list too when it
+						// was the one saved.
 						mlstDrvOrd.Clear();
+						if (clsVariables.oldORS == 1) mlstDrvOrdOld.Clear();
 						break;
 
 					case clsConstantsEnums.EnumInternalTranscode.FROM_TCP_EQ_ORD:
@@ -282,9 +283,10 @@ namespace EvtaNo.BNCSUI
 						}
 						mblnNseEqOrdDone = DownladStatus.DONE;
 						mblnBseEqOrdDone = DownladStatus.DONE;
-						// Only mlstEqOrd is cleared here, even when mlstEqOrdOld was the one
-						// saved.
+						// mlstEqOrd is always cleared here, and mlstEqOrdOld too when it was the
+						// one saved.
 						mlstEqOrd.Clear();
+						if (clsVariables.oldORS == 1) mlstEqOrdOld.Clear();
 						e.Result = new object[] { e.Argument, 1 };
 						break;
 
