@@ -272,9 +272,9 @@ namespace EvtaNo.BNCSUI
                                     // the instrument's decimal format using the invariant culture
                                     // before they are compared. For example, with a two-decimal
                                     // format a reference price of 100.456 becomes 100.46.
-                                    double refprice = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture));
-                                    double increment = Convert.ToDouble(objUserAlert.Increment.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture));
-                                    double decrement = Convert.ToDouble(objUserAlert.Decrement.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture));
+                                    double refprice = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                                    double increment = Convert.ToDouble(objUserAlert.Increment.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                                    double decrement = Convert.ToDouble(objUserAlert.Decrement.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                                     clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.GENERAL, "frmMDI", "mobjBcastSocketLayer_OnMKTPICBcastArrival : " + "Ref price:" + refprice.ToString() + " Increment:" + increment.ToString() + " Decrement:" + decrement.ToString() +
                                         " LTP:" + pTrade_Structure.MboMbpData[pos].LastTradedPrice.ToString() + " LTP converted" + convltp.ToString() + " SecID-" + objUserAlert.SecurityID.ToString());
 
@@ -298,7 +298,7 @@ namespace EvtaNo.BNCSUI
                                             if (AlertCalculator(clsConstantsEnums.DeltaType.INCREMENT, DelVal, refprice, increment, Convert.ToDouble(pTrade_Structure.MboMbpData[pos].LastTradedPrice)) || AlertCalculator(clsConstantsEnums.DeltaType.DECREMENT, DelVal, refprice, decrement, Convert.ToDouble(pTrade_Structure.MboMbpData[pos].LastTradedPrice)))
                                             {
                                                 id = objUserAlert.ID;
-                                                objUserAlert.PTP = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture));
+                                                objUserAlert.PTP = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                                             }
                                             break;
                                         //LAST TRADED QUANTITY
@@ -400,9 +400,9 @@ namespace EvtaNo.BNCSUI
                                     // The values are rounded to the instrument's decimal format
                                     // using the invariant culture, so parsing does not depend on
                                     // the machine's locale.
-                                    double refprice = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture));
-                                    double increment = Convert.ToDouble(objUserAlert.Increment.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture));
-                                    double decrement = Convert.ToDouble(objUserAlert.Decrement.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture));
+                                    double refprice = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                                    double increment = Convert.ToDouble(objUserAlert.Increment.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                                    double decrement = Convert.ToDouble(objUserAlert.Decrement.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
 
                                     clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.GENERAL, "frmMDI", "mobjBcastSocketLayer_OnMKTPICBcastArrival : " + "Ref price:" + refprice.ToString() + " Increment:" + increment.ToString() + " Decrement:" + decrement.ToString() +
                                         " LTP:" + pTrade_Structure.MboMbpData[pos].LastTradedPrice.ToString() + " LTP converted" + convltp.ToString() + " SecID-" + objUserAlert.SecurityID.ToString());
@@ -423,7 +423,7 @@ namespace EvtaNo.BNCSUI
                                             if (AlertCalculator(clsConstantsEnums.DeltaType.INCREMENT, DelVal, refprice, increment, Convert.ToDouble(pTrade_Structure.MboMbpData[pos].LastTradedPrice)) || AlertCalculator(clsConstantsEnums.DeltaType.DECREMENT, DelVal, refprice, decrement, Convert.ToDouble(pTrade_Structure.MboMbpData[pos].LastTradedPrice)))
                                             {
                                                 id = objUserAlert.ID;
-                                                objUserAlert.PTP = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture));
+                                                objUserAlert.PTP = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(Convert.ToInt32(insty)), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                                             }
                                             break;
                                         //LAST TRADED QUANTITY

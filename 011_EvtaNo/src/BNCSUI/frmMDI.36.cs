@@ -82,9 +82,9 @@ namespace EvtaNo.BNCSUI
                                 // The reference, increment and decrement are rounded through a
                                 // fixed-decimal string before being parsed back. The comparison
                                 // then uses the same precision as the converted price.
-                                double _AlertRefPrice = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(decimalFormat), CultureInfo.InvariantCulture));
-                                double _AlertRefPriceDelta = Convert.ToDouble(objUserAlert.Increment.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(decimalFormat), CultureInfo.InvariantCulture));
-                                double _AlertRefPriceDeltaDec = Convert.ToDouble(objUserAlert.Decrement.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(decimalFormat), CultureInfo.InvariantCulture));
+                                double _AlertRefPrice = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(decimalFormat), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                                double _AlertRefPriceDelta = Convert.ToDouble(objUserAlert.Increment.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(decimalFormat), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
+                                double _AlertRefPriceDeltaDec = Convert.ToDouble(objUserAlert.Decrement.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(decimalFormat), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                              
                                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BCAST, "frmMDI", "mobjBroadcastSocketLayer_OnMKTWatchCdxBcastArrival : Ref price:" + _AlertRefPrice.ToString() + " Increment:" + _AlertRefPriceDelta.ToString() + " Decrement:" + _AlertRefPriceDeltaDec.ToString() + " LTP:" + MBP.MboMbpData[j].LastTradedPrice.ToString() + " LTP converted" + _TradedToday.ToString() + " SecID-" + objUserAlert.SecurityID.ToString());
 
@@ -111,7 +111,7 @@ namespace EvtaNo.BNCSUI
                                             lstrTokenID = objUserAlert.ID;
                                             // The stored PTP becomes the rounded reference price,
                                             // not the traded price.
-                                            objUserAlert.PTP = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(decimalFormat), CultureInfo.InvariantCulture));
+                                            objUserAlert.PTP = Convert.ToDouble(objUserAlert.ReferencePrice.ToString(clsBALCommon.gobjclsFunction.GetDecimalFormat(decimalFormat), CultureInfo.InvariantCulture), CultureInfo.InvariantCulture);
                                         }
                                         break;
 
