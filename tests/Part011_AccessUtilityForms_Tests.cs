@@ -323,6 +323,19 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // Delete Market Watch chosen while no window is open asks nothing and deletes nothing (it threw, unhandled).
+        [Fact]
+        public void DeleteMarketWatchWithNoWindowOpenDoesNothing()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                mdi.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), mdi, "frmMDI_Load");
+                mdi.Show();
+                Assert.Null(mdi.ActiveMdiChild);
+                Call(mdi, "mnuDeleteMarketWatch_Click");
+            });
+        }
+
         // Exit (SaveOpenMktWatch) keeps the market watches open then in the user's TWS/OpenMktWatches/<user>/, whence the next
         // logon reopens them (ReloadMktWatch, as the main window's load does in the BCAST modes).
         [Fact]

@@ -210,7 +210,7 @@ namespace EvtaNo.BNCSUI
             // called from toolstrip
             try
             {
-                Form objActiveMdiChild = clsMain.gobjFrmMdi.ActiveMdiChild;
+                Form objActiveMdiChild = clsMain.gobjFrmMdi.ActiveMdiChild ?? this;
                 if (clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsValue(objActiveMdiChild))
                 {
                     MarketWatchSnapShot objMarketWatchSnapShot = ((frmMarketWatch)objActiveMdiChild).mwControl1.GetDetailsOfCurrentRow();
@@ -324,6 +324,7 @@ namespace EvtaNo.BNCSUI
                     if (gobjfrmConsolMBP == null)
                     {
                         gobjfrmConsolMBP = new frmConsolMBP(this.mobjSocketLayer, this.mobjBcastSocketLayer);
+                        gobjfrmConsolMBP.MBP_CONSOL_TO_ORDERS += new PopulateOrderFromMBP(gobjfrm_MBP_TO_ORDER);
                         gobjfrmConsolMBP.Owner = (clsMain.gobjFrmMdi);
                         gobjfrmConsolMBP.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
                         gobjfrmConsolMBP.Show();
@@ -334,6 +335,7 @@ namespace EvtaNo.BNCSUI
                     else
                     {
                         SettingsManager.SetFormPosition(this.gobjfrmConsolMBP, clsConstantsEnums.EnumFormPosition.DEPTH);
+                        gobjfrmConsolMBP.Visible = true;
                         gobjfrmConsolMBP.isInvokedFromBlotter = false;
                         gobjfrmConsolMBP.SetFormTextBoxes(true);
 
@@ -397,7 +399,7 @@ namespace EvtaNo.BNCSUI
         public void mnuDeleteMarketWatch_Click(object sender, System.EventArgs e)
         {
             Form objActiveMdiChild = clsMain.gobjFrmMdi.ActiveMdiChild;
-            if (objActiveMdiChild.GetType() == typeof(frmMarketWatch))
+            if (objActiveMdiChild != null && objActiveMdiChild.GetType() == typeof(frmMarketWatch))
             {
                 if (RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.MessageBoxShowReturn("Do you Really Want To Delete this Market Watch?", MessageBoxIcon.Question) == 1)
                 {
