@@ -337,7 +337,7 @@ namespace EvtaNo.BNCSUI
 
         private void mnuSecurity_Click(object sender, EventArgs e)
         {
-            Form frmActiveChild = clsMain.gobjFrmMdi.ActiveMdiChild;
+            Form frmActiveChild = clsMain.gobjFrmMdi.ActiveMdiChild ?? this;
             if (frmActiveChild.GetType() == typeof(frmMarketWatch))
             {
                 if (clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsValue(frmActiveChild))

@@ -39,9 +39,8 @@ namespace EvtaNo.BNCSUI
             if ((defaultForm == null))
             {
                 // Falls back to the active MDI child when no other form has focus. If there is no
-                // MDI child either, defaultForm stays null and the GetType calls below throw,
-                // because this handler has no try/catch.
-                defaultForm = clsMain.gobjFrmMdi.ActiveMdiChild;
+                // MDI child either, the main window is used, so an empty query is opened.
+                defaultForm = clsMain.gobjFrmMdi.ActiveMdiChild ?? this;
             }
             // Cleared on every call before the query screen is opened, so the query is treated as
             // a local request.
@@ -388,9 +387,8 @@ namespace EvtaNo.BNCSUI
 
             try
             {
-                // There is no null check here. With no active MDI child, GetType throws and the
-                // catch only logs it, so nothing opens.
-                Form defaultForm = clsMain.gobjFrmMdi.ActiveMdiChild;
+                // With no active MDI child the main window is used, so an empty converter opens.
+                Form defaultForm = clsMain.gobjFrmMdi.ActiveMdiChild ?? this;
                 if (defaultForm.GetType() == typeof(frmMarketWatch))
                 {
                     if (clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsValue(defaultForm))
@@ -648,9 +646,8 @@ namespace EvtaNo.BNCSUI
             bool lblQueryScreenFilled = false;
             try
             {
-                // There is no null check on the active child. With none, GetType throws and the
-                // error is only logged.
-                Form defaultForm = clsMain.gobjFrmMdi.ActiveMdiChild;
+                // With no active child the main window is used, so the entry opens unfilled.
+                Form defaultForm = clsMain.gobjFrmMdi.ActiveMdiChild ?? this;
 
                 if (defaultForm.GetType() == typeof(frmMarketWatch))
                 {
