@@ -150,9 +150,18 @@ namespace EvtaNo.BNCSUI
                 Array.Copy(Processes1, 0, Processes, Processes.Length - Processes1.Length, Processes1.Length);
                 foreach (Process p in Processes)
                 {
-                    // An exception from Kill leaves this loop and reaches the outer catch. All
-                    // handler wiring and the logon timer below would then be skipped.
-                    p.Kill();
+                    // A process that has already exited or cannot be accessed is skipped, so the
+                    // handler wiring and the logon timer below still run.
+                    try
+                    {
+                        p.Kill();
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                    catch (System.ComponentModel.Win32Exception)
+                    {
+                    }
                 }
 
 

@@ -262,10 +262,18 @@ namespace EvtaNo.BNCSUI
                         // The close event is raised once for each process found, not once per
                         // exit. If no helper process is running, it is not raised at all.
                         RaiseCloseEvent?.Invoke();
-                        // Process.Kill throws if the process has already exited or access is
-                        // denied. That exception lands in the outer catch, so the settings saves
-                        // after the loop would be skipped.
-                        proc.Kill();
+                        // A process that has already exited or cannot be accessed is skipped, so
+                        // the settings saves after the loop still run.
+                        try
+                        {
+                            proc.Kill();
+                        }
+                        catch (InvalidOperationException)
+                        {
+                        }
+                        catch (System.ComponentModel.Win32Exception)
+                        {
+                        }
                     }
 
                     SettingsManager.SaveGridPositionSettings(this.Top, this.Left, this.Width, this.Height, "MDI");
@@ -320,7 +328,16 @@ namespace EvtaNo.BNCSUI
                             foreach (Process proc in objProccess)
                             {
                                 RaiseCloseEvent?.Invoke();
-                                proc.Kill();
+                                try
+                                {
+                                    proc.Kill();
+                                }
+                                catch (InvalidOperationException)
+                                {
+                                }
+                                catch (System.ComponentModel.Win32Exception)
+                                {
+                                }
                             }
 
                             SettingsManager.SaveGridPositionSettings(this.Top, this.Left, this.Width, this.Height, "MDI");
@@ -369,7 +386,16 @@ namespace EvtaNo.BNCSUI
                         foreach (Process proc in objProccess)
                         {
                             RaiseCloseEvent?.Invoke();
-                            proc.Kill();
+                            try
+                            {
+                                proc.Kill();
+                            }
+                            catch (InvalidOperationException)
+                            {
+                            }
+                            catch (System.ComponentModel.Win32Exception)
+                            {
+                            }
                         }
 
                         SettingsManager.SaveGridPositionSettings(this.Top, this.Left, this.Width, this.Height, "MDI");
