@@ -432,22 +432,24 @@ namespace EvtaNo.BNCSUI
                     // just reaches the loading-form code below and the timer keeps running.
                     if (clsBALCommon.gobjclsVariable.isRelayLogon)
                     {
-                        // The four OI statuses count as finished only at INITIALIZE or DONE. Their
-                        // ERROR value keeps the tick waiting, unlike the order downloads below,
-                        // which also accept ERROR. A failed OI download therefore holds the
-                        // loading screen up on every tick.
+                        // The four OI statuses count as finished at INITIALIZE, DONE or ERROR,
+                        // like the order downloads below.
                         if (mblnEqAlgoOIDone == DownladStatus.INITIALIZE ||
-                            mblnEqAlgoOIDone == DownladStatus.DONE)
+                            mblnEqAlgoOIDone == DownladStatus.DONE ||
+                            mblnEqAlgoOIDone == DownladStatus.ERROR)
                         {
                             #region EQAlgoOI
                             if (mblnDrvAlgoOIDone == DownladStatus.INITIALIZE ||
-                                mblnDrvAlgoOIDone == DownladStatus.DONE)
+                                mblnDrvAlgoOIDone == DownladStatus.DONE ||
+                                mblnDrvAlgoOIDone == DownladStatus.ERROR)
                             {
                                 if (mblnDrvOIDone == DownladStatus.INITIALIZE ||
-                                    mblnDrvOIDone == DownladStatus.DONE)
+                                    mblnDrvOIDone == DownladStatus.DONE ||
+                                    mblnDrvOIDone == DownladStatus.ERROR)
                                 {
                                     if (mblnEqOIDone == DownladStatus.INITIALIZE ||
-                                        mblnEqOIDone == DownladStatus.DONE)
+                                        mblnEqOIDone == DownladStatus.DONE ||
+                                        mblnEqOIDone == DownladStatus.ERROR)
                                     {
                                         // From here on, ERROR counts as finished. A failed order
                                         // or message download does not block the workstation. It
