@@ -67,10 +67,9 @@ namespace EvtaNo.BNCSUI
         {
             byte[] arrBufferCOmm = null;
             INT_UPDATE_COMMON_REQ objUpdCommonReq = new INT_UPDATE_COMMON_REQ();
-            // This fixed date becomes the last-update time in every request. Parsing it depends on
-            // the current culture reading day/month order, so Convert.ToDateTime throws under a
-            // month-first culture and the catch returns false.
-            DateTime dtDate = Convert.ToDateTime("31/12/1889 12:00:00 AM");
+            // This fixed date becomes the last-update time in every request. It is built from its
+            // parts, so it does not depend on the current culture's day/month order.
+            DateTime dtDate = new DateTime(1889, 12, 31, 0, 0, 0);
 
             try
             {

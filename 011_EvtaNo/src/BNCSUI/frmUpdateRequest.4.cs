@@ -447,7 +447,7 @@ namespace EvtaNo.BNCSUI
                         }
 
                         DateTime sendtime = new DateTime();
-                        sendtime = Convert.ToDateTime("31/12/1980 12:00:00 AM");
+                        sendtime = new DateTime(1980, 12, 31, 0, 0, 0);
                         INT_TIMESTAMP sendINT_TIMESTAMP = new INT_TIMESTAMP();
                         // Century and Year are stored as character codes of the numbers, not digit
                         // characters. The four-digit year string is split into its first two and
