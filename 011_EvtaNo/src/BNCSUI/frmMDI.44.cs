@@ -39,7 +39,7 @@ namespace EvtaNo.BNCSUI
 			byte[] packet = null;
 			// A fixed early timestamp is sent as the last update time for every request built
 			// here.
-			DateTime lastUpdateTime = Convert.ToDateTime("31/12/1889 12:00:00 AM");
+			DateTime lastUpdateTime = new DateTime(1889, 12, 31, 0, 0, 0);
 			try
 			{
 				// All four FTP update flags are cleared before either segment request goes out.
