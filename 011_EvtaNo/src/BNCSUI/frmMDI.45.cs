@@ -34,8 +34,7 @@ namespace EvtaNo.BNCSUI
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry = new frmBulkOrderEntry(mobjSocketLayer);
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.Owner = clsMain.gobjFrmMdi;
                     // The portfolio mode flags, both on the form and in the shared variables, are
-                    // set only when the form is first created; a reused form keeps whatever values
-                    // it already had.
+                    // set here on first creation and again when the form is reused.
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.IsFromPortfolioOrderEntry =true;
                     clsBALCommon.gobjclsVariable.viewPortfolioOrders = true;
                     clsBALCommon.gobjclsVariable.addmodifyportfolio = true;
@@ -48,19 +47,22 @@ namespace EvtaNo.BNCSUI
                     
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.Show();
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.Activate(exchange, true); // exc, true -- is to reset radio button exchange
-                    // Controls are disabled only on first creation; a reused form is only retitled
-                    // and reactivated.
+                    // Controls are disabled on first creation and again when the form is reused.
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.DisableControl();
                 }
                 else
                 {
                     // Exchange and side are pushed again on reuse, so one bulk form instance
                     // follows the latest portfolio request.
+                    clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.IsFromPortfolioOrderEntry = true;
+                    clsBALCommon.gobjclsVariable.viewPortfolioOrders = true;
+                    clsBALCommon.gobjclsVariable.addmodifyportfolio = true;
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.Text = "Portfolio Bulk Order Entry";
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.Exchange = exchange;
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.BuySell = buysell;
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.Show();
                     clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.Activate(exchange, true); // exc, true -- is to reset radio button exchange
+                    clsMain.gobjFrmMdi.gobjfrmBulkOrderEntry.DisableControl();
                 }
             }
             catch (Exception ex)
@@ -125,7 +127,7 @@ namespace EvtaNo.BNCSUI
         {
             // Nothing happens unless the active MDI child is the blotter.
             Form frmMDIChild = clsMain.gobjFrmMdi.ActiveMdiChild;
-            if (frmMDIChild.GetType() == typeof(frmBlotter))
+            if (frmMDIChild != null && frmMDIChild.GetType() == typeof(frmBlotter))
             {
                 frmBlotter blotterChild = (frmBlotter)frmMDIChild;
 
@@ -162,7 +164,7 @@ namespace EvtaNo.BNCSUI
                 // When market watch is the active child, the request is handed to
                 // PendingOrdersClick and the method returns early, so the report windows below
                 // stay open and Queries is not updated.
-                if (clsMain.gobjFrmMdi.ActiveMdiChild.GetType() == typeof(frmMKTWatch))
+                if (clsMain.gobjFrmMdi.ActiveMdiChild != null && clsMain.gobjFrmMdi.ActiveMdiChild.GetType() == typeof(frmMKTWatch))
                 {
                     PendingOrdersClick();
                     return;
@@ -252,7 +254,7 @@ namespace EvtaNo.BNCSUI
                 UnloadClientQuery();
                 // The same market-watch shortcut and report cleanup as in OpenClientQuery apply to
                 // the spread query window.
-                if (clsMain.gobjFrmMdi.ActiveMdiChild.GetType() == typeof(frmMKTWatch))
+                if (clsMain.gobjFrmMdi.ActiveMdiChild != null && clsMain.gobjFrmMdi.ActiveMdiChild.GetType() == typeof(frmMKTWatch))
                 {
                     PendingOrdersClick();
                     return;
