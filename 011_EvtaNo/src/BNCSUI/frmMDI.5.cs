@@ -198,8 +198,8 @@ namespace EvtaNo.BNCSUI
 		}
 
 		/// <summary>
-		/// orderTypeFilter is not copied back, so the returned snapshot keeps the default that
-		/// OrdersQuerySnapShot gives it; OnOffMktStatus comes only from the pending-order refresh.
+		/// orderTypeFilter is copied back from the last stored order-type filter; OnOffMktStatus
+		/// comes only from the pending-order refresh.
 		/// </summary>
 		public OrdersQuerySnapShot GetQueryParameters()
 		{
@@ -222,6 +222,7 @@ namespace EvtaNo.BNCSUI
 				objOrdQryParam.IntRefId = QueryRefId;
 				objOrdQryParam.StrPrice = QueryStrkPrc;
 				objOrdQryParam.OnOffMktStatus = refreshOnOffMktStatus;
+				objOrdQryParam.orderTypeFilter = clientQueryOrdTypeFilter;
 			}
 			catch(Exception Ex)
 			{
