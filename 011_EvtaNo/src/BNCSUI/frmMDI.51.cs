@@ -202,11 +202,10 @@ namespace EvtaNo.BNCSUI
                                     if (i == 0)
                                     {
                                         // Only rows 0 and 1 are summed, so this split assumes
-                                        // exactly two child rows. If there is only one row,
-                                        // indexing row 1 throws, the catch logs the error, and the
-                                        // method returns false.
-                                        TotalQtyAllAlgo = clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0]["AO_TOTAL_QTY"].ToString()) + clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[1]["AO_TOTAL_QTY"].ToString());
-                                        tradedQty = clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0]["AO_TRADED_QTY"].ToString()) + clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[1]["AO_TRADED_QTY"].ToString());
+                                        // at most two child rows. If there is only one row,
+                                        // its own quantities are used.
+                                        TotalQtyAllAlgo = clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0]["AO_TOTAL_QTY"].ToString()) + (dt.Rows.Count > 1 ? clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[1]["AO_TOTAL_QTY"].ToString()) : 0D);
+                                        tradedQty = clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0]["AO_TRADED_QTY"].ToString()) + (dt.Rows.Count > 1 ? clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[1]["AO_TRADED_QTY"].ToString()) : 0D);
                                         // With two or more rows, the first row gets its pro-rata
                                         // share of the new total, rounded up. Example: rows of 60
                                         // and 40 (total 100), quantity raised from 100 to 150
@@ -444,6 +443,7 @@ namespace EvtaNo.BNCSUI
             string segment;
             string strCancelRequest;
             DataTable dt;
+            bool anyRejected = false;
 
             try
             {
@@ -494,6 +494,10 @@ namespace EvtaNo.BNCSUI
                             }
 
                             gobjfrmBlotter.TimerAlgo = false;
+                            if (clsVariables.RejReceive == true)
+                            {
+                                anyRejected = true;
+                            }
                             // The blotter status is restored only when the timer did not fire
                             // while waiting.
                             if (clsVariables.TmrCounter == false)
@@ -501,10 +505,9 @@ namespace EvtaNo.BNCSUI
                                 gobjfrmBlotter.UpdateAlgoStatusOnBlotter(dbloiNum, false, 0);
                             }
                         }
-                        // RejReceive is checked once after the loop and is cleared before every
-                        // send. So only a rejection of the last child cancelled decides the
-                        // result.
-                        if (clsVariables.RejReceive == false)
+                        // RejReceive is cleared before every send, so each child's rejection is
+                        // recorded after its wait. A rejection of any child decides the result.
+                        if (anyRejected == false)
                         {
                             functionReturnValue = true;
                         }
