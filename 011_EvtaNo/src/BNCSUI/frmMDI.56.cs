@@ -103,11 +103,19 @@ namespace EvtaNo.BNCSUI
 		}
 
 		/// <summary>
-		/// This works like the bank header but for payment-ID details. It has no InvokeRequired
-		/// check, so it runs on whatever thread the socket layer raises it on.
+		/// This works like the bank header but for payment-ID details. It is marshalled to the UI
+		/// thread in the same way.
 		/// </summary>
 		private void mobjSocketLayer_TC_INT_OWS_CLIENT_UPI_DETAILS_RESP_HDR_Received(byte[] data)
 		{
+			if (this.InvokeRequired)
+			{
+				this.Invoke(new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_OWS_CLIENT_UPI_DETAILS_RESP_HDR_Received), new object[]
+				{
+					data
+				});
+				return;
+			}
 			try
 			{
 				RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_DOWNLOAD_COMMON_RESP_HDR iNT_OWS_DOWNLOAD_COMMON_RESP_HDR = default(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_OWS_DOWNLOAD_COMMON_RESP_HDR);
