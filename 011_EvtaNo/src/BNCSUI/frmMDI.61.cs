@@ -19,11 +19,11 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // When the flag says the form is loaded, only the reference is dropped, without
-                // Close. The old window stays open, but from here on this class no longer holds
-                // it.
+                // When the flag says the form is loaded, the old window is closed and the
+                // reference is dropped.
                 if (clsVariables.isSIPSWPOrderEntryLoaded)
                 {
+                    clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry?.Close();
                     clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry = null;
                     clsVariables.isSIPSWPOrderEntryLoaded = false;
                 }
@@ -674,11 +674,16 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // UnloadForm is skipped for a form that is already disposed. After it runs, the
-                // field is non-null only if UnloadForm left it set, and then no new form is made.
+                // UnloadForm is skipped for a form that is already disposed, and the field is
+                // cleared instead. After UnloadForm runs, the field is non-null only if UnloadForm
+                // left it set, and then no new form is made.
                 if (gobjfrmCollaterals != null && !gobjfrmCollaterals.IsDisposed)
                 {
                     gobjfrmCollaterals.UnloadForm();
+                }
+                else
+                {
+                    gobjfrmCollaterals = null;
                 }
 
                 if (gobjfrmCollaterals == null)
