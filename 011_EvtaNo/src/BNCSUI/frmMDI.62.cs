@@ -98,8 +98,9 @@ namespace EvtaNo.BNCSUI
                 {
                     if (gobjfrmSipRequestBook != null && !gobjfrmSipRequestBook.IsDisposed)
                     {
-                        // A live request book reference is dropped, so every click builds a new
-                        // book form. The earlier form is not closed here.
+                        // A live request book is closed and its reference dropped, so every click
+                        // builds a new book form.
+                        gobjfrmSipRequestBook.Close();
                         gobjfrmSipRequestBook = null;
                     }
                     if (gobjfrmSipRequestBook == null)
