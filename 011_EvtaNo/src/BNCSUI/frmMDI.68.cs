@@ -437,16 +437,15 @@ namespace EvtaNo.BNCSUI
             mobjStreamerBCast = new clsStreamerBCast();
             try
             {
-                // The key is checked with the file name stripped of folder and extension, but the
-                // lookup below indexes with strDir as it is passed. The collection lookup succeeds
-                // only when strDir is already that bare name.
+                // The key is checked and looked up with the file name stripped of folder and
+                // extension, so strDir may be a bare name or a full path.
                 if (clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsKey(Path.GetFileNameWithoutExtension(strDir)))
                 {
                     // The token arrays and counters are emptied before any unsubscribe request is
                     // built. Rebuilding them inside the loop below relies on every counter
                     // starting at zero.
                     clsMain.gobjFrmMdi.initializeArrays();
-                gobjMarketWatch =(frmMarketWatch) clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[strDir];
+                gobjMarketWatch =(frmMarketWatch) clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[Path.GetFileNameWithoutExtension(strDir)];
                 gobjMarketWatch.MobjBroadcastSocketLayer = mobjBcastSocketLayer;
 
                     // Rows are read by index from 0 to GetRowsCount() - 1. An empty watch list
