@@ -32,7 +32,7 @@ namespace EvtaNo.BNCSUI
                 // exchange id takes 24 characters, while exchid in the body takes 4.
                 objMWUpdReqSpread.IntReqHeader.ExcgId = exch.PadRight(24).ToCharArray();
                 // request
-                objMWUpdReqSpread.IntReqHeader.InternalTransCode=Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.INT_MBP_MKT_WATCH_UPD_REQ);
+                objMWUpdReqSpread.IntReqHeader.InternalTransCode=Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.INT_MBP_MKT_WATCH_SPREAD_UPD_REQ);
                 // The spread request is always tagged with segment "D", whatever exchange is
                 // passed in.
                 objMWUpdReqSpread.IntReqHeader.Segment = "D".PadRight(1).ToCharArray();
@@ -467,8 +467,8 @@ namespace EvtaNo.BNCSUI
 
         }
         /// <summary>
-        /// Rebuilds the saved filter. orderTypeFilter is not set here, while OnOffMktStatus is, so
-        /// a round trip through SendClientQueryOrders does not return the order-type filter.
+        /// Rebuilds the saved filter, including orderTypeFilter and OnOffMktStatus, so a round trip
+        /// through SendClientQueryOrders returns the order-type filter.
         /// </summary>
         public ClientQueryDetails GetClientQueryParameters()
         {
@@ -492,6 +492,7 @@ namespace EvtaNo.BNCSUI
                 value.IntRefId = clientQueryRefId;
                 value.StrPrice = clientQueryStrkPrc;
                 value.OnOffMktStatus = refreshOnOffMktStatus;
+                value.orderTypeFilter = clientQueryOrdTypeFilter;
             }
             catch (Exception ex)
             {
