@@ -309,9 +309,9 @@ namespace EvtaNo.BNCSUI
             }
             finally
             {
-                // In SSH mode the SFTP connection is closed here and also at the end of DoWork, so
-                // either path can end it.
-                if ((clsVariables.RegistryFTPMode == clsConstantsEnums.EnumFtpMode.SSH))
+                // In SSH mode the SFTP connection is closed here only while the worker is not
+                // running; a running worker closes it at the end of DoWork.
+                if ((clsVariables.RegistryFTPMode == clsConstantsEnums.EnumFtpMode.SSH) && !bwMFFtp.IsBusy)
                 {
                     clsBALCommon.gobjclsFunction.SftpConnClose();
                 }
