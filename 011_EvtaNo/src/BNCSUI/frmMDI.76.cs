@@ -173,12 +173,7 @@ namespace EvtaNo.BNCSUI
                     String tempFTPSchemaPath = clsBALCommon.gobjclsVariable.ApplicationFTPDirectory + "\\Schema.ini";
                     String tempSchemaPath = clsBALCommon.gobjclsVariable.ApplicationDatabaseDirectory + "\\Schema.ini";
 
-                    if (File.Exists(tempFTPSchemaPath))
-                    {
-                        System.IO.File.Move(tempFTPSchemaPath, tempSchemaPath);
-                    }
-
-                    if (File.Exists(tempSchemaPath))
+                    if (!File.Exists(tempFTPSchemaPath) && File.Exists(tempSchemaPath))
                     {
                         System.IO.File.Move(tempSchemaPath, tempFTPSchemaPath);
                     }
@@ -188,12 +183,12 @@ namespace EvtaNo.BNCSUI
                         // The download date and the skip count are written before the FTP transfer
                         // runs. A later FTP failure still leaves these rows updated.
                         clsBALCommon.gobjclsFunction.UpdateHistoryTable("MF_DOWNLOADS", false, 0, currentDate.ToString());
-                        clsBALCommon.gobjclsFunction.UpdateHistoryTable("MF_SKIP_DOWNLOADS", false, Convert.ToInt32(clsVariables.gbMFSkipDownloadCount), currentDate.ToString());
+                        clsBALCommon.gobjclsFunction.UpdateHistoryTable("MF_SKIP_DOWNLOADS", false, 0, currentDate.ToString());
                     }
                     else if ("MFSwitchFTP".Equals(DownloadDetails))
                     {
                         clsBALCommon.gobjclsFunction.UpdateHistoryTable("MF_SWITCH_DOWNLOADS", false, 0, currentDate.ToString());
-                        clsBALCommon.gobjclsFunction.UpdateHistoryTable("MF_SWITCH_SKIP_DOWNLOADS", false, Convert.ToInt32(clsVariables.gbMFSwitchSkipDownloadCount), currentDate.ToString());
+                        clsBALCommon.gobjclsFunction.UpdateHistoryTable("MF_SWITCH_SKIP_DOWNLOADS", false, 0, currentDate.ToString());
                     }
 
                     clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.MainIds, "MFFileDownload", "Setting skip download count to Zero " + DateTime.Now.ToString("dd MMM yyyy HH:mm:ss:fffffff"));
