@@ -90,7 +90,7 @@ namespace EvtaNo.BNCSUI
                 Thread.Sleep(250);
 
 
-                for (int i = 0; i <= 1; i++)
+                for (int i = 0; i <= 2; i++)
                 {
                     if (!_reqSeg[i])
                     {
@@ -365,7 +365,7 @@ namespace EvtaNo.BNCSUI
                     // The last-update time sent with the request is a fixed point in the past
                     // rather than the time of the last refresh. Together with IncFull set to "F",
                     // this asks the server for the full order file instead of only the changes.
-                    _dtlastUpdTime = Convert.ToDateTime("31/12/1980 12:00:00 AM");
+                    _dtlastUpdTime = new DateTime(1980, 12, 31, 0, 0, 0);
 
                     InteractiveStructure.INT_TIMESTAMP _intTimestamp;
                     _intTimestamp = default(InteractiveStructure.INT_TIMESTAMP);
