@@ -920,9 +920,8 @@ namespace EvtaNo.BNCSUI
                                     {
                                         // A repeat client on BSE moves its last page pointer to
                                         // this row. A book type the client has not had before gets
-                                        // its entry seeded from the current BSE running totals for
-                                        // that book. A book type already seen just has its page
-                                        // pointer moved.
+                                        // its entry seeded with zeros. A book type already seen
+                                        // just has its page pointer moved.
                                         ClientListBSERecords.Remove(lsValues[DNP_EntityId].Trim());
                                         ClientListBSERecords.Add(lsValues[DNP_EntityId].Trim(), ReportCounterBSE + 1);
                                         if (lsValues[DNP_BookType].Trim() == "RL")
@@ -930,21 +929,17 @@ namespace EvtaNo.BNCSUI
                                             if (!ReportBseRl.ContainsKey(lsValues[DNP_EntityId].Trim()))
                                             {
                                                 ReportBseRl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterBSE + 1);
-                                                // The seed uses the current values of the running
-                                                // total fields for this book, not zeros. These
-                                                // fields are zeroed only when a new client is first
-                                                // seen.
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyBse + "|" + ldTotalSellQtyBse;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellBse.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueBse + "|" + ldTotalSellValueBse;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueBse.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyBse + "|" + ldNetValueBse;
+                                                lstempBseNse = "0|0";
                                                 CnpNetBse.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyBse + "|" + ldGrossValueBse;
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueBse.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -959,16 +954,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportBseSl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterBSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyBseSl + "|" + ldTotalSellQtyBseSl;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellBseSl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueBseSl + "|" + ldTotalSellValueBseSl;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueBseSl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyBseSl + "|" + ldNetValueBseSl;
+                                                lstempBseNse = "0|0";
                                                 CnpNetBseSl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyBseSl + "|" + ldGrossValueBseSl;
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueBseSl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -983,16 +978,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportBseOl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterBSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyBseOl + "|" + ldTotalSellQtyBseOl;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellBseOl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueBseOl + "|" + ldTotalSellValueBseOl;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueBseOl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyBseOl + "|" + ldNetValueBseOl;
+                                                lstempBseNse = "0|0";
                                                 CnpNetBseOl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyBseOl + "|" + ldGrossValueBseOl;
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueBseOl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1007,16 +1002,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportBseAu.Add(lsValues[DNP_EntityId].Trim(), ReportCounterBSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyBseAu + "|" + ldTotalSellQtyBseAu;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellBseAu.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueBseAu + "|" + ldTotalSellValueBseAu;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueBseAu.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyBseAu + "|" + ldNetValueBseAu;
+                                                lstempBseNse = "0|0";
                                                 CnpNetBseAu.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyBseAu + "|" + ldGrossValueBseAu;
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueBseAu.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1331,8 +1326,7 @@ namespace EvtaNo.BNCSUI
                                     else
                                     {
                                         // A repeat NSE client: the page pointer moves to this row,
-                                        // and a book type new for this client is seeded from the
-                                        // current shared running totals.
+                                        // and a book type new for this client is seeded with zeros.
                                         ClientListNSERecords.Remove(lsValues[DNP_EntityId].Trim());
                                         ClientListNSERecords.Add(lsValues[DNP_EntityId].Trim(), ReportCounterNSE + 1);
                                         if (lsValues[DNP_BookType].Trim() == "RL")
@@ -1341,16 +1335,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportNseRl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterNSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQty + "|" + ldTotalSellQty;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellNse.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValue + "|" + ldTotalSellValue;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueNse.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQty + "|" + ldNetValue;
+                                                lstempBseNse = "0|0";
                                                 CnpNetNse.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQty + "|" + ldGrossValue;
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueNse.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1365,16 +1359,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportNseSl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterNSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtySl + "|" + ldTotalSellQtySl;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellNseSl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueSl + "|" + ldTotalSellValueSl;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueNseSl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtySl + "|" + ldNetValueSl;
+                                                lstempBseNse = "0|0";
                                                 CnpNetNseSl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtySl + "|" + ldGrossValueSl;
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueNseSl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1389,16 +1383,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportNseOl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterNSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyOl + "|" + ldTotalSellQtyOl;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellNseOl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueOl + "|" + ldTotalSellValueOl;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueNseOl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyOl + "|" + ldNetValueOl;
+                                                lstempBseNse = "0|0";
                                                 CnpNetNseOl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyOl + "|" + ldGrossValueOl;
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueNseOl.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1413,16 +1407,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportNseAu.Add(lsValues[DNP_EntityId].Trim(), ReportCounterNSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyAu + "|" + ldTotalSellQtyAu;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellNseAu.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueAu + "|" + ldTotalSellValueAu;
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueNseAu.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyAu + "|" + ldNetValueAu;
+                                                lstempBseNse = "0|0";
                                                 CnpNetNseAu.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyAu + "|" + ldGrossValueAu;
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueNseAu.Add(lsValues[DNP_EntityId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1717,8 +1711,7 @@ namespace EvtaNo.BNCSUI
                                     else
                                     {
                                         // A repeat ALL client: the page pointer moves to this row,
-                                        // and a new book type is seeded from the current running
-                                        // totals.
+                                        // and a new book type is seeded with zeros.
                                         ClientListALLRecords.Remove(lsValues[DNP_EntityId].Trim());
                                         ClientListALLRecords.Add(lsValues[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                         if (lsValues[DNP_BookType].Trim() == "RL")
@@ -1727,16 +1720,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLRl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQty + "|" + ldTotalSellQty;
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALL.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValue + "|" + ldTotalSellValue;
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALL.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQty + "|" + ldNetValue;
+                                                lstempALL = "0|0";
                                                 CnpNetALL.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQty + "|" + ldGrossValue;
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALL.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -1751,16 +1744,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLSl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtySl + "|" + ldTotalSellQtySl;
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLSl.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueSl + "|" + ldTotalSellValueSl;
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLSl.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtySl + "|" + ldNetValueSl;
+                                                lstempALL = "0|0";
                                                 CnpNetALLSl.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtySl + "|" + ldGrossValueSl;
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLSl.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -1775,16 +1768,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLOl.Add(lsValues[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtyOl + "|" + ldTotalSellQtyOl;
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLOl.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueOl + "|" + ldTotalSellValueOl;
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLOl.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtyOl + "|" + ldNetValueOl;
+                                                lstempALL = "0|0";
                                                 CnpNetALLOl.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtyOl + "|" + ldGrossValueOl;
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLOl.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -1799,16 +1792,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLAu.Add(lsValues[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtyAu + "|" + ldTotalSellQtyAu;
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLAu.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueAu + "|" + ldTotalSellValueAu;
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLAu.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtyAu + "|" + ldNetValueAu;
+                                                lstempALL = "0|0";
                                                 CnpNetALLAu.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtyAu + "|" + ldGrossValueAu;
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLAu.Add(lsValues[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else

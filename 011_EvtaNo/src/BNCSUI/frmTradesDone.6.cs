@@ -1346,22 +1346,17 @@ namespace EvtaNo.BNCSUI
                                             if (!ReportBseRl.ContainsKey(RowRecord[CNP_ClientId].Trim()))
                                             {
                                                 ReportBseRl.Add(RowRecord[CNP_ClientId].Trim(), ReportCounterBSE + 1);
-                                                // The seed reuses the current accumulator fields.
-                                                // These are zeroed only when a new client is first
-                                                // seen, so a book type that first appears after
-                                                // another client's rows starts from whatever those
-                                                // fields held.
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyBse.ToString() + "|" + ldTotalSellQtyBse.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellBse.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueBse.ToString() + "|" + ldTotalSellValueBse.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueBse.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyBse.ToString() + "|" + ldNetValueBse.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpNetBse.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyBse.ToString() + "|" + ldGrossValueBse.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueBse.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1378,16 +1373,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportBseSl.Add(RowRecord[CNP_ClientId].Trim(), ReportCounterBSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyBseSl.ToString() + "|" + ldTotalSellQtyBseSl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellBseSl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueBseSl.ToString() + "|" + ldTotalSellValueBseSl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueBseSl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyBseSl.ToString() + "|" + ldNetValueBseSl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpNetBseSl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyBseSl.ToString() + "|" + ldGrossValueBseSl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueBseSl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1404,16 +1399,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportBseOl.Add(RowRecord[CNP_ClientId].Trim(), ReportCounterBSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyBseOl.ToString() + "|" + ldTotalSellQtyBseOl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellBseOl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueBseOl.ToString() + "|" + ldTotalSellValueBseOl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueBseOl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyBseOl.ToString() + "|" + ldNetValueBseOl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpNetBseOl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyBseOl.ToString() + "|" + ldGrossValueBseOl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueBseOl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1430,16 +1425,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportBseAu.Add(RowRecord[CNP_ClientId].Trim(), ReportCounterBSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyBseAu.ToString() + "|" + ldTotalSellQtyBseAu.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellBseAu.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueBseAu.ToString() + "|" + ldTotalSellValueBseAu.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueBseAu.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyBseAu.ToString() + "|" + ldNetValueBseAu.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpNetBseAu.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyBseAu.ToString() + "|" + ldGrossValueBseAu.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueBseAu.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1772,16 +1767,16 @@ namespace EvtaNo.BNCSUI
                                                 ReportNseRl.Add(RowRecord[CNP_ClientId].Trim(), ReportCounterNSE + 1);
 
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQty.ToString() + "|" + ldTotalSellQty.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellNse.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValue.ToString() + "|" + ldTotalSellValue.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueNse.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQty.ToString() + "|" + ldNetValue.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpNetNse.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQty.ToString() + "|" + ldGrossValue.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueNse.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1796,16 +1791,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportNseSl.Add(RowRecord[CNP_ClientId].Trim(), ReportCounterNSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtySl.ToString() + "|" + ldTotalSellQtySl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellNseSl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueSl.ToString() + "|" + ldTotalSellValueSl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueNseSl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtySl.ToString() + "|" + ldNetValueSl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpNetNseSl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtySl.ToString() + "|" + ldGrossValueSl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueNseSl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1820,16 +1815,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportNseOl.Add(RowRecord[CNP_ClientId].Trim(), ReportCounterNSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyOl.ToString() + "|" + ldTotalSellQtyOl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellNseOl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueOl.ToString() + "|" + ldTotalSellValueOl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueNseOl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyOl.ToString() + "|" + ldNetValueOl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpNetNseOl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyOl.ToString() + "|" + ldGrossValueOl.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueNseOl.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -1844,16 +1839,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportNseAu.Add(RowRecord[CNP_ClientId].Trim(), ReportCounterNSE + 1);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyQtyAu.ToString() + "|" + ldTotalSellQtyAu.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalBuySellNseAu.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldTotalBuyValueAu.ToString() + "|" + ldTotalSellValueAu.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpTotalValueNseAu.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldNetQtyAu.ToString() + "|" + ldNetValueAu.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpNetNseAu.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                                 lstempBseNse = string.Empty;
-                                                lstempBseNse = ldGrossQtyAu.ToString() + "|" + ldGrossValueAu.ToString();
+                                                lstempBseNse = "0|0";
                                                 CnpGrossValueNseAu.Add(RowRecord[CNP_ClientId].Trim(), lstempBseNse);
                                             }
                                             else
@@ -2195,16 +2190,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLRl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQty.ToString() + "|" + ldTotalSellQty.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALL.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValue.ToString() + "|" + ldTotalSellValue.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALL.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQty.ToString() + "|" + ldNetValue.ToString();
+                                                lstempALL = "0|0";
                                                 CnpNetALL.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQty.ToString() + "|" + ldGrossValue.ToString();
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALL.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -2219,16 +2214,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLSl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtySl.ToString() + "|" + ldTotalSellQtySl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueSl.ToString() + "|" + ldTotalSellValueSl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtySl.ToString() + "|" + ldNetValueSl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpNetALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtySl.ToString() + "|" + ldGrossValueSl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -2243,16 +2238,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLOl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtyOl.ToString() + "|" + ldTotalSellQtyOl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueOl.ToString() + "|" + ldTotalSellValueOl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtyOl.ToString() + "|" + ldNetValueOl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpNetALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtyOl.ToString() + "|" + ldGrossValueOl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -2267,16 +2262,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLAu.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtyAu.ToString() + "|" + ldTotalSellQtyAu.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueAu.ToString() + "|" + ldTotalSellValueAu.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtyAu.ToString() + "|" + ldNetValueAu.ToString();
+                                                lstempALL = "0|0";
                                                 CnpNetALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtyAu.ToString() + "|" + ldGrossValueAu.ToString();
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -3741,16 +3736,16 @@ namespace EvtaNo.BNCSUI
                                                 ReportALLRl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
 
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQty.ToString() + "|" + ldTotalSellQty.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALL.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValue.ToString() + "|" + ldTotalSellValue.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALL.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQty.ToString() + "|" + ldNetValue.ToString();
+                                                lstempALL = "0|0";
                                                 CnpNetALL.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQty.ToString() + "|" + ldGrossValue.ToString();
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALL.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -3765,16 +3760,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLSl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtySl.ToString() + "|" + ldTotalSellQtySl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueSl.ToString() + "|" + ldTotalSellValueSl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtySl.ToString() + "|" + ldNetValueSl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpNetALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtySl.ToString() + "|" + ldGrossValueSl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -3789,16 +3784,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLOl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtyOl.ToString() + "|" + ldTotalSellQtyOl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueOl.ToString() + "|" + ldTotalSellValueOl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtyOl.ToString() + "|" + ldNetValueOl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpNetALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtyOl.ToString() + "|" + ldGrossValueOl.ToString();
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
@@ -3813,16 +3808,16 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 ReportALLAu.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyQtyAu.ToString() + "|" + ldTotalSellQtyAu.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalBuySellALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldTotalBuyValueAu.ToString() + "|" + ldTotalSellValueAu.ToString();
+                                                lstempALL = "0|0";
                                                 CnpTotalValueALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldNetQtyAu.ToString() + "|" + ldNetValueAu.ToString();
+                                                lstempALL = "0|0";
                                                 CnpNetALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                                 lstempALL = string.Empty;
-                                                lstempALL = ldGrossQtyAu.ToString() + "|" + ldGrossValueAu.ToString();
+                                                lstempALL = "0|0";
                                                 CnpGrossValueALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
                                             }
                                             else
