@@ -793,6 +793,24 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Two research calls broadcast one after the other, the second while the first is still being stored: both are
+        // stored (the second was dropped while the worker was busy).
+        [Fact]
+        public void ResearchCallsArrivingTogetherAreAllStored()
+        {
+            foreach (string symbol in new[] { "BOLT", "ACME" })
+            {
+                object call = new RaldeVia.DrataVex.BcastLib.BroadcastStructures.TC_INT_RESEARCH_CALL_DATA();
+                foreach (FieldInfo field in call.GetType().GetFields().Where(f => f.FieldType == typeof(char[])))
+                    field.SetValue(call, new char[field.GetCustomAttribute<MarshalAsAttribute>().SizeConst]);
+                symbol.CopyTo(0, (char[])call.GetType().GetField("SecuritySymbol").GetValue(call), 0, symbol.Length);
+                typeof(frmMDI).GetMethod("mobjSocketLayer_TC_INT_RESEARCH_DATA_RESP_Received", Any).Invoke(mdi, new object[] {
+                    RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.DrataVex.BcastLib.BroadcastStructures.TC_INT_RESEARCH_CALL_DATA>
+                        .ConvertStructureTOByte((RaldeVia.DrataVex.BcastLib.BroadcastStructures.TC_INT_RESEARCH_CALL_DATA)call) });
+            }
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from RESEARCH_CALLS").Rows.Count == 2);
+        }
+
         // Update Mkt Status reads each currency market type's status from the currency book type master, as the order
         // windows look the segment up (F): BSE's currency market, which the derivative master does not hold, shows its own.
         [Fact]

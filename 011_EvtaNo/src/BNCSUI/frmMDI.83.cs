@@ -168,6 +168,8 @@ namespace EvtaNo.BNCSUI
                }
           }
 
+          private readonly Queue<byte[]> researchCallQueue = new Queue<byte[]>();
+
           void mobjSocketLayer_TC_INT_RESEARCH_DATA_RESP_Received(byte[] data)
           {
             if (this.InvokeRequired)
@@ -180,6 +182,10 @@ namespace EvtaNo.BNCSUI
                 if (!bwResearchCalls.IsBusy)
                 {
                     bwResearchCalls.RunWorkerAsync(new object[] { data });
+                }
+                else
+                {
+                    researchCallQueue.Enqueue(data);
                 }
             }
             catch (Exception ex)
@@ -308,6 +314,13 @@ namespace EvtaNo.BNCSUI
                catch (Exception ex)
                {
                     clsMain.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TWSUser, "frmMDI", "bwResearchCalls_RunWorkerCompleted", ex, string.Empty, clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Black, "");
+               }
+               finally
+               {
+                    if (researchCallQueue.Count > 0 && !bwResearchCalls.IsBusy)
+                    {
+                         bwResearchCalls.RunWorkerAsync(new object[] { researchCallQueue.Dequeue() });
+                    }
                }
           }
 
