@@ -114,8 +114,8 @@ namespace EvtaNo.BNCSUI
                     if(await clsFunctions.AutoUpdateWorkstation(false))
                     {
                         clsBALCommon.gobjclsVariable.ForcefulExit = true;
-                        // PerformClick is called from the worker thread started above.
-                        mnuExit.PerformClick();
+                        // PerformClick is posted back to the UI thread that owns the menu.
+                        this.BeginInvoke(new Action(() => mnuExit.PerformClick()));
                     }
                 });
             }
