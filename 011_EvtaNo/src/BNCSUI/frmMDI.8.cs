@@ -601,15 +601,15 @@ namespace EvtaNo.BNCSUI
          #region popUp Dialog methods
 
         /// <summary>
-        /// Runs Populate_Remote_ModCanOrderDetails asynchronously on a thread-pool thread through
-        /// delegate BeginInvoke. Exceptions thrown inside it are not caught by this try.
+        /// Posts Populate_Remote_ModCanOrderDetails to this form's UI thread through
+        /// Control.BeginInvoke. Exceptions thrown inside it are not caught by this try.
         /// </summary>
         private void PopulateRemoteOrders(List<INT_ORD_MOD_CAN_QRY_RESP> mlstModCanRespData)
         {
             try
             {
                 OpenRemoteOrdersTrad lobjOpenRemoteOrders = new OpenRemoteOrdersTrad(Populate_Remote_ModCanOrderDetails);
-                lobjOpenRemoteOrders.BeginInvoke(mlstModCanRespData, null, null);
+                this.BeginInvoke(lobjOpenRemoteOrders, mlstModCanRespData);
             }
             catch (Exception ex)
             {

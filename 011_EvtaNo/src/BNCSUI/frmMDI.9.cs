@@ -17,7 +17,7 @@ namespace EvtaNo.BNCSUI
         #region Remote Order Related Code
 
         /// <summary>
-        /// Runs the populate step on a thread-pool thread through the delegate's BeginInvoke, so
+        /// Posts the populate step to this form's UI thread through Control.BeginInvoke, so
         /// the caller returns at once. EndInvoke is never called, so an exception inside the
         /// delegate does not reach this catch; the populate method logs its own exceptions.
         /// </summary>
@@ -26,7 +26,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 OpenRemoteOrdersTradOld openorders = Populate_Remote_ModCanOrderDetailsOld;
-                openorders.BeginInvoke(mlstModCanRespData, null, null);
+                this.BeginInvoke(openorders, mlstModCanRespData);
             }
             catch (Exception ex)
             {
