@@ -589,7 +589,7 @@ namespace EvtaNo.BNCSUI
             {
                 // One shared message box is kept and reused; a new message replaces the text of
                 // the current one rather than opening another window.
-                if (gobjfrmMessageBox == null)
+                if (gobjfrmMessageBox == null || gobjfrmMessageBox.IsDisposed)
                 {
                     gobjfrmMessageBox = new frmMessageBox();
                     gobjfrmMessageBox.StartPosition = FormStartPosition.CenterScreen;
@@ -604,8 +604,8 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    // The reuse path has no IsDisposed check; if the box was closed by other
-                    // means, Show on the disposed form throws and is only logged.
+                    // The reuse path is taken only for a box that is not disposed; a box closed
+                    // by other means is rebuilt above.
                     gobjfrmMessageBox.Show();
                     gobjfrmMessageBox.Focus();
                     gobjfrmMessageBox.SetMessage(message);
