@@ -699,6 +699,26 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // MFD order entry, the DP name clicked: the accounts listed are the client's own at that DP, not also another
+        // client's held there (every client's account at the DP was listed and could be picked for the order).
+        [Fact]
+        public void TheMfdEntryListsOnlyTheClientsOwnAccountsAtTheDp()
+        {
+            Database("ClientMaster", "CLIENT_MASTER", "DpMaster", "DP_MASTER");
+            clsLogin.GetClientMaster();
+            clsVariables.gstrOWSClientType = string.Empty;
+            foreach (string row in new[] { "'C001', '10001234'", "'C002', '20002345'" })
+                clsBALCommon.gobjclsFunction.ExecuteNonQuery("insert into ENTITY_DP_DETAILS (EDD_EM_ENTITY_ID, EDD_AC_NO, EDD_DP_CODE, EDD_DEFAULT_AC, EDD_AC_STATUS) values (" + row + ", 'IN300001', 'Y', 'E')");
+            using (frmMFDOrderEntry form = new frmMFDOrderEntry(null))
+            {
+                form.Controls.Find("txtClientId", true).Single().Text = "C002";
+                ComboBox dpName = (ComboBox)form.Controls.Find("cboDPName", true).Single();
+                dpName.SelectedIndex = dpName.Items.Add("NSDL HDFC DP");
+                typeof(Control).GetMethod("OnClick", Any).Invoke(dpName, new object[] { EventArgs.Empty });
+                Assert.Equal(new object[] { "20002345" }, ((ComboBox)form.Controls.Find("cboDPDetails", true).Single()).Items.Cast<object>().ToArray());
+            }
+        }
+
         // Update Request > MF Exch Series Op Time: the update request's FTP list names the stand-in's timings file for the
         // table (it named none: the timings never came, and the SIP entry took every scheme as open), and the exchanges'
         // timing tables then give the scheme its window by its settlement type.

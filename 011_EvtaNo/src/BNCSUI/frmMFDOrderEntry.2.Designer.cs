@@ -20,12 +20,12 @@ namespace EvtaNo.BNCSUI
 			{
 				e.Handled = true;
 			}
-			if (this.txtUnits.Text.Contains("."))
+			if (this.TxtN1Per.Text.Contains("."))
 			{
-				if (Regex.IsMatch(this.txtUnits.Text, "^\\d*\\.\\d{4}$"))
+				if (Regex.IsMatch(this.TxtN1Per.Text, "^\\d*\\.\\d{4}$"))
 				{
-					int decimalIndex = this.txtUnits.Text.IndexOf(".");
-					if (this.txtUnits.SelectionStart <= decimalIndex)
+					int decimalIndex = this.TxtN1Per.Text.IndexOf(".");
+					if (this.TxtN1Per.SelectionStart <= decimalIndex)
 					{
 						if (Regex.IsMatch(e.KeyChar.ToString(), "[0-9 \b]"))
 						{
@@ -63,12 +63,12 @@ namespace EvtaNo.BNCSUI
 			{
 				e.Handled = true;
 			}
-			if (this.txtUnits.Text.Contains("."))
+			if (this.TxtN2Per.Text.Contains("."))
 			{
-				if (Regex.IsMatch(this.txtUnits.Text, "^\\d*\\.\\d{4}$"))
+				if (Regex.IsMatch(this.TxtN2Per.Text, "^\\d*\\.\\d{4}$"))
 				{
-					int decimalIndex = this.txtUnits.Text.IndexOf(".");
-					if (this.txtUnits.SelectionStart <= decimalIndex)
+					int decimalIndex = this.TxtN2Per.Text.IndexOf(".");
+					if (this.TxtN2Per.SelectionStart <= decimalIndex)
 					{
 						if (Regex.IsMatch(e.KeyChar.ToString(), "[0-9 \b]"))
 						{
@@ -106,12 +106,12 @@ namespace EvtaNo.BNCSUI
 			{
 				e.Handled = true;
 			}
-			if (this.txtUnits.Text.Contains("."))
+			if (this.TxtN3Per.Text.Contains("."))
 			{
-				if (Regex.IsMatch(this.txtUnits.Text, "^\\d*\\.\\d{4}$"))
+				if (Regex.IsMatch(this.TxtN3Per.Text, "^\\d*\\.\\d{4}$"))
 				{
-					int decimalIndex = this.txtUnits.Text.IndexOf(".");
-					if (this.txtUnits.SelectionStart <= decimalIndex)
+					int decimalIndex = this.TxtN3Per.Text.IndexOf(".");
+					if (this.TxtN3Per.SelectionStart <= decimalIndex)
 					{
 						if (Regex.IsMatch(e.KeyChar.ToString(), "[0-9 \b]"))
 						{
@@ -214,7 +214,7 @@ namespace EvtaNo.BNCSUI
 		{
 			if (base.InvokeRequired)
 			{
-				this.Invoke(new PopulateBankDpDetails(this.PopulateClientBankDPDetails));
+				this.Invoke(new PopulateBankDpDetails(this.Populate_BankDp_Details_tcp));
 				return;
 			}
 			string clientId = this.txtClientId.Text.Trim();
@@ -365,9 +365,10 @@ namespace EvtaNo.BNCSUI
 				if (clsVariables.gstrOWSClientType == "NR")
 				{
 					short settlementType = clsBALCommon.gobjclsFunction.decodeSettlementtype(this.cboSettType.Text.Trim());
-					string query = "SELECT EDD_AC_NO FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + this.cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '" + settlementType.ToString() + "' ";
+					string query = "SELECT EDD_AC_NO FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + this.cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '" + settlementType.ToString() + "' AND EDD_EM_ENTITY_ID = @ClientId";
+					object[] clientParam = { this.txtClientId.Text.Trim() };
 					DataTable dataTable = new DataTable();
-					dataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
+					dataTable = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmMFDOrderEntry_DPAccountsNR", query, ref clientParam);
 					if (dataTable != null && dataTable.Rows.Count > 0)
 					{
 						foreach (DataRow dataRow in dataTable.Rows)
@@ -383,9 +384,10 @@ namespace EvtaNo.BNCSUI
 				}
 				else
 				{
-					string query = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + this.cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E'";
+					string query = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + this.cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = @ClientId";
+					object[] clientParam = { this.txtClientId.Text.Trim() };
 					DataTable dataTable = new DataTable();
-					dataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
+					dataTable = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmMFDOrderEntry_DPAccounts", query, ref clientParam);
 					if (dataTable != null && dataTable.Rows.Count > 0)
 					{
 						int defaultIndex = 0;

@@ -196,9 +196,10 @@ namespace EvtaNo.BNCSUI
                     if (clsVariables.gstrOWSClientType == "NR")
                     {
                         short iSettlementType = clsBALCommon.gobjclsFunction.decodeSettlementtype(cboSettType.Text.Trim());
-                        strQryString = "SELECT EDD_AC_NO FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + Convert.ToString(item).Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '" + iSettlementType + "' ";
+                        strQryString = "SELECT EDD_AC_NO FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + Convert.ToString(item).Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '" + iSettlementType + "' AND EDD_EM_ENTITY_ID = @ClientId";
+                        object[] clientParam = { txtClientId.Text.Trim() };
                         DataTable dtMaster = new DataTable();
-                        dtMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQryString);
+                        dtMaster = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmMFSIPSWPOrderEntry_DPAccountsNR", strQryString, ref clientParam);
 
                         if (dtMaster is object && dtMaster.Rows.Count > 0)
                         {
@@ -210,9 +211,10 @@ namespace EvtaNo.BNCSUI
                     }
                     else
                     {
-                        strQryString = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + Convert.ToString(item).Replace("'", "''") + "') AND EDD_AC_STATUS = 'E'";
+                        strQryString = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + Convert.ToString(item).Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = @ClientId";
+                        object[] clientParam = { txtClientId.Text.Trim() };
                         DataTable dtMaster = new System.Data.DataTable();
-                        dtMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQryString);
+                        dtMaster = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmMFSIPSWPOrderEntry_DPAccounts", strQryString, ref clientParam);
 
                         if (dtMaster is object && dtMaster.Rows.Count > 0)
                         {

@@ -570,9 +570,9 @@ namespace EvtaNo.BNCSUI
             try
             {
                 cboDPDetails.Items.Clear();
-                // Non-resident clients only see enabled accounts whose residency status matches
+                // Non-resident clients only see their enabled accounts whose residency status matches
                 // the decoded settlement type, with the first one preselected. Other clients get
-                // the enabled accounts with the one flagged EDD_DEFAULT_AC = 'Y' preselected. If
+                // their enabled accounts with the one flagged EDD_DEFAULT_AC = 'Y' preselected. If
                 // several are flagged, the last one wins, and with none flagged the first row is
                 // used.
                 if (clsVariables.gstrOWSClientType == "NR")
@@ -582,9 +582,10 @@ namespace EvtaNo.BNCSUI
                     // The DP name is inserted into SQL text with single quotes doubled, so a name
                     // such as O'Neil becomes O''Neil inside the literal.
                     str = "SELECT EDD_AC_NO FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" +
-                    cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '"+nndsl.ToString()+"' ";
+                    cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '"+nndsl.ToString()+"' AND EDD_EM_ENTITY_ID = @ClientId";
+                    object[] clientParam = { txtClientId.Text.Trim() };
                     DataTable dt = new DataTable();
-                    dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(str);
+                    dt = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmOrderEntryMF_DPAccountsNR", str, ref clientParam);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         foreach (DataRow row in dt.Rows)
@@ -601,9 +602,10 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     string str = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" +
-                    cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E'";
+                    cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = @ClientId";
+                    object[] clientParam = { txtClientId.Text.Trim() };
                     DataTable dt = new DataTable();
-                    dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(str);
+                    dt = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmOrderEntryMF_DPAccounts", str, ref clientParam);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         int i = 0;

@@ -513,9 +513,10 @@ namespace EvtaNo.BNCSUI
                     // the settlement type. The first matching account is selected.
                     short lnResType = clsBALCommon.gobjclsFunction.decodeSettlementtype(cboSettType.Text.Trim());
                     strSql = "SELECT EDD_AC_NO FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER " +
-                        "WHERE DM_DP_NAME = '" + cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '" + lnResType.ToString() + "' ";
+                        "WHERE DM_DP_NAME = '" + cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '" + lnResType.ToString() + "' AND EDD_EM_ENTITY_ID = @ClientId";
+                    object[] clientParam = { txtClientId.Text.Trim() };
                     DataTable rsDetailsTmp = new DataTable();
-                    rsDetailsTmp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                    rsDetailsTmp = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmSwitchOrder_DPAccountsNR", strSql, ref clientParam);
                     if (rsDetailsTmp != null && rsDetailsTmp.Rows.Count > 0)
                     {
                         foreach (DataRow row3 in rsDetailsTmp.Rows)
@@ -532,9 +533,10 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     strSql = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER " +
-                        "WHERE DM_DP_NAME = '" + cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E'";
+                        "WHERE DM_DP_NAME = '" + cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = @ClientId";
+                    object[] clientParam = { txtClientId.Text.Trim() };
                     DataTable rsDetailsTmp = new DataTable();
-                    rsDetailsTmp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                    rsDetailsTmp = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmSwitchOrder_DPAccounts", strSql, ref clientParam);
                     if (rsDetailsTmp != null && rsDetailsTmp.Rows.Count > 0)
                     {
                         v = 0;
