@@ -409,14 +409,11 @@ namespace EvtaNo.BNCSUI
                     String strErrorID = IntErrorResp.IntRespHeader.MsgCode.ToString();
                     String strOrderType = IntErrorResp.IntRespHeader.Segment.ToString();
 
-                    // This alert reads its fields from gobjfrmOrderEntryMF, not
-                    // gobjfrmMFDOrderEntryMF, and that form is not null-checked here. If it is not
-                    // loaded, the catch ends the handler after the message label is already set.
-                    string strClientId = clsMain.gobjFrmMdi.gobjfrmOrderEntryMF.txtClientId.Text.Trim();
-                    string strExchange = clsMain.gobjFrmMdi.gobjfrmOrderEntryMF.cboExch.Text.Trim();
-                    string strSchemeID = clsMain.gobjFrmMdi.gobjfrmOrderEntryMF.txtSchID.Text.Trim();
-                    string strTemp = " for " + clsMain.gobjFrmMdi.gobjfrmOrderEntryMF.cboPurcRdm.Text.Trim();
-                    String strAlert = " ORDER NOT SENT : Exchange : " + strExchange + " SchemeID : " + strSchemeID + strTemp + " for Client: " + strClientId + " Reason : " + lblErrMsg.Text.Trim().ToString();
+                    // This alert reads its fields from this form's own controls.
+                    string strClientId = this.txtClientId.Text.Trim();
+                    string strSchemeID = this.txtSchID.Text.Trim();
+                    string strTemp = " for " + this.cboPurcRdm.Text.Trim();
+                    String strAlert = " ORDER NOT SENT : Distribution SchemeID : " + strSchemeID + strTemp + " for Client: " + strClientId + " Reason : " + lblErrMsg.Text.Trim().ToString();
 
                     strSysMsg = strAlert;
 
