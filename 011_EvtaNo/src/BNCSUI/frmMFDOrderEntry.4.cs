@@ -215,7 +215,7 @@ namespace EvtaNo.BNCSUI
                 cboPurcRdm.Text = "REDEEM";
                 // On a redeem the stored quantity comes from the units column (19); on a purchase
                 // it comes from the amount column (18).
-                clsMain.gobjFrmMdi.gobjfrmMFDOrderEntryMF.lnQtyAmt = Convert.ToDouble(objSpread.ActiveSheet.Cells[Row, 19].Text.ToString());
+                clsMain.gobjFrmMdi.gobjfrmMFDOrderEntryMF.lnQtyAmt = string.IsNullOrEmpty(objSpread.ActiveSheet.Cells[Row, 19].Text) ? 0 : Convert.ToDouble(objSpread.ActiveSheet.Cells[Row, 19].Text.ToString());
                 cboSettType.Text = objSpread.ActiveSheet.Cells[Row, 26].Text.Trim().ToString();
                 cboSettType.Enabled = false;
                 cboPurcRdm.Enabled = false;
@@ -229,6 +229,7 @@ namespace EvtaNo.BNCSUI
                     if (Convert.ToDouble(txtRdmAmt.Text) > 0)
                     {
                         rdAmount.Checked = true;
+                        this.txtRdmAmt.Text = objSpread.ActiveSheet.Cells[Row, 18].Text.ToString();
                     }
                     else
                     {
