@@ -556,7 +556,7 @@ namespace EvtaNo.BNCSUI
         #endregion
         #region SetFolioHolder
         /// <summary>
-        /// Each row writes SelectedText into the combos, so the last row's values are left in the
+        /// Each row writes Text into the combos, so the last row's values are left in the
         /// editable text. The settlement type and holders are then locked.
         /// </summary>
         public void SetFolioForRedeem()
@@ -568,14 +568,14 @@ namespace EvtaNo.BNCSUI
                 DataTable tblFolioForRedeem = clsVariables.tblFolioForRedeemSWPDetails.Copy();
                 for (int gnJCnt = 0; gnJCnt < tblFolioForRedeem.Rows.Count; gnJCnt++)
                 {
-                    this.cboFolio.SelectedText = tblFolioForRedeem.Rows[gnJCnt][0].ToString();
-                    this.cboHolder2.SelectedText = tblFolioForRedeem.Rows[gnJCnt][1].ToString();
-                    this.cboHolder3.SelectedText = tblFolioForRedeem.Rows[gnJCnt][2].ToString();
-                    this.cboSettType.SelectedText = tblFolioForRedeem.Rows[gnJCnt][3].ToString();
-                    this.cboFirstNomineeName.SelectedText = tblFolioForRedeem.Rows[gnJCnt][5].ToString();
-                    this.cboSecondNomineeNme.SelectedText = tblFolioForRedeem.Rows[gnJCnt][6].ToString();
-                    this.cboThirdNomineeName.SelectedText = tblFolioForRedeem.Rows[gnJCnt][7].ToString();
-                    this.cboHolderType.SelectedText = tblFolioForRedeem.Rows[gnJCnt][14].ToString();
+                    this.cboFolio.Text = tblFolioForRedeem.Rows[gnJCnt][0].ToString();
+                    this.cboHolder2.Text = tblFolioForRedeem.Rows[gnJCnt][1].ToString();
+                    this.cboHolder3.Text = tblFolioForRedeem.Rows[gnJCnt][2].ToString();
+                    this.cboSettType.Text = tblFolioForRedeem.Rows[gnJCnt][3].ToString();
+                    this.cboFirstNomineeName.Text = tblFolioForRedeem.Rows[gnJCnt][5].ToString();
+                    this.cboSecondNomineeNme.Text = tblFolioForRedeem.Rows[gnJCnt][6].ToString();
+                    this.cboThirdNomineeName.Text = tblFolioForRedeem.Rows[gnJCnt][7].ToString();
+                    this.cboHolderType.Text = tblFolioForRedeem.Rows[gnJCnt][14].ToString();
 
                 }
                 this.cboHolder2.Enabled = false;
