@@ -391,7 +391,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    fistnomineeDetailsrowsfolio = clsVariables.tblFolioDetails.Select("NomineeName1='" + cboFirstNomineeName.SelectedText.ToString().Trim().Replace("'", "''") + "'");
+                    fistnomineeDetailsrowsfolio = clsVariables.tblFolioDetails.Select("NomineeName1='" + cboFirstNomineeName.Text.ToString().Trim().Replace("'", "''") + "'");
                     if (fistnomineeDetailsrowsfolio.Length != 0)
                     {
                         txtFirstNomineeRel.Visible = true;
@@ -463,7 +463,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    secondnomineeDetailsrowsfolio = clsVariables.tblFolioDetails.Select("NomineeName2='" + cboSecondNomineeNme.SelectedText.ToString().Trim().Replace("'", "''") + "'");
+                    secondnomineeDetailsrowsfolio = clsVariables.tblFolioDetails.Select("NomineeName2='" + cboSecondNomineeNme.Text.ToString().Trim().Replace("'", "''") + "'");
                     if (secondnomineeDetailsrowsfolio.Length != 0)
                     {
                         txtSecondNomineeRel.Visible = true;
@@ -545,7 +545,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    thirdnomineeDetailsrowsfolio = clsVariables.tblFolioDetails.Select("NomineeName3='" + cboThirdNomineeName.SelectedText.ToString().Trim().Replace("'", "''") + "'");
+                    thirdnomineeDetailsrowsfolio = clsVariables.tblFolioDetails.Select("NomineeName3='" + cboThirdNomineeName.Text.ToString().Trim().Replace("'", "''") + "'");
                     if (thirdnomineeDetailsrowsfolio.Length != 0)
                     {
                         txtThirdNomineeRel.Visible = true;

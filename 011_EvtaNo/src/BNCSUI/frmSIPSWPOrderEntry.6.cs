@@ -139,7 +139,7 @@ namespace EvtaNo.BNCSUI
 				}
 				else
 				{
-					array = clsVariables.tblFolioDetails.Select("NomineeName1='" + this.cboFirstNomineeName.SelectedText.ToString().Trim().Replace("'", "''") + "'");
+					array = clsVariables.tblFolioDetails.Select("NomineeName1='" + this.cboFirstNomineeName.Text.ToString().Trim().Replace("'", "''") + "'");
 					if (array.Length != 0)
 					{
 						this.txtFirstNomineeRel.Text = array[0]["NomineeRelation1"].ToString();
@@ -205,7 +205,7 @@ namespace EvtaNo.BNCSUI
 				}
 				else
 				{
-					array = clsVariables.tblFolioDetails.Select("NomineeName2='" + this.cboSecondNomineeNme.SelectedText.ToString().Trim().Replace("'", "''") + "'");
+					array = clsVariables.tblFolioDetails.Select("NomineeName2='" + this.cboSecondNomineeNme.Text.ToString().Trim().Replace("'", "''") + "'");
 					if (array.Length != 0)
 					{
 						this.txtSecondNomineeRel.Text = array[0]["NomineeRelation2"].ToString();
@@ -278,7 +278,7 @@ namespace EvtaNo.BNCSUI
 				}
 				else
 				{
-					array = clsVariables.tblFolioDetails.Select("NomineeName3='" + this.cboThirdNomineeName.SelectedText.ToString().Trim().Replace("'", "''") + "'");
+					array = clsVariables.tblFolioDetails.Select("NomineeName3='" + this.cboThirdNomineeName.Text.ToString().Trim().Replace("'", "''") + "'");
 					if (array.Length != 0)
 					{
 						this.txtThirdNomineeRel.Text = array[0]["NomineeRelation3"].ToString();
