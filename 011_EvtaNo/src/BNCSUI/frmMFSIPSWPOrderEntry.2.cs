@@ -220,6 +220,7 @@ namespace EvtaNo.BNCSUI
                     // other order type, the values already on screen are kept.
                     if (clsVariables.gnOrderType == 1)
                     {
+                        cmbFrequency.Items.Clear();
                         PopulateFrequencyType(lsSchemeId, "SIP");
                         // The start date text has spaces where the parse needs slashes, so they
                         // are swapped before converting. The end date may not fall before the
@@ -240,6 +241,7 @@ namespace EvtaNo.BNCSUI
                 {
                     // XIP always reloads frequencies and details, whatever the order type, and
                     // uses the "SIP" type key in the plan table.
+                    cmbFrequency.Items.Clear();
                     PopulateFrequencyType(lsSchemeId, "SIP");
                     PopulateSchemeDetails("SIP", false);
                 }
