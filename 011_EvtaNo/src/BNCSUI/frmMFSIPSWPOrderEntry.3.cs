@@ -518,7 +518,7 @@ namespace EvtaNo.BNCSUI
                 DateTime dtpEndDateValue = dtpSIPEndDate.Value;
                 // Both dates go through string conversion and are compared by value. An end date
                 // before the start date is rejected.
-                if (Convert.ToDateTime(dtpEndDateValue.ToString()) < Convert.ToDateTime(cboSIPStartDate.Text))
+                if (cboSIPStartDate.Text.Trim() != String.Empty && Convert.ToDateTime(dtpEndDateValue.ToString()) < Convert.ToDateTime(cboSIPStartDate.Text))
                 {
                     lblErrMsg.Text = "Start date cannot be greater than End date.";
                     result = false;
@@ -602,9 +602,10 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                         {
-                            // When no L1 scheme exists for the ISIN, validation ends here with
-                            // result still true. The multiple, period and start-date checks below
-                            // are not run.
+                            // When no L1 scheme exists for the ISIN, the amount above the maximum
+                            // is rejected.
+                            lblErrMsg.Text = "Please enter amount less than or equal to Maximum Amount.";
+                            result = false;
                             return result;
                         }
                     }
@@ -659,7 +660,7 @@ namespace EvtaNo.BNCSUI
             else if (cboSIPSWP.Text == "SWP")
             {
                 DateTime dtpEndDateValue = dtpSIPEndDate.Value;
-                if (Convert.ToDateTime(dtpEndDateValue.ToString()) < Convert.ToDateTime(cboSIPStartDate.Text))
+                if (cboSIPStartDate.Text.Trim() != String.Empty && Convert.ToDateTime(dtpEndDateValue.ToString()) < Convert.ToDateTime(cboSIPStartDate.Text))
                 {
                     lblErrMsg.Text = "Start date cannot be greater than End date.";
                     result = false;
