@@ -231,6 +231,14 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                 }
+                if (lsUBound != 2)
+                {
+                    tmrOrderUnload.Enabled = false;
+                    mbHoldClicked = false;
+                    System.Windows.Forms.MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", System.Windows.Forms.MessageBoxButtons.OK);
+                    btnCancel.Enabled = true;
+                    return;
+                }
                 lStrResponse[0].ToString();
                 lStrResponse[1].ToString();
                 lsInfMsg = lStrResponse[2].ToString();
