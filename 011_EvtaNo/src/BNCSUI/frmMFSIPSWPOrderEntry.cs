@@ -256,7 +256,7 @@ namespace EvtaNo.BNCSUI
                 // range.
                 if (cmbFrequency.Text == "DAILY")
                 {
-                    string lshours = (Convert.ToDateTime(dtpSIPEndDate.Value.ToString()) - Convert.ToDateTime(cboSIPStartDate.Text)).TotalDays.ToString();
+                    string lshours = (Convert.ToDateTime(dtpSIPEndDate.Value.Date.ToString()) - Convert.ToDateTime(cboSIPStartDate.Text)).TotalDays.ToString();
                     MF_REQUEST.Validperiod = Convert.ToInt16(lshours);
                 }
                 else
@@ -326,7 +326,7 @@ namespace EvtaNo.BNCSUI
                 MF_REQUEST.Twiddle();
                 byBuffer = clsBALCommon.RawSerialize(MF_REQUEST);
                 // The buffer is sent before it is returned. If the send throws, the exception is
-                // logged and the method still returns the built buffer.
+                // logged and the method returns null.
                 clsMain.gobjFrmMdi.SendDataToOrs(byBuffer);
                  
             }
@@ -335,6 +335,7 @@ namespace EvtaNo.BNCSUI
                 // All failures are only logged. A null return means the request was never built or
                 // sent.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BRAVEREL_UI, "frmMFSIPSWPOrderEntry", "SendSIPSWPOrderRequest", ex, string.Empty, clsConstantsEnums.EnumCriticality.Low, clsConstantsEnums.EnumRespOutputColor.Black, String.Empty, clsConstantsEnums.EnumRequestType.UIRequest);
+                byBuffer = null;
             }
             return byBuffer;
             #endregion
@@ -413,7 +414,7 @@ namespace EvtaNo.BNCSUI
                 {
                     // This uses the same day-count rule as a new order: the end date minus the
                     // start date in whole days must fit in a short.
-                    string lshours = (Convert.ToDateTime(dtpSIPEndDate.Value.ToString()) - Convert.ToDateTime(cboSIPStartDate.Text)).TotalDays.ToString();
+                    string lshours = (Convert.ToDateTime(dtpSIPEndDate.Value.Date.ToString()) - Convert.ToDateTime(cboSIPStartDate.Text)).TotalDays.ToString();
                     MF_REQUEST.Validperiod = Convert.ToInt16(lshours);
                 }
                 else
@@ -469,6 +470,7 @@ namespace EvtaNo.BNCSUI
                 #endregion
                 //UCC
                 MF_REQUEST.UCC = cboUCC.Text.Trim().PadRight(12).ToCharArray();
+                MF_REQUEST.Folio = cboFolio.Text.Trim().PadRight(17).ToCharArray();
                 #endregion
                 MF_REQUEST.Twiddle();
                 byBuffer = clsBALCommon.RawSerialize(MF_REQUEST);
