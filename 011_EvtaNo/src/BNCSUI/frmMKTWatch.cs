@@ -1069,9 +1069,10 @@ namespace EvtaNo.BNCSUI
             {
                 // Saving replaces the whole table. Every MF_NAV_WATCHLIST row is deleted first,
                 // with no client filter, and then one row is inserted for each non-blank grid row.
-                // If an insert fails, the exception is caught below, and only the rows inserted
-                // before it remain.
+                // If an insert fails, it is logged and the remaining rows are still inserted. The
+                // user is told when any row could not be saved.
                 DeleteNAVWatchList();
+                bool blnAllSaved = true;
 
                 // Blank rows, including the trailing blank row that is always present, are
                 // skipped. Only filled schemes reach the table.
@@ -1092,12 +1093,24 @@ namespace EvtaNo.BNCSUI
                                 SqlText(this.fpsMktWatchSheet.Cells[rowsCount, 1].Text) +
                                 "' )";
 
-                        clsBALCommon.gobjclsFunction.ExecuteNonQuery(sqlMktWatchHead);
+                        try
+                        {
+                            clsBALCommon.gobjclsFunction.ExecuteNonQuery(sqlMktWatchHead);
+                        }
+                        catch (Exception exRow)
+                        {
+                            blnAllSaved = false;
+                            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Security, "frmMKTWatch", "SaveWatchList", exRow);
+                        }
 
                          #endregion
 
                     }
 
+                }
+                if (!blnAllSaved)
+                {
+                    MessageBox.Show("Some schemes could not be saved to NAV WatchList.", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }
             }
             catch (Exception ex)
