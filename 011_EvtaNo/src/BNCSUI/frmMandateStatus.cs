@@ -221,9 +221,9 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     clsMain.gobjFrmMdi.gobjfrmClientList.ClientId = txtClientId.Text.Trim();
-                    // A list form that already exists is switched to APPFRM_CLIENT, so a pick
-                    // reported with that code is not copied by SetClient.
-                    clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.APPFRM_CLIENT;
+                    // A list form that already exists is switched to APPFRM_CLIENT_MF_REDEMPTION,
+                    // so a pick reported with that code is copied by SetClient.
+                    clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.APPFRM_CLIENT_MF_REDEMPTION;
                     // Each reuse adds another SetClient subscription to the same list form.
                     clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent += new frmClientList.SetClient(this.SetClient);
                     clsMain.gobjFrmMdi.gobjfrmClientList.Activate();
@@ -352,6 +352,7 @@ namespace EvtaNo.BNCSUI
                 // when the response handler runs.
                 getHeight(true);
                 InitialiseSpread();
+                mlstMandatestatus = null;
                 SendMandateQryReq();
             }
             else
@@ -407,7 +408,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 // A packet with NoOfRec 0 is not buffered. Packets already
                                 // buffered from earlier 'D' replies stay until a later non-'D'
-                                // packet with records arrives.
+                                // packet with records arrives or View is clicked again.
                                 lblErrMsg.Text = "No Mandate details found for the selected client.";
                             }
                     }
