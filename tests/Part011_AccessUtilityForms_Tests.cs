@@ -524,6 +524,38 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // Manual Fills on a BSE future of lot 500 (in a database of its own): a BSE quantity of 300 is refused as no multiple
+        // of the lot, as on NSE.
+        [Fact]
+        public void ManualFillsRefusesABseQuantityThatIsNoMultipleOfTheLot()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
+                string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "fills" + Path.GetRandomFileName())).FullName;
+                foreach (string script in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database"), "*.sql"))
+                    File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+                clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_F40.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+                try
+                {
+                    clsBALCommon.gobjclsFunction.ExecuteNonQuery("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, INSTRUMENT_NAME, SEM_EXM_EXCH_ID, MKT_LOT) values ('BFUT', 'FUTSTK', 'BSE', 500)");
+                    using (frmManualFills form = new frmManualFills(new clsSocketLayer(), new BlotterSnapShot { Exchange = "BSE", InstrumentType = "FUTSTK", SecurityId = "BFUT" }))
+                    {
+                        form.Show();
+                        Find<TextBox>(form, "txtBSEQuantity").Text = "300";
+                        Find<TextBox>(form, "txtBSEPrice").Text = "2400";
+                        Find<Button>(form, "btnFills").PerformClick();
+                        Assert.Equal("Quantity Not a multiple of lot size", Find<Label>(form, "lblErrMsg").Text);
+                    }
+                }
+                finally
+                {
+                    clsBALCommon.gobjSqlLiteDB = database;
+                    try { Directory.Delete(dir, true); } catch (IOException) { }
+                }
+            });
+        }
+
         [Fact]
         public void OptionCalculatorShowsTheGreeksAndTheImpliedVolatilityOfAPremium()
         {

@@ -258,6 +258,12 @@ namespace EvtaNo.BNCSUI
                         txtBSEPrice.Focus();
                         return;
                     }
+                    if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBSEQuantity.Text) % _marketLot != 0)
+                    {
+                        lblErrMsg.Text = "Quantity Not a multiple of lot size";
+                        txtBSEQuantity.Focus();
+                        return;
+                    }
                     if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBSEPrice.Text) > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(txtBSEQuantity.Text) == 0)
                     {
                         lblErrMsg.Text = "Enter the Quantity";
@@ -340,6 +346,12 @@ namespace EvtaNo.BNCSUI
                     if (bsePriceIncremental <= 0)
                     {
                         lblErrMsg.Text = " Error in calculation of BSE Price";
+                        return;
+                    }
+                    if (bseQuantityIncremental % _marketLot != 0)
+                    {
+                        lblErrMsg.Text = "Error in calculation of BSE Lot Size";
+                        txtBSEQuantity.Focus();
                         return;
                     }
                 }
@@ -1140,6 +1152,8 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
+                _socketLayer.TC_INT_MANUAL_FILL_RESP -= _socketLayer_TC_INT_MANUAL_FILL_RESP;
+                _socketLayer.TC_INT_ERROR_RSP_Received -= _socketLayer_TC_INT_ERROR_RSP_Received;
                 clsUICommon.Win32Helper.SetForegroundWindow(Handle);
                 clsMain.gobjFrmMdi.ReleaseMyForm(this);
             }
