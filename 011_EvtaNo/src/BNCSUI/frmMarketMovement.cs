@@ -1004,7 +1004,7 @@ namespace EvtaNo.BNCSUI
 
                 if (clsBALCommon.gobjclsVariable.coll_FUTURES[cboInstType.Text] == true)
                 {
-                    txtStrikePrice.Enabled = true;
+                    txtExpiryDt.Enabled = true;
                 }
                 else if (clsBALCommon.gobjclsVariable.coll_OPTIONS[cboInstType.Text] == true)
                 {
