@@ -2519,6 +2519,8 @@ namespace EvtaNo.BNCSUI
             else
             {
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.enumForm = clsConstantsEnums.EnumForms.MarketWatch;
+                clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent -=
+                                new frmSecurityList.SetSecurityData(gobjfrmSecurityList_SetSecurityDataSent);
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent +=
                                 new frmSecurityList.SetSecurityData(gobjfrmSecurityList_SetSecurityDataSent);
                 if (mktSnapShot.SecurityID != "")

@@ -49,6 +49,7 @@ namespace EvtaNo.BNCSUI
 				else
 				{
 					clsMain.gobjFrmMdi.gobjfrmSecurityList.enumForm = clsConstantsEnums.EnumForms.MarketByPrice;
+					clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent -= new frmSecurityList.SetSecurityData(SetSecurity);
 					clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent += new frmSecurityList.SetSecurityData(SetSecurity);
 					clsMain.gobjFrmMdi.gobjfrmSecurityList.Exchange = "";
 					clsMain.gobjFrmMdi.gobjfrmSecurityList.Symbol = txtSecurityId.Text.Trim();
