@@ -64,10 +64,10 @@ namespace EvtaNo.BNCSUI
             MarketWatchSnapShot lcurrentRow = lobjMarketWatch.mwControl1.GetDetailsOfCurrentRow();
             if ((lcurrentRow.SecurityName != string.Empty) && (lcurrentRow.SecurityName != null))
             {
-                cboMktTpe.Text = lcurrentRow.MktType;
                 // Changing the exchange fires cboExchId_SelectedIndexChanged, which reloads market
                 // types and instruments.
                 cboExchId.Text = lcurrentRow.ExchID;
+                cboMktTpe.Text = lcurrentRow.MktType;
                 cboInstId.Text = lcurrentRow.InstrumentType;
                 // Setting the text fires txtSecurityId_TextChanged. That loads expiries and, for
                 // options, option types and strikes, so the assignments below find their items.
@@ -488,6 +488,7 @@ namespace EvtaNo.BNCSUI
             else if (e.KeyCode == Keys.Escape)
             {
                 Close();
+                clsMain.gobjFrmMdi.gobjfrmMask = null;
             }
         }
 
