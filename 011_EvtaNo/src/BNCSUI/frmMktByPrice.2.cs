@@ -648,6 +648,10 @@ namespace EvtaNo.BNCSUI
                     this.lblErrMsg.Text = clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmMktByPrice_InvalidSecID");
                     return false;
                 }
+                mstrBSEIntSecID = string.Empty;
+                mstrBSEExchSecID = string.Empty;
+                mstrNSEIntSecID = string.Empty;
+                mstrNSEExchSecID = string.Empty;
                 // Each row overwrites mstrSelSec, so the last row decides the result. A trailing
                 // row for an exchange other than NSE or BSE clears it even when an earlier row
                 // matched.
