@@ -343,6 +343,8 @@ namespace EvtaNo.BNCSUI
 						// one record. Monitor.Exit is at the end of this block, and both calls
 						// must stay paired.
 						Monitor.Enter(mbpThread);
+						try
+						{
 						t = 0;
 						// The grids show five price levels in rows 0 to 4. Row 5 is kept for the
 						// totals written after the loop.
@@ -471,7 +473,11 @@ namespace EvtaNo.BNCSUI
 							fpNSESell_Sheet1.Cells[5, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(totalPriceSell / TotalSellQty), mintDecimalCount);
 						}
 
-						Monitor.Exit(mbpThread);
+						}
+						finally
+						{
+							Monitor.Exit(mbpThread);
+						}
 					}
 				}
 
