@@ -117,6 +117,10 @@ namespace EvtaNo.BNCSUI
                             tvnRootNode.Tag = _mcOI;
 
                             dtDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT OIB_CLORD_ID,OIB_CLIENT_ID,OIB_COMB_EXPDATE,OIB_SECURITY_ID,OIB_INSTRUMENT,OIB_SYMBOL,OIB_EXPDATE,OIB_STRIKE_PRICE,OIB_OPTION_TYPE,OIB_SIDE from ORDER_INSTRUCTION where OIB_SL_NO = (Select max(OIB_SL_NO) from ORDER_INSTRUCTION A where A.OIB_INT_ORDINSTRUCT_ID = " + drOI["OS_InternalRefId"].ToString() + " and A.OIB_STATUS = \'Dealing\')" + "and OIB_INT_ORDINSTRUCT_ID = " + drOI["OS_InternalRefId"].ToString());
+                            if (dtDetails == null || dtDetails.Rows.Count == 0)
+                            {
+                                continue;
+                            }
 
                             tvnRootNode.Text = drOI["OS_InternalRefId"].ToString() + " ( " + dtDetails.Rows[0]["OIB_CLORD_ID"].ToString() + ")";
                             tvnRootNode.SelectedImageIndex = 1;
@@ -241,6 +245,10 @@ namespace EvtaNo.BNCSUI
                             tvnRootNode.Tag = _mcOI;
 
                             dtDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT OIB_CLORD_ID,OIB_CLIENT_ID,OIB_COMB_EXPDATE,OIB_SECURITY_ID,OIB_INSTRUMENT,OIB_SYMBOL,OIB_EXPDATE,OIB_STRIKE_PRICE,OIB_OPTION_TYPE,OIB_SIDE from ORDER_INSTRUCTION where OIB_SL_NO = (Select max(OIB_SL_NO) from ORDER_INSTRUCTION A where A.OIB_INT_ORDINSTRUCT_ID = " + drOINumber["OS_InternalRefId"].ToString() + " and A.OIB_STATUS = \'Dealing\')" + "and OIB_INT_ORDINSTRUCT_ID = " + drOINumber["OS_InternalRefId"].ToString());
+                            if (dtDetails == null || dtDetails.Rows.Count == 0)
+                            {
+                                continue;
+                            }
 
                             tvnRootNode.Text = drOINumber["OS_InternalRefId"].ToString() + " ( " + dtDetails.Rows[0]["OIB_CLORD_ID"].ToString() + ")";
                             tvnRootNode.SelectedImageIndex = 1;
@@ -448,8 +456,8 @@ namespace EvtaNo.BNCSUI
                         if (gbModify.Visible == true)
                         {
                             txtMQty.Text = fpsModCanSlice_Sheet1.Cells[fpsModCanSlice_Sheet1.ActiveRowIndex, miQTY].Text;
-                            int miPrice;
-                            if (Int32.TryParse(fpsModCanSlice_Sheet1.Cells[fpsModCanSlice_Sheet1.ActiveRowIndex, miPRICE].Text.ToString(), out miPrice))
+                            decimal miPrice;
+                            if (Decimal.TryParse(fpsModCanSlice_Sheet1.Cells[fpsModCanSlice_Sheet1.ActiveRowIndex, miPRICE].Text.ToString(), out miPrice))
                             {
                                 txtMPrice.Text = miPrice.ToString();
                             }
