@@ -97,14 +97,13 @@ namespace EvtaNo.BNCSUI
                         {
                             return false;
                         }
-                        // Integer division on both sides: whole lots per slice, spread evenly.
-                        // With 2 lots over 3 slices this is 0, so the even share is zero and only
-                        // the leftover below is taken.
-                        double lsullotqty = extraMktLot / ldquantity;
+                        // Lots per slice, spread evenly; the even share below keeps whole lots only.
+                        // With 2 lots over 3 slices the even share is zero, so only the leftover
+                        // below is taken.
+                        double lsullotqty = (double)extraMktLot / ldquantity;
                         double lsremainingqty = (extraMktLot / ldquantity) * mktLot;
-                        // The result of an integer division is already whole, so this test never
-                        // sees a fraction. The else branch always runs and the leftover starts at
-                        // zero.
+                        // When the lots do not split evenly, the leftover is the part of the
+                        // excess not covered by the even share; otherwise it starts at zero.
                         if (Math.Round(lsullotqty) != lsullotqty)
                         {
                             lsullotqty = overdays - (lsremainingqty * ldquantity);
@@ -117,6 +116,7 @@ namespace EvtaNo.BNCSUI
                         // each slice in turn. Each slice is reduced only when its quantity can
                         // cover it; otherwise the slice is zeroed and its shortfall goes into the
                         // leftover.
+                        double lspassullot = -1;
                         for (int idx = 0; idx < ldquantity; idx++)
                         {
                             // Stops once nothing is left to take, either as an even share or as a
@@ -168,13 +168,14 @@ namespace EvtaNo.BNCSUI
                             // While a leftover remains after the last slice, idx is set to -1 so
                             // the loop increment restarts it at 0. On that second pass only the
                             // single-lot leftover is taken, because the even share is zeroed. If
-                            // no slice can ever cover the leftover, this can keep cycling.
+                            // a pass takes nothing, the loop stops instead of restarting.
                             if (lsullotqty > 0)
                             {
-                                if (idx >= ldquantity - 1)
+                                if (idx >= ldquantity - 1 && lsullotqty != lspassullot)
                                 {
                                     idx = -1;
                                     lsremainingqty = 0;
+                                    lspassullot = lsullotqty;
                                 }
                             }
                         }
