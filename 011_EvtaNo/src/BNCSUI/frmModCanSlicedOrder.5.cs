@@ -23,14 +23,15 @@ namespace EvtaNo.BNCSUI
             {
                 lstrQry = "SELECT OS_SERIAL_NO,OS_INTERNALREFID, OS_CLIENT_ID, OS_EXCH_ID,OS_SEM_SMST_SECURITY_ID,OS_INSTRUMENT_NAME,OS_SYMBOL,OS_EXPIRY_DATE,OS_STRIKE_PRICE,OS_OPTION_TYPE,OS_BUY_SELL_IND,OS_QTY_ORIGINAL,OS_QTY_DISC,OS_ORDER_PRICE,OS_ORDER_LIMIT_PRICE,OS_ORDER_TIME,OS_SLICE_TYPE,OS_DIRECT_SEND,OS_COMB_EXPDATE,OS_TIME_INTERVAL,OS_VT_POPUP_APPEAR FROM ORDER_SLICING ";
 
-                if (cboExchange.Text == "ALL")
+                string lstrExchangeText = (string)cboExchange.Invoke(new Func<string>(() => cboExchange.Text));
+                if (lstrExchangeText == "ALL")
                 {
                     string lstrQryChr = "%";
                     lstrQry = lstrQry + "WHERE OS_EXCH_ID LIKE '" + lstrQryChr + "'";
                 }
                 else
                 {
-                    string lstrExchange = cboExchange.Text.Replace("'", "''");
+                    string lstrExchange = lstrExchangeText.Replace("'", "''");
                     lstrQry = lstrQry + "WHERE OS_EXCH_ID = '" + lstrExchange + "'";
                 }
 
@@ -151,7 +152,7 @@ namespace EvtaNo.BNCSUI
 
                         if (RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Search_Decimal(lstrTimeInterval) != -1)
                         {
-                            string lstrIntervalSec = lstrTimeInterval.Substring(0, RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Search_Decimal(lstrTimeInterval));
+                            string lstrIntervalSec = lstrTimeInterval.Substring(RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Search_Decimal(lstrTimeInterval) - 1);
                             lstrIntervalSec = Convert.ToString(double.Parse(lstrIntervalSec) * 100);
                             double intervalSeconds = double.Parse(lstrTimeInterval.Substring(0, RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Search_Decimal(lstrTimeInterval) - 1)) * 60.0 + double.Parse(lstrIntervalSec); ;
                             strIntervalSeconds = ldtOrderTime.AddSeconds(intervalSeconds).ToString("HH:mm:ss");
