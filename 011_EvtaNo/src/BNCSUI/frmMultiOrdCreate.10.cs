@@ -409,11 +409,11 @@ namespace EvtaNo.BNCSUI
                 // Example: NSE quantity 1000 with size 300 shows 30.00%.
                 double dper = dtemp / dtemp1 * 100;
                 txtPTPerNSE.Text = dper.ToString("0.00");
-                // In both branches the count is the quotient truncated toward zero. Example: 1000
-                // / 300 gives 3 orders, and the leftover 100 is not counted.
+                // A remainder adds one more order so the last, smaller order is counted. Example:
+                // 1000 / 300 gives 4 orders, the last one for the leftover 100.
                 if (dtemp1 % dtemp > 0)
                 {
-                    lTemp = (long)(dtemp1 / dtemp);
+                    lTemp = (long)(dtemp1 / dtemp) + 1;
                     txtPTNoOrdNSE.Text = lTemp.ToString();
                 }
                 else
@@ -460,7 +460,7 @@ namespace EvtaNo.BNCSUI
                 txtPTPerBSE.Text = dper.ToString("0.00");
                 if (dtemp1 % dtemp > 0)
                 {
-                    lTemp = (long)(dtemp1 / dtemp);
+                    lTemp = (long)(dtemp1 / dtemp) + 1;
                     txtPTNoOrdBSE.Text = lTemp.ToString();
                 }
                 else
