@@ -604,7 +604,7 @@ namespace EvtaNo.BNCSUI
                         if (Regex.IsMatch(e.KeyChar.ToString(), "[0-9]"))
                         {
                             string strVal = txtPTNsePer.Text + e.KeyChar.ToString();
-                            if (clsBALCommon.gobjclsFunction.ConvertToDouble(strVal) <= 100)
+                            if (!e.Handled && clsBALCommon.gobjclsFunction.ConvertToDouble(strVal) <= 100)
                             {
                                 e.Handled = false;
                             }
