@@ -67,7 +67,7 @@ namespace EvtaNo.BNCSUI
                     // The 100 cap is tested on the current text with the key appended at the end,
                     // whatever the caret position. Example: "10" plus '0' gives 100 and is
                     // allowed, "10" plus '1' gives 101 and is blocked.
-                    if (txtPTBsePer.Text.Length > 0 )
+                    if (txtPTBsePer.Text.Length > 0 && !e.Handled)
                     {
                         if (Regex.IsMatch(e.KeyChar.ToString(), "[0-9]"))
                         {
@@ -148,7 +148,7 @@ namespace EvtaNo.BNCSUI
                     {
                         // Convert.ToInt32 throws on non-integer text; the exception is logged by
                         // the catch below and the field keeps its previous value.
-                        txtDQAbsP.Text = Convert.ToInt32(txtDQPerP.Text) * 0.01 * Convert.ToInt32(txtOrdQty.Text) < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerP.Text) * 0.01 * Convert.ToInt32(txtOrdQty.Text))));
+                        txtDQAbsP.Text = Convert.ToInt32(txtDQPerP.Text) * 0.01 * Convert.ToInt32(txtOrdQty.Text) < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerP.Text) * (double)Convert.ToInt32(txtOrdQty.Text) / 100)));
                     }
                     else if (txtOrdQty.Text == string.Empty)
                     {
@@ -159,7 +159,7 @@ namespace EvtaNo.BNCSUI
                 {
                     if (txtDQPerPQ.Text != string.Empty && txtPQOrdQty.Text != string.Empty)
                     {
-                        txtDQAbsPQ.Text = Convert.ToInt32(txtDQPerPQ.Text) * 0.01 * Convert.ToInt32(txtPQOrdQty.Text) < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPQ.Text) * 0.01 * Convert.ToInt32(txtPQOrdQty.Text))));
+                        txtDQAbsPQ.Text = Convert.ToInt32(txtDQPerPQ.Text) * 0.01 * Convert.ToInt32(txtPQOrdQty.Text) < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPQ.Text) * (double)Convert.ToInt32(txtPQOrdQty.Text) / 100)));
                     }
                     else if (txtPQOrdQty.Text == string.Empty)
                     {
@@ -170,7 +170,7 @@ namespace EvtaNo.BNCSUI
                 {
                     if (txtDQPerPT.Text != string.Empty && txtPTOrdNSE.Text != string.Empty)
                     {
-                        txtDQNseAbsPT.Text = Convert.ToInt32(txtDQPerPT.Text) * 0.01 * Convert.ToInt32(txtPTOrdNSE.Text) < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPT.Text) * 0.01 * Convert.ToInt32(txtPTOrdNSE.Text))));
+                        txtDQNseAbsPT.Text = Convert.ToInt32(txtDQPerPT.Text) * 0.01 * Convert.ToInt32(txtPTOrdNSE.Text) < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPT.Text) * (double)Convert.ToInt32(txtPTOrdNSE.Text) / 100)));
                     }
                     else if (txtPTOrdNSE.Text == string.Empty)
                     {
@@ -179,7 +179,7 @@ namespace EvtaNo.BNCSUI
 
                     if (txtDQPerPT.Text != string.Empty && txtPTOrdBSE.Text != string.Empty)
                     {
-                        txtDQBseAbsPT.Text = Convert.ToInt32(txtDQPerPT.Text) * 0.01 * Convert.ToInt32(txtPTOrdBSE.Text) < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPT.Text) * 0.01 * Convert.ToInt32(txtPTOrdBSE.Text))));
+                        txtDQBseAbsPT.Text = Convert.ToInt32(txtDQPerPT.Text) * 0.01 * Convert.ToInt32(txtPTOrdBSE.Text) < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPT.Text) * (double)Convert.ToInt32(txtPTOrdBSE.Text) / 100)));
                     }
                     else if (txtPTOrdBSE.Text == string.Empty)
                     {
@@ -211,7 +211,7 @@ namespace EvtaNo.BNCSUI
                     if (txtDQPerP.Text != string.Empty)
                     {
                         //bug 249
-                        strValPCent = Convert.ToInt32(txtDQPerP.Text) * 0.01 * OrdQty < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerP.Text) * 0.01 * OrdQty)));
+                        strValPCent = Convert.ToInt32(txtDQPerP.Text) * 0.01 * OrdQty < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerP.Text) * OrdQty / 100)));
 
                     }
                     else
@@ -224,7 +224,7 @@ namespace EvtaNo.BNCSUI
                     if (txtDQPerPQ.Text != string.Empty)
                     {
                         //bug 249
-                        strValPCent = Convert.ToInt32(txtDQPerPQ.Text) * 0.01 * OrdQty < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPQ.Text) * 0.01 * OrdQty)));
+                        strValPCent = Convert.ToInt32(txtDQPerPQ.Text) * 0.01 * OrdQty < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPQ.Text) * OrdQty / 100)));
 
                     }
                     else
@@ -237,7 +237,7 @@ namespace EvtaNo.BNCSUI
                     if (txtDQPerPT.Text != string.Empty)
                     {
                         //bug 249
-                        strValPCent = Convert.ToInt32(txtDQPerPT.Text) * 0.01 * OrdQty < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPT.Text) * 0.01 * OrdQty)));
+                        strValPCent = Convert.ToInt32(txtDQPerPT.Text) * 0.01 * OrdQty < 1 ? "" : Convert.ToString(Math.Ceiling((Convert.ToInt32(txtDQPerPT.Text) * OrdQty / 100)));
 
                     }
                     else

@@ -2617,7 +2617,7 @@ namespace EvtaNo.BNCSUI
             {
                 try
                 {
-                    strQTY = (discQty * 0.01 * QtyOriginal) < 1 ? (Convert.ToString(Convert.ToDouble(0))) : Convert.ToString((Convert.ToDouble(Math.Ceiling(discQty * 0.01 * QtyOriginal))));
+                    strQTY = (discQty * 0.01 * QtyOriginal) < 1 ? (Convert.ToString(Convert.ToDouble(0))) : Convert.ToString((Convert.ToDouble(Math.Ceiling(discQty * QtyOriginal / 100))));
                 }
                 catch (Exception eMsg)
                 {
