@@ -256,7 +256,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else
                                 {
-                                    lsNSECustodianID = mTblCustomerInfo.Rows[0]["NSE_Eq_Custodian_Id"].ToString();
+                                    lsNSECustodianID = mTblCustomerInfo.Rows[0]["NSE_Drv_Custodian_Id"].ToString();
                                 }
                             }
                         }
@@ -341,7 +341,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else
                                 {
-                                    lsNSECustodianID = mTblCustomerInfo.Rows[0]["NSE_Eq_Custodian_Id"].ToString();
+                                    lsNSECustodianID = mTblCustomerInfo.Rows[0]["NSE_Drv_Custodian_Id"].ToString();
                                 }
                             }
                         }
@@ -594,9 +594,11 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception Ex)
             {
-                // Any exception stops the remaining rows. The worker still completes as not
-                // cancelled, so the outstanding-quantity refresh still runs.
+                // Any exception stops the remaining rows. The user is told and the worker
+                // completes as cancelled, so the window stays open.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.GUI, string.Empty, "tmrMultiOrd_Tick", Ex, string.Empty, clsConstantsEnums.EnumCriticality.Debug, clsConstantsEnums.EnumRespOutputColor.Red, DateTime.Now.ToString(), clsConstantsEnums.EnumRequestType.None);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Sending orders stopped: " + Ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                e.Cancel = true;
             }
         }
         
