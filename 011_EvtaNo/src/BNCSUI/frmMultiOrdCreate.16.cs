@@ -306,7 +306,7 @@ namespace EvtaNo.BNCSUI
                             transCode = -4402;
                         }
                         productId = txtProductID.Text;
-                        if (clsConstantsEnums.ProductValues.ContainsValue(productId))
+                        if (clsConstantsEnums.ProductValues.ContainsKey(productId))
                         {
                             productId = clsConstantsEnums.ProductValues[txtProductID.Text];
                         }
@@ -438,7 +438,7 @@ namespace EvtaNo.BNCSUI
                             dtpOITime = dtExchTime;
                             if (cboVTExchForSend.Text == "ALL")
                             {
-                                if ((cboExchange.Text != "NSE") && (txtInstrument.Text == "EQUITY"))
+                                if ((cboExchange.Text == "NSE") && (txtInstrument.Text == "EQUITY"))
                                 {
                                     dtpOITime = dtExchTime.AddSeconds(clsVariables.ExchUserDetail[0].ExchOffset);
                                 }
@@ -537,7 +537,7 @@ namespace EvtaNo.BNCSUI
                                         ordSeg = clsBALCommon.gobjclsFunction.ConvertToLong(clsBALCommon.gobjclsFunction.ConvertTime2Seconds(Convert.ToDateTime(strTime)).ToString());
                                     }
                                 }
-                                VtBaseVolExch = cboVTExchForSend.Text;
+                                VtBaseVolExch = cboVTExchForBaseVol.Text;
                             }
                             if (txtInstrument.Text == "EQUITY")
                             {
