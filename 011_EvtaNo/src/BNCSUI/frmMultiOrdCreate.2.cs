@@ -136,7 +136,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 // A window shorter than 15 seconds leaves the result at 0.
-                if (_retSliceMinutes >= 15)
+                if (_retSliceMinutes >= 15 && _minutes != 0)
                 {
                     // The +1 counts the slice at the From time itself. For example, 3600 s / 150 s
                     // = 24, plus 1 gives 25 slices.

@@ -78,7 +78,7 @@ namespace EvtaNo.BNCSUI
                     timeIntervelForSOTRefer = clsBALCommon.gobjclsFunction.ConvertToLong(txtPTTimeInt.Text) * 60;
                 }
 
-                if (minusResult >= 15)
+                if (minusResult >= 15 && timeIntervelForSOTRefer != 0)
                 {
                     noOfTimeSlices = (long)((minusResult / timeIntervelForSOTRefer)) + 1;
                 }
