@@ -220,7 +220,7 @@ namespace EvtaNo.BNCSUI {
                             this.txtPrice.Focus();
                             return validateOrderSuccess;
                         }
-                        if (Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPrice.Text)) * 100.0d % 5.0d != 0.0d) {
+                        if (Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPrice.Text) * 100.0d) % 5.0d != 0.0d) {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Price is not in tick size", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             this.txtPrice.Text = "";
                             this.txtPrice.Focus();
@@ -239,7 +239,7 @@ namespace EvtaNo.BNCSUI {
                             this.txtInc.Focus();
                             return validateOrderSuccess;
                         }
-                        if (this.rdbVal.Checked && clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtInc.Text) * 100.0d % 5.0d != 0.0d) {
+                        if (this.rdbVal.Checked && Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtInc.Text) * 100.0d) % 5.0d != 0.0d) {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Increment is not in tick size", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             this.txtInc.Text = "";
                             // Clears the shown percent/value label so it does not keep describing
@@ -257,7 +257,7 @@ namespace EvtaNo.BNCSUI {
                             this.txtDec.Focus();
                             return validateOrderSuccess;
                         }
-                        if (this.rdbVal.Checked && clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtDec.Text) * 100.0d % 5.0d != 0.0d) {
+                        if (this.rdbVal.Checked && Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtDec.Text) * 100.0d) % 5.0d != 0.0d) {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Decrement is not in tick size", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             this.txtDec.Text = "";
                             this.lblPerVal.Text = "";
@@ -355,7 +355,7 @@ namespace EvtaNo.BNCSUI {
                             this.txtPLimitPrice.Focus();
                             return validateOrderSuccess;
                         }
-                        if(Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPLimitPrice.Text)) * 100 % 5 != 0) {
+                        if(Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPLimitPrice.Text) * 100) % 5 != 0) {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Limit price is not in tick size", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             this.txtPLimitPrice.Text = "";
                             this.txtPLimitPrice.Focus();
@@ -428,10 +428,10 @@ namespace EvtaNo.BNCSUI {
                             this.txtPQPrice.Focus();
                             return validateOrderSuccess;
                         }
-                        if(Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPrice.Text)) * 100.0d % 5.0d != 0.0d) {
+                        if(Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPQPrice.Text) * 100.0d) % 5.0d != 0.0d) {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Price is not in tick size", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
-                            this.txtPrice.Text = "";
-                            this.txtPrice.Focus();
+                            this.txtPQPrice.Text = "";
+                            this.txtPQPrice.Focus();
                             return validateOrderSuccess;
                         }
                     }
@@ -463,7 +463,7 @@ namespace EvtaNo.BNCSUI {
                             this.txtPQPriceInc.Focus();
                             return validateOrderSuccess;
                         }
-                        if(this.rdbPQPriceVal.Checked && clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPQPriceInc.Text) * 100.0d % 5.0d != 0.0d) {
+                        if(this.rdbPQPriceVal.Checked && Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPQPriceInc.Text) * 100.0d) % 5.0d != 0.0d) {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Increment is not in tick size", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             this.txtPQPriceInc.Text = "";
                             this.lblPQPricePerVal.Text = "";
@@ -478,7 +478,7 @@ namespace EvtaNo.BNCSUI {
                             this.txtPQPriceDec.Focus();
                             return validateOrderSuccess;
                         }
-                        if(this.rdbPQPriceVal.Checked && clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPQPriceDec.Text) * 100.0d % 5.0d != 0.0d) {
+                        if(this.rdbPQPriceVal.Checked && Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPQPriceDec.Text) * 100.0d) % 5.0d != 0.0d) {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Decrement is not in tick size", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             this.txtPQPriceDec.Text = "";
                             this.lblPQPricePerVal.Text = "";
@@ -532,7 +532,7 @@ namespace EvtaNo.BNCSUI {
                             this.txtPQLimitPrice.Focus();
                             return validateOrderSuccess;
                         }
-                        if(Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPQLimitPrice.Text)) * 100 % 5 != 0) {
+                        if(Math.Round(clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPQLimitPrice.Text) * 100) % 5 != 0) {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Limit price is not in tick size", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             this.txtPQLimitPrice.Text = "";
                             this.txtPQLimitPrice.Focus();
