@@ -369,7 +369,7 @@ namespace EvtaNo.BNCSUI
                                     }
                                     if (qty_lot == 0)
                                     {
-                                        fpsMainSheet.Cells[rowIndex, 0, rowIndex1, (fpsMainSheet.Columns.Count - 1)].Text = string.Empty;
+                                        fpsMainSheet.Cells[rowIndex, 0, rowIndex, (fpsMainSheet.Columns.Count - 1)].Text = string.Empty;
                                         clsBALCommon.gobjclsFunction.MessageBoxShow("No. Of Orders Generated is " + i_qty.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                                         return;
                                     }
@@ -549,10 +549,11 @@ namespace EvtaNo.BNCSUI
                                     // back one, so the same position is reused.
                                     if (disp_qty == 0)
                                     {
-                                        fpsMainSheet.Rows[i_qty].Remove();
+                                        fpsMainSheet.Rows[rowIndex1].Remove();
                                         s_cnt -= 1;
                                         i_qty -= 1;
-                                        fpsMainSheet.RowCount = i_qty;
+                                        rowIndex1 -= 1;
+                                        fpsMainSheet.RowCount = --rowCount;
                                     }
                                 }
 
@@ -725,10 +726,11 @@ namespace EvtaNo.BNCSUI
 
                                     if (disp_qty == 0)
                                     {
-                                        fpsMainSheet.Rows[i_qty].Remove();
+                                        fpsMainSheet.Rows[rowIndex1].Remove();
                                         s_cnt -= 1;
                                         i_qty -= 1;
-                                        fpsMainSheet.RowCount = i_qty;
+                                        rowIndex1 -= 1;
+                                        fpsMainSheet.RowCount = --rowCount;
                                     }
 
                                 }
@@ -774,7 +776,7 @@ namespace EvtaNo.BNCSUI
                             }
                             if (qty_lot == 0)
                             {
-                                fpsMainSheet.Cells[rowIndex, 0, rowIndex1, (fpsMainSheet.Columns.Count)].Text = string.Empty;
+                                fpsMainSheet.Cells[rowIndex, 0, rowIndex, (fpsMainSheet.Columns.Count - 1)].Text = string.Empty;
                                 clsBALCommon.gobjclsFunction.MessageBoxShow("No. Of Orders Generated is " + i_qty.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return;
                             }
@@ -784,8 +786,8 @@ namespace EvtaNo.BNCSUI
                                 tot_qty = clsBALCommon.gobjclsFunction.ConvertToLong(fpsMainSheet.Cells[i_qty - 1, fpsMainSheet.Columns[col_QUANTITY].Index].Text);
                                 if (tot_qty + qty_lot > 0)
                                 {
-                                    fpsMainSheet.Cells[rowIndex1, fpsMainSheet.Columns[col_QUANTITY].Index].Value = tot_qty + qty_lot;
-                                    fpsMainSheet.Cells[rowIndex1, fpsMainSheet.Columns[col_DISCLOSED_QTY].Index].Value = CalcDiscQty(tot_qty + qty_lot);
+                                    fpsMainSheet.Cells[rowIndex, fpsMainSheet.Columns[col_QUANTITY].Index].Value = tot_qty + qty_lot;
+                                    fpsMainSheet.Cells[rowIndex, fpsMainSheet.Columns[col_DISCLOSED_QTY].Index].Value = CalcDiscQty(tot_qty + qty_lot);
                                 }
                                 fpsMainSheet.Cells[rowIndex, 0, rowIndex, (fpsMainSheet.Columns.Count - 1)].Text = string.Empty;
                                 clsBALCommon.gobjclsFunction.MessageBoxShow("No. Of Orders Generated is " + i_qty.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -823,9 +825,9 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                // The interval value is added here through AddSeconds.
+                                // The interval is whole minutes here, so it is added through AddMinutes.
                                 sec = clsBALCommon.gobjclsFunction.ConvertToLong(txtPTTimeInt.Text) * (s_cnt - 1);
-                                orderTime = orderTime.AddSeconds(sec);
+                                orderTime = orderTime.AddMinutes(sec);
                                 fpsMainSheet.Cells[rowIndex, fpsMainSheet.Columns[col_ORDERTIME].Index].Text = orderTime.ToString(_timeStringFormat);
                                 fpsMainSheet.Cells[rowIndex, fpsMainSheet.Columns[col_ORDERTIMESEC].Index].Text = clsBALCommon.gobjclsFunction.ConvertTime2Seconds(orderTime).ToString();
                             }
@@ -911,7 +913,7 @@ namespace EvtaNo.BNCSUI
                             }
                             if (qty_lot == 0)
                             {
-                                fpsMainSheet.Cells[rowIndex1, 0, i_qty, (fpsMainSheet.Columns.Count)].Text = string.Empty;
+                                fpsMainSheet.Cells[rowIndex1, 0, rowIndex1, (fpsMainSheet.Columns.Count - 1)].Text = string.Empty;
                                 clsBALCommon.gobjclsFunction.MessageBoxShow("No. Of Orders Generated is " + i_qty.ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 return;
                             }
