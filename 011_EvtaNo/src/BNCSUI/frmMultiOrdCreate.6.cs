@@ -171,12 +171,12 @@ namespace EvtaNo.BNCSUI
 
                 // Grows the sheet so that the existing non-empty rows plus llTotalSlice new rows
                 // fit. lnCnt starts one before the first new row, because it is incremented before
-                // each write. lnNewRow starts at the index llTotalSlice - 1 and counts down for
+                // each write. lnNewRow starts at the last new row and counts down for
                 // the strategies that fill from the bottom.
                 lnRow = (fpsMainSheet.RowCount + 1);
                 lnCnt = fpsMainSheet.NonEmptyRowCount - 1;
-                lnNewRow = clsBALCommon.gobjclsFunction.ConvertToInt(llTotalSlice.ToString()) - 1;
-                lnRow = fpsMainSheet.NonEmptyRowCount + lnNewRow + 1;
+                lnNewRow = fpsMainSheet.NonEmptyRowCount + clsBALCommon.gobjclsFunction.ConvertToInt(llTotalSlice.ToString()) - 1;
+                lnRow = lnNewRow + 1;
                 fpsMainSheet.RowCount = lnRow;
                 for (int i = 0; i < llTotalSlice; i++)
                 {
@@ -491,7 +491,7 @@ namespace EvtaNo.BNCSUI
                                     }
                                     if (llQuantity == 0)
                                     {
-                                        fpsMainSheet.Cells[lnNewRow, 0, lnCnt, fpsMainSheet.Columns.Count - 1].Text = string.Empty;
+                                        fpsMainSheet.Cells[lnNewRow, 0, lnNewRow, fpsMainSheet.Columns.Count - 1].Text = string.Empty;
                                         clsBALCommon.gobjclsFunction.MessageBoxShow("No. Of Orders Generated is " + (i).ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                                         return;
                                     }
@@ -560,10 +560,10 @@ namespace EvtaNo.BNCSUI
                                     // than were asked for.
                                     if (llQuantityLot == 0)
                                     {
-                                        fpsMainSheet.Rows[i].Remove();
+                                        fpsMainSheet.Rows[lnCnt].Remove();
                                         llTotalSlice--;
                                         i--;
-                                        fpsMainSheet.RowCount = (i);
+                                        lnCnt--;
                                     }
                                 }
 
@@ -637,10 +637,10 @@ namespace EvtaNo.BNCSUI
                                     llMaxSlice++;
                                     if (llQuantityLot == 0)
                                     {
-                                        fpsMainSheet.Rows[i].Remove();
+                                        fpsMainSheet.Rows[lnCnt].Remove();
                                         llTotalSlice--;
                                         i--;
-                                        fpsMainSheet.RowCount = (i);
+                                        lnCnt--;
                                     }
                                 }
 
@@ -689,7 +689,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 if (llQuantity == 0)
                                 {
-                                    fpsMainSheet.Cells[lnNewRow, 0, lnCnt, fpsMainSheet.Columns.Count].Text = string.Empty;
+                                    fpsMainSheet.Cells[lnNewRow, 0, lnNewRow, fpsMainSheet.Columns.Count - 1].Text = string.Empty;
                                     clsBALCommon.gobjclsFunction.MessageBoxShow("No. Of Orders Generated is " + (i).ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     return;
                                 }
@@ -698,8 +698,8 @@ namespace EvtaNo.BNCSUI
                                     Int64 llPrevQty = clsBALCommon.gobjclsFunction.ConvertToLong(fpsMainSheet.Cells[i - 1, (fpsMainSheet.Columns[col_QUANTITY]).Index].Text);
                                     if (llPrevQty + llQuantity > 0)
                                     {
-                                        fpsMainSheet.Cells[lnCnt, (fpsMainSheet.Columns[col_QUANTITY]).Index].Value = llPrevQty + llQuantity;
-                                        fpsMainSheet.Cells[lnCnt, (fpsMainSheet.Columns[col_DISCLOSED_QTY]).Index].Value = CalcDiscQty(llPrevQty + llQuantity);
+                                        fpsMainSheet.Cells[lnNewRow, (fpsMainSheet.Columns[col_QUANTITY]).Index].Value = llPrevQty + llQuantity;
+                                        fpsMainSheet.Cells[lnNewRow, (fpsMainSheet.Columns[col_DISCLOSED_QTY]).Index].Value = CalcDiscQty(llPrevQty + llQuantity);
                                     }
                                     fpsMainSheet.Cells[lnNewRow, 0, lnNewRow, fpsMainSheet.Columns.Count - 1].Text = string.Empty;
                                     clsBALCommon.gobjclsFunction.MessageBoxShow("No. Of Orders Generated is " + (i).ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -753,7 +753,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 if (llQuantity == 0)
                                 {
-                                    fpsMainSheet.Cells[lnCnt, 0, i, fpsMainSheet.Columns.Count].Text = string.Empty;
+                                    fpsMainSheet.Cells[lnCnt, 0, lnCnt, fpsMainSheet.Columns.Count - 1].Text = string.Empty;
                                     clsBALCommon.gobjclsFunction.MessageBoxShow("No. Of Orders Generated is " + (i).ToString(), MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     return;
                                 }
