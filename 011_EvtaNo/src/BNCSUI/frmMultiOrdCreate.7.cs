@@ -127,6 +127,11 @@ namespace EvtaNo.BNCSUI
         {
             // A response stops the timer only if its sequence number equals the one stored for the
             // order sent from this screen. Responses to other orders leave the timer running.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new MethodInvoker(delegate { OrderResponse(sequence); }));
+                return;
+            }
             if (clsBALCommon.gobjclsVariable.MultiOrdCreateSeqNum == sequence)
             {
                 timerFormUnload.Enabled = false;
@@ -423,7 +428,7 @@ namespace EvtaNo.BNCSUI
            
             // On tab index 3 the VT start time is now plus the exchange offset in seconds.
             // ExchUserDetail[0] is used for NSE equity, [1] for NSE non-equity, [4] for BSE
-            // non-equity, and [5] for everything else.
+            // equity, and [5] for everything else.
             if (tbMultiOrd.SelectedIndex == 3)
             {
                 DateTime ldtOrignDateTime = System.DateTime.Now;
@@ -436,7 +441,7 @@ namespace EvtaNo.BNCSUI
                 {
                     ldtActivateTime = ldtOrignDateTime.AddSeconds(RaldeVia.MiraVex.clsVariables.ExchUserDetail[1].ExchOffset);
                 }
-                else if (cboExchange.Text == "BSE" && txtInstrument.Text != "EQUITY")
+                else if (cboExchange.Text == "BSE" && txtInstrument.Text == "EQUITY")
                 {
                     ldtActivateTime = ldtOrignDateTime.AddSeconds(RaldeVia.MiraVex.clsVariables.ExchUserDetail[4].ExchOffset);
                 }
@@ -464,7 +469,7 @@ namespace EvtaNo.BNCSUI
                 {
                     ldtActivateTime = ldtOrignDateTime.AddSeconds(RaldeVia.MiraVex.clsVariables.ExchUserDetail[1].ExchOffset);
                 }
-                else if (cboExchange.Text == "BSE" && txtInstrument.Text != "EQUITY")
+                else if (cboExchange.Text == "BSE" && txtInstrument.Text == "EQUITY")
                 {
                     ldtActivateTime = ldtOrignDateTime.AddSeconds(RaldeVia.MiraVex.clsVariables.ExchUserDetail[4].ExchOffset);
                 }
