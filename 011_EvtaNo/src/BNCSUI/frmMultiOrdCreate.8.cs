@@ -325,10 +325,9 @@ namespace EvtaNo.BNCSUI
                                     // more slice is counted for the rest.
                                     if (Math.Abs(dbQuantityPerc * lgQty / 100) >= 1)
                                     {
-                                        // The cast binds to the percentage only, so a fractional
-                                        // percentage is truncated before it is applied. Example:
-                                        // 2.5% of 400 uses 2%, giving 408.
-                                        lgQty = lgQty + (long)dbQuantityPerc * lgQty / 100;
+                                        // The percentage is applied to the product before
+                                        // truncation. Example: 2.5% of 400 adds 10, giving 410.
+                                        lgQty = lgQty + (long)(dbQuantityPerc * lgQty / 100);
 
                                     }
                                     else
@@ -341,7 +340,7 @@ namespace EvtaNo.BNCSUI
                                 {
                                     if (txtInstrument.Text != "EQUITY")
                                     {
-                                        lgQty = lgQty + (long)dbQuantityPerc * lgQty / 100;
+                                        lgQty = lgQty + (long)(dbQuantityPerc * lgQty / 100);
                                         // Derivative slices are rounded to lot size after every
                                         // step, so the count follows the rounded quantities.
                                         lgQty = GetQuantityLot(lgQty);
@@ -529,9 +528,9 @@ namespace EvtaNo.BNCSUI
                             }
                             else if (dbQuantityPerc != 0 && lgQuantityByVal == 0)
                             {
-                                // Unlike the counting loop above, the percentage is applied to the
-                                // product before truncation, so the grid quantities can differ
-                                // slightly from the ones used to count orders.
+                                // As in the counting loop above, the percentage is applied to the
+                                // product before truncation, so the grid quantities follow the
+                                // ones used to count orders.
                                 lgTempOrdQty = lgTempOrdQty + (long)(dbQuantityPerc * lgTempOrdQty / 100);
                                 if (txtInstrument.Text != "EQUITY")
                                 {
