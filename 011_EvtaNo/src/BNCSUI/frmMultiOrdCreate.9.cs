@@ -261,10 +261,10 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else
                                 {
-                                    // This derivative branch reads the NSE equity custodian
-                                    // column, not the derivative one. The emptiness check just
-                                    // above only tested the derivative column.
-                                    sClientSettler = dtParticipant.Rows[0]["NSE_Eq_Custodian_Id"].ToString();
+                                    // This derivative branch reads the NSE derivative custodian
+                                    // column, the same one the emptiness check just above
+                                    // tested.
+                                    sClientSettler = dtParticipant.Rows[0]["NSE_Drv_Custodian_Id"].ToString();
                                 }
                             }
                         }
@@ -339,6 +339,7 @@ namespace EvtaNo.BNCSUI
                                 {
                                     if (dtParticipant.Rows[0]["CM_CLIENT_TYPE"].ToString() == "FI")
                                     {
+                                        tmrMultiOrd.Enabled = false;
                                         gobjclsFunction.MessageBoxShow("NSE DRV custodian not found for client ID " + txtClientId.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                         gbPrice.Enabled = true;
                                         gbQty.Enabled = true;
@@ -355,7 +356,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else
                                 {
-                                    sClientSettler = dtParticipant.Rows[0]["NSE_Eq_Custodian_Id"].ToString();
+                                    sClientSettler = dtParticipant.Rows[0]["NSE_Drv_Custodian_Id"].ToString();
                                 }
                             }
                         }

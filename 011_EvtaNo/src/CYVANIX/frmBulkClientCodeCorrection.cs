@@ -108,7 +108,7 @@ namespace EvtaNo.BNCSUI
                                 }
                             }
                             else
-                                strProRdBatchSettler = dtPRORDBATCHDetails.Rows[0]["NSE_Eq_Custodian_Id"].ToString();
+                                strProRdBatchSettler = dtPRORDBATCHDetails.Rows[0]["NSE_Drv_Custodian_Id"].ToString();
                         }
                         // Whatever was derived above, including an empty string, becomes the
                         // settler written to every new row.
