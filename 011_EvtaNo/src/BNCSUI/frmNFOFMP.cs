@@ -260,8 +260,9 @@ namespace EvtaNo.BNCSUI
                         // until its cut-off time on the last day. A value that fails to parse
                         // throws out of the whole loop: rows already written stay in the grid, and
                         // NoOfSchemes is left at 0 because it is assigned only after the loop.
-                        if (Convert.ToDateTime(String.Format("{0:dd MM yyyy}", Convert.ToDateTime(dr["MSM_NFO_TO_DATE"].ToString())) + " " + dr["MSM_NFO_TIME"].ToString()) >= DateTime.Now)
+                        if (Convert.ToDateTime(String.Format("{0:yyyy-MM-dd}", Convert.ToDateTime(dr["MSM_NFO_TO_DATE"].ToString())) + " " + dr["MSM_NFO_TIME"].ToString()) >= DateTime.Now)
                         {
+                            StrExchangeId = string.Empty;
                             // Distribution rows are skipped only when all three hold: the MFD
                             // client privilege is "N", distribution is not allowed, and the user
                             // type is 'O'.
