@@ -184,7 +184,7 @@ namespace EvtaNo.BNCSUI
                             else if (clientType == "NC")
                                 orderSnapshot.proCli = "CLI";
                         } else if (orderSnapshot.proCli != "W") {
-                            orderSnapshot.proCli = "FI";
+                            orderSnapshot.proCli = "PRO";
                             orderSnapshot.clientId = clsBALCommon.gobjclsValidation.GetAccCode(orderSnapshot.clientId);
                         }
                         clsMain.gobjFrmMdi.gobjfrmOrderEntry.mobjOrder.orderMode = MiraVex.clsOrderEntry.EnumOrderMode.Modification;
