@@ -195,63 +195,68 @@ namespace EvtaNo.BNCSUI
             {
                 int i = 0;
 
-                fpNetPosition_Sheet1.RowCount = 4;
+                fpNetPosition_Sheet1.RowCount = 0;
 
                 for (i = 0; i < ldtobj.Rows.Count; i++)
                 {
                     if (clsBALCommon.gobjclsFunction.ConvertToInt(ldtobj.Rows[i]["buy_qty"].ToString()) != 0 ||
                         clsBALCommon.gobjclsFunction.ConvertToInt(ldtobj.Rows[i]["sell_qty"].ToString()) != 0)
                     {
-                        fpNetPosition_Sheet1.RowCount++;
-                        fpNetPosition_Sheet1.Cells[i, 0].Value = ldtobj.Rows[i]["ord_exch_id"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, 1].Value = ldtobj.Rows[i]["ord_client_id"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, 2].Value = ldtobj.Rows[i]["ord_productid"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, 3].Value = ldtobj.Rows[i]["ord_sem_smst_security_id"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, 4].Value = ldtobj.Rows[i]["instrument_name"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, 5].Value = ldtobj.Rows[i]["symbol"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, 6].Value = ldtobj.Rows[i]["option_type"].ToString();
+                        int row = fpNetPosition_Sheet1.RowCount++;
+                        fpNetPosition_Sheet1.Cells[row, 0].Value = ldtobj.Rows[i]["ord_exch_id"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, 1].Value = ldtobj.Rows[i]["ord_client_id"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, 2].Value = ldtobj.Rows[i]["ord_productid"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, 3].Value = ldtobj.Rows[i]["ord_sem_smst_security_id"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, 4].Value = ldtobj.Rows[i]["instrument_name"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, 5].Value = ldtobj.Rows[i]["symbol"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, 6].Value = ldtobj.Rows[i]["option_type"].ToString();
                         if (ldtobj.Rows[i]["expiry_date"].ToString() != string.Empty)
                         {
                             char[] chrExpDate = ldtobj.Rows[i]["expiry_date"].ToString().Replace(' ', '-').ToCharArray();
                             chrExpDate[4] = Char.ToLower(chrExpDate[4]);
                             chrExpDate[5] = Char.ToLower(chrExpDate[5]);
-                            fpNetPosition_Sheet1.Cells[i, 7].Value = clsBALCommon.gobjclsFunction.getString(chrExpDate);
+                            fpNetPosition_Sheet1.Cells[row, 7].Value = clsBALCommon.gobjclsFunction.getString(chrExpDate);
                         }
                         else
                         {
-                            fpNetPosition_Sheet1.Cells[i, 7].Value = ldtobj.Rows[i]["expiry_date"].ToString();
+                            fpNetPosition_Sheet1.Cells[row, 7].Value = ldtobj.Rows[i]["expiry_date"].ToString();
                         }
-                        fpNetPosition_Sheet1.Cells[i, 8].Value = ldtobj.Rows[i]["strike_price"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, 9].Value = ldtobj.Rows[i]["buy_value"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_BUY_QTY].Value = ldtobj.Rows[i]["buy_qty"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_SELL_QTY].Value = "-" + ldtobj.Rows[i]["sell_qty"].ToString();//Changed On 16-05-2017 for bug id 118660
-                        fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_SELL_VALUE].Value = "-" + ldtobj.Rows[i]["sell_value"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_BOOK_TYPE].Value = ldtobj.Rows[i]["ord_btm_book_type"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_BOOK_NO].Value = ldtobj.Rows[i]["ord_acc_code"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_ORD_SETTLEMENT_TYPE].Value = ldtobj.Rows[i]["ORD_CLIENT_SETTLEMENT_TYPE"].ToString();
-                        fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_MUL_FACTOR].Value = ldtobj.Rows[i]["MULTIPLIER_FACTOR"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, 8].Value = ldtobj.Rows[i]["strike_price"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, 9].Value = ldtobj.Rows[i]["buy_value"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, frmNetPosition_mnCOL_NET_BUY_QTY].Value = ldtobj.Rows[i]["buy_qty"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, frmNetPosition_mnCOL_NET_SELL_QTY].Value = "-" + ldtobj.Rows[i]["sell_qty"].ToString();//Changed On 16-05-2017 for bug id 118660
+                        fpNetPosition_Sheet1.Cells[row, frmNetPosition_mnCOL_NET_SELL_VALUE].Value = "-" + ldtobj.Rows[i]["sell_value"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, frmNetPosition_mnCOL_NET_BOOK_TYPE].Value = ldtobj.Rows[i]["ord_btm_book_type"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, frmNetPosition_mnCOL_NET_BOOK_NO].Value = ldtobj.Rows[i]["ord_acc_code"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, frmNetPosition_mnCOL_ORD_SETTLEMENT_TYPE].Value = ldtobj.Rows[i]["ORD_CLIENT_SETTLEMENT_TYPE"].ToString();
+                        fpNetPosition_Sheet1.Cells[row, frmNetPosition_mnCOL_NET_MUL_FACTOR].Value = ldtobj.Rows[i]["MULTIPLIER_FACTOR"].ToString();
 
-                        if (fpNetPosition_Sheet1.Cells[i, fpNetPosition_Sheet1.Columns["ORD_GTC_FLG"].Index].Text != "1")
+                        if (ldtobj.Rows[i]["ORD_GTC_FLG"].ToString().Trim() != "1")
                         {
-                            fpNetPosition_Sheet1.Cells[i, 27].Value = "NA";//Modified On 17-04-2017 FOR Bug Id 117999
+                            fpNetPosition_Sheet1.Cells[row, 27].Value = "NA";//Modified On 17-04-2017 FOR Bug Id 117999
                         }
                         else
                         {
-                            fpNetPosition_Sheet1.Cells[i, 27].Value = ldtobj.Rows[i]["ORD_GOOD_TILL_DATE"].ToString();//Modified On 17-04-2017 FOR Bug Id 117999
+                            fpNetPosition_Sheet1.Cells[row, 27].Value = ldtobj.Rows[i]["ORD_GOOD_TILL_DATE"].ToString();//Modified On 17-04-2017 FOR Bug Id 117999
                         }
                     }
                 }
                 GetPendingOrdersForNetPosition();//Added On 30-11-2017 For Bug Id 123832
 
+                int gridRow = 0;
                 for (i = 0; i < ldtobj.Rows.Count; i++)
                 {
+                    if (clsBALCommon.gobjclsFunction.ConvertToInt(ldtobj.Rows[i]["buy_qty"].ToString()) == 0 &&
+                        clsBALCommon.gobjclsFunction.ConvertToInt(ldtobj.Rows[i]["sell_qty"].ToString()) == 0)
+                        continue;
                     string keystring = ldtobj.Rows[i]["ord_exch_id"].ToString() +
                          clsBALCommon.gobjclsVariable.GetSegment[ldtobj.Rows[i]["instrument_name"].ToString()] + ldtobj.Rows[i]["ord_sem_smst_security_id"].ToString();
-                    double multifactor = clsBALCommon.gobjclsFunction.ConvertToDouble(fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_MUL_FACTOR].Text);
+                    double multifactor = clsBALCommon.gobjclsFunction.ConvertToDouble(fpNetPosition_Sheet1.Cells[gridRow, frmNetPosition_mnCOL_NET_MUL_FACTOR].Text);
                     if (dictM2MLtpValuesNetPos.ContainsKey(keystring))
                     {
-                        fpNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_LTP].Text = dictM2MLtpValuesNetPos[keystring].ToString();
+                        fpNetPosition_Sheet1.Cells[gridRow, frmNetPosition_mnCOL_LTP].Text = dictM2MLtpValuesNetPos[keystring].ToString();
                     }
+                    gridRow++;
                 }
             }
             catch (Exception exc)
