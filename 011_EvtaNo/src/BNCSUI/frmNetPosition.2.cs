@@ -225,7 +225,7 @@ namespace EvtaNo.BNCSUI
                 // equals the packet total set by the header handler, so the header must arrive
                 // before its packets.
                 clsVariables.NoofRecordsRecvMLB += 1;
-                clsMain.gobjFrmMdi.mlstMlbViewResp[Convert.ToInt32(clsVariables.ArrCounternetPositionMlb)] = objLongBinaryStructure;
+                clsMain.gobjFrmMdi.mlstMlbViewResp.Add(objLongBinaryStructure);
                 // This counter is zeroed again once the last packet is in, ready for the next
                 // multi-leg request.
                 clsVariables.ArrCounternetPositionMlbResp++;
@@ -263,10 +263,12 @@ namespace EvtaNo.BNCSUI
                 // Twiddle must run before NoOfPackets and ErrorId are read.
                 objCashMdiHeaderMarginResp.Twiddle();
                 // The header starts a new collection. It sizes the array from NoOfPackets and
-                // zeroes both counters, so a second header arriving mid-stream restarts the count.
+                // zeroes both counters and empties the packet list, so a second header arriving
+                // mid-stream restarts the count.
                 ArrNetPositionmlbresp = new InteractiveStructure.INT_MLB_NET_POSITIONS_RESP[Convert.ToInt32(objCashMdiHeaderMarginResp.NoOfPackets)];
                 clsVariables.ArrCounternetPositionMlbResp = 0;
                 clsVariables.NoofRecordsRecvMLB = 0;
+                clsMain.gobjFrmMdi.mlstMlbViewResp.Clear();
                 // This total is what the packet handler compares against. A header whose
                 // NoOfPackets is 0 means the packet handler never opens the details window for
                 // this request.
