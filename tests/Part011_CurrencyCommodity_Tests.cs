@@ -256,6 +256,52 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A held currency future's net position takes the price of the currency market broadcast of its token (the key was
+        // made of the token, which no position key holds: the positions are keyed by the security master code).
+        [Fact]
+        public void TheNetPositionOfACurrencyFutureTakesTheCurrencyBroadcastsPrice()
+        {
+            Logon();
+            Order("NSE", "FUTCUR", "USDINR", "27/01/2027", "83.5", "1");
+            Pump(() => Query("select * from CDX_ORDERS where ORD_STATUS = 'T'").Rows.Count == 1);
+            // the broadcast layer the book subscribes to at its load (no sockets: the test raises its currency broadcast)
+            FieldInfo bcastField = typeof(frmMDI).GetField("mobjBcastSocketLayer", Any);
+            object savedBcast = bcastField.GetValue(mdi);
+            clsBcastHandlerLayer bcast = (clsBcastHandlerLayer)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer));
+            bcastField.SetValue(mdi, bcast);
+            mdi.Show();
+            Form child = new Form { MdiParent = mdi };
+            child.Show();
+            Pump(() => mdi.ActiveMdiChild == child);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            try
+            {
+                mdi.OpenClientQuery(clsConstantsEnums.EnumQueries.NetPosition, "Net Position Query");
+                Find<ComboBox>(mdi._objfrmClientQuery, "cboSegment").SelectedItem = "CUR";
+                Find<ComboBox>(mdi._objfrmClientQuery, "cboInstrument").Text = "FUTCUR";
+                Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                Pump(() => mdi.gobjfrmNetPosition != null && !mdi.gobjfrmNetPosition.IsDisposed && Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpNetPosition").ActiveSheet.NonEmptyRowCount == 1);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmNetPosition, "fpNetPosition").ActiveSheet;
+                // USDINR27JAN's NSE currency broadcast (token 3101) of a trade at 84.25
+                RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MKT_BCAST cdx = new RaldeVia.DrataVex.BcastLib.BroadcastStructures.INT_MKT_BCAST
+                {
+                    bHeader = new RaldeVia.DrataVex.BcastLib.BroadcastStructures.BCAST_HEADER { ExchID = "NSE" }, NoOfRecords = 1,
+                    MboMbpData = new RaldeVia.DrataVex.BcastLib.BroadcastStructures.SUB_MKT_WATCH_BCAST[84]
+                };
+                cdx.MboMbpData[0].Token_Id = 3101;
+                cdx.MboMbpData[0].LastTradedPrice = 84.25;
+                ((Delegate)typeof(clsBcastHandlerLayer).GetField("OnMKTWatchCdxBcastArrival", Any).GetValue(bcast)).DynamicInvoke(cdx);
+                Assert.Equal(84.25, clsBALCommon.gobjclsFunction.ConvertToDouble(sheet.Cells[0, 28].Text));
+            }
+            finally
+            {
+                mdi.gobjfrmNetPosition?.Close();
+                child.Close();
+                mdi.Hide();
+                bcastField.SetValue(mdi, savedBcast);
+            }
+        }
+
         // A currency future added to a market watch, in the streamer mode of README section 3, shows the relay's prices to the
         // currency's four places (the precision that formats them, DecimalPrecisionCdx, was never set: 83.25 showed as 83).
         [Fact]

@@ -148,11 +148,13 @@ namespace EvtaNo.BNCSUI
                     string strExch = MBP.bHeader.ExchID.Trim().ToString();
 
                     strExchSecuritycode[i] = iSecurityId.ToString();
+                    DataRow[] drSecurity = clsVariables.gdtSEMMaster.Select("SEM_EXCH_SECURITY_ID = '" + iSecurityId.ToString() + "'");
+                    if (drSecurity == null || drSecurity.Length == 0)
+                        continue;
                     string strKey = string.Empty;
-                    // This feed has no master lookup. The key uses segment "F" and the exchange
-                    // token as received, so it only matches SecList keys that were built with that
-                    // same token.
-                    strKey = strExch.Trim() + "F" + strExchSecuritycode[i].Trim();
+                    // The key uses segment "F" and the security master code looked up from the
+                    // exchange token, so it matches the SecList keys.
+                    strKey = strExch.Trim() + "F" + drSecurity[0]["SEM_SMST_SECURITY_ID"].ToString().Trim();
 
                     if (SecList.ContainsKey(strKey)) // check if current security is there in grid
                     {
@@ -628,6 +630,8 @@ namespace EvtaNo.BNCSUI
 
                             if (!SecList.ContainsKey(strKey))
                             {
+                                SecList_Rows.Clear();
+                                SecList_Rows.Add(i);
                                 SecList.Add(strKey, new List<int>(SecList_Rows));
                             }
                             else

@@ -319,11 +319,14 @@ namespace EvtaNo.BNCSUI
                     nInstID = MBP.MboMbpData[nloop].Token_Id;
                     ExchangeId = MBP.bHeader.ExchID.Trim().ToString();
                     tokenidArr[nloop] = nInstID.ToString();
+                    System.Data.DataRow[] arrRow = clsVariables.gdtSEMMaster.Select("SEM_EXCH_SECURITY_ID = '" + nInstID + "'");
+                    if (arrRow.Length == 0)
+                        continue;
                     Key = string.Empty;
-                    // Currency derivative packets skip the master lookup. The key is the header
-                    // exchange id, then "F", then the token. It must match how these positions
-                    // were keyed in SecList.
-                    Key = ExchangeId.Trim() + "F" + tokenidArr[nloop].Trim();
+                    // The key is the header exchange id, then "F", the instrument and the
+                    // security master code looked up from the token, as these positions were
+                    // keyed in SecList.
+                    Key = ExchangeId.Trim() + "F" + arrRow[0]["INSTRUMENT_NAME"].ToString().Trim() + arrRow[0]["SEM_SMST_SECURITY_ID"].ToString().Trim();
                     if (SecList.ContainsKey(Key))
                     {
                         string tempkey = Key.Substring(0, 4) + Key.Substring(dbNetQty);
