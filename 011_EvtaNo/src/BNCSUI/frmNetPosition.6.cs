@@ -231,8 +231,8 @@ namespace EvtaNo.BNCSUI
                         break;
                     }
                     // This only runs for rows already found to have zero quantity. lsClientId
-                    // therefore keeps the client of the last zero row before the break, and the
-                    // third pass starts its client lookup with that value.
+                    // therefore keeps the client of the last zero row before the break; the third
+                    // pass reads each row's own client id for its lookup.
                     lsClientId = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[1].Index].Value.ToString();
                     lsSQL = "Select CM_CLIENT_TYPE from client_master where CM_ENTITY_ID = '" + lsClientId.Replace("'", "''") + "'";
                     pDtBlock = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
@@ -278,6 +278,7 @@ namespace EvtaNo.BNCSUI
                 for (int icntr = 0; icntr < (fpNetPosition_Sheet1.NonEmptyRowCount); icntr++)
                 {
                     lsInstrument = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[4].Index].Value.ToString();
+                    lsClientId = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[1].Index].Value.ToString();
 
                     // The client is looked up in both the local and the remote client master. When
                     // both return a row, the last row read wins for party type, exchange client id
@@ -294,23 +295,25 @@ namespace EvtaNo.BNCSUI
                             {
                                 lsPartyType = pDtBlock.Rows[blIter]["CM_CLIENT_TYPE"].ToString();
                                 // From here on lsClientId holds the exchange client id. The next
-                                // row's lookup at the top of the loop runs with this value, not
-                                // with the grid id. The grid id is read back into lsClientId only
+                                // row's lookup reads its grid id afresh at the top of the loop.
+                                // The grid id is read back into lsClientId only
                                 // once the row has a quantity and is not skipped.
                                 lsClientId = pDtBlock.Rows[blIter]["EM_EXCH_CLIENT_ID"].ToString();
                                 lsCPCode1 = pDtBlock.Rows[blIter]["NSE_Drv_Custodian_Id"].ToString();
                             }
                         }
 
-                        // For NRI clients these branches only set the error label. They do not
-                        // skip the row, and the order is still written below.
+                        // For NRI clients these branches set the error label and skip the row,
+                        // so no order is written for it.
                         if ((lsPartyType == "NR") && (lsInstrument == "EQUITY"))
                         {
                             lblErrorMsg.Text = "Bulk Square off not allowed for NRI Client in EQ Segment / Collateral Sell Orders";
+                            continue;
                         }
                         else if ((lsPartyType == "NR" && lsInstrument != "EQUITY") && (lsCPCode1.Trim() == ""))
                         {
                             lblErrorMsg.Text = "Bulk Square off not allowed for NRI Client As No Custodian Mapped";
+                            continue;
                         }
                     }
                     else
@@ -373,6 +376,7 @@ namespace EvtaNo.BNCSUI
                             lsInstrument = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[4].Index].Value.ToString();
                             pLsSecurityId = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[3].Index].Value.ToString();
                             lsOriginalBookType = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_BOOK_TYPE].Index].Value.ToString();
+                            lsSetlementType = string.Empty;
                             lsClientId = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[1].Index].Value.ToString();
                             // The account code is taken from the grid client id, not from the
                             // exchange client id read earlier.
@@ -403,9 +407,8 @@ namespace EvtaNo.BNCSUI
                             ldbOrderQty = Math.Abs(iBuyQty);
 
                             // Maps the product column to the one-letter product id stored in
-                            // ORDO_PRODUCTID. PLEDGE-SELL, ENCASH and COVER only set the error
-                            // label. They keep their full text, and the order is still inserted
-                            // with it.
+                            // ORDO_PRODUCTID. PLEDGE-SELL, ENCASH and COVER set the error
+                            // label and skip the row, so no order is inserted for it.
                             lsBookType1 = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[2].Index].Value.ToString();
                             if (lsBookType1 == "MARGIN")
                             {
@@ -426,6 +429,7 @@ namespace EvtaNo.BNCSUI
                             else if (lsBookType1 == "PLEDGE-SELL" || lsBookType1 == "ENCASH" || lsBookType1 == "COVER")
                             {
                                 lblErrorMsg.Text = "Bulk Square off not allowed for NRI Client in EQ Segment/Collateral Sell/" + lsBookType1;
+                                continue;
                             }
                             else
                             {
@@ -561,9 +565,8 @@ namespace EvtaNo.BNCSUI
                             else if ((clsBALCommon.gobjclsVariable.GetSegment[lsInstrument.Trim()]) == "F")
                             {
                                 lsBookType = clsBALCommon.gobjclsFunction.ConvertBookStrToMktStr(lsOriginalBookType);
-                                // lsSetlementType is never reset between rows. Once an NRI row
-                                // sets "NRO NON-PIS", later rows in the same run keep it unless
-                                // the equity branch overwrites it with "0".
+                                // lsSetlementType is cleared for each row, so "NRO NON-PIS" is
+                                // set only for NRI rows.
                                 if ((lsPartyType == "NR") && (!clsBALCommon.gobjclsVariable.coll_EQUITIES[lsInstrument.Trim()]))
                                 {
                                     lsSetlementType = "NRO NON-PIS";
