@@ -81,6 +81,12 @@ namespace EvtaNo.BNCSUI
                         lsExchangeTemp = (NSEDrvAllow & BSEDrvAllow) ? clsBALCommon.gobjclsVariable.UserExchange : NSEDrvAllow ? "NSE" : BSEDrvAllow ? "BSE" : string.Empty;
                         
                     }
+                    if (string.IsNullOrEmpty(lsExchangeTemp))
+                    {
+                        clsBALCommon.gobjclsFunction.MessageBoxShow("Security is not allowed on any exchange. Cannot be squared off...", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        return;
+                    }
+                    lstrExchange = lsExchangeTemp;
                 }
                 else
                 {
