@@ -212,9 +212,8 @@ namespace EvtaNo.BNCSUI
 		#region shortcuts for ord cancel and modify
 		
 		/// <summary>
-		/// Shift+F1 cancels and Shift+F2 modifies. The click runs before the sheet flags are set,
-		/// so that click acts on the sheet that was selected before. The flags take effect on the
-		/// next press.
+		/// Shift+F1 cancels and Shift+F2 modifies. The sheet flags are set before the click, so
+		/// the click acts on this sheet.
 		/// </summary>
 		private void fpBuySpread_KeyUp(object sender, KeyEventArgs e)
 		{
@@ -222,9 +221,9 @@ namespace EvtaNo.BNCSUI
 			{
 				if (e.KeyCode == Keys.F1)
 				{
-					btnOrderCancel.PerformClick();
 					buySheetSelected = true;
 					sellSheetSelected = false;
+					btnOrderCancel.PerformClick();
 					return;
 				}
 				else if (e.KeyCode == Keys.F2)
@@ -345,8 +344,8 @@ namespace EvtaNo.BNCSUI
 				int.TryParse(mobjQuerySpread.GetMaxSerialNo(internalRefFrom, "2", fromOrdSegment).ToString(), out maxSerialNoBuy);
 				lngMaxSerialNo = maxSerialNoBuy;
 
-				// The net-position controls are disabled from here on. This method does not enable
-				// them again on the early return or after sending.
+				// The net-position controls are disabled from here on. This method enables them
+				// again on the early return and once the send step is done.
 				DisableEnableButtons(false);
 				// Operator and remote sessions skip the zero-serial check and go straight to the
 				// quantity comparison.
@@ -355,6 +354,7 @@ namespace EvtaNo.BNCSUI
 					if (maxSerialNoSell == 0 || lngMaxSerialNo == 0)
 					{
 						lblErrorMsg.Text = "No pending orders found for order. Please refresh the screen.";
+						DisableEnableButtons(true);
 						return;
 					}
 				}
@@ -368,6 +368,7 @@ namespace EvtaNo.BNCSUI
 					clsMain.gobjFrmMdi.SendSpreadOrderCancellation(fromOrdSegment, internalRefFrom, maxSerialNoSell, lngMaxSerialNo, contractDate, strikePrice, optiontype, bookType);
 					clsBALCommon.gobjclsVariable.IsBulkCancel = 0;
 				}
+				DisableEnableButtons(true);
 
 
 			}
@@ -613,9 +614,9 @@ namespace EvtaNo.BNCSUI
 			{
 				if (e.KeyCode == Keys.F1)
 				{
-					btnOrderCancel.PerformClick();
 					buySheetSelected = false;
 					sellSheetSelected = true;
+					btnOrderCancel.PerformClick();
 					return;
 				}
 				else if (e.KeyCode == Keys.F2)
