@@ -319,10 +319,9 @@ namespace EvtaNo.BNCSUI
             fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_SECURITY_ID].Visible = false;
             fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_INSTRUMENT].Label = "Instrument";
             fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_SYMBOL].Label = "Symbol";
-            // Option type, expiry date and strike price are labelled only for NSE derivatives or
-            // NSE currency and are hidden otherwise. Nothing here sets Visible back to true, so
-            // with only BSE derivatives active they stay hidden.
-            if (clsVariables.gblnNSEDrv == true || clsVariables.gblnNSECdx == true)
+            // Option type, expiry date and strike price are labelled for NSE derivatives, BSE
+            // derivatives or NSE currency and are hidden otherwise.
+            if (clsVariables.gblnNSEDrv == true || clsVariables.gblnBSEDrv == true || clsVariables.gblnNSECdx == true)
             {
                 fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_OPTIONTYPE].Label = "Opt Type";
             }
@@ -330,7 +329,7 @@ namespace EvtaNo.BNCSUI
             {
                 fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_OPTIONTYPE].Visible = false;
             }
-            if (clsVariables.gblnNSEDrv == true || clsVariables.gblnNSECdx == true)
+            if (clsVariables.gblnNSEDrv == true || clsVariables.gblnBSEDrv == true || clsVariables.gblnNSECdx == true)
             {
                 fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_EXPIRYDATE].Label = "Exp Dt";
             }
@@ -338,7 +337,7 @@ namespace EvtaNo.BNCSUI
             {
                 fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_EXPIRYDATE].Visible = false;
             }
-            if (clsVariables.gblnNSEDrv == true || clsVariables.gblnNSECdx == true)
+            if (clsVariables.gblnNSEDrv == true || clsVariables.gblnBSEDrv == true || clsVariables.gblnNSECdx == true)
             {
                 fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_STRIKEPRICE].Label = "Strike Price";
             }

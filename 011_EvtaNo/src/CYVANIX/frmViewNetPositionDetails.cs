@@ -253,9 +253,9 @@ namespace EvtaNo.BNCSUI
                 fpViewNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_SECURITY_ID].Visible = false;
                 fpViewNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_INSTRUMENT].Label = "Instrument";
                 fpViewNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_SYMBOL].Label = "Symbol";
-                // Option type, expiry and strike apply only when NSE derivatives or NSE currency
-                // is enabled; otherwise these columns are hidden.
-                if ((clsVariables.gblnNSEDrv == false) && (clsVariables.gblnNSECdx == false))
+                // Option type, expiry and strike apply only when NSE or BSE derivatives or NSE
+                // currency is enabled; otherwise these columns are hidden.
+                if ((clsVariables.gblnNSEDrv == false) && (clsVariables.gblnBSEDrv == false) && (clsVariables.gblnNSECdx == false))
                 {
                     fpViewNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_OPTIONTYPE].Visible = false;
                 }
@@ -263,7 +263,7 @@ namespace EvtaNo.BNCSUI
                 {
                     fpViewNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_OPTIONTYPE].Label = "Opt Type";
                 }
-                if ((clsVariables.gblnNSEDrv == false) && (clsVariables.gblnNSECdx == false))
+                if ((clsVariables.gblnNSEDrv == false) && (clsVariables.gblnBSEDrv == false) && (clsVariables.gblnNSECdx == false))
                 {
                     fpViewNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_EXPIRYDATE].Visible = false;
                 }
@@ -271,7 +271,7 @@ namespace EvtaNo.BNCSUI
                 {
                     fpViewNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_EXPIRYDATE].Label = "Exp Dt";
                 }
-                if ((clsVariables.gblnNSEDrv == false) && (clsVariables.gblnNSECdx == false))
+                if ((clsVariables.gblnNSEDrv == false) && (clsVariables.gblnBSEDrv == false) && (clsVariables.gblnNSECdx == false))
                 {
                     fpViewNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_STRIKEPRICE].Visible = false;
                 }
