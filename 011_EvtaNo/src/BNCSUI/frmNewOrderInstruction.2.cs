@@ -280,8 +280,9 @@ namespace EvtaNo.BNCSUI
                     DataTable ldtbl = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(strQuery);
                     // Only when the entered quantity is an exact multiple of the market lot is the
                     // quantity rewritten as a lot count, e.g. snapshot quantity 150 with MKT_LOT
-                    // 50 shows 3. A non-multiple leaves the box untouched, and a MKT_LOT of zero
+                    // 50 shows 3. A non-multiple leaves the snapshot quantity, and a MKT_LOT of zero
                     // would make the modulo test undefined.
+                    txtQuantity.Text = SnapShot.Quantity.ToString();
                     if (ldtbl != null && ldtbl.Rows.Count > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(txtQuantity.Text) % clsBALCommon.gobjclsFunction.ConvertToInt(ldtbl.Rows[0]["MKT_LOT"].ToString()) == 0)
                     {
                         // The division is applied to the snapshot quantity, while the multiple
@@ -455,11 +456,10 @@ namespace EvtaNo.BNCSUI
                 PopulateExchange();
                 txtSecurity.Text = lobjMarketSnapShot.SecurityName;
             }
-            // This check reads the form's SnapShot, not the market-watch argument, so the
-            // derivative lot override depends on whichever instruction was last loaded into
-            // SnapShot. It runs after every branch above and replaces any minimum lot with a
-            // single lot.
-            if (clsBALCommon.gobjclsVariable.UserDrvOILot == 1 && SnapShot.InstrumentType != "EQUITY")// Derivative OI Lotsize
+            // This check reads the market-watch argument, so the derivative lot override
+            // depends on the instrument that was double-clicked. It runs after every branch
+            // above and replaces any minimum lot with a single lot.
+            if (clsBALCommon.gobjclsVariable.UserDrvOILot == 1 && lobjMarketSnapShot.InstrumentType != "EQUITY")// Derivative OI Lotsize
             {
                 txtQuantity.Text = "1";
             }
