@@ -241,8 +241,8 @@ namespace EvtaNo.BNCSUI
                 if (ValidateData())
                 {
                     FillData();
-                    // When CheckFields fails, nothing is sent and the buttons stay disabled with
-                    // the timer running.
+                    // When CheckFields fails, nothing is sent and the buttons are re-enabled with
+                    // the timer stopped.
                     if (_orderInstruction.CheckFields())
                     {
                         // The algo check runs only for square-off, focussed and modify actions;
@@ -301,6 +301,12 @@ namespace EvtaNo.BNCSUI
                         {
                             return;
                         }
+                    }
+                    else
+                    {
+                        btnOk.Enabled = true;
+                        btnCancel.Enabled = true;
+                        tmrNewOI.Enabled = false;
                     }
                 }
                 else
