@@ -397,8 +397,9 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 gobjclsFunction.LogException(clsConstantsEnums.EnumLogFOR.BAL, ex);
+                return false;
             }
-            // Reached when no rule blocked the change, or after an exception was logged.
+            // Reached when no rule blocked the change.
             return true;
         }
     }
