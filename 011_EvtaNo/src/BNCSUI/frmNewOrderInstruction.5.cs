@@ -102,7 +102,11 @@ namespace EvtaNo.BNCSUI
                         else if (e.KeyCode == Keys.Up && txtQuantity.Text != string.Empty)
                         {
                             // Up is only handled when the box is not empty.
-                            int intQty = int.Parse(txtQuantity.Text);
+                            int intQty;
+                            if (!int.TryParse(txtQuantity.Text, out intQty))
+                            {
+                                return;
+                            }
                             if (clsBALCommon.gobjclsVariable.UserDrvOILot == 1)//option for derivative
                             {
                                 // In single-unit mode, Up adds 1 even when the quantity is 0,
@@ -204,7 +208,11 @@ namespace EvtaNo.BNCSUI
                                     }
                                     else if (e.KeyCode == Keys.Up && txtQuantity.Text != string.Empty)
                                     {
-                                        int intQty = int.Parse(txtQuantity.Text);
+                                        int intQty;
+                                        if (!int.TryParse(txtQuantity.Text, out intQty))
+                                        {
+                                            return;
+                                        }
                                         if (intQty != 0)
                                         {
                                             // Equity Up follows the same rules. With minLot 25, 75
@@ -254,11 +262,11 @@ namespace EvtaNo.BNCSUI
                     {
                         if (cboInstrument.Text == "EQUITY")
                         {
-                            // For equity, the client type is restored from memory, while
-                            // derivatives store the current type. The entered client ID is then
+                            // For equity, as for derivatives, the current client type is
+                            // stored. The entered client ID is then
                             // kept per type, so CLI and FI clients are remembered in separate
                             // slots.
-                            cboProCli.Text = clsVariables.gsRetainNewOICliType;
+                            clsVariables.gsRetainNewOICliType = cboProCli.Text;
 
                             if (cboProCli.Text == "CLI")
                             {
@@ -861,10 +869,9 @@ namespace EvtaNo.BNCSUI
                         return;
                     }
                 }
-                // The request carries the snapshot's security and client, not the IDs validated
-                // above. The form fields only gate whether the request is sent.
-                _activeDealer.SecurityId = _snapShot.SecurityId;
-                _activeDealer.ClientId = _snapShot.OIB_CLIENT_ID;
+                // The request carries the security and client validated above.
+                _activeDealer.SecurityId = SecId != string.Empty ? SecId : SecIdBSE;
+                _activeDealer.ClientId = txtClientId.Text;
                 _activeDealer.DealerId = clsBALCommon.gobjclsFunction.ConvertToLong(txtDealer.Text);
                 clsMain.gobjFrmMdi.SendDataToOrs(_activeDealer.SendDealerRequest());
                 btnRuleEngine.Enabled = false;
