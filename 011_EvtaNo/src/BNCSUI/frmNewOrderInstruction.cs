@@ -297,8 +297,13 @@ namespace EvtaNo.BNCSUI
         /// <param name="data"></param>
         private void _socketLayer_TC_INT_LOCAL_OI_ERROR_RESP_Received(byte[] data)
         {
-            // This handler has no InvokeRequired check, unlike the other socket callbacks, and it
-            // sets control properties directly further down.
+            if (this.InvokeRequired)
+            {
+                // Like the other socket callbacks, this handler is marshalled to the UI thread
+                // because it sets control properties directly further down.
+                this.Invoke(new DelegateForCrossThrading(_socketLayer_TC_INT_LOCAL_OI_ERROR_RESP_Received), new object[] { data });
+                return;
+            }
             INT_ERRORRESPONCESEND objINT_ERRORRESPONCESEND = new INT_ERRORRESPONCESEND();
             objINT_ERRORRESPONCESEND = StructureFactory<INT_ERRORRESPONCESEND>.GetStructure(data);
             // Twiddle is applied before the structure is logged, so the log and the label show the
