@@ -716,13 +716,13 @@ namespace EvtaNo.BNCSUI
                     // GetUnixDate's long result to an int.
                     intGOrsTime = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(System.DateTime.Now.ToString())).ToString());
 
-                    if (dt.Rows[0]["OIB_INT_TRANSACTTIME"].ToString() == string.Empty || dt.Rows[0]["OIB_ORDER_RECEIPT_TIME"].ToString().Length < 8)
+                    if (dt.Rows[0]["OIB_INT_TRANSACTTIME"].ToString() == string.Empty || dt.Rows[0]["OIB_INT_TRANSACTTIME"].ToString().Length < 8)
                     {
                         intTime = 0;
                     }
                     else
                     {
-                        intTime = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(dt.Rows[0]["OIB_ORDER_RECEIPT_TIME"].ToString())).ToString());
+                        intTime = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsFunction.GetUnixDate(Convert.ToDateTime(dt.Rows[0]["OIB_INT_TRANSACTTIME"].ToString())).ToString());
                     }
 
                     if (dt.Rows[0]["OIB_TRIGGER_PRICE"] == null)
@@ -1087,7 +1087,7 @@ namespace EvtaNo.BNCSUI
                     fix_oi_req_ack_Rej.SpreadIndicator = 0;
                 }
 
-                securityID1 = (string)dtOrderBook.Rows[0]["OIB_SECURITY_ID1"];
+                securityID1 = dtOrderBook.Rows[0]["OIB_SECURITY_ID1"].ToString();
                 fix_oi_req_ack_Rej.SecurityId1 = securityID1.PadRight(12).ToCharArray();
 
                 // Derivatives send the stored OIB_SECURITY_ID, with a database null sent as
@@ -1282,6 +1282,10 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     clsBALCommon.gobjclsFunction.MessageBoxShow("Please try again", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                if (fix_oi_req_ack_Rej.IntReqHeader.InternalTransCode == 0)
+                {
+                    return;
                 }
                 fix_oi_req_ack_Rej.IntReqHeader.ExcgId = "NSE".PadRight(6).ToCharArray();
                 if (instrumentType == "EQUITY")
