@@ -337,7 +337,10 @@ namespace EvtaNo.BNCSUI
                         }
                         // The rebound rows are in the default type and end-date order, so the
                         // arrow left on a previously sorted header is removed.
-                        this.fpSprOfferToBuy_Sheet1.Columns[this.fpSprOfferToBuy_Sheet1.ColumnAutoSorted].SortIndicator = FarPoint.Win.Spread.Model.SortIndicator.None;
+                        if (this.fpSprOfferToBuy_Sheet1.ColumnAutoSorted >= 0)
+                        {
+                            this.fpSprOfferToBuy_Sheet1.Columns[this.fpSprOfferToBuy_Sheet1.ColumnAutoSorted].SortIndicator = FarPoint.Win.Spread.Model.SortIndicator.None;
+                        }
                         this.btnPlaceOrder.Enabled = true;
                     }
                     else
