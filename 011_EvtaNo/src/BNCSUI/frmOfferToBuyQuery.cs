@@ -202,7 +202,7 @@ namespace EvtaNo.BNCSUI
                 pstrUserData.IntReqHeader.MsgLength = (short)Marshal.SizeOf(typeof(InteractiveStructure.BUYBACK_REQ_BOOK_REQ));
                 // PadRight only lengthens. "A12" becomes "A12" plus 9 spaces, and text longer than
                 // 12 characters keeps its full length.
-                pstrUserData.ClientId = txtClient.Text.PadRight(12).ToCharArray();
+                pstrUserData.ClientId = ClientID.PadRight(12).ToCharArray();
                 // Status is the single character bound as ValueMember in InitializeValues.
                 pstrUserData.Status = Convert.ToChar(cboStatus.SelectedValue);
                 pstrUserData.OfferType = clsBALCommon.gobjclsFunction.GetOfferType(cboIssueType.Text.ToString()).PadRight(2).ToCharArray();
