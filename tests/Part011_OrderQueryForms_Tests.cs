@@ -884,6 +884,41 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Upload Orders, View Log, and Show All in the log once Upload Orders is closed (Close): the log lists the file's order (with Upload
+        // Orders closed it came up empty).
+        [Fact]
+        public void TheOfflineOrderLogListsTheUploadedOrderAfterUploadOrdersIsClosed()
+        {
+            Sql("insert into SECURITY_EXCH_MAP (SEM_EXM_EXCH_ID, SEM_SMST_SECURITY_ID, INSTRUMENT_NAME, SYMBOL) values ('NSE', 'ACME', 'EQUITY', 'ACME')");
+            string file = Path.Combine(Path.GetTempPath(), "p011l" + Path.GetRandomFileName() + ".csv");
+            File.WriteAllLines(file, new[] { "header", string.Join(",", new[] { "ACME", "", "EQUITY", "", "", "0", "", "NL", "RL", "NSE", "C1", "B", "7" }
+                .Concat(Enumerable.Repeat("0", 14)).Concat(new[] { "2", "", "", "", "", "", "", "", "C", "N", "EQ", "", "0", "N", "", "", "1", "0", "", "" })) });
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            string login = v.LoginID;
+            Form otherActive = v.ActiveForm;
+            v.LoginID = "7";
+            v.ActiveForm = mdi; // the main window, which the upload window is placed beside
+            try
+            {
+                Menu("mnuUploadOrders_Click");
+                Form upload = mdi.gobjfrmUploadOrders;
+                typeof(frmUploadOrders).GetMethod("UploadOrder", Any).Invoke(upload, new object[] { file });
+                Click(Field<Button>(upload, "btnViewLog"));
+                frmOfflineOrderLog log = mdi.gobjfrmOfflineOrderLog;
+                FarPoint.Win.Spread.SheetView sheet = Field<FarPoint.Win.Spread.SheetView>(log, "fpsOfflineOrderLog_Sheet");
+                Func<List<string>> listed = () => Enumerable.Range(0, sheet.RowCount).Select(r => sheet.Cells[r, 2].Text + " " + sheet.Cells[r, 11].Text).ToList();
+                Assert.Contains("ACME 7", listed());
+                Click(Field<Button>(upload, "btnClose"));
+                Click(Field<Button>(log, "btnShow"));
+                Assert.Contains("ACME 7", listed());
+            }
+            finally
+            {
+                v.LoginID = login; v.ActiveForm = otherActive;
+                File.Delete(file);
+            }
+        }
+
         // Generate Multiple Orders' price tab by number of orders: the price strategy spreads the instruction's quantity over
         // the orders (100 in 2: 50 each); its list was never filled, so every row went out without a quantity.
         [Fact]

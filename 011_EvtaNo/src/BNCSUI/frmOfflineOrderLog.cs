@@ -155,11 +155,6 @@ namespace EvtaNo.BNCSUI
                     strWhere += "";
                 }
 
-                // Runs before any query is built, so an early return leaves the grid cleared and
-                // the message empty.
-                if (clsMain.gobjFrmMdi.gobjfrmUploadOrders == null && !clsMain.gobjFrmMdi.gobjfrmUploadOrders.IsDisposed)
-                    return;
-
                 if (cboSegment.Text == "EQUITY")
                 {
                     // Equity orders have no expiry, strike, option, open/close or cover fields.
