@@ -417,8 +417,8 @@ namespace EvtaNo.BNCSUI
                 clsMain.gobjFrmMdi.SendDataToOrs(buff);
 
                 this.lblErrorMsg.Text = "Waiting for Resp...";
-                // btnShow stays disabled until a reply arrives. It is enabled again on ErrorId 5,
-                // on ErrorId -1, or when the symbol matches.
+                // btnShow stays disabled until a reply arrives. It is enabled again on any non-zero
+                // ErrorId, or when the symbol matches.
                 this.btnShow.Enabled = false;
             }
             catch (Exception ex)
@@ -445,7 +445,7 @@ namespace EvtaNo.BNCSUI
                     objResp.Twiddle();
                     double dblLimit = 0;
 
-                    // The messages here cover only ErrorId 5 and -1.
+                    // ErrorId 5 and -1 have their own messages; any other non-zero code shows its number.
                     if (objResp.RespHeader.ErrorId != 0)
                     {
                         if (objResp.RespHeader.ErrorId == 5)
@@ -456,6 +456,11 @@ namespace EvtaNo.BNCSUI
                         else if (objResp.RespHeader.ErrorId == -1)
                         {
                             this.lblErrorMsg.Text = "SQL Error";
+                            this.btnShow.Enabled = true;
+                        }
+                        else
+                        {
+                            this.lblErrorMsg.Text = "Error " + objResp.RespHeader.ErrorId.ToString();
                             this.btnShow.Enabled = true;
                         }
                     }
