@@ -188,6 +188,11 @@ namespace EvtaNo.BNCSUI
                             strQuery = "select DISTINCT INS_INSTRUMENT_ID from INSTRUMENT_MASTER WHERE INS_EXCH_ID = 'NSE'  and INS_INSTRUMENT_ID <> 'EQUITY' and INS_INSTRUMENT_ID <> 'FUTIDX' and INS_INSTRUMENT_ID <> 'FUTSTK' and INS_INSTRUMENT_ID <> 'OPTIDX' and INS_INSTRUMENT_ID <> 'OPTSTK'";
                         }
                     }
+                    else if (clsVariables.gblnNSE)
+                    {
+                        cboInst.Items.Add("EQUITY".Trim());
+                        blnEquityOnly = true;
+                    }
 
                 }
                 else if (Exch == "BSE".Trim())
@@ -224,6 +229,11 @@ namespace EvtaNo.BNCSUI
                         {
                             strQuery = "select DISTINCT INS_INSTRUMENT_ID from INSTRUMENT_MASTER WHERE INS_EXCH_ID = 'BSE'  and INS_INSTRUMENT_ID <> 'EQUITY' and INS_INSTRUMENT_ID <> 'FUTIDX' and INS_INSTRUMENT_ID <> 'FUTSTK' and INS_INSTRUMENT_ID <> 'OPTIDX' and INS_INSTRUMENT_ID <> 'OPTSTK'";
                         }
+                    }
+                    else if (clsVariables.gblnBSE)
+                    {
+                        cboInst.Items.Add("EQUITY".Trim());
+                        blnEquityOnly = true;
                     }
                 }
                 else
