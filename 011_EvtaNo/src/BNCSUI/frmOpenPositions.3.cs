@@ -292,9 +292,9 @@ namespace EvtaNo.BNCSUI
 
                         string opttye = string.Empty;
                         string strkprice = string.Empty;
-                        // Futures get no strike price or option type. This lookup throws for an
-                        // instrument name missing from coll_FUTURES.
-                        if (clsBALCommon.gobjclsVariable.coll_FUTURES[clsBALCommon.gobjclsFunction.getString(lstOpenPosition[i].SubOPRespRecs[0].InstrumentName)])
+                        // Futures get no strike price or option type. An instrument name missing
+                        // from coll_FUTURES is not taken as a future.
+                        if (clsBALCommon.gobjclsVariable.coll_FUTURES.ContainsKey(instname) && clsBALCommon.gobjclsVariable.coll_FUTURES[instname])
                         {
                             strkprice = string.Empty; opttye = string.Empty;
                         }
@@ -311,13 +311,13 @@ namespace EvtaNo.BNCSUI
                         fpOpenPosition_Sheet1.Cells[i, 16].Text = "0.0";
                         string argSecurityID = clsBALCommon.gobjclsFunction.getString(lstOpenPosition[i].SubOPRespRecs[0].cMwSecurityId);
 
-                        // The indexer throws if the instrument name is not a key, and the catch
-                        // below then abandons the rest of the grid.
-                        var segment = clsBALCommon.gobjclsVariable.GetSegment[instname];
+                        // An instrument name that is not a key leaves segment null, and such a row
+                        // is filled without being keyed for live prices.
+                        var segment = clsBALCommon.gobjclsVariable.GetSegment.ContainsKey(instname) ? clsBALCommon.gobjclsVariable.GetSegment[instname] : null;
 
                         // This decides which exchange and segment a security code belongs to
                         // before the grid row is keyed for live prices.
-                        if (clsBALCommon.gobjclsVariable.Interoperability) //to identify segment and exchange of the cscode
+                        if (segment != null && clsBALCommon.gobjclsVariable.Interoperability) //to identify segment and exchange of the cscode
                         {
                             bool seqNse = false;
                             bool seqBse = false;
@@ -381,7 +381,7 @@ namespace EvtaNo.BNCSUI
                             }
 
                         }
-                        else
+                        else if (segment != null)
                         {
                             lstRow.Clear();
                             var tempscripsymbol = excg + segment + instname + argSecurityID;
