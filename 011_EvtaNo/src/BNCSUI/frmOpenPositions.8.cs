@@ -430,8 +430,7 @@ namespace EvtaNo.BNCSUI
                     {
                         // The old price is removed before the new one is added because
                         // Dictionary.Add throws on a duplicate key. For a segment other than E, D
-                        // or F the key is removed and not added back, so later responses for it
-                        // are logged as not found.
+                        // or F the price is stored unrounded.
                         dictLtpValuesOpenPos.Remove(strKey);
                         if ("E".Equals(strsegment) || "D".Equals(strsegment))
                         {
@@ -442,6 +441,10 @@ namespace EvtaNo.BNCSUI
                         else if ("F".Equals(strsegment))
                         {
                             dictLtpValuesOpenPos.Add(strKey, Math.Round(objMktWatchUpdResp.LastTrdPrice, 4));
+                        }
+                        else
+                        {
+                            dictLtpValuesOpenPos.Add(strKey, objMktWatchUpdResp.LastTrdPrice);
                         }
 
                         RefreshPLRealTime(strInstStatus);
@@ -499,6 +502,10 @@ namespace EvtaNo.BNCSUI
                         else if ("F".Equals(strsegment))
                         {
                             dictLtpValuesOpenPos.Add(strKey, Math.Round(objMktWatchUpdResp.LastTrdPrice, 4));
+                        }
+                        else
+                        {
+                            dictLtpValuesOpenPos.Add(strKey, objMktWatchUpdResp.LastTrdPrice);
                         }
 
                         RefreshPLRealTime(strInstStatus);
