@@ -257,11 +257,11 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
 
-                // With zero rows this indexer throws and the catch logs it, so an unknown bank
-                // name leaves cboBankDetails untouched.
+                // The account list is cleared first, so with zero rows the indexer below throws
+                // into the catch and an unknown bank name leaves no account selected.
+                cboBankDetails.DataSource = null;
                 String strBankCode = dtBankCode0.Rows[0]["BM_BANK_CODE"].ToString();
 
-                cboBankDetails.DataSource = null;
 
                 count = 0;
                 System.Data.DataTable dtRemoteClient = new System.Data.DataTable();
@@ -429,10 +429,9 @@ namespace EvtaNo.BNCSUI
                 {
 
                     short settlementType = (short)clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text.Trim());
-                    // Unlike the DP name lookup above, this subquery does not filter
-                    // DM_SEGMENT_TYPE, so a DP name shared across segments makes the subquery
-                    // return several rows and the query fails.
-                    strSql = "SELECT EDD_AC_NO from entity_DP_details where EDD_DP_CODE = " + "(select DM_DP_CODE from dp_master where DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "')" + " AND " +
+                    // As in the DP name lookup above, this subquery filters DM_SEGMENT_TYPE, so a
+                    // DP name shared across segments resolves to one code.
+                    strSql = "SELECT EDD_AC_NO from entity_DP_details where EDD_DP_CODE = " + "(select DM_DP_CODE from dp_master where DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = 'C')" + " AND " +
                         " EDD_AC_STATUS = 'E' and EDD_RES_STATUS = '" + settlementType + "' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
 
 
@@ -467,7 +466,7 @@ namespace EvtaNo.BNCSUI
                 {
                     bool defaultSelected = false;
                     strSql = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS " +
-                        "WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "') " +
+                        "WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' AND DM_SEGMENT_TYPE = 'C') " +
                         "AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
 
                     System.Data.DataTable dtDpAccounts = clsBALCommon.gobjclsFunction.ExecuteReader(strSql);

@@ -694,11 +694,10 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
+                    cboBankDetails.DataSource = null;
                     string stSetType;
                     stSetType = dtBankcode.Rows[0]["BM_BANK_CODE"].ToString();
                 }
-
-                cboBankDetails.DataSource = null;
 
                 ibnkdtl = 0;
 
