@@ -186,6 +186,7 @@ namespace EvtaNo.BNCSUI
                                 if (!clsBALCommon.gobjclsFunction.ValidatePassword(ref lblPassword, ref txtPassword, true, true))
                                 {
                                     txtPassword.Focus();
+                                    btnHold.Enabled = true;
                                     return;
                                 }
 
@@ -430,6 +431,7 @@ namespace EvtaNo.BNCSUI
                                 if (!clsBALCommon.gobjclsFunction.ValidatePassword(ref lblPassword, ref txtPassword, true, true))
                                 {
                                     txtPassword.Focus();
+                                    btnHold.Enabled = true;
                                     return;
                                 }
 
