@@ -507,9 +507,12 @@ namespace EvtaNo.BNCSUI
                 // form.
                 ComboBox CboDpData = new ComboBox();
                 clsBALCommon.gobjclsFunction.Populate_BankDp_Details(ref cboBankName, ref CboDpData, txtClientId.Text);
-                // Assumes the refill left at least one bank detail entry; an empty list throws
-                // here.
-                cboBankDetails.SelectedIndex = 0;
+                // Selects the first bank detail entry when the refill left any; an empty list
+                // is left without a selection.
+                if (cboBankDetails.Items.Count > 0)
+                {
+                    cboBankDetails.SelectedIndex = 0;
+                }
                 if (gbUpiPriv)
                 {
                     lblTransferMode.Enabled = value;
