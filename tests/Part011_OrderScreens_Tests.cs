@@ -269,6 +269,28 @@ namespace TraderWorkstation.Tests
             Assert.True(mdi.gobjfrmOrderEntry != null && mdi.gobjfrmOrderEntry.Visible);
         }
 
+        // A user with BSE derivatives but not BSE equity: the equity window lists only NSE (BSE stayed in its list, taken out
+        // only of an unbound copy).
+        [Fact]
+        public void TheEquityWindowLeavesOutAnExchangeWhoseEquityIsOff()
+        {
+            bool bseDrv = clsVariables.gblnBSEDrv;
+            clsVariables.gblnBSE = false;
+            clsVariables.gblnBSEDrv = true;
+            try
+            {
+                foreach (Form child in mdi.MdiChildren) child.Hide();
+                mdi.LoadOrderEntry(clsConstantsEnums.EnumOrderSide.Buy);
+                ComboBox exchange = Find<ComboBox>(mdi.gobjfrmOrderEntry, "cboExchange");
+                Assert.Equal(new[] { "NSE" }, exchange.Items.Cast<object>().Select(exchange.GetItemText));
+            }
+            finally
+            {
+                clsVariables.gblnBSE = true;
+                clsVariables.gblnBSEDrv = bseDrv;
+            }
+        }
+
         // Sell (F2, the tool bar) opens the ticket on SELL, also after a modification from the pending book: the book's
         // Modify leaves its flag set, which kept every later ticket in modification mode (the next new order went out as a
         // modification of the old one) until the ticket's close cleared it.

@@ -213,8 +213,7 @@ namespace EvtaNo.BNCSUI
                     dtbl.Rows.Remove(dr[0]);
                 }
                 // For these organisations the combo is filled again and then rebound to the edited
-                // copy; for every other organisation the BSE/NSE removal above is not applied to
-                // the combo.
+                // copy; every other organisation is rebound to the edited copy directly.
                 if (clsVariables.gstrOrganisation == "LANNELIA" || clsVariables.gstrOrganisation == "FENSANOR" || clsVariables.gstrOrganisation == "NORBENO")
                 {
                     clsBALCommon.gobjclsFunction.PopulateExchangeForSOR(ref objExchange, true);
@@ -239,6 +238,10 @@ namespace EvtaNo.BNCSUI
                     cboExchange.DataSource = null;
                     cboExchange.DisplayMember = "SEM_EXCH_SYMBL";
                     cboExchange.ValueMember = "SEM_EXCH_ID";
+                    cboExchange.DataSource = dtbl;
+                }
+                else
+                {
                     cboExchange.DataSource = dtbl;
                 }
             }
