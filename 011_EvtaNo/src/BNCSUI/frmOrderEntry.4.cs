@@ -119,10 +119,9 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
-                // Any non-empty instrument list makes this condition true, so the instrument text
-                // ends up as "EQUITY" whenever items exist. This overrides the match found in the
-                // loop above.
-                if (cboInstrument.Text.Contains("EQUITY") || cboInstrument.Items.Count > 0)
+                // The instrument text is set to "EQUITY" only when it already holds EQUITY and the
+                // list has items, so a match found in the loop above is kept.
+                if (cboInstrument.Text.Contains("EQUITY") && cboInstrument.Items.Count > 0)
                 {
                     cboInstrument.Text = "EQUITY";
                 }
@@ -624,7 +623,7 @@ namespace EvtaNo.BNCSUI
                                     // when it is at least 1. For example, a market lot of 50 puts
                                     // 50 in the quantity box, and a lot of 0 leaves the quantity
                                     // at 1.
-                                    if (fillQty < clsBALCommon.gobjclsFunction.ConvertToDouble(lobjDataTable.Rows[0]["MKT_LOT"].ToString()))
+                                    if (fillQty > clsBALCommon.gobjclsFunction.ConvertToDouble(lobjDataTable.Rows[0]["MKT_LOT"].ToString()))
                                     {
                                         txtQty.Text = fillQty.ToString();
                                     }
