@@ -85,7 +85,7 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// Spins until clsVariables.PriceWarningResp becomes true. ShowOrderPriceWarning sets it to
-        /// false only after the price request has gone out, so the spin blocks until that request
+        /// false just before the price request goes out, so the spin blocks until that request
         /// has been answered.
         /// </summary>
         private void WaitingForResp()
@@ -109,8 +109,11 @@ namespace EvtaNo.BNCSUI
 
             // The timer is started before the order goes out, so it is already running if the
             // response comes back at once.
-            tmrResp.Start();
-            SendOrderToORS();
+            this.Invoke((MethodInvoker)delegate
+            {
+                tmrResp.Start();
+                SendOrderToORS();
+            });
         }
 
         private void SendOrderToORS()
@@ -436,10 +439,10 @@ namespace EvtaNo.BNCSUI
                 // bytes.
                 mssecrequest.Twiddle();
                 byte[] multiSecRequest = clsBALCommon.RawSerialize(mssecrequest);
-                clsMain.gobjFrmMdi.SendDataToOrs(multiSecRequest);
-                // The flag is cleared only after sending. WaitingForResp then waits until the
+                // The flag is cleared just before sending. WaitingForResp then waits until the
                 // response sets it true again.
                 clsVariables.PriceWarningResp = false;
+                clsMain.gobjFrmMdi.SendDataToOrs(multiSecRequest);
             }
             catch (Exception e)
             {

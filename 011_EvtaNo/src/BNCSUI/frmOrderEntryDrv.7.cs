@@ -683,7 +683,7 @@ namespace EvtaNo.BNCSUI
         }
 
         /// <summary>
-        /// Runs off the UI thread. SendOrderToORS is called from this thread as well.
+        /// Runs off the UI thread. The timer start and SendOrderToORS are marshalled to the UI thread.
         /// </summary>
         private void WaitingForResp()
         {
@@ -699,8 +699,11 @@ namespace EvtaNo.BNCSUI
             }          
             // The response timer starts before the send, matching the direct-send path in
             // btnBuy_Click.
-            tmrResp.Start();            
-            SendOrderToORS();
+            this.Invoke((MethodInvoker)delegate
+            {
+                tmrResp.Start();
+                SendOrderToORS();
+            });
         }    
 		#endregion
 	}

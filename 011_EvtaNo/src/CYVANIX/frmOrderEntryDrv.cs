@@ -85,11 +85,11 @@ namespace EvtaNo.BNCSUI
                 // changed after this call. Any new field must be set above it.
                 stMulLtp.Twiddle();
                 iPacket = clsBALCommon.RawSerialize(stMulLtp);
-                clsMain.gobjFrmMdi.SendDataToOrs(iPacket);
-                // The flag is cleared only after the request has been handed to SendDataToOrs.
+                // The flag is cleared just before the request is handed to SendDataToOrs.
                 // While it stays false, the Ctrl send path in KeyDown will not send for
                 // instruments that need a price warning.
                 clsVariables.PriceWarningResp = false;
+                clsMain.gobjFrmMdi.SendDataToOrs(iPacket);
 
             }
             catch (Exception e)
