@@ -291,9 +291,9 @@ namespace EvtaNo.BNCSUI
 				else
 				{
 					mobjOrder.Segment = "D";
-					// Derivatives take the exchange security ID from the loaded security details;
-					// the typed text is kept only as Symbol.
-					mobjOrder.SecurityID = System.Convert.ToString(mobjOrder.SecDtls["SEM_SMST_SECURITY_ID"]);
+					// Derivatives take the exchange security ID from the security details that
+					// OrderEntryRulesValidation loads; the typed text is kept only as Symbol.
+					mobjOrder.SecurityID = System.Convert.ToString(mobjOrder.SecDtls?["SEM_SMST_SECURITY_ID"]);
 					mobjOrder.GiveUpFlg = "P";
 				}
 
@@ -505,9 +505,9 @@ namespace EvtaNo.BNCSUI
 						if (this.txtPrice.Text == "MLT")
 						{
 							mobjOrder.PriceType = "MLT";
-							// MktType still holds the book text here, because the real market type
-							// is filled only near the end.
-							mobjOrder.OrdPrice = GetBestPrice(cboExchange.Text, txtSecId.Text, cboBuySell.Text, mobjOrder.MktType);
+							// The market type is looked up here, because mobjOrder.MktType is
+							// filled only near the end.
+							mobjOrder.OrdPrice = GetBestPrice(cboExchange.Text, txtSecId.Text, cboBuySell.Text, GetMktType(this.cboExchange.Text, cboBook.Text));
 							if (mobjOrder.OrdPrice == 0)
 							{
 								gobjclsFunction.MessageBoxShow("Market price not available", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
