@@ -324,6 +324,8 @@ namespace EvtaNo.BNCSUI
                                 }
                             }
                         }
+                        if (e.KeyCode == Keys.Down || e.KeyCode == Keys.Up)
+                            return;
                     }
                 }
 
