@@ -16,6 +16,7 @@ namespace EvtaNo.BNCSUI {
                 // While the hold flag is set, the tick asks whether to send without a broker
                 // reply; the flag is then cleared, so this prompt appears once per hold.
                 if ((mbHoldClicked)) {
+                    tmrResp.Enabled = false;
                     if (MessageBox.Show("There is no response from " + lsBankTypedName + ".Do you still want to send the order", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.YesNo) == DialogResult.Yes) {
                         btnOK.Enabled = true;
                     } else {
@@ -25,6 +26,7 @@ namespace EvtaNo.BNCSUI {
                     // Later ticks come 75 seconds apart and take the unload path below instead of
                     // the send prompt.
                     tmrResp.Interval = 75000;
+                    tmrResp.Enabled = true;
                     mbHoldClicked = false;
                     return;
                 }

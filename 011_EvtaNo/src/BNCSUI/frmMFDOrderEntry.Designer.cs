@@ -81,6 +81,7 @@ namespace EvtaNo.BNCSUI
                 {
                     lsBankOrDPName = cboDPName.Text;
                 }
+                tmrOrderUnload.Enabled = false;
                 if (MessageBox.Show("There is no response from " + lsBankOrDPName + ".Do you still want to send the order", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     btnPurcRdm.Enabled = true;
@@ -92,6 +93,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 tmrOrderUnload.Interval = 75000;
+                tmrOrderUnload.Enabled = true;
                 mbHoldClicked = false;
             }
             else if (btnCancel.Enabled == false)

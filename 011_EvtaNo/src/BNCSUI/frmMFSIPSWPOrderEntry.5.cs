@@ -522,6 +522,7 @@ namespace EvtaNo.BNCSUI
                         bankType = cboDPName.Text;
                     }
 
+                    this.tmrOrderUnload.Enabled = false;
                     if (System.Windows.Forms.MessageBox.Show("There is no response from " + bankType + ".Do you still want to send the order", "OBDAVIO BaNCS Securities Trading", System.Windows.Forms.MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
                         // The user chose to go ahead, so sending is enabled again.
@@ -544,6 +545,7 @@ namespace EvtaNo.BNCSUI
                     {
                         this.tmrOrderUnload.Interval = 75000;
                     }
+                    this.tmrOrderUnload.Enabled = true;
                     mbHoldClicked = false;
                     // Returning here keeps the unload prompt from showing on the same tick as the
                     // hold prompt.

@@ -2627,6 +2627,7 @@ namespace EvtaNo.BNCSUI
                 // enables Submit; the order is not sent from here.
                 if (mbHoldClicked)
                 {
+                    tmrOrderUnload.Enabled = false;
                     if (MessageBox.Show("There is no response from " + cboDPDetails.Text + ".Do you still want to send the order?", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         btnSubmit.Enabled = true;

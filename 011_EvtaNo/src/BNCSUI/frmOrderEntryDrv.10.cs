@@ -124,6 +124,7 @@ namespace EvtaNo.BNCSUI
                 }
                 // Either answer stops the timer. Yes re-enables Buy and No re-enables Cancel, so
                 // the user always gets one button back.
+                tmrResp.Enabled = false;
                 if (MessageBox.Show("There is no response from " + sBankname + ".Do you still want to send the order", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     btnBuy.Enabled = true;

@@ -151,6 +151,7 @@ namespace EvtaNo.BNCSUI
                     {
                         debigtName = cboDPName.Text;
                     }
+                    tmrOrderUnload.Enabled = false;
                     if (MessageBox.Show("There is no response from " + debigtName + ".Do you still want to send the order", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.YesNo) == System.Windows.Forms.DialogResult.Yes)
                     {
                         btnPurcRdm.Enabled = true;
@@ -170,6 +171,7 @@ namespace EvtaNo.BNCSUI
                     {
                         tmrOrderUnload.Interval = 75000;
                     }
+                    tmrOrderUnload.Enabled = true;
                     // The flag is cleared so the next tick takes the unload path instead of asking
                     // about the hold again.
                     mbHoldClicked = false;

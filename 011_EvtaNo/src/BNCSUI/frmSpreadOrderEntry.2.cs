@@ -734,6 +734,7 @@ namespace EvtaNo.BNCSUI
                     strBNKName = cboBankName.Text;
                 }
 
+                tmrResp.Enabled = false;
                 if (MessageBox.Show("There is no response from " + strBNKName + ".Do you still want to send the order", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     btnBuy.Enabled = true;

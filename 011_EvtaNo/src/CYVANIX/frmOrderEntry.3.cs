@@ -700,6 +700,7 @@ namespace EvtaNo.BNCSUI
                 {
                     strExchange = cboDpName.Text;
                 }
+                tmrResp.Enabled = false;
                 if (MessageBox.Show("There is no response from " + strExchange + ".Do you still want to send the order", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {
                     btnBuy.Enabled = true;
