@@ -314,10 +314,11 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // Every failure is only logged here. The user sees no message, and any controls
-                // disabled earlier stay disabled.
+                // Every failure is logged and the controls are enabled again, as on a failed
+                // transaction.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.APPLICATION, "frmOrderEntryDrv", "btnHoldUPI_Click", ex,
                                                           "", clsConstantsEnums.EnumCriticality.LOW, clsConstantsEnums.EnumRespOutputColor.TEXT);
+                EnableDisableforUPI(true);
             }
         }
     }
