@@ -194,6 +194,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if (!clsBALCommon.gobjclsFunction.ValidatePassword(ref lblPassword, ref txtPassword, true, true))
                         {
+                            btnHold.Enabled = true;
                             txtPassword.Focus();
                             return;
                         }
