@@ -480,9 +480,8 @@ namespace EvtaNo.BNCSUI
                         }
                         double Price_val = 0;
                         // A price is invalid if it is neither a number nor "MKT", except that on
-                        // exchange "B" any text passes this check. "MKT" is also tested against
-                        // the book in this branch.
-                        if ((double.TryParse(txtPrice.Text, out Price_val) == false && txtPrice.Text != "MKT" && cboExchange.Text != "B") || (txtPrice.Text == "MKT" && cboBook.Text != "NT"))
+                        // exchange "B" any text passes this check. "MKT" is rejected on book "NT".
+                        if ((double.TryParse(txtPrice.Text, out Price_val) == false && txtPrice.Text != "MKT" && cboExchange.Text != "B") || (txtPrice.Text == "MKT" && cboBook.Text == "NT"))
                         {
                             errMsg = "Enter a valid Price";
                             txtPrice.SelectAll();

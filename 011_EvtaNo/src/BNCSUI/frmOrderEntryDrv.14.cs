@@ -57,9 +57,9 @@ namespace EvtaNo.BNCSUI
                         }
                         double num = 0.0;
                         // When a bulk-order screen exists and the order isn't from a portfolio,
-                        // any non-numeric price passes on exchange "B". "MKT" is rejected unless
+                        // any non-numeric price passes on exchange "B". "MKT" is rejected when
                         // the book is "NT".
-                        if (((!double.TryParse(this.txtPrice.Text, out num) && (this.txtPrice.Text != "MKT")) && (this.cboExchange.Text != "B")) || ((this.txtPrice.Text == "MKT") && (this.cboBook.Text != "NT")))
+                        if (((!double.TryParse(this.txtPrice.Text, out num) && (this.txtPrice.Text != "MKT")) && (this.cboExchange.Text != "B")) || ((this.txtPrice.Text == "MKT") && (this.cboBook.Text == "NT")))
                         {
                             errMsg = "Enter a valid Price";
                             this.txtPrice.SelectAll();
@@ -99,7 +99,7 @@ namespace EvtaNo.BNCSUI
                     }
                     double num2 = 0.0;
                     // With no bulk-order screen, "MKT" under book "NT" is rejected here. The bulk
-                    // path above does the reverse and rejects "MKT" on every other book.
+                    // path above applies the same rule.
                     if (((!double.TryParse(this.txtPrice.Text, out num2) && (this.txtPrice.Text != "MKT")) && (this.cboExchange.Text != "B")) || ((this.txtPrice.Text == "MKT") && (this.cboBook.Text == "NT")))
                     {
                         errMsg = "Enter a valid Price";
