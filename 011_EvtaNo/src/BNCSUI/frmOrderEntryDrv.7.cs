@@ -257,7 +257,7 @@ namespace EvtaNo.BNCSUI
 			DataTable dt = new DataTable();
 			int lnSerialNo = 0;
 			string strOrderType = string.Empty;
-			if (isSqureOff && Convert.ToDouble(txtQty.Text.Trim()) > ldqtyToBeSquaredOff)
+			if (isSqureOff && clsBALCommon.gobjclsFunction.ConvertToDouble(txtQty.Text.Trim()) > ldqtyToBeSquaredOff)
 			{
 				lblErrMsg.Text = "Quantity cannot be more than SquareOff Quantity";
                 txtQty.Focus();
