@@ -488,7 +488,7 @@ namespace EvtaNo.BNCSUI
                             // GetRoundedvalForMprot; on a SELL it gives 190.
                             if (txtPrice.Text == "MLT")
                             {
-                                mobjOrder.OrdPrice = GetBestPrice(cboExchange.Text, txtSecId.Text, cboBuySell.Text, mobjOrder.MktType);
+                                mobjOrder.OrdPrice = GetBestPrice(cboExchange.Text, txtSecId.Text, cboBuySell.Text, GetMktType(cboExchange.Text, cboBook.Text, mobjOrder.Segment));
                                 // A zero best price aborts the whole method through the catch
                                 // block, which logs it and returns false.
                                 if (mobjOrder.OrdPrice == 0)
