@@ -370,7 +370,7 @@ namespace EvtaNo.BNCSUI
                 // The fixed column indexes (0, 33, 16, 24) must follow the market watch sheet
                 // layout. An index past the sheet's columns is logged and leaves the earlier
                 // fields already filled.
-                this.cboExch.SelectedText = spr.ActiveSheet.Cells[Row, 0].Text.ToString();
+                this.cboExch.Text = spr.ActiveSheet.Cells[Row, 0].Text.ToString();
                 this.txtSchID.Text = spr.ActiveSheet.Cells[Row, 33].Text.ToString();
                 this.txtAmt.Text = spr.ActiveSheet.Cells[Row, 16].Text.ToString().Trim();
                 this.txtQty.Text = spr.ActiveSheet.Cells[Row, 24].Text.ToString().Trim();
@@ -389,7 +389,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 // The pending orders sheet keeps exchange in column 2 and scheme in column 5.
-                this.cboExch.SelectedText = spr.ActiveSheet.Cells[Row, 2].Text.ToString();
+                this.cboExch.Text = spr.ActiveSheet.Cells[Row, 2].Text.ToString();
                 this.txtSchID.Text = spr.ActiveSheet.Cells[Row, 5].Text.ToString();
 
             }
