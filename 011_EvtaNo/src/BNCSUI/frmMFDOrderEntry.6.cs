@@ -24,13 +24,21 @@ namespace EvtaNo.BNCSUI
 
                 string[] arrResponse = null;
                 // The limit of 3 keeps any '|' inside the description part of the third field. A
-                // reply with fewer than two '|' leaves arrResponse shorter than 3, so the indexing
-                // below throws and the catch only logs it, with no message shown to the user.
+                // reply with fewer than three parts is reported to the user and the Cancel button
+                // is re-enabled.
                 arrResponse = lsResponseFromITSServer.Split(new char[] { '|' }, 3);
 
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.clsBALCommon, "ProcessHoldResp: ", "Response from ITS: " + lsResponseFromITSServer, null);
 
                 int pureStatus = arrResponse.GetUpperBound(0);
+                if (pureStatus != 2)
+                {
+                    tmrOrderUnload.Enabled = false;
+                    mbHoldClicked = false;
+                    MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.OK);
+                    btnCancel.Enabled = true;
+                    return;
+                }
                 string strErrorId = arrResponse[0].ToString();
                 string strErrorCode = arrResponse[1].ToString();
                 string strErrorDesc = arrResponse[2].ToString();

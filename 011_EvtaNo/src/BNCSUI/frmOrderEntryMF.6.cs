@@ -60,9 +60,16 @@ namespace EvtaNo.BNCSUI
                     }
 
                 }
-                // Only the LANNELIA and FENSANOR branch checks that there are three parts, so for
-                // other organisations a reply with fewer than two '|' makes the indexing below
-                // throw. The catch then only logs it, and the Cancel button stays as it was.
+                // A reply with fewer than three parts, from any organisation, is reported to the
+                // user and the Cancel button is re-enabled.
+                if (iLength != 2)
+                {
+                    tmrOrderUnload.Enabled = false;
+                    mbHoldClicked = false;
+                    MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.OK);
+                    btnCancel.Enabled = true;
+                    return;
+                }
                 string strTransactionId = strResponseAry[0].ToString();
                 string strSuccessFlag = strResponseAry[1].ToString();
                 string strErrors = strResponseAry[2].ToString();
