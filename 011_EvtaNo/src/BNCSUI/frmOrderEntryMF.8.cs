@@ -366,9 +366,9 @@ namespace EvtaNo.BNCSUI
                                 // after the lookups.
                                 lblErrMsg.Text = "Units Insufficient By Rs. " + clsVariables.gdFundsQty.ToString();
                             }
-                            // For this user type, the DP name and details controls end up hidden
-                            // on both branches. The only difference is whether the hold button
-                            // stays available: it is shown unless physical mode is checked.
+                            // For this user type, physical mode hides the DP name and details
+                            // controls; otherwise they stay shown while a DP hold is offered. The
+                            // hold button is shown unless physical mode is checked.
                             if (rdoPhysical.Checked == true)
                             {
                                 cmdHold.Visible = false;
@@ -388,14 +388,14 @@ namespace EvtaNo.BNCSUI
                                 cmdHold.Visible = true;
                                 cmdHold.Enabled = true;
 
-                                lblDPName.Visible = false;
-                                lblDPName.Enabled = false;
-                                cboDPName.Visible = false;
-                                cboDPName.Enabled = false;
-                                lblDPDetails.Visible = false;
-                                lblDPDetails.Enabled = false;
-                                cboDPDetails.Visible = false;
-                                cboDPDetails.Enabled = false;
+                                lblDPName.Visible = clsVariables.gbDpHold;
+                                lblDPName.Enabled = clsVariables.gbDpHold;
+                                cboDPName.Visible = clsVariables.gbDpHold;
+                                cboDPName.Enabled = clsVariables.gbDpHold;
+                                lblDPDetails.Visible = clsVariables.gbDpHold;
+                                lblDPDetails.Enabled = clsVariables.gbDpHold;
+                                cboDPDetails.Visible = clsVariables.gbDpHold;
+                                cboDPDetails.Enabled = clsVariables.gbDpHold;
                             }
 
                         }
