@@ -96,6 +96,11 @@ namespace EvtaNo.BNCSUI
         {
             if (isVal)
             {
+                if (InvokeRequired)
+                {
+                    Invoke(new delNoDataFound(isSuccessFullSpreadPendingOrd), new object[] { isVal, msg });
+                    return;
+                }
                 OpenSpreadPendingOrder();
             }
             else
@@ -121,6 +126,11 @@ namespace EvtaNo.BNCSUI
         {
             if (isVal)
             {
+                if (InvokeRequired)
+                {
+                    Invoke(new delNoDataFound(isSucessFull), new object[] { isVal, msg });
+                    return;
+                }
                 OpenPendingOrder();
             }
             else
