@@ -19,8 +19,8 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// Builds the query for the active row of the sheet. The spread-order layout fills
         /// mobjSpreadClientQuery from the ...1 leg columns, and the plain layout fills mobjQuery.
-        /// It returns false only when the exchange cell is empty; if anything is thrown after that,
-        /// the error is logged and it still returns true, so the query may be only partly filled.
+        /// It returns false when the exchange cell is empty, and also when anything is thrown after
+        /// that, in which case the error is logged first.
         /// </summary>
         bool InitializeQryForActivityLog(SheetView sheet)
         {
@@ -299,9 +299,10 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // A failure is logged as critical and the method goes on to return true, so the
-                // caller cannot tell a failed build from a complete one.
+                // A failure is logged as critical and the method returns false, so the caller can
+                // tell a failed build from a complete one.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Activity, "frmClientQuery", "frmClientQuery_ShowClientList", ex, string.Empty, clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, String.Empty, clsConstantsEnums.EnumRequestType.Trading);
+                return false;
             }
             return true;
         }
