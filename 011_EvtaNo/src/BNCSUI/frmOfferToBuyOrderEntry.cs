@@ -1026,6 +1026,7 @@ namespace EvtaNo.BNCSUI
                     if (!tokenRecieved)
                     {
                         if (!this.IsDisposed) lblError.Text = "There is some problem in token generation. Contact System Admin.";
+                        if (!this.IsDisposed) btnHold.Enabled = true;
                         return;
                     }
 
@@ -1077,13 +1078,17 @@ namespace EvtaNo.BNCSUI
                 mbHoldClicked = true;
                 lblError.Text = " Request under process, please wait...";
                 // OnlineHoldReqResp returns the reply string, and ProcessHoldResp consumes it
-                // before the next line runs. On success that includes sending the order, so the
-                // lines below run after the order request is already out.
+                // before the next line runs. On success that includes sending the order and
+                // restarting the timer, so the reset below runs only when ProcessHoldResp did not
+                // clear mbHoldClicked itself.
                 ProcessHoldResp(clsBALCommon.gobjclsFunction.OnlineHoldReqResp(url, ""));
-                lblError.Text = string.Empty;
-                tmrOrderUnload.Enabled = false;
-                tmrOrderUnload.Interval = 30000;
-                mbHoldClicked = false;
+                if (mbHoldClicked)
+                {
+                    lblError.Text = string.Empty;
+                    tmrOrderUnload.Enabled = false;
+                    tmrOrderUnload.Interval = 30000;
+                    mbHoldClicked = false;
+                }
             }
             catch (Exception ex)
             {
@@ -1697,9 +1702,10 @@ namespace EvtaNo.BNCSUI
                 {
                     lblError.Text = string.Empty;
                     i16SettType = MiraVex.clsBALCommon.gobjclsFunction.decodeSettlementtype(cboSettType.Text.Trim());
-                    // For users of type "O" the DP combo stays as it is, and the settlement choice
+                    // For users of type "O", or when the DP combo was filled from the local tables
+                    // rather than a DP packet, the combo stays as it is and the settlement choice
                     // does not filter it.
-                    if (clsVariables.gstrUserType != 'O'.ToString())
+                    if (clsVariables.gstrUserType != 'O'.ToString() && DPSettlementType != null)
                     {
                         cboDPDetails.Items.Clear();
 
@@ -2206,15 +2212,18 @@ namespace EvtaNo.BNCSUI
                 }
                 DataTable dtBankDetails = new DataTable();
                 DataTable dtDpDetails = new DataTable();
+                DpAcc = null;
+                DPCode = null;
+                DPSettlementType = null;
                 if (clsBALCommon.gobjclsVariable.gblnFromMF)
                 {
-                    dtBankDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT DISTINCT EBD_BM_BANK_CODE FROM ENTITY_BANK_DETAILS WHERE EBD_EM_ENTITY_ID = '" + EscapeSqlValue(MiraVex.clsVariables.gstrClientId) + "' and EBD_RES_STATUS in ('0','2','4')");
-                    dtDpDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT DISTINCT EDD_DP_CODE FROM ENTITY_DP_DETAILS WHERE EDD_EM_ENTITY_ID = '" + EscapeSqlValue(MiraVex.clsVariables.gstrClientId) + "' and EDD_RES_STATUS in ('0','2','4')");
+                    dtBankDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT DISTINCT EBD_BM_BANK_CODE FROM ENTITY_BANK_DETAILS WHERE EBD_EM_ENTITY_ID = '" + EscapeSqlValue(this.txtClientId.Text.Trim()) + "' and EBD_RES_STATUS in ('0','2','4')");
+                    dtDpDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT DISTINCT EDD_DP_CODE FROM ENTITY_DP_DETAILS WHERE EDD_EM_ENTITY_ID = '" + EscapeSqlValue(this.txtClientId.Text.Trim()) + "' and EDD_RES_STATUS in ('0','2','4')");
                 }
                 else
                 {
-                    dtBankDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT DISTINCT EBD_BM_BANK_CODE, EBD_DEFAULT_AC FROM ENTITY_BANK_DETAILS WHERE EBD_EM_ENTITY_ID = '" + EscapeSqlValue(MiraVex.clsVariables.gstrClientId) + "'");
-                    dtDpDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT DISTINCT EDD_DP_CODE, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_EM_ENTITY_ID = '" + EscapeSqlValue(MiraVex.clsVariables.gstrClientId) + "'");
+                    dtBankDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT DISTINCT EBD_BM_BANK_CODE, EBD_DEFAULT_AC FROM ENTITY_BANK_DETAILS WHERE EBD_EM_ENTITY_ID = '" + EscapeSqlValue(this.txtClientId.Text.Trim()) + "'");
+                    dtDpDetails = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT DISTINCT EDD_DP_CODE, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_EM_ENTITY_ID = '" + EscapeSqlValue(this.txtClientId.Text.Trim()) + "'");
                 }
                 // The order router is asked for DP details when either table comes back with no
                 // rows. Otherwise both combos are filled from the local tables.
