@@ -287,7 +287,7 @@ namespace EvtaNo.BNCSUI
                         lStrSchemeId = txtSchID.Text.Replace("&", "%26");
                         lTransactionType = 1;
                         lStrSegment = "M";
-                        if (clsVariables.gstrOWSClientType == "NR")
+                        if (lStrClientType == "NR")
                         {
                             iSettype = clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text);
                         }

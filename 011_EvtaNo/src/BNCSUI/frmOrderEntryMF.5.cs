@@ -374,7 +374,7 @@ namespace EvtaNo.BNCSUI
 
 						// A settlement type is looked up only for "NR" clients; everyone else
 						// sends 0.
-						if (clsVariables.gstrOWSClientType == "NR")
+						if (strOWSClientType == "NR")
 						{
 							settlementType = clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text);
 						}
