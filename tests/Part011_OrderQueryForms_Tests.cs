@@ -921,6 +921,7 @@ namespace TraderWorkstation.Tests
 
         // Generate Multiple Orders' price tab by number of orders: the price strategy spreads the instruction's quantity over
         // the orders (100 in 2: 50 each); its list was never filled, so every row went out without a quantity.
+        // A disclosed percentage of 28 discloses 14 of each 50 (28 * 0.01 * 50 came out a hair above 14 and was rounded up to 15).
         [Fact]
         public void GenerateMultipleOrdersByNumberOfOrdersGivesEachOrderItsShareOfTheQuantity()
         {
@@ -942,54 +943,14 @@ namespace TraderWorkstation.Tests
                 Find<RadioButton>(slicer, "rdbNoOfOrders").Checked = true;
                 Find<TextBox>(slicer, "txtNoOfOrders").Text = "2";
                 Find<TextBox>(slicer, "txtOrdQty").Text = "50";
-                Find<ComboBox>(slicer, "cboPrice").SelectedItem = "MYPRICE";
-                Find<TextBox>(slicer, "txtPrice").Text = "2400";
-                typeof(frmMultiOrdCreate).GetMethod("CreatePriceSlices", Any).Invoke(slicer, new object[] { "NSE" });
-                FarPoint.Win.Spread.SheetView grid = Field<FarPoint.Win.Spread.SheetView>(slicer, "fpsMainSheet");
-                Assert.Equal(new[] { "NSE 2400 50", "NSE 2400 50" }, Enumerable.Range(0, 2).Select(r => grid.Cells[r, grid.Columns["EXCHANGE"].Index].Text + " "
-                    + grid.Cells[r, grid.Columns["PRICE"].Index].Text + " " + grid.Cells[r, grid.Columns["QUANTITY"].Index].Text));
-            }
-            finally
-            {
-                mdi.gobjfmMultiOrdCreate?.Close();
-                mdi.gobjfmMultiOrdCreate = null;
-                mdi.gobjfrmBlotter = null;
-                blotter.Dispose();
-                clsVariables.ExchUserDetail = exchUsers;
-                v.ApplicationSettingsXMLPath = settings;
-                v.ActiveTheme = theme;
-            }
-        }
-
-        // The same tab with a disclosed percentage: 28 % of an order of 50 discloses 14 (28 * 0.01 * 50 came out a hair
-        // above 14 and was rounded up to 15, the disclosed quantity the order then went out with).
-        [Fact]
-        public void GenerateMultipleOrdersDisclosesThePercentageOfEachOrder()
-        {
-            clsVariables v = clsBALCommon.gobjclsVariable;
-            string settings = v.ApplicationSettingsXMLPath;
-            clsVariables.UISettings theme = v.ActiveTheme;
-            v.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
-            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { v.ApplicationSettingsXMLPath });
-            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
-            ExchUserDetails[] exchUsers = clsVariables.ExchUserDetail;
-            clsVariables.ExchUserDetail = exchUsers ?? Enumerable.Repeat(new ExchUserDetails { Settlor = "P7" }, 8).ToArray();
-            try
-            {
-                mdi.ShowMultiOrdCreate(new BlotterSnapShot { OIB_ID = 9000001, Exchange = "NSE", InstrumentType = "EQUITY", SecurityId = "ACME", Side = "B", MktType = "NL", OIB_CLIENT_ID = "C1" },
-                    new BlotterQuantity { OIB_ID = 9000001, OutStandingQuantity = 100 });
-                frmMultiOrdCreate slicer = mdi.gobjfmMultiOrdCreate;
-                Pump(() => slicer.Visible);
-                Find<RadioButton>(slicer, "rdbNoOfOrders").Checked = true;
-                Find<TextBox>(slicer, "txtNoOfOrders").Text = "2";
-                Find<TextBox>(slicer, "txtOrdQty").Text = "50";
                 Find<TextBox>(slicer, "txtDQPerP").Text = "28";
                 Find<ComboBox>(slicer, "cboPrice").SelectedItem = "MYPRICE";
                 Find<TextBox>(slicer, "txtPrice").Text = "2400";
                 typeof(frmMultiOrdCreate).GetMethod("CreatePriceSlices", Any).Invoke(slicer, new object[] { "NSE" });
                 FarPoint.Win.Spread.SheetView grid = Field<FarPoint.Win.Spread.SheetView>(slicer, "fpsMainSheet");
-                Assert.Equal(new[] { "50 14", "50 14" }, Enumerable.Range(0, 2).Select(r => grid.Cells[r, grid.Columns["QUANTITY"].Index].Text + " "
-                    + grid.Cells[r, grid.Columns["DISCLOSED_QTY"].Index].Text));
+                Assert.Equal(new[] { "NSE 2400 50 14", "NSE 2400 50 14" }, Enumerable.Range(0, 2).Select(r => grid.Cells[r, grid.Columns["EXCHANGE"].Index].Text + " "
+                    + grid.Cells[r, grid.Columns["PRICE"].Index].Text + " " + grid.Cells[r, grid.Columns["QUANTITY"].Index].Text
+                    + " " + grid.Cells[r, grid.Columns["DISCLOSED_QTY"].Index].Text));
             }
             finally
             {
