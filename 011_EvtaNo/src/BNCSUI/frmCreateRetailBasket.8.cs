@@ -480,8 +480,9 @@ namespace EvtaNo.BNCSUI
                 {
 
                     resStatus = (short)clsBALCommon.gobjclsFunction.GetSettlementType(this.cboSettlementType.Text.Trim());
-                    strSQLCmd = "SELECT EDD_AC_NO from entity_DP_details where EDD_DP_CODE = (select DM_DP_CODE from dp_master where DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = '" + Segment + "') AND  EDD_AC_STATUS = 'E' and EDD_RES_STATUS = '" + resStatus.ToString() + "' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
-                    DataTable dtBankDet = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLCmd);
+                    strSQLCmd = "SELECT EDD_AC_NO from entity_DP_details where EDD_DP_CODE = (select DM_DP_CODE from dp_master where DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = @Segment) AND  EDD_AC_STATUS = 'E' and EDD_RES_STATUS = '" + resStatus.ToString() + "' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
+                    object[] segmentParam = { Segment };
+                    DataTable dtBankDet = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmCreateRetailBasket_DPAccountsNR", strSQLCmd, ref segmentParam);
                     if (dtBankDet.Rows.Count > 0 && dtBankDet != null)
                     {
                         foreach (DataRow dr in dtBankDet.Rows)
@@ -510,8 +511,9 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     bool isDefDPAvl = false;
-                    strSQLCmd = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = '" + Segment + "') AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
-                    DataTable dtBankDet = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLCmd);
+                    strSQLCmd = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = @Segment) AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
+                    object[] segmentParam = { Segment };
+                    DataTable dtBankDet = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmCreateRetailBasket_DPAccounts", strSQLCmd, ref segmentParam);
                     if (dtBankDet.Rows.Count > 0 && dtBankDet != null)
                     {
 

@@ -63,9 +63,10 @@ namespace EvtaNo.BNCSUI
                     cboSettlementType.Enabled && clsBALCommon.gobjclsLogin.UserType != clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER) || (clsVariables.gstrOWSClientType == "NR" && clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER))
                 {
                     short settlementType = Convert.ToInt16(clsBALCommon.gobjclsFunction.GetSettlementType(cboSettlementType.Text.Trim()));
-                    strQuery = "SELECT EDD_AC_NO from entity_DP_details where EDD_DP_CODE = (select DM_DP_CODE from dp_master where DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = '" + strSegment + "') AND "
+                    strQuery = "SELECT EDD_AC_NO from entity_DP_details where EDD_DP_CODE = (select DM_DP_CODE from dp_master where DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' and DM_SEGMENT_TYPE = @Segment) AND "
                               + " EDD_AC_STATUS = 'E' and EDD_RES_STATUS = '" + settlementType + "' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
-                    DataTable dtOutput = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
+                    object[] segmentParam = { strSegment };
+                    DataTable dtOutput = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmCoverOrders_DPAccountsNR", strQuery, ref segmentParam);
                     if (dtOutput.Rows.Count > 0 && dtOutput != null)
                     {
                         foreach (DataRow dr in dtOutput.Rows)
@@ -102,9 +103,10 @@ namespace EvtaNo.BNCSUI
                     bool dpSelected = false;
 
                     strQuery = "SELECT EDD_AC_NO, EDD_DEFAULT_AC FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = " +
-                               "(SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' AND DM_SEGMENT_TYPE = '" + strSegment + "') " +
+                               "(SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDpName.Text.Trim().Replace("'", "''") + "' AND DM_SEGMENT_TYPE = @Segment) " +
                                "AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
-                    DataTable dtOutput = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
+                    object[] segmentParam = { strSegment };
+                    DataTable dtOutput = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmCoverOrders_DPAccounts", strQuery, ref segmentParam);
                     if (dtOutput.Rows.Count > 0 && dtOutput != null)
                     {
                         foreach (DataRow dr in dtOutput.Rows)
