@@ -207,18 +207,18 @@ namespace EvtaNo.BNCSUI
 
                 RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ERRINFOR, "ProcessHoldResp: ", "Response from ITS: " + lsResponseFromITSServer, null, string.Empty, RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.DETAILED, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.RED, string.Empty, RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.SECURETRANSACTION);
 
+                if (lsUBound != 2)
+                {
+                    tmrOrderUnload.Enabled = false;
+                    tmrOrderUnload.Interval = 30000;
+                    mbHoldClicked = false;
+                    System.Windows.Forms.MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", System.Windows.Forms.MessageBoxButtons.OK);
+                    btnCancel.Enabled = true;
+                    return;
+                }
                 if (RaldeVia.MiraVex.clsVariables.gstrOrganisation == "LANNELIA")
                 {
-                    if (lsUBound != 2)
-                    {
-                        tmrOrderUnload.Enabled = false;
-                        tmrOrderUnload.Interval = 30000;
-                        mbHoldClicked = false;
-                        System.Windows.Forms.MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", System.Windows.Forms.MessageBoxButtons.OK);
-                        btnCancel.Enabled = true;
-                        return;
-                    }
-                    else if (lStrResponse[0].Length >= 6)
+                    if (lStrResponse[0].Length >= 6)
                     {
                         if (lStrResponse[0].Trim().ToLower().StartsWith("<html>", StringComparison.Ordinal))
                         {
@@ -230,14 +230,6 @@ namespace EvtaNo.BNCSUI
                             return;
                         }
                     }
-                }
-                if (lsUBound != 2)
-                {
-                    tmrOrderUnload.Enabled = false;
-                    mbHoldClicked = false;
-                    System.Windows.Forms.MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", System.Windows.Forms.MessageBoxButtons.OK);
-                    btnCancel.Enabled = true;
-                    return;
                 }
                 lStrResponse[0].ToString();
                 lStrResponse[1].ToString();

@@ -346,7 +346,6 @@ namespace EvtaNo.BNCSUI
                                         btnClose.Enabled = true;
                                         btnClear.Enabled = true;
                                         btnGenerate.Enabled = true;
-                                        tmrMultiOrd.Enabled = false;
                                         tbMultiOrd.Enabled = true;
                                         txtCustId.Focus();
                                         ClearRows();

@@ -2229,12 +2229,12 @@ namespace EvtaNo.BNCSUI
                 // rows. Otherwise both combos are filled from the local tables.
                 if ((dtBankDetails != null && dtBankDetails.Rows.Count == 0) || (dtDpDetails != null && dtDpDetails.Rows.Count == 0))
                 {
-                    clsBALCommon.gobjclsFunction.LogInformation(MiraVex.clsConstantsEnums.EnumLogFOR.General, "frmOfferToBuyOrderEntry:SendClienDPDetailsReq", "Sending ORS request for client id: " + MiraVex.clsVariables.gstrClientId);
+                    clsBALCommon.gobjclsFunction.LogInformation(MiraVex.clsConstantsEnums.EnumLogFOR.General, "frmOfferToBuyOrderEntry:SendClienDPDetailsReq", "Sending ORS request for client id: " + this.txtClientId.Text.Trim());
                     clsMain.gobjFrmMdi.SendDataToOrs(MiraVex.clsBALCommon.gobjclsFunction.GetDPDetailsReq(strExch, strSegment, this.txtClientId.Text));
                 }
                 else
                 {
-                    clsBALCommon.gobjclsFunction.LogInformation(MiraVex.clsConstantsEnums.EnumLogFOR.General, "frmOfferToBuyOrderEntry:SendClienDPDetailsReq", "Getting data from DB for client id: " + MiraVex.clsVariables.gstrClientId);
+                    clsBALCommon.gobjclsFunction.LogInformation(MiraVex.clsConstantsEnums.EnumLogFOR.General, "frmOfferToBuyOrderEntry:SendClienDPDetailsReq", "Getting data from DB for client id: " + this.txtClientId.Text.Trim());
                     PopulateClientBankDPDetails();
                     PopulateClientSettType();
                 }
@@ -2654,7 +2654,6 @@ namespace EvtaNo.BNCSUI
                         EnableDisable(true, 1);
                     }
 
-                    tmrOrderUnload.Enabled = false;
                     if (clsVariables.gstrOrganisation == "LANNELIA" || clsVariables.gstrOrganisation == "FENSANOR")
                     {
                         tmrOrderUnload.Interval = 30000;

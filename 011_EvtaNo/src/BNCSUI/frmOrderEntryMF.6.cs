@@ -31,18 +31,19 @@ namespace EvtaNo.BNCSUI
                 strResponseAry = lsResponseFromITSServer.Split(new char[] { '|' }, 3);
                 int iLength = 0;
                 iLength = strResponseAry.GetUpperBound(0);
+                // A reply with fewer than three parts, from any organisation, is reported to the
+                // user and the Cancel button is re-enabled.
+                if (iLength != 2)
+                {
+                    tmrOrderUnload.Enabled = false;
+                    tmrOrderUnload.Interval = 30000;
+                    mbHoldClicked = false;
+                    MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.OK);
+                    btnCancel.Enabled = true;
+                    return;
+                }
                 if (clsVariables.gstrOrganisation == "LANNELIA" || clsVariables.gstrOrganisation == "FENSANOR")
                 {
-                    if (iLength != 2)
-                    {
-                        tmrOrderUnload.Enabled = false;
-                        tmrOrderUnload.Interval = 30000;
-                        mbHoldClicked = false;
-                        MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.OK);
-                        btnCancel.Enabled = true;
-                        return;
-                    }
-
                     if (strResponseAry[0].Length >= 6)
                     {
                         // A reply that starts with "<html>" is a web page sent back instead of the
@@ -59,16 +60,6 @@ namespace EvtaNo.BNCSUI
                         }
                     }
 
-                }
-                // A reply with fewer than three parts, from any organisation, is reported to the
-                // user and the Cancel button is re-enabled.
-                if (iLength != 2)
-                {
-                    tmrOrderUnload.Enabled = false;
-                    mbHoldClicked = false;
-                    MessageBox.Show("There is some problem in interfacing with the ITS Servlet. Contact the System Administrator", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.OK);
-                    btnCancel.Enabled = true;
-                    return;
                 }
                 string strTransactionId = strResponseAry[0].ToString();
                 string strSuccessFlag = strResponseAry[1].ToString();
