@@ -171,6 +171,8 @@ namespace EvtaNo.BNCSUI
                         strBookType = "DRV_BOOK_TYPE_MASTER";
                     }
 
+                    // The booking flags and blnCheckOut are reset for each OI before the book status
+                    // is read.
                     blnNseBooking = false; blnBseBooking = false; blnCheckOut = true;
                     //Check the book status of NSE and BSE
                     dtDataTable = clsBALCommon.gobjclsorderBlotter.GetBookTypeTable(strBookType);
@@ -182,8 +184,6 @@ namespace EvtaNo.BNCSUI
                             // codes are table values and are used as they stand.
                             if ((Convert.ToString(dtDataTable.Rows[intLoop]["BTM_EMM_EXM_EXCH_ID"]) == "NSE") & (Convert.ToInt32(dtDataTable.Rows[intLoop]["BTM_STATUS"]) == 2))
                             {
-                                // The booking flags and blnCheckOut are reset for each OI before
-                                // the book status is read.
                                 blnNseBooking = true;
                             }
                             else if ((Convert.ToString(dtDataTable.Rows[intLoop]["BTM_EMM_EXM_EXCH_ID"]) == "BSE") & (Convert.ToInt32(dtDataTable.Rows[intLoop]["BTM_STATUS"]) == 6))

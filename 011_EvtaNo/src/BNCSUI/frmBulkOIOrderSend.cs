@@ -423,7 +423,6 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else
                                 {
-                                    lintDiscQty = 0;
                                     lErrMsg = lErrMsg + " " + lIntOIId.ToString() + " Client Not Found";
                                     continue;
                                 }

@@ -862,8 +862,6 @@ namespace EvtaNo.BNCSUI
                                                         lstrSettor = clsVariables.ExchUserDetail[frmBulkOrderEntry_Price].Settlor.ToString();
                                                     }
                                                 }
-                                                // This marks the settler as resolved for the
-                                                // current row.
                                                 _Is_BSE_Settlor_flag = true;
                                             }
                                             if (lstrExchange == "NSE")

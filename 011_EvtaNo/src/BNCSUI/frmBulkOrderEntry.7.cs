@@ -588,7 +588,6 @@ namespace EvtaNo.BNCSUI
                                             mrands = clsVariables.ExchUserDetail[(int)clsConstantsEnums.EnumExchanges.MCX].Settlor.ToString();
                                         }
                                     }
-                                    // This marks the settlor as resolved for the current row.
                                     childform = true;
                                 }
                                 // The serial number of the current row identifies which offline

@@ -241,7 +241,7 @@ namespace EvtaNo.BNCSUI
                 txtSymbol.Text = mobjQry.Symbol;
                 txtExpDt.Text = mobjQry.ExpDt;
                 cboOpt.Text = mobjQry.OptType;
-                cboClientType.Text = mobjQry.ProCli;
+                cboClientType.Text = mobjQry.ClientStatus;
                 cboProCli.Text = mobjQry.ProCli;
                 txtClientId.Text = mobjQry.ClientID;
                 txtBookId.Text = mobjQry.BookID;

@@ -498,7 +498,7 @@ namespace EvtaNo.BNCSUI
                             }
                         }
                         // The caret sits in the whole part, so the cap on whole digits applies
-                        // instead of the cap on decimals. A key typed here on "123.4" is refused
+                        // instead of the cap on decimals. A key typed here on "12.4" is refused
                         // unless text is selected.
                         if (txtQuantity.SelectionStart <= txtQuantity.Text.Split(Convert.ToChar("."))[0].Length)
                         {

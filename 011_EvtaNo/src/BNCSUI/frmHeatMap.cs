@@ -539,7 +539,7 @@ namespace EvtaNo.BNCSUI
 
                         if (clsVariables.Streamer_MBP_RegUnReg_Coll.ContainsKey(strStramerMBPToken) == false)
                         {
-                            iResult_MBP = mobjStreamerBCast.AddTokenToMBPColl(ExchangeID, strSegment, SecurityID);
+                            iResult_MBP = mobjStreamerBCast.AddTokenToMBPColl(ExchangeID.Trim(), strSegment, SecurityID.Trim());
                             if (iResult_MBP == 1)
                             {
                                 // The limit is counted after the token is added: token collection

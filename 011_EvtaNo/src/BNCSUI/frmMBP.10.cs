@@ -100,6 +100,7 @@ namespace EvtaNo.BNCSUI
                                         }
                                         else
                                         {
+                                            fpBuy_Sheet1.Cells[y, 2].CellType = null;
                                             fpBuy_Sheet1.Cells[y, 2].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[l].MBPRecords[x].BuyPrice.ToString(), buyString);
                                         }
                                     }
@@ -132,6 +133,7 @@ namespace EvtaNo.BNCSUI
                                         }
                                         else
                                         {
+                                            fpSell_Sheet1.Cells[y, 0].CellType = null;
                                             fpSell_Sheet1.Cells[y, 0].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[l].MBPRecords[x].SellPrice.ToString(), sellString);
                                         }
                                     }

@@ -714,7 +714,6 @@ namespace EvtaNo.BNCSUI
                                     // As in the other segments, the lookup below uses this order's
                                     // own number.
                                     intTradeSeries += 1;
-                                    intSerNo += 1;
 
                                     DataTable dtTableOrderss = clsBALCommon.gobjclsTrdModify.GetEqOrders(dblOrderNo, strExch, strBuySell);
                                     // Row 0 is read without a count check. If the lookup is empty,

@@ -407,8 +407,6 @@ namespace EvtaNo.BNCSUI
                 strTransactionTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString();
                 strOrderReciptTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString();
                 sVWAP = short.Parse(clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.Vwap));
-                strVWAPST = strVWAPST ?? string.Empty;
-                strVWAPStartDate = strVWAPStartDate ?? string.Empty;
                 strOrderQty1 = string.Empty;
                 dbAyncQty = fixOIRequest.IntRespHeader.SeqNo;
                 dSeqNo = 0.0;

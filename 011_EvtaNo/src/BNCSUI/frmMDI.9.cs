@@ -18,8 +18,8 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// Posts the populate step to this form's UI thread through Control.BeginInvoke, so
-        /// the caller returns at once. EndInvoke is never called, so an exception inside the
-        /// delegate does not reach this catch; the populate method logs its own exceptions.
+        /// the caller returns at once. An exception inside the delegate is raised on the UI
+        /// thread, not in this catch; the populate method logs its own exceptions.
         /// </summary>
         private void PopulateRemoteOrdersOld(List<INT_ORD_MOD_CAN_QRY_RESP_OLD> mlstModCanRespData)
         {

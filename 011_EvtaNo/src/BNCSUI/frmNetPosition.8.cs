@@ -212,8 +212,8 @@ namespace EvtaNo.BNCSUI
 		#region shortcuts for ord cancel and modify
 		
 		/// <summary>
-		/// Shift+F1 cancels and Shift+F2 modifies. The sheet flags are set before the click, so
-		/// the click acts on this sheet.
+		/// Shift+F1 cancels and Shift+F2 modifies. For Shift+F1 the sheet flags are set before the
+		/// click, so the cancel acts on this sheet.
 		/// </summary>
 		private void fpBuySpread_KeyUp(object sender, KeyEventArgs e)
 		{

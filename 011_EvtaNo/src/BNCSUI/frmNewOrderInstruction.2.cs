@@ -669,7 +669,7 @@ namespace EvtaNo.BNCSUI
             {
                 lofsMsgHdr = (INT_MDI_ESMM_RESP_HDR)clsBALCommon.ConvertByteTOStructure(pbyteReceived, lofsMsgHdr.GetType());
                 lofsMsgHdr.Twiddle();
-                // Unlike ActiveDealerListHdr, this only records the count and adds no
+                // Unlike ActiveDealerListHdr, this records the count, clears arrDealerId and adds no
                 // SEGMENT_STATUS entries.
                 if (lofsMsgHdr.NoOfPackets != 0)
                 {

@@ -122,8 +122,8 @@ namespace EvtaNo.BNCSUI
                 {
                     sBankname = cboBankName.Text;
                 }
-                // Either answer stops the timer. Yes re-enables Buy and No re-enables Cancel, so
-                // the user always gets one button back.
+                // The timer is stopped before the question, so its ticks cannot stack prompts. Yes
+                // re-enables Buy and No re-enables Cancel, so the user always gets one button back.
                 tmrResp.Enabled = false;
                 if (MessageBox.Show("There is no response from " + sBankname + ".Do you still want to send the order", "OBDAVIO BaNCS Securities Trading", MessageBoxButtons.YesNo) == DialogResult.Yes)
                 {

@@ -481,8 +481,7 @@ namespace EvtaNo.BNCSUI
                 // shorter message is used whole.
                 clsBALCommon.gobjclsSystemMessages.SendSystemMessage("OFFMARKET ORDER ENTRY ON " + clsBALCommon.gobjclsFunction.getString(intErrResp.IntRespHeader.ExcgId) + ". Internal Order No : "
                     + intErrResp.ErrorMessage.Substring(0, Math.Min(14, intErrResp.ErrorMessage.Length)) + " for Client: " + txtClientId.Text);
-                // In this handler the timer is disabled only after the system message has been
-                // sent. If building the message throws, the timer is not disabled.
+                // In this handler the timer is disabled after the system message has been sent.
                 tmrResp.Enabled = false;
                 unloadForm();
             }

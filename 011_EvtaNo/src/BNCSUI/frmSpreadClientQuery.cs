@@ -1049,7 +1049,7 @@ namespace EvtaNo.BNCSUI
             txtExpiryDate1.Text = mobjQry.ExpDt1;
             txtExpiryDate2.Text = mobjQry.ExpDt2;
             cboOpt.Text = mobjQry.OptType;
-            cboClientType.Text = mobjQry.ClientID;
+            cboClientType.Text = mobjQry.ClientStatus;
             cboProCli.Text = mobjQry.ProCli;
             txtClientId.Text = mobjQry.ClientID;
             txtBookId.Text = mobjQry.BookID;
