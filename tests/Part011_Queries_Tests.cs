@@ -963,6 +963,58 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A remote client's pending book holds the same security id on NSE and BSE: a BSE market watch update shows its last
+        // price on the BSE order's row alone (the rows matched on the security id, so the NSE order showed BSE's price).
+        [Fact]
+        public void TheRemotePendingBooksLastPriceGoesToTheUpdatedExchangesRowAlone()
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            bool spread = v.IsSpreadPendingOrders, segment = v.GetSegment.ContainsKey("FUTSTK"), remote = clsVariables.gbRemoteFlag;
+            DataTable master = clsVariables.gdtSEMMaster;
+            v.GetSegment["FUTSTK"] = "D";
+            v.IsSpreadPendingOrders = false;
+            clsVariables.gbRemoteFlag = true;
+            clsVariables.gdtSEMMaster = new DataTable();
+            foreach (string column in new[] { "SEM_SMST_SECURITY_ID", "SEM_EXM_EXCH_ID", "INSTRUMENT_NAME" }) clsVariables.gdtSEMMaster.Columns.Add(column);
+            DataSet set = new DataSet();
+            foreach (string side in new[] { "BuyPending", "SellPending" })
+            {
+                DataTable table = mdi.GetRemoteOITableStructure();
+                table.TableName = side;
+                set.Tables.Add(table);
+            }
+            foreach (string exchange in new[] { "NSE", "BSE" })
+            {
+                clsVariables.gdtSEMMaster.Rows.Add("50001", exchange, "FUTSTK");
+                DataRow row = set.Tables["BuyPending"].NewRow();
+                row["ORD_EXCH_ID"] = exchange; row["ORD_SEM_SMST_SECURITY_ID"] = "50001"; row["ORD_CLIENT_ID"] = "C001"; row["INSTRUMENT"] = "FUTSTK";
+                row["SYMBOL"] = "ACME"; row["ORD_QTY_REMAINING"] = 500; row["ORD_ORDER_PRICE"] = 2400; row["MULTIPLIER_FACTOR"] = 1; row["LTP"] = 2400;
+                set.Tables["BuyPending"].Rows.Add(row);
+            }
+            frmPendingOrders form = new frmPendingOrders(layer);
+            try
+            {
+                form.PopulatePendingOrder(set);
+                FarPoint.Win.Spread.SheetView buy = Find<FarPoint.Win.Spread.FpSpread>(form, "fpBuy").ActiveSheet;
+                string before = buy.Cells[0, buy.Columns["LTP"].Index].Text;
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP update = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP>
+                    .GetStructure(new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_MKT_WATCH_UPD_RESP))]);
+                update.IntRespHeader.Segment = 'D';
+                update.SecurityId = "50001";
+                update.MktType = "NL";
+                update.exchid = "BSE";
+                update.LastTrdPrice = 2500.5;
+                typeof(frmPendingOrders).GetMethod("mobjSocketLayer_TC_INT_EQU_DRV_MKT_WATCH_RESP_Received", Any).Invoke(form, new object[] { clsBALCommon.RawSerialize(update.twiddle()) });
+                Assert.Equal(before + "|2500.5", buy.Cells[0, buy.Columns["LTP"].Index].Text + "|" + buy.Cells[1, buy.Columns["LTP"].Index].Text);
+            }
+            finally
+            {
+                form.Dispose();
+                v.IsSpreadPendingOrders = spread; clsVariables.gbRemoteFlag = remote; clsVariables.gdtSEMMaster = master;
+                if (!segment) v.GetSegment.Remove("FUTSTK");
+            }
+        }
+
         // Don't Know Messages: the relay logon's download list asks for them (-2400); the stand-in, which takes no trade it
         // doesn't know, holds none and answers a header of no records (-2401), which ends the download.
         [Fact]

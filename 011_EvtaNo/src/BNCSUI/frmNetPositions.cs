@@ -255,9 +255,8 @@ namespace EvtaNo.BNCSUI
                             {
                                 OrderSecurity = dataRow[0]["SEM_SMST_SECURITY_ID"].ToString();
                             }
-                            // Rows match on security id alone. The exchange is only used for the
-                            // master lookup.
-                            if (OrderSecurity == security)
+                            // Rows match on security id and exchange.
+                            if (OrderSecurity == security && OrderExch.Trim() == exch)
                             {
                                 // If no price was added above for this segment, the indexer
                                 // throws. The remaining rows then keep their old LTP.
@@ -280,9 +279,9 @@ namespace EvtaNo.BNCSUI
                             {
                                 OrderSecurity = dataRow[0]["SEM_SMST_SECURITY_ID"].ToString();
                             }
-                            // Same matching rule as the buy grid: security id only, with the
-                            // master lookup falling back to the grid value.
-                            if (OrderSecurity == security)
+                            // Same matching rule as the buy grid: security id and exchange, with
+                            // the master lookup falling back to the grid value.
+                            if (OrderSecurity == security && OrderExch.Trim() == exch)
                             {
                                 fpSellSpread_Sheet1.Cells[i, fpSellSpread_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
                             }
@@ -381,9 +380,9 @@ namespace EvtaNo.BNCSUI
                             {
                                 OrderSecurity = dataRow[0]["SEM_SMST_SECURITY_ID"].ToString();
                             }
-                            // Same matching rule: security id only, and the grid value is kept
-                            // when the master has no row.
-                            if (OrderSecurity == security)
+                            // Same matching rule: security id and exchange, and the grid value
+                            // is kept when the master has no row.
+                            if (OrderSecurity == security && OrderExch.Trim() == exch)
                             {
                                 fpBuySpread_Sheet1.Cells[i, fpBuySpread_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
                             }
@@ -404,7 +403,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 OrderSecurity = dataRow[0]["SEM_SMST_SECURITY_ID"].ToString();
                             }
-                            if (OrderSecurity == security)
+                            if (OrderSecurity == security && OrderExch.Trim() == exch)
                             {
                                 fpSellSpread_Sheet1.Cells[i, fpSellSpread_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
                             }

@@ -105,7 +105,7 @@ namespace EvtaNo.BNCSUI
 								// Each order row is resolved through the SEM master by its own
 								// exchange and security id. A row with no master entry is given
 								// "0" so that it matches no real security id.
-								if (text5 == text6)
+								if (text5 == text6 && text3 == text.Trim())
 								{
 									// The cell shows the rounded string stored above, not the raw
 									// price.
@@ -128,7 +128,7 @@ namespace EvtaNo.BNCSUI
 								{
 									text6 = "0";
 								}
-								if (text5 == text6)
+								if (text5 == text6 && text3 == text.Trim())
 								{
 									fpSell_Sheet1.Cells[j, fpSell_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -156,7 +156,7 @@ namespace EvtaNo.BNCSUI
 								{
 									text6 = "0";
 								}
-								if (text5 == text6)
+								if (text5 == text6 && text3 == text.Trim())
 								{
 									fpBuy_Sheet1.Cells[k, fpBuy_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -177,7 +177,7 @@ namespace EvtaNo.BNCSUI
 								{
 									text6 = "0";
 								}
-								if (text5 == text6)
+								if (text5 == text6 && text3 == text.Trim())
 								{
 									fpSell_Sheet1.Cells[l, fpSell_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -263,7 +263,7 @@ namespace EvtaNo.BNCSUI
 								{
 									text6 = "0";
 								}
-								if (text5 == text6)
+								if (text5 == text6 && text3 == text.Trim())
 								{
 									fpBuy_Sheet1.Cells[i, fpBuy_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -284,7 +284,7 @@ namespace EvtaNo.BNCSUI
 								{
 									text6 = "0";
 								}
-								if (text5 == text6)
+								if (text5 == text6 && text3 == text.Trim())
 								{
 									fpSell_Sheet1.Cells[j, fpSell_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -310,7 +310,7 @@ namespace EvtaNo.BNCSUI
 								{
 									text6 = "0";
 								}
-								if (text5 == text6)
+								if (text5 == text6 && text3 == text.Trim())
 								{
 									fpBuy_Sheet1.Cells[k, fpBuy_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -331,7 +331,7 @@ namespace EvtaNo.BNCSUI
 								{
 									text6 = "0";
 								}
-								if (text5 == text6)
+								if (text5 == text6 && text3 == text.Trim())
 								{
 									fpSell_Sheet1.Cells[l, fpSell_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
