@@ -540,6 +540,20 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // F1 on the pending book's own-account order (PRO) copies it into the order window as a new PRO order, for the house
+        // account (it came as an FI order, which the exchange takes as an institution's).
+        [Fact]
+        public void ThePendingBooksCopyOfAnOwnAccountOrderStaysPro()
+        {
+            OneOrdersBook((book, order) =>
+            {
+                clsBALCommon.gobjSqlLiteDB.ExecuteReader("update ORDERS set ORD_PRO_CLIENT = 'PRO' where ORD_ORDER_NO = " + order);
+                typeof(frmPendingOrders).GetMethod("frmPendingOrders_keDown", Any).Invoke(book, new object[] { book, new KeyEventArgs(Keys.F1) });
+                Assert.Equal(clsOrderEntry.EnumOrderMode.New, mdi.gobjfrmOrderEntry.mobjOrder.orderMode);
+                Assert.Equal("PRO", Find<ComboBox>(mdi.gobjfrmOrderEntry, "cboProCli").Text);
+            });
+        }
+
         // The pending book's View Trail of its order modified from the book (2400, then 2410): the trail window lists the
         // entry and the modification; modified again (2420), the trail window's Refresh adds that step.
         [Fact]

@@ -564,7 +564,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else if (objsnapShot.proCli != enumOrderType.W.ToString())
                         {
-                            objsnapShot.proCli = enumOrderType.FI.ToString();
+                            objsnapShot.proCli = enumOrderType.PRO.ToString();
                             objsnapShot.clientId = clsBALCommon.gobjclsValidation.GetAccCode(objsnapShot.clientId);
                         }
 
