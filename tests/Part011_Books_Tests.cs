@@ -629,6 +629,57 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The bulk book's Modify of a ticked order that discloses 10 of its 50 (answered OK to the market price): the
+        // modification at market keeps the disclosed 10 (it went out with none unless the disclosed quantity was 1).
+        [Fact]
+        public void TheBulkMenusMarketModificationKeepsTheDisclosedQuantity()
+        {
+            mdi.ShowOrderEntry("E", "NSE", "EQUITY", frmMDI.EnumLoadUnload.Load, clsConstantsEnums.EnumOrderSide.Buy);
+            foreach (string[] field in new[] { new[] { "txtSecId", "ACME" }, new[] { "txtPrice", "2400" }, new[] { "txtQty", "50" }, new[] { "txtDQQty", "10" }, new[] { "txtClientId", "C001" } })
+            {
+                TextBox box = Find<TextBox>(mdi.gobjfrmOrderEntry, field[0]);
+                box.Text = field[1];
+                typeof(Control).GetMethod("OnLeave", Any).Invoke(box, new object[] { EventArgs.Empty });
+            }
+            Click(Find<Button>(mdi.gobjfrmOrderEntry, "btnBuy"));
+            Pump(() => clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_STATUS = 'C'").Rows.Count == 1, () => "order");
+            Assert.Equal(10, standIn.Server.Orders.Single().DisclosedQuantity);
+            Form child = ChildShown();
+            string entity = clsBALCommon.gobjclsLogin.EntityId;
+            clsBALCommon.gobjclsLogin.EntityId = "1001"; // the logon's entity, which the request carries
+            System.Windows.Forms.Timer ok = new System.Windows.Forms.Timer { Interval = 50 };
+            ok.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Button answer = box.Controls.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK" || b.Text.Replace("&", "") == "Yes");
+                    if (answer != null) answer.PerformClick(); else box.Close();
+                }
+            };
+            ok.Start();
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuBulkOrderMoidificationCancellation_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                Click(Find<Button>(mdi._objfrmClientQuery, "btnOk"));
+                Pump(() => mdi.gobjfrmPendingOrder != null && !mdi.gobjfrmPendingOrder.IsDisposed, () => "no book for " + clsBALCommon.gobjclsVariable.Queries);
+                frmPendingOrders book = mdi.gobjfrmPendingOrder;
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(book, "fpBuy").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount == 1, () => "book: " + sheet.NonEmptyRowCount + " rows");
+                sheet.Cells[0, 0].Value = true;
+                Click(Find<Button>(book, "cmdOrderModify"));
+                Pump(() => standIn.Server.Orders.Single().Market, () => "not modified: " + book.Controls.Find("lblErrMsg", true).Single().Text);
+                Assert.Equal(10, standIn.Server.Orders.Single().DisclosedQuantity);
+            }
+            finally
+            {
+                ok.Dispose();
+                child.Close();
+                mdi.Hide();
+                clsBALCommon.gobjclsVariable.IsBulkModifyClick = 0;
+                clsBALCommon.gobjclsLogin.EntityId = entity;
+            }
+        }
+
         // A BSE order cancelled from the pending book: the exchange's cancellation is read for the quantity it cancelled
         // (the first word of its reply text), and the order book marks the order cancelled, so the refreshed book is empty.
         [Fact]

@@ -533,7 +533,7 @@ namespace EvtaNo.BNCSUI
             vOrderEntry.TotQty = intValue;
 
             //Set Visible qty
-            if (vOrderEntry.DiscQty == 1)
+            if (vOrderEntry.DQFlg == "1")
             {
                 if (vOrderEntry.DiscQty > vOrderEntry.TotQtyRem)
                 {
