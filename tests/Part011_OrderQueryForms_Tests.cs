@@ -614,6 +614,13 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("Ordered", Cell(mdi.gobjfrmPendingOrdersMF, "fpSprPendingPur", 0, 27));
                 Assert.Equal("Cancelled", Cell(mdi.gobjfrmPendingOrdersMF, "fpSprPendingPur", 2, 27));
                 Assert.Equal("PURCHASE", Cell(mdi.gobjfrmPendingOrdersMF, "fpSprPendingPur", 1, 15));
+                // Cancel of an ordered row whose serial number cell is empty: the book says so and sends nothing (the request
+                // built up to that cell went out as a cancel).
+                frmPendingOrdersMF book = mdi.gobjfrmPendingOrdersMF;
+                book.objActiveSheet.SetActiveCell(0, 0);
+                book.objActiveSheet.Cells[0, 14].Text = string.Empty;
+                Assert.Null(book.SendCancelRequest());
+                Assert.Equal("Invalid Data/No rows selected", Find<Label>(book, "lblErrMsg").Text);
             }
             finally
             {

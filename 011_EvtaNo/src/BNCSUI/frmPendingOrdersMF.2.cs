@@ -395,8 +395,9 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // On any exception the partly filled request is still returned. Fields after the
-                // failing step keep their initial values.
+                // On any exception a blank request is returned, which the sender treats as
+                // invalid data.
+                singleOrder = new OE_MF_REQUEST();
                 clsBALCommon.gobjclsFunction.LogInformation(
                     clsConstantsEnums.EnumLogFOR.Exceptionlog,
                     "frmPendingOrdersMF",
@@ -424,7 +425,7 @@ namespace EvtaNo.BNCSUI
                 OE_MF_REQUEST SingleOrderObj = new OE_MF_REQUEST();
                 SingleOrderObj = cancelRequest(objActiveSpread, objActiveSheet);
 
-                if (SingleOrderObj.Equals(null))
+                if (SingleOrderObj.Equals(default(OE_MF_REQUEST)))
                 {
                     this.lblErrMsg.Visible = true;
                     this.lblErrMsg.Text = "Invalid Data/No rows selected";
@@ -527,7 +528,7 @@ namespace EvtaNo.BNCSUI
                 singleOrderMFD.Holder1 = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 29].Text.ToString().Trim().PadRight(60).ToCharArray();
                 singleOrderMFD.Holder2 = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 30].Text.ToString().Trim().PadRight(60).ToCharArray();
                 // Convert.ToChar needs exactly one character here, so an empty or longer indicator
-                // cell throws. The request built so far is then returned.
+                // cell throws. A blank request is then returned.
                 singleOrderMFD.TransIndicator = Convert.ToChar(objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 31].Text.ToString().Trim());
                 singleOrderMFD.SipRefId = clsBALCommon.gobjclsFunction.ConvertToDouble(objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 32].Text.ToString().Trim());
 
@@ -585,7 +586,7 @@ namespace EvtaNo.BNCSUI
                     clsConstantsEnums.EnumRespOutputColor.Red,
                     string.Empty,
                     clsConstantsEnums.EnumRequestType.Message);
-
+                singleOrderMFD = new OE_MFD_REQUEST();
             }
             return singleOrderMFD;
         }
@@ -602,7 +603,7 @@ namespace EvtaNo.BNCSUI
                 OE_MFD_REQUEST SingleOrderMFDObj = new OE_MFD_REQUEST();
                 SingleOrderMFDObj = cancelMFDRequest(objActiveSpread, objActiveSheet);
 
-                if (SingleOrderMFDObj.Equals(null))
+                if (SingleOrderMFDObj.Equals(default(OE_MFD_REQUEST)))
                 {
                     this.lblErrMsg.Visible = true;
                     this.lblErrMsg.Text = "Invalid Data/No rows selected";

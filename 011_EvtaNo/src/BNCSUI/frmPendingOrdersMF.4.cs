@@ -70,7 +70,7 @@ namespace EvtaNo.BNCSUI
 
                 structActvityBookReq = ActivityBookRequest(objActiveSpread, objActiveSheet);
 
-                if (structActvityBookReq.Equals(null))
+                if (structActvityBookReq.Equals(default(InteractiveStructure.INT_MFD_ACTIVITY_QRY_REQ)))
                 {
                     lblErrMsg.Visible = true;
                     lblErrMsg.Text = "Invalid Data/No rows selected";
