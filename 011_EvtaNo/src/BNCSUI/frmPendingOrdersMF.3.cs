@@ -106,7 +106,7 @@ namespace EvtaNo.BNCSUI
                     {
                         SendCancelRequest();
                     }
-                    else if (objActiveSpread.ActiveSheet.Cells[objActiveSheet.ActiveRow.Index, 1].Text.ToString() == "DISTRIBUTION")
+                    else if (objActiveSpread.ActiveSheet.Cells[objActiveSheet.ActiveRow.Index, 1].Text.Trim() == "DISTRIBUTION")
                     {
                         SendMFDCancelRequest();
                     }
