@@ -336,8 +336,8 @@ namespace EvtaNo.BNCSUI
                 type = "%";
 
 
-                // Nothing in this method turns these buttons back on or restores the cursor,
-                // either on success or in the catch below.
+                // On success nothing in this method turns these buttons back on or restores the
+                // cursor; the catch below does both.
                 this.Cursor = Cursors.WaitCursor;
                 btnClose.Enabled = false;
                 btnOrdCancel.Enabled = false;
@@ -411,6 +411,13 @@ namespace EvtaNo.BNCSUI
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.E_FORSERVER, "frmPendingOrdersMF", "SendMFDQueryRequest", ex,
                    string.Empty, clsConstantsEnums.EnumCriticality.E_CRITICAL, clsConstantsEnums.EnumRespOutputColor.E_RED, string.Empty, clsConstantsEnums.EnumRequestType.E_SEND);
+                this.Cursor = Cursors.Default;
+                btnClose.Enabled = true;
+                btnOrdCancel.Enabled = true;
+                btnOrdMod.Enabled = true;
+                btnQuery.Enabled = true;
+                btnRefresh.Enabled = true;
+                btnActivityBook.Enabled = true;
                 return null;
             }
 
