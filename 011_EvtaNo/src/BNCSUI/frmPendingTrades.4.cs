@@ -73,6 +73,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Common, "frmPendingTrades", "frmPendingTrades_TrdDealerValidation", ex, "", clsConstantsEnums.EnumCriticality.P3_BASIC, clsConstantsEnums.EnumRespOutputColor.White, "", clsConstantsEnums.EnumRequestType.N1_DATABASE);
+                return false;
             }
             return true;
 
