@@ -352,9 +352,8 @@ namespace EvtaNo.BNCSUI
                     objOrder.BookType = drOrdDtls1[colTrdORD_BTM_BOOK_TYPE].ToString();
                     objOrder.AONFlg = drOrdDtls1["ORD_AON_FLG"].ToString();
 
-                    // objOrder.Segment is only set to "D" further down, so the market status
-                    // lookup here sees whatever value the segment had when the object was created.
-                    string strSession = mobjSpreadClientQuery.getMktStatus(objOrder.Exchange, objOrder.Segment, objOrder.MktType);
+                    // The market status lookup uses the order segment "D".
+                    string strSession = mobjSpreadClientQuery.getMktStatus(objOrder.Exchange, ordSegment, objOrder.MktType);
 
                     //set the proper session type
                     switch (strSession)
@@ -439,10 +438,8 @@ namespace EvtaNo.BNCSUI
                         objOrder.CommOrdType = 22;
                     }
 
-                    // The D2C1 flag is computed from objOrder.ClientID before ClientID is set a
-                    // few lines below, so it is based on the value the object had when it was
-                    // created.
-                    objOrder.D2C1Flg = clsBALCommon.gobjclsFunction.GetD2C1Flag(objOrder.ClientID);
+                    // The D2C1 flag is computed from the client ID of the order details.
+                    objOrder.D2C1Flg = clsBALCommon.gobjclsFunction.GetD2C1Flag(drOrdDtls1[colTrdORD_CLIENT_ID].ToString());
                     objOrder.SourceFlg = clsBALCommon.gobjclsLogin.UserType;
                     objOrder.ProdID = char.Parse(drOrdDtls1[colTrdORD_PROD_ID].ToString());
                     objOrder.ProCli = drOrdDtls1["ORD_PRO_CLIENT"].ToString();
