@@ -47,9 +47,11 @@ namespace EvtaNo.BNCSUI
                 if (orderInstrument != "E")
                 {
                     objSnap.oc = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_OPEN_CLOSE"].Index].Value).ToString();
-                    // This reads ordDtls before the null check further down, so a null row throws
-                    // here for non-"E" instruments and is caught by the handler.
-                    objSnap.expDt = ordDtls[colTrdORD_EXP_DATE].ToString();
+                    // The expiry date is read from ordDtls only when a row is supplied.
+                    if (ordDtls != null)
+                    {
+                        objSnap.expDt = ordDtls[colTrdORD_EXP_DATE].ToString();
+                    }
                     objSnap.strPrice = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["SCM_STRIKE_PRICE1"].Index].Value).ToString();
                     objSnap.opt = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["SCM_OPTION_TYPE1"].Index].Value).ToString();
                     objSnap.uv = (sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_COVER_UNCOVER"].Index].Value).ToString();
@@ -369,10 +371,10 @@ namespace EvtaNo.BNCSUI
                     int.TryParse(objOrderData.Rows[0]["ORD_QTY_ORIGINAL"].ToString(), out intTemp);
                     objOrder.TotQty = intTemp;
                    
-                    // Only a stored disclosed quantity of exactly 1 is kept, and it is replaced by
+                    // Only a positive stored disclosed quantity is kept, and it is replaced by
                     // the disclosed remaining quantity when it exceeds the total remaining; any
                     // other value becomes 0. DiscQtyRem is then forced to equal the result.
-                    if (objOrder.DiscQty == 1)
+                    if (objOrder.DiscQty > 0)
                     {
                         if (objOrder.DiscQty > objOrder.TotQtyRem)
                         {
