@@ -151,8 +151,8 @@ namespace EvtaNo.BNCSUI
 				// Dialog filter strings alternate display text and pattern, separated by '|'. The
 				// entries are read in pairs, so adding or removing a single segment shifts every
 				// later pair.
-				ofdBackPict.Filter = "Bitmap Files (*.bmp)|*.bmp|JPEG(*.JPG, *.JPEG, *.JPE, *.JFIF)|*.JPG|*.JPEG|*.JPE|*.JFIF|GIF(*.GIF)"
-										+ "|*.GIF|TIF(*.TIF, *.TIFF)|*.TIF|*.TIFF|PNG(*.PNG)|*.PNG|ICO(*.ICO)|*.ICO|All files (*.*)|*.*";
+				ofdBackPict.Filter = "Bitmap Files (*.bmp)|*.bmp|JPEG(*.JPG, *.JPEG, *.JPE, *.JFIF)|*.JPG;*.JPEG;*.JPE;*.JFIF|GIF(*.GIF)"
+										+ "|*.GIF|TIF(*.TIF, *.TIFF)|*.TIF;*.TIFF|PNG(*.PNG)|*.PNG|ICO(*.ICO)|*.ICO|All files (*.*)|*.*";
 
 				gbxSingleMWSelect.Text = clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmPreferences_MktWatch_gbxSingleMWSelect_Text");
 				btnDefMWSetting.Text = clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmPreferences_LoadDefSett");
