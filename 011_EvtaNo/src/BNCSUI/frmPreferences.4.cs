@@ -198,7 +198,8 @@ namespace EvtaNo.BNCSUI
                         cboOptType.Items.Add(dt.Rows[i][0]);
                     }
                 }
-                cboOptType.SelectedIndex = 0;
+                if (cboOptType.Items.Count > 0)
+                    cboOptType.SelectedIndex = 0;
             }
 
             if (clsBALCommon.gobjclsVariable.UserOptionType == string.Empty)
