@@ -56,7 +56,15 @@ namespace EvtaNo.BNCSUI
                 return false;
             }
 
-            if (Convert.ToDouble(txtAutoLock.Text) == 0 && chkAutoLock.Checked)
+            double autoLockValue;
+            if (!double.TryParse(txtAutoLock.Text, out autoLockValue))
+            {
+                lblErrMessage.Text = "Enter proper Application time out ";
+                txtAutoLock.Focus();
+                return false;
+            }
+
+            if (autoLockValue == 0 && chkAutoLock.Checked)
             {
                 lblErrMessage.Text = "Application time out cannot be zero";
                 txtAutoLock.Focus();
