@@ -167,11 +167,11 @@ namespace EvtaNo.BNCSUI
 
                                         case "UserDefinedGridFont":
                                             {
-                                                xmlChildNode.Attributes["FontFamily"].Value = this.dgvBlotterPreview.DefaultCellStyle.Font.FontFamily.ToString();
+                                                xmlChildNode.Attributes["FontFamily"].Value = this.dgvBlotterPreview.DefaultCellStyle.Font.FontFamily.Name;
                                                 xmlChildNode.Attributes["FontSize"].Value = this.dgvBlotterPreview.DefaultCellStyle.Font.Size.ToString();
                                                 xmlChildNode.Attributes["FontStyle"].Value = this.dgvBlotterPreview.DefaultCellStyle.Font.Style.ToString();
 
-                                                clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFontFamily = this.dgvBlotterPreview.DefaultCellStyle.Font.FontFamily.ToString();
+                                                clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFontFamily = this.dgvBlotterPreview.DefaultCellStyle.Font.FontFamily.Name;
                                                 // Font.Size is a float, so the round trip through
                                                 // ToString and float.Parse gives the same number
                                                 // back, for example 9.75 stays 9.75 under the same
