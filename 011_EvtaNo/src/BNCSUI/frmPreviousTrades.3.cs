@@ -336,7 +336,7 @@ namespace EvtaNo.BNCSUI
                         else if ("SELL" == buySell)
                             objFirstLegSnap.buySell = "S";
                         objFirstLegSnap.price = string.Empty;
-                        // In the derivatives branches the client type "CLI" maps to "CLI". If "C"
+                        // In the derivatives branches the client type "NC" maps to "CLI". If "C"
                         // has any other client type, proCli stays "C".
                         if (objFirstLegSnap.proCli == "C")
                         {
@@ -345,7 +345,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 objFirstLegSnap.proCli = "FI";
                             }
-                            else if (strClientType == "CLI")
+                            else if (strClientType == "NC")
                             {
                                 objFirstLegSnap.proCli = "CLI";
                             }
@@ -391,7 +391,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 objFirstLegSnap.proCli = "FI";
                             }
-                            else if (strClientType == "CLI")
+                            else if (strClientType == "NC")
                             {
                                 objFirstLegSnap.proCli = "CLI";
                             }
