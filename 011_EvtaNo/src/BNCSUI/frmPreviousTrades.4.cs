@@ -651,11 +651,16 @@ namespace EvtaNo.BNCSUI
         }
 
         /// <summary>
-        /// Callback for the plain query. On success it marshals through OpenPrevTrades. On failure
-        /// it re-invokes itself on the UI thread before writing the message.
+        /// Callback for the plain query. It first re-invokes itself on the UI thread when called
+        /// from another thread, then shows the trades or writes the message.
         /// </summary>
         private void isSucessFull(bool isVal, string msg)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new delNoDataFound(isSucessFull), new object[] { isVal, msg });
+                return;
+            }
             if (isVal)
             {
                 OpenPrevTrades();
@@ -669,8 +674,7 @@ namespace EvtaNo.BNCSUI
                 }
                 lblErrMsg.Text = msg;
             }
-            // On the success path, when called off the UI thread, this line still runs on the
-            // calling thread, after OpenPrevTrades has returned from Invoke.
+            // This line runs on the UI thread, after OpenPrevTrades has returned.
             btnRefresh.Enabled = true;
         }
 
@@ -692,6 +696,11 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void isSucessFullSpreadPrevTrades(bool isVal, string msg)
         {
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new delNoDataFound(isSucessFullSpreadPrevTrades), new object[] { isVal, msg });
+                return;
+            }
             if (isVal)
             {
                 OpenSpreadPrevTrades();
@@ -705,7 +714,7 @@ namespace EvtaNo.BNCSUI
                 }
                 lblErrMsg.Text = msg;
             }
-            // On the success path these run on the calling thread, which may not be the UI thread.
+            // These run on the UI thread.
             btnRefresh.Enabled = true;
             btnConvert.Enabled = true;
         }
