@@ -211,8 +211,9 @@ namespace EvtaNo.BNCSUI
                 dt = ldatasetOrdersReturn.Tables["BuyTraded"];
                 dt1 = ldatasetOrdersReturn.Tables["SellTraded"];
 
-                // When there are no buy rows, the buy total textboxes are not touched and keep
-                // whatever they held before.
+                // The total textboxes are cleared first, so a side with no rows shows no figures.
+                txtBuyQty.Text = txtBuyVal.Text = txtAvgBuyPr.Text = string.Empty;
+                txtSellQty.Text = txtSellVal.Text = txtAvgSellPr.Text = string.Empty;
                 if (dt != null && dt.Rows.Count != 0)
                 {
                     #region "Calculate Average Price Buy"
@@ -248,8 +249,7 @@ namespace EvtaNo.BNCSUI
                     }
                     #endregion
                 }
-                // When there are no sell rows, the sell totals keep their earlier text, as on the
-                // buy side.
+                // When there are no sell rows, the sell totals stay cleared, as on the buy side.
                 if (dt1 != null && dt1.Rows.Count != 0)
                 {
                     #region " Calculate Average Price Sell "
@@ -306,9 +306,9 @@ namespace EvtaNo.BNCSUI
                     this.fpSpreadBuy_Sheet1.Columns[(this.fpSpreadBuy_Sheet1.Columns[colTrd_MULTI_FACTOR].Index)].Visible = false;
                     this.fpSpreadSell_Sheet1.Columns[(this.fpSpreadSell_Sheet1.Columns[colTrd_MULTI_FACTOR].Index)].Visible = false;
                     // The good-till-date column is hidden only when no buy row is EQUITY, and the
-                    // same test also decides visibility on the sell grid. Select throws if dt is
-                    // null here; the catch below logs it and EnableControls is skipped.
-                    System.Data.DataRow[] dr = dt.Select("INSTRUMENT = 'EQUITY'");
+                    // same test also decides visibility on the sell grid. A missing buy table
+                    // counts as having no EQUITY rows.
+                    System.Data.DataRow[] dr = dt != null ? dt.Select("INSTRUMENT = 'EQUITY'") : null;
                     if (dr == null || dr.Length == 0)
                     {
                         fpSpreadBuy_Sheet1.Columns[(this.fpSpreadBuy_Sheet1.Columns[colTrd_ORD_GTDt].Index)].Visible = false;
