@@ -561,7 +561,6 @@ namespace EvtaNo.BNCSUI
                 // Same order as in the SIP/SWP builder: Twiddle first, then serialize.
                 Cancel_STP_MFD = Cancel_STP_MFD.Twiddle();
                 buffer = clsBALCommon.RawSerialize(Cancel_STP_MFD);
-                clsMain.gobjFrmMdi.SendDataToOrs(buffer);
                 return buffer;
             }
             catch (Exception ex)
