@@ -152,9 +152,9 @@ namespace EvtaNo.BNCSUI
                     if (objErrorResponce.IntRespHeader.SeqNo == OrderSequenceNo)
                     {
                         tmrOrderUnload.Enabled = false;
-                        // This step re-enables gobjfrmOrderEntryMF, not the SIP/SWP window
-                        // reference.
-                        clsMain.gobjFrmMdi.gobjfrmOrderEntryMF.Enabled = true;
+                        // This step re-enables the SIP/SWP window reference when it exists.
+                        if (clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF != null)
+                            clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.Enabled = true;
                         // The server text is shown as it is, with no "P|" or "R|" parsing.
                         lblErrMsg.Text = objErrorResponce.ErrorMessage.ToString().Trim();
 
@@ -725,6 +725,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception _excErrorMessage)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TRADING, "frmSIPSWPOrderEntry", "InitialValidations", _excErrorMessage);
+                _blnvalid = false;
             }
             return _blnvalid;
         }      
