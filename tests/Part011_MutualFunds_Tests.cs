@@ -404,6 +404,38 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // SIP and STP start dates: a start day the month lacks (31 in April) is left out and the scheme's later start days are
+        // still offered (selecting the first of an empty list threw and ended the list at the first row, offering none).
+        [Fact]
+        public void TheStartDatesSkipADayTheMonthLacks()
+        {
+            Database();
+            foreach (string type in new[] { "SIP", "SWP" })
+                foreach (string day in new[] { "31", "20" })
+                    clsBALCommon.gobjclsFunction.ExecuteNonQuery("insert into MFD_SIP_MASTER (MSM_FREQUENCY_TYPE, MSM_SCHEME_ID, MSM_SIP_SWP_TYPE, MSM_START_DAY) values ('M', 'INF000Z01ZZ9', '" + type + "', '" + day + "')");
+            DateTime otherDate = clsBALCommon.gobjclsLogin.CurrentTradeDate;
+            clsBALCommon.gobjclsLogin.CurrentTradeDate = new DateTime(2026, 4, 15);
+            try
+            {
+                using (frmSIPSWPOrderEntry form = new frmSIPSWPOrderEntry(new clsSocketLayer()))
+                {
+                    form.cboSIPSWP.Items.Add("SIP");
+                    form.cboSIPSWP.SelectedIndex = 0;
+                    typeof(frmSIPSWPOrderEntry).GetMethod("PopulateStartDate", Any).Invoke(form, new object[] { "INF000Z01ZZ9", "MONTHLY" });
+                    Assert.Equal("20 Apr 2026|20 Apr 2026", string.Join("|", form.cboSIPStartDate.Items.Cast<string>()) + "|" + form.cboSIPStartDate.Text);
+                }
+                using (frmSTPOrderEntry form = new frmSTPOrderEntry(new clsSocketLayer()))
+                {
+                    typeof(frmSTPOrderEntry).GetMethod("PopulateStartDate", Any).Invoke(form, new object[] { "INF000Z01ZZ9", "MONTHLY" });
+                    Assert.Equal("20 Apr 2026|20 Apr 2026", string.Join("|", form.cboSTPStartDate.Items.Cast<string>()) + "|" + form.cboSTPStartDate.Text);
+                }
+            }
+            finally
+            {
+                clsBALCommon.gobjclsLogin.CurrentTradeDate = otherDate;
+            }
+        }
+
         // Switch from a unit holding: the switch window's folio query (-9212) comes back with the client's folio in the scheme
         // (-9213); the window fills the shared folio table and shows the folio as the source (the table was made without columns).
         [Fact]

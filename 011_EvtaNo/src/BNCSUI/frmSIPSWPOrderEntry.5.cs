@@ -261,9 +261,9 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                     // This runs on every row, so the first item is selected as soon as one exists.
-                    // If no row gives a valid date, the list stays empty and setting index 0
-                    // throws, which the catch below logs.
-                    cboSIPStartDate.SelectedIndex = 0;
+                    // If no row gives a valid date, the list stays empty and nothing is selected.
+                    if (cboSIPStartDate.Items.Count > 0)
+                        cboSIPStartDate.SelectedIndex = 0;
 
                 }
 

@@ -1056,7 +1056,8 @@ namespace EvtaNo.BNCSUI
                             cboSTPStartDate.Items.Add(dtDate.ToString("dd MMM yyyy"));
                         }
                     }
-                    cboSTPStartDate.SelectedIndex = 0;
+                    if (cboSTPStartDate.Items.Count > 0)
+                        cboSTPStartDate.SelectedIndex = 0;
                 }
             }
             catch (Exception ex)
