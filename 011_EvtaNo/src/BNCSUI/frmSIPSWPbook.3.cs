@@ -158,6 +158,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception err)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERRORLOG, "frmSIPSWPbook", "cancelMFD_STPRequest", err, string.Empty, clsConstantsEnums.EnumCriticality.CRITICAL, clsConstantsEnums.EnumRespOutputColor.BNCSERROR, string.Empty, clsConstantsEnums.EnumRequestType.REQUEST);
+                throw;
             }
             return objDataSend;
         }
@@ -417,6 +418,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception err)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERRORLOG, "frmSIPSWPbook", "cancelSIPSWPRequest", err, string.Empty, clsConstantsEnums.EnumCriticality.CRITICAL, clsConstantsEnums.EnumRespOutputColor.BNCSERROR, string.Empty, clsConstantsEnums.EnumRequestType.REQUEST);
+                throw;
             }
             return objDataSend;
         }

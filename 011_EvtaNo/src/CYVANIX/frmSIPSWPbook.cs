@@ -171,8 +171,8 @@ namespace EvtaNo.BNCSUI
         }
         /// <summary>
         /// Fills an OE_MF_REQUEST from the active row. Character fields are right-padded with
-        /// blanks to their fixed widths. On an exception the request is logged and returned as
-        /// filled so far.
+        /// blanks to their fixed widths. An exception is logged and thrown on, so that
+        /// SendMFSIPSWPCancelRequest returns null and nothing is sent.
         /// </summary>
         public OE_MF_REQUEST cancelMFSIPSWPRequest(FpSpread objSpread, SheetView objSheet)
         {
@@ -300,6 +300,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception Ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DATACONVERSION, "frmSIPSWPBook", "OE_MF_REQUEST cancelRequest", Ex);
+                throw;
             }
             return cancelRequest;
         }
