@@ -53,6 +53,10 @@ namespace EvtaNo.BNCSUI
                         {
                             dblAmount = Convert.ToDouble(sipswpresponse[4].ToString());
                         }
+                        else
+                        {
+                            dblAmount = 0;
+                        }
                         strUserType = sipswpresponse[6].ToString();
                         // Each record needs at least ten comma-separated fields. Field 7, once
                         // trimmed, must be exactly one character for Convert.ToChar. A short or
@@ -138,7 +142,7 @@ namespace EvtaNo.BNCSUI
         }
         /// <summary>
         /// Builds the XSIP cancel request from the active grid row using fixed column positions. If
-        /// any step throws, the exception is logged and a partly filled request is still returned.
+        /// any step throws, the exception is logged and rethrown, so no partly filled request is returned.
         /// </summary>
         public InteractiveStructure.OE_MF_REQUEST cancelXSIPRequest(FarPoint.Win.Spread.FpSpread objSpread, FarPoint.Win.Spread.SheetView objSheet)
         {
@@ -234,7 +238,7 @@ namespace EvtaNo.BNCSUI
                     // literal.
                     string strSQLString = "SELECT * FROM ATTRIBUTE_MASTER WHERE AM_ATTRIBUTE_TYPE = 'MF_SIP_CANCELLATION_TYPE' AND AM_ATTRIBUTE_MATRIX_CODE = 'MF' AND AM_ATTRIBUTE_DESC = '" + strUserType.Trim().Replace("'", "''") + "' ";
                     // Rows[0] throws when no attribute matches the text. The exception is logged
-                    // and Remarks stays unset.
+                    // and rethrown.
                     strCanCode = ((DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSQLString, " ", clsConstantsEnums.EnumGetConnectionString.CONNECTION_STRING_GCR, clsConstantsEnums.EnumQueryOperationalMode.SELECT)).Rows[0]["AM_ATTRIBUTE_NO"].ToString();
                     objOEMfReq.Remarks = strCanCode.ToString().Trim().PadRight(24).ToCharArray();
                     // Only code 13 carries the typed free-text reason, padded to 90 characters.
@@ -248,6 +252,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception err)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DEBUG, "frmSIPSWPBook", "OE_XSIP_REQUEST cancelXSIPRequest", err);
+                throw;
             }
             return objOEMfReq;
         }
