@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using EvtaNo.BNCSUI;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.FenreNor;
 using RaldeVia.MiraVex;
 using Xunit;
@@ -238,6 +239,50 @@ namespace TraderWorkstation.Tests
                 Assert.False(stock.Enabled);
                 form.Close();
                 Assert.Null(mdi.gobjfrmViewLimits);
+            });
+        }
+
+        [Fact]
+        public void SecurityInfoShowsEachSecuritysOwnDatesAndLetsGoOfTheLayerOnEscape()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                clsVariables.UISettings theme = clsBALCommon.gobjclsVariable.ActiveTheme;
+                Form active = clsBALCommon.gobjclsVariable.ActiveForm;
+                string login = clsBALCommon.gobjclsVariable.LoginID;
+                clsBALCommon.gobjclsVariable.ActiveForm = mdi; // the main window, which the window is placed beside
+                clsBALCommon.gobjclsVariable.LoginID = "1001";
+                typeof(clsLogin).GetMethod("ReadUserThemeSetting", BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+                    .Invoke(clsBALCommon.gobjclsLogin, new object[] { clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath }); // as the logon reads it
+                try
+                {
+                    WithTheOrderServer(mdi, request =>
+                    {
+                        clsSocketLayer layer = (clsSocketLayer)typeof(frmMDI).GetField("mobjSocketLayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(mdi);
+                        // the request for a security and its answer; the window is reused for the next one
+                        Action<string, double, string> show = (security, netChange, recordDate) =>
+                        {
+                            mdi.OpenSecInfo(new RaldeVia.DrataVex.MarketWatch.MarketWatchSnapShot { ExchID = "NSE", SecurityName = security, MktType = "NL", InstrumentType = "EQUITY", NetChange = netChange });
+                            Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_SEC_INFO_REQ, TransCode(request()));
+                            INT_SECINFO_RESP answer = StructureFactory<INT_SECINFO_RESP>.GetStructure(new byte[Marshal.SizeOf(typeof(INT_SECINFO_RESP))]);
+                            answer.SecurityId = security.PadRight(30).ToCharArray();
+                            answer.RecordDate = recordDate.PadRight(11).ToCharArray();
+                            typeof(frmSecInfo).GetMethod("mobjSocketLayer_TC_INT_EQU_SEC_INFO_RESP_Received", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi.gobjfrmSecInfo, new object[] { clsBALCommon.RawSerialize(answer.Twiddle()) });
+                        };
+                        show("ACME", 12.5, "15-Dec-2026");
+                        Assert.Equal("12.5|15 Dec 2026", Find<Label>(mdi.gobjfrmSecInfo, "lblNetChangeValue").Text + "|" + Find<Label>(mdi.gobjfrmSecInfo, "lblRDValue").Text);
+                        show("BOLT", 0, "");
+                        Assert.Equal("---|---", Find<Label>(mdi.gobjfrmSecInfo, "lblNetChangeValue").Text + "|" + Find<Label>(mdi.gobjfrmSecInfo, "lblRDValue").Text);
+                        typeof(frmSecInfo).GetMethod("frmSecInfo_KeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(mdi.gobjfrmSecInfo, new object[] { null, new KeyEventArgs(Keys.Escape) });
+                        Assert.Null(typeof(clsSocketLayer).GetField("TC_INT_EQU_SEC_INFO_RESP_Received", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(layer));
+                    });
+                }
+                finally
+                {
+                    clsBALCommon.gobjclsVariable.ActiveTheme = theme;
+                    clsBALCommon.gobjclsVariable.ActiveForm = active;
+                    clsBALCommon.gobjclsVariable.LoginID = login;
+                }
             });
         }
 

@@ -55,7 +55,7 @@ namespace EvtaNo.BNCSUI
             clsUICommon.GetFormSettings(ref frm, clsConstantsEnums.EnumFormWindowType.SingleForm);
             SettingsManager.SetFormPosition(this, clsConstantsEnums.EnumFormPosition.Middle);
             // The handler stays attached until UnSubscribeEvents is called. Closing with Escape
-            // does not call it.
+            // calls it.
             SubscribeEvents();
         }
         public void SubscribeEvents()
@@ -164,10 +164,14 @@ namespace EvtaNo.BNCSUI
                     lblSecName.Text = clsBALCommon.gobjclsFunction.getString(receiveData.SecurityId);
                     lblTickValue.Text = receiveData.TickSize.ToString();
                     // Net change comes from the snapshot captured in ShowResults, not from the
-                    // response. An empty, null or "0" value leaves the label as it was.
+                    // response. An empty, null or "0" value shows "---", as a new window does.
                     if (netChange != "" && netChange != null && netChange != "0")
                     {
                         lblNetChangeValue.Text = netChange;
+                    }
+                    else
+                    {
+                        lblNetChangeValue.Text = "---";
                     }
                     // NSE responses show the remarks pair and hide the group pair. Any other
                     // exchange does the reverse, so only one pair is ever visible.
@@ -186,18 +190,12 @@ namespace EvtaNo.BNCSUI
                         lblGroupValue.Text = clsBALCommon.gobjclsFunction.getString(receiveData.BseGroup);
                     }
                     lblDPRValue.Text = clsBALCommon.gobjclsFunction.getString(receiveData.CreditRating);
-                    if (CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.BkClozStartDate), out result))
-                        lblBCValue.Text = result;
-                    if (CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.BkClozEndDate), out result))
-                        lblTo2Value.Text = result;
-                    if (CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.NoDelvStartDate), out result))
-                        lblNDValue.Text = result;
-                    if (CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.NoDelvEndDate), out result))
-                        lblTo1Value.Text = result;
-                    if (CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.ExpulsionDate), out result))
-                        lblEXValue.Text = result;
-                    if (CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.RecordDate), out result))
-                        lblRDValue.Text = result;
+                    lblBCValue.Text = CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.BkClozStartDate), out result) ? result : "---";
+                    lblTo2Value.Text = CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.BkClozEndDate), out result) ? result : "---";
+                    lblNDValue.Text = CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.NoDelvStartDate), out result) ? result : "---";
+                    lblTo1Value.Text = CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.NoDelvEndDate), out result) ? result : "---";
+                    lblEXValue.Text = CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.ExpulsionDate), out result) ? result : "---";
+                    lblRDValue.Text = CheckDate(clsBALCommon.gobjclsFunction.getString(receiveData.RecordDate), out result) ? result : "---";
                 }
             }
         }
@@ -207,7 +205,7 @@ namespace EvtaNo.BNCSUI
             DateTime.TryParse(date, out time);
             formattedDate = time.ToString("dd MMM yyyy");
             // A failed parse leaves the default DateTime, which formats as "01 Jan 0001". That
-            // value and "01 Jan 1980" both return false, so the caller leaves the label's previous
+            // value and "01 Jan 1980" both return false, so the caller shows "---" as the label's
             // text. The comparison assumes the current culture abbreviates January as "Jan".
             return (!(formattedDate.Equals("01 Jan 1980")) && (!(formattedDate.Equals("01 Jan 0001"))))
                        ? true : false;
@@ -217,6 +215,7 @@ namespace EvtaNo.BNCSUI
         {
             if (e.KeyCode == Keys.Escape)
             {
+                UnSubscribeEvents();
                 this.Close();
                 // Clearing the MDI reference means the MDI form no longer holds this closed
                 // instance.
