@@ -316,6 +316,8 @@ namespace EvtaNo.BNCSUI
 			catch (Exception ex)
 			{
 				clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.EXCEPTION_LOG, "frmSecurityDetails", "Send_Securityhold_Request", ex);
+				NoOfPacs = 0;
+				mbpackArrived = true;
 			}
 		}
 
