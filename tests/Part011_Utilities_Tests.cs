@@ -4,10 +4,13 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using EvtaNo.BNCSUI;
 using OrderServer;
+using RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure;
+using RaldeVia.BRAVERELComponentLayer.InterLib;
 using RaldeVia.FenreNor;
 using RaldeVia.MiraVex;
 using Xunit;
@@ -138,6 +141,18 @@ namespace TraderWorkstation.Tests
             int scrip = sheet.Columns["UpperScripCode"].Index;
             Assert.Equal("ACME|BOLT", sheet.Cells[0, scrip].Text + "|" + sheet.Cells[1, scrip].Text);
             Assert.Equal("-5", sheet.Cells[1, sheet.Columns["UpperQty"].Index].Text);
+            // a longer answer to a new request: a full D packet (six records), then a T packet with one; the grid lists all seven
+            layer.TC_INT_SHARE_PROJECTION_RESP_Received -= (clsSocketLayer.DataReceivedEventHandler)Delegate.CreateDelegate(typeof(clsSocketLayer.DataReceivedEventHandler), form, "mobjSocketLayer_TC_INT_SHARE_PROJECTION_RESP_Received");
+            Click(Find<Button>(form, "btngo"));
+            for (int packet = 0; packet < 2; packet++)
+            {
+                INT_SHARE_PROJECTION_RESP reply = StructureFactory<INT_SHARE_PROJECTION_RESP>.GetStructure(new byte[Marshal.SizeOf(typeof(INT_SHARE_PROJECTION_RESP))]);
+                reply.MsgType = new[] { packet == 0 ? 'D' : 'T' };
+                reply.No_of_Records = (short)(packet == 0 ? 6 : 1);
+                for (int i = 0; i < reply.No_of_Records; i++) reply.Shareprojection[i].Security_Id = ("S" + (packet * 6 + i)).PadRight(12).ToCharArray();
+                typeof(frmShareProjection).GetMethod("mobjSocketLayer_TC_INT_SHARE_PROJECTION_RESP_Received", Any).Invoke(form, new object[] { clsBALCommon.RawSerialize(reply.Twiddle()) });
+            }
+            Assert.Equal("S0|S5|S6|", string.Join("|", new[] { 0, 5, 6, 7 }.Select(row => sheet.Cells[row, scrip].Text.Trim())));
         }
 
         // A report of the main window's Reports window (to a file, or to a window: opened with the desktop's program,

@@ -28,7 +28,7 @@ namespace EvtaNo.BNCSUI
 
 
         /// <summary>
-        /// Holds the records of the latest D or T packet and is rebuilt for each packet.
+        /// Holds the records of the D and T packets of the latest response and is cleared when a request is sent.
         /// </summary>
         List<INT_SUB_SHARE_PROJECTION_RESP> mlstShareProjResp = new List<INT_SUB_SHARE_PROJECTION_RESP>();
         #endregion
@@ -168,7 +168,7 @@ namespace EvtaNo.BNCSUI
                     cboExch.Items.Add("ALL");
                 }
                 // Selecting the exchange raises cboExch_SelectedIndexChanged, which clears the
-                // grid but does not rerun PopulateShareCombo. If neither exchange was added, the
+                // grid and reruns PopulateShareCombo. If neither exchange was added, the
                 // list is empty and this assignment throws. The catch then logs it, and the NR
                 // settings below are skipped.
                 cboExch.SelectedIndex = 0;
@@ -210,6 +210,7 @@ namespace EvtaNo.BNCSUI
             {
                 btngo.Enabled = true;
                 ClearSpread();
+                PopulateShareCombo();
             }
             //Error Trap for cboExch
             catch (Exception ex)
@@ -494,6 +495,7 @@ namespace EvtaNo.BNCSUI
             INT_SHARE_PROJECTION_REQ objIntReq = new INT_SHARE_PROJECTION_REQ();
             try
             {
+                mlstShareProjResp.Clear();
                 // The request is built from a zeroed buffer of its marshalled size, so every field
                 // not set below is zero.
                 objIntReq = StructureFactory<INT_SHARE_PROJECTION_REQ>.GetStructure(new byte[Marshal.SizeOf(objIntReq)]);
@@ -656,26 +658,25 @@ namespace EvtaNo.BNCSUI
                     if (clsBALCommon.gobjclsFunction.getString(objIntResp.MsgType) == "D" 
                         || clsBALCommon.gobjclsFunction.getString(objIntResp.MsgType) == "T")
                     {
-                        // With No_of_Records 3, TotalRecords becomes 1 + 3 = 4. Four entries are
-                        // copied below, index ends at 4, and Pr_FillSpread writes rows 0 to 2.
+                        // With No_of_Records 3, TotalRecords becomes 1 + 3 = 4. Three entries are
+                        // copied below and added to those of earlier packets.
                         TotalRecords = TotalRecords + objIntResp.No_of_Records;
 
-                        // The list is cleared on every D or T packet, so when a T packet arrives
-                        // it holds only that packet's records.
-                        mlstShareProjResp.Clear();
-                        mlstShareProjResp.Capacity = TotalRecords;
-                        // Shareprojection must hold at least TotalRecords entries. A shorter array
+                        // The list is cleared when a request is sent, so when a T packet arrives
+                        // it holds the records of every packet of that response.
+                        mlstShareProjResp.Capacity = mlstShareProjResp.Count + objIntResp.No_of_Records;
+                        // Shareprojection must hold at least No_of_Records entries. A shorter array
                         // throws here, the catch below logs it, and the grid is left unfilled.
-                        for (int iCount = 0; iCount < TotalRecords; iCount++)
+                        for (int iCount = 0; iCount < objIntResp.No_of_Records; iCount++)
                         {
                             mlstShareProjResp.Add(objIntResp.Shareprojection[iCount]);
                             index = index + 1;
                         }
                     }
-                    // Only a T packet fills the grid. A D packet just reloads mlstShareProjResp.
+                    // Only a T packet fills the grid. A D packet just adds to mlstShareProjResp.
                     if (clsBALCommon.gobjclsFunction.getString(objIntResp.MsgType) == "T")
                     {
-                        Pr_FillSpread(index);
+                        Pr_FillSpread(mlstShareProjResp.Count + 1);
                     }
                     cboExch.Enabled = true;
                     cboProduct.Enabled = true;
