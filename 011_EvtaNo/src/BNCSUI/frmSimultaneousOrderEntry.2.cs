@@ -231,8 +231,8 @@ namespace EvtaNo.BNCSUI
             }  
         }
         /// <summary>
-        /// The picker is a single instance held on the MDI parent and shared by both legs. The
-        /// SetCustodianData handler is attached only when the instance is created here.
+        /// The picker is a single instance held on the MDI parent and shared by both legs. On
+        /// reuse, both legs' handlers are removed and only this leg's SetCustodianData is attached.
         /// </summary>
         private void ShowCustodianList()
         {
@@ -252,6 +252,9 @@ namespace EvtaNo.BNCSUI
                 // to the front.
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExchange.Text.Trim();
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = this.cboInstrument.Text;
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(this.SetCustId);
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(this.SetCustId1);
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(this.SetCustId);
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();              
             }     
         }
@@ -282,6 +285,9 @@ namespace EvtaNo.BNCSUI
             {
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Exchange = cboExchange1.Text.Trim();
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.InstrumentType = this.cboInstrument1.Text;
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(this.SetCustId);
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent -= new frmCustodianList.SetCustodianData(this.SetCustId1);
+                clsMain.gobjFrmMdi.gobjfrmCustodianList.SetCustodianDataSent += new frmCustodianList.SetCustodianData(this.SetCustId1);
                 clsMain.gobjFrmMdi.gobjfrmCustodianList.Activate();
             }     
         }
