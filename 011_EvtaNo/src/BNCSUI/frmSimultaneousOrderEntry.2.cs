@@ -610,8 +610,8 @@ namespace EvtaNo.BNCSUI
                 {
                     _DualResponceCalled = true;
                     _DualOEValidationSuccess = false;
-                    DualOEValidation();
                     _TcpSimOrderDualValidation = false;
+                    DualOEValidation();
                     do
                     {
                         System.Windows.Forms.Application.DoEvents();

@@ -42,9 +42,9 @@ namespace EvtaNo.BNCSUI
                        Dual_OE_STRUCT.Twiddle();
 
 
-                       // If an earlier step throws inside FillFirstLeg or FillSecondLeg those
-                       // methods log and return, so the request can still be serialised and sent
-                       // with some fields left zero.
+                       // If an earlier step throws inside FillFirstLeg that method logs and
+                       // returns, so the request can still be serialised and sent with some fields
+                       // left zero; FillSecondLeg passes its failures on, so nothing is sent.
                        ByteArr = clsBALCommon.RawSerialize(Dual_OE_STRUCT);
                        clsMain.gobjFrmMdi.SendDataToOrs(ByteArr);
 
@@ -54,6 +54,11 @@ namespace EvtaNo.BNCSUI
                        clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.Log_MODULE,
                                                                         "DualOEValidation", "", ex, string.Empty, clsConstantsEnums.EnumCriticality.Major, clsConstantsEnums.EnumRespOutputColor.RED,
                                                                             string.Empty, clsConstantsEnums.EnumRequestType.OrderRelated);
+                       // Nothing was sent, so no reply will come: Ok and Cancel are given back
+                       // and the wait in btnOk_Click is released here.
+                       btnOk.Enabled = true;
+                       btnCancel.Enabled = true;
+                       _TcpSimOrderDualValidation = true;
                    }
                }
 
@@ -294,6 +299,7 @@ namespace EvtaNo.BNCSUI
                        clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.Log_MODULE,
                                                                         "FillSecondLeg", "", ex, string.Empty, clsConstantsEnums.EnumCriticality.Major, clsConstantsEnums.EnumRespOutputColor.RED,
                                                                             string.Empty, clsConstantsEnums.EnumRequestType.OrderRelated);
+                       throw;
                    }
                }
 
@@ -364,18 +370,17 @@ namespace EvtaNo.BNCSUI
                        Dual_OE_STRUCT.EquRequest.GTCFlag = gtcFlag.ToString().PadRight(1).ToCharArray();
                        Dual_OE_STRUCT.EquRequest.IOCFlag = iocFlag.ToString().PadRight(1).ToCharArray();
 
-                       // The book type is looked up against cboExchange, the first leg's exchange,
-                       // not this leg's exchange argument.
+                       // The book type is looked up against this leg's exchange argument.
                        strSql = " select BTM_EMM_MKT_TYPE from equity_BOOK_TYPE_MASTER" +
-                               " where BTM_BOOK_TYPE = '" + marketType.Replace("'", "''") + "' And BTM_EMM_EXM_EXCH_ID ='" + cboExchange.Text.Replace("'", "''") + "'";
+                               " where BTM_BOOK_TYPE = '" + marketType.Replace("'", "''") + "' And BTM_EMM_EXM_EXCH_ID ='" + exchange.Replace("'", "''") + "'";
 
                        dt = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(strSql);
-                       // Returning here skips every field after this, yet DualOEValidation still
-                       // serialises and sends the request.
+                       // Throwing here skips every field after this and stops DualOEValidation
+                       // from serialising and sending the request.
                        if (dt.Rows.Count == 0)
                        {
                            clsBALCommon.gobjclsFunction.MessageBoxShow("No record for selected exchange, Contact System Admin", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                           return;
+                           throw new InvalidOperationException("No book type record for selected exchange");
                        }
 
                        Dual_OE_STRUCT.EquRequest.MarketType = dt.Rows[0]["btm_emm_mkt_type"].ToString().PadRight(5).ToCharArray();
@@ -509,8 +514,8 @@ namespace EvtaNo.BNCSUI
                        Dual_OE_STRUCT.EquRequest.CAClientType = (short)RaldeVia.MiraVex.clsBALCommon.gobjclsValidation.GetCAClientType(RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.getString(Dual_OE_STRUCT.EquRequest.ClientId));
                        // Int16.Parse of the double's string form throws for a fractional result or
                        // a value beyond short range, e.g. a protection text of 2.555 gives 255.5
-                       // and lands in the catch, leaving the struct partly filled while the caller
-                       // still sends it.
+                       // and lands in the catch, which passes it on so the caller does not send
+                       // the partly filled struct.
                        Dual_OE_STRUCT.EquRequest.MktProtectPer = Int16.Parse(marketProt1.ToString());
                        Int16.TryParse(settlementType.ToString(), out Dual_OE_STRUCT.EquRequest.ClientSettlemenType);
                        // IOC clears DiscQty last, after AON and the PreOpen rules, but
@@ -525,6 +530,7 @@ namespace EvtaNo.BNCSUI
                        clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.Log_MODULE,
                                                                         "FillStructEquLeg2", "", ex, string.Empty, clsConstantsEnums.EnumCriticality.Major, clsConstantsEnums.EnumRespOutputColor.RED,
                                                                             string.Empty, clsConstantsEnums.EnumRequestType.OrderRelated);
+                       throw;
                    }
                }
     }

@@ -117,14 +117,13 @@ namespace EvtaNo.BNCSUI
                            "' And BTM_EMM_EXM_EXCH_ID ='" + cboExchange.Text.Replace("'", "''") + "'";
                 dtMktType = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(strQuery);
 
-                // Without a mapping row the method returns with the structure partly filled. The
-                // header and early fields already hold this call's values, and the later fields
-                // keep whatever they held before.
+                // Without a mapping row the method throws, so the caller does not send the partly
+                // filled structure.
                 if (dtMktType.Rows.Count == 0)
                 {
                     clsBALCommon.gobjclsFunction.MessageBoxShow("No record for selected exchange, Contact System Admin",
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
-                    return;
+                    throw new InvalidOperationException("No book type record for selected exchange");
                 }
 
                 // Only the first matching row is used, padded to five characters.
@@ -225,11 +224,12 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // Failures are only logged, with no message to the user. The caller cannot tell a
-                // partly filled structure from a complete one.
+                // Failures are logged, with no message to the user, and passed on so the caller
+                // does not send the partly filled structure.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ENGINE_INTERFACE, "FillStructDrvLeg2", "", ex,
                     string.Empty, clsConstantsEnums.EnumCriticality.HIGH, clsConstantsEnums.EnumRespOutputColor.RED, string.Empty,
                     clsConstantsEnums.EnumRequestType.OE_OM_REQUEST);
+                throw;
             }
         }
 
