@@ -842,6 +842,7 @@ namespace TraderWorkstation.Tests
 
         // Orders > Simultaneous Order Entry > Across Exch (AFI, a market watch active), twice: Ok checks the legs, Ctrl sends
         // both (NSE, BSE), the second's reply hides the window; reopened (the same window), Ok checks again (it sent nothing).
+        // Each leg goes out for its own client (the first leg took the second leg's client box).
         [Fact]
         public void ASimultaneousOrderSendsBothLegsAndTheReopenedWindowChecksAndSendsAgain()
         {
@@ -871,7 +872,7 @@ namespace TraderWorkstation.Tests
                         Type(form, "txtSecId" + leg, "ACME");
                         Type(form, "txtQty" + leg, "5");
                         Type(form, "txtPrice" + leg, "2460");
-                        Type(form, "txtClientId" + leg, "C003");
+                        Type(form, "txtClientId" + leg, leg == "" ? "C001" : "C003");
                     }
                     Click(Find<Button>(form, "btnOk"));
                     Pump(() => checks == pair && Find<Label>(form, "lblErrMsg").Text == " PRESS CONTROL TO CONFIRM THE ORDER");
@@ -879,7 +880,7 @@ namespace TraderWorkstation.Tests
                     Pump(() => !form.Visible && Query("select distinct ORD_ORDER_NO from ORDERS").Rows.Count == 2 * pair);
                     Assert.Same(form, mdi.gobjfrmSimultaneousOrderEntry);
                 }
-                Assert.Equal("BSE ACME 5 T, BSE ACME 5 T, NSE ACME 5 T, NSE ACME 5 T", string.Join(", ", standIn.Server.Orders.Select(o => $"{o.Exchange} {o.Security} {o.Quantity} {o.Status}").OrderBy(o => o)));
+                Assert.Equal("BSE ACME 5 T C003, BSE ACME 5 T C003, NSE ACME 5 T C001, NSE ACME 5 T C001", string.Join(", ", standIn.Server.Orders.Select(o => $"{o.Exchange} {o.Security} {o.Quantity} {o.Status} {o.Client}").OrderBy(o => o)));
                 // the trades' confirmations reach the orders after the orders themselves
                 Pump(() => string.Join(", ", Query("select ORD_EXCH_ID || ' ' || count(distinct ORD_ORDER_NO) from ORDERS where ORD_STATUS = 'T' group by ORD_EXCH_ID order by 1").Rows.Cast<DataRow>().Select(r => r[0])) == "BSE 2, NSE 2");
             }

@@ -74,7 +74,7 @@ namespace EvtaNo.BNCSUI
                 if (cboExchange1.Text == "BSE")
                 {
                     if (discQty == 0)
-                        int.TryParse(txtDQQty.Text, out Dual_OE_STRUCT.DrvRequest.DiscQty);
+                        int.TryParse(txtDQQty1.Text, out Dual_OE_STRUCT.DrvRequest.DiscQty);
                     else
                         int.TryParse(discQty.ToString(), out Dual_OE_STRUCT.DrvRequest.DiscQty);
                 }
@@ -111,10 +111,9 @@ namespace EvtaNo.BNCSUI
                 Dual_OE_STRUCT.DrvRequest.IOCFlag = iocFlag.ToString().ToCharArray();
 
                 // Single quotes are doubled so a quote in the inputs cannot end the SQL literal.
-                // The lookup uses the first-leg exchange box, while the BSE test above uses the
-                // second.
+                // The lookup uses the second-leg exchange box, as does the BSE test above.
                 strQuery = " select BTM_EMM_MKT_TYPE from DRV_BOOK_TYPE_MASTER where BTM_BOOK_TYPE = '" + marketType.Replace("'", "''") +
-                           "' And BTM_EMM_EXM_EXCH_ID ='" + cboExchange.Text.Replace("'", "''") + "'";
+                           "' And BTM_EMM_EXM_EXCH_ID ='" + cboExchange1.Text.Replace("'", "''") + "'";
                 dtMktType = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(strQuery);
 
                 // Without a mapping row the method throws, so the caller does not send the partly
@@ -335,9 +334,8 @@ namespace EvtaNo.BNCSUI
                 userType = clsBALCommon.gobjclsLogin.UserType.ToString();
                 securityId = txtSecId.Text;
                 entityId = clsVariables.gstrEntityID;
-                // The client id comes from the second leg's box, even though the other first-leg
-                // values come from first-leg controls.
-                clientID = txtClientId1.Text;
+                // The client id comes from the first leg's box, like the other first-leg values.
+                clientID = txtClientId.Text;
 
                 DataTable dtBSE_InterFaceType;
                 string strQuery = "Select CM_CLIENT_TYPE from CLIENT_MASTER where CM_ENTITY_ID = '" + clientID.Replace("'", "''") + "'";
@@ -393,11 +391,11 @@ namespace EvtaNo.BNCSUI
                 slFlag = 0;
                 remarks = ";";
 
-                // The equity test uses the first leg's instrument, but the currency segment lookup
-                // ("G") uses the second leg's instrument.
+                // The equity test and the currency segment lookup ("G") both use the first leg's
+                // instrument.
                 if (cboInstrument.Text == "EQUITY")
                     transcode = EnumInternalTranscode.ET_EQT_NEW_ORDER_BOOK;
-                else if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument1.Text.ToUpper()] == "G")
+                else if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()] == "G")
                     transcode = EnumInternalTranscode.ET_CURFUT_NEW_ORDER_BOOK;
                 else
                     transcode = EnumInternalTranscode.ET_DRV_NEW_ORDER_BOOK;
