@@ -42,9 +42,8 @@ namespace EvtaNo.BNCSUI
                        Dual_OE_STRUCT.Twiddle();
 
 
-                       // If an earlier step throws inside FillFirstLeg that method logs and
-                       // returns, so the request can still be serialised and sent with some fields
-                       // left zero; FillSecondLeg passes its failures on, so nothing is sent.
+                       // If an earlier step throws inside FillFirstLeg or FillSecondLeg, those
+                       // methods pass the failure on, so nothing is sent.
                        ByteArr = clsBALCommon.RawSerialize(Dual_OE_STRUCT);
                        clsMain.gobjFrmMdi.SendDataToOrs(ByteArr);
 

@@ -461,8 +461,8 @@ namespace EvtaNo.BNCSUI
                     discQty = clsBALCommon.gobjclsFunction.ConvertToLong(txtDQQty.Text);
                 }
 
-                // The indexer throws if the product text has no entry; the catch below only logs
-                // it.
+                // The indexer throws if the product text has no entry; the catch below logs it and
+                // passes it on.
                 productId = clsConstantsEnums.ProductValues[cboProduct.Text];
                 lblErrMsg.Text = "Waiting For Response...";
 
@@ -516,6 +516,7 @@ namespace EvtaNo.BNCSUI
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ENGINE_INTERFACE, "FillFirstLeg", "", ex,
                     string.Empty, clsConstantsEnums.EnumCriticality.HIGH, clsConstantsEnums.EnumRespOutputColor.RED, string.Empty,
                     clsConstantsEnums.EnumRequestType.OE_OM_REQUEST);
+                throw;
             }
         }
     }

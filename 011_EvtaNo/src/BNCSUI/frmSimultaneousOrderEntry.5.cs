@@ -17,9 +17,8 @@ namespace EvtaNo.BNCSUI
     /// <summary>
     /// Fills the shared Dual_OE_STRUCT with the derivative ("D") leg. The outer header describes
     /// the combined request and DrvRequest holds the leg itself. If no book type row is found, the
-    /// method returns early, so MarketType and every field set after it keep whatever an earlier
-    /// call left there. Exceptions are logged and not rethrown, so the caller cannot tell a partly
-    /// filled struct from a complete one.
+    /// method throws. Exceptions are logged and rethrown, so the caller does not send a partly
+    /// filled struct.
     /// </summary>
     private void FillStructDrvLeg1(double orderNo, string exchange, string userId, clsConstantsEnums.EnumInternalTranscode transcode, string userType, string securityId, string marketType, string entityId, string clientID, string proCli, string cbrokerId, string orderType, string buySell, long discQty, long totalQty, long minFillQty, int marketFlag, double priceVal, double triggerPrice, string goodTillDate, int aonFlag, int iocFlag, int gtcFlag, int dayFlag, int slFlag, string remarks, string settler, clsConstantsEnums.EnumInternalTranscode transcode_28, long goodTillDays, string participantType, string openCloseFlag, string coverUncoverFlag, int mitFlag, string productId, string ordOrigin, double _BasketOrderNumber, string _BasketType, int settlementType)
     {
@@ -128,12 +127,12 @@ namespace EvtaNo.BNCSUI
         // Single quotes are doubled so each value stays inside its SQL string literal.
         strGetBookType = " select BTM_EMM_MKT_TYPE from DRV_BOOK_TYPE_MASTER where BTM_BOOK_TYPE = '" + marketType.Replace("'", "''") + "' And BTM_EMM_EXM_EXCH_ID ='" + cboExchange.Text.Replace("'", "''") + "'";
         dtBookType = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(strGetBookType);
-        // Without a matching row there is no market type to send. The user is told, and the rest
-        // of the leg stays unfilled.
+        // Without a matching row there is no market type to send. The user is told, and the
+        // throw keeps the caller from sending the unfilled leg.
         if (dtBookType.Rows.Count == 0)
         {
           clsBALCommon.gobjclsFunction.MessageBoxShow("No record for selected exchange, Contact System Admin", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-          return;
+          throw new InvalidOperationException("No book type record for selected exchange");
 
         }
 
@@ -240,15 +239,16 @@ namespace EvtaNo.BNCSUI
       }
       catch (Exception ex)
       {
-        // Failures are written to the trade log file only. No message reaches the user.
+        // Failures are written to the trade log file and passed on. No message reaches the user.
         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGTOFILE, "FillStructDrvLeg1", "", ex, string.Empty, clsConstantsEnums.EnumCriticality.PROGESS_MSG,
                   clsConstantsEnums.EnumRespOutputColor.WHITE_BLACK_DEFAULT, string.Empty, clsConstantsEnums.EnumRequestType.TRADE_LOG);
+        throw;
       }
     }
     /// <summary>
     /// Fills the shared Dual_OE_STRUCT with the equity ("E") leg. Unlike the derivative leg, the
     /// disclosed quantity and buy-back flag also depend on the market status of the looked-up
-    /// market type. The early-return and swallowed-exception rules match FillStructDrvLeg1.
+    /// market type. The missing-row and rethrown-exception rules match FillStructDrvLeg1.
     /// </summary>
     private void FillStructEquLeg1(double orderNo, string exchange, string userId, clsConstantsEnums.EnumInternalTranscode transcode, string userType, string securityId, string marketType, string entityId, string clientID, string proCli, long auctionNo, string cbrokerId, string order_Type, string buySell, long discQty, long totalQty, long minFillQty, int marketFlag, double priceVal, double triggerPrice, string goodTillDate, int aonFlag, int iocFlag, int gtcFlag, int dayFlag, int slFlag, string remarks, string settler, clsConstantsEnums.EnumInternalTranscode transcode_29, long goodTillDays, string participantType, string bseNoticeNum, string bseDelFlag, string ORD_CARRY_FORWARD_FLG, double _BasketOrderNumber, string _BasketType, string productId, double marketProt1, int settlementType)
     {
@@ -333,7 +333,7 @@ namespace EvtaNo.BNCSUI
         if (dtBookType.Rows.Count == 0)
         {
           clsBALCommon.gobjclsFunction.MessageBoxShow("No record for selected exchange, Contact System Admin", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
-          return;
+          throw new InvalidOperationException("No book type record for selected exchange");
         }
         Dual_OE_STRUCT.DrvRequest.MarketType = dtBookType.Rows[0]["btm_emm_mkt_type"].ToString().PadRight(5).ToCharArray(); // BTM_EMM_MKT_TYPE
 
@@ -480,7 +480,7 @@ namespace EvtaNo.BNCSUI
 
         Dual_OE_STRUCT.DrvRequest.CAClientType = (short)clsBALCommon.gobjclsValidation.GetCAClientType(clsBALCommon.gobjclsFunction.getString(Dual_OE_STRUCT.DrvRequest.ClientId));
         // short.Parse throws on a fractional or out-of-range value (e.g. 2.5 or 40000). The catch
-        // then logs it, and the settlement type and IOC handling below are skipped.
+        // then logs it and passes it on, so the caller does not send the partly filled order.
         Dual_OE_STRUCT.DrvRequest.MktProtectPer = short.Parse(marketProt1.ToString());
         //For Settlement Type
         short.TryParse(settlementType.ToString(), out Dual_OE_STRUCT.DrvRequest.ClientSettlemenType);
@@ -493,10 +493,11 @@ namespace EvtaNo.BNCSUI
       }
       catch (Exception ex)
       {
-        // Failures go only to the trade log file. The caller still proceeds with whatever was
-        // filled.
+        // Failures go to the trade log file and are passed on, so the caller does not send
+        // what was filled.
         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGTOFILE, "FillStructEquLeg1", "", ex, string.Empty, clsConstantsEnums.EnumCriticality.PROGESS_MSG,
                  clsConstantsEnums.EnumRespOutputColor.WHITE_BLACK_DEFAULT, string.Empty, clsConstantsEnums.EnumRequestType.TRADE_LOG);
+        throw;
       }
 
     }
