@@ -66,10 +66,10 @@ namespace EvtaNo.BNCSUI
                             {
                                 if (dtb.Rows[0]["MaxNumber"].ToString() != "0")
                                 {
-                                    // This block writes to strMaxNumBse too, so when both flag
-                                    // pairs are set, the DRV_ORDERS value replaces the ORDERS
-                                    // value.
-                                    strMaxNumBse = dtb.Rows[0]["MaxNumber"].ToString().Substring(9, 6);
+                                    // This block writes to strMaxNumNse, so when both flag
+                                    // pairs are set, the DRV_ORDERS value is kept apart from the
+                                    // ORDERS value.
+                                    strMaxNumNse = dtb.Rows[0]["MaxNumber"].ToString().Substring(9, 6);
                                 }
                             }
                         }
@@ -95,7 +95,7 @@ namespace EvtaNo.BNCSUI
 
                 if (clsBALCommon.gobjclsFunction.ConvertToDouble(strMaxNumBse) >= clsBALCommon.gobjclsFunction.ConvertToDouble(strMaxNumNse))
                 {
-                    strIntRefNum = Convert.ToString(clsBALCommon.gobjclsFunction.ConvertToDouble(clsVariables.gstrBasketIntDate) + clsBALCommon.gobjclsFunction.ConvertToDouble(strMaxNumNse));
+                    strIntRefNum = Convert.ToString(clsBALCommon.gobjclsFunction.ConvertToDouble(clsVariables.gstrBasketIntDate) + clsBALCommon.gobjclsFunction.ConvertToDouble(strMaxNumBse));
                     dblIntRefNum = clsBALCommon.gobjclsFunction.ConvertToDouble(strIntRefNum) + 1;
                     return dblIntRefNum;
                 }
@@ -231,7 +231,7 @@ namespace EvtaNo.BNCSUI
                     // this leg even when a later check fails.
                     _HandInst[1] = objDataTable.Rows[0]["OIB_SOURCE_FLAG"].ToString();
 
-                    if (cboInstrument.Text != "EQUITY")
+                    if (cboInstrument1.Text != "EQUITY")
                     {
                         // ValidateSecurity returns the resolved security id through the ref
                         // argument, and that id is compared with the upper-cased instruction
@@ -548,12 +548,12 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
-                // The market-instruction check reads only the first leg's price and security
-                // controls, whichever leg is being validated.
+                // The market-instruction check reads the price and security controls of the leg
+                // being validated.
                 if (clsBALCommon.gobjclsVariable.UserMktOIPrcWarn == 1)
                 {
                     // Order type "1" on the instruction is treated here as a market instruction.
-                    if ((objDataTable.Rows[0]["OIB_ORDER_TYPE"].ToString() == "1") && (txtPrice.Text != "MKT"))
+                    if ((objDataTable.Rows[0]["OIB_ORDER_TYPE"].ToString() == "1") && ((legNo == 2 ? txtPrice1.Text : txtPrice.Text) != "MKT"))
                     {
                         if (objDataTable.Rows[0]["OIB_SIDE"].ToString() == "1")
                         {
@@ -563,7 +563,7 @@ namespace EvtaNo.BNCSUI
                         {
                             strOIPrice = "Sell";
                         }
-                        if (txtPrice.Text != "MKT")
+                        if (legNo != 2)
                         {
                             strMsgBoxText = "You are trying to " + strOIPrice + " Security " + txtSecId.Text + " at a Price: " + txtPrice.Text + "  But the Price Specified in the Order Instruction is MKT." + Environment.NewLine + "Do You Want to Continue?";
                         }
