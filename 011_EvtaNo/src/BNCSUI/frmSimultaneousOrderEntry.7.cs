@@ -326,7 +326,10 @@ namespace EvtaNo.BNCSUI
                     // read it at that point.
                     clientType = rs.Rows[0]["CM_CLIENT_TYPE"].ToString() == null ? "" : rs.Rows[0]["CM_CLIENT_TYPE"].ToString();
                     if (rs.Rows[0]["EM_ACC_TYPE"].ToString() == "B")
+                    {
                         lblErrMsg.Text = "Invalid client type";
+                        return functionReturnValue;
+                    }
                     if (txtAcc.Text != rs.Rows[0]["EM_EXCH_CLIENT_ID"].ToString())
                     {
                         lblErrMsg.Text = "Invalid combination of client id and exch client id";
@@ -352,7 +355,10 @@ namespace EvtaNo.BNCSUI
                 {
                     clientType = rs.Rows[0]["CM_CLIENT_TYPE"].ToString() == null ? "" : rs.Rows[0]["CM_CLIENT_TYPE"].ToString();
                     if (rs.Rows[0]["EM_ACC_TYPE"].ToString() == "B")
+                    {
                         lblErrMsg.Text = "Invalid client type";
+                        return functionReturnValue;
+                    }
                     if (txtAcc1.Text != rs.Rows[0]["EM_EXCH_CLIENT_ID"].ToString())
                     {
                         lblErrMsg.Text = "Invalid combination of client id and exch client id";
