@@ -842,7 +842,9 @@ namespace TraderWorkstation.Tests
 
         // Orders > Simultaneous Order Entry > Across Exch (AFI, a market watch active), twice: Ok checks the legs, Ctrl sends
         // both (NSE, BSE), the second's reply hides the window; reopened (the same window), Ok checks again (it sent nothing).
-        // Each leg goes out for its own client (the first leg took the second leg's client box).
+        // Each leg goes out for its own client (the first leg took the second leg's client box); the first time the client
+        // list is opened for the first leg and, with no pick, for the second: the pick fills the second leg only (the first
+        // leg's handler was still on, took it and closed the list).
         [Fact]
         public void ASimultaneousOrderSendsBothLegsAndTheReopenedWindowChecksAndSendsAgain()
         {
@@ -865,6 +867,17 @@ namespace TraderWorkstation.Tests
                     typeof(frmMDI).GetMethod("mnuSimultaneousAcrossExch_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
                     frmSimultaneousOrderEntry form = mdi.gobjfrmSimultaneousOrderEntry;
                     Assert.Equal("NSE BSE", Find<ComboBox>(form, "cboExchange").Text + " " + Find<ComboBox>(form, "cboExchange1").Text);
+                    if (pair == 1)
+                    {
+                        typeof(frmSimultaneousOrderEntry).GetMethod("txtClientId_MouseDoubleClick", Any).Invoke(form, new object[] { null, null });
+                        typeof(frmSimultaneousOrderEntry).GetMethod("txtClientId1_MouseDoubleClick", Any).Invoke(form, new object[] { null, null });
+                        FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmClientList, "fpClientList").ActiveSheet;
+                        Func<int> row = () => Enumerable.Range(0, rows.RowCount).Where(r => Enumerable.Range(0, rows.ColumnCount).Any(c => rows.Cells[r, c].Text == "C003")).DefaultIfEmpty(-1).First();
+                        Pump(() => row() >= 0);
+                        rows.SetActiveCell(row(), 0);
+                        Click(Find<Button>(mdi.gobjfrmClientList, "btnOk"));
+                        Assert.Equal("/C003", Find<TextBox>(form, "txtClientId").Text + "/" + Find<TextBox>(form, "txtClientId1").Text);
+                    }
                     foreach (string leg in new[] { "", "1" })
                     {
                         Find<ComboBox>(form, "cboInstrument" + leg).Text = "EQUITY";
@@ -872,7 +885,7 @@ namespace TraderWorkstation.Tests
                         Type(form, "txtSecId" + leg, "ACME");
                         Type(form, "txtQty" + leg, "5");
                         Type(form, "txtPrice" + leg, "2460");
-                        Type(form, "txtClientId" + leg, leg == "" ? "C001" : "C003");
+                        if (leg == "" || pair == 2) Type(form, "txtClientId" + leg, leg == "" ? "C001" : "C003");
                     }
                     Click(Find<Button>(form, "btnOk"));
                     Pump(() => checks == pair && Find<Label>(form, "lblErrMsg").Text == " PRESS CONTROL TO CONFIRM THE ORDER");

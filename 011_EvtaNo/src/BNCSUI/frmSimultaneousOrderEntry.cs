@@ -492,8 +492,8 @@ namespace EvtaNo.BNCSUI
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.Owner = clsMain.gobjFrmMdi;
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.enumForm = clsConstantsEnums.EnumForms.frmSimultaneousOrderEntry;
                 // A handler is added on every call, and SetSecurityDataSent removes it only after
-                // a pick is made. If the list is opened repeatedly without a pick, the handlers
-                // pile up and each one fires on the next pick.
+                // a pick is made. On reuse, both leg handlers are removed first, so only the leg
+                // that opened the list last receives the next pick.
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent += new frmSecurityList.SetSecurityData(SetSecurityDataSent);
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.Exchange = cboExchange.Text;
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.Symbol = txtSecId.Text;
@@ -515,6 +515,8 @@ namespace EvtaNo.BNCSUI
             else
             {
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.enumForm = clsConstantsEnums.EnumForms.frmSimultaneousOrderEntry;
+                clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent -= new frmSecurityList.SetSecurityData(SetSecurityDataSent);
+                clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent -= new frmSecurityList.SetSecurityData(SetSecurityDataSent1);
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent += new frmSecurityList.SetSecurityData(SetSecurityDataSent);
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.Exchange = cboExchange.Text.ToString();
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.Symbol = txtSecId.Text;
@@ -563,6 +565,8 @@ namespace EvtaNo.BNCSUI
             else
             {
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.enumForm = clsConstantsEnums.EnumForms.frmSimultaneousOrderEntry;
+                clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent -= new frmSecurityList.SetSecurityData(SetSecurityDataSent);
+                clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent -= new frmSecurityList.SetSecurityData(SetSecurityDataSent1);
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent += new frmSecurityList.SetSecurityData(SetSecurityDataSent1);
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.Exchange = cboExchange1.Text.ToString();
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.Symbol = txtSecId1.Text;
@@ -710,8 +714,8 @@ namespace EvtaNo.BNCSUI
 
 
         /// <summary>
-        /// Opens or re-targets the shared client list for the first leg. On reuse, another
-        /// SetClient handler is added without removing earlier ones.
+        /// Opens or re-targets the shared client list for the first leg. On reuse, both leg
+        /// handlers are removed before the SetClient handler is added.
         /// </summary>
         void ShowClientList()
         {
@@ -728,6 +732,8 @@ namespace EvtaNo.BNCSUI
             {
                 clsMain.gobjFrmMdi.gobjfrmClientList.ClientId = txtClientId.Text.Trim();
                 clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.frmSimultaneousOrderEntry;
+                clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent -= new frmClientList.SetClient(SetClient);
+                clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent -= new frmClientList.SetClient(SetClient1);
                 clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent += new frmClientList.SetClient(SetClient);
                 clsMain.gobjFrmMdi.gobjfrmClientList.Activate();
             }
@@ -748,6 +754,8 @@ namespace EvtaNo.BNCSUI
             {
                 clsMain.gobjFrmMdi.gobjfrmClientList.ClientId = txtClientId1.Text.Trim();
                 clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.frmSimultaneousOrderEntry;
+                clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent -= new frmClientList.SetClient(SetClient);
+                clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent -= new frmClientList.SetClient(SetClient1);
                 clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent += new frmClientList.SetClient(SetClient1);
                 clsMain.gobjFrmMdi.gobjfrmClientList.Activate();
             }
