@@ -172,6 +172,33 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                 }
+                else if (msExchId == "MCX")
+                {
+                    if (msExchSecID2 != "")
+                    {
+                        mobjBroadCastSocket.RemoveTokenIdFromBcast("MCX", msExchSecID2, cboInstrument.Text.Trim());
+                        if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.StreamerOnly || clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.Both)
+                        {
+                            if (clsVariables.Streamer_Buffer_RegUnReg_Coll.Count > 0)
+                                status = mobjStreamerBCast.RemovefromBufferColl("MCX", clsBALCommon.gobjclsVariable.GetSegment[msInstId], msExchSecID2);
+                            else
+                                status = mobjStreamerBCast.RemoveTokenFromStreamerColl("MCX", clsBALCommon.gobjclsVariable.GetSegment[msInstId], msExchSecID2);
+                            if (status == 0)
+                            {
+                                if (msMktType != "SS")
+                                {
+                                    objByteArr = mobjStreamerBCast.StreamerRegUnRegRequest("MCX", clsBALCommon.gobjclsVariable.GetSegment[msInstId], msExchSecID2, "U");
+                                    clsMain.gobjFrmMdi.SendDataToStreamer(objByteArr);
+                                }
+                                else
+                                {
+                                    objByteArr = mobjStreamerBCast.StreamerSPREADRegUnRegRequest("MCX", clsBALCommon.gobjclsVariable.GetSegment[msInstId], msExchSecID2, "U");
+                                    clsMain.gobjFrmMdi.SendDataToStreamer(objByteArr);
+                                }
+                            }
+                        }
+                    }
+                }
                 // Clearing the IDs and _TokenId after unsubscription keeps a later change from
                 // unsubscribing the same tokens a second time.
                 msExchSecID = string.Empty;
@@ -242,7 +269,7 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// On a market change, the previous security's feeds are unsubscribed and the grid is
-        /// reset, but the entry fields stay as they are. Unlike the instrument handler, this one
+        /// reset, but the entry fields stay as they are. Like the instrument handler, this one
         /// has an MCX branch.
         /// </summary>
         private void cbomkt_SelectedIndexChanged(object sender, EventArgs e)
