@@ -70,7 +70,7 @@ namespace EvtaNo.BNCSUI
                         {
                             // A record is shown only when its token equals msExchSecID as an
                             // integer and its market type text equals the market combo text.
-                            if (MKTWATCH.MktWatchBcast[i].Token_Id == clsBALCommon.gobjclsFunction.ConvertToInt(msExchSecID) && clsBALCommon.gobjclsFunction.getString(MKTWATCH.MktWatchBcast[i].MktWiseInfo[k].MarketType) == cbomkt.Text.Trim())
+                            if (MKTWATCH.MktWatchBcast[i].Token_Id == clsBALCommon.gobjclsFunction.ConvertToInt(MKTWATCH.bHeader.ExchID == "NSE" ? msExchSecID2 : msExchSecID) && clsBALCommon.gobjclsFunction.getString(MKTWATCH.MktWatchBcast[i].MktWiseInfo[k].MarketType) == cbomkt.Text.Trim())
                             {
                                 fpSnapQuote_Sheet1.Cells[lnRow, 0].Value = MKTWATCH.bHeader.ExchID;
 
