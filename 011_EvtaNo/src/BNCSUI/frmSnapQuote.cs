@@ -224,6 +224,15 @@ namespace EvtaNo.BNCSUI
                                         " and INS_INSTRUMENT_ID <> 'OPTSTK'";
                         }
                     }
+                    else
+                    {
+                        if (clsVariables.gblnNSE)
+                        {
+                            cboInstrument.Items.Add(("EQUITY").Trim());
+                            cboInstrument.SelectedIndex = 0;
+                        }
+                        return;
+                    }
                 }
                 else if (Exch == ("BSE").Trim())
                 {
@@ -269,6 +278,15 @@ namespace EvtaNo.BNCSUI
                                         " and INS_INSTRUMENT_ID <> 'FUTIDX' and INS_INSTRUMENT_ID <> 'FUTSTK' and INS_INSTRUMENT_ID <> 'OPTIDX' " +
                                         " and INS_INSTRUMENT_ID <> 'OPTSTK'";
                         }
+                    }
+                    else
+                    {
+                        if (clsVariables.gblnBSE)
+                        {
+                            cboInstrument.Items.Add(("EQUITY").Trim());
+                            cboInstrument.SelectedIndex = 0;
+                        }
+                        return;
                     }
                 }
                 else if (clsVariables.gblnNSE || clsVariables.gblnBSE)
