@@ -47,10 +47,10 @@ namespace EvtaNo.BNCSUI
                     cboProCli.Text = mobjOrderSnapshot.proCli;
                 }
                 // proCli must be non-empty, or Substring throws and the catch below logs it. This
-                // branch covers any code starting with "C" (such as "CLI") and "FI". Here the
+                // branch covers any code starting with "C" (such as "CLI"), "FI" and "NC". Here the
                 // label is worked out again from the client's stored type, so the text set just
                 // above can change.
-                if (mobjOrderSnapshot.proCli.Substring(0, 1) == "C" || mobjOrderSnapshot.proCli == "FI")
+                if (mobjOrderSnapshot.proCli.Substring(0, 1) == "C" || mobjOrderSnapshot.proCli == "FI" || mobjOrderSnapshot.proCli == "NC")
                 {
                     string ClientType = clsBALCommon.gobjclsValidation.GetClientType(mobjOrderSnapshot.clientId);
                     if (ClientType == "FI")
@@ -68,7 +68,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    // Any code other than C*, FI or W* is shown as PRO. The client id is then
+                    // Any code other than C*, FI, NC or W* is shown as PRO. The client id is then
                     // replaced by its account code before it is written to txtClientId.
                     cboProCli.Text = "PRO";
                     mobjOrderSnapshot.clientId = clsBALCommon.gobjclsValidation.GetAccCode(mobjOrderSnapshot.clientId);
@@ -273,7 +273,8 @@ namespace EvtaNo.BNCSUI
                     chkRetain.Visible = true;
                 }
                 
-                txtClientId.Text = mobjOrderSnapshot.clientId;
+                if (mobjSpreadOrder.orderMode != clsOrderEntry.EnumOrderMode.MODIFY)
+                    txtClientId.Text = mobjOrderSnapshot.clientId;
                 cboProduct.Text = mobjOrderSnapshot.product;
 
                 if (!string.IsNullOrEmpty(mobjOrderSnapshot.custId))
