@@ -462,6 +462,31 @@ namespace TraderWorkstation.Tests
             mdi.gobjfrmSpreadOrderEntry = null;
         }
 
+        // A spread modification whose order has no saved leg rows in the book is not sent: filling its values stopped at the
+        // missing rows, logged, and still answered that the values were filled, so a half-filled modification went out.
+        [Fact]
+        public void ASpreadModificationWithoutItsOrdersRowsIsNotFilled()
+        {
+            frmSpreadOrderEntry form = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+            mdi.gobjfrmSpreadOrderEntry = form;
+            try
+            {
+                form.Show(mdi);
+                form.LoadEvents();
+                Find<ComboBox>(form, "cboInstrument").Text = Find<ComboBox>(form, "cboInstrument1").Text = "FUTSTK";
+                Type(form, "txtQty1", "500");
+                Type(form, "txtPrice1", "10");
+                Type(form, "txtClientId", "C001");
+                Assert.False((bool)typeof(frmSpreadOrderEntry).GetMethod("SetSpreadModifyValues", Any).Invoke(form,
+                    new object[] { clsConstantsEnums.EnumInternalTranscode.FOMODIFY, 1100000000099L, (short)1, (short)1 }));
+            }
+            finally
+            {
+                form.Close();
+                mdi.gobjfrmSpreadOrderEntry = null;
+            }
+        }
+
         // The spread window's load fills its Pro Cli list from the user's NSE privileges (InitializeProCli, which nothing called:
         // the list stayed empty on every way in, the menu's and F1's, so orders went out without a client category). A CLI
         // spread of C001 that crosses the spread's last price (Feb 2475 less Jan 2460: 15) trades both legs, stored as client

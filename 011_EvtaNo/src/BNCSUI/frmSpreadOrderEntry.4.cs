@@ -528,9 +528,10 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.NLOG, "frmSpreadOrderEntry", "frmSpreadOrderEntry_SetSpreadModifyValues", ex);
+                return false;
             }
-            // Reached also after an exception is caught and logged, so true only means the
-            // non-resident check did not reject the order, not that every field was filled.
+            // Reached only when no exception was raised, so true means the non-resident check
+            // did not reject the order and the fields above were filled.
             return true;
         }
 
