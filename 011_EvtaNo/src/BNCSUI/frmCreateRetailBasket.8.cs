@@ -591,13 +591,13 @@ namespace EvtaNo.BNCSUI
                 _objOWSBankDPReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 //Send BankDetails request for the client 
                 
-                    tmpSegment = cboInst.Text;
+                    tmpSegment = (cboInst.Text == "EQUITY") ? "E" : string.Empty;
                     tmpExch = cboExch.Text;
                  
 
                 _objOWSBankDPReq.IntReqHeader.SeqNo = 50065;
-                // The bank request sends the exchange and instrument text as typed, padded to 6
-                // and 1 chars. A longer instrument text yields more than one char.
+                // The bank request sends the exchange as typed, padded to 6 chars, and segment "E"
+                // only for EQUITY, padded to 1 char.
                 _objOWSBankDPReq.IntReqHeader.ExcgId = tmpExch.PadRight(6).ToCharArray();
                 _objOWSBankDPReq.IntReqHeader.Segment = tmpSegment.PadRight(1).ToCharArray();
 

@@ -612,7 +612,7 @@ namespace EvtaNo.BNCSUI
                 objMsgStock.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsLogin.UserId);
                 objMsgStock.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
 
-                inst_type = cboInstrument.Text;
+                inst_type = (cboInstrument.Text == "EQUITY") ? "E" : string.Empty;
                 strExchagne = cboExchange.Text;
 
                 // Fixed sequence numbers, 50065 for bank and 50066 for depository, tell the two

@@ -590,7 +590,7 @@ namespace EvtaNo.BNCSUI
 				bankDpRequest.IntReqHeader.InternalTransCode = -2300;
 				bankDpRequest.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsLogin.UserId);
 				bankDpRequest.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-				segment = cboInstrument.Text;
+				segment = (cboInstrument.Text == "EQUITY") ? "E" : string.Empty;
 				exchange = cboExchange.Text;
 				// Fixed sequence numbers 50065 and 50066 tell the two replies apart.
 				bankDpRequest.IntReqHeader.SeqNo = 50065;

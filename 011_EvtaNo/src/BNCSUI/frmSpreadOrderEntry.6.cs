@@ -448,7 +448,7 @@ namespace EvtaNo.BNCSUI
                 objReqOat.IntReqHeader.InternalTransCode = -2300;
                 objReqOat.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(RaldeVia.MiraVex.clsBALCommon.gobjclsLogin.UserId);
                 objReqOat.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(RaldeVia.MiraVex.clsBALCommon.gobjclsLogin.UserType).ToCharArray();
-                instrmnt = cboInstrument.Text;
+                instrmnt = (cboInstrument.Text == "EQUITY") ? "E" : string.Empty;
                 excgId = cboExchange.Text;
                 objReqOat.IntReqHeader.SeqNo = 50065;
                 // The fields have fixed widths: the exchange is padded to 6 characters, the
