@@ -323,9 +323,10 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // Any unexpected exception is only logged, with no message to the user, so the
-                // form may be left with controls disabled.
+                // Any unexpected exception is logged and the UPI controls are enabled again, as
+                // on a failed transaction.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ORDER_ENTRY, "frmOrderEntryDrv", "btnHoldUPI_Click", ex);
+                EnableDisableforUPI(true);
             }
         }
         #endregion "Form Controls Handling"
