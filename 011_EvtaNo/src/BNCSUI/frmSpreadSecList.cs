@@ -253,9 +253,9 @@ namespace EvtaNo.BNCSUI
                     // With "ALL" selected, the segment limits the list to its own instrument
                     // families. A segment other than these two leaves no instrument restriction.
                     if (Segment == "DRV" || Segment == "D")
-                    { sFilter = "SCM_INSTRUMENT_NAME1 in ('FUTIDX','FUTSTK','OPTIDX','OPTSTK','FUTIVX')"; }
+                    { sFilter = (sFilter.Length == 0 ? string.Empty : sFilter + " And ") + "SCM_INSTRUMENT_NAME1 in ('FUTIDX','FUTSTK','OPTIDX','OPTSTK','FUTIVX')"; }
                     if (Segment == "CUR" || Segment == "F")
-                    { sFilter = "SCM_INSTRUMENT_NAME1 in ('FUTCUR','OPTCUR','FUTIRT','FUTIRC')"; }
+                    { sFilter = (sFilter.Length == 0 ? string.Empty : sFilter + " And ") + "SCM_INSTRUMENT_NAME1 in ('FUTCUR','OPTCUR','FUTIRT','FUTIRC')"; }
                 }
 
                 // An empty filter shows every row of the master.
