@@ -389,12 +389,18 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void TheSwitchAndStpWindowsOfferTheOtherSchemeOfTheFundHouse()
         {
-            Database("AmcMaster", "AMC_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER", "MfdSchemeSwitchMaster", "MFD_SCHEME_SWITCH_MASTER", "MfdSipMaster", "MFD_SIP_MASTER");
+            Database("AmcMaster", "AMC_MASTER", "MfSchemeMaster", "MF_SCHEME_MASTER", "MfdSchemeSwitchMaster", "MFD_SCHEME_SWITCH_MASTER", "MfdSipMaster", "MFD_SIP_MASTER", "ClientMaster", "CLIENT_MASTER");
+            clsVariables.gdtClientMaster = clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("mstrGetClientMaster", "SELECT * FROM CLIENT_MASTER ");
             using (frmSwitchOrder form = new frmSwitchOrder(new clsSocketLayer()))
             {
                 form.PopulateSwitchOrder("ALPHAMF", "INF000A01AA1", "54.2310", "14 Dec 2026", "PHYSICAL");
                 Assert.True(form.PropIsSchemeAvailable && form.PropSwitchFlag == "Y" && form.PropELSSFlag == "N");
                 Assert.Equal("INF000A01AB9", ((ComboBox)form.Controls.Find("cboSchemeName", true).Single()).SelectedValue);
+                // A one-time switch (distribution) of the amount typed asks for that amount.
+                clsVariables.gstrEntityID = "C001";
+                form.Controls.Find("txtClientId", true).Single().Text = "C001";
+                form.Controls.Find("txtSwitchAmt", true).Single().Text = "5000";
+                Assert.Equal(5000, ((OE_MFD_REQUEST)clsBALCommon.ConvertByteTOStructure(form.SendSwitchOrderRequest(), typeof(OE_MFD_REQUEST))).Twiddle().Amount);
             }
             using (frmSTPOrderEntry form = new frmSTPOrderEntry(new clsSocketLayer()))
             {

@@ -306,12 +306,12 @@ namespace EvtaNo.BNCSUI
         objMFOrder.NAVValue = Convert.ToDouble(this.txtLastNavFrom.Text.Trim());
         objMFOrder.PurchRedeem = ' ';
         objMFOrder.Folio = cboFolioFrom.Text.Trim().PadRight(16).ToCharArray();
-          if (this.txtSTPAmt.Text.Trim() != string.Empty)
+          if (this.txtSwitchAmt.Text.Trim() != string.Empty)
         {
           objMFOrder.Qty = Convert.ToDouble(0);
-          objMFOrder.Amount = Convert.ToDouble(txtSTPAmt.Text.Trim());
+          objMFOrder.Amount = Convert.ToDouble(txtSwitchAmt.Text.Trim());
         }
-        else if (this.txtSTPUnits.Text.Trim() != string.Empty || this.chkAll.Checked)
+        else if (this.txtUnits.Text.Trim() != string.Empty || this.chkAll.Checked)
         {
           objMFOrder.Amount = Convert.ToDouble(0);
           if (chkAll.Checked)
@@ -320,7 +320,7 @@ namespace EvtaNo.BNCSUI
           }
           else
           {
-            objMFOrder.Qty = Convert.ToDouble(this.txtSTPUnits.Text.Trim());
+            objMFOrder.Qty = Convert.ToDouble(this.txtUnits.Text.Trim());
           }
         }
         objMFOrder.TransType = "SW".PadRight(5).ToCharArray();
