@@ -437,7 +437,7 @@ namespace EvtaNo.BNCSUI
 
                             clsMain.gobjFrmMdi.gobjfrmSwitchOrderMF.SetDPDataSource();
                             // The first folio in the list is selected by default.
-                            clsMain.gobjFrmMdi.gobjfrmSwitchOrderMF.cboFolioFrom.Text = clsMain.gobjFrmMdi.gobjfrmSwitchOrderMF.cboFolioFrom.Items[0].ToString();
+                            clsMain.gobjFrmMdi.gobjfrmSwitchOrderMF.cboFolioFrom.Text = clsMain.gobjFrmMdi.gobjfrmSwitchOrderMF.cboFolioFrom.GetItemText(clsMain.gobjFrmMdi.gobjfrmSwitchOrderMF.cboFolioFrom.Items[0]);
                         }
                         else
                         {
