@@ -20,7 +20,7 @@ public void OnMFEOrderExchConfReceived(byte[] data)
             try
             {
 
-                if (InvokeRequired){Invoke(new ORSResp1(OnMFEOrderConfReceived), new Object[] { data });return;}
+                if (InvokeRequired){Invoke(new ORSResp1(OnMFEOrderExchConfReceived), new Object[] { data });return;}
 
                 var objOE_MF_SWITCH_resp = new InteractiveStructure.OE_SWITCH_RESP();
                 string ordType = string.Empty;
@@ -486,7 +486,7 @@ public void OnMFEOrderExchConfReceived(byte[] data)
         {
             if (InvokeRequired)
             {
-                Invoke(new PopulateBankDpDetails(PopulateClientBankDPDetails), new Object[] { });
+                Invoke(new PopulateBankDpDetails(Populate_BankDp_Details_tcp), new Object[] { });
                 return;
             }
 
