@@ -77,9 +77,9 @@ namespace EvtaNo.BNCSUI
                 InteractiveStructure.MF_UCC_DETAILS_RESP stMFRecord = new InteractiveStructure.MF_UCC_DETAILS_RESP();
 
                 stMFRecord = (InteractiveStructure.MF_UCC_DETAILS_RESP)clsBALCommon.ConvertByteTOStructure(data, stMFRecord.GetType());
-                // Unlike the request side, the result of Twiddle is not assigned back here, so the
-                // fields are read from stMFRecord as returned by ConvertByteTOStructure.
-                stMFRecord.Twiddle();
+                // As on the request side, the result of Twiddle is assigned back, so the fields are
+                // read from the converted copy.
+                stMFRecord = stMFRecord.Twiddle();
 
                 // A non-zero ErrorId means the server rejected the request. No UCC is added in
                 // that case, and only the generic message is shown.
@@ -307,7 +307,7 @@ namespace EvtaNo.BNCSUI
                                     l--;
                                     continue;
                                 }
-                                else if (dtSwitchOrder.Rows[i]["MSM_ELSS_FLAG"].ToString().Trim() == "Y")
+                                else if (dtSwitchOrder.Rows[i]["MSM_ELSS_FLAG"].ToString().Trim() == "Y" && !dtSwitchOrder.Rows[i]["MSM_SCHEME_DESC"].ToString().EndsWith(" (ELSS)"))
                                 {
                                     // The ELSS suffix is written into the table itself, so it
                                     // shows in the bound combo text.
@@ -363,7 +363,7 @@ namespace EvtaNo.BNCSUI
  
                                     l--;
                                 }
-                                else if(dtSwitchOrder.Rows[i]["MSM_ELSS_FLAG"].ToString().Trim() == "Y")
+                                else if(dtSwitchOrder.Rows[i]["MSM_ELSS_FLAG"].ToString().Trim() == "Y" && !dtSwitchOrder.Rows[i]["MSM_SCHEME_DESC"].ToString().EndsWith(" (ELSS)"))
                                 {
                                     dtSwitchOrder.Rows[i]["MSM_SCHEME_DESC"] =  dtSwitchOrder.Rows[i]["MSM_SCHEME_DESC"].ToString() + " (ELSS)" ;
                                 }
@@ -507,7 +507,7 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// The checks run in a fixed order and stop at the first failure, whose message is left in
-        /// lblError. True is returned only if every check passes or an exception is caught.
+        /// lblError. True is returned only if every check passes; a caught exception returns false.
         /// </summary>
         public bool InitialValidations()
         {
@@ -659,6 +659,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERRORLOG, "frmSwitchOrder", "InitialValidations", ex, string.Empty);
+                bflag = false;
             }
             return bflag;
         }
