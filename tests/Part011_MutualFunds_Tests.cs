@@ -272,6 +272,17 @@ namespace TraderWorkstation.Tests
                     book.RefreshButton();
                     Pump(() => book.btnRefresh.Enabled);
                     Assert.Equal("SW|C001", clsVariables.tableExchangeSwitch.Rows.Cast<System.Data.DataRow>().Single()["TransType"] + "|" + clsVariables.tableExchangeSwitch.Rows[0]["ClientId"]);
+                    // A packet of the event's other code (-20284) leaves Refresh working (it asks again, the buttons wait).
+                    INT_RESP_HEADER other = new INT_RESP_HEADER { MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.OnMFESwitchOrderQryReceived, Segment = 'M', ExcgId = "BSE   ".ToCharArray() };
+                    book.mobjOrsSocket_OnMFESwitchQueryResponse(clsBALCommon.RawSerialize(other.Twiddle()));
+                    book.RefreshButton();
+                    Assert.False(book.btnRefresh.Enabled, "Refresh after the other packet");
+                    Pump(() => book.btnRefresh.Enabled && clsVariables.tableExchangeSwitch.Rows.Count == 1);
+                    // Cancel on a row whose serial does not parse sends nothing.
+                    book.fpSprSwitchOrderBook_Sheet1.SetActiveCell(0, 0);
+                    book.fpSprSwitchOrderBook_Sheet1.Cells[0, 14].Text = "x";
+                    Assert.Null(book.SendCancelRequest());
+                    Assert.Equal("Invalid Data/No rows selected", book.lblErrMsg.Text);
                 }
                 finally
                 {

@@ -30,6 +30,11 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private short OrderSequenceNo;
 
+        /// <summary>
+        /// Set by cancelRequest when building the cancel did not complete.
+        /// </summary>
+        private bool isCancelBuildFailed = false;
+
         public int PropActiveRowIndex
         {
             get
@@ -727,7 +732,7 @@ namespace EvtaNo.BNCSUI
 
                 objSwitchCancelleRequest = cancelRequest(objActiveSpread, objActiveSheet);
 
-                if (objSwitchCancelleRequest.Equals(null))
+                if (objSwitchCancelleRequest.Equals(null) || isCancelBuildFailed)
                 {
                     this.lblErrMsg.Visible = true;
                     this.lblErrMsg.Text = "Invalid Data/No rows selected";
@@ -763,6 +768,7 @@ namespace EvtaNo.BNCSUI
             InteractiveStructure.OE_SWITCH_REQUEST objCancel = new InteractiveStructure.OE_SWITCH_REQUEST();
             string loginType;
             StringBuilder stbMFCancelData = new StringBuilder();
+            isCancelBuildFailed = false;
             try
             {
                 stbMFCancelData.Append("Time of starting: " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss:ff"));
@@ -938,6 +944,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.FILE, "frmSwitchOrderBook", "OE_MF_REQUEST cancelRequest", ex, stbMFCancelData.ToString());
+                isCancelBuildFailed = true;
             }
 
             return objCancel;
@@ -1034,7 +1041,7 @@ namespace EvtaNo.BNCSUI
 
                 objActivityBookRequest = ActivityBookRequest(objActiveSpread, objActiveSheet);
 
-                if (objActivityBookRequest.Equals(null))
+                if (objActivityBookRequest.Equals(default(InteractiveStructure.INT_MFD_ACTIVITY_QRY_REQ)))
                 {
                     this.lblErrMsg.Visible = true;
                     this.lblErrMsg.Text = "Invalid Data/No rows selected";
@@ -1616,9 +1623,6 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     {
-                        // Clears the refresh gate for the whole reply stream. Only the no-records
-                        // path, the 'T' packet or the catch block reopens it.
-                        isRefreshPendingPressed = false;
                         InteractiveStructure.INT_RESP_HEADER objHeader = new InteractiveStructure.INT_RESP_HEADER();
                         InteractiveStructure.INT_MFE_SWITCH_ORDER_QRY_RESP objMFSwitchQueryResponse = new InteractiveStructure.INT_MFE_SWITCH_ORDER_QRY_RESP();
 
@@ -1634,6 +1638,10 @@ namespace EvtaNo.BNCSUI
                         {
                             return;
                         }
+
+                        // Clears the refresh gate for the whole reply stream. Only the no-records
+                        // path, the 'T' packet or the catch block reopens it.
+                        isRefreshPendingPressed = false;
 
                         objMFSwitchQueryResponse = (InteractiveStructure.INT_MFE_SWITCH_ORDER_QRY_RESP)clsBALCommon.ConvertByteTOStructure(data, objMFSwitchQueryResponse.GetType());
                         objMFSwitchQueryResponse = objMFSwitchQueryResponse.Twiddle();
