@@ -1161,8 +1161,8 @@ namespace EvtaNo.BNCSUI
 							lbGainersRespReceived = true;
 						}
 
-						// Column 12 is not re-shown here, so after an equity request it keeps the
-						// hidden state set in the equity branch.
+						// Column 12 is re-shown here, since the equity branch hides it.
+						fpsheet.Columns[12].Visible = true;
 						fpsheet.Columns[0].Visible = true;
 						fpsheet.Columns[2].Visible = true;
 						fpsheet.Columns[3].Visible = true;
@@ -1232,11 +1232,10 @@ namespace EvtaNo.BNCSUI
 							// The symbol from the master table overwrites it below.
 							fpsheet.Cells[i, 1].Value = MiraVex.clsBALCommon.gobjclsFunction.getString(objRES_INT_ERROR_INFO.TopTen[i].SecurityId).Trim();
 							instrument = fpsheet.Cells[i, 1].Value.ToString();
-							// The master lookup always filters on exchange 'NSE', whatever cboExch
-							// holds. Single quotes in the id are doubled to keep it inside the SQL
-							// string literal.
-							strQuery = " select instrument_name,symbol,expiry_date,strike_price,option_type,MKT_LOT from security_exch_map " + " where sem_smst_security_id = '" + instrument.Replace("'", "''") + "' and sem_exm_exch_id = 'NSE'";
-							dtSecExchMap = (DataTable)MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+							// The master lookup filters on the exchange the request was sent for.
+							strQuery = " select instrument_name,symbol,expiry_date,strike_price,option_type,MKT_LOT from security_exch_map " + " where sem_smst_security_id = @SecurityId and sem_exm_exch_id = @ExchId";
+							object[] lobjSecParam = { instrument, msExchId.Trim() };
+							dtSecExchMap = MiraVex.clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmTopGainersLosersSecExchMap", strQuery, ref lobjSecParam);
 							// A security missing from the master table stops this reply with
 							// message 4. Rows already filled remain.
 							if (dtSecExchMap.Rows.Count == 0)
@@ -1982,8 +1981,9 @@ namespace EvtaNo.BNCSUI
 					else
 					{
 						lsSymbol = MiraVex.clsBALCommon.gobjclsFunction.getString(topTenGainLoss[i].SecurityId);
-						lsQuery = " select instrument_name,symbol,expiry_date,strike_price,option_type,MKT_LOT from security_exch_map " + " where sem_smst_security_id = '" + lsSymbol.Replace("'", "''") + "' and sem_exm_exch_id = 'NSE'";
-						miDataTable = (DataTable)MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+						lsQuery = " select instrument_name,symbol,expiry_date,strike_price,option_type,MKT_LOT from security_exch_map " + " where sem_smst_security_id = @SecurityId and sem_exm_exch_id = @ExchId";
+						object[] lobjSecParam = { lsSymbol, msExchId.Trim() };
+						miDataTable = MiraVex.clsBALCommon.gobjSqlLiteDB.ExecuteReaderMasters("frmTopGainersLosersRepSecExchMap", lsQuery, ref lobjSecParam);
 						if (miDataTable.Rows.Count == 0)
 						{
 							EnableDisableFormControl(true);
