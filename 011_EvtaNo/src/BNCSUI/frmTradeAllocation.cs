@@ -1526,7 +1526,7 @@ namespace EvtaNo.BNCSUI
                     if (gssExchange != "ALL")
                         QryWhere = "  ORD_EXCH_ID='" + EscapeSql(gssExchange) + "'";
                     else
-                        QryWhere = "  ORD_EXCH_ID='%'";
+                        QryWhere = "  ORD_EXCH_ID like '%'";
 
                     if (sideText.StartsWith("B"))
                         BSQry = " and ORD_BUY_SELL_IND='B'";
@@ -1826,6 +1826,8 @@ namespace EvtaNo.BNCSUI
 
                     if (gssExchange != "ALL")
                         QryWhere = "  ORD_EXCH_ID='" + EscapeSql(gssExchange) + "'";
+                    else
+                        QryWhere = "  ORD_EXCH_ID like '%'";
 
                     if (sideText.StartsWith("B"))
                         BSQry = " and ORD_BUY_SELL_IND='B'";
@@ -1891,7 +1893,7 @@ namespace EvtaNo.BNCSUI
                     if (txtStrPrice.Text != "0" && !string.IsNullOrEmpty(txtStrPrice.Text))
                         SecQry += " and STRIKE_PRICE=" + strikeprice.ToString(CultureInfo.InvariantCulture);
 
-                    if (cboOpt.Text != string.Empty || cboOpt.Text == "ALL")
+                    if (cboOpt.Text != string.Empty && cboOpt.Text != "ALL")
                         SecQry += " and OPTION_TYPE='" + EscapeSql(cboOpt.Text.Trim()) + "'";
                     // ALL adds no instrument filter.
                     if (cboInstrument.Text != "ALL")
@@ -2399,6 +2401,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (e.KeyCode == Keys.F7 || clsFunctions.GetKeyState(0x76) == -127 || clsFunctions.GetKeyState(0x76) == -128)
                 {
+                    upperClient = true;
                     ShowClientList(ref txtClientId);
                 }
             }
