@@ -464,7 +464,7 @@ namespace EvtaNo.BNCSUI
             // 
             // saveFileDialog1
             // 
-            this.saveFileDialog1.CheckFileExists = true;
+            this.saveFileDialog1.CheckFileExists = false;
             this.saveFileDialog1.DefaultExt = "txt";
             this.saveFileDialog1.DereferenceLinks = false;
             this.saveFileDialog1.Filter = "txt files (*.txt)|*.txt";
