@@ -321,6 +321,13 @@ namespace EvtaNo.BNCSUI
                 {
                     for (int intRow = 0; intRow < dtSecurity.Rows.Count; intRow++)
                     {
+                        // The AFI queries return a single column, used as both key and text.
+                        if (!dtSecurity.Columns.Contains("INSTRUMENT_NAME"))
+                        {
+                            strSecurity = dtSecurity.Rows[intRow][0].ToString();
+                            tvSelect.Nodes["SECID"].Nodes.Add(strSecurity, strSecurity);
+                            continue;
+                        }
                         // The instrument name is trimmed before it is compared, so padded values
                         // still match "EQUITY" and the futures and options keys.
                         if (dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim() == "EQUITY")
