@@ -551,6 +551,7 @@ namespace EvtaNo.BNCSUI
                     }
                     if (ValidateSecurity())
                     {
+                        clsVariables.ReportCreated = false;
                         CreatePledgeReportRequest(lsDealer);
                     }
                     else
