@@ -40,7 +40,7 @@ namespace EvtaNo.BNCSUI
             int pageNo = 0;
             try
             {
-                lblErrorMsg.Text = "Generating Report...";
+                this.BeginInvoke((MethodInvoker)delegate { lblErrorMsg.Text = "Generating Report..."; });
 
                 // The data must be a List of INT_CLIENT_PLEDGE_REPORT_RESP_SUB. Any other type
                 // throws here; the error is logged, and the finally block still sets
@@ -170,7 +170,7 @@ namespace EvtaNo.BNCSUI
                 // ReportCreated is set last, because the UI thread waits on it.
                 if (objWriter != null)
                     objWriter.Close();
-                lblErrorMsg.Text = string.Empty;
+                this.BeginInvoke((MethodInvoker)delegate { lblErrorMsg.Text = string.Empty; });
                 clsVariables.ReportCreated = true;
             }
         }
