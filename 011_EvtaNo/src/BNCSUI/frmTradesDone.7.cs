@@ -51,12 +51,12 @@ namespace EvtaNo.BNCSUI {
                 int liIndex;
                 if (ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.DETAILS) {
                     if (Report[1].Trim() == "") return;
-                } else if (ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.Report || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CONSOLIDATED || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CLIENTNAME || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.GROSSVALUE || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CNP || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.NETPOSITION) {
+                } else if (ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.Report || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CONSOLIDATED || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CLIENTNAME || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.GROSSVALUE || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CNP || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.NETPOSITION || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CONSOLIDATEDEXCHANGE || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.REPORTEXCHANGE || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.NETPOSITIONEXCHANGE) {
                     string lstrClientKey = string.Empty;
                     if (Report[1].Trim() == "") return;
-                    // CONSOLIDATEDEXCHANGE can never reach this test, because the enclosing branch
-                    // does not admit it. The same holds for REPORTEXCHANGE and NETPOSITIONEXCHANGE
-                    // further down.
+                    // The enclosing branch also admits CONSOLIDATEDEXCHANGE, REPORTEXCHANGE and
+                    // NETPOSITIONEXCHANGE, which share the branches below with their combined
+                    // counterparts.
                     if (ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CONSOLIDATED || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.GROSSVALUE || ReportType == RaldeVia.MiraVex.clsConstantsEnums.ReportType.CONSOLIDATEDEXCHANGE) {
                         if (ReportBSE[1].Trim() != "") {
                             // Report rows are numbered from 1 up to the counter minus 1.
