@@ -115,7 +115,7 @@ namespace EvtaNo.BNCSUI
 
 					}
 				}
-				else if(clsVariables.ClientCodeCorrection)
+				else if(clsVariables.ClientCodeCorrection || (clsVariables.TrdOperation == "M" && !clsVariables.ClientTypeCorrection))
 				{
 					Double lCpTradePrice,lStrPrice;
 					if(txtNewSettler.Text.Trim()==String.Empty)
@@ -254,6 +254,7 @@ namespace EvtaNo.BNCSUI
 						{
 							lblErrorMsg.Text = "Invalid contract descriptor";
 							txtSymbol.Focus();
+							return;
 						}
 
 						// Every trade modify request goes out with the fixed request number 1010.
