@@ -229,8 +229,8 @@ namespace EvtaNo.BNCSUI
                                    clsBALCommon.gobjclsTrdModify.InsertIntiDrvOrdStatus(ltabTradeModData, lTrdNo, strClientCode, cAccCode, strSettor, cOrderSource, cOrderGUP, 
                                     cProd, cOrderOrigin, iTrdNo, strIntDRVGivUpBroker, iStatus, strQty);
                                    // A second status row and the serial update run only when the
-                                   // status lookup above returned no rows.
-                                   if (ltabChkUpDRVQty.Rows.Count == 0)
+                                   // status lookup above returned rows.
+                                   if (ltabChkUpDRVQty.Rows.Count > 0)
                                    {
                                        lTrdSerial = lTrdSerial + 1;
                                        clsBALCommon.gobjclsTrdModify.InsertIntiDrvOrdStatus(ltabTradeModData, lTrdNo, strClientCode, cAccCode, strSettor, 
@@ -320,9 +320,9 @@ namespace EvtaNo.BNCSUI
 
                                    clsBALCommon.gobjclsTrdModify.InsertIntiCmdOrdStatus(ltabTradeModData, lTrdNo, strClientCode, cAccCode, strSettor, cOrderSource, cOrderGUP, 
                                     cProd, cOrderOrigin, iTrdNo, strIntDRVGivUpBroker, iStatus, strQty);
-                                   // The extra status row and the serial update run only for an
-                                   // empty status lookup.
-                                   if (ltabChkUpCmdQty.Rows.Count == 0)
+                                   // The extra status row and the serial update run only for a
+                                   // non-empty status lookup.
+                                   if (ltabChkUpCmdQty.Rows.Count > 0)
                                    {
                                        lTrdSerial = lTrdSerial + 1;
                                        clsBALCommon.gobjclsTrdModify.InsertIntiCmdOrdStatus(ltabTradeModData, lTrdNo, strClientCode, cAccCode, strSettor, 
