@@ -369,7 +369,7 @@ namespace EvtaNo.BNCSUI
                         string strValue;
                         // When the product is not in ProductValues, strValue stays null,
                         // Convert.ToChar then throws, and the conversion is only logged.
-                        clsConstantsEnums.ProductValues.TryGetValue(txtNewClientId.Text, out strValue);
+                        clsConstantsEnums.ProductValues.TryGetValue(cboSubClient.Text, out strValue);
 
                         bModifyReq.c_ProductId = System.Convert.ToChar(strValue);
 
@@ -440,7 +440,7 @@ namespace EvtaNo.BNCSUI
                         bModifyReq.BuySell = System.Convert.ToChar(txtBuySell.Text);
 
                         string strValue;
-                        clsConstantsEnums.ProductValues.TryGetValue(txtNewClientId.Text, out strValue);
+                        clsConstantsEnums.ProductValues.TryGetValue(cboSubClient.Text, out strValue);
 
                         bModifyReq.c_ProductId = System.Convert.ToChar(strValue);
 
