@@ -792,9 +792,9 @@ namespace EvtaNo.BNCSUI
 
                             clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.Owner = clsMain.gobjFrmMdi;
 
+                            clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.PopulateSIPSWPOrderEntry(strAMC_Code.Trim(), strSchemeId.Trim(), Convert.ToChar(SipSwpind), out  strSchemeName);
                             if (strSchemeName.Trim() != string.Empty)
                             {
-                                clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.PopulateSIPSWPOrderEntry(strAMC_Code.Trim(), strSchemeId.Trim(), Convert.ToChar(SipSwpind), out  strSchemeName);
                                 clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.txtSchemeName.Text = strSchemeName.Trim();
                                 clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.txtSchID.Text = strSchemeId.Trim();
 
