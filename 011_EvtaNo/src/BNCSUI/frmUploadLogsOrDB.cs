@@ -536,8 +536,8 @@ namespace EvtaNo.BNCSUI
                                 blUploadAndSplitStatus = false;
                         }
 
-                        lblErrorMessage.Text = "File uploaded to server succesfully.";
-                        lblErrorMessage.ForeColor = Color.Blue;
+                        lblErrorMessage.Text = blUploadAndSplitStatus ? "File uploaded to server succesfully." : "File uploading to server failed.";
+                        lblErrorMessage.ForeColor = blUploadAndSplitStatus ? Color.Blue : Color.Red;
                         // Unticking chkBrowse raises chkBrowse_CheckedChanged, which acts only
                         // when the box becomes ticked, so no file dialog opens here. Both outcomes
                         // clear every tick, so the next upload starts from an empty selection.
@@ -900,12 +900,13 @@ namespace EvtaNo.BNCSUI
             // Parent is read outside the try, so a directory with no parent throws to the caller.
             // UploadFolderToServer's outer catch logs it and returns false.
             string parentFullName = directory.Parent.FullName;
-            // An archive with this name left by an earlier run is opened and added to, not
-            // replaced, so its entries stay in it. The staging folder is deleted before each run;
-            // the archive is not.
+            // An archive with this name left by an earlier run is deleted before it is rebuilt,
+            // as the staging folder is deleted before each run.
             string zipFileName = string.Concat(parentFullName, Path.DirectorySeparatorChar, fileName, ".zip");
             try
             {
+                if (File.Exists(zipFileName)) File.Delete(zipFileName);
+
                 //--- Creates zip file when zip file is not found and adds files in zip file
                 if (!File.Exists(zipFileName))
                 {
