@@ -583,9 +583,9 @@ namespace EvtaNo.BNCSUI
 						return lintRetVal;
 					}
 				}
-				// Any GT date text taken from field 12 is discarded here, before the GT date
-				// checks below run against it.
-				lstrGTDate = string.Empty;
+				// Unless the order is good-till-date, any GT date text is discarded here. For
+				// good-till-date orders the raw text of field 12 is kept for the checks below.
+				lstrGTDate = (lstrGtDateFlg == "1") ? strArrOrder[12].Trim() : string.Empty;
 			
 				if (lstrPartCode == string.Empty)
 				{
@@ -694,19 +694,19 @@ namespace EvtaNo.BNCSUI
 							return lintRetVal;
 						}
 					}
-					if (! DateTime.TryParseExact(lstrGTDate, "dd mmm yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out tmp))
+					if (! DateTime.TryParseExact(lstrGTDate, "dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out tmp))
 					{
 						lintRetVal = 1757;
 						lblErrMsg.Text = "GTDate in invalid format";
 						return lintRetVal;
 					}
-					if (DateAndTime.DateDiff(DateInterval.Day, System.Convert.ToDateTime(lstrGTDate), DateTime.Now, FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
+					if (DateAndTime.DateDiff(DateInterval.Day, DateTime.Now, System.Convert.ToDateTime(lstrGTDate), FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
 					{
 						lintRetVal = 1450;
 						lblErrMsg.Text = "GTDate less than System date";
 						return lintRetVal;
 					}
-					if (DateAndTime.DateDiff(DateInterval.Day, System.Convert.ToDateTime(lstrGTDate), System.Convert.ToDateTime(lstrExp), FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
+					if (DateAndTime.DateDiff(DateInterval.Day, System.Convert.ToDateTime(lstrGTDate), System.Convert.ToDateTime(lstrExpiryDate1), FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
 					{
 						lintRetVal = 1687;
 						lblErrMsg.Text = "GTD exceeds expiry date";
