@@ -589,7 +589,7 @@ namespace EvtaNo.BNCSUI
 
                 if (lStrAONFlag == "1")
                 {
-                    if (lDblDisQuantity > 0)
+                    if (lDblDisQuantity > 0 && lDblDisQuantity < lDblQuantity)
                     {
                         lInt = 18007;
                         lblErrMsg.Text = "Invalid Disclosed Quantity";
@@ -792,7 +792,7 @@ namespace EvtaNo.BNCSUI
 
                 #region Validation for Fields in NSE Mode
 
-                lStrGTCDate = string.Empty;
+                lStrGTCDate = lStrGTDFlag == "1" ? strArrOrder[12].Trim() : string.Empty;
                 // An FI order must name a participant that exists in the master. For any other
                 // type, an unknown participant is dropped and replaced by the default below.
                 if (lStrLumpSumProvId == string.Empty)
@@ -884,7 +884,7 @@ namespace EvtaNo.BNCSUI
                     }
 
                     int checkInt;
-                    if (int.TryParse(strArrOrder[12].Trim(), out checkInt))
+                    if (!int.TryParse(strArrOrder[12].Trim(), out checkInt))
                     {
                         lInt = 1315;
                         lblErrMsg.Text = "Max. GTDays not valid";
@@ -900,7 +900,7 @@ namespace EvtaNo.BNCSUI
 
                     }
 
-                    if (lIntGTCDays < 1 && lIntGTCDays > 7)
+                    if (lIntGTCDays < 1 || lIntGTCDays > 7)
                     {
                         lInt = 1315;
                         lblErrMsg.Text = "Max. GTDays not valid";
@@ -930,7 +930,7 @@ namespace EvtaNo.BNCSUI
 
                     DateTime dt;
 
-                    if (!DateTime.TryParseExact(lStrGTCDate, "dd mmm yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out dt))
+                    if (!DateTime.TryParseExact(lStrGTCDate, "dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out dt))
                     {
                         lInt = 1757;
                         lblErrMsg.Text = "GTDate in invalid format";
@@ -939,7 +939,7 @@ namespace EvtaNo.BNCSUI
 
                     
                     if (Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Day,
-                        System.Convert.ToDateTime(lStrGTCDate), DateTime.Now, Microsoft.VisualBasic.FirstDayOfWeek.Sunday,
+                        DateTime.Now, System.Convert.ToDateTime(lStrGTCDate), Microsoft.VisualBasic.FirstDayOfWeek.Sunday,
                         Microsoft.VisualBasic.FirstWeekOfYear.System) < 0)
                     {
                         lInt = 1450;
@@ -1000,7 +1000,7 @@ namespace EvtaNo.BNCSUI
 
                 if (lStrCPID != string.Empty)
                 {
-                    if (lStrCPID != "1" || lStrCPID != "2")
+                    if (lStrCPID != "1" && lStrCPID != "2")
                     {
                         lInt = 1573;
                         lblErrMsg.Text = "Invalid Terms";
