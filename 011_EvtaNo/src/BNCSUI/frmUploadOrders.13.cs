@@ -225,7 +225,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    strGoodTillDaysDate = intGoodTillDays.ToString();
+                    strGoodTillDaysDate = strArrOrder[12].Trim();
                     intGoodTillDays = 0;
                 }
 
@@ -712,7 +712,10 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
-                strGoodTillDaysDate = string.Empty;
+                if (Operators.CompareString(strGTDateFlag, "1", false) != 0)
+                {
+                    strGoodTillDaysDate = string.Empty;
+                }
                 // An empty participant is accepted except for FI orders. A given participant must
                 // exist for this exchange and be neither suspended ("S") nor deleted ("Y").
                 if (Operators.CompareString(strAccNo, string.Empty, false) == 0)
@@ -785,7 +788,7 @@ namespace EvtaNo.BNCSUI
                         return vbErrNum;
                     }
 
-                    if (int.TryParse(strArrOrder[12].Trim(), out _))
+                    if (!int.TryParse(strArrOrder[12].Trim(), out _))
                     {
                         vbErrNum = 1315;
                         lblErrMsg.Text = "Max. GTDays not valid";
@@ -799,7 +802,7 @@ namespace EvtaNo.BNCSUI
                         return vbErrNum;
                     }
 
-                    if ((intGoodTillDays < 1) && (7 < intGoodTillDays))
+                    if ((intGoodTillDays < 1) || (7 < intGoodTillDays))
                     {
                         vbErrNum = 1315;
                         lblErrMsg.Text = "Max. GTDays not valid";
@@ -826,21 +829,21 @@ namespace EvtaNo.BNCSUI
                         }   
                     }
 
-                    if (!DateTime.TryParseExact(strGoodTillDaysDate, "dd mmm yyyy", CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out registeredTime))
+                    if (!DateTime.TryParseExact(strGoodTillDaysDate, "dd MMM yyyy", CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out registeredTime))
                     {
                         vbErrNum = 1757;
                         lblErrMsg.Text = "GTDate in invalid format";
                         return vbErrNum;
                     }
 
-                    if (DateAndTime.DateDiff("d", Convert.ToDateTime(strGoodTillDaysDate), DateTime.Now, FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
+                    if (DateAndTime.DateDiff("d", DateTime.Now, Convert.ToDateTime(strGoodTillDaysDate), FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
                     {
                         vbErrNum = 1450;
                         lblErrMsg.Text = "GTDate less than System date";
                         return vbErrNum;
                     }
 
-                    if (DateAndTime.DateDiff("d", Convert.ToDateTime(strGoodTillDaysDate), Convert.ToDateTime(strContractDesc), FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
+                    if (DateAndTime.DateDiff("d", Convert.ToDateTime(strGoodTillDaysDate), Convert.ToDateTime(strSLExpiry), FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
                     {
                         vbErrNum = 1687;
                         lblErrMsg.Text = "GTD exceeds expiry date";
