@@ -12,25 +12,19 @@ namespace EvtaNo.BNCSUI
             try
             {
                 DataTable dt; string SQL = string.Empty;
-                // The combined count is used only when equity, derivative and currency are all
-                // enabled; otherwise only the first enabled segment in this order is counted.
-                if ((clsVariables.gblnBSE || clsVariables.gblnNSE)
-                    && (clsVariables.gblnBSEDrv || clsVariables.gblnNSEDrv)
-                    && (clsVariables.gblnNSECdx || clsVariables.gblnBSECdx))
-                {
-                    SQL = "select count(*) from EQUITY_FLOPPY_ORDERS union select count(*) from FLOPPY_ORDERS_LOG union select count(*) from CDX_FLOPPY_ORDERS_LOG";
-                }
-                else if (clsVariables.gblnBSE || clsVariables.gblnNSE)
+                // Every enabled segment among equity, derivative and currency is counted, and
+                // the counts are combined into one query.
+                if (clsVariables.gblnBSE || clsVariables.gblnNSE)
                 {
                     SQL = "select count(*) from EQUITY_FLOPPY_ORDERS";
                 }
-                else if (clsVariables.gblnBSEDrv || clsVariables.gblnNSEDrv)
+                if (clsVariables.gblnBSEDrv || clsVariables.gblnNSEDrv)
                 {
-                    SQL = "select count(*) from FLOPPY_ORDERS_LOG";
+                    SQL += (SQL.Length > 0 ? " union " : "") + "select count(*) from FLOPPY_ORDERS_LOG";
                 }
-                else if (clsVariables.gblnBSECdx || clsVariables.gblnNSECdx)
+                if (clsVariables.gblnBSECdx || clsVariables.gblnNSECdx)
                 {
-                    SQL = "select count(*) from CDX_FLOPPY_ORDERS_LOG";
+                    SQL += (SQL.Length > 0 ? " union " : "") + "select count(*) from CDX_FLOPPY_ORDERS_LOG";
                 }
                 dt = clsBALCommon.gobjclsFunction.ExecuteReader(SQL);
                 if (dt == null || dt.Rows.Count < 1)
