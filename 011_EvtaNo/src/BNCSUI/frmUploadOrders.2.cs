@@ -96,12 +96,13 @@ namespace EvtaNo.BNCSUI
             // ReadXml has already copied the rows into the DataSet, so the file can be closed
             // before the rows are mapped.
             objReader.Close();
+            int startCount = muploadOrderList.Count;
             try
             {
                 // Every row of the first table becomes one order entry. A FormatException,
                 // InvalidCastException or missing-column ArgumentException on any row ends the
-                // loop in the catch below. Rows added before that point stay in muploadOrderList,
-                // and the rows after it are never read.
+                // loop in the catch below. Rows added from this file before that point are taken
+                // out of muploadOrderList again, and the user is shown a message.
                 for (int loopI = 0; loopI < Ds.Tables[0].Rows.Count; loopI++)
                 {
                     clsOrderEntry objOrderEntry = new clsOrderEntry();
@@ -304,6 +305,11 @@ namespace EvtaNo.BNCSUI
             catch (Exception Ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.OE, "UPLOADORDERS", "UPLOADORDERS" + ":" + "lstrPath,flagOfBulk", Ex);
+                while (muploadOrderList.Count > startCount)
+                {
+                    muploadOrderList.RemoveAt(muploadOrderList.Count - 1);
+                }
+                lblErrMsg.Text = "Orders could not be read from the file. No orders were uploaded from it.";
             }
         }
 
