@@ -727,7 +727,7 @@ namespace TraderWorkstation.Tests
                     string file = Path.Combine(dir, "instructions.csv");
                     File.WriteAllLines(file, new[] { "SECURITY ID,SEGMENT,EXPIRY,STRIKE,OPTION TYPE,SECURITY TYPE,BUY SELL,QUANTITY,PRICE,OI TYPE,DEALING INSTRUCTION,CLIENT ID,VWAP TYPE,CARRY FORWARD,EXCHANGE",
                         "ACME,3,28-01-2027,0,,1,1,500,2400,2,buy,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,300,2400,2,not a lot,C002,1,1,NSE", "ACME,3,28-01-2027,0,,1,1,500,2400,2,no custodian,C001,1,1,NSE",
-                        "INE000B01012,1,,0,,1,2,5,800,2,equity,C002,1,1,NSE" });
+                        "ACME27JANFUT,3,28-01-2027,0,,2,1,300,2400,2,not a lot by id,C002,1,1,NSE", "INE000B01012,1,,0,,1,2,5,800,2,equity,C002,1,1,NSE" });
                     WithTheOrderServer(mdi, request =>
                     {
                         Call(mdi, "mnuUploadOrderInstructions_Click");
@@ -744,7 +744,9 @@ namespace TraderWorkstation.Tests
                     Assert.EndsWith("Upload Successfull", log[0]);
                     Assert.EndsWith("Quantity not proper, ", log[1]);
                     Assert.EndsWith("NSEDRV Custodian not found for Client C001, ", log[2]);
-                    Assert.EndsWith("Upload Successfull", log[3]);
+                    // a line naming the contract by its id (security type 2) is held to the contract's lot too
+                    Assert.EndsWith("Quantity not proper, ", log[3]);
+                    Assert.EndsWith("Upload Successfull", log[4]);
                 }
                 finally
                 {

@@ -11,6 +11,8 @@ namespace EvtaNo.BNCSUI
 {
     public partial class frmUploadOrders : Form
     {
+        private bool mblnOISendFailed;
+
         #region Methods
 
         /******************************************************
@@ -141,7 +143,7 @@ namespace EvtaNo.BNCSUI
                             // around it, or the conversion throws and the whole upload stops. Only
                             // '1' and '2' pass the check further down.
                             lcCarryForward = Convert.ToChar(lstrArr[13]);
-                            lstrExchangeId = lstrArr[14].Trim();
+                            lstrExchangeId = lstrArr[14].Trim().ToUpper();
                             // Field 15 is optional. When it is absent, indexing throws and the
                             // catch falls back to the logged-in user. The dealer is then appended
                             // to the line, so the log row shows which dealer was used.
@@ -641,7 +643,7 @@ namespace EvtaNo.BNCSUI
                                     if (clsBALCommon.gobjclsFunction.ValidateSecurity(lstrSecurityID, lstrLocInstrument, lstrExpiryDate, lstrOptionType, Convert.ToString(ldblStrikePrice), "NSE", ref lstrSecurityIDldb))
                                     {
 
-                                        llngMktLot = clsBALCommon.gobjclsFunction.GetMktLot(lstrSecID, "NSE", "DRV");
+                                        llngMktLot = clsBALCommon.gobjclsFunction.GetMktLot(lintSecType == 1 ? lstrSecID : lstrSecurityID, "NSE", "DRV");
                                         if (llngMktLot == 0)
                                         {
                                             lblnValidate = false;
@@ -689,11 +691,19 @@ namespace EvtaNo.BNCSUI
                                 // Equity rows send the id read from the security master, and
                                 // derivative rows send the id that ValidateSecurity filled in
                                 // through its ref argument. SendUploadedOrderInstructions catches
-                                // its own exceptions, so the line below still logs success and the
-                                // success count still rises even if the send failed.
+                                // its own exceptions and flags the failure, so a failed send is
+                                // logged and counted as a failure.
                                 SendUploadedOrderInstructions(lstrSegment == "E" ? lstrSecID : lstrSecurityIDldb, lintBuySell, lintOrderQty, ldblPrice, lintOITyps, lstrDealingInstruction, lstrClientID, lintVwapType, lcCarryForward, lstrExchangeId, lstrSegment, lstrDealerID);
-                                lstrwtrUploadLog.WriteLine(lstrLine + ",Upload Successfull");
-                                lintSuccess++;
+                                if (mblnOISendFailed)
+                                {
+                                    lstrwtrUploadLog.WriteLine(lstrLine + ",Upload Failed");
+                                    lintFailure++;
+                                }
+                                else
+                                {
+                                    lstrwtrUploadLog.WriteLine(lstrLine + ",Upload Successfull");
+                                    lintSuccess++;
+                                }
                                 lstrwtrUploadLog.Close();
                             }
                             else
@@ -738,6 +748,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 
+                    mblnOISendFailed = false;
                     // OIs entered in the system by the trader
                     clsOrderInstruction lobjOrderInstruction = new clsOrderInstruction();
                     string lstrHandlingInstruction = "9";
@@ -826,6 +837,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
+                mblnOISendFailed = true;
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.SERVICELEVEL, "UploadOrders", "SendUploadedOrderInstructions", ex, "", clsConstantsEnums.EnumCriticality.CRITICAL, clsConstantsEnums.EnumRespOutputColor.BLACK, "", clsConstantsEnums.EnumRequestType.INFO);
             }
         }
