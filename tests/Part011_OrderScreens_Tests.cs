@@ -555,6 +555,41 @@ namespace TraderWorkstation.Tests
             File.Delete(Path.ChangeExtension(file, "log"));
         }
 
+        // Offline Upload of good-till orders: each segment's upload passes the lines whose instruction and days are valid (a
+        // BSE GTC line was refused as "GTD details not specified" whatever its days) and refuses the others.
+        [Fact]
+        public void UploadOrdersTakesTheGoodTillOrdersOfEachSegment()
+        {
+            Func<string, string[], string[]> upload = (method, lines) =>
+            {
+                string file = Path.Combine(Path.GetTempPath(), "p011g" + Path.GetRandomFileName() + ".txt");
+                File.WriteAllLines(file, lines);
+                System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
+                close.Tick += (sender, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
+                };
+                close.Start();
+                try
+                {
+                    typeof(frmMDI).GetMethod("mnuUploadOrders_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                    typeof(frmUploadOrders).GetMethod(method, Any).Invoke(mdi.gobjfrmUploadOrders, new object[] { file });
+                    mdi.gobjfrmUploadOrders.Close();
+                }
+                finally
+                {
+                    close.Dispose();
+                }
+                string[] log = File.ReadAllLines(Path.ChangeExtension(file, "log")).Select(l => l.Split('|').Last()).ToArray();
+                File.Delete(file);
+                File.Delete(Path.ChangeExtension(file, "log"));
+                return log;
+            };
+            // BSE equity: GTC (2) and GT days (3, 5 days; 9 days refused)
+            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Max. GTDays not valid" }, upload("UploadBSEEQOfflineOrders", new[] {
+                "1,1,1,ACME,,2,,,,2300,0,2,,,2,C001,g1,C,,0,BSE,1", "1,1,1,ACME,,3,5,,,2300,0,2,,,2,C001,g2,C,,0,BSE,1", "1,1,1,ACME,,3,9,,,2300,0,2,,,2,C001,g3,C,,0,BSE,1" }));
+        }
+
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo
         // collection the blotter's Send To Algo menu probes (strategy ids 1 to 7) holds them; with the table empty every
         // strategy stayed disabled.

@@ -629,7 +629,7 @@ namespace EvtaNo.BNCSUI
                     return intERR;
                 }
 
-                if (strAonFlag == "1" && dblDiscQty > 0d)
+                if (strAonFlag == "1" && dblDiscQty > 0d && dblDiscQty < dblOrderQty)
                 {
                     intERR = 18007;
                     lblErrMsg.Text = "Invalid Disclosed Quantity";
@@ -676,9 +676,9 @@ namespace EvtaNo.BNCSUI
                     return intERR;
                 }
 
-                if (strGtc == "1")
+                if (strGtDays == "1")
                 {
-                    // For GTC, field 6 must parse as an integer. This check runs before the day
+                    // For GT days, field 6 must parse as an integer. This check runs before the day
                     // count rules.
                     if (!int.TryParse(strArrOrder[6].Trim(), out intGtDays))
                     {
@@ -701,7 +701,7 @@ namespace EvtaNo.BNCSUI
                         return intERR;
                     }
 
-                    if (intMCount < 1 && intMCount > 7)
+                    if (intMCount < 1 || intMCount > 7)
                     {
                         intERR = 1315;
                         lblErrMsg.Text = "Max. GTDays not valid";
@@ -1079,7 +1079,7 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
-                if (strInstType == "RL" && strProCli == "WHS")
+                if (strInstType != "RL" && strProCli == "WHS")
                 {
                     intERR = 1653;
                     lblErrMsg.Text = "WHS orders not allowed in mkts other than RL";

@@ -1160,8 +1160,8 @@ namespace EvtaNo.BNCSUI
                 }
 
 
-                // WHS client orders are rejected in the RL book.
-                if ((lstrBookType == "RL") && "WHS".Equals(strProCli))
+                // WHS client orders are rejected outside the RL book.
+                if ((lstrBookType != "RL") && "WHS".Equals(strProCli))
                 {
                     lintReturnValue = 1653;
                     lblErrMsg.Text = "WHS orders not allowed in mkts other than RL";

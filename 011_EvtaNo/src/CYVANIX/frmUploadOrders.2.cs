@@ -461,7 +461,7 @@ namespace EvtaNo.BNCSUI
 					lblErrMsg.Text = "Disclosed Quantity entry not allowed";
 					return intErrCode;
 				}
-				if (strGTC == "1")
+				if (strGTDays == "1")
 				{
 					if (!int.TryParse(strArrOrder[6].Trim(), out intParsed))
 					{
@@ -781,7 +781,7 @@ namespace EvtaNo.BNCSUI
 						return intErrCode;
 					}
 				}
-				if (strBookType == "RL" && strProCli == "WHS")
+				if (strBookType != "RL" && strProCli == "WHS")
 				{
 					intErrCode = 1653;
 					lblErrMsg.Text = "WHS orders not allowed in mkts other than RL";
