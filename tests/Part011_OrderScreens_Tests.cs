@@ -556,7 +556,8 @@ namespace TraderWorkstation.Tests
         }
 
         // Offline Upload of good-till orders: each segment's upload passes the lines whose instruction and days are valid (a
-        // BSE GTC line was refused as "GTD details not specified" whatever its days) and refuses the others.
+        // GTC line was refused as "GTD details not specified" whatever its days) and refuses the others; an all or none line
+        // without a disclosed quantity was refused as "Invalid Disclosed Quantity".
         [Fact]
         public void UploadOrdersTakesTheGoodTillOrdersOfEachSegment()
         {
@@ -588,6 +589,10 @@ namespace TraderWorkstation.Tests
             // BSE equity: GTC (2) and GT days (3, 5 days; 9 days refused)
             Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Max. GTDays not valid" }, upload("UploadBSEEQOfflineOrders", new[] {
                 "1,1,1,ACME,,2,,,,2300,0,2,,,2,C001,g1,C,,0,BSE,1", "1,1,1,ACME,,3,5,,,2300,0,2,,,2,C001,g2,C,,0,BSE,1", "1,1,1,ACME,,3,9,,,2300,0,2,,,2,C001,g3,C,,0,BSE,1" }));
+            // NSE equity: GTC (2, 5 days), all or none (terms 2, special term book) with the disclosed quantity left blank, and
+            // an E-MARGIN buy without its date (today's)
+            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "uploaded successfully!" }, upload("UploadNSEEQOfflineOrders", new[] {
+                "1,1,1,ACME,EQ,2,5,,,2300,0,2,,,2,C001,g4,C,,0,NSE,1", "1,2,1,ACME,EQ,1,0,2,,2300,0,2,,,2,C001,g5,C,,0,NSE,1", "1,1,1,ACME,EQ,1,0,,,2300,0,2,,,2,C001,g6,E,,0,NSE,1" }));
         }
 
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo

@@ -350,9 +350,9 @@ namespace EvtaNo.BNCSUI
                         return intERR;
                     }
 
-                    if (strBuySell == "1" && string.IsNullOrEmpty(strEmargindt))
+                    if (strBuySell == "B" && string.IsNullOrEmpty(strEmargindt))
                     {
-                        strEmargindt = DateTime.Now.ToString("dd/MMM/yyyy");
+                        strEmargindt = DateTime.Now.ToString("dd MMM yyyy", CultureInfo.InvariantCulture);
                     }
                 }
 

@@ -217,11 +217,11 @@ namespace EvtaNo.BNCSUI
                 intGTDTime = clsBALCommon.gobjclsFunction.ConvertToInt(strArrOrder[6].ToString());
 
                 #region "sanity check on GTD"
-                // Field 6 means different things by instruction. For instruction 3 it stays in
-                // intGTDTime and no date is kept. For every other instruction its integer value is
-                // moved into strGTCDate and intGTDTime is reset to 0. So the later day-count
-                // checks see 0 unless the instruction is 3.
-                if (stfMKTFlag == "1")
+                // Field 6 means different things by instruction. For instructions 2 and 3 it stays
+                // in intGTDTime and no date is kept. For every other instruction its integer value
+                // is moved into strGTCDate and intGTDTime is reset to 0. So the later day-count
+                // checks see 0 unless the instruction is 2 or 3.
+                if (stfMKTFlag == "1" || strGTCFlag == "1")
                 {
                     strGTCDate = string.Empty;
                 }
@@ -371,9 +371,9 @@ namespace EvtaNo.BNCSUI
                         return lintReturnValue;
 
                     }
-                    else if (lstrBuySell == "1" && string.IsNullOrEmpty(strEMarginDate))
+                    else if (lstrBuySell == "B" && string.IsNullOrEmpty(strEMarginDate))
                     {
-                        strEMarginDate = DateTime.Now.ToString("dd/MMM/yyyy");
+                        strEMarginDate = DateTime.Now.ToString("dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
                 // A GTDt instruction is only allowed for the CASH product.
@@ -666,7 +666,7 @@ namespace EvtaNo.BNCSUI
                 }
                 #region "all or none validation with DQ"
                 // All-or-none cannot be combined with a partial disclosure.
-                if ((lstrAONflg == "1") && (lintDisclQty > 0))
+                if ((lstrAONflg == "1") && (lintDisclQty > 0) && (lintDisclQty < lintQty))
                 {
                     lintReturnValue = 18007;
                     lblErrMsg.Text = "Invalid Disclosed Quantity";

@@ -252,9 +252,9 @@ namespace EvtaNo.BNCSUI
 						lblErrMsg.Text = "Invalid EMargin date for sell product.";
 						return intErrCode;
 					}
-					if (strBuySellInd == "1" && string.IsNullOrEmpty(strEMarginDate))
+					if (strBuySellInd == "B" && string.IsNullOrEmpty(strEMarginDate))
 					{
-						strEMarginDate = DateTime.Now.ToString("dd/MMM/yyyy").Replace('-', ' ');
+						strEMarginDate = DateTime.Now.ToString("dd MMM yyyy", CultureInfo.InvariantCulture);
 					}
 				}
 				if (strGTDt == "1")
@@ -427,7 +427,7 @@ namespace EvtaNo.BNCSUI
 					lblErrMsg.Text = "Invalid Disclosed Quantity";
 					return intErrCode;
 				}
-				if (strAON == "1" && dblDiscQty > 0.0)
+				if (strAON == "1" && dblDiscQty > 0.0 && dblDiscQty < dblQty)
 				{
 					intErrCode = 18007;
 					lblErrMsg.Text = "Invalid Disclosed Quantity";
