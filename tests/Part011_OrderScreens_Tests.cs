@@ -593,6 +593,13 @@ namespace TraderWorkstation.Tests
             // an E-MARGIN buy without its date (today's)
             Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "uploaded successfully!" }, upload("UploadNSEEQOfflineOrders", new[] {
                 "1,1,1,ACME,EQ,2,5,,,2300,0,2,,,2,C001,g4,C,,0,NSE,1", "1,2,1,ACME,EQ,1,0,2,,2300,0,2,,,2,C001,g5,C,,0,NSE,1", "1,1,1,ACME,EQ,1,0,,,2300,0,2,,,2,C001,g6,E,,0,NSE,1" }));
+            // NSE derivatives (the stand-in's master gives the future no issued capital, which refuses every quantity): good till
+            // tomorrow (4, day, month name and year) and good till yesterday
+            object[] capital = { "ACME27JANFUT" };
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("p011gcapital", "update SECURITY_EXCH_MAP set SEM_ISSUED_CAPITAL = 100000000 where SEM_SMST_SECURITY_ID = @id", ref capital);
+            Func<DateTime, string> gtd = day => "1,O,1,1,0,1,FUTSTK,ACME,28 Jan 2027,-1,XX,4," + day.ToString("dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture)
+                + ",,,2400,0,500,,,2,C001,g7,M,0";
+            Assert.Equal(new[] { "uploaded successfully!", "GTDate less than System date" }, upload("UploadNSEDRVOfflineOrders", new[] { gtd(DateTime.Today.AddDays(1)), gtd(DateTime.Today.AddDays(-1)) }));
         }
 
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo

@@ -825,10 +825,9 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                 }
-                // The good-till time is cleared before the GTD date checks below, so for a
-                // good-till-date order the empty-text test at the start of that block always fails
-                // with 1572.
-                strGoodTillTime = string.Empty;
+                // For a good-till-date order the good-till time takes the date text from field 12
+                // for the GTD date checks below; for any other validity it is cleared.
+                strGoodTillTime = strGTDateFlg == "1" ? strArrOrder[12].Trim() : string.Empty;
                 // A blank participant is only an error for FI. An unknown participant is cleared
                 // for the other types, and the NSE settlor from ExchUserDetail[1] is used instead.
                 if (strParticipantCode == string.Empty)
@@ -948,17 +947,17 @@ namespace EvtaNo.BNCSUI
                             return ilRetCode;
                         }
                     }
-                    // The "dd mmm yyyy" format uses lowercase mm, which means minutes in .NET
-                    // format strings.
-                    if (!DateTime.TryParseExact(strGoodTillTime, "dd mmm yyyy", CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out myDate))
+                    // The "dd MMM yyyy" format uses uppercase MMM, the abbreviated month name in
+                    // .NET format strings.
+                    if (!DateTime.TryParseExact(strGoodTillTime, "dd MMM yyyy", CultureInfo.InvariantCulture, DateTimeStyles.AllowWhiteSpaces, out myDate))
                     {
                         ilRetCode = 1757;
                         lblErrMsg.Text = "GTDate in invalid format";
                         return ilRetCode;
                     }
-                    // The good-till date is rejected with 1450 when it comes after the current
+                    // The good-till date is rejected with 1450 when it comes before the current
                     // day, and with 1687 when it comes after expiry.
-                    if (Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Day, Convert.ToDateTime(strGoodTillTime), DateTime.Now, FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
+                    if (Microsoft.VisualBasic.DateAndTime.DateDiff(Microsoft.VisualBasic.DateInterval.Day, DateTime.Now, Convert.ToDateTime(strGoodTillTime), FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
                     {
                         ilRetCode = 1450;
                         lblErrMsg.Text = "GTDate less than System date";
