@@ -600,6 +600,8 @@ namespace TraderWorkstation.Tests
             Func<DateTime, string> gtd = day => "1,O,1,1,0,1,FUTSTK,ACME,28 Jan 2027,-1,XX,4," + day.ToString("dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture)
                 + ",,,2400,0,500,,,2,C001,g7,M,0";
             Assert.Equal(new[] { "uploaded successfully!", "GTDate less than System date" }, upload("UploadNSEDRVOfflineOrders", new[] { gtd(DateTime.Today.AddDays(1)), gtd(DateTime.Today.AddDays(-1)) }));
+            // and a day order disclosing one lot of two (it was refused unless it disclosed all)
+            Assert.Equal(new[] { "uploaded successfully!" }, upload("UploadNSEDRVOfflineOrders", new[] { "1,O,1,1,0,1,FUTSTK,ACME,28 Jan 2027,-1,XX,1,,,,2400,0,1000,500,,2,C001,g8,M,0" }));
         }
 
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo

@@ -633,18 +633,6 @@ namespace EvtaNo.BNCSUI
                     lblErrMsg.Text = "Quantity not multiple of regular lot";
                     return ilRetCode;
                 }
-                // When a disclosed quantity is given, anything below the order quantity is
-                // rejected. Together with the later DQ > qty check, only DQ equal to the quantity
-                // gets past, and it is then cleared to 0.
-                if (strArrOrder[18].Trim() != string.Empty)
-                {
-                    if (dblDiscQty < dblQty)
-                    {
-                        ilRetCode = 18007;
-                        lblErrMsg.Text = "Invalid Disclosed Quantity";
-                        return ilRetCode;
-                    }
-                }
                 if (dblDiscQty < 0)
                 {
                     ilRetCode = 18007;

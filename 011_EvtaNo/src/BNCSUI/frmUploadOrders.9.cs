@@ -171,15 +171,15 @@ namespace EvtaNo.BNCSUI
                 li32GoodTillDays = clsBALCommon.gobjclsFunction.ConvertToInt(strArrOrder[12].ToString());
 
                 // For any instruction other than GT days, field 12 becomes the GTD date text and
-                // the day count is cleared. lstrGTDDate is reset to empty before the GTD checks,
-                // so the GTD branch there always fails with 1572.
+                // the day count is cleared. lstrGTDDate is reset to empty before the GTD checks
+                // unless the instruction is GTD.
                 if (strGTDaysFlag == "1")
                 {
                     lstrGTDDate = string.Empty;
                 }
                 else
                 {
-                    lstrGTDDate = li32GoodTillDays.ToString();
+                    lstrGTDDate = strArrOrder[12].Trim();
                     li32GoodTillDays = 0;
                 }
 
@@ -301,9 +301,8 @@ namespace EvtaNo.BNCSUI
                         break;
                 }
 
-                // Code 898 is not in this list, so settlement type 4 continues past this point. It
-                // is then overwritten by ValidateSettlementType's out parameter.
-                if ((i32OrderNo == 896) || (i32OrderNo == 897) || (i32OrderNo == 899) || (i32OrderNo == 899))
+                // Any of these codes stops the record at this point.
+                if ((i32OrderNo == 896) || (i32OrderNo == 897) || (i32OrderNo == 898) || (i32OrderNo == 899))
                     return i32OrderNo;
 
                 //Contract Validation
@@ -521,17 +520,6 @@ namespace EvtaNo.BNCSUI
                     return i32OrderNo;
                 }
 
-                // Whenever the DQ field is filled, DQ must be at least the quantity. Together with
-                // the later "DQ greater than order qty" check, a filled DQ passes only if it
-                // equals the quantity.
-                if ((strArrOrder[18].Trim() != string.Empty) &&
-                    (discqty < orderqty))
-                {
-                    i32OrderNo = 18007;
-                    lblErrMsg.Text = "Invalid Disclosed Quantity";
-                    return i32OrderNo;
-                }
-
                 if (discqty < 0)
                 {
                     i32OrderNo = 18007;
@@ -710,7 +698,8 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
-                lstrGTDDate = string.Empty;
+                if (strGTDFlag != "1")
+                    lstrGTDDate = string.Empty;
                 // A participant is mandatory only for FI clients. An unknown participant for other
                 // client types is dropped and replaced with the default settlor.
                 if (lstrPartipantID == string.Empty)
@@ -824,16 +813,15 @@ namespace EvtaNo.BNCSUI
                         }
                     }
 
-                    // In this pattern "mm" means minutes, so a date with a month name does not
-                    // parse here.
-                    if (DateTime.TryParseExact(lstrGTDDate, @"dd mmm yyyy", CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out dt) == false)
+                    // The date must be given as day, month name and year.
+                    if (DateTime.TryParseExact(lstrGTDDate, @"dd MMM yyyy", CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AllowWhiteSpaces, out dt) == false)
                     {
                         i32OrderNo = 1757;
                         lblErrMsg.Text = "GTDate in invalid format";
                         return i32OrderNo;
                     }
 
-                    if (DateAndTime.DateDiff(DateInterval.Day, Convert.ToDateTime(lstrGTDDate), DateTime.Now, FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
+                    if (DateAndTime.DateDiff(DateInterval.Day, DateTime.Now, Convert.ToDateTime(lstrGTDDate), FirstDayOfWeek.Sunday, FirstWeekOfYear.System) < 0)
                     {
                         i32OrderNo = 1450;
                         lblErrMsg.Text = "GTDate less than System date";
@@ -1035,7 +1023,7 @@ namespace EvtaNo.BNCSUI
 
                 string lstrErrMsg;
                 // Also returns the settlement-type error code through its out parameter, which
-                // overwrites any code set earlier, such as 898.
+                // overwrites any code set earlier.
                 if (!ValidateSettlementType(lstrSettlementType, lstrClientID, strBuySellIndicator, lstrProductOri, instrumentname, lstrExchCode, out i32OrderNo, out lstrErrMsg))
                 {
                     lblErrMsg.Text = lstrErrMsg;
@@ -1135,7 +1123,7 @@ namespace EvtaNo.BNCSUI
                 mobjOrder.SourceFlg = clsBALCommon.gobjclsLogin.UserType;
                 mobjOrder.ProdID = Convert.ToChar(lstrProduct);
                 mobjOrder.Origin = "N";
-                // Only settlement types 0, 2 or 4 reach this point, so the conversion to Int16
+                // Only settlement types 0 or 2 reach this point, so the conversion to Int16
                 // cannot fail.
                 mobjOrder.SettType = Convert.ToInt16(lstrSettlementType);
                 mobjOrder.OrdType = "1L";
