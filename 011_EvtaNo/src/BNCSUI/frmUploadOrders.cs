@@ -176,7 +176,7 @@ namespace EvtaNo.BNCSUI
                             equityCount = int.Parse(_objDataset.Rows[0][0].ToString());
                             if (equityCount > 0)
                             {
-                                which = clsBALCommon.gobjclsFunction.MessageBoxShowReturn("The new orders will be appended to already uploaded orders in the Portfolio order entry.\r\n Do you want to continue? ", MessageBoxIcon.Asterisk);
+                                which = clsBALCommon.gobjclsFunction.MessageBoxShowReturn("The orders already uploaded in the Portfolio order entry will be deleted.\r\n Do you want to continue? ", MessageBoxIcon.Asterisk);
                                 // If the user declines, the method stops at once. No table is
                                 // changed and UploadOrder is not called.
                                 if (which == 2)
