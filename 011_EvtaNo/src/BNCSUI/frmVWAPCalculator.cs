@@ -1261,10 +1261,10 @@ namespace EvtaNo.BNCSUI
 							calVWAPBuy = 0;
 						}
 						// The side counts as reached only when the average, rounded to 4 places,
-						// equals the target rounded to 3. When the five visible levels run out
+						// equals the target rounded to 4. When the five visible levels run out
 						// before the average climbs to the target, the two differ and the side is
 						// reported as having insufficient depth.
-						buyVWAPPossible = (calVWAPBuy == Math.Round(expMktVWAPBuy, 3));
+						buyVWAPPossible = (calVWAPBuy == Math.Round(expMktVWAPBuy, 4));
 						this.lblBuyCalQty.Visible = true;
 						this.lblBuyCalVWAP.Visible = true;
 						// The quantity shown and handed to order entry is the total across all
@@ -1365,7 +1365,7 @@ namespace EvtaNo.BNCSUI
 						{
 							calVWAPBuy = 0;
 						}
-						sellVWAPPossible = (calVWAPBuy == Math.Round(expMktVWAPSell, 3));
+						sellVWAPPossible = (calVWAPBuy == Math.Round(expMktVWAPSell, 4));
 						this.lblSellCalQty.Visible = true;
 						this.lblSellCalVWAP.Visible = true;
 						calQtyBuy = (denVWAPBuy);
