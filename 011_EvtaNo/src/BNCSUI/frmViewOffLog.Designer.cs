@@ -37,7 +37,7 @@ namespace EvtaNo.BNCSUI
             this.rtxtViewOffLog.ReadOnly = true;
             this.rtxtViewOffLog.Size = new System.Drawing.Size(410, 121);
             this.rtxtViewOffLog.TabIndex = 0;
-            this.rtxtViewOffLog.Text = rsPelvaTec.frmAlgoSwitch_gbSwitch;
+            this.rtxtViewOffLog.Text = "";
             // 
             // frmViewOffLog
             // 
