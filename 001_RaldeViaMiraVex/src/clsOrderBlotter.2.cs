@@ -330,7 +330,7 @@ namespace RaldeVia.MiraVex
                 // only if that row has status C, X or E. The sums then add up across children.
                 // Without a GROUP BY the aggregate always gives back one row, even when no child
                 // matches.
-                lsAlgoQuery = "select sum(AO_TOTAL_QTY) as llAlgoQty, sum(AO_TRADED_QTY) as llAlgoExecQty, sum(AO_OUT_AT_EXCH) as llAlgoOutQty from ALGO_OIB b where b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_OIB_NUM = " + OIB_ID.ToString() + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) and b.AO_STATUS in ('C','X','E') order by 1";
+                lsAlgoQuery = "select sum(AO_TOTAL_QTY) as llAlgoQty, sum(AO_TRADED_QTY) as llAlgoExecQty, sum(AO_OUT_AT_EXCH) as llAlgoOutQty from ALGO_OIB b where b.AO_OIB_NUM = " + OIB_ID.ToString() + " and b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_OIB_NUM = " + OIB_ID.ToString() + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) and b.AO_STATUS in ('C','X','E') order by 1";
                 ldtbAlgoQty = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsAlgoQuery);
                 if (ldtbAlgoQty != null && ldtbAlgoQty.Rows.Count > 0)
                 {
@@ -405,7 +405,7 @@ namespace RaldeVia.MiraVex
             {
                 // Same aggregate query as in the AlgoRem overload: the latest serial per child,
                 // restricted to statuses C, X and E.
-                lsAlgoQuery = "select sum(AO_TOTAL_QTY) as llAlgoQty, sum(AO_TRADED_QTY) as llAlgoExecQty, sum(AO_OUT_AT_EXCH) as llAlgoOutQty from ALGO_OIB b where b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_OIB_NUM = " + OIB_ID.ToString() + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) and b.AO_STATUS in ('C','X','E') order by 1";
+                lsAlgoQuery = "select sum(AO_TOTAL_QTY) as llAlgoQty, sum(AO_TRADED_QTY) as llAlgoExecQty, sum(AO_OUT_AT_EXCH) as llAlgoOutQty from ALGO_OIB b where b.AO_OIB_NUM = " + OIB_ID.ToString() + " and b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_OIB_NUM = " + OIB_ID.ToString() + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) and b.AO_STATUS in ('C','X','E') order by 1";
                 ldtbAlgoQty = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsAlgoQuery);
                 if (ldtbAlgoQty != null && ldtbAlgoQty.Rows.Count > 0)
                 {

@@ -912,7 +912,7 @@ namespace EvtaNo.BNCSUI
                     // Sums the latest record of each child, grouped by status and leaving out
                     // rejected ('R') children. Because of the grouping there is at most one 'D'
                     // row, so its figures are assigned rather than added.
-                    Query = "select sum(AO_TOTAL_QTY) as AlgoQty, sum(AO_TRADED_QTY) as AlgoExecQty, sum(AO_OUT_AT_EXCH) as AlgoOutQty, AO_STATUS from ALGO_OIB b where b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_OIB_NUM = " + oiRefID + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) and b.AO_STATUS <> 'R' group by b.AO_STATUS";
+                    Query = "select sum(AO_TOTAL_QTY) as AlgoQty, sum(AO_TRADED_QTY) as AlgoExecQty, sum(AO_OUT_AT_EXCH) as AlgoOutQty, AO_STATUS from ALGO_OIB b where b.AO_OIB_NUM = " + oiRefID + " and b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_OIB_NUM = " + oiRefID + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) and b.AO_STATUS <> 'R' group by b.AO_STATUS";
                     dtTemp1 = clsBALCommon.gobjclsFunction.ExecuteReader(Query);
 
                     tempTotalQty = snapShotQty.OriginalQuantity;

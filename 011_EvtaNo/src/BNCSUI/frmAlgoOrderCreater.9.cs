@@ -137,7 +137,7 @@ namespace EvtaNo.BNCSUI
                 // from ORDER_INSTRUCTION. Any other status keeps what the form already shows.
                 if (clsMain.gobjFrmMdi.gobjfrmBlotter.GetBlotterStatus(Convert.ToDouble(OINumber)) == "AmendReq")
                 {
-                    strSQL = "SELECT OIB_QUANTITY,OIB_PREV_EXEC_QTY,OIB_TOT_EXEC_QTY,OIB_NSE_OUT_QTY,OIB_BSE_OUT_QTY,OIB_PRICE FROM ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + Convert.ToDouble(OINumber).ToString(CultureInfo.InvariantCulture) + " and (OIB_STATUS= " + "'" + "AmendReq" + "'" + " ) order by oib_sl_no asc ";
+                    strSQL = "SELECT OIB_QUANTITY,OIB_PREV_EXEC_QTY,OIB_TOT_EXEC_QTY,OIB_NSE_OUT_QTY,OIB_BSE_OUT_QTY,OIB_PRICE FROM ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + Convert.ToDouble(OINumber).ToString(CultureInfo.InvariantCulture) + " and (OIB_STATUS= " + "'" + "AmendReq" + "'" + " ) order by oib_sl_no desc ";
                     System.Data.DataTable objDataTable = clsBALCommon.gobjclsFunction.ExecuteReader(strSQL);
                     if (objDataTable != null && objDataTable.Rows.Count > 0)
                     {

@@ -100,10 +100,10 @@ namespace EvtaNo.BNCSUI
             string sSQueryTableSlice = string.Empty;
             try
             {
-                // Only the oldest AmendReq row is read, since the query sorts by serial number
-                // ascending and row 0 is used.
+                // Only the latest AmendReq row is read, since the query sorts by serial number
+                // descending and row 0 is used.
                 sQuery = "SELECT OIB_QUANTITY,OIB_INSTRUMENT,OIB_PRICE,OIB_SIDE,OIB_ORDER_TYPE FROM ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + internalOiNumber.ToString() +
-                          " and (OIB_STATUS= 'AmendReq' ) order by oib_sl_no asc ";
+                          " and (OIB_STATUS= 'AmendReq' ) order by oib_sl_no desc ";
                 dtOIDetail = clsBALCommon.gobjclsFunction.ExecuteReader(sQuery);
 
                 if (dtOIDetail != null)
@@ -307,7 +307,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 strQuery = "SELECT OIB_QUANTITY,OIB_INSTRUMENT,OIB_SIDE FROM ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + internalOiNumber.ToString() +
-                        " and (OIB_STATUS= 'AmendReq' ) order by oib_sl_no asc ";
+                        " and (OIB_STATUS= 'AmendReq' ) order by oib_sl_no desc ";
                 dtOIDetails = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
 
                 if (dtOIDetails != null && dtOIDetails.Rows.Count > 0)

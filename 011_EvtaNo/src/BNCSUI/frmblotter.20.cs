@@ -342,7 +342,7 @@ namespace EvtaNo.BNCSUI
                                 + " sum( AO_TOTAL_QTY ) as llAlgoQty, "
                                 + " sum( AO_TRADED_QTY ) as llAlgoExecQty, "
                                 + " sum( AO_OUT_AT_EXCH ) as llAlgoOutQty "
-                                + "from ALGO_OIB b where b.AO_SERIAL_NUM = (select max( AO_SERIAL_NUM ) from ALGO_OIB a " + "where a.AO_OIB_NUM = " + OIB_ID + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) "
+                                + "from ALGO_OIB b where b.AO_OIB_NUM = " + OIB_ID + " and b.AO_SERIAL_NUM = (select max( AO_SERIAL_NUM ) from ALGO_OIB a " + "where a.AO_OIB_NUM = " + OIB_ID + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) "
                                 + "and b.AO_STATUS in ('C','X','E') "
                                 + "and b.AO_CHILD_OIB_NUM != 9999 "
                                 + "order by 1";
@@ -382,7 +382,7 @@ namespace EvtaNo.BNCSUI
                         " , OIB_AVG_PRICE" +
                         " FROM ORDER_INSTRUCTION" +
                         " where OIB_INT_ORDINSTRUCT_ID = " + OIB_ID + " and (OIB_STATUS= 'AmendReq' ) " +
-                        " order by oib_sl_no asc ";
+                        " order by oib_sl_no desc ";
                     dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlStr);
                     // If no AmendReq row exists, Rows[0] throws. The catch only logs the error, so
                     // the method returns the available quantity as it stood, which is 0.
