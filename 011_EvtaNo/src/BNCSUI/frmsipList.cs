@@ -295,16 +295,23 @@ namespace EvtaNo.BNCSUI
 
         private void txtSecurityId_TextChanged(object sender, EventArgs e)
         {
-            if (txtSecurityId.Text != string.Empty)
+            try
             {
-                dtView.RowFilter = "Symbol like '" + EscapeFilterValue(txtSecurityId.Text) + "%'";
-                SettingsManager.LoadFarPointColumnSettting(fpsSIPSecSheet, "SIPList");
+                if (txtSecurityId.Text != string.Empty)
+                {
+                    dtView.RowFilter = "Symbol like '" + EscapeFilterValue(txtSecurityId.Text) + "%'";
+                    SettingsManager.LoadFarPointColumnSettting(fpsSIPSecSheet, "SIPList");
+                }
+                else
+                {
+                    // Empty text clears the filter and shows every loaded row again.
+                    dtView.RowFilter = "";
+                    SettingsManager.LoadFarPointColumnSettting(fpsSIPSecSheet, "SIPList");
+                }
             }
-            else
+            catch (Exception ex)
             {
-                // Empty text clears the filter and shows every loaded row again.
-                dtView.RowFilter = "";
-                SettingsManager.LoadFarPointColumnSettting(fpsSIPSecSheet, "SIPList");
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ORS_EVENTS, "frmSIPList", "txtSecurityId_TextChanged", ex, "");
             }
         }
 
