@@ -99,11 +99,18 @@ namespace EvtaNo.BNCSUI
             // it is cleared there after sending.
             mbyte = pbtStreamerRequest;
 
-            // With a live socket the request is sent as given, without the AES encryption that
+            // With a live socket the request is sent at once, with the AES encryption that
             // SendData and the Connected handler apply in TCP_UDP mode.
             if (mobjSelectiveSock.State == WinsockStates.sckConnected)
             {
-                mobjSelectiveSock.Send(pbtStreamerRequest);
+                if (RegistryBCastMode == EnumBCastMode.TCP_UDP)
+                {
+                    mobjSelectiveSock.Send(gobjclsFunction.AES_Encrypt(pbtStreamerRequest));
+                }
+                else
+                {
+                    mobjSelectiveSock.Send(pbtStreamerRequest);
+                }
 
             }
             else if (mobjSelectiveSock.State == WinsockStates.sckConnecting || mobjSelectiveSock.State == WinsockStates.sckResolvingHost)
@@ -158,7 +165,14 @@ namespace EvtaNo.BNCSUI
 
             if (mobjSelectiveSock.State == WinsockStates.sckConnected)
             {
-                mobjSelectiveSock.Send(pbtStreamerRequest);
+                if (RegistryBCastMode == EnumBCastMode.TCP_UDP)
+                {
+                    mobjSelectiveSock.Send(gobjclsFunction.AES_Encrypt(pbtStreamerRequest));
+                }
+                else
+                {
+                    mobjSelectiveSock.Send(pbtStreamerRequest);
+                }
             }
             else if (mobjSelectiveSock.State == WinsockStates.sckConnecting || mobjSelectiveSock.State == WinsockStates.sckResolvingHost)
             {
@@ -170,9 +184,9 @@ namespace EvtaNo.BNCSUI
             }
             else
             {
-                mobjSelectiveSock.RemotePort = StreamerPort;
+                mobjSelectiveSock.RemotePort = port;
                 mobjSelectiveSock.Protocol = WinsockProtocol.Tcp;
-                mobjSelectiveSock.RemoteHost = clsVariables.StreamerIP;
+                mobjSelectiveSock.RemoteHost = IP;
                 mobjSelectiveSock.LegacySupport = true;
                 mobjSelectiveSock.Connect();
                 clsVariables.gbChkSelConn = false;
