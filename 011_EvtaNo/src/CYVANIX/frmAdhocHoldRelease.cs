@@ -563,9 +563,9 @@ namespace EvtaNo.BNCSUI
                 }
                 if (strDef != "")
                 {
-                    // The default is applied by assigning the combo's text the actual, unmasked
-                    // number.
-                    cboBankDetails.Text = strDef;
+                    // The default is applied by selecting the item whose value is the actual,
+                    // unmasked number.
+                    cboBankDetails.SelectedValue = strDef;
                 }
                 // If no default was selected, the first account is chosen so the combo is never
                 // left without a selection while it has items.
