@@ -1063,5 +1063,21 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("0 NSE Qty cannot be 0", Find<TextBox>(creator, "txtNSEQty").Text + " " + Find<Label>(creator, "lblErrorMsg").Text);
             }
         }
+
+        // The roll-over's Sell total left at the whole open interest, 130 with lots of 50 on both legs: it goes down to whole
+        // lots, 100, within the interest, and Buy gets the same (it was rounded up to 150, and Buy kept 130).
+        [Fact]
+        public void TheRollOversSellTotalStaysWithinTheOpenInterest()
+        {
+            using (frmAlgoCashFutureArbitrage form = new frmAlgoCashFutureArbitrage(layer))
+            {
+                // as the roll-over's start leaves them for legs of equal lots: the lot sizes, both legs' open interest
+                foreach (string field in new[] { "ldMktLotSizeBuy", "ldMktLotSizeSell", "RO_OIRemainQtyBuy", "RO_OIRemainQtySell" })
+                    typeof(frmAlgoCashFutureArbitrage).GetField(field, Any).SetValue(form, field.StartsWith("ld") ? 50d : 130d);
+                Find<TextBox>(form, "txtROTotalQtySell").Text = "130";
+                typeof(frmAlgoCashFutureArbitrage).GetMethod("txtROTotalQtySell_Leave", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal("100 100", Find<TextBox>(form, "txtROTotalQtySell").Text + " " + Find<TextBox>(form, "txtROTotalQtyBuy").Text);
+            }
+        }
     }
 }

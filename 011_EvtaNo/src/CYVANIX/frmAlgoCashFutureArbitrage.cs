@@ -332,23 +332,22 @@ namespace EvtaNo.BNCSUI
                     lblErrorMsg.Text = "";
                 }
 
-                // Here the copy to Buy happens before the Sell value is rounded, so Buy receives
-                // the value as typed. In the Buy handler the copy happens after rounding.
-                if (this.ldMktLotSizeBuy == this.ldMktLotSizeSell)
-                {
-                    txtROTotalQtyBuy.Text = txtROTotalQtySell.Text;
-                }
-
                 if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTotalQtySell.Text) != 0)
                 {
-                    // The Sell total is rounded up to a whole number of lots. For example, 130
-                    // with a lot size of 50 becomes 150. This runs after the open-interest check,
-                    // so the rounded value is not checked again.
-                    txtROTotalQtySell.Text = Convert.ToString(Math.Ceiling(clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTotalQtySell.Text) / ldMktLotSizeSell) * ldMktLotSizeSell);
+                    // The Sell total is rounded down to a whole number of lots. For example, 130
+                    // with a lot size of 50 becomes 100. This runs after the open-interest check,
+                    // and rounding down keeps the value within that limit.
+                    txtROTotalQtySell.Text = Convert.ToString(Math.Truncate(clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTotalQtySell.Text) / ldMktLotSizeSell) * ldMktLotSizeSell);
                     if ((cboROQtyCap.Text == "Absolute") && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtROCapValue.Text) > clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTotalQtySell.Text)))
                     {
                         txtROCapValue.Text = txtROTotalQtySell.Text;
                     }
+                }
+
+                // The copy to Buy happens after the Sell value is rounded, as in the Buy handler.
+                if (this.ldMktLotSizeBuy == this.ldMktLotSizeSell)
+                {
+                    txtROTotalQtyBuy.Text = txtROTotalQtySell.Text;
                 }
 
                 if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtROMaxOrderQtySell.Text) > clsBALCommon.gobjclsFunction.ConvertToDouble(txtROTotalQtySell.Text))
