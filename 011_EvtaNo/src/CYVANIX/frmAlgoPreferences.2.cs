@@ -280,10 +280,14 @@ namespace EvtaNo.BNCSUI
                         SettingsManager.IsDirty = true;
                         SettingsManager.SaveSettings();
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.INFORMATION, "algoPrefernces-Apply()", "algoPrefernces-Apply() : successful written into the xml");
+                        // This message is set only after the SET call above succeeded and the
+                        // settings file was saved.
+                        lblError.Text = "Algo Preferences saved successfully";
                     }
-                    // This message is set whenever validation passed, even if the SET call above
-                    // returned false, so it does not prove the settings file was written.
-                    lblError.Text = "Algo Preferences saved successfully";
+                    else
+                    {
+                        lblError.Text = "Algo Preferences could not be saved";
+                    }
                 }
             }
             catch (Exception ex)
