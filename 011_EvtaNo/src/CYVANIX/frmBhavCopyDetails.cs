@@ -158,7 +158,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 for (int i = 0; i <= dtd.Rows.Count - 1; i++)
                                 {
-                                    if (dtd.Rows[i]["btm_emm_mkt_type"].ToString() != "SP" && cboMktType.Items.Contains("NL"))
+                                    if (dtd.Rows[i]["btm_emm_mkt_type"].ToString() != "SP" && !cboMktType.Items.Contains(dtd.Rows[i]["btm_emm_mkt_type"].ToString()))
                                     {
                                         cboMktType.Items.Add(dtd.Rows[i]["btm_emm_mkt_type"].ToString());
                                     }
@@ -170,7 +170,7 @@ namespace EvtaNo.BNCSUI
                                 {
                                     if (dtd.Rows[i]["btm_emm_mkt_type"].ToString() == "NL")
                                     {
-                                        if (cboMktType.Items.Contains("NL"))
+                                        if (!cboMktType.Items.Contains("NL"))
                                         {
                                             cboMktType.Items.Add(dtd.Rows[i]["btm_emm_mkt_type"].ToString());
                                         }
@@ -221,7 +221,7 @@ namespace EvtaNo.BNCSUI
 
                 if (clsVariables.gblnNSE || clsVariables.gblnBSE)
                 {
-                    // Only this equity pass checks for duplicates, so a type already added from an
+                    // This equity pass checks for duplicates, so a type already added from an
                     // earlier table is not added again here.
                     strSQL = "select distinct BTM_EMM_MKT_TYPE from equity_book_type_master where BTM_EMM_EXM_EXCH_ID = '" + cboExch.Text.Replace("'", "''") + "' ";
                     dt = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(strSQL);
@@ -645,6 +645,9 @@ namespace EvtaNo.BNCSUI
                 // The title uses the reply's own fields, including its date, so it names what the
                 // server answered for.
                 this.Text = "Bhav Copy Details of " + clsBALCommon.gobjclsFunction.getString(objTC_INT_BHAV_COPY_SINGLE_SEC_QUERY_RESP.SecurityId) + " " + clsBALCommon.gobjclsFunction.getString(objTC_INT_BHAV_COPY_SINGLE_SEC_QUERY_RESP.intRespHeader.ExcgId) + " " + clsBALCommon.gobjclsFunction.getString(objTC_INT_BHAV_COPY_SINGLE_SEC_QUERY_RESP.MarketType) + " as on " + clsBALCommon.gobjclsFunction.getString(objTC_INT_BHAV_COPY_SINGLE_SEC_QUERY_RESP.DateResp);
+
+                this.lbl52WeekHighValue.Visible = true;
+                this.lbl52WeekLowValue.Visible = true;
 
                 double _52WeekHigh = clsBALCommon.gobjclsFunction.ConvertToDouble(Convert.ToString(objTC_INT_BHAV_COPY_SINGLE_SEC_QUERY_RESP.Week52High));
                 this.lbl52WeekHighValue.Text = this.lbl52WeekHighValue.Text + ":" + _52WeekHigh.ToString();
