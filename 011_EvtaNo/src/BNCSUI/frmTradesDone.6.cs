@@ -484,11 +484,12 @@ namespace EvtaNo.BNCSUI
                                     ValueString = ValueString + lsVWAPType + ",";
                                     ValueString = ValueString + RowRecord[olog_Status].Trim() + ",";
                                     ValueString = ValueString + RowRecord[olog_DealerId].Trim();
-                                    // The client id here follows the dealer id with no separator.
+                                    // The client id here follows the dealer id after a comma.
                                     if (rbWord.Checked)
                                     {
-                                        ValueString = ValueString + RowRecord[olog_ClientId].Trim();
+                                        ValueString = ValueString + "," + RowRecord[olog_ClientId].Trim();
                                     }
+                                    ValueString = ValueString + "\r\n";
 
                                     liTotalRecs += 1;
                                     if (liTotalRecs % liRecordSize == 0)
@@ -3645,9 +3646,9 @@ namespace EvtaNo.BNCSUI
                                             if (!ReportALLRl.ContainsKey(RowRecord[DNP_EntityId].Trim()))
                                             {
                                                 // In this report the ALL per-book markers and the
-                                                // end marker are taken from ReportCounterNSE plus
-                                                // one, not from ReportCounterALL.
-                                                ReportALLRl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                // end marker are taken from ReportCounterALL plus
+                                                // one.
+                                                ReportALLRl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                             }
                                             lstempALL = string.Empty;
                                             lstempALL = ldTotalBuyQty.ToString() + "|" + ldTotalSellQty.ToString();
@@ -3667,7 +3668,7 @@ namespace EvtaNo.BNCSUI
                                         {
                                             if (!ReportALLSl.ContainsKey(RowRecord[DNP_EntityId].Trim()))
                                             {
-                                                ReportALLSl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLSl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                             }
                                             lstempALL = string.Empty;
                                             lstempALL = ldTotalBuyQtySl.ToString() + "|" + ldTotalSellQtySl.ToString();
@@ -3687,7 +3688,7 @@ namespace EvtaNo.BNCSUI
                                         {
                                             if (!ReportALLOl.ContainsKey(RowRecord[DNP_EntityId].Trim()))
                                             {
-                                                ReportALLOl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLOl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                             }
                                             lstempALL = string.Empty;
                                             lstempALL = ldTotalBuyQtyOl.ToString() + "|" + ldTotalSellQtyOl.ToString();
@@ -3707,7 +3708,7 @@ namespace EvtaNo.BNCSUI
                                         {
                                             if (!ReportALLAu.ContainsKey(RowRecord[DNP_EntityId].Trim()))
                                             {
-                                                ReportALLAu.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLAu.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                             }
                                             lstempALL = string.Empty;
                                             lstempALL = ldTotalBuyQtyAu.ToString() + "|" + ldTotalSellQtyAu.ToString();
@@ -3727,13 +3728,13 @@ namespace EvtaNo.BNCSUI
                                     {
                                         ClientListALLRecords.Remove(RowRecord[DNP_EntityId].Trim());
                                         // The end marker for an entity already seen is likewise
-                                        // taken from the NSE counter.
-                                        ClientListALLRecords.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                        // taken from the ALL counter.
+                                        ClientListALLRecords.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                         if (RowRecord[DNP_BookType].Trim() == "RL")
                                         {
                                             if (!ReportALLRl.ContainsKey(RowRecord[DNP_EntityId].Trim()))
                                             {
-                                                ReportALLRl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLRl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
 
                                                 lstempALL = string.Empty;
                                                 lstempALL = "0|0";
@@ -3751,14 +3752,14 @@ namespace EvtaNo.BNCSUI
                                             else
                                             {
                                                 ReportALLRl.Remove(RowRecord[DNP_EntityId].Trim());
-                                                ReportALLRl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLRl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                             }
                                         }
                                         else if (RowRecord[DNP_BookType].Trim() == "SL")
                                         {
                                             if (!ReportALLSl.ContainsKey(RowRecord[DNP_EntityId].Trim()))
                                             {
-                                                ReportALLSl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLSl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
                                                 lstempALL = "0|0";
                                                 CnpTotalBuySellALLSl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
@@ -3775,14 +3776,14 @@ namespace EvtaNo.BNCSUI
                                             else
                                             {
                                                 ReportALLSl.Remove(RowRecord[DNP_EntityId].Trim());
-                                                ReportALLSl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLSl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                             }
                                         }
                                         else if (RowRecord[DNP_BookType].Trim() == "OL")
                                         {
                                             if (!ReportALLOl.ContainsKey(RowRecord[DNP_EntityId].Trim()))
                                             {
-                                                ReportALLOl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLOl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
                                                 lstempALL = "0|0";
                                                 CnpTotalBuySellALLOl.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
@@ -3799,14 +3800,14 @@ namespace EvtaNo.BNCSUI
                                             else
                                             {
                                                 ReportALLOl.Remove(RowRecord[DNP_EntityId].Trim());
-                                                ReportALLOl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLOl.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                             }
                                         }
                                         else if (RowRecord[DNP_BookType].Trim() == "AU")
                                         {
                                             if (!ReportALLAu.ContainsKey(RowRecord[DNP_EntityId].Trim()))
                                             {
-                                                ReportALLAu.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLAu.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                                 lstempALL = string.Empty;
                                                 lstempALL = "0|0";
                                                 CnpTotalBuySellALLAu.Add(RowRecord[DNP_EntityId].Trim(), lstempALL);
@@ -3823,7 +3824,7 @@ namespace EvtaNo.BNCSUI
                                             else
                                             {
                                                 ReportALLAu.Remove(RowRecord[DNP_EntityId].Trim());
-                                                ReportALLAu.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterNSE + 1);
+                                                ReportALLAu.Add(RowRecord[DNP_EntityId].Trim(), ReportCounterALL + 1);
                                             }
                                         }
                                     }
@@ -3993,8 +3994,7 @@ namespace EvtaNo.BNCSUI
                                     }
 
                                     // The ALL row is appended to ReportALL and the ALL counter
-                                    // advances, even though the markers above used the NSE
-                                    // counter.
+                                    // advances, matching the markers above.
                                     ReportALL[ReportCounterALL] = ReportALL[ReportCounterALL] + ValueString;
                                     ReportCounterALL += 1;
                                 }
