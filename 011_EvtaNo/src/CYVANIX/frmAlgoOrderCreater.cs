@@ -88,7 +88,7 @@ namespace EvtaNo.BNCSUI
                             // by the total quantity, then by the freeze quantity. For example, a
                             // saved 1000 with lot 75 gives floor(13.33)=13, so 975. With a total
                             // of 600 it becomes 600. With a freeze of 499 it becomes 499.
-                            double d = Math.Floor((clsBALCommon.gobjclsVariable.pro_algopre_pov_maxorderqty / MktLotSize)) * MktLotSize;
+                            double d = MktLotSize > 0 ? Math.Floor((clsBALCommon.gobjclsVariable.pro_algopre_pov_maxorderqty / MktLotSize)) * MktLotSize : clsBALCommon.gobjclsVariable.pro_algopre_pov_maxorderqty;
                             d = d > clsBALCommon.gobjclsFunction.ConvertToDouble(txtTotalQty.Text) ? clsBALCommon.gobjclsFunction.ConvertToDouble(txtTotalQty.Text) : d;
                             if (freezeqty == 0)
                             {
@@ -218,7 +218,7 @@ namespace EvtaNo.BNCSUI
                         }
                         if (txtInst.Text != "EQUITY")
                         {
-                            double d = Math.Floor((clsBALCommon.gobjclsVariable.pro_algopre_iceberg_maxundisclosedqty / MktLotSize)) * MktLotSize;
+                            double d = MktLotSize > 0 ? Math.Floor((clsBALCommon.gobjclsVariable.pro_algopre_iceberg_maxundisclosedqty / MktLotSize)) * MktLotSize : clsBALCommon.gobjclsVariable.pro_algopre_iceberg_maxundisclosedqty;
                             d = d > clsBALCommon.gobjclsFunction.ConvertToDouble(txtTotalQty.Text) ? clsBALCommon.gobjclsFunction.ConvertToDouble(txtTotalQty.Text) : d;
                             if (freezeqty == 0)
                             {
@@ -276,7 +276,7 @@ namespace EvtaNo.BNCSUI
                         }
                         if (txtInst.Text != "EQUITY")
                         {
-                            double d = Math.Floor((clsBALCommon.gobjclsVariable.pro_algopre_iceberg_minundisclosedqty / MktLotSize)) * MktLotSize;
+                            double d = MktLotSize > 0 ? Math.Floor((clsBALCommon.gobjclsVariable.pro_algopre_iceberg_minundisclosedqty / MktLotSize)) * MktLotSize : clsBALCommon.gobjclsVariable.pro_algopre_iceberg_minundisclosedqty;
                             d = d > clsBALCommon.gobjclsFunction.ConvertToDouble(txtTotalQty.Text) ? clsBALCommon.gobjclsFunction.ConvertToDouble(txtTotalQty.Text) : d;
                             if (freezeqty == 0)
                             {
