@@ -235,7 +235,7 @@ namespace EvtaNo.BNCSUI
 				if ((this.cboFirstNomineeName.Text == "--" || this.cboSecondNomineeNme.Text == "--") && this.cboThirdNomineeName.Text != "" && this.rdbNomineeYes.Checked && this.cboThirdNomineeName.Text != "--")
 				{
 					this.lblErrMsg.Text = "Please select valid First and Second Nominees.";
-					this.cboSecondNomineeNme.Text = "--";
+					this.cboThirdNomineeName.Text = "--";
 					if (this.cboFirstNomineeName.Text == "--")
 					{
 						this.cboFirstNomineeName.Focus();
@@ -306,12 +306,12 @@ namespace EvtaNo.BNCSUI
 			{
 				e.Handled = true;
 			}
-			if (this.txtUnits.Text.Contains("."))
+			if (this.TxtN1Per.Text.Contains("."))
 			{
-				if (Regex.IsMatch(this.txtUnits.Text, "^\\d*\\.\\d{4}$"))
+				if (Regex.IsMatch(this.TxtN1Per.Text, "^\\d*\\.\\d{4}$"))
 				{
-					int num = this.txtUnits.Text.IndexOf(".");
-					if (this.txtUnits.SelectionStart <= num)
+					int num = this.TxtN1Per.Text.IndexOf(".");
+					if (this.TxtN1Per.SelectionStart <= num)
 					{
 						if (Regex.IsMatch(e.KeyChar.ToString(), "[0-9 \b]"))
 						{
@@ -349,12 +349,12 @@ namespace EvtaNo.BNCSUI
 			{
 				e.Handled = true;
 			}
-			if (this.txtUnits.Text.Contains("."))
+			if (this.TxtN2Per.Text.Contains("."))
 			{
-				if (Regex.IsMatch(this.txtUnits.Text, "^\\d*\\.\\d{4}$"))
+				if (Regex.IsMatch(this.TxtN2Per.Text, "^\\d*\\.\\d{4}$"))
 				{
-					int num = this.txtUnits.Text.IndexOf(".");
-					if (this.txtUnits.SelectionStart <= num)
+					int num = this.TxtN2Per.Text.IndexOf(".");
+					if (this.TxtN2Per.SelectionStart <= num)
 					{
 						if (Regex.IsMatch(e.KeyChar.ToString(), "[0-9 \b]"))
 						{
@@ -392,12 +392,12 @@ namespace EvtaNo.BNCSUI
 			{
 				e.Handled = true;
 			}
-			if (this.txtUnits.Text.Contains("."))
+			if (this.TxtN3Per.Text.Contains("."))
 			{
-				if (Regex.IsMatch(this.txtUnits.Text, "^\\d*\\.\\d{4}$"))
+				if (Regex.IsMatch(this.TxtN3Per.Text, "^\\d*\\.\\d{4}$"))
 				{
-					int num = this.txtUnits.Text.IndexOf(".");
-					if (this.txtUnits.SelectionStart <= num)
+					int num = this.TxtN3Per.Text.IndexOf(".");
+					if (this.TxtN3Per.SelectionStart <= num)
 					{
 						if (Regex.IsMatch(e.KeyChar.ToString(), "[0-9 \b]"))
 						{
