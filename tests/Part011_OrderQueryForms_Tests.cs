@@ -1251,6 +1251,8 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("Please enter the Client Id", Find<Label>(book, "lblErrMsg").Text);
                 Find<TextBox>(book, "txtClientId").Text = "C001";
                 Click(Find<Button>(book, "btnGo"));
+                // the request names the typed client's controller, not the one of the empty box at load ("0")
+                Assert.Equal("1001", typeof(frmSIPRequestBook).GetField("ControllerId", Any).GetValue(book));
                 FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(book, "fpsSIPReqBook").ActiveSheet;
                 Pump(() => rows.Cells[0, 2].Text != "");
                 Assert.Equal("BLUE CHIPS|1001", rows.Cells[0, 1].Text + "|" + rows.Cells[0, 2].Text);

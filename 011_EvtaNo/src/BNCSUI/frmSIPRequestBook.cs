@@ -354,6 +354,19 @@ namespace EvtaNo.BNCSUI
             btnGo.Enabled = GoEnable;
         }
 
+        /// <summary>
+        /// The client's controller id from CLIENT_MASTER, else from REMOTE_CLIENT_MASTER, else "0";
+        /// with several rows the last one wins, as in PopualteControls.
+        /// </summary>
+        private string GetControllerId(string strClientId)
+        {
+            object[] objParams = { strClientId.Trim() };
+            DataTable datatable = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmSIPRequestBook_ControllerId", "Select CM_CONTROLLER_ID from CLIENT_MASTER where CM_ENTITY_ID = @client", ref objParams);
+            if (datatable.Rows.Count == 0)
+                datatable = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmSIPRequestBook_RemoteControllerId", "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = @client", ref objParams);
+            return datatable.Rows.Count > 0 ? datatable.Rows[datatable.Rows.Count - 1]["CM_CONTROLLER_ID"].ToString() : "0";
+        }
+
         #endregion Methods
 
         #region Events
@@ -411,6 +424,7 @@ namespace EvtaNo.BNCSUI
                         }
 
                         lblErrMsg.Text = "";
+                        ControllerId = GetControllerId(txtClientId.Text);
                     }
 
                     else
@@ -1290,10 +1304,10 @@ namespace EvtaNo.BNCSUI
                 tmrDataNotFound.Enabled = true;
                 tmrDataNotFound.Start();
 
-                // This blocks the click that called it until the details handler sets the flag.
-                // DoEvents keeps the message loop running so that marshalled handler and the
+                // This blocks the click that called it until the details handler sets the flag or
+                // the user stops waiting at the timer's prompt. DoEvents keeps the message loop running so that marshalled handler and the
                 // timeout timer can still run on this thread.
-                while (!clsBALCommon.gobjclsSipOrders.PropSIPDetailsQueryRespRecieved)
+                while (!clsBALCommon.gobjclsSipOrders.PropSIPDetailsQueryRespRecieved && tmrDataNotFound.Enabled)
                 {
                     Application.DoEvents();
                 }
@@ -1356,7 +1370,7 @@ namespace EvtaNo.BNCSUI
 
                 // Only responses carrying sequence number 124 are taken. That number is what
                 // SendSIPDetailsRequest stamps on its request. Changing either side alone makes
-                // the wait loop there never end.
+                // the wait loop there run until the user stops waiting.
                 if (struct_VIEW_BASKET_DETAILS_RESP.IntRespHeader.SeqNo != 124)
                     return;
                 clsBALCommon.gobjclsSipOrders.PropSIPDetailsQueryRespRecieved = true;
