@@ -239,8 +239,8 @@ namespace EvtaNo.BNCSUI
                 if (!string.IsNullOrEmpty(clsBALCommon.gobjclsLogin.UserType.ToString()) && clsBALCommon.gobjclsLogin.UserType == 'T')
                 {
                     // A char's ToString is never empty, so only the 'T' test picks txtClientId
-                    // over gstrClientId. This runs once from Load, so ControllerId is resolved for
-                    // the client id present at that moment.
+                    // over gstrClientId. This runs once from Load; btnGo_Click resolves ControllerId
+                    // again for the client id typed by then.
                     clientID = txtClientId.Text.Trim();
                 }    
                 else
@@ -311,6 +311,19 @@ namespace EvtaNo.BNCSUI
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERROR, "frmQuickSIPRequestBook", "PopualteControls", ex);
             }
+        }
+
+        /// <summary>
+        /// The client's controller id from CLIENT_MASTER, else from REMOTE_CLIENT_MASTER, else "0";
+        /// with several rows the last one wins, as in PopualteControls.
+        /// </summary>
+        private string GetControllerId(string clientID)
+        {
+            object[] objParams = { clientID.Trim() };
+            DataTable ldt = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmQuickSIPRequestBook_ControllerId", "Select CM_CONTROLLER_ID from CLIENT_MASTER where CM_ENTITY_ID = @client", ref objParams);
+            if (ldt.Rows.Count == 0)
+                ldt = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmQuickSIPRequestBook_RemoteControllerId", "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = @client", ref objParams);
+            return ldt.Rows.Count > 0 ? ldt.Rows[ldt.Rows.Count - 1]["CM_CONTROLLER_ID"].ToString() : "0";
         }
 
         /// <summary>
@@ -710,6 +723,7 @@ namespace EvtaNo.BNCSUI
                             return;
                         }
                         lblErrMsg.Text = "";
+                        this.ControllerId = GetControllerId(this.txtClientId.Text);
                     }
                     else
                     {
