@@ -249,9 +249,10 @@ namespace EvtaNo.BNCSUI
                         tmrOrderUnload.Enabled = true;
                         tmrOrderUnload.Start();
                         lblError.Text = " Request under process, please wait...";
-                        // OnlineHoldReqResp runs synchronously, and its raw response is handed
-                        // straight to ProcessHoldResp for parsing.
-                        ProcessHoldResp(clsBALCommon.gobjclsFunction.OnlineHoldReqResp(lsURLData, ""));
+                        // OnlineHoldReqResp runs synchronously; its raw response is handed to
+                        // ProcessHoldResp once the timer is stopped, so the timer that
+                        // ProcessHoldResp re-arms for the exchange reply stays on.
+                        string lsHoldResp = clsBALCommon.gobjclsFunction.OnlineHoldReqResp(lsURLData, "");
                         lblError.Text = String.Empty;
                         tmrOrderUnload.Stop();
                         tmrOrderUnload.Enabled = false;
@@ -263,6 +264,7 @@ namespace EvtaNo.BNCSUI
                         {
                             tmrOrderUnload.Interval = 75000;
                         }
+                        ProcessHoldResp(lsHoldResp);
                     }
                     //POA Not Eligible or No Report Available
                     else if (string.IsNullOrEmpty(lsToBeTraded) && lnPOAStatus == 1)
