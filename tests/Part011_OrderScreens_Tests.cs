@@ -958,6 +958,40 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The spread selection's Status: Off-Market lists the order states of the off-market book (Queued, no Transit nor
+        // Frozen) and queries the remote client data (the combo's change handler was not attached: the online list stayed).
+        [Fact]
+        public void TheSpreadSelectionsOffMarketStatusListsTheOffMarketOrderStates()
+        {
+            clsConstantsEnums.EnumQueries otherQueries = clsBALCommon.gobjclsVariable.Queries;
+            Privilege[] otherPrivileges = clsVariables.structProdPriv;
+            clsVariables.UISettings otherTheme = clsBALCommon.gobjclsVariable.ActiveTheme;
+            bool otherRemote = clsVariables.gbRemoteFlag, otherOnline = clsBALCommon.gobjclsVariable.gbOnlineOrders; // as Remote and Off-Market set them
+            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" };
+            clsVariables.structProdPriv = new[] { new Privilege { exch = "NSE", TradePriv = true, der_retail_prvl = true } };
+            clsBALCommon.gobjclsVariable.Queries = clsConstantsEnums.EnumQueries.PENDING;
+            frmSpreadClientQuery selection = new frmSpreadClientQuery { Owner = mdi };
+            mdi._objfrmSpreadClientQuery = selection;
+            try
+            {
+                selection.Show();
+                Find<ComboBox>(selection, "cboStatus").SelectedItem = "Off-Market";
+                ComboBox states = Find<ComboBox>(selection, "cboOrderStatus");
+                Assert.Equal("Pending Queued Modified Cancelled Expired Returned ALL", string.Join(" ", states.Items.Cast<object>()));
+                Assert.Equal("Remote", Find<ComboBox>(selection, "cboClientType").Text);
+            }
+            finally
+            {
+                selection.Close();
+                mdi._objfrmSpreadClientQuery = null;
+                clsBALCommon.gobjclsVariable.Queries = otherQueries;
+                clsVariables.structProdPriv = otherPrivileges;
+                clsBALCommon.gobjclsVariable.ActiveTheme = otherTheme;
+                clsVariables.gbRemoteFlag = otherRemote;
+                clsBALCommon.gobjclsVariable.gbOnlineOrders = otherOnline;
+            }
+        }
+
         // Pending Orders on a spread row (the main window opens the spread selection with PENDING), FUTSTK, all clients and
         // orders, Ok: the spread order book.
         static frmPendingOrders SpreadBook()

@@ -480,9 +480,8 @@ namespace EvtaNo.BNCSUI
             }
             else
             {
-                this.lblErrorMsg.Text = errMsg;
+                this.Invoke((MethodInvoker)delegate { this.lblErrorMsg.Text = errMsg; this.btnOk.Enabled = true; });
             }
-            this.btnOk.Enabled = true;
         }
         public void OpenSpreadPendingOrder()
         {
@@ -561,9 +560,8 @@ namespace EvtaNo.BNCSUI
             }
             else
             {
-                this.lblErrorMsg.Text = errMsg;
+                this.Invoke((MethodInvoker)delegate { this.lblErrorMsg.Text = errMsg; this.btnOk.Enabled = true; });
             }
-            this.btnOk.Enabled = true;
         }
 
         /// <summary>
@@ -1168,7 +1166,7 @@ namespace EvtaNo.BNCSUI
                 txtClientId.Text = lobjBlotterSnapShot.clientId;
                 cboExch.Text = lobjBlotterSnapShot.exch;
                
-                    cboSegment.Text = "D";
+                    cboSegment.Text = "DRV";
 
                 this.cboInstrument.Text = lobjBlotterSnapShot.instrument;
                 this.txtSymbol.Text = lobjBlotterSnapShot.securityId;
@@ -2584,7 +2582,7 @@ namespace EvtaNo.BNCSUI
                                 clsBALCommon.gobjclsFunction.MessageBoxShow(message, MessageBoxButtons.OK, MessageBoxIcon.Information);
                                 if (clsBALCommon.gobjclsVariable.Queries.Equals(clsConstantsEnums.EnumQueries.BulkModCanSnap))
                                 {
-                                    if (cboStatus.Text.Equals("OffMarket"))
+                                    if (cboStatus.Text.Equals("Off-Market"))
                                         clsVariables.gbOfflineOnlineFlg = true;
 
                                 }
@@ -3886,6 +3884,7 @@ namespace EvtaNo.BNCSUI
             this.cboStatus.Name = "cboStatus";
             this.cboStatus.Size = new System.Drawing.Size(68, 21);
             this.cboStatus.TabIndex = 44;
+            this.cboStatus.SelectedIndexChanged += new System.EventHandler(this.cboStatus_SelectedIndexChanged);
             // 
             // frmSpreadClientQuery
             // 
