@@ -401,42 +401,21 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        [Fact]
-        public void TopGainersByTradedValueListTheExchangesEquities()
-        {
-            Menu("mnuTopGainersLosers_Click");
-            frmTopGainersLosers form = mdi.gobjfrmTopGainersLosers;
-            ComboBox exchange = (ComboBox)form.Controls.Find("cboExch", true).Single(), criteria = (ComboBox)form.Controls.Find("cboCriteria", true).Single();
-            exchange.SelectedItem = "NSE";
-            criteria.SelectedIndex = 2;
-            typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnShow", true).Single(), new object[] { EventArgs.Empty });
-            Pump(() => Cell(form, "fpTopGainers", 0, 1) != string.Empty);
-            Assert.Equal("ACME|2451.50", Cell(form, "fpTopGainers", 0, 1) + "|" + Cell(form, "fpTopGainers", 0, 5));
-        }
-
-        // After an equity request (which hides the open interest column), a BSE currency request by traded value lists
+        // After the equity request (which hides the open interest column), a BSE currency request by traded value lists
         // BSE's USDINR future: its master lookup read the security under NSE (not found: "Data Not Found in LDB" and the
         // bare security id), and the open interest column stayed hidden.
         [Fact]
-        public void TopGainersOfBseCurrencyListTheirContractsWithOpenInterest()
+        public void TopGainersByTradedValueListTheExchangesEquities()
         {
             bool bseCdx = clsVariables.gblnBSECdx;
+            bool known = clsBALCommon.gobjclsVariable.coll_FUTURES.TryGetValue("FUTCUR", out bool futcur);
             RaldeVia.FenreNor.clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
-            string dir = Path.Combine(Path.GetTempPath(), "p011g" + Path.GetRandomFileName());
-            Directory.CreateDirectory(dir);
-            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
-                File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
-            clsBALCommon.gobjSqlLiteDB = new RaldeVia.FenreNor.clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
-            clsBALCommon.gobjSqlLiteDB.StartTranscations();
-            clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "CDXSecurityMaster.txt"), "SECURITY_EXCH_MAP");
-            clsBALCommon.gobjclsVariable.coll_FUTURES["FUTCUR"] = true; // as the logon's instrument master gives it
             List<string> boxes = new List<string>();
             System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
             close.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()
                 .ForEach(box => { boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box)); box.Close(); });
             try
             {
-                clsVariables.gblnBSECdx = true;
                 Menu("mnuTopGainersLosers_Click");
                 frmTopGainersLosers form = mdi.gobjfrmTopGainersLosers;
                 ComboBox exchange = (ComboBox)form.Controls.Find("cboExch", true).Single(), criteria = (ComboBox)form.Controls.Find("cboCriteria", true).Single();
@@ -444,13 +423,23 @@ namespace TraderWorkstation.Tests
                 exchange.SelectedItem = "NSE";
                 criteria.SelectedIndex = 2;
                 typeof(Control).GetMethod("OnClick", Any).Invoke(show, new object[] { EventArgs.Empty });
-                Pump(() => Cell(form, "fpTopGainers", 0, 1) == "ACME");
+                Pump(() => Cell(form, "fpTopGainers", 0, 1) != string.Empty);
+                Assert.Equal("ACME|2451.50", Cell(form, "fpTopGainers", 0, 1) + "|" + Cell(form, "fpTopGainers", 0, 5));
+                string dir = Path.Combine(Path.GetTempPath(), "p011g" + Path.GetRandomFileName());
+                Directory.CreateDirectory(dir);
+                foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                    File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+                clsBALCommon.gobjSqlLiteDB = new RaldeVia.FenreNor.clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+                clsBALCommon.gobjSqlLiteDB.StartTranscations();
+                clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "CDXSecurityMaster.txt"), "SECURITY_EXCH_MAP");
+                clsBALCommon.gobjclsVariable.coll_FUTURES["FUTCUR"] = true; // as the logon's instrument master gives it
+                clsVariables.gblnBSECdx = true;
                 ((RadioButton)form.Controls.Find("rdoCurrency", true).Single()).Checked = true;
                 exchange.SelectedItem = "BSE";
                 criteria.SelectedIndex = 2;
                 close.Start();
                 typeof(Control).GetMethod("OnClick", Any).Invoke(show, new object[] { EventArgs.Empty });
-                Pump(() => Cell(form, "fpTopGainers", 0, 1) != string.Empty && show.Enabled);
+                Pump(() => Cell(form, "fpTopGainers", 0, 1) != "ACME" && show.Enabled);
                 Assert.Equal("USDINR", Cell(form, "fpTopGainers", 0, 1));
                 Assert.Empty(boxes);
                 Assert.True(((FarPoint.Win.Spread.FpSpread)form.Controls.Find("fpTopGainers", true).Single()).ActiveSheet.Columns[12].Visible);
@@ -459,6 +448,7 @@ namespace TraderWorkstation.Tests
             {
                 close.Dispose();
                 clsVariables.gblnBSECdx = bseCdx;
+                if (known) clsBALCommon.gobjclsVariable.coll_FUTURES["FUTCUR"] = futcur; else clsBALCommon.gobjclsVariable.coll_FUTURES.Remove("FUTCUR");
                 clsBALCommon.gobjSqlLiteDB = database;
             }
         }
