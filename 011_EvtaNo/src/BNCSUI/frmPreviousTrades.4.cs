@@ -667,11 +667,6 @@ namespace EvtaNo.BNCSUI
             }
             else
             {
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new delNoDataFound(isSucessFull), new object[] { isVal, msg });
-                    return;
-                }
                 lblErrMsg.Text = msg;
             }
             // This line runs on the UI thread, after OpenPrevTrades has returned.
@@ -707,11 +702,6 @@ namespace EvtaNo.BNCSUI
             }
             else
             {
-                if (this.InvokeRequired)
-                {
-                    this.Invoke(new delNoDataFound(isSucessFullSpreadPrevTrades), new object[] { isVal, msg });
-                    return;
-                }
                 lblErrMsg.Text = msg;
             }
             // These run on the UI thread.
