@@ -595,7 +595,6 @@ namespace EvtaNo.BNCSUI
                     this.Invoke(new DelegateCrosThreading(mobjSocketLayer_TC_INT_SHARE_PROJECTION_RESP_Received), new object[] { data });
                     return;
                 }
-                int index = 0;
                 INT_SHARE_PROJECTION_RESP objIntResp = new INT_SHARE_PROJECTION_RESP();
 
                 objIntResp = (INT_SHARE_PROJECTION_RESP)clsBALCommon.ConvertByteTOStructure(data, objIntResp.GetType());
@@ -670,7 +669,6 @@ namespace EvtaNo.BNCSUI
                         for (int iCount = 0; iCount < objIntResp.No_of_Records; iCount++)
                         {
                             mlstShareProjResp.Add(objIntResp.Shareprojection[iCount]);
-                            index = index + 1;
                         }
                     }
                     // Only a T packet fills the grid. A D packet just adds to mlstShareProjResp.
