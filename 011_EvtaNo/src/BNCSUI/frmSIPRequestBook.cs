@@ -1247,7 +1247,7 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// Sends the details request for one basket and does not return until its response has been
-        /// stored in SIPDetailsResponse.
+        /// stored in SIPDetailsResponse, or the user stops waiting at the timer's prompt.
         /// </summary>
         private void SendSIPDetailsRequest(double basketRefID) // Function used to sned request
         {

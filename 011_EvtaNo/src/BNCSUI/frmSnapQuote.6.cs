@@ -68,8 +68,9 @@ namespace EvtaNo.BNCSUI
                             break;
                         for (int k = 0; k <= MKTWATCH.MktWatchBcast[i].iNoOfMkts - 1; k++)
                         {
-                            // A record is shown only when its token equals msExchSecID as an
-                            // integer and its market type text equals the market combo text.
+                            // A record is shown only when its token equals msExchSecID2 (NSE)
+                            // or msExchSecID (other exchanges) as an integer and its market type
+                            // text equals the market combo text.
                             if (MKTWATCH.MktWatchBcast[i].Token_Id == clsBALCommon.gobjclsFunction.ConvertToInt(MKTWATCH.bHeader.ExchID == "NSE" ? msExchSecID2 : msExchSecID) && clsBALCommon.gobjclsFunction.getString(MKTWATCH.MktWatchBcast[i].MktWiseInfo[k].MarketType) == cbomkt.Text.Trim())
                             {
                                 fpSnapQuote_Sheet1.Cells[lnRow, 0].Value = MKTWATCH.bHeader.ExchID;
