@@ -732,7 +732,7 @@ namespace EvtaNo.BNCSUI
 
                 objSwitchCancelleRequest = cancelRequest(objActiveSpread, objActiveSheet);
 
-                if (objSwitchCancelleRequest.Equals(null) || isCancelBuildFailed)
+                if (isCancelBuildFailed)
                 {
                     this.lblErrMsg.Visible = true;
                     this.lblErrMsg.Text = "Invalid Data/No rows selected";
