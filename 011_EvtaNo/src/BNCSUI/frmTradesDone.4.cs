@@ -170,7 +170,7 @@ namespace EvtaNo.BNCSUI
                 // ReportCreated is set last, because the UI thread waits on it.
                 if (objWriter != null)
                     objWriter.Close();
-                this.BeginInvoke((MethodInvoker)delegate { lblErrorMsg.Text = string.Empty; });
+                this.Invoke((MethodInvoker)delegate { lblErrorMsg.Text = string.Empty; });
                 clsVariables.ReportCreated = true;
             }
         }
