@@ -216,9 +216,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                string strQuery = string.Empty;
                 string clientID = string.Empty;
-                DataTable ldt = new DataTable();
 
                 //load SIP status combo
                 if (clsConstantsEnums.dictSIPStatusMap.Count > 0)
@@ -246,41 +244,42 @@ namespace EvtaNo.BNCSUI
                 else
                     clientID = clsVariables.gstrClientId;
 
-                // Single quotes are doubled so a quote in the client id stays inside the SQL
-                // literal. Typed ids are also limited by txtClientId_KeyPress.
-                strQuery = "Select CM_CONTROLLER_ID from CLIENT_MASTER where CM_ENTITY_ID = '" + clientID.Trim().Replace("'", "''") + "'";
-                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
-                // CLIENT_MASTER is tried first, then REMOTE_CLIENT_MASTER. With several rows the
-                // last one wins, and with no row in either ControllerId becomes "0". If the remote
-                // query returns null, ControllerId stays unset and the PadRight in btnGo_Click
-                // throws into its catch.
-                if (ldt != null)
+                PopulateControllerId(clientID);
+
+                // The grid and action buttons start disabled, and only Go is usable until a reply
+                // fills the grid.
+                EnableDisableControls(false, true);
+            }
+            catch (Exception ex)
+            {
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERROR, "frmQuickSIPRequestBook", "PopualteControls", ex);
+            }
+        }
+
+        /// <summary>
+        /// Sets ControllerId for the client: PopualteControls calls it at load, btnGo_Click for
+        /// the client typed by then.
+        /// </summary>
+        private void PopulateControllerId(string clientID)
+        {
+            string strQuery = string.Empty;
+            DataTable ldt = new DataTable();
+
+            // Single quotes are doubled so a quote in the client id stays inside the SQL
+            // literal. Typed ids are also limited by txtClientId_KeyPress.
+            strQuery = "Select CM_CONTROLLER_ID from CLIENT_MASTER where CM_ENTITY_ID = '" + clientID.Trim().Replace("'", "''") + "'";
+            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
+            // CLIENT_MASTER is tried first, then REMOTE_CLIENT_MASTER. With several rows the
+            // last one wins, and with no row in either ControllerId becomes "0". If the remote
+            // query returns null, ControllerId stays unset and the PadRight in btnGo_Click
+            // throws into its catch.
+            if (ldt != null)
+            {
+                if (ldt.Rows.Count > 0)
                 {
-                    if (ldt.Rows.Count > 0)
+                    foreach (DataRow lobjRow in ldt.Rows)
                     {
-                        foreach (DataRow lobjRow in ldt.Rows)
-                        {
-                            this.ControllerId = lobjRow["CM_CONTROLLER_ID"].ToString();
-                        }
-                    }
-                    else
-                    {
-                        strQuery = "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + clientID.Trim().Replace("'", "''") + "'";
-                        ldt = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
-                        if (ldt != null)
-                        {
-                            if (ldt.Rows.Count > 0)
-                            {
-                                foreach (DataRow lobjRow in ldt.Rows)
-                                {
-                                    this.ControllerId = lobjRow["CM_CONTROLLER_ID"].ToString();
-                                }
-                            }
-                            else
-                            {
-                                this.ControllerId = "0";
-                            }
-                        }
+                        this.ControllerId = lobjRow["CM_CONTROLLER_ID"].ToString();
                     }
                 }
                 else
@@ -302,28 +301,26 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                 }
-
-                // The grid and action buttons start disabled, and only Go is usable until a reply
-                // fills the grid.
-                EnableDisableControls(false, true);
             }
-            catch (Exception ex)
+            else
             {
-                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERROR, "frmQuickSIPRequestBook", "PopualteControls", ex);
+                strQuery = "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + clientID.Trim().Replace("'", "''") + "'";
+                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
+                if (ldt != null)
+                {
+                    if (ldt.Rows.Count > 0)
+                    {
+                        foreach (DataRow lobjRow in ldt.Rows)
+                        {
+                            this.ControllerId = lobjRow["CM_CONTROLLER_ID"].ToString();
+                        }
+                    }
+                    else
+                    {
+                        this.ControllerId = "0";
+                    }
+                }
             }
-        }
-
-        /// <summary>
-        /// The client's controller id from CLIENT_MASTER, else from REMOTE_CLIENT_MASTER, else "0";
-        /// with several rows the last one wins, as in PopualteControls.
-        /// </summary>
-        private string GetControllerId(string clientID)
-        {
-            object[] objParams = { clientID.Trim() };
-            DataTable ldt = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmQuickSIPRequestBook_ControllerId", "Select CM_CONTROLLER_ID from CLIENT_MASTER where CM_ENTITY_ID = @client", ref objParams);
-            if (ldt.Rows.Count == 0)
-                ldt = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmQuickSIPRequestBook_RemoteControllerId", "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = @client", ref objParams);
-            return ldt.Rows.Count > 0 ? ldt.Rows[ldt.Rows.Count - 1]["CM_CONTROLLER_ID"].ToString() : "0";
         }
 
         /// <summary>
@@ -723,7 +720,7 @@ namespace EvtaNo.BNCSUI
                             return;
                         }
                         lblErrMsg.Text = "";
-                        this.ControllerId = GetControllerId(this.txtClientId.Text);
+                        PopulateControllerId(this.txtClientId.Text);
                     }
                     else
                     {

@@ -240,10 +240,8 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                string strSQLQuery = string.Empty;
                 string ClientId = string.Empty;
 
-                DataTable datatable = new DataTable();
                 if (clsConstantsEnums.dictSIPStatusMap.Count > 0)
                 {
                     // A BindingSource over a dictionary yields key/value pairs, so the status text
@@ -267,64 +265,7 @@ namespace EvtaNo.BNCSUI
                     ClientId = clsVariables.gstrClientId;
                 }
 
-                // Single quotes in the id are doubled so the id stays inside the SQL string
-                // literal.
-                strSQLQuery = "Select CM_CONTROLLER_ID from CLIENT_MASTER where CM_ENTITY_ID = '" + ClientId.Trim().Replace("'", "''") + "'";
-                datatable = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLQuery);
-
-                if (datatable != null)
-                {
-                    if (datatable.Rows.Count > 0)
-                    {
-                        // With several matching rows the last one read wins.
-                        foreach (DataRow datarow in datatable.Rows)
-                        {
-                            ControllerId = datarow["CM_CONTROLLER_ID"].ToString();
-                        }
-                    }
-                    else
-                    {
-                        // A client missing from CLIENT_MASTER is looked up in
-                        // REMOTE_CLIENT_MASTER. When neither table has it, the controller id
-                        // becomes "0".
-                        strSQLQuery = "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + ClientId.Trim().Replace("'", "''") + "'";
-                        datatable = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLQuery);
-
-                        if (datatable != null)
-                        {
-                            if (datatable.Rows.Count > 0)
-                            {
-                                foreach (DataRow datarow in datatable.Rows)
-                                {
-                                    ControllerId = datarow["CM_CONTROLLER_ID"].ToString();
-                                }
-                            }
-                            else
-                            {
-                                ControllerId = "0";
-                            }
-                        }
-                    }
-                }
-                else
-                {
-                    strSQLQuery = "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + ClientId.Trim().Replace("'", "''") + "'";
-                    datatable = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLQuery);
-                    if (datatable != null)
-                    {
-                        if (datatable.Rows.Count > 0)
-                        {
-                            foreach (DataRow datarow in datatable.Rows)
-                            {
-                                ControllerId = datarow["CM_CONTROLLER_ID"].ToString();
-                            }
-                        }
-                        else
-                        {
-                            ControllerId = "0";
-                        }
-                    }
-                }
+                PopulateControllerId(ClientId);
                 // The grid and action buttons stay off until a list has been loaded. Only Go is
                 // available.
                 EnableDisableControls(false, true);
@@ -355,16 +296,72 @@ namespace EvtaNo.BNCSUI
         }
 
         /// <summary>
-        /// The client's controller id from CLIENT_MASTER, else from REMOTE_CLIENT_MASTER, else "0";
-        /// with several rows the last one wins, as in PopualteControls.
+        /// Sets ControllerId for the client: PopualteControls calls it at load, btnGo_Click for
+        /// the client typed by then.
         /// </summary>
-        private string GetControllerId(string strClientId)
+        private void PopulateControllerId(string ClientId)
         {
-            object[] objParams = { strClientId.Trim() };
-            DataTable datatable = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmSIPRequestBook_ControllerId", "Select CM_CONTROLLER_ID from CLIENT_MASTER where CM_ENTITY_ID = @client", ref objParams);
-            if (datatable.Rows.Count == 0)
-                datatable = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmSIPRequestBook_RemoteControllerId", "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = @client", ref objParams);
-            return datatable.Rows.Count > 0 ? datatable.Rows[datatable.Rows.Count - 1]["CM_CONTROLLER_ID"].ToString() : "0";
+            string strSQLQuery = string.Empty;
+            DataTable datatable = new DataTable();
+
+            // Single quotes in the id are doubled so the id stays inside the SQL string
+            // literal.
+            strSQLQuery = "Select CM_CONTROLLER_ID from CLIENT_MASTER where CM_ENTITY_ID = '" + ClientId.Trim().Replace("'", "''") + "'";
+            datatable = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLQuery);
+
+            if (datatable != null)
+            {
+                if (datatable.Rows.Count > 0)
+                {
+                    // With several matching rows the last one read wins.
+                    foreach (DataRow datarow in datatable.Rows)
+                    {
+                        ControllerId = datarow["CM_CONTROLLER_ID"].ToString();
+                    }
+                }
+                else
+                {
+                    // A client missing from CLIENT_MASTER is looked up in
+                    // REMOTE_CLIENT_MASTER. When neither table has it, the controller id
+                    // becomes "0".
+                    strSQLQuery = "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + ClientId.Trim().Replace("'", "''") + "'";
+                    datatable = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLQuery);
+
+                    if (datatable != null)
+                    {
+                        if (datatable.Rows.Count > 0)
+                        {
+                            foreach (DataRow datarow in datatable.Rows)
+                            {
+                                ControllerId = datarow["CM_CONTROLLER_ID"].ToString();
+                            }
+                        }
+                        else
+                        {
+                            ControllerId = "0";
+                        }
+                    }
+                }
+            }
+            else
+            {
+                strSQLQuery = "Select CM_CONTROLLER_ID from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + ClientId.Trim().Replace("'", "''") + "'";
+                datatable = clsBALCommon.gobjclsFunction.ExecuteReader(strSQLQuery);
+                if (datatable != null)
+                {
+                    if (datatable.Rows.Count > 0)
+                    {
+                        foreach (DataRow datarow in datatable.Rows)
+                        {
+                            ControllerId = datarow["CM_CONTROLLER_ID"].ToString();
+                        }
+                    }
+                    else
+                    {
+                        ControllerId = "0";
+                    }
+                }
+            }
         }
 
         #endregion Methods
@@ -424,7 +421,7 @@ namespace EvtaNo.BNCSUI
                         }
 
                         lblErrMsg.Text = "";
-                        ControllerId = GetControllerId(txtClientId.Text);
+                        PopulateControllerId(txtClientId.Text);
                     }
 
                     else
