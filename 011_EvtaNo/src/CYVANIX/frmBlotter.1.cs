@@ -589,12 +589,16 @@ namespace EvtaNo.BNCSUI
             // From here the grid row and the VWAP maps are read and changed while holding the
             // blotterThread monitor.
             System.Threading.Monitor.Enter(blotterThread);
+            try
+            {
             // Find the record to update.
             double key = blotterData.OIB_ID;
             if (tag2tagMap.ContainsKey(key))
             {
                 string tag = tag2tagMap[key];
                 System.Threading.Monitor.Enter(blotterThread);
+                try
+                {
                 // Get old status of the order instruction.
                 oldStatus = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text;
                 // Get lotsize.
@@ -704,7 +708,7 @@ namespace EvtaNo.BNCSUI
                     // "DoneForDay", "Reported" or "Cancelled". The exception is "Reported" with a
                     // "Deal-DayEnd" or "Exe-DayEnd" type, which keeps its figures after the
                     // report.
-                    if ((Status != null) && (Status != string.Empty) && (Status == "DoneForDay" || Status == "Reported" || Status == "Cancelled") && !((Status == "Reported" && (fpMainSheet.Cells[fpMainSheet.Rows[tag].Index, fpMainSheet.Columns[VwapType].Index].Text == "Deal-DayEnd")) || (Status == "Reported" && (fpMainSheet.Cells[fpMainSheet.Rows[tag].Index, fpMainSheet.Columns[VwapType].Index].Text == "Exe-DayEnd"))))
+                    if ((Status != null) && (Status != string.Empty) && (Status == "DoneForDay" || Status == "Reported" || Status == "Cancelled") && !((Status == "Reported" && (fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns[VwapType].Index].Text == "Deal-DayEnd")) || (Status == "Reported" && (fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns[VwapType].Index].Text == "Exe-DayEnd"))))
                     {
                         RemoveVwapCollection(key, string.Empty, true /* update status to database */);
                     }
@@ -720,7 +724,11 @@ namespace EvtaNo.BNCSUI
                             break;
                     }
                 }
-                System.Threading.Monitor.Exit(blotterThread);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(blotterThread);
+                }
                 // The status color is not reapplied for "Reported". Status stays empty when the
                 // old status was already "Reported", so this branch still runs for such rows.
                 if ((Status != "Reported"))
@@ -728,7 +736,11 @@ namespace EvtaNo.BNCSUI
                     SetStatusColor(tag, Status, oldStatus);
                 }
             }
-            System.Threading.Monitor.Exit(blotterThread);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(blotterThread);
+            }
         }
         #region '*** NSE PI BSE Started ***
         /// <summary>
@@ -750,7 +762,7 @@ namespace EvtaNo.BNCSUI
                     {
                         // Only the "Deal-Rept" and "Exe-Rept" types stop VWAP at the report.
                         // Day-end types are not stamped here.
-                        if ((fpMainSheet.Cells[fpMainSheet.Rows[tag].Index, fpMainSheet.Columns[VwapType].Index].Text == "Deal-Rept") || (fpMainSheet.Cells[fpMainSheet.Rows[tag].Index, fpMainSheet.Columns[VwapType].Index].Text == "Exe-Rept"))
+                        if ((fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns[VwapType].Index].Text == "Deal-Rept") || (fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns[VwapType].Index].Text == "Exe-Rept"))
                         {
                             // Get vwap nse and bse vol
                             nseVol = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), fpMainSheet.Columns[NSEVolume].Index].Text);
