@@ -35,10 +35,11 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    // The lock is released only on the normal path. If a parse or cell access
-                    // throws, the catch below logs without calling Monitor.Exit, so the UI thread
-                    // keeps holding blotterThread.
+                    // The lock is released in the finally block, so a parse or cell access that
+                    // throws does not leave the UI thread holding blotterThread.
                     Monitor.Enter(blotterThread);
+                    try
+                    {
                     string restingInExchange, row;
                     string strOrdLot = string.Empty;
                     double orgLot = 0, outLot = 0, execLot = 0;
@@ -153,7 +154,11 @@ namespace EvtaNo.BNCSUI
 
                         }
                     }
-                    Monitor.Exit(blotterThread);
+                    }
+                    finally
+                    {
+                        Monitor.Exit(blotterThread);
+                    }
                 }
             }
             catch (Exception e1)
