@@ -26,8 +26,8 @@ namespace EvtaNo.BNCSUI {
             }
 
             try {
-                // OINumber1 stays 0 on the contract form path, so the paired-row update below is
-                // skipped there and only the strategy details are built.
+                // OINumber1 stays 0 until the paired order number is found, and while it is 0 the
+                // paired-row update below is skipped.
                 double OINumber1 = 0, AvgPrice, FOAvgPrice, groupNo, tradedQuantity, foTradedQuantity;
                 string PositionState;
                 string[] StratergyDetails = new string[0];
@@ -67,8 +67,10 @@ namespace EvtaNo.BNCSUI {
                                 StratergyDetails = System.Convert.ToString("ROLL|" + dtAlgoDetails.Rows[0]["AO_ML_ORDER_NO"].ToString().Substring(dtAlgoDetails.Rows[0]["AO_ML_ORDER_NO"].ToString().Length - 5, 5) + "|" + clsBALCommon.gobjclsAlgo.GetValueFromAlgoString(AlgoStatus, "MnPD") + "|" + clsBALCommon.gobjclsAlgo.GetValueFromAlgoString(AlgoStatus, "TPDVal") + "|" + clsBALCommon.gobjclsAlgo.GetValueFromAlgoString(AlgoStatus, "TPDType").Substring(0, 1) + "|" + clsBALCommon.gobjclsAlgo.GetValueFromAlgoString(AlgoStatus, "DTE") + "|" + clsBALCommon.gobjclsAlgo.GetValueFromAlgoString(AlgoStatus, "RT")).Split('|');
                             }
 
-                            // The result of this query is discarded.
-                            clsBALCommon.gobjclsFunction.ExecuteReader("Select distinct AO_OIB_NUM from ALGO_OIB where AO_ML_ORDER_NO = " + groupNo + " and AO_OIB_NUM <> " + OINumber);
+                            // The paired order is the other order in the same group.
+                            DataTable dtPairedOI = clsBALCommon.gobjclsFunction.ExecuteReader("Select distinct AO_OIB_NUM from ALGO_OIB where AO_ML_ORDER_NO = " + groupNo + " and AO_OIB_NUM <> " + OINumber);
+                            if (dtPairedOI != null && dtPairedOI.Rows.Count > 0)
+                                OINumber1 = clsBALCommon.gobjclsFunction.ConvertToDouble(dtPairedOI.Rows[0]["AO_OIB_NUM"].ToString());
                         }
                         else {
                             return;
@@ -79,7 +81,12 @@ namespace EvtaNo.BNCSUI {
                     }
                 }
                 else { // For OI Blotter
-                    // Get the FO OINo of the Merge Order to update Average Avg Price
+                    // Get the FO OINo of the Merge Order to update Average Avg Price. Coll_MLPairedOI is
+                    // keyed by child OI number, and the paired leg's entry holds this order's child number.
+                    foreach (string pairedOI in clsVariables.Coll_MLPairedOI.Values) {
+                        if (pairedOI.Split('|')[0] == OINumber.ToString())
+                            algoChildOIBNumber = clsBALCommon.gobjclsFunction.ConvertToDouble(pairedOI.Split('|')[3]);
+                    }
                     string[] temp = clsVariables.Coll_MLPairedOI[algoChildOIBNumber.ToString()].Split('|');
                     OINumber1 = clsBALCommon.gobjclsFunction.ConvertToDouble(temp[0]);
                     PositionState = temp[1];
