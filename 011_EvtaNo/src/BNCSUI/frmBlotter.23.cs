@@ -456,11 +456,11 @@ namespace EvtaNo.BNCSUI
                             {
                                 if(_dtLastDealingRow.Rows.Count > 0)
                                 {
-                                if(_dtLastDealingRow.Rows[0][NSEOutQty] != null)
+                                if(_dtLastDealingRow.Rows[0][NSEOutQty] != DBNull.Value)
                                 {
                                     dblNSEOutQty = (double)_dtLastDealingRow.Rows[0][NSEOutQty];
                                 }
-                                if(_dtLastDealingRow.Rows[0][NSEOutQty] != null)
+                                if(_dtLastDealingRow.Rows[0][BSEOutQty] != DBNull.Value)
                                 {
                                     dblBSEOutQty = (double)_dtLastDealingRow.Rows[0][BSEOutQty];
                                 }

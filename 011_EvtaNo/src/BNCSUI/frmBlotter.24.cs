@@ -552,14 +552,11 @@ namespace EvtaNo.BNCSUI
                         {
                             if (OIPsotrds.Rows.Count > 0)
                             {
-                                if (OIPsotrds.Rows[0][NSEOutQty] != null)
+                                if (OIPsotrds.Rows[0][NSEOutQty] != DBNull.Value)
                                 {
                                     NSEOutQuantity = (double)OIPsotrds.Rows[0][NSEOutQty];
                                 }
-                                // Both reads are guarded by the NSE column, and they go through a
-                                // double cast, so a DBNull value throws and ends up in the catch
-                                // below.
-                                if (OIPsotrds.Rows[0][NSEOutQty] != null)
+                                if (OIPsotrds.Rows[0][BSEOutQty] != DBNull.Value)
                                 {
                                     BSEOutQuantity = (double)OIPsotrds.Rows[0][BSEOutQty];
                                 }

@@ -1314,11 +1314,11 @@ namespace EvtaNo.BNCSUI
                     alcStatus = clsBALCommon.gobjclsorderBlotter.IsOISliced(internalOINumber);
                     if (orderData != null)
                     {
-                        if (orderData.Rows[0]["OIB_NSE_OUT_QTY"] != null)
+                        if (orderData.Rows[0]["OIB_NSE_OUT_QTY"] != DBNull.Value)
                         {
                             OutStdQtyNSE = (double)(orderData.Rows[0]["OIB_NSE_OUT_QTY"]);
                         }
-                        if (orderData.Rows[0]["OIB_NSE_OUT_QTY"] != null)
+                        if (orderData.Rows[0]["OIB_BSE_OUT_QTY"] != DBNull.Value)
                         {
                             OutStdQtyBSE = (double)(orderData.Rows[0]["OIB_BSE_OUT_QTY"]);
                         }

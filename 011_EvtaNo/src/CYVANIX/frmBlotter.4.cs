@@ -418,9 +418,9 @@ namespace EvtaNo.BNCSUI
                     {
                         if (dtParent.Rows.Count > 0)
                         {
-                            if (dtParent.Rows[0][NSEOutQty] != null)
+                            if (dtParent.Rows[0][NSEOutQty] != DBNull.Value)
                                 NSEqty = (double)dtParent.Rows[0][NSEOutQty];
-                            if (dtParent.Rows[0][NSEOutQty] != null)
+                            if (dtParent.Rows[0][BSEOutQty] != DBNull.Value)
                                 BSEqty = (double)dtParent.Rows[0][BSEOutQty];
                         }
                         // Any outstanding NSE or BSE quantity, or any slicing, sends the dealer to
@@ -527,9 +527,10 @@ namespace EvtaNo.BNCSUI
             try
             {
                 // Removing the row and the map entries happens under _lock so the maps stay
-                // matched with the sheet. If removal throws, Exit is skipped and the lock stays
-                // held.
+                // matched with the sheet. The lock is released even if removal throws.
                 System.Threading.Monitor.Enter(_lock);
+                try
+                {
                 fpMainSheet.Rows.Remove(fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[tag].Index), 1);
                 tag2tagMap.Remove(internalOINumber);
 
@@ -543,7 +544,11 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                 }
-                System.Threading.Monitor.Exit(_lock);
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(_lock);
+                }
             }
             catch (Exception ex)
             {
