@@ -229,8 +229,8 @@ namespace EvtaNo.BNCSUI
                                         sBseSecurityId = sOptionInstrumentArray[1];
                                     }
 
-                                    var dNseVol = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[bulkSelectedOis[l]].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Text == string.Empty ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[bulkSelectedOis[l]].Index, fpMainSheet.Columns[NSEBaseVolume].Index].Text);
-                                    var dBseVol = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[bulkSelectedOis[l]].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Text == string.Empty ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.Rows[bulkSelectedOis[l]].Index, fpMainSheet.Columns[BSEBaseVolume].Index].Text);
+                                    var dNseVol = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[bulkSelectedOis[l]].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Text == string.Empty ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[bulkSelectedOis[l]].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Text);
+                                    var dBseVol = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[bulkSelectedOis[l]].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Text == string.Empty ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[bulkSelectedOis[l]].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Text);
 
                                     // The client id comes from the grid and goes through
                                     // EscapeSqlValue before being placed in the quoted literal.
@@ -271,7 +271,7 @@ namespace EvtaNo.BNCSUI
                                         }
                                         else
                                         {
-                                            if (dtCustodian.Rows[0]["BSE_Eq_Custodian_Id"].ToString() == string.Empty || dtCustodian.Rows[0]["BSE_Eq_Custodian_Id"].ToString() == null) //BFRMD-1864
+                                            if (dtCustodian.Rows[0]["BSE_Drv_Custodian_Id"].ToString() == string.Empty || dtCustodian.Rows[0]["BSE_Drv_Custodian_Id"].ToString() == null) //BFRMD-1864
                                             {
                                                 sBseCust = clsVariables.ExchUserDetail[5].Settlor.ToString();
                                             }
@@ -283,6 +283,7 @@ namespace EvtaNo.BNCSUI
 
                                         // FI clients get "FI". Any other non-empty client type
                                         // gets "CLI".
+                                        sClientType = string.Empty;
                                         if (dtCustodian.Rows[0]["CM_CLIENT_TYPE"].ToString() != string.Empty)
                                         {
                                             if (dtCustodian.Rows[0]["CM_CLIENT_TYPE"].ToString() == "FI")
@@ -318,7 +319,7 @@ namespace EvtaNo.BNCSUI
                                         }
                                         else
                                         {
-                                            if (dtCustodian.Rows[0]["NSE_Eq_Custodian_Id"].ToString() == string.Empty || dtCustodian.Rows[0]["NSE_Eq_Custodian_Id"].ToString() == null) //BFRMD-1864
+                                            if (dtCustodian.Rows[0]["NSE_Drv_Custodian_Id"].ToString() == string.Empty || dtCustodian.Rows[0]["NSE_Drv_Custodian_Id"].ToString() == null) //BFRMD-1864
                                             {
                                                 // A derivative FI client with no NSE custodian is
                                                 // rejected, because it has no Settlor fallback.
@@ -356,6 +357,7 @@ namespace EvtaNo.BNCSUI
                                             sExpDate = blotterOIDetail.ExpiryDate;
                                             sQuery = "Select Distinct(EXPIRY_DATE) from SECURITY_EXCH_MAP where SYMBOL='" + EscapeSqlValue(blotterOIDetail.SecurityName) + "' and INSTRUMENT_NAME='" + EscapeSqlValue(blotterOIDetail.InstrumentType) + "'";
                                             dtCustodian = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(sQuery);
+                                            sDummy = blotterOIDetail.ExpiryDate;
                                             foreach (DataRow drDates in dtCustodian.Rows)
                                             {
                                                 // Substring(4, 6) needs an expiry string at least 10
