@@ -215,7 +215,7 @@ namespace EvtaNo.BNCSUI
 
                 if (ldtOrderDetails.Rows.Count != 0)
                 {
-                    lTransactionValue = Double.Parse(Convert.ToString(ldtOrderDetails.Rows[0]["ORDO_TRANSACTION_VALUE"] == null ? 0 : ldtOrderDetails.Rows[0]["ORDO_TRANSACTION_VALUE"]));
+                    lTransactionValue = Double.Parse(Convert.ToString(Convert.IsDBNull(ldtOrderDetails.Rows[0]["ORDO_TRANSACTION_VALUE"]) ? 0 : ldtOrderDetails.Rows[0]["ORDO_TRANSACTION_VALUE"]));
                 }
 
                 // Only stored rows whose serial also appears in the grid are added to securitysum,
@@ -439,7 +439,7 @@ namespace EvtaNo.BNCSUI
 
                     if (ldtOrderDetails.Rows.Count != 0)
                     {
-                        lTransactionValue = Double.Parse(Convert.ToString(ldtOrderDetails.Rows[0]["ORDO_TRANSACTION_VALUE"] == null ? 0 : ldtOrderDetails.Rows[0]["ORDO_TRANSACTION_VALUE"]));
+                        lTransactionValue = Double.Parse(Convert.ToString(Convert.IsDBNull(ldtOrderDetails.Rows[0]["ORDO_TRANSACTION_VALUE"]) ? 0 : ldtOrderDetails.Rows[0]["ORDO_TRANSACTION_VALUE"]));
                     }
 
                     // Get Increasing MarketCap Securityweise
