@@ -384,7 +384,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                if (dateTimePicker1.Text != "" || dateTimePicker1.Text != " " || dateTimePicker1.Text != "01 01 1900")
+                if (dateTimePicker1.Text != "" && dateTimePicker1.Text != " " && dateTimePicker1.Text != "01 01 1900")
                 {
                     txtTokenNo.Text = "";
                 }
@@ -755,7 +755,7 @@ namespace EvtaNo.BNCSUI
                 {
                     // Day and month are zero-padded and joined with slashes, then padded to 20.
                     // Example: 5 March 1980 becomes "05/03/1980" followed by ten spaces.
-                    INTOWSCliReq.c_aDateOfBirth = (Convert.ToDateTime(dateTimePicker1.Text).Day.ToString("00") + "/" + Convert.ToDateTime(dateTimePicker1.Text).Month.ToString("00") + "/" + Convert.ToDateTime(dateTimePicker1.Text).Year.ToString("00")).PadRight(20).ToCharArray();
+                    INTOWSCliReq.c_aDateOfBirth = (dateTimePicker1.Value.Day.ToString("00") + "/" + dateTimePicker1.Value.Month.ToString("00") + "/" + dateTimePicker1.Value.Year.ToString("00")).PadRight(20).ToCharArray();
                 }
                 if (mbAgreedflag)
                 {
@@ -885,8 +885,8 @@ namespace EvtaNo.BNCSUI
 
         private void dateTimePicker1_DropDown(object sender, EventArgs e)
         {
-            // Opening the calendar blanks the text. A blank date still counts as not answered.
-            dateTimePicker1.Text = "";
+            // Opening the calendar puts back the placeholder, which still counts as not answered.
+            dateTimePicker1.Text = "01 01 1900";
         }
 
         /// <summary>
