@@ -370,6 +370,39 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Cost of Carry of a currency future given the days to its expiry, under a month-first culture: the date derived from
+        // the count is read back, so the contract is found and the carry worked out (the date was written day first).
+        [Fact]
+        public void CostOfCarryOfACurrencyFutureTakesTheDaysToItsExpiry()
+        {
+            Logon();
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            typeof(frmMDI).GetMethod("mnuCostOfCarry_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+            Form form = mdi.gobjfrmCostOfCarry;
+            try
+            {
+                Find<ComboBox>(form, "cboExchange").Text = "NSE";
+                Find<ComboBox>(form, "cboInstrument").Text = "FUTCUR";
+                Type(form, "txtSymbol", "USDINR");
+                // USDINR27JAN of the stand-in's currency master
+                string days = (new DateTime(2027, 1, 27) - DateTime.Today).Days.ToString();
+                Type(form, "txtDaysToExpiry", days);
+                Type(form, "txtSpotPrice", "100");
+                Type(form, "txtFuturePrice", "102");
+                Type(form, "txtBrokerage", "0");
+                Type(form, "txtTransactionCost", "0");
+                Click(Find<Button>(form, "btnCalculate"));
+                Assert.Equal(days, Find<TextBox>(form, "txtDaysToExpiry").Text);
+                Assert.Equal((730.0 / int.Parse(days)).ToString("0.00"), Find<TextBox>(form, "txtCOC").Text);
+            }
+            finally
+            {
+                form.Close();
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         [Fact]
         public void ACommodityOrderIsTradedIntoTheCommodityBook()
         {

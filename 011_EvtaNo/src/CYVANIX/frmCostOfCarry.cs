@@ -825,11 +825,11 @@ namespace EvtaNo.BNCSUI
                 // only by btnCalculate_Click and txtCOC_TextChanged.
                 for (int i = 0; i <= 3; i++)
                 {
-                    // A cell is read only when its text is non-blank. The (double) cast is an
-                    // unboxing cast, so the cell value has to be a boxed double.
+                    // A cell is read only when its text is non-blank. Convert.ToDouble accepts any
+                    // numeric cell value, boxed double or float alike.
                     if (this.fpsDetails_Sheet.Cells[i, this.fpsDetails_Sheet.Columns[UnderlyingLTP].Index].Text.Trim() != string.Empty)
                     {
-                        spotPrice = (double)this.fpsDetails_Sheet.Cells[i, this.fpsDetails_Sheet.Columns[UnderlyingLTP].Index].Value;
+                        spotPrice = Convert.ToDouble(this.fpsDetails_Sheet.Cells[i, this.fpsDetails_Sheet.Columns[UnderlyingLTP].Index].Value);
                     }
                     else
                     {
@@ -838,7 +838,7 @@ namespace EvtaNo.BNCSUI
 
                     if (this.fpsDetails_Sheet.Cells[i, this.fpsDetails_Sheet.Columns[ContractLTP].Index].Text.Trim() != string.Empty)
                     {
-                        futPrice = (double)this.fpsDetails_Sheet.Cells[i, this.fpsDetails_Sheet.Columns[ContractLTP].Index].Value;
+                        futPrice = Convert.ToDouble(this.fpsDetails_Sheet.Cells[i, this.fpsDetails_Sheet.Columns[ContractLTP].Index].Value);
                     }
                     else
                     {
@@ -1296,7 +1296,8 @@ namespace EvtaNo.BNCSUI
                 else if(txtExpiryDt.Text.Trim() != string.Empty)
                 {
                     // DateTime.Parse follows the current culture, so the box must hold a date in a
-                    // form that culture reads. txtDaysToExpiry_Leave writes dd/MM/yyyy into it.
+                    // form that culture reads. txtDaysToExpiry_Leave writes the culture's short
+                    // date into it.
                     DateTime dtExpiry = DateTime.Parse(txtExpiryDt.Text.Trim());
                     DateTime dtToday = DateTime.Now;
 
@@ -1750,7 +1751,7 @@ namespace EvtaNo.BNCSUI
                         // Assigning this text raises txtExpiryDt_TextChanged, which empties
                         // txtDaysToExpiry. btnCalculate_Click then derives the count from this
                         // date.
-                        txtExpiryDt.Text = ExpDate.Date.ToString("dd/MM/yyyy");
+                        txtExpiryDt.Text = ExpDate.Date.ToShortDateString();
                         lblExpiryDt.Enabled = false;
                         txtExpiryDt.Enabled = false;
                     }
