@@ -175,9 +175,9 @@ namespace EvtaNo.BNCSUI
                     return false;
                 }
 
-                // BSE limit prices must lie in 0.01 to 9999999.99. MLT rows still enter this block
-                // with price 0 and so fail it on BSE; only MKT is exempt.
-                if (exch_ == "BSE" && PriceType != "MKT")
+                // BSE limit prices must lie in 0.01 to 9999999.99. MKT and MLT rows carry price 0
+                // and are exempt.
+                if (exch_ == "BSE" && PriceType != "MKT" && PriceType != "MLT")
                 {
                     if (OrdPrice < .01 || OrdPrice > 9999999.99)
                     {
