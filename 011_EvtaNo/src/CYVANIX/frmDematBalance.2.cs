@@ -267,6 +267,8 @@ namespace EvtaNo.BNCSUI
                 if (pstrData.IntRespHeader.ErrorId != 0)
                 {
                     ErrorMsg.Text = "The Error Id is" + pstrData.IntRespHeader.ErrorId.ToString();
+                    lblClientId.Enabled = true;
+                    txtClientId.Enabled = true;
                     return;
                 }
                 // A count of zero means the client has no DP details, so the client id is unlocked
