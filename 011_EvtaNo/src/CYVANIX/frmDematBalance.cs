@@ -148,9 +148,8 @@ namespace EvtaNo.BNCSUI
                 mObjDemat.CboDpName = this.CboDpName.Text;
                 mObjDemat.DPName = Substrings[0];
                 mObjDemat.DpAcc = Substrings[1];
-                // The flag sent comes from the global variable, not from gsflgHoldRelease, which
-                // was set on the line before.
-                mObjDemat.HldRelFlag = clsBALCommon.gobjclsVariable.GsflgHoldRelease;
+                // The flag is sent as "R", the one-character release value the server reads.
+                mObjDemat.HldRelFlag = "R";
                 mObjDemat.DpSettlType = this.CboDPSettlType.Text;
                 byte[] Vetting_Code = mObjDemat.SetHoldReqData();
                 clsMain.gobjFrmMdi.SendDataToOrs(Vetting_Code);
