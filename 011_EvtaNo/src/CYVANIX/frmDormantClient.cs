@@ -622,8 +622,6 @@ namespace EvtaNo.BNCSUI
         /// <param name="data">byte array containing the response</param> 
         private void mobjSocketLayer_TC_INT_VIEW_DORMANT_CLIENTS_RESP_Received(byte[] data)
         {
-            DataRow dtRow = dtArchiveTable.NewRow();
-            btnActivate.Enabled = true;
             if (this.InvokeRequired)
             {
                 // Socket events may arrive off the UI thread. Invoke runs this handler again on
@@ -631,6 +629,8 @@ namespace EvtaNo.BNCSUI
                 this.Invoke(new ORSResp(mobjSocketLayer_TC_INT_VIEW_DORMANT_CLIENTS_RESP_Received), new object[] { data });
                 return;
             }
+            DataRow dtRow = dtArchiveTable.NewRow();
+            btnActivate.Enabled = true;
             try
             {
                 clearError();
@@ -684,12 +684,12 @@ namespace EvtaNo.BNCSUI
         /// <param name="data">byte array containing the response</param>
         private void mobjSocketLayer_TC_INT_ARCHIVE_DORMANT_CLIENT_RESP_Received(byte[] data)
         {
-            btnActivate.Enabled = true;
             if (this.InvokeRequired)
             {
                 this.Invoke(new ORSResp(mobjSocketLayer_TC_INT_ARCHIVE_DORMANT_CLIENT_RESP_Received), new object[] { data });
                 return;
             }
+            btnActivate.Enabled = true;
             List<InteractiveStructure.INT_DORMANT_CLIENT_DETAILS_RESP> tblClientDetailsDormant = new List<InteractiveStructure.INT_DORMANT_CLIENT_DETAILS_RESP>();
             try
             {
@@ -990,10 +990,10 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // Escape runs the same cleanup as closing the form.
+                // Escape closes the form, which runs the cleanup in FormClosing.
                 if (e.KeyCode == Keys.Escape)
                 {
-                    unloadForm();
+                    this.Close();
                 }
             }
             catch (Exception ex)
