@@ -185,20 +185,21 @@ namespace EvtaNo.BNCSUI
 				int inttransitCount = 0;
                 string lsSQL;
 				// Each row carries its status's total through count(*) over(partition by STATUS),
-				// not a running count. So the loop below assigns the counters instead of adding to
-				// them: three Cancelled rows each carry 3, and the Cancelled box shows 3.
+				// not a running count. So the loop below assigns the status counters instead of adding
+				// to them, except the sent-full counter, which counts its own rows: three Cancelled
+				// rows each carry 3, and the Cancelled box shows 3.
 				lsSQL = "SELECT em_name,EM_OMS_ENTITY_ID,STATUS,count(*) over(partition by STATUS) count_status,dealing_status,decode(DEALING_STATUS, '1', 'Sent Full to Exchange', status) Dealing," +
 				"count(*) over(partition by dealing_status) count_dealing,OIB_INT_ORDINSTRUCT_ID,  OIB_CLIENT_ID,OIB_STATUS,OIB_TRANSCODE,OIB_EXCHANGE_ID,OIB_SYMBOL,decode(OIB_SIDE,1,'B','S') OIB_SIDE,OIB_PRICE,OIB_AVG_PRICE," +
 				"OIB_QUANTITY,EXECUTED_QTY,OUT_AT_EXCHANGE,  OIB_SECURITY_ID,OIB_ORDER_RECEIPT_TIME,oib_order_type,oib_handlinst,target_dealer,oib_algo_flag,oib_onbehalfof_compid ,OIB_INT_ORDINSTRUCT_ID " +
 				"From DMA_FIX_ORDERS, ENTITY_MASTER e WHERE OIB_CLIENT_ID = em_entity_id  and OIB_EXCHANGE_ID like '" + (lstexch ?? string.Empty).Replace("'", "''") + "%'";
 
-                if (cboStatus.SelectedText.Trim().Equals("Sent Full to Exchange"))
+                if (lsstatus.Trim().Equals("Sent Full to Exchange"))
                 {
                     lsSQL += " and dealing_status = '1' and status <>'Reported'";
                 }
-                else if (!cboStatus.SelectedText.Trim().Equals("ALL"))
+                else if (!lsstatus.Trim().Equals("ALL"))
                 {
-                    lsSQL += " and status = '" + cboStatus.SelectedText.Trim().Replace("'", "''") + "'";
+                    lsSQL += " and status = '" + lsstatus.Trim().Replace("'", "''") + "'";
                 }
                 
                 // These three filters must stay in step with the source labelling inside the row
@@ -238,9 +239,9 @@ namespace EvtaNo.BNCSUI
                         if (dtStatus.Rows[i]["Dealing"].ToString().Trim().Equals("Sent Full to Exchange") && !dtStatus.Rows[i]["Status"].ToString().Trim().Equals("Reported"))
 						{
 							fpDetails_Sheet1.Cells[i, fpCol_Status].Text = dtStatus.Rows[i]["Dealing"].ToString().Trim();
-							// This overwrites rather than accumulates, because every row in the
-							// partition carries the same count_status.
-							intsenttoex = System.Convert.ToInt32(dtStatus.Rows[i]["count_status"]);
+							// This accumulates, because count_status covers every row of the
+							// status, not only the sent-full rows.
+							intsenttoex++;
 						}
 						else
 						{
