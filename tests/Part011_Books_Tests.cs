@@ -228,6 +228,15 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The Queries menu's Activity Log with no window open opens its selection (it threw on the missing active window).
+        [Fact]
+        public void TheActivityLogMenuWithNoWindowOpenOpensItsSelection()
+        {
+            mdi.mnuActivityLog_Click(null, EventArgs.Empty);
+            Assert.True(mdi._objfrmClientQuery.Visible);
+            Assert.Equal("ActivityLog Details", mdi._objfrmClientQuery.Text);
+        }
+
         // The pending book's Query opens its selection with its lists filled (it passed a query kind of its own, which the
         // selection's load doesn't know), and its OK for C003 lists C003's open order, not C001's.
         [Fact]

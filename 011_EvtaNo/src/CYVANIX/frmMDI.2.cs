@@ -32,11 +32,11 @@ namespace EvtaNo.BNCSUI
                 }
             }
 
-            // If no other window holds focus, the active MDI child is used. Nothing below checks
-            // for null, so an MDI child is expected to be open.
+            // If no other window holds focus, the active MDI child is used. With no MDI child open,
+            // the main window is used, which falls to the empty regular query below.
             if (objForm == null)
             {
-                objForm = clsMain.gobjFrmMdi.ActiveMdiChild;
+                objForm = clsMain.gobjFrmMdi.ActiveMdiChild ?? clsMain.gobjFrmMdi;
             }
             // The remote flag is cleared before any query screen is opened, so the query this
             // command opens never sees it set.
@@ -398,7 +398,7 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void mnuBulkOrderMoidificationCancellation_Click(object sender, EventArgs e)
         {
-            Form objForm = clsMain.gobjFrmMdi.ActiveMdiChild;
+            Form objForm = clsMain.gobjFrmMdi.ActiveMdiChild ?? clsMain.gobjFrmMdi;
             if (objForm.GetType() == typeof(frmMarketWatch))
             {
                 if(clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.ContainsValue(objForm))
@@ -473,7 +473,7 @@ namespace EvtaNo.BNCSUI
             }
             if (objForm == null)
             {
-                objForm = clsMain.gobjFrmMdi.ActiveMdiChild;
+                objForm = clsMain.gobjFrmMdi.ActiveMdiChild ?? clsMain.gobjFrmMdi;
             }
             clsVariables.gbRemoteFlag = false;
             if (objForm.GetType() == typeof(frmMarketWatch))
@@ -740,7 +740,7 @@ namespace EvtaNo.BNCSUI
         {
             Form objForm = clsMain.gobjFrmMdi.ActiveMdiChild;
             BlotterSnapShot oOrderSnapShot = new BlotterSnapShot();
-            if (objForm.GetType() == typeof(frmBlotter))
+            if (objForm != null && objForm.GetType() == typeof(frmBlotter))
             {
                 oOrderSnapShot = gobjfrmBlotter.GetBlotterSnapShot();
             }
