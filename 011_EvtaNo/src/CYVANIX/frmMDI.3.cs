@@ -278,7 +278,7 @@ namespace EvtaNo.BNCSUI
                         {
                             if (objMBPSnapShot.instrument != "EQUITY")
                             {
-                                if (objMBPSnapShot.mktTyp != "SS") isFO = true;
+                                if (objMBPSnapShot.mktTyp == "SS") isFO = true;
                                 else isCOM = true;
                             }
                             else isEQ = true;
@@ -295,7 +295,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if (objMBPSnapShot.instrument != "EQUITY")
                         {
-                            if (objMBPSnapShot.mktTyp != "SS") isFO = true;
+                            if (objMBPSnapShot.mktTyp == "SS") isFO = true;
                             else isCOM = true;
                         }
                         else isEQ = true;
