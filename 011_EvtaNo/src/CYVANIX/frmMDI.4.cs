@@ -93,9 +93,8 @@ namespace EvtaNo.BNCSUI
             try
             {
                 // The flag acts as a re-entrancy guard: a timer callback that fires while a
-                // previous pass is still running sees true and does nothing. It is reset only at
-                // the end of a pass that completes; if an exception escapes, it stays true and
-                // later ticks skip all work.
+                // previous pass is still running sees true and does nothing. It is reset at the
+                // end of a pass that completes, and also when an exception escapes the pass.
                 if (isSlicingPopulationCompleted == false)
                 {
                     isSlicingPopulationCompleted = true;
@@ -199,6 +198,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
+                isSlicingPopulationCompleted = false;
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.SysExp, string.Empty, " tmrMultiOrd_Tick", ex, string.Empty, clsConstantsEnums.EnumCriticality.crMedium, clsConstantsEnums.EnumRespOutputColor.ErrorColor, DateTime.Now.ToString(), clsConstantsEnums.EnumRequestType.Logging);
             }
         }
@@ -343,7 +343,7 @@ namespace EvtaNo.BNCSUI
                             foreach (DataRow dr in clsBALCommon.gobjclsorderBlotter.PopulateOrderBlotter().Rows)
                             {
                                 RaldeVia.MiraVex.BlotterDetail Blotters = new RaldeVia.MiraVex.BlotterDetail();
-                                if (dr["OIB_INSTRUMENT"]!= null)
+                                if (dr["OIB_INSTRUMENT"]!= null && !dr.IsNull("OIB_INSTRUMENT"))
                                 {
                                     Blotters.Instrument = (string)dr["OIB_INSTRUMENT"];
                                 }
@@ -351,7 +351,7 @@ namespace EvtaNo.BNCSUI
                                 {
                                     Blotters.Instrument = string.Empty;
                                 }
-                                if (dr["OIB_SPREAD_IND"] !=null)
+                                if (dr["OIB_SPREAD_IND"] !=null && !dr.IsNull("OIB_SPREAD_IND"))
                                 {
                                     Blotters.MktType = (string)dr["OIB_SPREAD_IND"];
                                 }
