@@ -380,10 +380,9 @@ namespace EvtaNo.BNCSUI
                         clsVariables.gstrClientId = clsBALCommon.gobjclsFunction.getString(objINT_OWS_CLIENT_REGISTRATION_RESP.clientid);
                         clsMain.gobjFrmMdi.ClientId = clsVariables.gstrClientId;
 
-                        // The date-of-birth dialog runs on a separate thread, so ShowDialog there
-                        // does not block the UI thread that is handling this response.
-                        thread = new Thread(Load_Dob);
-                        thread.Start();
+                        // The date-of-birth dialog is posted to the UI thread's message queue, so
+                        // ShowDialog there does not block the handling of this response.
+                        this.BeginInvoke(new MethodInvoker(Load_Dob));
                     }
                 }
                 else
@@ -439,6 +438,7 @@ namespace EvtaNo.BNCSUI
                         }
                         if (clsMain.gobjFrmMdi.gobjfrmClientAuth != null)
                             clsMain.gobjFrmMdi.gobjfrmClientAuth.Close();
+                        clsMain.gobjFrmMdi.gobjfrmClientAuth = null;
 
                         // An ErrorId that is not in the list above leaves the message empty. The
                         // form is still closed, but nothing is shown and nothing else happens.
@@ -539,8 +539,8 @@ namespace EvtaNo.BNCSUI
                 if (gobjfrmDOB == null)
                 {
                     gobjfrmDOB = new frmDOB(mobjSocketLayer);
-                    // This runs on the thread started in the token handler, not on the UI thread,
-                    // yet it makes the main window the owner.
+                    // This runs on the UI thread, posted from the token handler, and it makes the
+                    // main window the owner.
                     gobjfrmDOB.Owner = this;
                     gobjfrmDOB.StartPosition = FormStartPosition.CenterScreen;
                     // The validation flag is reset before the dialog opens, so the dialog starts
