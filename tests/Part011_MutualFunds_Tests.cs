@@ -837,6 +837,10 @@ namespace TraderWorkstation.Tests
                         form.Controls.Find("txtClientIDMandate", true).Single().Text = "C001";
                         typeof(frmMandateRegistration).GetMethod("txtClientIDMandate_Leave", Any).Invoke(form, new object[] { null, EventArgs.Empty });
                         Pump(() => ((ComboBox)form.Controls.Find("cboBankName", true).Single()).Items.Count == 2);
+                        // Without an IFSC code Submit stops at its message, and nothing is registered.
+                        form.Controls.Find("txtIFSC", true).Single().Text = "";
+                        typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnSubmit", true).Single(), new object[] { EventArgs.Empty });
+                        Assert.Equal("Please enter valid IFSC Code", form.Controls.Find("lblErrMsg", true).Single().Text);
                         form.Controls.Find("txtIFSC", true).Single().Text = "HDFC0000001";
                         typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnSubmit", true).Single(), new object[] { EventArgs.Empty });
                         status.Show();

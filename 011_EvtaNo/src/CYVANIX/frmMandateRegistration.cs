@@ -583,7 +583,7 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     clsMain.gobjFrmMdi.gobjfrmClientList.ClientId = txtClientIDMandate.Text.Trim();
-                    clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.HRT;
+                    clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.MandateRegID;
                     clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent += new frmClientList.SetClient(SetClient);
                     clsMain.gobjFrmMdi.gobjfrmClientList.Activate();
                 }
@@ -652,12 +652,12 @@ namespace EvtaNo.BNCSUI
                 string latMandateResult = string.Empty;
                 string latMandateResult2 = string.Empty;
 
-                string linsStartDate = startDate.ToString("yyyy-MM-dd hh:mm:ss");
+                string linsStartDate = startDate.ToString("yyyy-MM-dd HH:mm:ss");
                 DateTime l_selectedenddate = cboDatePick.Value;
 
-                // Speedex operator: global client ID and the Speedex terminal. Type T: the typed
-                // client ID and terminal "TWS".
-                if(clsVariables.gstrUserType==clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString())
+                // Operator (O) and Speedex operator: global client ID and the Speedex terminal, as
+                // Load locks the box to it. Type T: the typed client ID and terminal "TWS".
+                if(clsVariables.gstrUserType == 'O'.ToString() || clsVariables.gstrUserType==clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString())
                 {
                     lstrTerminal = clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_TERMINAL;
                 }
@@ -666,7 +666,7 @@ namespace EvtaNo.BNCSUI
                     lstrTerminal = "TWS";
                 }
                 //FOR OPERATOR
-                if (clsVariables.gstrUserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString())
+                if (clsVariables.gstrUserType == 'O'.ToString() || clsVariables.gstrUserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER.ToString())
                 {
                     lEntityId = clsVariables.gstrClientId;
                 }
@@ -678,25 +678,29 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     clsBALCommon.gobjclsFunction.MessageBoxShow("There is some error in the application", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Information);
+                    return;
                 }
 
-                if (cboBankName.Text == " ")
+                if (cboBankName.Text.Trim() == string.Empty)
                 {
                     lblErrMsg.Text = "Please Enter Bank Name.";
+                    return;
                 }
                 else
                 {
                     lstrClientCode = cboBankName.Text.ToString();
                 }
 
-                if (cboAccountDetails.Text == " ")
+                if (cboAccountDetails.Text.Trim() == string.Empty)
                 {
                     lblErrMsg.Text = "Please Enter Account Number.";
+                    return;
                 }
 
-                if (txtAmount.Text == " ")
+                if (txtAmount.Text.Trim() == string.Empty)
                 {
                     lblErrMsg.Text = "Please enter Amount.";
+                    return;
                 }
 
                 if (txtIFSC.Text.Trim() != string.Empty || txtIFSC.Text.Trim() !="")
@@ -707,6 +711,7 @@ namespace EvtaNo.BNCSUI
                 else 
                 { 
                     lblErrMsg.Text="Please enter valid IFSC Code";
+                    return;
                 }
 
                 // SelectedValue is the unmasked account number. With nothing selected it is null,
@@ -1015,7 +1020,7 @@ namespace EvtaNo.BNCSUI
                 if (cboAccountDetails.Text != "ALL")
                 {
                     ldt1 = clsBALCommon.gobjclsFunction.ExecuteReader("SELECT EBD_IFSC_CODE, EBD_PAN_NO FROM ENTITY_BANK_DETAILS"
-                                                            + " WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '"
+                                                            + " WHERE EBD_BM_BANK_CODE IN (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '"
                                                             + SqlSafe(cboBankName.Text.Trim()) + "' ) and EBD_ACC_NUMBER = '" + SqlSafe(cboAccountDetails.SelectedValue.ToString().Trim()) + "' and EBD_EM_ENTITY_ID = '" +
                                                              SqlSafe(txtClientIDMandate.Text.Trim()) + "'");
 
