@@ -44,6 +44,8 @@ namespace EvtaNo.BNCSUI
                         // Grid and text-box writes for a matching record are serialized on
                         // mbpThread so two broadcasts cannot interleave their cell updates.
                         Monitor.Enter(mbpThread);
+                        try
+                        {
 
                         lRows = 0;
                         // Exactly five depth levels are read, into rows 0 to 4. Row 5 of each
@@ -155,7 +157,11 @@ namespace EvtaNo.BNCSUI
                             // levels shown, not over TotalSellQty.
                             this.fpBSESell_Sheet1.Cells[5, 0].Value = MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(lintsumquantsellprice / lintTotalSellQuan), mintDecimalCount);
                         }
-                        Monitor.Exit(mbpThread);
+                        }
+                        finally
+                        {
+                            Monitor.Exit(mbpThread);
+                        }
                     }
                 }
             }
