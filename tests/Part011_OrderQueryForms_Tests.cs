@@ -929,6 +929,7 @@ namespace TraderWorkstation.Tests
         // Generate Multiple Orders' price tab by number of orders: the price strategy spreads the instruction's quantity over
         // the orders (100 in 2: 50 each); its list was never filled, so every row went out without a quantity.
         // A disclosed percentage of 28 discloses 14 of each 50 (28 * 0.01 * 50 came out a hair above 14 and was rounded up to 15).
+        // A future's 1050 (lot 75) in 3 orders gives whole lots, 300 each (350 was no lot multiple).
         [Fact]
         public void GenerateMultipleOrdersByNumberOfOrdersGivesEachOrderItsShareOfTheQuantity()
         {
@@ -958,6 +959,13 @@ namespace TraderWorkstation.Tests
                 Assert.Equal(new[] { "NSE 2400 50 14", "NSE 2400 50 14" }, Enumerable.Range(0, 2).Select(r => grid.Cells[r, grid.Columns["EXCHANGE"].Index].Text + " "
                     + grid.Cells[r, grid.Columns["PRICE"].Index].Text + " " + grid.Cells[r, grid.Columns["QUANTITY"].Index].Text
                     + " " + grid.Cells[r, grid.Columns["DISCLOSED_QTY"].Index].Text));
+                instruction.InstrumentType = "FUTSTK";
+                mdi.ShowMultiOrdCreate(instruction, new BlotterQuantity { OIB_ID = 9000001, OutStandingQuantity = 1050, LotSize = 75 });
+                slicer = mdi.gobjfmMultiOrdCreate;
+                Pump(() => slicer.Visible);
+                Find<TextBox>(slicer, "txtNoOfOrders").Text = "3";
+                typeof(frmMultiOrdCreate).GetMethod("txtNoOfOrders_Leave", Any).Invoke(slicer, new object[] { null, EventArgs.Empty });
+                Assert.Equal("300", Find<TextBox>(slicer, "txtOrdQty").Text);
             }
             finally
             {

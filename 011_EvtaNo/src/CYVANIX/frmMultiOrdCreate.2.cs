@@ -471,7 +471,7 @@ namespace EvtaNo.BNCSUI
         /// Recalculates order quantity and percentage from the number of child orders. Both derived
         /// values use integer division, so any remainder of the outstanding quantity is not spread
         /// across orders. Example: outstanding 1000, 3 orders gives 333 per order and 33.30
-        /// percent.
+        /// percent for equity. Other instruments round the quantity down to whole lots.
         /// </summary>
         private void txtNoOfOrders_Leave(object sender, EventArgs e)
         {
@@ -518,6 +518,8 @@ namespace EvtaNo.BNCSUI
                         // Integer division truncates here, so 1000 split into 3 orders gives 333,
                         // not 333.33.
                         _quotient = _noOfOutStandingQty / _noOfOrder;
+                        if (txtInstrument.Text != "EQUITY")
+                            _quotient = _quotient / _mod * _mod;
                         txtOrdQty.Text = _quotient.ToString();
 
                         // (outquantity/noOfOrders)*100/outquantity
