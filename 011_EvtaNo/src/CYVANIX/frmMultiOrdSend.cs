@@ -1419,7 +1419,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if (nseBaseVolume != 0)
                         {
-                            alterQry = "update ORDER_SLICING set OS_NSE_BASE_VOL = " + nseBaseVolume + ", where  OS_SERIAL_NO = " + serialNo + " and OS_SLICE_TYPE = 'VT' and OS_InternalRefId = " + oiNumber;
+                            alterQry = "update ORDER_SLICING set OS_NSE_BASE_VOL = " + nseBaseVolume + " where  OS_SERIAL_NO = " + serialNo + " and OS_SLICE_TYPE = 'VT' and OS_InternalRefId = " + oiNumber;
                             clsBALCommon.gobjclsorderBlotter.UpdateSliceData(alterQry);
                         }
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DEBUGFILELOG, "Slice Send:DidplayVTOrder", " oiNumber : " + oiNumber + "exchangeVolume : ALL , nseBaseVolume2 : " + nseBaseVolume);
@@ -1428,7 +1428,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if (bseBaseVolume != 0)
                         {
-                            alterQry = "update ORDER_SLICING set OS_BSE_BASE_VOL = " + bseBaseVolume + ", where  OS_SERIAL_NO = " + serialNo + " and OS_SLICE_TYPE = 'VT' and OS_InternalRefId = " + oiNumber;
+                            alterQry = "update ORDER_SLICING set OS_BSE_BASE_VOL = " + bseBaseVolume + " where  OS_SERIAL_NO = " + serialNo + " and OS_SLICE_TYPE = 'VT' and OS_InternalRefId = " + oiNumber;
                             clsBALCommon.gobjclsorderBlotter.UpdateSliceData(alterQry);
                         }
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DEBUGFILELOG, "Slice Send:DidplayVTOrder", " oiNumber : " + oiNumber + "exchangeVolume : ALL , bseBaseVolume2 : " + bseBaseVolume);
@@ -1685,16 +1685,18 @@ namespace EvtaNo.BNCSUI
                 if (exchange == "ALL")
                 {
                     // With no base volume on either exchange no increment can be computed. The
-                    // blank row is left for DisplaySlicedOrder to reuse.
+                    // copied row is removed.
                     if (previousNseBaseVolume < 1 && previousBseBaseVolume < 1)
                     {
                         clsBALCommon.gobjclsFunction.MessageBoxShow("Incremental qty for OI " + oiNumber, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        fpMainSheet.Rows[row0].Remove();
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DEBUGFILELOG, "Slice Send:DidplayVTOrder", "Incremental qty for OI " + oiNumber + " nseBaseVolume1 : " + previousNseBaseVolume + ", bseBaseVolume1 :" + previousBseBaseVolume);
                         return;
                     }
                     if (nseBaseVolume < 1 && bseBaseVolume < 1)
                     {
                         clsBALCommon.gobjclsFunction.MessageBoxShow("Please refresh the clientorderbook for OI " + oiNumber + " by pressing spacebar as Exchange Volume is 0  ", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        fpMainSheet.Rows[row0].Remove();
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DEBUGFILELOG, "Slice Send:DidplayVTOrder", "Please refresh the clientorderbook for OI " + oiNumber + " nseBaseVolume2 : " + nseBaseVolume + ", bseBaseVolume2 :" + bseBaseVolume);
                         return;
                     }
@@ -2234,18 +2236,11 @@ namespace EvtaNo.BNCSUI
                     }
                 }
                 #endregion
-                if (freezeQty <= sliceQuantity && instrumentType != "EQUITY")
+                if (freezeQty > 0 && freezeQty <= sliceQuantity && instrumentType != "EQUITY")
                 {
-                    lastlotSize = 0;
-                    int quotient;
-                    if (lastlotSize == 0)
-                    {
-                        quotient = lot - 1;
-                    }
-                    else
-                    {
-                        quotient = lot;
-                    }
+                    // One row per further piece; the last takes the remainder, or is removed when
+                    // there is none.
+                    int quotient = lot;
                     // Read again because rows above may have been removed. New pieces are inserted
                     // after the last filled row.
                     row0 = fpMainSheet.NonEmptyRowCount;
@@ -3082,7 +3077,7 @@ namespace EvtaNo.BNCSUI
                                             _oiCollection.Add(lsInternalRefId, lsInternalRefId);
                                         }
                                         clsBALCommon.gobjclsFunction.MessageBoxShow("Price not found for " + symbol + " " + expiryDate + " " + strikePrice + " " + lsInternalRefId + " Please refresh the client order book by pressing space bar", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                                        return;
+                                        continue;
                                     }
                                     lsOrdPrice = clsBALCommon.gobjclsFunction.ConvertToDouble(lsOrdPriceStr);
                                 }
