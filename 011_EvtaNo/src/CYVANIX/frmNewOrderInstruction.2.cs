@@ -31,8 +31,7 @@ namespace EvtaNo.BNCSUI
             string strSQL = string.Empty;
 
             dQty = clsBALCommon.gobjclsFunction.ConvertToDouble(txtQuantity.Text);
-            // 2147483647 is int.MaxValue. Larger quantities would overflow the int.Parse used in
-            // the lot check further down.
+            // 2147483647 is int.MaxValue. Larger quantities are rejected here.
             if (dQty > 2147483647)
             {
                 lblErrMessage.Text = "Quantity cannot be more than 2147483647";
@@ -80,7 +79,7 @@ namespace EvtaNo.BNCSUI
                        dtpExpiryDate.Text,
                                Convert.ToDateTime(cboExpiryDate2.Text).Day.ToString("00") + "/" + Convert.ToDateTime(cboExpiryDate2.Text).Month.ToString("00") + "/" + Convert.ToDateTime(cboExpiryDate2.Text).Year.ToString()
 
-                       , cboExchange.Text);
+                       , strExchange);
                 if (blnTemp == false)
                 {
                     lblErrMessage.Text = "Please Enter Valid Spread Security";
@@ -134,10 +133,9 @@ namespace EvtaNo.BNCSUI
                     txtQuantity.Focus();
                     return functionReturnValue;
                 }
-                // int.Parse throws on decimals or on values above int.MaxValue. The earlier range
-                // check compares against that same limit, so it is in step with this parse. minLot
+                // dQty holds the parsed quantity, and a decimal part leaves a remainder here. minLot
                 // is filled in by MinMktLotPopulation on the line above.
-                if ((int.Parse(txtQuantity.Text) % minLot) != 0)
+                if ((dQty % minLot) != 0)
                 {
                     // With UserDrvOILot at 0, quantity must be a whole multiple of the lot size.
                     // With 1, a quantity that is not a multiple is read as a number of lots. Any
