@@ -318,6 +318,9 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Interactive, "frmOpenPositions", "frmOpenPositions_btView_Click", ex, string.Empty, clsConstantsEnums.EnumCriticality.CRITICAL, clsConstantsEnums.EnumRespOutputColor.RED, string.Empty, clsConstantsEnums.EnumRequestType.InteractiveREQ);
+                this.lblErrormsg.Visible = true;
+                this.lblErrormsg.Text = "Unable to view open positions";
+                this.btnView.Enabled = true;
             }
         }
 
@@ -560,11 +563,12 @@ namespace EvtaNo.BNCSUI
                     // Twiddle is run before any field is read, so ErrorId, NoOfRecords and
                     // DataType are in host byte order when they are checked.
                     OBJOPEN.Twiddle();
-                    // An error or an empty result re-enables the details button and returns. Any
-                    // "D" packets already collected stay in the list and are added to the next
-                    // set.
+                    // An error or an empty result re-enables the details button and returns. An
+                    // error drops any "D" packets already collected; after an empty result they
+                    // stay in the list and are added to the next set.
                     if (OBJOPEN.IntRespHeader.ErrorId != 0)
                     {
+                        lstEmarginPosition = new List<InteractiveStructure.INT_PREV_DAY_EMAR_POS_DATA_RESP>();
                         lblErrormsg.Text = "The Error Id is" + OBJOPEN.IntRespHeader.ErrorId;
                         btnEmarginDetails.Enabled = true;
                         return;
@@ -592,10 +596,10 @@ namespace EvtaNo.BNCSUI
                             // The detail window takes its labels from the active grid row (columns
                             // 2, 8, 9, 15, 16 and 17), so the row the user had selected when the
                             // response arrives decides the header. If a cell in those columns is
-                            // empty, its null Value makes ToString throw, and the catch only logs,
-                            // so no window opens. The list is passed by reference and is replaced
-                            // just below, so the window keeps this set.
-                            clsMain.gobjFrmMdi.gobjfrmPreviousOpenPositionDetails = new frmPreviousOpenPositionDetails(lstEmarginPosition, (this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 8].Value).ToString(), (this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 9].Value).ToString(), (this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 15].Value).ToString(), (this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 16].Value).ToString(), this.txtClientId.Text.Trim(), (this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 2].Value).ToString().Trim(), (this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 17].Value).ToString().Trim());
+                            // empty, its label is passed as an empty string. The list is passed
+                            // by reference and is replaced just below, so the window keeps this
+                            // set.
+                            clsMain.gobjFrmMdi.gobjfrmPreviousOpenPositionDetails = new frmPreviousOpenPositionDetails(lstEmarginPosition, Convert.ToString(this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 8].Value), Convert.ToString(this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 9].Value), Convert.ToString(this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 15].Value), Convert.ToString(this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 16].Value), this.txtClientId.Text.Trim(), Convert.ToString(this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 2].Value).Trim(), Convert.ToString(this.fpOpenPosition_Sheet1.Cells[this.fpOpenPosition_Sheet1.ActiveRow.Index, 17].Value).Trim());
                             clsMain.gobjFrmMdi.gobjfrmPreviousOpenPositionDetails.Owner = this;
                             clsMain.gobjFrmMdi.gobjfrmPreviousOpenPositionDetails.ShowInTaskbar = false;
                             clsMain.gobjFrmMdi.gobjfrmPreviousOpenPositionDetails.StartPosition = FormStartPosition.CenterScreen;
