@@ -356,10 +356,13 @@ namespace TraderWorkstation.Tests
         }
 
         // Convert on C001's E-MARGIN BOLT 30 offers DELIVERY; 10 of it is converted, 25 more from the row still showing 30
-        // get the stand-in's refusal, and View then shows the E-MARGIN position of 20.
+        // get the stand-in's refusal, and View then shows the E-MARGIN position of 20. The short E-MARGIN ACME -5 converts too.
         [Fact]
         public void ConvertToDeliveryMovesTheQuantityOfAnEMarginPosition()
         {
+            object sold = Server.Put(Server.New(typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.OE_REQUEST)), "ProductID", "E");
+            lock (standIn.Server.Orders) standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = 1100000000300, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'S', Quantity = 5, Price = 2460.0, Status = 'T', Time = DateTime.Now, Request = sold });
+            lock (standIn.Server.Trades) standIn.Server.Trades.Add(new OrderServer.Trade { TradeNo = 1100000000300, OrderNo = 1100000000300, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'S', Quantity = 5, Price = 2460.0, Time = DateTime.Now });
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "InstrumentMaster.txt"), Path.Combine(dir, "InstrumentMaster.txt"));
             clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
             clsLogin.GetInstrMasterData();
@@ -386,6 +389,13 @@ namespace TraderWorkstation.Tests
                     Pump(() => message.Text != "");
                     Assert.Equal(quantity == "10" ? "Convert To Delivery successful." : "the e-margin position of bolt is only 20", message.Text);
                 }
+                sheet.SetActiveCell(1, 0);
+                Assert.Equal("ACME E-MARGIN -5", string.Join(" ", new[] { 2, 3, 10 }.Select(col => sheet.Cells[1, col].Text)));
+                Click(Find<Button>(form, "btnConvert"));
+                Find<TextBox>(form, "txtQuantityToBeConverted").Text = "5";
+                Click(Find<Button>(form, "btnOK"));
+                Pump(() => message.Text != "");
+                Assert.Equal("Convert To Delivery successful.", message.Text);
                 Click(Find<Button>(form, "btnView"));
                 Pump(() => Find<Button>(form, "btnView").Enabled);
                 Assert.Equal("BOLT E-MARGIN 20 0 20", string.Join(" ", new[] { 2, 3, 8, 9, 10 }.Select(col => sheet.Cells[0, col].Text)));

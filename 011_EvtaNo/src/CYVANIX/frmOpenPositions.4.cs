@@ -442,7 +442,7 @@ namespace EvtaNo.BNCSUI
                 txtQuantityToBeConverted.Focus();
                 return false;
             }
-            if (Convert.ToDouble(txtQuantityToBeConverted.Text.Trim()) > Convert.ToDouble(txtNetQty.Text.Trim()))
+            if (Convert.ToDouble(txtQuantityToBeConverted.Text.Trim()) > Math.Abs(Convert.ToDouble(txtNetQty.Text.Trim())))
             {
                 lblErrormsg.Text = "Quantity to be converted cannot be greater than Net Quantity";
                 txtQuantityToBeConverted.Focus();
