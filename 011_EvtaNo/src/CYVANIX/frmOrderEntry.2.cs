@@ -427,7 +427,8 @@ namespace EvtaNo.BNCSUI
                         }
 
                     }
-                    // NSE defaults to the first order type and BSE to the second.
+                    // NSE defaults to the first order type and BSE to the second, or the first
+                    // when only one is offered.
                     if (cboOrdType.Items.Count > 0)
                     {
                         if (cboExchange.Text == "NSE")
@@ -436,7 +437,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                         {
-                            cboOrdType.SelectedIndex = 1;
+                            cboOrdType.SelectedIndex = cboOrdType.Items.Count > 1 ? 1 : 0;
                         }
                     }
                     var strClientId = txtClientId.Text;
@@ -503,7 +504,7 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                cboOrdType.SelectedIndex = 1;
+                                cboOrdType.SelectedIndex = cboOrdType.Items.Count > 1 ? 1 : 0;
                             }
                         }
 
