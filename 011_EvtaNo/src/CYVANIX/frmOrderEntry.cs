@@ -677,10 +677,10 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // The test looks at the MDI form's IsDisposed, not the picker's. While a picker
+                // The test looks at the picker's IsDisposed. While a live picker
                 // exists, nothing is done, and the new series table and exchange are not passed to
                 // it.
-                if ((clsMain.gobjFrmMdi.gobjfrmSelectSeries == null) || clsMain.gobjFrmMdi.IsDisposed)
+                if ((clsMain.gobjFrmMdi.gobjfrmSelectSeries == null) || clsMain.gobjFrmMdi.gobjfrmSelectSeries.IsDisposed)
                 {
                     clsMain.gobjFrmMdi.gobjfrmSelectSeries = new frmSelectSeries();
                     clsMain.gobjFrmMdi.gobjfrmSelectSeries.Owner = clsMain.gobjFrmMdi ;
