@@ -56,8 +56,6 @@ namespace EvtaNo.BNCSUI
                 mobjMatrixSock.TC_INT_CMD_ORDER_MODIFY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_CMD_ORDER_MODIFY_RSP_Recieved);
                 mobjMatrixSock.TC_INT_CMD_ORDER_CANCEL_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_CMD_ORDER_CANCEL_RSP_Recieved);
 
-                mobjMatrixSock.TC_INT_CMD_ORDER_MODIFY_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_CMD_ORDER_MODIFY_RSP_Recieved);
-                mobjMatrixSock.TC_INT_CMD_ORDER_CANCEL_RSP_Recieved += new clsSocketLayer.DataReceivedEventHandler(mobjMatrixSock_TC_INT_CMD_ORDER_CANCEL_RSP_Recieved);
                 mobjMatrixSock.TC_INT_EQU_OFFLINE_ORDER_ENTRY_RSP_Received += new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_EQU_OFFLINE_ORDER_ENTRY_RSP_Received);
                 // Offline modify responses go to the same handler as offline entry responses, so
                 // that handler must accept both kinds of message.
@@ -84,8 +82,8 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // This flag is set before any check and is not cleared on any path in this method,
-                // including the early returns below.
+                // This flag is set before any check and is cleared only when no grid is selected,
+                // not on the other early returns below.
                 clsBALCommon.gobjclsVariable.isPendingModify = true;
                 SheetView fpGrid = null;
 
@@ -99,6 +97,13 @@ namespace EvtaNo.BNCSUI
                 }
 
                 RaldeVia.MiraVex.clsVariables.gstrCalledFromDemat = false;
+                if (fpGrid == null)
+                {
+                    lblErrMsg.Text = "Please select Proper row";
+                    clsBALCommon.gobjclsVariable.isPendingModify = false;
+                    DisableEnableButtons(true);
+                    return;
+                }
                 // With no filled rows in the chosen sheet, only the label message is shown and
                 // nothing is sent.
                 if (fpGrid.NonEmptyRowCount == 0)
