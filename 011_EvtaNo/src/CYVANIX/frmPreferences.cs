@@ -317,40 +317,40 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
 
-                // Each equity and NSE futures rate must fall in the range (0, 100]. For example,
+                // Each visible equity and NSE futures rate must fall in the range (0, 100]. For example,
                 // 0.05 and 100 pass, while 0 and 100.5 fail.
-                if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquBuy.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquBuy.Text) <= 0)
+                if (grpNSEEquity.Visible && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquBuy.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquBuy.Text) <= 0))
                 {
                     lblErrMessage.Text = "Please enter valid percentage";
                     txtBrokForNSEEquBuy.Focus();
                     return;
                 }
-                if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquSell.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquSell.Text) <= 0)
+                if (grpNSEEquity.Visible && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquSell.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquSell.Text) <= 0))
                 {
                     lblErrMessage.Text = "Please enter valid percentage";
                     txtBrokForNSEEquSell.Focus();
                     return;
                 }
-                if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForDrvFutBuy.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForDrvFutBuy.Text) <= 0)
+                if (grpNSEDerPerc.Visible && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForDrvFutBuy.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForDrvFutBuy.Text) <= 0))
                 {
                     lblErrMessage.Text = "Please enter valid percentage";
                     txtBrokForDrvFutBuy.Focus();
                     return;
                 }
-                if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForDrvFutSell.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForDrvFutSell.Text) <= 0)
+                if (grpNSEDerPerc.Visible && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForDrvFutSell.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForDrvFutSell.Text) <= 0))
                 {
                     lblErrMessage.Text = "Please enter valid percentage";
                     txtBrokForDrvFutSell.Focus();
                     return;
                 }
 
-                if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForBSEEquBuy.Text)  > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForBSEEquBuy.Text) <= 0)
+                if (grpBSEEquity.Visible && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForBSEEquBuy.Text)  > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForBSEEquBuy.Text) <= 0))
                 {
                     lblErrMessage.Text = "Please enter valid percentage";
                     txtBrokForBSEEquBuy.Focus();
                     return;
                 }
-                if (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForBSEEquSell.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForBSEEquSell.Text) <= 0)
+                if (grpBSEEquity.Visible && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForBSEEquSell.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForBSEEquSell.Text) <= 0))
                 {
                     lblErrMessage.Text = "Please enter valid percentage";
                     txtBrokForBSEEquSell.Focus();
@@ -409,7 +409,7 @@ namespace EvtaNo.BNCSUI
                     {
                         lInsertValue = clsBALCommon.gobjclsPreferences.GetInsertQuery(txtBrokForNSEEquBuy.Text ,  txtBrokForNSEEquSell.Text ,
                        txtBrokForBSEEquBuy.Text ,  txtBrokForBSEEquSell.Text , txtBrokForBSEDrvOptBuy.Text ,  txtBrokForBSEDrvOptSell.Text , 
-                       txtBrokForBSEDrvFutBuy.Text ,  txtBrokForDrvFutSell.Text ,  txtBrokForDrvFutBuy.Text , txtBrokForDrvFutSell.Text , 
+                       txtBrokForBSEDrvFutBuy.Text ,  txtBrokForBSEDrvFutSell.Text ,  txtBrokForDrvFutBuy.Text , txtBrokForDrvFutSell.Text , 
                        txtBrokForDrvOptBuy.Text ,  txtBrokForDrvOptSell.Text , cboProfileName.Text); 
                     }
                 }
@@ -418,7 +418,7 @@ namespace EvtaNo.BNCSUI
 
                     lUpdateValue = clsBALCommon.gobjclsPreferences.UpdateQuery(txtBrokForNSEEquBuy.Text , txtBrokForNSEEquSell.Text , 
                         txtBrokForBSEEquBuy.Text , txtBrokForBSEEquSell.Text , txtBrokForBSEDrvOptBuy.Text , txtBrokForBSEDrvOptSell.Text , 
-                        txtBrokForBSEDrvFutBuy.Text ,txtBrokForDrvFutSell.Text ,txtBrokForDrvFutBuy.Text , txtBrokForBSEDrvFutSell.Text ,
+                        txtBrokForBSEDrvFutBuy.Text ,txtBrokForBSEDrvFutSell.Text ,txtBrokForDrvFutBuy.Text , txtBrokForDrvFutSell.Text ,
                         txtBrokForDrvOptBuy.Text ,txtBrokForDrvOptSell.Text , cboProfileName.Text); 
 
                 }
