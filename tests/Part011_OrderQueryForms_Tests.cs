@@ -800,6 +800,34 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Research Calls filtered on its first tab, then its second tab opened for the first time: that tab's calls are
+        // listed (it counted as loaded, and the filter ran on no calls).
+        [Fact]
+        public void ResearchCallsListTheTechnicalCallsWhenTheirTabIsOpenedAfterAFilter()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "ResearchCall" + Path.GetRandomFileName());
+            File.Copy(Path.Combine(Repo(), "stubs", "OrderServer", "ftp", "ResearchCall.txt"), file);
+            Assert.True(clsBALCommon.gobjclsLogin.BulkInsert(file, "RESEARCH_CALLS"));
+            File.Delete(file);
+            Form otherActive = clsBALCommon.gobjclsVariable.ActiveForm;
+            clsBALCommon.gobjclsVariable.ActiveForm = mdi; // the main window, which the window is placed beside
+            frmResearchCalls form = new frmResearchCalls(Field<clsSocketLayer>(mdi, "mobjSocketLayer"));
+            try
+            {
+                form.Show();
+                Pump(() => Find<FarPoint.Win.Spread.FpSpread>(form, "fpsFundamentalCalls").ActiveSheet.NonEmptyRowCount == 2);
+                Find<ComboBox>(form, "cboInstrument").Text = "EQUITY";
+                Click(Find<Button>(form, "btnFilter"));
+                Find<TabControl>(form, "tbResearchCalls").SelectedIndex = 1;
+                Pump(() => Find<FarPoint.Win.Spread.FpSpread>(form, "fpsTechnicalCalls").ActiveSheet.NonEmptyRowCount == 1);
+            }
+            finally
+            {
+                form.Close();
+                clsBALCommon.gobjclsVariable.ActiveForm = otherActive;
+            }
+        }
+
         // Two research calls broadcast one after the other, the second while the first is still being stored: both are
         // stored (the second was dropped while the worker was busy).
         [Fact]

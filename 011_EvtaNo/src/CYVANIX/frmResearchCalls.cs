@@ -89,11 +89,11 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // Both tabs are marked populated but unfiltered before the filter runs. The tab
-                // not in view therefore reapplies the current filter when it is opened, instead of
-                // being reloaded unfiltered.
-                TrackTabsPopulation(ResearchCallType.FUNDAMENTAL, true, false);
-                TrackTabsPopulation(ResearchCallType.TECHNICAL, true, false);
+                // Both tabs keep their populated state but are marked unfiltered before the filter
+                // runs. A loaded tab not in view therefore reapplies the current filter when it is
+                // opened, instead of being reloaded unfiltered.
+                TrackTabsPopulation(ResearchCallType.FUNDAMENTAL, dictTrackPopulation[ResearchCallType.FUNDAMENTAL].isPopulated, false);
+                TrackTabsPopulation(ResearchCallType.TECHNICAL, dictTrackPopulation[ResearchCallType.TECHNICAL].isPopulated, false);
                 PopulateSpreadWithFilter();
             }
             catch (Exception ex)
@@ -312,26 +312,31 @@ namespace EvtaNo.BNCSUI
         /// <param name="e">DoWorkEventArgs</param>
         private void bwPopulateSpread_DoWork(object sender, DoWorkEventArgs e)
         {
-            // getResearchViews overwrites this message. Only the view for the tab in view is
+            // getResearchViews overwrites this message. Only the view for the tab passed in is
             // rebuilt; the other tab's view keeps its previous value.
             string errMessage = "No Data Found";
             DataTable dtFinalView = new DataTable();
+            DataView dvFundamental = null;
+            DataView dvTechnical = null;
+            int selectedIndex = -1;
             try
             {
+                selectedIndex = (int)e.Argument;
                 dtFinalView = lobjResearchCalls.reconfigureDataTable(dtResearchCalls);
 
-                if (tbResearchCalls.SelectedIndex == (int)ResearchCallType.FUNDAMENTAL)
+                if (selectedIndex == (int)ResearchCallType.FUNDAMENTAL)
                 {
-                    dvFundamentalCalls = lobjResearchCalls.getResearchViews(out errMessage, ResearchCallType.FUNDAMENTAL, dtFinalView);
+                    dvFundamental = lobjResearchCalls.getResearchViews(out errMessage, ResearchCallType.FUNDAMENTAL, dtFinalView);
                 }
-                else if (tbResearchCalls.SelectedIndex == (int)ResearchCallType.TECHNICAL)
+                else if (selectedIndex == (int)ResearchCallType.TECHNICAL)
                 {
-                    dvTechnicalCalls = lobjResearchCalls.getResearchViews(out errMessage, ResearchCallType.TECHNICAL, dtFinalView);
+                    dvTechnical = lobjResearchCalls.getResearchViews(out errMessage, ResearchCallType.TECHNICAL, dtFinalView);
                 }
                 // The completed handler unpacks this array by position: fundamental view,
-                // technical view, message. If an exception skips this line, e.Result stays null
-                // and indexing it in the completed handler throws, which that handler logs.
-                e.Result = new object[] { dvFundamentalCalls, dvTechnicalCalls, errMessage };
+                // technical view, message, built tab index. If an exception skips this line,
+                // e.Result stays null and indexing it in the completed handler throws, which that
+                // handler logs.
+                e.Result = new object[] { dvFundamental, dvTechnical, errMessage, selectedIndex };
             }
             catch (Exception ex)
             {
@@ -359,19 +364,29 @@ namespace EvtaNo.BNCSUI
                 dvFundamentalCalls = (DataView)results[0];
                 dvTechnicalCalls = (DataView)results[1];
                 errMessage = (string)results[2];
+                int builtIndex = (int)results[3];
+
+                if (builtIndex == (int)ResearchCallType.FUNDAMENTAL)
+                {
+                    this.dvFundamentalCalls = dvFundamentalCalls;
+                }
+                else if (builtIndex == (int)ResearchCallType.TECHNICAL)
+                {
+                    this.dvTechnicalCalls = dvTechnicalCalls;
+                }
 
                 // An empty message means success. Any other text is shown in red and the grid
                 // keeps its previous rows.
                 if (string.IsNullOrEmpty(errMessage))
                 {
-                    if (tbResearchCalls.SelectedIndex == (int)ResearchCallType.FUNDAMENTAL)
+                    if (builtIndex == (int)ResearchCallType.FUNDAMENTAL)
                     {
                         // ToTable copies the view's rows into a new table, so the grid binds to a
                         // snapshot rather than to the live view.
                         PopulateSpreadByRow(dvFundamentalCalls.ToTable(), fpsFundamentalCalls_Sheet1);
                         TrackTabsPopulation(ResearchCallType.FUNDAMENTAL, true, false);
                     }
-                    else if (tbResearchCalls.SelectedIndex == (int)ResearchCallType.TECHNICAL)
+                    else if (builtIndex == (int)ResearchCallType.TECHNICAL)
                     {
                         PopulateSpreadByRow(dvTechnicalCalls.ToTable(), fpsTechnicalCalls_Sheet1);
                         TrackTabsPopulation(ResearchCallType.TECHNICAL, true, false);
@@ -380,6 +395,13 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     SetErrorMessage(errMessage, clsConstantsEnums.MessageType.ERROR);
+                }
+
+                if (tbResearchCalls.SelectedIndex != builtIndex
+                    && dictTrackPopulation.ContainsKey((ResearchCallType)tbResearchCalls.SelectedIndex)
+                    && !dictTrackPopulation[(ResearchCallType)tbResearchCalls.SelectedIndex].isPopulated)
+                {
+                    PopulateSpread();
                 }
             }
             catch (Exception ex)
@@ -599,11 +621,12 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // A request made while a population is running is dropped. The running pass then
-                // fills whichever tab is selected when it reads SelectedIndex.
+                // A request made while a population is running is dropped. The running pass fills
+                // the tab selected when it started, and its completed handler then requests the
+                // tab in view if that one is still unloaded.
                 if (!bwPopulateSpread.IsBusy)
                 {
-                    bwPopulateSpread.RunWorkerAsync();
+                    bwPopulateSpread.RunWorkerAsync(tbResearchCalls.SelectedIndex);
                 }
             }
             catch (Exception ex)
