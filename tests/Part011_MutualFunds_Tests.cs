@@ -418,6 +418,10 @@ namespace TraderWorkstation.Tests
                 form.PopulateSTPOrder("BETAMF", "INF000B01BB2", "1002.1100", "14 Dec 2026", "7654321/01", "PHYSICAL");
                 Assert.Equal("INF000B01BC0|MONTHLY", ((ComboBox)form.Controls.Find("cboSchemeNameTo", true).Single()).SelectedValue + "|"
                     + ((ComboBox)form.Controls.Find("cmbFrequency", true).Single()).Items[0]);
+                // An STP of the units typed asks for those units (it sent no units and no amount).
+                form.Controls.Find("txtClientId", true).Single().Text = "C001";
+                form.Controls.Find("txtSTPUnits", true).Single().Text = "2";
+                Assert.Equal(2, ((OE_STP_REQUEST)clsBALCommon.ConvertByteTOStructure(form.SendSTPOrderRequest(), typeof(OE_STP_REQUEST))).Twiddle().Qty);
             }
         }
 

@@ -243,7 +243,7 @@ namespace EvtaNo.BNCSUI
                         // PopulateDistSchemeNameCombo filters by PropAmcId, which was set above.
                         // The argument passed here is not used in its query.
                         PopulateDistSchemeNameCombo(PropSchemeId);
-                        PopulateFrequencyType(PropSchemeId, "SIP");
+                        PopulateFrequencyType(PropSchemeId, "SWP");
                         cboExchange.Items.Add("BSE");
                         cboExchange.Enabled = false;
                         cboExchange.Text = "BSE";

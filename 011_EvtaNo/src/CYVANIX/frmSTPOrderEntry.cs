@@ -525,7 +525,7 @@ namespace EvtaNo.BNCSUI
                     if (src == "PHYSICAL")
                     {
                         PopulateDistSchemeNameToCombo(PropSchemeId);
-                        PopulateFrequencyType(this.PropSchemeId, "SIP");
+                        PopulateFrequencyType(this.PropSchemeId, "SWP");
                     }
                     // GetSession runs only when the scheme row was found. Otherwise msMode keeps
                     // its previous value.
@@ -672,7 +672,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 UnSubscribeEvents();
-                clsMain.gobjFrmMdi.gobjfrmSwitchOrderMF = null;
+                clsMain.gobjFrmMdi.gobjfrmSTPOrderEntryMF = null;
                 Form displayForm = null;
                 displayForm = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.SetFocusInMFForms(this);
                 if (displayForm != null)
@@ -781,12 +781,17 @@ namespace EvtaNo.BNCSUI
                     {
                         int count = dt.Rows.Count;
 
-                        for (int row = 0; row < count; row++)
+                        for (int row = 0; row < dt.Rows.Count; row++)
                         {
+                            if (dt.Rows[row].RowState == DataRowState.Deleted)
+                            {
+                                continue;
+                            }
                             if (dt.Rows[row]["MSM_SCHEME_ID"].ToString() == PropSchemeId)
                             {
                                 dt.Rows[row].Delete();
                                 count--;
+                                continue;
                             }
                             if (dt.Rows[row]["MSM_ELSS_FLAG"].ToString().Trim() == "Y")
                             {
@@ -1179,7 +1184,7 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         public void SendClientUCCReq()
         {
-            string lsClientId = string.Empty;
+            string lsClientId = txtClientId.Text.Trim();
             string schemeid = string.Empty;
             try
             {
@@ -1465,8 +1470,9 @@ namespace EvtaNo.BNCSUI
                     stReq.PurchaseType = 'F';
                     sb.Append(Environment.NewLine + "Purchase Type:  " + stReq.PurchaseType.ToString());
 
-                    // Amount and quantity are filled only while the amount box is enabled and
-                    // non-empty. Otherwise both keep their default values.
+                    // An amount typed is sent with its quantity. With units entered the amount box
+                    // is disabled, so the units go as the quantity and the amount keeps its
+                    // default value.
                     if (txtSTPAmt.Text.Trim() != string.Empty)
                     {
                         if (txtSTPAmt.Enabled == true)
@@ -1479,6 +1485,11 @@ namespace EvtaNo.BNCSUI
                             // 42.6317... is sent as 42.63. The same formula fills the units box in
                             // txtSTPAmt_TextChanged, so the screen and the order agree.
                             stReq.Qty = Math.Round(Convert.ToDouble(txtSTPAmt.Text.Trim()) / Convert.ToDouble(txtLastNavFrom.Text), 2, MidpointRounding.AwayFromZero);
+                            sb.Append(Environment.NewLine + "Quantity:  " + stReq.Qty.ToString());
+                        }
+                        else
+                        {
+                            stReq.Qty = Convert.ToDouble(txtSTPUnits.Text.Trim());
                             sb.Append(Environment.NewLine + "Quantity:  " + stReq.Qty.ToString());
                         }
                     }
@@ -1784,6 +1795,10 @@ namespace EvtaNo.BNCSUI
                     if (stResp.IntRespHeader.SeqNo == this.OrderSequenceNo)
                     {
                         string strOutput = string.Empty;
+                        tmrSTPOrderUnload.Enabled = false;
+                        btnConfirm.Enabled = true;
+                        btnCancel.Enabled = true;
+                        this.Cursor = Cursors.Default;
                         if (stResp.IntRespHeader.ErrorId == 0)
                         {
                             if ('O'.Equals(stResp.SessionType))
