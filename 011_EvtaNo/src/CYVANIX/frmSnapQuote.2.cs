@@ -150,10 +150,10 @@ namespace EvtaNo.BNCSUI
                                 if (clsBALCommon.gobjclsVariable.UserOrdQty != 0 && dtTble != null && dtTble.Rows.Count > 0)
                                 {
                                     // A blank MKT_LOT falls back to a quantity of "1".
-                                    if (dtTble.Rows[1]["MKT_LOT"].ToString() == string.Empty)
+                                    if (dtTble.Rows[0]["MKT_LOT"].ToString() == string.Empty)
                                         objOrder.quantity = "1";
                                     else
-                                        objOrder.quantity = dtTble.Rows[1]["MKT_LOT"].ToString();
+                                        objOrder.quantity = dtTble.Rows[0]["MKT_LOT"].ToString();
 
 
                                 }
