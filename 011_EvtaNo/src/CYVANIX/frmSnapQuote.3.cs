@@ -254,8 +254,8 @@ namespace EvtaNo.BNCSUI
 
 
         /// <summary>
-        /// Handles the MBO/MBP broadcast. It writes buy and sell levels, last and average price,
-        /// and net change into the chosen row.
+        /// Handles the MBO/MBP broadcast. It writes the best buy and sell level, last and average
+        /// price, and net change into the chosen row.
         /// </summary>
         void mobjBroadCastSocket_OnMBO_MBP_BcastArrival(MS_MBO_MBP_BCAST MBO_MB_BCAST)
         {
@@ -268,7 +268,6 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    int count = 4;
                     int j = 0;
                     int i = 0;
                     string IsTradingSystem = string.Empty;
@@ -310,19 +309,18 @@ namespace EvtaNo.BNCSUI
                     // to row 0. Column 0 is never set here.
                     if (MBO_MB_BCAST.MboMbpData.Token_Id == clsBALCommon.gobjclsFunction.ConvertToInt(_TokenId) && clsBALCommon.gobjclsFunction.getString(MBO_MB_BCAST.MboMbpData.mktType) == cbomkt.Text.Trim())
                     {
-                        // Levels are walked from index 4 down to 0 and each one overwrites the
-                        // same two cells, so after the loop the row holds level 0. Every pass also
-                        // runs the colour check against the text the previous level left behind.
-                        // MBPRecords needs at least five entries; with fewer, the index error
-                        // lands in the catch below with the row partly written.
-                        for (int m = count; m >= j; m += -1)
+                        // Only the best level, index 0, is written, so the colour check compares
+                        // the previous quote in the cell with the new one.
+                        // MBPRecords needs at least one entry; with none, the index error
+                        // lands in the catch below.
+                        for (int m = j; m >= j; m += -1)
                         {
                             SetCellColorByValueAX(fpSnapQuote_Sheet1.Rows[i].Index, fpSnapQuote_Sheet1.Columns[1].Index, fpSnapQuote_Sheet1.Cells[fpSnapQuote_Sheet1.GetViewRowFromModelRow(fpSnapQuote_Sheet1.Rows[i].Index), fpSnapQuote_Sheet1.Columns[1].Index].Text, MBO_MB_BCAST.MboMbpData.MBPRecords[m].BuyQty, BuySellIndicator.Buy);
                             fpSnapQuote_Sheet1.Cells[i, 1].Value = MBO_MB_BCAST.MboMbpData.MBPRecords[m].BuyQty;
                             SetCellColorByValueAX(fpSnapQuote_Sheet1.Rows[i].Index, fpSnapQuote_Sheet1.Columns[2].Index, fpSnapQuote_Sheet1.Cells[fpSnapQuote_Sheet1.GetViewRowFromModelRow(fpSnapQuote_Sheet1.Rows[i].Index), fpSnapQuote_Sheet1.Columns[2].Index].Text, MBO_MB_BCAST.MboMbpData.MBPRecords[m].BuyPrice, BuySellIndicator.Buy);
                             fpSnapQuote_Sheet1.Cells[i, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(MBO_MB_BCAST.MboMbpData.MBPRecords[m].BuyPrice.ToString(), 2);
                         }
-                        for (int m = count; m >= j; m += -1)
+                        for (int m = j; m >= j; m += -1)
                         {
                             // The sell side writes quantity before price, the reverse of column
                             // order. Each colour check still precedes its own write.
