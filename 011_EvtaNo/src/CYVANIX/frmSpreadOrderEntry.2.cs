@@ -327,9 +327,10 @@ namespace EvtaNo.BNCSUI
                         lstrsql = "select distinct EBD_BM_BANK_CODE from entity_bank_details where EBD_RES_STATUS = '";
 
                         lintsettleType = clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text.Trim());
-                        lstrsql = lstrsql + lintsettleType.ToString() + "'";
+                        lstrsql = lstrsql + lintsettleType.ToString() + "' AND EBD_EM_ENTITY_ID = @ClientId";
 
-                        ldtbl = clsBALCommon.gobjclsFunction.ExecuteReader(lstrsql);
+                        object[] clientParam = { txtClientId.Text.Trim() };
+                        ldtbl = clsBALCommon.gobjSqlLiteDB.ExecuteReader("frmSpreadOrderEntry_NRIBanks", lstrsql, ref clientParam);
 
                         if (ldtbl != null && ldtbl.Rows.Count > 0)
                         {
