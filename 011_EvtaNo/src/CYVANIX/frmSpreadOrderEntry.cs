@@ -154,7 +154,7 @@ namespace EvtaNo.BNCSUI
                             else if (dsOrds.Rows[0]["OIB_SIDE"].ToString() == "S")
                             {
                                 double dePrice;
-                                double.TryParse(txtPrice.Text, out dePrice);
+                                double.TryParse(txtPrice1.Text, out dePrice);
                                 // For a sell-side instruction, the comparison is the other way: a
                                 // lower entered difference triggers the warning or the stop.
                                 if (dePrice < deorderTypePrices)
