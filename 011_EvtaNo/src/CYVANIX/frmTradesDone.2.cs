@@ -475,9 +475,12 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // An exception is only logged to file. This handler does not update lblErrorMsg
-                // and does not enable the controls again.
+                // An exception is logged to file, then the user is told and the controls are
+                // enabled again with the report-type restrictions applied.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.File, "frmTradesDone", "DownloadReport", ex, "", clsConstantsEnums.EnumCriticality.EXCEPTION, clsConstantsEnums.EnumRespOutputColor.RED, "", clsConstantsEnums.EnumRequestType.None);
+                lblErrorMsg.Text = "Report Generation Failed";
+                EnableControls();
+                DisableControlsForReportTypes();
             }
             finally
             {
