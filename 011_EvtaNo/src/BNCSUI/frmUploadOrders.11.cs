@@ -139,9 +139,10 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception Ex)
             {
-                // Any failure, including a missing input file, is only logged; streams opened
-                // before the failure are not closed here and no message is shown.
+                // Any failure, including a missing input file, is logged and shown with the counts
+                // so far; streams opened before the failure are not closed here.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TraceLog, "UPLOADORDERS", "UploadNSECurrOfflineOrders", Ex, "", clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.UI);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Upload stopped: " + Ex.Message + "\r\n" + SuccessCount + " Currency Order(s) Uploaded !!" + "\r\n" + FailureCount + " Currency Order(s) upload Failed !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion
@@ -209,6 +210,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception Ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.TraceLog, "UPLOADORDERS", "UploadNSECurrSPREADOfflineOrders", Ex,"", clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.UI);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Upload stopped: " + Ex.Message + "\r\n" + SuccessCount + " Currency Order(s) Uploaded !!" + "\r\n" + FailureCount + " Currency Order(s) upload Failed!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion

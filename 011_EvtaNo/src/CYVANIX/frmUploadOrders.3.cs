@@ -119,9 +119,10 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // An exception ends the upload without a message box. Lines already placed stay
-                // placed, and the counts are not reported.
+                // An exception ends the upload. Lines already placed stay placed, and the counts
+                // so far are reported with the error.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSTERMINAL, "UPLOADORDERS", "UploadNSEEQOfflineOrders", ex);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Upload stopped: " + ex.Message + "\r\n" + count.ToString() + " Equity Order(s) Uploaded Successfully!!" + "\r\n" + counterror.ToString() + " Equity Order(s) upload Failed !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
                 return;
             }
@@ -231,9 +232,10 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // The catch block only logs the exception. No summary is shown, and the input file
-                // is not closed here.
+                // The catch block logs the exception and reports the counts so far with it. The
+                // input file is not closed here.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSTERMINAL, "UPLOADORDERS", "UploadNSEEQOfflineOrders", ex);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Upload stopped: " + ex.Message + "\r\n" + count.ToString() + " Derivative Order(s) Uploaded !!" + "\r\n" + counterror.ToString() + " Derivative Order(s) upload Failed !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
             
@@ -329,6 +331,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSTERMINAL, "UPLOADORDERS", "UploadMCXCMDOfflineOrders", ex);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Upload stopped: " + ex.Message + "\r\n" + count.ToString() + " Commodity Order(s) Uploaded !!" + "\r\n" + counterror.ToString() + " Commodity Order(s) upload Failed !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -423,6 +426,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BNCSTERMINAL, "UPLOADORDERS", "UploadNSEDRVSPREADOfflineOrders", ex);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Upload stopped: " + ex.Message + "\r\n" + count.ToString() + " Derivative Order(s) Uploaded !!" + "\r\n" + counterror.ToString() + " Derivative Order(s) upload Failed!!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         #endregion

@@ -111,6 +111,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.UPLOADORDERS, "UPLOADORDERS", "UploadNSEEQOfflineOrders", ex, "", clsConstantsEnums.EnumCriticality.High, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.ApplicationError);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Upload stopped: " + ex.Message + System.Environment.NewLine + success + " Equity Order(s) Uploaded Successfully!!" + System.Environment.NewLine + failed + " Equity Order(s) upload Failed !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -222,6 +223,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.UPLOADORDERS, "UPLOADORDERS", "UploadEQOfflineOrders", ex, "", clsConstantsEnums.EnumCriticality.High, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.ApplicationError);
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Upload stopped: " + ex.Message + System.Environment.NewLine + success + " Equity Order(s) Uploaded Successfully!!" + System.Environment.NewLine + failed + " Equity Order(s) upload Failed !!", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
