@@ -117,13 +117,13 @@ namespace EvtaNo.BNCSUI
             {
                 fs.Close();
                 sr.Close();
-                if (fs1 != null)
-                {
-                    fs1.Close();
-                }
                 if (sr1 != null)
                 {
                     sr1.Close();
+                }
+                if (fs1 != null)
+                {
+                    fs1.Close();
                 }
             }
         }
@@ -145,6 +145,8 @@ namespace EvtaNo.BNCSUI
             string strlogfile = string.Empty;
             FileStream fs = new FileStream(filename, FileMode.Open);
             StreamReader sr = new StreamReader(fs);
+            FileStream fs1 = null;
+            StreamWriter sr1 = null;
             try
             {
                 //----For error log file deleting at the beginning of upload -------//
@@ -159,10 +161,10 @@ namespace EvtaNo.BNCSUI
                     }
                 }
                 //------deleted-------------//
-                FileStream fs1 = new FileStream(strlogfile, FileMode.Append, FileAccess.Write);
-                // The log writer is local to the try block, so the finally block cannot close it;
-                // it is only closed on the normal path after the loop.
-                StreamWriter sr1 = new StreamWriter(fs1);
+                fs1 = new FileStream(strlogfile, FileMode.Append, FileAccess.Write);
+                // The log writer is declared before the try block, so the finally block also
+                // closes it when the loop exits early.
+                sr1 = new StreamWriter(fs1);
 
 
                 while (!sr.EndOfStream)
@@ -229,6 +231,14 @@ namespace EvtaNo.BNCSUI
             {
                 fs.Close();
                 sr.Close();
+                if (sr1 != null)
+                {
+                    sr1.Close();
+                }
+                if (fs1 != null)
+                {
+                    fs1.Close();
+                }
             }
         }
 
