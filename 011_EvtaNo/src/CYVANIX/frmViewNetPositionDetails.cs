@@ -678,9 +678,8 @@ namespace EvtaNo.BNCSUI
                     fpViewNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_BOOK_NO].Value = ldtobj.Rows[i]["ord_acc_code"].ToString();
                     fpViewNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_ORD_SETTLEMENT_TYPE].Value = ldtobj.Rows[i]["ORD_CLIENT_SETTLEMENT_TYPE"].ToString();
                     fpViewNetPosition_Sheet1.Cells[i, frmNetPosition_mnCOL_NET_MUL_FACTOR].Value = ldtobj.Rows[i]["MULTIPLIER_FACTOR"].ToString();
-                    // The flag is read from the grid column named ORD_GTC_FLG, not from the data
-                    // row, so that column must exist in the loaded layout.
-                    if (fpViewNetPosition_Sheet1.Cells[i, fpViewNetPosition_Sheet1.Columns["ORD_GTC_FLG"].Index].Text != "1")
+                    // The flag is read from the ORD_GTC_FLG column of the data row.
+                    if (ldtobj.Rows[i]["ORD_GTC_FLG"].ToString().Trim() != "1")
                         fpViewNetPosition_Sheet1.Cells[i, 27].Value = "NA";
                     else
                         fpViewNetPosition_Sheet1.Cells[i, 27].Value = ldtobj.Rows[i]["ORD_GOOD_TILL_DATE"].ToString();
