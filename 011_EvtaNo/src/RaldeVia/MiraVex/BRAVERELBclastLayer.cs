@@ -80,9 +80,16 @@ namespace RaldeVia.MiraVex
                         foreach (BcastEntry BRec1 in BRec)
                         {
                             clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.PrinoFenOnline, "BCastQ", "AddRemove Dequeueing - " + BRec1.Token);
-                            // An exception from the handler ends the loop and the thread for good,
-                            // since the catch sits outside the while.
-                            mobjBCastQ.AddRemoveTokenIdToBcast(BRec1);
+                            // An exception from the handler is logged for that request only, and
+                            // the remaining requests are still applied.
+                            try
+                            {
+                                mobjBCastQ.AddRemoveTokenIdToBcast(BRec1);
+                            }
+                            catch (Exception exItem)
+                            {
+                                clsBALCommon.gobjclsFunction.LogException(clsConstantsEnums.EnumLogFOR.PrinoFenOnline, exItem);
+                            }
                         }
                     }
 
