@@ -641,7 +641,7 @@ namespace EvtaNo.BNCSUI
 
         private void frmBcastStatus_MouseDown(object sender, MouseEventArgs e)
         {
-            dragging = true;  // Set dragging to true
+            dragging = e.Button != MouseButtons.Right;  // A right click opens the menu and starts no drag
 
             // Record the starting points
             dragCursorPoint = Cursor.Position;

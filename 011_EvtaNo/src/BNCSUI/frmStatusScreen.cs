@@ -494,8 +494,8 @@ namespace EvtaNo.BNCSUI
         #region Form Methods
         #region Mouse Event Methods
         /// <summary>
-        /// Any button starts a drag. The right button also opens the sound menu when gstrAFI is
-        /// set.
+        /// Any button starts a drag, except a right click that opens the sound menu (when gstrAFI
+        /// is set).
         /// </summary>
         private void frmStatusScreen_MouseDown(object sender, MouseEventArgs e)
         {
@@ -506,6 +506,7 @@ namespace EvtaNo.BNCSUI
                 dragFormPoint = this.Location;
                 if (clsVariables.gstrAFI && (e.Button == MouseButtons.Right))
                 {
+                    dragging = false;
                     // Only the menu item that would change the current sound setting is enabled.
                     if (clsMain.gobjFrmMdi.soundEnabled)
                     {

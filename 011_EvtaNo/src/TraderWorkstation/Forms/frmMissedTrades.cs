@@ -300,8 +300,8 @@ namespace TraderWorkstation.Forms
             try
             {
                 // The cursor and form positions are captured at the press so MouseMove can offset
-                // from them. A right-click also starts a drag before the menu opens.
-                dragging = true;
+                // from them. A right-click opens the menu and starts no drag.
+                dragging = e.Button != MouseButtons.Right;
                 dragCursorPoint = Cursor.Position;
                 dragFormPoint = this.Location;
 
