@@ -65,6 +65,30 @@ namespace TraderWorkstation.Tests
             Assert.False(Directory.Exists(Path.Combine(dir, "xdg", "Cache2.1")));
         }
 
+        // A listed file with no folder and no preference, before any folder line, goes to the install folder.
+        [Fact]
+        public void ReplaceModePutsAFileWithNoFolderOrPreferenceInTheInstallFolder()
+        {
+            string dir = MakeInstall();
+            File.WriteAllText(Path.Combine(dir, "Downloaded Components", "a.dll"), "new a");
+            File.WriteAllText(Path.Combine(dir, "Filename.txt"), "a.dll|\n");
+
+            Assert.Contains("Files replaced successfully", RunReplace(dir, "LDB deleted successfully"));
+            Assert.Equal("new a", File.ReadAllText(Path.Combine(dir, "a.dll")));
+        }
+
+        // A config that names neither a user folder nor a version clears no user folder: the rest of the local data stays.
+        [Fact]
+        public void ReplaceModeWithNoUserFolderInTheConfigKeepsTheLocalData()
+        {
+            string dir = MakeInstall();
+            File.WriteAllText(Path.Combine(dir, "AppConfig.xml"), "<AppConfig CurrentVersion=\"\" GUID=\"{0}\" />");
+            File.WriteAllText(Path.Combine(dir, "Filename.txt"), "a.dll||false\n");
+
+            Assert.Contains("Files replaced successfully", RunReplace(dir, "Files replaced successfully"));
+            Assert.True(Directory.Exists(Path.Combine(dir, "xdg", "Cache2.1")));
+        }
+
         [Fact]
         public void MissingFileListFailsTheReplaceAndKeepsUserFolder()
         {

@@ -121,8 +121,9 @@ namespace Upgrade_Utility
                 }
 
                 // Folder and version are joined with no separator. For example, folder "Cache" and
-                // version "2.1" give "...\Local\Cache2.1".
-                this.LDBDirectory = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\" + LDBFolder + currentversion;
+                // version "2.1" give "...\Local\Cache2.1". With neither, no cache folder is set.
+                if (!String.IsNullOrEmpty(LDBFolder + currentversion))
+                    this.LDBDirectory = System.Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData).ToString() + "\\" + LDBFolder + currentversion;
                 return;
             }
             catch (Exception Ex)
@@ -146,7 +147,7 @@ namespace Upgrade_Utility
            string filePath=string.Empty;
            string[] tempContents;
            string MyApplicationFolder = Application.StartupPath;
-           string installationFilePath = string.Empty;
+           string installationFilePath = MyApplicationFolder;
            string IsPreferred = "true";
             System.IO.FileStream fsread = null;
             StreamReader filereader = null;
@@ -660,7 +661,7 @@ namespace Upgrade_Utility
                     lblStatus.Text = "installing new setup....";
                     // MSIINSTALLPERUSER=1 asks for a per-user install. The log goes to install.log
                     // next to uninstall.log.
-                    command = "/i \"" + installationPath + "\\" + downloadFolder + "\\" + msiFileName + "\" INSTALLDIR=%USERPROFILE%\\" + " MSIINSTALLPERUSER=1 /quiet /log \"" + installationPath + "\\" + downloadFolder + "\\install.log\"";
+                    command = "/i \"" + installationPath + "\\" + downloadFolder + "\\" + msiFileName + "\" INSTALLDIR=\"" + Environment.ExpandEnvironmentVariables("%USERPROFILE%") + "\\\"" + " MSIINSTALLPERUSER=1 /quiet /log \"" + installationPath + "\\" + downloadFolder + "\\install.log\"";
                     int installExitCode = ExecuteCommand(command);
                     if (installExitCode == 0 || installExitCode == 3010)  //Installer was successfully run but the computer requires a reboot because of files that were in use.
                     {
