@@ -2304,7 +2304,8 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                // The button stays disabled until the export task finishes.
+                // The button stays disabled until the dialog is cancelled or the export task
+                // finishes.
                 btnExport.Enabled = false;
                 string lstrFileName = "";
                 SaveFileDialog saveFileDlgLocal = new SaveFileDialog();
@@ -2313,6 +2314,11 @@ namespace EvtaNo.BNCSUI
                 if (dr == DialogResult.OK)
                 {
                     lstrFileName = saveFileDlgLocal.FileName;
+                }
+                else
+                {
+                    btnExport.Enabled = true;
+                    return;
                 }
                 SheetView SheetViewTemp;
                 // Clones are exported so the background export does not read the live sheets while

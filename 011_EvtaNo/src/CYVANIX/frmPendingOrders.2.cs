@@ -302,6 +302,11 @@ namespace EvtaNo.BNCSUI
                 {
                     lstrFileName = Save1.FileName;
                 }
+                else
+                {
+                    this.btnExport.Enabled = true;
+                    return;
+                }
                 // Clones are exported so the live grids are never renamed or moved into another
                 // spread.
                 FarPoint.Win.Spread.SheetView dummy1 = fpBuy_Sheet1.Clone();
