@@ -901,6 +901,14 @@ namespace TraderWorkstation.Tests
                 pump(() => sheet.Cells[2, 0].Text == "CRUX");
                 Assert.Equal("ACME", sheet.Cells[0, 0].Text);
                 Assert.Equal("100", sheet.Cells[0, 1].Text);
+                // A release of 0 of ACME (some of it releasable) is refused before it is sent.
+                Find<Button>(form, "btnCollRelease").PerformClick();
+                FarPoint.Win.Spread.SheetView release = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsCollReleaseDetails").ActiveSheet;
+                pump(() => release.NonEmptyRowCount > 0);
+                release.Cells[0, release.Columns["Selection"].Index].Value = true;
+                release.Cells[0, release.Columns["QuantityToRelease"].Index].Text = "0";
+                Find<Button>(form, "btnCollReleaseSubmit").PerformClick();
+                Assert.Equal("The Quantity to be released cannot be Zero", Find<Label>(form, "lblCollReleaseErrorMsg").Text);
                 mdi.gobjfrmCollaterals.UnloadForm();
                 pump(() => form.IsDisposed);
             });

@@ -108,7 +108,7 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
 
-                if (dblReleasableQty == 0)
+                if (dblQty <= 0)
                 {
                     lblCollReleaseErrorMsg.Text = "The Quantity to be released cannot be Zero";
                     return;
