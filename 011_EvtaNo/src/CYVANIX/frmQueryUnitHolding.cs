@@ -429,7 +429,7 @@ namespace EvtaNo.BNCSUI
                 string[] responseSplit = resp.Split('|');
 
                 // Field 1 must be "S" for the rows in field 2 to be read. Anything else shows "No
-                // Records Found". A response with no '|' throws here and is only logged.
+                // Records Found". A response with no '|' throws here and ends in the catch below.
                 if (responseSplit[1].ToString() == "S")
                 {
                     //show unitholding screen
@@ -529,8 +529,9 @@ namespace EvtaNo.BNCSUI
                                 }
                                 // Percentage of newCost over temp[7]. For example, newCost 255
                                 // against 200 gives (255 - 200) * 100 / 200 = 27.5, shown as
-                                // "27.50".
-                                gainLoss = ((newCost - lien) * 100) / lien;
+                                // "27.50". A zero or empty lien leaves it at 0.
+                                if (lien != 0)
+                                    gainLoss = ((newCost - lien) * 100) / lien;
 
                                 netPosition = newCost - lien;
 
@@ -636,6 +637,8 @@ namespace EvtaNo.BNCSUI
             catch (Exception errs)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.UI, "frmQueryUnitHolding", "UnitHoldResp", errs);
+                lblErrorMsg.Visible = true;
+                lblErrorMsg.Text = "Unit holding data could not be read completely.";
             }
         }
 
