@@ -50,6 +50,7 @@ namespace EvtaNo.BNCSUI
                                     if (dtOrderSlice == null || dtOrderSlice.Rows.Count == 0)
                                     {
                                         clsBALCommon.gobjclsFunction.MessageBoxShow("Order might be deleted or sent already", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                        continue;
                                     }
 
                                     if (l_clientid.ToString() == fpsModCanSlice_Sheet1.Cells[i, 1].Text)
@@ -180,7 +181,7 @@ namespace EvtaNo.BNCSUI
                     clsBALCommon.gobjclsFunction.MessageBoxShow("Enter a valid order quantity", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return ret;
                 }
-                if(clsBALCommon.gobjclsFunction.ConvertToDouble(txtMQty.Text) == 0)
+                if(txtMQty.Text != string.Empty && clsBALCommon.gobjclsFunction.ConvertToDouble(txtMQty.Text) == 0)
                 {
                     clsBALCommon.gobjclsFunction.MessageBoxShow("Order quantity can not be zero", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return ret;
@@ -298,6 +299,7 @@ namespace EvtaNo.BNCSUI
                     }
                     query = "select OS_SERIAL_NO,OS_QTY_ORIGINAL from ORDER_SLICING where OS_InternalRefId =" + oiNumber.ToString() + " and OS_SERIAL_NO <> " + selOS_SNo.ToString() + " and OS_QTY_ORIGINAL > 0 order by OS_SERIAL_NO desc";
                     res = clsBALCommon.gobjclsorderBlotter.GetSliceData(query);
+                    double passStart = numTimes;
                     for (cntCtr = fpsModCanSlice_Sheet1.NonEmptyRowCount - 1; cntCtr >= 0; cntCtr--)
                     {
                         if (numTimes == 0 && sliceF == 0)
@@ -340,8 +342,9 @@ namespace EvtaNo.BNCSUI
                             fpsModCanSlice_Sheet1.Cells[cntCtr, miQTY].Text = txtMQty.Text;
                         }
                         //if qty is remaining and i is less than oid....
-                        if (numTimes != 0 && cntCtr <= 1)
+                        if (numTimes != 0 && cntCtr <= 1 && (sliceF != 0 || numTimes != passStart))
                         {
+                            passStart = numTimes;
                             sliceF = 0;
                             cntCtr = fpsModCanSlice_Sheet1.NonEmptyRowCount;
                         }
