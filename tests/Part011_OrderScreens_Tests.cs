@@ -523,13 +523,14 @@ namespace TraderWorkstation.Tests
         }
 
         // Orders > Upload Orders (Offline Upload, segment EQUITY): each line of the offline file that passes its checks goes
-        // into the offline orders that Bulk Order Entry lists and sends, and its log says so.
+        // into the offline orders that Bulk Order Entry lists and sends, and its log says so; a minimum fill line (terms 1,
+        // special term book) keeps its minimum fill flag (it was stored off).
         [Fact]
         public void UploadOrdersPutsTheFilesEquityOrdersIntoTheOfflineBook()
         {
             string file = Path.Combine(Path.GetTempPath(), "p011u" + Path.GetRandomFileName() + ".txt");
             File.WriteAllLines(file, new[] { "1,1,1,ACME,EQ,1,0,,,2470,0,5,,,2,C001,t1,C,,0,NSE,1", "1,1,1,ACME,EQ,1,0,,,2300,0,2,,,2,C001,t2,C,,0,NSE,1",
-                "1,1,1,ACME,EQ,1,0,1,,2300,0,2,,,2,C001,t3,C,,0,NSE,1" });
+                "1,1,1,ACME,EQ,1,0,1,,2300,0,2,,,2,C001,t3,C,,0,NSE,1", "1,2,1,ACME,EQ,1,0,1,1,2300,0,2,,,2,C001,t4,C,,0,NSE,1" });
             System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
             close.Tick += (sender, e) =>
             {
@@ -548,9 +549,9 @@ namespace TraderWorkstation.Tests
                 close.Dispose();
             }
             string[] log = File.ReadAllLines(Path.ChangeExtension(file, "log"));
-            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Minimum Fill OR All or None entry not allowed" }, log.Select(l => l.Split('|').Last()));
-            DataTable offline = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORDO_QTY_ORIGINAL, ORDO_ORDER_PRICE from EQUITY_ORDERS_OFFLINE order by ORDO_SERIAL_NO");
-            Assert.Equal(new[] { "5 2470", "2 2300" }, offline.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0]) + " " + Convert.ToDouble(r[1])));
+            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Minimum Fill OR All or None entry not allowed", "uploaded successfully!" }, log.Select(l => l.Split('|').Last()));
+            DataTable offline = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORDO_QTY_ORIGINAL, ORDO_ORDER_PRICE, ORDO_MIN_FILL_FLG from EQUITY_ORDERS_OFFLINE order by ORDO_SERIAL_NO");
+            Assert.Equal(new[] { "5 2470 0", "2 2300 0", "2 2300 1" }, offline.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0]) + " " + Convert.ToDouble(r[1]) + " " + r[2]));
             File.Delete(file);
             File.Delete(Path.ChangeExtension(file, "log"));
         }

@@ -1247,7 +1247,7 @@ namespace EvtaNo.BNCSUI
                 }
                 mobjOrder.DayFlg = strDayFlg;
                 mobjOrder.IOCFlg = strIoc;
-                mobjOrder.MFFlg = "0";
+                mobjOrder.MFFlg = strMf;
                 mobjOrder.MKTFlg = strMkt;
                 mobjOrder.StopLossFlg = strStop;
                 mobjOrder.AonFlagUploadOrd = clsBALCommon.gobjclsFunction.ConvertToInt(strAonFlag);

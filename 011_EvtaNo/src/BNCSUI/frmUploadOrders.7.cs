@@ -1345,7 +1345,7 @@ namespace EvtaNo.BNCSUI
                 }
                 mobjOrder.DayFlg = strDayFlag;
                 mobjOrder.IOCFlg = strAONFlag;
-                mobjOrder.MFFlg = "0";
+                mobjOrder.MFFlg = lstrDQflg;
                 mobjOrder.MKTFlg = stfMKTFlag;
                 mobjOrder.StopLossFlg = strSL;
                 mobjOrder.AonFlagUploadOrd = clsBALCommon.gobjclsFunction.ConvertToInt(lstrAONflg);

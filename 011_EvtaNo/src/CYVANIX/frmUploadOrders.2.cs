@@ -903,7 +903,7 @@ namespace EvtaNo.BNCSUI
 				}
 				mobjOrder.DayFlg = strDay;
 				mobjOrder.IOCFlg = strIOC;
-				mobjOrder.MFFlg = "0";
+				mobjOrder.MFFlg = strMF;
 				mobjOrder.MKTFlg = strMKT;
 				mobjOrder.StopLossFlg = strSL;
 				mobjOrder.AonFlagUploadOrd = clsBALCommon.gobjclsFunction.ConvertToInt(strAON);
