@@ -81,8 +81,9 @@ namespace EvtaNo.BNCSUI {
                     }
                 }
                 else { // For OI Blotter
-                    // Get the FO OINo of the Merge Order to update Average Avg Price. Coll_MLPairedOI is
-                    // keyed by child OI number, and the paired leg's entry holds this order's child number.
+                    // Get the FO OINo of the Merge Order to update Average Avg Price
+                    // Coll_MLPairedOI is keyed by child OI number, and the paired leg's entry
+                    // holds this order's child number.
                     foreach (string pairedOI in clsVariables.Coll_MLPairedOI.Values) {
                         if (pairedOI.Split('|')[0] == OINumber.ToString())
                             algoChildOIBNumber = clsBALCommon.gobjclsFunction.ConvertToDouble(pairedOI.Split('|')[3]);
