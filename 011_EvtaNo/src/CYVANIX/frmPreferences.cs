@@ -317,7 +317,7 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
 
-                // Each visible equity and NSE futures rate must fall in the range (0, 100]. For example,
+                // Each visible equity and NSE futures rate must fall in (0, 100]. For example,
                 // 0.05 and 100 pass, while 0 and 100.5 fail.
                 if (grpNSEEquity.Visible && (clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquBuy.Text) > 100 || clsBALCommon.gobjclsFunction.ConvertToDouble(txtBrokForNSEEquBuy.Text) <= 0))
                 {
