@@ -62,8 +62,6 @@ namespace EvtaNo.BNCSUI
         /// window instance.
         /// </summary>
         public static BCastQ mobjBCastQ;
-        //added for BSE Server Login Issue ON 18-01-2018
-        Thread thread;
         /// <summary>
         /// Count of extra holders on the account; see _SecondHolder and _ThirdHolder below.
         /// </summary>
