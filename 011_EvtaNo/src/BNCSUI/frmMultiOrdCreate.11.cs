@@ -50,8 +50,9 @@ namespace EvtaNo.BNCSUI
 					// the orders. Example: 1000 split into 3 orders gives 333 each, and the
 					// percentage shows 33.30. Other instruments round it down to whole lots.
 					long lngOrdQty = (lngNSEQty / lngOrders);
-					if (!string.Equals(txtInstrument.Text, "EQUITY"))
+					if (!string.Equals(txtInstrument.Text, "EQUITY")) {
 						lngOrdQty = lngOrdQty / lngMarketLot * lngMarketLot;
+					}
 					txtPTOrdNSE.Text = Convert.ToString(lngOrdQty);
 					// Multiplying by 100.0 forces floating-point division, which keeps the
 					// fractional percentage.
@@ -96,8 +97,9 @@ namespace EvtaNo.BNCSUI
 					// Truncating division applies here too. Example: 500 split into 4 orders gives
 					// 125 each, which is 25.00 percent.
 					long lngOrdQty = (lngBSEQty / lngOrders);
-					if (!string.Equals(txtInstrument.Text, "EQUITY"))
+					if (!string.Equals(txtInstrument.Text, "EQUITY")) {
 						lngOrdQty = lngOrdQty / lngMarketLot * lngMarketLot;
+					}
 					txtPTOrdBSE.Text = Convert.ToString(lngOrdQty);
 					dblPer = ((lngOrdQty * 100.0) / lngBSEQty);
 					txtPTPerBSE.Text = dblPer.ToString("0.00");

@@ -519,7 +519,9 @@ namespace EvtaNo.BNCSUI
                         // not 333.33.
                         _quotient = _noOfOutStandingQty / _noOfOrder;
                         if (txtInstrument.Text != "EQUITY")
+                        {
                             _quotient = _quotient / _mod * _mod;
+                        }
                         txtOrdQty.Text = _quotient.ToString();
 
                         // (outquantity/noOfOrders)*100/outquantity
