@@ -528,9 +528,19 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void UploadOrdersPutsTheFilesEquityOrdersIntoTheOfflineBook()
         {
+            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Minimum Fill OR All or None entry not allowed", "uploaded successfully!" }, Upload("UploadEQOfflineOrders", new[] {
+                "1,1,1,ACME,EQ,1,0,,,2470,0,5,,,2,C001,t1,C,,0,NSE,1", "1,1,1,ACME,EQ,1,0,,,2300,0,2,,,2,C001,t2,C,,0,NSE,1",
+                "1,1,1,ACME,EQ,1,0,1,,2300,0,2,,,2,C001,t3,C,,0,NSE,1", "1,2,1,ACME,EQ,1,0,1,1,2300,0,2,,,2,C001,t4,C,,0,NSE,1" }));
+            DataTable offline = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORDO_QTY_ORIGINAL, ORDO_ORDER_PRICE, ORDO_MIN_FILL_FLG from EQUITY_ORDERS_OFFLINE order by ORDO_SERIAL_NO");
+            Assert.Equal(new[] { "5 2470 0", "2 2300 0", "2 2300 1" }, offline.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0]) + " " + Convert.ToDouble(r[1]) + " " + r[2]));
+        }
+
+        // Runs one of the upload window's offline uploads on a file of the lines (its message boxes closed) and gives each
+        // line's result from the log it writes beside the file.
+        string[] Upload(string method, string[] lines)
+        {
             string file = Path.Combine(Path.GetTempPath(), "p011u" + Path.GetRandomFileName() + ".txt");
-            File.WriteAllLines(file, new[] { "1,1,1,ACME,EQ,1,0,,,2470,0,5,,,2,C001,t1,C,,0,NSE,1", "1,1,1,ACME,EQ,1,0,,,2300,0,2,,,2,C001,t2,C,,0,NSE,1",
-                "1,1,1,ACME,EQ,1,0,1,,2300,0,2,,,2,C001,t3,C,,0,NSE,1", "1,2,1,ACME,EQ,1,0,1,1,2300,0,2,,,2,C001,t4,C,,0,NSE,1" });
+            File.WriteAllLines(file, lines);
             System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
             close.Tick += (sender, e) =>
             {
@@ -540,20 +550,17 @@ namespace TraderWorkstation.Tests
             try
             {
                 typeof(frmMDI).GetMethod("mnuUploadOrders_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
-                Form form = mdi.gobjfrmUploadOrders;
-                typeof(frmUploadOrders).GetMethod("UploadEQOfflineOrders", Any).Invoke(form, new object[] { file });
-                form.Close();
+                typeof(frmUploadOrders).GetMethod(method, Any).Invoke(mdi.gobjfrmUploadOrders, new object[] { file });
+                mdi.gobjfrmUploadOrders.Close();
             }
             finally
             {
                 close.Dispose();
             }
-            string[] log = File.ReadAllLines(Path.ChangeExtension(file, "log"));
-            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Minimum Fill OR All or None entry not allowed", "uploaded successfully!" }, log.Select(l => l.Split('|').Last()));
-            DataTable offline = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORDO_QTY_ORIGINAL, ORDO_ORDER_PRICE, ORDO_MIN_FILL_FLG from EQUITY_ORDERS_OFFLINE order by ORDO_SERIAL_NO");
-            Assert.Equal(new[] { "5 2470 0", "2 2300 0", "2 2300 1" }, offline.Rows.Cast<DataRow>().Select(r => Convert.ToInt32(r[0]) + " " + Convert.ToDouble(r[1]) + " " + r[2]));
+            string[] log = File.ReadAllLines(Path.ChangeExtension(file, "log")).Select(l => l.Split('|').Last()).ToArray();
             File.Delete(file);
             File.Delete(Path.ChangeExtension(file, "log"));
+            return log;
         }
 
         // Offline Upload of good-till orders: each segment's upload passes the lines whose instruction and days are valid (a
@@ -562,37 +569,12 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void UploadOrdersTakesTheGoodTillOrdersOfEachSegment()
         {
-            Func<string, string[], string[]> upload = (method, lines) =>
-            {
-                string file = Path.Combine(Path.GetTempPath(), "p011g" + Path.GetRandomFileName() + ".txt");
-                File.WriteAllLines(file, lines);
-                System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 50 };
-                close.Tick += (sender, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
-                };
-                close.Start();
-                try
-                {
-                    typeof(frmMDI).GetMethod("mnuUploadOrders_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
-                    typeof(frmUploadOrders).GetMethod(method, Any).Invoke(mdi.gobjfrmUploadOrders, new object[] { file });
-                    mdi.gobjfrmUploadOrders.Close();
-                }
-                finally
-                {
-                    close.Dispose();
-                }
-                string[] log = File.ReadAllLines(Path.ChangeExtension(file, "log")).Select(l => l.Split('|').Last()).ToArray();
-                File.Delete(file);
-                File.Delete(Path.ChangeExtension(file, "log"));
-                return log;
-            };
             // BSE equity: GTC (2) and GT days (3, 5 days; 9 days refused)
-            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Max. GTDays not valid" }, upload("UploadBSEEQOfflineOrders", new[] {
+            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "Max. GTDays not valid" }, Upload("UploadBSEEQOfflineOrders", new[] {
                 "1,1,1,ACME,,2,,,,2300,0,2,,,2,C001,g1,C,,0,BSE,1", "1,1,1,ACME,,3,5,,,2300,0,2,,,2,C001,g2,C,,0,BSE,1", "1,1,1,ACME,,3,9,,,2300,0,2,,,2,C001,g3,C,,0,BSE,1" }));
             // NSE equity: GTC (2, 5 days), all or none (terms 2, special term book) with the disclosed quantity left blank, and
             // an E-MARGIN buy without its date (today's)
-            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "uploaded successfully!" }, upload("UploadNSEEQOfflineOrders", new[] {
+            Assert.Equal(new[] { "uploaded successfully!", "uploaded successfully!", "uploaded successfully!" }, Upload("UploadNSEEQOfflineOrders", new[] {
                 "1,1,1,ACME,EQ,2,5,,,2300,0,2,,,2,C001,g4,C,,0,NSE,1", "1,2,1,ACME,EQ,1,0,2,,2300,0,2,,,2,C001,g5,C,,0,NSE,1", "1,1,1,ACME,EQ,1,0,,,2300,0,2,,,2,C001,g6,E,,0,NSE,1" }));
             // NSE derivatives (the stand-in's master gives the future no issued capital, which refuses every quantity): good till
             // tomorrow (4, day, month name and year) and good till yesterday
@@ -600,9 +582,9 @@ namespace TraderWorkstation.Tests
             clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("p011gcapital", "update SECURITY_EXCH_MAP set SEM_ISSUED_CAPITAL = 100000000 where SEM_SMST_SECURITY_ID = @id", ref capital);
             Func<DateTime, string> gtd = day => "1,O,1,1,0,1,FUTSTK,ACME,28 Jan 2027,-1,XX,4," + day.ToString("dd MMM yyyy", System.Globalization.CultureInfo.InvariantCulture)
                 + ",,,2400,0,500,,,2,C001,g7,M,0";
-            Assert.Equal(new[] { "uploaded successfully!", "GTDate less than System date" }, upload("UploadNSEDRVOfflineOrders", new[] { gtd(DateTime.Today.AddDays(1)), gtd(DateTime.Today.AddDays(-1)) }));
+            Assert.Equal(new[] { "uploaded successfully!", "GTDate less than System date" }, Upload("UploadNSEDRVOfflineOrders", new[] { gtd(DateTime.Today.AddDays(1)), gtd(DateTime.Today.AddDays(-1)) }));
             // and a day order disclosing one lot of two (it was refused unless it disclosed all)
-            Assert.Equal(new[] { "uploaded successfully!" }, upload("UploadNSEDRVOfflineOrders", new[] { "1,O,1,1,0,1,FUTSTK,ACME,28 Jan 2027,-1,XX,1,,,,2400,0,1000,500,,2,C001,g8,M,0" }));
+            Assert.Equal(new[] { "uploaded successfully!" }, Upload("UploadNSEDRVOfflineOrders", new[] { "1,O,1,1,0,1,FUTSTK,ACME,28 Jan 2027,-1,XX,1,,,,2400,0,1000,500,,2,C001,g8,M,0" }));
         }
 
         // The logon's download of the algo strategies (AppConfig's AlgoStrategyMaster into ALGO_STRATEGY_MASTER): the algo
