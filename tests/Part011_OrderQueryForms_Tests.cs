@@ -778,32 +778,10 @@ namespace TraderWorkstation.Tests
 
         // Research Calls lists the calls the logon loads (the stand-in's file, as the logon's download loads it) under the
         // tab they belong to: its tabs are the call types by index (Fundamental first), as the call list's filter takes them.
+        // Filtered on its first tab, then its second tab opened for the first time: that tab's calls are listed (it counted
+        // as loaded, and the filter ran on no calls).
         [Fact]
-        public void ResearchCallsListTheFundamentalCallsUnderTheirTab()
-        {
-            string file = Path.Combine(Path.GetTempPath(), "ResearchCall" + Path.GetRandomFileName());
-            File.Copy(Path.Combine(Repo(), "stubs", "OrderServer", "ftp", "ResearchCall.txt"), file);
-            Assert.True(clsBALCommon.gobjclsLogin.BulkInsert(file, "RESEARCH_CALLS"));
-            File.Delete(file);
-            frmResearchCalls form = new frmResearchCalls(Field<clsSocketLayer>(mdi, "mobjSocketLayer"));
-            try
-            {
-                form.Show();
-                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsFundamentalCalls").ActiveSheet;
-                Pump(() => sheet.NonEmptyRowCount == 2);
-                Assert.Equal("BUY BOLT, BUY ACME", Cell(form, "fpsFundamentalCalls", 0, 7) + " " + Cell(form, "fpsFundamentalCalls", 0, 9) + ", "
-                    + Cell(form, "fpsFundamentalCalls", 1, 7) + " " + Cell(form, "fpsFundamentalCalls", 1, 9));
-            }
-            finally
-            {
-                form.Close();
-            }
-        }
-
-        // Research Calls filtered on its first tab, then its second tab opened for the first time: that tab's calls are
-        // listed (it counted as loaded, and the filter ran on no calls).
-        [Fact]
-        public void ResearchCallsListTheTechnicalCallsWhenTheirTabIsOpenedAfterAFilter()
+        public void ResearchCallsListTheFundamentalCallsUnderTheirTabAndTheTechnicalOnesAfterAFilter()
         {
             string file = Path.Combine(Path.GetTempPath(), "ResearchCall" + Path.GetRandomFileName());
             File.Copy(Path.Combine(Repo(), "stubs", "OrderServer", "ftp", "ResearchCall.txt"), file);
@@ -815,7 +793,10 @@ namespace TraderWorkstation.Tests
             try
             {
                 form.Show();
-                Pump(() => Find<FarPoint.Win.Spread.FpSpread>(form, "fpsFundamentalCalls").ActiveSheet.NonEmptyRowCount == 2);
+                FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsFundamentalCalls").ActiveSheet;
+                Pump(() => sheet.NonEmptyRowCount == 2);
+                Assert.Equal("BUY BOLT, BUY ACME", Cell(form, "fpsFundamentalCalls", 0, 7) + " " + Cell(form, "fpsFundamentalCalls", 0, 9) + ", "
+                    + Cell(form, "fpsFundamentalCalls", 1, 7) + " " + Cell(form, "fpsFundamentalCalls", 1, 9));
                 Find<ComboBox>(form, "cboInstrument").Text = "EQUITY";
                 Click(Find<Button>(form, "btnFilter"));
                 Find<TabControl>(form, "tbResearchCalls").SelectedIndex = 1;
