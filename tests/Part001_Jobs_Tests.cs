@@ -37,7 +37,7 @@ namespace TraderWorkstation.Tests
     }
 
     // The business layer's jobs on a database made from the creation scripts that ship with the
-    // main program (011_EvtaNo/Database).
+    // main program (EvtaNo/Database).
     [Collection("Part001")]
     public class Part001_Jobs_Tests
     {
@@ -52,7 +52,7 @@ namespace TraderWorkstation.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "p001" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
             {
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             }

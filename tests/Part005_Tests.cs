@@ -152,7 +152,7 @@ namespace TraderWorkstation.Tests
         public void ServiceClientSubscribesAndUnsubscribesATokenAtTheBroadcastService()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory, lockFile = Path.Combine(Path.GetTempPath(), "bs" + Path.GetRandomFileName() + ".lock");
-            Process.Start(new ProcessStartInfo("mono-service", "-l:" + lockFile + " -d:" + dir + " " + Path.Combine(dir, "006_com.exe")) { UseShellExecute = false }).WaitForExit();
+            Process.Start(new ProcessStartInfo("mono-service", "-l:" + lockFile + " -d:" + dir + " " + Path.Combine(dir, "com.obdavio.galrivia.BCastFilter.exe")) { UseShellExecute = false }).WaitForExit();
             try
             {
                 Func<Func<bool>, bool> within = cond => { for (int i = 0; i < 50; i++, Thread.Sleep(100)) if (cond()) return true; return false; };

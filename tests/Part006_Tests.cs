@@ -29,7 +29,7 @@ namespace TraderWorkstation.Tests
             {
                 string dir = AppDomain.CurrentDomain.BaseDirectory;
                 Process.Start(new ProcessStartInfo("mono-service",
-                    "-l:" + lockFile + " -d:" + dir + " " + Path.Combine(dir, "006_com.exe")) { UseShellExecute = false }).WaitForExit();
+                    "-l:" + lockFile + " -d:" + dir + " " + Path.Combine(dir, "com.obdavio.galrivia.BCastFilter.exe")) { UseShellExecute = false }).WaitForExit();
                 for (int i = 0; i < 150; i++, Thread.Sleep(100))
                 {
                     if (Pid == 0 && File.Exists(lockFile) && int.TryParse(File.ReadAllText(lockFile).Trim(), out int pid))

@@ -53,7 +53,7 @@ namespace TraderWorkstation.Tests
                 }
 
                 string bin = AppDomain.CurrentDomain.BaseDirectory, lockFile = Path.Combine(dir, "service.lock");
-                Process.Start(new ProcessStartInfo("mono-service", "-l:" + lockFile + " -d:" + bin + " " + Path.Combine(bin, "006_com.exe")) { UseShellExecute = false }).WaitForExit();
+                Process.Start(new ProcessStartInfo("mono-service", "-l:" + lockFile + " -d:" + bin + " " + Path.Combine(bin, "com.obdavio.galrivia.BCastFilter.exe")) { UseShellExecute = false }).WaitForExit();
                 for (int i = 0; i < 150 && !Listening(); i++)
                     Thread.Sleep(100);
                 service = int.Parse(File.ReadAllText(lockFile).Trim());

@@ -195,7 +195,7 @@ namespace TraderWorkstation.Tests
                 Directory.CreateDirectory(dir);
                 try
                 {
-                    foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                    foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
                         File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
                     clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U1.db"), "", Path.Combine(dir, "TWS_DB.sql"));
                     // The stand-in's file, loaded as the logon's download loads it.
@@ -376,7 +376,7 @@ namespace TraderWorkstation.Tests
     
 
         // Show Clock in the preferences with the program started as the start command starts it (README: from the program's
-        // folder, where ClockControl.exe has no execute bit, with 011_EvtaNo/mono on the PATH): the Appearance tab's Display Clock
+        // folder, where ClockControl.exe has no execute bit, with EvtaNo/mono on the PATH): the Appearance tab's Display Clock
         // starts one clock, named ClockControl, and Hide Clock ends it; Apply starts the clock and Ok
         // after it no second one, as both look it up by its name, ClockControl; Access > Exit, OK ends it by that name.
         [Fact]
@@ -399,7 +399,7 @@ namespace TraderWorkstation.Tests
                 Action<Func<bool>> wait = done => { for (int i = 0; i < 300 && !done(); i++, System.Threading.Thread.Sleep(20)) Application.DoEvents(); };
                 Action<Control> click = button => typeof(Control).GetMethod("OnClick", Any).Invoke(button, new object[] { EventArgs.Empty });
                 Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-                Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo(), "011_EvtaNo", "mono") + ":" + path);
+                Environment.SetEnvironmentVariable("PATH", Path.Combine(Repo(), "EvtaNo", "mono") + ":" + path);
                 try
                 {
                     // what the logon leaves: the user's database, the exchange users (whose offsets the clock gets), the theme

@@ -427,7 +427,7 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("ACME|2451.50", Cell(form, "fpTopGainers", 0, 1) + "|" + Cell(form, "fpTopGainers", 0, 5));
                 string dir = Path.Combine(Path.GetTempPath(), "p011g" + Path.GetRandomFileName());
                 Directory.CreateDirectory(dir);
-                foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+                foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
                     File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
                 clsBALCommon.gobjSqlLiteDB = new RaldeVia.FenreNor.clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
                 clsBALCommon.gobjSqlLiteDB.StartTranscations();

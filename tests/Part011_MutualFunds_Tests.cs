@@ -127,7 +127,7 @@ namespace TraderWorkstation.Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "p011m" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
             clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));

@@ -50,7 +50,7 @@ namespace TraderWorkstation.Tests
             clsMain.gobjFrmMdi = mdi;
             string dir = Path.Combine(Path.GetTempPath(), "p011f" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_U1.db"), "", Path.Combine(dir, "TWS_DB.sql"));
             // The user the logon leaves behind.
@@ -1062,7 +1062,7 @@ namespace TraderWorkstation.Tests
             IntPtr window = mdi.Handle;
             clsMain.gobjFrmMdi = mdi;
             clsBALCommon.gobjclsVariable.ActiveForm = mdi;
-            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
             clsBALCommon.gobjSqlLiteDB.StartTranscations();

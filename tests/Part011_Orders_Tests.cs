@@ -49,7 +49,7 @@ namespace TraderWorkstation.Tests
             typeof(clsUICommon).GetMethod("CheckSetDateFormat", Any).Invoke(null, null);
             string dir = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
             // As the logon leaves it: DbUpdate commits each reply's writes and starts the next transaction.

@@ -272,7 +272,7 @@ namespace TraderWorkstation.Tests
             clsBALCommon.gobjclsVariable.ActiveForm = mdi;
             string dir = Path.Combine(Path.GetTempPath(), "p011m" + Path.GetRandomFileName());
             Directory.CreateDirectory(dir);
-            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
             clsBALCommon.gobjSqlLiteDB.StartTranscations();

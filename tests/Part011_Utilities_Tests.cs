@@ -51,7 +51,7 @@ namespace TraderWorkstation.Tests
             IntPtr window = mdi.Handle;
             clsMain.gobjFrmMdi = mdi;
             clsBALCommon.gobjclsVariable.ActiveForm = mdi;
-            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "011_EvtaNo", "Database"), "*.sql"))
+            foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
                 File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
             clsBALCommon.gobjSqlLiteDB = new clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
             string[] clients = File.ReadAllLines(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "ClientMaster.txt"));

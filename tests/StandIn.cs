@@ -42,7 +42,7 @@ namespace TraderWorkstation.Tests
             if (broadcast)
             {
                 mstrBroadcastLock = Path.Combine(Path.GetTempPath(), "bs" + Path.GetRandomFileName() + ".lock");
-                Start("mono-service", "-l:" + mstrBroadcastLock + " -d:" + dir + " " + Path.Combine(dir, "006_com.exe")).WaitForExit();
+                Start("mono-service", "-l:" + mstrBroadcastLock + " -d:" + dir + " " + Path.Combine(dir, "com.obdavio.galrivia.BCastFilter.exe")).WaitForExit();
                 WaitFor(5683);
             }
         }
