@@ -10,13 +10,13 @@ namespace EvtaNo.BNCSUI
 	{
 		private void tvModCanSlice_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
-			string text = string.Empty;
-			string text2 = string.Empty;
+			string nodeKeys = string.Empty;
+			string nodeTag = string.Empty;
 			try
 			{
 				if (e.Node.Tag != null)
 				{
-					text2 = e.Node.Tag.ToString().Trim();
+					nodeTag = e.Node.Tag.ToString().Trim();
 					TreeNode treeNode;
 					// With a multiselected blotter, the first click acts on the parent of the
 					// clicked node, and later clicks act on the node itself. The flag keeps that
@@ -37,10 +37,10 @@ namespace EvtaNo.BNCSUI
 					{
 						treeNode = e.Node;
 					}
-					int num;
-					int num2;
-					int num3;
-					switch (text2)
+					int orderNodeIndex;
+					int clientNodeIndex;
+					int securityNodeIndex;
+					switch (nodeTag)
 					{
 					case "TCSID(OMSID)":
 						// Node "A" is the group node for all TCSID(OMSID) entries. Its child names
@@ -48,37 +48,37 @@ namespace EvtaNo.BNCSUI
 						// children "A_12" and "A_13" give the list "12,13".
 						if (treeNode.Name == "A")
 						{
-							for (num = 0; num < treeNode.Nodes.Count; num++)
+							for (orderNodeIndex = 0; orderNodeIndex < treeNode.Nodes.Count; orderNodeIndex++)
 							{
-								if (text != string.Empty)
+								if (nodeKeys != string.Empty)
 								{
-									text = text + "," + treeNode.Nodes[num].Name.Substring(2, treeNode.Nodes[num].Name.Length - 2);
+									nodeKeys = nodeKeys + "," + treeNode.Nodes[orderNodeIndex].Name.Substring(2, treeNode.Nodes[orderNodeIndex].Name.Length - 2);
 								}
 								else
 								{
-									text = treeNode.Nodes[num].Name.Substring(2, treeNode.Nodes[num].Name.Length - 2);
+									nodeKeys = treeNode.Nodes[orderNodeIndex].Name.Substring(2, treeNode.Nodes[orderNodeIndex].Name.Length - 2);
 								}
 							}
 							this.rdoOI.Checked = true;
 							this.txtSearch.Text = "";
-							this.DisplayRecords(text, string.Empty, string.Empty);
+							this.DisplayRecords(nodeKeys, string.Empty, string.Empty);
 						}
 						else
 						{
-							text = treeNode.Name.Substring(2, treeNode.Name.Length - 2);
+							nodeKeys = treeNode.Name.Substring(2, treeNode.Name.Length - 2);
 							// lsFromCboExch is set when the click comes from the exchange combo,
 							// not the user. In that case the search radio and text are left
 							// unchanged, and the flag is reset to false at the end of the handler.
 							if (!this.lsFromCboExch)
 							{
 								this.rdoOI.Checked = true;
-								this.txtSearch.Text = text;
+								this.txtSearch.Text = nodeKeys;
 							}
 							// The child at this index under the first root node is checked, so the
 							// parent's Nodes collection must match the index order of
 							// tvModCanSlice.Nodes[0].
 							this.tvModCanSlice.Nodes[0].Nodes[treeNode.Index].Checked = true;
-							this.DisplayRecords(text, string.Empty, string.Empty);
+							this.DisplayRecords(nodeKeys, string.Empty, string.Empty);
 						}
 						if (this.gbModify.Visible)
 						{
@@ -155,28 +155,28 @@ namespace EvtaNo.BNCSUI
 							// Client values are wrapped in single quotes, because DisplayRecords
 							// receives them as quoted literals. For example, two clients give
 							// "'C1','C2'". Order ids stay unquoted.
-							for (num2 = 0; num2 < treeNode.Nodes.Count; num2++)
+							for (clientNodeIndex = 0; clientNodeIndex < treeNode.Nodes.Count; clientNodeIndex++)
 							{
-								if (text != string.Empty)
+								if (nodeKeys != string.Empty)
 								{
-									text = text + ",'" + treeNode.Nodes[num2].Name.Substring(2, treeNode.Nodes[num2].Name.Length - 2) + "'";
+									nodeKeys = nodeKeys + ",'" + treeNode.Nodes[clientNodeIndex].Name.Substring(2, treeNode.Nodes[clientNodeIndex].Name.Length - 2) + "'";
 								}
 								else
 								{
-									text = "'" + treeNode.Nodes[num2].Name.Substring(2, treeNode.Nodes[num2].Name.Length - 2) + "'";
+									nodeKeys = "'" + treeNode.Nodes[clientNodeIndex].Name.Substring(2, treeNode.Nodes[clientNodeIndex].Name.Length - 2) + "'";
 								}
 							}
-							this.DisplayRecords(string.Empty, text, string.Empty);
+							this.DisplayRecords(string.Empty, nodeKeys, string.Empty);
 						}
 						else
 						{
-							text = "'" + treeNode.Name.Substring(2, treeNode.Name.Length - 2) + "'";
+							nodeKeys = "'" + treeNode.Name.Substring(2, treeNode.Name.Length - 2) + "'";
 							if (!this.lsFromCboExch)
 							{
 								this.rdoCLI.Checked = true;
 								this.txtSearch.Text = treeNode.Name.Substring(2, treeNode.Name.Length - 2);
 							}
-							this.DisplayRecords(string.Empty, text, string.Empty);
+							this.DisplayRecords(string.Empty, nodeKeys, string.Empty);
 						}
 						if (this.gbModify.Visible)
 						{
@@ -200,23 +200,23 @@ namespace EvtaNo.BNCSUI
 					case "SECURITY":
 						if (treeNode.Name == "C")
 						{
-							for (num3 = 0; num3 < treeNode.Nodes.Count; num3++)
+							for (securityNodeIndex = 0; securityNodeIndex < treeNode.Nodes.Count; securityNodeIndex++)
 							{
-								if (text != string.Empty)
+								if (nodeKeys != string.Empty)
 								{
-									text = text + ",'" + treeNode.Nodes[num3].Name.Substring(2, treeNode.Nodes[num3].Name.Length - 2) + "'";
+									nodeKeys = nodeKeys + ",'" + treeNode.Nodes[securityNodeIndex].Name.Substring(2, treeNode.Nodes[securityNodeIndex].Name.Length - 2) + "'";
 								}
 								else
 								{
-									text = "'" + treeNode.Nodes[num3].Name.Substring(2, treeNode.Nodes[num3].Name.Length - 2) + "'";
+									nodeKeys = "'" + treeNode.Nodes[securityNodeIndex].Name.Substring(2, treeNode.Nodes[securityNodeIndex].Name.Length - 2) + "'";
 								}
 							}
-							this.DisplayRecords(string.Empty, string.Empty, text);
+							this.DisplayRecords(string.Empty, string.Empty, nodeKeys);
 						}
 						else
 						{
-							text = "'" + treeNode.Name.Substring(2, treeNode.Name.Length - 2) + "'";
-							this.DisplayRecords(string.Empty, string.Empty, text);
+							nodeKeys = "'" + treeNode.Name.Substring(2, treeNode.Name.Length - 2) + "'";
+							this.DisplayRecords(string.Empty, string.Empty, nodeKeys);
 						}
 						this.rdoOI.Checked = true;
 						this.txtSearch.Text = "";
@@ -249,7 +249,7 @@ namespace EvtaNo.BNCSUI
 		private void btnModify_Click(object sender, EventArgs e)
 		{
 			DataTable dataTable;
-			double num;
+			double internalRefId;
 			string query = string.Empty;
 			try
 			{
@@ -267,7 +267,7 @@ namespace EvtaNo.BNCSUI
 								if (this.fpsModCanSlice_Sheet1.Cells[this.fpsModCanSlice_Sheet1.ActiveRowIndex, 2].Text != string.Empty)
 								{
 									this.singleRowModify = true;
-									num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpsModCanSlice_Sheet1.Cells[this.fpsModCanSlice_Sheet1.ActiveRowIndex, 2].Text);
+									internalRefId = clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpsModCanSlice_Sheet1.Cells[this.fpsModCanSlice_Sheet1.ActiveRowIndex, 2].Text);
 									// Column 17 holds the slice type. A "VT" slice opens the
 									// volume-trigger panel and returns early, so the quantity and
 									// price group box stays hidden.
@@ -289,7 +289,7 @@ namespace EvtaNo.BNCSUI
 										// reference. The code then reads row 0 without a count
 										// check, so if the table comes back empty, indexing it
 										// throws and the handler below logs the exception.
-										query = " select OS_InternalRefId,OS_EXCHID_BASE_VOL,OS_INC_PERC_QTY,OS_EXCH_ID,OS_ORDER_PRICE,OS_TIME_INTERVAL from ORDER_SLICING where OS_InternalRefId=" + num.ToString() + " and OS_SLICE_TYPE ='VT' and OS_BULK_SLICE='N'";
+										query = " select OS_InternalRefId,OS_EXCHID_BASE_VOL,OS_INC_PERC_QTY,OS_EXCH_ID,OS_ORDER_PRICE,OS_TIME_INTERVAL from ORDER_SLICING where OS_InternalRefId=" + internalRefId.ToString() + " and OS_SLICE_TYPE ='VT' and OS_BULK_SLICE='N'";
 										dataTable = clsBALCommon.gobjclsorderBlotter.GetSliceData(query);
 										this.lblVTOINum.Text = dataTable.Rows[0]["OS_InternalRefId"].ToString();
 										this.lblVTExcchForBaseVal.Text = dataTable.Rows[0]["OS_EXCHID_BASE_VOL"].ToString();
@@ -316,13 +316,13 @@ namespace EvtaNo.BNCSUI
 										this.txtMPrice.Enabled = true;
 										this.txtMQty.Enabled = true;
 										this.txtMQty.Text = this.fpsModCanSlice_Sheet1.Cells[this.fpsModCanSlice_Sheet1.ActiveRowIndex, 12].Text;
-										int num2;
+										int parsedPrice;
 										// The price in column 14 is shown only if it parses as an
 										// int. A decimal price such as "101.5" fails the parse and
 										// leaves the box empty.
-										if (int.TryParse(this.fpsModCanSlice_Sheet1.Cells[this.fpsModCanSlice_Sheet1.ActiveRowIndex, 14].Text.ToString(), out num2))
+										if (int.TryParse(this.fpsModCanSlice_Sheet1.Cells[this.fpsModCanSlice_Sheet1.ActiveRowIndex, 14].Text.ToString(), out parsedPrice))
 										{
-											this.txtMPrice.Text = num2.ToString();
+											this.txtMPrice.Text = parsedPrice.ToString();
 										}
 										else
 										{
@@ -436,11 +436,11 @@ namespace EvtaNo.BNCSUI
 		}
 		private void btnCancel1_Click(object sender, EventArgs e)
 		{
-			long num;
+			long sliceSerialNo;
 			string query;
-			double num2;
-			int num3;
-			int num4;
+			double internalRefId;
+			int rowIndex;
+			int cancelledCount;
 			Dictionary<double, double> dictionary = new Dictionary<double, double>();
 			try
 			{
@@ -449,7 +449,7 @@ namespace EvtaNo.BNCSUI
 				bool flag2 = false;
 				if (this.fpsModCanSlice_Sheet1.NonEmptyRowCount >= 1)
 				{
-					num4 = 0;
+					cancelledCount = 0;
 					if (this.gbModify.Visible)
 					{
 						this.txtMQty.Text = string.Empty;
@@ -462,20 +462,20 @@ namespace EvtaNo.BNCSUI
 						// Rows are removed inside this loop, so the index is stepped back after
 						// each removal to avoid skipping the row that shifts up. NonEmptyRowCount
 						// is re-read on every pass.
-						for (num3 = 0; num3 < this.fpsModCanSlice_Sheet1.NonEmptyRowCount; num3++)
+						for (rowIndex = 0; rowIndex < this.fpsModCanSlice_Sheet1.NonEmptyRowCount; rowIndex++)
 						{
-							if (Convert.ToBoolean(this.fpsModCanSlice_Sheet1.Cells[num3, 0].Value))
+							if (Convert.ToBoolean(this.fpsModCanSlice_Sheet1.Cells[rowIndex, 0].Value))
 							{
-								if (this.fpsModCanSlice_Sheet1.Cells[num3, 2].Text != string.Empty)
+								if (this.fpsModCanSlice_Sheet1.Cells[rowIndex, 2].Text != string.Empty)
 								{
-									num = clsBALCommon.gobjclsFunction.ConvertToLong(this.fpsModCanSlice_Sheet1.Cells[num3, 1].Text);
-									num2 = clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpsModCanSlice_Sheet1.Cells[num3, 2].Text);
+									sliceSerialNo = clsBALCommon.gobjclsFunction.ConvertToLong(this.fpsModCanSlice_Sheet1.Cells[rowIndex, 1].Text);
+									internalRefId = clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpsModCanSlice_Sheet1.Cells[rowIndex, 2].Text);
 									// This branch runs only while the send form is visible, so
 									// CheckForCancellation always returns false here and the
 									// row-delete path is not reached.
 									if (clsMain.gobjFrmMdi.gobjfrmMultiOrdSend != null && clsMain.gobjFrmMdi.gobjfrmMultiOrdSend.Visible)
 									{
-										if (this.CheckForCancellation(num2, num))
+										if (this.CheckForCancellation(internalRefId, sliceSerialNo))
 										{
 											if (clsBALCommon.gobjclsFunction.MessageBoxShowReturn("Cancellation of a VT order will result in cancellation of all VT sliced orders of the OI.  Do you want to Proceed? ", MessageBoxIcon.Asterisk) == 2)
 											{
@@ -484,12 +484,12 @@ namespace EvtaNo.BNCSUI
 											// Column 1 holds the slice serial number, and column 2
 											// holds the internal reference used for the blotter
 											// update.
-											query = "DELETE  from ORDER_SLICING  where OS_SERIAL_NO = " + num.ToString() + " ";
+											query = "DELETE  from ORDER_SLICING  where OS_SERIAL_NO = " + sliceSerialNo.ToString() + " ";
 											clsBALCommon.gobjclsorderBlotter.GetSliceData(query);
-											this.fpsModCanSlice_Sheet1.Rows[num3].Remove();
-											num3--;
+											this.fpsModCanSlice_Sheet1.Rows[rowIndex].Remove();
+											rowIndex--;
 											this.miNoofOrdSel--;
-											num4++;
+											cancelledCount++;
 										}
 										else
 										{
@@ -499,7 +499,7 @@ namespace EvtaNo.BNCSUI
 									}
 									else
 									{
-										if (this.fpsModCanSlice_Sheet1.Cells[num3, 17].Text == "VT")
+										if (this.fpsModCanSlice_Sheet1.Cells[rowIndex, 17].Text == "VT")
 										{
 											// Answering 2 (decline) stops the loop, but the slices
 											// already collected are still cancelled by
@@ -512,22 +512,22 @@ namespace EvtaNo.BNCSUI
 										}
 										if (exchSlicedRef == string.Empty)
 										{
-											exchSlicedRef = num.ToString();
+											exchSlicedRef = sliceSerialNo.ToString();
 										}
 										else
 										{
-											exchSlicedRef = exchSlicedRef + "," + num.ToString();
+											exchSlicedRef = exchSlicedRef + "," + sliceSerialNo.ToString();
 										}
 										// A zero reference, which is also the result for an
 										// unparsable cell, is skipped. The dictionary keeps each
 										// reference once, so the blotter is updated once per
 										// order.
-										if (num2 != 0.0 && !dictionary.ContainsKey(num2))
+										if (internalRefId != 0.0 && !dictionary.ContainsKey(internalRefId))
 										{
-											dictionary.Add(num2, num2);
+											dictionary.Add(internalRefId, internalRefId);
 										}
 										this.miNoofOrdSel--;
-										num4++;
+										cancelledCount++;
 									}
 								}
 								else
@@ -549,7 +549,7 @@ namespace EvtaNo.BNCSUI
 							}
 						}
 						this.UpdateSpread(exchSlicedRef, dictionary);
-						if (num4 == 0 && !flag2)
+						if (cancelledCount == 0 && !flag2)
 						{
 							clsBALCommon.gobjclsFunction.MessageBoxShow("Select an order to cancel", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 						}
@@ -610,7 +610,7 @@ namespace EvtaNo.BNCSUI
 		{
 			string query;
 			DataTable dataTable;
-			int num;
+			int rowIndex;
 			Dictionary<double, double> dictionary = new Dictionary<double, double>();
 			try
 			{
@@ -633,35 +633,35 @@ namespace EvtaNo.BNCSUI
 							}
 							else
 							{
-								string text = string.Empty;
+								string serialNoList = string.Empty;
 								// Every displayed row is included, whether or not it is checked.
 								// Serial numbers are joined into an IN list, for example "5,6,9".
-								for (num = 0; num < this.fpsModCanSlice_Sheet1.NonEmptyRowCount; num++)
+								for (rowIndex = 0; rowIndex < this.fpsModCanSlice_Sheet1.NonEmptyRowCount; rowIndex++)
 								{
-									string serialNo = clsBALCommon.gobjclsFunction.ConvertToLong(this.fpsModCanSlice_Sheet1.Cells[num, 1].Text).ToString();
-									if (text == string.Empty)
+									string serialNo = clsBALCommon.gobjclsFunction.ConvertToLong(this.fpsModCanSlice_Sheet1.Cells[rowIndex, 1].Text).ToString();
+									if (serialNoList == string.Empty)
 									{
-										text = serialNo;
+										serialNoList = serialNo;
 									}
 									else
 									{
-										text = text + "," + serialNo;
+										serialNoList = serialNoList + "," + serialNo;
 									}
-									double num2 = clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpsModCanSlice_Sheet1.Cells[num, 2].Text.ToString());
-									if (num2 != 0.0 && !dictionary.ContainsKey(num2))
+									double internalRefId = clsBALCommon.gobjclsFunction.ConvertToDouble(this.fpsModCanSlice_Sheet1.Cells[rowIndex, 2].Text.ToString());
+									if (internalRefId != 0.0 && !dictionary.ContainsKey(internalRefId))
 									{
-										dictionary.Add(num2, num2);
+										dictionary.Add(internalRefId, internalRefId);
 									}
 								}
-								query = "delete  from ORDER_SLICING where OS_SERIAL_NO in (" + text + ")";
+								query = "delete  from ORDER_SLICING where OS_SERIAL_NO in (" + serialNoList + ")";
 								clsBALCommon.gobjclsorderBlotter.GetSliceData(query);
 								// Each distinct internal reference updates its blotter status
 								// once, and only after the delete has run.
 								if (dictionary.Count > 0)
 								{
-									foreach (double num3 in dictionary.Keys)
+									foreach (double slicedRefId in dictionary.Keys)
 									{
-										clsMain.gobjFrmMdi.gobjfrmBlotter.UpdateBlotterStatusAfterSlicing(num3.ToString());
+										clsMain.gobjFrmMdi.gobjfrmBlotter.UpdateBlotterStatusAfterSlicing(slicedRefId.ToString());
 									}
 								}
 								this.ShowTreeView();
