@@ -42,16 +42,16 @@ namespace EvtaNo.BNCSUI
 					structure = StructureFactory<InteractiveStructure.INT_MKT_WATCH_UPD_RESP>.GetStructure(data);
 					structure.twiddle();
 					clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.enmLogFORSendTran, "OnBCastDataArrival", " Security Id : " + structure.SecurityId.ToString() + " HighPrice : " + structure.HighPrice.ToString() + " LowPrice : " + structure.LowPrice.ToString() + " ");
-					string text = string.Empty;
-					string text2 = string.Empty;
-					string text3 = structure.exchid.Trim();
-					string text4 = structure.IntRespHeader.Segment.ToString().Trim();
-					string text5 = structure.SecurityId.Trim();
-					string text6 = string.Empty;
+					string strRowExchId = string.Empty;
+					string strRowSecurityId = string.Empty;
+					string strExchId = structure.exchid.Trim();
+					string strSegment = structure.IntRespHeader.Segment.ToString().Trim();
+					string strSecurityId = structure.SecurityId.Trim();
+					string strRowMasterSecurityId = string.Empty;
 					// The key joins exchange, segment and security id with no separator. For
 					// example, exchange "X", segment "E" and security "123" give "XE123".
-					string key = text3 + text4 + text5;
-					DataRow[] array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text5 + "' AND SEM_EXM_EXCH_ID = '" + text3 + "'");
+					string key = strExchId + strSegment + strSecurityId;
+					DataRow[] array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strExchId + "'");
 					if (array2.Length != 0)
 					{
 						array2[0]["INSTRUMENT_NAME"].ToString();
@@ -69,13 +69,13 @@ namespace EvtaNo.BNCSUI
 					}
 					// Only segments E, D and F store a price. For any other segment the key was
 					// just removed and is left with no entry.
-					if ("E".Equals(text4) || "D".Equals(text4))
+					if ("E".Equals(strSegment) || "D".Equals(strSegment))
 					{
 						// Math.Round without a MidpointRounding rounds half to even, so 0.125
 						// becomes 0.12. ToString uses the current culture's decimal separator.
 						clsMain.gobjFrmMdi.dictLtpValues.Add(key, Math.Round(structure.LastTrdPrice, 2).ToString());
 					}
-					else if ("F".Equals(text4))
+					else if ("F".Equals(strSegment))
 					{
 						// Segment F keeps four places, so 101.23456 is stored as 101.2346, while E
 						// or D would store 101.23.
@@ -91,21 +91,21 @@ namespace EvtaNo.BNCSUI
 						{
 							for (int i = 0; i < dataTable.Rows.Count; i++)
 							{
-								text = dataTable.Rows[i]["ORD_EXCH_ID"].ToString();
-								text2 = dataTable.Rows[i]["ORD_SEM_SMST_SECURITY_ID"].ToString();
-								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text2 + "' AND SEM_EXM_EXCH_ID = '" + text + "'");
+								strRowExchId = dataTable.Rows[i]["ORD_EXCH_ID"].ToString();
+								strRowSecurityId = dataTable.Rows[i]["ORD_SEM_SMST_SECURITY_ID"].ToString();
+								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strRowSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strRowExchId + "'");
 								if (array2.Length != 0)
 								{
-									text6 = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
+									strRowMasterSecurityId = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
 								}
 								else
 								{
-									text6 = "0";
+									strRowMasterSecurityId = "0";
 								}
 								// Each order row is resolved through the SEM master by its own
 								// exchange and security id. A row with no master entry is given
 								// "0" so that it matches no real security id.
-								if (text5 == text6 && text3 == text.Trim())
+								if (strSecurityId == strRowMasterSecurityId && strExchId == strRowExchId.Trim())
 								{
 									// The cell shows the rounded string stored above, not the raw
 									// price.
@@ -117,18 +117,18 @@ namespace EvtaNo.BNCSUI
 						{
 							for (int j = 0; j < dataTable2.Rows.Count; j++)
 							{
-								text = dataTable2.Rows[j]["ORD_EXCH_ID"].ToString();
-								text2 = dataTable2.Rows[j]["ORD_SEM_SMST_SECURITY_ID"].ToString();
-								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text2 + "' AND SEM_EXM_EXCH_ID = '" + text + "'");
+								strRowExchId = dataTable2.Rows[j]["ORD_EXCH_ID"].ToString();
+								strRowSecurityId = dataTable2.Rows[j]["ORD_SEM_SMST_SECURITY_ID"].ToString();
+								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strRowSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strRowExchId + "'");
 								if (array2.Length != 0)
 								{
-									text6 = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
+									strRowMasterSecurityId = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
 								}
 								else
 								{
-									text6 = "0";
+									strRowMasterSecurityId = "0";
 								}
-								if (text5 == text6 && text3 == text.Trim())
+								if (strSecurityId == strRowMasterSecurityId && strExchId == strRowExchId.Trim())
 								{
 									fpSell_Sheet1.Cells[j, fpSell_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -145,18 +145,18 @@ namespace EvtaNo.BNCSUI
 						{
 							for (int k = 0; k < mobjQuery.DtBuyPendOrd.Rows.Count; k++)
 							{
-								text = mobjQuery.DtBuyPendOrd.Rows[k]["ORD_EXCH_ID"].ToString();
-								text2 = mobjQuery.DtBuyPendOrd.Rows[k]["ORD_SEM_SMST_SECURITY_ID"].ToString();
-								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text2 + "' AND SEM_EXM_EXCH_ID = '" + text + "'");
+								strRowExchId = mobjQuery.DtBuyPendOrd.Rows[k]["ORD_EXCH_ID"].ToString();
+								strRowSecurityId = mobjQuery.DtBuyPendOrd.Rows[k]["ORD_SEM_SMST_SECURITY_ID"].ToString();
+								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strRowSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strRowExchId + "'");
 								if (array2.Length != 0)
 								{
-									text6 = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
+									strRowMasterSecurityId = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
 								}
 								else
 								{
-									text6 = "0";
+									strRowMasterSecurityId = "0";
 								}
-								if (text5 == text6 && text3 == text.Trim())
+								if (strSecurityId == strRowMasterSecurityId && strExchId == strRowExchId.Trim())
 								{
 									fpBuy_Sheet1.Cells[k, fpBuy_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -166,18 +166,18 @@ namespace EvtaNo.BNCSUI
 						{
 							for (int l = 0; l < mobjQuery.DtSellPendOrd.Rows.Count; l++)
 							{
-								text = mobjQuery.DtSellPendOrd.Rows[l]["ORD_EXCH_ID"].ToString();
-								text2 = mobjQuery.DtSellPendOrd.Rows[l]["ORD_SEM_SMST_SECURITY_ID"].ToString();
-								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text2 + "' AND SEM_EXM_EXCH_ID = '" + text + "'");
+								strRowExchId = mobjQuery.DtSellPendOrd.Rows[l]["ORD_EXCH_ID"].ToString();
+								strRowSecurityId = mobjQuery.DtSellPendOrd.Rows[l]["ORD_SEM_SMST_SECURITY_ID"].ToString();
+								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strRowSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strRowExchId + "'");
 								if (array2.Length != 0)
 								{
-									text6 = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
+									strRowMasterSecurityId = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
 								}
 								else
 								{
-									text6 = "0";
+									strRowMasterSecurityId = "0";
 								}
-								if (text5 == text6 && text3 == text.Trim())
+								if (strSecurityId == strRowMasterSecurityId && strExchId == strRowExchId.Trim())
 								{
 									fpSell_Sheet1.Cells[l, fpSell_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -216,14 +216,14 @@ namespace EvtaNo.BNCSUI
 					structure = StructureFactory<InteractiveStructure.INT_MKT_WATCH_UPD_RESP_NEW>.GetStructure(data);
 					structure.twiddle();
 					clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.enmLogFORSendTran, "OnBCastDataArrival", " Security Id : " + structure.SecurityId.ToString() + " HighPrice : " + structure.HighPrice.ToString() + " LowPrice : " + structure.LowPrice.ToString() + " ");
-					string text = string.Empty;
-					string text2 = string.Empty;
-					string text3 = structure.exchid.Trim();
-					string text4 = structure.IntRespHeader.Segment.ToString().Trim();
-					string text5 = structure.SecurityId.Trim();
-					string text6 = string.Empty;
-					string key = text3 + text4 + text5;
-					DataRow[] array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text5 + "' AND SEM_EXM_EXCH_ID = '" + text3 + "'");
+					string strRowExchId = string.Empty;
+					string strRowSecurityId = string.Empty;
+					string strExchId = structure.exchid.Trim();
+					string strSegment = structure.IntRespHeader.Segment.ToString().Trim();
+					string strSecurityId = structure.SecurityId.Trim();
+					string strRowMasterSecurityId = string.Empty;
+					string key = strExchId + strSegment + strSecurityId;
+					DataRow[] array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strExchId + "'");
 					if (array2.Length != 0)
 					{
 						array2[0]["INSTRUMENT_NAME"].ToString();
@@ -236,11 +236,11 @@ namespace EvtaNo.BNCSUI
 					{
 						clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.enmLogFORSendTran, "frmPendingOrders:mobjSocketLayer_TC_INT_EQU_MKT_WATCH_RESP_Received_NEW", "Key string not found " + key);
 					}
-					if ("E".Equals(text4) || "D".Equals(text4))
+					if ("E".Equals(strSegment) || "D".Equals(strSegment))
 					{
 						clsMain.gobjFrmMdi.dictLtpValues.Add(key, Math.Round(structure.LastTrdPrice, 2).ToString());
 					}
-					else if ("F".Equals(text4))
+					else if ("F".Equals(strSegment))
 					{
 						clsMain.gobjFrmMdi.dictLtpValues.Add(key, Math.Round(structure.LastTrdPrice, 4).ToString());
 					}
@@ -252,18 +252,18 @@ namespace EvtaNo.BNCSUI
 						{
 							for (int i = 0; i < dataTable.Rows.Count; i++)
 							{
-								text = dataTable.Rows[i]["ORD_EXCH_ID"].ToString();
-								text2 = dataTable.Rows[i]["ORD_SEM_SMST_SECURITY_ID"].ToString();
-								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text2 + "' AND SEM_EXM_EXCH_ID = '" + text + "'");
+								strRowExchId = dataTable.Rows[i]["ORD_EXCH_ID"].ToString();
+								strRowSecurityId = dataTable.Rows[i]["ORD_SEM_SMST_SECURITY_ID"].ToString();
+								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strRowSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strRowExchId + "'");
 								if (array2.Length != 0)
 								{
-									text6 = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
+									strRowMasterSecurityId = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
 								}
 								else
 								{
-									text6 = "0";
+									strRowMasterSecurityId = "0";
 								}
-								if (text5 == text6 && text3 == text.Trim())
+								if (strSecurityId == strRowMasterSecurityId && strExchId == strRowExchId.Trim())
 								{
 									fpBuy_Sheet1.Cells[i, fpBuy_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -273,18 +273,18 @@ namespace EvtaNo.BNCSUI
 						{
 							for (int j = 0; j < dataTable2.Rows.Count; j++)
 							{
-								text = dataTable2.Rows[j]["ORD_EXCH_ID"].ToString();
-								text2 = dataTable2.Rows[j]["ORD_SEM_SMST_SECURITY_ID"].ToString();
-								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text2 + "' AND SEM_EXM_EXCH_ID = '" + text + "'");
+								strRowExchId = dataTable2.Rows[j]["ORD_EXCH_ID"].ToString();
+								strRowSecurityId = dataTable2.Rows[j]["ORD_SEM_SMST_SECURITY_ID"].ToString();
+								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strRowSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strRowExchId + "'");
 								if (array2.Length != 0)
 								{
-									text6 = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
+									strRowMasterSecurityId = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
 								}
 								else
 								{
-									text6 = "0";
+									strRowMasterSecurityId = "0";
 								}
-								if (text5 == text6 && text3 == text.Trim())
+								if (strSecurityId == strRowMasterSecurityId && strExchId == strRowExchId.Trim())
 								{
 									fpSell_Sheet1.Cells[j, fpSell_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -299,18 +299,18 @@ namespace EvtaNo.BNCSUI
 						{
 							for (int k = 0; k < mobjQuery.DtBuyPendOrd.Rows.Count; k++)
 							{
-								text = mobjQuery.DtBuyPendOrd.Rows[k]["ORD_EXCH_ID"].ToString();
-								text2 = mobjQuery.DtBuyPendOrd.Rows[k]["ORD_SEM_SMST_SECURITY_ID"].ToString();
-								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text2 + "' AND SEM_EXM_EXCH_ID = '" + text + "'");
+								strRowExchId = mobjQuery.DtBuyPendOrd.Rows[k]["ORD_EXCH_ID"].ToString();
+								strRowSecurityId = mobjQuery.DtBuyPendOrd.Rows[k]["ORD_SEM_SMST_SECURITY_ID"].ToString();
+								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strRowSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strRowExchId + "'");
 								if (array2.Length != 0)
 								{
-									text6 = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
+									strRowMasterSecurityId = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
 								}
 								else
 								{
-									text6 = "0";
+									strRowMasterSecurityId = "0";
 								}
-								if (text5 == text6 && text3 == text.Trim())
+								if (strSecurityId == strRowMasterSecurityId && strExchId == strRowExchId.Trim())
 								{
 									fpBuy_Sheet1.Cells[k, fpBuy_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
@@ -320,18 +320,18 @@ namespace EvtaNo.BNCSUI
 						{
 							for (int l = 0; l < mobjQuery.DtSellPendOrd.Rows.Count; l++)
 							{
-								text = mobjQuery.DtSellPendOrd.Rows[l]["ORD_EXCH_ID"].ToString();
-								text2 = mobjQuery.DtSellPendOrd.Rows[l]["ORD_SEM_SMST_SECURITY_ID"].ToString();
-								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + text2 + "' AND SEM_EXM_EXCH_ID = '" + text + "'");
+								strRowExchId = mobjQuery.DtSellPendOrd.Rows[l]["ORD_EXCH_ID"].ToString();
+								strRowSecurityId = mobjQuery.DtSellPendOrd.Rows[l]["ORD_SEM_SMST_SECURITY_ID"].ToString();
+								array2 = clsVariables.gdtSEMMaster.Select("SEM_SMST_SECURITY_ID = '" + strRowSecurityId + "' AND SEM_EXM_EXCH_ID = '" + strRowExchId + "'");
 								if (array2.Length != 0)
 								{
-									text6 = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
+									strRowMasterSecurityId = array2[0]["SEM_SMST_SECURITY_ID"].ToString();
 								}
 								else
 								{
-									text6 = "0";
+									strRowMasterSecurityId = "0";
 								}
-								if (text5 == text6 && text3 == text.Trim())
+								if (strSecurityId == strRowMasterSecurityId && strExchId == strRowExchId.Trim())
 								{
 									fpSell_Sheet1.Cells[l, fpSell_Sheet1.Columns["LTP"].Index].Text = clsMain.gobjFrmMdi.dictLtpValues[key].ToString();
 								}
