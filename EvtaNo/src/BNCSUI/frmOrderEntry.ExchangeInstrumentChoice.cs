@@ -353,16 +353,16 @@ namespace EvtaNo.BNCSUI
                     cboOrdType.Items.Clear();
                     // The market status lookup takes a market string, so the book is converted
                     // first.
-                    string str1 = clsBALCommon.gobjclsFunction.ConvertBookStrToMktStr(cboBook.Text);
-                    lblSession.Text = clsBALCommon.gobjclsFunction.GetMktStatus(cboExchange.Text, clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text], str1);
+                    string strMarket = clsBALCommon.gobjclsFunction.ConvertBookStrToMktStr(cboBook.Text);
+                    lblSession.Text = clsBALCommon.gobjclsFunction.GetMktStatus(cboExchange.Text, clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text], strMarket);
 
                     //For SOR the market status is open only when both exchanges are open
                     if (((clsVariables.gstrOrganisation == "HSL") || (clsVariables.gstrOrganisation == "SBI")))
                     {
                         if ((cboExchange.Text == "SOR"))
                         {
-                            string strNSEStatus = clsBALCommon.gobjclsFunction.GetMktStatus("NSE", clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text], str1);
-                            string strBSEStatus = clsBALCommon.gobjclsFunction.GetMktStatus("BSE", clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text], str1);
+                            string strNSEStatus = clsBALCommon.gobjclsFunction.GetMktStatus("NSE", clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text], strMarket);
+                            string strBSEStatus = clsBALCommon.gobjclsFunction.GetMktStatus("BSE", clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text], strMarket);
                             // Both statuses are already computed here, so the non-short-circuit &
                             // only compares them.
                             if (strNSEStatus == "Open" & strBSEStatus == "Open")
