@@ -74,30 +74,30 @@ namespace EvtaNo.BNCSUI
                         // not applied.
                         if (table.Rows.Count > 0)
                         {
-                            string str2 = table.Rows[0]["CM_CLIENT_TYPE"].ToString();
-                            string str4 = table.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString();
+                            string strClientType = table.Rows[0]["CM_CLIENT_TYPE"].ToString();
+                            string strPrivFlags = table.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString();
                             flag = true;
                             // Clients of type NR are refused for the EQUITY instrument whatever
                             // product is chosen.
-                            if ((str2 == "NR") && (this.cboInst.Text.Trim() == "EQUITY"))
+                            if ((strClientType == "NR") && (this.cboInst.Text.Trim() == "EQUITY"))
                             {
                                 this.lblErrormsg.Text = "Open Positions Not Available for NRI Clients on EQUITY Segment";
                                 this.btnView.Enabled = true;
                                 return;
                             }
-                            else if ((this.cboProduct.Text.Trim() == "MARGIN") && str4.Substring(0, 1) != "Y")
+                            else if ((this.cboProduct.Text.Trim() == "MARGIN") && strPrivFlags.Substring(0, 1) != "Y")
                             {
                                 this.lblErrormsg.Text = "Client Does Not Have Privilege onMARGIN Product";
                                 this.btnView.Enabled = true;
                                 return;
                             }
-                            else if ((this.cboProduct.Text.Trim() == "INTRADAY") && str4.Substring(2, 1) != "Y")
+                            else if ((this.cboProduct.Text.Trim() == "INTRADAY") && strPrivFlags.Substring(2, 1) != "Y")
                             {
                                 this.lblErrormsg.Text = "Client Does Not Have Privilege onINTRADAY Product";
                                 this.btnView.Enabled = true;
                                 return;
                             }
-                            else if ((this.cboProduct.Text.Trim() == "E-MARGIN") && str4.Substring(6, 1) != "Y")
+                            else if ((this.cboProduct.Text.Trim() == "E-MARGIN") && strPrivFlags.Substring(6, 1) != "Y")
                             {
                                 this.lblErrormsg.Text = "Client Does Not Have Privilege onE-MARGIN Product";
                                 this.btnView.Enabled = true;
@@ -110,26 +110,26 @@ namespace EvtaNo.BNCSUI
                             table = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(str);
                             if (table.Rows.Count > 0)
                             {
-                                string text1 = table.Rows[0]["cm_controller_id"].ToString();
-                                string text2 = table.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString();
+                                string strDealerId = table.Rows[0]["cm_controller_id"].ToString();
+                                string strRemotePrivFlags = table.Rows[0]["MARGIN_CC_PRIV_FLAG"].ToString();
                                 // The dealer the remote client belongs to is shown before the
                                 // privilege checks, so the user sees it even when a check then
                                 // fails.
-                                MessageBox.Show("This Remote Client " + this.txtClientId.Text.Trim() + " is under Dealer " + text1 + ".");
+                                MessageBox.Show("This Remote Client " + this.txtClientId.Text.Trim() + " is under Dealer " + strDealerId + ".");
                                 flag = true;
-                                if ((this.cboProduct.Text.Trim() == "MARGIN") && text2.Substring(0, 1) != "Y")
+                                if ((this.cboProduct.Text.Trim() == "MARGIN") && strRemotePrivFlags.Substring(0, 1) != "Y")
                                 {
                                     this.lblErrormsg.Text = "Client Does Not Have Privilege onMARGIN Product";
                                     this.btnView.Enabled = true;
                                     return;
                                 }
-                                else if ((this.cboProduct.Text.Trim() == "INTRADAY") && text2.Substring(2, 1) != "Y")
+                                else if ((this.cboProduct.Text.Trim() == "INTRADAY") && strRemotePrivFlags.Substring(2, 1) != "Y")
                                 {
                                     this.lblErrormsg.Text = "Client Does Not Have Privilege onINTRADAY Product";
                                     this.btnView.Enabled = true;
                                     return;
                                 }
-                                else if ((this.cboProduct.Text.Trim() == "E-MARGIN") && text2.Substring(6, 1) != "Y")
+                                else if ((this.cboProduct.Text.Trim() == "E-MARGIN") && strRemotePrivFlags.Substring(6, 1) != "Y")
                                 {
                                     this.lblErrormsg.Text = "Client Does Not Have Privilege onE-MARGIN Product";
                                     this.btnView.Enabled = true;
@@ -339,17 +339,17 @@ namespace EvtaNo.BNCSUI
             {
                 this.queryCount++;
                 string str = string.Empty;
-                string str2 = string.Empty;
+                string strExpiryDate = string.Empty;
                 str = this.txtSecurityId.Text.Trim();
                 if (str == "")
                 {
                     str = "%";
                 }
-                string str3 = string.Empty;
-                str3 = this.cboInst.Text.Trim();
-                if (str3 == "ALL")
+                string strInstrument = string.Empty;
+                strInstrument = this.cboInst.Text.Trim();
+                if (strInstrument == "ALL")
                 {
-                    str3 = "%";
+                    strInstrument = "%";
                 }
                 if (lsExch == "ALL")
                 {
@@ -366,16 +366,16 @@ namespace EvtaNo.BNCSUI
                 {
                     if (this.dtpExpiryDate.Text.Trim() != string.Empty)
                     {
-                        str2 = this.dtpExpiryDate.Value.ToString("dd MMM yyyy").ToUpper();
+                        strExpiryDate = this.dtpExpiryDate.Value.ToString("dd MMM yyyy").ToUpper();
                     }
-                    if (str2 == "")
+                    if (strExpiryDate == "")
                     {
-                        str2 = "%";
+                        strExpiryDate = "%";
                     }
                 }
                 else if (this.cboInst.Text == "ALL")
                 {
-                    str2 = "%";
+                    strExpiryDate = "%";
                 }
                 // -0.01 stands for any strike. Futures and ALL always use it, and options use it
                 // when the strike text converts to 0.
@@ -395,33 +395,33 @@ namespace EvtaNo.BNCSUI
                 {
                     lcnConvertToDouble = -0.01;
                 }
-                string str4 = this.cboOptType.Text.Trim();
+                string strOptionType = this.cboOptType.Text.Trim();
                 // Futures send "XX" as the option type, and options with no choice made, or ALL,
                 // send the wildcard.
                 if (clsBALCommon.gobjclsVariable.coll_FUTURES[this.cboInst.Text.Trim()])
                 {
-                    str4 = "XX";
+                    strOptionType = "XX";
                 }
                 else if (clsBALCommon.gobjclsVariable.coll_OPTIONS[this.cboInst.Text.Trim()])
                 {
-                    if ((str4 == "") || (str4 == "ALL"))
+                    if ((strOptionType == "") || (strOptionType == "ALL"))
                     {
-                        str4 = "%";
+                        strOptionType = "%";
                     }
                 }
                 else if (this.cboInst.Text == "ALL")
                 {
-                    str4 = "%";
+                    strOptionType = "%";
                 }
                 string input = this.cboProduct.Text.Trim();
                 if (((input != string.Empty) && (input != null)) && (input != "ALL"))
                 {
-                    string str6;
+                    string strProductCode;
                     // The product name is mapped to its one-character code. If the name is not in
-                    // ProductValues, TryGetValue leaves str6 null and the PadRight below throws,
+                    // ProductValues, TryGetValue leaves strProductCode null and the PadRight below throws,
                     // so no request is sent.
-                    clsConstantsEnums.ProductValues.TryGetValue(input, out str6);
-                    input = str6;
+                    clsConstantsEnums.ProductValues.TryGetValue(input, out strProductCode);
+                    input = strProductCode;
                 }
                 if (input == "ALL")
                 {
@@ -487,11 +487,11 @@ namespace EvtaNo.BNCSUI
                 // exchange 6, instrument 6, symbol 12, expiry 11, option type 2, client 12 and
                 // product 1. Longer text is not cut here.
                 int_req.exchange = lsExch.PadRight(6).ToCharArray();
-                int_req.Instrument = str3.PadRight(6).ToCharArray();
+                int_req.Instrument = strInstrument.PadRight(6).ToCharArray();
                 int_req.Symbol = str.PadRight(12).ToCharArray();
-                int_req.ExpiryDate = str2.PadRight(11).ToCharArray();
+                int_req.ExpiryDate = strExpiryDate.PadRight(11).ToCharArray();
                 int_req.strikeprice = lcnConvertToDouble;
-                int_req.OptionType = str4.PadRight(2).ToCharArray();
+                int_req.OptionType = strOptionType.PadRight(2).ToCharArray();
                 int_req.ClientId = this.txtClientId.Text.Trim().PadRight(12).ToCharArray();
                 int_req.ProductID = input.PadRight(1).ToCharArray();
                 int_req.OrderType = this.cboCheck.Text.Trim().PadRight(1).ToCharArray();
