@@ -155,8 +155,8 @@ namespace RaldeVia.DrataVex.MarketWatch
                 // precision. With "1234.5678" the normal part is "1234." and the bold part is
                 // "5678". With "12.50" the parts are "1" and "2.50".
                 int cn_iPrecisionLegth = 4;
-                string num1 = string.Empty;
-                string num2 = string.Empty;
+                string strNormalPart = string.Empty;
+                string strBoldPart = string.Empty;
                 // Values without a decimal point are returned as plain text, not rich text, so the
                 // cell shows them unstyled.
                 if (value.IndexOf('.') == -1)
@@ -168,13 +168,13 @@ namespace RaldeVia.DrataVex.MarketWatch
                 // A value with a point but fewer than 4 characters, such as "1.5", gives a
                 // negative length here. That throws, the error is logged, and an empty string is
                 // returned.
-                num1 = value.Substring(0, value.Length - cn_iPrecisionLegth);
-                num2 = value.Substring(value.Length - cn_iPrecisionLegth);
+                strNormalPart = value.Substring(0, value.Length - cn_iPrecisionLegth);
+                strBoldPart = value.Substring(value.Length - cn_iPrecisionLegth);
                 // In RTF, \fs counts half-points, so the leading part is drawn in 8 pt font f0 and
                 // the trailing part in bold 11 pt font f1. Both use colour 1 from the colour
-                // table. num1 and num2 are inserted without escaping, so they must not contain RTF
+                // table. strNormalPart and strBoldPart are inserted without escaping, so they must not contain RTF
                 // control characters such as a backslash or braces.
-                strReturn = "{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Verdana;}{\\f1\\fnil\\fcharset0 MS Serif;}}{\\colortbl ;\\red255\\green255\\blue255;}{\\*\\generator Msftedit 5.41.21.2509;}\\viewkind4\\uc1\\pard\\sa200\\sl276\\slmult1\\cf1\\f0\\fs16 " + num1 + "\\b\\cf1\\f1\\fs22 " + num2 + "\\par}";
+                strReturn = "{\\rtf1\\ansi\\ansicpg1252\\deff0\\deflang1033{\\fonttbl{\\f0\\fnil\\fcharset0 Verdana;}{\\f1\\fnil\\fcharset0 MS Serif;}}{\\colortbl ;\\red255\\green255\\blue255;}{\\*\\generator Msftedit 5.41.21.2509;}\\viewkind4\\uc1\\pard\\sa200\\sl276\\slmult1\\cf1\\f0\\fs16 " + strNormalPart + "\\b\\cf1\\f1\\fs22 " + strBoldPart + "\\par}";
             }
             catch(Exception ex)
             {             
