@@ -87,10 +87,10 @@ namespace RaldeVia.MiraVex
                         eQORDER.ORD_STOP_LOSS_FLG = clsBALCommon.gobjclsFunction.ConvertToInt(oe_RESPONSEs.StopLossFlag.ToString());
                         eQORDER.ORD_AON_FLG = clsBALCommon.gobjclsFunction.ConvertToInt(oe_RESPONSEs.AONFlag.ToString());
                         eQORDER.ORD_GOOD_TILL_DAYS = oe_RESPONSEs.GoodTillDays;
-                        string str1 = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.GoodTillDate).Trim();
-                        if (str1.Trim().Length != 0)
+                        string strGoodTillDate = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.GoodTillDate).Trim();
+                        if (strGoodTillDate.Trim().Length != 0)
                         {
-                            eQORDER.ORD_GOOD_TILL_DATE = str1;
+                            eQORDER.ORD_GOOD_TILL_DATE = strGoodTillDate;
                         }
                         else
                         {
