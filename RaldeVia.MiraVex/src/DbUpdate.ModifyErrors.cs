@@ -40,7 +40,7 @@ namespace RaldeVia.MiraVex {
             bool InsertOrd = false;
             DataRow dr;
             string DummyAccCode;
-            int num34 = 0;
+            int replyTextQty = 0;
             string[] sublines;
             double remQty1, remDiscQty1;
             string BBFlag = "";
@@ -470,10 +470,10 @@ namespace RaldeVia.MiraVex {
                             orders = clsBALCommon.gobjSqlLiteDB.ExecuteReader(str);
                             drEQ = orders.Rows[0];
 
-                            num34 = 0;
+                            replyTextQty = 0;
                             // The quantity is taken from the reply text as the first
                             // space-separated word that converts to a nonzero int. For example,
-                            // "qty 150 invalid" gives 150. If there is no such word, num34 stays
+                            // "qty 150 invalid" gives 150. If there is no such word, replyTextQty stays
                             // 0.
                             sublines = objNewEqOrdinDetail.replyText.Split(' ');
 
@@ -489,7 +489,7 @@ namespace RaldeVia.MiraVex {
                                 {
                                     if (clsBALCommon.gobjclsFunction.ConvertToInt(sublines[l]) != 0)
                                     {
-                                        num34 = clsBALCommon.gobjclsFunction.ConvertToInt(sublines[l]);
+                                        replyTextQty = clsBALCommon.gobjclsFunction.ConvertToInt(sublines[l]);
                                         break;
                                     }
                                 }
@@ -497,7 +497,7 @@ namespace RaldeVia.MiraVex {
                             // remQty1 is the remaining quantity minus the parsed quantity. For
                             // example, 500 - 150 = 350. The next two lines then replace
                             // remDiscQty1 with the stored disclosed remaining value.
-                            remQty1 = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_REMAINING"].ToString()) - num34;
+                            remQty1 = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_REMAINING"].ToString()) - replyTextQty;
                             remDiscQty1 = remQty1;
                             remDiscQty1 = objNewEqOrdinDetail.ORD_QTY_DISC_REMAINING = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_DISC_REMAINING"].ToString());
                             minfillQty = objNewEqOrdinDetail.ORD_QTY_DISC = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_DISC"].ToString());
@@ -507,7 +507,7 @@ namespace RaldeVia.MiraVex {
                             // set to the original quantity.
                             maxOrdSrlNo = maxOrdSrlNo + 1;
                             objNewEqOrdinDetail.ORD_SERIAL_NO = maxOrdSrlNo;
-                            objNewEqOrdinDetail.ORD_QTY_REMAINING = num34;
+                            objNewEqOrdinDetail.ORD_QTY_REMAINING = replyTextQty;
                             objNewEqOrdinDetail.ORD_QTY_ORIGINAL = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_ORIGINAL"].ToString());
                             objNewEqOrdinDetail.ORD_QTY_DISC = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_ORIGINAL"].ToString());
 
@@ -520,7 +520,7 @@ namespace RaldeVia.MiraVex {
                             // Single quotes in the date and time are doubled before they are
                             // placed inside the literal, so the quotes do not break the statement.
                             str = "Update PENDING_ORDERS set ord_status='D',Ord_Entry_Date = '" + ("" + objNewEqOrdinDetail.ORD_ENTRY_DATE).Replace("'", "''") + "', Ord_Order_time = '" + ("" + objNewEqOrdinDetail.ORD_ORDER_TIME).Replace("'", "''") +
-                                 "',Ord_trans_code= 2075,ORD_QTY_REMAINING= " + num34.ToString() + ", ORD_SERIAL_NO = " + maxOrdSrlNo.ToString() + " Where Ord_Order_no =" + objNewEqOrdinDetail.ORD_ORDER_NO.ToString();
+                                 "',Ord_trans_code= 2075,ORD_QTY_REMAINING= " + replyTextQty.ToString() + ", ORD_SERIAL_NO = " + maxOrdSrlNo.ToString() + " Where Ord_Order_no =" + objNewEqOrdinDetail.ORD_ORDER_NO.ToString();
 
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(str) == 0)
                             {
@@ -653,7 +653,7 @@ namespace RaldeVia.MiraVex {
                             str = " select * from orders where ord_order_no = " + objNewEqOrdinDetail.ORD_ORDER_NO.ToString() + " and ord_serial_no = " + (maxOrdSrlNo - 1).ToString();
                             orders = clsBALCommon.gobjSqlLiteDB.ExecuteReader(str);
                             drEQ = orders.Rows[0];
-                            num34 = 0;
+                            replyTextQty = 0;
                             sublines = objNewEqOrdinDetail.replyText.Split(' ');
                             for (int t = 0; t < sublines.Length; t++)
                             {
@@ -665,7 +665,7 @@ namespace RaldeVia.MiraVex {
                                 {
                                     if (clsBALCommon.gobjclsFunction.ConvertToInt(sublines[t]) != 0)
                                     {
-                                        num34 = clsBALCommon.gobjclsFunction.ConvertToInt(sublines[t]);
+                                        replyTextQty = clsBALCommon.gobjclsFunction.ConvertToInt(sublines[t]);
                                         break;
                                     }
                                 }
@@ -673,12 +673,12 @@ namespace RaldeVia.MiraVex {
                             // For example, a remaining quantity of 500 and a parsed quantity of
                             // 150 give remQty1 = 350. The 'D' row records 150 as its remaining and
                             // disclosed remaining quantity.
-                            remQty1 = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_REMAINING"].ToString()) - num34;
+                            remQty1 = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_REMAINING"].ToString()) - replyTextQty;
                             remDiscQty1 = remQty1;
 
                             objNewEqOrdinDetail.ORD_SERIAL_NO = maxOrdSrlNo + 1;
-                            objNewEqOrdinDetail.ORD_QTY_REMAINING = num34;
-                            objNewEqOrdinDetail.ORD_QTY_DISC_REMAINING = num34;
+                            objNewEqOrdinDetail.ORD_QTY_REMAINING = replyTextQty;
+                            objNewEqOrdinDetail.ORD_QTY_DISC_REMAINING = replyTextQty;
                             objNewEqOrdinDetail.ORD_QTY_ORIGINAL = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_ORIGINAL"].ToString());
                             objNewEqOrdinDetail.ORD_QTY_DISC = clsBALCommon.gobjclsFunction.ConvertToDouble(drEQ["ORD_QTY_ORIGINAL"].ToString());
 
