@@ -25,15 +25,15 @@ namespace EvtaNo.BNCSUI
         public bool UpdateOIAckResponse(InteractiveStructure.FIX_OI_RESP_ACK_REJ fixOIRespAckRej)
         {
             bool flag = false;
-            double num1;
+            double oiNumber;
             DataTable oiRow;
             DataTable table;
             DataRow dataRow;
             clsConstantsEnums.EnumInternalTranscode enumInternalTranscode;
             int cTCode;
-            double num2;
-            double bSEBASEATP;
-            double num3;
+            double nseBaseVolume;
+            double bseBaseVolume;
+            double bseBaseATP;
             double nSEBASEATP;
             short serialNumber;
             string dateTimeVwapStart;
@@ -42,76 +42,76 @@ namespace EvtaNo.BNCSUI
             string securityId;
             string clOrdId;
             string omsId = "0";
-            string str10;
-            double num4;
-            double num5;
-            double num6;
-            double num7;
-            double num8;
-            double num9;
-            double num10;
-            double num11;
-            double num12;
-            double num13;
+            string oiSource;
+            double responsePrice;
+            double nseOutQty;
+            double previousQty;
+            double bseOutQty;
+            double initialOrderQty;
+            double executedQty;
+            double limitPrice;
+            double orderQty;
+            double nseVolume;
+            double bseVolume;
             string newSecurityName;
             string securityName;
-            string str19;
-            int num14;
-            double num15;
-            double num16;
-            string str20;
+            string oiStatus;
+            int spreadIndicator;
+            double lotSize;
+            double executedLots;
+            string responseText;
             string clRefID;
             string query1;
-            bool flag3 = false;
+            bool raiseRejectRequest = false;
             RejectReq rejectReq = new RejectReq();
             BlotterUpdatedDetails updatedDetails = new BlotterUpdatedDetails();
             AuditTrialDetail auditTrialDetail = new AuditTrialDetail();
-            string str21 = string.Empty;
-            bool flag4 = false;
+            string rejectWarning = string.Empty;
+            bool showRejectWarning = false;
             try
             {
                 // Messages for instructions not mapped to a grid row key, or with no stored row,
                 // are ignored and return false.
-                num1 = fixOIRespAckRej.InternalOINumber;
-                if (tag2tagMap.ContainsKey(num1))
-                    clRefID = tag2tagMap[num1];
+                oiNumber = fixOIRespAckRej.InternalOINumber;
+                if (tag2tagMap.ContainsKey(oiNumber))
+                    clRefID = tag2tagMap[oiNumber];
                 else
                     return false;
-                oiRow = gobjclsorderBlotter.GetOIRow(num1);
+                oiRow = gobjclsorderBlotter.GetOIRow(oiNumber);
                 if (oiRow == null)
                     return false;
                 // The same transcode is kept both as the enum and as the raw int, because the
                 // audit trail and the database calls take the raw value.
                 enumInternalTranscode = (clsConstantsEnums.EnumInternalTranscode)fixOIRespAckRej.CTCode;
                 cTCode = fixOIRespAckRej.CTCode;
-                num2 = fixOIRespAckRej.NSEBaseVol;
+                nseBaseVolume = fixOIRespAckRej.NSEBaseVol;
                 nSEBASEATP = fixOIRespAckRej.NSEBaseATP;
-                bSEBASEATP = fixOIRespAckRej.BSEBaseVol;
-                num3 = fixOIRespAckRej.BSEBaseATP;
+                bseBaseVolume = fixOIRespAckRej.BSEBaseVol;
+                bseBaseATP = fixOIRespAckRej.BSEBaseATP;
                 serialNumber = fixOIRespAckRej.SerialNumber;
-                auditTrialDetail.OINumber = num1;
+                auditTrialDetail.OINumber = oiNumber;
                 auditTrialDetail.SerialNumber = serialNumber;
                 securityId = gobjclsFunction.getString(fixOIRespAckRej.SecurityId);
                 clOrdId = gobjclsFunction.getString(fixOIRespAckRej.ClOrdId);
-                str10 = "0";
-                str20 = gobjclsFunction.getString(fixOIRespAckRej.Text);
-                num4 = fixOIRespAckRej.Price;
-                num14 = fixOIRespAckRej.SpreadIndicator;
+                oiSource = "0";
+                responseText = gobjclsFunction.getString(fixOIRespAckRej.Text);
+                responsePrice = fixOIRespAckRej.Price;
+                spreadIndicator = fixOIRespAckRej.SpreadIndicator;
                 // All grid lookups convert the row keyed by the reference id from model to view
                 // index, so sorting or filtering the sheet does not change which row is read.
                 securityName = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[TokenId].Index].Text;
-                str19 = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text;
+                oiStatus = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text;
                 // Double.Parse on an empty or non-numeric cell throws and ends the call in the
                 // catch. The later reads use ConvertToDouble.
-                num6 = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
-                num9 = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
-                num5 = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEOutQty].Index].Text);
-                num7 = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEOutQty].Index].Text);
-                num8 = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Text);
+                previousQty = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
+                executedQty = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
+                nseOutQty = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEOutQty].Index].Text);
+                bseOutQty = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEOutQty].Index].Text);
+                initialOrderQty = Double.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Text);
                 auditTrialDetail.Transcode = cTCode;
                 auditTrialDetail.ClordID = clOrdId;
                 auditTrialDetail.ClientId = gobjclsFunction.getString(fixOIRespAckRej.AccountID);
-                auditTrialDetail.Price = num4;
+                auditTrialDetail.Price = responsePrice;
                 auditTrialDetail.Currency = gobjclsFunction.getString(fixOIRespAckRej.Currency);
                 // The header time stamp is formatted as "dd MMM yyyy hh:mm:ss tt" for the audit
                 // entry.
@@ -121,7 +121,7 @@ namespace EvtaNo.BNCSUI
                 auditTrialDetail.SalesTraderId = oiRow.Rows[0]["OIB_SALESTRADER_ID"].ToString();
                 auditTrialDetail.DSalesTraderId = "0";
                 auditTrialDetail.TriggerPrice = "0";
-                auditTrialDetail.DealingInstrucion = str20;
+                auditTrialDetail.DealingInstrucion = responseText;
                 if (oiRow.Rows.Count > 0)
                 {
                     // DealerId must parse as an int, otherwise the call ends in the catch.
@@ -129,10 +129,10 @@ namespace EvtaNo.BNCSUI
                     if (string.IsNullOrEmpty(oiRow.Rows[0][D2].ToString()))
                         updatedDetails.D2 = 0;
                     vwapOrder = short.Parse(oiRow.Rows[0][VwapType].ToString());
-                    str10 = oiRow.Rows[0][Source].ToString();
+                    oiSource = oiRow.Rows[0][Source].ToString();
                     // The OMS id stays "0" unless the source is "3" and the user type is not H.
                     // Several delete-versus-update decisions below depend on that "0".
-                    if (str10 == "3" & clsVariables.gstrUserType != 'H'.ToString())
+                    if (oiSource == "3" & clsVariables.gstrUserType != 'H'.ToString())
                         omsId = oiRow.Rows[0]["OIB_SALESTRADER_ID"].ToString();
                     dateTimeVwapStart = string.Empty;
                     dateVwapStart = string.Empty;
@@ -158,18 +158,18 @@ namespace EvtaNo.BNCSUI
                             dateVwapStart = string.Empty;
                             break;
                     }
-                    updatedDetails.OIB_ID = num1;
+                    updatedDetails.OIB_ID = oiNumber;
                     updatedDetails.SerialNumber = serialNumber;
                     updatedDetails.CTcode = enumInternalTranscode;
-                    updatedDetails.HandleInstruction = str10;
+                    updatedDetails.HandleInstruction = oiSource;
                     // The action is chosen by the status currently shown in the grid, not by the
                     // stored status. A status outside these four cases only sets the return flag.
-                    switch (str19)
+                    switch (oiStatus)
                     {
                         case "Transit":
                             if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIAcceptedToMarket || enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIAcceptedToMarket_Quote)
                             {
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1))
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber))
                                 {
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = "Dealing";
                                     SetStatusColor(clRefID, "Dealing", string.Empty);
@@ -183,22 +183,22 @@ namespace EvtaNo.BNCSUI
                                 // call in the catch.
                                 if (dateTimeVwapStart != string.Empty)
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapStart].Index].Text = Convert.ToDateTime(dateTimeVwapStart).ToString("hh:mm:ss tt");
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Value = num2;
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Value = bSEBASEATP;
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Value = nseBaseVolume;
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Value = bseBaseVolume;
                                 // With spread indicator 1 the NSE entry is added with a zero
                                 // price, so only the volume is carried into the VWAP collection
                                 // for spreads.
-                                if (num14 != 1)
-                                    AddtoVwapCollection(num1, "NSE", nSEBASEATP, num2);
+                                if (spreadIndicator != 1)
+                                    AddtoVwapCollection(oiNumber, "NSE", nSEBASEATP, nseBaseVolume);
                                 else
-                                    AddtoVwapCollection(num1, "NSE", 0.0, num2);
-                                AddtoVwapCollection(num1, "BSE", num3, bSEBASEATP);
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Dealing", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, num2, nSEBASEATP, bSEBASEATP, num3, clOrdId, securityId, num4);
+                                    AddtoVwapCollection(oiNumber, "NSE", 0.0, nseBaseVolume);
+                                AddtoVwapCollection(oiNumber, "BSE", bseBaseATP, bseBaseVolume);
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Dealing", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, nseBaseVolume, nSEBASEATP, bseBaseVolume, bseBaseATP, clOrdId, securityId, responsePrice);
                             }
                             else if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedMarket || enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedMarket_Quote)
                             {
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1))
-                                    DeleteOIRow(num1, clRefID);
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber))
+                                    DeleteOIRow(oiNumber, clRefID);
                                 else
                                     UpdateStatusQTrader(updatedDetails, clRefID);
                                 // This flag is read again by a later amend or reassign rejection
@@ -208,64 +208,64 @@ namespace EvtaNo.BNCSUI
                                 rejectReq = new RejectReq()
                                 {
                                     isAccepted = false,
-                                    OINumber = num1,
+                                    OINumber = oiNumber,
                                     SerialNumber = serialNumber
                                 };
-                                flag3 = true;
+                                raiseRejectRequest = true;
                                 gobjclsDbUpdate.TriggerForAuditTrial("Rejected", 1, auditTrialDetail);
                                 // The row is deleted only for a quote rejection when an OMS id was
                                 // taken from the row, or for a plain rejection when it was not.
                                 // The two other combinations keep a Rejected row with the text and
                                 // price from the message.
                                 if (omsId != "0" && enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedMarket_Quote)
-                                    gobjclsorderBlotter.DeleteOIRow(num1, serialNumber);
+                                    gobjclsorderBlotter.DeleteOIRow(oiNumber, serialNumber);
                                 else if (omsId == "0" && enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedMarket)
-                                    gobjclsorderBlotter.DeleteOIRow(num1, serialNumber);
+                                    gobjclsorderBlotter.DeleteOIRow(oiNumber, serialNumber);
                                 else
-                                    gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Rejected", cTCode, str20, clOrdId, num4);
+                                    gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Rejected", cTCode, responseText, clOrdId, responsePrice);
                             }
                             // This is a new if, not an else-if of the accept/reject chain above. A
                             // cancel transcode is still tested after an accept or reject branch
                             // has run, and the amend checks further down are reached the same way.
                             if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OICancelled || enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OICancelled_Quote)
                             {
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1))
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber))
                                 {
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = "Cancelled";
                                     SetStatusColor(clRefID, "Cancelled", string.Empty);
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OMSId].Index].Text = clOrdId;
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapEnd].Index].Text = System.DateTime.Now.ToString("hh:mm:ss tt");
-                                    num11 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Text);
-                                    num6 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
-                                    num9 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = num11 - num6 - num9;
+                                    orderQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Text);
+                                    previousQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
+                                    executedQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = orderQty - previousQty - executedQty;
                                 }
                                 else
                                     UpdateStatusQTrader(updatedDetails, clRefID);
-                                num12 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEVolume].Index].Text);
-                                num13 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEVolume].Index].Text);
+                                nseVolume = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEVolume].Index].Text);
+                                bseVolume = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEVolume].Index].Text);
                                 gobjclsVariable.RejectResponseCancelled = true;
                                 rejectReq = new RejectReq()
                                 {
                                     isAccepted = false,
-                                    OINumber = num1,
+                                    OINumber = oiNumber,
                                     SerialNumber = serialNumber
                                 };
-                                flag3 = true;
+                                raiseRejectRequest = true;
                                 gobjclsDbUpdate.TriggerForAuditTrial("Cancelled", 1, auditTrialDetail);
                                 dateTimeVwapStart = System.DateTime.Now.ToString("hh:mm:ss tt");
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Cancelled", cTCode, str20, dateTimeVwapStart, num12, num13);
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Cancelled", cTCode, responseText, dateTimeVwapStart, nseVolume, bseVolume);
                             }
                             else if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel || enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote)
                             {
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1) && !gobjclsVariable.RejectResponse)
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber) && !gobjclsVariable.RejectResponse)
                                 {
                                     // The OMS id is taken from the last Dealing row when it
                                     // exists, and is then used by the status refresh.
-                                    table = gobjclsorderBlotter.GetLastDealingRow(num1);
+                                    table = gobjclsorderBlotter.GetLastDealingRow(oiNumber);
                                     if (table != null && table.Rows.Count > 0)
                                         clOrdId = (string)table.Rows[0][OMSId];
-                                    SetStatus(num1);
+                                    SetStatus(oiNumber);
                                 }
                                 else
                                     UpdateStatusQTrader(updatedDetails, clRefID);
@@ -274,18 +274,18 @@ namespace EvtaNo.BNCSUI
                                 // instruction removes the row. Any other cancel-rejection marks
                                 // the row Cancelled with zero volumes.
                                 if (omsId != "0" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote)
-                                    gobjclsorderBlotter.DeleteOIRow(num1, serialNumber);
+                                    gobjclsorderBlotter.DeleteOIRow(oiNumber, serialNumber);
                                 else
-                                    gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Cancelled", cTCode, str20, string.Empty, 0.0, 0.0);
+                                    gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Cancelled", cTCode, responseText, string.Empty, 0.0, 0.0);
                                 if (!(omsId != "0" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
                                 {
                                     // This is the same guard as in the amend-rejection path. The
                                     // last Dealing row is copied back only if no newer request is
                                     // pending on the highest serial number.
-                                    query1 = "Select * from ORDER_INSTRUCTION where OIB_STATUS in ('AmendReq','ReassignReq','CancelReq') and OIB_INT_ORDINSTRUCT_ID= " + num1.ToString() + " and OIB_SL_NO =(select max(OIB_SL_NO) from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + num1.ToString() + ")";
+                                    query1 = "Select * from ORDER_INSTRUCTION where OIB_STATUS in ('AmendReq','ReassignReq','CancelReq') and OIB_INT_ORDINSTRUCT_ID= " + oiNumber.ToString() + " and OIB_SL_NO =(select max(OIB_SL_NO) from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + oiNumber.ToString() + ")";
                                     table = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query1);
                                     if (table != null && table.Rows.Count == 0)
-                                        gobjclsorderBlotter.Insert_Previous_DealingRow(num1);
+                                        gobjclsorderBlotter.Insert_Previous_DealingRow(oiNumber);
                                 }
                             }
                             // The amend-accepted branch always leaves the switch through one of
@@ -294,26 +294,26 @@ namespace EvtaNo.BNCSUI
                             // UpdateStatusQTrader.
                             if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIAmendAccepted || enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIAmendAccepted_Quote)
                             {
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Dealing", cTCode, str20);
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Dealing", cTCode, responseText);
                                 gobjclsDbUpdate.TriggerForAuditTrial("Dealing", 1, auditTrialDetail);
-                                query1 = "SELECT OIB_CLORD_ID,OIB_INT_ORDINSTRUCT_ID,OIB_CLIENT_ID,OIB_SECURITY_ID,OIB_SYMBOL,OIB_SIDE, OIB_QUANTITY, OIB_ORDER_TYPE, OIB_PRICE,OIB_DEALING_INSTRUCTION,OIB_CARRY_FORWARD from ORDER_INSTRUCTION where OIB_STATUS='Dealing' and OIB_INT_ORDINSTRUCT_ID=" + num1.ToString() + " and OIB_SL_NO = " + fixOIRespAckRej.SerialNumber.ToString();
+                                query1 = "SELECT OIB_CLORD_ID,OIB_INT_ORDINSTRUCT_ID,OIB_CLIENT_ID,OIB_SECURITY_ID,OIB_SYMBOL,OIB_SIDE, OIB_QUANTITY, OIB_ORDER_TYPE, OIB_PRICE,OIB_DEALING_INSTRUCTION,OIB_CARRY_FORWARD from ORDER_INSTRUCTION where OIB_STATUS='Dealing' and OIB_INT_ORDINSTRUCT_ID=" + oiNumber.ToString() + " and OIB_SL_NO = " + fixOIRespAckRej.SerialNumber.ToString();
                                 table = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query1);
                                 if (table == null)
                                     break;
                                 if (table.Rows.Count > 0)
                                 {
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OMSId].Index].Text = table.Rows[0][OMSId].ToString();
-                                    num11 = clsBALCommon.gobjclsFunction.ConvertToDouble(table.Rows[0][OrderQuantity].ToString());
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Value = num11;
-                                    num10 = clsBALCommon.gobjclsFunction.ConvertToDouble(table.Rows[0][LimitPrice].ToString());
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[LimitPrice].Index].Value = num10;
-                                    num9 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
-                                    num6 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
+                                    orderQty = clsBALCommon.gobjclsFunction.ConvertToDouble(table.Rows[0][OrderQuantity].ToString());
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Value = orderQty;
+                                    limitPrice = clsBALCommon.gobjclsFunction.ConvertToDouble(table.Rows[0][LimitPrice].ToString());
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[LimitPrice].Index].Value = limitPrice;
+                                    executedQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
+                                    previousQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
                                     // Outstanding equals the amended order quantity minus the
                                     // executed and previous quantities from the grid. Example:
                                     // 1500 - 300 - 150 = 1200. It goes negative if the amendment
                                     // shrinks the order below what has already filled.
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = num11 - num9 - num6;
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = orderQty - executedQty - previousQty;
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[DealingInstruction].Index].Text = table.Rows[0][DealingInstruction].ToString();
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapEnd].Index].Text = string.Empty;
                                     // Percent done counts both executed and previously filled
@@ -321,14 +321,14 @@ namespace EvtaNo.BNCSUI
                                     // executed 300, previous 150, order 1500 gives 30. An order
                                     // quantity of 0 yields a non-finite double here rather than an
                                     // exception.
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQtyPer].Index].Value = (num9 + num6) * 100.0 / num11;
-                                    num15 = gobjclsValidation.GetLotSize(securityId);
-                                    num16 = num9 / num15;
-                                    double num18 = num11 / num15;
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQtyPer].Index].Value = (executedQty + previousQty) * 100.0 / orderQty;
+                                    lotSize = gobjclsValidation.GetLotSize(securityId);
+                                    executedLots = executedQty / lotSize;
+                                    double originalLots = orderQty / lotSize;
                                     // Outstanding lots are worked out on the unrounded quantity,
                                     // so a remainder that is not a whole lot shows as a fraction.
-                                    double num19 = (num11 - num9 - num6) / num15;
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrdLot].Index].Value = num15;
+                                    double outstandingLots = (orderQty - executedQty - previousQty) / lotSize;
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrdLot].Index].Value = lotSize;
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[CarryForward].Index].Text = table.Rows[0][CarryForward].ToString();
                                     // Lot columns are only written when the lot size is neither 0
                                     // nor 1. A zero lot would put infinities from the divisions
@@ -336,22 +336,22 @@ namespace EvtaNo.BNCSUI
                                     // share figures. Example: order 1500, executed 300, previous
                                     // 150, lot 75 gives 20 original lots, 4 executed lots and 14
                                     // outstanding lots.
-                                    if (num15 != 0.0 && num15 != 1.0)
+                                    if (lotSize != 0.0 && lotSize != 1.0)
                                     {
-                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingLot].Index].Value = num19;
-                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedLot].Index].Value = num16;
-                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OriginalLot].Index].Value = num18;
+                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingLot].Index].Value = outstandingLots;
+                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedLot].Index].Value = executedLots;
+                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OriginalLot].Index].Value = originalLots;
                                     }
                                     if (clsConstantsEnums.OITypes.ContainsKey(clsBALCommon.gobjclsFunction.ConvertToInt(table.Rows[0][OrderType].ToString())))
                                         fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderType].Index].Text = clsConstantsEnums.OITypes[clsBALCommon.gobjclsFunction.ConvertToInt(table.Rows[0][OrderType].ToString())];
                                     int algoBound;
                                     // Re-binds the amended instruction to its algo. The bound id
                                     // it returns is not used here.
-                                    clsBALCommon.gobjclsAlgo.AlgoBoundOI(num1, true, out algoBound);
+                                    clsBALCommon.gobjclsAlgo.AlgoBoundOI(oiNumber, true, out algoBound);
                                 }
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1))
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber))
                                 {
-                                    SetStatus(num1);
+                                    SetStatus(oiNumber);
                                     break;
                                 }
                                 UpdateStatusQTrader(updatedDetails, clRefID);
@@ -363,16 +363,16 @@ namespace EvtaNo.BNCSUI
                             // they were.
                             if (enumInternalTranscode != clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend && enumInternalTranscode != clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote && enumInternalTranscode != clsConstantsEnums.EnumInternalTranscode.OIRejectedReassign_Quote)
                                 break;
-                            if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1))
+                            if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber))
                             {
                                 // When a market rejection on this instruction has already been
                                 // flagged, or the race check reports a clash, the row is removed
                                 // instead of being restored to Dealing. The flag is cleared first
                                 // so it affects only one later rejection.
-                                if (gobjclsVariable.RejectResponseAccepted || gobjclsorderBlotter.CheckForRaceCondition(num1))
+                                if (gobjclsVariable.RejectResponseAccepted || gobjclsorderBlotter.CheckForRaceCondition(oiNumber))
                                 {
                                     gobjclsVariable.RejectResponseAccepted = false;
-                                    DeleteOIRow(num1, clRefID);
+                                    DeleteOIRow(oiNumber, clRefID);
                                 }
                                 else if (gobjclsVariable.RejectResponseAccepted)
                                 {
@@ -385,8 +385,8 @@ namespace EvtaNo.BNCSUI
                                     // The status is rebuilt from the quantities read off the grid
                                     // at entry, not re-read from the grid. Any grid edits made
                                     // earlier in this call do not feed in.
-                                    str19 = gobjclsorderBlotter.GetOIStatus("Dealing", num8, num6, num5, num7, num9, false);
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = str19;
+                                    oiStatus = gobjclsorderBlotter.GetOIStatus("Dealing", initialOrderQty, previousQty, nseOutQty, bseOutQty, executedQty, false);
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = oiStatus;
                                     SetStatusColor(clRefID, "Dealing", string.Empty);
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[D2].Index].Text = string.Empty;
                                 }
@@ -395,9 +395,9 @@ namespace EvtaNo.BNCSUI
                                 UpdateStatusQTrader(updatedDetails, clRefID);
                             gobjclsDbUpdate.TriggerForAuditTrial("Rejected", 1, auditTrialDetail);
                             if (omsId != "0" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote)
-                                gobjclsorderBlotter.DeleteOIRow(num1, serialNumber);
+                                gobjclsorderBlotter.DeleteOIRow(oiNumber, serialNumber);
                             else
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Rejected", cTCode, str20, string.Empty, 0.0, 0.0);
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Rejected", cTCode, responseText, string.Empty, 0.0, 0.0);
                             // This test is the exact negation of the delete test above. The
                             // previous Dealing row is only reinserted when the rejected row was
                             // updated and not deleted.
@@ -407,14 +407,14 @@ namespace EvtaNo.BNCSUI
                                 // this instruction is not itself a pending amend, reassign or
                                 // cancel request. This keeps a later outstanding request on top of
                                 // the history.
-                                query1 = "Select * from ORDER_INSTRUCTION where OIB_STATUS in ('AmendReq','ReassignReq','CancelReq') and OIB_INT_ORDINSTRUCT_ID= " + num1.ToString() + " and OIB_SL_NO =(select max(OIB_SL_NO) from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + num1.ToString() + ")";
+                                query1 = "Select * from ORDER_INSTRUCTION where OIB_STATUS in ('AmendReq','ReassignReq','CancelReq') and OIB_INT_ORDINSTRUCT_ID= " + oiNumber.ToString() + " and OIB_SL_NO =(select max(OIB_SL_NO) from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + oiNumber.ToString() + ")";
                                 table = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query1);
                                 if (table != null && table.Rows.Count == 0)
-                                    gobjclsorderBlotter.Insert_Previous_DealingRow(num1);
+                                    gobjclsorderBlotter.Insert_Previous_DealingRow(oiNumber);
                             }
-                            if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1) && !gobjclsVariable.RejectResponse)
+                            if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber) && !gobjclsVariable.RejectResponse)
                             {
-                                SetStatus(num1);
+                                SetStatus(oiNumber);
                                 break;
                             }
                             UpdateStatusQTrader(updatedDetails, clRefID);
@@ -438,13 +438,13 @@ namespace EvtaNo.BNCSUI
                                 {
                                     newSecurityName = gobjclsFunction.getString(fixOIRespAckRej.SecurityId);
                                     if (newSecurityName != securityName)
-                                        UpdateBlotterAndOIForChangeSeries(securityName, newSecurityName, num1);
+                                        UpdateBlotterAndOIForChangeSeries(securityName, newSecurityName, oiNumber);
                                 }
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Dealing", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, num2, nSEBASEATP, bSEBASEATP, num3, clOrdId, securityId, num4);
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Dealing", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, nseBaseVolume, nSEBASEATP, bseBaseVolume, bseBaseATP, clOrdId, securityId, responsePrice);
                                 // The extra true argument selects the sales-trader variant of the
                                 // multiple-instance check, which is paired with
                                 // UpdateStatusQSalesTrader.
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1, true))
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, true))
                                 {
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = "Dealing";
                                     SetStatusColor(clRefID, "Dealing", string.Empty);
@@ -455,10 +455,10 @@ namespace EvtaNo.BNCSUI
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapStartDate].Index].Text = dateVwapStart;
                                 if (dateTimeVwapStart != string.Empty)
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapStart].Index].Text = Convert.ToDateTime(dateTimeVwapStart).ToString("hh:mm:ss tt");
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Value = num2;
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Value = bSEBASEATP;
-                                AddtoVwapCollection(num1, "NSE", nSEBASEATP, num2);
-                                AddtoVwapCollection(num1, "BSE", num3, bSEBASEATP);
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Value = nseBaseVolume;
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Value = bseBaseVolume;
+                                AddtoVwapCollection(oiNumber, "NSE", nSEBASEATP, nseBaseVolume);
+                                AddtoVwapCollection(oiNumber, "BSE", bseBaseATP, bseBaseVolume);
                                 break;
                             }
                             if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedMarket || enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedMarket_Quote)
@@ -467,14 +467,14 @@ namespace EvtaNo.BNCSUI
                                 // the next serial number with dealer and D2 reset to 0. This hands
                                 // the instruction back as unassigned. Example: a max serial of 4
                                 // gives a new row at 5.
-                                if (str10 != "3")
+                                if (oiSource != "3")
                                 {
-                                    table = gobjclsorderBlotter.GetOIRow(num1, (int)serialNumber);
+                                    table = gobjclsorderBlotter.GetOIRow(oiNumber, (int)serialNumber);
                                     if (table != null)
                                     {
                                         dataRow = table.NewRow();
                                         dataRow.ItemArray = table.Rows[0].ItemArray;
-                                        int maxOiSerialNumber = gobjclsorderBlotter.GetMaxOISerialNumber(num1);
+                                        int maxOiSerialNumber = gobjclsorderBlotter.GetMaxOISerialNumber(oiNumber);
                                         // The new serial is read from the database just before the
                                         // insert, so it follows the highest serial stored, not the
                                         // serial in the message.
@@ -492,10 +492,10 @@ namespace EvtaNo.BNCSUI
                                 {
                                     // Source "3" rejections keep the existing serial and show the
                                     // logged-in user as dealer instead of inserting a reset copy.
-                                    gobjclsorderBlotter.FixOI_REJ_Update(num1, (int)serialNumber);
+                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, (int)serialNumber);
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[DealerId].Index].Text = gobjclsVariable.LoginID;
                                 }
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1, true))
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, true))
                                 {
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = "Assigned";
                                     SetStatusColor(clRefID, "Assigned", string.Empty);
@@ -518,18 +518,18 @@ namespace EvtaNo.BNCSUI
                                             securityId = oiRow.Rows[0][SecurityName].ToString() + " " + oiRow.Rows[0][ExpiryDate].ToString() + " " + oiRow.Rows[0][StrikePrice].ToString() + " " + oiRow.Rows[0][OptionType].ToString();
                                         else
                                             securityId = oiRow.Rows[0][SecurityName].ToString() + " " + oiRow.Rows[0][COMB_EXPDATE].ToString() + " " + oiRow.Rows[0][StrikePrice].ToString() + " " + oiRow.Rows[0][OptionType].ToString();
-                                        str19 = oiRow.Rows[0]["OIB_STATUS"].ToString();
-                                        str21 = str19 + " for OMSId : " + clsBALCommon.gobjclsFunction.getString(fixOIRespAckRej.ClOrdId) + " " + securityId + " has been rejected";
+                                        oiStatus = oiRow.Rows[0]["OIB_STATUS"].ToString();
+                                        rejectWarning = oiStatus + " for OMSId : " + clsBALCommon.gobjclsFunction.getString(fixOIRespAckRej.ClOrdId) + " " + securityId + " has been rejected";
                                         // The warning is shown only after the switch, once all
                                         // grid and database work is done, so a modal box does not
                                         // interrupt the update.
-                                        flag4 = true;
+                                        showRejectWarning = true;
                                     }
                                 }
                                 // Only non-"3" sources mark this serial Rejected. For source "3"
                                 // the row has already been handled by FixOI_REJ_Update.
-                                if (str10 != "3")
-                                    gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Rejected", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, num2, nSEBASEATP, bSEBASEATP, num3, clOrdId, securityId, num4);
+                                if (oiSource != "3")
+                                    gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Rejected", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, nseBaseVolume, nSEBASEATP, bseBaseVolume, bseBaseATP, clOrdId, securityId, responsePrice);
                                 gobjclsDbUpdate.TriggerForAuditTrial("Rejected", 1, auditTrialDetail);
                                 break;
                             }
@@ -543,39 +543,39 @@ namespace EvtaNo.BNCSUI
                             }
                             if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIAmendAccepted || enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIAmendAccepted_Quote)
                             {
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Dealing", cTCode, str20, string.Empty, 0.0, 0.0);
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Dealing", cTCode, responseText, string.Empty, 0.0, 0.0);
                                 gobjclsDbUpdate.TriggerForAuditTrial("Dealing", 1, auditTrialDetail);
-                                query1 = "SELECT OIB_CLORD_ID,OIB_INT_ORDINSTRUCT_ID,OIB_CLIENT_ID,OIB_SECURITY_ID,OIB_SYMBOL,OIB_SIDE, OIB_QUANTITY, OIB_ORDER_TYPE, OIB_PRICE,OIB_DEALING_INSTRUCTION,OIB_CARRY_FORWARD from ORDER_INSTRUCTION where OIB_STATUS='Dealing' and OIB_INT_ORDINSTRUCT_ID=" + num1.ToString() + " and OIB_SL_NO = " + fixOIRespAckRej.SerialNumber.ToString();
+                                query1 = "SELECT OIB_CLORD_ID,OIB_INT_ORDINSTRUCT_ID,OIB_CLIENT_ID,OIB_SECURITY_ID,OIB_SYMBOL,OIB_SIDE, OIB_QUANTITY, OIB_ORDER_TYPE, OIB_PRICE,OIB_DEALING_INSTRUCTION,OIB_CARRY_FORWARD from ORDER_INSTRUCTION where OIB_STATUS='Dealing' and OIB_INT_ORDINSTRUCT_ID=" + oiNumber.ToString() + " and OIB_SL_NO = " + fixOIRespAckRej.SerialNumber.ToString();
                                 table = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query1);
                                 if (table != null && table.Rows.Count > 0)
                                 {
-                                    num11 = clsBALCommon.gobjclsFunction.ConvertToDouble(table.Rows[0][OrderQuantity].ToString());
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Value = num11;
-                                    num10 = clsBALCommon.gobjclsFunction.ConvertToDouble(table.Rows[0][LimitPrice].ToString());
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[LimitPrice].Index].Value = num10;
-                                    num9 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
-                                    num6 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = num11 - num9 - num6;
+                                    orderQty = clsBALCommon.gobjclsFunction.ConvertToDouble(table.Rows[0][OrderQuantity].ToString());
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Value = orderQty;
+                                    limitPrice = clsBALCommon.gobjclsFunction.ConvertToDouble(table.Rows[0][LimitPrice].ToString());
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[LimitPrice].Index].Value = limitPrice;
+                                    executedQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
+                                    previousQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = orderQty - executedQty - previousQty;
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[DealingInstruction].Index].Text = table.Rows[0][DealingInstruction].ToString();
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapEnd].Index].Text = string.Empty;
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQtyPer].Index].Value = (num9 + num6) * 100.0 / num11;
-                                    num15 = gobjclsValidation.GetLotSize(securityId);
-                                    num16 = num9 / num15;
-                                    double num18 = num11 / num15;
-                                    double num19 = (num11 - num9 - num6) / num15;
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrdLot].Index].Value = num15;
-                                    if (num15 != 0.0 && num15 != 1.0)
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQtyPer].Index].Value = (executedQty + previousQty) * 100.0 / orderQty;
+                                    lotSize = gobjclsValidation.GetLotSize(securityId);
+                                    executedLots = executedQty / lotSize;
+                                    double originalLots = orderQty / lotSize;
+                                    double outstandingLots = (orderQty - executedQty - previousQty) / lotSize;
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrdLot].Index].Value = lotSize;
+                                    if (lotSize != 0.0 && lotSize != 1.0)
                                     {
-                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingLot].Index].Value = num19;
-                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedLot].Index].Value = num16;
-                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OriginalLot].Index].Value = num18;
+                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingLot].Index].Value = outstandingLots;
+                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedLot].Index].Value = executedLots;
+                                        fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OriginalLot].Index].Value = originalLots;
                                     }
                                     if (clsConstantsEnums.OITypes.ContainsKey(clsBALCommon.gobjclsFunction.ConvertToInt(table.Rows[0][OrderType].ToString())))
                                         fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderType].Index].Text = clsConstantsEnums.OITypes[clsBALCommon.gobjclsFunction.ConvertToInt(table.Rows[0][OrderType].ToString())];
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[CarryForward].Index].Text = table.Rows[0][CarryForward].ToString();
                                 }
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1, true))
-                                    SetStatus(num1);
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, true))
+                                    SetStatus(oiNumber);
                                 else
                                     UpdateStatusQSalesTrader(updatedDetails, clRefID);
                             }
@@ -593,19 +593,19 @@ namespace EvtaNo.BNCSUI
                                             securityId = oiRow.Rows[0][SecurityName].ToString() + " " + oiRow.Rows[0][ExpiryDate].ToString() + " " + oiRow.Rows[0][StrikePrice].ToString() + " " + oiRow.Rows[0][OptionType].ToString();
                                         else
                                             securityId = oiRow.Rows[0][SecurityName].ToString() + " " + oiRow.Rows[0][COMB_EXPDATE].ToString() + " " + oiRow.Rows[0][StrikePrice].ToString() + " " + oiRow.Rows[0][OptionType].ToString();
-                                        str19 = oiRow.Rows[0]["OIB_STATUS"].ToString();
-                                        str21 = str19 + " for OMSId : " + clsBALCommon.gobjclsFunction.getString(fixOIRespAckRej.ClOrdId) + " " + securityId + " has been rejected";
-                                        flag4 = true;
+                                        oiStatus = oiRow.Rows[0]["OIB_STATUS"].ToString();
+                                        rejectWarning = oiStatus + " for OMSId : " + clsBALCommon.gobjclsFunction.getString(fixOIRespAckRej.ClOrdId) + " " + securityId + " has been rejected";
+                                        showRejectWarning = true;
                                     }
                                 }
                                 // With source "3" and an amend-quote rejection the row is only
                                 // re-stamped with the dealer. Every other case records a Rejected
                                 // status with the rejection text.
-                                if (!(str10 == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
-                                    gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Rejected", cTCode, str20, string.Empty, 0.0, 0.0);
+                                if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
+                                    gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Rejected", cTCode, responseText, string.Empty, 0.0, 0.0);
                                 else
-                                    gobjclsorderBlotter.FixOI_REJ_Update(num1, (int)serialNumber);
-                                if (!(str10 == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
+                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, (int)serialNumber);
+                                if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
                                 {
                                     // Single quotes are doubled in the string fields of this
                                     // statement, but in the dealing text they become spaces. The
@@ -622,14 +622,14 @@ namespace EvtaNo.BNCSUI
                                 // The last Dealing row is copied to a new top serial only when the
                                 // instruction is no longer present in the order-instruction table.
                                 // This restores a live row after the rejection.
-                                if (!(str10 == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote) && !gobjclsorderBlotter.IsOIPresent(num1))
+                                if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote) && !gobjclsorderBlotter.IsOIPresent(oiNumber))
                                 {
-                                    table = gobjclsorderBlotter.GetLastDealingRow(num1);
+                                    table = gobjclsorderBlotter.GetLastDealingRow(oiNumber);
                                     if (table != null && table.Rows.Count > 0)
                                     {
                                         dataRow = table.NewRow();
                                         dataRow.ItemArray = table.Rows[0].ItemArray;
-                                        int maxOiSerialNumber = gobjclsorderBlotter.GetMaxOISerialNumber(num1);
+                                        int maxOiSerialNumber = gobjclsorderBlotter.GetMaxOISerialNumber(oiNumber);
                                         dataRow["OIB_SL_NO"] = maxOiSerialNumber + 1;
                                         gobjclsorderBlotter.InsertOI(dataRow);
                                         fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[D2].Index].Text = string.Empty;
@@ -639,12 +639,12 @@ namespace EvtaNo.BNCSUI
                                 // Multiple-instance detection is narrowed to this serial unless
                                 // the row was only re-stamped, in which case the whole instruction
                                 // is checked.
-                                if (!(str10 == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
-                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(num1, (int)serialNumber);
+                                if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
+                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, (int)serialNumber);
                                 else
-                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(num1);
+                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber);
                                 if (!isMultipleInstance)
-                                    SetStatus(num1);
+                                    SetStatus(oiNumber);
                                 else
                                     UpdateStatusQSalesTrader(updatedDetails, clRefID);
                             }
@@ -654,10 +654,10 @@ namespace EvtaNo.BNCSUI
                                 {
                                     newSecurityName = gobjclsFunction.getString(fixOIRespAckRej.SecurityId);
                                     if (newSecurityName != securityName)
-                                        UpdateBlotterAndOIForChangeSeries(securityName, newSecurityName, num1);
+                                        UpdateBlotterAndOIForChangeSeries(securityName, newSecurityName, oiNumber);
                                 }
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Dealing", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, num2, nSEBASEATP, bSEBASEATP, num3, clOrdId, securityId, num4);
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1))
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Dealing", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, nseBaseVolume, nSEBASEATP, bseBaseVolume, bseBaseATP, clOrdId, securityId, responsePrice);
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber))
                                 {
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = "Dealing";
                                     SetStatusColor(clRefID, "Dealing", string.Empty);
@@ -671,13 +671,13 @@ namespace EvtaNo.BNCSUI
                                 // were updated before it, everything after this line in this call
                                 // is skipped.
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapStart].Index].Text = System.Convert.ToDateTime(dateTimeVwapStart).ToString("hh:mm:ss tt");
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Value = num2;
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Value = bSEBASEATP;
-                                if (num14 != 1)
-                                    AddtoVwapCollection(num1, "NSE", nSEBASEATP, num2);
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Value = nseBaseVolume;
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Value = bseBaseVolume;
+                                if (spreadIndicator != 1)
+                                    AddtoVwapCollection(oiNumber, "NSE", nSEBASEATP, nseBaseVolume);
                                 else
-                                    AddtoVwapCollection(num1, "NSE", 0.0, num2);
-                                AddtoVwapCollection(num1, "BSE", num3, bSEBASEATP);
+                                    AddtoVwapCollection(oiNumber, "NSE", 0.0, nseBaseVolume);
+                                AddtoVwapCollection(oiNumber, "BSE", bseBaseATP, bseBaseVolume);
                             }
                             break;
                         case "CancelReq":
@@ -691,15 +691,15 @@ namespace EvtaNo.BNCSUI
                                 // This branch writes the Cancelled cells when multiple instances
                                 // are present, which is the reverse of the test used in the
                                 // Transit cancel path.
-                                if (gobjclsorderBlotter.IsMulInstofOIPresent(num1, true))
+                                if (gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, true))
                                 {
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = "Cancelled";
                                     SetStatusColor(clRefID, "Cancelled", string.Empty);
-                                    num11 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Text);
-                                    num10 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[LimitPrice].Index].Text);
-                                    num6 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
-                                    num9 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
-                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = (num11 - num6 - num9);
+                                    orderQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OrderQuantity].Index].Text);
+                                    limitPrice = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[LimitPrice].Index].Text);
+                                    previousQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[PreviousQuantity].Index].Text);
+                                    executedQty = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[ExecutedQty].Index].Text);
+                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OutStandingQty].Index].Value = (orderQty - previousQty - executedQty);
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[OMSId].Index].Text = clOrdId;
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapEnd].Index].Text = System.DateTime.Now.ToString("hh:mm:ss tt");
                                 }
@@ -708,7 +708,7 @@ namespace EvtaNo.BNCSUI
                                 dateTimeVwapStart = System.DateTime.Now.ToString("hh:mm:ss tt");
                                 // An accepted cancellation on a CancelReq row is written with
                                 // status Dealing in the database, while the grid shows Cancelled.
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Dealing", cTCode, str20, dateTimeVwapStart, 0.0, 0.0);
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Dealing", cTCode, responseText, dateTimeVwapStart, 0.0, 0.0);
                                 gobjclsDbUpdate.TriggerForAuditTrial("Cancelled", 1, auditTrialDetail);
                             }
                             else if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel || enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote)
@@ -725,38 +725,38 @@ namespace EvtaNo.BNCSUI
                                             securityId = oiRow.Rows[0][SecurityName].ToString() + " " + oiRow.Rows[0][ExpiryDate].ToString() + " " + oiRow.Rows[0][StrikePrice].ToString() + " " + oiRow.Rows[0][OptionType].ToString();
                                         else
                                             securityId = oiRow.Rows[0][SecurityName].ToString() + " " + oiRow.Rows[0][COMB_EXPDATE].ToString() + " " + oiRow.Rows[0][StrikePrice].ToString() + " " + oiRow.Rows[0][OptionType].ToString();
-                                        str19 = oiRow.Rows[0]["OIB_STATUS"].ToString();
-                                        str21 = str19 + " for OMSId : " + clsBALCommon.gobjclsFunction.getString(fixOIRespAckRej.ClOrdId) + " " + securityId + " has been rejected";
-                                        flag4 = true;
+                                        oiStatus = oiRow.Rows[0]["OIB_STATUS"].ToString();
+                                        rejectWarning = oiStatus + " for OMSId : " + clsBALCommon.gobjclsFunction.getString(fixOIRespAckRej.ClOrdId) + " " + securityId + " has been rejected";
+                                        showRejectWarning = true;
                                     }
                                 }
-                                if (!(str10 == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
-                                    gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Rejected", cTCode, str20, string.Empty, 0.0, 0.0);
+                                if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
+                                    gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Rejected", cTCode, responseText, string.Empty, 0.0, 0.0);
                                 else
-                                    gobjclsorderBlotter.FixOI_REJ_Update(num1, (int)serialNumber);
+                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, (int)serialNumber);
                                 gobjclsDbUpdate.TriggerForAuditTrial("Rejected", 1, auditTrialDetail);
-                                if (!(str10 == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
+                                if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
                                 {
                                     // Unlike the amend path, the copy here depends only on
                                     // GetLastDealingRow returning a table. An empty table makes
                                     // Rows[0] throw and skips the status refresh.
-                                    table = gobjclsorderBlotter.GetLastDealingRow(num1);
+                                    table = gobjclsorderBlotter.GetLastDealingRow(oiNumber);
                                     if (table != null)
                                     {
                                         dataRow = table.NewRow();
                                         dataRow.ItemArray = table.Rows[0].ItemArray;
-                                        int maxOiSerialNumber = gobjclsorderBlotter.GetMaxOISerialNumber(num1);
+                                        int maxOiSerialNumber = gobjclsorderBlotter.GetMaxOISerialNumber(oiNumber);
                                         dataRow["OIB_SL_NO"] = maxOiSerialNumber + 1;
                                         gobjclsorderBlotter.InsertOI(dataRow);
                                     }
                                 }
                                 bool isMultipleInstance;
-                                if (!(str10 == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
-                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(num1, (int)serialNumber);
+                                if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
+                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, (int)serialNumber);
                                 else
-                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(num1);
+                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber);
                                 if (!isMultipleInstance)
-                                    SetStatus(num1);
+                                    SetStatus(oiNumber);
                                 else
                                     UpdateStatusQSalesTrader(updatedDetails, clRefID);
                             }
@@ -766,10 +766,10 @@ namespace EvtaNo.BNCSUI
                                 {
                                     newSecurityName = gobjclsFunction.getString(fixOIRespAckRej.SecurityId);
                                     if (newSecurityName != securityName)
-                                        UpdateBlotterAndOIForChangeSeries(securityName, newSecurityName, num1);
+                                        UpdateBlotterAndOIForChangeSeries(securityName, newSecurityName, oiNumber);
                                 }
-                                gobjclsorderBlotter.UpdateOIResponse(num1, serialNumber, "Dealing", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, num2, nSEBASEATP, bSEBASEATP, num3, clOrdId, securityId, num4);
-                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(num1))
+                                gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Dealing", cTCode, dateVwapStart, dateTimeVwapStart, string.Empty, nseBaseVolume, nSEBASEATP, bseBaseVolume, bseBaseATP, clOrdId, securityId, responsePrice);
+                                if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber))
                                 {
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns["OIB_STATUS"].Index].Text = "Dealing";
                                     SetStatusColor(clRefID, "Dealing", string.Empty);
@@ -782,13 +782,13 @@ namespace EvtaNo.BNCSUI
                                 // VWAP start throws here after the database and the audit trail
                                 // have already been updated.
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[VwapStart].Index].Text = System.Convert.ToDateTime(dateTimeVwapStart).ToString("hh:mm:ss tt");
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Value = num2;
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Value = bSEBASEATP;
-                                if (num14 != 1)
-                                    AddtoVwapCollection(num1, "NSE", nSEBASEATP, num2);
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[NSEBaseVolume].Index].Value = nseBaseVolume;
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[BSEBaseVolume].Index].Value = bseBaseVolume;
+                                if (spreadIndicator != 1)
+                                    AddtoVwapCollection(oiNumber, "NSE", nSEBASEATP, nseBaseVolume);
                                 else
-                                    AddtoVwapCollection(num1, "NSE", 0.0, num2);
-                                AddtoVwapCollection(num1, "BSE", num3, bSEBASEATP);
+                                    AddtoVwapCollection(oiNumber, "NSE", 0.0, nseBaseVolume);
+                                AddtoVwapCollection(oiNumber, "BSE", bseBaseATP, bseBaseVolume);
                             }
                             break;
                     }
@@ -799,19 +799,19 @@ namespace EvtaNo.BNCSUI
                 // The algo status is refreshed only for the plain market acceptance with an algo
                 // id in the row. The quote acceptance is not included.
                 if (enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIAcceptedToMarket && fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[fixAlgoOI].Index].Text.ToString() != string.Empty)
-                    UpdateAlgoStatusOnBlotter(num1, false, 0);
-                if (flag4)
+                    UpdateAlgoStatusOnBlotter(oiNumber, false, 0);
+                if (showRejectWarning)
                 {
-                    gobjclsFunction.MessageBoxShow(str21, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                    flag4 = false;
-                    str21 = string.Empty;
+                    gobjclsFunction.MessageBoxShow(rejectWarning, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    showRejectWarning = false;
+                    rejectWarning = string.Empty;
                 }
                 // This is cleared on every completed call so a rejection only influences the
                 // message that raised it. An exception skips this reset.
                 clsBALCommon.gobjclsVariable.RejectResponse = false;
                 // The reject request is raised last, after the grid, the database and the warning,
                 // so listeners see the final state.
-                if (flag3)
+                if (raiseRejectRequest)
                     RejectRequestraised(rejectReq);
             }
             catch (Exception ex)
