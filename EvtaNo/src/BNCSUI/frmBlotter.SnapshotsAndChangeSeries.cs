@@ -302,34 +302,34 @@ namespace EvtaNo.BNCSUI
 					}
 
 					objorderSnapshot.side = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[SideText].Index].Text.Trim();
-					string str3;
-					string str4 = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OrderType].Index].Text.Trim();
+					string triggerPrice;
+					string orderType = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OrderType].Index].Text.Trim();
 					// The trigger price column is looked up by the literal name
 					// "OIB_TRIGGER_PRICE", unlike the other columns, which use field names.
-					str3 = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns["OIB_TRIGGER_PRICE"].Index].Text.Trim();
-					string str5 = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[LimitPrice].Index].Text.Trim();
-					double num3 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[LimitPrice].Index].Text.Trim());
+					triggerPrice = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns["OIB_TRIGGER_PRICE"].Index].Text.Trim();
+					string limitPriceText = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[LimitPrice].Index].Text.Trim();
+					double limitPrice = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[LimitPrice].Index].Text.Trim());
 					// STOP and STOPLMT go to the SL book with the trigger price. MKT goes to RL at
 					// "MKT". Any unknown type goes to RL at the limit price with no clamping.
-					if (str4 == "STOP")
+					if (orderType == "STOP")
 					{
 						objorderSnapshot.book = "SL";
 						objorderSnapshot.price = "MKT";
-						objorderSnapshot.trgPrice = str3;
+						objorderSnapshot.trgPrice = triggerPrice;
 					}
-					else if (str4 == "STOPLMT")
+					else if (orderType == "STOPLMT")
 					{
 						objorderSnapshot.book = "SL";
-						objorderSnapshot.price = str5;
-						objorderSnapshot.trgPrice = str3;
+						objorderSnapshot.price = limitPriceText;
+						objorderSnapshot.trgPrice = triggerPrice;
 					}
-					else if (str4 == "MKT")
+					else if (orderType == "MKT")
 					{
 						objorderSnapshot.book = "RL";
 						objorderSnapshot.price = "MKT";
 						objorderSnapshot.trgPrice = string.Empty;
 					}
-					else if (str4 == "LIMIT")
+					else if (orderType == "LIMIT")
 					{
 						objorderSnapshot.book = "RL";
 						objorderSnapshot.trgPrice = string.Empty;
@@ -340,31 +340,31 @@ namespace EvtaNo.BNCSUI
 						{
 							if (aBSEbidprice != 0)
 							{
-								if (num3 < aBSEbidprice)
+								if (limitPrice < aBSEbidprice)
 								{
 									objorderSnapshot.price = aBSEbidprice.ToString();
 								}
 								else
 								{
-									objorderSnapshot.price = num3.ToString();
+									objorderSnapshot.price = limitPrice.ToString();
 								}
 							}
 							else
 							{
-								objorderSnapshot.price = num3.ToString();
+								objorderSnapshot.price = limitPrice.ToString();
 							}
 						}
 						else if (aBSEaskprice != 0)
 						{
-							if (num3 != 0)
+							if (limitPrice != 0)
 							{
-								if (num3 > aBSEaskprice)
+								if (limitPrice > aBSEaskprice)
 								{
 									objorderSnapshot.price = aBSEaskprice.ToString();
 								}
 								else
 								{
-									objorderSnapshot.price = num3.ToString();
+									objorderSnapshot.price = limitPrice.ToString();
 								}
 							}
 							else
@@ -374,10 +374,10 @@ namespace EvtaNo.BNCSUI
 						}
 						else
 						{
-							objorderSnapshot.price = num3.ToString();
+							objorderSnapshot.price = limitPrice.ToString();
 						}
 					}
-					else if (str4 == "CD")
+					else if (orderType == "CD")
 					{
 						objorderSnapshot.book = "RL";
 						objorderSnapshot.trgPrice = string.Empty;
@@ -385,31 +385,31 @@ namespace EvtaNo.BNCSUI
 						{
 							if (aBSEbidprice != 0)
 							{
-								if (num3 < aBSEbidprice)
+								if (limitPrice < aBSEbidprice)
 								{
 									objorderSnapshot.price = aBSEbidprice.ToString();
 								}
 								else
 								{
-									objorderSnapshot.price = num3.ToString();
+									objorderSnapshot.price = limitPrice.ToString();
 								}
 							}
 							else
 							{
-								objorderSnapshot.price = num3.ToString();
+								objorderSnapshot.price = limitPrice.ToString();
 							}
 						}
 						else if (aBSEaskprice != 0)
 						{
-							if (num3 != 0)
+							if (limitPrice != 0)
 							{
-								if (num3 > aBSEaskprice)
+								if (limitPrice > aBSEaskprice)
 								{
 									objorderSnapshot.price = aBSEaskprice.ToString();
 								}
 								else
 								{
-									objorderSnapshot.price = num3.ToString();
+									objorderSnapshot.price = limitPrice.ToString();
 								}
 							}
 							else
@@ -419,10 +419,10 @@ namespace EvtaNo.BNCSUI
 						}
 						else
 						{
-							objorderSnapshot.price = num3.ToString();
+							objorderSnapshot.price = limitPrice.ToString();
 						}
 					}
-					else if (str4 == "RMK")
+					else if (orderType == "RMK")
 					{
 						objorderSnapshot.book = "RL";
 						objorderSnapshot.trgPrice = string.Empty;
@@ -430,31 +430,31 @@ namespace EvtaNo.BNCSUI
 						{
 							if (aBSEbidprice != 0)
 							{
-								if (num3 < aBSEbidprice)
+								if (limitPrice < aBSEbidprice)
 								{
 									objorderSnapshot.price = aBSEbidprice.ToString();
 								}
 								else
 								{
-									objorderSnapshot.price = num3.ToString();
+									objorderSnapshot.price = limitPrice.ToString();
 								}
 							}
 							else
 							{
-								objorderSnapshot.price = num3.ToString();
+								objorderSnapshot.price = limitPrice.ToString();
 							}
 						}
 						else if (aBSEaskprice != 0)
 						{
-							if (num3 != 0)
+							if (limitPrice != 0)
 							{
-								if (num3 > aBSEaskprice)
+								if (limitPrice > aBSEaskprice)
 								{
 									objorderSnapshot.price = aBSEaskprice.ToString();
 								}
 								else
 								{
-									objorderSnapshot.price = num3.ToString();
+									objorderSnapshot.price = limitPrice.ToString();
 								}
 							}
 							else
@@ -464,13 +464,13 @@ namespace EvtaNo.BNCSUI
 						}
 						else
 						{
-							objorderSnapshot.price = num3.ToString();
+							objorderSnapshot.price = limitPrice.ToString();
 						}
 					}
 					else
 					{
 						objorderSnapshot.book = "RL";
-						objorderSnapshot.price = num3.ToString();
+						objorderSnapshot.price = limitPrice.ToString();
 					}
 					objorderSnapshot.expDt = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[ExpiryDate].Index].Text.Trim();
 					objorderSnapshot.instrument = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[Instrument].Index].Text.Trim();
@@ -508,21 +508,21 @@ namespace EvtaNo.BNCSUI
 						aBSEbidprice = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[BSEBidPrice].Index].Text.ToString());
 						aBSEaskprice = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[BSEAskPrice].Index].Text.ToString());
 
-						if (str4 == "LIMIT")
+						if (orderType == "LIMIT")
 						{
 							if (objorderSnapshot.buySell == "S")
 							{
 								if (aBSEbidprice != 0)
 								{
-									if (num3 != 0)
+									if (limitPrice != 0)
 									{
-										if (num3 < aBSEbidprice)
+										if (limitPrice < aBSEbidprice)
 										{
 											objorderSnapshot.price1 = aBSEbidprice.ToString();
 										}
 										else
 										{
-											objorderSnapshot.price1 = num3.ToString();
+											objorderSnapshot.price1 = limitPrice.ToString();
 										}
 									}
 									else
@@ -532,20 +532,20 @@ namespace EvtaNo.BNCSUI
 								}
 								else
 								{
-									objorderSnapshot.price1 = num3.ToString();
+									objorderSnapshot.price1 = limitPrice.ToString();
 								}
 							}
 							else if (aBSEaskprice != 0)
 							{
-								if (num3 != 0)
+								if (limitPrice != 0)
 								{
-									if (num3 > aBSEaskprice)
+									if (limitPrice > aBSEaskprice)
 									{
 										objorderSnapshot.price1 = aBSEaskprice.ToString();
 									}
 									else
 									{
-										objorderSnapshot.price1 = num3.ToString();
+										objorderSnapshot.price1 = limitPrice.ToString();
 									}
 								}
 								else
@@ -556,24 +556,24 @@ namespace EvtaNo.BNCSUI
 							}
 							else
 							{
-								objorderSnapshot.price1 = num3.ToString();
+								objorderSnapshot.price1 = limitPrice.ToString();
 							}
 						}
-						else if (str4 == "CD")
+						else if (orderType == "CD")
 						{
 							if (objorderSnapshot.buySell == "2" || objorderSnapshot.buySell == "S")
 							{
 								if (aBSEbidprice != 0)
 								{
-									if (num3 != 0)
+									if (limitPrice != 0)
 									{
-										if (num3 < aBSEbidprice)
+										if (limitPrice < aBSEbidprice)
 										{
 											objorderSnapshot.price1 = aBSEbidprice.ToString();
 										}
 										else
 										{
-											objorderSnapshot.price1 = num3.ToString();
+											objorderSnapshot.price1 = limitPrice.ToString();
 										}
 									}
 									else
@@ -583,20 +583,20 @@ namespace EvtaNo.BNCSUI
 								}
 								else
 								{
-									objorderSnapshot.price1 = num3.ToString();
+									objorderSnapshot.price1 = limitPrice.ToString();
 								}
 							}
 							else if (aBSEaskprice != 0)
 							{
-								if (num3 != 0)
+								if (limitPrice != 0)
 								{
-									if (num3 > aBSEaskprice)
+									if (limitPrice > aBSEaskprice)
 									{
 										objorderSnapshot.price1 = aBSEaskprice.ToString();
 									}
 									else
 									{
-										objorderSnapshot.price1 = num3.ToString();
+										objorderSnapshot.price1 = limitPrice.ToString();
 									}
 								}
 								else
@@ -606,7 +606,7 @@ namespace EvtaNo.BNCSUI
 							}
 							else
 							{
-								objorderSnapshot.price1 = num3.ToString();
+								objorderSnapshot.price1 = limitPrice.ToString();
 							}
 						}
 					}
@@ -630,7 +630,7 @@ namespace EvtaNo.BNCSUI
 		public void UpdateBlotterAndOIForChangeSeries(string newsec, double oiNumber, short transcode, int serialNo)
 		{
 			string str = string.Empty;
-            string str2=string.Empty;
+            string seriesId=string.Empty;
             string key = string.Empty;
             string series = string.Empty;
 			try
@@ -638,12 +638,12 @@ namespace EvtaNo.BNCSUI
 				// The indexer throws if oiNumber has no tag. The catch block then logs the error,
 				// and nothing is changed.
 				str = this.tag2tagMap[oiNumber];
-				string str5 = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text;
+				string exchange = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text;
 				series = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[TokenId].Index].Text;
 				// An order on "ALL" is subscribed on both exchanges. Its tag must be moved under
 				// both the NSE key and the BSE key, or ticks will still reach the row through the
 				// old security.
-				if (str5 == "ALL")
+				if (exchange == "ALL")
 				{
 					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(series, "NSE") + "NSE";
 					// Each map key is the exchange security id with the exchange name added to the
@@ -685,12 +685,12 @@ namespace EvtaNo.BNCSUI
 				{
 					// The exchange suffix on the key and the security id are both taken from the
 					// order's own row.
-					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(series, fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text) + str5;
+					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(series, fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text) + exchange;
 					if (this.token2tagMap.ContainsKey(key) && this.token2tagMap[key].Contains(str))
 					{
 						this.token2tagMap[key].Remove(str);
 					}
-					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(newsec, fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text) + str5;
+					key = clsBALCommon.gobjclsValidation.GetExchSecurityId(newsec, fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[str].Index), fpMainSheet.Columns[ExchangeId].Index].Text) + exchange;
 					if (!this.token2tagMap.ContainsKey(key))
 					{
 						this.token2tagMap.Add(key, new List<string>());
@@ -708,19 +708,19 @@ namespace EvtaNo.BNCSUI
 				// The same value goes to OIB_SERIES_ID and to the audit trail.
 				if (newsec.Contains("-IL"))
 				{
-					str2 = "IL";
+					seriesId = "IL";
 				}
 				else
 				{
-					str2 = "EQ";
+					seriesId = "EQ";
 				}
 				// Single quotes in the security and symbol are doubled before they are put into
 				// the SQL text. A null symbol is written as an empty string.
-				string sqlquery = "Update ORDER_INSTRUCTION SET OIB_SECURITY_ID = '" + newsec.Replace("'", "''") + "',OIB_SYMBOL = '" + (clsBALCommon.gobjclsorderBlotter.GetSymbol(newsec.ToCharArray()) ?? string.Empty).Replace("'", "''") + "' ,OIB_SERIES_ID = '" + str2 + "' where OIB_INT_ORDINSTRUCT_ID= " + oiNumber.ToString();
+				string sqlquery = "Update ORDER_INSTRUCTION SET OIB_SECURITY_ID = '" + newsec.Replace("'", "''") + "',OIB_SYMBOL = '" + (clsBALCommon.gobjclsorderBlotter.GetSymbol(newsec.ToCharArray()) ?? string.Empty).Replace("'", "''") + "' ,OIB_SERIES_ID = '" + seriesId + "' where OIB_INT_ORDINSTRUCT_ID= " + oiNumber.ToString();
 				clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlquery);
 				// The audit entry is written after the database update. If the query throws, no
 				// audit entry is written, but the grid and the map have already been changed.
-				clsBALCommon.gobjclsorderBlotter.TriggerAuditTrail(oiNumber, serialNo, newsec, transcode, str2);
+				clsBALCommon.gobjclsorderBlotter.TriggerAuditTrail(oiNumber, serialNo, newsec, transcode, seriesId);
 			}
 			catch (Exception ex)
 			{
