@@ -110,8 +110,8 @@ namespace EvtaNo.BNCSUI
 						tag2tagMap.Remove(oIB_ID);
 						tag2tagMap.Add(oIB_ID, text);
 					}
-					string text2 = string.Empty;
-					string text3 = string.Empty;
+					string tagNseKey = string.Empty;
+					string tagBseKey = string.Empty;
 					string value = string.Empty;
 					if (BlotDetail.NSETokenId != string.Empty)
 					{
@@ -119,36 +119,36 @@ namespace EvtaNo.BNCSUI
 						// NSE and BSE maps to two separate entries, e.g. token 2885 becomes
 						// "2885NSE" and "2885BSE". Several rows can share a token, which is why
 						// each key holds a list of tags.
-						string text4 = BlotDetail.NSETokenId + "NSE";
-						text2 = text4;
-						if (!token2tagMap.ContainsKey(text4))
+						string nseKey = BlotDetail.NSETokenId + "NSE";
+						tagNseKey = nseKey;
+						if (!token2tagMap.ContainsKey(nseKey))
 						{
-							token2tagMap.Add(text4, new System.Collections.Generic.List<string>());
-							token2tagMap[text4].Add(text);
+							token2tagMap.Add(nseKey, new System.Collections.Generic.List<string>());
+							token2tagMap[nseKey].Add(text);
 						}
 						else
 						{
-							System.Collections.Generic.List<string> tags = token2tagMap[text4];
+							System.Collections.Generic.List<string> tags = token2tagMap[nseKey];
 							System.Collections.Generic.List<string> list = tags;
 							list.Add(text);
-							token2tagMap[text4] = list;
+							token2tagMap[nseKey] = list;
 						}
 					}
 					if (BlotDetail.BSETokenId != string.Empty)
 					{
-						string text5 = BlotDetail.BSETokenId + "BSE";
-						text3 = text5;
-						if (!token2tagMap.ContainsKey(text5))
+						string bseKey = BlotDetail.BSETokenId + "BSE";
+						tagBseKey = bseKey;
+						if (!token2tagMap.ContainsKey(bseKey))
 						{
-							token2tagMap.Add(text5, new System.Collections.Generic.List<string>());
-							token2tagMap[text5].Add(text);
+							token2tagMap.Add(bseKey, new System.Collections.Generic.List<string>());
+							token2tagMap[bseKey].Add(text);
 						}
 						else
 						{
-							System.Collections.Generic.List<string> tags = token2tagMap[text5];
+							System.Collections.Generic.List<string> tags = token2tagMap[bseKey];
 							System.Collections.Generic.List<string> list = tags;
 							list.Add(text);
-							token2tagMap[text5] = list;
+							token2tagMap[bseKey] = list;
 						}
 					}
 					// The per-order token list holds only the exchanges that had a non-empty
@@ -157,13 +157,13 @@ namespace EvtaNo.BNCSUI
 					{
 						tag2tokenMap.Add(oIB_ID, new System.Collections.Generic.List<string>());
 						System.Collections.Generic.List<string> list2 = new System.Collections.Generic.List<string>();
-						if (text2 != string.Empty)
+						if (tagNseKey != string.Empty)
 						{
-							list2.Add(text2);
+							list2.Add(tagNseKey);
 						}
-						if (text3 != string.Empty)
+						if (tagBseKey != string.Empty)
 						{
-							list2.Add(text3);
+							list2.Add(tagBseKey);
 						}
 						tag2tokenMap[oIB_ID] = list2;
 					}
@@ -289,10 +289,10 @@ namespace EvtaNo.BNCSUI
 					if (RaldeVia.MiraVex.clsBALCommon.gobjclsLogin.gbAlgoPrivilege)
 					{
 						AlgoStatusCheck(BlotDetail.OIB_ID, oIStatus);
-						string text6 = CheckDSAAlgo(BlotDetail.OIB_ID);
-						if (text6 != string.Empty)
+						string dsaStrategy = CheckDSAAlgo(BlotDetail.OIB_ID);
+						if (dsaStrategy != string.Empty)
 						{
-							fpMainSheet.Cells[num, fpMainSheet.Columns[fixAlgoOI].Index].Value = text6 + "|Algo";
+							fpMainSheet.Cells[num, fpMainSheet.Columns[fixAlgoOI].Index].Value = dsaStrategy + "|Algo";
 						}
 					}
 					// "SS" market-type rows fetch their depth from GetMBPForBlotter and send it
@@ -404,10 +404,10 @@ namespace EvtaNo.BNCSUI
 					if (RaldeVia.MiraVex.clsBALCommon.gobjclsLogin.gbAlgoPrivilege)
 					{
 						AlgoStatusCheck(BlotDetail.OIB_ID, oIStatus);
-						string text7 = CheckDSAAlgo(BlotDetail.OIB_ID);
-						if (text7 != string.Empty)
+						string dsaStrategy = CheckDSAAlgo(BlotDetail.OIB_ID);
+						if (dsaStrategy != string.Empty)
 						{
-							fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[index].Index), fpMainSheet.Columns[fixAlgoOI].Index].Value = text7 + "|Algo";
+							fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[index].Index), fpMainSheet.Columns[fixAlgoOI].Index].Value = dsaStrategy + "|Algo";
 						}
 					}
 				}
