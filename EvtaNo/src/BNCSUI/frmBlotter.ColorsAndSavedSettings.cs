@@ -475,16 +475,16 @@ namespace EvtaNo.BNCSUI
                 try
                 {
                     Timer key = (Timer)sender;
-                    int num1 = this.timerToIndex[key];
+                    int cellIndex = this.timerToIndex[key];
                     int Col;
-                    int num2 = Math.DivRem(num1, this.fpMainSheet.ColumnCount, out Col);
+                    int modelRow = Math.DivRem(cellIndex, this.fpMainSheet.ColumnCount, out Col);
                     // The cell's colours are restored from the OIB_INT_ORDINSTRUCT_ID cell in the
                     // same row, so that column's colours act as the row's base colours.
-                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(num2), Col].BackColor = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(num2), this.fpMainSheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].BackColor;
-                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(num2), Col].ForeColor = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(num2), this.fpMainSheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].ForeColor;
+                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(modelRow), Col].BackColor = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(modelRow), this.fpMainSheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].BackColor;
+                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(modelRow), Col].ForeColor = this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(modelRow), this.fpMainSheet.Columns["OIB_INT_ORDINSTRUCT_ID"].Index].ForeColor;
                     // The timer is stopped but kept in both maps, so the next change to the same
                     // cell can re-enable it.
-                    this.colColorReserTimer[num1].Enabled = false;
+                    this.colColorReserTimer[cellIndex].Enabled = false;
                 }
                 catch (Exception ex)
                 {
