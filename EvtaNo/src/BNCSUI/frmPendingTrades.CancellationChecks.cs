@@ -166,9 +166,9 @@ namespace EvtaNo.BNCSUI
         {
             // Reads the status of the sheet's active row, not of a ticked row. A null status cell
             // throws, because this method has no try/catch.
-            string str1 = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_STATUS].Index].Value.ToString();
+            string orderStatus = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns[colTrdORD_STATUS].Index].Value.ToString();
             // Only NEW, MOD and C count as statuses that can still be modified or cancelled.
-            if (str1 == "NEW" || str1 == "MOD" || str1 == "C")
+            if (orderStatus == "NEW" || orderStatus == "MOD" || orderStatus == "C")
             {
                 return true;
             }
