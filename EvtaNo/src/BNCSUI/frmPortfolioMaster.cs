@@ -620,15 +620,15 @@ namespace EvtaNo.BNCSUI
 		{
 			try
 			{
-				string text = string.Empty;
-				text = this.fpsPortfolio_Sheet.GetText(this.fpsPortfolio_Sheet.ActiveRowIndex, this.fpsPortfolio_Sheet.ActiveColumnIndex).ToString();
-				if (text == "" || text == null)
+				string lsPortfolioName = string.Empty;
+				lsPortfolioName = this.fpsPortfolio_Sheet.GetText(this.fpsPortfolio_Sheet.ActiveRowIndex, this.fpsPortfolio_Sheet.ActiveColumnIndex).ToString();
+				if (lsPortfolioName == "" || lsPortfolioName == null)
 				{
 					this.lblErrorMsg.Text = "Select a Portfolio to delete";
 				}
 				else
 				{
-					DataTable dataTable = clsBALCommon.gobjclsFunction.ExecuteReader("select PM_PORTFOLIO_TYPE from PORTFOLIO_MASTER where PM_PORTFOLIO_NAME = '" + EscapeSqlValue(text) + "'");
+					DataTable dataTable = clsBALCommon.gobjclsFunction.ExecuteReader("select PM_PORTFOLIO_TYPE from PORTFOLIO_MASTER where PM_PORTFOLIO_NAME = '" + EscapeSqlValue(lsPortfolioName) + "'");
 					if (dataTable != null)
 					{
 						if (dataTable.Rows[0]["PM_PORTFOLIO_TYPE"].ToString().ToUpper() == "S" || dataTable.Rows[0]["PM_PORTFOLIO_TYPE"].ToString().ToUpper() == "I")
@@ -638,11 +638,11 @@ namespace EvtaNo.BNCSUI
 						else
 						{
 							// Deletion needs an explicit Yes.
-							if (MessageBox.Show("Do You Want to Drop Portfolio : " + text + " ?", RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.MessageboxTitle, MessageBoxButtons.YesNo) == DialogResult.Yes)
+							if (MessageBox.Show("Do You Want to Drop Portfolio : " + lsPortfolioName + " ?", RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.MessageboxTitle, MessageBoxButtons.YesNo) == DialogResult.Yes)
 							{
-								clsBALCommon.gobjclsFunction.ExecuteNonQuery("Delete from PORTFOLIO_MASTER where PM_PORTFOLIO_NAME = '" + EscapeSqlValue(text) + "'");
+								clsBALCommon.gobjclsFunction.ExecuteNonQuery("Delete from PORTFOLIO_MASTER where PM_PORTFOLIO_NAME = '" + EscapeSqlValue(lsPortfolioName) + "'");
 								this.PopulatePortfolioList();
-								this.lblErrorMsg.Text = text + " Portfolio deleted";
+								this.lblErrorMsg.Text = lsPortfolioName + " Portfolio deleted";
 							}
 						}
 					}
@@ -681,46 +681,46 @@ namespace EvtaNo.BNCSUI
 			try
 			{
 				string lsExchange = string.Empty;
-				string text = string.Empty;
-				string text2 = string.Empty;
+				string lsInstrument = string.Empty;
+				string lsDerivativeFlag = string.Empty;
 				string lsSecurityID = string.Empty;
 				lsExchange = this.cboExchange.Text;
-				text = this.cboInstrument.Text;
-				string text3 = this.txtSymbol.Text.Trim().ToUpper();
-				string text4 = this.txtExpiryDt.Text.Trim();
+				lsInstrument = this.cboInstrument.Text;
+				string lsSymbol = this.txtSymbol.Text.Trim().ToUpper();
+				string lsExpiryDt = this.txtExpiryDt.Text.Trim();
 				// Parsed for every instrument but stored only for options. A strike of zero counts
 				// as "not entered" for options.
 				double ldStrikePrice = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtStrikePrice.Text.Trim());
-				string text5 = this.cboOptionType.Text;
-				if (text == "EQUITY")
+				string lsOptionType = this.cboOptionType.Text;
+				if (lsInstrument == "EQUITY")
 				{
-					if (text3 == "")
+					if (lsSymbol == "")
 					{
 						this.lblErrorMsg.Text = "Enter a Security";
 						return;
 					}
 				}
-				else if (clsBALCommon.gobjclsVariable.coll_FUTURES[text.Trim()])
+				else if (clsBALCommon.gobjclsVariable.coll_FUTURES[lsInstrument.Trim()])
 				{
-					if (text3 == "")
+					if (lsSymbol == "")
 					{
 						this.lblErrorMsg.Text = "Enter Symbol";
 						return;
 					}
-					if (text4 == "")
+					if (lsExpiryDt == "")
 					{
 						this.lblErrorMsg.Text = "Enter Expiry Date";
 						return;
 					}
 				}
-				else if (clsBALCommon.gobjclsVariable.coll_OPTIONS[text.Trim()])
+				else if (clsBALCommon.gobjclsVariable.coll_OPTIONS[lsInstrument.Trim()])
 				{
-					if (text3 == "")
+					if (lsSymbol == "")
 					{
 						this.lblErrorMsg.Text = "Enter Symbol";
 						return;
 					}
-					if (text4 == "")
+					if (lsExpiryDt == "")
 					{
 						this.lblErrorMsg.Text = "Enter Expiry Date";
 						return;
@@ -732,39 +732,39 @@ namespace EvtaNo.BNCSUI
 						this.txtStrikePrice.Focus();
 						return;
 					}
-					if (text5 == "")
+					if (lsOptionType == "")
 					{
 						this.lblErrorMsg.Text = "Enter Option Type";
 						return;
 					}
 				}
 				DataRow[] array;
-				if (text != "EQUITY")
+				if (lsInstrument != "EQUITY")
 				{
 					// Derivatives are looked up with expiry, strike and option type as well.
-					array = clsBALCommon.gobjclsFunction.GetSecurityID(lsExchange, text, text3, text4, ldStrikePrice, text5);
+					array = clsBALCommon.gobjclsFunction.GetSecurityID(lsExchange, lsInstrument, lsSymbol, lsExpiryDt, ldStrikePrice, lsOptionType);
 					// Derivative flag stored with the row. Segment D gives "Y", segment F gives
 					// "F", and equity gives "N". An instrument with no segment entry keeps an
 					// empty flag. The flag is part of the key used when a security is dropped.
-					if (clsBALCommon.gobjclsVariable.GetSegment.ContainsKey(text.Trim()))
+					if (clsBALCommon.gobjclsVariable.GetSegment.ContainsKey(lsInstrument.Trim()))
 					{
-						if (clsBALCommon.gobjclsVariable.GetSegment[text] == "D")
+						if (clsBALCommon.gobjclsVariable.GetSegment[lsInstrument] == "D")
 						{
-							text2 = "Y";
+							lsDerivativeFlag = "Y";
 						}
 						else
 						{
-							if (clsBALCommon.gobjclsVariable.GetSegment[text] == "F")
+							if (clsBALCommon.gobjclsVariable.GetSegment[lsInstrument] == "F")
 							{
-								text2 = "F";
+								lsDerivativeFlag = "F";
 							}
 						}
 					}
 				}
 				else
 				{
-					array = clsBALCommon.gobjclsFunction.GetSecurityID(lsExchange, text, text3);
-					text2 = "N";
+					array = clsBALCommon.gobjclsFunction.GetSecurityID(lsExchange, lsInstrument, lsSymbol);
+					lsDerivativeFlag = "N";
 				}
 				if (array == null)
 				{
@@ -784,7 +784,7 @@ namespace EvtaNo.BNCSUI
 				}
 				if (lsSecurityID != "")
 				{
-					this.AddToPortfolio(lsSecurityID, lsExchange, text, text3, text4, ldStrikePrice, text5, text2);
+					this.AddToPortfolio(lsSecurityID, lsExchange, lsInstrument, lsSymbol, lsExpiryDt, ldStrikePrice, lsOptionType, lsDerivativeFlag);
 					this.txtSymbol.Text = "";
 					this.txtExpiryDt.Text = "";
 					this.txtStrikePrice.Text = "";
@@ -792,7 +792,7 @@ namespace EvtaNo.BNCSUI
 				}
 				else
 				{
-					if (text != "EQUITY")
+					if (lsInstrument != "EQUITY")
 					{
 						this.lblErrorMsg.Text = "Contract does not exist";
 					}
@@ -867,14 +867,14 @@ namespace EvtaNo.BNCSUI
 		{
 			try
 			{
-				string text = string.Empty;
-				string text2 = string.Empty;
-				string text3 = string.Empty;
-				string text4 = string.Empty;
-				string text5 = string.Empty;
+				string lsPortfolioName = string.Empty;
+				string lsExchange = string.Empty;
+				string lsSecurityID = string.Empty;
+				string lsDerivativeFlag = string.Empty;
+				string lsQuery = string.Empty;
 				this.lblErrorMsg.Text = "";
-				text = this.cboPortfolio.Text.Trim();
-				if (text == "")
+				lsPortfolioName = this.cboPortfolio.Text.Trim();
+				if (lsPortfolioName == "")
 				{
 					this.lblErrorMsg.Text = "Please enter a Portfolio Name";
 					return;
@@ -890,16 +890,16 @@ namespace EvtaNo.BNCSUI
 					if (this.fpsSecurity_Sheet.Rows[i].ForeColor == Color.Red)
 					{
 						this.lblErrorMsg.Text = "Adding....";
-						text2 = this.fpsSecurity_Sheet.Cells[i, 0].Text;
-						text3 = this.fpsSecurity_Sheet.Cells[i, 1].Text;
-						text4 = this.fpsSecurity_Sheet.Cells[i, 7].Text;
-						text5 = "insert into PORTFOLIO_MASTER (PM_SEM_SMST_SECURITY_ID, PM_EXCHANGE_ID, PM_DERIVATIVE_FLAG, PM_PORTFOLIO_NAME, PM_PORTFOLIO_TYPE) values ('" + EscapeSqlValue(text3) + "', '" + EscapeSqlValue(text2) + "', '" + EscapeSqlValue(text4) + "', '" + EscapeSqlValue(text) + "', 'C')";
-						clsBALCommon.gobjclsFunction.ExecuteNonQuery(text5);
+						lsExchange = this.fpsSecurity_Sheet.Cells[i, 0].Text;
+						lsSecurityID = this.fpsSecurity_Sheet.Cells[i, 1].Text;
+						lsDerivativeFlag = this.fpsSecurity_Sheet.Cells[i, 7].Text;
+						lsQuery = "insert into PORTFOLIO_MASTER (PM_SEM_SMST_SECURITY_ID, PM_EXCHANGE_ID, PM_DERIVATIVE_FLAG, PM_PORTFOLIO_NAME, PM_PORTFOLIO_TYPE) values ('" + EscapeSqlValue(lsSecurityID) + "', '" + EscapeSqlValue(lsExchange) + "', '" + EscapeSqlValue(lsDerivativeFlag) + "', '" + EscapeSqlValue(lsPortfolioName) + "', 'C')";
+						clsBALCommon.gobjclsFunction.ExecuteNonQuery(lsQuery);
 					}
 				}
 				// Reloads the name list so a newly created group appears in the combo.
 				this.PopulatePortfolios();
-				this.lblErrorMsg.Text = "Chosen Securities added successfully to " + text;
+				this.lblErrorMsg.Text = "Chosen Securities added successfully to " + lsPortfolioName;
 			}
 			catch (Exception ex)
 			{
@@ -915,15 +915,15 @@ namespace EvtaNo.BNCSUI
 		{
 			try
 			{
-				string text = string.Empty;
-				string text2 = string.Empty;
-				string text3 = string.Empty;
-				string text4 = string.Empty;
-				string text5 = string.Empty;
-				string text6 = string.Empty;
+				string lsPortfolioName = string.Empty;
+				string lsExchange = string.Empty;
+				string lsInstrument = string.Empty;
+				string lsSecurityID = string.Empty;
+				string lsQuery = string.Empty;
+				string lsDerivativeFlag = string.Empty;
 				this.lblErrorMsg.Text = "";
-				text = this.fpsPortfolio_Sheet.GetText(this.fpsPortfolio_Sheet.ActiveRowIndex, this.fpsPortfolio_Sheet.ActiveColumnIndex).ToString();
-				if (text == "" || text == null)
+				lsPortfolioName = this.fpsPortfolio_Sheet.GetText(this.fpsPortfolio_Sheet.ActiveRowIndex, this.fpsPortfolio_Sheet.ActiveColumnIndex).ToString();
+				if (lsPortfolioName == "" || lsPortfolioName == null)
 				{
 					this.lblErrorMsg.Text = "Select a Portfolio to from which Security is to be Deleted";
 				}
@@ -945,13 +945,13 @@ namespace EvtaNo.BNCSUI
 						else
 						{
 							int activeRowIndex = this.fpsSecurity_Sheet.ActiveRowIndex;
-							text2 = this.fpsSecurity_Sheet.GetText(activeRowIndex, 0).ToString();
-							text4 = this.fpsSecurity_Sheet.GetText(activeRowIndex, 1).ToString();
-							text3 = this.fpsSecurity_Sheet.GetText(activeRowIndex, 2).ToString();
-							text6 = this.fpsSecurity_Sheet.GetText(activeRowIndex, 7).ToString();
+							lsExchange = this.fpsSecurity_Sheet.GetText(activeRowIndex, 0).ToString();
+							lsSecurityID = this.fpsSecurity_Sheet.GetText(activeRowIndex, 1).ToString();
+							lsInstrument = this.fpsSecurity_Sheet.GetText(activeRowIndex, 2).ToString();
+							lsDerivativeFlag = this.fpsSecurity_Sheet.GetText(activeRowIndex, 7).ToString();
 							// A blank row is refused. Exchange, security ID and instrument must
 							// all be present.
-							if (text2 == "" || text4 == "" || text3 == "")
+							if (lsExchange == "" || lsSecurityID == "" || lsInstrument == "")
 							{
 								this.lblErrorMsg.Text = "Please choose a Security to drop";
 							}
@@ -960,19 +960,19 @@ namespace EvtaNo.BNCSUI
 								// The delete matches on security ID, exchange, derivative flag and
 								// group name. This way the same ID under another exchange or flag
 								// is left alone.
-								text5 = string.Concat(new string[] {
+								lsQuery = string.Concat(new string[] {
 									"delete from PORTFOLIO_MASTER where PM_SEM_SMST_SECURITY_ID = '",
-									EscapeSqlValue(text4),
+									EscapeSqlValue(lsSecurityID),
 									"' and PM_EXCHANGE_ID = '",
-									EscapeSqlValue(text2),
+									EscapeSqlValue(lsExchange),
 									"' and PM_DERIVATIVE_FLAG = '",
-									EscapeSqlValue(text6),
+									EscapeSqlValue(lsDerivativeFlag),
 									"' and PM_PORTFOLIO_NAME = '",
-									EscapeSqlValue(text),
+									EscapeSqlValue(lsPortfolioName),
 									"'"
 								});
-								clsBALCommon.gobjclsFunction.ExecuteNonQuery(text5);
-								this.Coll_SecurityAdded.Remove(text4);
+								clsBALCommon.gobjclsFunction.ExecuteNonQuery(lsQuery);
+								this.Coll_SecurityAdded.Remove(lsSecurityID);
 								this.PopulateSecurities(false);
 							}
 						}
@@ -999,24 +999,24 @@ namespace EvtaNo.BNCSUI
 		{
 			try
 			{
-				string text = string.Empty;
+				string lsPortfolioName = string.Empty;
 				DataTable dataTable;
-				string text2 = string.Empty;
+				string lsQuery = string.Empty;
 				this.Coll_SecurityAdded.Clear();
 				if (lbCombo)
 				{
-					text = this.cboPortfolio.Text.Trim();
+					lsPortfolioName = this.cboPortfolio.Text.Trim();
 				}
 				else
 				{
-					text = this.fpsPortfolio_Sheet.GetText(this.fpsPortfolio_Sheet.ActiveRowIndex, 0).ToString();
+					lsPortfolioName = this.fpsPortfolio_Sheet.GetText(this.fpsPortfolio_Sheet.ActiveRowIndex, 0).ToString();
 				}
 				this.fpsSecurity_Sheet.Rows.Clear();
 				this.fpsSecurity_Sheet.RowCount = 9;
 				// Inner join on security ID, derivative flag and exchange. A group row with no
 				// matching SECURITY_EXCH_MAP entry is not listed.
-				text2 = " select PM_PORTFOLIO_NAME, PM_SEM_SMST_SECURITY_ID, PM_DERIVATIVE_FLAG, PM_EXCHANGE_ID, INSTRUMENT_NAME, SYMBOL, EXPIRY_DATE, STRIKE_PRICE, OPTION_TYPE, SEM_EXCH_SECURITY_ID from PORTFOLIO_MASTER, SECURITY_EXCH_MAP where PM_PORTFOLIO_NAME = '" + EscapeSqlValue(text) + "' and SEM_SMST_SECURITY_ID = PM_SEM_SMST_SECURITY_ID and SEM_DERIVATIVE_FLG = PM_DERIVATIVE_FLAG and SEM_EXM_EXCH_ID = PM_EXCHANGE_ID";
-				dataTable = clsBALCommon.gobjclsFunction.ExecuteReader(text2);
+				lsQuery = " select PM_PORTFOLIO_NAME, PM_SEM_SMST_SECURITY_ID, PM_DERIVATIVE_FLAG, PM_EXCHANGE_ID, INSTRUMENT_NAME, SYMBOL, EXPIRY_DATE, STRIKE_PRICE, OPTION_TYPE, SEM_EXCH_SECURITY_ID from PORTFOLIO_MASTER, SECURITY_EXCH_MAP where PM_PORTFOLIO_NAME = '" + EscapeSqlValue(lsPortfolioName) + "' and SEM_SMST_SECURITY_ID = PM_SEM_SMST_SECURITY_ID and SEM_DERIVATIVE_FLG = PM_DERIVATIVE_FLAG and SEM_EXM_EXCH_ID = PM_EXCHANGE_ID";
+				dataTable = clsBALCommon.gobjclsFunction.ExecuteReader(lsQuery);
 				if (dataTable != null && dataTable.Rows.Count > 0)
 				{
 					// Same sizing rule as the group list: at least 9 rows, otherwise the row count
@@ -1060,9 +1060,9 @@ namespace EvtaNo.BNCSUI
 		{
 			try
 			{
-				string text = string.Empty;
-				string text2 = string.Empty;
-				string text3 = string.Empty;
+				string lsExchID = string.Empty;
+				string lsInstrument = string.Empty;
+				string lsSymbol = string.Empty;
 				string lsExpiryDt = string.Empty;
 				string lsStrikePrice = string.Empty;
 				string lsOptionType = string.Empty;
@@ -1089,14 +1089,14 @@ namespace EvtaNo.BNCSUI
 					this.lblErrorMsg.Text = "Adding Securities to MktWatch";
 					for (int i = 0; i < this.fpsSecurity_Sheet.NonEmptyRowCount; i++)
 					{
-						text = this.fpsSecurity_Sheet.Cells[i, 0].Text;
+						lsExchID = this.fpsSecurity_Sheet.Cells[i, 0].Text;
 						// The symbol column is what PopulateMktWatch receives as lsSecurityID.
-						text3 = this.fpsSecurity_Sheet.Cells[i, 3].Text;
-						text2 = this.fpsSecurity_Sheet.Cells[i, 2].Text;
+						lsSymbol = this.fpsSecurity_Sheet.Cells[i, 3].Text;
+						lsInstrument = this.fpsSecurity_Sheet.Cells[i, 2].Text;
 						lsExpiryDt = this.fpsSecurity_Sheet.Cells[i, 4].Text;
 						lsStrikePrice = this.fpsSecurity_Sheet.Cells[i, 5].Text;
 						lsOptionType = this.fpsSecurity_Sheet.Cells[i, 6].Text;
-						if (text2 != "EQUITY")
+						if (lsInstrument != "EQUITY")
 						{
 							DateTime dateTime;
 							// If parsing fails, dateTime stays at DateTime.MinValue and is still
@@ -1104,7 +1104,7 @@ namespace EvtaNo.BNCSUI
 							DateTime.TryParse(lsExpiryDt, out dateTime);
 							lsExpiryDt = dateTime.ToString("dd-MMM-yyyy").ToUpper();
 						}
-						this.PopulateMktWatch(text, text3, text2, lsExpiryDt, lsStrikePrice, lsOptionType);
+						this.PopulateMktWatch(lsExchID, lsSymbol, lsInstrument, lsExpiryDt, lsStrikePrice, lsOptionType);
 						// Moves the market watch to its next row before the next security.
 						this.lobjMarketWatch.SetNextSecurityRow();
 					}
@@ -1138,27 +1138,27 @@ namespace EvtaNo.BNCSUI
 		{
 			try
 			{
-				string text = string.Empty;
-				string text2 = "NL";
+				string lsExchSecurityID = string.Empty;
+				string lsMktType = "NL";
 				string lsSegment = string.Empty;
-				string text3 = string.Empty;
-				if (clsBALCommon.gobjclsFunction.ValidateSecurity(lsSecurityID, lsInstrumentID, lsExpiryDt, lsOptionType, lsStrikePrice, lsExchID, ref text))
+				string lsRegistrationKey = string.Empty;
+				if (clsBALCommon.gobjclsFunction.ValidateSecurity(lsSecurityID, lsInstrumentID, lsExpiryDt, lsOptionType, lsStrikePrice, lsExchID, ref lsExchSecurityID))
 				{
 					if (clsVariables.RegistryBCastMode == clsConstantsEnums.EnumBCastMode.eFulfillmentFromGenericAPI)
 					{
-						this.lobjMarketWatch.PopulateMKTWatch(lsExchID, text, lsSecurityID, lsStrikePrice, lsExpiryDt, lsOptionType, lsInstrumentID, text2);
+						this.lobjMarketWatch.PopulateMKTWatch(lsExchID, lsExchSecurityID, lsSecurityID, lsStrikePrice, lsExpiryDt, lsOptionType, lsInstrumentID, lsMktType);
 					}
 					else
 					{
-						this.lobjMarketWatch.sendDetailsForMultipleSecurities(lsExchID, text, lsSecurityID, lsStrikePrice, lsExpiryDt, lsOptionType, lsInstrumentID, text2);
+						this.lobjMarketWatch.sendDetailsForMultipleSecurities(lsExchID, lsExchSecurityID, lsSecurityID, lsStrikePrice, lsExpiryDt, lsOptionType, lsInstrumentID, lsMktType);
 						lsSegment = clsBALCommon.gobjclsVariable.GetSegment[lsInstrumentID];
 						// Registration key: exchange, then segment, then the value
 						// ValidateSecurity returned through its ref argument.
-						text3 = lsExchID + lsSegment + text;
+						lsRegistrationKey = lsExchID + lsSegment + lsExchSecurityID;
 						this.lintMWBcastProvided = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
 						// A key that is already registered is re-sent without counting against the
 						// limit. A new key counts.
-						if (!clsVariables.Streamer_Token_RegUnReg_Coll.ContainsKey(text3))
+						if (!clsVariables.Streamer_Token_RegUnReg_Coll.ContainsKey(lsRegistrationKey))
 						{
 							this.lintMWBcastProvided++;
 							// Example: with 98 token and 2 MBP registrations and SecuritiesAllowed
@@ -1166,7 +1166,7 @@ namespace EvtaNo.BNCSUI
 							// lintMWBcastLeft rises by one, with no request sent.
 							if (this.lintMWBcastProvided <= clsVariables.SecuritiesAllowed)
 							{
-								clsMain.gobjFrmMdi.MaxTokenArray_SendBulkReq(lsExchID, lsSegment, text2, text, "R", ref clsVariables.liStreamerEqNSECnt, ref clsVariables.liStreamerDrvNSECnt, ref clsVariables.liStreamerEqBSECnt, ref clsVariables.liStreamerDrvBSECnt, lsSecurityID, lsInstrumentID, ref clsVariables.liStreamerDrvSPREADCnt, ref clsVariables.liStreamerCDXNSECnt, ref clsVariables.liStreamerCDXSPREADCnt, ref clsVariables.liStreamerCDXUNDCnt);
+								clsMain.gobjFrmMdi.MaxTokenArray_SendBulkReq(lsExchID, lsSegment, lsMktType, lsExchSecurityID, "R", ref clsVariables.liStreamerEqNSECnt, ref clsVariables.liStreamerDrvNSECnt, ref clsVariables.liStreamerEqBSECnt, ref clsVariables.liStreamerDrvBSECnt, lsSecurityID, lsInstrumentID, ref clsVariables.liStreamerDrvSPREADCnt, ref clsVariables.liStreamerCDXNSECnt, ref clsVariables.liStreamerCDXSPREADCnt, ref clsVariables.liStreamerCDXUNDCnt);
 							}
 							else
 							{
@@ -1176,7 +1176,7 @@ namespace EvtaNo.BNCSUI
 						}
 						else
 						{
-							clsMain.gobjFrmMdi.MaxTokenArray_SendBulkReq(lsExchID, lsSegment, text2, text, "R", ref clsVariables.liStreamerEqNSECnt, ref clsVariables.liStreamerDrvNSECnt, ref clsVariables.liStreamerEqBSECnt, ref clsVariables.liStreamerDrvBSECnt, lsSecurityID, lsInstrumentID, ref clsVariables.liStreamerDrvSPREADCnt, ref clsVariables.liStreamerCDXNSECnt, ref clsVariables.liStreamerCDXSPREADCnt, ref clsVariables.liStreamerCDXUNDCnt);
+							clsMain.gobjFrmMdi.MaxTokenArray_SendBulkReq(lsExchID, lsSegment, lsMktType, lsExchSecurityID, "R", ref clsVariables.liStreamerEqNSECnt, ref clsVariables.liStreamerDrvNSECnt, ref clsVariables.liStreamerEqBSECnt, ref clsVariables.liStreamerDrvBSECnt, lsSecurityID, lsInstrumentID, ref clsVariables.liStreamerDrvSPREADCnt, ref clsVariables.liStreamerCDXNSECnt, ref clsVariables.liStreamerCDXSPREADCnt, ref clsVariables.liStreamerCDXUNDCnt);
 						}
 					}
 				}
