@@ -23,37 +23,37 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void RefreshOrder(int orderserialno, int row, string instrument, string mkttype)
         {
-            string str = string.Empty;
-            string str2 = string.Empty;
+            string strAuctionColumn = string.Empty;
+            string strQuery = string.Empty;
             int rowindex = 0;
             DataTable ordTbl;
-            string str4 = string.Empty;
-            string str5 = string.Empty;
-            string str6 = string.Empty;
-            string str7 = string.Empty;
+            string strEquityQuery = string.Empty;
+            string strDerivativeQuery = string.Empty;
+            string strCurrencyQuery = string.Empty;
+            string strCommodityQuery = string.Empty;
             try
             {
                 // The exchange combo decides which column feeds the auction-number slot. BSE uses
                 // its notice number, while NSE and MCX use the auction number. For any other
-                // exchange, including "ALL", `str` stays empty. The query then selects the literal
+                // exchange, including "ALL", `strAuctionColumn` stays empty. The query then selects the literal
                 // '' in that position.
                 if (!this.cboExchange.Text.Equals("BSE"))
                 {
                     if (this.cboExchange.Text.Equals("NSE"))
                     {
-                        str = "ORDO_AUCTION_NO";
+                        strAuctionColumn = "ORDO_AUCTION_NO";
                     }
                     else if (this.cboExchange.Text.Equals("MCX"))
                     {
-                        str = "ORDO_AUCTION_NO";
+                        strAuctionColumn = "ORDO_AUCTION_NO";
                     }
                 }
                 else
                 {
-                    str = "ORDO_BSE_NOTICE_NUM";
+                    strAuctionColumn = "ORDO_BSE_NOTICE_NUM";
                 }
                 // Any segment outside EQUITY, DERIVATIVE, CURRENCY, COMMODITY and ALL leaves
-                // `str2` empty, and the empty query is still sent. The same happens when `mkttype`
+                // `strQuery` empty, and the empty query is still sent. The same happens when `mkttype`
                 // is neither "NL" nor "SS".
                 if (!this.cboSegment.Text.Equals("EQUITY"))
                 {
@@ -64,143 +64,143 @@ namespace EvtaNo.BNCSUI
                         // renamed alias throws and lands in the catch.
                         if (mkttype.Equals("NL"))
                         {
-                            str2 = string.Empty;
-                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
-                            str2 = str2 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
-                            str2 = str2 + " STRIKE_PRICE,OPTION_TYPE,";
+                            strQuery = string.Empty;
+                            strQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strQuery = strQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strQuery = strQuery + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            strQuery = strQuery + " STRIKE_PRICE,OPTION_TYPE,";
                             // Zero trigger price, AON flag, min-fill quantity and good-till days
                             // are shown as '---' rather than 0. The CASE mixes a string with a
                             // number, which is why the trigger price is cast to string.
-                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str2 = str2 + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
-                            // `str` is spliced in as a quoted literal, not as a column reference.
+                            strQuery = strQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strQuery = strQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strQuery = strQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strQuery = strQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strQuery = strQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strQuery = strQuery + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            // `strAuctionColumn` is spliced in as a quoted literal, not as a column reference.
                             // For BSE, for example, the query selects the text
                             // 'ORDO_BSE_NOTICE_NUM' under an unnamed column, not the column's
                             // value.
-                            object[] objArray1 = new object[] { str2, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
-                            str2 = string.Concat(objArray1);
+                            object[] objArray1 = new object[] { strQuery, " '", strAuctionColumn, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            strQuery = string.Concat(objArray1);
                         }
                         else if (mkttype.Equals("SS"))
                         {
-                            str2 = string.Empty;
-                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strQuery = string.Empty;
+                            strQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strQuery = strQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
                             // Spread rows take instrument, symbol, strike and option type from the
                             // first leg of the combination, and expiry from the combined expiry.
                             // The order matches only when both leg security ids match the
                             // combination's two legs.
-                            str2 = str2 + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
-                            str2 = str2 + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
-                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str2 = str2 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            strQuery = strQuery + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
+                            strQuery = strQuery + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
+                            strQuery = strQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strQuery = strQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strQuery = strQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strQuery = strQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strQuery = strQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strQuery = strQuery + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
                             // Spread orders have no auction number, so '---' is returned under
                             // that alias. This branch also selects ORDO_ERR_MSG, which the NL
                             // branch does not.
-                            str2 = str2 + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
-                            str2 = str2 + " FROM  ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
-                            str2 = str2 + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
-                            str2 = str2 + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
+                            strQuery = strQuery + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
+                            strQuery = strQuery + " FROM  ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
+                            strQuery = strQuery + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
+                            strQuery = strQuery + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
                         }
                         // "ALL" exchanges means no exchange filter. Otherwise the exchange text is
                         // quoted with single quotes doubled, so a stray quote cannot end the
                         // literal early.
                         if (!this.cboExchange.Text.Equals("ALL"))
                         {
-                            str2 = str2 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                            strQuery = strQuery + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
                         }
                     }
                     else if (this.cboSegment.Text.Equals("CURRENCY"))
                     {
                         if (mkttype.Equals("NL"))
                         {
-                            str2 = string.Empty;
-                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
-                            str2 = str2 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
-                            str2 = str2 + " STRIKE_PRICE,OPTION_TYPE,";
-                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str2 = str2 + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            strQuery = string.Empty;
+                            strQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strQuery = strQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strQuery = strQuery + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            strQuery = strQuery + " STRIKE_PRICE,OPTION_TYPE,";
+                            strQuery = strQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strQuery = strQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strQuery = strQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strQuery = strQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strQuery = strQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strQuery = strQuery + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
                             // Currency orders are read from CDX_ORDERS_OFFLINE with the same
                             // column layout as derivatives.
-                            object[] objArray2 = new object[] { str2, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CDX_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
-                            str2 = string.Concat(objArray2);
+                            object[] objArray2 = new object[] { strQuery, " '", strAuctionColumn, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CDX_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            strQuery = string.Concat(objArray2);
                         }
                         else if (mkttype.Equals("SS"))
                         {
-                            str2 = string.Empty;
-                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
-                            str2 = str2 + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
-                            str2 = str2 + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
-                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str2 = str2 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
-                            str2 = str2 + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
-                            str2 = str2 + " FROM  CDX_ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
-                            str2 = str2 + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
-                            str2 = str2 + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
+                            strQuery = string.Empty;
+                            strQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strQuery = strQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strQuery = strQuery + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
+                            strQuery = strQuery + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
+                            strQuery = strQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strQuery = strQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strQuery = strQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strQuery = strQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strQuery = strQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strQuery = strQuery + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            strQuery = strQuery + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
+                            strQuery = strQuery + " FROM  CDX_ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
+                            strQuery = strQuery + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
+                            strQuery = strQuery + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
                         }
                         if (!this.cboExchange.Text.Equals("ALL"))
                         {
-                            str2 = str2 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                            strQuery = strQuery + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
                         }
                     }
                     else if (this.cboSegment.Text.Equals("COMMODITY"))
                     {
                         if (mkttype.Equals("NL"))
                         {
-                            str2 = string.Empty;
-                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
-                            str2 = str2 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
-                            str2 = str2 + " STRIKE_PRICE,OPTION_TYPE,";
-                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str2 = str2 + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            strQuery = string.Empty;
+                            strQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strQuery = strQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strQuery = strQuery + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            strQuery = strQuery + " STRIKE_PRICE,OPTION_TYPE,";
+                            strQuery = strQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strQuery = strQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strQuery = strQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strQuery = strQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strQuery = strQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strQuery = strQuery + "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
                             // Commodity orders are read from CMD_ORDERS_OFFLINE.
-                            object[] objArray3 = new object[] { str2, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CMD_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
-                            str2 = string.Concat(objArray3);
+                            object[] objArray3 = new object[] { strQuery, " '", strAuctionColumn, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CMD_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            strQuery = string.Concat(objArray3);
                         }
                         else if (mkttype.Equals("SS"))
                         {
-                            str2 = string.Empty;
-                            str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str2 = str2 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
-                            str2 = str2 + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
-                            str2 = str2 + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
-                            str2 = str2 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str2 = str2 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str2 = str2 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str2 = str2 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str2 = str2 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str2 = str2 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
-                            str2 = str2 + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
-                            str2 = str2 + " FROM  CMD_ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
-                            str2 = str2 + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
-                            str2 = str2 + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
+                            strQuery = string.Empty;
+                            strQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strQuery = strQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strQuery = strQuery + "b.SCM_INSTRUMENT_NAME1 as ORDO_INSTRUMENT_NAME, b.SCM_SYMBOL1 as ORDO_SYMBOL,b.SCM_COMB_EXP as EXPIRY_DATE, ";
+                            strQuery = strQuery + " b.SCM_STRIKE_PRICE1 as STRIKE_PRICE,b.SCM_OPTION_TYPE1 as OPTION_TYPE,";
+                            strQuery = strQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strQuery = strQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strQuery = strQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strQuery = strQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strQuery = strQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strQuery = strQuery + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            strQuery = strQuery + " '---' as ORDO_AUCTION_NO,ORDO_LEG_NO,ORDO_ORDER_TYPE,ORDO_ERR_MSG, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ";
+                            strQuery = strQuery + " FROM  CMD_ORDERS_OFFLINE a ,SPREAD_CMB_MASTER b ";
+                            strQuery = strQuery + " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SCM_SECURITY_ID1 and a.ORDO_SEM_SMST_SECURITY_ID_Leg2 = b.SCM_SECURITY_ID2 ";
+                            strQuery = strQuery + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
                         }
                         if (!this.cboExchange.Text.Equals("ALL"))
                         {
-                            str2 = str2 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                            strQuery = strQuery + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
                         }
                     }
                     else if (this.cboSegment.Text.Equals("ALL"))
@@ -211,90 +211,90 @@ namespace EvtaNo.BNCSUI
                         // anything else to the derivative table.
                         if (instrument.Equals("EQUITY"))
                         {
-                            str4 = string.Empty;
-                            str4 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strEquityQuery = string.Empty;
+                            strEquityQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
                             // Equity has no open/close, cover, expiry, strike, option, leg or
                             // order type, so '---' placeholders keep the aliases the grid expects.
                             // Only the equity query also selects ORDO_SERIES and ORDO_MKTPROT.
-                            str4 = str4 + "'---' as ORDO_OPEN_CLOSE,'---' as ORDO_COVER_UNCOVER,";
-                            str4 = str4 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,'---' as EXPIRY_DATE, ";
-                            str4 = str4 + "'---' as STRIKE_PRICE,'---' as OPTION_TYPE,";
-                            str4 = str4 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str4 = str4 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str4 = str4 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str4 = str4 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str4 = str4 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str4 = str4 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
-                            object[] objArray4 = new object[] { str4, " '", str, "','---' as ORDO_LEG_NO,'---' as ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_SERIES,ORDO_Settlement_Type,ORDO_MKTPROT ", " FROM  EQUITY_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
-                            str4 = string.Concat(objArray4);
+                            strEquityQuery = strEquityQuery + "'---' as ORDO_OPEN_CLOSE,'---' as ORDO_COVER_UNCOVER,";
+                            strEquityQuery = strEquityQuery + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,'---' as EXPIRY_DATE, ";
+                            strEquityQuery = strEquityQuery + "'---' as STRIKE_PRICE,'---' as OPTION_TYPE,";
+                            strEquityQuery = strEquityQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strEquityQuery = strEquityQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strEquityQuery = strEquityQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strEquityQuery = strEquityQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strEquityQuery = strEquityQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strEquityQuery = strEquityQuery + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            object[] objArray4 = new object[] { strEquityQuery, " '", strAuctionColumn, "','---' as ORDO_LEG_NO,'---' as ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_SERIES,ORDO_Settlement_Type,ORDO_MKTPROT ", " FROM  EQUITY_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            strEquityQuery = string.Concat(objArray4);
                             if (!this.cboExchange.Text.Equals("ALL"))
                             {
-                                str4 = str4 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                                strEquityQuery = strEquityQuery + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
                             }
-                            str2 = str4;
+                            strQuery = strEquityQuery;
                         }
                         else if (clsBALCommon.gobjclsVariable.GetSegment[instrument] == "F")
                         {
-                            str6 = string.Empty;
-                            str6 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str6 = str6 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
-                            str6 = str6 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
-                            str6 = str6 + " STRIKE_PRICE,OPTION_TYPE,";
-                            str6 = str6 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str6 = str6 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str6 = str6 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str6 = str6 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str6 = str6 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str6 = str6 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
-                            object[] objArray5 = new object[] { str6, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CDX_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
-                            str6 = string.Concat(objArray5);
+                            strCurrencyQuery = string.Empty;
+                            strCurrencyQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strCurrencyQuery = strCurrencyQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strCurrencyQuery = strCurrencyQuery + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            strCurrencyQuery = strCurrencyQuery + " STRIKE_PRICE,OPTION_TYPE,";
+                            strCurrencyQuery = strCurrencyQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strCurrencyQuery = strCurrencyQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strCurrencyQuery = strCurrencyQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strCurrencyQuery = strCurrencyQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strCurrencyQuery = strCurrencyQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strCurrencyQuery = strCurrencyQuery + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            object[] objArray5 = new object[] { strCurrencyQuery, " '", strAuctionColumn, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CDX_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            strCurrencyQuery = string.Concat(objArray5);
                             if (!this.cboExchange.Text.Equals("ALL"))
                             {
-                                str6 = str6 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                                strCurrencyQuery = strCurrencyQuery + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
                             }
-                            str2 = str6;
+                            strQuery = strCurrencyQuery;
                         }
                         else if (clsBALCommon.gobjclsVariable.GetSegment[instrument] == "G")
                         {
-                            str7 = string.Empty;
-                            str7 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str7 = str7 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
-                            str7 = str7 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
-                            str7 = str7 + " STRIKE_PRICE,OPTION_TYPE,";
-                            str7 = str7 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str7 = str7 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str7 = str7 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str7 = str7 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str7 = str7 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str7 = str7 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
-                            object[] objArray6 = new object[] { str7, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CMD_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
-                            str7 = string.Concat(objArray6);
+                            strCommodityQuery = string.Empty;
+                            strCommodityQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strCommodityQuery = strCommodityQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strCommodityQuery = strCommodityQuery + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            strCommodityQuery = strCommodityQuery + " STRIKE_PRICE,OPTION_TYPE,";
+                            strCommodityQuery = strCommodityQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strCommodityQuery = strCommodityQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strCommodityQuery = strCommodityQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strCommodityQuery = strCommodityQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strCommodityQuery = strCommodityQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strCommodityQuery = strCommodityQuery + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            object[] objArray6 = new object[] { strCommodityQuery, " '", strAuctionColumn, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  CMD_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            strCommodityQuery = string.Concat(objArray6);
                             if (!this.cboExchange.Text.Equals("ALL"))
                             {
-                                str7 = str7 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                                strCommodityQuery = strCommodityQuery + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
                             }
-                            str2 = str7;
+                            strQuery = strCommodityQuery;
                         }
                         else
                         {
-                            str5 = string.Empty;
-                            str5 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str5 = str5 + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
-                            str5 = str5 + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
-                            str5 = str5 + " STRIKE_PRICE,OPTION_TYPE,";
-                            str5 = str5 + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str5 = str5 + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str5 = str5 + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str5 = str5 + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str5 = str5 + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str5 = str5 + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
-                            object[] objArray7 = new object[] { str5, " '", str, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
-                            str5 = string.Concat(objArray7);
+                            strDerivativeQuery = string.Empty;
+                            strDerivativeQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strDerivativeQuery = strDerivativeQuery + " ORDO_OPEN_CLOSE,ORDO_COVER_UNCOVER,";
+                            strDerivativeQuery = strDerivativeQuery + "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,EXPIRY_DATE, ";
+                            strDerivativeQuery = strDerivativeQuery + " STRIKE_PRICE,OPTION_TYPE,";
+                            strDerivativeQuery = strDerivativeQuery + "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strDerivativeQuery = strDerivativeQuery + "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strDerivativeQuery = strDerivativeQuery + "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strDerivativeQuery = strDerivativeQuery + "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strDerivativeQuery = strDerivativeQuery + "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strDerivativeQuery = strDerivativeQuery + " ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            object[] objArray7 = new object[] { strDerivativeQuery, " '", strAuctionColumn, "',ORDO_LEG_NO,ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_Settlement_Type ", " FROM  ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ", " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ", " and a.ORDO_SERIAL_NO = ", orderserialno.ToString(), " " };
+                            strDerivativeQuery = string.Concat(objArray7);
                             if (!this.cboExchange.Text.Equals("ALL"))
                             {
-                                str5 = str5 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                                strDerivativeQuery = strDerivativeQuery + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
                             }
-                            str2 = str5;
+                            strQuery = strDerivativeQuery;
                         }
                     }
                 }
@@ -302,28 +302,28 @@ namespace EvtaNo.BNCSUI
                 {
                 	// This is the equity-segment query. It matches the "ALL"/EQUITY branch, so
                 	// both paths feed the same grid columns.
-                	str2 = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
-                            str2 += "'---' as ORDO_OPEN_CLOSE,'---' as ORDO_COVER_UNCOVER,";
-                            str2 += "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,'---' as EXPIRY_DATE, ";
-                            str2 += "'---' as STRIKE_PRICE,'---' as OPTION_TYPE,";
-                            str2 += "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
-                            str2 += "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
-                            str2 += "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
-                            str2 += "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
-                            str2 += "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
-                            str2 += "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
-                            str2 = str2 + " '" + str + "','---' as ORDO_LEG_NO,'---' as ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_SERIES,ORDO_Settlement_Type,ORDO_MKTPROT ";
-                            str2 += " FROM  EQUITY_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ";
-                            str2 += " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ";
-                            str2 = str2 + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
+                	strQuery = "SELECT ORDO_EXCH_ID,ORDO_BUY_SELL_IND,";
+                            strQuery += "'---' as ORDO_OPEN_CLOSE,'---' as ORDO_COVER_UNCOVER,";
+                            strQuery += "b.INSTRUMENT_NAME as ORDO_INSTRUMENT_NAME, b.SYMBOL as ORDO_SYMBOL,'---' as EXPIRY_DATE, ";
+                            strQuery += "'---' as STRIKE_PRICE,'---' as OPTION_TYPE,";
+                            strQuery += "ORDO_QTY_ORIGINAL,ORDO_ORDER_PRICE,cast((CASE  ORDO_TRIGGER_PRICE when 0 then '---' else ORDO_TRIGGER_PRICE end)as string) as TRIGGER_PRICE,";
+                            strQuery += "ORDO_PRO_CLIENT,CASE ORDO_CLIENT_ID when 'Dealer' then 'PRO' else ORDO_CLIENT_ID end as CLIENT_ID ,ORDO_BTM_EMM_MKT_TYPE,";
+                            strQuery += "ORDO_BTM_BOOK_TYPE,CASE ORDO_AON_FLG when 0 then '---' else ORDO_AON_FLG end as AON_FLG,";
+                            strQuery += "CASE ORDO_MIN_FILL_QTY when 0 then '---' else ORDO_MIN_FILL_QTY end as MIN_FILL_QTY ,ORDO_COUNTER_BROKER_CODE,";
+                            strQuery += "ORDO_ORDER_TIME,ORDO_GOOD_TILL_DATE,CASE ORDO_GOOD_TILL_DAYS when 0 then '---' else ORDO_GOOD_TILL_DAYS end as GOOD_TILL_DAYS,";
+                            strQuery += "ORDO_QTY_DISC as QTY_DISC ,ORDO_SETTLER,ORDO_REMARKS,ORDO_SERIAL_NO,";
+                            strQuery = strQuery + " '" + strAuctionColumn + "','---' as ORDO_LEG_NO,'---' as ORDO_ORDER_TYPE, CASE ORDO_PRODUCTID when 'C' then 'Cash' when  'M' then 'Margin' when 'P' then 'PMS' when 'S' then 'C-SELL' when 'I' then 'INTRADAY' when 'T' then 'ENCASH' when 'E' then 'E-MARGIN' when 'V' then 'COVER' else ORDO_PRODUCTID end as ORDO_PRODUCTID ,CASE ORDO_ORIGIN when 'P' then 'Post Close' when 'O'then 'Off Market' when 'N' then 'On Line' end as SESSION_TYPE,ORDO_SERIES,ORDO_Settlement_Type,ORDO_MKTPROT ";
+                            strQuery += " FROM  EQUITY_ORDERS_OFFLINE a ,SECURITY_EXCH_MAP b ";
+                            strQuery += " WHERE a.ORDO_SEM_SMST_SECURITY_ID = b.SEM_SMST_SECURITY_ID and a.ORDO_EXCH_ID = b.SEM_EXM_EXCH_ID ";
+                            strQuery = strQuery + " and a.ORDO_SERIAL_NO = " + orderserialno.ToString() + " ";
                     if (!this.cboExchange.Text.Equals("ALL"))
                     {
-                        str2 = str2 + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
+                        strQuery = strQuery + " and ORDO_EXCH_ID = '" + this.cboExchange.Text.Replace("'", "''") + "' ";
                     }
                 }
                 // Only the first returned row is used. The serial number is expected to identify
                 // one order within the chosen table.
-                ordTbl = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQuery(str2);
+                ordTbl = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                 if ((ordTbl != null) && (ordTbl.Rows.Count > 0))
                 {
                     // The order is shown only if its side matches the first letter of the buy/sell
@@ -516,9 +516,9 @@ namespace EvtaNo.BNCSUI
                         {
                             if (!((string.IsNullOrEmpty(this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString()) || (this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString().Length <= 6))))
                             {
-                                string str8 = this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString();
-                                string str3 = Strings.Mid(str8, 7, 2) + "/" + Strings.Mid(str8, 5, 2) + "/" + Strings.Mid(str8, 1, 4);
-                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_EMarginDate].Value = str3;
+                                string strGoodTillDate = this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value.ToString();
+                                string strEMarginDate = Strings.Mid(strGoodTillDate, 7, 2) + "/" + Strings.Mid(strGoodTillDate, 5, 2) + "/" + Strings.Mid(strGoodTillDate, 1, 4);
+                                this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_EMarginDate].Value = strEMarginDate;
                                 this.fpsBulkOrder_Sheet1.Cells[rowindex, frmBulkOrderEntry_GTDt].Value = "---";
                             }
                             else
