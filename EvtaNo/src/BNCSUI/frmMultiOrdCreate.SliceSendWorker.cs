@@ -437,24 +437,24 @@ namespace EvtaNo.BNCSUI
                                 // characters 5-7 select the second leg. A later matching date
                                 // overwrites an earlier one. An unmatched leg is looked up with an
                                 // empty expiry.
-                                for (int i1 = 0; i1 < mTblExpiryDate.Rows.Count; i1++)
+                                for (int liExpiryRow = 0; liExpiryRow < mTblExpiryDate.Rows.Count; liExpiryRow++)
                                 {
-                                    if ((Strings.InStr(Convert.ToDateTime(mTblExpiryDate.Rows[i1][0]).ToString("DD MMM YYYY").ToUpper(),
+                                    if ((Strings.InStr(Convert.ToDateTime(mTblExpiryDate.Rows[liExpiryRow][0]).ToString("DD MMM YYYY").ToUpper(),
                                         Strings.Mid(txtExpiry.Text, 1, 3), CompareMethod.Text) == 0) && 
-                                        (Strings.InStr(Convert.ToDateTime(mTblExpiryDate.Rows[i1][0]).ToString("DD MMM YYYY").ToUpper(),
+                                        (Strings.InStr(Convert.ToDateTime(mTblExpiryDate.Rows[liExpiryRow][0]).ToString("DD MMM YYYY").ToUpper(),
                                         Strings.Mid(txtExpiry.Text, 5, 3), CompareMethod.Text) == 0))
                                     {
                                         continue;
                                     }
-                                    if (Strings.InStr(Convert.ToDateTime(mTblExpiryDate.Rows[i1][0]).ToString("DD MMM YYYY").ToUpper(),
+                                    if (Strings.InStr(Convert.ToDateTime(mTblExpiryDate.Rows[liExpiryRow][0]).ToString("DD MMM YYYY").ToUpper(),
                                         Strings.Mid(txtExpiry.Text, 1, 3), CompareMethod.Text) != 0)
                                     {
-                                        lsExpiry1 = mTblExpiryDate.Rows[i1][0].ToString();
+                                        lsExpiry1 = mTblExpiryDate.Rows[liExpiryRow][0].ToString();
                                     }
-                                    else if (Strings.InStr(Convert.ToDateTime(mTblExpiryDate.Rows[i1][0]).ToString("DD MMM YYYY").ToUpper(),
+                                    else if (Strings.InStr(Convert.ToDateTime(mTblExpiryDate.Rows[liExpiryRow][0]).ToString("DD MMM YYYY").ToUpper(),
                                         Strings.Mid(txtExpiry.Text, 5, 3), CompareMethod.Text) != 0)
                                     {
-                                        lsExpiry2 = mTblExpiryDate.Rows[i1][0].ToString();
+                                        lsExpiry2 = mTblExpiryDate.Rows[liExpiryRow][0].ToString();
                                     }
                                 }
                             }
