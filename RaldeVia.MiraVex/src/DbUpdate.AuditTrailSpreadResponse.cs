@@ -183,7 +183,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Internal2LSpreadOrderResp", "", ex, clsBALCommon.gobjclsFunction.StructureToString((object)oeResponseSpread2Leg), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Internal2LSpreadOrderResp", "", ex, clsBALCommon.gobjclsFunction.StructureToString(oeResponseSpread2Leg), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
                 // If building the refresh fails for a 'Y' response, the method still returns, so a
                 // 'Y' response never reaches the inserts below.
                 if (oeResponseSpread2Leg.D2C1Flag == 'Y')
@@ -490,7 +490,7 @@ namespace RaldeVia.MiraVex
             {
                 // Failures are logged with the whole decoded structure and not rethrown. Rows
                 // already written for leg 1 stay in place if leg 2 fails.
-                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Internal2LSpreadOrderResp", "", ex, clsBALCommon.gobjclsFunction.StructureToString((object)oeResponseSpread2Leg), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Internal2LSpreadOrderResp", "", ex, clsBALCommon.gobjclsFunction.StructureToString(oeResponseSpread2Leg), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
         }
 

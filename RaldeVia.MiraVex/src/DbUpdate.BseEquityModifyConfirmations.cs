@@ -653,7 +653,7 @@ namespace RaldeVia.MiraVex
                 +"select OIB_INT_ORDINSTRUCT_ID , OIB_QUANTITY , OIB_PREV_EXEC_QTY , OIB_NSE_OUT_QTY , OIB_BSE_OUT_QTY , OIB_TOT_EXEC_QTY , OIB_AVG_PRICE from "+
                 "ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = @INT_REF_ID and (OIB_STATUS= 'Dealing' or OIB_STATUS= 'Reported' "
                 +"or OIB_STATUS= 'Cancelled' or OIB_STATUS= 'DoneForDay' or OIB_STATUS= 'Transit') order by OIB_SL_NO desc", ref objparams);
-            tableCount = (int)dsOI.Tables.Count;
+            tableCount = dsOI.Tables.Count;
         }
         #endregion Equity
         

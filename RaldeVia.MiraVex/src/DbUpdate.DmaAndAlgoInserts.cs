@@ -198,7 +198,7 @@ namespace RaldeVia.MiraVex
                         }
                         catch (Exception ex)
                         {
-                            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:InsertDMA-InsertOI", "InsertOI Record failed: ", ex, clsBALCommon.gobjclsFunction.StructureToString((object)oeResp), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:InsertDMA-InsertOI", "InsertOI Record failed: ", ex, clsBALCommon.gobjclsFunction.StructureToString(oeResp), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
                         }
                     }
                 }

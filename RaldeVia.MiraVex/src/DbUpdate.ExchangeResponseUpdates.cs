@@ -25,7 +25,7 @@ namespace RaldeVia.MiraVex
             // Twiddle before the fields are read.
             ORDER ordResp = new ORDER();
 
-            ordResp = (ORDER)StructureFactory<ORDER>.GetStructure(dbDataReceived.pbyteReceived);
+            ordResp = StructureFactory<ORDER>.GetStructure(dbDataReceived.pbyteReceived);
             ordResp.Twiddle();
 
             string sqlPendOrderQry = "";

@@ -22,7 +22,7 @@ namespace RaldeVia.MiraVex
             blotterUpdatedDetails = new BlotterUpdatedDetails();
             // The internal OI number is used as a double key for every blotter lookup and SQL
             // statement below.
-            double internalOINumber = (double)fixOIRespAckRej.InternalOINumber;
+            double internalOINumber = fixOIRespAckRej.InternalOINumber;
             var oiRow = clsBALCommon.gobjclsorderBlotter.GetOIRow(internalOINumber);
 
             // On a missing row the out parameter is still a fresh default instance.
@@ -33,11 +33,11 @@ namespace RaldeVia.MiraVex
 
             EnumInternalTranscode internalTransCode = (EnumInternalTranscode)fixOIRespAckRej.CTCode;
             int transCode = fixOIRespAckRej.CTCode;
-            double nsevol = (double)fixOIRespAckRej.NSEBaseVol;
-            double nseAvgPrice = (double)fixOIRespAckRej.NSEBaseATP;
-            double bsevol = (double)fixOIRespAckRej.BSEBaseVol;
-            double bseAvgPrice = (double)fixOIRespAckRej.BSEBaseATP;
-            short serialNumber = (short)fixOIRespAckRej.SerialNumber;
+            double nsevol = fixOIRespAckRej.NSEBaseVol;
+            double nseAvgPrice = fixOIRespAckRej.NSEBaseATP;
+            double bsevol = fixOIRespAckRej.BSEBaseVol;
+            double bseAvgPrice = fixOIRespAckRej.BSEBaseATP;
+            short serialNumber = fixOIRespAckRej.SerialNumber;
             string securityId = clsBALCommon.gobjclsFunction.getString(fixOIRespAckRej.SecurityId);
             string OmsId = clsBALCommon.gobjclsFunction.getString(fixOIRespAckRej.ClOrdId);
             string salesTraderId = "0";
@@ -306,7 +306,7 @@ namespace RaldeVia.MiraVex
 
                             DataRow row = null;
                             DataTable oiTable = null;
-                            oiTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(stmt);
+                            oiTable = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(stmt);
 
                             // A null query result skips the re-insert. Only an empty result
                             // triggers it.
@@ -339,7 +339,7 @@ namespace RaldeVia.MiraVex
 
                         DataTable miModRow = null;
 
-                        miModRow = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(stmt);
+                        miModRow = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(stmt);
 
                         if (miModRow != null)
                         {
@@ -412,7 +412,7 @@ namespace RaldeVia.MiraVex
 
                             DataRow row = null;
                             DataTable oiTable = null;
-                            oiTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(stmt);
+                            oiTable = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(stmt);
 
                             if (oiTable != null)
                             {
@@ -584,7 +584,7 @@ namespace RaldeVia.MiraVex
                         {
                             // Non-local rejects check for other instructions relative to this
                             // serial number. Local ones use the instruction-wide check.
-                            isMulInstPresent = clsBALCommon.gobjclsorderBlotter.IsMulInstofOIPresent(internalOINumber, (int)serialNumber);
+                            isMulInstPresent = clsBALCommon.gobjclsorderBlotter.IsMulInstofOIPresent(internalOINumber, serialNumber);
                         }
                         else
                         {
@@ -668,7 +668,7 @@ namespace RaldeVia.MiraVex
                         bool isMulInstPresent;
                         if (!isLocalHandledReject)
                         {
-                            isMulInstPresent = clsBALCommon.gobjclsorderBlotter.IsMulInstofOIPresent(internalOINumber, (int)serialNumber);
+                            isMulInstPresent = clsBALCommon.gobjclsorderBlotter.IsMulInstofOIPresent(internalOINumber, serialNumber);
                         }
                         else
                         {

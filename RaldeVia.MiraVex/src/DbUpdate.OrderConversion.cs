@@ -256,7 +256,7 @@ namespace RaldeVia.MiraVex
             tcpOrder.ORD_BUY_BACK_FLG = ord_BUY_BACK_FLG;
             tcpOrder.ORD_CARRY_FORWARD_FLAG = ord_CARRY_FORWARD_FLAG;
             tcpOrder.ORD_SERIES = eocResp.SecSeriesInd.ToString();
-            tcpOrder.ORD_MKT_PROTECT_PER = (int)eocResp.MktProtectPer;
+            tcpOrder.ORD_MKT_PROTECT_PER = eocResp.MktProtectPer;
             // The client type is resolved in order: the in-memory code-to-name map, then
             // CLIENT_MASTER, then REMOTE_CLIENT_MASTER, and finally "0" when none of them knows
             // the client.
@@ -476,7 +476,7 @@ namespace RaldeVia.MiraVex
             tcpOrder.ORD_BUY_BACK_FLG = ord_BUY_BACK_FLG;
             tcpOrder.ORD_CARRY_FORWARD_FLAG = ord_CARRY_FORWARD_FLAG;
             tcpOrder.ORD_SERIES = eocResp.SecSeriesInd.ToString();
-            tcpOrder.ORD_MKT_PROTECT_PER = (int)eocResp.MktProtectPer;
+            tcpOrder.ORD_MKT_PROTECT_PER = eocResp.MktProtectPer;
             // The client type comes from the in-memory map, then CLIENT_MASTER, then
             // REMOTE_CLIENT_MASTER, and finally "0" when none of them knows the client.
             if (clsBALCommon.gobjclsVariable.ClientTypeName.ContainsKey(eocResp.CAClientType))

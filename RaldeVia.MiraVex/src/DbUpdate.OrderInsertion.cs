@@ -126,7 +126,7 @@ namespace RaldeVia.MiraVex
                         eQORDER.ORD_ORIGIN = oe_RESPONSEs.OrderSessionType.ToString();
                         eQORDER.ORD_SERIES = oe_RESPONSEs.SecSeriesInd.ToString();
                         eQORDER.ORD_CLIENT_SETTLEMENT_TYPE = oe_RESPONSEs.ClientSettlemenType;
-                        eQORDER.ORD_CA_CLIENT_TYPE = clsBALCommon.gobjclsVariable.ClientTypeName[(int)oe_RESPONSEs.CAClientType];
+                        eQORDER.ORD_CA_CLIENT_TYPE = clsBALCommon.gobjclsVariable.ClientTypeName[oe_RESPONSEs.CAClientType];
                         eQORDER.ORD_MKT_PROTECT_PER = oe_RESPONSEs.MktProtectPer;
                         eQORDER.ORD_TRD_EXCH_TRADE_NO = 0;
                         eQORDER.ORD_TRADE_QTY = 0;

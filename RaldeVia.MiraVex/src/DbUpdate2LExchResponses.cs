@@ -52,7 +52,7 @@ namespace RaldeVia.MiraVex
                      "DbUpdate:ExchModCanError2LSpreadOrder",
                      "",
                      exp,
-                     clsBALCommon.gobjclsFunction.StructureToString((object)ortReqStr),
+                     clsBALCommon.gobjclsFunction.StructureToString(ortReqStr),
                      constantsAndEnums.EnumCriticality.Critical,
                      constantsAndEnums.EnumRespOutputColor.Red,
                       "",
@@ -202,7 +202,7 @@ namespace RaldeVia.MiraVex
                             sql = ord[0].UpdatePendingDrvOrdersForRej(dr, tranCode, maxSerial_No, pending_status, tran_charges, deliv_flag, excess_flag, custodian, trade_status, brokercode, status);
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sql) == 0)
                             {
-                                sql = ord[0].InsertPendingOrdForRej(status, (int)tranCode);
+                                sql = ord[0].InsertPendingOrdForRej(status, tranCode);
                                 clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(sql);
                             }
                             if (dtbl != null && dtbl.Rows.Count > 0)
@@ -314,7 +314,7 @@ namespace RaldeVia.MiraVex
                             sql = ord[1].UpdatePendingDrvOrdersForRej(dr, tranCode, maxSerial_No, pending_status, tran_charges, deliv_flag, excess_flag, custodian, trade_status, brokercode, status);
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sql) == 0)
                             {
-                                sql = ord[1].InsertPendingOrdForRej(status, (int)tranCode);
+                                sql = ord[1].InsertPendingOrdForRej(status, tranCode);
                                 clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(sql);
                             }
                             if (dtbl != null && dtbl.Rows.Count > 0)
@@ -436,7 +436,7 @@ namespace RaldeVia.MiraVex
                             sql = ord[0].UpdatePendingCDXOrdersForRej(dr2, tranCode, maxSerial_No, pending_status, tran_charges, deliv_flag, excess_flag, custodian, trade_status, brokercode, status);
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sql) == 0)
                             {
-                                sql = ord[0].InsertCDXPendingOrdForRej(status, (int)tranCode);
+                                sql = ord[0].InsertCDXPendingOrdForRej(status, tranCode);
                                 clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(sql);
                             }
                             if (dtbl2 != null && dtbl2.Rows.Count > 0)
@@ -545,7 +545,7 @@ namespace RaldeVia.MiraVex
                             sql = ord[1].UpdatePendingCDXOrdersForRej(dr2, tranCode, maxSerial_No, pending_status, tran_charges, deliv_flag, excess_flag, custodian, trade_status, brokercode, status);
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(sql) == 0)
                             {
-                                sql = ord[1].InsertCDXPendingOrdForRej(status, (int)tranCode);
+                                sql = ord[1].InsertCDXPendingOrdForRej(status, tranCode);
                                 clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(sql);
                             }
 
@@ -583,7 +583,7 @@ namespace RaldeVia.MiraVex
                      "DbUpdate:ExchModError2LSpreadOrder",
                      "",
                      exp,
-                     clsBALCommon.gobjclsFunction.StructureToString((object)ortReqStr),
+                     clsBALCommon.gobjclsFunction.StructureToString(ortReqStr),
                      constantsAndEnums.EnumCriticality.Critical,
                      constantsAndEnums.EnumRespOutputColor.Red,
                       "",
@@ -768,7 +768,7 @@ namespace RaldeVia.MiraVex
                      "DbUpdate:Exch2LSpreadOrderCanConfirmation",
                      "",
                      exp,
-                     clsBALCommon.gobjclsFunction.StructureToString((object)ortReqStr),
+                     clsBALCommon.gobjclsFunction.StructureToString(ortReqStr),
                      constantsAndEnums.EnumCriticality.Critical,
                      constantsAndEnums.EnumRespOutputColor.Red,
                       "",

@@ -53,7 +53,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Exch2LSpreadOrderConfirmation", "", ex, clsBALCommon.gobjclsFunction.StructureToString((object)spreadOrder), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Exch2LSpreadOrderConfirmation", "", ex, clsBALCommon.gobjclsFunction.StructureToString(spreadOrder), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
                 // If building the refresh fails for a 'Y' message, the method still returns, so
                 // such a message never falls through to the table writes.
                 if (spreadOrder.D2C1Flag == 'Y')
@@ -122,7 +122,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Exch2LSpreadOrderConfirmation", "", ex, clsBALCommon.gobjclsFunction.StructureToString((object)spreadOrder), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Exch2LSpreadOrderConfirmation", "", ex, clsBALCommon.gobjclsFunction.StructureToString(spreadOrder), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
         }
 
@@ -135,7 +135,7 @@ namespace RaldeVia.MiraVex
         {
             ORDER_SPREAD_2L spreadOrder = StructureFactory<ORDER_SPREAD_2L>.GetStructure(dbDataReceived.pbyteReceived);
             spreadOrder.Twiddle();
-            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGTWS, "DbUpdate: Exch2LSpreadOrderConfirmation_Pending :" + transcode.ToString(), clsBALCommon.gobjclsFunction.StructureToString((object)spreadOrder));
+            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGTWS, "DbUpdate: Exch2LSpreadOrderConfirmation_Pending :" + transcode.ToString(), clsBALCommon.gobjclsFunction.StructureToString(spreadOrder));
             string query;
             double nseOutQty, bseOutQty;
             try
@@ -155,7 +155,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Exch2LSpreadOrderConfirmation", "", ex, clsBALCommon.gobjclsFunction.StructureToString((object)spreadOrder), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Exch2LSpreadOrderConfirmation", "", ex, clsBALCommon.gobjclsFunction.StructureToString(spreadOrder), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
                 if (spreadOrder.D2C1Flag == 'Y')
                 {
                     return;
@@ -283,7 +283,7 @@ namespace RaldeVia.MiraVex
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Exch2LSpreadOrderConfirmation", "", ex, clsBALCommon.gobjclsFunction.StructureToString((object)spreadOrder), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOGSERVICE, "DbUpdate:Exch2LSpreadOrderConfirmation", "", ex, clsBALCommon.gobjclsFunction.StructureToString(spreadOrder), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.Red, "", clsConstantsEnums.EnumRequestType.EXCEPTION);
             }
         }
 

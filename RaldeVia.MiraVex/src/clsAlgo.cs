@@ -259,7 +259,7 @@ namespace RaldeVia.MiraVex
                 if (clsVariables.Coll_GetAlgoStrategyName.Count == 0 && clsVariables.Coll_GetAlgoStrategyName.Count == 0)
                 {
                     gobjclsVariable.sql = "Select * from ALGO_STRATEGY_MASTER";
-                    System.Data.DataTable dt = (System.Data.DataTable)gobjclsFunction.CommonDatabaseQuery(gobjclsVariable.sql);
+                    System.Data.DataTable dt = gobjclsFunction.CommonDatabaseQuery(gobjclsVariable.sql);
                     if (dt != null && dt.Rows.Count > 0)
                     {
                         // Before the maps are read, fixed names are written for ids 3, 5 and 6.
@@ -272,7 +272,7 @@ namespace RaldeVia.MiraVex
                         // The table is read again so that the maps pick up the names just written,
                         // not the values from the first read.
                         gobjclsVariable.sql = "Select * from ALGO_STRATEGY_MASTER";
-                        dt = (System.Data.DataTable)gobjclsFunction.CommonDatabaseQuery(gobjclsVariable.sql);
+                        dt = gobjclsFunction.CommonDatabaseQuery(gobjclsVariable.sql);
                         for (int i = 0; i <= dt.Rows.Count - 1; i++)
                         {
                             if (i > int.MaxValue)
@@ -558,7 +558,7 @@ namespace RaldeVia.MiraVex
             try
             {
                 qry = "select MKT_LOT,sem_price_range,NSE_FREEZE_QUANTITY,series,sem_exch_security_id from security_exch_map where SEM_SMST_SECURITY_ID = '" + EscapeSqlValue(SecurityId) + "' and sem_exm_exch_id = '" + EscapeSqlValue(exch) + "' and INSTRUMENT_NAME= '" + EscapeSqlValue(inst) + "'";
-                DT = (System.Data.DataTable)gobjclsFunction.CommonDatabaseQueryMasters(qry);
+                DT = gobjclsFunction.CommonDatabaseQueryMasters(qry);
                 if (DT != null && DT.Rows.Count > 0)
                 {
                     retVal = true;
@@ -666,7 +666,7 @@ namespace RaldeVia.MiraVex
             try
             {
                 qry = "select MKT_LOT,sem_price_range,NSE_FREEZE_QUANTITY from security_exch_map where SEM_SMST_SECURITY_ID = '" + EscapeSqlValue(SecurityId) + "' and sem_exm_exch_id = '" + EscapeSqlValue(exch) + "' and INSTRUMENT_NAME= '" + EscapeSqlValue(inst) + "'";
-                DT = (System.Data.DataTable)gobjclsFunction.CommonDatabaseQueryMasters(qry);
+                DT = gobjclsFunction.CommonDatabaseQueryMasters(qry);
                 if (DT != null && DT.Rows.Count > 0)
                 {
                     retVal = true;
@@ -1112,7 +1112,7 @@ namespace RaldeVia.MiraVex
                 double ParentExecQty = 0;
                 double ParentOutQty = 0;
                 qry = "select AO_TOTAL_QTY, AO_TRADED_QTY, AO_OUT_AT_EXCH, AO_PARAMETER1, AO_PARAMETER2 from ALGO_OIB where AO_CHILD_OIB_NUM = " + ChildOINumber.ToString() + " and AO_STATUS = 'D'";
-                dtAlgoData = (System.Data.DataTable)gobjclsFunction.CommonDatabaseQuery(qry);
+                dtAlgoData = gobjclsFunction.CommonDatabaseQuery(qry);
                 if (dtAlgoData != null && dtAlgoData.Rows.Count > 0)
                 {
                     MainOrderQty = dtAlgoData.Rows[0]["AO_TOTAL_QTY"] == null ? 0 : gobjclsFunction.ConvertToDouble(dtAlgoData.Rows[0]["AO_TOTAL_QTY"].ToString());
@@ -1578,7 +1578,7 @@ namespace RaldeVia.MiraVex
                 double ExecQty = 0;
                 double OutQty = 0;
                 qry = "select AO_TRADED_QTY as llAlgoExecQty, AO_OUT_AT_EXCH as llAlgoOutQty from ALGO_OIB b where b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_CHILD_OIB_NUM = " + ChildOINum.ToString() + ") and b.AO_STATUS = 'C' and b.AO_CHILD_OIB_NUM = " + ChildOINum.ToString();
-                dtAlgoData = (System.Data.DataTable)gobjclsFunction.CommonDatabaseQuery(qry);
+                dtAlgoData = gobjclsFunction.CommonDatabaseQuery(qry);
                 if (dtAlgoData != null && dtAlgoData.Rows.Count > 0)
                 {
                     ExecQty = dtAlgoData.Rows[0]["llAlgoExecQty"] == null ? 0 : gobjclsFunction.ConvertToDouble(dtAlgoData.Rows[0]["llAlgoExecQty"].ToString());

@@ -287,7 +287,7 @@ namespace RaldeVia.MiraVex
                 byte[] byMessages = (byte[])pObjByte;
                 InteractiveStructure.PASSWD_CHANGE_RESP objPasswdResponse;
                 objPasswdResponse = new InteractiveStructure.PASSWD_CHANGE_RESP();
-                objPasswdResponse = (InteractiveStructure.PASSWD_CHANGE_RESP)StructureFactory<InteractiveStructure.PASSWD_CHANGE_RESP>.GetStructure(byMessages);
+                objPasswdResponse = StructureFactory<InteractiveStructure.PASSWD_CHANGE_RESP>.GetStructure(byMessages);
                 objPasswdResponse.Twiddle();
 
                 if (objPasswdResponse.intRespHeader.ErrorId == 0)
@@ -317,7 +317,7 @@ namespace RaldeVia.MiraVex
                 InteractiveStructure.INT_RESP_HEADER objPasswdChangeResponse;
                 objPasswdChangeResponse = new InteractiveStructure.INT_RESP_HEADER();
 
-                objPasswdChangeResponse = (InteractiveStructure.INT_RESP_HEADER)StructureFactory<InteractiveStructure.INT_RESP_HEADER>.GetStructure(byMessages);
+                objPasswdChangeResponse = StructureFactory<InteractiveStructure.INT_RESP_HEADER>.GetStructure(byMessages);
 
                 objPasswdChangeResponse.Twiddle();
 

@@ -734,7 +734,7 @@ namespace RaldeVia.MiraVex
                 // The second query then reads the distinct option types for the given exchange,
                 // not only NSE.
                 strOption = "select distinct option_type from security_exch_map where SEM_EXM_EXCH_ID = '" + SqlQuote(exch) + "' and INSTRUMENT_NAME = '" + SqlQuote(inst) + "'";
-                objdt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strOption);
+                objdt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strOption);
             }
             return objdt;
         }
@@ -851,7 +851,7 @@ namespace RaldeVia.MiraVex
                 }
                 // Everything built so far is copied into PositionCond, but only when ExpDt is
                 // non-null. PositionCond is never cleared here, so repeated calls keep appending.
-                PositionCond.Append((object)otherWhereCondDeriavative);
+                PositionCond.Append(otherWhereCondDeriavative);
             }
 
             // The instrument condition is added to both builders separately because the copy above

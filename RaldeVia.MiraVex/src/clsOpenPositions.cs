@@ -52,7 +52,7 @@ namespace RaldeVia.MiraVex
 
                 strSQL += strExchange;
 
-                dtbOpenPositions = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSQL);
+                dtbOpenPositions = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSQL);
 
             }
             catch (Exception exc)

@@ -91,7 +91,7 @@ namespace RaldeVia.MiraVex
                         strQuery += " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
 
                         objdt =
-                            (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                            clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                         dblAvgPrice = 0;
                         dblTotQty = 0;
 
@@ -152,7 +152,7 @@ namespace RaldeVia.MiraVex
                             strQuery += " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
 
                             objdt =
-                                (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                             dblAvgPrice = 0;
                             dblTotQty = 0;
                             dblExchTradeNo1 = -1;
@@ -192,7 +192,7 @@ namespace RaldeVia.MiraVex
                             strQuery += " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
 
                             objdt =
-                                (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                             dblAvgPrice1 = 0;
                             dblTotQty = 0;
                             dblExchTradeNo1 = -1;
@@ -232,7 +232,7 @@ namespace RaldeVia.MiraVex
                             strQuery += " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
 
                             objdt =
-                                (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                             dblAvgPrice2 = 0;
                             dblTotQty1 = 0;
                             dblExchTradeNo1 = -1;
@@ -286,7 +286,7 @@ namespace RaldeVia.MiraVex
                         strQuery = "select ORD_ORDER_NO from " + strTable + " where ORD_InternalRefId = " + InternalOINumber.ToString() + " and ORD_TRANS_CODE=" + Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_MODIFY_REQ).ToString();
 
                         objdt =
-                            (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                            clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                         if (objdt != null && objdt.Rows.Count > 0)
                         {
 
@@ -299,7 +299,7 @@ namespace RaldeVia.MiraVex
                                 dblOrderNo = double.Parse(((DataRow)objrow)[0].ToString());
                                 strQuery = "select ORD_QTY_REMAINING from " + strTable + " where Ord_order_no = " + dblOrderNo.ToString() + " and ord_serial_no = (select max(Ord_serial_no)-1  from " + strTable + " where Ord_order_no = " + dblOrderNo.ToString() + ") and ord_exch_id ='BSE' ";
                                 DataTable dt1 =
-                                (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                                 if (dt1 != null && dt1.Rows.Count > 0)
                                 {
                                     // Only a BSE row at that serial number is counted. If the
@@ -319,7 +319,7 @@ namespace RaldeVia.MiraVex
                         strQuery += " order by 1 ";
 
                         objdt =
-                            (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                            clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                         dblBSEpendingQty = 0;
                         if (objdt != null && objdt.Rows.Count > 0)
                         {
@@ -346,7 +346,7 @@ namespace RaldeVia.MiraVex
                             strQuery = "select ORD_ORDER_NO from " + strTable + " where ORD_InternalRefId = " + InternalOINumber.ToString() + " and ORD_TRANS_CODE=" + Convert.ToInt16(clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_MODIFY_REQ).ToString();
 
                             objdt =
-                                (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                             if (objdt != null && objdt.Rows.Count > 0)
                             {
 
@@ -356,7 +356,7 @@ namespace RaldeVia.MiraVex
                                     dblOrderNo = double.Parse(((DataRow)objrow)[0].ToString());
                                     strQuery = "select ORD_QTY_REMAINING from " + strTable + " where Ord_order_no = " + dblOrderNo.ToString() + " and ord_serial_no = (select max(Ord_serial_no)-1  from " + strTable + " where Ord_order_no = " + dblOrderNo.ToString() + ") and ord_exch_id ='NSE' ";
                                     DataTable dt1 =
-                                    (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                    clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                                     if (dt1 != null && dt1.Rows.Count > 0)
                                     {
                                         dblNseModOut = dblNseModOut + double.Parse(dt1.Rows[0][0].ToString());
@@ -371,7 +371,7 @@ namespace RaldeVia.MiraVex
                             strQuery += " order by 1 ";
 
                             objdt =
-                                (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                             dblNSEpendingQty = 0;
                             if (objdt != null && objdt.Rows.Count > 0)
                             {
@@ -384,7 +384,7 @@ namespace RaldeVia.MiraVex
                         {
                             strQuery = "select ORD_ORDER_NO from " + strTable + " where ORD_InternalRefId = " + InternalOINumber.ToString() + " and ORD_TRANS_CODE=" + 2118 + " and ORD_LEG_NO = '1'";
                             objdt =
-                                (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                             if (objdt != null && objdt.Rows.Count > 0)
                             {
 
@@ -394,7 +394,7 @@ namespace RaldeVia.MiraVex
                                     dblOrderNo = double.Parse(((DataRow)objrow)[0].ToString());
                                     strQuery = "select ORD_QTY_REMAINING from " + strTable + " where Ord_order_no = " + dblOrderNo.ToString() + " and ord_serial_no = (select max(Ord_serial_no)-1  from " + strTable + " where Ord_order_no = " + dblOrderNo.ToString() + ") and ord_exch_id ='NSE' ";
                                     DataTable dt1 =
-                                    (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                    clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                                     if (dt1 != null && dt1.Rows.Count > 0)
                                     {
                                         dblNseModOut = dblNseModOut + double.Parse(dt1.Rows[0][0].ToString());
@@ -409,7 +409,7 @@ namespace RaldeVia.MiraVex
                             strQuery += " order by 1 ";
 
                             objdt =
-                                (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery));
+                                clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                             dblNSEpendingQty = 0;
                             if (objdt != null && objdt.Rows.Count > 0)
                             {
@@ -491,7 +491,7 @@ namespace RaldeVia.MiraVex
                 {
                     IDictionaryEnumerator dictEnumInner = null;
 
-                    dictEnumInner = (IDictionaryEnumerator)colOIs.GetEnumerator();
+                    dictEnumInner = colOIs.GetEnumerator();
                     DataTable dt;
                     while (dictEnumInner.MoveNext())
                     {

@@ -37,7 +37,7 @@ namespace RaldeVia.MiraVex
             Dictionary<double, List<string>> dicOINumber;
             // dblOldVal and strOldID remember the last trade row that was counted. They start at
             // -1 and empty, so the first row of a query is always counted.
-            double douBSE_QtyOut = 0, douNSE_QtyOut = 0, dblOldVal = (double)-1;
+            double douBSE_QtyOut = 0, douNSE_QtyOut = 0, dblOldVal = -1;
             string strOldID = string.Empty;
 
             List<string> strbuySell = new List<string>();
@@ -61,7 +61,7 @@ namespace RaldeVia.MiraVex
                 {
 
                     IDictionaryEnumerator _enumerator = null;
-                    _enumerator = (IDictionaryEnumerator)dicOINumber.GetEnumerator();
+                    _enumerator = dicOINumber.GetEnumerator();
                     while ((_enumerator.MoveNext()))
                     {
                         // The key is the instruction id. It is placed in every WHERE clause below

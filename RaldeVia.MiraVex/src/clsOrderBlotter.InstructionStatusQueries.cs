@@ -268,7 +268,7 @@ namespace RaldeVia.MiraVex
             // The table name is placed straight into the query. Only rows with market type 'NL'
             // and book type 'RL' are returned.
             string query = "Select BTM_STATUS,BTM_EMM_EXM_EXCH_ID from " + tableName + " where BTM_EMM_MKT_TYPE = 'NL' and BTM_BOOK_TYPE = 'RL'";
-            bookTypeTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
+            bookTypeTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
             return bookTypeTable;
         }
 
@@ -331,7 +331,7 @@ namespace RaldeVia.MiraVex
                 // Without a GROUP BY the aggregate always gives back one row, even when no child
                 // matches.
                 lsAlgoQuery = "select sum(AO_TOTAL_QTY) as llAlgoQty, sum(AO_TRADED_QTY) as llAlgoExecQty, sum(AO_OUT_AT_EXCH) as llAlgoOutQty from ALGO_OIB b where b.AO_OIB_NUM = " + OIB_ID.ToString() + " and b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_OIB_NUM = " + OIB_ID.ToString() + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) and b.AO_STATUS in ('C','X','E') order by 1";
-                ldtbAlgoQty = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsAlgoQuery);
+                ldtbAlgoQty = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsAlgoQuery);
                 if (ldtbAlgoQty != null && ldtbAlgoQty.Rows.Count > 0)
                 {
                     // Each column is read from the single aggregate row. Null column values fall
@@ -406,7 +406,7 @@ namespace RaldeVia.MiraVex
                 // Same aggregate query as in the AlgoRem overload: the latest serial per child,
                 // restricted to statuses C, X and E.
                 lsAlgoQuery = "select sum(AO_TOTAL_QTY) as llAlgoQty, sum(AO_TRADED_QTY) as llAlgoExecQty, sum(AO_OUT_AT_EXCH) as llAlgoOutQty from ALGO_OIB b where b.AO_OIB_NUM = " + OIB_ID.ToString() + " and b.AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB a where a.AO_OIB_NUM = " + OIB_ID.ToString() + " and a.AO_CHILD_OIB_NUM = b.AO_CHILD_OIB_NUM) and b.AO_STATUS in ('C','X','E') order by 1";
-                ldtbAlgoQty = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsAlgoQuery);
+                ldtbAlgoQty = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsAlgoQuery);
                 if (ldtbAlgoQty != null && ldtbAlgoQty.Rows.Count > 0)
                 {
                     ldbFilledorderQty = ldtbAlgoQty.Rows[0]["llAlgoQty"] == null ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(ldtbAlgoQty.Rows[0]["llAlgoQty"].ToString());

@@ -81,7 +81,7 @@ namespace RaldeVia.MiraVex
                 // Reads the running quantities and averages from the newest serial number of this
                 // instruction. Only that row feeds the carried-forward values.
                 strsql = "Select OIB_NSE_OUT_QTY,OIB_BSE_OUT_QTY,OIB_TOT_EXEC_QTY,OIB_PREV_EXEC_QTY,OIB_VWAP_START_DATE,OIB_VWAPST,OIB_AVG_PRICE,OIB_NSEBASE_VOL,OIB_BSEBASE_VOL,OIB_TOT_EXEC_QTY1,OIB_AVG_PRICE1,OIB_AVG_PRICE2 from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + fixOIRequest.subOIRequest.SubOIData.InternalOINumber.ToString() + " and OIB_SL_NO = (select max(OIB_SL_NO) from  ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + fixOIRequest.subOIRequest.SubOIData.InternalOINumber.ToString() + " )";
-                foreach (DataRow dr1 in ((DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strsql)).Rows)
+                foreach (DataRow dr1 in clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strsql).Rows)
                 {
                     // ToString() on a DataRow value never returns null, since DBNull gives an
                     // empty string, so this test always passes. An empty column then makes the
@@ -130,7 +130,7 @@ namespace RaldeVia.MiraVex
                 else
                 {
                     strsql = "SELECT INSTRUMENT_NAME ,SYMBOL,EXPIRY_DATE,STRIKE_PRICE,OPTION_TYPE FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID='" + clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityId).Replace("'", "''") + "'";
-                    dtbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strsql);
+                    dtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strsql);
                     // An unknown contract stops processing after the message. The out
                     // blotterDetail is then left as an empty, newly created object.
                     if (dtbl == null || dtbl.Rows.Count == 0)
@@ -166,7 +166,7 @@ namespace RaldeVia.MiraVex
                             if (clsBALCommon.gobjclsVariable.coll_FUTURES[strInstrument.Trim()])
                             {
                                 strsql = "SELECT EXPIRY_DATE FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID='" + clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityID1).Replace("'", "''") + "'";
-                                dtbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strsql);
+                                dtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strsql);
                                 sExpiryDate1 = dtbl.Rows[0]["EXPIRY_DATE"].ToString() == null ? "" : clsBALCommon.gobjclsFunction.ConvToFormDate(dtbl.Rows[0]["EXPIRY_DATE"].ToString());
                                 strExpirydate1 = clsBALCommon.gobjclsFunction.getConcatenateDate(strExpDate, sExpiryDate1);
                             }
@@ -243,7 +243,7 @@ namespace RaldeVia.MiraVex
                 }
                 // The result of this count is not read afterwards.
                 strsql = "SELECT count(*) from ORDER_INSTRUCTION where (OIB_STATUS='AmendReq' or OIB_STATUS='ReassignReq' or OIB_STATUS='CancelReq' or OIB_STATUS='Assigned') and OIB_INT_ORDINSTRUCT_ID=" + fixOIRequest.subOIRequest.SubOIData.InternalOINumber.ToString();
-                dtbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strsql);
+                dtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strsql);
 
                 //### 1. Update Detail Updation in Blotter table
                 blotterDetail.OIB_ID = dblOINumber;
@@ -424,7 +424,7 @@ namespace RaldeVia.MiraVex
                         strQuery = strQuery + " group by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO,ORD_TRADE_PRICE,ORD_TRADE_QTY,ORD_EXCH_ID";
                         strQuery = strQuery + " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
 
-                        dtOrd = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                        dtOrd = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                         executionprice = 0;
                         totalExecutedQty_NSE = 0;
 
@@ -470,7 +470,7 @@ namespace RaldeVia.MiraVex
                             strQuery = strQuery + " group by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO,ORD_TRD_TRADE_PRICE,ORD_TRD_TRADE_QTY,ORD_EXCH_ID";
                             strQuery = strQuery + " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
 
-                            dtOrd = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                            dtOrd = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
 
                             executionprice = 0;
                             totalExecutedQty_NSE = 0;
@@ -506,7 +506,7 @@ namespace RaldeVia.MiraVex
                             strQuery = strQuery + " group by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO,ORD_TRD_TRADE_PRICE,ORD_TRD_TRADE_QTY,ORD_EXCH_ID";
                             strQuery = strQuery + " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
 
-                            dtOrd = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                            dtOrd = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
 
                             executionprice1 = 0;
                             totalExecutedQty_NSE = 0;
@@ -537,7 +537,7 @@ namespace RaldeVia.MiraVex
                             strQuery = strQuery + " group by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO,ORD_TRD_TRADE_PRICE,ORD_TRD_TRADE_QTY,ORD_EXCH_ID";
                             strQuery = strQuery + " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
 
-                            dtOrd = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                            dtOrd = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                             executionprice2 = 0;
                             totalTradeQty_NSE2 = 0;
                             curTr_Exch = -1;
@@ -671,7 +671,7 @@ namespace RaldeVia.MiraVex
             charsecId = trimsecId.ToCharArray();
 
             String Command = "select SYMBOL from SECURITY_EXCH_MAP where SEM_SMST_SECURITY_ID = '" + trimsecId.Replace("'", "''") + "'";
-            dtSymbol = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Command);
+            dtSymbol = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Command);
             if (dtSymbol != null && dtSymbol.Rows.Count > 0)
             {
                 symbol = dtSymbol.Rows[0]["SYMBOL"].ToString();

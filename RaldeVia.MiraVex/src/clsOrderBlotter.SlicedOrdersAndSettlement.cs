@@ -41,7 +41,7 @@ namespace RaldeVia.MiraVex
             }
 
             string lsSQuery = "select SYMBOL,EXPIRY_DATE,STRIKE_PRICE,OPTION_TYPE from SECURITY_EXCH_MAP where SEM_SMST_SECURITY_ID = '" + strSecurityID.ToString()+"'";
-            tbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQuery);
+            tbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQuery);
             string strExpiryDate = "";
             string strStrike = "";
             string strOption = "";

@@ -969,7 +969,7 @@ namespace RaldeVia.MiraVex
             // gives 650 / 60 = 10.83, rounded to 11. The division is done in double, so an
             // OrdInterval of zero yields infinity or NaN rather than a divide-by-zero exception,
             // and the cast to int then gives an unspecified value.
-            structOrdEntry.dNumberOfOrders = (int)(Math.Ceiling(((double)structOrdEntry.dEndTime - (double)structOrdEntry.dStartTime) / OrdInterval));
+            structOrdEntry.dNumberOfOrders = (int)(Math.Ceiling((structOrdEntry.dEndTime - (double)structOrdEntry.dStartTime) / OrdInterval));
             // Account, dealer, security id and settler are padded to 13 characters to fill the
             // fixed-width fields of the message. PadRight never truncates, so a longer value keeps
             // its full length, and a null value throws here.

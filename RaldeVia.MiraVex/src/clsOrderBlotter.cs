@@ -184,7 +184,7 @@ namespace RaldeVia.MiraVex
                     strCMD = "Select * from OInstExecMaster";
                 }
 
-                dtOIType = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strCMD);
+                dtOIType = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strCMD);
 
                 // If the query returns null, the combo keeps whatever binding it already had.
                 if (dtOIType != null)

@@ -88,7 +88,7 @@ namespace RaldeVia.MiraVex
 
                 structSpread.EntityId = EntityID.PadRight(12).ToCharArray();
 
-                structSpread.GoodTillDays = (short)GoodTillDays;
+                structSpread.GoodTillDays = GoodTillDays;
 
                 structSpread.GoodTillDate = GoodTillDt.PadRight(10).ToCharArray();
 
@@ -96,7 +96,7 @@ namespace RaldeVia.MiraVex
 
                 structSpread.SerialNum = SerialNo;
 
-                structSpread.SerialNum2 = (short)SerialNo2;
+                structSpread.SerialNum2 = SerialNo2;
 
 
                 structSpread.OrderType = CommOrdType;

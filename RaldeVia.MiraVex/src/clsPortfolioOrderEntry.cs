@@ -155,7 +155,7 @@ namespace RaldeVia.MiraVex
                     msSQL = MergeQuery(lstrEquity, lstrDrv);
                 }
 
-                DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(msSQL);
+                DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(msSQL);
 
                 if (dt.Rows.Count > 0)
                 {

@@ -376,7 +376,7 @@ namespace RaldeVia.MiraVex
                             string exchId = clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId);
                             slqDesQuery = " select instrument_name,symbol,expiry_date,strike_price,option_type from security_exch_map " +
                             " where sem_smst_security_id = '" + EscapeSqlLiteral(strScripCode) + "' and sem_exm_exch_id = '" + EscapeSqlLiteral(exchId) + "'";
-                            dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(slqDesQuery) as DataTable;
+                            dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(slqDesQuery);
                             covMessage.symbol = dt.Rows[0]["symbol"].ToString();
                             covMessage.instrument = dt.Rows[0]["instrument_name"].ToString();
                             // Only the old-layout branch records the scrip code in secId; the new
@@ -472,7 +472,7 @@ namespace RaldeVia.MiraVex
                             string exchId = clsBALCommon.gobjclsFunction.getString(oeResp.IntRespHeader.ExcgId);
                             slqDesQuery = " select instrument_name,symbol,expiry_date,strike_price,option_type from security_exch_map " +
                             " where sem_smst_security_id = '" + EscapeSqlLiteral(strScripCode) + "' and sem_exm_exch_id = '" + EscapeSqlLiteral(exchId) + "'";
-                            dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(slqDesQuery) as DataTable;
+                            dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(slqDesQuery);
                             covMessage.symbol = dt.Rows[0]["symbol"].ToString();
                             covMessage.instrument = dt.Rows[0]["instrument_name"].ToString();
                         }

@@ -187,7 +187,7 @@ namespace RaldeVia.MiraVex
                     // The filter runs after the colour is set, so SysMsgForeColor has already
                     // changed even when the message is dropped. This path does not skip an empty
                     // gstrClientId, unlike the plain-reply path.
-                    if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && (string)sysmsg.client.Trim() != clsVariables.gstrClientId)
+                    if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && sysmsg.client.Trim() != clsVariables.gstrClientId)
                     {
                         // Both log lines record why a rejection was skipped: the user type, the
                         // operator constant, and the message and session client IDs run together
@@ -334,7 +334,7 @@ namespace RaldeVia.MiraVex
 
                     // The same client filter as for exchange rejections, also without a check for
                     // an empty gstrClientId.
-                    if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && (string)sysmsg.client.Trim() != clsVariables.gstrClientId)
+                    if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && sysmsg.client.Trim() != clsVariables.gstrClientId)
                     {
                         return;
                     }
@@ -456,7 +456,7 @@ namespace RaldeVia.MiraVex
 
                     // The same client filter as for rejections, again without a check for an empty
                     // gstrClientId.
-                    if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && (string)sysmsg.client.Trim() != clsVariables.gstrClientId)
+                    if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && sysmsg.client.Trim() != clsVariables.gstrClientId)
                     {
                         return;
                     }
@@ -626,7 +626,7 @@ namespace RaldeVia.MiraVex
 
                     // Only this path skips the filter when gstrClientId is null or empty, so an
                     // operator with no client set sees every reply and confirmation.
-                    if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && !string.IsNullOrEmpty(clsVariables.gstrClientId) && (string)sysmsg.client.Trim() != clsVariables.gstrClientId)
+                    if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER && !string.IsNullOrEmpty(clsVariables.gstrClientId) && sysmsg.client.Trim() != clsVariables.gstrClientId)
                     {
                         return;
                     }

@@ -246,7 +246,7 @@ namespace RaldeVia.MiraVex
                     if (exchange == "NSE" || exchange == "MCX" || exchange == "NCDEX")
                     {
                         DataTable dtbadDataFromDatabase;
-                        dtbadDataFromDatabase = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(reason);
+                        dtbadDataFromDatabase = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(reason);
                         if (dtbadDataFromDatabase != null && dtbadDataFromDatabase.Rows.Count > 0)
                         {
                             switch (cOrderConfGenertor.ReasonCode)

@@ -417,7 +417,7 @@ namespace RaldeVia.MiraVex
                 lsereytxt = " select instrument_name,symbol,expiry_date,strike_price,option_type from security_exch_map " +
                     " where sem_smst_security_id = '" + EscapeSqlLiteral(secId) + "' and sem_exm_exch_id = '" + EscapeSqlLiteral(exch) + "'";
 
-                ds = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsereytxt);
+                ds = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsereytxt);
 
                 if (ds.Rows.Count == 0)
                 {
@@ -516,7 +516,7 @@ namespace RaldeVia.MiraVex
 
                 if (exch == "NSE" || exch == "MCX" || exch == "NCDEX")
                 {
-                    DataTable dtValue = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(tmspreaontxt);
+                    DataTable dtValue = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(tmspreaontxt);
                     if (dtValue != null && dtValue.Rows.Count > 0)
                     {
                         // The reason code picks the word that replaces "$p" in the description. A
@@ -565,9 +565,9 @@ namespace RaldeVia.MiraVex
                         // message. For that code, the reason is filled in only when ReasonCode is
                         // 17.
                         strMessage = "REASON FOR REJECTION : ";
-                        if (oeResp.IntRespHeader.MsgCode == (short)-5311) //Price Band Filter Blocked
+                        if (oeResp.IntRespHeader.MsgCode == -5311) //Price Band Filter Blocked
                         {
-                            if ((int)oeResp.ReasonCode == 17) //DPR
+                            if (oeResp.ReasonCode == 17) //DPR
                             {
                                 strreason = "Price is Outside DPR";
                             }
@@ -581,7 +581,7 @@ namespace RaldeVia.MiraVex
                 }
                 // Reason code 9999 appends its text to whatever message was built above, including
                 // the bare "REASON FOR REJECTION : " prefix.
-                if ((int)oeResp.ReasonCode == 9999)
+                if (oeResp.ReasonCode == 9999)
                 {
                     strMessage = strMessage + "Transit Order Rejection from ADMIN";
                 }

@@ -185,7 +185,7 @@ namespace RaldeVia.MiraVex
                 sqlText = " Select instrument_name,symbol,expiry_date,strike_price,option_type,MULTIPLIER_FACTOR " +
                     " From security_exch_map " +
                     " where sem_smst_security_id = '" + (secId ?? string.Empty).Replace("'", "''") + "' and sem_exm_exch_id = '" + (exch ?? string.Empty).Replace("'", "''") + "'";
-                dtInfo = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlText);
+                dtInfo = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlText);
                 // With no mapping row, the text falls back to the bare security id and the
                 // multiplier stays 1.
                 if (dtInfo.Rows.Count == 0)

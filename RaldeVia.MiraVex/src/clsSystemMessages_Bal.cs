@@ -51,7 +51,7 @@ namespace RaldeVia.MiraVex
                     // A null table or zero rows falls through to the generic handling in the else
                     // branch. If ERM_REASON_DESCRIPTION is DBNull, the check passes and the text
                     // becomes the prefix followed by an empty string.
-                    DataTable dtReason = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    DataTable dtReason = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                     if (dtReason != null && dtReason.Rows.Count > 0)
                     {
                         // Only reason codes 5 to 11 and 15 map to an operator label. Any other

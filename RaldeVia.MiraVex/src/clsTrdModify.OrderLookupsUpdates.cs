@@ -174,7 +174,7 @@ namespace RaldeVia.MiraVex
             {
                 string column = columns[i].Trim().ToUpper();
                 object value = column == "ORD_SERIAL_NO" ? lOrdSerialNo : column == "ORD_STATUS" ? "T" :
-                               column == "LAST_UPDT_TIME" ? (object)clsBALCommon.gobjclsFunction.GetUnixDate(DateTime.Now) : ldtObj.Rows[0][column];
+                               column == "LAST_UPDT_TIME" ? clsBALCommon.gobjclsFunction.GetUnixDate(DateTime.Now) : ldtObj.Rows[0][column];
                 query = query + (i == 0 ? " " : " , ") + AddParam(values, value);
             }
             query = query + " )";

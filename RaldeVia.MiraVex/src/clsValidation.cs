@@ -906,7 +906,7 @@ namespace RaldeVia.MiraVex
                     }
                 }
 
-                dtData = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlstr);
+                dtData = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlstr);
                 if (dtData != null)
                 {
                     if (dtData.Rows.Count > 0)
