@@ -60,7 +60,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
             bHeader.Twiddle();
             // NetworkToHostOrder and HostToNetworkOrder do the same swap. On a little-endian host
             // 0x00000102 becomes 0x02010000; on a big-endian host both leave the value unchanged.
-            UserIdFrom = (int)System.Net.IPAddress.NetworkToHostOrder(UserIdFrom);
+            UserIdFrom = System.Net.IPAddress.NetworkToHostOrder(UserIdFrom);
             UserType = System.Net.IPAddress.NetworkToHostOrder(UserType);
             // The loop reads UserId.Length, so the array must be allocated (by marshalling or by
             // hand) before Twiddle is called. A null array throws NullReferenceException.
@@ -69,7 +69,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
                 // This assigns the swapped value back into the array element. Arrays are
                 // references, so the copy returned by Twiddle shares this converted array with the
                 // original.
-                UserId[i] = (int)System.Net.IPAddress.NetworkToHostOrder(UserId[i]);
+                UserId[i] = System.Net.IPAddress.NetworkToHostOrder(UserId[i]);
 
             }
             return this;
@@ -98,7 +98,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
                 return this;
 
             bHeader.Twiddle();
-            UserIdFrom = (int)System.Net.IPAddress.NetworkToHostOrder(UserIdFrom);
+            UserIdFrom = System.Net.IPAddress.NetworkToHostOrder(UserIdFrom);
             UserType = System.Net.IPAddress.NetworkToHostOrder(UserType);
             targetusertype = System.Net.IPAddress.NetworkToHostOrder(targetusertype);
             return this;

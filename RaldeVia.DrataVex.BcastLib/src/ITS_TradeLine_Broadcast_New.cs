@@ -13,7 +13,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_1
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public byte BuyQty;
         public byte SellQty;
@@ -50,7 +50,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_2
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public short BuyQty;
         public short SellQty;
@@ -86,11 +86,11 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_3
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public short BuyQty;
         public short SellQty;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Volume;
         public short BuyPrice;
         public short SellPrice;
@@ -123,11 +123,11 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_4
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public byte BuyQty;
         public byte SellQty;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Volume;
         public short BuyPrice;
         public short SellPrice;
@@ -157,16 +157,16 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_5
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public byte BuyQty;
         public byte SellQty;
         public short Volume;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] BuyPrice;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] SellPrice;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] LTP;
 
         public ITS_TL_DATA_5 Twiddle()
@@ -191,17 +191,17 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_6
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public byte BuyQty;
         public byte SellQty;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Volume;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] BuyPrice;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] SellPrice;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] LTP;
 
         /// <summary>
@@ -226,16 +226,16 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_7
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public short BuyQty;
         public short SellQty;
         public short Volume;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] BuyPrice;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] SellPrice;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] LTP;
 
         /// <summary>
@@ -262,17 +262,17 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_8
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public short BuyQty;
         public short SellQty;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Volume;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] BuyPrice;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] SellPrice;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] LTP;
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct ITS_TL_DATA_9
     {
         public byte ITS_INDICATOR_TL;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public int BuyQty;
         public int SellQty;

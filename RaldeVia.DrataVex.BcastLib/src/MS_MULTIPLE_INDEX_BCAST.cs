@@ -11,7 +11,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     {
         public BCAST_HEADER_ITS bHeader;
 
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)21))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 21)]
         public char[] IndexName;
 
         public float IndexValue;

@@ -17,7 +17,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// Always three raw bytes. Twiddle never reorders them, so the reader must combine them in
         /// feed order.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public short LTQ;
         public short Volume;
@@ -29,7 +29,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         public short ClosePrice;
         public short LastTradePrice;
         public short WeightedAverage;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)5))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
         public SUB_BEST_PRICE_DETAIL_5[] MBPRecords;
 
         /// <summary>
@@ -110,7 +110,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct MARKET_PICTURE_BCAST_6
     {
         public byte Trend;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public byte LTQ;
         public short Volume;
@@ -165,11 +165,11 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     public struct SUB_BEST_PRICE_DETAIL_7
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] BuyQty;
         public byte BuyPrice;
 
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] SellQty;
         public byte SellPrice;
 
@@ -192,15 +192,15 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct MARKET_PICTURE_BCAST_7
     {
         public byte Trend;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] LTQ;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Volume;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] TotalBuyQty;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] TotalSellQty;
         public int Min_Price;
         public short LowPrice;
@@ -278,7 +278,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct MARKET_PICTURE_BCAST_8
     {
         public byte Trend;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public byte[] Token_Id;
         public int LTQ;
         public int Volume;
@@ -289,7 +289,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         public int ClosePrice;
         public int LastTradePrice;
         public int WeightedAverage;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)5))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
         public SUB_BEST_PRICE_DETAIL_8[] MBPRecords;
 
         /// <summary>

@@ -9,7 +9,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct DRV_MS_MARKET_STATUS_CHANGE_BCAST_ITS
     {
         public BCAST_HEADER_ITS bHeader;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)239))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
         public char[] BcastMsg;
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct MS_MARKET_STATUS_CHANGE_BCAST_ITS
     {
         public BCAST_HEADER_ITS bHeader;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)239))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
         public char[] BcastMsg;
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct BCAST_CONNECT_STATUS_ITS
     {
         public BCAST_HEADER_ITS bHeader;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public CONNECT_STATUS[] CStatus;
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     {
         public BCAST_HEADER_ITS bHeader;
         public int TimeStamp;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)239))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
         public char[] BcastMsg;
         /// <summary>
         /// TimeStamp is a four-byte int and is swapped after the header. The message chars stay as
@@ -110,7 +110,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     {
         public BCAST_HEADER_ITS bHeader;
         public int TimeStamp;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)239))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
         public char[] BcastMsg;
 
 
@@ -138,12 +138,12 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     {
         public BCAST_HEADER_ITS bHeader;
         public short AuctionNumber;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)1))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
         public char[] AuctionStatus;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)3))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
         public char[] ActionCode;
         public short BcastMsgLength;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)239))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
         public char[] BcastMsg;
 
         /// <summary>
@@ -174,9 +174,9 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         public BCAST_HEADER_ITS bHeader;
         public int UserIdFrom;
         public short UserType;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)50))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 50)]
         public int[] UserId;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)240))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 240)]
         public char[] Message;
 
         /// <summary>

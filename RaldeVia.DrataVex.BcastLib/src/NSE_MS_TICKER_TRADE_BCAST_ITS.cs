@@ -8,11 +8,11 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     [StructLayout(LayoutKind.Sequential, Pack=1)]
     public struct NSE_ST_TICKER_INDEX_INFO_ITS
     {
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)12))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
         public char[] Token;
         public double TradePrice;
         public int TradeVolume;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)5))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
         public char[] MarketType;
 
         /// <summary>
@@ -40,7 +40,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     {
         public BCAST_HEADER_ITS bHeader;
         public short NoOfRecords;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = ((int)29))]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 29)]
         public NSE_ST_TICKER_INDEX_INFO_ITS[] TickerIndexInfo;
 
         /// <summary>

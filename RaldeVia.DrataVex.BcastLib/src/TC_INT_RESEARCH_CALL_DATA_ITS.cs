@@ -66,16 +66,16 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
             // The header is swapped through the field itself, so the change is kept.
             IntRespHeader.Twiddle();
             // The (double) casts are redundant; Int64BitsToDouble already returns a double.
-            TargetPrice = (double)BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TargetPrice)));
-            StopLossPrice = (double)BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(StopLossPrice)));
+            TargetPrice = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TargetPrice)));
+            StopLossPrice = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(StopLossPrice)));
             StrikePrice = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(StrikePrice)));
-            EntryPrice1 = (double)BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(EntryPrice1)));
-            EntryPrice2 = (double)BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(EntryPrice2)));
+            EntryPrice1 = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(EntryPrice1)));
+            EntryPrice2 = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(EntryPrice2)));
             ExchSecurityId = IPAddress.NetworkToHostOrder(ExchSecurityId);
             ValidPeriodNo = IPAddress.NetworkToHostOrder(ValidPeriodNo);
             // SequenceNo is a double on the wire and is swapped as 8 bytes like the prices, not as
             // an integer.
-            SequenceNo = (double)BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(SequenceNo)));
+            SequenceNo = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(SequenceNo)));
             return this;
         }
     }
