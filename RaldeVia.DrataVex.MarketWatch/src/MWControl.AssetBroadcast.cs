@@ -58,7 +58,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                             // Only rows whose instrument type maps to segment "C" or "F" are
                             // updated here. Other segments keep their values even though the token
                             // matched.
-                            string strSegment = clsBALCommon.gobjclsVariable.GetSegment[((string)(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strRow].Index), fpMainSheet.Columns[HeaderTags.INSTRUMENT_TYPE.ToString()].Index].Text))];
+                            string strSegment = clsBALCommon.gobjclsVariable.GetSegment[fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strRow].Index), fpMainSheet.Columns[HeaderTags.INSTRUMENT_TYPE.ToString()].Index].Text];
                             if (strSegment == "C" || strSegment == "F")
                             {
                                 // Marks the row as freshly refreshed.
@@ -123,11 +123,11 @@ namespace RaldeVia.DrataVex.MarketWatch
                                 {
                                     double PDPrice;
                                     double PDPerc;
-                                    string InstType = ((object)fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strRow].Index), fpMainSheet.Columns[HeaderTags.INSTRUMENT_TYPE.ToString()].Index].Value).ToString();
+                                    string InstType = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strRow].Index), fpMainSheet.Columns[HeaderTags.INSTRUMENT_TYPE.ToString()].Index].Value.ToString();
                                     // LTP is read back from the cell just written, so it reflects
                                     // this broadcast. LTP2 comes from whatever the grid already
                                     // holds.
-                                    double LTP = clsBALCommon.gobjclsFunction.ConvertToDouble(((object)fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strRow].Index), fpMainSheet.Columns[HeaderTags.LTP.ToString()].Index].Value).ToString());
+                                    double LTP = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strRow].Index), fpMainSheet.Columns[HeaderTags.LTP.ToString()].Index].Value.ToString());
                                     double LTP2 = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strRow].Index), fpMainSheet.Columns[HeaderTags.LTP2.ToString()].Index].Text);
                                     // Equity rows divide by their own LTP, while futures rows
                                     // divide by LTP2. Each branch skips the update when its

@@ -453,7 +453,7 @@ namespace RaldeVia.DrataVex.MarketWatch
             + " WHERE  a.INSTRUMENT_NAME like 'FUT%'"
             + " AND a.SEM_ASSET_TOKEN = '" + (secId ?? string.Empty).Replace("'", "''") + "'";
 
-                System.Data.DataTable dt1 = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                System.Data.DataTable dt1 = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 if (dt1 != null)
                 {
                     if (dt1.Rows.Count > 0)
@@ -509,7 +509,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                 + " and a.SEM_EXCH_SECURITY_ID ='" + (lsDRVExchSecId ?? string.Empty).Replace("'", "''") + "'"
                 + "and a.SEM_EXM_EXCH_ID ='NSE' and b.SEM_EXM_EXCH_ID = a.SEM_EXM_EXCH_ID";
 
-                System.Data.DataTable dt = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                System.Data.DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 if (dt != null)
                 {
                     if (dt.Rows.Count > 0)

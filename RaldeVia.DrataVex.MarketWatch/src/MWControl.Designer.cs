@@ -429,7 +429,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                     // down, with and without the toggle bit. So Shift+U fires whichever key is
                     // released last, and also when the Shift key itself is released while U is
                     // still held.
-                    if (e.KeyCode == Keys.U || clsFunctions.GetKeyState((int)'U') == -127 || clsFunctions.GetKeyState((int)'U') == -128)
+                    if (e.KeyCode == Keys.U || clsFunctions.GetKeyState('U') == -127 || clsFunctions.GetKeyState('U') == -128)
                     {
                         // This opens the current row through the same path as a double click.
                         MarketWatchSnapShot LocalVar = GetDetailsOfCurrentRow();

@@ -109,7 +109,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                                     fpMainSheet.Cells[
                                         fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[rowKey].Index),
                                         fpMainSheet.Columns[HeaderTags.LTP.ToString()].Index].Text,
-                                    (double)MKT.MboMbpData[k].LastTradedPrice,
+                                    MKT.MboMbpData[k].LastTradedPrice,
                                     BuySellIndicator.Buy);
 
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[rowKey].Index),
@@ -150,7 +150,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(
                                        fpMainSheet.Rows[rowKey].Index),
                                        fpMainSheet.Columns[HeaderTags.BUY_PRICE.ToString()].Index].Text,
-                                   (double)MKT.MboMbpData[k].BuyPrice,
+                                   MKT.MboMbpData[k].BuyPrice,
                                     BuySellIndicator.Buy);
 
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[rowKey].Index),
@@ -173,7 +173,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                                    fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(
                                        fpMainSheet.Rows[rowKey].Index),
                                        fpMainSheet.Columns[HeaderTags.SELL_PRICE.ToString()].Index].Text,
-                                   (double)MKT.MboMbpData[k].SellPrice,
+                                   MKT.MboMbpData[k].SellPrice,
                                     BuySellIndicator.Sell);
 
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[rowKey].Index),
@@ -321,7 +321,7 @@ namespace RaldeVia.DrataVex.MarketWatch
                                     fpMainSheet.Cells[
                                         fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[rowKey].Index),
                                         fpMainSheet.Columns[HeaderTags.LTP.ToString()].Index].Value,
-                                    (double)MKT.MboMbpData[k].LastTradedPrice,
+                                    MKT.MboMbpData[k].LastTradedPrice,
                                     BuySellIndicator.Buy);
 
                                 fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[rowKey].Index),

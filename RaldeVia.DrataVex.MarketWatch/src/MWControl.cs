@@ -233,7 +233,7 @@ using System.Security.Permissions;
                 if (countToPaint >= lintRows)
                 {
                     IsPaintingReq = false;
-                    (fpMainSpread.VerticalScrollBar as FarPoint.Win.Spread.FpScrollBar).Scroll -= new System.Windows.Forms.ScrollEventHandler(this.VerticalScrollBar_Scroll);
+                    fpMainSpread.VerticalScrollBar.Scroll -= new System.Windows.Forms.ScrollEventHandler(this.VerticalScrollBar_Scroll);
                     fpMainSpread.MouseWheel -= new System.Windows.Forms.MouseEventHandler(this.fpMainSpread_MouseWheel);
                     fpMainSpread.SelectionChanged -= new FarPoint.Win.Spread.SelectionChangedEventHandler(this.fpMainSpread_SelectionChanged);
                     return;
@@ -369,7 +369,7 @@ using System.Security.Permissions;
         public void RegisterScrollBarEvents()
         {
             this.MinimumSpreadCount = 500;
-            (fpMainSpread.VerticalScrollBar as FarPoint.Win.Spread.FpScrollBar).Scroll += new System.Windows.Forms.ScrollEventHandler(this.VerticalScrollBar_Scroll);
+            fpMainSpread.VerticalScrollBar.Scroll += new System.Windows.Forms.ScrollEventHandler(this.VerticalScrollBar_Scroll);
             fpMainSpread.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.fpMainSpread_MouseWheel);
             fpMainSpread.SelectionChanged += new FarPoint.Win.Spread.SelectionChangedEventHandler(this.fpMainSpread_SelectionChanged);
 
@@ -490,14 +490,14 @@ using System.Security.Permissions;
                 // Decimal places for the two price cell types come from the market watch decimal
                 // settings at the time the control is built. Later changes to those settings do
                 // not update the grid.
-                this.doubleCellType.DecimalPlaces = (int)clsVariables.DecimalSettingcurvalueMktWatch;
+                this.doubleCellType.DecimalPlaces = clsVariables.DecimalSettingcurvalueMktWatch;
 
                 this.doubleCellType.ShowSeparator = false;
 
                 this.doubleCellType1 = new NumberCellType();
                 this.doubleCellType1.MinimumValue = -99999999999999.0;
                 this.doubleCellType1.MaximumValue = 99999999999999.0;
-                this.doubleCellType1.DecimalPlaces = (int)clsVariables.DecimalSettingvalueMktWatch;
+                this.doubleCellType1.DecimalPlaces = clsVariables.DecimalSettingvalueMktWatch;
 
                 this.doubleCellType1.ShowSeparator = false;
 
@@ -539,8 +539,8 @@ using System.Security.Permissions;
                 this.fpMainSpread.ActiveSheet.ColumnHeader.Rows[0].Font = new System.Drawing.Font("Verdana", 8F, System.Drawing.FontStyle.Bold);
                 FarPoint.Win.Spread.SpreadSkin lobjSkin = new FarPoint.Win.Spread.SpreadSkin();
                 lobjSkin.ScrollBarRenderer = new FarPoint.Win.Spread.DefaultScrollBarRenderer();
-                ((FarPoint.Win.Spread.FpScrollBar)(this.fpMainSpread.HorizontalScrollBar)).Renderer = lobjSkin.ScrollBarRenderer;
-                ((FarPoint.Win.Spread.FpScrollBar)(this.fpMainSpread.VerticalScrollBar)).Renderer = lobjSkin.ScrollBarRenderer;
+                this.fpMainSpread.HorizontalScrollBar.Renderer = lobjSkin.ScrollBarRenderer;
+                this.fpMainSpread.VerticalScrollBar.Renderer = lobjSkin.ScrollBarRenderer;
                 fpMainSpread.RowSplitBoxPolicy = FarPoint.Win.Spread.SplitBoxPolicy.Always;
                 fpMainSpread.ColumnSplitBoxPolicy = FarPoint.Win.Spread.SplitBoxPolicy.Always;
 
@@ -597,10 +597,10 @@ using System.Security.Permissions;
                 spreadSkin1.SelectionRenderer = gradientSelectionRenderer1;
                 this.fpMainSpread.Skin = spreadSkin1;
                 this.fpMainSpread.TabIndex = 2;
-                ((FarPoint.Win.Spread.FpScrollBar)(this.fpMainSpread.VerticalScrollBar)).Buttons = new FarPoint.Win.Spread.FpScrollBarButtonCollection("BackwardLineButton,ThumbTrack,ForwardLineButton");
-                ((System.Windows.Forms.Control)(this.fpMainSpread.VerticalScrollBar)).Name = "";
-                ((FarPoint.Win.Spread.FpScrollBar)(this.fpMainSpread.VerticalScrollBar)).Renderer = defaultScrollBarRenderer2;
-                ((FarPoint.Win.Spread.FpScrollBar)(this.fpMainSpread.VerticalScrollBar)).TabIndex = 5;
+                this.fpMainSpread.VerticalScrollBar.Buttons = new FarPoint.Win.Spread.FpScrollBarButtonCollection("BackwardLineButton,ThumbTrack,ForwardLineButton");
+                this.fpMainSpread.VerticalScrollBar.Name = "";
+                this.fpMainSpread.VerticalScrollBar.Renderer = defaultScrollBarRenderer2;
+                this.fpMainSpread.VerticalScrollBar.TabIndex = 5;
                 // The vertical scroll bar is hidden.
                 this.fpMainSpread.VerticalScrollBarPolicy = FarPoint.Win.Spread.ScrollBarPolicy.Never;
                 this.fpMainSpread.VisualStyles = FarPoint.Win.VisualStyles.Off;
