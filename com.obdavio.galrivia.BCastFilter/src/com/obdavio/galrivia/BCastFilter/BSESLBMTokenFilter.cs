@@ -73,8 +73,8 @@ namespace com.obdavio.galrivia.BCastFilter
         /// </summary>
         protected override Boolean isFiltered(ref byte[] data)
         {
-            if (transcodeMap.ContainsKey((int)data[3]))
-                return transcodeMap[(int)data[3]].isFiltered(ref data);
+            if (transcodeMap.ContainsKey(data[3]))
+                return transcodeMap[data[3]].isFiltered(ref data);
             else
                 return false;
         }
@@ -210,7 +210,7 @@ namespace com.obdavio.galrivia.BCastFilter
                         // The length counts the kept records plus 2. For example, kept records of
                         // 71 and 68 bytes give 139 + 2 = 141, so data[1] is 141 and data[2] is 0.
                         len += 2;
-                        data[1] = data[2] = (byte)0;
+                        data[1] = data[2] = 0;
                         // Here the low byte goes into data[1] and the high byte into data[2]. The
                         // CDX handlers write these two bytes in the opposite order.
                         data[1] |= (byte)(len & 255);

@@ -88,8 +88,8 @@ namespace com.obdavio.galrivia.BCastFilter
         /// </summary>
         protected override Boolean isFiltered(ref byte[] data)
         {
-            if (transcodeMap.ContainsKey((int)data[3]))
-                return transcodeMap[(int)data[3]].isFiltered(ref data);
+            if (transcodeMap.ContainsKey(data[3]))
+                return transcodeMap[data[3]].isFiltered(ref data);
             else
                 return false;
         }
@@ -346,7 +346,7 @@ namespace com.obdavio.galrivia.BCastFilter
                         // Kept bytes plus 2, with the high byte in data[1] and the low byte in
                         // data[2].
                         len += 2;
-                        data[1] = data[2] =(byte)0;
+                        data[1] = data[2] =0;
                         data[2] |= (byte)(len & 255);
                         len >>= 8;
                         data[1] |= (byte)(len & 255);

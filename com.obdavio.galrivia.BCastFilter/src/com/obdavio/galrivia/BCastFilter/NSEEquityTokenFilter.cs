@@ -390,7 +390,7 @@ namespace com.obdavio.galrivia.BCastFilter
                         // them. The result therefore combines the old and new bit patterns, and
                         // the length bytes 1-2 are not rewritten.
                         data[8] |= (byte)(newsOfRecs & 0xff);
-                        newsOfRecs = (byte)((int)newsOfRecs >> 8);
+                        newsOfRecs = (byte)(newsOfRecs >> 8);
                         data[9] |= (byte)(newsOfRecs & 0xff);
                         filtered = false;
                     }
