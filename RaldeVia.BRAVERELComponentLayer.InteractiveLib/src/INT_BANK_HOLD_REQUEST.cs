@@ -35,7 +35,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             this.IntReqHeader.Twiddle();
             // The cast is redundant because the field is already Int16, and it selects the 16-bit
             // overload.
-            this.iSettlementType = IPAddress.NetworkToHostOrder((Int16)this.iSettlementType);
+            this.iSettlementType = IPAddress.NetworkToHostOrder(this.iSettlementType);
             return this;
         }
     }
@@ -98,7 +98,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             this.IntRespHeader.Twiddle();
             // Convert the count before it is used to limit how many lines are read; an unconverted
             // 2 would read as 512.
-            this.NoofRecs = IPAddress.NetworkToHostOrder((Int16)this.NoofRecs);
+            this.NoofRecs = IPAddress.NetworkToHostOrder(this.NoofRecs);
             // Converts all 9 slots, including unused ones; a null array throws here.
             for (int count = 0; count < this.SubBankHoldResp.Length; count++)
             {
@@ -129,7 +129,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             if (!ConstantVariables.InteractiveTwiddle)
                 return this;
             this.IntRespHeader.Twiddle();
-            this.NoofRecs = IPAddress.NetworkToHostOrder((Int16)this.NoofRecs);
+            this.NoofRecs = IPAddress.NetworkToHostOrder(this.NoofRecs);
             // Converts every fixed slot; unused slots hold whatever the sender left there.
             for (int count = 0; count < this.SubDpHoldResp.Length; count++)
             {

@@ -149,7 +149,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 return this;
             this.IntRespHeader.Twiddle();
             // The count must be swapped before the caller compares it with the array size.
-            this.No_of_Packets = IPAddress.NetworkToHostOrder((Int16)this.No_of_Packets);
+            this.No_of_Packets = IPAddress.NetworkToHostOrder(this.No_of_Packets);
             for (int count = 0; count < this.Data_StockDetails.Length; count++)
             {
                 // Converts both slots whatever No_of_Packets says; the element Twiddle applies its

@@ -102,7 +102,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 return this;
             }
 
-            this.SchemeId = (Int16)System.Net.IPAddress.NetworkToHostOrder((Int16)this.SchemeId);
+            this.SchemeId = System.Net.IPAddress.NetworkToHostOrder(this.SchemeId);
             // float has no NetworkToHostOrder overload, so the bits are read as an Int32, swapped
             // and read back as a float. For 1.0f the wire bytes 3F 80 00 00 read on a
             // little-endian host as 0x0000803F, and the swap restores 0x3F800000. On a big-endian

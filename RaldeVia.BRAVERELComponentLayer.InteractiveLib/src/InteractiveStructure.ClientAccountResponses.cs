@@ -64,7 +64,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
            // Reversing bytes works the same in both directions, so HostToNetworkOrder and
            // NetworkToHostOrder give the same result. For example, 0x0102 (258) becomes 0x0201
            // (513) on a little-endian host.
-           this.Settlementtype =(short)IPAddress.HostToNetworkOrder(this.Settlementtype);
+           this.Settlementtype =IPAddress.HostToNetworkOrder(this.Settlementtype);
 
            // A double has no overload of its own, so its 64 bits are swapped as a long and then
            // read back. On a little-endian host, stored bytes 01 02 … 08 become 08 07 … 01.

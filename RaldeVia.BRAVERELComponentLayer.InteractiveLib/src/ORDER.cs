@@ -391,30 +391,30 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             // The casts repeat the field's own width. They pick the NetworkToHostOrder overload
             // that matches the field's size in the layout, and a wrong width would scramble the
             // value.
-            BookType = IPAddress.NetworkToHostOrder((Int16)BookType);
-            BuyOrSell = IPAddress.NetworkToHostOrder((Int16)BuyOrSell);
+            BookType = IPAddress.NetworkToHostOrder(BookType);
+            BuyOrSell = IPAddress.NetworkToHostOrder(BuyOrSell);
             // Quantities are 32-bit. For example, network bytes 00 00 01 F4 become 500 on a
             // little-endian host.
-            DiscQty = IPAddress.NetworkToHostOrder((int)DiscQty);
-            DiscQtyRemaining = IPAddress.NetworkToHostOrder((int)DiscQtyRemaining);
-            TotalQtyRemaining = IPAddress.NetworkToHostOrder((int)TotalQtyRemaining);
-            TotalQty = IPAddress.NetworkToHostOrder((int)TotalQty);
-            QtyFilledToday = IPAddress.NetworkToHostOrder((int)QtyFilledToday);
-            MinFillQty = IPAddress.NetworkToHostOrder((int)MinFillQty);
+            DiscQty = IPAddress.NetworkToHostOrder(DiscQty);
+            DiscQtyRemaining = IPAddress.NetworkToHostOrder(DiscQtyRemaining);
+            TotalQtyRemaining = IPAddress.NetworkToHostOrder(TotalQtyRemaining);
+            TotalQty = IPAddress.NetworkToHostOrder(TotalQty);
+            QtyFilledToday = IPAddress.NetworkToHostOrder(QtyFilledToday);
+            MinFillQty = IPAddress.NetworkToHostOrder(MinFillQty);
             // Prices use the same bit-preserving double swap. An arithmetic cast would either lose
             // the fraction or fail to reorder the bytes.
             Price = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(Price)));
             TriggerPrice= BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TriggerPrice)));
             // The date and time fields are Int32 and are swapped as plain integers. Their meaning
             // is left to the code that reads them.
-            GoodTillDate = IPAddress.NetworkToHostOrder((int)GoodTillDate);
-            EntryTime = IPAddress.NetworkToHostOrder((int)EntryTime);
-            LastModifiedTime = IPAddress.NetworkToHostOrder((int)LastModifiedTime);
-            ProCLi = IPAddress.NetworkToHostOrder((Int16)ProCLi);
-            SettlementDays = IPAddress.NetworkToHostOrder((Int16)SettlementDays);
-            ReasonCode = IPAddress.NetworkToHostOrder((Int16)ReasonCode);
+            GoodTillDate = IPAddress.NetworkToHostOrder(GoodTillDate);
+            EntryTime = IPAddress.NetworkToHostOrder(EntryTime);
+            LastModifiedTime = IPAddress.NetworkToHostOrder(LastModifiedTime);
+            ProCLi = IPAddress.NetworkToHostOrder(ProCLi);
+            SettlementDays = IPAddress.NetworkToHostOrder(SettlementDays);
+            ReasonCode = IPAddress.NetworkToHostOrder(ReasonCode);
             ExchOrderNum = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(ExchOrderNum)));
-            OrdSerialNo = IPAddress.NetworkToHostOrder((Int16)OrdSerialNo);
+            OrdSerialNo = IPAddress.NetworkToHostOrder(OrdSerialNo);
             // Reference IDs held as doubles go through the bit-level swap so that large
             // identifiers keep every digit.
             InternalRefID = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(InternalRefID)));
@@ -422,21 +422,21 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             // Char and char-array fields such as BasketType, SORIndicator and SquareOffType lie
             // between the numeric fields. They are skipped because a single byte and a text field
             // have no byte order.
-            AuctionNum = IPAddress.NetworkToHostOrder((int)AuctionNum);
-            MktProtectPer = IPAddress.NetworkToHostOrder((Int16)MktProtectPer);
-            CAClientType = IPAddress.NetworkToHostOrder((Int16)CAClientType);
-            ClientSettlemenType = IPAddress.NetworkToHostOrder((Int16)ClientSettlemenType);
+            AuctionNum = IPAddress.NetworkToHostOrder(AuctionNum);
+            MktProtectPer = IPAddress.NetworkToHostOrder(MktProtectPer);
+            CAClientType = IPAddress.NetworkToHostOrder(CAClientType);
+            ClientSettlemenType = IPAddress.NetworkToHostOrder(ClientSettlemenType);
             // The price and amount fields past the fields this record shares with ORDER_OLD are
             // also doubles and are swapped at 64 bits.
             Leg2Price = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(Leg2Price)));
             TrailPrice = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TrailPrice)));
             TrailAmt = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TrailAmt)));
             BookProfit = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(BookProfit)));
-            ATOrderType = IPAddress.NetworkToHostOrder((Int16)ATOrderType);
+            ATOrderType = IPAddress.NetworkToHostOrder(ATOrderType);
             TrailingOrderRefID = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TrailingOrderRefID)));
             // SORRefId is an Int32 and is swapped as a plain integer.
-            SORRefId = IPAddress.NetworkToHostOrder((int)SORRefId);
-            HandShakingNo = IPAddress.NetworkToHostOrder((int)HandShakingNo);
+            SORRefId = IPAddress.NetworkToHostOrder(SORRefId);
+            HandShakingNo = IPAddress.NetworkToHostOrder(HandShakingNo);
             EMarginDate = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(EMarginDate)));
             // EMarginNoOfDays has no cast because the field is already Int16, which selects the
             // 16-bit overload directly.

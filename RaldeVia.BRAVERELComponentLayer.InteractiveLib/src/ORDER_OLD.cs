@@ -292,36 +292,36 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             // The double is swapped through its 64-bit pattern so the order number is kept bit for
             // bit.
             OrderNum = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(OrderNum)));
-            BookType = IPAddress.NetworkToHostOrder((Int16)BookType);
-            BuyOrSell = IPAddress.NetworkToHostOrder((Int16)BuyOrSell);
+            BookType = IPAddress.NetworkToHostOrder(BookType);
+            BuyOrSell = IPAddress.NetworkToHostOrder(BuyOrSell);
             // Each quantity field is swapped as a 32-bit integer, matching its Int32 layout.
-            DiscQty = IPAddress.NetworkToHostOrder((int)DiscQty);
-            DiscQtyRemaining = IPAddress.NetworkToHostOrder((int)DiscQtyRemaining);
-            TotalQtyRemaining = IPAddress.NetworkToHostOrder((int)TotalQtyRemaining);
-            TotalQty = IPAddress.NetworkToHostOrder((int)TotalQty);
-            QtyFilledToday = IPAddress.NetworkToHostOrder((int)QtyFilledToday);
-            MinFillQty = IPAddress.NetworkToHostOrder((int)MinFillQty);
+            DiscQty = IPAddress.NetworkToHostOrder(DiscQty);
+            DiscQtyRemaining = IPAddress.NetworkToHostOrder(DiscQtyRemaining);
+            TotalQtyRemaining = IPAddress.NetworkToHostOrder(TotalQtyRemaining);
+            TotalQty = IPAddress.NetworkToHostOrder(TotalQty);
+            QtyFilledToday = IPAddress.NetworkToHostOrder(QtyFilledToday);
+            MinFillQty = IPAddress.NetworkToHostOrder(MinFillQty);
             // The prices are doubles and go through the bit-preserving 64-bit swap.
             Price = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(Price)));
             TriggerPrice= BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(TriggerPrice)));
-            GoodTillDate = IPAddress.NetworkToHostOrder((int)GoodTillDate);
-            EntryTime = IPAddress.NetworkToHostOrder((int)EntryTime);
-            LastModifiedTime = IPAddress.NetworkToHostOrder((int)LastModifiedTime);
-            ProCLi = IPAddress.NetworkToHostOrder((Int16)ProCLi);
-            SettlementDays = IPAddress.NetworkToHostOrder((Int16)SettlementDays);
-            ReasonCode = IPAddress.NetworkToHostOrder((Int16)ReasonCode);
+            GoodTillDate = IPAddress.NetworkToHostOrder(GoodTillDate);
+            EntryTime = IPAddress.NetworkToHostOrder(EntryTime);
+            LastModifiedTime = IPAddress.NetworkToHostOrder(LastModifiedTime);
+            ProCLi = IPAddress.NetworkToHostOrder(ProCLi);
+            SettlementDays = IPAddress.NetworkToHostOrder(SettlementDays);
+            ReasonCode = IPAddress.NetworkToHostOrder(ReasonCode);
             ExchOrderNum = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(ExchOrderNum)));
-            OrdSerialNo = IPAddress.NetworkToHostOrder((Int16)OrdSerialNo);
+            OrdSerialNo = IPAddress.NetworkToHostOrder(OrdSerialNo);
             // The four-char Reserved block lies before BasketOrderNo. It is text, so it is not
             // swapped, and the next numeric field is the double that follows it.
             InternalRefID = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(InternalRefID)));
             BasketOrderNo = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(BasketOrderNo)));
             // AuctionNum is swapped at 32 bits. The char fields placed before it are left as they
             // are.
-            AuctionNum = IPAddress.NetworkToHostOrder((int)AuctionNum);
-            MktProtectPer = IPAddress.NetworkToHostOrder((Int16)MktProtectPer);
-            CAClientType = IPAddress.NetworkToHostOrder((Int16)CAClientType);
-            ClientSettlemenType = IPAddress.NetworkToHostOrder((Int16)ClientSettlemenType);
+            AuctionNum = IPAddress.NetworkToHostOrder(AuctionNum);
+            MktProtectPer = IPAddress.NetworkToHostOrder(MktProtectPer);
+            CAClientType = IPAddress.NetworkToHostOrder(CAClientType);
+            ClientSettlemenType = IPAddress.NetworkToHostOrder(ClientSettlemenType);
             // The converted copy is returned and must not be passed through Twiddle again, or its
             // bytes would be reversed back.
             return this;
