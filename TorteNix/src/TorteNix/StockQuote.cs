@@ -969,7 +969,7 @@ namespace TorteNix
                 {
                     long loopTo = ubArr;
                     for (long w = lbArr; w <= loopTo; w++)
-                        total = total + Strings.Chr((int)ByteArr[checked((int)w)]);
+                        total = total + Strings.Chr(ByteArr[checked((int)w)]);
                 }
 
                 ByteArrToString = total;
@@ -1444,34 +1444,34 @@ namespace TorteNix
                 lstruMboMbp = BcastStructureFactory<INT_SPREAD_MBP_BCAST>.GetStructure(data);
 
                 short iRow;
-                for (iRow = 0; iRow <= checked((short)(lstruMboMbp.NoOfrecord - 1)); iRow = checked((short)unchecked((short)(iRow + 1))))
+                for (iRow = 0; iRow <= checked((short)(lstruMboMbp.NoOfrecord - 1)); iRow = checked(unchecked((short)(iRow + 1))))
                 {
-                    arrTempAL = GetTickers(Conversions.ToString(Convert.ToString(lstruMboMbp.SpreadMbpInfo[(int)iRow].Token1) + "-" + Convert.ToString(lstruMboMbp.SpreadMbpInfo[(int)iRow].Token2)));
+                    arrTempAL = GetTickers(Conversions.ToString(Convert.ToString(lstruMboMbp.SpreadMbpInfo[iRow].Token1) + "-" + Convert.ToString(lstruMboMbp.SpreadMbpInfo[iRow].Token2)));
                     if (arrTempAL != null)
                     {
                         foreach (RTDData tempLoopVar_TickerStatus in arrTempAL)
                         {
                             TickerStatus = tempLoopVar_TickerStatus;
                             if (String.Equals(TickerStatus.Index, ("ltp")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].LastTradedPriceDiff);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].LastTradedPriceDiff);
                             else if (String.Equals(TickerStatus.Index, ("high")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].DayHighPriceDiff);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].DayHighPriceDiff);
                             else if (String.Equals(TickerStatus.Index, ("low")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].DayLowPriceDiff);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].DayLowPriceDiff);
                             else if (String.Equals(TickerStatus.Index, ("bid")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].SpreadMBPRecords[0].BuyPrice);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].SpreadMBPRecords[0].BuyPrice);
                             else if (String.Equals(TickerStatus.Index, ("bid size")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].SpreadMBPRecords[0].BuyQty);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].SpreadMBPRecords[0].BuyQty);
                             else if (String.Equals(TickerStatus.Index, ("ask")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].SpreadMBPRecords[0].SellPrice);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].SpreadMBPRecords[0].SellPrice);
                             else if (String.Equals(TickerStatus.Index, ("ask size")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].SpreadMBPRecords[0].SellQty);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].SpreadMBPRecords[0].SellQty);
                             else if (String.Equals(TickerStatus.Index, ("vol")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].TradedVolume);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].TradedVolume);
                             else if (String.Equals(TickerStatus.Index, ("totalbuy")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].TotalBuyVol);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].TotalBuyVol);
                             else if (String.Equals(TickerStatus.Index, ("totalsell")))
-                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[(int)iRow].TotalSellVol);
+                                TickerStatus.Update(lstruMboMbp.SpreadMbpInfo[iRow].TotalSellVol);
                             lock (m_Queue)
                                 m_Queue.Enqueue(TickerStatus);
                         }
