@@ -246,7 +246,7 @@ namespace FarPoint.Win.Spread
 
         internal FpScrollBar(bool vertical)
         {
-            Bar = vertical ? (ScrollBar)new VScrollBar() : new HScrollBar();
+            Bar = vertical ? new VScrollBar() : new HScrollBar();
             Bar.Dock = DockStyle.Fill;
             Bar.Scroll += (s, e) => Scroll?.Invoke(this, e);
             Controls.Add(Bar);

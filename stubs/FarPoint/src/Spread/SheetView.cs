@@ -514,7 +514,7 @@ namespace FarPoint.Win.Spread
                 int ri = rows.IndexOf(r), col = cols.IndexOf(c);
                 string text = ri >= 0 ? GetCellType(SheetArea.Data, ri, col).Format(s) : s;
                 if (text.Length == 0) return null;
-                return double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double d) ? (object)d : text;
+                return double.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out double d) ? d : text;
             }
             return v is Image ? null : v;
         }

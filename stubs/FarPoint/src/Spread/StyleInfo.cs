@@ -29,11 +29,11 @@ namespace FarPoint.Win.Spread
                 Fill(other, true);
         }
 
-        public Color BackColor { get => back ?? Color.Empty; set { back = value.IsEmpty ? (Color?)null : value; OnChanged(); } }
-        public Color ForeColor { get => fore ?? Color.Empty; set { fore = value.IsEmpty ? (Color?)null : value; OnChanged(); } }
-        public Color LockBackColor { get => lockBack ?? Color.Empty; set { lockBack = value.IsEmpty ? (Color?)null : value; OnChanged(); } }
-        public Color LockForeColor { get => lockFore ?? Color.Empty; set { lockFore = value.IsEmpty ? (Color?)null : value; OnChanged(); } }
-        public Color NoteIndicatorColor { get => note ?? Color.Empty; set { note = value.IsEmpty ? (Color?)null : value; OnChanged(); } }
+        public Color BackColor { get => back ?? Color.Empty; set { back = value.IsEmpty ? null : value; OnChanged(); } }
+        public Color ForeColor { get => fore ?? Color.Empty; set { fore = value.IsEmpty ? null : value; OnChanged(); } }
+        public Color LockBackColor { get => lockBack ?? Color.Empty; set { lockBack = value.IsEmpty ? null : value; OnChanged(); } }
+        public Color LockForeColor { get => lockFore ?? Color.Empty; set { lockFore = value.IsEmpty ? null : value; OnChanged(); } }
+        public Color NoteIndicatorColor { get => note ?? Color.Empty; set { note = value.IsEmpty ? null : value; OnChanged(); } }
         public Font Font { get => font; set { font = value; OnChanged(); } }
         public CellHorizontalAlignment HorizontalAlignment { get => hAlign ?? CellHorizontalAlignment.General; set { hAlign = value; OnChanged(); } }
         public CellVerticalAlignment VerticalAlignment { get => vAlign ?? CellVerticalAlignment.General; set { vAlign = value; OnChanged(); } }

@@ -117,7 +117,7 @@ namespace FarPoint.Win.Spread.CellType
         {
             if (string.IsNullOrWhiteSpace(text)) return null;
             string plain = Prefix.Length > 0 ? text.Replace(Prefix, string.Empty) : text;
-            return double.TryParse(plain, NumberStyles.Any, CultureInfo.CurrentCulture, out double d) ? (object)d : text;
+            return double.TryParse(plain, NumberStyles.Any, CultureInfo.CurrentCulture, out double d) ? d : text;
         }
 
         internal override bool Accepts(string text)
@@ -201,7 +201,7 @@ namespace FarPoint.Win.Spread.CellType
 
         public override string Format(object value) => value == null ? string.Empty : IsChecked(value).ToString();
 
-        public override object Parse(string text) => string.IsNullOrEmpty(text) ? (object)null : IsChecked(text);
+        public override object Parse(string text) => string.IsNullOrEmpty(text) ? null : IsChecked(text);
 
         public override void PaintCell(Graphics g, Rectangle r, StyleInfo appearance, object value, string text)
         {
