@@ -368,7 +368,7 @@ namespace OrderServer
             bool equity = request.intReqHeader.Segment[0] == 'E';
             Quote[] quotes = c.Server.Securities().Where(s => s.Exchange == exchange && s.Equity == equity).Select(c.Server.Quote)
                 .Where(q => q.Last >= request.BaseValue).ToArray();
-            Func<Quote, double> change = criterion == "P" ? (Func<Quote, double>)(q => q.PercentChange) : q => q.Change;
+            Func<Quote, double> change = criterion == "P" ? (q => q.PercentChange) : q => q.Change;
             List<Tuple<string, IEnumerable<Quote>>> lists = criterion == "P" || criterion == "A"
                 ? new List<Tuple<string, IEnumerable<Quote>>> { Tuple.Create("G", quotes.Where(q => change(q) > 0).OrderByDescending(change).AsEnumerable()), Tuple.Create("L", quotes.Where(q => change(q) < 0).OrderBy(change).AsEnumerable()) }
                 : new List<Tuple<string, IEnumerable<Quote>>> { Tuple.Create(criterion, quotes.OrderByDescending(q => criterion == "R" || criterion == "O" ? q.Volume * q.Average : q.Volume).AsEnumerable()) };

@@ -74,7 +74,7 @@ namespace OrderServer
             }
             List<object> replies = s.Packed(request, typeof(INT_OPEN_POSITION_DATA_RESP), EnumInternalTranscode.TC_INT_CUMM_OPEN_POSITION_DATA_RESP, "SubOPRespRecs", "NoOfRecords", "DataType", records, 'T');
             replies.ForEach(c.Send);
-            return replies.Count == 0 ? (object)reply : null;
+            return replies.Count == 0 ? reply : null;
         }
 
         /// <summary>E-MARGIN to DELIVERY: the asked quantity of the client's E-MARGIN position in the security, on the asked
@@ -150,7 +150,7 @@ namespace OrderServer
                 }).ToList();
             List<object> replies = s.Packed(request, typeof(INT_PREV_DAY_EMAR_POS_DATA_RESP), EnumInternalTranscode.TC_INT_OPEN_POSITION_CUMM_DATA_RESP, "SubOPRespRecs", "NoOfRecords", "DataType", records, 'T');
             replies.ForEach(c.Send);
-            return replies.Count == 0 ? (object)reply : null;
+            return replies.Count == 0 ? reply : null;
         }
     }
 }

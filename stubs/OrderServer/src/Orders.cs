@@ -350,7 +350,7 @@ namespace OrderServer
         /// <summary>The check before a modification: the open order's terms, or ErrorId 5 (record not found).</summary>
         static object PreModify(Connection c, DRV_ORDERS_REQ request, DRV_ORDERS_RESP reply)
         {
-            short code = (short)request.IntReqHeader.InternalTransCode;
+            short code = request.IntReqHeader.InternalTransCode;
             reply.IntRespHeader.MsgCode = (short)(code == (short)ORD_ONLINE_MOD_RMT_REQ || code == (short)ORD_OFFLINE_MOD_RMT_REQ ? TC_INT_EQU_ORDERS_RESP
                 : code == (short)TC_INT_CDX_ORDERS_REQ || code == (short)TC_INT_CDX_OFFLINE_ORDERS_REQ ? TC_INT_CDX_ORDERS_RESP : TC_INT_DRV_ORDERS_RESP);
             Order order = c.Server.OpenOrder(request.f_OrderNo);

@@ -38,7 +38,7 @@ namespace OrderServer
             return new Row
             {
                 Request = (short)request, Reply = (short)reply, RequestType = typeof(TRequest), ReplyType = typeof(TReply), LoginPort = loginPort,
-                Job = job == null ? (Func<Connection, object, object, object>)null : (c, q, r) => job(c, (TRequest)q, (TReply)r)
+                Job = job == null ? null : (c, q, r) => job(c, (TRequest)q, (TReply)r)
             };
         }
     }
