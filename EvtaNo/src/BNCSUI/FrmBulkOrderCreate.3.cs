@@ -381,7 +381,7 @@ namespace EvtaNo.BNCSUI
 					{
 						if (dt.Rows[0][0].ToString() == null)
 						{
-							sno = (long)0;
+							sno = 0;
 						}
 						else
 						{

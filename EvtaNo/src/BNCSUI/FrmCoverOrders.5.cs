@@ -136,7 +136,7 @@ namespace EvtaNo.BNCSUI
                     }
                     strQuery = "SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = 'C'";
 
-                    dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 
                     if (dt.Rows.Count != 0)
                     {
@@ -160,7 +160,7 @@ namespace EvtaNo.BNCSUI
                     strQuery = "";
 
                     strQuery = "SELECT EBD_ACC_CUSTOMER_ID FROM ENTITY_BANK_DETAILS WHERE EBD_ACC_NUMBER = '" + BankAccNo.Trim().Replace("'", "''") + "' AND EBD_BM_BANK_CODE ='" + BankCode.Replace("'", "''") + "'";
-                    dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 
                     if (dt.Rows.Count != 0)
                     {

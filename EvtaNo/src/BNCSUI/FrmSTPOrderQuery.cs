@@ -246,7 +246,7 @@ namespace EvtaNo.BNCSUI
                 this.cmbExcgId.Items.Clear();
                 DataTable dtExchange;
                 string strSql = "select distinct EXM_EXCH_ID from EXCH_MASTER order by EXM_EXCH_ID";
-                dtExchange = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                dtExchange = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
                 if (dtExchange != null)
                 {
                     foreach (DataRow drow in dtExchange.Rows)

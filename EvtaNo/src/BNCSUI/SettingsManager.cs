@@ -186,7 +186,7 @@ namespace EvtaNo.BNCSUI
                 // Decimal places come from the current market-watch setting at the moment this
                 // runs. A later change to that setting needs CellTypesInitialization to take
                 // effect.
-                MiraVex.clsBALCommon.doubleCellType.DecimalPlaces = (int)MiraVex.clsVariables.DecimalSettingcurvalueMktWatch;
+                MiraVex.clsBALCommon.doubleCellType.DecimalPlaces = MiraVex.clsVariables.DecimalSettingcurvalueMktWatch;
                 MiraVex.clsBALCommon.doubleCellType.ShowSeparator = true;
 
                 MiraVex.clsBALCommon.doubleCellTypeForBlotter = new FarPoint.Win.Spread.CellType.NumberCellType();
@@ -194,7 +194,7 @@ namespace EvtaNo.BNCSUI
                 MiraVex.clsBALCommon.doubleCellTypeForBlotter.MaximumValue = 99999999999999.0;
                 // Same precision as doubleCellType but without separators, for blotter columns
                 // mapped by format "f14".
-                MiraVex.clsBALCommon.doubleCellTypeForBlotter.DecimalPlaces = (int)MiraVex.clsVariables.DecimalSettingcurvalueMktWatch;
+                MiraVex.clsBALCommon.doubleCellTypeForBlotter.DecimalPlaces = MiraVex.clsVariables.DecimalSettingcurvalueMktWatch;
                 MiraVex.clsBALCommon.doubleCellTypeForBlotter.ShowSeparator = false;
 
                 MiraVex.clsBALCommon.doubleCellTypeWith4dec = new FarPoint.Win.Spread.CellType.NumberCellType();
@@ -208,7 +208,7 @@ namespace EvtaNo.BNCSUI
                 MiraVex.clsBALCommon.doubleCellTypeForCdx = new FarPoint.Win.Spread.CellType.NumberCellType();
                 MiraVex.clsBALCommon.doubleCellTypeForCdx.MinimumValue = -99999999999999.0;
                 MiraVex.clsBALCommon.doubleCellTypeForCdx.MaximumValue = 99999999999999.0;
-                MiraVex.clsBALCommon.doubleCellTypeForCdx.DecimalPlaces = (int)MiraVex.clsVariables.DecimalSettingforCdx;
+                MiraVex.clsBALCommon.doubleCellTypeForCdx.DecimalPlaces = MiraVex.clsVariables.DecimalSettingforCdx;
                 MiraVex.clsBALCommon.doubleCellTypeForCdx.ShowSeparator = false;
 
                 MiraVex.clsBALCommon.doubleCellTypeWithUserPrefDec = new FarPoint.Win.Spread.CellType.NumberCellType();
@@ -283,13 +283,13 @@ namespace EvtaNo.BNCSUI
                 MiraVex.clsBALCommon.doubleCellType = new FarPoint.Win.Spread.CellType.NumberCellType();
                 MiraVex.clsBALCommon.doubleCellType.MinimumValue = -99999999999999.0;
                 MiraVex.clsBALCommon.doubleCellType.MaximumValue = 99999999999999.0;
-                MiraVex.clsBALCommon.doubleCellType.DecimalPlaces = (int)MiraVex.clsVariables.DecimalSettingcurvalueMktWatch;
+                MiraVex.clsBALCommon.doubleCellType.DecimalPlaces = MiraVex.clsVariables.DecimalSettingcurvalueMktWatch;
                 MiraVex.clsBALCommon.doubleCellType.ShowSeparator = true;
 
                 MiraVex.clsBALCommon.doubleCellTypeForBlotter = new FarPoint.Win.Spread.CellType.NumberCellType();
                 MiraVex.clsBALCommon.doubleCellTypeForBlotter.MinimumValue = -99999999999999.0;
                 MiraVex.clsBALCommon.doubleCellTypeForBlotter.MaximumValue = 99999999999999.0;
-                MiraVex.clsBALCommon.doubleCellTypeForBlotter.DecimalPlaces = (int)MiraVex.clsVariables.DecimalSettingcurvalueMktWatch;
+                MiraVex.clsBALCommon.doubleCellTypeForBlotter.DecimalPlaces = MiraVex.clsVariables.DecimalSettingcurvalueMktWatch;
                 MiraVex.clsBALCommon.doubleCellTypeForBlotter.ShowSeparator = false;
 
                 MiraVex.clsBALCommon.doubleCellTypeWith4dec = new FarPoint.Win.Spread.CellType.NumberCellType();
@@ -363,7 +363,7 @@ namespace EvtaNo.BNCSUI
                     fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Tag = columnNode.Attributes[_cName].Value;
                     // Widths are parsed as integers. A stored value such as "85.5" makes
                     // Int32.Parse throw.
-                    fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Width = (float)Int32.Parse(columnNode.Attributes[_cUserWidth].Value);
+                    fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Width = Int32.Parse(columnNode.Attributes[_cUserWidth].Value);
                     // Without algo privilege, the three algo columns are always hidden whatever
                     // the file says.
                     if (!clsBALCommon.gobjclsLogin.gbAlgoPrivilege)
@@ -1304,7 +1304,7 @@ namespace EvtaNo.BNCSUI
                 fpMainSheet.Columns.Count = columnsNode.Count;
                 foreach (XmlNode columnNode in columnsNode)
                 {
-                    fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Width = (float)Int32.Parse(columnNode.Attributes[_cUserWidth].Value);
+                    fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Width = Int32.Parse(columnNode.Attributes[_cUserWidth].Value);
                     fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Visible = bool.Parse(columnNode.Attributes[_cVisible].Value);
                     switch (columnNode.Attributes[_cFormat].Value.ToString())
                     {
@@ -1393,7 +1393,7 @@ namespace EvtaNo.BNCSUI
                 foreach (XmlNode columnNode in columnsNode)
                 {
                     fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Tag = columnNode.Attributes[_cName].Value;
-                    fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Width = (float)Int32.Parse(columnNode.Attributes[_cUserWidth].Value);
+                    fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Width = Int32.Parse(columnNode.Attributes[_cUserWidth].Value);
                     fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Visible = bool.Parse(columnNode.Attributes[_cVisible].Value);
                     fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].DataField = columnNode.Attributes[_cData].Value;
 
@@ -1583,7 +1583,7 @@ namespace EvtaNo.BNCSUI
                 foreach (XmlNode columnNode in columnsNode)
                 {
                     fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Tag = columnNode.Attributes[_cName].Value;
-                    fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Width = (float)Int32.Parse(columnNode.Attributes[_cUserWidth].Value);
+                    fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Width = Int32.Parse(columnNode.Attributes[_cUserWidth].Value);
                     fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].Visible = bool.Parse(columnNode.Attributes[_cVisible].Value);
                     fpMainSheet.Columns[Int32.Parse(columnNode.Attributes[_cUserIndex].Value)].DataField = columnNode.Attributes[_cData].Value;
 

@@ -255,11 +255,11 @@ namespace EvtaNo.BNCSUI
 
                     if (gbPublicChk)
                     {
-                        lByteReceived = gobjclsFunction.AES_Decrypt((byte[])lByteReceived);
+                        lByteReceived = gobjclsFunction.AES_Decrypt(lByteReceived);
                     }
                     else
                     {
-                        lByteReceived = gobjclsFunction.AES_Decrypt((byte[])lByteReceived);
+                        lByteReceived = gobjclsFunction.AES_Decrypt(lByteReceived);
                     }
 
                     Int64 lintStart = 0;
@@ -300,7 +300,7 @@ namespace EvtaNo.BNCSUI
                                 // lintStart, and takes everything after it. For a 100-byte buffer
                                 // the event gets bytes 8 to 99, whatever the offset of this
                                 // message.
-                                bytReceived = new byte[(int)lByteReceived.Length - 8];
+                                bytReceived = new byte[lByteReceived.Length - 8];
 
                                 // The event only fires when the declared message length fits in
                                 // what is left of the buffer; otherwise the message is skipped but
@@ -327,7 +327,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 // Code 8224 is only logged and checked by ValidateProxcyConnector;
                                 // it is never passed to MatrixStreamerResponse.
-                                if ((int)ResponseHeader.MsgCode == 8224)
+                                if (ResponseHeader.MsgCode == 8224)
                                 {
                                     string _szError = "SeqNo= " + ResponseHeader.SeqNo +
                                                   "MsgLength= " + ResponseHeader.MsgLength +
@@ -369,8 +369,8 @@ namespace EvtaNo.BNCSUI
                                     // usually ends the loop.
                                     if (lByteReceived.Length - lintStart >= ResponseHeader.MsgLength)
                                     {
-                                        bytReceived = new byte[(int)ResponseHeader.MsgLength];
-                                        System.Array.Copy(lByteReceived, lintStart, bytReceived, 0, (int)ResponseHeader.MsgLength);
+                                        bytReceived = new byte[ResponseHeader.MsgLength];
+                                        System.Array.Copy(lByteReceived, lintStart, bytReceived, 0, ResponseHeader.MsgLength);
                                         MatrixStreamerResponse(bytReceived, (EnumInternalTranscode)ResponseHeader.MsgCode);
                                         //Empty the arrays created.
                                         HeaderBytes = null;

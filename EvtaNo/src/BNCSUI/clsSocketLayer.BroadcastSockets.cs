@@ -417,7 +417,7 @@ namespace EvtaNo.BNCSUI
                         // Each encrypted piece is decoded back to text with the default encoding
                         // and appended, so pieces are concatenated in input order.
                         lstrData = lstrData + Encoding.Default.GetString(lstrReturnData);
-                        llngStart = (int)llngEnd;
+                        llngStart = llngEnd;
                     }
                 }
 

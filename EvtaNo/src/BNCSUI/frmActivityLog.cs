@@ -1835,8 +1835,8 @@ namespace EvtaNo.BNCSUI
         private void SetPosition()
         {
             clsBALCommon.gobjclsFunction.SetFormPosition(this.Height, this.Width, clsMain.gobjFrmMdi.Height, clsMain.gobjFrmMdi.Width, clsConstantsEnums.EnumFormPosition.MIDDLE_CENTER, out _top, out _left);
-            this.Left = (int)_left;
-            this.Top = (int)_top;
+            this.Left = _left;
+            this.Top = _top;
             this.StartPosition = FormStartPosition.CenterScreen;
         }
 

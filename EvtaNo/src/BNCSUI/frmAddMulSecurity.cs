@@ -245,7 +245,7 @@ namespace EvtaNo.BNCSUI
                     }
                 }
                 // Fetched from the masters database, not from the in-memory security table.
-                DataTable ldtType = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                DataTable ldtType = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
                 // A null result leaves the previous market types in the combo untouched; only a
                 // non-null result clears it.
                 if (ldtType != null)
@@ -347,7 +347,7 @@ namespace EvtaNo.BNCSUI
                     {
                         lstrQuery = "select distinct SCM_INSTRUMENT_NAME1 from SPREAD_CMB_MASTER where SCM_SEGMENT='F'";
                     }
-                    DataTable ldtInst = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                    DataTable ldtInst = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
 
                     // DataSource is cleared before the members change, so the combo does not
                     // rebind against the old table while DisplayMember and ValueMember are being
@@ -720,7 +720,7 @@ namespace EvtaNo.BNCSUI
                 // An empty query returns null, leaving the grid with no data source.
                 if (query.Length != 0)
                 {
-                    DataTable ldtQueryTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
+                    DataTable ldtQueryTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
                     if (ldtQueryTable != null && ldtQueryTable.Rows.Count > 0)
                     {
                         foreach (DataRow lresultRow in ldtQueryTable.Rows)
@@ -1313,7 +1313,7 @@ namespace EvtaNo.BNCSUI
                     {
                         lstrQuery = "select distinct SCM_INSTRUMENT_NAME1 from SPREAD_CMB_MASTER where SCM_SEGMENT='F'";
                     }
-                    DataTable ldtInst = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                    DataTable ldtInst = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
                     if (ldtInst != null)
                     {
                         // DataSource must be null before Items.Clear and Items.Add, because a
@@ -1597,7 +1597,7 @@ namespace EvtaNo.BNCSUI
                 {
                     lstrQuery = "SELECT DISTINCT SYMBOL FROM SECURITY_EXCH_MAP where SYMBOL like '" + txtSymbol.Text.Replace("'", "''") + "%' and INSTRUMENT_NAME='" + lstrInstrument + "' and SEM_EXM_EXCH_ID = '" + lstrExchange + "' ";
                 }
-                DataTable ldtSecurityData = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                DataTable ldtSecurityData = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
                 if (ldtSecurityData != null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmList.lstDisplay.Items.Clear();

@@ -365,7 +365,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 // A null result leaves the list empty, so no dialog is shown.
-                DataTable _dtbl = (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(_query));
+                DataTable _dtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(_query);
                 if (_dtbl != null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmList.lstDisplay.Items.Clear();

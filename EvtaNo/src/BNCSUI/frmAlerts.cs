@@ -1405,7 +1405,7 @@ namespace EvtaNo.BNCSUI
                                     + strExchID + "%' ";
                 }
 
-                DataTable dtMktType = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                DataTable dtMktType = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 if (dtMktType != null)
                 {
                     // The list is cleared only when a table comes back; on null the earlier items
@@ -1471,7 +1471,7 @@ namespace EvtaNo.BNCSUI
             {
                 DataTable dtSedMapping;
                 string strSql = "select distinct OPTION_TYPE from security_exch_map where instrument_name = '" + EscapeQuote(cboInstType.Text) + "'";
-                dtSedMapping = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                dtSedMapping = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
                 if (dtSedMapping.Rows.Count > 0)
                 {
                     cboOptType.Items.Clear();

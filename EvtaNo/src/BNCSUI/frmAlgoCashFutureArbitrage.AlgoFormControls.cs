@@ -225,7 +225,7 @@ namespace EvtaNo.BNCSUI
                     // The current exchange time is local time shifted by the offset of
                     // ExchUserDetail[1], in seconds. The 12-hour text with AM/PM is used only for
                     // the start-time comparison further down.
-                    DateTime CurrTime = Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Second, (double)RaldeVia.MiraVex.clsVariables.ExchUserDetail[1].ExchOffset, DateTime.Now);
+                    DateTime CurrTime = Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Second, RaldeVia.MiraVex.clsVariables.ExchUserDetail[1].ExchOffset, DateTime.Now);
                     string sCurrTime = Conversions.ToString(CurrTime.ToString("hh:mm:ss tt"));
 
                     if (MultiLegStrategyType.ToUpper() == "CASHARB")
@@ -675,8 +675,8 @@ namespace EvtaNo.BNCSUI
                 CurrTimeRoll = DateTime.Now;
 
                 //----Get Formated Time for by using Exchange Offset
-                sCurrTimeRolloverNSE = CurrTimeRoll.AddSeconds((double)RaldeVia.MiraVex.clsVariables.ExchUserDetail[0].ExchOffset).TimeOfDay.ToString();
-                sCurrTime = CurrTimeRoll.AddSeconds((double)RaldeVia.MiraVex.clsVariables.ExchUserDetail[1].ExchOffset).TimeOfDay.ToString();
+                sCurrTimeRolloverNSE = CurrTimeRoll.AddSeconds(RaldeVia.MiraVex.clsVariables.ExchUserDetail[0].ExchOffset).TimeOfDay.ToString();
+                sCurrTime = CurrTimeRoll.AddSeconds(RaldeVia.MiraVex.clsVariables.ExchUserDetail[1].ExchOffset).TimeOfDay.ToString();
 
                 sStartTime = RaldeVia.MiraVex.clsBALCommon.gobjclsAlgo.GetStartTime(AlgoStrategies);
                 sEndtTime = RaldeVia.MiraVex.clsBALCommon.gobjclsAlgo.GetEndTime(AlgoStrategies);

@@ -190,7 +190,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                Form oForm = (Form)this;
+                Form oForm = this;
                 clsUICommon.GetFormSettings(ref oForm, clsConstantsEnums.EnumFormWindowType.MinMax);
                 SetMenuSettings();
                 
@@ -761,7 +761,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 clsUICommon.Win32Helper.SetForegroundWindow(this.Handle);
-                clsMain.gobjFrmMdi.ReleaseMyForm((Form)this);
+                clsMain.gobjFrmMdi.ReleaseMyForm(this);
                 this.Close();
                 clsMain.gobjFrmMdi.gobjfrmAlgoOrderBlotter = null;
             }
@@ -1693,7 +1693,7 @@ namespace EvtaNo.BNCSUI
                 SettingsManager.IsDirty = true;
                 SettingsManager.SaveSettings();
                 clsUICommon.Win32Helper.SetForegroundWindow(this.Handle);
-                clsMain.gobjFrmMdi.ReleaseMyForm((Form)this);
+                clsMain.gobjFrmMdi.ReleaseMyForm(this);
                 clsMain.gobjFrmMdi.gobjfrmAlgoOrderBlotter = null;
             }
             catch (Exception ex)

@@ -373,7 +373,7 @@ namespace EvtaNo.BNCSUI
                     if (cboExchange.Text == "ALL")
                     {
                         strquery = "select sem_price_range from security_exch_map where SEM_SMST_SECURITY_ID = '" + safeSecurityId + "' and sem_exm_exch_id = 'NSE'";
-                        dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
+                        dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
                         // A missing row for either exchange leaves its code as "-" before the two
                         // are combined.
                         if (dt != null && dt.Rows.Count > 0)
@@ -382,7 +382,7 @@ namespace EvtaNo.BNCSUI
                         }
 
                         strquery = "select sem_price_range from security_exch_map where SEM_SMST_SECURITY_ID = '" + safeSecurityId + "' and sem_exm_exch_id = 'BSE'";
-                        dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
+                        dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
                         if (dt != null && dt.Rows.Count > 0)
                         {
                             bSECode = dt.Rows[0]["sem_price_range"].ToString();
@@ -404,7 +404,7 @@ namespace EvtaNo.BNCSUI
                         ExchangeTag = (cboExchange.Text ?? string.Empty).Replace("'", "''");
 
                         strquery = "select MKT_LOT,sem_price_range,NSE_FREEZE_QUANTITY from security_exch_map where SEM_SMST_SECURITY_ID = '" + safeSecurityId + "' and sem_exm_exch_id = '" + ExchangeTag + "'";
-                        dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
+                        dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
                         // When no row matches, the reset defaults from the top of the method
                         // remain.
                         if (dt != null && dt.Rows.Count > 0)

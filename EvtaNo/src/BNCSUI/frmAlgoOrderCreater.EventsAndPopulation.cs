@@ -464,7 +464,7 @@ namespace EvtaNo.BNCSUI
 
                 // Only hours, minutes and seconds of the gap are summed, giving the gap in whole
                 // seconds. A gap of exactly zero keeps the fixed start time.
-                if (((Int32)timsp.Seconds + hourssec + minsec) > 0)
+                if ((timsp.Seconds + hourssec + minsec) > 0)
                 {
                     strCurTime = Exch;
                     dtStartTime.Text = strCurTime;
@@ -486,7 +486,7 @@ namespace EvtaNo.BNCSUI
                 TimeSpan timsp = curDateTime - dtMarketStartTime;
                 int hourssec = timsp.Hours * 3600;
                 int minsec = timsp.Minutes * 60;
-                if (((Int32)timsp.Seconds + hourssec + minsec) > 0)
+                if ((timsp.Seconds + hourssec + minsec) > 0)
                 {
                     strCurTime = Exch;
                     dtStartTime.Text = strCurTime;

@@ -542,13 +542,13 @@ namespace EvtaNo.BNCSUI
                 string marketEndTime= string.Empty;
                 // Each time is the local clock shifted by the entry's ExchOffset in seconds. It is
                 // formatted as 12-hour time with AM/PM so it can be parsed back below.
-                DateTime orderTime = DateAndTime.DateAdd(DateInterval.Second, (double)clsVariables.ExchUserDetail[0].ExchOffset, DateTime.Now);
+                DateTime orderTime = DateAndTime.DateAdd(DateInterval.Second, clsVariables.ExchUserDetail[0].ExchOffset, DateTime.Now);
                 currTime = orderTime.ToString("hh:mm:ss tt");
-                orderTime = DateAndTime.DateAdd(DateInterval.Second, (double)clsVariables.ExchUserDetail[4].ExchOffset, DateTime.Now);
+                orderTime = DateAndTime.DateAdd(DateInterval.Second, clsVariables.ExchUserDetail[4].ExchOffset, DateTime.Now);
                 marketOpen = orderTime.ToString("hh:mm:ss tt");
-                orderTime = DateAndTime.DateAdd(DateInterval.Second, (double)clsVariables.ExchUserDetail[1].ExchOffset, DateTime.Now);
+                orderTime = DateAndTime.DateAdd(DateInterval.Second, clsVariables.ExchUserDetail[1].ExchOffset, DateTime.Now);
                 marketClose = orderTime.ToString("hh:mm:ss tt");
-                orderTime = DateAndTime.DateAdd(DateInterval.Second, (double)clsVariables.ExchUserDetail[5].ExchOffset, DateTime.Now);
+                orderTime = DateAndTime.DateAdd(DateInterval.Second, clsVariables.ExchUserDetail[5].ExchOffset, DateTime.Now);
                 marketEndTime = orderTime.ToString("hh:mm:ss tt");
                 // Equity on NSE or on both exchanges compares against currTime, and equity on BSE
                 // against marketOpen. Other instruments use marketClose. Equity on any other

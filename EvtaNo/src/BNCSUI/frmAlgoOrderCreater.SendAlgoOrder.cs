@@ -78,12 +78,12 @@ namespace EvtaNo.BNCSUI
             string startupParameter = string.Empty;
             string input = string.Empty;
 
-            start = ((Control)dtStartTime).Text;
+            start = dtStartTime.Text;
             // AlgoTime returns the hour, minute and second parts through the out parameters. These
             // are what the 848 strings below use for the start and end fields.
             start = clsBALCommon.gobjclsAlgo.AlgoTime(2, start,string.Empty, out sHour1, out sHour2, out sHour3 );
 
-            stop = ((Control)dtEndTime).Text;
+            stop = dtEndTime.Text;
             stop = clsBALCommon.gobjclsAlgo.AlgoTime(2, stop, string.Empty, out sEndHour1, out sEndHour2, out sEndHour3);
 
             structure.ReqHeader.SeqNo = 123;
@@ -218,7 +218,7 @@ namespace EvtaNo.BNCSUI
                 // exchange. The row returned is therefore the latest serial for exactly that
                 // combination.
                 string serialQuery = "Select AO_SERIAL_NUM, AO_ORD_TYPE, AO_LMT_PRICE from ALGO_OIB where AO_SERIAL_NUM = (select max(AO_SERIAL_NUM) from ALGO_OIB where AO_CHILD_OIB_NUM = " + ChildOIBNum + " and AO_STRATEGY_ID = " + structure.SubAlgoOrdEntry.dStrategyId + " and AO_EXCH_ID = '" + exchangeIdForQuery + "') and AO_CHILD_OIB_NUM = " + ChildOIBNum + " and AO_STRATEGY_ID = " + structure.SubAlgoOrdEntry.dStrategyId + " and AO_EXCH_ID = '" + exchangeIdForQuery + "'";
-                DataTable dtChk = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(serialQuery);
+                DataTable dtChk = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(serialQuery);
                 if (dtChk !=  null && dtChk.Rows.Count > 0)
                 {
                     iSerialNo = clsBALCommon.gobjclsFunction.ConvertToInt(dtChk.Rows[0]["AO_SERIAL_NUM"].ToString());
@@ -470,7 +470,7 @@ namespace EvtaNo.BNCSUI
                 }
                 // A failed parse leaves DateTime.MinValue, which makes the slice count very large.
                 DateTime.TryParse(startTime.ToString(), out startdt);
-                DateTime.TryParse(((Control)dtEndTime).Text, out enddt);
+                DateTime.TryParse(dtEndTime.Text, out enddt);
                 noOfSlice = (int)((DateAndTime.DateDiff(DateInterval.Second, startdt, enddt, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1)) / (clsBALCommon.gobjclsFunction.ConvertToInt(txtIcebergSliceInterval.Text)));
                 if (cboExchange.Text != "ALL")
                 {
@@ -521,7 +521,7 @@ namespace EvtaNo.BNCSUI
                     return true;
                 }
                 DateTime.TryParse(startTime.ToString(), out startdt);
-                DateTime.TryParse(((Control)dtEndTime).Text, out enddt);
+                DateTime.TryParse(dtEndTime.Text, out enddt);
                 noOfSlice = (int)((DateAndTime.DateDiff(DateInterval.Second, startdt, enddt, FirstDayOfWeek.Sunday, FirstWeekOfYear.Jan1)) / (clsBALCommon.gobjclsFunction.ConvertToInt(txtTWAPSliceInterval.Text)));
                 if (cboExchange.Text != "ALL")
                 {

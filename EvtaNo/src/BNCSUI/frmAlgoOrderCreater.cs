@@ -245,7 +245,7 @@ namespace EvtaNo.BNCSUI
             // Any replacement of the reference inside that call lands on the local and is not seen
             // by the form.
             Form frmForm = this;
-            clsUICommon.GetFormSettings(ref frmForm, (RaldeVia.MiraVex.clsConstantsEnums.EnumFormWindowType)(RaldeVia.MiraVex.clsConstantsEnums.EnumFormWindowType.activeWindow));
+            clsUICommon.GetFormSettings(ref frmForm, RaldeVia.MiraVex.clsConstantsEnums.EnumFormWindowType.activeWindow);
             this.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetResourceString("frmAlgoOrderCreator");
             lblOMSID.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetResourceString("frmAlgoOrderCreator_lblOMSID");
             lblSymbol.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetResourceString("frmAlgoOrderCreator_lblSymbol");

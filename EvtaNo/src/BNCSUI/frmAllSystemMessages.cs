@@ -480,7 +480,7 @@ namespace EvtaNo.BNCSUI
                 if (clsMain.gobjFrmMdi.gobjfrmClientList == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmClientList = new frmClientList();
-                    clsMain.gobjFrmMdi.gobjfrmClientList.Owner = (Form)clsMain.gobjFrmMdi;
+                    clsMain.gobjFrmMdi.gobjfrmClientList.Owner = clsMain.gobjFrmMdi;
                     // enumForm tags who opened the list. SetClient reacts only when the list
                     // reports this same value.
                     clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.ALLSYSTEMMESSAGES;
@@ -534,7 +534,7 @@ namespace EvtaNo.BNCSUI
                 if (clsMain.gobjFrmMdi.gobjfrmSecurityList == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmSecurityList = new frmSecurityList();
-                    clsMain.gobjFrmMdi.gobjfrmSecurityList.Owner = (Form)clsMain.gobjFrmMdi;
+                    clsMain.gobjFrmMdi.gobjfrmSecurityList.Owner = clsMain.gobjFrmMdi;
                     // SetSecurityDataSent checks for ALLSYSMSG, the value set here and at 843.
                     clsMain.gobjFrmMdi.gobjfrmSecurityList.enumForm = clsConstantsEnums.EnumForms.ALLSYSMSG;
                     clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent += new frmSecurityList.SetSecurityData(SetSecurityDataSent);

@@ -324,7 +324,7 @@ namespace EvtaNo.BNCSUI
                 strSQL = "select distinct OPTION_TYPE from security_exch_map where instrument_name = '" + this.cboInst.Text.Replace("'", "''") + "'";
 
                 // A null result throws on Rows and ends in the catch, leaving the list unchanged.
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSQL);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSQL);
 
                 if (dt.Rows.Count > 0)
                 {

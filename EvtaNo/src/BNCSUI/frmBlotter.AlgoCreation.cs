@@ -683,7 +683,7 @@ namespace EvtaNo.BNCSUI
                                 // This indexes the row by tag directly, while the other cell
                                 // writes map the model row to a view row first.
                                 fpMainSheet.Rows[viewFPTag].Font = new System.Drawing.Font(userDefFontFamily, userDefFontSize, System.Drawing.FontStyle.Bold);
-                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[viewFPTag].Index), fpMainSheet.Columns[Picture].Index].Value = (Image)GetImage(newStatus);
+                                fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[viewFPTag].Index), fpMainSheet.Columns[Picture].Index].Value = GetImage(newStatus);
                             }
                             else
                             {

@@ -128,7 +128,7 @@ namespace EvtaNo.BNCSUI
                 lngRefId = double.Parse(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Text);
                 strOMSId = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OMSId].Index].Text;
                 strQuery = " SELECT OIB_DSALESTRADER_ID FROM ORDER_INSTRUCTION WHERE OIB_INT_ORDINSTRUCT_ID=" + lngRefId + " and OIB_CLORD_ID='" + (strOMSId ?? string.Empty).Replace("'", "''") + "'";
-                dtDelgateOrder = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                dtDelgateOrder = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                 if ((dtDelgateOrder != null))
                 {
 

@@ -27,9 +27,9 @@ namespace EvtaNo.BNCSUI
             // thread before any cell is touched.
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new UpdateOIFromOrders(this.SetData), new object[1]
+                this.Invoke(new UpdateOIFromOrders(this.SetData), new object[1]
                 {
-        (object) blotterData
+        blotterData
                 });
             }
             else
@@ -61,30 +61,30 @@ namespace EvtaNo.BNCSUI
                 // the status calculation and SetStatusColor compare against it.
                 status = clsBALCommon.gobjclsorderBlotter.GetOIStatus(Oldstatus, blotterData.Quantity, blotterData.PreQuantity, blotterData.NseOutQuantity, blotterData.BseOutQuantity, blotterData.TotalExecutedQuantiy, isSliced);
                 this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_STATUS"].Index].Text = status;
-                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_NSE_OUT_QTY"].Index].Value = (object)blotterData.NseOutQuantity;
-                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_BSE_OUT_QTY"].Index].Value = (object)blotterData.BseOutQuantity;
-                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_TOT_EXEC_QTY"].Index].Value = (object)blotterData.TotalExecutedQuantiy;
+                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_NSE_OUT_QTY"].Index].Value = blotterData.NseOutQuantity;
+                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_BSE_OUT_QTY"].Index].Value = blotterData.BseOutQuantity;
+                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OIB_TOT_EXEC_QTY"].Index].Value = blotterData.TotalExecutedQuantiy;
                 // Outstanding is the total less executed less pre-quantity. With 1000 ordered, 400
                 // executed and 100 pre, it shows 500.
-                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OutStandingQty"].Index].Value = (object)(blotterData.Quantity - blotterData.TotalExecutedQuantiy
-                    -blotterData.PreQuantity);
+                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OutStandingQty"].Index].Value = blotterData.Quantity - blotterData.TotalExecutedQuantiy
+                    -blotterData.PreQuantity;
                 // This is the sum of the NSE and BSE outstanding quantities. With 300 and 200 it
                 // shows 500.
                 this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.
-                    Columns["TotalOutAtExchange"].Index].Value = (object)(blotterData.NseOutQuantity + blotterData.BseOutQuantity);
+                    Columns["TotalOutAtExchange"].Index].Value = blotterData.NseOutQuantity + blotterData.BseOutQuantity;
                 // Lot columns are written only when the lot is above 1. Otherwise they keep their
                 // earlier values.
                 if (num != 0 && num != 1)
                 {
                     // The lot columns are the quantity divided by the lot size. With 500 executed
                     // and a lot of 50, ExecutedLot is 10.
-                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["ExecutedLot"].Index].Value = (object)(blotterData.TotalExecutedQuantiy / num);
-                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OutStandingLot"].Index].Value = (object)((blotterData.Quantity - blotterData.TotalExecutedQuantiy - blotterData.PreQuantity) / num);
+                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["ExecutedLot"].Index].Value = blotterData.TotalExecutedQuantiy / num;
+                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["OutStandingLot"].Index].Value = (blotterData.Quantity - blotterData.TotalExecutedQuantiy - blotterData.PreQuantity) / num;
                 }
                 // When the quantity is zero the percent cell is left as it was, so there is no
                 // divide by zero. With 400 of 1000 executed it shows 40.
                 if (blotterData.Quantity != 0.0)
-                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["ExecutedQtyPer"].Index].Value = (object)(blotterData.TotalExecutedQuantiy / blotterData.Quantity * 100.0);
+                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["ExecutedQtyPer"].Index].Value = blotterData.TotalExecutedQuantiy / blotterData.Quantity * 100.0;
                 // The tooltip is rebuilt only when it is showing for this same row, so its figures
                 // match the new cells.
                 if (this.tooltip.Visible && this.rowIndex == this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index))
@@ -99,7 +99,7 @@ namespace EvtaNo.BNCSUI
                 this.SetStatusColor(tag, status, Oldstatus);
                 // Only DoneForDay, Reported and Cancelled go on to remove the VWAP entry. Every
                 // other status, including empty or null, returns here.
-                if (!(status != string.Empty) || !(status != (string)null) || !(status == "DoneForDay") && !(status == "Reported") && !(status == "Cancelled"))
+                if (!(status != string.Empty) || !(status != null) || !(status == "DoneForDay") && !(status == "Reported") && !(status == "Cancelled"))
                     return;
                 this.RemoveVwapCollection(key, string.Empty, true);
             }
@@ -133,13 +133,13 @@ namespace EvtaNo.BNCSUI
                 if (status == "Assigned" || status == "ReassignReq" || (status == "CancelReq" || status == "AmendReq"))
                 {
                     this.fpMainSheet.Rows[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index)].Font = new Font(this.userDefFontFamily, this.userDefFontSize, FontStyle.Bold);
-                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["Picture"].Index].Value = (object)this.GetImage(status);
+                    this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["Picture"].Index].Value = this.GetImage(status);
                     return;
                 }
                 // Every other status goes back to the user's font and clears the icon, so a row
                 // leaving a request status loses its bold and picture.
                 this.fpMainSheet.Rows[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index)].Font = new Font(this.userDefFontFamily, this.userDefFontSize, this.userDefFonStyle);
-                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["Picture"].Index].Value = (object)null;
+                this.fpMainSheet.Cells[this.fpMainSheet.GetViewRowFromModelRow(this.fpMainSheet.Rows[tag].Index), this.fpMainSheet.Columns["Picture"].Index].Value = null;
             }
             catch (Exception ex)
             {
@@ -248,13 +248,13 @@ namespace EvtaNo.BNCSUI
                     clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFonStyle = StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value);
                     // Both alternating row styles get the same font, so odd and even rows look
                     // alike.
-                    this.fpMainSheet.AlternatingRows[0].Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
-                    this.fpMainSheet.AlternatingRows[1].Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
+                    this.fpMainSheet.AlternatingRows[0].Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
+                    this.fpMainSheet.AlternatingRows[1].Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
                     // Existing rows are set one by one as well, because the alternating styles
                     // alone do not reach rows that already have their own font.
                     foreach (FarPoint.Win.Spread.Row row in (IEnumerable)this.fpMainSheet.Rows)
                     {
-                        row.Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
+                        row.Font = new Font(xmlNode3.Attributes["FontFamily"].Value, float.Parse(xmlNode3.Attributes["FontSize"].Value, CultureInfo.InvariantCulture), StringToFontStyle(xmlNode3.Attributes["FontStyle"].Value));
                         // RowHeight is parsed again for every row, and the result replaces the
                         // starting value of 18.
                         float.TryParse(xmlNode3.Attributes["RowHeight"].Value.ToString(), out RowHight);
@@ -278,8 +278,8 @@ namespace EvtaNo.BNCSUI
                         clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFontFamily = xmlNode4.Attributes["FontFamily"].Value;
                         clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFontSize = float.Parse(xmlNode4.Attributes["FontSize"].Value);
                         clsBALCommon.gobjclsVariable.Blotter_Preview_UserDefFonStyle = StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value);
-                        this.fpMainSheet.AlternatingRows[0].Font = new Font(xmlNode4.Attributes["FontFamily"].Value, float.Parse(xmlNode4.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value));
-                        this.fpMainSheet.AlternatingRows[1].Font = new Font(xmlNode4.Attributes["FontFamily"].Value, float.Parse(xmlNode4.Attributes["FontSize"].Value, (IFormatProvider)CultureInfo.InvariantCulture), StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value));
+                        this.fpMainSheet.AlternatingRows[0].Font = new Font(xmlNode4.Attributes["FontFamily"].Value, float.Parse(xmlNode4.Attributes["FontSize"].Value, CultureInfo.InvariantCulture), StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value));
+                        this.fpMainSheet.AlternatingRows[1].Font = new Font(xmlNode4.Attributes["FontFamily"].Value, float.Parse(xmlNode4.Attributes["FontSize"].Value, CultureInfo.InvariantCulture), StringToFontStyle(xmlNode4.Attributes["FontStyle"].Value));
                         this.fpMainSheet.AlternatingRows[0].BackColor = (Color)colorConverter.ConvertFromString(xmlNode4.Attributes["MarketWatchBackGround"].Value);
                         this.fpMainSheet.AlternatingRows[1].BackColor = (Color)colorConverter.ConvertFromString(xmlNode4.Attributes["MarketWatchBackGround"].Value);
                     }
@@ -347,7 +347,7 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private Image GetImage(string status)
         {
-            Image image = (Image)null;
+            Image image = null;
             switch (status)
             {
                 case "Assigned":
@@ -463,10 +463,10 @@ namespace EvtaNo.BNCSUI
             // thread before the grid is touched.
             if (this.InvokeRequired)
             {
-                this.Invoke((Delegate)new TImerCick(this.m_ColorResetTimer_Tick), new object[2]
+                this.Invoke(new TImerCick(this.m_ColorResetTimer_Tick), new object[2]
                 {
-          (object) sender,
-          (object) e
+          sender,
+          e
                 });
             }
             else

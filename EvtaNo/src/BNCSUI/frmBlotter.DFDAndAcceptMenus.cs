@@ -693,7 +693,7 @@ namespace EvtaNo.BNCSUI
                     // is still loaded, the accept is abandoned.
                     if (clsVariables.IsTransitFrozenOrders == true) { clsVariables.IsTransitFrozenOrders = false; return; }
 
-                    if ((bool)clsBALCommon.gobjclsVariable.IsOIQueryLoaded == true || clsVariables.IsAlgoOIReqNotSent == true)
+                    if (clsBALCommon.gobjclsVariable.IsOIQueryLoaded == true || clsVariables.IsAlgoOIReqNotSent == true)
                     {
                         return;
                     }

@@ -487,7 +487,7 @@ namespace EvtaNo.BNCSUI
             // mnuExporttoExcel
             // 
             this.mnuExporttoExcel.Name = "mnuExporttoExcel";
-            this.mnuExporttoExcel.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.E | System.Windows.Forms.Keys.Control)));
+            this.mnuExporttoExcel.ShortcutKeys = (System.Windows.Forms.Keys.E | System.Windows.Forms.Keys.Control);
 
             this.mnuExporttoExcel.Size = new System.Drawing.Size(247, 22);
             this.mnuExporttoExcel.Text = "Export to Excel";

@@ -46,7 +46,7 @@ namespace EvtaNo.BNCSUI
                     // which points at the blank row just added.
                     intModelRowIndex = GetLastRow();
                     intModelRowIndex++;
-                    dblOINumber = (double)BlotDetail.OIB_ID;
+                    dblOINumber = BlotDetail.OIB_ID;
                     fpMainSheet.Rows[intModelRowIndex].Tag = _counter;
                     // Tag2tagMap cannot contain this number here, because the outer check already
                     // excluded it. The remove-and-add branch keeps a later duplicate from throwing

@@ -347,7 +347,7 @@ namespace EvtaNo.BNCSUI
                                 + "and b.AO_CHILD_OIB_NUM != 9999 "
                                 + "order by 1";
 
-                resultTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQueryString);
+                resultTable = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQueryString);
 
                 // These blotter figures are the starting values. The order instruction query below
                 // overwrites the executed and outstanding figures whenever it returns a table, and
@@ -383,7 +383,7 @@ namespace EvtaNo.BNCSUI
                         " FROM ORDER_INSTRUCTION" +
                         " where OIB_INT_ORDINSTRUCT_ID = " + OIB_ID + " and (OIB_STATUS= 'AmendReq' ) " +
                         " order by oib_sl_no desc ";
-                    dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlStr);
+                    dt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlStr);
                     // If no AmendReq row exists, Rows[0] throws. The catch only logs the error, so
                     // the method returns the available quantity as it stood, which is 0.
                     llOrgOIQty = dt.Rows[0][OrderQuantity] == null ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0][OrderQuantity].ToString());
@@ -400,7 +400,7 @@ namespace EvtaNo.BNCSUI
                         " from ORDER_INSTRUCTION" +
                         " where OIB_INT_ORDINSTRUCT_ID = " + OIB_ID + " and " +
                         "OIB_SL_NO = (select max(OIB_SL_NO) from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + OIB_ID + ")";
-                    dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlStr);
+                    dt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlStr);
                 }
 
                 if (dt != null)

@@ -158,7 +158,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 string sqlQuery = "SELECT * from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID=" + structVwapResp.intOINum.ToString();
-                DataTable dataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlQuery);
+                DataTable dataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlQuery);
                 if (dataTable != null && dataTable.Rows.Count > 0)
                 {
                     // A start time of zero means none was sent, so the value already stored in the
@@ -291,7 +291,7 @@ namespace EvtaNo.BNCSUI
                                 // base snapshot. For example, current volume 1500 at ATP 102 and
                                 // base volume 1000 at 100 give (153000 - 100000) / 500 = 106. The
                                 // guard keeps the divisor from being zero.
-                                nseVwap = (double)(structVwapResp.nseCurVol * structVwapResp.NseATP - structVwapResp.nseBaseVol * structVwapResp.NseBaseAvgPrice) / (double)(structVwapResp.nseCurVol - structVwapResp.nseBaseVol);
+                                nseVwap = (double)(structVwapResp.nseCurVol * structVwapResp.NseATP - structVwapResp.nseBaseVol * structVwapResp.NseBaseAvgPrice) / (structVwapResp.nseCurVol - structVwapResp.nseBaseVol);
                             }
                             else
                             {
@@ -299,7 +299,7 @@ namespace EvtaNo.BNCSUI
                             }
                             if (structVwapResp.bseCurVol != structVwapResp.bseBaseVol)
                             {
-                                bseVwap = (double)(structVwapResp.bseCurVol * structVwapResp.BseATP - structVwapResp.bseBaseVol * structVwapResp.BseBaseAvgPrice) / (double)(structVwapResp.bseCurVol - structVwapResp.bseBaseVol);
+                                bseVwap = (double)(structVwapResp.bseCurVol * structVwapResp.BseATP - structVwapResp.bseBaseVol * structVwapResp.BseBaseAvgPrice) / (structVwapResp.bseCurVol - structVwapResp.bseBaseVol);
                             }
                             else
                             {
@@ -312,7 +312,7 @@ namespace EvtaNo.BNCSUI
                                 // base volume, and otherwise shows 0. For example, NSE 1500@102
                                 // over base 1000@100 and BSE 800@50 over base 600@49 give (153000
                                 // + 40000 - 100000 - 29400) / 700 ≈ 90.86.
-                                allVwap = (double)(structVwapResp.nseCurVol * structVwapResp.NseATP + structVwapResp.bseCurVol * structVwapResp.BseATP - structVwapResp.nseBaseVol * structVwapResp.NseBaseAvgPrice - structVwapResp.bseBaseVol * structVwapResp.BseBaseAvgPrice) / (double)(structVwapResp.nseCurVol + structVwapResp.bseCurVol - structVwapResp.nseBaseVol - structVwapResp.bseBaseVol);
+                                allVwap = (double)(structVwapResp.nseCurVol * structVwapResp.NseATP + structVwapResp.bseCurVol * structVwapResp.BseATP - structVwapResp.nseBaseVol * structVwapResp.NseBaseAvgPrice - structVwapResp.bseBaseVol * structVwapResp.BseBaseAvgPrice) / (structVwapResp.nseCurVol + structVwapResp.bseCurVol - structVwapResp.nseBaseVol - structVwapResp.bseBaseVol);
                             }
                             else
                             {

@@ -414,7 +414,7 @@ namespace EvtaNo.BNCSUI
 
         public void SetFont(Font newFont)
         {
-            ((Control)this.fpMainSpread).Font = newFont;
+            this.fpMainSpread.Font = newFont;
         }
         //FUNCTION TO CONVERT COMMA SEPARATED STRING TO FONTSTYLE
         public FontStyle StringToFontStyle(string style)

@@ -285,7 +285,7 @@ namespace EvtaNo.BNCSUI
                                 // mnu*.Enabled checks below decide whether each action is allowed.
                                 EnableDisableMenus();
                                 double freeze_OINumber;
-                                freeze_OINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(((object)fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value).ToString());
+                                freeze_OINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value.ToString());
 
                                 var test_status = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns["OIB_STATUS"].Index].Text;
                                 // An OI number of zero means the row has no instruction, and
@@ -317,7 +317,7 @@ namespace EvtaNo.BNCSUI
                             {
                                EnableDisableMenus();
                                 double freeze_OINumber;
-                                freeze_OINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(((object)fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value).ToString());
+                                freeze_OINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value.ToString());
                                 //Fill Bound OI field
                                 int is_PARENT;
                                 // In this branch AlgoBoundOI runs before the zero check, so it is
@@ -344,7 +344,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 EnableDisableMenus();
                                 double freeze_OINumber;
-                                freeze_OINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(((object)fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value).ToString());
+                                freeze_OINumber = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value.ToString());
                                 var test_status = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns["OIB_STATUS"].Index].Text;
                                 if (freeze_OINumber != 0)
                                 {
@@ -485,10 +485,10 @@ namespace EvtaNo.BNCSUI
                             // clsConstantsEnums.Source. The G shortcut compares the Source column
                             // against the raw digits.
                             var source = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[SourceText].Index].Text;
-                            int test_dealer = clsBALCommon.gobjclsFunction.ConvertToInt(((object)fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[DealerId].Index].Value).ToString());
+                            int test_dealer = clsBALCommon.gobjclsFunction.ConvertToInt(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[DealerId].Index].Value.ToString());
 
                             double test_intOINum;
-                            test_intOINum = clsBALCommon.gobjclsFunction.ConvertToDouble(((object)fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value).ToString());
+                            test_intOINum = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value.ToString());
                             if (test_status == string.Empty || test_status == "CancelReq" || test_status == "DoneForDay")
                             {
                                 return;
@@ -526,7 +526,7 @@ namespace EvtaNo.BNCSUI
                                         // CancelReq row exists for the same instruction id. If the
                                         // query returns null or no rows, nothing happens and no
                                         // message is shown.
-                                        DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strquery);
+                                        DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strquery);
                                         if (dt != null && dt.Rows.Count > 0)
                                         {
                                             if (clsBALCommon.gobjclsFunction.ConvertToInt(dt.Rows[0][0].ToString()) < 1)
@@ -553,9 +553,9 @@ namespace EvtaNo.BNCSUI
                         {
                             var test_status = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns["OIB_STATUS"].Index].Text;
                             var source = fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[SourceText].Index].Text;
-                            int test_dealer = clsBALCommon.gobjclsFunction.ConvertToInt(((object)fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[DealerId].Index].Value).ToString());
+                            int test_dealer = clsBALCommon.gobjclsFunction.ConvertToInt(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[DealerId].Index].Value.ToString());
                             double test_intOINum;
-                            test_intOINum = clsBALCommon.gobjclsFunction.ConvertToDouble(((object)fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value).ToString());
+                            test_intOINum = clsBALCommon.gobjclsFunction.ConvertToDouble(fpMainSheet.Cells[fpMainSheet.ActiveRowIndex, fpMainSheet.Columns[OINumber].Index].Value.ToString());
                             // Cancel is refused for Reported rows. Modify is not.
                             if (test_status == string.Empty || test_status == "CancelReq" || test_status == "DoneForDay" || test_status == "Reported")
                             {
@@ -593,7 +593,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         //query to check pending reassign or pending cancel request present for the OI:
                                         string strquery = "SELECT count(*) from ORDER_INSTRUCTION where (OIB_STATUS='ReassignReq' or OIB_STATUS='CancelReq') and OIB_INT_ORDINSTRUCT_ID=" + test_intOINum;
-                                        DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strquery);
+                                        DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strquery);
                                         if (dt != null && dt.Rows.Count > 0)
                                         {
                                             if (clsBALCommon.gobjclsFunction.ConvertToInt(dt.Rows[0][0].ToString()) < 1)

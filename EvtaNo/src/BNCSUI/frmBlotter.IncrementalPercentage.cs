@@ -69,7 +69,7 @@ namespace EvtaNo.BNCSUI
                         // The trade-number de-duplication below depends on this ORDER BY putting
                         // rows for the same trade number next to each other.
                         strQuery += " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
-                        dtOrderData = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                        dtOrderData = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                         if (dtOrderData != null && dtOrderData.Rows.Count > 0)
                         {
                             foreach (DataRow dr in dtOrderData.Rows)
@@ -132,7 +132,7 @@ namespace EvtaNo.BNCSUI
                         strQuery += " and ORD_TRADE_STATUS in ('C','E') and ORD_EXCH_ID='NSE'";
                         strQuery += " group by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO,ORD_TRADE_PRICE,ORD_TRADE_QTY,ORD_EXCH_ID";
                         strQuery += " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
-                        dtOrderData = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                        dtOrderData = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                         if (dtOrderData != null && dtOrderData.Rows.Count > 0)
                         {
                             foreach (DataRow dr in dtOrderData.Rows)
@@ -185,7 +185,7 @@ namespace EvtaNo.BNCSUI
                         strQuery += " and ORD_TRD_STATUS in ('C','E') and ORD_EXCH_ID='BSE'";
                         strQuery += " group by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO,ORD_TRD_TRADE_PRICE,ORD_TRD_TRADE_QTY";
                         strQuery += " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
-                        dtOrderData = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                        dtOrderData = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                         dBaseVolChannel = 0;
                         if (dtOrderData != null && dtOrderData.Rows.Count > 0)
                         {
@@ -225,7 +225,7 @@ namespace EvtaNo.BNCSUI
                         strQuery += " and ORD_TRD_STATUS in ('C','E') and ORD_EXCH_ID='NSE'";
                         strQuery += " group by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO,ORD_TRD_TRADE_PRICE,ORD_TRD_TRADE_QTY";
                         strQuery += " order by ORD_TRD_EXCH_TRADE_NO,ORD_TRD_SERIAL_NO desc";
-                        dtOrderData = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                        dtOrderData = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                         dIncrVolChannel = 0;
                         if (dtOrderData != null && dtOrderData.Rows.Count > 0)
                         {

@@ -115,7 +115,7 @@ namespace EvtaNo.BNCSUI
                 auditTrialDetail.Currency = gobjclsFunction.getString(fixOIRespAckRej.Currency);
                 // The header time stamp is formatted as "dd MMM yyyy hh:mm:ss tt" for the audit
                 // entry.
-                auditTrialDetail.TranscationTime = gobjclsFunction.Convert_To_Date((long)fixOIRespAckRej.IntRespHeader.TimeStamp).ToString("dd MMM yyyy hh:mm:ss tt");
+                auditTrialDetail.TranscationTime = gobjclsFunction.Convert_To_Date(fixOIRespAckRej.IntRespHeader.TimeStamp).ToString("dd MMM yyyy hh:mm:ss tt");
                 auditTrialDetail.Transcat = gobjclsFunction.getString(fixOIRespAckRej.TimeInForce);
                 auditTrialDetail.DealerId = oiRow.Rows[0][DealerId].ToString();
                 auditTrialDetail.SalesTraderId = oiRow.Rows[0]["OIB_SALESTRADER_ID"].ToString();
@@ -469,7 +469,7 @@ namespace EvtaNo.BNCSUI
                                 // gives a new row at 5.
                                 if (oiSource != "3")
                                 {
-                                    table = gobjclsorderBlotter.GetOIRow(oiNumber, (int)serialNumber);
+                                    table = gobjclsorderBlotter.GetOIRow(oiNumber, serialNumber);
                                     if (table != null)
                                     {
                                         dataRow = table.NewRow();
@@ -492,7 +492,7 @@ namespace EvtaNo.BNCSUI
                                 {
                                     // Source "3" rejections keep the existing serial and show the
                                     // logged-in user as dealer instead of inserting a reset copy.
-                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, (int)serialNumber);
+                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, serialNumber);
                                     fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[clRefID].Index), fpMainSheet.Columns[DealerId].Index].Text = gobjclsVariable.LoginID;
                                 }
                                 if (!gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, true))
@@ -604,7 +604,7 @@ namespace EvtaNo.BNCSUI
                                 if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
                                     gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Rejected", cTCode, responseText, string.Empty, 0.0, 0.0);
                                 else
-                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, (int)serialNumber);
+                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, serialNumber);
                                 if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
                                 {
                                     // Single quotes are doubled in the string fields of this
@@ -640,7 +640,7 @@ namespace EvtaNo.BNCSUI
                                 // the row was only re-stamped, in which case the whole instruction
                                 // is checked.
                                 if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedAmend_Quote))
-                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, (int)serialNumber);
+                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, serialNumber);
                                 else
                                     isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber);
                                 if (!isMultipleInstance)
@@ -733,7 +733,7 @@ namespace EvtaNo.BNCSUI
                                 if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
                                     gobjclsorderBlotter.UpdateOIResponse(oiNumber, serialNumber, "Rejected", cTCode, responseText, string.Empty, 0.0, 0.0);
                                 else
-                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, (int)serialNumber);
+                                    gobjclsorderBlotter.FixOI_REJ_Update(oiNumber, serialNumber);
                                 gobjclsDbUpdate.TriggerForAuditTrial("Rejected", 1, auditTrialDetail);
                                 if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
                                 {
@@ -752,7 +752,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 bool isMultipleInstance;
                                 if (!(oiSource == "3" & enumInternalTranscode == clsConstantsEnums.EnumInternalTranscode.OIRejectedCancel_Quote))
-                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, (int)serialNumber);
+                                    isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber, serialNumber);
                                 else
                                     isMultipleInstance = gobjclsorderBlotter.IsMulInstofOIPresent(oiNumber);
                                 if (!isMultipleInstance)

@@ -69,7 +69,7 @@ namespace EvtaNo.BNCSUI
                             clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qryUpdateOI);
 
                             qryUpdateOI = "SELECT count(*) from ORDER_INSTRUCTION where (OIB_STATUS='AmendReq' or OIB_STATUS='ReassignReq' or OIB_STATUS='CancelReq' or OIB_STATUS='Assigned') and OIB_INT_ORDINSTRUCT_ID=" + fixOIRespAckRejObj.InternalOINumber.ToString();
-                            dtOIDetails = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qryUpdateOI);
+                            dtOIDetails = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qryUpdateOI);
                             if (dtOIDetails != null && dtOIDetails.Rows.Count > 0)
                             {
                                 if (dtOIDetails.Rows[0][0].ToString() == "0")
@@ -107,15 +107,15 @@ namespace EvtaNo.BNCSUI
                             }
 
                             //Same user to sales trader reassign must auto dealt as like we do for sales trader to sales trader
-                            venumVWAPtype = ((object)fpMainSheet.Cells[
+                            venumVWAPtype = fpMainSheet.Cells[
                                 fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index),
-                                fpMainSheet.Columns[VwapType].Index].Value).ToString();
+                                fpMainSheet.Columns[VwapType].Index].Value.ToString();
 
-                            dealerID = long.Parse(((object)fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index),
-                                fpMainSheet.Columns[D2].Index].Value).ToString());
+                            dealerID = long.Parse(fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index),
+                                fpMainSheet.Columns[D2].Index].Value.ToString());
 
-                            vstrSource = ((object)fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index),
-                                fpMainSheet.Columns[Source].Index].Value).ToString();
+                            vstrSource = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index),
+                                fpMainSheet.Columns[Source].Index].Value.ToString();
 
                             if (clsBALCommon.gobjclsVariable.LoginID == dealerID.ToString())
                             {
@@ -133,7 +133,7 @@ namespace EvtaNo.BNCSUI
                             clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qryUpdateOI);
 
                             qryUpdateOI = "SELECT count(*) from ORDER_INSTRUCTION where (OIB_STATUS='AmendReq' or OIB_STATUS='ReassignReq' or OIB_STATUS='CancelReq' or OIB_STATUS='Assigned') and OIB_INT_ORDINSTRUCT_ID=" + fixOIRespAckRejObj.InternalOINumber.ToString() + " and OIB_DEALER_ID not in(0, -1) ";
-                            dtOIDetails = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qryUpdateOI);
+                            dtOIDetails = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qryUpdateOI);
                             if (dtOIDetails != null && dtOIDetails.Rows.Count > 0)
                             {
                                 if (dtOIDetails.Rows[0][0].ToString() == "0")
@@ -142,11 +142,11 @@ namespace EvtaNo.BNCSUI
                                         fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index),
                                         fpMainSheet.Columns[OMSId].Index].Value =
                                         clsBALCommon.gobjclsFunction.getString(fixOIRespAckRejObj.ClOrdId);
-                                    buyqty = double.Parse(((object)fpMainSheet.Cells[
+                                    buyqty = double.Parse(fpMainSheet.Cells[
                                         fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[vstrViewrow].Index),
-                                        fpMainSheet.Columns[OrderQuantity].Index].Value).ToString());
+                                        fpMainSheet.Columns[OrderQuantity].Index].Value.ToString());
                                     String GetReassignid = "SELECT OIB_D2 from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID= " + fixOIRespAckRejObj.InternalOINumber.ToString() + " and OIB_SL_NO= " + fixOIRespAckRejObj.SerialNumber.ToString();
-                                    dtOIDetails = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(GetReassignid);
+                                    dtOIDetails = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(GetReassignid);
                                     if (dtOIDetails != null && dtOIDetails.Rows.Count > 0)
                                     {
                                         dealerID = long.Parse(dtOIDetails.Rows[0][D2].ToString());

@@ -586,7 +586,7 @@ namespace EvtaNo.BNCSUI
                         double HideOINoTag = (double)hiddenRowsList[i];
                         if (HideOINoTag != 0 && tag2tagMap.ContainsKey(HideOINoTag))
                         {
-                            string hidetag = (string)tag2tagMap[HideOINoTag];
+                            string hidetag = tag2tagMap[HideOINoTag];
                             fpMainSheet.Rows[hidetag].Visible = false;
                         }
                     }
@@ -618,7 +618,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (tag2tagMap.ContainsKey(oiNumber))
                 {
-                    tag = (string)tag2tagMap[oiNumber];
+                    tag = tag2tagMap[oiNumber];
                     blotterQuantity = GetBlotterQuantity(oiNumber);
 
                     string status;
@@ -669,7 +669,7 @@ namespace EvtaNo.BNCSUI
                 if (tag2tagMap.ContainsKey(internalOINumber))
                 {
                     DataTable dtui;
-                    string strTag = (string)tag2tagMap[internalOINumber];
+                    string strTag = tag2tagMap[internalOINumber];
                     dtui = clsBALCommon.gobjclsorderBlotter.GetOIDealingRow(internalOINumber, serialNumber);
                     if (dtui != null && dtui.Rows.Count > 0)
                     {
@@ -709,7 +709,7 @@ namespace EvtaNo.BNCSUI
             string strTag = string.Empty;
             if (tag2tagMap.ContainsKey(InternalOINumber))
             {
-                strTag = (string)tag2tagMap[InternalOINumber];
+                strTag = tag2tagMap[InternalOINumber];
                 strInstrument = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[Instrument].Index].Value.ToString();
                 strMktType = fpMainSheet.Cells[fpMainSheet.GetViewRowFromModelRow(fpMainSheet.Rows[strTag].Index), fpMainSheet.Columns[SPREAD_IND].Index].Text;
                 // The grid shows spread rows as "1", but the update expects "SS".

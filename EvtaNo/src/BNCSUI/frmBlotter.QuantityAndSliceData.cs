@@ -624,7 +624,7 @@ namespace EvtaNo.BNCSUI
                 // The record must match both the instruction id and the OMS id shown in the row. A
                 // single quote in the OMS id is doubled so it stays inside the literal.
                 query = " SELECT * FROM ORDER_INSTRUCTION WHERE OIB_INT_ORDINSTRUCT_ID=" + oiNo + " and OIB_CLORD_ID='" + (omsid ?? string.Empty).Replace("'", "''") + "'";
-                tbl = (System.Data.DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query));
+                tbl = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query);
                 if (tbl != null && tbl.Rows.Count > 0)
                 {// 5 salestraderappr, 6 dsalestraderappr, 9 traderappr
                     // The trader levels all read the dealer column. The sales trader levels read

@@ -221,7 +221,7 @@ namespace EvtaNo.BNCSUI
                             sql = "SELECT EXPIRY_DATE FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID='" + clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityID1).Replace("'", "''") + "'";
                             // Rows[0] assumes the second leg exists. An empty result throws into
                             // the outer catch.
-                            dsSecuirityid = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sql);
+                            dsSecuirityid = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sql);
                             symbol2 = dsSecuirityid.Rows[0]["EXPIRY_DATE"].ToString() == null ? string.Empty : clsBALCommon.gobjclsFunction.ConvToFormDate(dsSecuirityid.Rows[0]["EXPIRY_DATE"].ToString());
                             expDate2 = clsBALCommon.gobjclsFunction.getConcatenateDate(expDate, symbol2);
                         }
@@ -233,7 +233,7 @@ namespace EvtaNo.BNCSUI
                 orgOmsId = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.OrgClOrdId);
                 userId = fixOIRequest.IntRespHeader.UserIdOrLogPktId;
                 accountId = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.AccountID);
-                trancode = (short)fixOIRequest.IntRespHeader.MsgCode;
+                trancode = fixOIRequest.IntRespHeader.MsgCode;
                 Source = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.Source);
                 status1 = "Dealing";
                 security = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityId);
@@ -262,9 +262,9 @@ namespace EvtaNo.BNCSUI
                 currency = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.Currency);
                 timeInForce = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.TimeInForce);
                 Reason = fixOIRequest.IntRespHeader.ErrorId;
-                OrderReceiptTime = clsBALCommon.gobjclsFunction.Convert_To_Date((long)fixOIRequest.subOIRequest.OrderReceiptTime).ToString("dd MMM yyyy hh:mm:ss tt");
-                TranscationTime = clsBALCommon.gobjclsFunction.Convert_To_Date((long)fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString("dd MMM yyyy hh:mm:ss tt");
-                orderHistory = clsBALCommon.gobjclsFunction.Convert_To_Date((long)fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString();
+                OrderReceiptTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.OrderReceiptTime).ToString("dd MMM yyyy hh:mm:ss tt");
+                TranscationTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString("dd MMM yyyy hh:mm:ss tt");
+                orderHistory = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString();
                 orderStatus = Int16.Parse(clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.Vwap));
                 seqNum = fixOIRequest.IntRespHeader.SeqNo;
                 nseVwap = 0;
@@ -519,7 +519,7 @@ namespace EvtaNo.BNCSUI
                 // The client name from CLIENT_MASTER replaces the one from GetClientname, but only
                 // when a row is found.
                 string sql3 = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID='" + RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.AccountID).Replace("'", "''") + "'";
-                DataTable clientNameDs = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sql3);
+                DataTable clientNameDs = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sql3);
                 //changed for full sized blotter
                 if (clientNameDs != null)
                 {
@@ -591,7 +591,7 @@ namespace EvtaNo.BNCSUI
                     {
                         RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.FORGENERALLOG, "UpdateOID2ReassignReq", "Last OI record :  " + System.DateTime.Now.ToString() + " OI NUM : " + fixOIRequest.subOIRequest.SubOIData.InternalOINumber.ToString());
                         BlotterReassignOI.Add(BlotterReassignOI.Count + 1, fixOIRequest.subOIRequest.SubOIData.InternalOINumber.ToString() + ":" + fixOIRequest.IntRespHeader.Segment.ToString());
-                        if ((int)fixOIRequest.IntRespHeader.MsgCode != -1004)
+                        if (fixOIRequest.IntRespHeader.MsgCode != -1004)
                         {
                             System.Threading.Thread Reassign = new Thread(UpdateOrdersRequest);
                             Reassign.Start();

@@ -315,7 +315,7 @@ namespace EvtaNo.BNCSUI
                     clsMain.gobjFrmMdi.gobjfrmAlgoActivityLog = new frmAlgoActivityLog(OINumberValue);
                     // Owning it to the MDI form keeps it above that form and closes it along with
                     // the form.
-                    clsMain.gobjFrmMdi.gobjfrmAlgoActivityLog.Owner = (Form)clsMain.gobjFrmMdi;
+                    clsMain.gobjFrmMdi.gobjfrmAlgoActivityLog.Owner = clsMain.gobjFrmMdi;
                     clsMain.gobjFrmMdi.gobjfrmAlgoActivityLog.ShowInTaskbar = false;
                     clsMain.gobjFrmMdi.gobjfrmAlgoActivityLog.StartPosition = FormStartPosition.CenterScreen;
                     clsMain.gobjFrmMdi.gobjfrmAlgoActivityLog.Show();

@@ -229,8 +229,8 @@ namespace EvtaNo.BNCSUI
                 mnuReleaseVWAPALL.Image = (System.Drawing.Image)clsBALCommon.gobjclsVariable.TWSResMgr.GetObject("Modify", clsBALCommon.gobjclsVariable.CurrentCultureInfo);
                 mnuEnableTooltip.Image = (System.Drawing.Image)clsBALCommon.gobjclsVariable.TWSResMgr.GetObject("ToolTip", clsBALCommon.gobjclsVariable.CurrentCultureInfo);
                 mnuExporttoExcel.Image = (System.Drawing.Image)clsBALCommon.gobjclsVariable.TWSResMgr.GetObject("ExportToExcel", clsBALCommon.gobjclsVariable.CurrentCultureInfo);
-                mnuBlotter.Font = new Font("Verdana", 7f, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
-                mnuBlotterHeader.Font = new Font("Verdana", 7.0f, FontStyle.Regular, GraphicsUnit.Point, ((Byte)(0)));
+                mnuBlotter.Font = new Font("Verdana", 7f, FontStyle.Regular, GraphicsUnit.Point, 0);
+                mnuBlotterHeader.Font = new Font("Verdana", 7.0f, FontStyle.Regular, GraphicsUnit.Point, 0);
 
                 SettingsManager.GetBlotterColumnSettingsForAlgo("OrderBlotter", "AlgoOrderBlotter");
             }
@@ -369,13 +369,13 @@ namespace EvtaNo.BNCSUI
                 // untouched.
                 if (e.ColumnHeader) // cell and Column header mouse events are seperated by this wat
                 {
-                    fpMainSpread.ContextMenuStrip = (ContextMenuStrip)(mnuBlotterHeader);
+                    fpMainSpread.ContextMenuStrip = mnuBlotterHeader;
                     this.Focus();
                     return;
                 }
                 else
                 {
-                    fpMainSpread.ContextMenuStrip = (ContextMenuStrip)(mnuBlotter);
+                    fpMainSpread.ContextMenuStrip = mnuBlotter;
                     // During a multi-row selection the active row is not moved, so the right click
                     // keeps the existing selection for the row menu.
                     if (!clsVariables.isBlotterMultiselected)

@@ -637,7 +637,7 @@ namespace EvtaNo.BNCSUI
                                 // The serial number from GetMaxOISerialNumber is narrowed to
                                 // Int16, so it must fit in -32768..32767 or Convert.ToInt16
                                 // throws.
-                                byte[] buf = (byte[]) clsBALCommon.gobjclsorderBlotter.SendVWAPReq(key, System.Convert.ToInt16(maxno), market);
+                                byte[] buf = clsBALCommon.gobjclsorderBlotter.SendVWAPReq(key, System.Convert.ToInt16(maxno), market);
                                 clsMain.gobjFrmMdi.SendDataToOrs(buf);
                             }
                         }

@@ -216,12 +216,12 @@ namespace EvtaNo.BNCSUI
         {
             if (chkRollOverTime.Checked == true)
             {
-                ((Control)dtStartTime).Text = DateTime.Now.ToString("T");
-                ((Control)dtStartTime).Enabled = false;
+                dtStartTime.Text = DateTime.Now.ToString("T");
+                dtStartTime.Enabled = false;
             }
             else
             {
-                ((Control)dtStartTime).Enabled = true;
+                dtStartTime.Enabled = true;
             }
 
         }

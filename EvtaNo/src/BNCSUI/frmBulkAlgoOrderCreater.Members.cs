@@ -104,8 +104,8 @@ namespace EvtaNo.BNCSUI
             InteractiveStructure.ALGO_ORD_ENTRY structure = new InteractiveStructure.ALGO_ORD_ENTRY();
             string sHour1, sHour2, sHour3, sEndHour1, sEndHour2, sEndHour3, startupParameter, input;
             string exchange = exch;
-            clsBALCommon.gobjclsAlgo.AlgoTime(2, ((Control)dtStartTime).Text, string.Empty, out sHour1, out sHour2, out sHour3);
-            clsBALCommon.gobjclsAlgo.AlgoTime(2, ((Control)dtEndTime).Text, string.Empty, out sEndHour1, out sEndHour2, out sEndHour3);
+            clsBALCommon.gobjclsAlgo.AlgoTime(2, dtStartTime.Text, string.Empty, out sHour1, out sHour2, out sHour3);
+            clsBALCommon.gobjclsAlgo.AlgoTime(2, dtEndTime.Text, string.Empty, out sEndHour1, out sEndHour2, out sEndHour3);
             double maxQty = (objData.exch == "ALL") ? Math.Ceiling(objData.MaxAlgoOrderQty * qty / 100) : objData.MaxAlgoOrderQty;
             double minQty = (objData.exch == "ALL") ? Math.Ceiling(objData.MinAlgoOrderQty * qty / 100) : objData.MinAlgoOrderQty;
 

@@ -259,7 +259,7 @@ namespace EvtaNo.BNCSUI
             // Current exchange time is the local clock shifted by ExchOffset seconds. It is then
             // formatted as a 12-hour time of day and parsed back, so its date part is today. For
             // example, 10:00:00 AM with an offset of 30 gives 10:00:30 AM today.
-            DateTime.TryParse(Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Second, (double)clsVariables.ExchUserDetail[0].ExchOffset, DateTime.Now).ToString("hh:mm:ss tt"), out serverenttime);
+            DateTime.TryParse(Microsoft.VisualBasic.DateAndTime.DateAdd(Microsoft.VisualBasic.DateInterval.Second, clsVariables.ExchUserDetail[0].ExchOffset, DateTime.Now).ToString("hh:mm:ss tt"), out serverenttime);
 
             // DateDiff(Second, a, b) is b minus a in seconds. A negative result means the chosen
             // End Time is later than the end time from the saved preferences.

@@ -58,7 +58,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                System.Windows.Forms.Form lobjForm = (System.Windows.Forms.Form)this;
+                System.Windows.Forms.Form lobjForm = this;
                 // Passing the form by ref lets the shared helper apply the fixed window settings.
                 clsUICommon.GetFormSettings(ref lobjForm, clsConstantsEnums.EnumFormWindowType.Fixed);
                 SettingsManager.LoadSettings(clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
@@ -441,7 +441,7 @@ namespace EvtaNo.BNCSUI
                 query = query + " where DM_UM_USER_ID in (" + segment + ") ";
                 query += " order by DM_UM_USER_ID, DM_EM_NAME, DM_UM_USER_TYPE";
 
-                dtDealer = (DataTable)clsBALCommon.gobjclsorderBlotter.GetResultBulkOI(query);
+                dtDealer = clsBALCommon.gobjclsorderBlotter.GetResultBulkOI(query);
                 if (dtDealer != null)
                     if (dtDealer.Rows.Count > 0)
                     {
@@ -546,7 +546,7 @@ namespace EvtaNo.BNCSUI
                 query = query + " where DM_UM_USER_ID in (" + dealers + ") ";
                 query += " order by DM_UM_USER_ID, DM_EM_NAME, DM_UM_USER_TYPE";
 
-                dtDealer = (DataTable)clsBALCommon.gobjclsorderBlotter.GetResultBulkOI(query);
+                dtDealer = clsBALCommon.gobjclsorderBlotter.GetResultBulkOI(query);
                 if (dtDealer != null)
                     if (dtDealer.Rows.Count > 0)
                     {

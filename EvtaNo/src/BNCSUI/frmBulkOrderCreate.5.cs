@@ -277,8 +277,8 @@ namespace EvtaNo.BNCSUI
             // BSE gets the remainder of the unrounded NSE share, not of the lot-rounded value, so
             // the two quantity boxes can sum to more or less than outstanding once GetQuantityLot
             // adjusts either one.
-            this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot((long)(num - (double)num3)));
-            double num4 = (double)num3 / num * 100.0;
+            this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot((long)(num - num3)));
+            double num4 = num3 / num * 100.0;
             // The BSE percentage is shown as the plain complement of the typed NSE percentage, not
             // recomputed from the quantities above. Entering 40 shows 60.00 even if lot rounding
             // moved the quantities off that split.
@@ -317,8 +317,8 @@ namespace EvtaNo.BNCSUI
             // remainder of the unrounded BSE share.
             long num3 = (long)(num * num2 / 100.0);
             this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot(num3));
-            this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot((long)(num - (double)num3)));
-            double num4 = (double)num3 / num * 100.0;
+            this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot((long)(num - num3)));
+            double num4 = num3 / num * 100.0;
             // The NSE percentage shown is 100 minus the typed BSE percentage, regardless of lot
             // rounding.
             num4 = 100.0 - num2;
@@ -526,15 +526,15 @@ namespace EvtaNo.BNCSUI
             }
             // The per-order size is parsed as a whole number. It is the NSE total when both
             // exchanges are used, otherwise the full outstanding quantity.
-            double num = (double)clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTOrdNSE.Text);
+            double num = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTOrdNSE.Text);
             double num2;
             if (this.cboExchange.Text == "ALL")
             {
-                num2 = (double)clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTNseQty.Text);
+                num2 = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTNseQty.Text);
             }
             else
             {
-                num2 = (double)clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text);
+                num2 = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text);
             }
             if (num != 0.0)
             {
@@ -594,15 +594,15 @@ namespace EvtaNo.BNCSUI
             }
             // Same logic as the NSE order-size handler, but using the BSE total and the BSE
             // quantity guard.
-            double num = (double)clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTOrdBSE.Text);
+            double num = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTOrdBSE.Text);
             double num2;
             if (this.cboExchange.Text == "ALL")
             {
-                num2 = (double)clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text);
+                num2 = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text);
             }
             else
             {
-                num2 = (double)clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text);
+                num2 = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text);
             }
             if (num != 0.0)
             {

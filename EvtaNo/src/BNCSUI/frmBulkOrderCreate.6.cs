@@ -251,7 +251,7 @@ namespace EvtaNo.BNCSUI
 					noOfOrders = totalQty / nSeQty;
 					txtPTOrdNSE.Text = noOfOrders.ToString();
 					// Percentage of one order against the total. Example: 333 of 1000 gives 33.30.
-					double nseper = ((double)noOfOrders * 100d) / totalQty;
+					double nseper = (noOfOrders * 100d) / totalQty;
 					txtPTPerNSE.Text = nseper.ToString("0.00");
 				}
 				else
@@ -305,7 +305,7 @@ namespace EvtaNo.BNCSUI
 				{
 					noOfOrders = totalQty / nSeQty;
 					txtPTOrdBSE.Text = noOfOrders.ToString();
-					double nsbsper = ((double)noOfOrders * 100d) / totalQty;
+					double nsbsper = (noOfOrders * 100d) / totalQty;
 					txtPTPerBSE.Text = nsbsper.ToString("0.00");
 				}
 				else

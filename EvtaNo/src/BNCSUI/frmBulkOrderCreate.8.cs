@@ -73,7 +73,7 @@ namespace EvtaNo.BNCSUI
                 // well. A 600 s window with a 150 s interval gives 4 + 1 = 5 slices. If divPT is
                 // zero, this throws; the exception is caught and logged and no slice count is
                 // written. bw_AutoGeneration rejects a zero interval.
-                PTNoOrder = (long)((diffPT / divPT) + 1);
+                PTNoOrder = (diffPT / divPT) + 1;
 
 
 

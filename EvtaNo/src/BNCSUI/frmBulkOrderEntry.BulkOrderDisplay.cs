@@ -51,7 +51,7 @@ namespace EvtaNo.BNCSUI
                     // returned row is the only one used.
                     strGetOrderDetail = " SELECT  ORDO_EXCH_ID,ORDO_SERIAL_NO,ORDO_GTC_FLG,ORDO_DAY_FLG,ORDO_IOC_FLG,ORDO_GOOD_TILL_DAYS,ORDO_GOOD_TILL_DATE " +
                " FROM " + tablename + " WHERE ORDO_SERIAL_NO = " + OrderID.ToString() + "" + " AND ORDO_EXCH_ID = '" + Exchange.Replace("'", "''") + "'";
-                    dtOrderType = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strGetOrderDetail);
+                    dtOrderType = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strGetOrderDetail);
                     if (dtOrderType != null && dtOrderType.Rows.Count > 0)
                     {
                         Gtc = dtOrderType.Rows[0]["ORDO_GTC_FLG"].ToString();
@@ -284,7 +284,7 @@ namespace EvtaNo.BNCSUI
                     }
                 }
 
-                dtOrderDetail = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strOrderDetail);
+                dtOrderDetail = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strOrderDetail);
                 // When no row is found, the snapshot returned is still a freshly constructed one
                 // with none of these fields set. Callers get an object, not null.
                 if (dtOrderDetail != null && dtOrderDetail.Rows.Count > 0)

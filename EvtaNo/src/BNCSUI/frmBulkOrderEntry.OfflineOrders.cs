@@ -504,7 +504,7 @@ namespace EvtaNo.BNCSUI
                 }
                 // The result is cast with "as", so any non-DataTable result becomes null and is
                 // handled as "no records".
-                row = (clsBALCommon.gobjclsFunction.CommonDatabaseQuery(finalquery)) as DataTable;
+                row = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(finalquery);
                 if (row != null && row.Rows.Count > 0)
                 {
                     this.lblMsg.Text = string.Empty;

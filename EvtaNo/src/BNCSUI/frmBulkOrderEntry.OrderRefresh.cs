@@ -323,7 +323,7 @@ namespace EvtaNo.BNCSUI
                 }
                 // Only the first returned row is used. The serial number is expected to identify
                 // one order within the chosen table.
-                ordTbl = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                ordTbl = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
                 if ((ordTbl != null) && (ordTbl.Rows.Count > 0))
                 {
                     // The order is shown only if its side matches the first letter of the buy/sell

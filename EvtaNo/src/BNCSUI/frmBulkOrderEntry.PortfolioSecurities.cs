@@ -427,7 +427,7 @@ namespace EvtaNo.BNCSUI
                 // selected exchange. Single quotes are doubled so the exchange text cannot break
                 // the SQL string.
                 lstrSqlQuery = "select ORDO_SERIAL_NO,ORDO_MKT_CAP,ORDO_TRANSACTION_VALUE,ORDO_LTP from Equity_Orders_offline where ORDO_PORTFOLIO_FLG = 'P' and ORDO_PORTFOLIO_FLG_REV='N' and ORDO_EXCH_ID = '" + cboExchange.Text.Replace("'", "''") + "'";
-                lobjDatatable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrSqlQuery);
+                lobjDatatable = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrSqlQuery);
                 // With no portfolio rows, marketCapTotal and cancelledTotal stay zero and the
                 // second loop has nothing to do. portfoliochange is still set to true.
                 if (lobjDatatable.Rows.Count != 0)

@@ -59,7 +59,7 @@ namespace EvtaNo.BNCSUI
             {
                 // The first check needs at least one visible row within the non-empty range. The
                 // second check below needs at least one ticked Select cell.
-                for (int i = 0; i < (int)(fpsBulkOrder_Sheet1.NonEmptyRowCount); i++)
+                for (int i = 0; i < fpsBulkOrder_Sheet1.NonEmptyRowCount; i++)
                 {
                     if (fpsBulkOrder_Sheet1.Rows[i].Visible == true)
                     {
@@ -393,7 +393,7 @@ namespace EvtaNo.BNCSUI
                 // to be updated.
                 if (share)
                 {
-                    mdt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(cboSegment.Text == "EQUITY" ? "select a.* FROM EQUITY_ORDERS_OFFLINE a, SECURITY_EXCH_MAP b" + strSq.Substring(strSq.IndexOf(" where ")) : strSq);
+                    mdt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(cboSegment.Text == "EQUITY" ? "select a.* FROM EQUITY_ORDERS_OFFLINE a, SECURITY_EXCH_MAP b" + strSq.Substring(strSq.IndexOf(" where ")) : strSq);
 
                     // The file name is the login id followed by the first character of each of the
                     // four exchange flags' text, plus ".TXT". The same name is used for the local
@@ -527,7 +527,7 @@ namespace EvtaNo.BNCSUI
                                             // Single quotes are doubled so that the client id
                                             // stays inside the SQL literal.
                                             msql2 = "select BSE_Eq_Custodian_Id from CLIENT_MASTER where CM_ENTITY_ID='" + cons.ToString().Replace("'", "''") + "'";
-                                            mdt1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(msql2);
+                                            mdt1 = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(msql2);
                                             // A client without a master row falls back to the
                                             // exchange settlor.
                                             if (mdt1 != null && mdt1.Rows.Count > 0)
@@ -551,7 +551,7 @@ namespace EvtaNo.BNCSUI
                                         if (mclitype == "CLI" || mclitype == "FI")
                                         {
                                             msql2 = "select NSE_Eq_Custodian_Id from CLIENT_MASTER where CM_ENTITY_ID='" + cons.ToString().Replace("'", "''") + "'";
-                                            mdt1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(msql2);
+                                            mdt1 = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(msql2);
                                             if (mdt1 != null && mdt1.Rows.Count > 0)
                                                 mrands = mdt1.Rows[0]["NSE_Eq_Custodian_Id"].ToString();
                                             else
@@ -573,7 +573,7 @@ namespace EvtaNo.BNCSUI
                                             // MCX clients are looked up through the NSE equity
                                             // custodian column.
                                             msql2 = "select NSE_Eq_Custodian_Id from CLIENT_MASTER where CM_ENTITY_ID='" + cons.ToString().Replace("'", "''") + "'";
-                                            mdt1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(msql2);
+                                            mdt1 = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(msql2);
                                             if (mdt1 != null && mdt1.Rows.Count > 0)
                                                 mrands = mdt1.Rows[0]["NSE_Eq_Custodian_Id"].ToString();
                                             else
@@ -608,7 +608,7 @@ namespace EvtaNo.BNCSUI
                 // The same query is run again, after the share file has been written. This result
                 // drives both the delete below and the CSV export, so the export still holds rows
                 // that were just deleted from the database.
-                mdt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSq);
+                mdt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSq);
                 // The delete runs only when the query returned rows. An empty result leaves the
                 // offline tables unchanged, but an empty CSV is still written.
                 if (mdt.Rows.Count > 0)

@@ -211,7 +211,7 @@ namespace EvtaNo.BNCSUI
                 // The transaction value is taken from the first portfolio row only, so all
                 // portfolio rows are expected to carry the same value. With no rows, it stays 0
                 // and every quantity comes out as 0.
-                ldtOrderDetails = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strsql);
+                ldtOrderDetails = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strsql);
 
                 if (ldtOrderDetails.Rows.Count != 0)
                 {
@@ -368,7 +368,7 @@ namespace EvtaNo.BNCSUI
                 if(mobjOrder.SecurityID != socereqsecuritycode)
                 {
                     sql = "select * from EQUITY_ORDERS_OFFLINE where ORDO_PORTFOLIO_FLG = 'P' and ORDO_SEM_SMST_SECURITY_ID = '" + (mobjOrder.SecurityID ?? string.Empty).Replace("'", "''") + "'" ;
-                    ldtViewPortfolio = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sql);
+                    ldtViewPortfolio = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sql);
                     // If the new security is already in the portfolio, the method returns false
                     // without sending a request or changing anything.
                     if(ldtViewPortfolio.Rows.Count !=0)
@@ -435,7 +435,7 @@ namespace EvtaNo.BNCSUI
 
                     // Get the Orders along with previous transaction value
                     sql = "select ORDO_MKT_CAP,ORDO_SERIAL_NO,ORDO_TRANSACTION_VALUE,ORDO_LTP from equity_orders_offline where ORDO_PORTFOLIO_FLG = 'P'  and ORDO_SERIAL_NO <> " + social_Number;
-                    ldtOrderDetails = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sql);
+                    ldtOrderDetails = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sql);
 
                     if (ldtOrderDetails.Rows.Count != 0)
                     {
@@ -515,7 +515,7 @@ namespace EvtaNo.BNCSUI
                     double lLTP_Value = 0;
 
                     sql = "select ORDO_LTP from EQUITY_ORDERS_OFFLINE where ORDO_SERIAL_NO = " + social_Number;
-                    ldtViewPortfolio = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sql);
+                    ldtViewPortfolio = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sql);
 
                     if (ldtViewPortfolio != null && ldtViewPortfolio.Rows.Count > 0)
                     {

@@ -487,7 +487,7 @@ namespace EvtaNo.BNCSUI
                                     }
                                 }
 
-                                dttable = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlQuery);
+                                dttable = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(sqlQuery);
                                 // A null result skips this row only. An empty table sends nothing
                                 // for the row either.
                                 if (dttable == null)
@@ -790,7 +790,7 @@ namespace EvtaNo.BNCSUI
                                                         // being placed in the SQL literal.
                                                         sqlQuery = "select BSE_Eq_Custodian_Id from CLIENT_MASTER where CM_ENTITY_ID='" + lstrClientID.Replace("'", "''") + "'";
                                                         DataTable _dtSetBse = new DataTable();
-                                                        _dtSetBse = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlQuery);
+                                                        _dtSetBse = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlQuery);
                                                         if (_dtSetBse != null && _dtSetBse.Rows.Count > 0)
                                                         {
                                                             lstrSettor = _dtSetBse.Rows[0]["BSE_Eq_Custodian_Id"].ToString();
@@ -816,7 +816,7 @@ namespace EvtaNo.BNCSUI
                                                     {
                                                         sqlQuery = "select NSE_Eq_Custodian_Id from CLIENT_MASTER where CM_ENTITY_ID='" + lstrClientID.Replace("'", "''") + "'";
                                                         DataTable _dtSetNSE = new DataTable();
-                                                        _dtSetNSE = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlQuery);
+                                                        _dtSetNSE = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlQuery);
                                                         if (_dtSetNSE != null && _dtSetNSE.Rows.Count > 0)
                                                         {
                                                             lstrSettor = _dtSetNSE.Rows[0]["NSE_Eq_Custodian_Id"].ToString();
@@ -842,7 +842,7 @@ namespace EvtaNo.BNCSUI
                                                     {
                                                         sqlQuery = "select NSE_Eq_Custodian_Id from CLIENT_MASTER where CM_ENTITY_ID='" + lstrClientID.Replace("'", "''") + "'";
                                                         DataTable _dtSetMCX = new DataTable();
-                                                        _dtSetMCX = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlQuery);
+                                                        _dtSetMCX = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlQuery);
                                                         if (_dtSetMCX != null && _dtSetMCX.Rows.Count > 0)
                                                         {
                                                             lstrSettor = _dtSetMCX.Rows[0]["NSE_Eq_Custodian_Id"].ToString();

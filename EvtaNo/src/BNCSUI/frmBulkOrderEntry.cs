@@ -328,7 +328,7 @@ namespace EvtaNo.BNCSUI
 
         private void InitializeResources()
         {
-            Form objForm = (Form)this;
+            Form objForm = this;
             clsUICommon.GetFormSettings(ref objForm, clsConstantsEnums.EnumFormWindowType.TradingWindow);
 
             lblExch.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmBulkOrderEntry_lblExch");

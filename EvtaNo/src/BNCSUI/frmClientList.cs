@@ -168,7 +168,7 @@ namespace EvtaNo.BNCSUI
 		{
 			try
 			{
-				Form frm = (Form)this;
+				Form frm = this;
 
 				clsUICommon.GetFormSettings(ref frm, clsConstantsEnums.EnumFormWindowType.FORM_WITHOUTSTATUSBAR);
 
@@ -750,7 +750,7 @@ namespace EvtaNo.BNCSUI
 					// The client is read from the active row, even if that row is blank. If
 					// SetClientSent has no subscriber, raising it throws and the exception is only
 					// logged.
-					ClientId=System.Convert.ToString(((object) fpClientList_Sheet1.Cells[activeRowIndex,fpClientList_Sheet1.Columns["CM_ENTITY_ID"].Index].Value).ToString());
+					ClientId=System.Convert.ToString(fpClientList_Sheet1.Cells[activeRowIndex,fpClientList_Sheet1.Columns["CM_ENTITY_ID"].Index].Value.ToString());
 					SetClientSent(enumForm);
 				}
 				else

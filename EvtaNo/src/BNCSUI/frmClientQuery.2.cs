@@ -67,8 +67,8 @@ namespace EvtaNo.BNCSUI
                             cboProCli.Enabled = false;
                             lblProCli.Enabled = false;
                             lblFrom.Enabled = false;
-                            ((System.Windows.Forms.Control)this.dtpFrom).Enabled = false;
-                            ((System.Windows.Forms.Control)this.dtpToTime).Enabled = false;
+                            this.dtpFrom.Enabled = false;
+                            this.dtpToTime.Enabled = false;
                             lblToTime.Enabled = false;
                             cboInstrument.Enabled = false;
                         }
@@ -84,8 +84,8 @@ namespace EvtaNo.BNCSUI
                         cboProCli.Enabled = true;
                         lblProCli.Enabled = true;
                         lblFrom.Enabled = true;
-                        ((System.Windows.Forms.Control)this.dtpFrom).Enabled = true;
-                        ((System.Windows.Forms.Control)this.dtpToTime).Enabled = true;
+                        this.dtpFrom.Enabled = true;
+                        this.dtpToTime.Enabled = true;
                         lblToTime.Enabled = true;
                         clsVariables.gbRemoteFlag = false;
                         cboInstrument.Enabled = true;
@@ -622,9 +622,9 @@ namespace EvtaNo.BNCSUI
                 cboOrderStatus.Enabled = false;
                 txtBookId.Enabled = false;
                 lblFrom.Visible = true;
-                ((System.Windows.Forms.Control)this.dtpFrom).Visible = true;
+                this.dtpFrom.Visible = true;
                 lblToTime.Visible = true;
-                ((System.Windows.Forms.Control)this.dtpToTime).Visible = true;
+                this.dtpToTime.Visible = true;
                 //'W.r.t. CDSL the labels are swapped and IntRefID has been put to portfolio
                 lblIntRefId.Location = lblAlgo.Location;
                 txtIntRefId.Location = cboAlgo.Location;

@@ -71,7 +71,7 @@ namespace EvtaNo.BNCSUI
                 // An empty or non-numeric reference id parses to 0 and is sent as 0, not rejected.
                 long.TryParse(txtIntRefId.Text, out lngTemp);
                 // The same lngTemp is passed into ValidateSecurity below as the reference id.
-                mobjQry.InternalRefID = (double)lngTemp;
+                mobjQry.InternalRefID = lngTemp;
                 double dblStrikePrice = 0;
                 string strSegment = string.Empty;
                 double dblOMSID = 0;

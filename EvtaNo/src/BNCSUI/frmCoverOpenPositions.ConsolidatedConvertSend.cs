@@ -338,7 +338,7 @@ namespace EvtaNo.BNCSUI
                 {
                     lQuery = " select BTM_EMM_MKT_TYPE from CDX_BOOK_TYPE_MASTER where BTM_BOOK_TYPE = '" + lBookType + "' And BTM_EMM_EXM_EXCH_ID ='" + lExchange + "'";
                 }
-                dthWlId = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lQuery);
+                dthWlId = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lQuery);
                 if (dthWlId.Rows.Count > 0)
                 {
                     lMktType = dthWlId.Rows[0][0].ToString();

@@ -435,7 +435,7 @@ namespace EvtaNo.BNCSUI
                 // into the query. The last OR has no brackets, so instruments starting with EQU
                 // match whatever the exchange or segment.
                 strQuery = @"select distinct INS_INSTRUMENT_ID from INSTRUMENT_MASTER where INS_EXCH_ID like '" + excgid.Replace("'", "''") + "%' and (INS_INSTRUMENT_ID like 'FUT%'or INS_INSTRUMENT_ID like 'OPT%' ) and (INS_SEGMENT = 'DERIVATIVE'or INS_SEGMENT = 'CDX') or INS_INSTRUMENT_ID like 'EQU%' ";
-                DataTable dsNestle = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                DataTable dsNestle = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 if (dsNestle != null)
                 {
                     cboInst.Items.Clear();

@@ -604,13 +604,13 @@ namespace EvtaNo.BNCSUI
                     // collection is skipped without sending anything.
                     if ("EQUITY".Equals(strInst.ToUpper()))
                     {
-                        clsMain.gobjFrmMdi.SendOrderEquity(dblOrderNo, intSerialNo, strExch, strOrderSource, strSecInfo, GetMktType(strExch, strTransaction, strSegment), strTransaction, clsBALCommon.gobjclsLogin.EntityId, strClientId, strProCli, Convert.ToInt64(0), "", "MKT", sbtTransactionType, (long)0, intQuantity, (long)0, 1, 0, dblPrice, "", 0, 0, 0, 1, 0, ";", strSettlor, clsConstantsEnums.EnumInternalTranscode.EQUITY_MODIFY_ORDER, (long)0, "S", "", "", strProduct, "N", "", "", "", "", 0, "", clsBALCommon.gobjclsFunction.GetOrderSequenceNumber(), (int)0x7f8, 0, "", strOrderRefNo, strUserType, 0, 0);
+                        clsMain.gobjFrmMdi.SendOrderEquity(dblOrderNo, intSerialNo, strExch, strOrderSource, strSecInfo, GetMktType(strExch, strTransaction, strSegment), strTransaction, clsBALCommon.gobjclsLogin.EntityId, strClientId, strProCli, Convert.ToInt64(0), "", "MKT", sbtTransactionType, 0, intQuantity, 0, 1, 0, dblPrice, "", 0, 0, 0, 1, 0, ";", strSettlor, clsConstantsEnums.EnumInternalTranscode.EQUITY_MODIFY_ORDER, 0, "S", "", "", strProduct, "N", "", "", "", "", 0, "", clsBALCommon.gobjclsFunction.GetOrderSequenceNumber(), 0x7f8, 0, "", strOrderRefNo, strUserType, 0, 0);
 
 
                     }
                     else if (clsBALCommon.gobjclsVariable.coll_FUTURES.ContainsKey(strInst) && clsBALCommon.gobjclsVariable.coll_FUTURES[strInst] || clsBALCommon.gobjclsVariable.coll_OPTIONS.ContainsKey(strInst) && clsBALCommon.gobjclsVariable.coll_OPTIONS[strInst])
                     {
-                        clsMain.gobjFrmMdi.SendOrderDerivative(dblOrderNo, intSerialNo, strExch, strOrderSource, strSecInfo, GetMktType(strExch, strTransaction, strSegment), strTransaction, clsBALCommon.gobjclsLogin.EntityId, strClientId, strProCli, Convert.ToInt64(0), "", "MKT", sbtTransactionType, (long)0, intQuantity, (long)0, 1, 0, dblPrice, "", 0, 0, 0, 1, 0, ";", strSettlor, clsConstantsEnums.EnumInternalTranscode.DERIVATIVE_MODIFY_ORDER, (long)0, "S", strProduct, "N", 0, clsBALCommon.gobjclsFunction.GetOrderSequenceNumber(), (int)0x7f8, 0, "", strOrderRefNo, strUserType, 0, "O", "U");
+                        clsMain.gobjFrmMdi.SendOrderDerivative(dblOrderNo, intSerialNo, strExch, strOrderSource, strSecInfo, GetMktType(strExch, strTransaction, strSegment), strTransaction, clsBALCommon.gobjclsLogin.EntityId, strClientId, strProCli, Convert.ToInt64(0), "", "MKT", sbtTransactionType, 0, intQuantity, 0, 1, 0, dblPrice, "", 0, 0, 0, 1, 0, ";", strSettlor, clsConstantsEnums.EnumInternalTranscode.DERIVATIVE_MODIFY_ORDER, 0, "S", strProduct, "N", 0, clsBALCommon.gobjclsFunction.GetOrderSequenceNumber(), 0x7f8, 0, "", strOrderRefNo, strUserType, 0, "O", "U");
                     }
                 }
 

@@ -104,7 +104,7 @@ namespace EvtaNo.BNCSUI
                     // security id, so it can be compared with the id in the update.
                     if (!"EQUITY".Equals(instrument))
                     {
-                        securityId = Convert.ToString((clsBALCommon.gobjclsFunction.GetSecurityID("NSE", instrument, securityId, ((Control)dtpExpiryDate).Text, clsBALCommon.gobjclsFunction.ConvertToDouble(txtStrikePrice.Text), cboOptType.Text.Trim()))[0]["SEM_SMST_SECURITY_ID"]);
+                        securityId = Convert.ToString((clsBALCommon.gobjclsFunction.GetSecurityID("NSE", instrument, securityId, dtpExpiryDate.Text, clsBALCommon.gobjclsFunction.ConvertToDouble(txtStrikePrice.Text), cboOptType.Text.Trim()))[0]["SEM_SMST_SECURITY_ID"]);
                     }
                     // Only position changes for product "V" are considered, and only when the user
                     // has auto-refresh turned on.

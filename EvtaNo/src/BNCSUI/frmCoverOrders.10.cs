@@ -230,7 +230,7 @@ namespace EvtaNo.BNCSUI
 
                 // A null result leaves the list as it was. An empty result clears the list, and
                 // the dialog is then not shown.
-                DataTable dsCmp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                DataTable dsCmp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 if (dsCmp != null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmList.lstDisplay.Items.Clear();

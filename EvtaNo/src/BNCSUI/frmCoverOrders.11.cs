@@ -190,14 +190,14 @@ namespace EvtaNo.BNCSUI
                     // 2 price and must be above the last traded price. For example, with an LTP of
                     // 100 a trigger of 100 is rejected. All three buy checks are skipped when
                     // ckbModifyMkt is ticked.
-                    if (txtTrlLeg2Price.Text != "MKT" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlTgPrice.Text) > RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlLeg2Price.Text) && ((System.Windows.Forms.CheckBox)ckbModifyMkt).Checked == false)
+                    if (txtTrlLeg2Price.Text != "MKT" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlTgPrice.Text) > RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlLeg2Price.Text) && ckbModifyMkt.Checked == false)
                     {
                         txtTriggerPrice.Focus();
                         lblErrMsg.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCoverOrders_TrgPrcHigherBuyPrc");
                         return functionReturnValue;
                     }
                     
-                    if (RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlTgPrice.Text) <= RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLtp.Text) && ((System.Windows.Forms.CheckBox)ckbModifyMkt).Checked == false)
+                    if (RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlTgPrice.Text) <= RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLtp.Text) && ckbModifyMkt.Checked == false)
                     {
                         txtTriggerPrice.Focus();
                         lblErrMsg.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCoverOrders_TrgPrcHigherTrlAtPrc");
@@ -206,7 +206,7 @@ namespace EvtaNo.BNCSUI
                     
                     // For a buy, the book-profit price must stay below the last traded price. An
                     // LTP of 100 with a book profit of 100 or more is rejected.
-                    if (txtBookProfit.Text.Trim() != "" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLtp.Text) <= RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtBookProfit.Text) && ((System.Windows.Forms.CheckBox)ckbModifyMkt).Checked == false)
+                    if (txtBookProfit.Text.Trim() != "" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLtp.Text) <= RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtBookProfit.Text) && ckbModifyMkt.Checked == false)
                     {
                         txtBookProfit.Focus();
                         lblErrMsg.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCoverOrders_TrlPrcHigherBPPrc");
@@ -218,14 +218,14 @@ namespace EvtaNo.BNCSUI
                 {
                     // Sell side mirror: the trigger must not be below a limit leg 2 price and must
                     // be under the last traded price.
-                    if (txtTrlLeg2Price.Text != "MKT" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlTgPrice.Text) < RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlLeg2Price.Text) && ((System.Windows.Forms.CheckBox)ckbModifyMkt).Checked == false)
+                    if (txtTrlLeg2Price.Text != "MKT" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlTgPrice.Text) < RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlLeg2Price.Text) && ckbModifyMkt.Checked == false)
                     {
                         txtTriggerPrice.Focus();
                         lblErrMsg.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCoverOrders_TrgPrcLowerSellPrc");
                         return functionReturnValue;
                     }
                     
-                    if (RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlTgPrice.Text) >= RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLtp.Text) && ((System.Windows.Forms.CheckBox)ckbModifyMkt).Checked == false)
+                    if (RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtTrlTgPrice.Text) >= RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLtp.Text) && ckbModifyMkt.Checked == false)
                     {
                         txtTriggerPrice.Focus();
                         lblErrMsg.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCoverOrders_TrgPrcLowerTrlAtPrc");
@@ -234,7 +234,7 @@ namespace EvtaNo.BNCSUI
                     
                     // For a sell, the book-profit price must stay above the last traded price. A
                     // value of 0 skips this check.
-                    if (txtBookProfit.Text.Trim() != "" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtBookProfit.Text) != 0 && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLtp.Text) >= RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtBookProfit.Text) && ((System.Windows.Forms.CheckBox)ckbModifyMkt).Checked == false)
+                    if (txtBookProfit.Text.Trim() != "" && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtBookProfit.Text) != 0 && RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtLtp.Text) >= RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.ConvertToDouble(txtBookProfit.Text) && ckbModifyMkt.Checked == false)
                     {
                         txtBookProfit.Focus();
                         lblErrMsg.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCoverOrders_TrlPrcLowerBPPrc");
@@ -798,7 +798,7 @@ namespace EvtaNo.BNCSUI
                     mobjOrder.TrailingOrderRefID = System.Convert.ToDouble(0);
                 }
                 
-                if (((System.Windows.Forms.CheckBox)ckbTrlType).Checked == true)
+                if (ckbTrlType.Checked == true)
                 {
                     mobjOrder.TrlAtMktFlag = 'Y';
                 }

@@ -60,7 +60,7 @@ namespace EvtaNo.BNCSUI
                     queryString = " select BTM_EMM_MKT_TYPE from equity_BOOK_TYPE_MASTER where BTM_BOOK_TYPE = '" + SqlLiteral(booktype) + "' And BTM_EMM_EXM_EXCH_ID ='" + SqlLiteral(exchange) + "'";
                 }
 
-                tblmarkettpe = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(queryString);
+                tblmarkettpe = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(queryString);
                 if (tblmarkettpe.Rows.Count > 0)
                 {
                     // Only the first column of the first row is used, even when several rows

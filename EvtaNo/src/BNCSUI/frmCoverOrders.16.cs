@@ -563,7 +563,7 @@ namespace EvtaNo.BNCSUI
                         // ATOrderType and ClientSetType exist only in the new layout. The old
                         // layout carries the order type just through AtOrdType "C".
                         objAT.AtCommonStruct[0].ATOrderType = Convert.ToInt16(strTemp);
-                        objAT.AtCommonStruct[0].ClientSetType = (short)clsBALCommon.gobjclsFunction.GetSettlementType((string)Conversions.ToString(cboSettlementType.Text));
+                        objAT.AtCommonStruct[0].ClientSetType = (short)clsBALCommon.gobjclsFunction.GetSettlementType(Conversions.ToString(cboSettlementType.Text));
                         objAT.UserIpAddr = clsBALCommon.gobjclsFunction.GetLocalIPAddr().PadRight(30).ToCharArray();
                         // Only the first character of gstrUserType is sent. An empty gstrUserType
                         // throws an index error here.

@@ -481,7 +481,7 @@ namespace EvtaNo.BNCSUI
                 // LTP 100.00 give 5.50.
                 if (this.lblTrlLeg2Price.Text.ToUpper() == "BUY PRICE")
                 {
-                    if ((clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtTrlTgPrice.Text)) <= (clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtLtp.Text)) && ((CheckBox)ckbModifyMkt).Checked == false)
+                    if ((clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtTrlTgPrice.Text)) <= (clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtLtp.Text)) && ckbModifyMkt.Checked == false)
                     {
                         // On a rejected trigger, focus moves to the trigger-price box and the
                         // trail amount is blanked so that no stale amount remains.
@@ -503,7 +503,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else if (this.lblTrlLeg2Price.Text.ToUpper() == "SELL PRICE")
                 {
-                    if ((clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtTrlTgPrice.Text)) >= (clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtLtp.Text)) && ((CheckBox)ckbModifyMkt).Checked == false)
+                    if ((clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtTrlTgPrice.Text)) >= (clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtLtp.Text)) && ckbModifyMkt.Checked == false)
                     {
                         this.txtTriggerPrice.Focus();
                         this.lblErrMsg.Text = clsBALCommon.gobjclsVariable.TWSResMgr.GetString("frmCoverOrders_TrgPrcLowerTrlAtPrc");

@@ -249,15 +249,15 @@ namespace EvtaNo.BNCSUI
 							//Start Sgm functionality
 							if (clsBALCommon.gobjclsVariable.UserAvSeries == 0 | mobjOrder.InternalRefID != 0) {
 								strQuery = "Select sem_smst_security_id,sem_demat_flg,series " + "from security_exch_map where sem_smst_security_id ='" + mobjOrder.Symbol.Replace("'", "''") + "' and " + "SEM_EXM_EXCH_ID = '" + mobjOrder.Exchange.Replace("'", "''") + "'";
-								dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+								dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 							} else {
 								strISIN = Convert.ToString(dr_Check["ISIN"]);
 								if (strISIN == "") {
 									strQuery = "Select sem_smst_security_id,sem_demat_flg,series " + "from security_exch_map where sem_smst_security_id ='" + mobjOrder.Symbol.Replace("'", "''") + "' and " + "SEM_EXM_EXCH_ID = '" + mobjOrder.Exchange.Replace("'", "''") + "'";
-									dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+									dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 								} else {
 									strQuery = "Select sem_smst_security_id,sem_demat_flg,isin,series " + "from security_exch_map where isin ='" + strISIN.Replace("'", "''") + "' and " + "SEM_EXM_EXCH_ID = '" + mobjOrder.Exchange.Replace("'", "''") + "'";
-									dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+									dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 								}
 							} 
 							if (clsBALCommon.gobjclsVariable.UserAvSeries == 1 && strISIN != "") {
@@ -280,7 +280,7 @@ namespace EvtaNo.BNCSUI
 									if (sError != string.Empty) {
 										// Common Warning Form
 										// Open Price Warning
-										OpenPriceWarningForOI((EnumForms)EnumForms.enumfrmCoverOrders, true, sError);
+										OpenPriceWarningForOI(EnumForms.enumfrmCoverOrders, true, sError);
 										// The warning form sets gbOrderDontSend when the user
 										// declines, and the order stops there.
 										if (clsVariables.gbOrderDontSend) {
@@ -288,11 +288,11 @@ namespace EvtaNo.BNCSUI
 											//Order not Sent
 										}
 									} else if (msIsTforT) {
-										OpenFrmSelectSeries((EnumForms)EnumForms.enumfrmCoverOrders, dtTemp, mobjOrder.Exchange);
+										OpenFrmSelectSeries(EnumForms.enumfrmCoverOrders, dtTemp, mobjOrder.Exchange);
 									}
 								} else {
 									clsVariables.gbIsSecCountOneCover = false;
-									OpenFrmSelectSeries((EnumForms)EnumForms.enumfrmCoverOrders, dtTemp, mobjOrder.Exchange);
+									OpenFrmSelectSeries(EnumForms.enumfrmCoverOrders, dtTemp, mobjOrder.Exchange);
 								}
 							} else {
 								// With no series lookup, the series and demat flag come straight
@@ -309,7 +309,7 @@ namespace EvtaNo.BNCSUI
 								if (sError != string.Empty) {
 									// Common Warning Form
 									// Open Price Warning
-									OpenPriceWarningForOI((EnumForms)EnumForms.enumfrmCoverOrders, true, sError);
+									OpenPriceWarningForOI(EnumForms.enumfrmCoverOrders, true, sError);
 									if (clsVariables.gbOrderDontSend) {
 										return;
 										//Order not Sent
@@ -317,14 +317,14 @@ namespace EvtaNo.BNCSUI
 								} else if (msIsTforT) {
 									// dtTemp here may still be the empty table made at the top of
 									// this method, since no query ran on this branch.
-									OpenFrmSelectSeries((EnumForms)EnumForms.enumfrmCoverOrders, dtTemp, mobjOrder.Exchange);
+									OpenFrmSelectSeries(EnumForms.enumfrmCoverOrders, dtTemp, mobjOrder.Exchange);
 								}
 							}
 							//End Sgm
 						} else {
 							if (clsVariables.gbIsSecCountOneCover == false) {
 								strQuery = "Select sem_smst_security_id,sem_demat_flg,series " + "from security_exch_map where sem_smst_security_id ='" + mobjOrder.Symbol.Replace("'", "''") + "' and " + "SEM_EXM_EXCH_ID = '" + mobjOrder.Exchange.Replace("'", "''") + "'";
-								dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+								dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 								iNoOfSeriesResult = dtTemp.Rows.Count;
 								if (iNoOfSeriesResult == 1) {
 									clsVariables.gbIsSecCountOneCover = true;
@@ -339,7 +339,7 @@ namespace EvtaNo.BNCSUI
 									if (sError != string.Empty) {
 										// Common Warning Form
 										// Open Price Warning
-										OpenPriceWarningForOI((EnumForms)EnumForms.enumfrmCoverOrders, true, sError);
+										OpenPriceWarningForOI(EnumForms.enumfrmCoverOrders, true, sError);
 										if (clsVariables.gbOrderDontSend) {
 											return;
 											//Order not Sent
@@ -353,7 +353,7 @@ namespace EvtaNo.BNCSUI
 								if (sError != string.Empty) {
 									// Common Warning Form
 									// Open Price Warning
-									OpenPriceWarningForOI((EnumForms)EnumForms.enumfrmCoverOrders, true, sError);
+									OpenPriceWarningForOI(EnumForms.enumfrmCoverOrders, true, sError);
 									if (clsVariables.gbOrderDontSend) {
 										return;
 										//Order not Sent

@@ -383,7 +383,7 @@ namespace EvtaNo.BNCSUI
             {
                 if (returnPrivelege("BSE", "E") || returnPrivelege("NSE", "E"))
                 {
-                    object pobjCombobox = (object)this.cboExchId;
+                    object pobjCombobox = this.cboExchId;
                     clsBALCommon.gobjclsFunction.PopulateExchange(ref pobjCombobox, false);
                     // A copy of the bound table is edited, so rows can be removed without touching
                     // the table returned by PopulateExchange.
@@ -462,7 +462,7 @@ namespace EvtaNo.BNCSUI
                 }
                 // The book type list depends on the exchange and instrument just chosen, so it is
                 // filled only after they are set.
-                object pobjCombobox1 = (object)this.cboBookType;
+                object pobjCombobox1 = this.cboBookType;
                 clsBALCommon.gobjclsFunction.PopulateBook(ref pobjCombobox1, false, cboExchId.Text, cboInstrument.Text);
             }
             catch (Exception ex)
@@ -630,7 +630,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                object pobjCombobox = (object)this.cboBuySell;
+                object pobjCombobox = this.cboBuySell;
                 clsBALCommon.gobjclsFunction.PopulateSide(ref pobjCombobox, false);
             }
             catch (Exception ex)
@@ -646,7 +646,7 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void PopulateInstrumentType()
         {
-            object pobjCombobox = (object)this.cboInstrument;
+            object pobjCombobox = this.cboInstrument;
             clsBALCommon.gobjclsFunction.PopulateInstrument(ref pobjCombobox, this.cboExchId.Text, true);
             DataTable dsCopy = ((DataTable)cboInstrument.DataSource).Copy();
             this.cboInstrument.DataSource = null;

@@ -448,7 +448,7 @@ namespace EvtaNo.BNCSUI {
 			{
 				isHoldAlreadyPlaced = false;
 				RaldeVia.MiraVex.clsVariables.TcpPOSTCLOSEPRICEFOUND = false;
- 				AcceptButton = (IButtonControl)btnOK;
+ 				AcceptButton = btnOK;
                 RaldeVia.MiraVex.clsVariables.gbSeriesAdd = false;
 				RaldeVia.MiraVex.clsVariables.gbIsSecCountOne = true;
 				frmCoverOrders_Load(this, new EventArgs());

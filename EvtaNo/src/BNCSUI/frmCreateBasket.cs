@@ -172,7 +172,7 @@ namespace EvtaNo.BNCSUI
                 // off-screen pass, which keeps the two spread grids and the many group boxes from
                 // flickering as they redraw. Removing it brings back the flicker but changes
                 // nothing else.
-                Result.ExStyle |= (int)0x02000000; //WS_EX_COMPOSITED
+                Result.ExStyle |= 0x02000000; //WS_EX_COMPOSITED
                 return Result;
             }
         }

@@ -23,7 +23,7 @@ namespace EvtaNo.BNCSUI
                 // The structure is produced from a zero-filled buffer of its own marshalled size,
                 // so the fixed-size arrays and char fields exist before they are indexed. Any
                 // field not set below goes out as zeros.
-                objClientOrderBasketCreationReq = (InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ)InterLib.StructureFactory<InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ>.GetStructure(new byte[Marshal.SizeOf(objClientOrderBasketCreationReq)]);
+                objClientOrderBasketCreationReq = InterLib.StructureFactory<InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ>.GetStructure(new byte[Marshal.SizeOf(objClientOrderBasketCreationReq)]);
 
                 objClientOrderBasketCreationReq.intReqHeader.SeqNo = (int)clsBALCommon.gobjclsFunction.GetOrderSequenceNumber();
                 // The length is always the full marshalled size of the structure, however many
@@ -248,7 +248,7 @@ namespace EvtaNo.BNCSUI
                 byte[] TMsg = null;
 
                 InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ objClientOrderBasketCreationReq = new InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ();
-                objClientOrderBasketCreationReq = (InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ)InterLib.StructureFactory<InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ>.GetStructure(new byte[Marshal.SizeOf(objClientOrderBasketCreationReq)]);
+                objClientOrderBasketCreationReq = InterLib.StructureFactory<InteractiveLib.InteractiveStructure.CLIENT_ORDER_BASKET_CREATION_REQ>.GetStructure(new byte[Marshal.SizeOf(objClientOrderBasketCreationReq)]);
 
                 objClientOrderBasketCreationReq.intReqHeader.SeqNo = (int)clsBALCommon.gobjclsFunction.GetOrderSequenceNumber();
                 objClientOrderBasketCreationReq.intReqHeader.MsgLength = (short)Marshal.SizeOf(objClientOrderBasketCreationReq);

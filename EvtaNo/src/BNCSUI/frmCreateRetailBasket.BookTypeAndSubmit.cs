@@ -565,7 +565,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 lblErrorMsg.Text = "";
-                if (((TabControl)tbCOB).SelectedIndex == 0)
+                if (tbCOB.SelectedIndex == 0)
                 {
                     isReqFrom = "M";
                     if (rdBasketCreate.Checked)
@@ -628,7 +628,7 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                 }
-                else if (((TabControl)tbCOB).SelectedIndex == 1)
+                else if (tbCOB.SelectedIndex == 1)
                 {
                     isReqFrom = "P";
                     if (cboBasketId.Text != "NEW")

@@ -163,7 +163,7 @@ namespace EvtaNo.BNCSUI
                 filterExpression = filterExpression + " where btm_emm_exm_exch_id = '" + exchange.Trim().Replace("'", "''") + "' ";
                 filterExpression = filterExpression + " and btm_book_type = '" + bookType.Trim().Replace("'", "''") + "' ";
 
-                System.Data.DataTable dataTable = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(filterExpression);
+                System.Data.DataTable dataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(filterExpression);
                 // Without a market type for this exchange and book type, nothing is sent.
                 // PriceWarningResp keeps its previous value.
                 if (dataTable.Rows.Count == 0)

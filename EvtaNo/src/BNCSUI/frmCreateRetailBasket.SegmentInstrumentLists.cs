@@ -814,7 +814,7 @@ namespace EvtaNo.BNCSUI
                 // all instruments whose id starts with "FUT".
                 strQuery = "select distinct INS_INSTRUMENT_ID from INSTRUMENT_MASTER where INS_EXCH_ID like " + "'" + ExchId + "%' " + " " + " and INS_INSTRUMENT_ID like " + "'" + strprefix + "%' " + "";
 
-                DataTable dtHelp = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                DataTable dtHelp = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 // A null table leaves cboInst exactly as it was. Only a non-null table, even an
                 // empty one, clears it.
                 if (dtHelp != null)

@@ -548,7 +548,7 @@ namespace EvtaNo.BNCSUI
                                     (this.mstrSecName ?? "").Replace("'", "''") + "' and SCM_COMB_EXP = '" + (this.mstrExpiryDt ?? "").Replace("'", "''") + "'";
 
                     DataTable objDTCircuitLimitsSpecial;
-                    objDTCircuitLimitsSpecial = (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query));
+                    objDTCircuitLimitsSpecial = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
 
                     // Column 1 (day-high range) is shown before column 0 (day-low range). Segment
                     // F applies the Cdx decimal setting and the others show raw text. With no
@@ -557,8 +557,8 @@ namespace EvtaNo.BNCSUI
                     {
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            lblCkt.Text = clsBALCommon.gobjclsFunction.Moneyformat(objDTCircuitLimitsSpecial.Rows[0][1].ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx) + " - "
-                                + clsBALCommon.gobjclsFunction.Moneyformat(objDTCircuitLimitsSpecial.Rows[0][0].ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            lblCkt.Text = clsBALCommon.gobjclsFunction.Moneyformat(objDTCircuitLimitsSpecial.Rows[0][1].ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx) + " - "
+                                + clsBALCommon.gobjclsFunction.Moneyformat(objDTCircuitLimitsSpecial.Rows[0][0].ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -586,7 +586,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[intJ, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbp[i].BuyPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[intJ, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbp[i].BuyPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -614,7 +614,7 @@ namespace EvtaNo.BNCSUI
                         }
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[intJ, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[intJ, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -623,7 +623,7 @@ namespace EvtaNo.BNCSUI
 
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[intJ, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbp[i].SellPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[intJ, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbp[i].SellPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -649,7 +649,7 @@ namespace EvtaNo.BNCSUI
 
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[intJ, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[intJ, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -664,10 +664,10 @@ namespace EvtaNo.BNCSUI
                     {
                         // The spread statistics are price differences between the two legs, not
                         // prices, so they are shown next to the plain LTP/H/L/O stems.
-                        lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPriceDiff.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.DayHighPriceDiff.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.DayLowPriceDiff.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblOpen.Text = _lblOpen + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPriceDifference.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx).ToString();
+                        lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPriceDiff.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.DayHighPriceDiff.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.DayLowPriceDiff.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblOpen.Text = _lblOpen + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPriceDifference.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx).ToString();
                     }
                     else
                     {
@@ -1032,7 +1032,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[intI].Price.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[intI].Price.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -1045,12 +1045,12 @@ namespace EvtaNo.BNCSUI
                         //Cum qty
                         if (intI == 0 && row == 0)
                         {
-                            buy_cumtSum = (int)lobjMBP.MBPRecords[intI].Qty;
+                            buy_cumtSum = lobjMBP.MBPRecords[intI].Qty;
                             fpsCumMBP_Sheet1.Cells[row, 2].Value = buy_cumtSum;
                         }
                         else
                         {
-                            buy_cumtSum = buy_cumtSum + (int)lobjMBP.MBPRecords[intI].Qty;
+                            buy_cumtSum = buy_cumtSum + lobjMBP.MBPRecords[intI].Qty;
                             fpsCumMBP_Sheet1.Cells[row, 2].Value = buy_cumtSum.ToString();
                         }
                         // Running average price per side = sum(price × qty) / sum(qty) over the
@@ -1066,7 +1066,7 @@ namespace EvtaNo.BNCSUI
                         }
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[row, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[row, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -1078,7 +1078,7 @@ namespace EvtaNo.BNCSUI
                         // Sell Price
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[row, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[intJ].Price.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[row, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[intJ].Price.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -1090,12 +1090,12 @@ namespace EvtaNo.BNCSUI
                         //Cum Qty
                         if (intJ == 5 && row == 0)
                         {
-                            sell_cumtSum = (int)lobjMBP.MBPRecords[intJ].Qty;
+                            sell_cumtSum = lobjMBP.MBPRecords[intJ].Qty;
                             fpsCumMBP_Sheet1.Cells[row, 6].Value = sell_cumtSum;
                         }
                         else
                         {
-                            sell_cumtSum = sell_cumtSum + (int)lobjMBP.MBPRecords[intJ].Qty;
+                            sell_cumtSum = sell_cumtSum + lobjMBP.MBPRecords[intJ].Qty;
                             fpsCumMBP_Sheet1.Cells[row, 6].Value = sell_cumtSum.ToString();
                         }
                         sell_cumsssSum = sell_cumsssSum + (lobjMBP.MBPRecords[intJ].Price * lobjMBP.MBPRecords[intJ].Qty);
@@ -1106,7 +1106,7 @@ namespace EvtaNo.BNCSUI
                         }
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[row, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[row, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -1135,12 +1135,12 @@ namespace EvtaNo.BNCSUI
                     lblPchange.Text = clsBALCommon.gobjclsFunction.Moneyformat(pChange.ToString(), 2) + _lblPchange;
                     if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                     {
-                        lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblATP.Text = _lblATP + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblOpen.Text = _lblOpen + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx).ToString();
-                        lblClose.Text = _lblClose + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblATP.Text = _lblATP + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblOpen.Text = _lblOpen + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx).ToString();
+                        lblClose.Text = _lblClose + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     }
                     else
                     {
@@ -1208,7 +1208,7 @@ namespace EvtaNo.BNCSUI
                     {
                         if ((lobjMBP.IntRespHeader.Segment.ToString() == "F"))
                         {
-                            fpsCumMBP_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[intI].Price.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[intI].Price.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -1234,7 +1234,7 @@ namespace EvtaNo.BNCSUI
                         }
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[row, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[row, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -1245,7 +1245,7 @@ namespace EvtaNo.BNCSUI
 
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[row, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[intJ].Price.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[row, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[intJ].Price.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -1273,7 +1273,7 @@ namespace EvtaNo.BNCSUI
 
                         if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                         {
-                            fpsCumMBP_Sheet1.Cells[row, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                            fpsCumMBP_Sheet1.Cells[row, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -1299,12 +1299,12 @@ namespace EvtaNo.BNCSUI
                     lblPchange.Text = clsBALCommon.gobjclsFunction.Moneyformat(pChange.ToString(), 2) + _lblPchange;
                     if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                     {
-                        lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblATP.Text = _lblATP + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                        lblOpen.Text = _lblOpen + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx).ToString();
-                        lblClose.Text = _lblClose + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblATP.Text = _lblATP + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        lblOpen.Text = _lblOpen + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx).ToString();
+                        lblClose.Text = _lblClose + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     }
                     else
                     {
@@ -1396,7 +1396,7 @@ namespace EvtaNo.BNCSUI
                 int intI = 0;
                 int intJ = 0;
                 string exchsegment = string.Empty;
-                exchsegment = (string)(RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.GetSegment[mstrInstrument]);
+                exchsegment = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.GetSegment[mstrInstrument];
                 // The segment comes from GetSegment keyed by the instrument type, so an instrument
                 // missing from that lookup gives null, which passes this test.
                 if (exchsegment != "C" && exchsegment != "F")
@@ -1419,7 +1419,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 if (exchsegment == "F" || exchsegment == "C")
                                 {
-                                    fpsCumMBP_Sheet1.Cells[intJ, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].MBPRecords[intI].BuyPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                    fpsCumMBP_Sheet1.Cells[intJ, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].MBPRecords[intI].BuyPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                                 }
                                 else
                                 {
@@ -1444,7 +1444,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 if (exchsegment == "F" || exchsegment == "C")
                                 {
-                                    fpsCumMBP_Sheet1.Cells[intJ, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                    fpsCumMBP_Sheet1.Cells[intJ, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                                 }
                                 else
                                 {
@@ -1453,7 +1453,7 @@ namespace EvtaNo.BNCSUI
 
                                 if (exchsegment == "F" || exchsegment == "C")
                                 {
-                                    fpsCumMBP_Sheet1.Cells[intJ, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].MBPRecords[intI].SellPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                    fpsCumMBP_Sheet1.Cells[intJ, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].MBPRecords[intI].SellPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                                 }
                                 else
                                 {
@@ -1479,7 +1479,7 @@ namespace EvtaNo.BNCSUI
 
                                 if (exchsegment == "F" || exchsegment == "C")
                                 {
-                                    fpsCumMBP_Sheet1.Cells[intJ, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                    fpsCumMBP_Sheet1.Cells[intJ, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                                 }
                                 else
                                 {
@@ -1509,11 +1509,11 @@ namespace EvtaNo.BNCSUI
 
                             if (exchsegment == "F" || exchsegment == "C")
                             {
-                                lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].LastTradedPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                                lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].HighPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                                lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].LowPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                                lblATP.Text = _lblATP + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].AverageTradePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                                lblClose.Text = _lblClose + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].NetPriceChange.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].LastTradedPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].HighPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].LowPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblATP.Text = _lblATP + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].AverageTradePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblClose.Text = _lblClose + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].NetPriceChange.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                             }
                             else
                             {
@@ -1558,7 +1558,7 @@ namespace EvtaNo.BNCSUI
                 int intI = 0;
                 int intJ = 0;
                 string exchsegment = string.Empty;
-                exchsegment = (string)(RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.GetSegment[mstrInstrument]);
+                exchsegment = RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.GetSegment[mstrInstrument];
                 if (exchsegment == "C" || exchsegment == "F")
                 {
                     for (int j = 0; j < lobjMBP.NoOfRecords; j++)
@@ -1579,7 +1579,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 if (exchsegment == "C" || exchsegment == "F")
                                 {
-                                    fpsCumMBP_Sheet1.Cells[intJ, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].MBPRecords[intI].BuyPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                    fpsCumMBP_Sheet1.Cells[intJ, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].MBPRecords[intI].BuyPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                                 }
                                 else
                                 {
@@ -1604,7 +1604,7 @@ namespace EvtaNo.BNCSUI
                                 }
                                 if (exchsegment == "C" || exchsegment == "F")
                                 {
-                                    fpsCumMBP_Sheet1.Cells[intJ, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                    fpsCumMBP_Sheet1.Cells[intJ, 3].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap1.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                                 }
                                 else
                                 {
@@ -1613,7 +1613,7 @@ namespace EvtaNo.BNCSUI
 
                                 if (exchsegment == "C" || exchsegment == "F")
                                 {
-                                    fpsCumMBP_Sheet1.Cells[intJ, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].MBPRecords[intI].SellPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                    fpsCumMBP_Sheet1.Cells[intJ, 4].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].MBPRecords[intI].SellPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                                 }
                                 else
                                 {
@@ -1639,7 +1639,7 @@ namespace EvtaNo.BNCSUI
 
                                 if (exchsegment == "C" || exchsegment == "F")
                                 {
-                                    fpsCumMBP_Sheet1.Cells[intJ, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                    fpsCumMBP_Sheet1.Cells[intJ, 7].Value = clsBALCommon.gobjclsFunction.Moneyformat(vwap2.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                                 }
                                 else
                                 {
@@ -1666,11 +1666,11 @@ namespace EvtaNo.BNCSUI
                             lblPchange.Text = clsBALCommon.gobjclsFunction.Moneyformat(pChange.ToString(), 2) + _lblPchange;
                             if (exchsegment == "C" || exchsegment == "F")
                             {
-                                lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].LastTradedPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                                lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].HighPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                                lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].LowPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                                lblATP.Text = _lblATP + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].AverageTradePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                                lblClose.Text = _lblClose + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].NetPriceChange.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblLtp.Text = _lblLtp + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].LastTradedPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblHigh.Text = _lblHigh + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].HighPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblLow.Text = _lblLow + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].LowPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblATP.Text = _lblATP + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].AverageTradePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                                lblClose.Text = _lblClose + clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[j].NetPriceChange.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                             }
                             else
                             {
@@ -1843,7 +1843,7 @@ namespace EvtaNo.BNCSUI
                     clsMain.gobjFrmMdi.gobjfrmCumMBP.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmCumMBP_FormName")
                                 + "   FOR  " + mstrExchID + " / " + mstrSecName + "/" + mstrInstrument;
                 }
-                else if ((((bool)RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.coll_FUTURES[BlotterSnapShot.InstrumentType.Trim()]) == true))
+                else if ((RaldeVia.MiraVex.clsBALCommon.gobjclsVariable.coll_FUTURES[BlotterSnapShot.InstrumentType.Trim()] == true))
                 {
                     clsMain.gobjFrmMdi.gobjfrmCumMBP.Text = (clsBALCommon.gobjclsFunction.GetResourceString("frmCumMBP_FormName")
                                 + ("   FOR  " + (mstrExchID + (" / "

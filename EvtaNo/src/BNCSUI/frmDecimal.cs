@@ -374,7 +374,7 @@ namespace EvtaNo.BNCSUI
                                 " from security_exch_map " +
                                 " where sem_smst_security_id = '" + EscapeSqlValue(secId) + "' and sem_exm_exch_id = 'NSE'";
 
-                ldtbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                ldtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
                 if (ldtbl.Rows.Count == 0)
                 {
                     lsRetVal = secId;
@@ -476,7 +476,7 @@ namespace EvtaNo.BNCSUI
                     lbFraSelectSeriesEnable = false;
                     lsSQL = "SELECT BDD_ISIN_CODE FROM ILSementSecurity where bdd_security_id= '" + EscapeSqlValue(lsSecId) + "'";
                     DataTable ldtSegSetting;
-                    ldtSegSetting = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
+                    ldtSegSetting = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
 
                     if (ldtSegSetting != null && ldtSegSetting.Rows.Count > 0)
                     {
@@ -486,7 +486,7 @@ namespace EvtaNo.BNCSUI
                         // EQ radio.
                         lsSQL = lsSQL + " where BDD_ISIN_CODE = '" + EscapeSqlValue(ldtSegSetting.Rows[0]["bdd_isin_code"].ToString()) + "' order by BDD_SERIES desc";
 
-                        ldtSegSetting = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
+                        ldtSegSetting = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
 
                         // At least two rows sharing the ISIN are needed to offer a choice.
                         // Otherwise the flag stays false and the series group is disabled below.

@@ -176,7 +176,7 @@ namespace EvtaNo.BNCSUI
                         clsVariables.mfFormStack.Push(this);
                     }
                 }
-                Form form = (Form)this;
+                Form form = this;
                 SettingsManager.SetFormPosition(this, clsConstantsEnums.EnumFormPosition.CENTER_SCREEN);
                 clsUICommon.GetFormSettings(ref form, clsConstantsEnums.EnumFormWindowType.SECONDARY);
                 SubscribeEvents();

@@ -508,7 +508,7 @@ namespace EvtaNo.BNCSUI
                             }
                             catch (Exception ex)
                             {
-                                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.GUI, "TcpUpdateEntityDPDetails", "TcpUpdateEntityDPDetails Record failed:" + clsBALCommon.gobjclsFunction.StructureToString((object)lstArrOWSCliDPdl[i]) + Environment.NewLine + "Error:" + ex.Message);
+                                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.GUI, "TcpUpdateEntityDPDetails", "TcpUpdateEntityDPDetails Record failed:" + clsBALCommon.gobjclsFunction.StructureToString(lstArrOWSCliDPdl[i]) + Environment.NewLine + "Error:" + ex.Message);
 
                             }
                         }

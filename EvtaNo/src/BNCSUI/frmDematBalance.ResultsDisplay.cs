@@ -628,7 +628,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 dtTble = null;
-                dtTble = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                dtTble = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
 
                 // Rows.Count is never negative, so this only returns early when the query yields
                 // null; an empty table falls through and just clears the list.

@@ -1697,7 +1697,7 @@ namespace EvtaNo.BNCSUI
                     // GetSetSnapShot must already have been set by Activate.
                     string lstrQry = "Select DAYLOW_PRICEDIFF_RANGE, DAYHIGH_PRICEDIFF_RANGE from SPREAD_CMB_MASTER where SCM_SYMBOL1 = '" + GetSetSnapShot.SecurityName.Trim().Replace("'", "''") + "' and SCM_COMB_EXP = '" + GetSetSnapShot.ExpiryDate.Trim().Replace("'", "''") + "'";
 
-                    DataTable dt = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
+                    DataTable dt = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
 
                     // With no matching master row the range shows as zero.
                     if (dt.Rows.Count > 0)
@@ -1864,7 +1864,7 @@ namespace EvtaNo.BNCSUI
                         // GetSetSnapShot itself must be set.
                         string lstrQry = "Select DAYLOW_PRICEDIFF_RANGE, DAYHIGH_PRICEDIFF_RANGE from SPREAD_CMB_MASTER where SCM_SYMBOL1 = '" + (GetSetSnapShot.SecurityName ?? string.Empty).Replace("'", "''") + "' and SCM_COMB_EXP = '" + (GetSetSnapShot.ExpiryDate ?? string.Empty).Replace("'", "''") + "'";
 
-                        DataTable dt = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
+                        DataTable dt = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
 
                         if (dt.Rows.Count > 0)
                         {

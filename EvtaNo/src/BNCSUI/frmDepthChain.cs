@@ -426,7 +426,7 @@ namespace EvtaNo.BNCSUI
                             // doubled for the SQL literal.
                             SQLStr = "Select DAYLOW_PRICEDIFF_RANGE, DAYHIGH_PRICEDIFF_RANGE from SPREAD_CMB_MASTER where SCM_SYMBOL1 = '" + (GetSetSnapShot.SecurityName ?? string.Empty).Replace("'", "''") + "' and SCM_COMB_EXP = '" + (GetSetSnapShot.ExpiryDate ?? string.Empty).Replace("'", "''") + "'";
 
-                            DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(SQLStr);
+                            DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(SQLStr);
 
                             if (dt.Rows.Count > 0)
                             {
@@ -1854,7 +1854,7 @@ namespace EvtaNo.BNCSUI
                         // empty string.
                         string SQLStr = "Select DAYLOW_PRICEDIFF_RANGE, DAYHIGH_PRICEDIFF_RANGE from SPREAD_CMB_MASTER where SCM_SYMBOL1 = '" + (GetSetSnapShot.SecurityName ?? string.Empty).Replace("'", "''") + "' and SCM_COMB_EXP = '" + (GetSetSnapShot.ExpiryDate ?? string.Empty).Replace("'", "''") + "'";
 
-                        dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(SQLStr);
+                        dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(SQLStr);
 
                         if (dt.Rows.Count > 0)
                         {

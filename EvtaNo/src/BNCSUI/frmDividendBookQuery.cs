@@ -80,13 +80,13 @@ namespace EvtaNo.BNCSUI
                 // first registration, so a reload does not stack it twice.
                 if (!RaldeVia.MiraVex.clsVariables.dictMFForms.ContainsKey(this.Name))
                 {
-                    RaldeVia.MiraVex.clsVariables.dictMFForms.Add(this.Name, (Form)this);
+                    RaldeVia.MiraVex.clsVariables.dictMFForms.Add(this.Name, this);
                     //Add in MFFormStack to track forms in Stack
                     RaldeVia.MiraVex.clsVariables.mfFormStack.Push(this);
                 }
 
                 // Get Setting from Config file
-                Form tmpForm = (Form)this;
+                Form tmpForm = this;
                 // A ref argument cannot be 'this' in a class, so a local copy is passed.
                 clsUICommon.GetFormSettings(ref tmpForm, clsConstantsEnums.EnumFormWindowType.UIFormMF);
                 tmpForm = null;
@@ -538,7 +538,7 @@ namespace EvtaNo.BNCSUI
 
                 // Set Focus On Some Other WIndow 
                 Form tWindow = null;
-                tWindow = clsBALCommon.gobjclsFunction.SetFocusInMFForms((Form)this);
+                tWindow = clsBALCommon.gobjclsFunction.SetFocusInMFForms(this);
                 if (tWindow != null)
                 {
                     tWindow.Focus();

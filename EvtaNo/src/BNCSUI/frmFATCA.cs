@@ -585,7 +585,7 @@ namespace EvtaNo.BNCSUI
                 if (clsMain.gobjFrmMdi.gobjfrmClientListMF == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmClientListMF = new frmClientListMF();
-                    clsMain.gobjFrmMdi.gobjfrmClientListMF.Owner = (Form)clsMain.gobjFrmMdi;
+                    clsMain.gobjFrmMdi.gobjfrmClientListMF.Owner = clsMain.gobjFrmMdi;
                     clsMain.gobjFrmMdi.gobjfrmClientListMF.ShowInTaskbar = false;
                     clsMain.gobjFrmMdi.gobjfrmClientListMF.PropClientListLoadedFrom = Convert.ToInt16(clsConstantsEnums.EnumGetClientID.FATCA);
                     clsMain.gobjFrmMdi.gobjfrmClientListMF.PropClientID = txtClientId.Text.Trim();

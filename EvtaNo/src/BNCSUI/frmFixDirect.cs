@@ -773,8 +773,8 @@ namespace EvtaNo.BNCSUI
                             objOeRequest.TotalQty = (int)dtData.Rows[0]["ORD_QTY_ORIGINAL"];
                             objOeRequest.QtyFilledToday = (int)dtData.Rows[0]["ORD_QTY_FILLED_TODAY"];
                             objOeRequest.MinFillQty = (int)dtData.Rows[0]["ORD_MIN_FILL_QTY"];
-                            objOeRequest.Price = (double)Convert.ToDouble(dtData.Rows[0]["ORD_ORDER_PRICE"]);
-                            objOeRequest.TriggerPrice = (double)Convert.ToDouble(dtData.Rows[0]["ord_trigger_Price"]);
+                            objOeRequest.Price = Convert.ToDouble(dtData.Rows[0]["ORD_ORDER_PRICE"]);
+                            objOeRequest.TriggerPrice = Convert.ToDouble(dtData.Rows[0]["ord_trigger_Price"]);
                             objOeRequest.GoodTillDate = "".ToCharArray();
                             objOeRequest.MFFlag = dtData.Rows[0]["ORD_MIN_FILL_FLG"].ToString().ToCharArray();
                             objOeRequest.AONFlag = dtData.Rows[0]["ORD_AON_FLG"].ToString().ToCharArray();

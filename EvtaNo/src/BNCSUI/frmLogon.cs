@@ -271,13 +271,13 @@ namespace EvtaNo.BNCSUI
 				// These controls are moved onto the middle strip so they draw on top of its image.
 				// After this, their Location counts from the strip's top-left corner rather than
 				// the form's.
-				this.lblLanguage.Parent=(Control)this.picLoginMidStrip;
-				this.lblLoginid.Parent=(Control)this.picLoginMidStrip;
-				this.lblMessage.Parent=(Control)this.picLoginMidStrip;
-				this.lblPassword.Parent=(Control)this.picLoginMidStrip;
-				this.grpInitParam.Parent=(Control)this.picLoginMidStrip;
-				this.chkInitParam.Parent=(Control)this.picLoginMidStrip;
-				this.lblVersionNo.Parent=(Control)this.picLoginMidStrip;
+				this.lblLanguage.Parent=this.picLoginMidStrip;
+				this.lblLoginid.Parent=this.picLoginMidStrip;
+				this.lblMessage.Parent=this.picLoginMidStrip;
+				this.lblPassword.Parent=this.picLoginMidStrip;
+				this.grpInitParam.Parent=this.picLoginMidStrip;
+				this.chkInitParam.Parent=this.picLoginMidStrip;
+				this.lblVersionNo.Parent=this.picLoginMidStrip;
 				// The border style is set to None once more after the reparenting, so the window
 				// stays frameless.
 				FormBorderStyle = FormBorderStyle.None;

@@ -29,7 +29,7 @@ namespace EvtaNo.BNCSUI
                 double sellValue = 0.0;
                 int level = 0;
                 int row = 0;
-                for (int i = 0; i < (int)lobjMBP.NoOfRecords; i++)
+                for (int i = 0; i < lobjMBP.NoOfRecords; i++)
                 {
                     if (lobjMBP.MboMbpData[i].Token_Id.ToString() == mstrBSEExchSecID)
                     {
@@ -56,14 +56,14 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                fpBuy_Sheet1.Cells[row, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[level].BuyPrice.ToString(), (int)mintDecimalCount);
+                                fpBuy_Sheet1.Cells[row, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[level].BuyPrice.ToString(), mintDecimalCount);
                             }
-                            totalBuyQty += (long)lobjMBP.MboMbpData[i].MBPRecords[level].BuyQty;
+                            totalBuyQty += lobjMBP.MboMbpData[i].MBPRecords[level].BuyQty;
                             // The buy value is the sum of price times quantity over the five
                             // levels. It later gives the quantity-weighted average price. For
                             // example, 100 at 10.00 plus 300 at 11.00 gives 4300 / 400 = 10.75.
                             buyValue += lobjMBP.MboMbpData[i].MBPRecords[level].BuyPrice * lobjMBP.MboMbpData[i].MBPRecords[level].BuyQty;
-                            totalBuyOrders += (long)lobjMBP.MboMbpData[i].MBPRecords[level].BestBuyOrders;
+                            totalBuyOrders += lobjMBP.MboMbpData[i].MBPRecords[level].BestBuyOrders;
                             // This is the same "ATO" rule as on the buy side, applied to the sell
                             // price column, which is column 0 on the sell grid.
                             if (clsBALCommon.gobjclsFunction.ConvertToInt(lobjMBP.MboMbpData[i].MBPRecords[level].SellQty.ToString()) > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[i].MBPRecords[level].SellPrice.ToString()) <= 0.0)
@@ -74,30 +74,30 @@ namespace EvtaNo.BNCSUI
                             }
                             else
                             {
-                                fpSell_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[level].SellPrice.ToString(), (int)mintDecimalCount);
+                                fpSell_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[level].SellPrice.ToString(), mintDecimalCount);
                             }
                             fpSell_Sheet1.Cells[row, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[level].SellQty.ToString(), 0);
                             fpSell_Sheet1.Cells[row, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[level].BestSellOrders.ToString(), 0);
-                            totalSellQty += (long)lobjMBP.MboMbpData[i].MBPRecords[level].SellQty;
+                            totalSellQty += lobjMBP.MboMbpData[i].MBPRecords[level].SellQty;
                             sellValue += lobjMBP.MboMbpData[i].MBPRecords[level].SellPrice * lobjMBP.MboMbpData[i].MBPRecords[level].SellQty;
-                            totalSellOrders += (long)lobjMBP.MboMbpData[i].MBPRecords[level].BestSellOrders;
+                            totalSellOrders += lobjMBP.MboMbpData[i].MBPRecords[level].BestSellOrders;
                             row++;
                         }
-                        txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].HighPrice.ToString(), (int)mintDecimalCount);
-                        txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].LowPrice.ToString(), (int)mintDecimalCount);
+                        txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].HighPrice.ToString(), mintDecimalCount);
+                        txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].LowPrice.ToString(), mintDecimalCount);
                         // The percent change is measured against the previous close. For example,
                         // LTP 105 with close 100 gives (105 - 100) / 100 * 100 = 5. A zero close
                         // would divide by zero, so the field is left blank instead.
                         if (lobjMBP.MboMbpData[i].ClosePrice != 0.0)
                         {
-                            txtPercentChange.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(((double)lobjMBP.MboMbpData[i].LastTradedPrice - (double)lobjMBP.MboMbpData[i].ClosePrice) / (double)lobjMBP.MboMbpData[i].ClosePrice * 100.0), (int)mintDecimalCount);
+                            txtPercentChange.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString((lobjMBP.MboMbpData[i].LastTradedPrice - lobjMBP.MboMbpData[i].ClosePrice) / lobjMBP.MboMbpData[i].ClosePrice * 100.0), mintDecimalCount);
                         }
                         else
                         {
                             txtPercentChange.Text = string.Empty;
                         }
-                        txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].WeightedAverage.ToString(), (int)mintDecimalCount);
-                        txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].LastTradedPrice.ToString(), (int)mintDecimalCount);
+                        txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].WeightedAverage.ToString(), mintDecimalCount);
+                        txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].LastTradedPrice.ToString(), mintDecimalCount);
                         txtLTQ.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].LastTradedQty.ToString(), 0);
                         txtTotalBuyQty.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].TotalBuyQty.ToString(), 0);
                         txtTotalSellQty.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].TotalSellQty.ToString(), 0);
@@ -109,13 +109,13 @@ namespace EvtaNo.BNCSUI
                         // is blanked rather than converting zero to a date.
                         if (lobjMBP.MboMbpData[i].LastTradedTime != 0)
                         {
-                            txtLastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date((long)lobjMBP.MboMbpData[i].LastTradedTime).ToString();
+                            txtLastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date(lobjMBP.MboMbpData[i].LastTradedTime).ToString();
                         }
                         else
                         {
                             txtLastTrdTime.Text = string.Empty;
                         }
-                        txtTotalTrdValue.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].TotalTradedValue.ToString(), (int)mintDecimalCount);
+                        txtTotalTrdValue.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].TotalTradedValue.ToString(), mintDecimalCount);
                         // Row 5 sits under the five depth rows and holds the totals. These totals
                         // come only from the five displayed levels. The whole-book totals from the
                         // broadcast go to txtTotalBuyQty and txtTotalSellQty instead.
@@ -129,7 +129,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                         {
-                            fpBuy_Sheet1.Cells[5, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(buyValue / (double)totalBuyQty), (int)mintDecimalCount);
+                            fpBuy_Sheet1.Cells[5, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(buyValue / totalBuyQty), mintDecimalCount);
                         }
                         // This is the same zero guard for the sell average, which is placed in
                         // sell column 0.
@@ -139,7 +139,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                         {
-                            fpSell_Sheet1.Cells[5, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(sellValue / (double)totalSellQty), (int)mintDecimalCount);
+                            fpSell_Sheet1.Cells[5, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(sellValue / totalSellQty), mintDecimalCount);
                         }
                         }
                         finally
@@ -166,7 +166,7 @@ namespace EvtaNo.BNCSUI
             {
                 int level = 0;
                 int row = 0;
-                for (int i = 0; i < (int)lobjMBP.NoOfrecord; i++)
+                for (int i = 0; i < lobjMBP.NoOfrecord; i++)
                 {
                     if (lobjMBP.SpreadMbpInfo[i].Token1.ToString() + "-" + lobjMBP.SpreadMbpInfo[i].Token2.ToString() == mstrNSEExchSecID)
                     {
@@ -200,10 +200,10 @@ namespace EvtaNo.BNCSUI
                             {
                                 fpBuy_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].SpreadMBPRecords[level].BuyNoOfOrders.ToString(), 0);
                                 fpBuy_Sheet1.Cells[row, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].SpreadMBPRecords[level].BuyQty.ToString(), 0);
-                                fpBuy_Sheet1.Cells[row, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].SpreadMBPRecords[level].BuyPrice.ToString(), (int)mintDecimalCount);
+                                fpBuy_Sheet1.Cells[row, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].SpreadMBPRecords[level].BuyPrice.ToString(), mintDecimalCount);
                                 fpSell_Sheet1.Cells[row, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].SpreadMBPRecords[level].SellNoOfOrders.ToString(), 0);
                                 fpSell_Sheet1.Cells[row, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].SpreadMBPRecords[level].SellQty.ToString(), 0);
-                                fpSell_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].SpreadMBPRecords[level].SellPrice.ToString(), (int)mintDecimalCount);
+                                fpSell_Sheet1.Cells[row, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].SpreadMBPRecords[level].SellPrice.ToString(), mintDecimalCount);
                                 row++;
                             }
                         }
@@ -211,9 +211,9 @@ namespace EvtaNo.BNCSUI
                         // segments use a fixed 2 decimals.
                         if (segment == "F")
                         {
-                            txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].DayHighPriceDiff.ToString(), (int)clsVariables.DecimalSettingforCdx);
-                            txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].DayLowPriceDiff.ToString(), (int)clsVariables.DecimalSettingforCdx);
-                            txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].LastTradedPriceDiff.ToString(), (int)clsVariables.DecimalSettingforCdx);
+                            txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].DayHighPriceDiff.ToString(), clsVariables.DecimalSettingforCdx);
+                            txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].DayLowPriceDiff.ToString(), clsVariables.DecimalSettingforCdx);
+                            txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.SpreadMbpInfo[i].LastTradedPriceDiff.ToString(), clsVariables.DecimalSettingforCdx);
                         }
                         else
                         {
@@ -232,7 +232,7 @@ namespace EvtaNo.BNCSUI
                         // to a date.
                         if (lobjMBP.SpreadMbpInfo[i].LastUpdatedTime != 0)
                         {
-                            txtLastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date((long)lobjMBP.SpreadMbpInfo[i].LastUpdatedTime).ToString();
+                            txtLastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date(lobjMBP.SpreadMbpInfo[i].LastUpdatedTime).ToString();
                         }
                         else
                         {

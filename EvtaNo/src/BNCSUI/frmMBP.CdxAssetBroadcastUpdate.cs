@@ -242,10 +242,10 @@ namespace EvtaNo.BNCSUI
                             {
                                 // For F and C, prices use the decimal count set for currency
                                 // derivatives instead of a fixed two places.
-                                txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].HighPrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
-                                txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].LowPrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
-                                txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].AverageTradePrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
-                                txtPrevClose.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].NetPriceChange.ToString(), (int)clsVariables.DecimalSettingforCdx);
+                                txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].HighPrice.ToString(), clsVariables.DecimalSettingforCdx);
+                                txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].LowPrice.ToString(), clsVariables.DecimalSettingforCdx);
+                                txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].AverageTradePrice.ToString(), clsVariables.DecimalSettingforCdx);
+                                txtPrevClose.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].NetPriceChange.ToString(), clsVariables.DecimalSettingforCdx);
                             }
                             else
                             {
@@ -280,7 +280,7 @@ namespace EvtaNo.BNCSUI
                             }
                             else if (segment == "F" || segment == "C")
                             {
-                                txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].LastTradedPrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
+                                txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[l].LastTradedPrice.ToString(), clsVariables.DecimalSettingforCdx);
                             }
                             else
                             {

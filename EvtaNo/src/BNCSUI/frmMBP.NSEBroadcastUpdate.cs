@@ -64,14 +64,14 @@ namespace EvtaNo.BNCSUI
                                 // below logs it.
                                 for (int cnt = 0; cnt <= 4; ++cnt)
                                 {
-                                    fpBuy_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyNoOfOrders.ToString(), 0);
+                                    fpBuy_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyNoOfOrders.ToString(), 0);
                                     // A '1' in the first character of BbBuySellFlg adds a trailing
                                     // "*" to the quantity. That makes the cell text, not a number,
                                     // so it is set through Text rather than Value.
                                     if (lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BbBuySellFlg[0] == '1')
                                         fpBuy_Sheet1.Cells[llopCount, 1].Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString(), 0) + "*";
                                     else
-                                        fpBuy_Sheet1.Cells[llopCount, 1].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString(), 0);
+                                        fpBuy_Sheet1.Cells[llopCount, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString(), 0);
                                     // For NSE, MCX and NCDEX, the fifth level is shown as "ATO"
                                     // when the record's BbTotalSellFlg reads "1". The cell is
                                     // switched to a right-aligned text type first, because "ATO"
@@ -81,36 +81,36 @@ namespace EvtaNo.BNCSUI
                                         // Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = textCellType;
                                             fpBuy_Sheet1.Cells[llopCount, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)"ATO";
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = "ATO";
                                         }
                                         else
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), buyString);
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), buyString);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "MCX")
                                     {
                                         // Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = textCellType;
                                             fpBuy_Sheet1.Cells[llopCount, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)"ATO";
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = "ATO";
                                         }
                                         else
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), buyString);
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), buyString);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "NCDEX")
                                     {
                                         // Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = textCellType;
                                             fpBuy_Sheet1.Cells[llopCount, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)"ATO";
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = "ATO";
                                         }
                                         else
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), buyString);
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), buyString);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "BSE")
                                     {
@@ -119,12 +119,12 @@ namespace EvtaNo.BNCSUI
                                         // negative buy price.
                                         if (clsBALCommon.gobjclsFunction.ConvertToInt(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString()) > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString()) <= 0)
                                         {
-                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = textCellType;
                                             fpBuy_Sheet1.Cells[llopCount, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)"ATO";
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = "ATO";
                                         }
                                         else
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), buyString);
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), buyString);
                                     }
 
                                     // The totals still add up the ATO level's quantity and price,
@@ -132,61 +132,61 @@ namespace EvtaNo.BNCSUI
                                     lBuyQty += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty;
                                     // Each level adds price times quantity. For example, 100 at 10
                                     // and 300 at 12 add 1000 and 3600.
-                                    lBuyPrice += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice * (double)lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty;
+                                    lBuyPrice += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice * lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty;
                                     if (lobjMBP.bHeader.ExchID.Trim() == "NSE")
                                     {
                                         // Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[llopCount, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)"ATO";
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = "ATO";
                                         }
                                         else
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), sellString);
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), sellString);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "MCX")
                                     {
                                         // Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[llopCount, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)"ATO";
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = "ATO";
                                         }
                                         else
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), sellString);
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), sellString);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "NCDEX")
                                     {
                                         // Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[llopCount, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)"ATO";
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = "ATO";
                                         }
                                         else
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), sellString);
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), sellString);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "BSE")
                                     {
                                         if (clsBALCommon.gobjclsFunction.ConvertToInt(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString()) > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString()) <= 0)
                                         {
-                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[llopCount, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)"ATO";
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = "ATO";
                                         }
                                         else
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), sellString);
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), sellString);
                                     }
                                     if (lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BbBuySellFlg[0] == '1')
                                         fpSell_Sheet1.Cells[llopCount, 1].Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty.ToString(), 0) + "*";
                                     else
-                                        fpSell_Sheet1.Cells[llopCount, 1].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty.ToString(), 0);
-                                    fpSell_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellNoOfOrders.ToString(), 0);
+                                        fpSell_Sheet1.Cells[llopCount, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty.ToString(), 0);
+                                    fpSell_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellNoOfOrders.ToString(), 0);
                                     lSellQty += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty;
-                                    lSellPrice += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice * (double)lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty;
+                                    lSellPrice += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice * lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty;
                                     // One grid row is used per depth level, so a buy row and its
                                     // sell row always show the same level.
                                     ++llopCount;
@@ -202,11 +202,11 @@ namespace EvtaNo.BNCSUI
                                     // Buy grid columns are: 0 order count, 1 quantity, 2 price.
                                     // The sell grid mirrors this: 0 price, 1 quantity, 2 order
                                     // count.
-                                    fpBuy_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyNoOfOrders.ToString(), 0);
+                                    fpBuy_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyNoOfOrders.ToString(), 0);
                                     if (lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BbBuySellFlg[0] == '1')
                                         fpBuy_Sheet1.Cells[llopCount, 1].Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString(), 0) + "*";
                                     else
-                                        fpBuy_Sheet1.Cells[llopCount, 1].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString(), 0);
+                                        fpBuy_Sheet1.Cells[llopCount, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString(), 0);
                                     // The per-exchange ATO rules here are the same as in the
                                     // branch above. Only the price formatting differs.
                                     if (lobjMBP.bHeader.ExchID.Trim() == "NSE")
@@ -214,36 +214,36 @@ namespace EvtaNo.BNCSUI
                                         //Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = textCellType;
                                             fpBuy_Sheet1.Cells[llopCount, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)"ATO";
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = "ATO";
                                         }
                                         else
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), (int)mintDecimalCount);
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), mintDecimalCount);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "MCX")
                                     {
                                         //Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = textCellType;
                                             fpBuy_Sheet1.Cells[llopCount, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)"ATO";
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = "ATO";
                                         }
                                         else
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), (int)mintDecimalCount);
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), mintDecimalCount);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "NCDEX")
                                     {
                                         //Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = textCellType;
                                             fpBuy_Sheet1.Cells[llopCount, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)"ATO";
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = "ATO";
                                         }
                                         else
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), (int)mintDecimalCount);
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), mintDecimalCount);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "BSE")
                                     {
@@ -251,73 +251,73 @@ namespace EvtaNo.BNCSUI
                                         // and price.
                                         if (clsBALCommon.gobjclsFunction.ConvertToInt(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString()) > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString()) <= 0)
                                         {
-                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpBuy_Sheet1.Cells[llopCount, 2].CellType = textCellType;
                                             fpBuy_Sheet1.Cells[llopCount, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)"ATO";
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = "ATO";
                                         }
                                         else
-                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), (int)mintDecimalCount);
+                                            fpBuy_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString(), mintDecimalCount);
                                     }
                                     lBuyQty += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty;
-                                    lBuyPrice += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice * (double)lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty;
+                                    lBuyPrice += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice * lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty;
                                     if (lobjMBP.bHeader.ExchID.Trim() == "NSE")
                                     {
                                         //Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[llopCount, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)"ATO";
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = "ATO";
                                         }
                                         else
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), (int)mintDecimalCount);
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), mintDecimalCount);
                                     }
                                     if (lobjMBP.bHeader.ExchID.Trim() == "MCX")
                                     {
                                         //Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[llopCount, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)"ATO";
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = "ATO";
                                         }
                                         else
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), (int)mintDecimalCount);
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), mintDecimalCount);
                                     }
                                     if (lobjMBP.bHeader.ExchID.Trim() == "NCDEX")
                                     {
                                         //Agar MBP broadcast ka fifth Record A.T.O FLAG hai.
                                         if (cnt == 4 && clsBALCommon.gobjclsFunction.getString(lobjMBP.MboMbpData[llopBuy].BbTotalSellFlg) == "1")
                                         {
-                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[llopCount, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)"ATO";
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = "ATO";
                                         }
                                         else
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), (int)mintDecimalCount);
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), mintDecimalCount);
                                     }
                                     else if (lobjMBP.bHeader.ExchID.Trim() == "BSE")
                                     {
                                         if (clsBALCommon.gobjclsFunction.ConvertToInt(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyQty.ToString()) > 0 && clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BuyPrice.ToString()) <= 0)
                                         {
-                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = (FarPoint.Win.Spread.CellType.ICellType)textCellType;
+                                            fpSell_Sheet1.Cells[llopCount, 0].CellType = textCellType;
                                             fpSell_Sheet1.Cells[llopCount, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)"ATO";
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = "ATO";
                                         }
                                         else
-                                            fpSell_Sheet1.Cells[llopCount, 0].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), (int)mintDecimalCount);
+                                            fpSell_Sheet1.Cells[llopCount, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice.ToString(), mintDecimalCount);
                                     }
                                     // The "*" marker on the sell quantity is read from the same
                                     // BbBuySellFlg as the buy quantity.
                                     if (lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].BbBuySellFlg[0] == '1')
                                         fpSell_Sheet1.Cells[llopCount, 1].Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty.ToString(), 0) + "*";
                                     else
-                                        fpSell_Sheet1.Cells[llopCount, 1].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty.ToString(), 0);
+                                        fpSell_Sheet1.Cells[llopCount, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty.ToString(), 0);
                                     // The sell order count goes in column 2, the mirror image of
                                     // the buy grid.
-                                    fpSell_Sheet1.Cells[llopCount, 2].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellNoOfOrders.ToString(), 0);
+                                    fpSell_Sheet1.Cells[llopCount, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellNoOfOrders.ToString(), 0);
                                     lSellQty += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty;
-                                    lSellPrice += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice * (double)lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty;
+                                    lSellPrice += lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellPrice * lobjMBP.MboMbpData[llopBuy].MBPRecords[cnt].SellQty;
                                     ++llopCount;
 
                                 }
@@ -326,12 +326,12 @@ namespace EvtaNo.BNCSUI
                             // figures. All others use two places.
                             if (segment == "F" || segment == "C")
                             {
-                                txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].HighPrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
-                                txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].LowPrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
-                                txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].AverageTradePrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
+                                txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].HighPrice.ToString(), clsVariables.DecimalSettingforCdx);
+                                txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].LowPrice.ToString(), clsVariables.DecimalSettingforCdx);
+                                txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].AverageTradePrice.ToString(), clsVariables.DecimalSettingforCdx);
                                 // The previous-close box is filled from NetPriceChange, and the
                                 // percent change below treats this same value as the base.
-                                txtPrevClose.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].NetPriceChange.ToString(), (int)clsVariables.DecimalSettingforCdx);
+                                txtPrevClose.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].NetPriceChange.ToString(), clsVariables.DecimalSettingforCdx);
                             }
                             else
                             {
@@ -343,8 +343,8 @@ namespace EvtaNo.BNCSUI
                             // Percent change is (LTP - NetPriceChange) / NetPriceChange * 100. For
                             // example, an LTP of 105 on a base of 100 gives 5.00. A zero base
                             // leaves the box blank so that nothing is divided by zero.
-                            if ((double)lobjMBP.MboMbpData[llopBuy].NetPriceChange != 0.0)
-                                txtPercentChange.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(((double)lobjMBP.MboMbpData[llopBuy].LastTradedPrice - (double)lobjMBP.MboMbpData[llopBuy].NetPriceChange) / (double)lobjMBP.MboMbpData[llopBuy].NetPriceChange * 100.0), 2);
+                            if (lobjMBP.MboMbpData[llopBuy].NetPriceChange != 0.0)
+                                txtPercentChange.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString((lobjMBP.MboMbpData[llopBuy].LastTradedPrice - lobjMBP.MboMbpData[llopBuy].NetPriceChange) / lobjMBP.MboMbpData[llopBuy].NetPriceChange * 100.0), 2);
                             else
                                 txtPercentChange.Text = string.Empty;
                             // With message code 2 and BbTotalSellFlg set to "1", LTP shows "0"
@@ -356,7 +356,7 @@ namespace EvtaNo.BNCSUI
                                     txtLTP.Text = "0";
                             }
                             else if (segment == "F" || segment == "C")
-                                txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].LastTradedPrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
+                                txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].LastTradedPrice.ToString(), clsVariables.DecimalSettingforCdx);
                             else
                                 txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].LastTradedPrice.ToString(), 2);
                             // These quantities are whole numbers, formatted with no decimal
@@ -368,14 +368,14 @@ namespace EvtaNo.BNCSUI
                             // A zero LastTradedTime means no trade time is available, so the box
                             // is cleared rather than showing a converted zero.
                             if (lobjMBP.MboMbpData[llopBuy].LastTradedTime != 0)
-                                txtLastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date((long)lobjMBP.MboMbpData[llopBuy].LastTradedTime).ToString();
+                                txtLastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date(lobjMBP.MboMbpData[llopBuy].LastTradedTime).ToString();
                             else
                                 txtLastTrdTime.Text = string.Empty;
 
                             // Row 5 of each grid is the total row: the summed quantity of the five
                             // levels goes in column 1.
-                            fpBuy_Sheet1.Cells[5, 1].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lBuyQty.ToString(), 0);
-                            fpSell_Sheet1.Cells[5, 1].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(lSellQty.ToString(), 0);
+                            fpBuy_Sheet1.Cells[5, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lBuyQty.ToString(), 0);
+                            fpSell_Sheet1.Cells[5, 1].Value = clsBALCommon.gobjclsFunction.Moneyformat(lSellQty.ToString(), 0);
 
                             if (segment == "F" || segment == "C")
                             {
@@ -383,13 +383,13 @@ namespace EvtaNo.BNCSUI
                                 // total quantity. With the example above, 4600 / 400 = 11.5. A
                                 // zero total shows 0.0 instead of dividing by zero.
                                 if (lBuyQty == 0L)
-                                    fpBuy_Sheet1.Cells[5, 2].Value = (object)0.0;
+                                    fpBuy_Sheet1.Cells[5, 2].Value = 0.0;
                                 else
-                                    fpBuy_Sheet1.Cells[5, 2].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(Convert.ToString(lBuyPrice / lBuyQty), buyString);
+                                    fpBuy_Sheet1.Cells[5, 2].Value = clsBALCommon.gobjclsFunction.GetRTFString(Convert.ToString(lBuyPrice / lBuyQty), buyString);
                                 if (lSellQty == 0L)
-                                    fpSell_Sheet1.Cells[5, 0].Value = (object)0.0;
+                                    fpSell_Sheet1.Cells[5, 0].Value = 0.0;
                                 else
-                                    fpSell_Sheet1.Cells[5, 0].Value = (object)clsBALCommon.gobjclsFunction.GetRTFString(Convert.ToString(lSellPrice / (double)lSellQty), sellString);
+                                    fpSell_Sheet1.Cells[5, 0].Value = clsBALCommon.gobjclsFunction.GetRTFString(Convert.ToString(lSellPrice / lSellQty), sellString);
                                 // The spot price is kept as a formatted string. The carry-cost
                                 // step compares it with "" and "0" and parses it back into a
                                 // number, so its format must stay something ConvertToDouble can
@@ -399,13 +399,13 @@ namespace EvtaNo.BNCSUI
                             else
                             {
                                 if (lBuyQty == 0L)
-                                    fpBuy_Sheet1.Cells[5, 2].Value = (object)0.0;
+                                    fpBuy_Sheet1.Cells[5, 2].Value = 0.0;
                                 else
-                                    fpBuy_Sheet1.Cells[5, 2].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(lBuyPrice / lBuyQty), 2);
+                                    fpBuy_Sheet1.Cells[5, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(lBuyPrice / lBuyQty), 2);
                                 if (lSellQty == 0L)
-                                    fpSell_Sheet1.Cells[5, 0].Value = (object)0.0;
+                                    fpSell_Sheet1.Cells[5, 0].Value = 0.0;
                                 else
-                                    fpSell_Sheet1.Cells[5, 0].Value = (object)clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(lSellPrice / (double)lSellQty), 2);
+                                    fpSell_Sheet1.Cells[5, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(lSellPrice / lSellQty), 2);
                                 msNSESpotPrice = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[llopBuy].LastTradedPrice.ToString(), 2);
                             }
 
@@ -459,7 +459,7 @@ namespace EvtaNo.BNCSUI
                                     // The annualised cost of carry is ln(best bid / spot) / days *
                                     // 100 * 365. For example, a bid of 101 against a spot of 100
                                     // with 30 days to expiry gives ln(1.01) / 30 * 36500 ≈ 12.11.
-                                    double llBuyCost = Math.Log(clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[llopBuy].MBPRecords[0].BuyPrice.ToString()) / clsBALCommon.gobjclsFunction.ConvertToDouble(msNSESpotPrice)) / (double)lDay * 100.0 * 365.0;
+                                    double llBuyCost = Math.Log(clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[llopBuy].MBPRecords[0].BuyPrice.ToString()) / clsBALCommon.gobjclsFunction.ConvertToDouble(msNSESpotPrice)) / lDay * 100.0 * 365.0;
                                     // A zero best bid would give the log of zero, which is
                                     // negative infinity, so the figure is forced to 0.
                                     if (lobjMBP.MboMbpData[llopBuy].MBPRecords[0].BuyPrice == 0)
@@ -475,7 +475,7 @@ namespace EvtaNo.BNCSUI
                                     lblCOC.Text = "Sell CoC%";
                                     // Sell carry uses the same formula as buy carry, with the best
                                     // offer (level 0) in place of the best bid.
-                                    double llSellCost = Math.Log(clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[llopBuy].MBPRecords[0].SellPrice.ToString()) / clsBALCommon.gobjclsFunction.ConvertToDouble(msNSESpotPrice)) / (double)lDay * 100.0 * 365.0;
+                                    double llSellCost = Math.Log(clsBALCommon.gobjclsFunction.ConvertToDouble(lobjMBP.MboMbpData[llopBuy].MBPRecords[0].SellPrice.ToString()) / clsBALCommon.gobjclsFunction.ConvertToDouble(msNSESpotPrice)) / lDay * 100.0 * 365.0;
                                     // A zero best offer is forced to 0 for the same reason as the
                                     // zero best bid.
                                     if (lobjMBP.MboMbpData[llopBuy].MBPRecords[0].SellPrice == 0)

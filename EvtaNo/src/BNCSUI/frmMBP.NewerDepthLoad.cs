@@ -74,11 +74,11 @@ namespace EvtaNo.BNCSUI
                     // parsing the formatted string back. It also sets total traded value without
                     // scaling, at the derivatives precision for segment "F" and at 2 decimals
                     // otherwise.
-                    txtCirLmtLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtLow.Text.Trim(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtCirLmtHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtHigh.Text.Trim(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtTERLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(txtTERLow.Text.Trim(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtTERHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(txtTERHigh.Text.Trim(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtTotalTrdValue.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalTradedvalue.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtCirLmtLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtLow.Text.Trim(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtCirLmtHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtHigh.Text.Trim(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtTERLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(txtTERLow.Text.Trim(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtTERHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(txtTERHigh.Text.Trim(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtTotalTrdValue.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalTradedvalue.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                 }
                 else
                 {
@@ -101,7 +101,7 @@ namespace EvtaNo.BNCSUI
                         // price in two cases. One is the fifth NSE row when TradingStatus is 6.
                         // The other is a BSE level that has quantity but a price of zero or less.
                         // The cell is switched to text type so the word can show.
-                        if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && (int)lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintCounter].Qty > 0L && lobjMBP.MBPRecords[lintCounter].Price <= 0.0))
+                        if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintCounter].Qty > 0L && lobjMBP.MBPRecords[lintCounter].Price <= 0.0))
                         {
                             fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].CellType = textCellType;
                             fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
@@ -109,14 +109,14 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                             fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MBPRecords[lintCounter].Price.ToString(), this.buyString);
-                    } else if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && (int)lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintCounter].Qty > 0L && lobjMBP.MBPRecords[lintCounter].Price <= 0.0))
+                    } else if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintCounter].Qty > 0L && lobjMBP.MBPRecords[lintCounter].Price <= 0.0))
                     {
                         fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].CellType = textCellType;
                         fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].HorizontalAlignment = CellHorizontalAlignment.Right;
                         fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].Text = "ATO";
                     }
                     else
-                        fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintCounter].Price.ToString(), (int)mintDecimalCount);
+                        fpBuy_Sheet1.Cells[lintbuyerSellerRow, 2].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintCounter].Price.ToString(), mintDecimalCount);
                     llngTotalBuyerVol += lobjMBP.MBPRecords[lintCounter].Qty;
                     // Price times quantity is added for ATO levels too, so a level whose price is
                     // zero adds to the volume but not to the value. Example: 100 @ 50.00 and 100 @
@@ -132,7 +132,7 @@ namespace EvtaNo.BNCSUI
                     fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].CellType = null;
                     if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                     {
-                        if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && (int)lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintSellerCounter].Qty > 0L && lobjMBP.MBPRecords[lintSellerCounter].Price <= 0.0))
+                        if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintSellerCounter].Qty > 0L && lobjMBP.MBPRecords[lintSellerCounter].Price <= 0.0))
                         {
                             fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].CellType = textCellType;
                             fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
@@ -140,14 +140,14 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                             fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetRTFString(lobjMBP.MBPRecords[lintSellerCounter].Price.ToString(), this.sellString);
-                    } else if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && (int)lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintSellerCounter].Qty > 0L && lobjMBP.MBPRecords[lintSellerCounter].Price <= 0.0))
+                    } else if ((vstrInputMsg.Trim() == "NSE" && lintbuyerSellerRow == 4 && lobjMBP.TradingStatus == 6) || (vstrInputMsg.Trim() == "BSE" && lobjMBP.MBPRecords[lintSellerCounter].Qty > 0L && lobjMBP.MBPRecords[lintSellerCounter].Price <= 0.0))
                     {
                         fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].CellType = textCellType;
                         fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].HorizontalAlignment = CellHorizontalAlignment.Right;
                         fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].Text = "ATO";
                     }
                     else
-                        fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintSellerCounter].Price.ToString(), (int)mintDecimalCount);
+                        fpSell_Sheet1.Cells[lintbuyerSellerRow, 0].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintSellerCounter].Price.ToString(), mintDecimalCount);
                     llngTotalSellerVol += lobjMBP.MBPRecords[lintSellerCounter].Qty;
                     ldblSellerTotalOrderVal += lobjMBP.MBPRecords[lintSellerCounter].Price * lobjMBP.MBPRecords[lintSellerCounter].Qty;
                     ++lintSellerCounter;
@@ -163,67 +163,67 @@ namespace EvtaNo.BNCSUI
                     if (llngTotalBuyerVol == 0L)
                         fpBuy_Sheet1.Cells[5, 2].Value = 0d;
                     else
-                        fpBuy_Sheet1.Cells[5, 2].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetRTFString(Convert.ToString(ldblBuyerTotalOrderVal / (double)llngTotalBuyerVol), this.buyString);
+                        fpBuy_Sheet1.Cells[5, 2].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetRTFString(Convert.ToString(ldblBuyerTotalOrderVal / llngTotalBuyerVol), this.buyString);
                     if (llngTotalSellerVol == 0L)
                         fpSell_Sheet1.Cells[5, 0].Value = 0d;
                     else
-                        fpSell_Sheet1.Cells[5, 0].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetRTFString(Convert.ToString(ldblSellerTotalOrderVal / (double)llngTotalSellerVol), this.sellString);
+                        fpSell_Sheet1.Cells[5, 0].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.GetRTFString(Convert.ToString(ldblSellerTotalOrderVal / llngTotalSellerVol), this.sellString);
                 }
                 else
                 {
                     if (llngTotalBuyerVol == 0L)
                         fpBuy_Sheet1.Cells[5, 2].Value = 0d;
                     else
-                        fpBuy_Sheet1.Cells[5, 2].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(ldblBuyerTotalOrderVal / (double)llngTotalBuyerVol), (int)mintDecimalCount);
+                        fpBuy_Sheet1.Cells[5, 2].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(ldblBuyerTotalOrderVal / llngTotalBuyerVol), mintDecimalCount);
                     if (llngTotalSellerVol == 0L)
                         fpSell_Sheet1.Cells[5, 0].Value = 0d;
                     else
-                        fpSell_Sheet1.Cells[5, 0].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(ldblSellerTotalOrderVal / (double)llngTotalSellerVol), (int)mintDecimalCount);
+                        fpSell_Sheet1.Cells[5, 0].Value = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(ldblSellerTotalOrderVal / llngTotalSellerVol), mintDecimalCount);
                 }
                 if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
                 {
-                    txtOpen.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtATP.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtLTP.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtOpen.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtATP.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtLTP.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     // The 52-week high and low are widened with today's high and low. This covers
                     // the case where the day has moved outside the stored range.
                     if (lobjMBP.HighPrice > lobjMBP.FiftyTwoHigh)
-                        txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     else
-                        txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     if (lobjMBP.LowPrice < lobjMBP.FiftyTwoLow)
-                        txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     else
-                        txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtPrevClose.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtPrevClose.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                 }
                 else
                 {
-                    txtOpen.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), (int)mintDecimalCount);
-                    txtHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int)mintDecimalCount);
-                    txtLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int)mintDecimalCount);
-                    txtATP.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), (int)mintDecimalCount);
-                    txtLTP.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), (int)mintDecimalCount);
+                    txtOpen.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), mintDecimalCount);
+                    txtHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), mintDecimalCount);
+                    txtLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), mintDecimalCount);
+                    txtATP.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), mintDecimalCount);
+                    txtLTP.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), mintDecimalCount);
                     // These are overwritten straight away by the widened range computed below.
-                    txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), (int)mintDecimalCount);
-                    txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), (int)mintDecimalCount);
+                    txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), mintDecimalCount);
+                    txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), mintDecimalCount);
                     if (lobjMBP.HighPrice > lobjMBP.FiftyTwoHigh)
-                        txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int)mintDecimalCount);
+                        txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), mintDecimalCount);
                     else
-                        txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), (int)mintDecimalCount);
+                        txt52WeekHigh.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), mintDecimalCount);
                     if (lobjMBP.LowPrice < lobjMBP.FiftyTwoLow)
-                        txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int)mintDecimalCount);
+                        txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), mintDecimalCount);
                     else
-                        txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), (int)mintDecimalCount);
-                    txtPrevClose.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), (int)mintDecimalCount);
+                        txt52WeekLow.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), mintDecimalCount);
+                    txtPrevClose.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), mintDecimalCount);
                 }
                 txtLTQ.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradeQty.ToString(), 0);
                 txtTotalTrededVol.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.VolTradedToday.ToString(), 0);
                 txtTotalBuyQty.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalBuyQty.ToString(), 0);
                 txtTotalSellQty.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalSellQty.ToString(), 0);
-                txtPercentChange.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.NetPriceChange.ToString(), (int)mintDecimalCount);
+                txtPercentChange.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.NetPriceChange.ToString(), mintDecimalCount);
                 // A minus sign is added to the front only when the indicator is "-" and the
                 // formatted text does not already contain one. This keeps the sign from being
                 // doubled.
@@ -232,7 +232,7 @@ namespace EvtaNo.BNCSUI
                 // A zero time means no trade yet, so the box is left blank rather than showing a
                 // converted date.
                 if (lobjMBP.LastTradedTime != 0)
-                    txtLastTrdTime.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Convert_To_Date((long)lobjMBP.LastTradedTime).ToString();
+                    txtLastTrdTime.Text = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.Convert_To_Date(lobjMBP.LastTradedTime).ToString();
                 else
                     txtLastTrdTime.Text = string.Empty;
             }

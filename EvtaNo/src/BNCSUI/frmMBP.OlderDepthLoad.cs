@@ -95,11 +95,11 @@ namespace EvtaNo.BNCSUI
 				// traded value with the same per-segment precision.
 				if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
 				{
-                    txtCirLmtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtLow.Text.Trim(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtCirLmtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtHigh.Text.Trim(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtTERLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(txtTERLow.Text.Trim(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtCirLmtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtHigh.Text.Trim(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtTotalTrdValue.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalTradedvalue.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtCirLmtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtLow.Text.Trim(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtCirLmtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtHigh.Text.Trim(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtTERLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(txtTERLow.Text.Trim(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtCirLmtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(txtCirLmtHigh.Text.Trim(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtTotalTrdValue.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalTradedvalue.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
 				}
 				else
 				{
@@ -150,7 +150,7 @@ namespace EvtaNo.BNCSUI
 					else
 					{
 						fpBuy_Sheet1.Cells[lintRow, 2].CellType = null;
-						fpBuy_Sheet1.Cells[lintRow, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintLimitIndex].Price.ToString(), (int)mintDecimalCount);
+						fpBuy_Sheet1.Cells[lintRow, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintLimitIndex].Price.ToString(), mintDecimalCount);
 					}
 					llngBuyQty = llngBuyQty + lobjMBP.MBPRecords[lintLimitIndex].Qty;
 					// The value sums price times quantity at each level, so the average below is
@@ -188,7 +188,7 @@ namespace EvtaNo.BNCSUI
 					else
 					{
 						fpSell_Sheet1.Cells[lintRow, 0].CellType = null;
-						fpSell_Sheet1.Cells[lintRow, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintBookIndex].Price.ToString(), (int)mintDecimalCount);
+						fpSell_Sheet1.Cells[lintRow, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MBPRecords[lintBookIndex].Price.ToString(), mintDecimalCount);
 					}
 					llngSellQty = llngSellQty + lobjMBP.MBPRecords[lintBookIndex].Qty;
 					ldblSellValue = ldblSellValue + (lobjMBP.MBPRecords[lintBookIndex].Price * lobjMBP.MBPRecords[lintBookIndex].Qty);
@@ -230,7 +230,7 @@ namespace EvtaNo.BNCSUI
 					}
 					else
 					{
-						fpBuy_Sheet1.Cells[5, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(ldblBuyValue / llngBuyQty), (int)mintDecimalCount);
+						fpBuy_Sheet1.Cells[5, 2].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(ldblBuyValue / llngBuyQty), mintDecimalCount);
 					}
 					if (llngSellQty == 0)
 					{
@@ -238,63 +238,63 @@ namespace EvtaNo.BNCSUI
 					}
 					else
 					{
-						fpSell_Sheet1.Cells[5, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(ldblSellValue / llngSellQty), (int)mintDecimalCount);
+						fpSell_Sheet1.Cells[5, 0].Value = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(ldblSellValue / llngSellQty), mintDecimalCount);
 					}
 				}
 				
 				if (lobjMBP.IntRespHeader.Segment.ToString() == "F")
 				{
-                    txtOpen.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
-                    txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtOpen.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     // The 52-week high and low are widened by today's high and low, so the range
                     // shown always covers the current session.
                     if (lobjMBP.HighPrice > lobjMBP.FiftyTwoHigh)
                     {
-                        txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     }
                     else
                     {
-                        txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     }
                     if (lobjMBP.LowPrice < lobjMBP.FiftyTwoLow)
                     {
-                        txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     }
                     else
                     {
-                        txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                        txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
                     }
-                    txtPrevClose.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), (int)RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
+                    txtPrevClose.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), RaldeVia.MiraVex.clsVariables.DecimalSettingforCdx);
 				}
 				else
 				{
-					txtOpen.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), (int) mintDecimalCount);
-					txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int) mintDecimalCount);
-					txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int) mintDecimalCount);
-					txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), (int) mintDecimalCount);
-					txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), (int) mintDecimalCount);
-					txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), (int) mintDecimalCount);
-					txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), (int) mintDecimalCount);
+					txtOpen.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.OpenPrice.ToString(), mintDecimalCount);
+					txtHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), mintDecimalCount);
+					txtLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), mintDecimalCount);
+					txtATP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.AverageTradePrice.ToString(), mintDecimalCount);
+					txtLTP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LastTradedPrice.ToString(), mintDecimalCount);
+					txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), mintDecimalCount);
+					txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), mintDecimalCount);
 					if (lobjMBP.HighPrice > lobjMBP.FiftyTwoHigh)
 					{
-						txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), (int) mintDecimalCount);
+						txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), mintDecimalCount);
 					}
 					else
 					{
-						txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), (int) mintDecimalCount);
+						txt52WeekHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoHigh.ToString(), mintDecimalCount);
 					}
 					if (lobjMBP.LowPrice < lobjMBP.FiftyTwoLow)
 					{
-						txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), (int) mintDecimalCount);
+						txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.LowPrice.ToString(), mintDecimalCount);
 					}
 					else
 					{
-						txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), (int) mintDecimalCount);
+						txt52WeekLow.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.FiftyTwoLow.ToString(), mintDecimalCount);
 					}
-					txtPrevClose.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), (int) mintDecimalCount);
+					txtPrevClose.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.ClosePrice.ToString(), mintDecimalCount);
 				}
 				
 				// Quantities and volumes are whole numbers, formatted with no decimals.
@@ -303,7 +303,7 @@ namespace EvtaNo.BNCSUI
 				txtTotalBuyQty.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalBuyQty.ToString(), 0);
 				txtTotalSellQty.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalSellQty.ToString(), 0);
 				
-				txtPercentChange.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.NetPriceChange.ToString(), (int) mintDecimalCount);
+				txtPercentChange.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.NetPriceChange.ToString(), mintDecimalCount);
 				// The sign is kept apart from NetPriceChange. A "-" is added only when the
 				// formatted text lacks it, which avoids showing two minus signs.
 				if (lobjMBP.NetChangeIndicator.ToString() == "-" && !txtPercentChange.Text.Contains(lobjMBP.NetChangeIndicator.ToString()))

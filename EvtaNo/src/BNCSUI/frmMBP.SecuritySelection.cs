@@ -58,7 +58,7 @@ namespace EvtaNo.BNCSUI
                     }
                 }
                 // If no flag matched, strQuery is still empty when it reaches the query call.
-                DataTable resultArray = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                DataTable resultArray = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
 
                 if (resultArray != null)
                 {
@@ -151,7 +151,7 @@ namespace EvtaNo.BNCSUI
                     strQuery = "select distinct SCM_INSTRUMENT_NAME1 from SPREAD_CMB_MASTER where SCM_SEGMENT='F'";
 
                 }
-                DataTable resultArray = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                DataTable resultArray = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 
                 if (resultArray != null)
                 {
@@ -190,7 +190,7 @@ namespace EvtaNo.BNCSUI
             // Column 2 of INSTRUMENT_MASTER holds the name that is shown. The ALL
             // pseudo-instrument is excluded.
             string strQuery = "select * from INSTRUMENT_MASTER where ins_exch_id = '" + cboExchId.Text.Replace("'", "''") + "' and ins_instrument_id <> 'ALL'";
-            resultArray = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+            resultArray = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
 
             if (resultArray != null)
             {
@@ -537,7 +537,7 @@ namespace EvtaNo.BNCSUI
             {
                 // This is type-ahead search for strike prices. Digits and the decimal point build
                 // up a buffer, and any other key clears it.
-                Keys key = (Keys)e.KeyCode;
+                Keys key = e.KeyCode;
                 if ((key >= Keys.D0 && key <= Keys.D9) ||
                    (key >= Keys.NumPad0 && key <= Keys.NumPad9) ||
                    key == Keys.Decimal || key == Keys.OemPeriod)
@@ -675,7 +675,7 @@ namespace EvtaNo.BNCSUI
                     // The typed symbol is matched as a prefix, with quotes doubled for the SQL
                     // literal.
                     strQuery = "SELECT DISTINCT SEM_SMST_SECURITY_ID FROM SECURITY_EXCH_MAP where SEM_SMST_SECURITY_ID like '" + txtSymbol.Text.Trim().Replace("'", "''") + "%' and INSTRUMENT_NAME='" + strInst + "' and SEM_EXM_EXCH_ID = '" + strExch + "' ";
-                    DataTable resultArray = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+                    DataTable resultArray = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
 
                     if (resultArray != null)
                     {

@@ -579,7 +579,7 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         private void PopulateExch()
         {
-            object boundControl = (object)cboExchId;
+            object boundControl = cboExchId;
             clsBALCommon.gobjclsFunction.PopulateExchange(ref boundControl, false);
             // The second exchange entry is selected only when at least two exist. With fewer
             // entries the combo keeps its default selection.

@@ -48,7 +48,7 @@ namespace EvtaNo.BNCSUI
                 if (mnuAlerts.Enabled && gobjdicUserAlerts.Count > 0)
                 {
                     IDictionaryEnumerator iDicEnum = null;
-                    iDicEnum = (IDictionaryEnumerator)gobjdicUserAlerts.GetEnumerator();
+                    iDicEnum = gobjdicUserAlerts.GetEnumerator();
                     while (iDicEnum.MoveNext())
                     {
                         clsUserAlert objUserAlert = null;
@@ -70,7 +70,7 @@ namespace EvtaNo.BNCSUI
                                 {
                                     decimalFormat = 4;
 
-                                    _TradedToday = Convert.ToDouble(clsBALCommon.gobjclsFunction.Moneyformat(MBP.MboMbpData[j].LastTradedPrice.ToString(), (int)clsVariables.DecimalSettingforCdx));
+                                    _TradedToday = Convert.ToDouble(clsBALCommon.gobjclsFunction.Moneyformat(MBP.MboMbpData[j].LastTradedPrice.ToString(), clsVariables.DecimalSettingforCdx));
                                 }
                                 else
                                 {

@@ -13,7 +13,7 @@ namespace EvtaNo.BNCSUI
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_ALGO_ORDER_ENTRY_RSP_Received), (object) data);
+        this.Invoke(new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_ALGO_ORDER_ENTRY_RSP_Received), data);
       }
       else
       {
@@ -58,7 +58,7 @@ namespace EvtaNo.BNCSUI
             // id; every other user type sees all of them. int.Parse throws on a non-numeric login
             // id, which lands in the catch below and skips the rest of the handling.
             if (clsVariables.gstrUserType != "H" || structure.RespHeader.UserIdOrLogPktId == int.Parse(clsBALCommon.gobjclsVariable.LoginID))
-              clsBALCommon.gobjclsSystemMessages.SendAlgoSystemMessage("Algo Order Confirmation for Strategy ID : " + clsVariables.Coll_GetAlgoStrategyName[(int) structure.SubAlgoOrdEntry.dStrategyId]);
+              clsBALCommon.gobjclsSystemMessages.SendAlgoSystemMessage("Algo Order Confirmation for Strategy ID : " + clsVariables.Coll_GetAlgoStrategyName[structure.SubAlgoOrdEntry.dStrategyId]);
             string str = clsBALCommon.gobjclsFunction.getString(structure.SubAlgoOrdEntry.cReserved1);
             if (str != string.Empty)
             {
@@ -82,7 +82,7 @@ namespace EvtaNo.BNCSUI
           else if (msgCode == -8083)
           {
             if (clsVariables.gstrUserType != "H" || structure.RespHeader.UserIdOrLogPktId == int.Parse(clsBALCommon.gobjclsVariable.LoginID))
-              clsBALCommon.gobjclsSystemMessages.SendAlgoSystemMessage("Algo Order Modification Confirmation for Strategy ID : " + clsVariables.Coll_GetAlgoStrategyName[(int) structure.SubAlgoOrdEntry.dStrategyId]);
+              clsBALCommon.gobjclsSystemMessages.SendAlgoSystemMessage("Algo Order Modification Confirmation for Strategy ID : " + clsVariables.Coll_GetAlgoStrategyName[structure.SubAlgoOrdEntry.dStrategyId]);
             string str = clsBALCommon.gobjclsFunction.getString(structure.SubAlgoOrdEntry.cReserved1);
             // Same rule as the entry path, but an empty reserved string here skips the blotter
             // update entirely, whereas on entry an empty string still updates it.
@@ -118,7 +118,7 @@ namespace EvtaNo.BNCSUI
         {
           // The structure is declared outside the try so that a partly handled response can still
           // be dumped into the error log.
-          clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Errorlog, nameof (mobjSocketLayer_TC_INT_ALGO_ORDER_ENTRY_RSP_Received), this.Name + nameof (mobjSocketLayer_TC_INT_ALGO_ORDER_ENTRY_RSP_Received), ex, clsBALCommon.gobjclsFunction.StructureToString((object) structure), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.AliceBlue, string.Empty, clsConstantsEnums.EnumRequestType.AlgoResponse);
+          clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Errorlog, nameof (mobjSocketLayer_TC_INT_ALGO_ORDER_ENTRY_RSP_Received), this.Name + nameof (mobjSocketLayer_TC_INT_ALGO_ORDER_ENTRY_RSP_Received), ex, clsBALCommon.gobjclsFunction.StructureToString(structure), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.AliceBlue, string.Empty, clsConstantsEnums.EnumRequestType.AlgoResponse);
         }
       }
     }
@@ -128,7 +128,7 @@ namespace EvtaNo.BNCSUI
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_ALGO_FIRST_LEVEL_ACK_Received), (object) data);
+        this.Invoke(new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_ALGO_FIRST_LEVEL_ACK_Received), data);
       }
       else
       {
@@ -161,7 +161,7 @@ namespace EvtaNo.BNCSUI
         }
         catch (Exception ex)
         {
-          clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Errorlog, nameof (mobjSocketLayer_TC_INT_ALGO_FIRST_LEVEL_ACK_Received), string.Empty, ex, clsBALCommon.gobjclsFunction.StructureToString((object) structure), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.AliceBlue, string.Empty, clsConstantsEnums.EnumRequestType.AlgoResponse);
+          clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Errorlog, nameof (mobjSocketLayer_TC_INT_ALGO_FIRST_LEVEL_ACK_Received), string.Empty, ex, clsBALCommon.gobjclsFunction.StructureToString(structure), clsConstantsEnums.EnumCriticality.Critical, clsConstantsEnums.EnumRespOutputColor.AliceBlue, string.Empty, clsConstantsEnums.EnumRequestType.AlgoResponse);
         }
       }
     }
@@ -171,7 +171,7 @@ namespace EvtaNo.BNCSUI
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_TRADE_ALLOCATION_UPD_RESPONSE), (object) data);
+        this.Invoke(new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_TRADE_ALLOCATION_UPD_RESPONSE), data);
       }
       else
       {
@@ -208,7 +208,7 @@ namespace EvtaNo.BNCSUI
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_TRADE_AGGREGATION_ERR_RESP_Received), (object) data);
+        this.Invoke(new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_TRADE_AGGREGATION_ERR_RESP_Received), data);
       }
       else
       {
@@ -228,7 +228,7 @@ namespace EvtaNo.BNCSUI
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_TRADE_AGGREGATION_TYPE_RESP_Received), (object) data);
+        this.Invoke(new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_TRADE_AGGREGATION_TYPE_RESP_Received), data);
       }
       else
       {
@@ -252,7 +252,7 @@ namespace EvtaNo.BNCSUI
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_LINK_ORDER_TRADE_RESP_Received), (object) data);
+        this.Invoke(new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_LINK_ORDER_TRADE_RESP_Received), data);
       }
       else
       {
@@ -275,7 +275,7 @@ namespace EvtaNo.BNCSUI
     {
       if (this.InvokeRequired)
       {
-        this.Invoke((Delegate) new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_LOCAL_OI_ASSIGN_TO_ST_CONF_RESP), (object) data);
+        this.Invoke(new frmMDI.DelegateForCrossThrading(this.mobjSocketLayer_TC_INT_LOCAL_OI_ASSIGN_TO_ST_CONF_RESP), data);
       }
       else
       {
@@ -286,7 +286,7 @@ namespace EvtaNo.BNCSUI
           structure.Twiddle();
           // Every assignment response is logged with its full contents, before the error check, so
           // rejected ones are recorded as well.
-          clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Errorlog, this.ToString(), nameof (mobjSocketLayer_TC_INT_LOCAL_OI_ASSIGN_TO_ST_CONF_RESP), (Exception) null, clsBALCommon.gobjclsFunction.StructureToString((object) structure), clsConstantsEnums.EnumCriticality.Alert, clsConstantsEnums.EnumRespOutputColor.Red, string.Empty, clsConstantsEnums.EnumRequestType.AlgoResponse);
+          clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Errorlog, this.ToString(), nameof (mobjSocketLayer_TC_INT_LOCAL_OI_ASSIGN_TO_ST_CONF_RESP), null, clsBALCommon.gobjclsFunction.StructureToString(structure), clsConstantsEnums.EnumCriticality.Alert, clsConstantsEnums.EnumRespOutputColor.Red, string.Empty, clsConstantsEnums.EnumRequestType.AlgoResponse);
           if (structure.IntRespHeader.ErrorId != 0)
             return;
           BlotterDetail objDetails;

@@ -726,7 +726,7 @@ namespace EvtaNo.BNCSUI
 					// The keep-alive fires once after 45,000 ms, since a period of -1 means it
 					// does not repeat. The response timers are created with a due time of -1, so
 					// they stay idle until something changes them.
-					tmrThreadingKeepAlive = new System.Threading.Timer(tmrThreadingKeepAlive_TimerCallback, (object)null, 45000, -1);
+					tmrThreadingKeepAlive = new System.Threading.Timer(tmrThreadingKeepAlive_TimerCallback, null, 45000, -1);
 					tmrThreadingKeepAliveResp = new System.Threading.Timer(tmrThreadingKeepAliveResp_TimerCallback, null, -1, -1);
 					if (clsVariables.gbPublicChk || clsVariables.gbSelectiveChk)
 					{

@@ -564,7 +564,7 @@ namespace EvtaNo.BNCSUI
                 objOrder.AuctionNo = (int)auctionNum;
                 objOrder.SettType = (Int16)settlementType;
                 objOrder.CAClientType = clsBALCommon.gobjclsFunction.GetCAClientType(clientID);
-                objOrder.MProtPctg = (Int16)0;
+                objOrder.MProtPctg = 0;
                 objOrder.TrlAtMktFlag = 'N';
 
                 // The request bytes are built for the given internal transcode and then handed to

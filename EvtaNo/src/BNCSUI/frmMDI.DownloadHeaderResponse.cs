@@ -29,11 +29,11 @@ namespace EvtaNo.BNCSUI
         // The row starts with Counter 0 and IsDownLoadComplete "N". Every branch sets Transcode,
         // Exch and Seg, so a row is only ever added once those three are filled in.
         DataRow row = this.gdtTcpDownloads.NewRow();
-        row["NoOfRec"] = (object) downloadCommonRespHdr.TotalNumOfRec;
-        row["Counter"] = (object) 0;
+        row["NoOfRec"] = downloadCommonRespHdr.TotalNumOfRec;
+        row["Counter"] = 0;
         // "N" means more records are due. Each branch changes this to "Y" only when TotalNumOfRec
         // is 0, since no record will arrive to finish the download later.
-        row["IsDownLoadComplete"] = (object) "N";
+        row["IsDownLoadComplete"] = "N";
         switch (transcode)
         {
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_TRADE_ALLOCATION_UPD_RESPONSE_HDR:
@@ -44,14 +44,14 @@ namespace EvtaNo.BNCSUI
             // when a header repeats.
             if (this.mlstTrdAllocResp == null)
               this.mlstTrdAllocResp = new List<SUB_TRADE_ALLOCATION_REQ>();
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_TRD_ALLOCATION_DLOAD_HDR_RESP;
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_TRD_ALLOCATION_DLOAD_HDR_RESP;
             // Trade allocation is tracked as a single download, so the row always uses exchange
             // "ALL" and segment "C" whatever the reply's exchange is.
-            row["Exch"] = (object) "ALL";
-            row["Seg"] = (object) "C";
+            row["Exch"] = "ALL";
+            row["Seg"] = "C";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
-              row["IsDownLoadComplete"] = (object) "Y";
+              row["IsDownLoadComplete"] = "Y";
               this.mblnTrdAllocDnload = DownladStatus.DONE;
               // The history for this download is stamped with the current CM date from login, not
               // the wall clock. No upload starts here for an empty trade allocation download.
@@ -64,8 +64,8 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "Trd Alloc Header Received", "Trade Allocation Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_ORDERS_UPD_RESP_HDR:
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_OUT_ORDERS_DLOAD_HDR_RESP;
-            row["Seg"] = (object) "D";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_OUT_ORDERS_DLOAD_HDR_RESP;
+            row["Seg"] = "D";
             // The derivative order list is shared by the NSE and BSE headers. It is created only
             // once so a second header does not drop records from the first.
             if (this.mlstDrvOrd == null)
@@ -76,10 +76,10 @@ namespace EvtaNo.BNCSUI
             if (clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "NSE")
             {
               this.mblnNseDrvOrdDone = DownladStatus.HDR_RECEIVED;
-              row["Exch"] = (object) "NSE";
+              row["Exch"] = "NSE";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 this.mblnNseDrvOrdDone = DownladStatus.DONE;
                 // NSE and BSE write the same history key here, so an empty download on either
                 // exchange updates the same history entry.
@@ -98,10 +98,10 @@ namespace EvtaNo.BNCSUI
             if (!(clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "BSE"))
               break;
             this.mblnBseDrvOrdDone = DownladStatus.HDR_RECEIVED;
-            row["Exch"] = (object) "BSE";
+            row["Exch"] = "BSE";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
-              row["IsDownLoadComplete"] = (object) "Y";
+              row["IsDownLoadComplete"] = "Y";
               this.mblnBseDrvOrdDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable(_ordersTradesD, true, 0, DateTime.Now.ToString());
               this.StartDrvOrdUpload();
@@ -111,15 +111,15 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "DrvOrders (BSE) Header Response Received", "DrvOrders (BSE) Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_EXERCISE_UPD_RESP_HDR:
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_OUT_EXERCISE_RQST_DLOAD_HDR_RESP;
-            row["Seg"] = (object) "D";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_OUT_EXERCISE_RQST_DLOAD_HDR_RESP;
+            row["Seg"] = "D";
             if (clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "NSE")
             {
               this.mblnNseDrvExcsDone = DownladStatus.HDR_RECEIVED;
-              row["Exch"] = (object) "NSE";
+              row["Exch"] = "NSE";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 this.mblnNseDrvExcsDone = DownladStatus.DONE;
                 // Exercise history is stamped with the current derivative date from login rather
                 // than with DateTime.Now.
@@ -134,10 +134,10 @@ namespace EvtaNo.BNCSUI
             if (!(clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "BSE"))
               break;
             this.mblnBseDrvExcsDone = DownladStatus.HDR_RECEIVED;
-            row["Exch"] = (object) "BSE";
+            row["Exch"] = "BSE";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
-              row["IsDownLoadComplete"] = (object) "Y";
+              row["IsDownLoadComplete"] = "Y";
               this.mblnBseDrvExcsDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("DRV_EXERCISE", true, 0, clsBALCommon.gobjclsLogin.CurrentDrvDate.ToString());
               this.StartDrvExcsUpload();
@@ -147,15 +147,15 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "Exercise (BSE) Header Response Received", "Exercise (BSE) Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDERS_UPD_RESP_HDR:
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_OUT_ORDERS_DLOAD_EQ_HDR_RESP;
-            row["Seg"] = (object) "E";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_OUT_ORDERS_DLOAD_EQ_HDR_RESP;
+            row["Seg"] = "E";
             if (clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "NSE")
             {
               this.mblnNseEqOrdDone = DownladStatus.HDR_RECEIVED;
-              row["Exch"] = (object) "NSE";
+              row["Exch"] = "NSE";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 this.mblnNseEqOrdDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable(_ordersTradesE, true, 0, DateTime.Now.ToString());
                 // Both NSE and BSE equity headers call the same upload when they are empty. If
@@ -170,10 +170,10 @@ namespace EvtaNo.BNCSUI
             if (!(clsBALCommon.gobjclsFunction.getString(downloadCommonRespHdr.IntRespHeader.ExcgId).Trim() == "BSE"))
               break;
             this.mblnBseEqOrdDone = DownladStatus.HDR_RECEIVED;
-            row["Exch"] = (object) "BSE";
+            row["Exch"] = "BSE";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
-              row["IsDownLoadComplete"] = (object) "Y";
+              row["IsDownLoadComplete"] = "Y";
               this.mblnBseEqOrdDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable(_ordersTradesE, true, 0, DateTime.Now.ToString());
               this.StartEqOrderUpload();
@@ -183,8 +183,8 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "EqOrders (BSE) Header Response Received", "EqOrders (BSE) Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_OIB_DLOAD_HEADER_RESP:
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_OIB_DLOAD_HEADER_RESP;
-            row["Exch"] = (object) "ALL";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_ALGO_OIB_DLOAD_HEADER_RESP;
+            row["Exch"] = "ALL";
             // For the algo, CLSA, client order book, VWAP and system message downloads, the
             // segment comes from the reply header and not from the transcode. The exchange is
             // always "ALL". A segment other than E or D adds no row.
@@ -192,10 +192,10 @@ namespace EvtaNo.BNCSUI
             {
               this.mblnEqAlgoOIDone = DownladStatus.HDR_RECEIVED;
               clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_ALGO_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnEqAlgoOIDone : " + this.mblnEqAlgoOIDone.ToString());
-              row["Seg"] = (object) "E";
+              row["Seg"] = "E";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 this.mblnEqAlgoOIDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_ALGO_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnEqAlgoOIDone : " + this.mblnEqAlgoOIDone.ToString() + "lobjStructCommonDnResp.TotalNumOfRec" + downloadCommonRespHdr.TotalNumOfRec.ToString());
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("ALGO_OIB", true, 0, DateTime.Now.ToString());
@@ -212,10 +212,10 @@ namespace EvtaNo.BNCSUI
               break;
             this.mblnDrvAlgoOIDone = DownladStatus.HDR_RECEIVED;
             clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_ALGO_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnDrvAlgoOIDone : " + this.mblnDrvAlgoOIDone.ToString());
-            row["Seg"] = (object) "D";
+            row["Seg"] = "D";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
-              row["IsDownLoadComplete"] = (object) "Y";
+              row["IsDownLoadComplete"] = "Y";
               this.mblnDrvAlgoOIDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_ALGO_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnDrvAlgoOIDone : " + this.mblnDrvAlgoOIDone.ToString() + "lobjStructCommonDnResp.TotalNumOfRec" + downloadCommonRespHdr.TotalNumOfRec.ToString());
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("ALGO_OIB", true, 0, DateTime.Now.ToString());
@@ -226,20 +226,20 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "Algo OI-Drv Header Response Received", "Algo OI-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_OIB_DLOAD_HEADER_RESP:
-              row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_CLSA_OIB_DLOAD_HEADER_RESP;
-              row["Exch"] = (object) "ALL";
+              row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_CLSA_OIB_DLOAD_HEADER_RESP;
+              row["Exch"] = "ALL";
               if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
               {
                 this.mblnEqOIDone = DownladStatus.HDR_RECEIVED;
                 clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_CLSA_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnEqOIDone : " + this.mblnEqOIDone.ToString());
-                row["Seg"] = (object) "E";
+                row["Seg"] = "E";
                 if (downloadCommonRespHdr.TotalNumOfRec == 0)
                 {
                     // An empty equity OI download turns off the blotter's single OI timer, but
                     // only if the blotter form exists.
                     if (this.gobjfrmBlotter != null)
                         this.gobjfrmBlotter.SetTimerForSingleOIFTP = false;
-                  row["IsDownLoadComplete"] = (object) "Y";
+                  row["IsDownLoadComplete"] = "Y";
                   // A zero-record OI header also marks the matching algo OI download as DONE, so
                   // the algo flag can become DONE without an algo header of its own.
                   this.mblnEqAlgoOIDone = DownladStatus.DONE;
@@ -259,10 +259,10 @@ namespace EvtaNo.BNCSUI
                 break;
               this.mblnDrvOIDone = DownladStatus.HDR_RECEIVED;
               clsBALCommon.gobjclsFunction.LogData("mobjSocketLayer_TC_INT_DOWNLOAD_COMMON_RESP_HDR_Received : TC_INT_CLSA_OIB_DLOAD_HEADER_RESP : clsMain.gobjFrmMdi.mblnDrvOIDone : " + this.mblnDrvOIDone.ToString());
-              row["Seg"] = (object) "D";
+              row["Seg"] = "D";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 // The derivative segment marks both the OI and the algo OI flags as DONE.
                 this.mblnDrvAlgoOIDone = DownladStatus.DONE;
                 this.mblnDrvOIDone = DownladStatus.DONE;
@@ -277,15 +277,15 @@ namespace EvtaNo.BNCSUI
               clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "OI-Drv Header Response Received", "OI-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
               break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_OIB_JN_DLOAD_HEADER_RESP:
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_CLIENT_ORDER_BOOK_EQ_HDR_RESP;
-            row["Exch"] = (object) "ALL";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_CLIENT_ORDER_BOOK_EQ_HDR_RESP;
+            row["Exch"] = "ALL";
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
             {
               this.mblnEqOIJnDone = DownladStatus.HDR_RECEIVED;
-              row["Seg"] = (object) "E";
+              row["Seg"] = "E";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 this.mblnEqOIJnDone = DownladStatus.DONE;
                 // Audit trail history takes an explicit timestamp format, unlike the other
                 // downloads, which use the default DateTime.ToString format. For example:
@@ -301,10 +301,10 @@ namespace EvtaNo.BNCSUI
             if (!(downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "D"))
               break;
             this.mblnDrvOIJnDone = DownladStatus.HDR_RECEIVED;
-            row["Seg"] = (object) "D";
+            row["Seg"] = "D";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
-              row["IsDownLoadComplete"] = (object) "Y";
+              row["IsDownLoadComplete"] = "Y";
               this.mblnDrvOIJnDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("AUDIT_TRAIL", true, 0, DateTime.Now.ToString("dd-MMM-yyyy hh:mm:ss tt"));
               this.StartOIJnUpload();
@@ -319,9 +319,9 @@ namespace EvtaNo.BNCSUI
             this.mblnEqBskOrdBook = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnEqBskOrdBook = DownladStatus.DONE;
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_EQ_HDR_RESP;
-            row["Exch"] = (object) "ALL";
-            row["Seg"] = (object) "E";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_EQ_HDR_RESP;
+            row["Exch"] = "ALL";
+            row["Seg"] = "E";
             this.gdtTcpDownloads.Rows.Add(row);
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskOrd-Eq Header Response Received", "BskOrd-Eq Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
@@ -330,9 +330,9 @@ namespace EvtaNo.BNCSUI
             this.mblnDrvBskOrdBook = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnDrvBskOrdBook = DownladStatus.DONE;
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_DRV_HDR_RESP;
-            row["Exch"] = (object) "ALL";
-            row["Seg"] = (object) "D";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKORDERS_DRV_HDR_RESP;
+            row["Exch"] = "ALL";
+            row["Seg"] = "D";
             this.gdtTcpDownloads.Rows.Add(row);
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskOrd-Drv Header Response Received", "BskOrd-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
@@ -341,9 +341,9 @@ namespace EvtaNo.BNCSUI
             this.mblnEqBskMst = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnEqBskMst = DownladStatus.DONE;
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_EQ_HDR_RESP;
-            row["Exch"] = (object) "ALL";
-            row["Seg"] = (object) "E";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_EQ_HDR_RESP;
+            row["Exch"] = "ALL";
+            row["Seg"] = "E";
             this.gdtTcpDownloads.Rows.Add(row);
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskMst-Eq Header Response Received", "BskMst-Eq Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
@@ -352,9 +352,9 @@ namespace EvtaNo.BNCSUI
             this.mblnDrvBskMst = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnDrvBskMst = DownladStatus.DONE;
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_DRV_HDR_RESP;
-            row["Exch"] = (object) "ALL";
-            row["Seg"] = (object) "D";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKMST_DRV_HDR_RESP;
+            row["Exch"] = "ALL";
+            row["Seg"] = "D";
             this.gdtTcpDownloads.Rows.Add(row);
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskMst-Drv Header Response Received", "BskMst-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
@@ -363,17 +363,17 @@ namespace EvtaNo.BNCSUI
             this.mblnEqBskDtls = DownladStatus.HDR_RECEIVED;
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
               this.mblnEqBskDtls = DownladStatus.DONE;
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_EQ_HDR_RESP;
-            row["Exch"] = (object) "ALL";
-            row["Seg"] = (object) "E";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_EQ_HDR_RESP;
+            row["Exch"] = "ALL";
+            row["Seg"] = "E";
             this.gdtTcpDownloads.Rows.Add(row);
             this.gdtTcpDownloads.AcceptChanges();
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskDtls-Eq Header Response Received", "BskDtls-Eq Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_DRV_BASKET_DETAILS_DLOAD_RESP_HDR:
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_DRV_HDR_RESP;
-            row["Exch"] = (object) "ALL";
-            row["Seg"] = (object) "D";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_BSKDETAILS_DRV_HDR_RESP;
+            row["Exch"] = "ALL";
+            row["Seg"] = "D";
             // In this branch the flag is set after the row fields are filled. Because nothing is
             // read between these steps, the order has no effect.
             this.mblnDrvBskDtls = DownladStatus.HDR_RECEIVED;
@@ -384,15 +384,15 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "BskDtl-Drv Header Response Received", "BskDtl-Drv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_RALVEVEL_VWAP_OIB_DLOAD_HEADER_RESP:
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_VWAP_DLOAD_HEADER_RESP;
-            row["Exch"] = (object) "ALL";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_VWAP_DLOAD_HEADER_RESP;
+            row["Exch"] = "ALL";
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
             {
               this.mblnVWAPEqOIDone = DownladStatus.HDR_RECEIVED;
-              row["Seg"] = (object) "E";
+              row["Seg"] = "E";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 this.mblnVWAPEqOIDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("VWAP_OIB", true, 0, DateTime.Now.ToString());
                 this.StartVWAPUpload();
@@ -405,10 +405,10 @@ namespace EvtaNo.BNCSUI
             if (!(downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "D"))
               break;
             this.mblnVWAPDrvOIDone = DownladStatus.HDR_RECEIVED;
-            row["Seg"] = (object) "D";
+            row["Seg"] = "D";
             if (downloadCommonRespHdr.TotalNumOfRec == 0)
             {
-              row["IsDownLoadComplete"] = (object) "Y";
+              row["IsDownLoadComplete"] = "Y";
               this.mblnVWAPDrvOIDone = DownladStatus.DONE;
               clsBALCommon.gobjclsFunction.UpdateHistoryTable("VWAP_OIB", true, 0, DateTime.Now.ToString());
               this.StartVWAPUpload();
@@ -418,17 +418,17 @@ namespace EvtaNo.BNCSUI
             clsBALCommon.gobjclsFunction.LogInformation(ClsConstantsEnums.EnumLogFOR.CRITICAL, "OI-Drv VWAP Header Response Received", "OI-Drv VWAPv Header Response Received. No Of rec:" + downloadCommonRespHdr.TotalNumOfRec.ToString());
             break;
           case ClsConstantsEnums.EnumInternalTranscode.TC_INT_DK_MESSAGE_RESP_HDR:
-            row["Transcode"] = (object) ClsConstantsEnums.EnumInternalTranscode.TC_INT_SYSTEM_MESSAGES_EQ_HDR_RESP;
-            row["Exch"] = (object) "ALL";
+            row["Transcode"] = ClsConstantsEnums.EnumInternalTranscode.TC_INT_SYSTEM_MESSAGES_EQ_HDR_RESP;
+            row["Exch"] = "ALL";
             if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "E")
             {
               // Equity and derivative system messages share one status flag. Whichever header
               // arrives last decides its value.
               this.mblnDontKnowMsgDone = DownladStatus.HDR_RECEIVED;
-              row["Seg"] = (object) "E";
+              row["Seg"] = "E";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 this.mblnDontKnowMsgDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("SYSTEM_MESSAGES", true, 0, DateTime.Now.ToString());
                 this.StartSysMsgUplaod(ClsConstantsEnums.EnumInternalTranscode.TC_INT_SYSTEM_MESSAGES_UPLOAD);
@@ -442,10 +442,10 @@ namespace EvtaNo.BNCSUI
             else if (downloadCommonRespHdr.IntRespHeader.Segment.ToString().Trim() == "D")
             {
               this.mblnDontKnowMsgDone = DownladStatus.HDR_RECEIVED;
-              row["Seg"] = (object) "D";
+              row["Seg"] = "D";
               if (downloadCommonRespHdr.TotalNumOfRec == 0)
               {
-                row["IsDownLoadComplete"] = (object) "Y";
+                row["IsDownLoadComplete"] = "Y";
                 this.mblnDontKnowMsgDone = DownladStatus.DONE;
                 clsBALCommon.gobjclsFunction.UpdateHistoryTable("SYSTEM_MESSAGES", true, 0, DateTime.Now.ToString());
                 this.StartSysMsgUplaod(ClsConstantsEnums.EnumInternalTranscode.TC_INT_SYSTEM_MESSAGES_UPLOAD);

@@ -276,7 +276,7 @@ namespace EvtaNo.BNCSUI
 				AlgoStuct = StructureFactory<ALGO_ORD_CNCL_RESP>.GetStructure(data);
 				AlgoStuct.Twiddle();
 
-				int stratrgyId = (int)(AlgoStuct.strategyRunning);
+				int stratrgyId = AlgoStuct.strategyRunning;
 
 				// RejReceive is set before any step that can throw. It therefore stays set even if
 				// a later step fails and the rest is skipped.
@@ -302,7 +302,7 @@ namespace EvtaNo.BNCSUI
 					// settings.
 					if (Convert.ToBoolean(clsBALCommon.gobjclsVariable.AlgoMessages))
 					{
-						clsBALCommon.gobjclsSystemMessages.SendSystemMessage("Internal Algo Order Cancellation Rejection for  Strategy ID :" + clsVariables.Coll_GetAlgoStrategyName[(int)(AlgoStuct.strategyRunning)]);
+						clsBALCommon.gobjclsSystemMessages.SendSystemMessage("Internal Algo Order Cancellation Rejection for  Strategy ID :" + clsVariables.Coll_GetAlgoStrategyName[AlgoStuct.strategyRunning]);
 					}
 
 				}
@@ -380,7 +380,7 @@ namespace EvtaNo.BNCSUI
 				// The child order number is the key used for the database update, the fallback
 				// insert and the confirm row.
 				double oiBNum = AlgoStuct.fChildOIBNum;
-				int stratrgyId = (int)(AlgoStuct.strategyRunning);
+				int stratrgyId = AlgoStuct.strategyRunning;
 
 				if (stratrgyId == 5 || stratrgyId == 6)
 				{
@@ -397,7 +397,7 @@ namespace EvtaNo.BNCSUI
 				// depend on the algo-messages setting.
 				if (clsVariables.gstrUserType != "H" || (AlgoStuct.RespHeader.UserIdOrLogPktId == int.Parse(clsBALCommon.gobjclsVariable.LoginID)))
 				{
-					clsBALCommon.gobjclsSystemMessages.SendAlgoSystemMessage("Algo Order Cancellation Rejection for  Strategy ID :" + clsVariables.Coll_GetAlgoStrategyName[(int)(AlgoStuct.strategyRunning)]);
+					clsBALCommon.gobjclsSystemMessages.SendAlgoSystemMessage("Algo Order Cancellation Rejection for  Strategy ID :" + clsVariables.Coll_GetAlgoStrategyName[AlgoStuct.strategyRunning]);
 				}
 
 				// Builds the update command for an existing record that matches the message code,

@@ -248,7 +248,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         lsQuery = "SELECT BTM_STATUS FROM DRV_BOOK_TYPE_MASTER  WHERE  BTM_EMM_MKT_TYPE ='" + lstrMkType + "' and BTM_EMM_EXM_EXCH_ID ='" + lsExcgid + "'";
 
-                                        DataTable dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                                        DataTable dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
 
                                         // Update only when a matching row already exists. Unknown
                                         // market types never insert new rows.
@@ -265,7 +265,7 @@ namespace EvtaNo.BNCSUI
 
                                     lsQuery = "SELECT BTM_STATUS FROM EQUITY_BOOK_TYPE_MASTER  WHERE  BTM_EMM_MKT_TYPE ='" + lstrMkType + "' and BTM_EMM_EXM_EXCH_ID ='" + lsExcgid + "'";
 
-                                    DataTable dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                                    DataTable dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
 
                                     if (dtTemp.Rows.Count > 0)
                                     {
@@ -280,7 +280,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         lsQuery = "SELECT BTM_STATUS FROM CDX_BOOK_TYPE_MASTER  WHERE  BTM_EMM_MKT_TYPE ='" + lstrMkType + "' and BTM_EMM_EXM_EXCH_ID ='" + lsExcgid + "'";
 
-                                        DataTable dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                                        DataTable dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
 
                                         if (dtTemp.Rows.Count > 0)
                                         {
@@ -297,7 +297,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         lsQuery = "SELECT BTM_STATUS FROM CMD_MCX_BOOK_MASTER  WHERE  BTM_EMM_MKT_TYPE ='" + lstrMkType + "' and BTM_EMM_EXM_EXCH_ID ='" + lsExcgid + "'";
 
-                                        DataTable dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                                        DataTable dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
 
                                         if (dtTemp.Rows.Count > 0)
                                         {
@@ -312,7 +312,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         lsQuery = "SELECT MBTM_STATUS FROM MF_BOOK_TYPE_MASTER  WHERE  MBTM_EMM_MKT_TYPE ='" + lstrMkType + "' and MBTM_EMM_EXM_EXCH_ID ='" + lsExcgid + "'";
 
-                                        DataTable dtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                                        DataTable dtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
 
                                         if (dtTemp.Rows.Count > 0)
                                         {
@@ -668,7 +668,7 @@ namespace EvtaNo.BNCSUI
                         // reusing the window does not attach it again.
                         gobjfrmDepthChain.MBP_DEPTHCHAIN_TO_ORDER += new PopulateOrderFromMBP(gobjfrm_MBP_TO_ORDER);
 
-                        this.gobjfrmDepthChain.Owner = (System.Windows.Forms.Form)(this);
+                        this.gobjfrmDepthChain.Owner = this;
                         this.gobjfrmDepthChain.StartPosition = FormStartPosition.CenterScreen;
 
                         this.gobjfrmDepthChain.Show();

@@ -137,11 +137,11 @@ namespace EvtaNo.BNCSUI
 
                     // The id must be present in all three lookups (file name, table and
                     // extension); if any one is missing, the file is logged and skipped.
-                    if (clsVariables.dictFtpFileIdList.ContainsKey((int)(short)e.Argument) && clsVariables.dictFtpFileTableList.ContainsKey((int)(short)e.Argument) && clsVariables.dictFtpFileExtList.ContainsKey((int)(short)e.Argument))
+                    if (clsVariables.dictFtpFileIdList.ContainsKey((short)e.Argument) && clsVariables.dictFtpFileTableList.ContainsKey((short)e.Argument) && clsVariables.dictFtpFileExtList.ContainsKey((short)e.Argument))
                     {
-                        string lstrFileName = clsVariables.dictFtpFileIdList[(int)(short)e.Argument];
-                        string lstrTableName = clsVariables.dictFtpFileTableList[(int)(short)e.Argument];
-                        string lstrFileExt = clsVariables.dictFtpFileExtList[(int)(short)e.Argument];
+                        string lstrFileName = clsVariables.dictFtpFileIdList[(short)e.Argument];
+                        string lstrTableName = clsVariables.dictFtpFileTableList[(short)e.Argument];
+                        string lstrFileExt = clsVariables.dictFtpFileExtList[(short)e.Argument];
 
                         string lstrDownloadedFile = Strings.Trim(clsBALCommon.gobjclsVariable.ApplicationFTPDirectory + "\\" + Strings.Trim(lstrFileName));
 
@@ -152,9 +152,9 @@ namespace EvtaNo.BNCSUI
                             // flushed or loaded.
                             if (lstrFileExt == "gz")
                             {
-                                if (clsVariables.dictFtpGzFileList.ContainsKey((int)(short)e.Argument))
+                                if (clsVariables.dictFtpGzFileList.ContainsKey((short)e.Argument))
                                 {
-                                    lstrFileName = clsVariables.dictFtpGzFileList[(int)(short)e.Argument];
+                                    lstrFileName = clsVariables.dictFtpGzFileList[(short)e.Argument];
                                 }
                                 else
                                 {

@@ -160,7 +160,7 @@ namespace EvtaNo.BNCSUI
                     dr["SOURCE_FLAG_COL"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[i - 1].SubRespRecords.SourceFlg);
                     // The settlement type is cast to int before lookup, so GetSettlementTypeString
                     // receives the numeric code, not the enum name.
-                    dr["ORD_CLIENT_SETTLEMENT_TYPE"] = clsBALCommon.gobjclsFunction.GetSettlementTypeString((int)mlstModCanRespData[i - 1].SubRespRecords.ClientSettlemenType);
+                    dr["ORD_CLIENT_SETTLEMENT_TYPE"] = clsBALCommon.gobjclsFunction.GetSettlementTypeString(mlstModCanRespData[i - 1].SubRespRecords.ClientSettlemenType);
                     dr["ORD_BUY_SELL_IND"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[i - 1].SubRespRecords.BuySellInd);
 
                     // "01 01 0001" or "0" marks a GTD date that was never set, and both are shown

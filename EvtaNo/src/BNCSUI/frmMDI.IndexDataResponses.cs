@@ -39,7 +39,7 @@ namespace EvtaNo.BNCSUI
 
             // The raw bytes are mapped onto the response structure. Twiddle must run before any
             // field is read, including ErrorId below.
-            objResp = (InteractiveStructure.FIX_LOCAL_OI_RESP)RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.FIX_LOCAL_OI_RESP>.GetStructure(data);
+            objResp = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.FIX_LOCAL_OI_RESP>.GetStructure(data);
             objResp.Twiddle();
 
             clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.CONSOLE, this.ToString(), "mobjSocketLayer_TC_INT_LOCAL_OI_ASSIGN_TO_ST_RESP", null, clsBALCommon.gobjclsFunction.StructureToString(objResp), clsConstantsEnums.EnumCriticality.LOW, clsConstantsEnums.EnumRespOutputColor.DEFAULT, string.Empty, clsConstantsEnums.EnumRequestType.INTERNAL);
@@ -104,7 +104,7 @@ namespace EvtaNo.BNCSUI
             // SelectedItem.ToString().
             try
             {
-                objIntIndex = (InteractiveStructure.INT_INDEX_DATA_RESP)RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.INT_INDEX_DATA_RESP>.GetStructure(data);
+                objIntIndex = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.INT_INDEX_DATA_RESP>.GetStructure(data);
                 objIntIndex.Twiddle();
 
                 double dblClosingDiff;
@@ -423,7 +423,7 @@ namespace EvtaNo.BNCSUI
             {
                 // This handler decodes the same FIX_OI_REQUEST layout as the request, not a
                 // separate response type.
-                objResp = (InteractiveStructure.FIX_OI_REQUEST)RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.FIX_OI_REQUEST>.GetStructure(data);
+                objResp = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<InteractiveStructure.FIX_OI_REQUEST>.GetStructure(data);
                 objResp.Twiddle();
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.CONSOLE, this.ToString(), "mobjSocketLayer_TC_INT_LOCAL_OI_REDELEGATE_ST1_RESP", null, clsBALCommon.gobjclsFunction.StructureToString(objResp), clsConstantsEnums.EnumCriticality.LOW, clsConstantsEnums.EnumRespOutputColor.DEFAULT, string.Empty, clsConstantsEnums.EnumRequestType.INTERNAL);
                 // A non-zero ErrorId ends the handler with no blotter change, no popup and no

@@ -64,7 +64,7 @@ namespace EvtaNo.BNCSUI
                             if (clsVariables.gblnNSECdx)
                             {
                                 strQuery = "SELECT BTM_STATUS FROM CDX_BOOK_TYPE_MASTER  WHERE  BTM_EMM_MKT_TYPE ='" + strMktType.Trim() + "' and BTM_EMM_EXM_EXCH_ID ='" + strExchId.Trim() + "'";
-                                var mobjDataTableCommon = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                                var mobjDataTableCommon = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                                 if (mobjDataTableCommon.Rows.Count > 0)
                                 {
                                     strQuery = "update CDX_BOOK_TYPE_MASTER set BTM_STATUS='" + intMktStatus.ToString() + "' where BTM_EMM_MKT_TYPE ='" + strMktType.Trim() + "' and BTM_EMM_EXM_EXCH_ID ='" + strExchId.Trim() + "'";

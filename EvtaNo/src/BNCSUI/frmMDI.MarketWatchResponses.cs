@@ -74,7 +74,7 @@ namespace EvtaNo.BNCSUI
                                      + " AND SEM_EXM_EXCH_ID = '" + Watch.exchid.Trim().Replace("'", "''") + "'"
                                      + " AND SEM_DERIVATIVE_FLG = 'N'";
 
-                            DtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                            DtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                             // If no mapping row exists, no watch list is updated. When several
                             // rows match, only the first one is used.
                             if (DtTemp.Rows.Count > 0)
@@ -96,7 +96,7 @@ namespace EvtaNo.BNCSUI
                                      + " AND SEM_EXM_EXCH_ID = '" + Watch.exchid.Trim().Replace("'", "''") + "'"
                                      + " AND SEM_DERIVATIVE_FLG = 'C'"; //Changes for CDX
 
-                            DtTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                            DtTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                             if (DtTemp.Rows.Count > 0)
                             {
                                 foreach (KeyValuePair<string, Form> Item in clsBALCommon.gobjclsVariable.gobjMarketWatchCollection)

@@ -480,7 +480,7 @@ namespace EvtaNo.BNCSUI
                                 // Single quotes are doubled inside both values so a quote in an id
                                 // does not end the SQL string literal.
                                 string strQry = "SELECT SEM_EXCH_SECURITY_ID FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID = '" + WatchMktTcp.SecurityId.Trim().Replace("'", "''") + "' AND SEM_EXM_EXCH_ID = '" + WatchMktTcp.exchid.Trim().Replace("'", "''") + "' AND SEM_DERIVATIVE_FLG = 'N'";
-                                DataTable dtbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
+                                DataTable dtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
 
                                 if (dtbl.Rows.Count > 0)
                                 {
@@ -499,7 +499,7 @@ namespace EvtaNo.BNCSUI
                                 // derivative flag 'C', and are drawn with the CDX variant of the
                                 // display routine.
                                 string strQry = "SELECT SEM_EXCH_SECURITY_ID FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID = '" + WatchMktTcp.SecurityId.Trim().Replace("'", "''") + "' AND SEM_EXM_EXCH_ID = '" + WatchMktTcp.exchid.Trim().Replace("'", "''") + "' AND SEM_DERIVATIVE_FLG = 'C'";
-                                DataTable dtbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
+                                DataTable dtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
 
                                 if (dtbl.Rows.Count > 0)
                                 {

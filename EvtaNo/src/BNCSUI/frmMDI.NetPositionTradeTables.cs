@@ -232,7 +232,7 @@ namespace EvtaNo.BNCSUI
                         dr["M2M"] = clsBALCommon.gobjclsFunction.ConvertToDouble(mlstNetPosRespData[i - 1].SubRespRecords[k - 1].M2M.ToString());
                         dr["ORD_CLIENT_SETTLEMENT_TYPE"] =
                             clsBALCommon.gobjclsFunction.GetSettlementTypeString(
-                                (int)mlstNetPosRespData[i - 1].SubRespRecords[k - 1].SettlementType);
+                                mlstNetPosRespData[i - 1].SubRespRecords[k - 1].SettlementType);
                         dr["MKT_TYPE_ORD_COL"] =
                             clsBALCommon.gobjclsFunction.getString(mlstNetPosRespData[i - 1].SubRespRecords[k - 1].MktType);
                         dr["MULTIPLIER_FACTOR"] = mlstNetPosRespData[i - 1].SubRespRecords[k - 1].MultiplierFactor;

@@ -171,7 +171,7 @@ namespace EvtaNo.BNCSUI
                                             // Single quotes are doubled so that an id containing
                                             // an apostrophe stays inside the SQL string literal.
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -186,7 +186,7 @@ namespace EvtaNo.BNCSUI
                                                 // table has it, ClientId stays empty.
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {
@@ -253,7 +253,7 @@ namespace EvtaNo.BNCSUI
 
                                             lsInt = "";
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -263,7 +263,7 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {
@@ -320,7 +320,7 @@ namespace EvtaNo.BNCSUI
 
                                             lsInt = "";
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -330,7 +330,7 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {
@@ -402,7 +402,7 @@ namespace EvtaNo.BNCSUI
 
                                             lsInt = "";
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -412,7 +412,7 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {
@@ -493,7 +493,7 @@ namespace EvtaNo.BNCSUI
 
                                             lsInt = "";
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -503,7 +503,7 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {
@@ -572,7 +572,7 @@ namespace EvtaNo.BNCSUI
 
                                             lsInt = "";
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -582,7 +582,7 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {
@@ -695,7 +695,7 @@ namespace EvtaNo.BNCSUI
 
                                             lsInt = "";
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -705,7 +705,7 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {
@@ -1106,7 +1106,7 @@ namespace EvtaNo.BNCSUI
 
                                             lsInt = "";
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -1116,7 +1116,7 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {
@@ -1448,7 +1448,7 @@ namespace EvtaNo.BNCSUI
 
                                             lsInt = "";
                                             lsInt = "Select CM_NAME from CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                            ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                            ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                             if (ldt != null && ldt.Rows.Count > 0)
                                             {
@@ -1458,7 +1458,7 @@ namespace EvtaNo.BNCSUI
                                             {
                                                 lsInt = "";
                                                 lsInt = "Select CM_NAME from REMOTE_CLIENT_MASTER where CM_ENTITY_ID = '" + lkvClient.Key.Replace("'", "''") + "'";
-                                                ldt = (DataTable)clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
+                                                ldt = clsBALCommon.gobjclsFunction.ExecuteReader(lsInt);
 
                                                 if (ldt != null && ldt.Rows.Count > 0)
                                                 {

@@ -77,8 +77,8 @@ namespace EvtaNo.BNCSUI
                     if (segment == "E")
                     {
                         objOrdEntry.Transcode = (int)clsConstantsEnums.EnumInternalTranscode.REQ_CANCEL_EQUITY;
-                        objOrdEntry.OC = (char)(Char)'O';
-                        objOrdEntry.UV = (char)(Char)'U';
+                        objOrdEntry.OC = 'O';
+                        objOrdEntry.UV = 'U';
                     }
                     else if (segment == "D" || segment == "F" || segment == "G")
                     {

@@ -635,7 +635,7 @@ namespace EvtaNo.BNCSUI
             if (gobjfrmGTD == null)
             {
                 gobjfrmGTD = new frmGTDOrderDetails(mobjSocketLayer);
-                gobjfrmGTD.Owner = (Form)clsMain.gobjFrmMdi;
+                gobjfrmGTD.Owner = clsMain.gobjFrmMdi;
                 gobjfrmGTD.ShowInTaskbar = false;
                 gobjfrmGTD.StartPosition = FormStartPosition.CenterScreen;
                 // TopMost keeps the GTD details above other windows, including the owner.

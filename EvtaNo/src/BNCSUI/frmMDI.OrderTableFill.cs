@@ -161,7 +161,7 @@ namespace EvtaNo.BNCSUI
 					dr["ORD_EPM_EM_ENTITY_ID_COL"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[i - 1].SubRespRecords.EntityId);
 					dr["ORD_PARTICIPANT_TYPE_COL"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[i - 1].SubRespRecords.ParticipantType);
 					dr["SOURCE_FLAG_COL"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[i - 1].SubRespRecords.SourceFlg);
-					dr["ORD_CLIENT_SETTLEMENT_TYPE"] = clsBALCommon.gobjclsFunction.GetSettlementTypeString((int)mlstModCanRespData[i - 1].SubRespRecords.ClientSettlemenType);
+					dr["ORD_CLIENT_SETTLEMENT_TYPE"] = clsBALCommon.gobjclsFunction.GetSettlementTypeString(mlstModCanRespData[i - 1].SubRespRecords.ClientSettlemenType);
 					dr["ORD_BUY_SELL_IND"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[i - 1].SubRespRecords.BuySellInd);
 					dr["MULTIPLIER_FACTOR"] = mlstModCanRespData[i - 1].SubRespRecords.MultiplierFactor;
 					// Both "01 01 0001" and "0" mean that no good-till date was given, and both

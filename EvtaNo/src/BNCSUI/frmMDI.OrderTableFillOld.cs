@@ -190,7 +190,7 @@ namespace EvtaNo.BNCSUI
                     dr["ORD_EPM_EM_ENTITY_ID_COL"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[intCount - 1].SubRespRecords.EntityId);
                     dr["ORD_PARTICIPANT_TYPE_COL"] = (clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[intCount - 1].SubRespRecords.ParticipantType));
                     dr["SOURCE_FLAG_COL"] = (clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[intCount - 1].SubRespRecords.SourceFlg));
-                    dr["ORD_CLIENT_SETTLEMENT_TYPE"] = clsBALCommon.gobjclsFunction.GetSettlementTypeString((int)mlstModCanRespData[intCount - 1].SubRespRecords.ClientSettlemenType);
+                    dr["ORD_CLIENT_SETTLEMENT_TYPE"] = clsBALCommon.gobjclsFunction.GetSettlementTypeString(mlstModCanRespData[intCount - 1].SubRespRecords.ClientSettlemenType);
                     dr["ORD_BUY_SELL_IND"] = clsBALCommon.gobjclsFunction.getString(mlstModCanRespData[intCount - 1].SubRespRecords.BuySellInd); // buysell indicator
                     dr["MULTIPLIER_FACTOR"] = mlstModCanRespData[intCount - 1].SubRespRecords.MultiplierFactor;
 

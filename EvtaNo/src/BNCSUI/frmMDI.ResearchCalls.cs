@@ -374,7 +374,7 @@ namespace EvtaNo.BNCSUI
                {
                     if (inOrOut == 1)
                     {
-                         clsVariables.researchCallCount = (double)0;
+                         clsVariables.researchCallCount = 0;
                          maxSeqNum = objclsResearchCalls.getMaxSeqNum();
                          clsMain.gobjclsFunction.UpdateHistoryTable("RESEARCH_CALL_COUNT", false, maxSeqNum, DateTime.Now.ToString());
                     }

@@ -44,7 +44,7 @@ namespace EvtaNo.BNCSUI
                 // Execution still falls through to UpdateRequestSettings and a completion message.
                 switch (transcode)
                 {
-                    case (int)BroadcastTranscodes.TC_INT_EQU_NSE_SEC_INCREMENTAL_DLOAD_BCAST:
+                    case BroadcastTranscodes.TC_INT_EQU_NSE_SEC_INCREMENTAL_DLOAD_BCAST:
                         {
                             clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.Log_UI, "mobjBcastSocketLayer_SecurityMasterUpdateBcast-BroadcastTranscodes.TC_INT_EQU_NSE_SEC_INCREMENTAL_DLOAD_BCAST", "clsVariables.gblnNSE: " + clsVariables.gblnNSE.ToString() + " ,clsVariables.gblnBSE: " + clsVariables.gblnBSE.ToString());
 
@@ -77,7 +77,7 @@ namespace EvtaNo.BNCSUI
                             }
                             break;
                         }
-                    case (int)BroadcastTranscodes.TC_INT_DRV_NSE_SEC_INCREMENTAL_DLOAD_BCAST:
+                    case BroadcastTranscodes.TC_INT_DRV_NSE_SEC_INCREMENTAL_DLOAD_BCAST:
                         {
                             clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.Log_UI, "mobjBcastSocketLayer_SecurityMasterUpdateBcast-BroadcastTranscodes.TC_INT_DRV_NSE_SEC_INCREMENTAL_DLOAD_BCAST", "clsVariables.gblnNSEDrv: " + clsVariables.gblnNSEDrv.ToString() + " ,clsVariables.gblnBSEDrv: " + clsVariables.gblnBSEDrv.ToString());
 
@@ -107,7 +107,7 @@ namespace EvtaNo.BNCSUI
                             }
                             break;
                         }
-                    case (int)BroadcastTranscodes.TC_INT_CDX_NSE_SEC_INCREMENTAL_DLOAD_BCAST:
+                    case BroadcastTranscodes.TC_INT_CDX_NSE_SEC_INCREMENTAL_DLOAD_BCAST:
                         {
                             clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.Log_UI, "mobjBcastSocketLayer_SecurityMasterUpdateBcast-BroadcastTranscodes.TC_INT_CDX_NSE_SEC_INCREMENTAL_DLOAD_BCAST", "clsVariables.gblnNSECdx: " + clsVariables.gblnNSECdx.ToString() + " ,clsVariables.gblnBSECdx: " + clsVariables.gblnBSECdx.ToString());
 
@@ -137,7 +137,7 @@ namespace EvtaNo.BNCSUI
                             }
                             break;
                         }
-                    case (int)BroadcastTranscodes.TC_INT_MF_SCHEME_CHANGE_BCAST_RESP:
+                    case BroadcastTranscodes.TC_INT_MF_SCHEME_CHANGE_BCAST_RESP:
                         {
                             clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.Log_UI, "mobjBcastSocketLayer_SecurityMasterUpdateBcast-BroadcastTranscodes.TC_INT_MF_SCHEME_CHANGE_BCAST_RESP", "clsVariables.gblnMutualFund: " + clsVariables.gblnMutualFund.ToString());
 

@@ -23,7 +23,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 var time = outServerTime.ServerTime;
-                tslblMessage.Text = "Server Time : " + new DateTime((int)time.Century * 100 + (int)time.Year, time.month, time.Day, time.Hour, time.Minute, time.second).ToString("dd-MMM-yyyy HH:mm:ss");
+                tslblMessage.Text = "Server Time : " + new DateTime(time.Century * 100 + time.Year, time.month, time.Day, time.Hour, time.Minute, time.second).ToString("dd-MMM-yyyy HH:mm:ss");
             }
             catch (Exception ex)
             {

@@ -131,10 +131,10 @@ namespace EvtaNo.BNCSUI
                     // derivatives, and slots 4 and 5 serve BSE equity and derivatives. For
                     // example, at 10:00:00 local (36000) with an offset of -3, the slices due for
                     // that segment are those with OS_ORDER_TIME_SEC <= 35997.
-                    long NseEquTime = lngTime + (long)clsVariables.ExchUserDetail[0].ExchOffset;
-                    long BseEquTime = lngTime + (long)clsVariables.ExchUserDetail[4].ExchOffset;
-                    long NseDrvTime = lngTime + (long)clsVariables.ExchUserDetail[1].ExchOffset;
-                    long BseDrvTime = lngTime + (long)clsVariables.ExchUserDetail[5].ExchOffset;
+                    long NseEquTime = lngTime + clsVariables.ExchUserDetail[0].ExchOffset;
+                    long BseEquTime = lngTime + clsVariables.ExchUserDetail[4].ExchOffset;
+                    long NseDrvTime = lngTime + clsVariables.ExchUserDetail[1].ExchOffset;
+                    long BseDrvTime = lngTime + clsVariables.ExchUserDetail[5].ExchOffset;
 
                     // Rows with exchange 'ALL' are timed against the NSE clock for the same
                     // segment.

@@ -65,7 +65,7 @@ namespace EvtaNo.BNCSUI
                                 // the lookup maps the streamed id to its exchange security id for
                                 // cash (non-derivative) rows.
                                 string strMarketWatchQuery = "SELECT SEM_EXCH_SECURITY_ID FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID = '" + objStreamerLTPStructResp.SubLTPDetails[count].SecurityId.Trim().Replace("'", "''") + "' AND SEM_EXM_EXCH_ID = '" + objStreamerLTPStructResp.SubLTPDetails[count].exchid.Trim().Replace("'", "''") + "' AND SEM_DERIVATIVE_FLG = 'N'";
-                                DataTable dtMarketWatch = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strMarketWatchQuery);
+                                DataTable dtMarketWatch = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strMarketWatchQuery);
 
                                 // An equity record with no matching row in SECURITY_EXCH_MAP is
                                 // skipped silently. Only the first row's first column is used as
@@ -94,7 +94,7 @@ namespace EvtaNo.BNCSUI
                                 // Segment "C" rows use the same mapping, but with derivative flag
                                 // 'C', and are shown through the CDX display path.
                                 string strMarketWatchQuery = "SELECT SEM_EXCH_SECURITY_ID FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID = '" + objStreamerLTPStructResp.SubLTPDetails[count].SecurityId.Trim().Replace("'", "''") + "' AND SEM_EXM_EXCH_ID = '" + objStreamerLTPStructResp.SubLTPDetails[count].exchid.Trim().Replace("'", "''") + "' AND SEM_DERIVATIVE_FLG = 'C'";
-                                DataTable dtMarketWatch = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strMarketWatchQuery);
+                                DataTable dtMarketWatch = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strMarketWatchQuery);
 
                                 if (dtMarketWatch.Rows.Count > 0)
                                 {

@@ -305,7 +305,7 @@ namespace EvtaNo.BNCSUI
                 }
                 string strSql1 = string.Empty;
                 strSql1 = @"Select OIB_NSE_OUT_QTY,OIB_BSE_OUT_QTY,OIB_TOT_EXEC_QTY,OIB_PREV_EXEC_QTY,OIB_VWAP_START_DATE,OIB_VWAPST,OIB_AVG_PRICE,OIB_NSEBASE_VOL,OIB_BSEBASE_VOL,OIB_TOT_EXEC_QTY1,OIB_AVG_PRICE1,OIB_AVG_PRICE2 from ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + fixOIRequest.subOIRequest.SubOIData.InternalOINumber.ToString() + " and OIB_SL_NO = (select max(OIB_SL_NO) from  ORDER_INSTRUCTION where OIB_INT_ORDINSTRUCT_ID = " + fixOIRequest.subOIRequest.SubOIData.InternalOINumber.ToString() + " )";
-                foreach (DataRow dr in ((DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql1)).Rows)
+                foreach (DataRow dr in clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql1).Rows)
                 {
                     if (dr["OIB_NSE_OUT_QTY"].ToString() != null || dr["OIB_BSE_OUT_QTY"].ToString() != null)
                     {
@@ -342,7 +342,7 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     strSql1 = "SELECT INSTRUMENT_NAME ,SYMBOL,EXPIRY_DATE,STRIKE_PRICE,OPTION_TYPE FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID='" + clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityId).Replace("'", "''") + "'";
-                    DataTable dtable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql1);
+                    DataTable dtable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql1);
                     if (dtable == null || dtable.Rows.Count == 0)
                     {
                         clsBALCommon.gobjclsFunction.MessageBoxShow("OI request came. But there is no such contract available in the LDB...", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -369,7 +369,7 @@ namespace EvtaNo.BNCSUI
                         if (strTriggerType == "SS" && clsBALCommon.gobjclsVariable.coll_FUTURES[strInstrumentName.Trim()])
                         {
                             strSql1 = "SELECT EXPIRY_DATE FROM SECURITY_EXCH_MAP WHERE SEM_SMST_SECURITY_ID='" + clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityID1).Replace("'", "''") + "'";
-                            dtable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql1);
+                            dtable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql1);
                             strFutExpDate = dtable.Rows[0]["EXPIRY_DATE"].ToString() == null ? string.Empty : dtable.Rows[0]["EXPIRY_DATE"].ToString();
                             strActualContractExpiryDate = clsBALCommon.gobjclsFunction.getConcatenateDate(strExpiryDate, strFutExpDate);
                         }
@@ -392,7 +392,7 @@ namespace EvtaNo.BNCSUI
                 strOrgClOrdID = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.OrgClOrdId);
                 intUserorLogPktID = fixOIRequest.IntRespHeader.UserIdOrLogPktId;
                 strAccountID = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.AccountID);
-                sMsgCode = (short)fixOIRequest.IntRespHeader.MsgCode;
+                sMsgCode = fixOIRequest.IntRespHeader.MsgCode;
                 strSecurityId = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityId);
                 strSecurityId1 = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.SecurityID1);
                 strProduct = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.Product);
@@ -402,7 +402,7 @@ namespace EvtaNo.BNCSUI
                 dblPrice = fixOIRequest.subOIRequest.SubOIData.Price;
                 strCurrency = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.Currency);
                 strTifOrd = clsBALCommon.gobjclsFunction.getString(fixOIRequest.subOIRequest.SubOIData.TimeInForce);
-                intErrorID = (short)fixOIRequest.IntRespHeader.ErrorId;
+                intErrorID = fixOIRequest.IntRespHeader.ErrorId;
                 strInternalOrderReciptTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.OrderReceiptTime).ToString();
                 strTransactionTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString();
                 strOrderReciptTime = clsBALCommon.gobjclsFunction.Convert_To_Date(fixOIRequest.subOIRequest.SubOIData.TranscationTime).ToString();

@@ -38,7 +38,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 lStrQuery = "SELECT RP_LMT_STRATERGY FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
-                DataTable ldtbClientMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                DataTable ldtbClientMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
                 if (ldtbClientMaster != null && ldtbClientMaster.Rows.Count > 0)
                 {
                     foreach (DataRow drDR in ldtbClientMaster.Rows)
@@ -100,7 +100,7 @@ namespace EvtaNo.BNCSUI
                         return;
                     }
                     lStrQuery = "SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = 'C'";
-                    ldtbClientMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                    ldtbClientMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
                     if (ldtbClientMaster != null && ldtbClientMaster.Rows.Count > 0)
                     {
                         foreach (DataRow drDR in ldtbClientMaster.Rows)
@@ -116,7 +116,7 @@ namespace EvtaNo.BNCSUI
                     }
                     ldtbClientMaster = null;
                     lStrQuery = "SELECT EBD_ACC_CUSTOMER_ID FROM ENTITY_BANK_DETAILS WHERE EBD_ACC_NUMBER = '" + (lstrAccountNo.Trim().Replace("'", "''")) + "' AND EBD_BM_BANK_CODE ='" + lStrBankcode.Trim().Replace("'", "''") + "'";
-                    ldtbClientMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                    ldtbClientMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
                     if (ldtbClientMaster != null && ldtbClientMaster.Rows.Count > 0)
                     {
                         foreach (DataRow drDR in ldtbClientMaster.Rows)
@@ -275,7 +275,7 @@ namespace EvtaNo.BNCSUI
                         return;
                     }
                     lStrQuery = "SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDPName.Text.Trim().Replace("'", "''") + "' AND DM_SEGMENT_TYPE = 'E'";
-                    ldtbClientMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                    ldtbClientMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
                     if (ldtbClientMaster != null && ldtbClientMaster.Rows.Count > 0)
                     {
                         foreach (DataRow drDR in ldtbClientMaster.Rows)

@@ -176,7 +176,7 @@ namespace EvtaNo.BNCSUI
                     // SQL literal.
                     lstrQry = "SELECT EBD_ACC_NUMBER FROM ENTITY_BANK_DETAILS WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + lchrSegment.ToString() + "') AND EBD_STATUS = 'E' and  EBD_RES_STATUS in ('2','4') ";
 
-                    dtbankList = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
+                    dtbankList = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
                     if (dtbankList != null)
                     {
                         if (dtbankList.Rows.Count > 0)
@@ -201,7 +201,7 @@ namespace EvtaNo.BNCSUI
                 {
 
                     lstrQry = "SELECT EBD_ACC_NUMBER, EBD_DEFAULT_AC FROM ENTITY_BANK_DETAILS WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + lchrSegment.ToString() + "') AND EBD_STATUS = 'E' ";
-                    DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
+                    DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
                     if (dt != null)
                     {
                         lnEqBankAccNum = 0;
@@ -273,7 +273,7 @@ namespace EvtaNo.BNCSUI
                     string lstrSetyleMent = clsBALCommon.gobjclsFunction.decodeSettlementtype(cboSettType.Text.Trim()).ToString();
                     lstrQry = "SELECT EBD_ACC_NUMBER FROM ENTITY_BANK_DETAILS WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + lchrSegment.ToString() + "') AND EBD_STATUS = 'E' and  EBD_RES_STATUS in ('2','4')  ";
 
-                    dtbankList = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
+                    dtbankList = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
                     if (dtbankList != null)
                     {
                         if (dtbankList.Rows.Count > 0)
@@ -296,7 +296,7 @@ namespace EvtaNo.BNCSUI
                 {
                     lstrQry = "SELECT EBD_ACC_NUMBER, EBD_DEFAULT_AC FROM ENTITY_BANK_DETAILS WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + lchrSegment.ToString() + "') AND EBD_STATUS = 'E' ";
                     
-                    DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
+                    DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
                     if (dt != null)
                     {
                         lnEqBankAccNum = 0;

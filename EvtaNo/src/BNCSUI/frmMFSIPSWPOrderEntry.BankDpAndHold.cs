@@ -314,7 +314,7 @@ namespace EvtaNo.BNCSUI
                 // The last row read decides the value.
                 bufferQry = "SELECT RP_LMT_STRATERGY FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + this.txtClientId.Text.Trim().Replace("'", "''") + "'";
                 short checkFunds;
-                DataTable dtCheckAMC = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(bufferQry);
+                DataTable dtCheckAMC = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(bufferQry);
 
                 if (dtCheckAMC != null && dtCheckAMC.Rows.Count > 0)
                 {
@@ -388,7 +388,7 @@ namespace EvtaNo.BNCSUI
                     // The bank code is resolved from the displayed name for segment C. If several
                     // rows match, the last one wins.
                     bufferQry = "SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = " + "'" + "C" + "'";
-                    dtCheckAMC = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(bufferQry);
+                    dtCheckAMC = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(bufferQry);
                     if (dtCheckAMC != null)
                     {
                         if (dtCheckAMC.Rows.Count > 0)
@@ -416,7 +416,7 @@ namespace EvtaNo.BNCSUI
                     // The customer id is looked up by account number and bank code together. A
                     // missing row stops the hold with a database message.
                     bufferQry = "SELECT EBD_ACC_CUSTOMER_ID FROM ENTITY_BANK_DETAILS WHERE EBD_ACC_NUMBER = " + "'" + strAANNnumber.Trim().Replace("'", "''") + "'" + " " + "AND EBD_BM_BANK_CODE =" + "'" + strbankname.Trim().Replace("'", "''") + "'";
-                    dtCheckAMC = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(bufferQry);
+                    dtCheckAMC = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(bufferQry);
 
                     if (dtCheckAMC != null)
                     {

@@ -561,7 +561,7 @@ namespace EvtaNo.BNCSUI
                     {
                         sQuery = "SELECT MSM_ISIN FROM MF_SCHEME_MASTER WHERE MSM_SCHEME_ID = '" + txtSchID.Text.Replace("'", "''") + "' ";
                         DataTable rsDtQuery = new DataTable();
-                        rsDtQuery = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sQuery);
+                        rsDtQuery = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sQuery);
                         string ISIN = string.Empty;
                         if (rsDtQuery != null && rsDtQuery.Rows.Count > 0)
                         {
@@ -580,7 +580,7 @@ namespace EvtaNo.BNCSUI
                             "   AND   MSM_SETTLEMENT_TYPE = 'L1' ";
 
                         DataTable rsDtQueryYes = new DataTable();
-                        rsDtQueryYes = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sQuery);
+                        rsDtQueryYes = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sQuery);
                         if (rsDtQueryYes != null && rsDtQueryYes.Rows.Count > 0)
                         {
                             // Answering Yes reloads the form with the L1 scheme, and the amount is

@@ -44,7 +44,7 @@ namespace EvtaNo.BNCSUI
                     " and   MSM_AMC_ID = '" + EscapeSqlLiteral(lsAMCId) + "' " +
                     " and MSM_SCHEME_ID = '" + EscapeSqlLiteral(lsSchemeId) + "' " + lsMSMCondition + "";
 
-                DataTable ldaAmc = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
+                DataTable ldaAmc = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
                 if (ldaAmc != null && ldaAmc.Rows.Count > 0)
                 {
                     // Each row overwrites the same controls, so if several rows come back, the
@@ -281,7 +281,7 @@ namespace EvtaNo.BNCSUI
                     "and MSM_EXCHANGE_ID='" + EscapeSqlLiteral(cboExch.Text.Trim()) + "' and MSM_MF_SIP_ALLOWED='Y' ";
                 DataTable dsFrequencyType = new DataTable();
 
-                dsFrequencyType = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlcmd);
+                dsFrequencyType = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlcmd);
                 if (dsFrequencyType != null && dsFrequencyType.Rows.Count > 0)
                 {
                     for (int i = 0; i < dsFrequencyType.Rows.Count; i++)
@@ -353,7 +353,7 @@ namespace EvtaNo.BNCSUI
                 string sqlcmd = "select UCC from REGISTERED_HOLDERS_DETAILS where CLIENT_ID = '" + EscapeSqlLiteral(lsClientId) + "'";
                 DataTable dsUCC = new DataTable();
 
-                dsUCC = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlcmd);
+                dsUCC = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlcmd);
                 if (dsUCC != null && dsUCC.Rows.Count > 0)
                 {
                     for (int i = 0; i < dsUCC.Rows.Count; i++)

@@ -301,7 +301,7 @@ namespace EvtaNo.BNCSUI
                 if (cboSIPSWP.Text == "SIP" || cboSIPSWP.Text == "XIP")
                 {
                     DataTable dtSIPData = new DataTable();
-                    dtSIPData = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(SIPMasterSQLStr);
+                    dtSIPData = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(SIPMasterSQLStr);
 
                     if (dtSIPData != null && dtSIPData.Rows.Count > 0)
                     {

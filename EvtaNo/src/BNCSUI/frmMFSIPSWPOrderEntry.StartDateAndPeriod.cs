@@ -107,7 +107,7 @@ namespace EvtaNo.BNCSUI
                         null, string.Empty, clsConstantsEnums.EnumCriticality.LOW, clsConstantsEnums.EnumRespOutputColor.Green, string.Empty,
                         clsConstantsEnums.EnumRequestType.InformativeMessage);
                     DateTime date = new DateTime();
-                    DataTable dtStartDate = (DataTable)MainBL.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    DataTable dtStartDate = MainBL.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                     List<DateTime> lstDateTime = new List<DateTime>();
                     foreach (DataRow dr in dtStartDate.Rows)
                     {
@@ -251,7 +251,7 @@ namespace EvtaNo.BNCSUI
                 {
                     string strQuery = @"select distinct MSM_MIN_PERIOD,MSM_MAX_PERIOD from MFE_SIP_MASTER where MSM_SCHEME_ID = '" + SqlQuote(schemeId) + "'and MSM_FREQUENCY_TYPE = '" + SqlQuote(freqType.Substring(0, 1)) + "' and MSM_SIP_SWP_TYPE='" + SqlQuote(cboSIPSWP.Text.Trim()) + "' and MSM_EXCHANGE_ID='" + SqlQuote(cboExch.Text.Trim()) + "' and MSM_MF_SIP_ALLOWED='Y' ";
                     DataTable dtSIPPeriod = new DataTable();
-                    dtSIPPeriod = (DataTable)MainBL.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    dtSIPPeriod = MainBL.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                     if (dtSIPPeriod != null && dtSIPPeriod.Rows.Count > 0)
                     {
                         // When several rows match, the values from the last row are the ones used.
@@ -365,7 +365,7 @@ namespace EvtaNo.BNCSUI
                     // "SIP" here rather than taken from the combo.
                     string strQuery = @"select distinct MSM_MIN_PERIOD,MSM_MAX_PERIOD from MFE_SIP_MASTER where MSM_SCHEME_ID = '" + SqlQuote(schemeId) + "'and MSM_FREQUENCY_TYPE = '" + SqlQuote(freqType.Substring(0, 1)) + "' and MSM_SIP_SWP_TYPE='" + "SIP".ToString().Trim() + "' and MSM_EXCHANGE_ID='" + SqlQuote(cboExch.Text.Trim()) + "' and MSM_MF_SIP_ALLOWED='Y' ";
                     DataTable dtSIPPeriod = new DataTable();
-                    dtSIPPeriod = (DataTable)MainBL.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    dtSIPPeriod = MainBL.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                     if (dtSIPPeriod != null && dtSIPPeriod.Rows.Count > 0)
                     {
                         foreach (DataRow dr in dtSIPPeriod.Rows)
@@ -686,7 +686,7 @@ namespace EvtaNo.BNCSUI
                 {
                     detailsQuery = "SELECT MSM_ISIN FROM MF_SCHEME_MASTER WHERE MSM_SCHEME_ID = '" + SqlQuote(strSchemeId) + "' ";
                     DataTable dtSIPMax = new DataTable();
-                    dtSIPMax = (DataTable)MainBL.gobjclsFunction.CommonDatabaseQueryMasters(detailsQuery);
+                    dtSIPMax = MainBL.gobjclsFunction.CommonDatabaseQueryMasters(detailsQuery);
                     if (dtSIPMax != null && dtSIPMax.Rows.Count > 0)
                     {
                         foreach (DataRow dr in dtSIPMax.Rows)
@@ -697,7 +697,7 @@ namespace EvtaNo.BNCSUI
 
                     detailsQuery = "SELECT MSM_SCHEME_ID FROM MF_SCHEME_MASTER WHERE MSM_ISIN = '" + SqlQuote(rsIsinNo) + "' AND MSM_SETTLEMENT_TYPE = 'L1'";
                     DataTable dtSIPMax1 = new DataTable();
-                    dtSIPMax1 = (DataTable)MainBL.gobjclsFunction.CommonDatabaseQueryMasters(detailsQuery);
+                    dtSIPMax1 = MainBL.gobjclsFunction.CommonDatabaseQueryMasters(detailsQuery);
                     // If no L1 scheme exists, the original scheme id is kept. If several exist,
                     // the last one read is used.
                     if (dtSIPMax1 != null && dtSIPMax1.Rows.Count > 0)
@@ -723,7 +723,7 @@ namespace EvtaNo.BNCSUI
                     detailsQuery += "'";
                 }
                 DataTable dtSIPSWPMaxAmt = new DataTable();
-                dtSIPSWPMaxAmt = (DataTable)MainBL.gobjclsFunction.CommonDatabaseQueryMasters(detailsQuery);
+                dtSIPSWPMaxAmt = MainBL.gobjclsFunction.CommonDatabaseQueryMasters(detailsQuery);
                 if (dtSIPSWPMaxAmt != null && dtSIPSWPMaxAmt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dtSIPSWPMaxAmt.Rows)

@@ -194,7 +194,7 @@ namespace EvtaNo.BNCSUI
                 MF_REQUEST.Folio = lsFolio.PadRight(17).ToCharArray();
                 OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                 MF_REQUEST.IntReqHeader.SeqNo = OrderSequenceNo;
-                MF_REQUEST.IntReqHeader.UserIdOrLogPktId = (int)clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsVariable.LoginID);
+                MF_REQUEST.IntReqHeader.UserIdOrLogPktId = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsVariable.LoginID);
                 MF_REQUEST.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 MF_REQUEST.IntReqHeader.ExcgId = cboExch.Text.Trim().PadRight(6).ToCharArray();
                 MF_REQUEST.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
@@ -359,7 +359,7 @@ namespace EvtaNo.BNCSUI
                 MF_REQUEST.Folio = lsFolio.PadRight(17).ToCharArray();
                 OrderSequenceNo = clsVariables.GetOrderSequenceNo();
                 MF_REQUEST.IntReqHeader.SeqNo = OrderSequenceNo;
-                MF_REQUEST.IntReqHeader.UserIdOrLogPktId = (int)clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsVariable.LoginID);
+                MF_REQUEST.IntReqHeader.UserIdOrLogPktId = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsVariable.LoginID);
                 MF_REQUEST.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 MF_REQUEST.IntReqHeader.ExcgId = cboExch.Text.Trim().PadRight(6).ToCharArray();
                 MF_REQUEST.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();

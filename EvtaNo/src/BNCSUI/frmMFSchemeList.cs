@@ -573,7 +573,7 @@ namespace EvtaNo.BNCSUI
             {
                 cboExch.Items.Clear();
                 string sqry = "select distinct EXM_EXCH_ID from EXCH_MASTER order by EXM_EXCH_ID";
-                odbtable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqry);                   
+                odbtable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqry);                   
                 if (odbtable != null)
                 {
                     if (odbtable.Rows.Count > 0)
@@ -2002,7 +2002,7 @@ namespace EvtaNo.BNCSUI
                          }
                      }
 
-                    DataTable tbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Qry);
+                    DataTable tbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Qry);
 
                     // Only a non-empty result expands the form. The order matters. dtRecords is
                     // filled first, then _view is pointed at it, then FilterSchemes binds the grid
@@ -2386,7 +2386,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 DataTable tbl = new DataTable();
-                tbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Qry);
+                tbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Qry);
                 if (tbl != null && tbl.Rows.Count > 0)
                 {
                     Sch_Val = true;
@@ -2442,7 +2442,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 DataTable tbl = new DataTable();
-                tbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Qry);
+                tbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Qry);
                 if (tbl != null && tbl.Rows.Count > 0)
                 {
                     Sch_Val = true;

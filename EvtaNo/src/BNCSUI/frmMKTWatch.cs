@@ -142,7 +142,7 @@ namespace EvtaNo.BNCSUI
                 fpsMktWatchSheet.ColumnHeader.Rows[0].Renderer = cellTypeEc;
                 this.fpsMktWatch.ActiveSheet.ColumnHeader.Rows[0].HorizontalAlignment = CellHorizontalAlignment.Center;
                 this.fpsMktWatch.ActiveSheet.ColumnHeader.Rows[0].VerticalAlignment = CellVerticalAlignment.Center;
-                this.fpsMktWatch.ActiveSheet.ColumnHeader.Rows[0].Font = new System.Drawing.Font("Verdana", (float)8, System.Drawing.FontStyle.Bold);
+                this.fpsMktWatch.ActiveSheet.ColumnHeader.Rows[0].Font = new System.Drawing.Font("Verdana", 8, System.Drawing.FontStyle.Bold);
                 // The header text uses the default back colour, which is black, on the light grey
                 // header renderer.
                 this.fpsMktWatch.ActiveSheet.ColumnHeader.Rows[0].ForeColor = defaultBackColor;
@@ -1128,7 +1128,7 @@ namespace EvtaNo.BNCSUI
                 // load time, not at save time.
                 string sqlSavedWatchList = "SELECT MSM_SCHEME_ID, MSM_EXCHID,MSM_SOURCE FROM MF_NAV_WATCHLIST";
                 DataTable dtSavedWatchList = new DataTable();
-                dtSavedWatchList =  (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlSavedWatchList);
+                dtSavedWatchList =  clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlSavedWatchList);
                 if (dtSavedWatchList != null && dtSavedWatchList.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dtSavedWatchList.Rows)
@@ -1372,7 +1372,7 @@ namespace EvtaNo.BNCSUI
                 List<string> scheme = new List<string>();
                 string schemeList = "SELECT MSM_SCHEME_ID FROM MF_SCHEME_MASTER";
                 DataTable dtScheme = new DataTable();
-                dtScheme = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(schemeList);
+                dtScheme = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(schemeList);
 
                 if (dtScheme != null)
                 {
@@ -1384,7 +1384,7 @@ namespace EvtaNo.BNCSUI
 
                 string savedNavWatch = "SELECT MSM_SCHEME_ID FROM MF_NAV_WATCHLIST";
                 DataTable dtSavedNavWatch = new DataTable();
-                dtSavedNavWatch = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(savedNavWatch);
+                dtSavedNavWatch = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(savedNavWatch);
                 if (dtSavedNavWatch != null && dtSavedNavWatch.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dtSavedNavWatch.Rows)
@@ -1722,7 +1722,7 @@ namespace EvtaNo.BNCSUI
                     else
                     {
                         tsItem.BackColor = clsBALCommon.gobjclsVariable.ConvertToColor(clsBALCommon.gobjclsVariable.ActiveTheme.SpreadAlternateColor);
-                        tsItem.Font = new System.Drawing.Font("Verdana", (float)8, System.Drawing.FontStyle.Regular);
+                        tsItem.Font = new System.Drawing.Font("Verdana", 8, System.Drawing.FontStyle.Regular);
                         tsItem.AutoSize = true;
                         // The negative vertical padding tightens each menu item.
                         tsItem.Padding = new Padding(0, -2, 0, -2);

@@ -1212,7 +1212,7 @@ namespace EvtaNo.BNCSUI
                 }
                 // The start and the end of the query are logged with timestamps.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ADMIN, "launch double Click", "launch double Click-Query" + DateTime.Now.ToString("dd MMM yyyy hh:mm:ss tt"),null, "", clsConstantsEnums.EnumCriticality.HIGH, clsConstantsEnums.EnumRespOutputColor.Black, "", clsConstantsEnums.EnumRequestType.FROMFRONT);
-                DataTable dtUnderlyingSecurities = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strGetUnderlyingSecuritiesList);
+                DataTable dtUnderlyingSecurities = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strGetUnderlyingSecuritiesList);
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ADMIN, "launch double Click", "finish double Click-Query" + DateTime.Now.ToString("dd MMM yyyy hh:mm:ss tt"), null, "", clsConstantsEnums.EnumCriticality.HIGH, clsConstantsEnums.EnumRespOutputColor.Black, "", clsConstantsEnums.EnumRequestType.FROMFRONT);
                 // Zero rows means nothing opens. A single row that is the equity itself means no
                 // derivatives exist, and the user is told.
@@ -1328,7 +1328,7 @@ namespace EvtaNo.BNCSUI
                 {
                     return;
                 }
-                DataTable dtUnderlyingSecurities = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strGetUnderlyingSecuritiesList);
+                DataTable dtUnderlyingSecurities = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strGetUnderlyingSecuritiesList);
 
                 // Exp1 and Exp2 hold the expiries as DateTime, so the sort below is by date rather
                 // than by text.

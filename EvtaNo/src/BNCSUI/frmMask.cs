@@ -170,7 +170,7 @@ namespace EvtaNo.BNCSUI
                     lstrQuery = "SELECT DISTINCT SYMBOL FROM SECURITY_EXCH_MAP where SYMBOL like '" + lstrSecurityText + "%' and INSTRUMENT_NAME='" + lstrInstId + "' and SEM_EXM_EXCH_ID = '" + strMktTpe + "' ";
                 }
 
-                DataTable objDataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                DataTable objDataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
 
                 if (objDataTable != null)
                 {
@@ -365,7 +365,7 @@ namespace EvtaNo.BNCSUI
                                 "where btm_emm_exm_exch_id like '" + strEexId + "%' ";
                 }
 
-                DataTable objDataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                DataTable objDataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
 
                 if (objDataTable != null)
                 {
@@ -829,7 +829,7 @@ namespace EvtaNo.BNCSUI
                 {
                     // Spread expiries come as combinations. Three helper columns are added so they
                     // can be sorted as dates.
-                    objDataTable = (DataTable)clsBALCommon.gobjclsFunction.GetSpreadExpiryDates(cboInstId.Text.ToString(), txtSecurityId.Text.ToString());
+                    objDataTable = clsBALCommon.gobjclsFunction.GetSpreadExpiryDates(cboInstId.Text.ToString(), txtSecurityId.Text.ToString());
                     if (objDataTable != null)
                     {
                         objDataTable.Columns.Add("Expiry_Date_Type", System.Type.GetType("System.DateTime"));
@@ -942,7 +942,7 @@ namespace EvtaNo.BNCSUI
                 }
 
 
-                DataTable objDataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                DataTable objDataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
 
                 if (objDataTable != null)
                 {
@@ -1133,7 +1133,7 @@ namespace EvtaNo.BNCSUI
                     lstrQuery = "SELECT DISTINCT SYMBOL FROM SECURITY_EXCH_MAP where SYMBOL = '" + lstrSecurityText + "' and INSTRUMENT_NAME='" + lstrInstId + "' and SEM_EXM_EXCH_ID = '" + strMktTpe + "' ";
                 }
 
-                DataTable  objDataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                DataTable  objDataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
 
                 if (objDataTable != null)
                 {

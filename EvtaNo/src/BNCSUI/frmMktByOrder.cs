@@ -780,10 +780,10 @@ namespace EvtaNo.BNCSUI
                         {
                             // A cell whose Value is null throws here; the catch then returns the
                             // snapshot with only the header fields filled.
-                            if (((object)fpSell_Sheet1.Cells[fpSell_Sheet1.ActiveRowIndex, 0].Value).ToString() != "")
+                            if (fpSell_Sheet1.Cells[fpSell_Sheet1.ActiveRowIndex, 0].Value.ToString() != "")
                             {
-                                mbpSnapshot.cumQty = ((object)fpSell_Sheet1.Cells[fpSell_Sheet1.ActiveRowIndex, 1].Value).ToString();
-                                mbpSnapshot.VWAP = System.Convert.ToString(clsBALCommon.gobjclsFunction.ConvertToDouble(((object)fpSell_Sheet1.Cells[fpSell_Sheet1.ActiveRowIndex, 0].Value).ToString()));
+                                mbpSnapshot.cumQty = fpSell_Sheet1.Cells[fpSell_Sheet1.ActiveRowIndex, 1].Value.ToString();
+                                mbpSnapshot.VWAP = System.Convert.ToString(clsBALCommon.gobjclsFunction.ConvertToDouble(fpSell_Sheet1.Cells[fpSell_Sheet1.ActiveRowIndex, 0].Value.ToString()));
                             }
                         }
                         break;
@@ -791,10 +791,10 @@ namespace EvtaNo.BNCSUI
                     case (clsConstantsEnums.EnumOrderSide.BUY):
                         if (this.fpBuy_Sheet1.Rows.Count > 0)
                         {
-                            if (((object)fpBuy_Sheet1.Cells[fpBuy_Sheet1.ActiveRowIndex, 2].Value).ToString() != "")
+                            if (fpBuy_Sheet1.Cells[fpBuy_Sheet1.ActiveRowIndex, 2].Value.ToString() != "")
                             {
-                                mbpSnapshot.cumQty = ((object)fpBuy_Sheet1.Cells[fpBuy_Sheet1.ActiveRowIndex, 1].Value).ToString();
-                                mbpSnapshot.VWAP = System.Convert.ToString(clsBALCommon.gobjclsFunction.ConvertToDouble(((object)fpBuy_Sheet1.Cells[fpBuy_Sheet1.ActiveRowIndex, 2].Value).ToString()));
+                                mbpSnapshot.cumQty = fpBuy_Sheet1.Cells[fpBuy_Sheet1.ActiveRowIndex, 1].Value.ToString();
+                                mbpSnapshot.VWAP = System.Convert.ToString(clsBALCommon.gobjclsFunction.ConvertToDouble(fpBuy_Sheet1.Cells[fpBuy_Sheet1.ActiveRowIndex, 2].Value.ToString()));
                             }
                         }
                         break;

@@ -428,7 +428,7 @@ namespace EvtaNo.BNCSUI
 						// blank in that case.
 						if ((lobjMBP.MboMbpData[i].NetPriceChange != 0))
 						{
-							txtNSEPctChg.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(((double)lobjMBP.MboMbpData[i].LastTradedPrice - lobjMBP.MboMbpData[i].NetPriceChange) / lobjMBP.MboMbpData[i].NetPriceChange * 100), 2);
+							txtNSEPctChg.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString((lobjMBP.MboMbpData[i].LastTradedPrice - lobjMBP.MboMbpData[i].NetPriceChange) / lobjMBP.MboMbpData[i].NetPriceChange * 100), 2);
 						}
 						else
 						{

@@ -141,7 +141,7 @@ namespace EvtaNo.BNCSUI
                     // BSE branch has no such check and always converts.
                     if (lobjMBP.LastTradedTime != 0)
                     {
-                        txtNSELastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date((long)lobjMBP.LastTradedTime).ToString();
+                        txtNSELastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date(lobjMBP.LastTradedTime).ToString();
                     }
                     else
                     {
@@ -185,7 +185,7 @@ namespace EvtaNo.BNCSUI
                     txtBSEBuy.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalBuyQty.ToString(), 0);
                     txtBSESell.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalSellQty.ToString(), 0);
                     // This converts LastTradedTime even when it is zero, unlike the NSE branch.
-                    txtBSELastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date((long)lobjMBP.LastTradedTime).ToString();
+                    txtBSELastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date(lobjMBP.LastTradedTime).ToString();
                     if (lobjMBP.HighPrice > lobjMBP.FiftyTwoHigh)
                         txtBSEWkHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), mintDecimalCount);
                     else
@@ -329,7 +329,7 @@ namespace EvtaNo.BNCSUI
                     // always converts.
                     if (lobjMBP.LastTradedTime != 0)
                     {
-                        txtNSELastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date((long)lobjMBP.LastTradedTime).ToString();
+                        txtNSELastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date(lobjMBP.LastTradedTime).ToString();
                     }
                     else
                     {
@@ -366,7 +366,7 @@ namespace EvtaNo.BNCSUI
                     txtBSEBuy.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalBuyQty.ToString(), 0);
                     txtBSESell.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.TotalSellQty.ToString(), 0);
                     // This converts LastTradedTime without the zero check used for NSE.
-                    txtBSELastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date((long)lobjMBP.LastTradedTime).ToString();
+                    txtBSELastTrdTime.Text = clsBALCommon.gobjclsFunction.Convert_To_Date(lobjMBP.LastTradedTime).ToString();
                     if (lobjMBP.HighPrice > lobjMBP.FiftyTwoHigh)
                         txtBSEWkHigh.Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.HighPrice.ToString(), mintDecimalCount);
                     else

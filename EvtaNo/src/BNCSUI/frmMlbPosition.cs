@@ -76,7 +76,7 @@ namespace EvtaNo.BNCSUI
                 SettingsManager.LoadSettings(clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
                 SettingsManager.LoadFarPointColumnSettting(this.fpMlbPosition_Sheet1, "MlbPosition");
             } catch (Exception ex) {
-                clsBALCommon.gobjclsFunction.LogInformation(((clsConstantsEnums.EnumLogFOR)1), "Mlb Position", "Loading Grid Settings :", ex, string.Empty, ((clsConstantsEnums.EnumCriticality)0), ((clsConstantsEnums.EnumRespOutputColor)1), string.Empty, ((clsConstantsEnums.EnumRequestType)5));
+                clsBALCommon.gobjclsFunction.LogInformation(((clsConstantsEnums.EnumLogFOR)1), "Mlb Position", "Loading Grid Settings :", ex, string.Empty, 0, ((clsConstantsEnums.EnumRespOutputColor)1), string.Empty, ((clsConstantsEnums.EnumRequestType)5));
             }
         }
 
@@ -130,7 +130,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
                 // Any failure stops the fill and is logged; rows already written stay in the grid.
-                clsBALCommon.gobjclsFunction.LogInformation(((clsConstantsEnums.EnumLogFOR)1), "Mlb Position", "frmMLBPosition_Load", ex, string.Empty, ((clsConstantsEnums.EnumCriticality)0), ((clsConstantsEnums.EnumRespOutputColor)1), string.Empty, ((clsConstantsEnums.EnumRequestType)5));
+                clsBALCommon.gobjclsFunction.LogInformation(((clsConstantsEnums.EnumLogFOR)1), "Mlb Position", "frmMLBPosition_Load", ex, string.Empty, 0, ((clsConstantsEnums.EnumRespOutputColor)1), string.Empty, ((clsConstantsEnums.EnumRequestType)5));
             }
         }
 

@@ -98,7 +98,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (System.Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtPTBsePer_Keypress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtPTBsePer_Keypress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -190,7 +190,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia. MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, this.Name + "frmMultiOrdCreate", this.Name + "CalcDiscQty()", ex, string.Empty, EnumCriticality.General, EnumRespOutputColor.Red, string.Empty, EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, this.Name + "frmMultiOrdCreate", this.Name + "CalcDiscQty()", ex, string.Empty, EnumCriticality.General, EnumRespOutputColor.Red, string.Empty, EnumRequestType.OneWay);
 
             }
         }
@@ -249,7 +249,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, this.Name + "frmMultiOrdCreate", this.Name + "CalcDiscQty(double OrdQty)", ex, string.Empty, EnumCriticality.General, EnumRespOutputColor.Red, string.Empty, EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, this.Name + "frmMultiOrdCreate", this.Name + "CalcDiscQty(double OrdQty)", ex, string.Empty, EnumCriticality.General, EnumRespOutputColor.Red, string.Empty, EnumRequestType.OneWay);
 
             }
 
@@ -364,7 +364,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerPT_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerPT_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -417,7 +417,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerP_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerP_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -457,7 +457,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerPQ_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerPQ_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
         
@@ -497,7 +497,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerVT_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerVT_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -514,7 +514,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerP_Leave", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerP_Leave", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
         private void txtDQPerPQ_Leave(object sender, System.EventArgs e)
@@ -529,7 +529,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerPQ_Leave", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerPQ_Leave", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -545,7 +545,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerPT_Leave", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerPT_Leave", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -561,7 +561,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerVT_Leave", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtDQPerVT_Leave", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -655,7 +655,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtPTTimeInt_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtPTTimeInt_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -719,7 +719,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtVTIntMin_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtVTIntMin_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 
@@ -765,7 +765,7 @@ namespace EvtaNo.BNCSUI
             catch (System.Exception ex)
             {
 
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)EnumLogFOR.GUI, "frmMultiOrderCreate", "txtVTIncQuntity_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", (EnumRequestType)EnumRequestType.OneWay);
+                clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.GUI, "frmMultiOrderCreate", "txtVTIncQuntity_KeyPress", ex, string.Empty, EnumCriticality.Error, EnumRespOutputColor.Red, "To be decided", EnumRequestType.OneWay);
             }
         }
 

@@ -587,21 +587,21 @@ namespace EvtaNo.BNCSUI {
                     // the BSE test below only ever sees non-EQUITY.
                     if(curExchange != "ALL") {
                         if(this.cboExchange.Text != "NSE" && this.txtInstrument.Text == "EQUITY") {
-                            exchTime = currDateTime.AddSeconds((double)clsVariables.ExchUserDetail[0].ExchOffset);
+                            exchTime = currDateTime.AddSeconds(clsVariables.ExchUserDetail[0].ExchOffset);
                         } else if(this.cboExchange.Text == "NSE" && this.txtInstrument.Text != "EQUITY") {
-                            exchTime = currDateTime.AddSeconds((double)clsVariables.ExchUserDetail[1].ExchOffset);
+                            exchTime = currDateTime.AddSeconds(clsVariables.ExchUserDetail[1].ExchOffset);
                         } else if(this.cboExchange.Text == "BSE" && this.txtInstrument.Text != "EQUITY") {
-                            exchTime = currDateTime.AddSeconds((double)clsVariables.ExchUserDetail[4].ExchOffset);
+                            exchTime = currDateTime.AddSeconds(clsVariables.ExchUserDetail[4].ExchOffset);
                         } else {
-                            exchTime = currDateTime.AddSeconds((double)clsVariables.ExchUserDetail[5].ExchOffset);
+                            exchTime = currDateTime.AddSeconds(clsVariables.ExchUserDetail[5].ExchOffset);
                         }
                     } else {
                         if(this.txtInstrument.Text == "EQUITY") {
-                            currDateTime.AddSeconds((double)clsVariables.ExchUserDetail[0].ExchOffset);
-                            currDateTime.AddSeconds((double)clsVariables.ExchUserDetail[4].ExchOffset);
+                            currDateTime.AddSeconds(clsVariables.ExchUserDetail[0].ExchOffset);
+                            currDateTime.AddSeconds(clsVariables.ExchUserDetail[4].ExchOffset);
                         } else {
-                            currDateTime.AddSeconds((double)clsVariables.ExchUserDetail[1].ExchOffset);
-                            currDateTime.AddSeconds((double)clsVariables.ExchUserDetail[5].ExchOffset);
+                            currDateTime.AddSeconds(clsVariables.ExchUserDetail[1].ExchOffset);
+                            currDateTime.AddSeconds(clsVariables.ExchUserDetail[5].ExchOffset);
                         }
                     }
                     // Price checks run only for a single exchange in "MYPRICE" mode. The zero test

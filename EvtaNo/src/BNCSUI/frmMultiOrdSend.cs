@@ -375,7 +375,7 @@ namespace EvtaNo.BNCSUI
                     {
                         IDictionaryEnumerator als = null;
 
-                        als = (IDictionaryEnumerator)_oiCollection.GetEnumerator();
+                        als = _oiCollection.GetEnumerator();
                         while (als.MoveNext())
                         {
                             oiNumber = (double)als.Key;
@@ -791,7 +791,7 @@ namespace EvtaNo.BNCSUI
                     {
                         IDictionaryEnumerator als = null;
 
-                        als = (IDictionaryEnumerator)_oiCollection.GetEnumerator();
+                        als = _oiCollection.GetEnumerator();
                         while (als.MoveNext())
                         {
                             oi = (double)als.Key;
@@ -879,7 +879,7 @@ namespace EvtaNo.BNCSUI
                     {
                         IDictionaryEnumerator als = null;
 
-                        als = (IDictionaryEnumerator)_oiCollection.GetEnumerator();
+                        als = _oiCollection.GetEnumerator();
                         while (als.MoveNext())
                         {
                             oi = (double)als.Key;
@@ -2961,7 +2961,7 @@ namespace EvtaNo.BNCSUI
                     double oINum;
                     IDictionaryEnumerator als = null;
 
-                    als = (IDictionaryEnumerator)mobjDctOrdersToBeSent.GetEnumerator();
+                    als = mobjDctOrdersToBeSent.GetEnumerator();
                     clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DEBUGFILELOG, string.Empty, " frmMultiOrdSend : bwSliceOrderSend_DoWork_try_block_executed", null, string.Empty, clsConstantsEnums.EnumCriticality.ERROR, clsConstantsEnums.EnumRespOutputColor.GREY, DateTime.Now.ToString(), clsConstantsEnums.EnumRequestType.SLICEORDERSSEND);
                     while (als.MoveNext())
                     {
@@ -3455,7 +3455,7 @@ namespace EvtaNo.BNCSUI
                 {
                     IDictionaryEnumerator als = null;
 
-                    als = (IDictionaryEnumerator)_oiCollection.GetEnumerator();
+                    als = _oiCollection.GetEnumerator();
                     while (als.MoveNext())
                     {
                         lsOINo = (double)als.Key;
@@ -3471,7 +3471,7 @@ namespace EvtaNo.BNCSUI
                 btnSend.Enabled = true;
                 btnRetain.Enabled = true;
                 btnDelete.Enabled = true;
-                (fpMainSpread as Control).Enabled = true;
+                fpMainSpread.Enabled = true;
                 // The delay is timeToSendInMS from btnSend, 15 ms per distinct serial.
                 clsMain.gobjFrmMdi.StartSliceThreadingTimerAfterSending(timeToSendInMS);
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.DEBUGFILELOG, string.Empty, " frmMultiOrdSend : bwSliceOrderSend_RunWorkerCompleted_try_block_executed", null, string.Empty, clsConstantsEnums.EnumCriticality.ERROR, clsConstantsEnums.EnumRespOutputColor.GREY, DateTime.Now.ToString(), clsConstantsEnums.EnumRequestType.SLICEORDERSSEND);
@@ -3480,7 +3480,7 @@ namespace EvtaNo.BNCSUI
             catch (Exception exception)
             {
                 pnlMain.Enabled = true;
-                (fpMainSpread as Control).Enabled = true;
+                fpMainSpread.Enabled = true;
                 btnSend.Enabled = true;
                 btnRetain.Enabled = true;
                 btnClose.Enabled = true;

@@ -235,7 +235,7 @@ namespace EvtaNo.BNCSUI
                     // pass reads each row's own client id for its lookup.
                     lsClientId = fpNetPosition_Sheet1.Cells[icntr, fpNetPosition_Sheet1.Columns[1].Index].Value.ToString();
                     lsSQL = "Select CM_CLIENT_TYPE from client_master where CM_ENTITY_ID = '" + lsClientId.Replace("'", "''") + "'";
-                    pDtBlock = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
+                    pDtBlock = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
                     if (pDtBlock != null)
                     {
                         if (pDtBlock.Rows.Count != 0)

@@ -489,7 +489,7 @@ namespace EvtaNo.BNCSUI
                         fpNetPosition_Sheet1.Columns[frmNetPosition_mnCOL_NET_M2M].Visible = false;
                     }
                 }
-                clsMain.gobjFrmMdi.gobjfrmNetPosition.Owner = (System.Windows.Forms.Form)clsMain.gobjFrmMdi;
+                clsMain.gobjFrmMdi.gobjfrmNetPosition.Owner = clsMain.gobjFrmMdi;
                 clsMain.gobjFrmMdi.gobjfrmNetPosition.ShowInTaskbar = false;
                 clsMain.gobjFrmMdi.gobjfrmNetPosition.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                 clsMain.gobjFrmMdi.gobjfrmNetPosition.Show();

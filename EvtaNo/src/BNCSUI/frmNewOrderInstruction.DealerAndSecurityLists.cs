@@ -568,7 +568,7 @@ namespace EvtaNo.BNCSUI
                     lstrQuery = "SELECT DISTINCT SYMBOL FROM SECURITY_EXCH_MAP where SYMBOL like '" + lstrSecurity + "%' and INSTRUMENT_NAME='" + lstrInstType + "' and SEM_EXM_EXCH_ID = '" + lstrExchId + "' ";
                 }
 
-                DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
                 
                 // A null result leaves the new list empty, so the pop-up is not shown.
                 if (dt != null)

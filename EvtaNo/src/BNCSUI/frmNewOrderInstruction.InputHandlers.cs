@@ -845,12 +845,12 @@ namespace EvtaNo.BNCSUI
                 {
                     // Equity security validation passes if the security is valid on either NSE or
                     // BSE. Derivatives are validated only on the exchange selected in the form.
-                    if (!(clsBALCommon.gobjclsFunction.ValidateSecurity(txtSecurity.Text, cboInstrument.Text, ((Control)dtpExpiryDate).Text, cboOptType.Text, strikePr.ToString(), "NSE", ref SecId)
-                                            || clsBALCommon.gobjclsFunction.ValidateSecurity(txtSecurity.Text, cboInstrument.Text, ((Control)dtpExpiryDate).Text, cboOptType.Text, strikePr.ToString(), "BSE", ref SecIdBSE)))
+                    if (!(clsBALCommon.gobjclsFunction.ValidateSecurity(txtSecurity.Text, cboInstrument.Text, dtpExpiryDate.Text, cboOptType.Text, strikePr.ToString(), "NSE", ref SecId)
+                                            || clsBALCommon.gobjclsFunction.ValidateSecurity(txtSecurity.Text, cboInstrument.Text, dtpExpiryDate.Text, cboOptType.Text, strikePr.ToString(), "BSE", ref SecIdBSE)))
                     {
                         lblErrMessage.Text = "Invalid security";
                         txtSecurity.Text = string.Empty;
-                        ((Control)dtpExpiryDate).Text = string.Empty;
+                        dtpExpiryDate.Text = string.Empty;
                         txtStrikePrice.Text = string.Empty;
                         txtSecurity.Focus();
                         return;
@@ -858,12 +858,12 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    if (clsBALCommon.gobjclsFunction.ValidateSecurity(txtSecurity.Text, cboInstrument.Text, ((Control)dtpExpiryDate).Text, cboOptType.Text, strikePr.ToString(), cboExchange.Text, ref SecId) == false)
+                    if (clsBALCommon.gobjclsFunction.ValidateSecurity(txtSecurity.Text, cboInstrument.Text, dtpExpiryDate.Text, cboOptType.Text, strikePr.ToString(), cboExchange.Text, ref SecId) == false)
                     {
 
                         lblErrMessage.Text = "Invalid security";
                         txtSecurity.Text = string.Empty;
-                        ((Control)dtpExpiryDate).Text = string.Empty;
+                        dtpExpiryDate.Text = string.Empty;
                         txtStrikePrice.Text = string.Empty;
                         txtSecurity.Focus();
                         return;
@@ -914,7 +914,7 @@ namespace EvtaNo.BNCSUI
         {
             // Recording this form as the active form lets shared key handling route to it whenever
             // it gains focus.
-            clsBALCommon.gobjclsVariable.ActiveForm = (Form)this;
+            clsBALCommon.gobjclsVariable.ActiveForm = this;
         }
         #endregion
 

@@ -42,7 +42,7 @@ namespace EvtaNo.BNCSUI
         private void PopulateSide()
         {
 
-            object lobjObject = cboSide as object;
+            object lobjObject = cboSide;
 
             if (cboMktType.Text == "SS")
             {

@@ -198,7 +198,7 @@ namespace EvtaNo.BNCSUI
                 // Symbol and instrument name are spliced into the SQL text, so both go through
                 // SqlQuote, which doubles single quotes and turns null into an empty string.
                 strSql = "Select Distinct(EXPIRY_DATE) from SECURITY_EXCH_MAP where SYMBOL= '" + SqlQuote(clsMain.gobjFrmMdi.gobjfrmSecurityList.Symbol) + "' and INSTRUMENT_NAME='" + SqlQuote(this.cboInstrument.Text) + "'";
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
                     // Rows whose text matches the current expiry are skipped, and the next check

@@ -143,7 +143,7 @@ namespace EvtaNo.BNCSUI
                 strSql.Append(internalRefId.ToString() + " order by OIB_INT_TRANSACTTIME,OIB_SL_NO asc");
                 query = strSql.ToString();
 
-                this.dtOIAuditData = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query);
+                this.dtOIAuditData = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(query);
                 // A DateTime-typed copy of the transaction time, so the view sort compares dates.
                 dtOIAuditData.Columns.Add("transaction_time", System.Type.GetType("System.DateTime"));
 

@@ -495,7 +495,7 @@ namespace EvtaNo.BNCSUI
                 // Single quotes in the dealer ID are doubled so the value stays inside the SQL
                 // string literal.
                 strSql = "Select DM_EM_OMS_ENTITY_ID from DEALER_MASTER where DM_UM_USER_ID = '" + strActingDealerId.Replace("'", "''") + "'";
-                dt = (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql));
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
                 // When DEALER_MASTER returns no row, the problem is only logged and NSEOMSID stays
                 // empty. DealerId is then sent as 12 spaces.
                 if (dt != null && dt.Rows.Count > 0)
@@ -518,7 +518,7 @@ namespace EvtaNo.BNCSUI
                 " OIB_INT_ORDINSTRUCT_ID = " + clsBALCommon.gobjclsFunction.ConvertToDouble(strInternalOINo) +
                 " and OIB_SL_NO = " + clsBALCommon.gobjclsFunction.ConvertToShort(strSeqNo);
 
-                dt = (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql));
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -754,7 +754,7 @@ namespace EvtaNo.BNCSUI
 
                     //Set the structure valuse
                     fix_oi_req.IntReqHeader.ExcgId = "NSE".PadRight(6).ToCharArray();
-                    fix_oi_req.IntReqHeader.InternalTransCode = (short)-1064;
+                    fix_oi_req.IntReqHeader.InternalTransCode = -1064;
                     // MsgLength is the marshalled size of the whole struct. That size is fixed by
                     // the struct layout, so setting fields later does not change it.
                     fix_oi_req.IntReqHeader.MsgLength = (short)System.Runtime.InteropServices.Marshal.SizeOf(fix_oi_req);
@@ -1114,7 +1114,7 @@ namespace EvtaNo.BNCSUI
                 dtOrderBook = null;
                 // This second lookup uses the serial number as well, so the sales trader comes
                 // from the exact row being acted on.
-                dtOrderBook = clsBALCommon.gobjclsorderBlotter.GetOIRow(internalOINumber, (int)shSlNo);
+                dtOrderBook = clsBALCommon.gobjclsorderBlotter.GetOIRow(internalOINumber, shSlNo);
 
                 // strSql holds the sales trader ID here, not SQL. For user type "H" it is always
                 // "0". For sources "3" and "1", an empty or "0" value selects the alternate reject
@@ -1298,8 +1298,8 @@ namespace EvtaNo.BNCSUI
                 }
                 // The user ID here comes from gobjclsLogin.UserId, whereas ForwardOI uses
                 // gobjclsVariable.LoginID.
-                fix_oi_req_ack_Rej.IntReqHeader.UserIdOrLogPktId = System.Convert.ToInt32(((string)(clsBALCommon.gobjclsLogin.UserId)));
-                fix_oi_req_ack_Rej.IntReqHeader.UserTypeOrLogInfoType = ((string)(System.Convert.ToString(clsBALCommon.gobjclsLogin.UserType))).PadRight(1).ToCharArray();
+                fix_oi_req_ack_Rej.IntReqHeader.UserIdOrLogPktId = System.Convert.ToInt32(clsBALCommon.gobjclsLogin.UserId);
+                fix_oi_req_ack_Rej.IntReqHeader.UserTypeOrLogInfoType = System.Convert.ToString(clsBALCommon.gobjclsLogin.UserType).PadRight(1).ToCharArray();
                 fix_oi_req_ack_Rej.InternalOINumber = internalOINumber;
                 // MsgLength is the marshalled size of the struct, the same rule ForwardOI follows.
                 fix_oi_req_ack_Rej.IntReqHeader.MsgLength = ((short)(System.Runtime.InteropServices.Marshal.SizeOf(fix_oi_req_ack_Rej)));
@@ -1365,7 +1365,7 @@ namespace EvtaNo.BNCSUI
                 // Both status updates happen right after sending, without waiting for a reply from
                 // ORS.
                 clsMain.gobjFrmMdi.gobjfrmBlotter.UpdateOIStatus(internalOINumber, "Transit");
-                clsBALCommon.gobjclsorderBlotter.UpdateOIStatus(internalOINumber, (int)shSlNo, "E");
+                clsBALCommon.gobjclsorderBlotter.UpdateOIStatus(internalOINumber, shSlNo, "E");
             }
             catch (Exception ex)
             {

@@ -2085,10 +2085,10 @@ namespace EvtaNo.BNCSUI
                     return;
                 }
                 counter = 1;
-                if ((int)stDematDetails.NoOfRecs > 0)
+                if (stDematDetails.NoOfRecs > 0)
                 {
 
-                    for (int z = 0; z < (int)stDematDetails.NoOfRecs; z++)
+                    for (int z = 0; z < stDematDetails.NoOfRecs; z++)
                     {
                         // Each array is resized to counter before the write, and counter restarts
                         // at 1 for every packet. The three arrays are therefore rebuilt from index
@@ -3028,7 +3028,7 @@ namespace EvtaNo.BNCSUI
 
                     for (llCloop = 0; llCloop <= lstArrOWSCliDPdl.Count - 1; llCloop++)
                     {
-                        for (llcount = 0; llcount <= (int)lstArrOWSCliDPdl[llCloop].NoOfRecs - 1; llcount++)
+                        for (llcount = 0; llcount <= lstArrOWSCliDPdl[llCloop].NoOfRecs - 1; llcount++)
                         {
                             llindex = llindex + 1;
 
@@ -3097,7 +3097,7 @@ namespace EvtaNo.BNCSUI
             // Invoke runs the fill on the UI thread and waits for it to finish.
             if (this.InvokeRequired)
             {
-                this.Invoke(new PopulateBankDpDetails(PopulateClientBankDPDetails), (object[])null);
+                this.Invoke(new PopulateBankDpDetails(PopulateClientBankDPDetails), null);
                 return;
             }
             //Now populate the DP details
@@ -3158,7 +3158,7 @@ namespace EvtaNo.BNCSUI
             // Same marshalling as PopulateClientBankDPDetails, for the settlement combo.
             if (this.InvokeRequired)
             {
-                this.Invoke(new PopulateSettType(PopulateClientSettType), (object[])null);
+                this.Invoke(new PopulateSettType(PopulateClientSettType), null);
                 return;
             }
             //Populate the Settlement type

@@ -62,7 +62,7 @@ namespace EvtaNo.BNCSUI
         public frmOfferToBuyViewLimits()
         {
             InitializeComponent();
-            Form lobjUI = this as Form;
+            Form lobjUI = this;
             clsUICommon.GetFormSettings(ref lobjUI, clsConstantsEnums.EnumFormWindowType.MdiChildWindow);
             SettingsManager.SetFormPosition(this, clsConstantsEnums.EnumFormPosition.WinCentre);
         }
@@ -77,7 +77,7 @@ namespace EvtaNo.BNCSUI
             {
                 socketLayer = socket;
                 InitializeComponent(); 
-                Form lobjUI = this as Form;
+                Form lobjUI = this;
                 clsUICommon.GetFormSettings(ref lobjUI, clsConstantsEnums.EnumFormWindowType.MdiChildWindow);
                 SettingsManager.SetFormPosition(this, clsConstantsEnums.EnumFormPosition.WinCentre);
             }
@@ -354,7 +354,7 @@ namespace EvtaNo.BNCSUI
                     fpLimitDetails_Sheet1.Cells[i, mnHOLDQTY_COL].Text = otbsechold[i].HoldQty.ToString();
                     // SettType is converted to int for the shared lookup, which returns the text
                     // shown.
-                    fpLimitDetails_Sheet1.Cells[i,mnSettType_COL].Text = clsBALCommon.gobjclsFunction.GetSettlementTypeString((int)otbsechold[i].SettType).ToString();
+                    fpLimitDetails_Sheet1.Cells[i,mnSettType_COL].Text = clsBALCommon.gobjclsFunction.GetSettlementTypeString(otbsechold[i].SettType).ToString();
                 }
             }
             catch (Exception ex)

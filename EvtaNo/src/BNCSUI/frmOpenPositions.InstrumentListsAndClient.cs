@@ -251,7 +251,7 @@ namespace EvtaNo.BNCSUI
                 // has no segment rights on it.
                 if (!blnEquityOnly)
                 {
-                    dt_Instrument = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    dt_Instrument = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 
                     if (dt_Instrument != null)
                     {

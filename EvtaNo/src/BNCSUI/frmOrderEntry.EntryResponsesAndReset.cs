@@ -36,7 +36,7 @@ namespace EvtaNo.BNCSUI
                     if (clsVariables.oldORS == 1)
                     {
                         InteractiveStructure.OE_RESPONSE_OLD objtc_int_order_modify_rsp_old = default(InteractiveStructure.OE_RESPONSE_OLD);
-                        objtc_int_order_modify_rsp_old = (InteractiveStructure.OE_RESPONSE_OLD)(StructureFactory<InteractiveStructure.OE_RESPONSE_OLD>.GetStructure(data));
+                        objtc_int_order_modify_rsp_old = StructureFactory<InteractiveStructure.OE_RESPONSE_OLD>.GetStructure(data);
                         // Twiddle runs before the SeqNo compare, so the header fields must be in
                         // their converted form before they are checked.
                         objtc_int_order_modify_rsp_old.Twiddle();
@@ -55,7 +55,7 @@ namespace EvtaNo.BNCSUI
                     else
                     {
                         InteractiveStructure.OE_RESPONSE objtc_int_order_modify_rsp = default(InteractiveStructure.OE_RESPONSE);
-                        objtc_int_order_modify_rsp = (InteractiveStructure.OE_RESPONSE)(StructureFactory<InteractiveStructure.OE_RESPONSE>.GetStructure(data));
+                        objtc_int_order_modify_rsp = StructureFactory<InteractiveStructure.OE_RESPONSE>.GetStructure(data);
                         objtc_int_order_modify_rsp.Twiddle();
                         if (clsVariables.SeqNoForEq == objtc_int_order_modify_rsp.IntRespHeader.SeqNo)
                         {
@@ -97,7 +97,7 @@ namespace EvtaNo.BNCSUI
                     if (clsVariables.oldORS == 1)
                     {
                         InteractiveStructure.OE_RESPONSE_OLD objtc_int_equ_order_entry_rsp_old = default(InteractiveStructure.OE_RESPONSE_OLD);
-                        objtc_int_equ_order_entry_rsp_old = (InteractiveStructure.OE_RESPONSE_OLD)(StructureFactory<InteractiveStructure.OE_RESPONSE_OLD>.GetStructure(data));
+                        objtc_int_equ_order_entry_rsp_old = StructureFactory<InteractiveStructure.OE_RESPONSE_OLD>.GetStructure(data);
                         objtc_int_equ_order_entry_rsp_old.Twiddle();
                         // Entry responses are matched on the same SeqNo field as modify responses,
                         // so one stored sequence number serves every request type.
@@ -111,7 +111,7 @@ namespace EvtaNo.BNCSUI
                     else
                     {
                         InteractiveStructure.OE_RESPONSE objtc_int_equ_order_entry_rsp = default(InteractiveStructure.OE_RESPONSE);
-                        objtc_int_equ_order_entry_rsp = (InteractiveStructure.OE_RESPONSE)(StructureFactory<InteractiveStructure.OE_RESPONSE>.GetStructure(data));
+                        objtc_int_equ_order_entry_rsp = StructureFactory<InteractiveStructure.OE_RESPONSE>.GetStructure(data);
                         objtc_int_equ_order_entry_rsp.Twiddle();
                         if (clsVariables.SeqNoForEq == objtc_int_equ_order_entry_rsp.IntRespHeader.SeqNo)
                         {
@@ -149,7 +149,7 @@ namespace EvtaNo.BNCSUI
                     if (clsVariables.oldORS == 1)
                     {
                         InteractiveStructure.OE_RESPONSE_OLD objtc_int_gtd_order_entry_rsp_old = default(InteractiveStructure.OE_RESPONSE_OLD);
-                        objtc_int_gtd_order_entry_rsp_old = (InteractiveStructure.OE_RESPONSE_OLD)(StructureFactory<InteractiveStructure.OE_RESPONSE_OLD>.GetStructure(data));
+                        objtc_int_gtd_order_entry_rsp_old = StructureFactory<InteractiveStructure.OE_RESPONSE_OLD>.GetStructure(data);
                         objtc_int_gtd_order_entry_rsp_old.Twiddle();
                         // GTD block responses close the form under the same SeqNo rule.
                         if (clsVariables.SeqNoForEq == objtc_int_gtd_order_entry_rsp_old.IntRespHeader.SeqNo)
@@ -162,7 +162,7 @@ namespace EvtaNo.BNCSUI
                     else
                     {
                         InteractiveStructure.OE_RESPONSE objtc_int_gtd_order_entry_rsp = default(InteractiveStructure.OE_RESPONSE);
-                        objtc_int_gtd_order_entry_rsp = (InteractiveStructure.OE_RESPONSE)(StructureFactory<InteractiveStructure.OE_RESPONSE>.GetStructure(data));
+                        objtc_int_gtd_order_entry_rsp = StructureFactory<InteractiveStructure.OE_RESPONSE>.GetStructure(data);
                         objtc_int_gtd_order_entry_rsp.Twiddle();
                         if (clsVariables.SeqNoForEq == objtc_int_gtd_order_entry_rsp.IntRespHeader.SeqNo)
                         {

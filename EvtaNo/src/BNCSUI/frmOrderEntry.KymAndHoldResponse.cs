@@ -78,7 +78,7 @@ namespace EvtaNo.BNCSUI
                     if (clsBALCommon.gobjclsVariable.UserAvSeries == 0 || mobjOrder.InternalRefID != 0)
                     {
                         lsQuery = "Select sem_smst_security_id,sem_demat_flg,series from security_exch_map where sem_smst_security_id ='" + txtSecId.Text.Trim().Replace("'", "''") + "' and SEM_EXM_EXCH_ID = '" + cboExchange.Text.Trim().Replace("'", "''") + "'";
-                        ldtResult = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                        ldtResult = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
                     }
                     else
                     {
@@ -89,14 +89,14 @@ namespace EvtaNo.BNCSUI
                         if (lsIsin == "")   // For Td stock 
                         {
                             lsQuery = "Select sem_smst_security_id,sem_demat_flg,series from security_exch_map where sem_smst_security_id ='" + txtSecId.Text.Trim().Replace("'", "''") + "' and SEM_EXM_EXCH_ID = '" + cboExchange.Text.Trim().Replace("'", "''") + "'";
-                            ldtResult = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                            ldtResult = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
                         }
                         else
                         {
                             // This ISIN lookup filters on mobjOrder.Exchange, while the other
                             // branches filter on the exchange combo text.
                             lsQuery = "Select sem_smst_security_id,sem_demat_flg,isin,series from security_exch_map where isin ='" + lsIsin.Replace("'", "''") + "' and SEM_EXM_EXCH_ID = '" + (mobjOrder.Exchange + "").Replace("'", "''") + "'";
-                            ldtResult = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                            ldtResult = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
                         }
                     }
                     // With exactly one matching series that is tradeable, that series is accepted

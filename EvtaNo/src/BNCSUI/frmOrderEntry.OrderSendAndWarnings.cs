@@ -496,7 +496,7 @@ namespace EvtaNo.BNCSUI
                 if (clsMain.gobjFrmMdi.gobjfrmPriceWarning == null || clsMain.gobjFrmMdi.gobjfrmPriceWarning.IsDisposed)
                 {
                     clsMain.gobjFrmMdi.gobjfrmPriceWarning = new frmPriceWarning();
-                    clsMain.gobjFrmMdi.gobjfrmPriceWarning.Owner = (Form)this;
+                    clsMain.gobjFrmMdi.gobjfrmPriceWarning.Owner = this;
                     clsMain.gobjFrmMdi.gobjfrmPriceWarning.ShowInTaskbar = false;
                     clsMain.gobjFrmMdi.gobjfrmPriceWarning.TopLevel = true;
                     clsMain.gobjFrmMdi.gobjfrmPriceWarning.enumForm = anyForm;

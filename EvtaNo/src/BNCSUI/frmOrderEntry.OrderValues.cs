@@ -191,9 +191,9 @@ namespace EvtaNo.BNCSUI
                     objblotter = clsMain.gobjFrmMdi.gobjfrmBlotter.GetBlotterQuantity(gobjclsFunction.ConvertToDouble(txtOINo.Text));
 					var _with2 = objblotter;
 					double NSEMktQty, OrgQty, OutQty;
-					OrgQty = (double)_with2.OriginalQuantity;
-					NSEMktQty = (double)_with2.NseOutQuantity + _with2.BseOutQuantity;
-					OutQty = (double)_with2.ExecutedQuantity + _with2.PreviousQuantity;
+					OrgQty = _with2.OriginalQuantity;
+					NSEMktQty = _with2.NseOutQuantity + _with2.BseOutQuantity;
+					OutQty = _with2.ExecutedQuantity + _with2.PreviousQuantity;
 					if ((clsVariables.gbModCanBuy | clsVariables.gbModCanSELL))
 					{
 						// In modify mode the order's own filled quantity (msfilledQty) is added
@@ -940,7 +940,7 @@ namespace EvtaNo.BNCSUI
                         mobjOrder.BasketOrdNo = 0;
                         // The e-margin date is sent as the number yyyyMMdd, for example 20240115
                         // written as a double. It is not used when modifying.
-                        mobjOrder.eMarginDate = Convert.ToDouble(Convert.ToDateTime(((Control)this.dtEmargineDate).Text.Trim()).Date.ToString("yyyyMMdd"));
+                        mobjOrder.eMarginDate = Convert.ToDouble(Convert.ToDateTime(this.dtEmargineDate.Text.Trim()).Date.ToString("yyyyMMdd"));
                         if (this.cboProduct.Text != string.Empty)
                         {
                             mobjOrder.Reserved = ProductValues[this.cboProduct.Text.Trim()];

@@ -19,7 +19,7 @@ namespace EvtaNo.BNCSUI
                 if (clsMain.gobjFrmMdi.gobjfrmClientList == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmClientList = new frmClientList();
-                    clsMain.gobjFrmMdi.gobjfrmClientList.Owner = ((Form)clsMain.gobjFrmMdi);
+                    clsMain.gobjFrmMdi.gobjfrmClientList.Owner = clsMain.gobjFrmMdi;
                     clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.FrmOrderEntryClass;
                     // The handler is added every time the picker is opened, and the reuse branch
                     // below adds it again. SetClient closes the form and clears the reference, so
@@ -92,7 +92,7 @@ namespace EvtaNo.BNCSUI
                 if (clsMain.gobjFrmMdi.gobjfrmSecurityList == null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmSecurityList = new frmSecurityList();
-                    clsMain.gobjFrmMdi.gobjfrmSecurityList.Owner = ((Form)clsMain.gobjFrmMdi);
+                    clsMain.gobjFrmMdi.gobjfrmSecurityList.Owner = clsMain.gobjFrmMdi;
                     clsMain.gobjFrmMdi.gobjfrmSecurityList.enumForm = clsConstantsEnums.EnumForms.FrmOrderEntryClass;
                     clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent += new frmSecurityList.SetSecurityData(SetSecurityDataSent);
 
@@ -353,7 +353,7 @@ namespace EvtaNo.BNCSUI
             // Single quotes are doubled and null becomes an empty string, so input can't end the
             // SQL literal early.
             string strselect = " select BTM_EMM_MKT_TYPE from equity_BOOK_TYPE_MASTER where BTM_BOOK_TYPE = '" + (booktype ?? string.Empty).Replace("'", "''") + "' And BTM_EMM_EXM_EXCH_ID ='" + (exchange ?? string.Empty).Replace("'", "''") + "'";
-            dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strselect);
+            dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strselect);
             // When no row matches, an empty string is returned, so callers must treat "" as
             // "unknown".
             if (dt.Rows.Count > 0)

@@ -209,7 +209,7 @@ namespace EvtaNo.BNCSUI
                 RegReq = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<EQU_REG_IND_MSG_REQ>.GetStructure(new byte[Marshal.SizeOf(RegReq)]);
                 RegReq.IntReqHeader.SeqNo = 0;
                 RegReq.IntReqHeader.MsgLength = (Int16)Marshal.SizeOf(RegReq);
-                RegReq.IntReqHeader.InternalTransCode = (Int16)(-7131);
+                RegReq.IntReqHeader.InternalTransCode = -7131;
                 RegReq.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                 RegReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).PadRight(1).ToCharArray();
                 // PadRight only fills short text up to the fixed width. Longer text keeps its full
@@ -333,7 +333,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 clsBALCommon.gobjclsFunction.LogInformation(EnumLogFOR.FormLog, "frmPriceWarning", "RegulatoryRequestToORS",
-                    (Exception)null, clsBALCommon.gobjclsFunction.StructureToString(RegReq),
+                    null, clsBALCommon.gobjclsFunction.StructureToString(RegReq),
                     EnumCriticality.Error, EnumRespOutputColor.Red, "Check the Parameters", EnumRequestType.Info);
                 
                 // Logged before Twiddle so the log shows the fields as they were set here.

@@ -28,7 +28,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "frmOrderEntry-SendOrder", "SendOrder()", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.INFORMATION, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.MSGBOX_LOG, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORAPPLICATIONLOG);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "frmOrderEntry-SendOrder", "SendOrder()", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.INFORMATION, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.MSGBOX_LOG, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORAPPLICATIONLOG);
             }
         }
 
@@ -62,7 +62,7 @@ namespace EvtaNo.BNCSUI
 
 
 
-                System.Data.DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlstring);
+                System.Data.DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlstring);
                 if (dt != null)
                 {
                     clsMain.gobjFrmMdi.gobjfrmList.lstDisplay.Items.Clear();
@@ -198,7 +198,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "GetSetMasterData:", "", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.INFORMATION, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.MSGBOX_LOG, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORRESPONSELOG);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "GetSetMasterData:", "", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.INFORMATION, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.MSGBOX_LOG, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORRESPONSELOG);
             }
         }
 
@@ -520,7 +520,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "frmOrderEntry", "frmOrderEntry_PopulateDQqty", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.INFORMATION, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.MSGBOX_LOG, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORRESPONSELOG);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "frmOrderEntry", "frmOrderEntry_PopulateDQqty", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.INFORMATION, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.MSGBOX_LOG, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORRESPONSELOG);
             }
         }
         #endregion
@@ -625,12 +625,12 @@ namespace EvtaNo.BNCSUI
                 {
                     str = "Failed";
                 }
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "frmPriceWarning", "mobjMatrixSock_TC_EQU_REG_IND_MSG_RESP", null, clsBALCommon.gobjclsFunction.StructureToString(objEQU_OPT_MSG_RESP) + " ORS Response : " + str + " ", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.RUNTIMEERRORS, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.POPUP_LOG, "Check the Parameters", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORORSRESPONSELOG);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "frmPriceWarning", "mobjMatrixSock_TC_EQU_REG_IND_MSG_RESP", null, clsBALCommon.gobjclsFunction.StructureToString(objEQU_OPT_MSG_RESP) + " ORS Response : " + str + " ", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.RUNTIMEERRORS, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.POPUP_LOG, "Check the Parameters", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORORSRESPONSELOG);
 
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation((RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR)RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "frmPriceWarning", "frmOrderEntry_mobjMatrixSock_TC_EQU_REG_IND_MSG_RESP", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.INFORMATION, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.MSGBOX_LOG, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORAPPLICATIONLOG);
+                clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.ELPC_EXCEPTION_LOG, "frmPriceWarning", "frmOrderEntry_mobjMatrixSock_TC_EQU_REG_IND_MSG_RESP", ex, "", RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.INFORMATION, RaldeVia.MiraVex.clsConstantsEnums.EnumRespOutputColor.MSGBOX_LOG, "", RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.CALLFORAPPLICATIONLOG);
             }
         }
         #endregion

@@ -152,7 +152,7 @@ namespace EvtaNo.BNCSUI
             {
                 // Operator and "IC" logins are tied to one client, so the client ID is fixed to
                 // the logged-in client and the hold, retain and Pro/Cli choices are locked.
-                if (clsBALCommon.gobjclsLogin.UserType == (char)clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER || clsVariables.gstrOWSClientType == "IC")
+                if (clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER || clsVariables.gstrOWSClientType == "IC")
                 {
                     txtClientId.Text = clsVariables.gstrClientId;
                     txtClientId.Enabled = false;
@@ -276,7 +276,7 @@ namespace EvtaNo.BNCSUI
                 // Because && binds tighter than ||, this branch is taken either for an NRI client
                 // when the login is not the operator user type, or for the operator user type
                 // whenever the OWS client type is "NR", whatever the client master says.
-                if (dtRemoteClient != null && dtRemoteClient.Rows.Count > 0 && "NRI".Equals(dtRemoteClient.Rows[0][0].ToString().ToUpper()) && clsBALCommon.gobjclsLogin.UserType != (char)clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER || (clsVariables.gstrOWSClientType == "NR" && clsBALCommon.gobjclsLogin.UserType == (char)clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER))
+                if (dtRemoteClient != null && dtRemoteClient.Rows.Count > 0 && "NRI".Equals(dtRemoteClient.Rows[0][0].ToString().ToUpper()) && clsBALCommon.gobjclsLogin.UserType != clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER || (clsVariables.gstrOWSClientType == "NR" && clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER))
                 {
 
                     // The settlement type is cast to short and then concatenated into the SQL as
@@ -425,7 +425,7 @@ namespace EvtaNo.BNCSUI
                 // with OWS client type "NR" passes on its own. The enabled state of cboSettType
                 // only matters in the first half.
                 if (dtRemoteClient != null && dtRemoteClient.Rows.Count > 0 && "NRI".Equals(dtRemoteClient.Rows[0][0].ToString().ToUpper()) && cboSettType.Enabled
-                    && clsBALCommon.gobjclsLogin.UserType != (char)clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER || (clsVariables.gstrOWSClientType == "NR" && clsBALCommon.gobjclsLogin.UserType == (char)clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER))
+                    && clsBALCommon.gobjclsLogin.UserType != clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER || (clsVariables.gstrOWSClientType == "NR" && clsBALCommon.gobjclsLogin.UserType == clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER))
                 {
 
                     short settlementType = (short)clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text.Trim());

@@ -146,14 +146,14 @@ namespace EvtaNo.BNCSUI
                                 // empty table. For example, a max of 41 gives 42. Two staging
                                 // sessions reading at the same time can get the same number.
                                 strQry_BtnBuy = "select * from equity_ORDERS_OFFLINE";
-                                objDataTable_BuyBtn = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQry_BtnBuy);
+                                objDataTable_BuyBtn = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQry_BtnBuy);
                                 if (objDataTable_BuyBtn != null && objDataTable_BuyBtn.Rows.Count > 0)
                                 {
                                     strQry_BtnBuy = "select max(ORDO_SERIAL_NO) as lnserialno1 from equity_ORDERS_OFFLINE";
-                                    objDataTable_BuyBtn = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQry_BtnBuy);
+                                    objDataTable_BuyBtn = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQry_BtnBuy);
                                     if (objDataTable_BuyBtn != null && objDataTable_BuyBtn.Rows.Count > 0)
                                     {
-                                        intUploadSerialNumber_BtnBuy = (int)clsBALCommon.gobjclsFunction.ConvertToInt(objDataTable_BuyBtn.Rows[0][0].ToString());
+                                        intUploadSerialNumber_BtnBuy = clsBALCommon.gobjclsFunction.ConvertToInt(objDataTable_BuyBtn.Rows[0][0].ToString());
                                         intUploadSerialNumber_BtnBuy = intUploadSerialNumber_BtnBuy + 1;
                                     }
                                     else
@@ -320,7 +320,7 @@ namespace EvtaNo.BNCSUI
                                 // Rows access assumes the query returns a table and does not check
                                 // for null.
                                 string strPortCountQuery = "select ORDO_MKT_CAP from equity_orders_offline where ORDO_PORTFOLIO_FLG = 'P' and ORDO_SEM_SMST_SECURITY_ID = '" + EscapeSqlText(txtSecId.Text.ToUpper()) + "'";
-                                if (((DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strPortCountQuery)).Rows.Count != 0)
+                                if (clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strPortCountQuery).Rows.Count != 0)
                                 {
                                     clsBALCommon.gobjclsFunction.MessageBoxShow("Security already present in the portfolio.", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 }
@@ -467,7 +467,7 @@ namespace EvtaNo.BNCSUI
                                 {
                                     blnSorGsmChecked = true;
                                     strQry_BtnBuy = "Select sem_smst_security_id,sem_demat_flg,series from security_exch_map where sem_smst_security_id ='" + EscapeSqlText(mobjOrder.Symbol) + "' and SEM_EXM_EXCH_ID = 'NSE'";
-                                    objDataTable_BuyBtn = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
+                                    objDataTable_BuyBtn = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
                                     if (objDataTable_BuyBtn != null && objDataTable_BuyBtn.Rows.Count > 0)
                                     {
                                         // When several series rows exist, the last row is used.
@@ -488,7 +488,7 @@ namespace EvtaNo.BNCSUI
                                     // from before are used here.
                                     clsBALCommon.gobjclsFunction.isGsm(msDematFlag, msIsTforT, txtOINo.Text, txtSecId.Text, "NSE", true, out strGSMDesc, out GSMStage);
                                     strQry_BtnBuy = "Select sem_smst_security_id,sem_demat_flg,series from security_exch_map where sem_smst_security_id ='" + EscapeSqlText(mobjOrder.Symbol) + "' and SEM_EXM_EXCH_ID = 'BSE'";
-                                    objDataTable_BuyBtn = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
+                                    objDataTable_BuyBtn = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
                                     if (objDataTable_BuyBtn != null && objDataTable_BuyBtn.Rows.Count > 0)
                                     {
                                         int IntCountBSE = objDataTable_BuyBtn.Rows.Count;
@@ -559,7 +559,7 @@ namespace EvtaNo.BNCSUI
                                     {
                                         strQry_BtnBuy = "Select sem_smst_security_id,sem_demat_flg,series from security_exch_map where sem_smst_security_id ='" +
                                                                         EscapeSqlText(mobjOrder.Symbol) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlText(mobjOrder.Exchange) + "'";
-                                        objDataTable_BuyBtn = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
+                                        objDataTable_BuyBtn = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
                                     }
                                     else
                                     {
@@ -569,13 +569,13 @@ namespace EvtaNo.BNCSUI
                                         {
                                             strQry_BtnBuy = "Select sem_smst_security_id,sem_demat_flg,series from security_exch_map where sem_smst_security_id ='" +
                                                                                                            EscapeSqlText(mobjOrder.Symbol) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlText(mobjOrder.Exchange) + "'";
-                                            objDataTable_BuyBtn = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
+                                            objDataTable_BuyBtn = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
                                         }
                                         else
                                         {
                                             strQry_BtnBuy = "Select sem_smst_security_id,sem_demat_flg,isin,series from security_exch_map where isin ='" +
                                                                                                                         EscapeSqlText(strIsinNo_BtnBuy) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlText(mobjOrder.Exchange) + "'";
-                                            objDataTable_BuyBtn = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
+                                            objDataTable_BuyBtn = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
                                         }
                                     }
                                     // also check that the ISIN is not blank for the security
@@ -660,7 +660,7 @@ namespace EvtaNo.BNCSUI
                                 {
                                     strQry_BtnBuy = "Select sem_demat_flg,series from security_exch_map where sem_smst_security_id ='" +
                                                                                                           EscapeSqlText(mobjOrder.Symbol) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlText(mobjOrder.Exchange) + "'";
-                                    objDataTable_BuyBtn = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
+                                    objDataTable_BuyBtn = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry_BtnBuy);
                                     int intSecCounterBuyBtn = objDataTable_BuyBtn.Rows.Count;
                                     if (intSecCounterBuyBtn == 1)
                                     {
@@ -720,7 +720,7 @@ namespace EvtaNo.BNCSUI
                                 string strMTFFlag = string.Empty;
                                 // When several rows match, the last row's flags are used.
                                 string strQryT2 = "select SEM_T2ALLOWED_FLAG,SEM_MTF_FLAG from SECURITY_EXCH_MAP where SEM_SMST_SECURITY_ID ='" + EscapeSqlText(txtSecId.Text.Trim()) + "' and SEM_EXM_EXCH_ID = '" + EscapeSqlText(cboExchange.Text.Trim()) + "'";
-                                DataTable dtExchT2 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQryT2);
+                                DataTable dtExchT2 = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQryT2);
                                 if (dtExchT2 != null && dtExchT2.Rows.Count > 0)
                                 {
                                     foreach (DataRow dr in dtExchT2.Rows)
@@ -739,7 +739,7 @@ namespace EvtaNo.BNCSUI
                                     string strRMaxNoofDays = "select CM_NO_OF_DAYS from REMOTE_CLIENT_MASTER where CM_ENTITY_ID ='" + EscapeSqlText(txtClientId.Text.Trim()) + "'";
                                     if (strMTFFlag == "N")
                                     {
-                                        DataTable dtMaxNoOfDays = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strMaxNoofDays);
+                                        DataTable dtMaxNoOfDays = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strMaxNoofDays);
                                         // Two or more local rows skip both lookups and leave the
                                         // day count blank. A null local result reaches the
                                         // Rows.Count test and throws.
@@ -752,7 +752,7 @@ namespace EvtaNo.BNCSUI
                                         }
                                         else if (dtMaxNoOfDays.Rows.Count == 0)
                                         {
-                                            DataTable dtRMaxNoOfDays = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strRMaxNoofDays);
+                                            DataTable dtRMaxNoOfDays = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strRMaxNoofDays);
                                             if (dtRMaxNoOfDays != null && dtRMaxNoOfDays.Rows.Count > 0)
                                             {
                                                 foreach (DataRow dr in dtRMaxNoOfDays.Rows)

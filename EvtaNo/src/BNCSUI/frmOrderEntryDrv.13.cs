@@ -380,8 +380,8 @@ namespace EvtaNo.BNCSUI
                 // Convert.ToInt32 throws on an empty or fractional quantity such as "2.5"; the
                 // catch then logs and returns null, and the caller still sends that null and sets
                 // the margin-request flag.
-                data_ors.TotalQty = (int)Convert.ToInt32(txtQty.Text);
-                data_ors.TotalQtyRemaining = (int)Convert.ToInt32(txtQty.Text);
+                data_ors.TotalQty = Convert.ToInt32(txtQty.Text);
+                data_ors.TotalQtyRemaining = Convert.ToInt32(txtQty.Text);
 
                 if (txtTrgrPrice.Text.Length == 0)
                 {
@@ -542,8 +542,8 @@ namespace EvtaNo.BNCSUI
                 data_ors.ParticipantType = "S".PadRight(1).ToCharArray();
                 data_ors.StopLossFlag = "0".PadRight(1).ToCharArray();
                 data_ors.ExchTcode = -6855;
-                data_ors.TotalQty = (int)Convert.ToInt32(txtQty.Text);
-                data_ors.TotalQtyRemaining = (int)Convert.ToInt32(txtQty.Text);
+                data_ors.TotalQty = Convert.ToInt32(txtQty.Text);
+                data_ors.TotalQtyRemaining = Convert.ToInt32(txtQty.Text);
 
                 if (txtTrgrPrice.Text.Length == 0)
                 {

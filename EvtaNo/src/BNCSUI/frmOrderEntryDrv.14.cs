@@ -192,7 +192,7 @@ namespace EvtaNo.BNCSUI
                 // Convert.ToInt32 throws on a decimal or oversized quantity. The catch below logs
                 // that exception and returns false with an empty errMsg, so the caller gets no
                 // message to show.
-                if (!clsBALCommon.gobjclsValidation.ValidateQty((double)Convert.ToInt32(this.txtQty.Text), out message))
+                if (!clsBALCommon.gobjclsValidation.ValidateQty(Convert.ToInt32(this.txtQty.Text), out message))
                 {
                     this.txtQty.Focus();
                     errMsg = "Quantity Entered is too large.";
@@ -201,7 +201,7 @@ namespace EvtaNo.BNCSUI
                 }
                 // The DQ quantity is range-checked only while its box is visible and non-empty. On
                 // failure, focus ends on txtQty because that Focus call runs last.
-                if ((this.txtDQQty.Visible && (this.txtDQQty.Text.Length > 0)) && !clsBALCommon.gobjclsValidation.ValidateQty((double)Convert.ToInt32(this.txtDQQty.Text), out message))
+                if ((this.txtDQQty.Visible && (this.txtDQQty.Text.Length > 0)) && !clsBALCommon.gobjclsValidation.ValidateQty(Convert.ToInt32(this.txtDQQty.Text), out message))
                 {
                     this.txtDQQty.Focus();
                     errMsg = "Quantity Entered is too large.";

@@ -312,7 +312,7 @@ namespace EvtaNo.BNCSUI
 					return;
 				}
 				InteractiveStructure.RANDOM_TOKEN_GEN_RESP tokenResponse = default(InteractiveStructure.RANDOM_TOKEN_GEN_RESP);
-				tokenResponse = (InteractiveStructure.RANDOM_TOKEN_GEN_RESP)(object)clsVariables.RawDeserialize(data, 0, ((object)tokenResponse).GetType());
+				tokenResponse = (InteractiveStructure.RANDOM_TOKEN_GEN_RESP)clsVariables.RawDeserialize(data, 0, tokenResponse.GetType());
 				tokenResponse.Twiddle();
 				// Replies for other sequence numbers are dropped without touching tokenRecieved.
 				if (tokenResponse.RespHeader.SeqNo == OrderSequenceNo)

@@ -153,7 +153,7 @@ namespace EvtaNo.BNCSUI
                     btnHold.Enabled = false;
                     if ((clsVariables.gstrOrganisation == "AXIS") || (clsVariables.gstrOrganisation == "FENSANOR"))
                         clsBALCommon.gobjclsFunction.enable_disablePassword(ref lblPassword, ref txtPassword, false, false);
-                    this.AcceptButton = btnBuy as IButtonControl;
+                    this.AcceptButton = btnBuy;
                 }
                 txtExpDt.Text = string.Empty;
                 txtStkPrc.Text = string.Empty;
@@ -368,7 +368,7 @@ namespace EvtaNo.BNCSUI
                 if (btnHold.Enabled == true)
                 {
                     btnHold.Enabled = false;
-                    this.AcceptButton = btnBuy as IButtonControl;
+                    this.AcceptButton = btnBuy;
                 }
 
                 string strSegment = "D";
@@ -480,7 +480,7 @@ namespace EvtaNo.BNCSUI
                 if (btnHold.Enabled == true)
                 {
                     btnHold.Enabled = false;
-                    this.AcceptButton = btnBuy as IButtonControl;
+                    this.AcceptButton = btnBuy;
                 }
                 switch (cboExchange.Text)
                 {
@@ -726,7 +726,7 @@ namespace EvtaNo.BNCSUI
         {
             // The position is worked out from this form's size and the MDI parent's size, anchored
             // centre-left and offset by activeFrmLeft.
-            clsBALCommon.gobjclsFunction.SetFormPosition(this.Height, this.Width, (int)clsMain.gobjFrmMdi.Height, (int)clsMain.gobjFrmMdi.Width, clsConstantsEnums.EnumFormPosition.CENTERLEFT, clsBALCommon.gobjclsVariable.activeFrmLeft, out _top, out _left);
+            clsBALCommon.gobjclsFunction.SetFormPosition(this.Height, this.Width, clsMain.gobjFrmMdi.Height, clsMain.gobjFrmMdi.Width, clsConstantsEnums.EnumFormPosition.CENTERLEFT, clsBALCommon.gobjclsVariable.activeFrmLeft, out _top, out _left);
             this.Left = _left;
             this.Top = _top;
         }

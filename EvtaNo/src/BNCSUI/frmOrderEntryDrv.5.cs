@@ -27,7 +27,7 @@ namespace EvtaNo.BNCSUI
                 this.TrailAmt = 0;
                 this.BookProfit = 0;
                 this.ATOrderType = 0;
-                this.TrailingOrderRefID = (double)0.0;
+                this.TrailingOrderRefID = 0.0;
                 this.TrlAtMktFlag = 'N';
                 cboExchange.Text = lobjMarketSnapShot.ExchID;
                 cboInstrument.Text = lobjMarketSnapShot.InstrumentType;

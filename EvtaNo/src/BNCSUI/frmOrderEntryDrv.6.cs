@@ -218,7 +218,7 @@ namespace EvtaNo.BNCSUI
             }
 
 
-            dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sql);
+            dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sql);
 
             // An empty string means no market type is mapped for this book type and exchange.
             if (dt.Rows.Count > 0)

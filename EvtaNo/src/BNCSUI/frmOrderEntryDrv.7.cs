@@ -341,7 +341,7 @@ namespace EvtaNo.BNCSUI
                             lsServiceName = "select * from ORDERS_OFFLINE";
                         }
 
-                        dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsServiceName);
+                        dt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsServiceName);
                         // If the offline table is empty, numbering restarts at 1. Otherwise it
                         // continues from the current maximum ORDO_SERIAL_NO plus one. Example: an
                         // existing max of 41 gives serial 42.
@@ -359,7 +359,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 lsServiceName = "select max(ORDO_SERIAL_NO) as lnserialno1 from ORDERS_OFFLINE";
                             }
-                            dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsServiceName);
+                            dt = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lsServiceName);
                             if (dt != null && dt.Rows.Count > 0)
                             {
                                 lnSerialNo = clsBALCommon.gobjclsFunction.ConvertToInt(dt.Rows[0][0].ToString());
@@ -385,14 +385,14 @@ namespace EvtaNo.BNCSUI
                         mobjOrder.OrdStatus = 'O';
                         mobjOrder.OrderEntryDate = System.DateTime.Now.ToString();
                         mobjOrder.OrderTime = System.DateTime.Now.ToString("T");
-                        mobjOrder.QtyOriginalInDoubleUploadOrders = (double)mobjOrder.TotQty;
-                        mobjOrder.QtyRemInDoubleUploadOrd = (double)mobjOrder.TotQty;
-                        mobjOrder.DiscQtyInDoubleUploadOrd = (double)mobjOrder.DiscQty;
+                        mobjOrder.QtyOriginalInDoubleUploadOrders = mobjOrder.TotQty;
+                        mobjOrder.QtyRemInDoubleUploadOrd = mobjOrder.TotQty;
+                        mobjOrder.DiscQtyInDoubleUploadOrd = mobjOrder.DiscQty;
                         mobjOrder.DiscQtyRem = 0;
-                        mobjOrder.QtyFillTodayUploadOrd = (double)mobjOrder.TotQty;
+                        mobjOrder.QtyFillTodayUploadOrd = mobjOrder.TotQty;
                         mobjOrder.AonFlagUploadOrd = clsBALCommon.gobjclsFunction.ConvertToInt(mobjOrder.AONFlg);
                         mobjOrder.UserId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
-                        mobjOrder.MinFillQtyInDoubleUploadOrd = (double)mobjOrder.MinFillQty;
+                        mobjOrder.MinFillQtyInDoubleUploadOrd = mobjOrder.MinFillQty;
                         mobjOrder.SettlemnetDays = 7;
                         mobjOrder.CompetitorPeriod = 0;
                         mobjOrder.SolicitorPeriod = 0;

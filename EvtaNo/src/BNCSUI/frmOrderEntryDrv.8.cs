@@ -155,7 +155,7 @@ namespace EvtaNo.BNCSUI
                     if (!string.IsNullOrEmpty(cboSettType.Text))
                         mobjOrder.SettType = (short)clsBALCommon.gobjclsFunction.GetSettlementType(cboSettType.Text.Trim());
                     else
-                        mobjOrder.SettType = (short)0;
+                        mobjOrder.SettType = 0;
                     mobjOrder.Transcode = (int)intTranscode;
                     mobjOrder.Exchange = cboExchange.Text;
                     mobjOrder.InternalRefID = 0;

@@ -302,7 +302,7 @@ namespace EvtaNo.BNCSUI
                     // query.
                     strQuery = strQuery + " and EDD_RES_STATUS = '" + enSettype + "' ";
                     DataTable dtAcId = new DataTable();
-                    dtAcId = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    dtAcId = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                     if (dtAcId != null && dtAcId.Rows.Count > 0)
                     {
                         foreach (DataRow row in dtAcId.Rows)
@@ -323,7 +323,7 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     DataTable dtEntity = new DataTable();
-                    dtEntity = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                    dtEntity = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                     if (dtEntity != null && dtEntity.Rows.Count > 0)
                     {
                         foreach (DataRow row in dtEntity.Rows)
@@ -363,7 +363,7 @@ namespace EvtaNo.BNCSUI
                 // throwing.
                 string strQuery = "select UCC from REGISTERED_HOLDERS_DETAILS where CLIENT_ID = '" + (lsClientId ?? string.Empty).Replace("'", "''") + "'";
                 DataTable dtUCC = new DataTable();
-                dtUCC = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                dtUCC = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 if (dtUCC != null && dtUCC.Rows.Count > 0)
                 {
                     foreach (DataRow row in dtUCC.Rows)

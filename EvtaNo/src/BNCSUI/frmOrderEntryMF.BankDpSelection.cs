@@ -43,7 +43,7 @@ namespace EvtaNo.BNCSUI
                         " WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + charSegment + "') " +
                         " AND EBD_STATUS = 'E' and  EBD_RES_STATUS = '" + shrtSettType + "' AND EBD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
                     DataTable BankAcTab = new DataTable();
-                    BankAcTab = (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry));
+                    BankAcTab = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
                     if (BankAcTab != null && BankAcTab.Rows.Count > 0)
                     {
                         int inCnt = 0;
@@ -71,7 +71,7 @@ namespace EvtaNo.BNCSUI
                                                     " AND EBD_STATUS = 'E' " +
                                                     " AND EBD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
                     DataTable BankAcTab = new DataTable();
-                    BankAcTab = (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry));
+                    BankAcTab = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
                     if (BankAcTab != null && BankAcTab.Rows.Count > 0)
                     {
                         int inCnt = 0;
@@ -124,7 +124,7 @@ namespace EvtaNo.BNCSUI
                     strQry = "SELECT EDD_AC_NO FROM ENTITY_DP_DETAILS " +
                         "WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '" + shrtSettType + "' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
                     DataTable DPTAB = new DataTable();
-                    DPTAB = (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry));
+                    DPTAB = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
                     if (DPTAB != null && DPTAB.Rows.Count > 0)
                     {
                         foreach (DataRow dr in DPTAB.Rows)
@@ -146,7 +146,7 @@ namespace EvtaNo.BNCSUI
                         "FROM ENTITY_DP_DETAILS " +
                         "WHERE EDD_DP_CODE = (SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDPName.Text.ToString().Replace("'", "''") + "') AND EDD_AC_STATUS = 'E' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
                     DataTable DPTAB = new DataTable();
-                    DPTAB = (DataTable)(clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry));
+                    DPTAB = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
                     if (DPTAB != null && DPTAB.Rows.Count > 0)
                     {
                         int inDefaultDPIndex = 0, inCOunt = 0;

@@ -43,7 +43,7 @@ namespace EvtaNo.BNCSUI
 
 				strQuery = "SELECT RP_LMT_STRATERGY FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") +
 				           "'";
-				var ds = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+				var ds = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 
 				// The segment type comes from the client's limit strategy: CMB_AEAS gives "C" and
 				// anything else gives "M". If several rows come back, the last row decides.
@@ -115,7 +115,7 @@ namespace EvtaNo.BNCSUI
 					strQuery =
 						"SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") +
 						"' AND BM_SEGMENT_TYPE = 'C'";
-					ds = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+					ds = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 					if (ds != null && ds.Rows.Count > 0)
 					{
 						foreach (DataRow drow in ds.Rows)
@@ -135,7 +135,7 @@ namespace EvtaNo.BNCSUI
 					// with no matching row the hold stops.
 					strQuery = "SELECT EBD_ACC_CUSTOMER_ID FROM ENTITY_BANK_DETAILS WHERE EBD_ACC_NUMBER = '" + strBankAccNo.Trim().Replace("'", "''") +
 					           "' AND EBD_BM_BANK_CODE ='" + strBMBankCode.Trim().Replace("'", "''") + "'";
-					ds = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+					ds = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 					if (ds != null && ds.Rows.Count > 0)
 					{
 						foreach (DataRow drow in ds.Rows)
@@ -356,7 +356,7 @@ namespace EvtaNo.BNCSUI
 					strQuery =
 						"SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDPName.Text.Trim().Replace("'", "''") +
 						"' AND DM_SEGMENT_TYPE = 'E'";
-					ds = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+					ds = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 					if (ds != null && ds.Rows.Count > 0)
 					{
 						foreach (DataRow drow in ds.Rows)

@@ -575,7 +575,7 @@ namespace EvtaNo.BNCSUI
                 string strQuery = "SELECT MSM_MIN_PUR_AMT,MSM_MIN_REDEM_QTY,MSM_PURC_AMT_MULTIPLIER,MSM_REDEM_QTY_MUL ,MSM_ADDTNL_PUR_AMT ,MSM_ADD_PUR_AMT_MUL,MSM_MIN_PUR_AMT_BSE,MSM_MIN_PUR_AMT_NSE,MSM_MIN_REDEM_QTY_BSE,MSM_MIN_REDEM_QTY_NSE,MSM_PURC_AMT_MULTIPLIER_BSE,MSM_PURC_AMT_MULTIPLIER_NSE,MSM_REDEM_QTY_MUL_BSE,MSM_REDEM_QTY_MUL_NSE,MSM_ADDTNL_PUR_AMT_BSE,MSM_ADDTNL_PUR_AMT_NSE,MSM_ADD_PUR_AMT_MUL_BSE,MSM_ADD_PUR_AMT_MUL_NSE,MSM_MAX_PUR_AMT_BSE,MSM_MAX_PUR_AMT_NSE,MSM_MAX_REDEM_QTY_BSE,MSM_MAX_REDEM_QTY_NSE FROM MF_SCHEME_MASTER " +
                                      " where MSM_SCHEME_ID = '" + (Scheme ?? string.Empty).Replace("'", "''") + "'";
                 DataTable dtMinPurchaseAmt = new DataTable();
-                dtMinPurchaseAmt = (clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery) as DataTable);
+                dtMinPurchaseAmt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 if ((dtMinPurchaseAmt != null) && dtMinPurchaseAmt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dtMinPurchaseAmt.Rows)

@@ -98,7 +98,7 @@ namespace EvtaNo.BNCSUI
             lstrQry = "SELECT DISTINCT HOLDERS_NAME,HOLDER_NOMINEE_TYPE,NOMINEE_RELATION " +
             "from REGISTERED_HOLDERS_DETAILS where CLIENT_ID='" + txtClientId.Text.Trim().Replace("'", "''") + "' " +
             "and HOLDER_NOMINEE_TYPE = 'HOLDER'";
-            var dataTable = (DataTable)clsMain.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
+            var dataTable = clsMain.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
         }
 
         private void cboFolio_SelectedIndexChanged(object sender, EventArgs e)
@@ -115,7 +115,7 @@ namespace EvtaNo.BNCSUI
                                 "from REGISTERED_HOLDERS_DETAILS where CLIENT_ID='" + txtClientId.Text.Trim().Replace("'", "''") + "' " +
                                 "and HOLDER_NOMINEE_TYPE = 'NOMINEE'";
 
-                var dataTable = (DataTable)clsMain.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
+                var dataTable = clsMain.gobjclsFunction.CommonDatabaseQueryMasters(lstrQry);
                
             }
             catch (Exception ex)

@@ -154,7 +154,7 @@ namespace EvtaNo.BNCSUI
                     PopulateUCC(txtClientId.Text.Trim());
                 }
                 DataTable ldtbl = new DataTable();
-                ldtbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
+                ldtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
                 if (ldtbl != null && ldtbl.Rows.Count > 0)
                 {
                     // If more than one row matches, every row is applied in turn and the last
@@ -476,7 +476,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 DataTable ldtbl = new DataTable();
-                ldtbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
+                ldtbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSQL);
                 if (ldtbl != null && ldtbl.Rows.Count > 0)
                 {
                     foreach (DataRow ldr in ldtbl.Rows)

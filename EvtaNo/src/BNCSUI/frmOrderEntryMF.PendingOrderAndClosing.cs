@@ -52,7 +52,7 @@ namespace EvtaNo.BNCSUI
                     strquery = "SELECT EBD_ACC_NUMBER FROM ENTITY_BANK_DETAILS WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + segmentId + "') AND EBD_STATUS = 'E' and  EBD_RES_STATUS = '" + shtSettType + "'  ";
 
                     DataTable dt = new DataTable();
-                    dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
+                    dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
                     if ((dt != null) && (dt.Rows.Count > 0))
                     {
                         for (int index = 0; index <= dt.Rows.Count - 1; index++)
@@ -73,7 +73,7 @@ namespace EvtaNo.BNCSUI
                     strquery = "SELECT EBD_ACC_NUMBER, EBD_DEFAULT_AC FROM ENTITY_BANK_DETAILS WHERE EBD_BM_BANK_CODE = (SELECT BM_BANK_CODE FROM BANK_MASTER WHERE BM_BANK_NAME = '" + cboBankName.Text.Trim().Replace("'", "''") + "' AND BM_SEGMENT_TYPE = '" + segmentId + "') AND EBD_STATUS = 'E' ";
 
                     DataTable dt = new DataTable();
-                    dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
+                    dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strquery);
                     if ((dt != null) && (dt.Rows.Count > 0))
                     {
                         defaultIndex = 0;

@@ -405,7 +405,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 string strsqlisin = "SELECT MSM_ISIN FROM MF_SCHEME_MASTER WHERE MSM_SCHEME_ID = '" + txtSchID.Text.Replace("'", "''") + "' ";
                                 DataTable dtisin = new DataTable();
-                                dtisin = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strsqlisin);
+                                dtisin = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strsqlisin);
                                 string strIsin = string.Empty;
 
                                 if (dtisin != null && dtisin.Rows.Count > 0)
@@ -427,7 +427,7 @@ namespace EvtaNo.BNCSUI
                                               + "   AND   MSM_SETTLEMENT_TYPE = 'L1' ";
 
                                 dtisin = new DataTable();
-                                dtisin = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strsqlisin);
+                                dtisin = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strsqlisin);
 
                                 if (dtisin != null && dtisin.Rows.Count > 0)
                                 {

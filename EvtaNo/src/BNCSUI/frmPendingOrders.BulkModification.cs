@@ -116,7 +116,7 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                clsBALCommon.gobjclsFunction.LogInformation((clsConstantsEnums.EnumLogFOR)clsConstantsEnums.EnumLogFOR.GENERALLOGS, "frmPendingOrders", "frmPendingOrders-GetSpreadOrderSnapShot", ex, string.Empty, clsConstantsEnums.EnumCriticality.VLow, clsConstantsEnums.EnumRespOutputColor.None, string.Empty, clsConstantsEnums.EnumRequestType.Disaster);
+                clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.GENERALLOGS, "frmPendingOrders", "frmPendingOrders-GetSpreadOrderSnapShot", ex, string.Empty, clsConstantsEnums.EnumCriticality.VLow, clsConstantsEnums.EnumRespOutputColor.None, string.Empty, clsConstantsEnums.EnumRequestType.Disaster);
             }
 
 			return vOrd;

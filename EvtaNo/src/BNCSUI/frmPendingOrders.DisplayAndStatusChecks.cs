@@ -608,7 +608,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                int PreviousOrderStatus = (int)mobjQuery.GetOrdStatus(orderNO, segment);
+                int PreviousOrderStatus = mobjQuery.GetOrdStatus(orderNO, segment);
                 if (PreviousOrderStatus == 0)
                 {
                     return true;
@@ -637,7 +637,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                int PreviousOrderStatus = (int)mobjSpreadClientQuery.GetOrdStatus(orderNO, segment);
+                int PreviousOrderStatus = mobjSpreadClientQuery.GetOrdStatus(orderNO, segment);
                 if (PreviousOrderStatus == 0)
                 {
                     return true;

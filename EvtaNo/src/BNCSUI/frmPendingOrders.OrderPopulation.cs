@@ -342,10 +342,10 @@ namespace EvtaNo.BNCSUI {
                     objOrder.BuySellIndicator = 'S';
                 }
 
-                orderSnapshot.exch = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_EXCH_ID"].Index].Value.ToString()));
+                orderSnapshot.exch = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_EXCH_ID"].Index].Value.ToString();
                 objOrder.Exchange = orderSnapshot.exch; // set value of exchange to objOrder
 
-                orderSnapshot.book = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_BTM_BOOK_TYPE"].Index].Value.ToString()));
+                orderSnapshot.book = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_BTM_BOOK_TYPE"].Index].Value.ToString();
                 objOrder.BookType = orderSnapshot.book; // set value of booktype to objOrder
 
                 objOrder.Segment = lstrTemp; // set value of lstrTemp to objOrder 
@@ -353,23 +353,23 @@ namespace EvtaNo.BNCSUI {
                 // Open/close, expiry, strike, option type and cover flags exist only for
                 // derivatives, so equity rows leave them unset.
                 if (!(lstrTemp == "E")) {
-                    orderSnapshot.oc = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_OPEN_CLOSE"].Index].Value.ToString()));
-                    orderSnapshot.expDt = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["EXPIRY_DATE"].Index].Value.ToString()));
-                    orderSnapshot.strPrice = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["STRIKE_PRICE"].Index].Value.ToString()));
-                    orderSnapshot.opt = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["OPTION_TYPE"].Index].Value.ToString()));
-                    orderSnapshot.uv = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_COVER_UNCOVER"].Index].Value.ToString()));
+                    orderSnapshot.oc = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_OPEN_CLOSE"].Index].Value.ToString();
+                    orderSnapshot.expDt = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["EXPIRY_DATE"].Index].Value.ToString();
+                    orderSnapshot.strPrice = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["STRIKE_PRICE"].Index].Value.ToString();
+                    orderSnapshot.opt = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["OPTION_TYPE"].Index].Value.ToString();
+                    orderSnapshot.uv = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_COVER_UNCOVER"].Index].Value.ToString();
                 }
 
-                orderSnapshot.instrument = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["INSTRUMENT"].Index].Value.ToString()));
+                orderSnapshot.instrument = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["INSTRUMENT"].Index].Value.ToString();
                 objOrder.Instrument = orderSnapshot.instrument; // set value of instrument to objOrder
 
-                orderSnapshot.securityId = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["SYMBOL"].Index].Value.ToString()));
+                orderSnapshot.securityId = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["SYMBOL"].Index].Value.ToString();
                 objOrder.SecurityID = orderSnapshot.securityId; // set value of securityId to objOrder
 
-                orderSnapshot.symbol = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["SYMBOL"].Index].Value.ToString()));
+                orderSnapshot.symbol = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["SYMBOL"].Index].Value.ToString();
                 objOrder.Symbol = orderSnapshot.symbol; // set value of symbol to objOrder
 
-                orderSnapshot.settType = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_CLIENT_SETTLEMENT_TYPE"].Index].Value.ToString()));
+                orderSnapshot.settType = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_CLIENT_SETTLEMENT_TYPE"].Index].Value.ToString();
                 objOrder.SettType = (Int16)clsBALCommon.gobjclsFunction.GetSettlementType(orderSnapshot.settType); // set value of SettType to objOrder
 
                 // Quantity and the disclosed-quantity settings come from the stored order, not
@@ -395,7 +395,7 @@ namespace EvtaNo.BNCSUI {
                 }
 
                 // The price shown is the one in the grid row.
-                limPrice = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_ORDER_PRICE"].Index].Value.ToString()));
+                limPrice = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_ORDER_PRICE"].Index].Value.ToString();
 
                 // For BSE, "MKT" depends on the session. In pre-open it applies to an RL order
                 // with market flag "1"; in the open session it applies to an SL order with market
@@ -431,35 +431,35 @@ namespace EvtaNo.BNCSUI {
                 // The defaults are a market protection of "0" and order type DAY. The stored
                 // details below may change the order type.
                 orderSnapshot.mProt = "0";
-                orderSnapshot.trgPrice = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_TRIGGER_PRICE"].Index].Value.ToString()));
+                orderSnapshot.trgPrice = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_TRIGGER_PRICE"].Index].Value.ToString();
                 orderSnapshot.ordType = "DAY";
-                orderSnapshot.clientId = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_CLIENT_ID"].Index].Value.ToString()));
+                orderSnapshot.clientId = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_CLIENT_ID"].Index].Value.ToString();
                 objOrder.ClientID = orderSnapshot.clientId; // set value of clientId to objOrder
 
-                orderSnapshot.product = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_PRODUCTID"].Index].Value.ToString()));
-                orderSnapshot.remark = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_REMARKS"].Index].Value.ToString()));
-                orderSnapshot.OINo = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_INTERNALREFID"].Index].Value.ToString()));
+                orderSnapshot.product = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_PRODUCTID"].Index].Value.ToString();
+                orderSnapshot.remark = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_REMARKS"].Index].Value.ToString();
+                orderSnapshot.OINo = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_INTERNALREFID"].Index].Value.ToString();
                 if ((lstrTemp == "E")) {
-                    orderSnapshot.GdTDt = ((string)(sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_GOOD_TILL_DATE"].Index].Value.ToString()));
+                    orderSnapshot.GdTDt = sheet.Cells[sheet.ActiveRowIndex, sheet.Columns["ORD_GOOD_TILL_DATE"].Index].Value.ToString();
                 }
                 // Without a stored row (ordDtls is null), order type, block-deal flag, settler,
                 // pro/client and source keep their defaults.
                 if (!(ordDtls == null)) {
                     // A BSE order with day flag "0" becomes SES. IOC is checked afterwards, so an
                     // IOC flag of "1" overrides SES.
-                    if ((((string)ordDtls["ORD_DAY_FLG"].ToString()) == "0" & ((string)orderSnapshot.exch) == "BSE")) {
+                    if ((ordDtls["ORD_DAY_FLG"].ToString() == "0" & orderSnapshot.exch == "BSE")) {
                         orderSnapshot.ordType = "SES";
                     }
-                    if ((((string)ordDtls["ORD_IOC_FLG"].ToString()) == "1")) {
+                    if ((ordDtls["ORD_IOC_FLG"].ToString() == "1")) {
                         orderSnapshot.ordType = "IOC";
                     }
                     // A basket number of -1 on BSE marks the order as a block deal.
-                    if ((((string)ordDtls["ORD_BOB_BASKET_ORD_NO"].ToString()) == "-1" & ((string)orderSnapshot.exch) == "BSE")) {
+                    if ((ordDtls["ORD_BOB_BASKET_ORD_NO"].ToString() == "-1" & orderSnapshot.exch == "BSE")) {
                         orderSnapshot.isblockDeal = true;
                     }
-                    orderSnapshot.custId = ((string)(ordDtls["ORD_SETTLER"].ToString()));
-                    orderSnapshot.proCli = ((string)(ordDtls["ORD_PRO_CLIENT"].ToString()));
-                    orderSnapshot.SourceFlg = ((string)(ordDtls["ORD_SOURCE_FLG"].ToString()));
+                    orderSnapshot.custId = ordDtls["ORD_SETTLER"].ToString();
+                    orderSnapshot.proCli = ordDtls["ORD_PRO_CLIENT"].ToString();
+                    orderSnapshot.SourceFlg = ordDtls["ORD_SOURCE_FLG"].ToString();
                 }
                 // The filled order object is assigned back to the entry form it was taken from,
                 // chosen again by segment.

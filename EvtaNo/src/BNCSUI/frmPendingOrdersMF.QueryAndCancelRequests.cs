@@ -222,12 +222,12 @@ namespace EvtaNo.BNCSUI
                     }
                     else
                     {
-                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, (short)2073, PropSource.Trim());
+                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
                     }
                 }
                 else
                 {
-                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, (short)2073, PropSource.Trim());
+                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
                 }
                 objQuery.cboSource.Text = PropSource.Trim();
             }

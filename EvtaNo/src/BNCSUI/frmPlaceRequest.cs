@@ -152,7 +152,7 @@ namespace EvtaNo.BNCSUI
                     // A new result window is created on every search. The flag set below lets the
                     // next search and Cancel close it first.
                     clsMain.gobjFrmMdi.gobjfrmSearchResultMF = new frmSearchResult();
-                    clsMain.gobjFrmMdi.gobjfrmSearchResultMF.Owner = (Form)clsMain.gobjFrmMdi;
+                    clsMain.gobjFrmMdi.gobjfrmSearchResultMF.Owner = clsMain.gobjFrmMdi;
 
                     clsMain.gobjFrmMdi.gobjfrmSearchResultMF.ShowInTaskbar = false;
                     clsMain.gobjFrmMdi.gobjfrmSearchResultMF.StartPosition = FormStartPosition.CenterScreen;
@@ -229,7 +229,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -299,7 +299,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -379,7 +379,7 @@ namespace EvtaNo.BNCSUI
                 }
             
                 DataTable dt = new DataTable();
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -456,7 +456,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -1474,7 +1474,7 @@ namespace EvtaNo.BNCSUI
                         if (clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF == null)
                         {
                             clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF = new frmSIPSWPOrderEntry(mobjSocketLayer);
-                            clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.Owner = (Form)clsMain.gobjFrmMdi;
+                            clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.Owner = clsMain.gobjFrmMdi;
                             clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.PopulateFromPlaceRequest(cboAMCId.Text.Trim(), txtSchemeId.Text.Trim(), txtSchName.Text.Trim(), 'I');
                             // On success this dialog is closed through the shared reference before
                             // focus moves to the amount box.
@@ -1513,7 +1513,7 @@ namespace EvtaNo.BNCSUI
                         if (clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry == null)
                         {
                             clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry = new frmMFSIPSWPOrderEntry(mobjSocketLayer);
-                            clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.Owner = (Form)clsMain.gobjFrmMdi;
+                            clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.Owner = clsMain.gobjFrmMdi;
                             clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.PopulateFromPlaceRequest(cboAMCId.Text.Trim(), txtSchemeId.Text.Trim(), txtSchName.Text.Trim(), 'I', cboExch.Text.Trim());
                             // The entry is only shown when a scheme id is present.
                             if (txtSchemeId.Text != null && txtSchemeId.Text != string.Empty)
@@ -1619,7 +1619,7 @@ namespace EvtaNo.BNCSUI
                         if (clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF == null)
                         {
                             clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF = new frmSIPSWPOrderEntry(mobjSocketLayer);
-                            clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.Owner = (Form)clsMain.gobjFrmMdi;
+                            clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.Owner = clsMain.gobjFrmMdi;
                             clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.PopulateFromPlaceRequest(cboAMCId.Text.Trim(), txtSchemeId.Text.Trim(), txtSchName.Text.Trim(), 'W');
                             if (clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.cmbFrequency.Text.Trim() != string.Empty)
                             {
@@ -1655,7 +1655,7 @@ namespace EvtaNo.BNCSUI
                         if (clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry == null)
                         {
                             clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry = new frmMFSIPSWPOrderEntry(mobjSocketLayer);
-                            clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.Owner = (Form)clsMain.gobjFrmMdi;
+                            clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.Owner = clsMain.gobjFrmMdi;
                             clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.PopulateFromPlaceRequest(cboAMCId.Text.Trim(), txtSchemeId.Text.Trim(), txtSchName.Text.Trim(), 'W', cboExch.Text.Trim());
                             if (txtSchemeId.Text != null && txtSchemeId.Text != string.Empty)
                             {
@@ -2020,7 +2020,7 @@ namespace EvtaNo.BNCSUI
                         " and  MSM_SCHEME_DESC = '" + SchemeName + "' and MSM_DISP_ONL_DTB_ALLOW = 'Y' " ;
                 }
 
-                DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
+                DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
 
                 foreach (DataRow dr in dt.Rows)
                 {
@@ -2361,7 +2361,7 @@ namespace EvtaNo.BNCSUI
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     clsMain.gobjFrmMdi.gobjfrmSearchResultMF = new frmSearchResult();
-                    clsMain.gobjFrmMdi.gobjfrmSearchResultMF.Owner = (Form)clsMain.gobjFrmMdi;
+                    clsMain.gobjFrmMdi.gobjfrmSearchResultMF.Owner = clsMain.gobjFrmMdi;
 
                     clsMain.gobjFrmMdi.gobjfrmSearchResultMF.ShowInTaskbar = false;
                     clsMain.gobjFrmMdi.gobjfrmSearchResultMF.StartPosition = FormStartPosition.CenterScreen;
@@ -2517,7 +2517,7 @@ namespace EvtaNo.BNCSUI
                         if (clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF == null)
                         {
                             clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF = new frmSIPSWPOrderEntry(mobjSocketLayer);
-                            clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.Owner = (Form)clsMain.gobjFrmMdi;
+                            clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.Owner = clsMain.gobjFrmMdi;
                             clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.PopulateFromPlaceRequest(cboAMCId.Text.Trim(), txtSchemeId.Text.Trim(), txtSchName.Text.Trim(), 'I');
                             if (clsMain.gobjFrmMdi.gobjfrmSIPSWPOrderEntryMF.cmbFrequency.Text.Trim() != string.Empty)
                             {
@@ -2553,7 +2553,7 @@ namespace EvtaNo.BNCSUI
                         if (clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry == null)
                         {
                             clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry = new frmMFSIPSWPOrderEntry(mobjSocketLayer);
-                            clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.Owner = (Form)clsMain.gobjFrmMdi;
+                            clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.Owner = clsMain.gobjFrmMdi;
                             clsMain.gobjFrmMdi.gobfrmMFESIPSWPOrderEntry.PopulateFromPlaceRequest(cboAMCId.Text.Trim(), txtSchemeId.Text.Trim(), txtSchName.Text.Trim(), 'X', cboExch.Text.Trim());
                             if (txtSchemeId.Text != null && txtSchemeId.Text != string.Empty)
                             {

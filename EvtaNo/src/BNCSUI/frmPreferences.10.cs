@@ -39,7 +39,7 @@ namespace EvtaNo.BNCSUI
                         // The list reports the chosen client back through SetClientSent;
                         // PerSelection tells it which form asked.
                         withBlock1.SetClientSent += SetClient;
-                        withBlock1.ClientId = (string)(txtClientId.Text.Trim());
+                        withBlock1.ClientId = txtClientId.Text.Trim();
                         withBlock1.Show();
                     }
                 }
@@ -48,7 +48,7 @@ namespace EvtaNo.BNCSUI
             {
                 {
                     var withBlock = clsMain.gobjFrmMdi.gobjfrmClientList;
-                    withBlock.ClientId = (string)(txtClientId.Text.Trim());
+                    withBlock.ClientId = txtClientId.Text.Trim();
                     withBlock.enumForm = RaldeVia.MiraVex.clsConstantsEnums.EnumForms.PerSelection;
                     // SetClient is subscribed again on every reuse, so after n openings one
                     // selection calls SetClient n times.
@@ -386,9 +386,9 @@ namespace EvtaNo.BNCSUI
 
                 // 18 is the fallback row height used when the text box holds anything that is not
                 // a number.
-                float i1 = (float)18;
+                float i1 = 18;
                 if (!float.TryParse(txtRowHeight.Text, out i1))
-                    i1 = (float)18;
+                    i1 = 18;
                 clsMain.gobjFrmMdi.gobjfrmBlotter.FontSize(dgvBlotterPreview.Rows[0].DefaultCellStyle.Font, dgvBlotterPreview.Rows[0].DefaultCellStyle.ForeColor, i1);
 
                 clsMain.gobjFrmMdi.gobjfrmBlotter.HeaderFontSize(dgvBlotterPreview.ColumnHeadersDefaultCellStyle.Font);
@@ -415,7 +415,7 @@ namespace EvtaNo.BNCSUI
                 SettingsManager.IsDirty = true;
                 SettingsManager.SaveSettings();
 
-                clsMain.gobjFrmMdi.gobjfrmBlotter.ApplyOIFilterSettings(((System.Windows.Forms.CheckBox)chkOIFilter).Checked);
+                clsMain.gobjFrmMdi.gobjfrmBlotter.ApplyOIFilterSettings(chkOIFilter.Checked);
 
                 clsMain.gobjFrmMdi.gobjfrmBlotter.SaveBlotterHeaderFont();
 
@@ -452,7 +452,7 @@ namespace EvtaNo.BNCSUI
         {
             // The checkbox drives the global auto-sort flag directly; checkForOIFilter sets it the
             // other way round when the form loads.
-            if (((System.Windows.Forms.CheckBox)chkOIFilter).Checked)
+            if (chkOIFilter.Checked)
             {
                 clsVariables.isOIAutoSorted = true;
             }
@@ -466,11 +466,11 @@ namespace EvtaNo.BNCSUI
         {
             if (clsVariables.isOIAutoSorted == true)
             {
-                ((System.Windows.Forms.CheckBox)chkOIFilter).Checked = true;
+                chkOIFilter.Checked = true;
             }
             else
             {
-                ((System.Windows.Forms.CheckBox)chkOIFilter).Checked = false;
+                chkOIFilter.Checked = false;
             }
 
             // Grid line boxes are set from the live blotter before the preview is redrawn at the

@@ -462,7 +462,7 @@ namespace EvtaNo.BNCSUI
                 cboProfileName.Items.Clear();
 				string SelectBNameRec = "SELECT  BRK_NAME_PROFILE FROM BROKERAGE_DETAILS ";
 				// The query takes no user input; an empty table leaves only "DEFAULT" in the list.
-				DataTable dtBrokDtlsPF = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(SelectBNameRec);
+				DataTable dtBrokDtlsPF = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(SelectBNameRec);
 				if (dtBrokDtlsPF.Rows.Count > 0) {
 					for (int j = 0; j < dtBrokDtlsPF.Rows.Count; j++) {
 						cboProfileName.Items.Add(dtBrokDtlsPF.Rows[j]["BRK_NAME_PROFILE"].ToString());

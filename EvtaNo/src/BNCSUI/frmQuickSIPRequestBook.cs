@@ -854,7 +854,7 @@ namespace EvtaNo.BNCSUI
                 // Twiddle runs right after the bytes are mapped onto the struct, before any field
                 // is read. The same order holds for every reply handled here.
                 VIEW_BASKET_SIP_HDR_RESP pstrctDetailsHeader = new VIEW_BASKET_SIP_HDR_RESP();
-                pstrctDetailsHeader = (VIEW_BASKET_SIP_HDR_RESP)StructureFactory<VIEW_BASKET_SIP_HDR_RESP>.GetStructure(byteReceived);
+                pstrctDetailsHeader = StructureFactory<VIEW_BASKET_SIP_HDR_RESP>.GetStructure(byteReceived);
                 pstrctDetailsHeader.Twiddle();
 
                 // A PROCESSING_ERROR reply is shown as an empty result, and any other non-zero
@@ -927,7 +927,7 @@ namespace EvtaNo.BNCSUI
                 }
              
                 VIEW_QUICK_SIP_RESP pstrctDetails = new VIEW_QUICK_SIP_RESP();
-                pstrctDetails = (VIEW_QUICK_SIP_RESP)StructureFactory<VIEW_QUICK_SIP_RESP>.GetStructure(byteReceived);
+                pstrctDetails = StructureFactory<VIEW_QUICK_SIP_RESP>.GetStructure(byteReceived);
                 pstrctDetails.Twiddle();
                 // Any detail frame counts as the awaited reply, so the no-response prompt is
                 // suppressed from the first row on.
@@ -1377,7 +1377,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 INT_ERRORRESPONCESEND sturct_INT_ERRORRESPONCESEND = new INT_ERRORRESPONCESEND();
-                sturct_INT_ERRORRESPONCESEND = (INT_ERRORRESPONCESEND)StructureFactory<INT_ERRORRESPONCESEND>.GetStructure(byteReceived);
+                sturct_INT_ERRORRESPONCESEND = StructureFactory<INT_ERRORRESPONCESEND>.GetStructure(byteReceived);
 
                 sturct_INT_ERRORRESPONCESEND.Twiddle();
 

@@ -104,7 +104,7 @@ namespace EvtaNo.BNCSUI
                 CreateParams cp = base.CreateParams;
                 // WS_EX_COMPOSITED paints the window and its children in one double-buffered pass,
                 // which reduces flicker when the grid repaints.
-                cp.ExStyle |= (int)0x02000000; // WS_EX_COMPOSITED
+                cp.ExStyle |= 0x02000000; // WS_EX_COMPOSITED
                 return cp;
             }
         }

@@ -483,7 +483,7 @@ namespace EvtaNo.BNCSUI
                 struct_VIEW_BASKET_SIP_REQ.IntReqHeader.SeqNo = 123;
                 struct_VIEW_BASKET_SIP_REQ.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsLogin.UserId);
                 // UserType is a char. It is sent as a one-character array.
-                struct_VIEW_BASKET_SIP_REQ.IntReqHeader.UserTypeOrLogInfoType = ((char)clsBALCommon.gobjclsLogin.UserType).ToString().ToCharArray();
+                struct_VIEW_BASKET_SIP_REQ.IntReqHeader.UserTypeOrLogInfoType = clsBALCommon.gobjclsLogin.UserType.ToString().ToCharArray();
 
                 struct_VIEW_BASKET_SIP_REQ.IntReqHeader.InternalTransCode = -5322;
 
@@ -904,7 +904,7 @@ namespace EvtaNo.BNCSUI
                 struct_EQU_BASKET_SIP_PAUSE_CANCEL_REQ.IntReqHeader.Segment = "E".ToCharArray();
                 struct_EQU_BASKET_SIP_PAUSE_CANCEL_REQ.IntReqHeader.SeqNo = 123;
                 struct_EQU_BASKET_SIP_PAUSE_CANCEL_REQ.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsLogin.UserId);
-                struct_EQU_BASKET_SIP_PAUSE_CANCEL_REQ.IntReqHeader.UserTypeOrLogInfoType = ((char)clsBALCommon.gobjclsLogin.UserType).ToString().ToCharArray();
+                struct_EQU_BASKET_SIP_PAUSE_CANCEL_REQ.IntReqHeader.UserTypeOrLogInfoType = clsBALCommon.gobjclsLogin.UserType.ToString().ToCharArray();
 
                 struct_EQU_BASKET_SIP_PAUSE_CANCEL_REQ.BasketRefId = Convert.ToDouble(refId);
                 if (clsBALCommon.gobjclsLogin.UserType == 'T')
@@ -1711,7 +1711,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 // The cell value is "NA" for amount-type baskets and becomes an upper cap of 0.
-                string strUpperCap = ((object)fpsSIPReqBookSheet.Cells[row, fpsSIPReqBookSheet.Columns[colUpperCap].Index].Value).ToString();
+                string strUpperCap = fpsSIPReqBookSheet.Cells[row, fpsSIPReqBookSheet.Columns[colUpperCap].Index].Value.ToString();
                 if (strUpperCap != "NA" && strUpperCap != string.Empty)
                 {
                     objSIPParameters.UpperCap = Convert.ToDouble(strUpperCap);

@@ -20,7 +20,7 @@ namespace EvtaNo.BNCSUI
                 // Single quotes in the client id are doubled so they stay inside the SQL literal.
                 // Items are appended without clearing, so calling this again adds the names twice.
                 string sSQL = "SELECT DISTINCT HOLDERS_NAME,HOLDER_NOMINEE_TYPE,NOMINEE_RELATION from REGISTERED_HOLDERS_DETAILS where CLIENT_ID='" + txtClientId.Text.Trim().Replace("'", "''") + "' and HOLDER_NOMINEE_TYPE = 'NOMINEE'";
-                DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
+                DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow row in dt.Rows)
@@ -63,7 +63,7 @@ namespace EvtaNo.BNCSUI
             try
             {
                 string sSQL = "SELECT DISTINCT HOLDERS_NAME,HOLDER_NOMINEE_TYPE,NOMINEE_RELATION from REGISTERED_HOLDERS_DETAILS where CLIENT_ID='" + txtClientId.Text.Trim().Replace("'", "''") + "' and HOLDER_NOMINEE_TYPE  = 'HOLDER'";
-                DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
+                DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sSQL);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow row in dt.Rows)
@@ -218,7 +218,7 @@ namespace EvtaNo.BNCSUI
 
                 string strDate = string.Empty;
                 DateTime dts = default(DateTime);
-                DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
                 foreach (DataRow drow in dt.Rows)
                 {
                     DateTime current = clsBALCommon.gobjclsLogin.CurrentTradeDate;
@@ -294,7 +294,7 @@ namespace EvtaNo.BNCSUI
                                 "and MSM_FREQUENCY_TYPE = '" + freqType.Substring(0, 1).Replace("'", "''") + "' and MSM_SIP_SWP_TYPE='" + cboSIPSWP.Text.Trim().Replace("'", "''") + "'";
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -505,7 +505,7 @@ namespace EvtaNo.BNCSUI
                                 " and MSM_FREQUENCY_TYPE='" + cmbFrequency.Text.Substring(0, 1).Replace("'", "''") + "' and MSM_SIP_SWP_TYPE ='" + SipSwpind.Trim().Replace("'", "''") + "'";
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
 
                 if (dt != null && dt.Rows.Count > 0)
                 {
@@ -658,7 +658,7 @@ namespace EvtaNo.BNCSUI
                 Form currentForm = null;
                 // Focus passes to the form returned for the MF form set. If nothing is returned,
                 // focus is left alone.
-                currentForm = MiraVex.clsBALCommon.gobjclsFunction.SetFocusInMFForms((Form)this);
+                currentForm = MiraVex.clsBALCommon.gobjclsFunction.SetFocusInMFForms(this);
 
                 if (currentForm != null)
                 {

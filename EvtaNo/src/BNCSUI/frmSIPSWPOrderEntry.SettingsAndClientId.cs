@@ -23,7 +23,7 @@ namespace EvtaNo.BNCSUI
 
                     " MSM_SIP_SWP_TYPE = " + "'" + (SipSwpindicator ?? string.Empty).Replace("'", "''") + "' ";
                 DataTable ldtFreq = new DataTable();
-                ldtFreq = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSql);
+                ldtFreq = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsSql);
                 // A null table or one with no rows leaves the frequency list and its selection
                 // untouched.
                 if (ldtFreq != null)

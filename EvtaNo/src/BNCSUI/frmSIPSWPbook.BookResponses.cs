@@ -109,7 +109,7 @@ namespace EvtaNo.BNCSUI
                     {
                         // The details window is owned by the MDI form and kept out of the taskbar.
                         clsMain.gobjFrmMdi.gobjfrmSIPSWPViewDetailsMF = new frmSIPSWPViewDetails();
-                        clsMain.gobjFrmMdi.gobjfrmSIPSWPViewDetailsMF.Owner = (Form)clsMain.gobjFrmMdi;
+                        clsMain.gobjFrmMdi.gobjfrmSIPSWPViewDetailsMF.Owner = clsMain.gobjFrmMdi;
                         clsMain.gobjFrmMdi.gobjfrmSIPSWPViewDetailsMF.ShowInTaskbar = false;
                         // The flag is set before Show, so the next 'T' reply takes the reuse
                         // branch instead of opening a second window.

@@ -139,7 +139,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    objDataSend.FrequencyType = (char)'\0';
+                    objDataSend.FrequencyType = '\0';
                 }
                 objDataSend.Sipstatus = 'D';
                 objDataSend.SchemeId = (objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 7].Text.ToString().Trim()).PadRight(30).ToCharArray();
@@ -401,7 +401,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else
                 {
-                    objDataSend.FrequencyType = (char)'\0';
+                    objDataSend.FrequencyType = '\0';
                 }
                 objDataSend.Sipstatus = 'D';
                 objDataSend.SchemeId = (objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 7].Text.ToString().Trim()).PadRight(30).ToCharArray();
@@ -551,7 +551,7 @@ namespace EvtaNo.BNCSUI
 
                     else
                     {
-                        objSwpReq.AccType = (short)clsBALCommon.gobjclsFunction.decodeSettlementtype(Settlement);
+                        objSwpReq.AccType = clsBALCommon.gobjclsFunction.decodeSettlementtype(Settlement);
                     }
                 }
                 else

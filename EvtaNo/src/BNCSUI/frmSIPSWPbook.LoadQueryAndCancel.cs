@@ -288,7 +288,7 @@ namespace EvtaNo.BNCSUI
                         btnNoCancellation.Enabled = true;
                         // The DataSource is cleared before the members are changed, so the list is
                         // not rebound with members that don't match the old source.
-                        cboReasonToCancel.DataSource = (object)null;
+                        cboReasonToCancel.DataSource = null;
                         cboReasonToCancel.DisplayMember = "AM_ATTRIBUTE_DESC";
                         // Value and display are both the description text, so the selected value
                         // is the reason's wording.

@@ -115,7 +115,7 @@ namespace EvtaNo.BNCSUI
             {
                 InteractiveLib.InteractiveStructure.SIP_MFD_VIEW_DETAILS_REQ stSIPViewDetailsReq = new InteractiveLib.InteractiveStructure.SIP_MFD_VIEW_DETAILS_REQ();
                 stSIPViewDetailsReq.IntReqHeader.SeqNo = clsVariables.GetOrderSequenceNo();
-                stSIPViewDetailsReq.IntReqHeader.InternalTransCode = (short)-9122;
+                stSIPViewDetailsReq.IntReqHeader.InternalTransCode = -9122;
                 stSIPViewDetailsReq.IntReqHeader.UserIdOrLogPktId = clsBALCommon.gobjclsFunction.ConvertToInt(clsBALCommon.gobjclsVariable.LoginID);
                 stSIPViewDetailsReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 stSIPViewDetailsReq.IntReqHeader.ExcgId = ("BSE".PadRight(6).ToCharArray());

@@ -480,7 +480,7 @@ namespace EvtaNo.BNCSUI
                                + " and (MSM_SETTLEMENT_TYPE <> 'L0' and MSM_SETTLEMENT_TYPE <> 'L1')";
 
                 DataTable dt;
-                dt = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
+                dt = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
 
                 RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.LogInformation(RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.TWS_APPLICATION_FOR_UI, "frmSTPOrderEntry:PopulateSTPOrder", "Data count for the query. Query " + Query);
 
@@ -711,7 +711,7 @@ namespace EvtaNo.BNCSUI
                     
                     Query = "SELECT NM_NAV_VALUE, NM_NAV_DATE, MSM_SWITCH_IN, MSM_MIN_PUR_AMT_BSE, MSM_PURC_AMT_MULTIPLIER_BSE, MSM_UNIT_FACE_VALUE FROM MF_SCHEME_MASTER WHERE MSM_SCHEME_ID='" + EscapeSql(SchemeName) + "' ";
 
-                    DataTable dt = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
+                    DataTable dt = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
 
                    
                     if (dt != null && dt.Rows.Count > 0)
@@ -774,7 +774,7 @@ namespace EvtaNo.BNCSUI
                                 + " FROM MF_SCHEME_MASTER M,MFD_SCHEME_SWITCH_MASTER S"
                                 + " WHERE M.MSM_SCHEME_ID=S.MSS_ALLOWED_SWITCH_SCHEME_ID"
                                + " and S.MSS_SCHEME_ID='" + EscapeSql(PropSchemeId) + "' ";
-                DataTable dt = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
+                DataTable dt = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow rowremove in dt.Rows)
@@ -841,7 +841,7 @@ namespace EvtaNo.BNCSUI
                     "and MSM_FREQUENCY_TYPE = '" + EscapeSql(freqType.Substring(0, 1)) + "' and MSM_SIP_SWP_TYPE='SWP'";
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
+                dt = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dt.Rows)
@@ -1024,7 +1024,7 @@ namespace EvtaNo.BNCSUI
 
                 string date = "";
                 DateTime dtDate = default(DateTime);
-                foreach (DataRow dr in ((DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query)).Rows)
+                foreach (DataRow dr in RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query).Rows)
                 {
                     DateTime nextOfNextMonth = RaldeVia.MiraVex.clsBALCommon.gobjclsLogin.CurrentTradeDate;
                     int SipStartDay = Convert.ToInt32(dr["MSM_START_DAY"]);
@@ -1081,7 +1081,7 @@ namespace EvtaNo.BNCSUI
             {
                 string Query = "select Distinct MSM_FREQUENCY_TYPE from MFD_SIP_MASTER where MSM_SCHEME_ID = '" + EscapeSql(lsSchemeId) + "' and  MSM_SIP_SWP_TYPE = '" + EscapeSql(SipSwpindicator) + "' ";
                 DataTable dt = new DataTable();
-                dt = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
+                dt = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dt.Rows)
@@ -1150,7 +1150,7 @@ namespace EvtaNo.BNCSUI
                 string Query = "select UCC from REGISTERED_HOLDERS_DETAILS where CLIENT_ID = '" + EscapeSql(lsClientId) + "'";
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
+                dt = RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(Query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dt.Rows)

@@ -471,7 +471,7 @@ namespace EvtaNo.BNCSUI
                     // Single quotes are doubled so a quote inside the id stays within the SQL
                     // literal; a null SCHEME_ID is queried as an empty id.
                     string SQry = "SELECT S.MEST_END_TIME,S.MEST_EXCH_ID from MF_EXCH_SERIES_OPERATION_TIME S ,MF_SCHEME_MASTER M where S.MEST_SERIES = M.MSM_SETTLEMENT_TYPE and M.MSM_SCHEME_ID='" + (SCHEME_ID ?? string.Empty).Replace("'", "''") + "' ";
-                    DataTable dtMFScheme = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(SQry);
+                    DataTable dtMFScheme = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(SQry);
 
                     if (dtMFScheme != null && dtMFScheme.Rows.Count > 0)
                     {

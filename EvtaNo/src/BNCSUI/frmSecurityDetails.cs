@@ -247,10 +247,10 @@ namespace EvtaNo.BNCSUI
 					// The total is NSE intraday + settlement + held + portfolio, plus BSE intraday
 					// unless interoperability is on. For example, NSE 100, BSE 50, settlement 20,
 					// held 5 and portfolio 300 give 475, or 425 with interoperability.
-					double totalqty = (double)sechold[i].NseIntraDay + (double)sechold[i].InterSettlementQty + (double)sechold[i].RelCCQty + (double)sechold[i].PortfolioQty;
+					double totalqty = sechold[i].NseIntraDay + sechold[i].InterSettlementQty + sechold[i].RelCCQty + sechold[i].PortfolioQty;
 					if (!clsBALCommon.gobjclsVariable.Interoperability)
 					{
-						totalqty = totalqty + (double)sechold[i].BseIntraDay;
+						totalqty = totalqty + sechold[i].BseIntraDay;
 					}
 
 					fpsTotalLimits_Sheet1.Cells[i, mnTOTALQTY_COL].Text = totalqty.ToString();
@@ -260,7 +260,7 @@ namespace EvtaNo.BNCSUI
 					if (msClientType == "NR")
 					{
 						fpsTotalLimits_Sheet1.Cells[i,mnSettType_COL].Text = clsBALCommon.gobjclsFunction.GetSettlementTypeString(
-							(int)sechold[i].SettType).ToString();
+							sechold[i].SettType).ToString();
 					}
 					data = null;
 				}

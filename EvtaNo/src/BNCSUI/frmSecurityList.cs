@@ -1313,7 +1313,7 @@ namespace EvtaNo.BNCSUI
                 strSQL = "Select Distinct(EXPIRY_DATE) from SECURITY_EXCH_MAP where SYMBOL= '" + (_symbol ?? string.Empty).Replace("'", "''") +
                           "' and INSTRUMENT_NAME='" + (_instType ?? string.Empty).Replace("'", "''") + "'";
 
-                DataTable dtResult = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSQL);
+                DataTable dtResult = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSQL);
                 DataTable dtSorted = dtResult.Clone();
                 // The type is changed while the clone is still empty, because a column's DataType
                 // cannot be changed once the table holds rows. ImportRow then converts each expiry

@@ -137,7 +137,7 @@ namespace EvtaNo.BNCSUI
                 // Single quotes are doubled so the value stays inside the SQL string literal.
                 strSqlQuery = strSqlQuery + " where btm_emm_exm_exch_id = '" + exchange.Trim().Replace("'", "''") + "' ";
                 strSqlQuery = strSqlQuery + " and btm_book_type = '" + orderType.Trim().Replace("'", "''") + "' ";
-                objDataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQuery);
+                objDataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQuery);
 
                 // If no book type is found, no request is sent, and PriceWarningResp keeps its old
                 // value.

@@ -545,7 +545,7 @@ namespace EvtaNo.BNCSUI
             if (clsMain.gobjFrmMdi.gobjfrmSecurityList == null)
             {
                 clsMain.gobjFrmMdi.gobjfrmSecurityList = new frmSecurityList();
-                clsMain.gobjFrmMdi.gobjfrmSecurityList.Owner = (Form)clsMain.gobjFrmMdi;
+                clsMain.gobjFrmMdi.gobjfrmSecurityList.Owner = clsMain.gobjFrmMdi;
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.enumForm = clsConstantsEnums.EnumForms.frmSimultaneousOrderEntry;
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.SetSecurityDataSent += new frmSecurityList.SetSecurityData(SetSecurityDataSent1);
                 clsMain.gobjFrmMdi.gobjfrmSecurityList.Exchange = cboExchange1.Text;
@@ -744,7 +744,7 @@ namespace EvtaNo.BNCSUI
             if (clsMain.gobjFrmMdi.gobjfrmClientList == null)
             {
                 clsMain.gobjFrmMdi.gobjfrmClientList = new frmClientList();
-                clsMain.gobjFrmMdi.gobjfrmClientList.Owner = (Form)clsMain.gobjFrmMdi;
+                clsMain.gobjFrmMdi.gobjfrmClientList.Owner = clsMain.gobjFrmMdi;
                 clsMain.gobjFrmMdi.gobjfrmClientList.enumForm = clsConstantsEnums.EnumForms.frmSimultaneousOrderEntry;
                 clsMain.gobjFrmMdi.gobjfrmClientList.SetClientSent += new frmClientList.SetClient(SetClient1);
                 clsMain.gobjFrmMdi.gobjfrmClientList.ClientId = txtClientId1.Text.Trim();

@@ -53,7 +53,7 @@ namespace EvtaNo.BNCSUI
                 bool ldivalidtoken = false;
                 lstrQuery = "SELECT distinct EXM_EXCH_ID FROM EXCH_MASTER";
 
-                dtTble = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                dtTble = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
 
                 if (dtTble != null)
                 {
@@ -361,7 +361,7 @@ namespace EvtaNo.BNCSUI
                 bool ldivalidtoken = false;
                 lstrQuery = "SELECT distinct EXM_EXCH_ID FROM EXCH_MASTER";
 
-                dtTble = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                dtTble = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
 
                 if (dtTble != null)
                 {

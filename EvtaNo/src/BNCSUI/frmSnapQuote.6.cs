@@ -258,7 +258,7 @@ namespace EvtaNo.BNCSUI
                     try
                     {
                         System.Timers.Timer m_ColorResetTimer = (System.Timers.Timer)sender;
-                        int lncurrIndex = (int)timerToIndex[m_ColorResetTimer];
+                        int lncurrIndex = timerToIndex[m_ColorResetTimer];
                         int lnRow = 0;
                         int lnColumn;
                         lnRow = Math.DivRem(lncurrIndex, fpSnapQuote_Sheet1.ColumnCount, out lnColumn);

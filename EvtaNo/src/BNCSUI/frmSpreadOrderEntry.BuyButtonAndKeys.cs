@@ -76,7 +76,7 @@ namespace EvtaNo.BNCSUI
                         // Segment "F" selects the CDX transcode and the CDX tables. Every other
                         // segment uses the derivative (FS) ones. The lookup is keyed by the
                         // upper-cased instrument text.
-                        if (((string)clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()]) == "F")
+                        if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()] == "F")
                         {
                             transcode = clsConstantsEnums.EnumInternalTranscode.CDX_LOC_ORDER_ENTRY;
                         }
@@ -215,7 +215,7 @@ namespace EvtaNo.BNCSUI
 						mobjSpreadOrder.SecurityID2 = Convert.ToString(mobjSpreadOrder.TokenID2["SEM_SMST_SECURITY_ID"]);
 						mobjSpreadOrder.SerialNo = (short)lnOrdrSrlNo;
 						mobjSpreadOrder.MktType=clsBALCommon.gobjclsFunction.ConvertBookStrToMktStr(mobjSpreadOrder.MktType);
-						mobjSpreadOrder.BuySellIndicator = (Char)Convert.ToChar(strOrder);
+						mobjSpreadOrder.BuySellIndicator = Convert.ToChar(strOrder);
 						mobjSpreadOrder.OrdStatus = 'O';
 						mobjSpreadOrder.OrderEntryDate = DateTime.Now.ToString();
 						mobjSpreadOrder.OrderTime = DateTime.Now.ToString("T");
@@ -246,7 +246,7 @@ namespace EvtaNo.BNCSUI
 						// The table is chosen by segment again, matching the serial lookup above.
 						// The CDX and derivative offline tables number their serials
 						// independently.
-						if (((string)clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()]) == "F")
+						if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()] == "F")
 						{
 							mobjSpreadOrder.InsertIntoCdxUploadOrders();
 						}
@@ -275,7 +275,7 @@ namespace EvtaNo.BNCSUI
                             return;
                         }
 
-                        if (((string)clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()]) == "F")
+                        if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()] == "F")
                         {
                             transcode = clsConstantsEnums.EnumInternalTranscode.CDX_LOC_ORDER_ENTRY;
                         }
@@ -319,7 +319,7 @@ namespace EvtaNo.BNCSUI
 						strQuery=String.Empty;
                        mobjSpreadOrder.SecurityID = Convert.ToString(mobjSpreadOrder.TokenID1["SEM_SMST_SECURITY_ID"]);
 						mobjSpreadOrder.SecurityID2 = Convert.ToString(mobjSpreadOrder.TokenID2["SEM_SMST_SECURITY_ID"]);
-						if (((string)clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()]) == "F")
+						if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()] == "F")
 						{
 							// These methods return SQL text rather than running it. The bulk
 							// screen executes it through UpdateBulkOrder.
@@ -373,7 +373,7 @@ namespace EvtaNo.BNCSUI
                         else
                         {
 
-                            if (((string)clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()]) == "F")
+                            if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()] == "F")
                             {
                                 if (islocalOff)
                                 {
@@ -416,7 +416,7 @@ namespace EvtaNo.BNCSUI
                         }
                         else
                         {
-                            if (((string)clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()]) == "F")
+                            if (clsBALCommon.gobjclsVariable.GetSegment[cboInstrument.Text.ToUpper()] == "F")
                             {
                                 transcode = clsConstantsEnums.EnumInternalTranscode.FOMODIFY;
                                 strMktType = "F";
@@ -542,7 +542,7 @@ namespace EvtaNo.BNCSUI
 						        }
 						        else
 						        {
-							        int lnLotSize = (int)lnOrderQty / (int)minLot;
+							        int lnLotSize = lnOrderQty / minLot;
 							        if(lnLotSize == 0)
 							        {
 								        this.txtQty1.Text = Convert.ToString(minLot);
@@ -573,7 +573,7 @@ namespace EvtaNo.BNCSUI
 						        }
 						        else
 						        {
-							        int lnLotSize = (int)lnValue / (int)minLot;
+							        int lnLotSize = lnValue / minLot;
 							        if(lnLotSize == 0)
 							        {
 								        this.txtQty1.Text = Convert.ToString(minLot);

@@ -20,7 +20,7 @@ namespace EvtaNo.BNCSUI
             string[] arrMsg = null;
             char[] charSeparators = new char[] { '|' };
 
-            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.EXCEPTION_LOG, "ProcessHoldRelResponse: ", "Response from ITS: " + lresponse, (Exception)null, string.Empty, clsConstantsEnums.EnumCriticality.LOW, clsConstantsEnums.EnumRespOutputColor.BLACK, string.Empty, clsConstantsEnums.EnumRequestType.NONE);
+            clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.EXCEPTION_LOG, "ProcessHoldRelResponse: ", "Response from ITS: " + lresponse, null, string.Empty, clsConstantsEnums.EnumCriticality.LOW, clsConstantsEnums.EnumRespOutputColor.BLACK, string.Empty, clsConstantsEnums.EnumRequestType.NONE);
             try
             {
                 if (lresponse != string.Empty)

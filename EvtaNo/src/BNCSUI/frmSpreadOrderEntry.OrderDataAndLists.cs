@@ -419,7 +419,7 @@ namespace EvtaNo.BNCSUI
                 // prefix "FUT" limits the list to instrument ids starting with FUT.
                 strQuery = "select distinct INS_INSTRUMENT_ID from INSTRUMENT_MASTER where INS_EXCH_ID like '" + mstrExchange + "%' ";
                 strQuery = strQuery + " and INS_INSTRUMENT_ID like '" + strInstrument + "%' ";
-                DataTable dtblInstrument = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                DataTable dtblInstrument = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 // A null result leaves both combos unchanged. An empty table clears them and
                 // selects nothing.
                 if (dtblInstrument != null)

@@ -123,7 +123,7 @@ namespace EvtaNo.BNCSUI
                 // The whole spread master is read once here. Later filtering works only on this
                 // in-memory view. If the query throws, the error is logged and the table stays
                 // empty.
-                ldt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(" select SCM_INSTRUMENT_NAME1,SCM_SYMBOL1, SCM_EXPIRY_DATE1, SCM_EXPIRY_DATE2,SCM_STRIKE_PRICE1,SCM_OPTION_TYPE1 from spread_cmb_master");
+                ldt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(" select SCM_INSTRUMENT_NAME1,SCM_SYMBOL1, SCM_EXPIRY_DATE1, SCM_EXPIRY_DATE2,SCM_STRIKE_PRICE1,SCM_OPTION_TYPE1 from spread_cmb_master");
                 _view = ldt.DefaultView; 
             }
             catch (Exception ex)
@@ -434,7 +434,7 @@ namespace EvtaNo.BNCSUI
                 IsContractAvailable = false;
                 DateTime dat = DateTime.Parse(_expiryDate1);
                 date = "Select Distinct(EXPIRY_DATE) from SECURITY_EXCH_MAP where SYMBOL= '" + (_symbol ?? string.Empty).Replace("'", "''") + "' and INSTRUMENT_NAME='" + (_instType ?? string.Empty).Replace("'", "''") + "'";
-                DataTable dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(date);
+                DataTable dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(date);
                 DataTable geekTable = dt.Clone();
                 // The column type must change on the empty clone before any rows are imported.
                 // ImportRow then converts each value, so the sort below is chronological rather

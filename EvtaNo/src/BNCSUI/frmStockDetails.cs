@@ -100,7 +100,7 @@ namespace EvtaNo.BNCSUI
                 // Exchange rows named "ALL" are skipped. NSE or BSE is listed only when its cash
                 // or derivatives flag is on, and other exchange ids are never added.
                 lsQuery = "Select distinct exm_exch_id from exch_master";
-                dtTble = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
+                dtTble = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lsQuery);
 
                 // A null table skips the whole block silently. An empty table stops Load here,
                 // leaving the client box, the segment lists and the text colour unset.
@@ -303,7 +303,7 @@ namespace EvtaNo.BNCSUI
                 // row, and the next line replaces that with the packet count.
                 fpStockDetails_Sheet1.Rows.Clear();
                 InitialiseSpread();
-                fpStockDetails_Sheet1.RowCount = (int)stckDetailResp.No_of_Packets;
+                fpStockDetails_Sheet1.RowCount = stckDetailResp.No_of_Packets;
                 fpStockDetails_Sheet1.SelectionPolicy = FarPoint.Win.Spread.Model.SelectionPolicy.Single;
                 fpStockDetails_Sheet1.SelectionUnit = FarPoint.Win.Spread.Model.SelectionUnit.Row;
                 // Replaces the MultiSelect mode set at load with single-row selection, so
@@ -635,7 +635,7 @@ namespace EvtaNo.BNCSUI
                 btnRefresh.Enabled = true;
                 btnBuy.Enabled = true;
                 clsUICommon.Win32Helper.SetForegroundWindow(this.Handle);
-                clsMain.gobjFrmMdi.ReleaseMyForm((Form)this);
+                clsMain.gobjFrmMdi.ReleaseMyForm(this);
                 clsMain.gobjFrmMdi.gobjfrmStockDetails.Close();
                 clsMain.gobjFrmMdi.gobjfrmStockDetails = null;
             }
@@ -727,12 +727,12 @@ namespace EvtaNo.BNCSUI
             {
                 // FUTURES is checked before OPTIONS. An instrument flagged in FUTURES shows only
                 // the expiry controls.
-                if ((bool)clsBALCommon.gobjclsVariable.coll_FUTURES[cboInstrument.Text] == true)
+                if (clsBALCommon.gobjclsVariable.coll_FUTURES[cboInstrument.Text] == true)
                 {
                     lblExprDate.Visible = true;
                     dtExpry.Visible = true;
                 }
-                else if ((bool)clsBALCommon.gobjclsVariable.coll_OPTIONS[cboInstrument.Text] == true)
+                else if (clsBALCommon.gobjclsVariable.coll_OPTIONS[cboInstrument.Text] == true)
                 {
 
                     txtStrkPrice.Visible = true;
@@ -1140,7 +1140,7 @@ namespace EvtaNo.BNCSUI
                 btnRefresh.Enabled = true;
                 btnBuy.Enabled = true;
                 clsUICommon.Win32Helper.SetForegroundWindow(this.Handle);
-                clsMain.gobjFrmMdi.ReleaseMyForm((Form)this);               
+                clsMain.gobjFrmMdi.ReleaseMyForm(this);               
                 clsMain.gobjFrmMdi.gobjfrmStockDetails = null;
             }
             catch (Exception exc)

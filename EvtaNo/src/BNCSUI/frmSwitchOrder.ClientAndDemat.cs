@@ -336,7 +336,7 @@ namespace EvtaNo.BNCSUI
                                 strlog.Append(Environment.NewLine + "Query: " + strQuery);
                             }
 
-                            DataTable lstblGetAmtList = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                            DataTable lstblGetAmtList = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                             if (lstblGetAmtList != null && lstblGetAmtList.Rows.Count > 0)
                             {
                                 strlog.Append(Environment.NewLine + "Row Count: " + lstblGetAmtList.Rows.Count.ToString());

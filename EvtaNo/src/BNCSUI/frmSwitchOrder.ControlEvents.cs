@@ -53,7 +53,7 @@ namespace EvtaNo.BNCSUI
                         strEntityDP = "SELECT EDD_AC_NO FROM ENTITY_DP_DETAILS WHERE EDD_DP_CODE = " + "(SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + cboDPName.Text.ToString().Replace("'", "''") +
                                         "') AND EDD_AC_STATUS = 'E' and  EDD_RES_STATUS = '"+ShortSetType.ToString()+"' AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
                         System.Data.DataTable dtblDPDet = new System.Data.DataTable();
-                        dtblDPDet = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strEntityDP);
+                        dtblDPDet = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strEntityDP);
 
                         if (dtblDPDet != null && dtblDPDet.Rows.Count > 0)
                         {
@@ -76,7 +76,7 @@ namespace EvtaNo.BNCSUI
                                   "AND EDD_EM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
 
                     System.Data.DataTable dtblDPDet = new System.Data.DataTable();
-                    dtblDPDet = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strEntityDP);
+                    dtblDPDet = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strEntityDP);
 
                     if (dtblDPDet != null && dtblDPDet.Rows.Count > 0)
                     {

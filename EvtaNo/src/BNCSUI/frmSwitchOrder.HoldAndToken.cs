@@ -41,7 +41,7 @@ namespace EvtaNo.BNCSUI
                 // REMOTE_CLIENT_MASTER is used only when no row is found there. Single quotes are
                 // doubled so the client id cannot end the SQL literal.
                 strSql = "SELECT RP_LMT_STRATERGY FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + txtClientId.Text.Trim().Replace("'", "''") + "'";
-                DataTable rsTmp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                DataTable rsTmp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
                 if (rsTmp != null && rsTmp.Rows.Count > 0)
                 {
                     // With several rows, the last row decides the product type.
@@ -99,7 +99,7 @@ namespace EvtaNo.BNCSUI
 
                 strSql = "SELECT DM_DP_CODE FROM DP_MASTER WHERE DM_DP_NAME = '" + this.cboDPName.Text.Trim().Replace("'", "''") + "' AND DM_SEGMENT_TYPE = 'E'";
 
-                rsTmp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                rsTmp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
                 if (rsTmp != null && rsTmp.Rows.Count > 0)
                 {
                     foreach (DataRow row3 in rsTmp.Rows)

@@ -175,7 +175,7 @@ namespace EvtaNo.BNCSUI
     public byte[] SendSTPOrderRequest()
     {
       byte[] returnValue = null;
-      InteractiveStructure.STP_MFD_REQUEST objMFOrder = (InteractiveStructure.STP_MFD_REQUEST) new InteractiveStructure.STP_MFD_REQUEST();
+      InteractiveStructure.STP_MFD_REQUEST objMFOrder = new InteractiveStructure.STP_MFD_REQUEST();
       string strFolio = string.Empty;
       string strClientType = string.Empty;
       try
@@ -278,7 +278,7 @@ namespace EvtaNo.BNCSUI
     public byte[] SendSwitchOrderRequest()
     {
       byte[] returnValue = null;
-      InteractiveStructure.OE_MFD_REQUEST objMFOrder = (InteractiveStructure.OE_MFD_REQUEST) new InteractiveStructure.OE_MFD_REQUEST();
+      InteractiveStructure.OE_MFD_REQUEST objMFOrder = new InteractiveStructure.OE_MFD_REQUEST();
       string strFolio = string.Empty;
       string strClientType = string.Empty;
       try
@@ -369,7 +369,7 @@ namespace EvtaNo.BNCSUI
           this.Invoke(new ORSResp1(OnMFD_STPOrderConfReceived), new object[] { data });
           return;
         }
-        InteractiveStructure.INT_ERRORRESPONCESEND objError = (InteractiveStructure.INT_ERRORRESPONCESEND)new InteractiveStructure.INT_ERRORRESPONCESEND();
+        InteractiveStructure.INT_ERRORRESPONCESEND objError = new InteractiveStructure.INT_ERRORRESPONCESEND();
         objError = (InteractiveStructure.INT_ERRORRESPONCESEND)clsVariables.RawDeserialize(data, 0, objError.GetType());
         objError.Twiddle();
         // OrderSequenceNo is set when the request is built, so a response can only match after
@@ -430,7 +430,7 @@ namespace EvtaNo.BNCSUI
           this.Invoke(new ORSResp1(OnMFDOrderConfReceived), new object[] { data });
           return;
         }
-        InteractiveStructure.INT_ERRORRESPONCESEND objError = (InteractiveStructure.INT_ERRORRESPONCESEND) new InteractiveStructure.INT_ERRORRESPONCESEND();
+        InteractiveStructure.INT_ERRORRESPONCESEND objError = new InteractiveStructure.INT_ERRORRESPONCESEND();
         objError = (InteractiveStructure.INT_ERRORRESPONCESEND)clsVariables.RawDeserialize(data,0,objError.GetType());
         objError.Twiddle();
         if (objError.IntRespHeader.SeqNo == this.OrderSequenceNo)
@@ -484,7 +484,7 @@ namespace EvtaNo.BNCSUI
           this.Invoke(new ORSResp1(OnInternalErrorReceived), new object[] { data });
           return;
         }
-        InteractiveStructure.INT_ERRORRESPONCESEND intError = (InteractiveStructure.INT_ERRORRESPONCESEND)new InteractiveStructure.INT_ERRORRESPONCESEND();
+        InteractiveStructure.INT_ERRORRESPONCESEND intError = new InteractiveStructure.INT_ERRORRESPONCESEND();
         intError = (InteractiveStructure.INT_ERRORRESPONCESEND) clsVariables.RawDeserialize(data, 0, intError.GetType());
         intError.Twiddle();
         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Application, "frmSwitchOrder:OnInternalErrorReceived", clsBALCommon.gobjclsFunction.StructureToString(intError));

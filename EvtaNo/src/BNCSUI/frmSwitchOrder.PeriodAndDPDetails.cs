@@ -262,7 +262,7 @@ public void OnMFEOrderExchConfReceived(byte[] data)
 
                 DataTable dtt = new DataTable();
 
-                    dtt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
+                    dtt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
 
                     if (dtt != null && dtt.Rows.Count > 0)
                     {
@@ -336,7 +336,7 @@ public void OnMFEOrderExchConfReceived(byte[] data)
                 DataTable dtt = new DataTable();
 
 
-                dtt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
+                dtt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
                 if (dtt != null && dtt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dtt.Rows)
@@ -561,7 +561,7 @@ public void OnMFEOrderExchConfReceived(byte[] data)
                 var query = @"SELECT DISTINCT EDD_DP_CODE, EDD_AC_NO FROM ENTITY_DP_DETAILS WHERE EDD_EM_ENTITY_ID = '" + EscapeSqlValue(lsClientId) + "'";
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(query);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     for (int x = 0; x < dt.Rows.Count; x++)
@@ -607,7 +607,7 @@ public void OnMFEOrderExchConfReceived(byte[] data)
 
 
                 DataTable dt = new DataTable();
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQry);
                 if (dt != null && dt.Rows.Count > 0)
                 {
                     foreach (DataRow dr in dt.Rows)

@@ -189,7 +189,7 @@ namespace EvtaNo.BNCSUI
                                     " and   MSM_AMC_ID = '" + EscapeSql(AmcId) + "' " +
                                     " and MSM_SCHEME_ID = '" + EscapeSql(SchemeId) + "' and MSM_DISP_ONL_DTB_ALLOW = 'Y' and MSM_PHYSICAL_YN = 'Y' and MSM_BSE_ALLOWED = 'Y' and (MSM_SETTLEMENT_TYPE <> 'L0' and MSM_SETTLEMENT_TYPE <> 'L1')";
 
-                var dtSwitchOrder = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(QueryCommand);
+                var dtSwitchOrder = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(QueryCommand);
 
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERRORLOG, "frmSwitchOrder:PopulateSwitchOrder"
                                                             , "Data count for the query. Query " + QueryCommand);
@@ -278,7 +278,7 @@ namespace EvtaNo.BNCSUI
                 string QueryCommand = "SELECT DISTINCT MSM_SCHEME_DESC, MSM_SCHEME_ID, MSM_ELSS_FLAG FROM MF_SCHEME_MASTER " +
                             "WHERE MSM_AMC_ID='" + EscapeSql(AmcId) + "' AND MSM_SWITCH_IN = 'Y' AND MSM_SWITCH_FLAG = 'Y'";
                 
-                var dtSwitchOrder = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(QueryCommand);
+                var dtSwitchOrder = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(QueryCommand);
 
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.ERRORLOG, "frmSwitchOrder:PopulateSwitchOrder"
                                                             , "Data count for the query. Query " + QueryCommand);
@@ -323,7 +323,7 @@ namespace EvtaNo.BNCSUI
                                 PropIsSchemeAvailable = true;
                                 cboSchemeName.DisplayMember = "MSM_SCHEME_DESC";
                                 cboSchemeName.ValueMember = "MSM_SCHEME_ID";
-                                cboSchemeName.DataSource = (DataTable)dtSwitchOrder;
+                                cboSchemeName.DataSource = dtSwitchOrder;
                                 cboSchemeName.SelectedIndex = 0;
                             }
                         }
@@ -344,7 +344,7 @@ namespace EvtaNo.BNCSUI
             {
                 string QueryCommand = "SELECT  DISTINCT MSM_SCHEME_DESC, MSM_SCHEME_ID, MSM_ELSS_FLAG FROM MF_SCHEME_MASTER WHERE MSM_AMC_ID ='" + EscapeSql(PropAmcId) + "' and MSM_SWITCH_FLAG = 'Y' and MSM_SWITCH_IN = 'Y' ";
                              
-                var dtSwitchOrder = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(QueryCommand);
+                var dtSwitchOrder = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(QueryCommand);
 
                 if (dtSwitchOrder != null && dtSwitchOrder.Rows.Count > 0)
                 {
@@ -375,7 +375,7 @@ namespace EvtaNo.BNCSUI
                             PropIsSchemeAvailable = true;
                             cboSchemeName.DisplayMember = "MSM_SCHEME_DESC";
                             cboSchemeName.ValueMember = "MSM_SCHEME_ID";
-                            cboSchemeName.DataSource = (DataTable)dtSwitchOrder;
+                            cboSchemeName.DataSource = dtSwitchOrder;
                             cboSchemeName.SelectedIndex = 0;
                         }
                     }
@@ -466,7 +466,7 @@ namespace EvtaNo.BNCSUI
                 {
                     QueryCommand = "SELECT NM_NAV_VALUE, NM_NAV_DATE, MSM_SWITCH_IN, MSM_PUR_CUT_OFF, MSM_BSE_PUR_CUT_OFF, MSM_MIN_PUR_AMT_BSE, MSM_PURC_AMT_MULTIPLIER_BSE FROM MF_SCHEME_MASTER WHERE MSM_SCHEME_ID='" + EscapeSql(schemeIdNew) + "' ";
 
-                    var dtSwitchOrder = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(QueryCommand);
+                    var dtSwitchOrder = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(QueryCommand);
 
                     if (dtSwitchOrder != null && dtSwitchOrder.Rows.Count > 0)
                     {

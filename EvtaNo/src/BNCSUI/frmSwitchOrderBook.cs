@@ -1124,11 +1124,11 @@ namespace EvtaNo.BNCSUI
                     if (PropStatus.ToString() == "C")
                         objQuery.cboStatus.Text = "Confirmation Pending";
                     else
-                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, (short)2073, PropSource.Trim());
+                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
                 }
                 else
                 {
-                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, (short)2073, PropSource.Trim());
+                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
                 }
                 objQuery.cboSource.Text = PropSource.Trim();
             }
@@ -1631,7 +1631,7 @@ namespace EvtaNo.BNCSUI
 
                         // Only segment 'M' replies with MsgCode -9215 are used. The query request
                         // goes out with transcode -9214.
-                        if ((char)objHeader.Segment != 'M')
+                        if (objHeader.Segment != 'M')
                             return;
 
                         if (objHeader.MsgCode != -9215)

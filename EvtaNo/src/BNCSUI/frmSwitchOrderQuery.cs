@@ -91,7 +91,7 @@ namespace EvtaNo.BNCSUI
                 }
                 PopulateData();
 
-                Form formSpread = (Form)this;
+                Form formSpread = this;
 
                 clsUICommon.GetFormSettings(ref formSpread, clsConstantsEnums.EnumFormWindowType.MODALESS);
                 SettingsManager.SetFormPosition(this, clsConstantsEnums.EnumFormPosition.LEFTTOP);
@@ -489,11 +489,11 @@ namespace EvtaNo.BNCSUI
                 // Down, or Shift+F7, opens the client list the same way a double-click does.
                 if (e.KeyCode == Keys.Down)
                 {
-                    txtClient_DoubleClick(sender, (System.EventArgs)e);
+                    txtClient_DoubleClick(sender, e);
                 }
                 else if (e.Shift && e.KeyCode == Keys.F7)
                 {
-                    txtClient_DoubleClick(sender, (System.EventArgs)e);
+                    txtClient_DoubleClick(sender, e);
                 }
             }
             catch (Exception exc)

@@ -278,7 +278,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                Form frmSysMsg = (Form)this;
+                Form frmSysMsg = this;
                 clsUICommon.GetFormSettings(ref frmSysMsg, clsConstantsEnums.EnumFormWindowType.AutoPosition);
 
                 // The position key "OrderMessages" is the same one FormClosed saves under. Both
@@ -919,7 +919,7 @@ namespace EvtaNo.BNCSUI
                 // final SaveSettings.
                 SettingsManager.LoadSettings(clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath);
                 SettingsManager.SaveFarPointColumnSettting(this.fpsOrder_Sheet1, "OrderMessages");
-                ((FarPoint.Win.Spread.CellType.EditBaseCellType)this.pCell).Dispose();
+                this.pCell.Dispose();
                 SettingsManager.SaveGridPositionSettings(this.Top, this.Left, this.Width, this.Height, "OrderMessages");
                 SettingsManager.SaveSettings();
             }

@@ -1614,7 +1614,7 @@ namespace EvtaNo.BNCSUI
 				byte[] arrbyteDataToSend = null;
 				RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.TOP_LOSERS_GAINERS_REQ objtopGainLoss = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.TOP_LOSERS_GAINERS_REQ();
 
-				objtopGainLoss.intReqHeader.SeqNo = (int)0;
+				objtopGainLoss.intReqHeader.SeqNo = 0;
 				objtopGainLoss.intReqHeader.InternalTransCode = -6615;
 				// The length is the marshalled size of the structure, which does not depend on
 				// field values. Convert.ToInt16 throws above 32,767.

@@ -283,19 +283,19 @@ namespace EvtaNo.BNCSUI
 
         private void PopulateExchange()
         {
-            object objCombo = cboExchange as object;
+            object objCombo = cboExchange;
             clsBALCommon.gobjclsFunction.PopulateExchange(ref objCombo, false);
         }
 
         private void PopulateBuySell()
         {
-            object objCombo = cboBuySell as object;
+            object objCombo = cboBuySell;
             clsBALCommon.gobjclsFunction.PopulateSide(ref objCombo, false);
         }
 
         private void PopulateInstrumentType()
         {
-            object objCombo = cboInstrument as object;
+            object objCombo = cboInstrument;
             clsBALCommon.gobjclsFunction.PopulateInstrument(ref objCombo, cboExchange.Text, "", true);
         }
 

@@ -93,7 +93,7 @@ namespace EvtaNo.BNCSUI
 
                     strSecurityId = clsBALCommon.gobjclsFunction.getString(lobjSub.SecurityId);
 
-                    strSettTypeString = clsBALCommon.gobjclsFunction.GetSettlementTypeString((int)lobjSub.SettType);
+                    strSettTypeString = clsBALCommon.gobjclsFunction.GetSettlementTypeString(lobjSub.SettType);
 
                     strDPId = clsBALCommon.gobjclsFunction.getString(lobjSub.DPID);
 

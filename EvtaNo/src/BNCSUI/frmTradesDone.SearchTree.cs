@@ -334,14 +334,14 @@ namespace EvtaNo.BNCSUI
                         {
                             strSecurity = dtSecurity.Rows[intRow]["SYMBOL"].ToString();
                         }
-                        else if (clsBALCommon.gobjclsVariable.coll_FUTURES.ContainsKey(dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim()) && (bool)clsBALCommon.gobjclsVariable.coll_FUTURES[dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim()])
+                        else if (clsBALCommon.gobjclsVariable.coll_FUTURES.ContainsKey(dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim()) && clsBALCommon.gobjclsVariable.coll_FUTURES[dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim()])
                         {
                             // Builds SYMBOL-INSTRUMENT-expiry, with the expiry formatted as
                             // dd-MMM-yyyy. The expiry text must parse as a date; if it doesn't,
                             // the exception ends the whole fill.
                             strSecurity = dtSecurity.Rows[intRow]["SYMBOL"].ToString() + "-" + dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim() + "-" + Convert.ToDateTime(dtSecurity.Rows[intRow]["EXPIRY_DATE"].ToString().Trim()).ToString("dd-MMM-yyyy");
                         }
-                        else if (clsBALCommon.gobjclsVariable.coll_OPTIONS.ContainsKey(dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim()) && (bool)clsBALCommon.gobjclsVariable.coll_OPTIONS[dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim()])
+                        else if (clsBALCommon.gobjclsVariable.coll_OPTIONS.ContainsKey(dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim()) && clsBALCommon.gobjclsVariable.coll_OPTIONS[dtSecurity.Rows[intRow]["INSTRUMENT_NAME"].ToString().Trim()])
                         {
                             // Options add the strike and the option type to the futures form,
                             // giving SYMBOL-INSTRUMENT-expiry-strike-type.

@@ -618,7 +618,7 @@ namespace EvtaNo.BNCSUI
                 // serialized bytes are exactly what is sent.
                 gClientPledgeReportRequest.Twiddle();
 
-                byte[] lbyteOrderStatusRequest = clsBALCommon.RawSerialize((object)gClientPledgeReportRequest);
+                byte[] lbyteOrderStatusRequest = clsBALCommon.RawSerialize(gClientPledgeReportRequest);
 
                 // Reply packets are appended to reportData, so it is emptied here before the
                 // request goes out. Otherwise rows from an earlier report would be mixed in.

@@ -38,8 +38,8 @@ namespace EvtaNo.BNCSUI
 
         int _top;
         int _left;
-        object mstrFilename = (object)string.Empty;
-        object mstrLocFileName = (object)string.Empty;
+        object mstrFilename = string.Empty;
+        object mstrLocFileName = string.Empty;
         string _defaultTime = "00:00:00";
         string ToDate = string.Empty;
         string ToTime = string.Empty;

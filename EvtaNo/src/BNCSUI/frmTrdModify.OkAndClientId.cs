@@ -458,7 +458,7 @@ namespace EvtaNo.BNCSUI
 					cboSubClient.Enabled = true;
 				}
 
-				clsBALCommon.gobjclsVariable.ActiveForm = (System.Windows.Forms.Form)this;
+				clsBALCommon.gobjclsVariable.ActiveForm = this;
 			}
 			catch (System.Exception ex)
 			{

@@ -296,7 +296,7 @@ namespace EvtaNo.BNCSUI
                 // latest dealing revision of the instruction counts.
                 ls_SqlQuery += " where OIB_INT_ORDINSTRUCT_ID    =   " + dblOINumber + " and OIB_STATUS='Dealing' and OIB_SL_NO=(select max(OIB_SL_NO) from ORDER_INSTRUCTION OS where OS.OIB_INT_ORDINSTRUCT_ID = OO.OIB_INT_ORDINSTRUCT_ID and OS.OIB_STATUS = 'Dealing' )";
 
-                System.Data.DataTable ldtResult1 = (System.Data.DataTable)clsMain.gobjclsFunction.CommonDatabaseQuery(ls_SqlQuery);
+                System.Data.DataTable ldtResult1 = clsMain.gobjclsFunction.CommonDatabaseQuery(ls_SqlQuery);
 
                 // An empty result overrides the earlier successful parse. If the query throws, the
                 // catch logs it and isValid stays true from the parse.

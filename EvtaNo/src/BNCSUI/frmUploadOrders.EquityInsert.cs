@@ -328,7 +328,7 @@ namespace EvtaNo.BNCSUI
 						strQuery = strQuery + " SERIES ='" + strSeries.Replace("'", "''") + "' and";
 					}
 					strQuery += " SEM_DERIVATIVE_FLG = 'N'";
-					dataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+					dataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 				}
 				else if (strSymbolType == "2")
 				{
@@ -339,7 +339,7 @@ namespace EvtaNo.BNCSUI
 						strQuery = strQuery + " SERIES ='" + strSeries.Replace("'", "''") + "' and";
 					}
 					strQuery += " SEM_DERIVATIVE_FLG = 'N'";
-					dataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+					dataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 				}
 				if (dataTable != null && dataTable.Rows.Count > 0)
 				{
@@ -356,7 +356,7 @@ namespace EvtaNo.BNCSUI
 				}
 				strQuery = string.Empty;
 				strQuery = "Select distinct BTM_EMM_EXM_EXCH_ID, BTM_EMM_MKT_TYPE, BTM_STATUS  from EQUITY_BOOK_TYPE_MASTER WHERE BTM_EMM_EXM_EXCH_ID = 'NSE' AND BTM_BOOK_TYPE = '" + strBookType + "'";
-				dataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+				dataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
 				if (dataTable != null && dataTable.Rows.Count > 0)
 				{
 					strMktType = dataTable.Rows[0]["BTM_EMM_MKT_TYPE"].ToString();
@@ -569,7 +569,7 @@ namespace EvtaNo.BNCSUI
 				else
 				{
 					strQuery = "Select PM_PARTICIPANT_ID,PM_STATUS,PM_DELETE_FLG from PARTICIPANT_MASTER where PM_PARTICIPANT_ID = '" + strParticipant.Replace("'", "''") + "' and PM_EXM_EXCH_ID = '" + strExchange + "'";
-					dataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+					dataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
 					if (dataTable != null && dataTable.Rows.Count > 0)
 					{
 						if (dataTable.Rows[0]["PM_STATUS"].ToString() == "S" || dataTable.Rows[0]["PM_DELETE_FLG"].ToString() == "Y")
@@ -854,7 +854,7 @@ namespace EvtaNo.BNCSUI
 				strCBrokerCode = "0";
 				strQuery = string.Empty;
 				strQuery = "select max(ORDO_SERIAL_NO) as lnserialno1 from equity_ORDERS_OFFLINE";
-				dataTable = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
+				dataTable = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strQuery);
 				if (dataTable != null && dataTable.Rows.Count > 0)
 				{
 					if (dataTable.Rows[0]["lnserialno1"] == null)

@@ -414,7 +414,7 @@ namespace EvtaNo.BNCSUI
                         "and  SEM_DERIVATIVE_FLG = 'F' ";
                 }
 
-                ldtbTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                ldtbTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
                 // Only the first matching row is used. No match ends the record with the contract
                 // descriptor error.
                 if (!(ldtbTemp == null) && ldtbTemp.Rows.Count > 0)
@@ -475,7 +475,7 @@ namespace EvtaNo.BNCSUI
                 lStrQuery = string.Empty;
                 lStrQuery = "Select distinct BTM_EMM_EXM_EXCH_ID, BTM_EMM_MKT_TYPE, BTM_STATUS  from CDX_BOOK_TYPE_MASTER " +
                     " WHERE BTM_EMM_EXM_EXCH_ID = 'NSE'  AND BTM_BOOK_TYPE ='" + lStrBookType + "'";
-                ldtbTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                ldtbTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
 
                 if (ldtbTemp != null && ldtbTemp.Rows.Count > 0)
                 {
@@ -808,7 +808,7 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     lStrQuery = "Select PM_PARTICIPANT_ID,PM_STATUS,PM_DELETE_FLG from PARTICIPANT_MASTER where PM_PARTICIPANT_ID = '" + SqlLiteral(lStrLumpSumProvId) + "' and PM_EXM_EXCH_ID = '" + lStrExchID + "'";
-                    ldtbTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                    ldtbTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
                     if (ldtbTemp != null && ldtbTemp.Rows.Count > 0)
                     {
                         // A known participant is refused when it is suspended ("S") or flagged
@@ -1071,14 +1071,14 @@ namespace EvtaNo.BNCSUI
                 {
                     lStrQuery = "SELECT CM_ENTITY_ID FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + SqlLiteral(lStrEntityID) + "'";
 
-                    ldtbTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                    ldtbTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
                         
                     if (ldtbTemp == null || ldtbTemp.Rows.Count <= 0)
                     {
                         lStrQuery = "SELECT CM_ENTITY_ID FROM REMOTE_CLIENT_MASTER WHERE CM_ENTITY_ID = '" + SqlLiteral(lStrEntityID) + "'";
 
                     
-                        ldtbTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
+                        ldtbTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lStrQuery);
                     
                         if (ldtbTemp == null || ldtbTemp.Rows.Count <= 0)
                         {
@@ -1182,7 +1182,7 @@ namespace EvtaNo.BNCSUI
                 // gives 1.
                 lStrQuery = "select max(ORDO_SERIAL_NO) as lnserialno1 from CDX_ORDERS_OFFLINE";
 
-                ldtbTemp = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lStrQuery);
+                ldtbTemp = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lStrQuery);
 
                 if (ldtbTemp == null || ldtbTemp.Rows.Count == 0)
                 {

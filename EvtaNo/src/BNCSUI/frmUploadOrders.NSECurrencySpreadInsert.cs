@@ -336,7 +336,7 @@ namespace EvtaNo.BNCSUI
                 strlSql = "select SCM_SECURITY_ID1,SCM_SECURITY_ID2, " + "SCM_SERIES1,SCM_MINIMUM_LOTQTY1,SCM_EXPIRY_DATE1," + "SCM_EXPIRY_DATE2 from SPREAD_CMB_MASTER " + " where SCM_SYMBOL1= '" + strSymbol.ToUpper().Replace("'", "''") + "' and SCM_INSTRUMENT_NAME1 = '" + strSpread_Com_Name.ToUpper().Replace("'", "''") + "' and SCM_COMB_EXP =  '" + strContractDesc.ToUpper().Replace("'", "''") + "' ";
                 // The symbol, instrument and contract descriptor must match a spread combination
                 // row. Only the first matching row is used.
-                mdtbMain = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
+                mdtbMain = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
                 if (!(mdtbMain == null) && mdtbMain.Rows.Count > 0)
                 {
                     if (mdtbMain.Rows[0]["SCM_SECURITY_ID1"].ToString() == null)
@@ -421,7 +421,7 @@ namespace EvtaNo.BNCSUI
                 // The book type must exist for NSE with status "1". Its market type is copied onto
                 // the order.
                 strlSql = "Select distinct BTM_EMM_EXM_EXCH_ID, BTM_EMM_MKT_TYPE, BTM_STATUS " + " from CDX_BOOK_TYPE_MASTER " + " WHERE BTM_EMM_EXM_EXCH_ID = 'NSE' " + " AND BTM_BOOK_TYPE ='" + strBookType + "'";
-                mdtbMain = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
+                mdtbMain = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
                 if (!(mdtbMain == null) && mdtbMain.Rows.Count > 0)
                 {
                     if (Operators.CompareString(mdtbMain.Rows[0]["BTM_STATUS"].ToString(), "1", false) != 0)
@@ -730,7 +730,7 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     strlSql = "Select PM_PARTICIPANT_ID,PM_STATUS,PM_DELETE_FLG from PARTICIPANT_MASTER where PM_PARTICIPANT_ID = '" + strAccNo.Replace("'", "''") + "'" + " and PM_EXM_EXCH_ID = '" + strExchange + "'";
-                    mdtbMain = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
+                    mdtbMain = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
                     if (!(mdtbMain == null) && mdtbMain.Rows.Count > 0)
                     {
                         if (Operators.CompareString(mdtbMain.Rows[0]["PM_STATUS"].ToString(), "S", false) == 0 || Operators.CompareString(mdtbMain.Rows[0]["PM_DELETE_FLG"].ToString(), "Y", false) == 0)
@@ -905,11 +905,11 @@ namespace EvtaNo.BNCSUI
                 if (Operators.CompareString(strProCli, "PRO", false) != 0 && Operators.CompareString(strProCli, "OWN", false) != 0)
                 {
                     strlSql = "SELECT CM_ENTITY_ID FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + strClientID.Replace("'", "''") + "'";
-                    mdtbMain = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
+                    mdtbMain = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
                     if (mdtbMain == null || mdtbMain.Rows.Count <= 0)
                     {
                         strlSql = "SELECT CM_ENTITY_ID FROM REMOTE_CLIENT_MASTER WHERE CM_ENTITY_ID = '" + strClientID.Replace("'", "''") + "'";
-                        mdtbMain = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
+                        mdtbMain = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strlSql);
                         if (mdtbMain == null || mdtbMain.Rows.Count <= 0)
                         {
                             vbErrNum = 18305;
@@ -992,7 +992,7 @@ namespace EvtaNo.BNCSUI
                 // The serial number is one more than the current maximum in the offline table, and
                 // 1 when the table is empty.
                 strlSql = "select max(ORDO_SERIAL_NO) as lnserialno1 from " + "CDX_ORDERS_OFFLINE";
-                mdtbMain = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strlSql);
+                mdtbMain = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strlSql);
                 if (mdtbMain == null || mdtbMain.Rows.Count == 0)
                 {
                     inttSerialNo = 1;
@@ -1086,7 +1086,7 @@ namespace EvtaNo.BNCSUI
                 mobjOrder.SourceFlg = 'T';
                 mobjOrder.ProdID = Convert.ToChar(strProdID);
                 mobjOrder.Origin = "T";
-                mobjOrder.SettType = (short)0;
+                mobjOrder.SettType = 0;
                 mobjOrder.OrdType = strOrderType;
                 mobjOrder.OC = Convert.ToChar(strOpenClose);
                 mobjOrder.UV = Convert.ToChar(strUnderlyingVal);

@@ -502,7 +502,7 @@ namespace EvtaNo.BNCSUI
                          + "and  SEM_DERIVATIVE_FLG = 'Y' ";
                 }
 
-                dtMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
+                dtMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
                 // Only the first matching row is used. No match, or a null table, means the
                 // contract does not exist, and the record is rejected with 513.
                 if (dtMaster != null && dtMaster.Rows.Count > 0)
@@ -560,7 +560,7 @@ namespace EvtaNo.BNCSUI
                     " from DRV_BOOK_TYPE_MASTER " +
                     " WHERE BTM_EMM_EXM_EXCH_ID = 'NSE' " +
                     " AND BTM_BOOK_TYPE ='" + strBookType + "'";
-                dtMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
+                dtMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
                 if (dtMaster != null && dtMaster.Rows.Count > 0)
                 {
                     // BTM_STATUS must be exactly "1" for the book type to be open. A missing row
@@ -831,7 +831,7 @@ namespace EvtaNo.BNCSUI
                 {
                     strSqlQry = "Select PM_PARTICIPANT_ID,PM_STATUS,PM_DELETE_FLG from PARTICIPANT_MASTER where PM_PARTICIPANT_ID = '" + strParticipantCode.Replace("'", "''") + "' "
                        + "and PM_EXM_EXCH_ID = '" + strExch + "'";
-                    dtMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
+                    dtMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
                     if (dtMaster != null && dtMaster.Rows.Count > 0)
                     {
                         // A participant is treated as inactive when its status is "S" or its
@@ -1052,11 +1052,11 @@ namespace EvtaNo.BNCSUI
                 if (strProCli != "PRO" && strProCli != "WHS")
                 {
                     strSqlQry = "SELECT CM_ENTITY_ID FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + strClientCode.Replace("'", "''") + "'";
-                    dtMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
+                    dtMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
                     if (dtMaster == null || dtMaster.Rows.Count <= 0)
                     {
                         strSqlQry = "SELECT CM_ENTITY_ID FROM REMOTE_CLIENT_MASTER WHERE CM_ENTITY_ID = '" + strClientCode.Replace("'", "''") + "'";
-                        dtMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
+                        dtMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSqlQry);
                         if (dtMaster == null || dtMaster.Rows.Count <= 0)
                         {
                             ilRetCode = 18002;
@@ -1151,7 +1151,7 @@ namespace EvtaNo.BNCSUI
                 // and ConvertToInt's result for that plus 1 is used. The (short) cast below wraps
                 // values above 32767.
                 strSqlQry = "select max(ORDO_SERIAL_NO) as lnserialno1 from ORDERS_OFFLINE";
-                dtMaster = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSqlQry);
+                dtMaster = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSqlQry);
                 if (dtMaster == null || dtMaster.Rows.Count == 0)
                 {
                     iSerialNo = 1;

@@ -287,7 +287,7 @@ namespace EvtaNo.BNCSUI
 				lstrSql = "select SCM_SECURITY_ID1,SCM_SECURITY_ID2, SCM_SERIES1,SCM_MINIMUM_LOTQTY1,SCM_EXPIRY_DATE1,SCM_EXPIRY_DATE2 " +
               "from SPREAD_CMB_MASTER " +
               " where SCM_SYMBOL1= '" + lstrSymbol.ToUpper().Replace("'", "''") + "' and SCM_INSTRUMENT_NAME1 = '" + lstrInstrument.ToUpper().Replace("'", "''") + "' and SCM_COMB_EXP =  '" + lstrExp.ToUpper().Replace("'", "''") + "' ";
-				rs = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
+				rs = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
 				if (rs != null && rs.Rows.Count > 0)
 				{
 					// DataRow values never turn into null through ToString (DBNull gives an empty
@@ -338,7 +338,7 @@ namespace EvtaNo.BNCSUI
 				// The book type must exist for NSE with status "1". Its market type is copied onto
 				// the order.
 				lstrSql = "Select distinct BTM_EMM_EXM_EXCH_ID, BTM_EMM_MKT_TYPE, BTM_STATUS " + " from DRV_BOOK_TYPE_MASTER " + " WHERE BTM_EMM_EXM_EXCH_ID = 'NSE' " + " AND BTM_BOOK_TYPE ='" + lstrReservedField1 + "'";
-				rs = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
+				rs = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
 				if (rs != null && rs.Rows.Count > 0)
 				{
 					if (rs.Rows[0]["BTM_STATUS"].ToString() != "1")
@@ -599,7 +599,7 @@ namespace EvtaNo.BNCSUI
 				else
 				{
 					lstrSql = "Select PM_PARTICIPANT_ID,PM_STATUS,PM_DELETE_FLG from PARTICIPANT_MASTER " + "where PM_PARTICIPANT_ID = '" + lstrPartCode.Replace("'", "''") + "' " + "and PM_EXM_EXCH_ID = '" + lstrExch + "'";
-					rs = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
+					rs = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
 					if (rs != null && rs.Rows.Count > 0)
 					{
 						if (rs.Rows[0]["PM_STATUS"].ToString() == "S" || rs.Rows[0]["PM_DELETE_FLG"].ToString() == "Y")
@@ -764,11 +764,11 @@ namespace EvtaNo.BNCSUI
 				if (lstrProCli != "PRO" && lstrProCli != "OWN")
 				{
 					lstrSql = "SELECT CM_ENTITY_ID FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + lstrClientID.Replace("'", "''") + "'";
-					rs = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
+					rs = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
 					if (!(rs != null && rs.Rows.Count > 0))
 					{
 						lstrSql = "SELECT CM_ENTITY_ID FROM REMOTE_CLIENT_MASTER WHERE CM_ENTITY_ID = '" + lstrClientID.Replace("'", "''") + "'";
-						rs = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
+						rs = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
 						if (!(rs != null && rs.Rows.Count > 0))
 						{
 							lintRetVal = 18305;
@@ -846,7 +846,7 @@ namespace EvtaNo.BNCSUI
 				// ConvertToInt on an empty string. The read and the later insert are separate
 				// steps.
 				lstrSql = "select max(ORDO_SERIAL_NO) as lnserialno1 from ORDERS_OFFLINE";
-				rs = (DataTable) clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrSql);
+				rs = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrSql);
 				if (rs == null)
 				{
 					lstrSerialNo = 1;

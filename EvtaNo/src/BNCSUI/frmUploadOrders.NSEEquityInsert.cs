@@ -125,7 +125,7 @@ namespace EvtaNo.BNCSUI
 
                 // Book type codes 1 to 4 map to RL, ST, SL and AL. Any other value leaves
                 // lstrBookType empty, and later book-type rules then match none of their cases.
-                switch (Interaction.IIf(object.Equals(strArrOrder[1].Trim(), "1"), (object)"RL", Interaction.IIf(object.Equals(strArrOrder[1].Trim(), "2"), (object)"ST", Interaction.IIf(object.Equals(strArrOrder[1].Trim(), "3"), (object)"SL", Interaction.IIf(object.Equals(strArrOrder[1].Trim(), "4"), (object)"AL", string.Empty)))))
+                switch (Interaction.IIf(object.Equals(strArrOrder[1].Trim(), "1"), "RL", Interaction.IIf(object.Equals(strArrOrder[1].Trim(), "2"), "ST", Interaction.IIf(object.Equals(strArrOrder[1].Trim(), "3"), "SL", Interaction.IIf(object.Equals(strArrOrder[1].Trim(), "4"), "AL", string.Empty)))))
                 {
                     case "RL":
                         {
@@ -156,7 +156,7 @@ namespace EvtaNo.BNCSUI
                 #region "Buy Sell"
                 // Side code 1 is buy and 2 is sell. Anything else leaves lstrBuySell empty, which
                 // is rejected further down with 18005.
-                switch (Interaction.IIf(object.Equals(strArrOrder[2].Trim(), "1"), (object)"B", Interaction.IIf(object.Equals(strArrOrder[2].Trim(), "2"), (object)"S", string.Empty)))
+                switch (Interaction.IIf(object.Equals(strArrOrder[2].Trim(), "1"), "B", Interaction.IIf(object.Equals(strArrOrder[2].Trim(), "2"), "S", string.Empty)))
                 {
                     case "B":
                         {
@@ -258,7 +258,7 @@ namespace EvtaNo.BNCSUI
 
                 // Client type codes 1 to 4 map to PRO, CLI, FI and WHS. An unknown code leaves
                 // strProCli empty and is rejected with 18009.
-                switch (Interaction.IIf(object.Equals(strArrOrder[14].Trim(), "1"), (object)"PRO", Interaction.IIf(object.Equals(strArrOrder[14].Trim(), "2"), (object)"CLI", Interaction.IIf(object.Equals(strArrOrder[14].Trim(), "3"), (object)"FI", Interaction.IIf(object.Equals(strArrOrder[14].Trim(), "4"), (object)"WHS", string.Empty)))))
+                switch (Interaction.IIf(object.Equals(strArrOrder[14].Trim(), "1"), "PRO", Interaction.IIf(object.Equals(strArrOrder[14].Trim(), "2"), "CLI", Interaction.IIf(object.Equals(strArrOrder[14].Trim(), "3"), "FI", Interaction.IIf(object.Equals(strArrOrder[14].Trim(), "4"), "WHS", string.Empty)))))
                 {
                     case "PRO":
                         {
@@ -304,12 +304,12 @@ namespace EvtaNo.BNCSUI
                 #endregion
 
                 #region "TP"
-                lstrTerms = (string)strArrOrder[10].ToString();
+                lstrTerms = strArrOrder[10].ToString();
                 #endregion
 
                 lintQty = clsBALCommon.gobjclsFunction.ConvertToDouble(strArrOrder[11]);
                 lintDisclQty = clsBALCommon.gobjclsFunction.ConvertToDouble(strArrOrder[12]);
-                strParticipantCode = (string)strArrOrder[13].ToString();
+                strParticipantCode = strArrOrder[13].ToString();
 
                 #region "Product"
                 // Field 17 is a single-letter product code. Blank and unknown codes get separate
@@ -481,7 +481,7 @@ namespace EvtaNo.BNCSUI
                         lstrSql = lstrSql + " SERIES ='" + lstrSeries.Replace("'", "''") + "' and";
                     }
                     lstrSql = lstrSql + " SEM_DERIVATIVE_FLG = 'N'";
-                    ldttbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
+                    ldttbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
                 }
                 else if ("2".Equals(lstrSearchType))
                 {
@@ -493,7 +493,7 @@ namespace EvtaNo.BNCSUI
                     }
                     lstrSql = lstrSql + " SEM_DERIVATIVE_FLG = 'N'";
 
-                    ldttbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
+                    ldttbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
                 }
 
                 // Only the first matching row is used. Its security id, exchange, issued capital
@@ -551,7 +551,7 @@ namespace EvtaNo.BNCSUI
                 // The market type is looked up for the book type under the NSE exchange id
                 // whatever the record's exchange. If no row is found, MktType stays empty.
                 lstrSql = "Select distinct BTM_EMM_EXM_EXCH_ID, BTM_EMM_MKT_TYPE, BTM_STATUS  from EQUITY_BOOK_TYPE_MASTER " + " WHERE BTM_EMM_EXM_EXCH_ID = 'NSE' " + " AND BTM_BOOK_TYPE ='" + lstrBookType + "'";
-                ldttbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrSql);
+                ldttbl = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrSql);
                 if ((ldttbl) != null && ldttbl.Rows.Count > 0)
                 {
                     lstrMktType = ldttbl.Rows[0]["BTM_EMM_MKT_TYPE"].ToString();
@@ -870,7 +870,7 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     lstrSql = "Select PM_PARTICIPANT_ID,PM_STATUS,PM_DELETE_FLG from PARTICIPANT_MASTER where PM_PARTICIPANT_ID = '" + strParticipantCode.Replace("'", "''") + "' and PM_EXM_EXCH_ID = '" + lstrExchange + "'";
-                    ldttbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
+                    ldttbl = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrSql);
                     if ((((ldttbl != null)) && ((ldttbl.Rows.Count > 0))))
                     {
                         // Status S or delete flag Y marks the participant as inactive.
@@ -1260,7 +1260,7 @@ namespace EvtaNo.BNCSUI
                 // empty table starts at 1. It is read outside any transaction, so two concurrent
                 // uploads can read the same maximum.
                 lstrSql = "select max(ORDO_SERIAL_NO) as lnserialno1 from " + "equity_ORDERS_OFFLINE";
-                ldttbl = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrSql);
+                ldttbl = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(lstrSql);
 
                 if (ldttbl == null || ldttbl.Rows.Count == 0)
                 {

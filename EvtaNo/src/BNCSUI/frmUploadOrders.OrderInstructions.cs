@@ -803,7 +803,7 @@ namespace EvtaNo.BNCSUI
                     lobjOrderInstruction.ClOrdId = string.Empty;
                     lobjOrderInstruction.OrgClOrdId = string.Empty;
                     lobjOrderInstruction.InternalOINumber = 0; // sent as 0 for all OI
-                    lobjOrderInstruction.SerialNumber = (short)0; // sent as 0 for all OI
+                    lobjOrderInstruction.SerialNumber = 0; // sent as 0 for all OI
                     lobjOrderInstruction.AccountId = lsClientID; //Client Id                 
 
                     //required for both equity and derivatives

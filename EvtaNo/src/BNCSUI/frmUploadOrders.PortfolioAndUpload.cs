@@ -29,7 +29,7 @@ namespace EvtaNo.BNCSUI
                 // The count query runs first so that an empty table gives a message to the user
                 // instead of opening an empty entry screen.
                 Queryexchid = "select count(*) from equity_orders_offline where ORDO_PORTFOLIO_FLG = 'P'";
-                dtPortfolioOrder = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Queryexchid);
+                dtPortfolioOrder = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Queryexchid);
                 
 
                 if (dtPortfolioOrder == null || dtPortfolioOrder.Rows.Count==0)
@@ -48,7 +48,7 @@ namespace EvtaNo.BNCSUI
                     // id and buy/sell indicator open a single bulk entry screen, and any other
                     // portfolio rows are not looked at here.
                     Queryexchid = "select ordo_portfolio_flg_rev,ordo_exch_id,ordo_buy_sell_ind from equity_orders_offline where ORDO_PORTFOLIO_FLG = 'P'";
-                    dtPortfolioOrder= (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Queryexchid);
+                    dtPortfolioOrder= clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Queryexchid);
                     if (dtPortfolioOrder != null && dtPortfolioOrder.Rows.Count > 0)
                     {
                         // "N" opens the normal portfolio view and "R" opens the reverse one. Any

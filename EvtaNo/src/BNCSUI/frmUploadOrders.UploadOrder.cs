@@ -86,14 +86,14 @@ namespace EvtaNo.BNCSUI
                 // continue from the stored maximum, so a table with a maximum of 41 gives 42 as
                 // the first new number.
                 Lstrsql = "select * from equity_ORDERS_OFFLINE";
-                objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                 // An empty table starts at 1. A non-empty table continues at max + 1.
                 // Convert.ToInt32 throws here if the max column is not a whole number that fits in
                 // an int, and the upload is then abandoned before any line is read.
                 if (objDataTable1.Rows.Count != 0)
                 {
                     Lstrsql = "select max(ORDO_SERIAL_NO) as lnserialno1 from equity_ORDERS_OFFLINE";
-                    DataTable lobjDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                    DataTable lobjDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                     llngSerialNo1 = Convert.ToInt32(lobjDataTable1.Rows[0]["lnserialno1"].ToString());
                     llngSerialNo1 = llngSerialNo1 + 1;
                 }
@@ -103,7 +103,7 @@ namespace EvtaNo.BNCSUI
                 }
 
                 Lstrsql = "select * from ORDERS_OFFLINE";
-                objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                 // This block uses the same rule as the equity block, but with null checks and
                 // ConvertToInt. Every path that does not find an existing row falls back to 1.
                 if (objDataTable1 != null)
@@ -111,7 +111,7 @@ namespace EvtaNo.BNCSUI
                     if (objDataTable1.Rows.Count > 0)
                     {
                         Lstrsql = "select max(ORDO_SERIAL_NO) as lnserialno1 from ORDERS_OFFLINE";
-                        objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                        objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                         if (objDataTable1 != null)
                         {
                             if (objDataTable1.Rows.Count > 0)
@@ -144,13 +144,13 @@ namespace EvtaNo.BNCSUI
                 // These are the serials for the CDX offline table, used only by rows whose
                 // instrument maps to segment "F".
                 Lstrsql = "select * from CDX_ORDERS_OFFLINE";
-                objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                 if (objDataTable1 != null)
                 {
                     if (objDataTable1.Rows.Count > 0)
                     {
                         Lstrsql = "select max(ORDO_SERIAL_NO) as lnserialno1 from CDX_ORDERS_OFFLINE";
-                        objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                        objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                         if (objDataTable1 != null)
                         {
                             if (objDataTable1.Rows.Count > 0)
@@ -182,11 +182,11 @@ namespace EvtaNo.BNCSUI
                 // FO_REFERENCE_NO numbering for the equity floppy table is kept separate from
                 // ORDO_SERIAL_NO. Each equity row therefore gets one number from each sequence.
                 Lstrsql = "select * from EQUITY_FLOPPY_ORDERS";
-                objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                 if (objDataTable1.Rows.Count != 0)
                 {
                     Lstrsql = "select max(FO_REFERENCE_NO) as lnserialno1 from EQUITY_FLOPPY_ORDERS";
-                    DataTable lobjDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                    DataTable lobjDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                     llngSerialNoEqu = Convert.ToInt32(lobjDataTable1.Rows[0]["lnserialno1"].ToString());
                     llngSerialNoEqu = llngSerialNoEqu + 1;
                 }
@@ -198,13 +198,13 @@ namespace EvtaNo.BNCSUI
                 // This is the reference number for the derivative log table written by
                 // InsertDrvUploadOrders.
                 Lstrsql = "select * from FLOPPY_ORDERS_LOG";
-                objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                 if (objDataTable1 != null)
                 {
                     if (objDataTable1.Rows.Count > 0)
                     {
                         Lstrsql = "select max(FO_REFERENCE_NO) as lnserialno1 from FLOPPY_ORDERS_LOG";
-                        objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                        objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                         if (objDataTable1 != null)
                         {
                             if (objDataTable1.Rows.Count > 0)
@@ -237,13 +237,13 @@ namespace EvtaNo.BNCSUI
                 // This is the reference number for the CDX log table written by
                 // InsertCdxUploadOrders.
                 Lstrsql = "select * from CDX_FLOPPY_ORDERS_LOG";
-                objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                 if (objDataTable1 != null)
                 {
                     if (objDataTable1.Rows.Count > 0)
                     {
                         Lstrsql = "select max(FO_REFERENCE_NO) as lnserialno1 from CDX_FLOPPY_ORDERS_LOG";
-                        objDataTable1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
+                        objDataTable1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(Lstrsql);
                         if (objDataTable1 != null)
                         {
                             if (objDataTable1.Rows.Count > 0)

@@ -170,7 +170,7 @@ namespace EvtaNo.BNCSUI
                         // Only the rows flagged 'P' are counted here. They are the orders that
                         // belong to the portfolio order entry.
                         strSql = "select count(1) from EQUITY_ORDERS_OFFLINE where ORDO_PORTFOLIO_FLG = 'P'";
-                        _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                        _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                         if (_objDataset.Rows.Count > 0)
                         {
                             equityCount = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -200,7 +200,7 @@ namespace EvtaNo.BNCSUI
                         // This count runs after the portfolio step, so the next prompt sees
                         // whatever rows are left in EQUITY_ORDERS_OFFLINE.
                         strSql = "select count(1) from EQUITY_ORDERS_OFFLINE";
-                        _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                        _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                         if (_objDataset.Rows.Count > 0)
                         {
                             equityCount = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -213,7 +213,7 @@ namespace EvtaNo.BNCSUI
                         // Each offline table is counted separately: equity, derivative, currency
                         // and commodity. An empty result row counts as zero.
                         strSql = "select count(1) from ORDERS_OFFLINE";
-                        _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                        _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                         if (_objDataset.Rows.Count > 0)
                         {
                             drvCount = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -224,7 +224,7 @@ namespace EvtaNo.BNCSUI
                         }
 
                         strSql = "select count(1) from CDX_ORDERS_OFFLINE";
-                        _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                        _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                         if (_objDataset.Rows.Count > 0)
                         {
                             cdxCount = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -235,7 +235,7 @@ namespace EvtaNo.BNCSUI
                         }
 
                         strSql = "select count(1) from CMD_ORDERS_OFFLINE";
-                        _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                        _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                         if (_objDataset.Rows.Count > 0)
                         {
                             metalCount = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -349,7 +349,7 @@ namespace EvtaNo.BNCSUI
                     strSql += " select Count(*) from CMD_ORDERS_OFFLINE UNION ";
                     strSql += " select Count(*) from CDX_ORDERS_OFFLINE ";
                   
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     // A null result or an empty result both mean there is nothing to show.
                     if (_objDataset == null || _objDataset.Rows.Count == 0)
                     {
@@ -489,7 +489,7 @@ namespace EvtaNo.BNCSUI
                 {
                     this.Text = "Offline Order Upload for Equity";
                     strSql = "select count(1) from EQUITY_ORDERS_OFFLINE";
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     if (_objDataset.Rows.Count > 0)
                     {
                         offlineOrders = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -524,7 +524,7 @@ namespace EvtaNo.BNCSUI
                     }
 
                     strSql = "select count(1) from EQUITY_ORDERS_OFFLINE";
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     if (_objDataset.Rows.Count > 0)
                     {
                         offlineOrders = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -556,7 +556,7 @@ namespace EvtaNo.BNCSUI
                     }
 
                     strSql = "select count(1) from EQUITY_ORDERS_OFFLINE";
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     if (_objDataset.Rows.Count > 0)
                     {
                         offlineOrders = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -589,7 +589,7 @@ namespace EvtaNo.BNCSUI
 
                     // The derivative and spread segments both count ORDERS_OFFLINE.
                     strSql = "select count(1) from ORDERS_OFFLINE";
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     if (_objDataset.Rows.Count > 0)
                     {
                         offlineOrders = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -622,7 +622,7 @@ namespace EvtaNo.BNCSUI
                     }
 
                     strSql = "select count(1) from ORDERS_OFFLINE";
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     if (_objDataset.Rows.Count > 0)
                     {
                         offlineOrders = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -658,7 +658,7 @@ namespace EvtaNo.BNCSUI
 
                     // Currency orders are counted in CDX_ORDERS_OFFLINE.
                     strSql = "select count(1) from CDX_ORDERS_OFFLINE";
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     if (_objDataset.Rows.Count > 0)
                     {
                         offlineOrders = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -691,7 +691,7 @@ namespace EvtaNo.BNCSUI
                     }
 
                     strSql = "select count(1) from ORDERS_OFFLINE";
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     if (_objDataset.Rows.Count > 0)
                     {
                         offlineOrders = int.Parse(_objDataset.Rows[0][0].ToString());
@@ -725,7 +725,7 @@ namespace EvtaNo.BNCSUI
 
                     // Commodity orders are counted in CMD_ORDERS_OFFLINE.
                     strSql = "select count(1) from CMD_ORDERS_OFFLINE";
-                    _objDataset = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
+                    _objDataset = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(strSql);
                     if (_objDataset.Rows.Count > 0)
                     {
                         offlineOrders = int.Parse(_objDataset.Rows[0][0].ToString());

@@ -118,7 +118,7 @@ namespace EvtaNo.BNCSUI
 		/// <summary>
 		/// Price decimals for segments other than F and C.
 		/// </summary>
-		private short mintDecimalCount = (short)(2);
+		private short mintDecimalCount = 2;
 
 
 		/// <summary>
@@ -1027,11 +1027,11 @@ namespace EvtaNo.BNCSUI
 					{
 						if (lstreqreply.IntRespHeader.Segment.ToString() == "F")
 						{
-							fpsBuy_Sheet.Cells[recCnt, 3].Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.MBPRecords[i].Price.ToString(), (int)clsVariables.DecimalSettingforCdx);
+							fpsBuy_Sheet.Cells[recCnt, 3].Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.MBPRecords[i].Price.ToString(), clsVariables.DecimalSettingforCdx);
 						}
 						else
 						{
-							fpsBuy_Sheet.Cells[recCnt, 3].Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.MBPRecords[i].Price.ToString(), (int)mintDecimalCount);
+							fpsBuy_Sheet.Cells[recCnt, 3].Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.MBPRecords[i].Price.ToString(), mintDecimalCount);
 						}
 					}
 					fpsSell_Sheet.Rows[recCnt].ForeColor = Color.Red;
@@ -1039,11 +1039,11 @@ namespace EvtaNo.BNCSUI
 					{
 						if (lstreqreply.IntRespHeader.Segment.ToString() == "F")
 						{
-							fpsSell_Sheet.Cells[recCnt, 0].Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.MBPRecords[i + offset].Price.ToString(), (int)clsVariables.DecimalSettingforCdx);
+							fpsSell_Sheet.Cells[recCnt, 0].Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.MBPRecords[i + offset].Price.ToString(), clsVariables.DecimalSettingforCdx);
 						}
 						else
 						{
-							fpsSell_Sheet.Cells[recCnt, 0].Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.MBPRecords[i + offset].Price.ToString(), (int)mintDecimalCount);
+							fpsSell_Sheet.Cells[recCnt, 0].Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.MBPRecords[i + offset].Price.ToString(), mintDecimalCount);
 						}
 					}
 					if (lstreqreply.MBPRecords[i + offset].Qty != 0)
@@ -1059,7 +1059,7 @@ namespace EvtaNo.BNCSUI
 				}
 				if ((lstreqreply.IntRespHeader.Segment.ToString() == "F"))
 				{
-					lblMktVWAP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.AverageTradePrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
+					lblMktVWAP.Text = clsBALCommon.gobjclsFunction.Moneyformat(lstreqreply.AverageTradePrice.ToString(), clsVariables.DecimalSettingforCdx);
 				}
 				else
 				{
@@ -1273,7 +1273,7 @@ namespace EvtaNo.BNCSUI
 						this.lblBuyCalQty.Text = Convert.ToString(calQtyBuy);
 						if (lsSegment == "F" || lsSegment == "C")
 						{
-							lblBuyCalVWAP.Text = clsBALCommon.gobjclsFunction.Moneyformat(calVWAPBuy.ToString(), (int)clsVariables.DecimalSettingforCdx);
+							lblBuyCalVWAP.Text = clsBALCommon.gobjclsFunction.Moneyformat(calVWAPBuy.ToString(), clsVariables.DecimalSettingforCdx);
 						}
 						else
 						{
@@ -1372,7 +1372,7 @@ namespace EvtaNo.BNCSUI
 						this.lblSellCalQty.Text = Convert.ToString(calQtyBuy);
 						if (lsSegment == "F" || lsSegment == "C")
 						{
-							lblSellCalVWAP.Text = clsBALCommon.gobjclsFunction.Moneyformat(calVWAPBuy.ToString(), (int)clsVariables.DecimalSettingforCdx);
+							lblSellCalVWAP.Text = clsBALCommon.gobjclsFunction.Moneyformat(calVWAPBuy.ToString(), clsVariables.DecimalSettingforCdx);
 						}
 						else
 						{
@@ -1445,7 +1445,7 @@ namespace EvtaNo.BNCSUI
 								}
 								fpsBuy_Sheet.Cells[offset, 1].Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[j].BuyNoOfOrders.ToString(), 0);
 								fpsBuy_Sheet.Cells[offset, 2].Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[j].BuyQty.ToString(), 0);
-								fpsBuy_Sheet.Cells[offset, 3].Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[j].BuyPrice.ToString(), (int)clsVariables.DecimalSettingforCdx);
+								fpsBuy_Sheet.Cells[offset, 3].Text = clsBALCommon.gobjclsFunction.Moneyformat(lobjMBP.MboMbpData[i].MBPRecords[j].BuyPrice.ToString(), clsVariables.DecimalSettingforCdx);
 								offset++;
 							}
 							else

@@ -107,7 +107,7 @@ namespace EvtaNo.BNCSUI
                 INT_LIMIT_DETAILS_RESP response = StructureFactory<INT_LIMIT_DETAILS_RESP>.GetStructure(data);
                 response.Twiddle();
                 lblEntity.Text = clsBALCommon.gobjclsFunction.getString(response.EntityName);
-                fpsLimitsSheet.RowCount = Math.Min((int)response.NoofRecs, response.EntityResp.Length);
+                fpsLimitsSheet.RowCount = Math.Min(response.NoofRecs, response.EntityResp.Length);
                 for (int row = 0; row < fpsLimitsSheet.RowCount; row++)
                 {
                     LIMIT_DETAILS limit = response.EntityResp[row];

@@ -46,7 +46,7 @@ namespace EvtaNo.BNCSUI
                 CreateParams cp = base.CreateParams;
                 // Composited painting draws the form and its children through one off-screen
                 // buffer, so frequent updates to the grid and boxes do not flicker.
-                cp.ExStyle |= (int)0x02000000;  // Turn on WS_EX_COMPOSITED
+                cp.ExStyle |= 0x02000000;  // Turn on WS_EX_COMPOSITED
                 return cp;
             }
         }
@@ -121,7 +121,7 @@ namespace EvtaNo.BNCSUI
         {
             try
             {
-                Form mobjForm = (Form)this;
+                Form mobjForm = this;
                 clsUICommon.GetFormSettings(ref mobjForm, clsConstantsEnums.EnumFormWindowType.Normal);
                 this.Text = clsBALCommon.gobjclsFunction.GetResourceString("frmCostOfCarry");
             }
@@ -1073,7 +1073,7 @@ namespace EvtaNo.BNCSUI
                     strSql = "SELECT DISTINCT SYMBOL FROM SECURITY_EXCH_MAP where SYMBOL like '" + this.txtSymbol.Text.Trim().Replace("'", "''") + "%' and INSTRUMENT_NAME='" + strInst.Replace("'", "''") + "' and SEM_EXM_EXCH_ID = '" + strExch.Replace("'", "''") + "' " ;
                 }
 
-                DataTable dtSecurity = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
+                DataTable dtSecurity = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strSql);
 
                 if (dtSecurity != null)
                 {

@@ -106,7 +106,7 @@ namespace EvtaNo.BNCSUI
                             // 105 and close 100 this gives (105 - 100) / 100 * 100 = 5. The
                             // zero-close case is handled in the else branch so the division is
                             // never reached with a zero divisor.
-                            this.txtBSEPctChg.Text = MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString((((double)lobjMBP.MboMbpData[i].LastTradedPrice - (double)lobjMBP.MboMbpData[i].ClosePrice) / (double)lobjMBP.MboMbpData[i].ClosePrice) * 100), mintDecimalCount);
+                            this.txtBSEPctChg.Text = MiraVex.clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(((lobjMBP.MboMbpData[i].LastTradedPrice - lobjMBP.MboMbpData[i].ClosePrice) / lobjMBP.MboMbpData[i].ClosePrice) * 100), mintDecimalCount);
                         }
                         else
                         {
@@ -257,7 +257,7 @@ namespace EvtaNo.BNCSUI
             {
                 INT_MBP_RESP lobj_TC_INT_EQU_MEQ_RESP = new INT_MBP_RESP();
 
-                lobj_TC_INT_EQU_MEQ_RESP = (INT_MBP_RESP)MiraVex.clsBALCommon.ConvertByteTOStructure(pRelayDataReceived, ((object)lobj_TC_INT_EQU_MEQ_RESP).GetType());
+                lobj_TC_INT_EQU_MEQ_RESP = (INT_MBP_RESP)MiraVex.clsBALCommon.ConvertByteTOStructure(pRelayDataReceived, lobj_TC_INT_EQU_MEQ_RESP.GetType());
 
                 // twiddle must run before any header field is read, otherwise ExcgId and ErrorId
                 // are read unconverted.
@@ -298,7 +298,7 @@ namespace EvtaNo.BNCSUI
             {
                 INT_MBP_RESP_NEW lobj_TC_INT_EQU_MEQ_RESP = new INT_MBP_RESP_NEW();
 
-                lobj_TC_INT_EQU_MEQ_RESP = (INT_MBP_RESP_NEW)MiraVex.clsBALCommon.ConvertByteTOStructure(pRelayDataReceived, ((object)lobj_TC_INT_EQU_MEQ_RESP).GetType());
+                lobj_TC_INT_EQU_MEQ_RESP = (INT_MBP_RESP_NEW)MiraVex.clsBALCommon.ConvertByteTOStructure(pRelayDataReceived, lobj_TC_INT_EQU_MEQ_RESP.GetType());
 
                 lobj_TC_INT_EQU_MEQ_RESP.twiddle();
 

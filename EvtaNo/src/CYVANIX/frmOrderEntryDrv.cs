@@ -57,7 +57,7 @@ namespace EvtaNo.BNCSUI
                 // concatenated into the SQL text.
                 sqlStmt = sqlStmt + " where btm_emm_exm_exch_id = '" + exchange.Trim().Replace("'", "''") + "' ";
                 sqlStmt = sqlStmt + " and btm_book_type = '" + bookType.Trim().Replace("'", "''") + "' ";
-                dsMktType = (System.Data.DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlStmt);
+                dsMktType = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(sqlStmt);
                 // With no market type for this exchange and book there is nothing to price-check.
                 // The method stops before any packet is sent, and PriceWarningResp keeps its old
                 // value.

@@ -54,7 +54,7 @@ namespace EvtaNo.BNCSUI
                     // Apostrophes are doubled so that a profile name containing a quote stays
                     // inside the SQL string literal.
                     string qstrSQL = "SELECT * FROM BROKERAGE_DETAILS WHERE BRK_NAME_PROFILE='" + cboProfileName.Text.Replace("'", "''") + "'";
-                     qdt1 = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL);
+                     qdt1 = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL);
                     
                     // If no row matches, the boxes keep whatever values they held before.
                     if (qdt1.Rows.Count > 0)
@@ -181,7 +181,7 @@ namespace EvtaNo.BNCSUI
                 qstrSQL = "select * from  BROKERAGE_DETAILS where BRK_NAME_PROFILE='" + cboProfileName.Text.ToString().Replace("'", "''") + "'";
                 // Modify is allowed only for a name that already exists in BROKERAGE_DETAILS, so
                 // Save's update path always targets an existing row.
-                if (((DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL)).Rows.Count == 0)
+                if (clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL).Rows.Count == 0)
                 {
                     lblErrMessage.Text = "Please Select valid profile  ";
                     cboProfileName.Focus();
@@ -236,7 +236,7 @@ namespace EvtaNo.BNCSUI
 
                 qstrSQL = "SELECT  BRK_NAME_PROFILE FROM BROKERAGE_DETAILS " ;
                 DataTable qdtPopulate = new DataTable();
-                qdtPopulate = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL);
+                qdtPopulate = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL);
                 if (qdtPopulate.Rows.Count > 0)
                 {
                     for (int lintCnt = 0; lintCnt < qdtPopulate.Rows.Count; lintCnt++)
@@ -399,7 +399,7 @@ namespace EvtaNo.BNCSUI
 
                     // If a row with this name already exists, the insert is refused, so each name
                     // maps to at most one row.
-                    if (((DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL)).Rows.Count > 0)
+                    if (clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL).Rows.Count > 0)
                     {
                         lblErrMessage.Text = "Profile already exists";
                         cboProfileName.Focus();
@@ -455,7 +455,7 @@ namespace EvtaNo.BNCSUI
                     // appears in the list.
                     string qstrSQL = "SELECT  BRK_NAME_PROFILE FROM BROKERAGE_DETAILS ";
                     DataTable qdtPopulate = new DataTable();
-                    qdtPopulate = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL);
+                    qdtPopulate = clsBALCommon.gobjclsFunction.CommonDatabaseQuery(qstrSQL);
                     if (qdtPopulate.Rows.Count > 0)
                     {
                         for (int lintCnt = 0; lintCnt < qdtPopulate.Rows.Count; lintCnt++)
@@ -582,7 +582,7 @@ namespace EvtaNo.BNCSUI
                                 c.Font = new System.Drawing.Font("Verdana", 8.25f);
                                 foreach (Control lc in c.Controls)
                                 {
-                                    Control LC = (Control)lc;
+                                    Control LC = lc;
                                     SetScreenLayout(ref ctrl, ui);
                                 }
                             }

@@ -293,7 +293,7 @@ namespace EvtaNo.BNCSUI
                     _OrderSnapshot.mktType = cbomkt.Text.Trim();
                     _OrderSnapshot.instrument = cboInstrument.Text.Trim();
                     _OrderSnapshot.opt = cboOpt.Text.Trim();
-                    _OrderSnapshot.expDt = ((Control)dtpExpiryDate).Text.ToString();
+                    _OrderSnapshot.expDt = dtpExpiryDate.Text.ToString();
                     _OrderSnapshot.securityId = txtSymbol.Text.Trim();
                     _OrderSnapshot.strPrice = txtStrPrice.Text.Trim();
 
@@ -302,7 +302,7 @@ namespace EvtaNo.BNCSUI
                     // This calls the ValidateSecurity on clsBALCommon.gobjclsFunction, not the
                     // method of the same name on this form. _TokenId is filled through the ref
                     // argument and is read by the queries below.
-                    if (!clsBALCommon.gobjclsFunction.ValidateSecurity(txtSymbol.Text.Trim(), cboInstrument.Text, ((Control)dtpExpiryDate).Text, cboOpt.Text, txtStrPrice.Text, cboExch.Text.Trim(), ref _TokenId))
+                    if (!clsBALCommon.gobjclsFunction.ValidateSecurity(txtSymbol.Text.Trim(), cboInstrument.Text, dtpExpiryDate.Text, cboOpt.Text, txtStrPrice.Text, cboExch.Text.Trim(), ref _TokenId))
                     {
                         if (cboInstrument.Text == "EQUITY")
                         {
@@ -325,7 +325,7 @@ namespace EvtaNo.BNCSUI
                         lstrQuery = "select sem_exch_security_id from Security_Exch_map where SEM_SMST_SECURITY_ID like '" + EscapeSql(_TokenId) + "' " +
                                     "and  (SEM_EXM_EXCH_ID) = '" + EscapeSql(cboExch.Text.Trim()) + "' ";
 
-                        dtTble = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);                        
+                        dtTble = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);                        
 
                         if ((dtTble != null) && (dtTble.Rows.Count > 0))
                         {
@@ -350,7 +350,7 @@ namespace EvtaNo.BNCSUI
                             // UserOrdQty is non-zero.
                             lstrQuery = "select MKT_LOT from security_exch_map where sem_smst_security_id = '" + EscapeSql(_TokenId) + "'";
 
-                            dtTble = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                            dtTble = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
                             // When UserOrdQty is 0, the quantity is copied from the grid.
                             // Otherwise it is the market lot, and "1" is used when MKT_LOT is
                             // empty. If the lot query returns no rows, quantity is left unset.
@@ -423,7 +423,7 @@ namespace EvtaNo.BNCSUI
                         lstrQuery = "select SEM_SMST_SECURITY_ID from Security_Exch_map where sem_exch_security_id like '" + EscapeSql(_TokenId) + "' " +
                                     "and  (SEM_EXM_EXCH_ID) = '" + EscapeSql(cboExch.Text.Trim()) + "' ";
                         
-                        dtTble = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
+                        dtTble = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(lstrQuery);
 
                         if ((dtTble != null) && (dtTble.Rows.Count > 0))
                         {
@@ -555,7 +555,7 @@ namespace EvtaNo.BNCSUI
                         "' and STRIKE_PRICE = " + strikePrice.ToString(CultureInfo.InvariantCulture) + " and OPTION_TYPE ='" + EscapeSql(pOpType) + "' and " +
                         "SEM_EXM_EXCH_ID = '" + EscapeSql(pstrExchId) + "'";
                 }
-                dt = (DataTable)clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
+                dt = clsBALCommon.gobjclsFunction.CommonDatabaseQueryMasters(strQuery);
                 if (dt != null)
                 {
                     if (dt.Rows.Count > 0)

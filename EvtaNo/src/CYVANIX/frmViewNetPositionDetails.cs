@@ -1721,7 +1721,7 @@ namespace EvtaNo.BNCSUI
                 {
                     ldblAvgNetPrice = (ldtbD2C1NetValue / (ldtbD2C1Buyty + ldtbD2C1Sellqty));
                 }
-                fpViewNetPosition_Sheet1.DataSource = (object)ldtb;
+                fpViewNetPosition_Sheet1.DataSource = ldtb;
                 // The layout is loaded before the visibility lines below, so those lines override
                 // it.
                 SettingsManager.LoadFarPointColumnSettting(fpViewNetPosition_Sheet1, "NetPositionD2C1");
