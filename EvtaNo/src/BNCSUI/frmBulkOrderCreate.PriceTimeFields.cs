@@ -268,22 +268,22 @@ namespace EvtaNo.BNCSUI
                 this.txtPTNsePer.Focus();
                 return;
             }
-            double num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtOutQuantity.Text);
-            double num2 = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTNsePer.Text);
+            double outstandingQty = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtOutQuantity.Text);
+            double nsePercent = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTNsePer.Text);
             // Truncates toward zero before lot rounding, so the NSE share never exceeds the exact
             // percentage. Example: 1,000 outstanding at 33.5% gives 335.
-            long num3 = (long)(num * num2 / 100.0);
-            this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot(num3));
+            long nseQty = (long)(outstandingQty * nsePercent / 100.0);
+            this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot(nseQty));
             // BSE gets the remainder of the unrounded NSE share, not of the lot-rounded value, so
             // the two quantity boxes can sum to more or less than outstanding once GetQuantityLot
             // adjusts either one.
-            this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot((long)(num - num3)));
-            double num4 = num3 / num * 100.0;
+            this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot((long)(outstandingQty - nseQty)));
+            double bsePercent = nseQty / outstandingQty * 100.0;
             // The BSE percentage is shown as the plain complement of the typed NSE percentage, not
             // recomputed from the quantities above. Entering 40 shows 60.00 even if lot rounding
             // moved the quantities off that split.
-            num4 = 100.0 - num2;
-            this.txtPTBsePer.Text = num4.ToString("0.00");
+            bsePercent = 100.0 - nsePercent;
+            this.txtPTBsePer.Text = bsePercent.ToString("0.00");
         }
 
         private void txtPTBsePer_Leave(object sender, EventArgs e)
@@ -311,18 +311,18 @@ namespace EvtaNo.BNCSUI
                 this.txtPTBsePer.Focus();
                 return;
             }
-            double num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtOutQuantity.Text);
-            double num2 = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTBsePer.Text);
+            double outstandingQty = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtOutQuantity.Text);
+            double bsePercent = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTBsePer.Text);
             // Mirror of the NSE percentage handler. BSE is computed first and NSE takes the
             // remainder of the unrounded BSE share.
-            long num3 = (long)(num * num2 / 100.0);
-            this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot(num3));
-            this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot((long)(num - num3)));
-            double num4 = num3 / num * 100.0;
+            long bseQty = (long)(outstandingQty * bsePercent / 100.0);
+            this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot(bseQty));
+            this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot((long)(outstandingQty - bseQty)));
+            double nsePercent = bseQty / outstandingQty * 100.0;
             // The NSE percentage shown is 100 minus the typed BSE percentage, regardless of lot
             // rounding.
-            num4 = 100.0 - num2;
-            this.txtPTNsePer.Text = num4.ToString("0.00");
+            nsePercent = 100.0 - bsePercent;
+            this.txtPTNsePer.Text = nsePercent.ToString("0.00");
         }
 
         private void txtPTNseQty_Leave(object sender, EventArgs e)
@@ -355,14 +355,14 @@ namespace EvtaNo.BNCSUI
             // rounded NSE quantity.
             this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot(clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTNseQty.Text)));
             this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot(clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text) - clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTNseQty.Text)));
-            double num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTNseQty.Text);
+            double nseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTNseQty.Text);
             // Percentages are derived from the rounded quantities. Example: 250 of 1,000 gives
             // 25.00 and 75.00. An outstanding quantity of zero makes the division produce a
             // non-finite value rather than throw.
-            double num2 = num / clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtOutQuantity.Text) * 100.0;
-            this.txtPTNsePer.Text = num2.ToString("0.00");
-            num2 = 100.0 - num2;
-            this.txtPTBsePer.Text = num2.ToString("0.00");
+            double percent = nseQty / clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtOutQuantity.Text) * 100.0;
+            this.txtPTNsePer.Text = percent.ToString("0.00");
+            percent = 100.0 - percent;
+            this.txtPTBsePer.Text = percent.ToString("0.00");
         }
 
         private void txtPTBseQty_Leave(object sender, EventArgs e)
@@ -387,11 +387,11 @@ namespace EvtaNo.BNCSUI
             }
             this.txtPTBseQty.Text = Convert.ToString(this.GetQuantityLot(clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text)));
             this.txtPTNseQty.Text = Convert.ToString(this.GetQuantityLot(clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text) - clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text)));
-            double num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTBseQty.Text);
-            double num2 = num / clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtOutQuantity.Text) * 100.0;
-            this.txtPTBsePer.Text = num2.ToString("0.00");
-            num2 = 100.0 - num2;
-            this.txtPTNsePer.Text = num2.ToString("0.00");
+            double bseQty = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTBseQty.Text);
+            double percent = bseQty / clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtOutQuantity.Text) * 100.0;
+            this.txtPTBsePer.Text = percent.ToString("0.00");
+            percent = 100.0 - percent;
+            this.txtPTNsePer.Text = percent.ToString("0.00");
         }
 
         private void txtOutQuantity_TextChanged(object sender, EventArgs e)
@@ -526,40 +526,40 @@ namespace EvtaNo.BNCSUI
             }
             // The per-order size is parsed as a whole number. It is the NSE total when both
             // exchanges are used, otherwise the full outstanding quantity.
-            double num = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTOrdNSE.Text);
-            double num2;
+            double orderSize = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTOrdNSE.Text);
+            double totalQty;
             if (this.cboExchange.Text == "ALL")
             {
-                num2 = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTNseQty.Text);
+                totalQty = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTNseQty.Text);
             }
             else
             {
-                num2 = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text);
+                totalQty = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text);
             }
-            if (num != 0.0)
+            if (orderSize != 0.0)
             {
-                this.txtPTOrdNSE.Text = Convert.ToString(this.GetQuantityLot((long)num));
+                this.txtPTOrdNSE.Text = Convert.ToString(this.GetQuantityLot((long)orderSize));
                 // The percentage and order count are computed only when an NSE quantity is
                 // present, even in single-exchange mode where the divisor is outstanding. If the
                 // NSE quantity is zero, the lot-rounded size is kept and the dependent fields are
                 // left as they were.
                 if (clsBALCommon.gobjclsFunction.ConvertToInt(this.txtPTNseQty.Text) != 0)
                 {
-                    num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTOrdNSE.Text);
+                    orderSize = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTOrdNSE.Text);
                     // Example: a total of 1,000 with 300 per order gives 30.00% and 4 orders, the
                     // last one for the remaining 100.
-                    double num3 = num / num2 * 100.0;
-                    this.txtPTPerNSE.Text = num3.ToString("0.00");
-                    long num4;
+                    double orderPercent = orderSize / totalQty * 100.0;
+                    this.txtPTPerNSE.Text = orderPercent.ToString("0.00");
+                    long orderCount;
                     // A remainder adds one extra order for the final partial slice.
-                    if (num2 % num > 0.0)
+                    if (totalQty % orderSize > 0.0)
                     {
-                        num4 = (long)(num2 / num) + 1L;
-                        this.txtPTNoOrdNSE.Text = Convert.ToString(num4);
+                        orderCount = (long)(totalQty / orderSize) + 1L;
+                        this.txtPTNoOrdNSE.Text = Convert.ToString(orderCount);
                         return;
                     }
-                    num4 = (long)(num2 / num);
-                    this.txtPTNoOrdNSE.Text = Convert.ToString(num4);
+                    orderCount = (long)(totalQty / orderSize);
+                    this.txtPTNoOrdNSE.Text = Convert.ToString(orderCount);
                     return;
                 }
             }
@@ -594,34 +594,34 @@ namespace EvtaNo.BNCSUI
             }
             // Same logic as the NSE order-size handler, but using the BSE total and the BSE
             // quantity guard.
-            double num = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTOrdBSE.Text);
-            double num2;
+            double orderSize = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTOrdBSE.Text);
+            double totalQty;
             if (this.cboExchange.Text == "ALL")
             {
-                num2 = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text);
+                totalQty = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtPTBseQty.Text);
             }
             else
             {
-                num2 = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text);
+                totalQty = clsBALCommon.gobjclsFunction.ConvertToLong(this.txtOutQuantity.Text);
             }
-            if (num != 0.0)
+            if (orderSize != 0.0)
             {
-                this.txtPTOrdBSE.Text = Convert.ToString(this.GetQuantityLot((long)num));
+                this.txtPTOrdBSE.Text = Convert.ToString(this.GetQuantityLot((long)orderSize));
                 if (clsBALCommon.gobjclsFunction.ConvertToInt(this.txtPTBseQty.Text) != 0)
                 {
-                    num = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTOrdBSE.Text);
-                    double num3 = num / num2 * 100.0;
-                    this.txtPTPerBSE.Text = num3.ToString("0.00");
-                    long num4;
+                    orderSize = clsBALCommon.gobjclsFunction.ConvertToDouble(this.txtPTOrdBSE.Text);
+                    double orderPercent = orderSize / totalQty * 100.0;
+                    this.txtPTPerBSE.Text = orderPercent.ToString("0.00");
+                    long orderCount;
                     // As on NSE, a partial last slice adds one more order.
-                    if (num2 % num > 0.0)
+                    if (totalQty % orderSize > 0.0)
                     {
-                        num4 = (long)(num2 / num) + 1L;
-                        this.txtPTNoOrdBSE.Text = Convert.ToString(num4);
+                        orderCount = (long)(totalQty / orderSize) + 1L;
+                        this.txtPTNoOrdBSE.Text = Convert.ToString(orderCount);
                         return;
                     }
-                    num4 = (long)(num2 / num);
-                    this.txtPTNoOrdBSE.Text = Convert.ToString(num4);
+                    orderCount = (long)(totalQty / orderSize);
+                    this.txtPTNoOrdBSE.Text = Convert.ToString(orderCount);
                     return;
                 }
             }
