@@ -411,7 +411,7 @@ namespace EvtaNo.BNCSUI
                                                             }
                                                             if (canSlice && chkPTAutoGen.Checked)
                                                             {
-                                                                string str4;
+                                                                string intervalPart;
                                                                 // Converts minutes.seconds into total seconds.
                                                                 // Search_Decimal is treated as a 1-based position,
                                                                 // so Substring(pos) takes the seconds and
@@ -422,16 +422,16 @@ namespace EvtaNo.BNCSUI
                                                                 {
                                                                     i = 0;
                                                                     k = 0;
-                                                                    str4 = txtPTTimeInt.Text.Substring(clsBALCommon.gobjclsFunction.Search_Decimal(txtPTTimeInt.Text));
-                                                                    i = clsBALCommon.gobjclsFunction.ConvertToLong(str4);
+                                                                    intervalPart = txtPTTimeInt.Text.Substring(clsBALCommon.gobjclsFunction.Search_Decimal(txtPTTimeInt.Text));
+                                                                    i = clsBALCommon.gobjclsFunction.ConvertToLong(intervalPart);
                                                                     if ((clsBALCommon.gobjclsFunction.Search_Decimal(txtPTTimeInt.Text) == 1))
                                                                     {
                                                                         k = 0;
                                                                     }
                                                                     else
                                                                     {
-                                                                        str4 = txtPTTimeInt.Text.Substring(0, clsBALCommon.gobjclsFunction.Search_Decimal(txtPTTimeInt.Text) - 1);
-                                                                        k = clsBALCommon.gobjclsFunction.ConvertToLong(str4);
+                                                                        intervalPart = txtPTTimeInt.Text.Substring(0, clsBALCommon.gobjclsFunction.Search_Decimal(txtPTTimeInt.Text) - 1);
+                                                                        k = clsBALCommon.gobjclsFunction.ConvertToLong(intervalPart);
                                                                     }
                                                                     tot_of_sec = k * 60 + i;
                                                                 }
