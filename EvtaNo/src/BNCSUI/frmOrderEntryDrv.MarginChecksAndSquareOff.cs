@@ -55,11 +55,11 @@ namespace EvtaNo.BNCSUI
                             this.txtPrice.Focus();
                             return false;
                         }
-                        double num = 0.0;
+                        double price = 0.0;
                         // When a bulk-order screen exists and the order isn't from a portfolio,
                         // any non-numeric price passes on exchange "B". "MKT" is rejected when
                         // the book is "NT".
-                        if (((!double.TryParse(this.txtPrice.Text, out num) && (this.txtPrice.Text != "MKT")) && (this.cboExchange.Text != "B")) || ((this.txtPrice.Text == "MKT") && (this.cboBook.Text == "NT")))
+                        if (((!double.TryParse(this.txtPrice.Text, out price) && (this.txtPrice.Text != "MKT")) && (this.cboExchange.Text != "B")) || ((this.txtPrice.Text == "MKT") && (this.cboBook.Text == "NT")))
                         {
                             errMsg = "Enter a valid Price";
                             this.txtPrice.SelectAll();
@@ -97,10 +97,10 @@ namespace EvtaNo.BNCSUI
                         this.txtPrice.Focus();
                         return false;
                     }
-                    double num2 = 0.0;
+                    double price = 0.0;
                     // With no bulk-order screen, "MKT" under book "NT" is rejected here. The bulk
                     // path above applies the same rule.
-                    if (((!double.TryParse(this.txtPrice.Text, out num2) && (this.txtPrice.Text != "MKT")) && (this.cboExchange.Text != "B")) || ((this.txtPrice.Text == "MKT") && (this.cboBook.Text == "NT")))
+                    if (((!double.TryParse(this.txtPrice.Text, out price) && (this.txtPrice.Text != "MKT")) && (this.cboExchange.Text != "B")) || ((this.txtPrice.Text == "MKT") && (this.cboBook.Text == "NT")))
                     {
                         errMsg = "Enter a valid Price";
                         this.txtPrice.SelectAll();
@@ -229,8 +229,8 @@ namespace EvtaNo.BNCSUI
                     DataTable table = new DataTable();
                     // Single quotes are doubled so that the client id stays a string literal.
                     // Clients of type CC or FI may not use MARGIN, and NC or IC may not use CASH.
-                    string str3 = " SELECT CM_CLIENT_TYPE FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + this.txtClientId.Text.Replace("'", "''") + "'";
-                    table = clsBALCommon.gobjclsFunction.ExecuteReader(str3);
+                    string strQuery = " SELECT CM_CLIENT_TYPE FROM CLIENT_MASTER WHERE CM_ENTITY_ID = '" + this.txtClientId.Text.Replace("'", "''") + "'";
+                    table = clsBALCommon.gobjclsFunction.ExecuteReader(strQuery);
                     if (table.Rows.Count != 0)
                     {
                         if ((table.Rows[0]["CM_CLIENT_TYPE"].ToString() == "CC") || (table.Rows[0]["CM_CLIENT_TYPE"].ToString() == "FI"))
@@ -713,7 +713,7 @@ namespace EvtaNo.BNCSUI
                 if (this.cboProduct.Text.Trim() == "COVER")
                 {
                     DataRow row = null;
-                    bool flag1 = false;
+                    bool secValid = false;
                     string message = string.Empty;
                     // The static contractId is cleared first, so a failed validation leaves it
                     // empty rather than holding the previous security.
@@ -723,8 +723,8 @@ namespace EvtaNo.BNCSUI
                         double val = 0.0;
                         // A blank or non-numeric strike parses as 0, which suits futures.
                         double.TryParse(this.txtStkPrc.Text.Trim(), out val);
-                        row = clsBALCommon.gobjclsValidation.ValidateSecurity(this.txtClientId.Text, this.cboExchange.Text.Trim(), this.txtSecId.Text.Trim(), this.cboInstrument.Text.Trim(), this.txtExpDt.Text.Trim(), this.cboOptType.Text.Trim(), val, 0L, out flag1, out message);
-                        if (!flag1)
+                        row = clsBALCommon.gobjclsValidation.ValidateSecurity(this.txtClientId.Text, this.cboExchange.Text.Trim(), this.txtSecId.Text.Trim(), this.cboInstrument.Text.Trim(), this.txtExpDt.Text.Trim(), this.cboOptType.Text.Trim(), val, 0L, out secValid, out message);
+                        if (!secValid)
                         {
                             this.lblErrMsg.Text = message;
                             this.txtSecId.Focus();
