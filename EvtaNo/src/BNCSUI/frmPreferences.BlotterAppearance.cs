@@ -386,10 +386,10 @@ namespace EvtaNo.BNCSUI
 
                 // 18 is the fallback row height used when the text box holds anything that is not
                 // a number.
-                float i1 = 18;
-                if (!float.TryParse(txtRowHeight.Text, out i1))
-                    i1 = 18;
-                clsMain.gobjFrmMdi.gobjfrmBlotter.FontSize(dgvBlotterPreview.Rows[0].DefaultCellStyle.Font, dgvBlotterPreview.Rows[0].DefaultCellStyle.ForeColor, i1);
+                float rowHeight = 18;
+                if (!float.TryParse(txtRowHeight.Text, out rowHeight))
+                    rowHeight = 18;
+                clsMain.gobjFrmMdi.gobjfrmBlotter.FontSize(dgvBlotterPreview.Rows[0].DefaultCellStyle.Font, dgvBlotterPreview.Rows[0].DefaultCellStyle.ForeColor, rowHeight);
 
                 clsMain.gobjFrmMdi.gobjfrmBlotter.HeaderFontSize(dgvBlotterPreview.ColumnHeadersDefaultCellStyle.Font);
                 clsMain.gobjFrmMdi.gobjfrmBlotter.SetAlternatingRowColor(dgvBlotterPreview.Rows[0].DefaultCellStyle.BackColor);
