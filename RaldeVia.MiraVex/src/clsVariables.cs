@@ -8260,7 +8260,7 @@ namespace RaldeVia.MiraVex
 
 
 
-        public char OPERATOR_SPEEDEX_USER = clsConstantsEnums.gstrConstSPEEDEX_USER; // 'W', as the logon's workstation check (clsLogin.2.cs) and the client authentication (frmMDI.5.cs) name it
+        public char OPERATOR_SPEEDEX_USER = clsConstantsEnums.gstrConstSPEEDEX_USER; // 'W', as the logon's workstation check (clsLogin.ProxyLogin.cs) and the client authentication (frmMDI.ClientAuthentication.cs) name it
         public string OPERATOR_SPEEDEX_TERMINAL = clsConstantsEnums.gstrSPEEDEX_TERMINAL; // "STW", the terminal the first commit names beside the speedex user 'W' (the trader's "TWS" in the code's other branches)
 
         public static bool gbStreamerResponse;

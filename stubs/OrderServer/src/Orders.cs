@@ -117,7 +117,7 @@ namespace OrderServer
             Rows<AT_BRACKET_ORDER_REQ, OE_RESPONSE>((c, q, r) => Cover(c, q, r, Entry), ADD_COVER_ORDER_REQ_IN, ADD_COVER_ONLINE_ORDER_REQ_IN_CUR,
                 ADD_COVER_ONLINE_ORDER_REQ_IN),
             // The cover order window's other AT order types (Bracket, the trailing SL kinds) go out as plain order requests
-            // (frmCoverOrders.12.cs: SetOrderReqData), new or modified
+            // (frmCoverOrders.OrderSending.cs: SetOrderReqData), new or modified
             Rows<OE_REQUEST, OE_RESPONSE>(Bracket, ADD_BRACKET_ORDER_REQ_IN, ADD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, ADD_BRACKET_ONLINE_ORDER_REQ_IN_CUR,
                 ADD_BRACKET_ONLINE_ORDER_REQ_IN),
             Rows<OE_REQUEST, OE_RESPONSE>(Modify, MOD_BRACKET_ORDER_REQ_IN, MOD_BRACKET_ONLINE_ORDER_REQ_IN_FNO, MOD_BRACKET_ONLINE_ORDER_REQ_IN_CUR,
