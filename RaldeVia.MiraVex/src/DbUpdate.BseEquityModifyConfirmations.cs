@@ -195,7 +195,7 @@ namespace RaldeVia.MiraVex
                 if (markSlNo < 0 || EqTcpOrdDtls.ReasonCode == -265)
                 {
                     //Market order is received i.e 2040-C after that
-                    eqOrdDtls.ORD_TRANS_CODE = 2074;
+                    eqOrdDtls.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                     eqOrdDtls.ORD_STATUS = "C";
                     eqOrdDtls.ORD_QTY_ORIGINAL = EqTcpOrdDtls.ORD_QTY_ORIGINAL;
                     eqOrdDtls.ORD_QTY_REMAINING = EqTcpOrdDtls.ORD_QTY_REMAINING;
@@ -204,7 +204,7 @@ namespace RaldeVia.MiraVex
                     eqOrdDtls.ORD_ORDER_PRICE = EqTcpOrdDtls.ORD_ORDER_PRICE;
                     eqOrdDtls.ORD_TRIGGER_PRICE = EqTcpOrdDtls.ORD_TRIGGER_PRICE;
                     eqOrdDtls.ORD_SERIAL_NO = startSLNo;
-                    eqOrdDtls.chkTranscode = 2040;
+                    eqOrdDtls.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                     UpdateExchOrdResp(eqOrdDtls, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP,
                                       "C", clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_MODIFY_REQ);
 
@@ -261,7 +261,7 @@ namespace RaldeVia.MiraVex
                 //else if market order qty is less than or equal to the qty changed then we have only one (latest 2040 -C) confirmation to show
                 else
                 {
-                    eqOrdDtls.ORD_TRANS_CODE = 2074;
+                    eqOrdDtls.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                     eqOrdDtls.ORD_STATUS = "C";
                     eqOrdDtls.ORD_QTY_ORIGINAL = EqTcpOrdDtls.ORD_QTY_ORIGINAL;
                     eqOrdDtls.ORD_QTY_REMAINING = EqTcpOrdDtls.ORD_QTY_REMAINING;
@@ -270,7 +270,7 @@ namespace RaldeVia.MiraVex
                     eqOrdDtls.ORD_ORDER_PRICE = EqTcpOrdDtls.ORD_ORDER_PRICE;
                     eqOrdDtls.ORD_TRIGGER_PRICE = EqTcpOrdDtls.ORD_TRIGGER_PRICE;
                     eqOrdDtls.ORD_SERIAL_NO = startSLNo;
-                    eqOrdDtls.chkTranscode = 2040;
+                    eqOrdDtls.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                     UpdateExchOrdResp(eqOrdDtls, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP,
                                       "C", clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_MODIFY_REQ);
 
@@ -300,7 +300,7 @@ namespace RaldeVia.MiraVex
                     eqOrdDtls.ORD_QTY_DISC_REMAINING = optQty_disc;
 
                     //insert order 2073-C
-                    eqOrdDtls.ORD_TRANS_CODE = 2073;
+                    eqOrdDtls.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                     eqOrdDtls.ORD_STATUS = "C";
                     eqOrdDtls.ORD_SERIAL_NO = dbSLNo + 1;
                     UpdatePendOrdExchResp(eqOrdDtls, clsConstantsEnums.EnumInternalTranscode.TC_INT_OE_CONFIRMATION_RESP, "C");
@@ -361,7 +361,7 @@ namespace RaldeVia.MiraVex
                 if (NextSerialNo > eqTcpDtls.ORD_SERIAL_NO) //This case only comes when race condition arises
                 {
                     eqTcpDtlsnseBSE.ORD_SERIAL_NO = NextSerialNo;
-                    eqTcpDtlsnseBSE.ORD_TRANS_CODE = 2074;
+                    eqTcpDtlsnseBSE.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                     eqTcpDtlsnseBSE.ORD_STATUS = "C";
 
                     // The 2074-C goes in at NextSerialNo, so every later row from this path must
@@ -403,7 +403,7 @@ namespace RaldeVia.MiraVex
                     {
                         //For later error handling do the below on cancellation                   
                         //First insert 2074-C
-                        eqTcpDtlsnseBSE.ORD_TRANS_CODE = 2074;
+                        eqTcpDtlsnseBSE.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                         eqTcpDtlsnseBSE.ORD_STATUS = "C";
 
                         sqlStr = eqTcpDtlsnseBSE.OrderInsert();
@@ -449,7 +449,7 @@ namespace RaldeVia.MiraVex
                     else
                     {
                         //first insert 2073 - C
-                        eqTcpDtlsnseBSE.ORD_TRANS_CODE = 2073;
+                        eqTcpDtlsnseBSE.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         eqTcpDtlsnseBSE.ORD_STATUS = "C";
 
                         // The 2073-C is written to history first with LastQty as remaining. The
@@ -460,7 +460,7 @@ namespace RaldeVia.MiraVex
                         //insert 2073
                         eqTcpDtlsnseBSE.ORD_QTY_ORIGINAL = eqTcpDtls.ORD_QTY_ORIGINAL;
                         eqTcpDtlsnseBSE.ORD_QTY_REMAINING = LastQty;
-                        eqTcpDtlsnseBSE.ORD_TRANS_CODE = 2073;
+                        eqTcpDtlsnseBSE.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         eqTcpDtlsnseBSE.ORD_STATUS = "C";
 
                         UpdatePendOrdExchResp(eqTcpDtlsnseBSE, clsConstantsEnums.EnumInternalTranscode.TC_INT_OE_CONFIRMATION_RESP, "C");
@@ -488,7 +488,7 @@ namespace RaldeVia.MiraVex
                 else
                 {
                     // No race condition. Just modify the qty remaining
-                    eqTcpDtlsnseBSE.ORD_TRANS_CODE = 2074;
+                    eqTcpDtlsnseBSE.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                     eqTcpDtlsnseBSE.ORD_STATUS = "C";
 
                     sqlStr = eqTcpDtlsnseBSE.OrderInsert();
@@ -533,9 +533,9 @@ namespace RaldeVia.MiraVex
             EQ_ORDERS eqTcpDtlsnseBSE = new EQ_ORDERS();
             eqTcpDtlsnseBSE = eqTcpDtls;
 
-            eqTcpDtlsnseBSE.ORD_TRANS_CODE = 2074;
+            eqTcpDtlsnseBSE.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
             eqTcpDtlsnseBSE.ORD_STATUS = "C";
-            eqTcpDtlsnseBSE.chkTranscode = 2040;
+            eqTcpDtlsnseBSE.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
             UpdatePendOrdExchResp(eqTcpDtlsnseBSE, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, "C");
             UpdateExchOrdResp(eqTcpDtlsnseBSE, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP,
                 "C", clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_MODIFY_REQ);
@@ -564,7 +564,7 @@ namespace RaldeVia.MiraVex
                     eqTcpDtlsnseBSE.ORD_QTY_DISC_REMAINING = clsBALCommon.gobjclsFunction.ConvertToInt(dtLastSLOrdDtlsnseBSE.Rows[0]["ORD_QTY_DISC_REMAINING"].ToString());
 
                     //update 2073
-                    eqTcpDtlsnseBSE.ORD_TRANS_CODE = 2073;
+                    eqTcpDtlsnseBSE.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                     eqTcpDtlsnseBSE.ORD_STATUS = "C";
                     strSql = eqTcpDtlsnseBSE.OrderInsert();
                     clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strSql);
@@ -708,7 +708,7 @@ namespace RaldeVia.MiraVex
 
                     clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strSql);
 
-                    EqTcpDtls.ORD_TRANS_CODE = 2073;
+                    EqTcpDtls.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                     EqTcpDtls.ORD_STATUS = "C";
                     EqTcpDtls.ORD_BTM_BOOK_TYPE = "RL";
                     EqTcpDtls.ORD_SERIAL_NO = dbSLNo;

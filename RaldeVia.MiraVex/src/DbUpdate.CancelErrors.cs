@@ -90,11 +90,11 @@ namespace RaldeVia.MiraVex
                         strQuery = drvOrder.InsertDrvOrd();
                         clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);
                     }
-                    if (trans_code == 2070)
+                    if (trans_code == clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL)
                     {
                         ord_status = CommonConstants.statusC;
                         pendOrdStatus = CommonConstants.statusP;
-                        trans_code = 2073;
+                        trans_code = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         ord_serial_no = prevSerialNo + 1;
                         strQuery = " select * from drv_orders where ord_order_no = " + drvOrder.ORD_ORDER_NO + " and ord_serial_no = " + (prevSerialNo - 1) + "";
                         drvOrders = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strQuery);
@@ -134,7 +134,7 @@ namespace RaldeVia.MiraVex
                         }
                         if (!BlnResult)
                         {
-                            drvOrder.ORD_TRANS_CODE = 2073;
+                            drvOrder.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                             drvOrder.ORD_STATUS = CommonConstants.statusC;
                             strQuery = drvOrder.InsertDrvOrd();
                             clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);
@@ -178,10 +178,10 @@ namespace RaldeVia.MiraVex
                         clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);
                     }
 
-                    if (trans_code == 2070)
+                    if (trans_code == clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL)
                     {
                         ord_status = CommonConstants.statusC;
-                        trans_code = 2073;
+                        trans_code = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         double qtyRemain, discRemain, discQty;
                         long AuctionNo;
                         string Carry_forward;
@@ -234,7 +234,7 @@ namespace RaldeVia.MiraVex
                         if (rowAffected == 0)
                         {
                             eqOrder.ORD_SERIAL_NO = prevSerialNo + 1;
-                            eqOrder.ORD_TRANS_CODE = 2073;
+                            eqOrder.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                             eqOrder.ORD_STATUS = CommonConstants.statusC;
                             strQuery = eqOrder.InsertPendOrder();
                             clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);
@@ -254,7 +254,7 @@ namespace RaldeVia.MiraVex
                         if (rowAffected == 0)
                         {
                             eqOrder.ORD_STATUS = CommonConstants.statusC;
-                            eqOrder.ORD_TRANS_CODE = 2073;
+                            eqOrder.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                             strQuery = eqOrder.OrderInsert();
                             clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);
                         }
@@ -297,11 +297,11 @@ namespace RaldeVia.MiraVex
                         strQuery = cdxOrder.InsertCDXOrd();
                         clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);
                     }
-                    if (trans_code == 2070)
+                    if (trans_code == clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL)
                     {
                         ord_status = CommonConstants.statusC;
                         pendOrdStatus = CommonConstants.statusP;
-                        trans_code = 2073;
+                        trans_code = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         ord_serial_no = prevSerialNo + 1;
                         strQuery = " select * from cdx_orders where ord_order_no = " + cdxOrder.ORD_ORDER_NO + " and ord_serial_no = " + (prevSerialNo - 1) + "";
                         orders = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strQuery);
@@ -342,7 +342,7 @@ namespace RaldeVia.MiraVex
                         }
                         if (!BlnResult)
                         {
-                            cdxOrder.ORD_TRANS_CODE = 2073;
+                            cdxOrder.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                             cdxOrder.ORD_STATUS = CommonConstants.statusC;
                             strQuery = cdxOrder.InsertCDXOrd();
                             clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);
@@ -386,11 +386,11 @@ namespace RaldeVia.MiraVex
                         strQuery = cmdOrder.InsertCmdOrd();
                         clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);
                     }
-                    if (trans_code == 2070)
+                    if (trans_code == clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL)
                     {
                         ord_status = CommonConstants.statusC;
                         pendOrdStatus = CommonConstants.statusP;
-                        trans_code = 2073;
+                        trans_code = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         ord_serial_no = prevSerialNo + 1;
                         strQuery = " select * from cmd_orders where ord_order_no = " + cmdOrder.ORD_ORDER_NO + " and ord_serial_no = " + (prevSerialNo - 1) + "";
                         cmdOrders = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strQuery);
@@ -431,7 +431,7 @@ namespace RaldeVia.MiraVex
                         }
                         if (!BlnResult)
                         {
-                            cmdOrder.ORD_TRANS_CODE = 2073;
+                            cmdOrder.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                             cmdOrder.ORD_STATUS = CommonConstants.statusC;
                             strQuery = cmdOrder.InsertCmdOrd();
                             clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);

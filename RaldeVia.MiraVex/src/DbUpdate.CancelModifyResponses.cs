@@ -257,7 +257,7 @@ namespace RaldeVia.MiraVex
 							eqOrd.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
 							eqOrd.ORD_TRIGGER_PRICE = tcpOrd.ORD_TRIGGER_PRICE;
 							eqOrd.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
-							eqOrd.chkTranscode = 2070;
+							eqOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
 							UpdateExchOrdResp(eqOrd, clsConstantsEnums.EnumInternalTranscode.TC_INT_OC_CONFIRMATION_RESP, "D", clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_CANCEL_REQ);
 
 							// If the quantity left by the exchange equals the pending row's
@@ -375,7 +375,7 @@ namespace RaldeVia.MiraVex
 								eqOrd.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
 								eqOrd.ORD_TRIGGER_PRICE = tcpOrd.ORD_TRIGGER_PRICE;
 								eqOrd.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
-								eqOrd.chkTranscode = 2000;
+								eqOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_INTERNAL;
 								UpdateExchOrdResp(eqOrd, transcode, ordStatus, clsConstantsEnums.EnumInternalTranscode.TC_EQU_NSE_ORDER_ENTRY_REQ);
 							}
 							else
@@ -391,7 +391,7 @@ namespace RaldeVia.MiraVex
 								eqOrd.ORD_TRIGGER_PRICE = tcpOrd.ORD_TRIGGER_PRICE;
 								// If Pending Order doesn't contain any record, keep the Serial No as 1.
 								eqOrd.ORD_SERIAL_NO = dtPendOrder.Rows.Count > 0 ? clsBALCommon.gobjclsFunction.ConvertToInt(dtPendOrder.Rows[0]["ORD_SERIAL_NO"].ToString()) + 1 : 1;
-								eqOrd.chkTranscode = 2070;
+								eqOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
 								UpdateExchOrdResp(eqOrd, transcode, ordStatus, clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_CANCEL_REQ);
 							}
 
@@ -420,7 +420,7 @@ namespace RaldeVia.MiraVex
 							eqOrd.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
 							eqOrd.ORD_TRIGGER_PRICE = tcpOrd.ORD_TRIGGER_PRICE;
 							eqOrd.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO + 1;
-							eqOrd.chkTranscode = 2070;
+							eqOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
 							UpdateExchOrdRespForIOC(eqOrd, transcode, ordStatus, clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_CANCEL_REQ);
 						}
 
@@ -574,7 +574,7 @@ namespace RaldeVia.MiraVex
 					{
 						eqOrd.ORD_TRANS_CODE = (int)transcode;
 						eqOrd.ORD_STATUS = ordStatus;
-						eqOrd.chkTranscode = 2040;
+						eqOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
 						UpdateExchOrdResp(eqOrd, transcode, ordStatus, clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_MODIFY_REQ);
 						UpdatePendOrdExchResp(eqOrd, transcode, ordStatus);
 

@@ -54,7 +54,7 @@ namespace RaldeVia.MiraVex
                         // For a status of "C", the remaining quantity on the latest row becomes
                         // the base that the modification is applied to.
                         intOrigQty = clsBALCommon.gobjclsFunction.ConvertToDouble(objDataTable.Rows[0]["ORD_QTY_REMAINING"].ToString());
-                        f.chkTranscode = 2040;
+                        f.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                         strSQL = f.GetCmdOrdDtlByTcodeNStatus();
 
                         DataTable objData = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strSQL);
@@ -96,14 +96,14 @@ namespace RaldeVia.MiraVex
                         {
                             f.ORD_STATUS = "C";
                             f.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                            f.ORD_TRANS_CODE = 2074;
+                            f.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                             f.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                             f.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                             f.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                             f.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                             f.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
                             UpdCmdPendOrdExchResp(f, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, f.ORD_STATUS);
-                            f.chkTranscode = 2040;
+                            f.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
 
                             // The response row is updated first; a row is inserted only when the
                             // update touched nothing, so a repeated confirmation does not add a
@@ -153,7 +153,7 @@ namespace RaldeVia.MiraVex
                         {
                             f.ORD_STATUS = "C";
                             f.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                            f.ORD_TRANS_CODE = 2074;
+                            f.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                             f.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                             f.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                             f.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
@@ -161,7 +161,7 @@ namespace RaldeVia.MiraVex
                             f.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
                             UpdCmdPendOrdExchResp(f, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, f.ORD_STATUS);
 
-                            f.chkTranscode = 2040;
+                            f.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                             strSQL = f.UpdCmdExchOrdResp();
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strSQL) == 0)
                             {
@@ -207,14 +207,14 @@ namespace RaldeVia.MiraVex
                     {
                         f.ORD_STATUS = "C";
                         f.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                        f.ORD_TRANS_CODE = 2074;
+                        f.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                         f.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                         f.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                         f.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                         f.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                         f.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
                         UpdCmdPendOrdExchResp(f, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, f.ORD_STATUS);
-                        f.chkTranscode = 2040;
+                        f.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                         strSQL = f.UpdCmdExchOrdResp();
                         if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strSQL) == 0)
                         {
@@ -244,7 +244,7 @@ namespace RaldeVia.MiraVex
                                 // This row is written with transaction code 2073 and an
                                 // order-entry confirmation, not the 2074 order-modification code
                                 // used elsewhere.
-                                f.ORD_TRANS_CODE = 2073;
+                                f.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                                 f.ORD_STATUS = "C";
                                 strSQL = f.InsertCmdOrd();
                                 clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strSQL);
@@ -311,13 +311,13 @@ namespace RaldeVia.MiraVex
                 {
                     f.ORD_STATUS = "C";
                     f.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                    f.ORD_TRANS_CODE = 2074;
+                    f.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                     f.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                     f.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                     f.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                     f.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                     f.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
-                    f.chkTranscode = 2040;
+                    f.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                     // Every non-BSE confirmation is stored with order type "1L", whatever type the
                     // message carried.
                     f.ORD_ORDER_TYPE = "1L";

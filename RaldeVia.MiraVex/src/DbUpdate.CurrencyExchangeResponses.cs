@@ -195,7 +195,7 @@ namespace RaldeVia.MiraVex
                         origQty = clsBALCommon.gobjclsFunction.ConvertToDouble(dtOrders.Rows[0]["ORD_QTY_REMAINING"].ToString());
                         // chkTranscode selects which stored row the generated SQL looks up or
                         // updates, so it must be set before each such call.
-                        cdxOrd.chkTranscode = 2040;
+                        cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                         strSQL = cdxOrd.GetCDXOrdDtlByTcodeNStatus();
                         DataTable dt3 = clsBALCommon.gobjSqlLiteDB.ExecuteReader(strSQL);
                         if (dt3.Rows.Count != 0)
@@ -240,7 +240,7 @@ namespace RaldeVia.MiraVex
                         {
                             cdxOrd.ORD_STATUS = "C";
                             cdxOrd.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                            cdxOrd.ORD_TRANS_CODE = 2074;
+                            cdxOrd.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                             cdxOrd.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                             cdxOrd.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                             cdxOrd.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
@@ -249,7 +249,7 @@ namespace RaldeVia.MiraVex
                             // The pending row is updated before the confirmed row, and both use
                             // the reply's serial number.
                             UpdCDXPendOrdExchResp(cdxOrd, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, cdxOrd.ORD_STATUS);
-                            cdxOrd.chkTranscode = 2040;
+                            cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                             strSQL = cdxOrd.UpdCDXExchOrdResp();
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strSQL) == 0)
                             {
@@ -273,14 +273,14 @@ namespace RaldeVia.MiraVex
                         {
                             cdxOrd.ORD_STATUS = "C";
                             cdxOrd.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                            cdxOrd.ORD_TRANS_CODE = 2074;
+                            cdxOrd.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                             cdxOrd.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                             cdxOrd.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                             cdxOrd.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                             cdxOrd.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                             cdxOrd.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
                             UpdCDXPendOrdExchResp(cdxOrd, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, cdxOrd.ORD_STATUS);
-                            cdxOrd.chkTranscode = 2040;
+                            cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                             strSQL = cdxOrd.UpdCDXExchOrdResp();
                             if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strSQL) == 0)
                             {
@@ -307,14 +307,14 @@ namespace RaldeVia.MiraVex
                     {
                         cdxOrd.ORD_STATUS = "C";
                         cdxOrd.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                        cdxOrd.ORD_TRANS_CODE = 2074;
+                        cdxOrd.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                         cdxOrd.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                         cdxOrd.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                         cdxOrd.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                         cdxOrd.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                         cdxOrd.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
                         UpdCDXPendOrdExchResp(cdxOrd, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, cdxOrd.ORD_STATUS);
-                        cdxOrd.chkTranscode = 2040;
+                        cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                         strSQL = cdxOrd.UpdCDXExchOrdResp();
                         if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strSQL) == 0)
                         {
@@ -340,7 +340,7 @@ namespace RaldeVia.MiraVex
                                 cdxOrd.ORD_SERIAL_NO = clsBALCommon.gobjclsFunction.ConvertToDouble(dtOrders.Rows[0]["ORD_SERIAL_NO"].ToString()) + 1;
                                 cdxOrd.ORD_QTY_DISC = clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0]["ORD_QTY_DISC"].ToString());
                                 cdxOrd.ORD_QTY_DISC_REMAINING = clsBALCommon.gobjclsFunction.ConvertToDouble(dt.Rows[0]["ORD_QTY_DISC_REMAINING"].ToString());
-                                cdxOrd.ORD_TRANS_CODE = 2073;
+                                cdxOrd.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                                 cdxOrd.ORD_STATUS = "C";
                                 // The new row is inserted before the pending update, and the
                                 // pending update uses the same serial.
@@ -355,13 +355,13 @@ namespace RaldeVia.MiraVex
                 {
                     cdxOrd.ORD_STATUS = "C";
                     cdxOrd.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                    cdxOrd.ORD_TRANS_CODE = 2074;
+                    cdxOrd.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                     cdxOrd.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                     cdxOrd.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                     cdxOrd.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                     cdxOrd.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                     cdxOrd.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
-                    cdxOrd.chkTranscode = 2040;
+                    cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                     // Non-BSE confirmations force the order type "1L" before both writes.
                     cdxOrd.ORD_ORDER_TYPE = "1L";
                     UpdCDXPendOrdExchResp(cdxOrd, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, cdxOrd.ORD_STATUS);
@@ -406,7 +406,7 @@ namespace RaldeVia.MiraVex
                     ord_qty_rem = tcpOrd.ORD_QTY_ORIGINAL;
                 else
                     ord_qty_rem = clsBALCommon.gobjclsFunction.ConvertToInt(cdxOrd.replyText.Split(' ')[0]);
-                cdxOrd.chkTranscode = 2070;
+                cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 strSQL = cdxOrd.GetCDXOrdDtlByTcodeNStatus();
                 dt = clsBALCommon.gobjSqlLiteDB.ExecuteReader("GetCDXOrdDtlByTCodeNStatus", strSQL);
                 if (dt.Rows.Count != 0)
@@ -434,7 +434,7 @@ namespace RaldeVia.MiraVex
                 cdxOrd.ORD_QTY_REMAINING = ord_qty_rem;
                 cdxOrd.ORD_TRANS_CODE = 2075;
                 cdxOrd.ORD_STATUS = "D";
-                cdxOrd.chkTranscode = 2070;
+                cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 strSQL = cdxOrd.UpdCDXExchOrdCancConf();
                 if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strSQL) == 0)
                 {
@@ -454,7 +454,7 @@ namespace RaldeVia.MiraVex
                 else
                 {
                     ordStat = "C";
-                    transCode = 2073;
+                    transCode = clsConstantsEnums.CONST_ORDER_CONFIRM;
                 }
 
                 cdxOrd.ORD_STATUS = ordStat;
@@ -495,9 +495,9 @@ namespace RaldeVia.MiraVex
                     // Reason code 9999 matches the row with trans code 2000 instead of the 2070
                     // row.
                     if (tcpOrd.ReasonCode == 9999)
-                        cdxOrd.chkTranscode = 2000;
+                        cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                     else
-                        cdxOrd.chkTranscode = 2070;
+                        cdxOrd.chkTranscode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
 
                     strSQL = cdxOrd.UpdCDXExchOrdCancConf();
                     if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(strSQL) == 0)

@@ -58,7 +58,7 @@ namespace RaldeVia.MiraVex
                         // new remaining quantity is worked out.
                         newQty = clsBALCommon.gobjclsFunction.ConvertToDouble(dtOrdDtl.Rows[0]["ORD_QTY_REMAINING"].ToString());
 
-                        drvOrdDtl.chkTranscode = 2040;
+                        drvOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
 
                         Select_Query = drvOrdDtl.GetDrvOrdDtlByTcodeNStatus();
 
@@ -112,7 +112,7 @@ namespace RaldeVia.MiraVex
                             drvOrdDtl.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
                             // Transcode 2074 is stored on the confirmation row. chkTranscode 2040
                             // is set afterwards to select which rows the update query matches.
-                            drvOrdDtl.ORD_TRANS_CODE = 2074;
+                            drvOrdDtl.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                             drvOrdDtl.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                             drvOrdDtl.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                             drvOrdDtl.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
@@ -121,7 +121,7 @@ namespace RaldeVia.MiraVex
 
                             UpdDrvPendOrdExchResp(drvOrdDtl, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, drvOrdDtl.ORD_STATUS);
 
-                            drvOrdDtl.chkTranscode = 2040;
+                            drvOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
 
 
 
@@ -178,7 +178,7 @@ namespace RaldeVia.MiraVex
                         {
                             drvOrdDtl.ORD_STATUS = "C";
                             drvOrdDtl.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                            drvOrdDtl.ORD_TRANS_CODE = 2074;
+                            drvOrdDtl.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                             drvOrdDtl.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                             drvOrdDtl.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                             drvOrdDtl.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
@@ -187,7 +187,7 @@ namespace RaldeVia.MiraVex
 
                             UpdDrvPendOrdExchResp(drvOrdDtl, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, drvOrdDtl.ORD_STATUS);
 
-                            drvOrdDtl.chkTranscode = 2040;
+                            drvOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
 
 
 
@@ -247,7 +247,7 @@ namespace RaldeVia.MiraVex
                         // written except the history tables.
                         drvOrdDtl.ORD_STATUS = "C";
                         drvOrdDtl.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                        drvOrdDtl.ORD_TRANS_CODE = 2074;
+                        drvOrdDtl.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                         drvOrdDtl.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                         drvOrdDtl.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                         drvOrdDtl.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
@@ -256,7 +256,7 @@ namespace RaldeVia.MiraVex
 
                         UpdDrvPendOrdExchResp(drvOrdDtl, clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP, drvOrdDtl.ORD_STATUS);
 
-                        drvOrdDtl.chkTranscode = 2040;
+                        drvOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
 
                         Select_Query = drvOrdDtl.UpdDrvExchOrdResp();
                         if (clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(Select_Query) == 0)
@@ -286,7 +286,7 @@ namespace RaldeVia.MiraVex
                                 // With reason -256, a second row with transcode 2073 and status
                                 // "C" is written using the entry values read back from the stored
                                 // row, plus the quantity parsed from the reply.
-                                drvOrdDtl.ORD_TRANS_CODE = 2073;
+                                drvOrdDtl.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
                                 drvOrdDtl.ORD_STATUS = "C";
 
                                 Select_Query = drvOrdDtl.InsertDrvOrd();
@@ -372,13 +372,13 @@ namespace RaldeVia.MiraVex
 
                     drvOrdDtl.ORD_STATUS = "C";
                     drvOrdDtl.ORD_ORDER_PRICE = tcpOrd.ORD_ORDER_PRICE;
-                    drvOrdDtl.ORD_TRANS_CODE = 2074;
+                    drvOrdDtl.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_MODIFY;
                     drvOrdDtl.ORD_QTY_REMAINING = tcpOrd.ORD_QTY_REMAINING;
                     drvOrdDtl.ORD_QTY_ORIGINAL = tcpOrd.ORD_QTY_ORIGINAL;
                     drvOrdDtl.ORD_QTY_DISC = tcpOrd.ORD_QTY_DISC;
                     drvOrdDtl.ORD_QTY_DISC_REMAINING = tcpOrd.ORD_QTY_DISC_REMAINING;
                     drvOrdDtl.ORD_SERIAL_NO = tcpOrd.ORD_SERIAL_NO;
-                    drvOrdDtl.chkTranscode = 2040;
+                    drvOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
 
                     // Exchanges other than BSE get order type "1L" before the confirmation is
                     // stored.

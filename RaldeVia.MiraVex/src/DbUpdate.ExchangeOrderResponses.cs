@@ -138,7 +138,7 @@ namespace RaldeVia.MiraVex
                     eqOrdDtl.ORD_ORDER_NO = orderResponse.OrderNum;
                     // The same value, 2000, is set in chkTranscode in every segment branch, so the
                     // update routines can tell rows coming from this path.
-                    eqOrdDtl.chkTranscode = 2000;
+                    eqOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_INTERNAL;
 
                     // The pending-order update runs before the exchange-order update, and each
                     // segment keeps that order.
@@ -170,7 +170,7 @@ namespace RaldeVia.MiraVex
                     drvOrdDtl.ORD_QTY_DISC_REMAINING = orderResponse.DiscQtyRemaining;
                     drvOrdDtl.ORD_ORDER_PRICE = orderResponse.Price;
                     drvOrdDtl.ORD_ORDER_NO = orderResponse.OrderNum;
-                    drvOrdDtl.chkTranscode = 2000;
+                    drvOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                     drvOrdDtl.ORD_SERIAL_NO = orderResponse.OrdSerialNo;
                     drvOrdDtl.LAST_UPDT_TIME = orderResponse.LastModifiedTime;
                     // The order type is fixed at "1L" for D, G and F rows. For equity it keeps
@@ -198,7 +198,7 @@ namespace RaldeVia.MiraVex
                     drvOrdDtl.ORD_QTY_DISC_REMAINING = orderResponse.DiscQtyRemaining;
                     drvOrdDtl.ORD_ORDER_PRICE = orderResponse.Price;
                     drvOrdDtl.ORD_ORDER_NO = orderResponse.OrderNum;
-                    drvOrdDtl.chkTranscode = 2000;
+                    drvOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                     drvOrdDtl.ORD_SERIAL_NO = orderResponse.OrdSerialNo;
                     drvOrdDtl.LAST_UPDT_TIME = orderResponse.LastModifiedTime;
                     drvOrdDtl.ORD_ORDER_TYPE = "1L";
@@ -224,7 +224,7 @@ namespace RaldeVia.MiraVex
                     drvOrdDtl.ORD_QTY_DISC_REMAINING = orderResponse.DiscQtyRemaining;
                     drvOrdDtl.ORD_ORDER_PRICE = orderResponse.Price;
                     drvOrdDtl.ORD_ORDER_NO = orderResponse.OrderNum;
-                    drvOrdDtl.chkTranscode = 2000;
+                    drvOrdDtl.chkTranscode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                     drvOrdDtl.ORD_SERIAL_NO = orderResponse.OrdSerialNo;
                     drvOrdDtl.LAST_UPDT_TIME = orderResponse.LastModifiedTime;
                     drvOrdDtl.ORD_ORDER_TYPE = "1L";

@@ -92,7 +92,7 @@ namespace RaldeVia.MiraVex
                             objEQ_ORDERS.ORD_ORDER_NO = objORDER.OrderNum;
 
                             //inorder to identify original transcode for DB calculations
-                            objEQ_ORDERS.chkTranscode = 2000;
+                            objEQ_ORDERS.chkTranscode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                             // The order record is updated before the pending-order record, both
                             // with status "Z".
                             UpdateExchOrdRespForFreeze(objEQ_ORDERS, clsConstantsEnums.EnumInternalTranscode.TC_INT_ORDER_FREEZE, "Z", clsConstantsEnums.EnumInternalTranscode.TC_EQU_NSE_ORDER_ENTRY_REQ);

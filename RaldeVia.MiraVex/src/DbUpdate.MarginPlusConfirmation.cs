@@ -34,7 +34,7 @@ namespace RaldeVia.MiraVex
                     if (eqOrd.ORD_D2C1FLAG == "Y")
                         return;
                     eqOrd.ORD_EXCH_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.IntRespHeader.ExcgId).Trim();
-                    eqOrd.ORD_TRANS_CODE = 2000;
+                    eqOrd.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_INTERNAL;
                     eqOrd.ORD_SEM_SMST_SECURITY_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.SecurityId).Trim();
                     eqOrd.ORD_BTM_EMM_MKT_TYPE = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.MktType).Trim();
                     eqOrd.ORD_CLIENT_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].ClientId).Trim();
@@ -154,7 +154,7 @@ namespace RaldeVia.MiraVex
                     if (TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_D2C1FLAG == "Y")
                         return;
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_EXCH_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.IntRespHeader.ExcgId).Trim();
-                    TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_TRANS_CODE = 2000;
+                    TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_INTERNAL;
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_SEM_SMST_SECURITY_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.SecurityId).Trim();
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_BTM_EMM_MKT_TYPE = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.MktType).Trim();
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_CLIENT_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].ClientId).Trim();
@@ -259,7 +259,7 @@ namespace RaldeVia.MiraVex
                     if (TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_D2C1FLAG == "Y")
                         return;
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_EXCH_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.IntRespHeader.ExcgId).Trim();
-                    TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_TRANS_CODE = 2000;
+                    TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_INTERNAL;
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_SEM_SMST_SECURITY_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.SecurityId).Trim();
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_BTM_EMM_MKT_TYPE = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.MktType).Trim();
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_CLIENT_ID = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].ClientId).Trim();

@@ -171,10 +171,10 @@ namespace RaldeVia.MiraVex {
                     // writes a pending row with status 'C' and code 2073, and gives the order
                     // history a copy of an earlier row at serial maxOrdSrlNo + 1. For example, if
                     // the newest serial is 7, row 6 is copied as serial 8.
-                    if (lastTransCode == 2040)
+                    if (lastTransCode == clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL)
                     {
                         status = "C";
-                        newTransCode = 2073;
+                        newTransCode = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         maxOrdSrlno = maxOrdSrlNo + 1;
                         // This reads the row just before the newest one. Rows[0] throws when that
                         // serial does not exist, and the catch below then stops all remaining
@@ -298,10 +298,10 @@ namespace RaldeVia.MiraVex {
                         str = objNewCmdOrder.InsertCmdOrd();
                         clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(str);
                     }
-                    if (lastTransCode == 2040)
+                    if (lastTransCode == clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL)
                     {
                         status = "C";
-                        newTransCode = 2073;
+                        newTransCode = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         maxOrdSrlno = maxOrdSrlNo + 1;
                         // The row before the newest one must exist, since an empty result throws
                         // at Rows[0].
@@ -460,7 +460,7 @@ namespace RaldeVia.MiraVex {
 
                     // When the last action was not 2040, only reason code -265 causes more work.
                     // Every other rejection on this path ends with just the 'R' marking.
-                    if (lastTransCode != 2040)
+                    if (lastTransCode != clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL)
                     {
                         if (objNewEqOrdinDetail.ReasonCode == -265)
                         {
@@ -537,7 +537,7 @@ namespace RaldeVia.MiraVex {
                                 if (OldMaxSrlNo == origSrlNo)
                                 {
                                     status = "C";
-                                    newTransCode = 2073;
+                                    newTransCode = clsConstantsEnums.CONST_ORDER_CONFIRM;
                                     if (objNewEqOrdinDetail.ReasonCode == -265)
                                     {
                                         str = " select * from orders where ord_order_no = " + objNewEqOrdinDetail.ORD_ORDER_NO.ToString() + " and ord_serial_no = " + (maxOrdSrlno - 1).ToString();
@@ -637,13 +637,13 @@ namespace RaldeVia.MiraVex {
                             }
                         }
                     }
-                    else if (lastTransCode == 2040)
+                    else if (lastTransCode == clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL)
                     {
                         // This is a modification rejection where the last action was 2040. The
                         // order goes back to pending as 'C'/2073 at newest serial + 1, or at + 2
                         // when the -265 adjustment adds a 'D' row first.
                         status = "C";
-                        newTransCode = 2073;
+                        newTransCode = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         maxOrdSrlno = maxOrdSrlNo + 1;
 
                         if (objNewEqOrdinDetail.ReasonCode == -265)
@@ -839,10 +839,10 @@ namespace RaldeVia.MiraVex {
                         str = objNewCdxOrder.InsertCDXOrd();
                         clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(str);
                     }
-                    if (lastTransCode == 2040)
+                    if (lastTransCode == clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL)
                     {
                         status = "C";
-                        newTransCode = 2073;
+                        newTransCode = clsConstantsEnums.CONST_ORDER_CONFIRM;
                         maxOrdSrlno = maxOrdSrlNo + 1;
                         // The row before the newest one must exist, since Rows[0] throws otherwise
                         // and the catch skips the view refresh.

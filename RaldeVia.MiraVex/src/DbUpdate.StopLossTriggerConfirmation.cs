@@ -139,7 +139,7 @@ namespace RaldeVia.MiraVex
 					drOld = dtOrderOld.Rows[0];
 
 					strTransFlag = "C";
-					intTransCode = 2073;
+					intTransCode = clsConstantsEnums.CONST_ORDER_CONFIRM;
 					intOrderSerialNo = clsBALCommon.gobjclsFunction.ConvertToInt(drOld["ORD_SERIAL_NO"].ToString()) + 1;
 
 					// ToString() never returns null for a DataRow value, so this block never runs
@@ -213,7 +213,7 @@ namespace RaldeVia.MiraVex
 					{
 						//INSERT ROW
 						eqOrderData.ORD_SERIAL_NO = intOrderSerialNo + 1;
-						eqOrderData.ORD_TRANS_CODE = 2073;
+						eqOrderData.ORD_TRANS_CODE = clsConstantsEnums.CONST_ORDER_CONFIRM;
 						eqOrderData.ORD_STATUS = "C";
 						strQuery = eqOrderData.InsertPendOrder();
 						clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(strQuery);

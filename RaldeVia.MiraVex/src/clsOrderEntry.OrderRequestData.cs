@@ -47,7 +47,7 @@ namespace RaldeVia.MiraVex
                     case EnumInternalTranscode.TC_INT_CMD_ORDER_ENTRY:
                     case EnumInternalTranscode.TC_INT_OFF_CDX_ORDER_ENTRY:
                     case EnumInternalTranscode.TC_INT_CURR_NSE_OE_REQ:
-                        GOBjOrdReq.ExchTcode = 2000;
+                        GOBjOrdReq.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                         break;
 
                     case EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY:
@@ -57,7 +57,7 @@ namespace RaldeVia.MiraVex
                     case EnumInternalTranscode.TC_INT_CMD_ORDER_MODIFY:
                     case EnumInternalTranscode.TC_INT_OFF_CDX_ORDER_MODIFY:
                     case EnumInternalTranscode.TC_INT_CURR_NSE_OM_REQ:
-                        GOBjOrdReq.ExchTcode = 2040;
+                        GOBjOrdReq.ExchTcode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                         break;
 
                     case EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL:
@@ -67,7 +67,7 @@ namespace RaldeVia.MiraVex
                     case EnumInternalTranscode.TC_INT_CMD_ORDER_CANCEL:
                     case EnumInternalTranscode.TC_INT_OFF_CDX_ORDER_CANCEL:
                     case EnumInternalTranscode.TC_INT_CURR_NSE_OC_REQ:
-                        GOBjOrdReq.ExchTcode = 2070;
+                        GOBjOrdReq.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                         break;
                 } 
                 GOBjOrdReq.SecurityId = SecurityID.PadRight(12).ToCharArray();
@@ -283,7 +283,7 @@ namespace RaldeVia.MiraVex
                     case EnumInternalTranscode.TC_INT_CMD_ORDER_ENTRY:
                     case EnumInternalTranscode.TC_INT_OFF_CDX_ORDER_ENTRY:
                     case EnumInternalTranscode.TC_INT_CURR_NSE_OE_REQ:
-                        GOBjOrdReq.ExchTcode = 2000;
+                        GOBjOrdReq.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                         break;
 
                     case EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY:
@@ -293,7 +293,7 @@ namespace RaldeVia.MiraVex
                     case EnumInternalTranscode.TC_INT_CMD_ORDER_MODIFY:
                     case EnumInternalTranscode.TC_INT_OFF_CDX_ORDER_MODIFY:
                     case EnumInternalTranscode.TC_INT_CURR_NSE_OM_REQ:
-                        GOBjOrdReq.ExchTcode = 2040;
+                        GOBjOrdReq.ExchTcode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                         break;
 
                     case EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL:
@@ -303,7 +303,7 @@ namespace RaldeVia.MiraVex
                     case EnumInternalTranscode.TC_INT_CMD_ORDER_CANCEL:
                     case EnumInternalTranscode.TC_INT_OFF_CDX_ORDER_CANCEL:
                     case EnumInternalTranscode.TC_INT_CURR_NSE_OC_REQ:
-                        GOBjOrdReq.ExchTcode = 2070;
+                        GOBjOrdReq.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                         break;
                 }
                 GOBjOrdReq.SecurityId = SecurityID.PadRight(12).ToCharArray();
