@@ -749,7 +749,7 @@ namespace EvtaNo.BNCSUI
                             // the only choice.
                             objOeRequest.IntReqHeader.Segment = "E".ToCharArray();
 
-                            objOeRequest.ExchTcode = 2070;
+                            objOeRequest.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                             objOeRequest.SecurityId = dtData.Rows[0]["ORD_SEM_SMST_SECURITY_ID"].ToString().ToCharArray();
                             objOeRequest.EntityId = dtData.Rows[0]["ORD_EPM_EM_ENTITY_ID"].ToString().ToCharArray();
                             objOeRequest.ClientId = dtData.Rows[0]["ORD_CLIENT_ID"].ToString().ToCharArray();

@@ -175,7 +175,7 @@ namespace EvtaNo.BNCSUI
                 structRequestOrders.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 structRequestOrders.IntReqHeader.ExcgId = "BSE".PadRight(6).ToCharArray();
                 structRequestOrders.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
-                structRequestOrders.ExchTcode = 2000;
+                structRequestOrders.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                 structRequestOrders.SchemeId = txtSchID.Text.Trim().PadRight(30).ToCharArray();
                 structRequestOrders.OldSchemeId = lsBlank.PadRight(30).ToCharArray();
                 structRequestOrders.AmcId = PropAMCId.PadRight(30).ToCharArray();

@@ -44,7 +44,7 @@ namespace EvtaNo.BNCSUI
                 structRequestOrders.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 structRequestOrders.IntReqHeader.ExcgId = "BSE".PadRight(6).ToCharArray();
                 structRequestOrders.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
-                structRequestOrders.ExchTcode = 2040;
+                structRequestOrders.ExchTcode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                 structRequestOrders.SchemeId = txtSchID.Text.Trim().PadRight(30).ToCharArray();
                 structRequestOrders.OldSchemeId = lsSpacesOldSchemeId.PadRight(30).ToCharArray();
                 structRequestOrders.AmcId = PropAMCId.PadRight(30).ToCharArray();

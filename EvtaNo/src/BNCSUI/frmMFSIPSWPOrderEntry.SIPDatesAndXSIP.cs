@@ -376,7 +376,7 @@ namespace EvtaNo.BNCSUI
                     deOrderRequestStructure.SessionType = 'N';
                     deOrderRequestStructure.SipMandateID = cboMandateID.Text.PadRight(20).ToCharArray();
                 }
-                deOrderRequestStructure.ExchTcode = 2000;
+                deOrderRequestStructure.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                 deOrderRequestStructure.SecurityId = txtSchID.Text.Trim().PadRight(30).ToCharArray();
                 deOrderRequestStructure.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
                 deOrderRequestStructure.ClientId = txtClientId.Text.Trim().PadRight(12).ToCharArray();

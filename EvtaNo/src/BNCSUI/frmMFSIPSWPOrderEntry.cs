@@ -198,7 +198,7 @@ namespace EvtaNo.BNCSUI
                 MF_REQUEST.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 MF_REQUEST.IntReqHeader.ExcgId = cboExch.Text.Trim().PadRight(6).ToCharArray();
                 MF_REQUEST.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
-                MF_REQUEST.ExchTcode = 2000;
+                MF_REQUEST.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                 MF_REQUEST.SecurityId = txtSchID.Text.Trim().PadRight(30).ToCharArray();
                 MF_REQUEST.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
                 MF_REQUEST.ClientId = txtClientId.Text.Trim().PadRight(12).ToCharArray();
@@ -364,7 +364,7 @@ namespace EvtaNo.BNCSUI
                 MF_REQUEST.IntReqHeader.ExcgId = cboExch.Text.Trim().PadRight(6).ToCharArray();
                 MF_REQUEST.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 // Exchange transaction code 2040 marks a modify, where a new order uses 2000.
-                MF_REQUEST.ExchTcode = 2040;
+                MF_REQUEST.ExchTcode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                 MF_REQUEST.SecurityId = txtSchID.Text.Trim().PadRight(30).ToCharArray();
                 MF_REQUEST.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
                 MF_REQUEST.ClientId = txtClientId.Text.Trim().PadRight(12).ToCharArray();

@@ -377,7 +377,7 @@ namespace EvtaNo.BNCSUI
                 objBuyBack_Application_Req.IntReqHeader.UserIdOrLogPktId = Convert.ToInt32(clsBALCommon.gobjclsVariable.LoginID);
                 objBuyBack_Application_Req.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).PadRight(1).ToCharArray();
                 objBuyBack_Application_Req.IntReqHeader.InternalTransCode = -5104;
-                objBuyBack_Application_Req.ExchTcode = 2070;
+                objBuyBack_Application_Req.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 // Cells are read through objSpread.ActiveSheet but indexed by objSheet.ActiveRow,
                 // so the caller must pass the sheet that is active in objSpread. Column positions
                 // match GetSnapShot: 1 internal order number, 2 serial, 3 exchange order number, 4

@@ -2550,7 +2550,7 @@ namespace EvtaNo.BNCSUI
                 if (clsVariables.gnOfferOrderType == 4)
                 {
                     stBuyback.IntReqHeader.InternalTransCode = -5103;
-                    stBuyback.ExchTcode = 2040;
+                    stBuyback.ExchTcode = MiraVex.clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                     stBuyback.IntOrderNo = clsBALCommon.gobjclsFunction.ConvertToDouble(IntOrdNo);
                     stBuyback.ExchOrderNo = clsBALCommon.gobjclsFunction.ConvertToDouble(PropExchOrderNum);
                     stBuyback.SerialNum = Convert.ToInt16(PropSerialNo + 1);
@@ -2558,7 +2558,7 @@ namespace EvtaNo.BNCSUI
                 else
                 {
                     stBuyback.IntReqHeader.InternalTransCode = -5102;
-                    stBuyback.ExchTcode = 2000;
+                    stBuyback.ExchTcode = MiraVex.clsConstantsEnums.CONST_ORDER_INTERNAL;
                     stBuyback.IntOrderNo = 0;
                     stBuyback.ExchOrderNo = 0;
                     stBuyback.SerialNum = Convert.ToInt16(1);

@@ -81,7 +81,7 @@ namespace EvtaNo.BNCSUI
                 gstruSwitchMF.IntReqHeader.ExcgId = this.cboExch.Text.Trim().PadRight(6).ToCharArray();
                 gstruSwitchMF.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 // 2000 marks a fresh order. The modify request uses 2040 on the same structure.
-                gstruSwitchMF.ExchTcode = 2000;
+                gstruSwitchMF.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                 gstruSwitchMF.SecurityId = txtSchID.Text.Trim().PadRight(30).ToCharArray();
                 gstruSwitchMF.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
                 gstruSwitchMF.ClientId = this.txtClientId.Text.Trim().PadRight(12).ToCharArray();
@@ -224,7 +224,7 @@ namespace EvtaNo.BNCSUI
                 gstruSwitchMF.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 gstruSwitchMF.IntReqHeader.ExcgId = this.cboExch.Text.Trim().PadRight(6).ToCharArray();
                 gstruSwitchMF.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
-                gstruSwitchMF.ExchTcode = 2040;
+                gstruSwitchMF.ExchTcode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                 gstruSwitchMF.SecurityId = txtSchID.Text.Trim().PadRight(30).ToCharArray();
                 gstruSwitchMF.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
                 

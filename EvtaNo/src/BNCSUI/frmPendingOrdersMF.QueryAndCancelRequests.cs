@@ -222,12 +222,12 @@ namespace EvtaNo.BNCSUI
                     }
                     else
                     {
-                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
+                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, clsConstantsEnums.CONST_ORDER_CONFIRM, PropSource.Trim());
                     }
                 }
                 else
                 {
-                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
+                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, clsConstantsEnums.CONST_ORDER_CONFIRM, PropSource.Trim());
                 }
                 objQuery.cboSource.Text = PropSource.Trim();
             }
@@ -295,7 +295,7 @@ namespace EvtaNo.BNCSUI
                 singleOrder.ClientId = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 7].Text.ToString().Trim().PadRight(12).ToCharArray();
                 singleOrder.DpTxnMode = clsBALCommon.gobjclsFunction.decodeDpTxnType(objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 20].Text.ToString().Trim());
                 singleOrder.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
-                singleOrder.ExchTcode = 2070;
+                singleOrder.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 singleOrder.Folio = strOldFolioNo.PadRight(17).ToCharArray();
 
                 singleOrder.IntReqHeader.ExcgId = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 2].Text.ToString().Trim().PadRight(6).ToCharArray();
@@ -476,7 +476,7 @@ namespace EvtaNo.BNCSUI
                 strClientType = clsBALCommon.gobjclsFunction.GetClientType(strClientid.Trim());
                 singleOrderMFD.ClientType = strClientType.PadRight(2).ToCharArray();
                 singleOrderMFD.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
-                singleOrderMFD.ExchTcode = 2070;
+                singleOrderMFD.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 singleOrderMFD.Folio = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 9].Text.ToString().Trim().PadRight(17).ToCharArray();
                 singleOrderMFD.IntReqHeader.ExcgId = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 0].Text.ToString().Trim().PadRight(6).ToCharArray();
                 singleOrderMFD.IntReqHeader.InternalTransCode = -9108;

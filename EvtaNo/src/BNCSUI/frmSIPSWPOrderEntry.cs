@@ -255,7 +255,7 @@ namespace EvtaNo.BNCSUI
                 objSIPMFDReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 objSIPMFDReq.IntReqHeader.ExcgId = "BSE".PadRight(6).ToCharArray();
                 objSIPMFDReq.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
-                objSIPMFDReq.ExchTcode = 2000;
+                objSIPMFDReq.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                 objSIPMFDReq.OrdReference = Convert.ToDouble(0);
                 objSIPMFDReq.ClientId = txtClientId.Text.Trim().PadRight(12).ToCharArray();
                 objSIPMFDReq.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
@@ -445,7 +445,7 @@ namespace EvtaNo.BNCSUI
                 objSIPMFDReq.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
                 objSIPMFDReq.IntReqHeader.ExcgId = "BSE".PadRight(6).ToCharArray();
                 objSIPMFDReq.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
-                objSIPMFDReq.ExchTcode = 2040;
+                objSIPMFDReq.ExchTcode = clsConstantsEnums.CONST_ORDER_MODIFY_INTERNAL;
                 // The order being modified is identified by its number here, where a new order
                 // sends 0.
                 objSIPMFDReq.OrdReference = Convert.ToDouble(lnOrderNumber);

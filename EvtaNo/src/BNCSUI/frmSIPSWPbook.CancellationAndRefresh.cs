@@ -60,7 +60,7 @@ namespace EvtaNo.BNCSUI
 
                 objDataSend.IntRespHeader.SeqNo = OrderSequenceNo;
 
-                objDataSend.ExchTcode = 2070;
+                objDataSend.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 objDataSend.Folio = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 18].Text.ToString().Trim().PadRight(17).ToCharArray();
                 objDataSend.Remark = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 27].Text.Trim().PadRight(48).ToCharArray();
                 objDataSend.OrderNum = Convert.ToDouble(objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 1].Text.ToString().Trim());
@@ -345,7 +345,7 @@ namespace EvtaNo.BNCSUI
 
                 objDataSend.IntReqHeader.SeqNo = OrderSequenceNo;
 
-                objDataSend.ExchTcode = 2070;
+                objDataSend.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 objDataSend.Folio = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 18].Text.ToString().Trim().PadRight(17).ToCharArray();
                 objDataSend.Remark = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 27].Text.Trim().PadRight(48).ToCharArray();
                 objDataSend.OrdReference = Convert.ToDouble(objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 1].Text.ToString().Trim());

@@ -204,7 +204,7 @@ namespace EvtaNo.BNCSUI
                 }
                 cancelRequest.Amount = clsBALCommon.gobjclsFunction.ConvertToDouble(objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 9].Text.ToString().Trim());
                 cancelRequest.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
-                cancelRequest.ExchTcode = 2070;
+                cancelRequest.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 // Folio starts as 17 blanks. Column 18 supplies the real value further down.
                 cancelRequest.Folio = lsFolio.PadRight(17).ToCharArray();
                 cancelRequest.IntReqHeader.ExcgId = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 23].Text.ToString().Trim().PadRight(6).ToCharArray();

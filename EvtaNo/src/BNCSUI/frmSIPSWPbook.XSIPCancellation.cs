@@ -171,7 +171,7 @@ namespace EvtaNo.BNCSUI
                 }
                 objOEMfReq.Amount = clsBALCommon.gobjclsFunction.ConvertToDouble(objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 9].Text.ToString().Trim());
                 objOEMfReq.EntityId = clsVariables.gstrEntityID.PadRight(12).ToCharArray();
-                objOEMfReq.ExchTcode = 2070;
+                objOEMfReq.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 objOEMfReq.Folio = strEntityID.PadRight(17).ToCharArray();
                 objOEMfReq.IntReqHeader.ExcgId = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 23].Text.ToString().Trim().PadRight(6).ToCharArray();
                 // The length is the marshalled size of the whole structure, whatever the field

@@ -331,7 +331,7 @@ namespace EvtaNo.BNCSUI
                 ErrorSb.Append(Environment.NewLine + "Exch Id.: BSE");
                 lsOE_MF_REQUEST.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 ErrorSb.Append(Environment.NewLine + "Segment: M");
-                lsOE_MF_REQUEST.ExchTcode = 2070;
+                lsOE_MF_REQUEST.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 ErrorSb.Append(Environment.NewLine + "Exch TCode: " + lsOE_MF_REQUEST.ExchTcode.ToString());
                 // Every cell read in this method uses the active row. With no active row,
                 // ActiveRow is null and the catch below runs.
@@ -971,12 +971,12 @@ namespace EvtaNo.BNCSUI
                     }
                     else
                     {
-                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
+                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, clsConstantsEnums.CONST_ORDER_CONFIRM, PropSource.Trim());
                     }
                 }
                 else
                 {
-                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
+                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, clsConstantsEnums.CONST_ORDER_CONFIRM, PropSource.Trim());
                 }
                 objQuery.cboSource.Text = PropSource.Trim();
             }

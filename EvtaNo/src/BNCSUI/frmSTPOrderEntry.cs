@@ -1414,7 +1414,7 @@ namespace EvtaNo.BNCSUI
                 stReq.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 sb.Append(Environment.NewLine + "Segment:  M");
 
-                stReq.ExchTcode = 2000;
+                stReq.ExchTcode = RaldeVia.MiraVex.clsConstantsEnums.CONST_ORDER_INTERNAL;
                 sb.Append(Environment.NewLine + "Exchange Transcode:  " + stReq.ExchTcode.ToString());
 
                 stReq.FromSecurityId = this.PropSchemeId.Trim().PadRight(30).ToCharArray();

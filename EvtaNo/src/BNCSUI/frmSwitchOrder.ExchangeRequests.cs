@@ -62,7 +62,7 @@ namespace EvtaNo.BNCSUI
                 gStructSwitchOrder.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 logString.Append(Environment.NewLine + "Segment: M");
 
-                gStructSwitchOrder.ExchTcode = 2000;
+                gStructSwitchOrder.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
                 logString.Append(Environment.NewLine + "Exch TCode: " + gStructSwitchOrder.ExchTcode.ToString());
 
                 gStructSwitchOrder.FromSecurityId = this.PropSchemeId.Trim().PadRight(30).ToCharArray();

@@ -192,7 +192,7 @@ namespace EvtaNo.BNCSUI
         objMFOrder.IntRespHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
         objMFOrder.IntRespHeader.ExcgId = "BSE".PadRight(6).ToCharArray();
         objMFOrder.IntRespHeader.Segment = Convert.ToString('M').ToCharArray();
-        objMFOrder.ExchTcode = 2000;
+        objMFOrder.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
         objMFOrder.OldSchemeId = PropSchemeId.Trim().PadRight(30).ToCharArray();
         objMFOrder.SchemeId = PropSchemeIdNew.Trim().PadRight(30).ToCharArray();
         objMFOrder.AmcId = PropAmcId.Trim().PadRight(30).ToCharArray();
@@ -295,7 +295,7 @@ namespace EvtaNo.BNCSUI
         objMFOrder.IntReqHeader.UserTypeOrLogInfoType = Convert.ToString(clsBALCommon.gobjclsLogin.UserType).ToCharArray();
         objMFOrder.IntReqHeader.ExcgId = "BSE".PadRight(6).ToCharArray();
         objMFOrder.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
-        objMFOrder.ExchTcode = 2000;
+        objMFOrder.ExchTcode = clsConstantsEnums.CONST_ORDER_INTERNAL;
         objMFOrder.OldSchemeId = PropSchemeId.Trim().PadRight(30).ToCharArray();
         objMFOrder.SchemeId = PropSchemeIdNew.Trim().PadRight(30).ToCharArray();
         objMFOrder.AmcId = PropAmcId.Trim().PadRight(30).ToCharArray();

@@ -794,7 +794,7 @@ namespace EvtaNo.BNCSUI
                 objCancel.IntReqHeader.Segment = Convert.ToString('M').ToCharArray();
                 stbMFCancelData.Append(Environment.NewLine + "Segment: M");
 
-                objCancel.ExchTcode = 2070;
+                objCancel.ExchTcode = clsConstantsEnums.CONST_ORDER_CANCEL_INTERNAL;
                 stbMFCancelData.Append(Environment.NewLine + "Exch TCode: " + objCancel.ExchTcode.ToString());
 
                 objCancel.FromSecurityId = objSpread.ActiveSheet.Cells[objSheet.ActiveRow.Index, 5].Text.ToString().Trim().PadRight(30).ToCharArray();
@@ -1124,11 +1124,11 @@ namespace EvtaNo.BNCSUI
                     if (PropStatus.ToString() == "C")
                         objQuery.cboStatus.Text = "Confirmation Pending";
                     else
-                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
+                        objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, clsConstantsEnums.CONST_ORDER_CONFIRM, PropSource.Trim());
                 }
                 else
                 {
-                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, 2073, PropSource.Trim());
+                    objQuery.cboStatus.Text = clsBALCommon.gobjclsFunction.fillstatus(PropStatus, clsConstantsEnums.CONST_ORDER_CONFIRM, PropSource.Trim());
                 }
                 objQuery.cboSource.Text = PropSource.Trim();
             }

@@ -360,7 +360,7 @@ namespace EvtaNo.BNCSUI
                         // buy/sell field throws and stops the upload at this row. ProdID and
                         // PortFolioFlag below follow the same rule.
                         mobjOrder.BuySellIndicator = Convert.ToChar(lstrBuySellIndicator);
-                        mobjOrder.Transcode = 2000;
+                        mobjOrder.Transcode = RaldeVia.MiraVex.clsConstantsEnums.CONST_ORDER_INTERNAL;
                         mobjOrder.OrdStatus = 'O';
                         // Equity rows store today's date at midnight. The derivative and CDX
                         // branches use DateTime.Now instead, so their entry date carries the
@@ -470,7 +470,7 @@ namespace EvtaNo.BNCSUI
                             mobjOrder.ExchOrderNo = 0;
                             mobjOrder.ClientID = lstrClientID;
                             mobjOrder.BuySellIndicator = Convert.ToChar(lstrBuySellIndicator);
-                            mobjOrder.Transcode = 2000;
+                            mobjOrder.Transcode = RaldeVia.MiraVex.clsConstantsEnums.CONST_ORDER_INTERNAL;
                             mobjOrder.OrdStatus = 'O';
                             mobjOrder.OrderEntryDate = System.DateTime.Today.ToString();
                             mobjOrder.OrderTime = System.DateTime.Now.ToString("T");
