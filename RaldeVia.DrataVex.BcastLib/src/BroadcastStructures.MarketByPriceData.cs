@@ -14,7 +14,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// In a sequential struct the default CharSet is Ansi, so each char marshals as one byte.
         /// The message therefore takes 239 bytes on the wire.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.BCAST_MSG_LEN)]
         public char[] BcastMsg;
 
         /// <summary>

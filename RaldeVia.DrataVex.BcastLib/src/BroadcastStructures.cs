@@ -243,7 +243,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
 		[MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.ACTION_CODE_LEN)]
 		public char[] ActionCode;
 		public Int16 BcastMsgLength;
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
+		[MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.BCAST_MSG_LEN)]
 		public char[] BcastMsg;
 
 		public INT_AUCTION_STATUS_BCAST Twiddle()

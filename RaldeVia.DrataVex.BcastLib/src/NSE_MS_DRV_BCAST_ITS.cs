@@ -9,7 +9,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct DRV_MS_MARKET_STATUS_CHANGE_BCAST_ITS
     {
         public BCAST_HEADER_ITS bHeader;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.BCAST_MSG_LEN)]
         public char[] BcastMsg;
 
         /// <summary>
@@ -33,7 +33,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     public struct MS_MARKET_STATUS_CHANGE_BCAST_ITS
     {
         public BCAST_HEADER_ITS bHeader;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.BCAST_MSG_LEN)]
         public char[] BcastMsg;
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     {
         public BCAST_HEADER_ITS bHeader;
         public int TimeStamp;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.BCAST_MSG_LEN)]
         public char[] BcastMsg;
         /// <summary>
         /// TimeStamp is a four-byte int and is swapped after the header. The message chars stay as
@@ -110,7 +110,7 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
     {
         public BCAST_HEADER_ITS bHeader;
         public int TimeStamp;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.BCAST_MSG_LEN)]
         public char[] BcastMsg;
 
 
@@ -140,10 +140,10 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         public short AuctionNumber;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 1)]
         public char[] AuctionStatus;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.ACTION_CODE_LEN)]
         public char[] ActionCode;
         public short BcastMsgLength;
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 239)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = BroadCastConstantVariables.BCAST_MSG_LEN)]
         public char[] BcastMsg;
 
         /// <summary>
