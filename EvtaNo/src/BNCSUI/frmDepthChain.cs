@@ -1304,7 +1304,7 @@ namespace EvtaNo.BNCSUI
         {
             string lsvrExcgTyp = string.Empty;
             int lintRetVal = 0;
-            int num1 = 0;
+            int lintRegisteredCount = 0;
             byte[] pbyteStreamingSPREADMBPRegUnRegRequest = null;
             mobjStreamerBCast = new clsStreamerBCast();
             string strUniqueId = string.Empty;
@@ -1362,16 +1362,16 @@ namespace EvtaNo.BNCSUI
                                 // 109 moves the token into the buffer collection. A total of 100
                                 // or fewer keeps it as added. In both non-refused cases the
                                 // register request goes out only when the last call returned 1.
-                                num1 = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
+                                lintRegisteredCount = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
                                 // if securities limit is exceeding display a message box
-                                if (num1 > (clsVariables.SecuritiesAllowed + 10))
+                                if (lintRegisteredCount > (clsVariables.SecuritiesAllowed + 10))
                                 {
                                     lintRetVal = mobjStreamerBCast.RemoveTokenFromMBPColl(lstrExchID, lsvrExcgTyp, strUniqueId);
                                     clsBALCommon.gobjclsFunction.MessageBoxShow("Market Data subscription limit : " + clsVariables.SecuritiesAllowed.ToString() + " has exhausted. Please unsubscribe(delete from market watch) some scrips to add new scrips. "
                                         , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     return;
                                 }
-                                else if (num1 > clsVariables.SecuritiesAllowed && num1 < (clsVariables.SecuritiesAllowed + 10))
+                                else if (lintRegisteredCount > clsVariables.SecuritiesAllowed && lintRegisteredCount < (clsVariables.SecuritiesAllowed + 10))
                                 {
                                     lintRetVal = mobjStreamerBCast.RemoveTokenFromMBPColl(lstrExchID, lsvrExcgTyp, strUniqueId);
                                     lintRetVal = mobjStreamerBCast.AddtoBufferColl(lstrExchID, lsvrExcgTyp, strUniqueId);
@@ -1410,7 +1410,7 @@ namespace EvtaNo.BNCSUI
                     INT_MBP_RESP lobjMBP = new INT_MBP_RESP();
                     string lstrExchID = ExchSecID;
                     int lintRetVal = 0;
-                    int num1 = 0;
+                    int lintRegisteredCount = 0;
 
                     string lsvrExcgTyp = string.Empty;
                     byte[] pbyteStreamingMBPRegUnRegRequest = null;
@@ -1444,16 +1444,16 @@ namespace EvtaNo.BNCSUI
                                 // SecuritiesAllowed = 100: a total of 111 or more is refused with
                                 // a message, 101 to 109 is buffered, and 100 or fewer is
                                 // registered directly.
-                                num1 = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
+                                lintRegisteredCount = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
                                 // if securities limit is exceeding display a message box
-                                if (num1 > (clsVariables.SecuritiesAllowed + 10))
+                                if (lintRegisteredCount > (clsVariables.SecuritiesAllowed + 10))
                                 {
                                     lintRetVal = mobjStreamerBCast.RemoveTokenFromMBPColl(strUniqueId, lsvrExcgTyp, lstrExchID);
                                     clsBALCommon.gobjclsFunction.MessageBoxShow("Market Data subscription limit : " + clsVariables.SecuritiesAllowed.ToString() + " has exhausted. Please unsubscribe(delete from market watch) some scrips to add new scrips. "
                                         , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                     return;
                                 }
-                                else if (num1 > clsVariables.SecuritiesAllowed && num1 < (clsVariables.SecuritiesAllowed + 10))
+                                else if (lintRegisteredCount > clsVariables.SecuritiesAllowed && lintRegisteredCount < (clsVariables.SecuritiesAllowed + 10))
                                 {
                                     lintRetVal = mobjStreamerBCast.RemoveTokenFromMBPColl(strUniqueId, lsvrExcgTyp, lstrExchID);
                                     lintRetVal = mobjStreamerBCast.AddtoBufferColl(strUniqueId, lsvrExcgTyp, lstrExchID);
@@ -1492,7 +1492,7 @@ namespace EvtaNo.BNCSUI
                 INT_MBP_RESP_NEW lobjMBP = new INT_MBP_RESP_NEW();
                 string lstrExchID = ExchSecID;
                 int lintRetVal = 0;
-                int num1 = 0;
+                int lintRegisteredCount = 0;
 
                 string lsvrExcgTyp = string.Empty;
                 byte[] pbyteStreamingMBPRegUnRegRequest = null;
@@ -1520,16 +1520,16 @@ namespace EvtaNo.BNCSUI
                         lintRetVal = mobjStreamerBCast.AddTokenToMBPColl(strUniqueId, lsvrExcgTyp, lstrExchID);
                         if (lintRetVal == 1)
                         {
-                            num1 = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
+                            lintRegisteredCount = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
                             // if securities limit is exceeding display a message box
-                            if (num1 > (clsVariables.SecuritiesAllowed + 10))
+                            if (lintRegisteredCount > (clsVariables.SecuritiesAllowed + 10))
                             {
                                 lintRetVal = mobjStreamerBCast.RemoveTokenFromMBPColl(strUniqueId, lsvrExcgTyp, lstrExchID);
                                 clsBALCommon.gobjclsFunction.MessageBoxShow("Market Data subscription limit : " + clsVariables.SecuritiesAllowed.ToString() + " has exhausted. Please unsubscribe(delete from market watch) some scrips to add new scrips. "
                                     , MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                                 return;
                             }
-                            else if (num1 > clsVariables.SecuritiesAllowed && num1 < (clsVariables.SecuritiesAllowed + 10))
+                            else if (lintRegisteredCount > clsVariables.SecuritiesAllowed && lintRegisteredCount < (clsVariables.SecuritiesAllowed + 10))
                             {
                                 lintRetVal = mobjStreamerBCast.RemoveTokenFromMBPColl(strUniqueId, lsvrExcgTyp, lstrExchID);
                                 lintRetVal = mobjStreamerBCast.AddtoBufferColl(strUniqueId, lsvrExcgTyp, lstrExchID);
