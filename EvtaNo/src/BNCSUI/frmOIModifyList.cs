@@ -916,7 +916,7 @@ namespace EvtaNo.BNCSUI
             string instrumentType = string.Empty;
             string source = string.Empty;
             string strSql = string.Empty;
-            string str1 = string.Empty;
+            string tableName = string.Empty;
             string securityId;
             string accountID;
             bool validateScrip = false;
@@ -965,20 +965,20 @@ namespace EvtaNo.BNCSUI
                     {
                         instrumentType = dtOrderBook.Rows[0]["OIB_INSTRUMENT"].ToString();
                         source = dtOrderBook.Rows[0]["OIB_SOURCE_FLAG"].ToString();
-                        // str1 is set only when the session has the matching segment enabled: NSE
-                        // or BSE for EQUITY, NSE or BSE derivatives otherwise. An empty str1 means
+                        // tableName is set only when the session has the matching segment enabled: NSE
+                        // or BSE for EQUITY, NSE or BSE derivatives otherwise. An empty tableName means
                         // the session lacks that segment.
                         if (instrumentType == "EQUITY")
                         {
                             if ((clsVariables.gblnBSE || clsVariables.gblnNSE))
-                                str1 = "ORDERS"; // 'NSE Or BSE
+                                tableName = "ORDERS"; // 'NSE Or BSE
                         }
                         else
                         {
                             if (clsVariables.gblnNSEDrv || clsVariables.gblnBSEDrv)
-                                str1 = "DRV_ORDERS"; // 'NSE Or BSE_FO
+                                tableName = "DRV_ORDERS"; // 'NSE Or BSE_FO
                         }
-                        if (str1 == string.Empty)
+                        if (tableName == string.Empty)
                         {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("Segment conflict.Please re-login", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return;
@@ -1330,23 +1330,23 @@ namespace EvtaNo.BNCSUI
                         //********************** for show frozen order warining messages
                         if (instrumentType == "EQUITY")
                         {
-                            str1 = "ORDERS";
+                            tableName = "ORDERS";
                         }//Equity
                         else if (instrumentType != string.Empty)
                         {
-                            str1 = "DRV_ORDERS";
+                            tableName = "DRV_ORDERS";
                         }//Derivatives
 
                         // Orders in status "Z" are reported as frozen and orders in status "E" as
                         // in transit. Either one stops the request.
                         orderStatus = "Z";
-                        if (clsBALCommon.gobjclsorderBlotter.IsOrderInStatusPresent(internalOINumber, str1, orderStatus))
+                        if (clsBALCommon.gobjclsorderBlotter.IsOrderInStatusPresent(internalOINumber, tableName, orderStatus))
                         {
                             clsBALCommon.gobjclsFunction.MessageBoxShowReturn("There are frozen orders for this OI in your order book", MessageBoxIcon.Question);
                             return;
                         }
                         orderStatus = "E";
-                        if (clsBALCommon.gobjclsorderBlotter.IsOrderInStatusPresent(internalOINumber, str1, orderStatus))
+                        if (clsBALCommon.gobjclsorderBlotter.IsOrderInStatusPresent(internalOINumber, tableName, orderStatus))
                         {
                             clsBALCommon.gobjclsFunction.MessageBoxShow("There are orders in transit for this OI in your order book!", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                             return;
