@@ -271,7 +271,7 @@ namespace EvtaNo.BNCSUI
             // Only the error text is cleared here. The label's visibility is left as it was.
             this.lblError.Text = string.Empty;
             string whereClause = string.Empty;
-            string str2 = "OSM_COMPANY_NAME";
+            string columnName = "OSM_COMPANY_NAME";
             try
             {
                 if (this.txtOfferName.Text != string.Empty)
@@ -279,12 +279,12 @@ namespace EvtaNo.BNCSUI
                     // Doubling single quotes keeps a name containing an apostrophe from ending the
                     // filter string early. For input "AB C" the clause is OSM_COMPANY_NAME like
                     // '%AB C%'.
-                    whereClause = str2 + " like '%" + this.txtOfferName.Text.Trim().Replace("'", "''") + "%'";
+                    whereClause = columnName + " like '%" + this.txtOfferName.Text.Trim().Replace("'", "''") + "%'";
                 }
                 else if (this.txtOfferName.Text == string.Empty)
                 {
                     // An empty box matches every row, which restores the full list.
-                    whereClause = str2 + " like '%'";
+                    whereClause = columnName + " like '%'";
                 }
                 // Auto-sort is switched off for every column while the sheet is rebound, then
                 // switched back on for every column.
