@@ -943,7 +943,7 @@ namespace EvtaNo.BNCSUI
             int syncregisty = 0;
             int syncapitotal = 0;
             byte[] strCODE = null;
-            string str2 = string.Empty; ;
+            string lstrStreamerKey = string.Empty; ;
             mobjStreamerBCast = new RaldeVia.MiraVex.clsStreamerBCast();
             try
             {
@@ -959,7 +959,7 @@ namespace EvtaNo.BNCSUI
                     lobjMBP.twiddle();
 
                     string lstrExchID = clsBALCommon.gobjclsFunction.getString(lobjMBP.IntRespHeader.ExcgId).Trim();
-                    str2 = clsBALCommon.gobjclsFunction.getString(lobjMBP.SecurityId1);
+                    lstrStreamerKey = clsBALCommon.gobjclsFunction.getString(lobjMBP.SecurityId1);
                     // NO_RECORD_FOUND and every other non-zero error end the same way, with no
                     // paint and no registration.
                     if (lobjMBP.IntRespHeader.ErrorId == (Int16)clsConstantsEnums.EnumErrorChecker.NO_RECORD_FOUND)
@@ -977,29 +977,29 @@ namespace EvtaNo.BNCSUI
                     {
                         if (lsSeqNo == 50007)
                         {
-                            // str2 is rebuilt here because the value read earlier holds only the
+                            // lstrStreamerKey is rebuilt here because the value read earlier holds only the
                             // first leg.
-                            str2 = clsBALCommon.gobjclsFunction.getString(lobjMBP.SecurityId1) + "-" + clsBALCommon.gobjclsFunction.getString(lobjMBP.SecurityId2);
+                            lstrStreamerKey = clsBALCommon.gobjclsFunction.getString(lobjMBP.SecurityId1) + "-" + clsBALCommon.gobjclsFunction.getString(lobjMBP.SecurityId2);
                             segflag = lobjMBP.IntRespHeader.Segment.ToString();      
-                            syncregisty = this.mobjStreamerBCast.AddTokenToMBPColl(lstrExchID, segflag, str2);
+                            syncregisty = this.mobjStreamerBCast.AddTokenToMBPColl(lstrExchID, segflag, lstrStreamerKey);
                             if (syncregisty == 1)
                             {
 
                                 syncapitotal = clsVariables.Streamer_Token_RegUnReg_Coll.Count + clsVariables.Streamer_MBP_RegUnReg_Coll.Count;
                                 if (syncapitotal > clsVariables.SecuritiesAllowed + 10)
                                 {
-                                    syncregisty = mobjStreamerBCast.RemoveTokenFromMBPColl(lstrExchID, segflag, str2);
+                                    syncregisty = mobjStreamerBCast.RemoveTokenFromMBPColl(lstrExchID, segflag, lstrStreamerKey);
                                     clsBALCommon.gobjclsFunction.MessageBoxShow("Market Data subscription limit : " + clsVariables.SecuritiesAllowed + " has exhausted. Please unsubscribe(delete from market watch) some scrips to add new scrips. ", MessageBoxButtons.OK, MessageBoxIcon.Information);
                                     return;
                                 }
                                 else if (syncapitotal > clsVariables.SecuritiesAllowed && syncapitotal < clsVariables.SecuritiesAllowed + 10)
                                 {
-                                    syncregisty = mobjStreamerBCast.RemoveTokenFromMBPColl(lstrExchID, segflag, str2);
-                                    syncregisty = mobjStreamerBCast.AddtoBufferColl(lstrExchID, segflag, str2);
+                                    syncregisty = mobjStreamerBCast.RemoveTokenFromMBPColl(lstrExchID, segflag, lstrStreamerKey);
+                                    syncregisty = mobjStreamerBCast.AddtoBufferColl(lstrExchID, segflag, lstrStreamerKey);
                                 }
                                 if (syncregisty == 1)
                                 {
-                                    strCODE = mobjStreamerBCast.StreamerSPREADMBPRegUnRegRequest(lstrExchID, segflag, str2, "R");
+                                    strCODE = mobjStreamerBCast.StreamerSPREADMBPRegUnRegRequest(lstrExchID, segflag, lstrStreamerKey, "R");
                                     clsMain.gobjFrmMdi.SendDataToStreamer(strCODE);
                                 }
                             }
