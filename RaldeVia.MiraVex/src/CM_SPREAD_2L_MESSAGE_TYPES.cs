@@ -6,10 +6,10 @@ namespace RaldeVia.MiraVex
     /// </summary>
     public enum CM_SPREAD_2L_MESSAGE_TYPES
     {
-        CM_SPREADMKT_CONFIRMATION = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
-        CM_SPREADLMT_CONFIRMATION = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
-        CM_SPREADSTP_CONFIRMATION = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
-        CM_SPREADSTPLMT_CONFIRMATION = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
-        CM_MODIFY_SPREAD_CONFIRMARION = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_MODIFY_CONFIRM
+        CM_SPREADMKT_CONFIRMATION = (int)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
+        CM_SPREADLMT_CONFIRMATION = (int)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
+        CM_SPREADSTP_CONFIRMATION = (int)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
+        CM_SPREADSTPLMT_CONFIRMATION = (int)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
+        CM_MODIFY_SPREAD_CONFIRMARION = (int)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_MODIFY_CONFIRM
     }
 }

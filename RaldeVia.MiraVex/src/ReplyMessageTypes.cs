@@ -2,6 +2,6 @@ namespace RaldeVia.MiraVex
 {
     public enum ReplyMessageTypes
     {
-        CM_SPREAD_2L_CONFIRM_REMARK = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP
+        CM_SPREAD_2L_CONFIRM_REMARK = (int)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP
     }
 }

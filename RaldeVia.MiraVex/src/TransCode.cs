@@ -6,9 +6,9 @@ namespace RaldeVia.MiraVex
     /// </summary>
     public enum TransCode
     {
-        IP_ENTER_ORD_RESP = clsConstantsEnums.EnumInternalTranscode.TC_INT_OE_CONFIRMATION_RESP,
-        IP_MOD_ORD_REQ = clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP,
-        IP_INP_SP_ORD_RES = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
-        IP_SP_ORD_MOD_REQ = clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_MODIFY_CONFIRM
+        IP_ENTER_ORD_RESP = (int)clsConstantsEnums.EnumInternalTranscode.TC_INT_OE_CONFIRMATION_RESP,
+        IP_MOD_ORD_REQ = (int)clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP,
+        IP_INP_SP_ORD_RES = (int)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_CONFIRM_RSP,
+        IP_SP_ORD_MOD_REQ = (int)clsConstantsEnums.EnumInternalTranscode.TC_EXCH_SPREADORD_MODIFY_CONFIRM
     }
 }

@@ -2183,7 +2183,7 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public enum EnumOrderTransCode
         {
-            CANCEL_FROM_EXCHANGE = EnumInternalTranscode.TC_INT_OC_CONFIRMATION_RESP,
+            CANCEL_FROM_EXCHANGE = (int)EnumInternalTranscode.TC_INT_OC_CONFIRMATION_RESP,
             GSUBMODORDER = 7009
         }
 
@@ -2193,9 +2193,9 @@ namespace RaldeVia.MiraVex
         /// </summary>
         public enum Transcode
         {
-            MANUALAMENDREQ = EnumInternalTranscode.TC_INT_OI_MOD_REQ,
-            MANUALCANCELREQ = EnumInternalTranscode.TC_INT_OI_CAN_REQ,
-            ASSIGNREQUEST = EnumInternalTranscode.TC_INT_OI_D1_REASSGN_REQ
+            MANUALAMENDREQ = (int)EnumInternalTranscode.TC_INT_OI_MOD_REQ,
+            MANUALCANCELREQ = (int)EnumInternalTranscode.TC_INT_OI_CAN_REQ,
+            ASSIGNREQUEST = (int)EnumInternalTranscode.TC_INT_OI_D1_REASSGN_REQ
         }
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace EvtaNo.BNCSUI
     /// </summary>
     public enum EnumInternalTransactionCode
     {
-        TR_COLLATERAL_REL_DTLS = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_VIEW_COLL_MRG_DTLS_REQ,
-        TR_COM_COLLATERAL_DTLS_REL_DTLS = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_COM_VIEW_COLL_MRG_DTLS_REQ
+        TR_COLLATERAL_REL_DTLS = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_VIEW_COLL_MRG_DTLS_REQ,
+        TR_COM_COLLATERAL_DTLS_REL_DTLS = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_COM_VIEW_COLL_MRG_DTLS_REQ
     }
 }

@@ -5,7 +5,7 @@ namespace EvtaNo.BNCSUI
     /// </summary>
     public enum EnumTransCode_OWS
     {
-        INT_OWS_CLIENTBANK = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ,
-        INT_OWS_CLIENTDPDETAILS = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_REQ
+        INT_OWS_CLIENTBANK = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ,
+        INT_OWS_CLIENTDPDETAILS = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_REQ
     }
 }

@@ -5,7 +5,7 @@ namespace EvtaNo.BNCSUI
     /// </summary>
     public enum InteractiveReqCodes
     {
-        INT_OWS_CLIENT_BANK_ACCOUNTS_REQ = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ,
-        INT_OWS_CLIENT_DEPOSITARY_ACCOUNTS_REQ = RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_REQ
+        INT_OWS_CLIENT_BANK_ACCOUNTS_REQ = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_BANK_DETAILS_REQ,
+        INT_OWS_CLIENT_DEPOSITARY_ACCOUNTS_REQ = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumInternalTranscode.TC_INT_OWS_CLIENT_DP_DETAILS_REQ
     }
 }

@@ -5,6 +5,6 @@ namespace EvtaNo.BNCSUI
     /// </summary>
     public enum eCriticality
     {
-        Critical = RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Critical
+        Critical = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumCriticality.Critical
     }
 }

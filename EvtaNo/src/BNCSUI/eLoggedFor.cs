@@ -5,6 +5,6 @@ namespace EvtaNo.BNCSUI
     /// </summary>
     public enum eLoggedFor
     {
-        UI = RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.UI
+        UI = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumLogFOR.UI
     }
 }

@@ -5,6 +5,6 @@ namespace EvtaNo.BNCSUI
     /// </summary>
     public enum eRequestType
     {
-        Client = RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.Client
+        Client = (int)RaldeVia.MiraVex.clsConstantsEnums.EnumRequestType.Client
     }
 }
