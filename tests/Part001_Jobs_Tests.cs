@@ -315,6 +315,33 @@ namespace TraderWorkstation.Tests
             Assert.Equal(6L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
         }
 
+        // A BSE equity order of 10, cut to 4 after a market alert while 8 of it traded: the exchange's confirmation of
+        // the modification leaves nothing, and the order's history closes it with a cancellation row (2075, 'D').
+        [Fact]
+        public void ModificationConfirmation_OfABseEquityOrderCutBelowItsTradesAfterAMarketAlert_ClosesTheOrder()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.ExcgId = Text("BSE", 6);
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+            WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            // the market alert of the modification to 4, then the order's row for the 2 left after the trade of 8
+            Sql("insert into ORDERS select * from ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_SERIAL_NO = 1");
+            Sql("update ORDERS set ORD_SERIAL_NO = 2, ORD_TRANS_CODE = 2040, ORD_STATUS = 'E', ORD_QTY_ORIGINAL = 4, ORD_QTY_REMAINING = 4 where rowid = (select max(rowid) from ORDERS)");
+            Sql("insert into ORDERS select * from ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_SERIAL_NO = 1");
+            Sql("update ORDERS set ORD_SERIAL_NO = 3, ORD_QTY_REMAINING = 2 where rowid = (select max(rowid) from ORDERS)");
+            reply.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_OM_CONFIRMATION_RESP;
+            reply.OrdSerialNo = 2;
+            reply.TotalQty = 4;
+            reply.TotalQtyRemaining = 0;
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+
+            DataTable closed = WaitFor("select * from ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_SERIAL_NO = 4", dt => dt.Rows.Count > 0);
+            Assert.Equal("D", closed.Rows[0]["ORD_STATUS"]);
+            Assert.Equal(2075L, closed.Rows[0]["ORD_TRANS_CODE"]);
+            Assert.Equal("D", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_STATUS from PENDING_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
+        }
+
         // A BSE derivative order of 100 cut to 50 while 40 of it traded: the exchange's confirmation of the modification
         // leaves 10 to trade, in the order's history and in its pending row (it left 110, and no pending row).
         [Fact]

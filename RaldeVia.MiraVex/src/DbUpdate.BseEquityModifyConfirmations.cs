@@ -219,8 +219,8 @@ namespace RaldeVia.MiraVex
                     // overwritten keeps its last value.
                     DataRow dr = dtMaxSLOrdDtls.NewRow();
                     dr.ItemArray = dtMaxSLOrdDtls.Rows[0].ItemArray;
-                    dr["ORD_STATUS"] = clsConstantsEnums.EnumInternalTranscode.TC_INT_OC_CONFIRMATION_RESP;
-                    dr["ORD_TRANS_CODE"] = "D";
+                    dr["ORD_STATUS"] = "D";
+                    dr["ORD_TRANS_CODE"] = clsConstantsEnums.EnumInternalTranscode.TC_INT_OC_CONFIRMATION_RESP;
                     dr["ORD_QTY_ORIGINAL"] = eqOrdDtls.ORD_QTY_ORIGINAL;
                     dr["ORD_QTY_REMAINING"] = eqOrdDtls.ORD_QTY_REMAINING;
                     dr["ORD_QTY_DISC"] = eqOrdDtls.ORD_QTY_DISC;
