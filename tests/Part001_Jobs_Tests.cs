@@ -342,6 +342,26 @@ namespace TraderWorkstation.Tests
             Assert.Equal("D", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_STATUS from PENDING_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
         }
 
+        // A cover order's row and pending row written again from its stored row, one whose trail price was never set (NULL).
+        [Fact]
+        public void CoverOrderRow_CopiedFromAStoredRowWithoutATrailPrice_IsWritten()
+        {
+            NewDatabase();
+            Sql("insert into ORDERS (ORD_ORDER_NO, ORD_EXCH_ID, ORD_SERIAL_NO, ORD_STATUS, ORD_TRANS_CODE, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING) values (1100000000001, 'NSE', 1, 'C', 2073, 10, 10)");
+            DataTable stored = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_ORDER_NO = 1100000000001");
+            DataRow row = stored.NewRow();
+            row.ItemArray = stored.Rows[0].ItemArray;
+            row["ORD_SERIAL_NO"] = 2;
+
+            Sql(new DbUpdate.COV_ORDERS().InsertOrdDataRow(row));
+            Sql(new DbUpdate.COV_ORDERS().InsertPendOrder(row));
+
+            DataTable written = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_SERIAL_NO = 2");
+            Assert.Equal(10L, written.Rows[0]["ORD_QTY_REMAINING"]);
+            Assert.Equal(DBNull.Value, written.Rows[0]["ORD_TRAIL_PRICE"]);
+            Assert.Equal(10L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_QTY_REMAINING from PENDING_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
+        }
+
         // A BSE derivative order of 100 cut to 50 while 40 of it traded: the exchange's confirmation of the modification
         // leaves 10 to trade, in the order's history and in its pending row (it left 110, and no pending row).
         [Fact]
