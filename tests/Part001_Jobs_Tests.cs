@@ -433,6 +433,29 @@ namespace TraderWorkstation.Tests
             Assert.Equal("N", rows.Rows.Cast<DataRow>().Single()["ORD_TRL_AT_MKT_FLAG"]);
         }
 
+        // The MF holder details the order server sends (TC_INT_MFD_HOLDER_DETAILS_RESP), stored as the MF order windows
+        // read them: the holder's name, type and relation for the signed-in client.
+        [Fact]
+        public void MutualFundHolderDetails_AreStoredAsTheClientsHolders()
+        {
+            NewDatabase();
+            clsVariables.gstrClientId = "C1";
+            MFD_HOLDER_DETAILS_RESP holder = (MFD_HOLDER_DETAILS_RESP)Blank(typeof(MFD_HOLDER_DETAILS_RESP));
+            holder.MsgType = 'D';
+            holder.NoofRecs = 1;
+            holder.HolderName = "Ram Kumar".PadRight(60, '\0').ToCharArray();
+            holder.HolderStatus = "A".ToCharArray();
+            holder.HolderNomineeType = "HOLDER\0".ToCharArray();
+            holder.NomineeRelation = "SELF".PadRight(50, '\0').ToCharArray();
+            System.Collections.Generic.List<MFD_HOLDER_DETAILS_RESP> holders = new System.Collections.Generic.List<MFD_HOLDER_DETAILS_RESP> { holder };
+
+            clsBALCommon.gobjclsClientAuthentication.TcpUpdateMFHolderDetails(ref holders);
+
+            DataRow row = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from REGISTERED_HOLDERS_DETAILS where CLIENT_ID = 'C1' and HOLDER_NOMINEE_TYPE = 'HOLDER'").Rows.Cast<DataRow>().Single();
+            Assert.Equal("Ram Kumar", row["HOLDERS_NAME"]);
+            Assert.Equal("SELF", row["NOMINEE_RELATION"]);
+        }
+
         [Fact]
         public void SystemMessages_OfAnOrderConfirmationAndATrade_AreStoredAsTheirText()
         {

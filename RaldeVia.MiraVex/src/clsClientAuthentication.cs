@@ -506,15 +506,14 @@ clsBALCommon.gobjclsFunction.getString(lstArrOWSClidl[idx].CAClientType).ToUpper
                         parameters = new object[] {
 						clsBALCommon.gobjclsFunction.getString(lstArrOWS_MEH[idx].HolderName),
 						clsVariables.gstrClientId, //Client_Id
-						clsBALCommon.gobjclsFunction.getString(lstArrOWS_MEH[idx].HolderStatus), //Client_Status
 						clsBALCommon.gobjclsFunction.getString(lstArrOWS_MEH[idx].HolderNomineeType),//NomineeType
 						clsBALCommon.gobjclsFunction.getString(lstArrOWS_MEH[idx].NomineeRelation)//Nominee Relation
 					};
                         try
                         {
-                            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("mstrTcpUpdtMEH", "insert into REGISTERED_HOLDERS_DETAILS ( UCC "
-							+ " , CLIENT_ID , HOLDER_NAME_1, HOLDER_NAME_2 ) values ( "
-							+ "  @UCC ,  @CLIENT_ID ,  @HOLDER_NAME_1 ,  @HOLDER_NAME_2 ) ", ref parameters);
+                            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("mstrTcpUpdtMEH", "insert into REGISTERED_HOLDERS_DETAILS ( HOLDERS_NAME "
+							+ " , CLIENT_ID , HOLDER_NOMINEE_TYPE, NOMINEE_RELATION ) values ( "
+							+ "  @HOLDERS_NAME ,  @CLIENT_ID ,  @HOLDER_NOMINEE_TYPE ,  @NOMINEE_RELATION ) ", ref parameters);
                         }
                         catch (Exception Ex)
                         {
