@@ -456,6 +456,35 @@ namespace TraderWorkstation.Tests
             Assert.Equal("SELF", row["NOMINEE_RELATION"]);
         }
 
+        // An exercise request of the day's download (FROM_TCP_DRV_EXERCISE), each field in its DRV_EXERCISE column.
+        [Fact]
+        public void ExerciseDownload_StoresEachFieldInItsColumn()
+        {
+            NewDatabase();
+            INT_EXERCISE_UPD_RESP exercise = (INT_EXERCISE_UPD_RESP)Blank(typeof(INT_EXERCISE_UPD_RESP));
+            exercise.SubExercise.ExchNo = 9001;
+            exercise.SubExercise.SerialNo = 1;
+            exercise.SubExercise.exchid = Text("NSE", 12);
+            exercise.SubExercise.SmstSecurityId = Text("NIFTY24000CE", 12);
+            exercise.SubExercise.ExplFlg = 'E';
+            exercise.SubExercise.BtmEmmMktType = Text("NL", 5);
+            exercise.SubExercise.ClientId = Text("C1", 12);
+            exercise.SubExercise.ActualQty = 50;
+            exercise.SubExercise.Remarks = Text("Ram's exercise", 30);
+            exercise.SubExercise.ReqQty = 75;
+            System.Collections.Generic.List<INT_EXERCISE_UPD_RESP> exercises = new System.Collections.Generic.List<INT_EXERCISE_UPD_RESP> { exercise };
+
+            clsBALCommon.gobjclsDownloads.TcpUpdateDrvExercise(ref exercises);
+
+            DataRow row = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from DRV_EXERCISE").Rows.Cast<DataRow>().Single();
+            Assert.Equal("NSE", row["EX_EXCH_ID"]);
+            Assert.Equal("NL", row["EX_BTM_EMM_MKT_TYPE"]);
+            Assert.Equal("C1", row["EX_CLIENT_ID"]);
+            Assert.Equal(50L, row["EX_ACTUAL_QTY"]);
+            Assert.Equal("Ram's exercise", row["EX_REMARKS"]);
+            Assert.Equal(75L, row["EX_REQUESTED_QTY"]);
+        }
+
         [Fact]
         public void SystemMessages_OfAnOrderConfirmationAndATrade_AreStoredAsTheirText()
         {
