@@ -485,6 +485,28 @@ namespace TraderWorkstation.Tests
             Assert.Equal(75L, row["EX_REQUESTED_QTY"]);
         }
 
+        // The pending derivative orders the order instructions' blotter lists (with and without its price filter)
+        // carry the option's strike price and its expiry date, each under its own name.
+        [Fact]
+        public void TreeOrders_OfADerivativeOrder_CarryItsStrikePriceAndExpiry()
+        {
+            NewDatabase();
+            Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE) values ('C1', 'First Client', 'NC')");
+            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, INSTRUMENT_NAME, SYMBOL, OPTION_TYPE, EXPIRY_DATE, STRIKE_PRICE) values ('NIFTY24000CE', 'NSE', 'OPTIDX', 'NIFTY', 'CE', '26-Dec-2026', 24000)");
+            Sql("insert into PENDING_DRV_ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRANS_CODE, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_ORDER_TYPE, ORD_RESERVED, ORD_INTERNALREFID, ORD_BTM_BOOK_TYPE, ORD_PRODUCTID, ORD_AT_ORDER_TYPE) values (1, 1, 'NSE', 'NIFTY24000CE', 'C1', 'B', 'C', 2073, 50, 50, '1L', '0', 0, 'RL', 'M', 0)");
+            clsBALCommon.gobjclsVariable.Queries = clsConstantsEnums.EnumQueries.PENDING;
+            clsVariables.isBlotterMultiselected = false;
+
+            foreach (DataTable orders in new[] {
+                clsBALCommon.gobjclsorderBlotter.Get_rs_TreeOrders("", "", "", "", "", "", "NON_OMS", 0, true, "", "DERIVATIVE", "", "NL", "B", false, false, false),
+                clsBALCommon.gobjclsorderBlotter.Get_rs_TreeOrders("", "", "", "", "", "", "NON_OMS", 0, true, "", "DERIVATIVE", "", "NL", "B", false, false, false, "0", "1") })
+            {
+                DataRow order = orders.Rows.Cast<DataRow>().Single();
+                Assert.Equal(24000.0, order["STRIKE_PRICE"]);
+                Assert.Equal("26-Dec-2026", order["EXPIRY_DATE"]);
+            }
+        }
+
         [Fact]
         public void SystemMessages_OfAnOrderConfirmationAndATrade_AreStoredAsTheirText()
         {
