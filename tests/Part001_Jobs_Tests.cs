@@ -507,6 +507,24 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // A research call broadcast (TC_INT_RESEARCH_CALL_DATA): its ISIN and the exchange's security id in their columns.
+        [Fact]
+        public void ResearchCallBroadcast_StoresItsIsinAndExchangeSecurityId()
+        {
+            NewDatabase();
+            RaldeVia.DrataVex.BcastLib.BroadcastStructures.TC_INT_RESEARCH_CALL_DATA call = (RaldeVia.DrataVex.BcastLib.BroadcastStructures.TC_INT_RESEARCH_CALL_DATA)Blank(typeof(RaldeVia.DrataVex.BcastLib.BroadcastStructures.TC_INT_RESEARCH_CALL_DATA));
+            call.SecurityId = "INE002A01018".PadRight(30, '\0').ToCharArray();
+            call.SecuritySymbol = "RELIANCE".PadRight(10, '\0').ToCharArray();
+            call.ExchSecurityId = 500325;
+            call.SequenceNo = 1;
+
+            Assert.True(new clsResearchCalls().insertData(call));
+
+            DataRow row = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from RESEARCH_CALLS").Rows.Cast<DataRow>().Single();
+            Assert.Equal("INE002A01018", row["RCM_ISIN"]);
+            Assert.Equal("500325", row["RCM_EXCH_SECURITY_ID"]);
+        }
+
         [Fact]
         public void SystemMessages_OfAnOrderConfirmationAndATrade_AreStoredAsTheirText()
         {

@@ -303,7 +303,7 @@ namespace RaldeVia.MiraVex
                 // bound as its ToString text.
                 parameters = new object[] 
                                 { 
-                                    lobjResearchDataResp.ExchSecurityId, 
+                                    clsBALCommon.gobjclsFunction.getString(lobjResearchDataResp.SecurityId),
                                     clsBALCommon.gobjclsFunction.getString(lobjResearchDataResp.SecuritySymbol),
                                     clsBALCommon.gobjclsFunction.getString(lobjResearchDataResp.Recommendation),
                                     clsBALCommon.gobjclsFunction.getString(lobjResearchDataResp.ExpiryDateofCall),
@@ -322,7 +322,7 @@ namespace RaldeVia.MiraVex
                                     lobjResearchDataResp.StrikePrice,
                                     lobjResearchDataResp.EntryPrice1,
                                     lobjResearchDataResp.EntryPrice2,
-                                    clsBALCommon.gobjclsFunction.getString(lobjResearchDataResp.SecurityId),
+                                    lobjResearchDataResp.ExchSecurityId,
                                     lobjResearchDataResp.ValidPeriodNo,
                                     lobjResearchDataResp.SequenceNo
                                 };
