@@ -525,6 +525,40 @@ namespace TraderWorkstation.Tests
             Assert.Equal("500325", row["RCM_EXCH_SECURITY_ID"]);
         }
 
+        // An MF order's modification, and its cancellation, that the order server could not send: each row shows its own state.
+        [Fact]
+        public void MutualFundRepliesNotSent_ShowTheirOwnState()
+        {
+            NewDatabase();
+            clsBALCommon.gobjclsLogin.UserType = 'T';
+            clsBALCommon.gobjclsVariable.UserInternalSysMsg = true;
+            OE_MF_REPLY reply = (OE_MF_REPLY)Blank(typeof(OE_MF_REPLY));
+            reply.IntRespHeader.ExcgId = Text("BSE", 6);
+            reply.IntRespHeader.Segment = 'M';
+            reply.SecurityId = Text("MF001", reply.SecurityId.Length);
+            reply.ClientId = Text("C1", reply.ClientId.Length);
+            reply.PurchRedeem = 'P';
+            System.Collections.Concurrent.ConcurrentDictionary<int, string> shown = new System.Collections.Concurrent.ConcurrentDictionary<int, string>();
+            clsSystemMessages.SystemMessages show = m => shown[m.transcode] = m.status;
+            clsSystemMessages.ShowSysMsgs += show;
+            try
+            {
+                // The modification as the socket layer queues it; the cancellation straight to the MF replies, as the
+                // system messages' dispatch does not pass it on.
+                reply.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_NOT_SEND;
+                clsSystemMessages.EnqueSysMessages(new SysMsgEntry { transcode = clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_NOT_SEND, pbyteReceived = Wire(reply, r => r.Twiddle()), Segment = 'M' });
+                reply.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_NOT_SEND;
+                clsBALCommon.gobjclsSystemMessages.OEMFReply(new SysMsgEntry { transcode = clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_NOT_SEND, pbyteReceived = Wire(reply, r => r.Twiddle()), Segment = 'M' });
+                for (int i = 0; i < 100 && shown.Count < 2; i++) System.Threading.Thread.Sleep(100);
+            }
+            finally
+            {
+                clsSystemMessages.ShowSysMsgs -= show;
+            }
+            Assert.Equal("MODIFIED NOT SENT", shown[(int)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_NOT_SEND]);
+            Assert.Equal("CANCELLED NOT SENT", shown[(int)clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_NOT_SEND]);
+        }
+
         [Fact]
         public void SystemMessages_OfAnOrderConfirmationAndATrade_AreStoredAsTheirText()
         {

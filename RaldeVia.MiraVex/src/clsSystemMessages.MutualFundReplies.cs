@@ -729,19 +729,19 @@ namespace RaldeVia.MiraVex
                             sysmsg.status = "NOT SENT TO EXCHANGE";
                             break;
 
-                        // The cancel not-sent case shows "MODIFIED NOT SENT" and the modify
-                        // not-sent case shows "CANCELLED NOT SENT". These row texts are what gets
+                        // The cancel not-sent case shows "CANCELLED NOT SENT" and the modify
+                        // not-sent case shows "MODIFIED NOT SENT". These row texts are what gets
                         // displayed, and the message text above uses its own wording.
                         case clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_CANCEL_NOT_SEND:
                             sysmsg.status = "Order Cancellation Not Sent To Exchange: ";
                             CreateMFDisplayInternalMessage(_oemfReply, sysmsg.status);
-                            sysmsg.status = "MODIFIED NOT SENT";
+                            sysmsg.status = "CANCELLED NOT SENT";
                             break;
 
                         case clsConstantsEnums.EnumInternalTranscode.TC_INT_EQU_ORDER_MODIFY_NOT_SEND:
                             sysmsg.status = "Order Modification Not Sent To Exchange: ";
                             CreateMFDisplayInternalMessage(_oemfReply, sysmsg.status);
-                            sysmsg.status = "CANCELLED NOT SENT";
+                            sysmsg.status = "MODIFIED NOT SENT";
                             break;
                     }
 
