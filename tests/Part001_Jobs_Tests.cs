@@ -238,6 +238,63 @@ namespace TraderWorkstation.Tests
             DbUpdate.EnqueDBUpdate(new dbEntry { transcode = (clsConstantsEnums.EnumInternalTranscode)msgCode, pbyteReceived = wire });
         }
 
+        // A currency order whose account code holds an apostrophe: its confirmation leaves it pending, and a trade on it
+        // adds the trade row, a copy of the order's row.
+        [Fact]
+        public void CurrencyOrderWhoseAccountCodeHoldsAnApostrophe_IsPendingAndTakesItsTrade()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.ExcgId = Text("BSE", 6);
+            reply.IntRespHeader.Segment = 'F';
+            reply.Acccode = Text("D'SOUZA", reply.Acccode.Length);
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+
+            DataTable pending = WaitFor("select ORD_ACC_CODE from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            Assert.Equal("D'SOUZA", pending.Rows[0][0]);
+            MS_TRADE_CONF_RESP trade = TradeOn(reply);
+            ToDbUpdate(trade.IntRespHeader.MsgCode, Wire(trade, t => t.twiddle()));
+
+            DataTable rows = WaitFor("select * from CDX_ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO", dt => dt.Rows.Count > 2);
+            Assert.Equal("D'SOUZA", rows.Select("ORD_STATUS = 'T'").Single()["ORD_ACC_CODE"]);
+        }
+
+        // A currency order's pending row written again from a copy of its row, then updated as a spread leg's and as the
+        // order's, its account code, settler and remarks holding an apostrophe.
+        [Fact]
+        public void CurrencyPendingRow_FromARowAndAsASpreadLeg_KeepsApostrophesInItsText()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.ExcgId = Text("BSE", 6);
+            reply.IntRespHeader.Segment = 'F';
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+            WaitFor("select * from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            DataRow row = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from CDX_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0];
+            Sql("delete from PENDING_CDX_ORDERS");
+            row["ORD_LEG_NO"] = "1";
+            row["ORD_ACC_CODE"] = "D'SOUZA";
+            DbUpdate.CDX_ORDERS cdx = new DbUpdate.CDX_ORDERS();
+
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(cdx.InsertCDXPendOrd(row));
+            Assert.Equal("D'SOUZA", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_ACC_CODE from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0][0]);
+            cdx.ORD_ORDER_NO = 1100000000001;
+            cdx.ORD_LEG_NO = "1";
+            cdx.ORD_ACC_CODE = "D'SOUZA";
+            cdx.ORD_REMARKS = "Ram's spread";
+            cdx.ORD_QTY_REMAINING = 6;
+            Assert.Equal(1, clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(cdx.UpdCDXSpreadPendOrd()));
+            DataRow updated = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0];
+            Assert.Equal("D'SOUZA Ram's spread 6", string.Join(" ", updated["ORD_ACC_CODE"], updated["ORD_REMARKS"], updated["ORD_QTY_REMAINING"]));
+            // The order's own pending update takes its remarks already quoted (as its callers give them).
+            cdx.ORD_SETTLER = "O'BRIEN";
+            cdx.ORD_REMARKS = "Ram''s order";
+            cdx.ORD_QTY_REMAINING = 4;
+            Assert.Equal(1, clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(cdx.UpdCDXPendOrd()));
+            updated = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0];
+            Assert.Equal("D'SOUZA O'BRIEN Ram's order 4", string.Join(" ", updated["ORD_ACC_CODE"], updated["ORD_SETTLER"], updated["ORD_REMARKS"], updated["ORD_QTY_REMAINING"]));
+        }
+
         [Fact]
         public void OrderReply_AppliedByDbUpdate_LandsInOrders()
         {

@@ -114,7 +114,7 @@ namespace RaldeVia.MiraVex
                     "'" + drOrdDlts["ORD_EXCH_ID"] + "', " +
                     "'" + drOrdDlts["ORD_EPM_EM_ENTITY_ID"] + "', " +
                     "'" + drOrdDlts["ORD_EXCH_ORDER_NO"] + "', " +
-                    "'" + drOrdDlts["ORD_CLIENT_ID"] + "', " +
+                    "'" + SqlText(drOrdDlts["ORD_CLIENT_ID"].ToString()) + "', " +
                     "'" + drOrdDlts["ORD_BUY_SELL_IND"] + "', " +
                     drOrdDlts["ORD_TRANS_CODE"] + ", " +
                     "'" + drOrdDlts["ORD_STATUS"] + "', " +
@@ -139,7 +139,7 @@ namespace RaldeVia.MiraVex
                     drOrdDlts["ORD_AON_FLG"] + ", " +
                     drOrdDlts["ORD_GOOD_TILL_DAYS"] + ", " +
                     "'" + drOrdDlts["ORD_GOOD_TILL_DATE"] + "', " +
-                    "'" + drOrdDlts["ORD_ACC_CODE"] + "', " +
+                    "'" + SqlText(drOrdDlts["ORD_ACC_CODE"].ToString()) + "', " +
                     "'" + drOrdDlts["ORD_UM_USER_ID"] + "', " +
                     drOrdDlts["ORD_MIN_FILL_QTY"] + ", " +
                     drOrdDlts["ORD_SETTLEMENT_DAYS"] + ", " +
@@ -147,10 +147,10 @@ namespace RaldeVia.MiraVex
                     drOrdDlts["ORD_SOLICITOR_PERIOD"] + ", " +
                     "'" + drOrdDlts["ORD_PRO_CLIENT"] + "', " +
                     "'" + drOrdDlts["ORD_PARTICIPANT_TYPE"] + "', " +
-                    "'" + drOrdDlts["ORD_PARTICIPANT_CODE"] + "', " +
-                    "'" + drOrdDlts["ORD_COUNTER_BROKER_CODE"] + "', " +
-                    "'" + drOrdDlts["ORD_CUSTODIAN_CODE"] + "', " +
-                    "'" + drOrdDlts["ORD_SETTLER"] + "', " +
+                    "'" + SqlText(drOrdDlts["ORD_PARTICIPANT_CODE"].ToString()) + "', " +
+                    "'" + SqlText(drOrdDlts["ORD_COUNTER_BROKER_CODE"].ToString()) + "', " +
+                    "'" + SqlText(drOrdDlts["ORD_CUSTODIAN_CODE"].ToString()) + "', " +
+                    "'" + SqlText(drOrdDlts["ORD_SETTLER"].ToString()) + "', " +
                     "'" + SqlText(drOrdDlts["ORD_REMARKS"].ToString()) + "', " +
                     drOrdDlts["ORD_ERROR_CODE"] + ", " +
                     "'" + drOrdDlts["ORD_SOURCE_FLG"] + "', " +
@@ -168,7 +168,7 @@ namespace RaldeVia.MiraVex
                     drOrdDlts["ORD_TRD_TRADE_PRICE"] + ", " +
                     "'" + drOrdDlts["ORD_TRD_TRADE_TIME"] + "', " +
                     "'" + drOrdDlts["ORD_TRD_LAST_MODIFY_TIME"] + "', " +
-                    "'" + drOrdDlts["ORD_TRD_MODIFYING_CLIENT_ID"] + "', " +
+                    "'" + SqlText(drOrdDlts["ORD_TRD_MODIFYING_CLIENT_ID"].ToString()) + "', " +
                     drOrdDlts["ORD_TRD_SEQ_NO"] + ", " +
                     drOrdDlts["ORD_BOB_BASKET_ORD_NO"] + ", " +
                     "'" + drOrdDlts["ORD_BOB_BASKET_TYPE"] + "', " +
@@ -289,7 +289,7 @@ namespace RaldeVia.MiraVex
                         " '" + drOrdDlts["ORD_EXCH_ID"] + "', " +
                         " '" + drOrdDlts["ORD_EPM_EM_ENTITY_ID"] + "', " +
                         " '" + drOrdDlts["ORD_EXCH_ORDER_NO"] + "', " +
-                        " '" + drOrdDlts["ORD_CLIENT_ID"] + "', " +
+                        " '" + SqlText(drOrdDlts["ORD_CLIENT_ID"].ToString()) + "', " +
                         " '" + drOrdDlts["ORD_BUY_SELL_IND"] + "', " +
                         "" + drOrdDlts["ORD_TRANS_CODE"] + ", " +
                         " '" + drOrdDlts["ORD_STATUS"] + "', " +
@@ -314,7 +314,7 @@ namespace RaldeVia.MiraVex
                         "" + drOrdDlts["ORD_AON_FLG"] + ", " +
                         "" + drOrdDlts["ORD_GOOD_TILL_DAYS"] + ", " +
                         " '" + drOrdDlts["ORD_GOOD_TILL_DATE"] + "', " +
-                        " '" + drOrdDlts["ORD_ACC_CODE"] + "', " +
+                        " '" + SqlText(drOrdDlts["ORD_ACC_CODE"].ToString()) + "', " +
                         " '" + drOrdDlts["ORD_UM_USER_ID"] + "', " +
                         "" + drOrdDlts["ORD_MIN_FILL_QTY"] + ", " +
                         "" + drOrdDlts["ORD_SETTLEMENT_DAYS"] + ", " +
@@ -322,10 +322,10 @@ namespace RaldeVia.MiraVex
                         "" + drOrdDlts["ORD_SOLICITOR_PERIOD"] + ", " +
                         " '" + drOrdDlts["ORD_PRO_CLIENT"] + "', " +
                         " '" + drOrdDlts["ORD_PARTICIPANT_TYPE"] + "', " +
-                        " '" + drOrdDlts["ORD_PARTICIPANT_CODE"] + "', " +
-                        " '" + drOrdDlts["ORD_COUNTER_BROKER_CODE"] + "', " +
-                        " '" + drOrdDlts["ORD_CUSTODIAN_CODE"] + "', " +
-                        " '" + drOrdDlts["ORD_SETTLER"] + "', " +
+                        " '" + SqlText(drOrdDlts["ORD_PARTICIPANT_CODE"].ToString()) + "', " +
+                        " '" + SqlText(drOrdDlts["ORD_COUNTER_BROKER_CODE"].ToString()) + "', " +
+                        " '" + SqlText(drOrdDlts["ORD_CUSTODIAN_CODE"].ToString()) + "', " +
+                        " '" + SqlText(drOrdDlts["ORD_SETTLER"].ToString()) + "', " +
                         " '" + SqlText(drOrdDlts["ORD_REMARKS"].ToString()) + "', " +
                         "" + drOrdDlts["ORD_ERROR_CODE"] + ", " +
                         " '" + drOrdDlts["ORD_SOURCE_FLG"] + "', " +
@@ -343,7 +343,7 @@ namespace RaldeVia.MiraVex
                         "" + drOrdDlts["ORD_TRD_TRADE_PRICE"] + ", " +
                         " '" + drOrdDlts["ORD_TRD_TRADE_TIME"] + "', " +
                         " '" + drOrdDlts["ORD_TRD_LAST_MODIFY_TIME"] + "', " +
-                        " '" + drOrdDlts["ORD_TRD_MODIFYING_CLIENT_ID"] + "', " +
+                        " '" + SqlText(drOrdDlts["ORD_TRD_MODIFYING_CLIENT_ID"].ToString()) + "', " +
                         "" + drOrdDlts["ORD_TRD_SEQ_NO"] + ", " +
                         "" + drOrdDlts["ORD_BOB_BASKET_ORD_NO"] + ", " +
                         " '" + drOrdDlts["ORD_BOB_BASKET_TYPE"] + "', " +
@@ -385,15 +385,15 @@ namespace RaldeVia.MiraVex
                 strSqlQry.Append("ORD_AON_FLG = " + ORD_AON_FLG + ", ");
                 strSqlQry.Append("ORD_GOOD_TILL_DAYS  = " + ORD_GOOD_TILL_DAYS + ", ");
                 strSqlQry.Append("ORD_GOOD_TILL_DATE = '" + ORD_GOOD_TILL_DATE + "', ");
-                strSqlQry.Append("ORD_ACC_CODE = '" + ORD_ACC_CODE + "', ");
+                strSqlQry.Append("ORD_ACC_CODE = '" + SqlText(ORD_ACC_CODE) + "', ");
                 strSqlQry.Append("ORD_UM_USER_ID = '" + ORD_UM_USER_ID + "', ");
                 strSqlQry.Append("ORD_MIN_FILL_QTY = " + ORD_MIN_FILL_QTY + ", ");
                 strSqlQry.Append("ORD_PRO_CLIENT = '" + ORD_PRO_CLIENT + "', ");
                 strSqlQry.Append("ORD_PARTICIPANT_TYPE = '" + ORD_PARTICIPANT_TYPE + "', ");
-                strSqlQry.Append("ORD_PARTICIPANT_CODE = '" + ORD_PARTICIPANT_CODE + "', ");
-                strSqlQry.Append("ORD_COUNTER_BROKER_CODE = '" + ORD_COUNTER_BROKER_CODE + "', ");
-                strSqlQry.Append("ORD_CUSTODIAN_CODE = '" + ORD_CUSTODIAN_CODE + "', ");
-                strSqlQry.Append("ORD_SETTLER = '" + ORD_SETTLER + "', ");
+                strSqlQry.Append("ORD_PARTICIPANT_CODE = '" + SqlText(ORD_PARTICIPANT_CODE) + "', ");
+                strSqlQry.Append("ORD_COUNTER_BROKER_CODE = '" + SqlText(ORD_COUNTER_BROKER_CODE) + "', ");
+                strSqlQry.Append("ORD_CUSTODIAN_CODE = '" + SqlText(ORD_CUSTODIAN_CODE) + "', ");
+                strSqlQry.Append("ORD_SETTLER = '" + SqlText(ORD_SETTLER) + "', ");
                 strSqlQry.Append("ORD_REMARKS = '" + ORD_REMARKS + "', ");
                 strSqlQry.Append("ORD_SOURCE_FLG = '" + ORD_SOURCE_FLG + "', ");
                 strSqlQry.Append("ORD_D2C1FLAG = '" + ORD_D2C1FLAG + "', ");
@@ -446,16 +446,16 @@ namespace RaldeVia.MiraVex
                 strSqlQry.Append("ORD_AON_FLG = " + ORD_AON_FLG + ", ");
                 strSqlQry.Append("ORD_GOOD_TILL_DAYS  = " + ORD_GOOD_TILL_DAYS + ", ");
                 strSqlQry.Append("ORD_GOOD_TILL_DATE = '" + ORD_GOOD_TILL_DATE + "', ");
-                strSqlQry.Append("ORD_ACC_CODE = '" + ORD_ACC_CODE + "', ");
+                strSqlQry.Append("ORD_ACC_CODE = '" + SqlText(ORD_ACC_CODE) + "', ");
                 strSqlQry.Append("ORD_UM_USER_ID = '" + ORD_UM_USER_ID + "', ");
                 strSqlQry.Append("ORD_MIN_FILL_QTY = " + ORD_MIN_FILL_QTY + ", ");
                 strSqlQry.Append("ORD_PRO_CLIENT = '" + ORD_PRO_CLIENT + "', ");
                 strSqlQry.Append("ORD_PARTICIPANT_TYPE = '" + ORD_PARTICIPANT_TYPE + "', ");
-                strSqlQry.Append("ORD_PARTICIPANT_CODE = '" + ORD_PARTICIPANT_CODE + "', ");
-                strSqlQry.Append("ORD_COUNTER_BROKER_CODE = '" + ORD_COUNTER_BROKER_CODE + "', ");
-                strSqlQry.Append("ORD_CUSTODIAN_CODE = '" + ORD_CUSTODIAN_CODE + "', ");
-                strSqlQry.Append("ORD_SETTLER = '" + ORD_SETTLER + "', ");
-                strSqlQry.Append("ORD_REMARKS = '" + ORD_REMARKS + "', ");
+                strSqlQry.Append("ORD_PARTICIPANT_CODE = '" + SqlText(ORD_PARTICIPANT_CODE) + "', ");
+                strSqlQry.Append("ORD_COUNTER_BROKER_CODE = '" + SqlText(ORD_COUNTER_BROKER_CODE) + "', ");
+                strSqlQry.Append("ORD_CUSTODIAN_CODE = '" + SqlText(ORD_CUSTODIAN_CODE) + "', ");
+                strSqlQry.Append("ORD_SETTLER = '" + SqlText(ORD_SETTLER) + "', ");
+                strSqlQry.Append("ORD_REMARKS = '" + SqlText(ORD_REMARKS) + "', ");
                 strSqlQry.Append("ORD_SOURCE_FLG = '" + ORD_SOURCE_FLG + "', ");
                 strSqlQry.Append("ORD_D2C1FLAG = '" + ORD_D2C1FLAG + "', ");
                 strSqlQry.Append("ORD_RETAILFIFLAG = '" + ORD_RETAILFIFLAG + "', ");
