@@ -295,6 +295,35 @@ namespace TraderWorkstation.Tests
             Assert.Equal("D'SOUZA O'BRIEN Ram's order 4", string.Join(" ", updated["ORD_ACC_CODE"], updated["ORD_SETTLER"], updated["ORD_REMARKS"], updated["ORD_QTY_REMAINING"]));
         }
 
+        // An equity order written from its fields with a user id of letters and an account code with an apostrophe; its
+        // pending row then written again from a row, as for a rejection, as an update (remarks with an apostrophe) and anew.
+        [Fact]
+        public void EquityOrderRows_WithALettersUserIdAndApostrophesInTheirText_AreWritten()
+        {
+            NewDatabase();
+            DbUpdate.EQ_ORDERS eq = new DbUpdate.EQ_ORDERS { ORD_ORDER_NO = 7, ORD_SERIAL_NO = 1, ORD_SEM_SMST_SECURITY_ID = "500325", ORD_EXCH_ID = "BSE", ORD_EXCH_ORDER_NO = "1000000000000123", ORD_STATUS = "C", ORD_UM_USER_ID = "DLR1", ORD_ACC_CODE = "D'SOUZA", ORD_QTY_REMAINING = 10, ORD_TRL_AT_MKT_FLAG = 'N' };
+
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(eq.OrderInsert());
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(eq.InsertPendOrder());
+            DataRow order = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from ORDERS where ORD_ORDER_NO = 7").Rows[0];
+            Assert.Equal("DLR1 D'SOUZA", order["ORD_UM_USER_ID"] + " " + order["ORD_ACC_CODE"]);
+            Assert.Equal("DLR1 D'SOUZA", string.Join(" ", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_UM_USER_ID, ORD_ACC_CODE from PENDING_ORDERS where ORD_ORDER_NO = 7").Rows[0].ItemArray));
+            order["ORD_REMARKS"] = "Ram's order";
+            Assert.Equal(1, clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(eq.UpdatePendingEqOrdersForRej(order, 2073, 2, "T", 0, "", "", "C", "", "CB", "C", 0, 0, 6, "", "N")));
+            DataRow pending = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_ORDERS where ORD_ORDER_NO = 7").Rows[0];
+            Assert.Equal("2 D'SOUZA Ram's order 6", string.Join(" ", pending["ORD_SERIAL_NO"], pending["ORD_ACC_CODE"], pending["ORD_REMARKS"], pending["ORD_QTY_REMAINING"]));
+            pending["ORD_SERIAL_NO"] = 3;
+            pending["ORD_REMARKS"] = "Ram's own";
+            Assert.Equal(1, clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(eq.UpdPendOrd(pending)));
+            pending = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_ORDERS where ORD_ORDER_NO = 7").Rows[0];
+            Assert.Equal("3 D'SOUZA Ram's own", string.Join(" ", pending["ORD_SERIAL_NO"], pending["ORD_ACC_CODE"], pending["ORD_REMARKS"]));
+            // A trade's copy of the order's row (its account code plain) written as its pending row.
+            Sql("delete from PENDING_ORDERS");
+            order["ORD_ACC_CODE"] = "A1";
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(eq.InsertPendOrder(order));
+            Assert.Equal("DLR1", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_UM_USER_ID from PENDING_ORDERS where ORD_ORDER_NO = 7").Rows[0][0]);
+        }
+
         [Fact]
         public void OrderReply_AppliedByDbUpdate_LandsInOrders()
         {
