@@ -736,6 +736,42 @@ namespace TraderWorkstation.Tests
             Assert.Equal(2, clsVariables.GetOrderSequenceNo());
         }
 
+        // An unsolicited trade modification of a part-traded derivative or commodity order (as the main window takes the
+        // exchange's confirmation) writes the trade again under the new client, then the open order again, still open.
+        [Fact]
+        public void UnsolicitedTradeModification_OfAPartTradedOrder_WritesTheTradeAndTheOpenOrderAgain()
+        {
+            NewDatabase();
+            clsTrdModify trd = clsBALCommon.gobjclsTrdModify;
+            foreach (string table in new[] { "DRV_ORDERS", "CMD_ORDERS" })
+            {
+                Sql("insert into " + table + " (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_BUY_SELL_IND, ORD_CLIENT_ID, ORD_STATUS, ORD_QTY_REMAINING, ORD_ORDER_TIME, ORD_REMARKS, ORD_TRD_EXCH_TRADE_NO, ORD_TRD_SERIAL_NO, ORD_TRD_STATUS) values (9, 3, 'NSE', 'B', 'C1', 'T', 6, '10/12/2026 10:00:00', 'client''s hedge', 77, 1, 'C')");
+                Sql("insert into " + table + " (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_BUY_SELL_IND, ORD_CLIENT_ID, ORD_STATUS, ORD_QTY_REMAINING, ORD_ORDER_TIME, ORD_REMARKS) values (9, 4, 'NSE', 'B', 'C1', 'C', 6, '10/12/2026 10:00:00', 'client''s hedge')");
+            }
+
+            // the open order is read before the trade is written, as the window does
+            DataTable drvOrder = trd.GetDrvOrdersDetails(9, "NSE", "B"), cmdOrder = trd.GetCmdOrdersDetails(9, "NSE", "B");
+            Assert.Equal(1, trd.InsertDrvOrdPartialTrds(trd.GetDrvOrders(77, "B", "NSE"), 5, "C2", "A2", "CB", "S2", "N", "N", "P", "O", 77, 2, 5445, "4"));
+            Assert.Equal(1, trd.InsertDrvOrdersUnsolicitedTrdModify(drvOrder, 6, "CB", "N", "N", "P", "O"));
+            Assert.Equal(1, trd.InsertCmdOrdPartialTrds(trd.GetCmdOrders(77, "B", "NSE"), 5, "C2", "A2", "CB", "S2", "N", "N", "P", "O", 77, 2, 5445, "4"));
+            Assert.Equal(1, trd.InsertCmdOrdersUnsolicitedTrdModify(cmdOrder, 6, "CB", "N", "N", "P", "O"));
+            foreach (DataTable trade in new[] { trd.GetDrvOrders(77, "B", "NSE"), trd.GetCmdOrders(77, "B", "NSE") })
+            {
+                DataRow row = trade.Rows[0];
+                Assert.Equal("5 C2 T C 2 client's hedge", string.Join(" ", row["ORD_SERIAL_NO"], row["ORD_CLIENT_ID"], row["ORD_STATUS"], row["ORD_TRD_STATUS"], row["ORD_TRD_SERIAL_NO"], row["ORD_REMARKS"]));
+            }
+            foreach (DataTable order in new[] { trd.GetDrvOrdersDetails(9, "NSE", "B"), trd.GetCmdOrdersDetails(9, "NSE", "B") })
+            {
+                DataRow row = order.Rows[0];
+                Assert.Equal("6 C1 C client's hedge", string.Join(" ", row["ORD_SERIAL_NO"], row["ORD_CLIENT_ID"], row["ORD_STATUS"], row["ORD_REMARKS"]));
+            }
+
+            // The same modification with the contract named (as the trade modification confirmation writes it).
+            Assert.Equal(1, trd.InsertIntoDrvOrdPartialTrades(trd.GetDrvOrders(77, "B", "NSE"), 7, "C3", "A3", "CB", "S3", "N", "N", "P", "O", 77, 3, 5445, "4", "NIFTY", "FUTIDX", "26FEB2027", 0, "XX"));
+            Assert.Equal(1, trd.InsertIntoCmdOrdPartialTrades(trd.GetCmdOrders(77, "B", "NSE"), 7, "C3", "A3", "CB", "S3", "N", "N", "P", "O", 77, 3, 5445, "4", "GOLD", "FUTCOM", "05FEB2027", 0, "XX"));
+            Assert.Equal("GOLD C3", string.Join(" ", trd.GetCmdOrders(77, "B", "NSE").Rows[0]["SYMBOL"], trd.GetCmdOrders(77, "B", "NSE").Rows[0]["ORD_CLIENT_ID"]));
+        }
+
         // A trade modification writes the equity order's rows again under the new client (as its window does: the traded
         // quantity, then the status), remarks and trade kept.
         [Fact]

@@ -27,7 +27,7 @@ namespace RaldeVia.MiraVex
             // The prefix supplies the INSERT column list. Every value appended below must follow
             // that exact column order, because values are matched to columns by position, not by
             // name.
-            QueryInsert = SubQueryInsertIntoCmdOrdPartialTrades();
+            QueryInsert = SubQueryInsertIntoCmdOrders();
 
             // Numeric columns are passed through ConvertToDouble or ConvertToInt and left
             // unquoted, while text columns are escaped and quoted. Moving a field between these
