@@ -772,6 +772,25 @@ namespace TraderWorkstation.Tests
             Assert.Equal("GOLD C3", string.Join(" ", trd.GetCmdOrders(77, "B", "NSE").Rows[0]["SYMBOL"], trd.GetCmdOrders(77, "B", "NSE").Rows[0]["ORD_CLIENT_ID"]));
         }
 
+        // After a trade modification the window looks up the open order's row by its serial number: that row, not another.
+        [Fact]
+        public void TradeModificationStatusLookup_FindsTheOrderRowOfTheSerialGiven()
+        {
+            NewDatabase();
+            clsTrdModify trd = clsBALCommon.gobjclsTrdModify;
+            foreach (string table in new[] { "DRV_ORDERS", "CMD_ORDERS" })
+            {
+                Sql("insert into " + table + " (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_BUY_SELL_IND, ORD_CLIENT_ID, ORD_STATUS) values (9, 3, 'NSE', 'B', 'C1', 'T')");
+                Sql("insert into " + table + " (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_BUY_SELL_IND, ORD_CLIENT_ID, ORD_STATUS) values (9, 4, 'NSE', 'B', 'C1', 'C')");
+            }
+
+            foreach (DataTable found in new[] { trd.GetAfterIntModRespDrvOrdStat(9, "NSE", "B", 4), trd.GetAfterIntModRespCmdOrdStat(9, "NSE", "B", 4) })
+            {
+                Assert.Equal(1, found.Rows.Count);
+                Assert.Equal("4 C", found.Rows[0]["ORD_SERIAL_NO"] + " " + found.Rows[0]["ORD_STATUS"]);
+            }
+        }
+
         // A trade modification writes the equity order's rows again under the new client (as its window does: the traded
         // quantity, then the status), remarks and trade kept.
         [Fact]

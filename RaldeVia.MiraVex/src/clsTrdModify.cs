@@ -184,15 +184,15 @@ namespace RaldeVia.MiraVex
             return clsBALCommon.gobjSqlLiteDB.ExecuteReader("mstrOrdStatusC", mstrOrdStatusC, ref param);
         }
 
-        public DataTable GetAfterIntModRespDrvOrdStat(double lOrdOrdNo, string lExch, string lBuySell)
+        public DataTable GetAfterIntModRespDrvOrdStat(double lOrdOrdNo, string lExch, string lBuySell, int lOrdSerialNo)
         {
-            object[] param = new object[] { lOrdOrdNo, lExch, lBuySell };
+            object[] param = new object[] { lOrdOrdNo, lExch, lBuySell, lOrdSerialNo };
             return clsBALCommon.gobjSqlLiteDB.ExecuteReader("mstrAfterIntModRespDrvOrdStat", mstrAfterIntModRespDrvOrdStat, ref param);
         }
 
-        public DataTable GetAfterIntModRespCmdOrdStat(double lOrdOrdNo, string lExch, string lBuySell)
+        public DataTable GetAfterIntModRespCmdOrdStat(double lOrdOrdNo, string lExch, string lBuySell, int lOrdSerialNo)
         {
-            object[] param = new object[] { lOrdOrdNo, lExch, lBuySell };
+            object[] param = new object[] { lOrdOrdNo, lExch, lBuySell, lOrdSerialNo };
             return clsBALCommon.gobjSqlLiteDB.ExecuteReader("mstrAfterIntModRespCmdOrdStat", mstrAfterIntModRespCmdOrdStat, ref param);
         }
 

@@ -207,7 +207,7 @@ namespace EvtaNo.BNCSUI
                                     if (strOrderStatus == "C")
                                     {
                                         dts = null;
-                                        dts = clsBALCommon.gobjclsTrdModify.GetAfterIntModRespDrvOrdStat(trdserialno, lobjINT_ERRORRESPONCESEND.IntRespHeader.ExcgId.ToString(),BuySell);
+                                        dts = clsBALCommon.gobjclsTrdModify.GetAfterIntModRespDrvOrdStat(trdserialno, lobjINT_ERRORRESPONCESEND.IntRespHeader.ExcgId.ToString(),BuySell, ordserialno);
                                     }
                                     // This is advanced again after being re-read from dts, so the
                                     // inserted rows use one more than the value held in the table.
@@ -303,7 +303,7 @@ namespace EvtaNo.BNCSUI
                                     if (strOrderStatus == "C")
                                     {
                                         dts = null;
-                                        dts = clsBALCommon.gobjclsTrdModify.GetAfterIntModRespCmdOrdStat(trdserialno, lobjINT_ERRORRESPONCESEND.IntRespHeader.ExcgId.ToString(), BuySell);
+                                        dts = clsBALCommon.gobjclsTrdModify.GetAfterIntModRespCmdOrdStat(trdserialno, lobjINT_ERRORRESPONCESEND.IntRespHeader.ExcgId.ToString(), BuySell, ordserialno);
                                     }
                                     trdserialno = trdserialno + 1;
                                     strNewAccCode = clsBALCommon.gobjclsValidation.GetAccCode(strNewClientCode);

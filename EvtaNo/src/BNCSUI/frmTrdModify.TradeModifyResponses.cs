@@ -219,7 +219,7 @@ namespace EvtaNo.BNCSUI
                                    if (strChkStatus == "C")
                                    {
                                        ltabChkUpDRVQty = null;
-                                       ltabChkUpDRVQty = clsBALCommon.gobjclsTrdModify.GetAfterIntModRespDrvOrdStat(iTrdNo, target.IntRespHeader.ExcgId.ToString(), txtBuySell.Text);
+                                       ltabChkUpDRVQty = clsBALCommon.gobjclsTrdModify.GetAfterIntModRespDrvOrdStat(iTrdNo, target.IntRespHeader.ExcgId.ToString(), txtBuySell.Text, lTrdNo);
                                    }
                                    // The order serial has now been stepped twice since it was
                                    // read. For example, 7 becomes 9.
@@ -313,7 +313,7 @@ namespace EvtaNo.BNCSUI
                                    if (strChkStatus == "C")
                                    {
                                        ltabChkUpCmdQty = null;
-                                       ltabChkUpCmdQty = clsBALCommon.gobjclsTrdModify.GetAfterIntModRespCmdOrdStat(iTrdNo, target.IntRespHeader.ExcgId.ToString(), txtBuySell.Text);
+                                       ltabChkUpCmdQty = clsBALCommon.gobjclsTrdModify.GetAfterIntModRespCmdOrdStat(iTrdNo, target.IntRespHeader.ExcgId.ToString(), txtBuySell.Text, lTrdNo);
                                    }
                                    lTrdSerial = lTrdSerial + 1;
                                    cAccCode = clsBALCommon.gobjclsValidation.GetAccCode(strClientCode);
