@@ -791,6 +791,25 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The update of one download group loads the file each settings entry names, under the local name it gives.
+        [Fact]
+        public void Update_TakesEachDownloadsFileAndLocalNameFromTheSettings()
+        {
+            string settings = clsBALCommon.gobjclsVariable.ApplicationConfigurationXMLPath;
+            string path = Path.Combine(Path.GetTempPath(), "p001" + Path.GetRandomFileName() + ".xml");
+            File.WriteAllText(path, "<AppConfig><DOWNLOAD><Download UpdateName=\"Client master\" DisplayName=\"Client master\" DownloadMode=\"FTP\" Name=\"CM_\" LocalName=\"CLIENT|BRANCHID\" Type=\"txt\" Mode=\"1\" Table=\"CLIENT_MASTER\" TransCode=\"BRANCHID\" Flag=\"0\" NSE=\"True\" NSEDrv=\"False\" BSE=\"False\" BSEDrv=\"False\" NSECDX=\"False\" BSECDX=\"False\" MCX=\"False\" NCDEX=\"False\" IsNecessary=\"Y\" HTable=\"CLIENT_MASTER\" DateCheck=\"N\" /></DOWNLOAD></AppConfig>");
+            try
+            {
+                clsBALCommon.gobjclsVariable.ApplicationConfigurationXMLPath = path;
+                DataRow row = new clsUpdate().gdtDownloadFiles.Select("UpdateName = 'Client master'")[0];
+                Assert.Equal("CM_ CLIENT|BRANCHID", row["Name"] + " " + row["LocalName"]);
+            }
+            finally
+            {
+                clsBALCommon.gobjclsVariable.ApplicationConfigurationXMLPath = settings;
+            }
+        }
+
         // A trade modification writes the equity order's rows again under the new client (as its window does: the traded
         // quantity, then the status), remarks and trade kept.
         [Fact]

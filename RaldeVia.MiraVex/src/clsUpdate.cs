@@ -158,8 +158,9 @@ namespace RaldeVia.MiraVex
                 foreach (XmlNode childNode in xmldoc.SelectSingleNode(strXPath).ChildNodes)
                 {
                     // Only entries that carry UpdateName become rows. For those entries every
-                    // other attribute read below is required, apart from DisplayName. A missing
-                    // one throws a NullReferenceException.
+                    // other attribute read below is required, apart from DisplayName, Name and
+                    // LocalName, which only the entries of files to fetch carry. A missing one
+                    // throws a NullReferenceException.
                     if (childNode.Attributes["UpdateName"] != null)
                     {
                         drNew = gdtDownloadFiles.NewRow();
@@ -172,6 +173,10 @@ namespace RaldeVia.MiraVex
                             drNew["UpdateName"] = childNode.Attributes["UpdateName"].Value;
                         if (childNode.Attributes["DisplayName"] != null)
                             drNew["TableName"] = childNode.Attributes["DisplayName"].Value;
+                        if (childNode.Attributes["Name"] != null)
+                            drNew["Name"] = childNode.Attributes["Name"].Value;
+                        if (childNode.Attributes["LocalName"] != null)
+                            drNew["LocalName"] = childNode.Attributes["LocalName"].Value;
                         drNew["Flag"] = childNode.Attributes["Flag"].Value;
                         drNew["NSE"] = childNode.Attributes["NSE"].Value;
                         drNew["NSEDrv"] = childNode.Attributes["NSEDrv"].Value;
