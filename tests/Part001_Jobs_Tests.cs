@@ -338,6 +338,25 @@ namespace TraderWorkstation.Tests
             Assert.Equal(101.5, order.Rows[0]["ORD_ORDER_PRICE"]);
         }
 
+        // The exchange refuses the cancellation of an order (the request's row: trans code 2070, status 'E'): the order is
+        // open again, its confirmed row copied under the next serial, in the order's own segment tables.
+        [Fact]
+        public void CancelRejection_OfACommodityOrder_OpensTheOrderAgainInTheCommodityTables()
+        {
+            NewDatabase();
+            foreach (string row in new[] { "1, 'C', 2073", "2, 'E', 2070" })
+                Sql("insert into CMD_ORDERS (ORD_ORDER_NO, ORD_EXCH_ID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_SERIAL_NO, ORD_STATUS, ORD_TRANS_CODE) values (1100000000001, 'NSE', 'RELIANCE', 'C1', 10, 10, " + row + ")");
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.Segment = 'G';
+            reply.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_OC_ERROR_RESP;
+            reply.OrdSerialNo = 2;
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+
+            DataTable open = WaitFor("select * from CMD_ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_SERIAL_NO = 3", dt => dt.Rows.Count > 0);
+            Assert.Equal("C", open.Rows.Cast<DataRow>().Single()["ORD_STATUS"]);
+            Assert.Equal(0L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select count(*) from DRV_ORDERS").Rows[0][0]);
+        }
+
         [Fact]
         public void TradeOnADerivativeOrder_AppliedByDbUpdate_StaysInTheDerivativeTables()
         {

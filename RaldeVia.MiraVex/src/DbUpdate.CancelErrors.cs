@@ -427,7 +427,7 @@ namespace RaldeVia.MiraVex
                             dr = cmdOrders.NewRow();
                             dr.ItemArray = cmdOrders.Rows[0].ItemArray;
                             dr[CommonStructure.strORD_SERIAL_NO] = (prevSerialNo + 1);
-                            BlnResult = InsertDrvOrd(dr);
+                            BlnResult = InsertCmdOrd(dr);
                         }
                         if (!BlnResult)
                         {
