@@ -338,8 +338,42 @@ namespace TraderWorkstation.Tests
             Assert.Equal(101.5, order.Rows[0]["ORD_ORDER_PRICE"]);
         }
 
+        // A derivative order whose account code holds an apostrophe is stored.
+        [Fact]
+        public void DerivativeOrderReply_WhoseAccountCodeHoldsAnApostrophe_LandsInDrvOrders()
+        {
+            NewDatabase();
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.Segment = 'D';
+            reply.Acccode = Text("D'SOUZA", reply.Acccode.Length);
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+
+            DataTable order = WaitFor("select * from DRV_ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            Assert.Equal("D'SOUZA", order.Rows.Cast<DataRow>().Single()["ORD_ACC_CODE"]);
+        }
+
         // The exchange refuses the cancellation of an order (the request's row: trans code 2070, status 'E'): the order is
         // open again, its confirmed row copied under the next serial, in the order's own segment tables.
+        [Fact]
+        public void CancelRejection_OfADerivativeOrderWhoseRemarksHoldAnApostrophe_OpensTheOrderAgain()
+        {
+            NewDatabase();
+            foreach (string row in new[] { "1, 'C', 2073", "2, 'E', 2070" })
+                Sql("insert into DRV_ORDERS (ORD_ORDER_NO, ORD_EXCH_ID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_REMARKS, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_SERIAL_NO, ORD_STATUS, ORD_TRANS_CODE) values (1100000000001, 'NSE', 'RELIANCE', 'C1', 'Ram''s order', 10, 10, " + row + ")");
+            Sql("insert into PENDING_DRV_ORDERS (ORD_ORDER_NO, ORD_EXCH_ID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_REMARKS, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_SERIAL_NO, ORD_STATUS, ORD_TRANS_CODE) values (1100000000001, 'NSE', 'RELIANCE', 'C1', 'Ram''s order', 10, 10, 2, 'E', 2070)");
+            ORDER reply = OrderReply();
+            reply.IntRespHeader.Segment = 'D';
+            reply.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_OC_ERROR_RESP;
+            reply.OrdSerialNo = 2;
+            ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+
+            DataTable open = WaitFor("select * from DRV_ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_SERIAL_NO = 3", dt => dt.Rows.Count > 0);
+            Assert.Equal("Ram's order", open.Rows.Cast<DataRow>().Single()["ORD_REMARKS"]);
+            DataRow pending = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_DRV_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0];
+            Assert.Equal(3L, pending["ORD_SERIAL_NO"]);
+            Assert.Equal("Ram's order", pending["ORD_REMARKS"]);
+        }
+
         [Fact]
         public void CancelRejection_OfACommodityOrder_OpensTheOrderAgainInTheCommodityTables()
         {

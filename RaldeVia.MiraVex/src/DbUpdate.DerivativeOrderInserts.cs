@@ -33,7 +33,7 @@ namespace RaldeVia.MiraVex
                     "'" + ORD_EXCH_ID + "', " +                  
                     "'" + ORD_EPM_EM_ENTITY_ID + "', " +                           
                     "'" + ORD_EXCH_ORDER_NO + "', " +                           
-                    "'" + ORD_CLIENT_ID + "', " +                           
+                    "'" + SqlText(ORD_CLIENT_ID) + "', " +                           
                     "'" + ORD_BUY_SELL_IND + "', " +                              
                      transcode + ", " +                            
                     "'" + status + "', " +                           
@@ -57,7 +57,7 @@ namespace RaldeVia.MiraVex
                     ORD_MIT_FLG + ", " +                        
                     ORD_AON_FLG + ", " +                 
                     ORD_GOOD_TILL_DAYS + ", '" + ORD_GOOD_TILL_DATE + "', " +
-                    "'" + ORD_ACC_CODE + "', " +                           
+                    "'" + SqlText(ORD_ACC_CODE) + "', " +                           
                     "'" + ORD_UM_USER_ID + "', " +                           
                     ORD_MIN_FILL_QTY + ", " +                           
                     ORD_SETTLEMENT_DAYS + ", " +                 
@@ -65,11 +65,11 @@ namespace RaldeVia.MiraVex
                     ORD_SOLICITOR_PERIOD + ", " +                           
                     "'" + ORD_PRO_CLIENT + "', " +                           
                     "'" + ORD_PARTICIPANT_TYPE + "', " +                           
-                    "'" + ORD_PARTICIPANT_CODE + "', " +                           
-                    "'" + ORD_COUNTER_BROKER_CODE + "', " +                           
-                    "'" + ORD_CUSTODIAN_CODE + "', " +                           
-                    "'" + ORD_SETTLER + "', " +                           
-                    "'" + ORD_REMARKS + "', " +                   
+                    "'" + SqlText(ORD_PARTICIPANT_CODE) + "', " +                           
+                    "'" + SqlText(ORD_COUNTER_BROKER_CODE) + "', " +                           
+                    "'" + SqlText(ORD_CUSTODIAN_CODE) + "', " +                           
+                    "'" + SqlText(ORD_SETTLER) + "', " +                           
+                    "'" + SqlText(ORD_REMARKS) + "', " +                   
                     "'" + ORD_SOURCE_FLG + "', " +                           
                     "'" + ORD_GIVE_UP_FLG + "', " +                           
                     "'" + ORD_PRODUCTID + "', " +                           
@@ -99,7 +99,7 @@ namespace RaldeVia.MiraVex
                         "ORD_BTM_EMM_MKT_TYPE = '" + drPendingOrds["ORD_BTM_EMM_MKT_TYPE"] + "'," +
                         "ORD_EXCH_ORDER_NO = '" + drPendingOrds["ORD_EXCH_ORDER_NO"] + "'," +
                         "ORD_BTM_BOOK_TYPE = '" + drPendingOrds["ORD_BTM_BOOK_TYPE"] + "'," +
-                        "ORD_CLIENT_ID = '" + drPendingOrds["ORD_CLIENT_ID"] + "'," +
+                        "ORD_CLIENT_ID = '" + SqlText(drPendingOrds["ORD_CLIENT_ID"]) + "'," +
                         "ORD_TRANS_CODE = " + transcode + "," +
                         "ORD_STATUS = '" + status + "'," +
                         "ORD_ENTRY_DATE = '" + drPendingOrds["ORD_ENTRY_DATE"] + "'," +
@@ -122,16 +122,16 @@ namespace RaldeVia.MiraVex
                         "ORD_AON_FLG = " + SqlNumber(drPendingOrds["ORD_AON_FLG"]) + "," +
                         "ORD_GOOD_TILL_DAYS = " + SqlNumber(drPendingOrds["ORD_GOOD_TILL_DAYS"]) + "," +
                         "ORD_GOOD_TILL_DATE = '" + drPendingOrds["ORD_GOOD_TILL_DATE"] + "'," +
-                        "ORD_ACC_CODE = '" + drPendingOrds["ORD_ACC_CODE"] + "'," +
+                        "ORD_ACC_CODE = '" + SqlText(drPendingOrds["ORD_ACC_CODE"]) + "'," +
                         "ORD_UM_USER_ID = '" + drPendingOrds["ORD_UM_USER_ID"] + "'," +
                         "ORD_MIN_FILL_QTY = " + SqlNumber(drPendingOrds["ORD_MIN_FILL_QTY"]) + "," +
                         "ORD_PRO_CLIENT = '" + drPendingOrds["ORD_PRO_CLIENT"] + "'," +
                         "ORD_PARTICIPANT_TYPE = '" + drPendingOrds["ORD_PARTICIPANT_TYPE"] + "'," +
-                        "ORD_PARTICIPANT_CODE = '" + drPendingOrds["ORD_PARTICIPANT_CODE"] + "'," +
-                        "ORD_COUNTER_BROKER_CODE = '" + BrokerCode + "'," +
-                        "ORD_CUSTODIAN_CODE = '" + custodianCode + "'," +
-                        "ORD_SETTLER = '" + drPendingOrds["ORD_SETTLER"] + "'," +
-                        "ORD_REMARKS = '" + drPendingOrds["ORD_REMARKS"] + "'," +
+                        "ORD_PARTICIPANT_CODE = '" + SqlText(drPendingOrds["ORD_PARTICIPANT_CODE"]) + "'," +
+                        "ORD_COUNTER_BROKER_CODE = '" + SqlText(BrokerCode) + "'," +
+                        "ORD_CUSTODIAN_CODE = '" + SqlText(custodianCode) + "'," +
+                        "ORD_SETTLER = '" + SqlText(drPendingOrds["ORD_SETTLER"]) + "'," +
+                        "ORD_REMARKS = '" + SqlText(drPendingOrds["ORD_REMARKS"]) + "'," +
                         "ORD_SOURCE_FLG = '" + sourceFlag + "'," +
                         "ORD_D2C1FLAG = '" + D2C1Flag + "'," +
                         "ORD_RETAILFIFLAG = '" + RetailFIFlag + "'," +
@@ -170,7 +170,7 @@ namespace RaldeVia.MiraVex
                     "'" + ORD_EXCH_ID + "', " +
                     "'" + ORD_EPM_EM_ENTITY_ID + "', " +
                     "'" + ORD_EXCH_ORDER_NO + "', " +
-                    "'" + ORD_CLIENT_ID + "', " +
+                    "'" + SqlText(ORD_CLIENT_ID) + "', " +
                     "'" + ORD_BUY_SELL_IND + "', " +
                      transcode + ", " +                            
                     "'" + status + "', " +                         
@@ -194,7 +194,7 @@ namespace RaldeVia.MiraVex
                     ORD_MIT_FLG + ", " +
                     ORD_AON_FLG + ", " +
                     ORD_GOOD_TILL_DAYS + ", '" + ORD_GOOD_TILL_DATE + "', " +
-                    "'" + ORD_ACC_CODE + "', " +
+                    "'" + SqlText(ORD_ACC_CODE) + "', " +
                     "'" + ORD_UM_USER_ID + "', " +
                     ORD_MIN_FILL_QTY + ", " +
                     ORD_SETTLEMENT_DAYS + ", " +
@@ -202,11 +202,11 @@ namespace RaldeVia.MiraVex
                     ORD_SOLICITOR_PERIOD + ", " +
                     "'" + ORD_PRO_CLIENT + "', " +
                     "'" + ORD_PARTICIPANT_TYPE + "', " +
-                    "'" + ORD_PARTICIPANT_CODE + "', " +
-                    "'" + ORD_COUNTER_BROKER_CODE + "', " +
-                    "'" + ORD_CUSTODIAN_CODE + "', " +
-                    "'" + ORD_SETTLER + "', " +      
-                    "'" + ORD_REMARKS + "', " +                   
+                    "'" + SqlText(ORD_PARTICIPANT_CODE) + "', " +
+                    "'" + SqlText(ORD_COUNTER_BROKER_CODE) + "', " +
+                    "'" + SqlText(ORD_CUSTODIAN_CODE) + "', " +
+                    "'" + SqlText(ORD_SETTLER) + "', " +      
+                    "'" + SqlText(ORD_REMARKS) + "', " +                   
                     "'" + ORD_SOURCE_FLG + "', " +
                     "'" + ORD_GIVE_UP_FLG + "', " +
                     "'" + ORD_PRODUCTID + "', " +
@@ -259,7 +259,7 @@ namespace RaldeVia.MiraVex
                     "'" + ORD_EXCH_ID + "', " +                          
                     "'" + ORD_EPM_EM_ENTITY_ID + "', " +                          
                     "'" + ORD_EXCH_ORDER_NO + "', " +                          
-                    "'" + ORD_CLIENT_ID + "', " +                          
+                    "'" + SqlText(ORD_CLIENT_ID) + "', " +                          
                     "'" + ORD_BUY_SELL_IND + "', " +                          
                      ORD_TRANS_CODE + ", " +                          
                     "'" + ORD_STATUS + "', " +                          
@@ -283,7 +283,7 @@ namespace RaldeVia.MiraVex
                      ORD_MIT_FLG + ", " +
                      ORD_AON_FLG + ", " +
                      ORD_GOOD_TILL_DAYS + ", '" + ORD_GOOD_TILL_DATE + "', " +
-                    "'" + ORD_ACC_CODE + "', " +
+                    "'" + SqlText(ORD_ACC_CODE) + "', " +
                     "'" + ORD_UM_USER_ID + "', " +
                      ORD_MIN_FILL_QTY + ", " +
                      ORD_SETTLEMENT_DAYS + ", " +
@@ -291,10 +291,10 @@ namespace RaldeVia.MiraVex
                      ORD_SOLICITOR_PERIOD + ", " +
                     "'" + ORD_PRO_CLIENT + "', " +
                     "'" + ORD_PARTICIPANT_TYPE + "', " +
-                    "'" + ORD_PARTICIPANT_CODE + "', " +
-                    "'" + ORD_COUNTER_BROKER_CODE + "', " +
-                    "'" + ORD_CUSTODIAN_CODE + "', " +
-                    "'" + ORD_SETTLER + "', " +      
+                    "'" + SqlText(ORD_PARTICIPANT_CODE) + "', " +
+                    "'" + SqlText(ORD_COUNTER_BROKER_CODE) + "', " +
+                    "'" + SqlText(ORD_CUSTODIAN_CODE) + "', " +
+                    "'" + SqlText(ORD_SETTLER) + "', " +      
                     "'" + ORD_REMARKS + "', " +    
                      ORD_ERROR_CODE + ", " +               
                     "'" + ORD_SOURCE_FLG + "', " +
@@ -312,7 +312,7 @@ namespace RaldeVia.MiraVex
                      ORD_TRD_TRADE_PRICE + ", " +
                     "'" + ORD_TRD_TRADE_TIME + "', " +
                     "'" + ORD_TRD_LAST_MODIFY_TIME + "', " +
-                    "'" + ORD_TRD_MODIFYING_CLIENT_ID + "', " +
+                    "'" + SqlText(ORD_TRD_MODIFYING_CLIENT_ID) + "', " +
                      ORD_TRD_SEQ_NO + ", " +
                      ORD_BOB_BASKET_ORD_NO + ", " +
                     "'" + ORD_BOB_BASKET_TYPE + "', " +
