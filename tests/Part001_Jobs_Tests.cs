@@ -391,6 +391,20 @@ namespace TraderWorkstation.Tests
             Assert.Equal(0L, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select count(*) from DRV_ORDERS").Rows[0][0]);
         }
 
+        // The rows a refused spread modification or cancellation writes for a leg (ExchModCanError2LSpreadOrder).
+        [Fact]
+        public void SpreadLegRowsForARejection_OfALegWhoseRemarksHoldAnApostrophe_AreStored()
+        {
+            NewDatabase();
+            DbUpdate.DRV_ORDERS leg = new DbUpdate.DRV_ORDERS { ORD_ORDER_NO = 1100000000001, ORD_SERIAL_NO = 3, ORD_ORDER_TYPE = "SSP", ORD_SEM_SMST_SECURITY_ID = "RELIANCE", ORD_EXCH_ID = "NSE", ORD_CLIENT_ID = "C1", ORD_REMARKS = "Ram's order", ORD_Reserved = "", ORD_TRL_AT_MKT_FLAG = 'N' };
+
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(leg.InsertPendingOrdForRej("C", 2124));
+            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery(leg.InsertDrvOrdForRej(2124, "C"));
+
+            Assert.Equal("Ram's order", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_REMARKS from PENDING_DRV_ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_STATUS = 'C'").Rows[0][0]);
+            Assert.Equal("Ram's order", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_REMARKS from DRV_ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_TRANS_CODE = 2124").Rows[0][0]);
+        }
+
         [Fact]
         public void TradeOnADerivativeOrder_AppliedByDbUpdate_StaysInTheDerivativeTables()
         {

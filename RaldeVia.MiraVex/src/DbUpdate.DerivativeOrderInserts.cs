@@ -75,7 +75,7 @@ namespace RaldeVia.MiraVex
                     "'" + ORD_PRODUCTID + "', " +                           
                     "'" + ORD_ORIGIN + "', " +                        
                      ORD_CLIENT_SETTLEMENT_TYPE + ", " +                      
-                     ORD_INTERNALREFID + "," + ORD_LEG2_PRICE + "," + ORD_TRAIL_PRICE + "," + ORD_TRAIL_AMOUNT + "," + ORD_BOOK_PROFIT + "," + ORD_AT_ORDER_TYPE + "," + ORD_TRL_ORD_REFID + ", '" + ORD_TRL_AT_MKT_FLAG + "') " ;
+                     ORD_INTERNALREFID + ", '" + SqlText(ORD_Reserved) + "'," + ORD_LEG2_PRICE + "," + ORD_TRAIL_PRICE + "," + ORD_TRAIL_AMOUNT + "," + ORD_BOOK_PROFIT + "," + ORD_AT_ORDER_TYPE + "," + ORD_TRL_ORD_REFID + ", '" + ORD_TRL_AT_MKT_FLAG + "') " ;
 
                 return sqlcmd;
             }
@@ -212,7 +212,7 @@ namespace RaldeVia.MiraVex
                     "'" + ORD_PRODUCTID + "', " +
                     "'" + ORD_ORIGIN + "', " +
                      ORD_CLIENT_SETTLEMENT_TYPE + ", " +
-                     ORD_INTERNALREFID + "," + ORD_LEG2_PRICE + "," + ORD_TRAIL_PRICE + "," + ORD_TRAIL_AMOUNT + "," + ORD_BOOK_PROFIT + "," + ORD_AT_ORDER_TYPE + "," + ORD_TRL_ORD_REFID + ", '" + ORD_TRL_AT_MKT_FLAG + "') ";
+                     ORD_INTERNALREFID + ", '" + SqlText(ORD_Reserved) + "'," + ORD_LEG2_PRICE + "," + ORD_TRAIL_PRICE + "," + ORD_TRAIL_AMOUNT + "," + ORD_BOOK_PROFIT + "," + ORD_AT_ORDER_TYPE + "," + ORD_TRL_ORD_REFID + ", '" + ORD_TRL_AT_MKT_FLAG + "') ";
                 return sqlcmd;
             }
             
