@@ -286,9 +286,9 @@ namespace TraderWorkstation.Tests
             Assert.Equal(1, clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(cdx.UpdCDXSpreadPendOrd()));
             DataRow updated = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0];
             Assert.Equal("D'SOUZA Ram's spread 6", string.Join(" ", updated["ORD_ACC_CODE"], updated["ORD_REMARKS"], updated["ORD_QTY_REMAINING"]));
-            // The order's own pending update takes its remarks already quoted (as its callers give them).
+            // The order's own pending update takes its remarks as typed, as its callers give them.
             cdx.ORD_SETTLER = "O'BRIEN";
-            cdx.ORD_REMARKS = "Ram''s order";
+            cdx.ORD_REMARKS = "Ram's order";
             cdx.ORD_QTY_REMAINING = 4;
             Assert.Equal(1, clsBALCommon.gobjSqlLiteDB.ExecuteNRowsAffected(cdx.UpdCDXPendOrd()));
             updated = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001").Rows[0];
@@ -403,6 +403,42 @@ namespace TraderWorkstation.Tests
 
             Assert.Equal("Ram's order", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_REMARKS from PENDING_DRV_ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_STATUS = 'C'").Rows[0][0]);
             Assert.Equal("Ram's order", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_REMARKS from DRV_ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_TRANS_CODE = 2124").Rows[0][0]);
+        }
+
+        // Derivative, currency and commodity orders whose remarks hold an apostrophe: the exchange's confirmation and then
+        // the order server's answer to a modification request (InsertOrders) keep the remarks as typed, in the order's two
+        // rows and in its pending row after each.
+        [Fact]
+        public void OrderConfirmations_OfEachDerivativeSegment_KeepRemarksWithAnApostrophe()
+        {
+            NewDatabase();
+            string stored = "";
+            foreach (string segment in new[] { "D DRV NSE", "F CDX BSE", "G CMD NSE" })
+            {
+                string[] s = segment.Split(' ');
+                ORDER reply = OrderReply();
+                reply.IntRespHeader.ExcgId = Text(s[2], 6);
+                reply.IntRespHeader.Segment = s[0][0];
+                reply.Remarks = Text("Ram's order", reply.Remarks.Length);
+                ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
+                DataTable confirmed = WaitFor("select ORD_REMARKS from PENDING_" + s[1] + "_ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+                OE_RESPONSE entry = (OE_RESPONSE)Blank(typeof(OE_RESPONSE));
+                entry.IntRespHeader = reply.IntRespHeader;
+                entry.IntRespHeader.MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.TC_INT_MODIFY_ORDER_ENTRY_RESP;
+                entry.OrderNum = reply.OrderNum;
+                entry.SerialNum = 2;
+                entry.SecurityId = Text("RELIANCE", entry.SecurityId.Length);
+                entry.clientid = Text("C1", entry.clientid.Length);
+                entry.TotalQty = entry.TotalQtyRemaining = 8;
+                entry.Price = 101.5;
+                entry.Remarks = Text("Ram's order", entry.Remarks.Length);
+                ToDbUpdate(entry.IntRespHeader.MsgCode, Wire(entry, r => r.Twiddle()));
+
+                DataTable pending = WaitFor("select ORD_REMARKS from PENDING_" + s[1] + "_ORDERS where ORD_ORDER_NO = 1100000000001 and ORD_SERIAL_NO = 2", dt => dt.Rows.Count > 0);
+                DataTable order = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select ORD_REMARKS from " + s[1] + "_ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO");
+                stored += s[1] + ": " + string.Join(", ", order.Rows.Cast<DataRow>().Concat(confirmed.Rows.Cast<DataRow>()).Concat(pending.Rows.Cast<DataRow>()).Select(row => row[0])) + "; ";
+            }
+            Assert.Equal("DRV: Ram's order, Ram's order, Ram's order, Ram's order; CDX: Ram's order, Ram's order, Ram's order, Ram's order; CMD: Ram's order, Ram's order, Ram's order, Ram's order; ", stored);
         }
 
         [Fact]

@@ -394,7 +394,7 @@ namespace RaldeVia.MiraVex
                 strSqlQry.Append("ORD_COUNTER_BROKER_CODE = '" + SqlText(ORD_COUNTER_BROKER_CODE) + "', ");
                 strSqlQry.Append("ORD_CUSTODIAN_CODE = '" + SqlText(ORD_CUSTODIAN_CODE) + "', ");
                 strSqlQry.Append("ORD_SETTLER = '" + SqlText(ORD_SETTLER) + "', ");
-                strSqlQry.Append("ORD_REMARKS = '" + ORD_REMARKS + "', ");
+                strSqlQry.Append("ORD_REMARKS = '" + SqlText(ORD_REMARKS) + "', ");
                 strSqlQry.Append("ORD_SOURCE_FLG = '" + ORD_SOURCE_FLG + "', ");
                 strSqlQry.Append("ORD_D2C1FLAG = '" + ORD_D2C1FLAG + "', ");
                 strSqlQry.Append("ORD_RETAILFIFLAG = '" + ORD_RETAILFIFLAG + "', ");

@@ -295,7 +295,7 @@ namespace RaldeVia.MiraVex
                     "'" + SqlText(ORD_COUNTER_BROKER_CODE) + "', " +
                     "'" + SqlText(ORD_CUSTODIAN_CODE) + "', " +
                     "'" + SqlText(ORD_SETTLER) + "', " +      
-                    "'" + ORD_REMARKS + "', " +    
+                    "'" + SqlText(ORD_REMARKS) + "', " +    
                      ORD_ERROR_CODE + ", " +               
                     "'" + ORD_SOURCE_FLG + "', " +
                     "'" + ORD_GIVE_UP_FLG + "', " +

@@ -169,7 +169,6 @@ namespace RaldeVia.MiraVex
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_COUNTER_BROKER_CODE = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].CBrokerCode).Trim();
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_SETTLER = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].Settlor).Trim();
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_REMARKS = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].Remarks).Trim();
-                    TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_REMARKS = clsBALCommon.gobjclsFunction.ReplaceSingleQuote(TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_REMARKS);
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_D2C1FLAG = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].D2C1Flag).Trim();
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_RETAILFIFLAG = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].RetailFIFlag).Trim();
                     TCDRV_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_BOB_BASKET_ORD_NO = struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].BasketOrderNo;
@@ -274,7 +273,6 @@ namespace RaldeVia.MiraVex
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_COUNTER_BROKER_CODE = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].CBrokerCode).Trim();
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_SETTLER = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].Settlor).Trim();
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_REMARKS = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].Remarks).Trim();
-                    TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_REMARKS = clsBALCommon.gobjclsFunction.ReplaceSingleQuote(TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_REMARKS);
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_D2C1FLAG = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].D2C1Flag).Trim();
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_RETAILFIFLAG = clsBALCommon.gobjclsFunction.getString(struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].RetailFIFlag).Trim();
                     TCCDX_MRG_PLS_ORDER_ENTRY_RESPStr.ORD_BOB_BASKET_ORD_NO = struct_AT_BRACKET_ORDER_RESP.AtCommonStruct[0].BasketOrderNo;

@@ -234,7 +234,6 @@ namespace RaldeVia.MiraVex
                         dRVORDER.ORD_CUSTODIAN_CODE = "C";
                         dRVORDER.ORD_SETTLER = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.Settlor).Trim();
                         dRVORDER.ORD_REMARKS = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.Remarks).Trim();
-                        dRVORDER.ORD_REMARKS = clsBALCommon.gobjclsFunction.ReplaceSingleQuote(dRVORDER.ORD_REMARKS);
                         dRVORDER.ORD_ERROR_CODE = 0;
                         dRVORDER.ORD_SOURCE_FLG = oe_RESPONSEs.SourceFlag.ToString();
                         dRVORDER.ORD_GIVE_UP_FLG = "P";
@@ -334,7 +333,6 @@ namespace RaldeVia.MiraVex
                         cMDORDER.ORD_CUSTODIAN_CODE = "C";
                         cMDORDER.ORD_SETTLER = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.Settlor).Trim();
                         cMDORDER.ORD_REMARKS = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.Remarks).Trim();
-                        cMDORDER.ORD_REMARKS = clsBALCommon.gobjclsFunction.ReplaceSingleQuote(cMDORDER.ORD_REMARKS);
                         cMDORDER.ORD_ERROR_CODE = 0;
                         cMDORDER.ORD_SOURCE_FLG = oe_RESPONSEs.SourceFlag.ToString();
                         cMDORDER.ORD_GIVE_UP_FLG = "P";
@@ -434,7 +432,6 @@ namespace RaldeVia.MiraVex
                         cDXORDER.ORD_CUSTODIAN_CODE = "C";
                         cDXORDER.ORD_SETTLER = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.Settlor).Trim();
                         cDXORDER.ORD_REMARKS = clsBALCommon.gobjclsFunction.getString(oe_RESPONSEs.Remarks).Trim();
-                        cDXORDER.ORD_REMARKS = clsBALCommon.gobjclsFunction.ReplaceSingleQuote(cDXORDER.ORD_REMARKS);
                         cDXORDER.ORD_ERROR_CODE = 0;
                         cDXORDER.ORD_SOURCE_FLG = oe_RESPONSEs.SourceFlag.ToString();
                         cDXORDER.ORD_GIVE_UP_FLG = "P";

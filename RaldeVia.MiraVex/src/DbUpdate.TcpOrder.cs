@@ -334,7 +334,7 @@ namespace RaldeVia.MiraVex
                 objDrvOrd.ORD_COUNTER_BROKER_CODE = ORD_COUNTER_BROKER_CODE;
                 objDrvOrd.ORD_CUSTODIAN_CODE = ORD_CUSTODIAN_CODE;
                 objDrvOrd.ORD_SETTLER = ORD_SETTLER;
-                objDrvOrd.ORD_REMARKS = clsBALCommon.gobjclsFunction.ReplaceSingleQuote(ORD_REMARKS);
+                objDrvOrd.ORD_REMARKS = ORD_REMARKS;
                 objDrvOrd.ORD_SOURCE_FLG = ORD_SOURCE_FLG;
                 objDrvOrd.ORD_D2C1FLAG = ORD_D2C1FLAG;
                 objDrvOrd.ORD_RETAILFIFLAG = ORD_RETAILFIFLAG;
