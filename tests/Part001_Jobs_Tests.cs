@@ -238,24 +238,26 @@ namespace TraderWorkstation.Tests
             DbUpdate.EnqueDBUpdate(new dbEntry { transcode = (clsConstantsEnums.EnumInternalTranscode)msgCode, pbyteReceived = wire });
         }
 
-        // A currency order whose account code holds an apostrophe: its confirmation leaves it pending, and a trade on it
-        // adds the trade row, a copy of the order's row.
-        [Fact]
-        public void CurrencyOrderWhoseAccountCodeHoldsAnApostrophe_IsPendingAndTakesItsTrade()
+        // An equity and a currency order whose account code holds an apostrophe: the confirmation leaves each pending,
+        // and a trade on it adds the trade row, a copy of the order's row.
+        [Theory]
+        [InlineData('E', "NSE", "ORDERS")]
+        [InlineData('F', "BSE", "CDX_ORDERS")]
+        public void OrderWhoseAccountCodeHoldsAnApostrophe_IsPendingAndTakesItsTrade(char segment, string exchange, string table)
         {
             NewDatabase();
             ORDER reply = OrderReply();
-            reply.IntRespHeader.ExcgId = Text("BSE", 6);
-            reply.IntRespHeader.Segment = 'F';
+            reply.IntRespHeader.ExcgId = Text(exchange, 6);
+            reply.IntRespHeader.Segment = segment;
             reply.Acccode = Text("D'SOUZA", reply.Acccode.Length);
             ToDbUpdate(reply.IntRespHeader.MsgCode, Wire(reply, r => r.Twiddle()));
 
-            DataTable pending = WaitFor("select ORD_ACC_CODE from PENDING_CDX_ORDERS where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
+            DataTable pending = WaitFor("select ORD_ACC_CODE from PENDING_" + table + " where ORD_ORDER_NO = 1100000000001", dt => dt.Rows.Count > 0);
             Assert.Equal("D'SOUZA", pending.Rows[0][0]);
             MS_TRADE_CONF_RESP trade = TradeOn(reply);
             ToDbUpdate(trade.IntRespHeader.MsgCode, Wire(trade, t => t.twiddle()));
 
-            DataTable rows = WaitFor("select * from CDX_ORDERS where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO", dt => dt.Rows.Count > 2);
+            DataTable rows = WaitFor("select * from " + table + " where ORD_ORDER_NO = 1100000000001 order by ORD_SERIAL_NO", dt => dt.Rows.Count > 2);
             Assert.Equal("D'SOUZA", rows.Select("ORD_STATUS = 'T'").Single()["ORD_ACC_CODE"]);
         }
 
