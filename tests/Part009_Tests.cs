@@ -67,5 +67,42 @@ namespace TraderWorkstation.Tests
                 ConstantVariables.InteractiveTwiddle = twiddle;
             }
         }
+
+        // A class correction reply and a portfolio price reply as a server in network order sends them: every
+        // number, the header's too, is read back in host order.
+        [Fact]
+        public void ClassCorrectionAndPortfolioReplies_AreTwiddledToHostOrder()
+        {
+            bool twiddle = ConstantVariables.InteractiveTwiddle;
+            ConstantVariables.InteractiveTwiddle = true;
+            try
+            {
+                byte[] wire = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(INT_CA_CLASS_RECTIFY_RESP))];
+                PutNetworkOrder(wire, typeof(INT_CA_CLASS_RECTIFY_RESP), "InternalRefId", System.BitConverter.GetBytes(4711.0));
+                PutNetworkOrder(wire, typeof(INT_CA_CLASS_RECTIFY_RESP), "ExchTradeNo", System.BitConverter.GetBytes(70001));
+                INT_CA_CLASS_RECTIFY_RESP classReply = StructureFactory<INT_CA_CLASS_RECTIFY_RESP>.GetStructure(wire);
+                classReply.Twiddle();
+                Assert.Equal(4711.0, classReply.InternalRefId);
+                Assert.Equal(70001, classReply.ExchTradeNo);
+
+                wire = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(MS_LTP_PFOLIO_RESP))];
+                PutNetworkOrder(wire, typeof(INT_RESP_HEADER), "MsgCode", System.BitConverter.GetBytes((short)-6612));
+                PutNetworkOrder(wire, typeof(MS_LTP_PFOLIO_RESP), "NoofRecs", System.BitConverter.GetBytes((short)1));
+                MS_LTP_PFOLIO_RESP portfolioReply = StructureFactory<MS_LTP_PFOLIO_RESP>.GetStructure(wire);
+                portfolioReply.Twiddle();
+                Assert.Equal(-6612, portfolioReply.IntRespHeader.MsgCode);
+                Assert.Equal(1, portfolioReply.NoofRecs);
+            }
+            finally
+            {
+                ConstantVariables.InteractiveTwiddle = twiddle;
+            }
+        }
+
+        private static void PutNetworkOrder(byte[] wire, System.Type type, string field, byte[] hostOrder)
+        {
+            System.Array.Reverse(hostOrder);
+            hostOrder.CopyTo(wire, System.Runtime.InteropServices.Marshal.OffsetOf(type, field).ToInt32());
+        }
     }
 }

@@ -42,8 +42,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         }
     }
     /// <summary>
-    /// Class correction reply; Twiddle converts only the header and ReplyCode, so InternalRefId and
-    /// ExchTradeNo stay in wire order.
+    /// Class correction reply; Twiddle converts the header, InternalRefId, ExchTradeNo and
+    /// ReplyCode, and leaves the text fields as received.
     /// </summary>
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 4)]
@@ -60,13 +60,15 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public Char[] ReplyText;
 
         /// <summary>
-        /// Returns a new value, so assign the result to keep the converted ReplyCode.
+        /// Returns a new value, so assign the result to keep the converted fields.
         /// </summary>
         public INT_CA_CLASS_RECTIFY_RESP Twiddle()
 
         {
             if (!ConstantVariables.InteractiveTwiddle) return this;
             this.IntRespHeader.Twiddle();
+            this.InternalRefId = BitConverter.Int64BitsToDouble(IPAddress.NetworkToHostOrder(BitConverter.DoubleToInt64Bits(this.InternalRefId)));
+            this.ExchTradeNo = IPAddress.NetworkToHostOrder(ExchTradeNo);
             ReplyCode = IPAddress.NetworkToHostOrder(ReplyCode);
             return this;
         }

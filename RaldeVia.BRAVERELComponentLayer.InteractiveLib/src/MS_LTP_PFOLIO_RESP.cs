@@ -53,7 +53,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
 
 
         /// <summary>
-        /// Only the record count and prices are converted here. The header is left as it is.
+        /// The header, the record count and the prices are converted here.
         /// </summary>
         public MS_LTP_PFOLIO_RESP Twiddle()
         {
@@ -61,6 +61,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
             {
                 return this;
             }
+            this.IntRespHeader.Twiddle();
             this.NoofRecs = IPAddress.NetworkToHostOrder(this.NoofRecs);
             // All 20 slots are swapped regardless of NoofRecs. SecLtpDetailsIn must be non-null,
             // or the loop throws.
