@@ -149,6 +149,35 @@ namespace TraderWorkstation.Tests
         }
 
         [Fact]
+        public void ABroadcastPortHandsEachDatagramOnAsReceived()
+        {
+            int port;
+            using (var free = new UdpClient(new IPEndPoint(IPAddress.Any, 0)))
+                port = ((IPEndPoint)free.Client.LocalEndPoint).Port;
+            UDPAllocator allocator = UDPAllocator.GetInstance(port);
+            var got = new System.Collections.Concurrent.BlockingCollection<byte[]>();
+            allocator.OnBCastDataArrival += got.Add;
+            try
+            {
+                using (var sender = new UdpClient())
+                {
+                    // A long packet, then a short one, as the broadcast layer and 006's filters receive them.
+                    byte[] longer = Enumerable.Repeat((byte)7, 40).ToArray(), shorter = { 0, 0, 0, 2, 1 };
+                    sender.Send(longer, longer.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    sender.Send(shorter, shorter.Length, new IPEndPoint(IPAddress.Loopback, port));
+                    Assert.True(got.TryTake(out byte[] first, 3000));
+                    Assert.Equal(longer, first);
+                    Assert.True(got.TryTake(out byte[] second, 3000));
+                    Assert.Equal(shorter, second);
+                }
+            }
+            finally
+            {
+                allocator.Dispose(port);
+            }
+        }
+
+        [Fact]
         public void ServiceClientSubscribesAndUnsubscribesATokenAtTheBroadcastService()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory, lockFile = Path.Combine(Path.GetTempPath(), "bs" + Path.GetRandomFileName() + ".lock");

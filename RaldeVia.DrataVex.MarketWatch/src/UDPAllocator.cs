@@ -155,15 +155,15 @@ namespace RaldeVia.DrataVex.MarketWatch
             {
                 while (running)
                 {
-                    // Blocks until a datagram arrives. The byte count is discarded, so handlers
-                    // always get the full 2048-byte array, with stale bytes past the packet end.
-                    // The same array is overwritten on the next receive, so a handler must copy
-                    // any data it keeps.
-                    listener.Receive(buffer);
+                    // Blocks until a datagram arrives. Handlers get a copy of the bytes received,
+                    // so the next receive does not overwrite what they keep.
+                    int received = listener.Receive(buffer);
+                    byte[] data = new byte[received];
+                    Array.Copy(buffer, data, received);
 
                     if (OnBCastDataArrival != null)
                     {
-                        OnBCastDataArrival(buffer);
+                        OnBCastDataArrival(data);
                     }
                 }
 
