@@ -87,6 +87,37 @@ namespace TraderWorkstation.Tests
                 }
             }
         }
+
+        // The preferences' general messages (Broad Cast tab, OK) with the NSE derivatives' off and the MCX commodities' on:
+        // each is recorded as set (the MCX one overwrote the derivatives' flag). In VSAT mode the service has no connection.
+        [Fact]
+        public void GeneralMessagesRecordTheDerivativesAndCommodityFlagsApart()
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            clsConstantsEnums.EnumBCastMode mode = clsVariables.RegistryBCastMode;
+            ServiceInteractionClass service = clsBcastHandlerLayer._BcastIteraction;
+            bool nse = clsVariables.gblnNSE;
+            string drvGen = v.NseDrvGen, mcxGen = v.McxCmdGen;
+            clsVariables.RegistryBCastMode = clsConstantsEnums.EnumBCastMode.VSAT;
+            try
+            {
+                clsBcastHandlerLayer._BcastIteraction = ServiceInteractionClass.GetInstance(9);
+                clsVariables.gblnNSE = true;
+                v.NseDrvGen = "N";
+                v.McxCmdGen = "Y";
+                ((clsBcastHandlerLayer)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(clsBcastHandlerLayer))).GeneralMsgMessageBCast();
+                Assert.Equal("False True", clsVariables.NseDrvGenMsgBool + " " + clsVariables.McxCmdGenMsgBool);
+            }
+            finally
+            {
+                ServiceInteractionClass.RemoveInstance(9);
+                clsBcastHandlerLayer._BcastIteraction = service;
+                clsVariables.gblnNSE = nse;
+                v.NseDrvGen = drvGen;
+                v.McxCmdGen = mcxGen;
+                clsVariables.RegistryBCastMode = mode;
+            }
+        }
     }
 
     /// <summary>

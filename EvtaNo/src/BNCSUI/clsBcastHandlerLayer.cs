@@ -554,12 +554,12 @@ namespace EvtaNo.BNCSUI
                     if (clsBALCommon.gobjclsVariable.McxCmdGen == "Y")
                     { 
                         _BcastIteraction.EnableMcxCmdGeneralMessageBCast();
-                        clsVariables.NseDrvGenMsgBool = true;
+                        clsVariables.McxCmdGenMsgBool = true;
                     }
                     else 
                     {
                         _BcastIteraction.DisableMcxCmdGeneralMessageBCast();
-                        clsVariables.NseDrvGenMsgBool = false;
+                        clsVariables.McxCmdGenMsgBool = false;
                     }
                 }
             }
