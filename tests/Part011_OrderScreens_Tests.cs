@@ -1096,5 +1096,28 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("100 100", Find<TextBox>(form, "txtROTotalQtySell").Text + " " + Find<TextBox>(form, "txtROTotalQtyBuy").Text);
             }
         }
+
+        // A saved roll-over, as its Create writes it (the two parameter strings of 250 characters, read as one): recreated
+        // and restored for a modify, the cap value comes from QCV, 500 (field 22), and the roll-over time from UCT (field
+        // 18, which both read for the cap as well, so the box showed True).
+        [Fact]
+        public void ARollOversSavedCapValueAndRollOverTimeComeBack()
+        {
+            string saved = ("847=7\u0001848=SymSet:NSEDRV;SymType:2;Side:B;TPDType:Yield(BPS);TPDVal:1.5;StHr:09;StMn:20;StSc:00;EnHr:15;"
+                + "EnMn:10;EnSc:00;Qty1:100;QCF:Absolute;ASet:Reactive;ASetVal:;MxDQ1:50;MxDQ2:50;DTE:28;UCT:True;CMMn:20;CMSc:00;CMHr:09;").PadRight(250)
+                + "QCV:500;StPD:False;CMFlg:True;AlgoPr:True;Lot1:50;MnPD:0.5;MI:5;RfPrc:2;Tick:0.05;FctLot:100;Lot2:50;FzLot:36;Qty2:100;"
+                + "SymSet2:NSEDRV;WT:10;RT:2;MP:1;CompId:";
+            using (frmAlgoCashFutureArbitrage form = new frmAlgoCashFutureArbitrage(layer))
+            {
+                typeof(frmAlgoCashFutureArbitrage).GetField("MultiLegStrategyType", Any).SetValue(form, "ROLLOVER");
+                typeof(frmAlgoCashFutureArbitrage).GetField("lsParameter", Any).SetValue(form, saved);
+                form.SetAlgoRecreateFormControls();
+                Assert.Equal("500 True", Find<TextBox>(form, "txtROCapValue").Text + " " + Find<CheckBox>(form, "chkRollOverTime").Checked);
+                Find<TextBox>(form, "txtROCapValue").Text = "";
+                Find<CheckBox>(form, "chkRollOverTime").Checked = false;
+                form.SetAlgoFormControls(false);
+                Assert.Equal("500 True", Find<TextBox>(form, "txtROCapValue").Text + " " + Find<CheckBox>(form, "chkRollOverTime").Checked);
+            }
+        }
     }
 }

@@ -505,7 +505,7 @@ namespace EvtaNo.BNCSUI
                             this.cboActionSetting.SelectedIndex = 2;
                         }
 
-                        values = arr[18].Split(':');
+                        values = arr[22].Split(':');
 
 
                         this.txtROCapValue.Text = values[1];

@@ -341,7 +341,7 @@ namespace EvtaNo.BNCSUI
                     else if (Strngcnvt[1] == "Proactive") cboActionSetting.SelectedIndex = 1;
                     else cboActionSetting.SelectedIndex = 2;
 
-                    Strngcnvt = ParamArray[18].Split(':');
+                    Strngcnvt = ParamArray[22].Split(':');
                     txtROCapValue.Text = Strngcnvt[1];
 
                     // On a long roll, fields 15 and 16 are read into the opposite sell and buy
