@@ -1019,6 +1019,54 @@ namespace TraderWorkstation.Tests
                 v.ActiveTheme = theme;
             }
         }
+
+        // The same update for a BSE derivatives login, of an instruction's BSE future (the blotter's F12 on its row): its rows
+        // are deleted and the instruction's derivative orders are asked for, as for NSE (nothing was asked, and the orders
+        // were gone from the tables).
+        [Fact]
+        public void UpdatingAnInstructionsBseDerivativeOrdersAsksForThem()
+        {
+            clsVariables v = clsBALCommon.gobjclsVariable;
+            string settings = v.ApplicationSettingsXMLPath;
+            clsVariables.UISettings theme = v.ActiveTheme;
+            v.ApplicationSettingsXMLPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppSettings.xml");
+            typeof(clsLogin).GetMethod("ReadUserThemeSetting", Any).Invoke(clsBALCommon.gobjclsLogin, new object[] { v.ApplicationSettingsXMLPath });
+            frmBlotter blotter = mdi.gobjfrmBlotter = new frmBlotter(null);
+            bool single = clsVariables.isSingleOIOrdersUpdate, avoid = v.avoidupdatefordelegation, nseDrv = clsVariables.gblnNSEDrv, bseDrv = clsVariables.gblnBSEDrv;
+            clsVariables.gblnNSEDrv = false;
+            clsVariables.gblnBSEDrv = true;
+            frmMDI main = mdi;
+            INT_DOWNLOAD_ORDEROIWISE_REQ? sent = null;
+            // The order server: takes the request, and its reply's download ends the wait.
+            System.Threading.Thread server = new System.Threading.Thread(() =>
+            {
+                try { sent = Request<INT_DOWNLOAD_ORDEROIWISE_REQ>(); } catch (Exception) { }
+                main.mblnNseDrvOrdFTPDone = EvtaNo.BNCSUI.DownladStatus.DONE;
+            });
+            try
+            {
+                object request = Activator.CreateInstance(typeof(frmBlotter).GetNestedType("OIWiseStruct", Any));
+                request.GetType().GetField("bseDrv").SetValue(request, true);
+                request.GetType().GetField("internalOINumber").SetValue(request, 9000001d);
+                server.Start();
+                typeof(frmBlotter).GetMethod("UpdateOrdersTradesOIWise", Any).Invoke(blotter, new[] { request });
+                server.Join();
+                Assert.True(sent.HasValue, "no download request");
+                Assert.Equal("9000001 D", sent.Value.OINo + " " + new string(sent.Value.IntReqHeader.Segment));
+            }
+            finally
+            {
+                server.Join();
+                clsVariables.gblnNSEDrv = nseDrv;
+                clsVariables.gblnBSEDrv = bseDrv;
+                clsVariables.isSingleOIOrdersUpdate = single;
+                v.avoidupdatefordelegation = avoid;
+                mdi.gobjfrmBlotter = null;
+                blotter.Dispose();
+                v.ApplicationSettingsXMLPath = settings;
+                v.ActiveTheme = theme;
+            }
+        }
     }
 
     // The queries and reports of the main window's menus against the stand-in order server, through the main window's

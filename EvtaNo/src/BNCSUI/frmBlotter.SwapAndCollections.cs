@@ -118,6 +118,8 @@ namespace EvtaNo.BNCSUI
                     }
                     if (clsVariables.gblnBSEDrv && objUpdateRequest.bseDrv)
                     {
+                        clsMain.gobjFrmMdi.mblnNseDrvOrdFTPDone = DownladStatus.REQUESTED;
+                        blnIsFtpUpdated[2] = true;
                         blnIsFtpUpdated[3] = true;
                     }
                 }
