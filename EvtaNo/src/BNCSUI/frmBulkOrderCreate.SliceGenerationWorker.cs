@@ -197,11 +197,11 @@ namespace EvtaNo.BNCSUI
                                 }
                                 else if (cboExchange.Text == "BSE" && txtInstrument.Text != "EQUITY")
                                 {
-                                    am = objToday.AddSeconds(ExchUserDetail[4].ExchOffset);
+                                    am = objToday.AddSeconds(ExchUserDetail[5].ExchOffset);
                                 }
                                 else
                                 {
-                                    am = objToday.AddSeconds(ExchUserDetail[5].ExchOffset);
+                                    am = objToday.AddSeconds(ExchUserDetail[4].ExchOffset);
                                 }
                             }
 
