@@ -740,6 +740,20 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Bulk Order Entry's modify of a stored PMS order (product code P, which has no product name): the order window gets
+        // the order's code, settler and remark (the name lookup threw and left the settler and remark unset).
+        [Fact]
+        public void ABulkOrderModifyOfAProductWithoutANameKeepsTheOrdersSettlerAndRemark()
+        {
+            Sql("insert into EQUITY_ORDERS_OFFLINE (ORDO_SERIAL_NO, ORDO_EXCH_ID, ORDO_BUY_SELL_IND, ORDO_PRODUCTID, ORDO_SETTLER, ORDO_REMARKS) values (1, 'NSE', 'B', 'P', 'S1', 'R1')");
+            using (frmBulkOrderEntry bulk = new frmBulkOrderEntry())
+            {
+                Find<ComboBox>(bulk, "cboSegment").Text = "EQUITY";
+                OrderSnapshot order = (OrderSnapshot)typeof(frmBulkOrderEntry).GetMethod("AssignValuesToOrderSnapshot", Any).Invoke(bulk, new object[] { 1, "NSE", "EQUITY", "ACME", "", "", "" });
+                Assert.Equal("P|S1|R1", order.product + "|" + order.custId + "|" + order.remark);
+            }
+        }
+
         // Client Retail Basket's load reads its grids' shipped column list (ClientOrderBasket); it then goes on to fill
         // the entry's lists (without the list it stopped there: lettered columns, no basket NEW).
         [Fact]

@@ -360,13 +360,12 @@ namespace EvtaNo.BNCSUI
 
                     objOrder.product = dtOrderDetail.Rows[0]["ORDO_PRODUCTID"].ToString();
                     // The stored product code is mapped back through ProductValuesRev. A code with
-                    // no entry leaves productvalues null, and the Trim call then throws into the
-                    // catch. The snapshot is returned with the later fields unset.
+                    // no entry keeps the stored code, as the other product lookups do.
                     if (objOrder.product.Trim() != null)
                     {
                         string productvalues;
-                        clsConstantsEnums.ProductValuesRev.TryGetValue(objOrder.product, out productvalues);
-                        objOrder.product = productvalues.Trim();
+                        if (clsConstantsEnums.ProductValuesRev.TryGetValue(objOrder.product, out productvalues))
+                            objOrder.product = productvalues.Trim();
                     }
                     objOrder.custId = dtOrderDetail.Rows[0]["ORDO_SETTLER"].ToString();
                     objOrder.remark = dtOrderDetail.Rows[0]["ORDO_REMARKS"].ToString();
