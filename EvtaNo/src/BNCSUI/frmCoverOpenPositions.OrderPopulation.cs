@@ -221,9 +221,9 @@ namespace EvtaNo.BNCSUI
                 }
                 else if (instrument == "D" || instrument == "F")
                 {
-                    // The derivatives form is opened under segment "D" for both "D" and "F" rows.
-                    // The lookup below still passes the mapped segment.
-                    clsMain.gobjFrmMdi.ShowOrderEntry("D", exchangeId, udtOrderSnapshot.instrument, frmMDI.EnumLoadUnload.Load, lenumOrderSide);
+                    // The derivatives form is opened under segment "D" for both "D" and "F" rows,
+                    // on the row's instrument. The lookup below still passes the mapped segment.
+                    clsMain.gobjFrmMdi.ShowOrderEntry("D", exchangeId, sheet.Cells[sheet.ActiveRowIndex, dbInstrument].Value.ToString(), frmMDI.EnumLoadUnload.Load, lenumOrderSide);
 
                     if (!clsVariables.gbRemoteFlag)
                         udtOrderSnapshot = GetOrderSnapShot(sheet, dtOrdDetails.Rows[0], stInstrument);
@@ -391,7 +391,7 @@ namespace EvtaNo.BNCSUI
                 }
                 else if (instrument == "D" || instrument == "F")
                 {
-                    clsMain.gobjFrmMdi.ShowOrderEntry("D", exchangeId, udtOrderSnapshot.instrument, frmMDI.EnumLoadUnload.Load, lenumOrderSide);
+                    clsMain.gobjFrmMdi.ShowOrderEntry("D", exchangeId, sheet.Cells[row, dbInstrument].Value.ToString(), frmMDI.EnumLoadUnload.Load, lenumOrderSide);
 
                     if (!clsVariables.gbRemoteFlag)
                         udtOrderSnapshot = GetOrderSnapShot(sheet, dtOrdDetails.Rows[0], stInstrument, row);
