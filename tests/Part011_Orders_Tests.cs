@@ -689,6 +689,29 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Orders > Cover Order, then another exchange chosen: the instrument picked stays (it became the text "E").
+        [Fact]
+        public void TheCoverOrderWindowKeepsItsInstrumentWhenTheExchangeChanges()
+        {
+            Action putBack = Keep();
+            try
+            {
+                mdi.ShowMenus(true, clsConstantsEnums.RetailLoginType.RetailLogin);
+                mdi.GetType().GetMethod("mnuCoverOrder_Click", Any).Invoke(mdi, new object[] { null, EventArgs.Empty });
+                Form form = (Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi);
+                ComboBox instrument = Find<ComboBox>(form, "cboInstrument");
+                instrument.Text = "EQUITY";
+                Find<ComboBox>(form, "cboExchId").Text = "BSE";
+                Assert.Equal("BSE|EQUITY", Find<ComboBox>(form, "cboExchId").Text + "|" + instrument.Text);
+            }
+            finally
+            {
+                ((Form)typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).GetValue(mdi))?.Close();
+                typeof(frmMDI).GetProperty("gobjfrmCoverOrders", Any).SetValue(mdi, null);
+                putBack();
+            }
+        }
+
         // Net Position's Bulk Square Off opens Bulk Order Entry with the opposite order of each position, in its product (the
         // MARGIN one went as CASH: the grid's product cell held the code, where its readers take the name); its Send, once the
         // shortfall hold question is answered OK, sends them to the server and the trades square the positions off.

@@ -344,11 +344,7 @@ namespace EvtaNo.BNCSUI
                     PopulateClientDetails();
                 }
 
-                // The instrument box is set to "E" after the session and client details are read,
-                // so those steps see the previous instrument; InitializeProCli below receives "E"
-                // rather than the name the user picked.
-                cboInstrument.Text = "E";
-
+                // The pro/client list is rebuilt for the instrument the user picked.
                 clsBALCommon.gobjclsFunction.InitializeProCli(ref cboProClient, cboInstrument.Text.ToString(), cboExchId.Text);
 
                 // "ALL" is removed because an order needs a single pro/client choice.
