@@ -877,6 +877,41 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Client Retail Basket's check of all rows on create, the first row selected: the second row's zero quantity is
+        // refused and left as typed (it took the first row's saved quantity).
+        [Fact]
+        public void ARetailBasketsCheckOfAllRowsLeavesAnotherRowsCellsAlone()
+        {
+            clsBALCommon.gobjclsLogin.SetExchangePrivilage(true, true, true, false);
+            typeof(frmMDI).GetMethod("mnuClientRetailBasket_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+            frmCreateRetailBasket basket = mdi.gobjfrmCreateRetailBasket;
+            System.Windows.Forms.Timer ok = OkToBoxes();
+            ok.Start();
+            string file = Path.Combine(Path.GetTempPath(), "p011o" + Path.GetRandomFileName() + ".csv");
+            try
+            {
+                Type(basket, "txtClientId", "C001");
+                Pump(() => Find<ComboBox>(basket, "cboBasketId").Items.Contains("NEW"));
+                File.WriteAllText(file, "SrNo,SecId,Exch,Inst,Product,Symbol,Expiry,Strike,Opt,PriceType,Trigger,DiscQty,EMarginDate,OrderType,Qty,Price,BuySell,MktType,BookType\n"
+                    + "1,ACME,NSE,EQUITY,CASH,ACME,,0,,LMT,0,0,,DAY,5,2460,BUY,NL,RL\n2,BOLT,NSE,EQUITY,CASH,BOLT,,0,,LMT,0,0,,DAY,3,900,SELL,NL,RL");
+                typeof(frmCreateRetailBasket).GetMethod("UploadBasketOrder", Any).Invoke(basket, new object[] { file });
+                FarPoint.Win.Spread.SheetView rows = Find<FarPoint.Win.Spread.FpSpread>(basket, "fpBasketClientOrder").ActiveSheet;
+                rows.SetActiveCell(0, 10);
+                typeof(frmCreateRetailBasket).GetMethod("SpreadBasketOrderSelectionChanged", Any).Invoke(basket, null);
+                rows.Cells[1, 10].Value = 0;
+                Find<RadioButton>(basket, "rdBasketCreate").Checked = true;
+                typeof(frmCreateRetailBasket).GetMethod("ValidateAllOrders", Any).Invoke(basket, new object[] { rows });
+                Assert.Equal("Quantity cannot be zero. Row No. 2|0", Find<Label>(basket, "lblErrorMsg").Text + "|" + rows.Cells[1, 10].Text);
+            }
+            finally
+            {
+                ok.Dispose();
+                File.Delete(file);
+                mdi.gobjfrmCreateRetailBasket?.Close();
+                mdi.gobjfrmCreateRetailBasket = null;
+            }
+        }
+
         // Orders > Simultaneous Order Entry > Across Exch (AFI, a market watch active), twice: Ok checks the legs, Ctrl sends
         // both (NSE, BSE), the second's reply hides the window; reopened (the same window), Ok checks again (it sent nothing).
         // Each leg goes out for its own client (the first leg took the second leg's client box); the first time the client

@@ -237,7 +237,8 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// Runs the same four checks as ValidateOrderOnModification on every row. Two differences:
         /// column 0 is not consulted, and a failure uses break, so scanning stops at the first bad
-        /// row and only that error is shown.
+        /// row and only that error is shown. A cell is put back from objTempDataRow only on the
+        /// active row, the row whose values it saved.
         /// </summary>
         private void ValidateAllOrders(FarPoint.Win.Spread.SheetView basketSheet)
         {
@@ -255,7 +256,7 @@ namespace EvtaNo.BNCSUI
                             if (basketSheet.Cells[i, 11].Value == null)
                             {
                                 lblErrorMsg.Text = "Price cannot be blank." + string.Format(rowNo, i + 1);
-                                basketSheet.Cells[i, 11].Value = objTempDataRow.price;
+                                if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 11].Value = objTempDataRow.price;
                                 modifyValidate = false;
                                 break;
                             }
@@ -264,10 +265,10 @@ namespace EvtaNo.BNCSUI
                             if (clsBALCommon.gobjclsFunction.ConvertToDouble(basketSheet.Cells[i, 11].Value.ToString()) == 0 && basketSheet.Cells[i, 21].Value.ToString() != "MKT")
                             {
                                 // As with the single-cell check, a return of 2 restores the saved
-                                // price. Any other answer switches the price type.
+                                // price (on the active row). Any other answer switches the price type.
                                 if (2 == clsBALCommon.gobjclsFunction.MessageBoxShowReturn("Price Type will be changed to MKT. Do you want to Proceed?", MessageBoxIcon.Question))
                                 {
-                                    basketSheet.Cells[i, 11].Value = objTempDataRow.price;
+                                    if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 11].Value = objTempDataRow.price;
                                     modifyValidate = true;
                                 }
                                 else
@@ -280,7 +281,7 @@ namespace EvtaNo.BNCSUI
                             {
                                 if (2 == clsBALCommon.gobjclsFunction.MessageBoxShowReturn("Price Type will be changed to LMT. Do you want to Proceed?", MessageBoxIcon.Question))
                                 {
-                                    basketSheet.Cells[i, 11].Value = objTempDataRow.price;
+                                    if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 11].Value = objTempDataRow.price;
                                     modifyValidate = true;
                                 }
                                 else
@@ -297,14 +298,14 @@ namespace EvtaNo.BNCSUI
                             if (basketSheet.Cells[i, 10].Value == null)
                             {
                                 lblErrorMsg.Text = "Quantity cannot be blank." + string.Format(rowNo, i + 1);
-                                basketSheet.Cells[i, 10].Value = objTempDataRow.quantity;
+                                if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 10].Value = objTempDataRow.quantity;
                                 modifyValidate = false;
                                 break;
                             }
                             if (clsBALCommon.gobjclsFunction.ConvertToInt(basketSheet.Cells[i, 10].Value.ToString()) == 0)
                             {
                                 lblErrorMsg.Text = "Quantity cannot be zero." + string.Format(rowNo, i + 1);
-                                basketSheet.Cells[i, 10].Value = objTempDataRow.quantity;
+                                if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 10].Value = objTempDataRow.quantity;
                                 modifyValidate = false;
                                 break;
                             }
@@ -314,7 +315,7 @@ namespace EvtaNo.BNCSUI
                             if (!clsBALCommon.gobjclsValidation.ValidateQty(clsBALCommon.gobjclsFunction.ConvertToDouble(basketSheet.Cells[i, 10].Value.ToString().Trim()), out strMessage))
                             {
                                 lblErrorMsg.Text = "Invalid Quantity." + string.Format(rowNo, i + 1);
-                                basketSheet.Cells[i, 10].Value = objTempDataRow.quantity;
+                                if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 10].Value = objTempDataRow.quantity;
                                 modifyValidate = false;
                                 break;
                             }
@@ -341,7 +342,7 @@ namespace EvtaNo.BNCSUI
                                 if ((clsBALCommon.gobjclsFunction.ConvertToDouble(basketSheet.Cells[i, 10].Value.ToString()) % MKT_Lot) != 0)
                                 {
                                     lblErrorMsg.Text = "Order qty: " + basketSheet.Cells[i, 10].Value.ToString() + " is not Regular Lot(RL), RL is " + MKT_Lot + "." + string.Format(rowNo, i + 1);
-                                    basketSheet.Cells[i, 10].Value = objTempDataRow.quantity;
+                                    if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 10].Value = objTempDataRow.quantity;
                                     modifyValidate = false;
                                     break;
                                 }
@@ -358,14 +359,14 @@ namespace EvtaNo.BNCSUI
                                 if (basketSheet.Cells[i, 13].Value == null)
                                 {
                                     lblErrorMsg.Text = "Trigger Price cannot be blank." + string.Format(rowNo, i + 1);
-                                    basketSheet.Cells[i, 13].Value = objTempDataRow.triggerPrice;
+                                    if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 13].Value = objTempDataRow.triggerPrice;
                                     modifyValidate = false;
                                     break;
                                 }
                                 if (clsBALCommon.gobjclsFunction.ConvertToDouble(basketSheet.Cells[i, 13].Value.ToString()) == 0)
                                 {
                                     lblErrorMsg.Text = "Trigger Price cannot be zero." + string.Format(rowNo, i + 1);
-                                    basketSheet.Cells[i, 13].Value = objTempDataRow.triggerPrice;
+                                    if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 13].Value = objTempDataRow.triggerPrice;
                                     modifyValidate = false;
                                     break;
                                 }
@@ -378,14 +379,14 @@ namespace EvtaNo.BNCSUI
                             if (basketSheet.Cells[i, 12].Value == null)
                             {
                                 lblErrorMsg.Text = "Disclosed quantity cannot be blank." + string.Format(rowNo, i + 1);
-                                basketSheet.Cells[i, 12].Value = objTempDataRow.discQuantity;
+                                if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 12].Value = objTempDataRow.discQuantity;
                                 modifyValidate = false;
                                 break;
                             }
                             if ((basketSheet.Cells[i, 3].Value.ToString() != "EQUITY") && (clsBALCommon.gobjclsFunction.ConvertToDouble(basketSheet.Cells[i, 12].Value.ToString()) != 0))
                             {
                                 lblErrorMsg.Text = "Disclosed Quantity can be set for Equity only." + string.Format(rowNo, i + 1);
-                                basketSheet.Cells[i, 12].Value = objTempDataRow.discQuantity;
+                                if (i == basketSheet.ActiveRowIndex) basketSheet.Cells[i, 12].Value = objTempDataRow.discQuantity;
                                 modifyValidate = false;
                                 break;
                             }
