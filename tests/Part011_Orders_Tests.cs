@@ -912,6 +912,33 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Client Retail Basket with derivatives alone set up, for an NR client whose segments include equity (an operator's
+        // OWS client): Derivative is the segment chosen (Equity stayed checked, disabled).
+        [Fact]
+        public void ARetailBasketWithDerivativesAloneChoosesDerivativeForAnNrClient()
+        {
+            Action putBack = Keep();
+            clsBALCommon.gobjclsLogin.SetExchangePrivilage(true, true, true, false);
+            typeof(frmMDI).GetMethod("mnuClientRetailBasket_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+            frmCreateRetailBasket basket = mdi.gobjfrmCreateRetailBasket;
+            try
+            {
+                clsVariables.gblnNSE = clsVariables.gblnBSE = clsVariables.gblnBSEDrv = clsVariables.gblnNSECdx = clsVariables.gblnBSECdx = false;
+                clsVariables.gblnNSEDrv = true;
+                clsBALCommon.gobjclsLogin.UserType = clsBALCommon.gobjclsVariable.OPERATOR_SPEEDEX_USER;
+                clsVariables.gstrOWSClientType = "NR";
+                basket.objsegmentForNRIClientOrderBasket.segEqui = basket.objsegmentForNRIClientOrderBasket.segDer = true;
+                typeof(frmCreateRetailBasket).GetMethod("PopulateSegment", Any).Invoke(basket, null);
+                Assert.Equal("False|True", Find<RadioButton>(basket, "rdoEquity").Checked + "|" + Find<RadioButton>(basket, "rdoDerivative").Checked);
+            }
+            finally
+            {
+                mdi.gobjfrmCreateRetailBasket?.Close();
+                mdi.gobjfrmCreateRetailBasket = null;
+                putBack();
+            }
+        }
+
         // Orders > Simultaneous Order Entry > Across Exch (AFI, a market watch active), twice: Ok checks the legs, Ctrl sends
         // both (NSE, BSE), the second's reply hides the window; reopened (the same window), Ok checks again (it sent nothing).
         // Each leg goes out for its own client (the first leg took the second leg's client box); the first time the client

@@ -162,10 +162,11 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                     // After the cascade for NR clients, segments the exchange setup does not offer
-                    // are switched off again. An NR flag therefore cannot enable a segment the
-                    // setup lacks. A Checked value set above can remain on a disabled button.
-                    rdoEquity.Enabled = false;
-                    rdoCurrency.Enabled = false;
+                    // are switched off and unchecked again. An NR flag therefore cannot enable a
+                    // segment the setup lacks; Derivative is selected when it is enabled.
+                    rdoEquity.Enabled = false; rdoEquity.Checked = false;
+                    rdoCurrency.Enabled = false; rdoCurrency.Checked = false;
+                    rdoDerivative.Checked = rdoDerivative.Enabled;
                 }
                 else if ((!clsVariables.gblnBSEDrv && !clsVariables.gblnNSEDrv && !clsVariables.gblnBSE && !clsVariables.gblnNSE) && ((clsVariables.gblnBSECdx || clsVariables.gblnNSECdx)))
                 {
@@ -211,9 +212,11 @@ namespace EvtaNo.BNCSUI
                         }
                     }
                     // Only currency exchanges are enabled, so Equity and Derivative are turned off
-                    // again even if the NR flags enabled them above.
-                    rdoEquity.Enabled = false;
-                    rdoDerivative.Enabled = false;
+                    // and unchecked again even if the NR flags enabled them above; Currency is
+                    // selected when it is enabled.
+                    rdoEquity.Enabled = false; rdoEquity.Checked = false;
+                    rdoDerivative.Enabled = false; rdoDerivative.Checked = false;
+                    rdoCurrency.Checked = rdoCurrency.Enabled;
                 }
                 else if ((clsVariables.gblnBSE || clsVariables.gblnNSE) && (clsVariables.gblnBSEDrv || clsVariables.gblnNSEDrv) && (!clsVariables.gblnBSECdx && !clsVariables.gblnNSECdx))
                 {
