@@ -549,6 +549,27 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The details window's rows put field 3 in SYMBOL, the grid's column 3 (a row whose field 31, past the grid's columns,
+        // is blank showed a blank symbol: field 31 was written over it).
+        [Fact]
+        public void TheOrderDetailsWindowShowsTheSymbolOfField3()
+        {
+            try
+            {
+                mdi.LoadGTDOrders();
+                string[] row = Enumerable.Repeat("", 32).ToArray();
+                row[3] = "ACME";
+                mdi.gobjfrmGTD.GTDOrderDetailsSpreadLoad(new[] { "S", string.Join(",", row) });
+                FarPoint.Win.Spread.SheetView details = Find<FarPoint.Win.Spread.FpSpread>(mdi.gobjfrmGTD, "fpGTDOrderDetails").ActiveSheet;
+                Assert.Equal("ACME", details.Cells[0, details.Columns["SYMBOL"].Index].Text);
+            }
+            finally
+            {
+                mdi.gobjfrmGTD?.Close();
+                mdi.gobjfrmGTD = null;
+            }
+        }
+
         // F1 on the pending book's own-account order (PRO) copies it into the order window as a new PRO order, for the house
         // account (it came as an FI order, which the exchange takes as an institution's).
         [Fact]

@@ -96,8 +96,8 @@ namespace EvtaNo.BNCSUI
                 for (int index = 1; index < details.Length; index++)
                 {
                     char[] delimiter = new char[] { ',' };
-                    // Each entry must split into at least 32 comma-separated fields, because index
-                    // 31 is read below. A shorter entry throws, so rows written before it stay and
+                    // Each entry must split into at least 31 comma-separated fields, because index
+                    // 30 is read below. A shorter entry throws, so rows written before it stay and
                     // the rest are not loaded. A field that itself contains a comma moves every
                     // later field over by one.
                     string[] dataList = details[index].Split(delimiter);
@@ -136,7 +136,6 @@ namespace EvtaNo.BNCSUI
                     fpGTDOrderDetails_Sheet1.Cells[index - 1, fpGTDOrderDetails_Sheet1.Columns["ORD_SERIAL_NO"].Index].Text = dataList[26];
                     fpGTDOrderDetails_Sheet1.Cells[index - 1, fpGTDOrderDetails_Sheet1.Columns["INSTRUMENT"].Index].Text = dataList[29];
                     fpGTDOrderDetails_Sheet1.Cells[index - 1, fpGTDOrderDetails_Sheet1.Columns["ContractSeriesId"].Index].Text = dataList[30];
-                    fpGTDOrderDetails_Sheet1.Cells[index - 1, fpGTDOrderDetails_Sheet1.Columns["SYMBOL"].Index].Text = dataList[31];
                 }
                 // Leaves one blank row after the data. For example, 3 filled rows give RowCount 4.
                 // This is not reached if any entry fails above.
