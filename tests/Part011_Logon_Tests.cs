@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -245,6 +247,62 @@ namespace TraderWorkstation.Tests
                 Assert.True(clsMain.gobjclsVariable.DaysToPasswordExpiry <= 0);
                 Assert.Contains(boxes, b => b.Contains("Last Login Time"));
                 Assert.Equal("Change Password For Password Expiration", title);
+            }
+        }
+
+        // The logon form's Change Password panel: its OK sends the password change it builds to the login server.
+        [Fact]
+        public void TheLogonsChangePasswordSendsItsRequestToTheLoginServer()
+        {
+            clsVariables variables = clsMain.gobjclsVariable;
+            string address = variables.ProxyServerAddress, key = variables.RegistryPublicKeyPath, password = variables.LoginPassword, user = clsBALCommon.gobjclsLogin.UserId;
+            int port = variables.ProxyPort;
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "DTWS035000"), logs = variables.ApplicationLogDirectory;
+            bool existed = Directory.Exists(folder);
+            Assert.True(clsMain.SetApplicationValues(AppDomain.CurrentDomain.BaseDirectory));
+            ThreadContext context = ThreadContext.Install();
+            frmLogon form = new frmLogon(0, 0);
+            try
+            {
+                form.Show();
+                variables.ProxyServerAddress = "127.0.0.1";
+                variables.ProxyPort = ((IPEndPoint)server.LocalEndpoint).Port;
+                variables.RegistryPublicKeyPath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "PublicKey.pem");
+                variables.LoginPassword = "secret1";
+                clsBALCommon.gobjclsLogin.UserId = "1001";
+                typeof(frmLogon).GetMethod("toggleLogOn", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { false });
+                form.Controls.Find("txtChangePwdLogin", true)[0].Text = "1001";
+                form.Controls.Find("txtOldPassword", true)[0].Text = "secret1";
+                form.Controls.Find("txtNewPassword", true)[0].Text = form.Controls.Find("txtConfirmPassword", true)[0].Text = "Newpass9x#";
+                ((Button)form.Controls.Find("btnChangePwdOk", true)[0]).PerformClick();
+                var accept = server.AcceptTcpClientAsync();
+                for (int i = 0; i < 250 && !accept.IsCompleted; i++, Thread.Sleep(20)) Application.DoEvents();
+                Assert.True(accept.IsCompleted);
+                using (TcpClient client = accept.Result)
+                {
+                    NetworkStream stream = client.GetStream();
+                    stream.ReadTimeout = 5000;
+                    byte[] head = new byte[8];
+                    for (int got = 0; got < 8; ) got += stream.Read(head, got, 8 - got);
+                    Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_SPEEDEX_PASSWD_CHANGE_REQ, BitConverter.ToInt16(head, 6));
+                    ((clsSocketLayer)typeof(frmLogon).GetField("mobjSocketLayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).mobjMartixSock.Close();
+                }
+            }
+            finally
+            {
+                form.Dispose();
+                Unsubscribe();
+                context.Dispose();
+                server.Stop();
+                variables.ProxyServerAddress = address;
+                variables.ProxyPort = port;
+                variables.RegistryPublicKeyPath = key;
+                variables.LoginPassword = password;
+                clsBALCommon.gobjclsLogin.UserId = user;
+                variables.ApplicationLogDirectory = logs;
+                if (!existed) Directory.Delete(folder, true);
             }
         }
 

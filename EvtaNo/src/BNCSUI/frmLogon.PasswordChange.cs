@@ -149,6 +149,9 @@ namespace EvtaNo.BNCSUI
                         // pending.
                         clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
                         sbMsg.Append(Environment.NewLine + "After stopping logon timer.");
+                        // The request goes to the login server on this form's socket layer, whose
+                        // reply raises TC_INT_PASSWD_CHANGE_RESP_Received.
+                        this.mobjSocketLayer.MatrixOrsProxyConnect(this.pbtLogonRequestArray);
                         clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Logon, "frmLogon:SubmitPassword", sbMsg.ToString());
                         this.mobjSocketLayer.TC_INT_ORS_DOWN -= this.mobjSocketLayer_TC_INT_ORS_DOWN;
                     }
