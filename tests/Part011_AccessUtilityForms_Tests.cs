@@ -645,6 +645,22 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // Closed otherwise than by its Close button (Alt+F4), the upload window still opens again from its menu.
+        [Fact]
+        public void UploadLogsOrDbOpensAgainAfterItsWindowIsClosed()
+        {
+            WithTheMainWindow(mdi =>
+            {
+                Call(mdi, "mnuUploadOrLogs_Click");
+                Form first = mdi.gobjfrmUploadLogsDB;
+                first.Close();
+                Call(mdi, "mnuUploadOrLogs_Click");
+                Assert.NotSame(first, mdi.gobjfrmUploadLogsDB);
+                Assert.True(mdi.gobjfrmUploadLogsDB.Visible);
+                mdi.gobjfrmUploadLogsDB.Close();
+            });
+        }
+
         [Fact]
         public void ShareProjectionAsksForTheClientThatATraderNames()
         {

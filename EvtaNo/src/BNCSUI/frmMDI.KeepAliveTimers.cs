@@ -432,8 +432,8 @@ namespace EvtaNo.BNCSUI
                         gobjfrmUploadLogsDB = null;
                     }
                 }
-                // A field that points at an already disposed form is not cleared by the block
-                // above, so this check is false and no window opens.
+                // A window closed in any other way has cleared the field already (its FormClosed
+                // handler), so a new one opens here.
                 if (gobjfrmUploadLogsDB == null)
                 {
                     gobjfrmUploadLogsDB = new frmUploadLogsOrDB();

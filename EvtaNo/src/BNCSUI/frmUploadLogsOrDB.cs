@@ -1112,6 +1112,7 @@ namespace EvtaNo.BNCSUI
             this.Name = "frmUploadLogsOrDB";
             this.ShowIcon = false;
             this.Text = "Upload Logs Or DB";
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.frmUploadLogsOrDB_FormClosed);
             this.Load += new System.EventHandler(this.frmUploadLogsOrDB_Load);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.frmUploadLogsOrDB_MouseMove);
             this.grpLogs.ResumeLayout(false);
