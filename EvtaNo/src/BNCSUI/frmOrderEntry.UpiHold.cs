@@ -213,14 +213,20 @@ namespace EvtaNo.BNCSUI
 
 							// Busy-waits on the UI thread until the token event handler sets
 							// tokenRecieved. DoEvents keeps the form pumping so that handler can
-							// run. There is no timeout, so if no token response arrives this loop
-							// never ends.
-							while (!this.tokenRecieved)
+							// run. The wait also ends after 20 s or when the form closes.
+							DateTime tokenWaitEnd = DateTime.Now.AddMilliseconds(20000);
+							while (!this.tokenRecieved && DateTime.Now < tokenWaitEnd && !this.IsDisposed)
 							{
 								System.Windows.Forms.Application.DoEvents();
+								System.Threading.Thread.Sleep(1);
 							}
 
 							UnSubscribeEventsforToken();//unsubscribe the subscirbe event
+							if (!this.tokenRecieved)
+							{
+								if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in token generation. Contact System Admin.";
+								return;
+							}
 
 							// The token/ack handlers report errors by writing lblErrMsg, so a
 							// non-empty label after the wait means the token request failed and
