@@ -277,15 +277,14 @@ namespace TraderWorkstation.Tests
                 form.Controls.Find("txtOldPassword", true)[0].Text = "secret1";
                 form.Controls.Find("txtNewPassword", true)[0].Text = form.Controls.Find("txtConfirmPassword", true)[0].Text = "Newpass9x#";
                 ((Button)form.Controls.Find("btnChangePwdOk", true)[0]).PerformClick();
+                // The socket's Connected event, which sends, is posted to this thread: it is pumped until the bytes are there.
                 var accept = server.AcceptTcpClientAsync();
-                for (int i = 0; i < 250 && !accept.IsCompleted; i++, Thread.Sleep(20)) Application.DoEvents();
-                Assert.True(accept.IsCompleted);
+                for (int i = 0; i < 250 && !(accept.IsCompleted && accept.Result.Available >= 8); i++, Thread.Sleep(20)) Application.DoEvents();
+                Assert.True(accept.IsCompleted && accept.Result.Available >= 8);
                 using (TcpClient client = accept.Result)
                 {
-                    NetworkStream stream = client.GetStream();
-                    stream.ReadTimeout = 5000;
                     byte[] head = new byte[8];
-                    for (int got = 0; got < 8; ) got += stream.Read(head, got, 8 - got);
+                    client.GetStream().Read(head, 0, 8);
                     Assert.Equal((short)clsConstantsEnums.EnumInternalTranscode.TC_INT_SPEEDEX_PASSWD_CHANGE_REQ, BitConverter.ToInt16(head, 6));
                     ((clsSocketLayer)typeof(frmLogon).GetField("mobjSocketLayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).mobjMartixSock.Close();
                 }

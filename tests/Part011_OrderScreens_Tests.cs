@@ -110,15 +110,19 @@ namespace TraderWorkstation.Tests
         static void Pump(Func<bool> done)
         {
             List<string> boxes = new List<string>();
-            for (int i = 0; i < 1000 && !done(); i++)
+            // A box that a window's timer shows is modal inside DoEvents: this timer's ticks close it there.
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 20 })
             {
-                Application.DoEvents();
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                closer.Tick += (s, e) =>
                 {
-                    boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
-                    box.Close();
-                }
-                Thread.Sleep(10);
+                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                    {
+                        boxes.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                for (int i = 0; i < 1000 && !done(); i++, Thread.Sleep(10)) Application.DoEvents();
             }
             Assert.True(done(), string.Join(" / ", boxes));
         }

@@ -130,11 +130,12 @@ namespace TraderWorkstation.Tests
         // noted and closed.
         void Pump(Func<bool> done)
         {
-            for (int i = 0; i < 1000 && !done(); i++)
+            // A box that a window's timer shows is modal inside DoEvents: this timer's ticks close it there.
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 20 })
             {
-                Application.DoEvents();
-                CloseBoxes();
-                Thread.Sleep(10);
+                closer.Tick += (s, e) => CloseBoxes();
+                closer.Start();
+                for (int i = 0; i < 1000 && !done(); i++, Thread.Sleep(10)) Application.DoEvents();
             }
             Assert.True(done(), string.Join(" / ", boxes));
         }

@@ -119,11 +119,12 @@ namespace TraderWorkstation.Tests
         // Runs the window loop until the condition holds (ten seconds at most), closing message boxes meanwhile.
         static void Pump(Func<bool> done)
         {
-            for (int i = 0; i < 1000 && !done(); i++)
+            // A box that a window's timer shows is modal inside DoEvents: this timer's ticks close it there.
+            using (System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 20 })
             {
-                Application.DoEvents();
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) box.Close();
-                Thread.Sleep(10);
+                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(box => box.Close());
+                closer.Start();
+                for (int i = 0; i < 1000 && !done(); i++, Thread.Sleep(10)) Application.DoEvents();
             }
             Assert.True(done());
         }
