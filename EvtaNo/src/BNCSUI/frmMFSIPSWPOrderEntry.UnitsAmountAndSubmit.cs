@@ -656,10 +656,16 @@ namespace EvtaNo.BNCSUI
                     SendSipStartDateRequest();
 
                     // Spins the message loop until the start-date response handler sets
-                    // isStartDateReceived. There is no timeout, so if no response ever arrives the
-                    // form stays in this loop, and DoEvents lets other UI events run in the middle
-                    // of this handler.
-                    while (!clsVariables.isStartDateReceived) { Application.DoEvents(); }
+                    // isStartDateReceived, and DoEvents lets other UI events run in the middle of
+                    // this handler. The wait also ends after 20 s or when the form closes.
+                    DateTime startDateWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                    while (!clsVariables.isStartDateReceived && DateTime.Now < startDateWaitEnd && !this.IsDisposed) { Application.DoEvents(); System.Threading.Thread.Sleep(1); }
+                    if (!clsVariables.isStartDateReceived)
+                    {
+                        mobjMatrixSock.TC_INT_MF_SIP_START_DATE_Received -= new clsSocketLayer.DataReceivedEventHandler(mobjSocketLayer_TC_INT_MF_SIP_START_DATE_Received);
+                        if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in fetching Start Dates. Contact System Admin.";
+                        return;
+                    }
                     if (cboSIPSWP.Text == "SIP")
                     {
                         PopulateSchemeDetails("SIP", false);
