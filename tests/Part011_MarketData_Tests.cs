@@ -483,5 +483,42 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjSqlLiteDB = database;
             }
         }
+
+        // The commodity segment's third instrument, AUCSO, asked by traded value, lists MCX's commodities (it had no code of
+        // its own: the request took no instrument and was not sent).
+        [Fact]
+        public void TopGainersOfTheCommodityAuctionInstrumentListTheExchangesCommodities()
+        {
+            bool mcx = clsVariables.gblnMCXCmd;
+            bool known = clsBALCommon.gobjclsVariable.coll_FUTURES.TryGetValue("FUTCOM", out bool futcom);
+            RaldeVia.FenreNor.clsSQLLiteDBManager database = clsBALCommon.gobjSqlLiteDB;
+            try
+            {
+                string dir = Path.Combine(Path.GetTempPath(), "p011a" + Path.GetRandomFileName());
+                Directory.CreateDirectory(dir);
+                foreach (string script in Directory.GetFiles(Path.Combine(Repo(), "EvtaNo", "Database"), "*.sql"))
+                    File.Copy(script, Path.Combine(dir, Path.GetFileName(script)));
+                clsBALCommon.gobjSqlLiteDB = new RaldeVia.FenreNor.clsSQLLiteDBManager(Path.Combine(dir, "ClientDB_1001.db"), "", Path.Combine(dir, "TWS_DB.sql"));
+                clsBALCommon.gobjSqlLiteDB.StartTranscations();
+                clsBALCommon.gobjclsLogin.ReadFTPFileForSecurityExchMap(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "CmdSecurityMaster.txt"), "SECURITY_EXCH_MAP");
+                clsBALCommon.gobjclsVariable.coll_FUTURES["FUTCOM"] = true; // as the logon's instrument master gives it
+                clsVariables.gblnMCXCmd = true;
+                Menu("mnuTopGainersLosers_Click");
+                frmTopGainersLosers form = mdi.gobjfrmTopGainersLosers;
+                ((RadioButton)form.Controls.Find("rdoCmd", true).Single()).Checked = true;
+                ((ComboBox)form.Controls.Find("cboExch", true).Single()).SelectedItem = "MCX";
+                ((ComboBox)form.Controls.Find("cboInst", true).Single()).SelectedItem = "AUCSO";
+                ((ComboBox)form.Controls.Find("cboCriteria", true).Single()).SelectedIndex = 2;
+                typeof(Control).GetMethod("OnClick", Any).Invoke(form.Controls.Find("btnShow", true).Single(), new object[] { EventArgs.Empty });
+                Pump(() => Cell(form, "fpTopGainers", 0, 0) != string.Empty);
+                Assert.Equal("FUTCOM|GOLD", Cell(form, "fpTopGainers", 0, 0) + "|" + Cell(form, "fpTopGainers", 0, 1));
+            }
+            finally
+            {
+                clsVariables.gblnMCXCmd = mcx;
+                if (known) clsBALCommon.gobjclsVariable.coll_FUTURES["FUTCOM"] = futcom; else clsBALCommon.gobjclsVariable.coll_FUTURES.Remove("FUTCOM");
+                clsBALCommon.gobjSqlLiteDB = database;
+            }
+        }
     }
 }

@@ -1450,7 +1450,7 @@ namespace EvtaNo.BNCSUI
 				{
 					msInstrumet = "F";
 				}
-				else if ((cboInst.Text == "FUTCOM"))
+				else if ((cboInst.Text == "AUCSO"))
 				{
 					msInstrumet = "F";
 				}
