@@ -319,6 +319,25 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Two broadcast packets that reach the streamer client in one read each go on as their own bytes (each was handed on
+        // from byte 8 of the whole read, the second message's header and all).
+        [Fact]
+        public void EachStreamedPacketOfOneReadGoesOnAsItsOwnBytes()
+        {
+            byte[][] packets = { Enumerable.Range(1, 40).Select(i => (byte)i).ToArray(), Enumerable.Range(101, 60).Select(i => (byte)i).ToArray() };
+            // each behind its 8-byte header (sequence number, length, match movement code), as the streamer frames them
+            byte[] read = packets.SelectMany((p, i) => clsBALCommon.RawSerialize(new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_TCP_UDP_RESP_HEADER
+            {
+                SeqNo = i + 1, MsgLength = (short)(8 + p.Length), MsgCode = (short)clsConstantsEnums.EnumInternalTranscode.MtchMvmnt
+            }.Twiddle()).Concat(p)).ToArray();
+            clsSelectiveBcast streamer = new clsSelectiveBcast();
+            List<byte[]> handed = new List<byte[]>();
+            streamer.CallEventBcastFunction += handed.Add;
+            typeof(clsSelectiveBcast).GetMethod("ProcessStreamerData", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(streamer, new object[] { clsBALCommon.gobjclsFunction.AES_Encrypt(read) });
+            Assert.Equal(packets, handed);
+        }
+
         [Fact]
         public void TheLastDepthWindowOfATokenUnregistersItInTheBroadcastModeTheLogonSaves()
         {

@@ -296,18 +296,16 @@ namespace EvtaNo.BNCSUI
                                     break;
                                 }
                                 byte[] bytReceived = null;
-                                // The copy always starts at byte 8 of the whole buffer, not at
-                                // lintStart, and takes everything after it. For a 100-byte buffer
-                                // the event gets bytes 8 to 99, whatever the offset of this
-                                // message.
-                                bytReceived = new byte[lByteReceived.Length - 8];
+                                // The event gets this message's own bytes after its 8-byte
+                                // header: MsgLength counts the header and the packet behind it.
+                                bytReceived = new byte[TcpUdpRespHeader.MsgLength - 8];
 
                                 // The event only fires when the declared message length fits in
                                 // what is left of the buffer; otherwise the message is skipped but
                                 // lintStart still moves on by MsgLength.
                                 if (lByteReceived.Length - lintStart >= TcpUdpRespHeader.MsgLength)
                                 {
-                                    System.Array.Copy(lByteReceived, 8, bytReceived, 0, bytReceived.Length);
+                                    System.Array.Copy(lByteReceived, lintStart + 8, bytReceived, 0, bytReceived.Length);
                                     CallEventBcastFunction?.Invoke(bytReceived);
                                 }
                                 HeaderBytes = null;
