@@ -1308,5 +1308,32 @@ namespace TraderWorkstation.Tests
                 System.Globalization.CultureInfo.DefaultThreadCurrentCulture = otherDefault;
             }
         }
+
+        // The system messages' tab requests open their own sheets: the trade messages and then the order messages (each
+        // opened the other).
+        [Fact]
+        public void SystemMessagesOpensTheTradeAndTheOrderSheetAsAsked()
+        {
+            frmSystemMessages messages = new frmSystemMessages();
+            try
+            {
+                FarPoint.Win.Spread.FpSpread spread = Find<FarPoint.Win.Spread.FpSpread>(messages, "fpsSysMsg");
+                messages.SelectTab(clsConstantsEnums.EnumMessage.TradeMessage);
+                string trade = spread.ActiveSheet.SheetName;
+                messages.SelectTab(clsConstantsEnums.EnumMessage.OrderMessage);
+                Assert.Equal("Trade Messages|Order Messages", trade + "|" + spread.ActiveSheet.SheetName);
+            }
+            finally
+            {
+                // the window joined the program's message events as it was made
+                foreach (string[] join in new[] { new[] { "ShowSysMsgs", "gobjclsSystemMessages_ShowSysMsgs" }, new[] { "DisplayMessage", "clsSystemMessages_DisplayMessage" },
+                    new[] { "Raise_DisplaySysMessage", "clsSystemMessages_DisplaySysMsg" }, new[] { "DisplayAlgoMessage", "clsSystemMessages_DisplayAlgoMessage" } })
+                {
+                    EventInfo e = typeof(clsSystemMessages).GetEvent(join[0]);
+                    e.RemoveEventHandler(null, Delegate.CreateDelegate(e.EventHandlerType, messages, join[1]));
+                }
+                messages.Dispose();
+            }
+        }
     }
 }

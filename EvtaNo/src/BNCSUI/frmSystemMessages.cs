@@ -386,10 +386,10 @@ namespace EvtaNo.BNCSUI
                     this.fpsSysMsg.ActiveSheetIndex = 0;
                     break;
                 case clsConstantsEnums.EnumMessage.TradeMessage:
-                    this.fpsSysMsg.ActiveSheetIndex = 1;
+                    this.fpsSysMsg.ActiveSheetIndex = 2;
                     break;
                 case clsConstantsEnums.EnumMessage.OrderMessage:
-                    this.fpsSysMsg.ActiveSheetIndex = 2;
+                    this.fpsSysMsg.ActiveSheetIndex = 1;
                     break;
                 default:
                     break;
