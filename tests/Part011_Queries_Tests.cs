@@ -1335,5 +1335,30 @@ namespace TraderWorkstation.Tests
                 messages.Dispose();
             }
         }
+
+        // A freeze that the server refuses for pending orders, its counts in network byte order (the logon's Unix option):
+        // the main window names two equity orders (the counts were left unconverted: 33554432).
+        [Fact]
+        public void AFreezeRefusedForPendingOrdersNamesTheirCount()
+        {
+            bool twiddle = RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle;
+            try
+            {
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle = true;
+                var reply = RaldeVia.BRAVERELComponentLayer.InterLib.StructureFactory<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.FREEZE_UNFREEZE_RESP>.GetStructure(
+                    new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.FREEZE_UNFREEZE_RESP))]);
+                reply.ActionFlag = "F".PadRight(4).ToCharArray();
+                reply.Remarks = "C".PadRight(24).ToCharArray();
+                reply.NoOfRecordsEQU_N = 2;
+                int seen = boxes.Count;
+                mdi.mobjSocketLayer_TC_INT_FREEZE_UNFREEZE_RESP(clsBALCommon.RawSerialize(reply.Twiddle()));
+                Pump(() => boxes.Count > seen);
+                Assert.Contains("\nEquity : 2\n", boxes.Last());
+            }
+            finally
+            {
+                RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle = twiddle;
+            }
+        }
     }
 }

@@ -31,8 +31,8 @@ namespace EvtaNo.BNCSUI
             {
 
                 InteractiveStructure.FREEZE_UNFREEZE_RESP objRelayData = new InteractiveStructure.FREEZE_UNFREEZE_RESP();
-                objRelayData.Twiddle();
                 objRelayData = StructureFactory<InteractiveStructure.FREEZE_UNFREEZE_RESP>.GetStructure(pRelayDataReceived);
+                objRelayData.Twiddle();
 
                 // ActionFlag[0] picks the request kind: 'S' status, 'F' freeze, 'U' unfreeze.
                 // Remarks[0] then holds the outcome code for that kind.
