@@ -1360,5 +1360,29 @@ namespace TraderWorkstation.Tests
                 RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable.ConstantVariables.InteractiveTwiddle = twiddle;
             }
         }
+
+        // Portfolio Master's Add brings up the first group with its securities; one of them added again is refused and the
+        // group saved keeps one row of it (the grid's set was emptied after the group loaded: a second row was saved).
+        [Fact]
+        public void APortfolioGroupsSecurityIsNotAddedToItTwice()
+        {
+            // the instruments as the logon loads them
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ftp", "InstrumentMaster.txt"), Path.Combine(dir, "InstrumentMaster.txt"));
+            clsBALCommon.gobjclsLogin.SaveToDb(Path.Combine(dir, "InstrumentMaster.txt"), "INSTRUMENT_MASTER");
+            clsBALCommon.gobjclsFunction.InitializeParameters();
+            Sql("insert into PORTFOLIO_MASTER (PM_SEM_SMST_SECURITY_ID, PM_EXCHANGE_ID, PM_DERIVATIVE_FLAG, PM_PORTFOLIO_NAME, PM_PORTFOLIO_TYPE) values ('ACME', 'NSE', 'N', 'MINE', 'C')");
+            Menu("mnuPortfolioMaster_Click");
+            frmPortfolioMaster form = mdi.gobjfrmPortfolioMaster;
+            Click(Find<Button>(form, "btnAddPortfolio"));
+            FarPoint.Win.Spread.SheetView sheet = Find<FarPoint.Win.Spread.FpSpread>(form, "fpsSecurity").ActiveSheet;
+            Assert.Equal("MINE ACME", Find<ComboBox>(form, "cboPortfolio").Text + " " + sheet.Cells[0, 1].Text);
+            Find<ComboBox>(form, "cboExchange").Text = "NSE";
+            Find<ComboBox>(form, "cboInstrument").Text = "EQUITY";
+            Find<TextBox>(form, "txtSymbol").Text = "ACME";
+            Click(Find<Button>(form, "btnAddSecurity"));
+            Assert.Equal("Security is already added in the sheet", Find<Label>(form, "lblErrorMsg").Text);
+            Click(Find<Button>(form, "btnSave"));
+            Assert.Equal(1, clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from PORTFOLIO_MASTER where PM_PORTFOLIO_NAME = 'MINE'").Rows.Count);
+        }
     }
 }

@@ -600,10 +600,10 @@ namespace EvtaNo.BNCSUI
 		{
 			this.lblErrorMsg.Text = "";
 			this.EnableEditPorfolioControls();
+			this.Coll_SecurityAdded.Clear();
 			this.PopulatePortfolios();
 			this.PopulateExchange();
 			this.cboPortfolio.Focus();
-			this.Coll_SecurityAdded.Clear();
 		}
 
 		private void btnDropPortfolio_Click(object sender, EventArgs e)
