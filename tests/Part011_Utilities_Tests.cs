@@ -234,6 +234,17 @@ namespace TraderWorkstation.Tests
             Assert.Contains("ACME", Report("Order Status", "1100000000007"));
         }
 
+        // A report ends with its closing line, which was built and never written: the order log's End of Report.
+        [Fact]
+        public void AReportEndsWithItsEndOfReportLine()
+        {
+            lock (standIn.Server.Orders)
+            {
+                standIn.Server.Orders.Add(new OrderServer.Order { OrderNo = 1100000000007, User = 1001, Exchange = "NSE", Security = "ACME", Client = "C001", Segment = 'E', Side = 'B', Quantity = 3, Remaining = 2, Price = 2450, Status = 'O', Time = DateTime.Now });
+            }
+            Assert.StartsWith("*****", Report("Order Log", "End of Report"));
+        }
+
         // A report whose file holds no rows ends as a reply without records does, and the reply handler's wait ends.
         [Fact]
         public void AReportWithoutRowsEndsAsNoRecordsFound()

@@ -1950,14 +1950,16 @@ namespace EvtaNo.BNCSUI
 
                 strRecord = "";
                 // ReportEnd is called with true for the trade-done types and false for the others.
-                // Its result goes into strRecord and is not written at this point.
+                // Its closing text is written on a line of its own.
                 if (ReportType == clsConstantsEnums.ReportType.TradeDone || ReportType == clsConstantsEnums.ReportType.RemoteClntTradeDone)
                 {
                      strRecord = ReportEnd(true, ReportType);
+                     lobjFile.Write("\r\n" + strRecord);
                 }
                 else if (ReportType == clsConstantsEnums.ReportType.EntryLog || ReportType == clsConstantsEnums.ReportType.EntryInstrLog || ReportType == clsConstantsEnums.ReportType.OrderBook || ReportType == clsConstantsEnums.ReportType.CNP || ReportType == clsConstantsEnums.ReportType.Dealer || ReportType == clsConstantsEnums.ReportType.NRIDemat || ReportType == clsConstantsEnums.ReportType.BankHoldRel || ReportType == clsConstantsEnums.ReportType.RemoteClntOrderLog || ReportType == clsConstantsEnums.ReportType.RemoteClntNetPos)
                 {
                     strRecord = ReportEnd(false, ReportType);
+                    lobjFile.Write("\r\n" + strRecord);
                 }
                 
                 // The abbreviation legend is printed for trade, order and position reports. The
