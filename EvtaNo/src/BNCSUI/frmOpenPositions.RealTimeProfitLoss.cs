@@ -132,11 +132,10 @@ namespace EvtaNo.BNCSUI
                                 DGross_unrealized_PL_denominator = DGross_unrealized_PL_denominator + (clsBALCommon.gobjclsFunction.ConvertToDouble(fpOpenPosition_Sheet1.Cells[entry, dbNetQty].Text.Trim().Replace(",", String.Empty))) * clsBALCommon.gobjclsFunction.ConvertToDouble(fpOpenPosition_Sheet1.Cells[entry, dbAvgTradePrice].Text.Trim().Replace(",", String.Empty));
                                 strlog.Append(Environment.NewLine + "Unrealized P&L for keystring: " + keystring + " on Row : " + entry + " is Numerator: " + DGross_unrealized_PL_numerator + " Denominator: " + DGross_unrealized_PL_denominator + " Total: " + ((DGross_unrealized_PL_numerator / DGross_unrealized_PL_denominator) * 100));
 
-                                // These totals add the running sums from the first rows again on
-                                // every row, so after rows with numerators 10 and 20 the total is
-                                // 10 + 30 = 40, not 30.
-                                Tot_GUPL_numerator = DGross_unrealized_PL_numerator + Tot_GUPL_numerator;
-                                Tot_GUPL_denominator = DGross_unrealized_PL_denominator + Tot_GUPL_denominator;
+                                // The sums above already run over the rows, so the totals take them
+                                // as they are: after rows with numerators 10 and 20 the total is 30.
+                                Tot_GUPL_numerator = DGross_unrealized_PL_numerator;
+                                Tot_GUPL_denominator = DGross_unrealized_PL_denominator;
                                 strlog.Append(Environment.NewLine + "Gross Unrealized P&L for keystring: " + keystring + " on Row : " + entry + " is Numerator: " + Tot_GUPL_numerator + " Denominator: " + Tot_GUPL_denominator + " Total: " + ((Tot_GUPL_numerator / Tot_GUPL_denominator) * 100));
 
                                 txtGrossPL.Text = clsBALCommon.gobjclsFunction.Moneyformat(Convert.ToString(DGross_PL), clsBALCommon.gobjclsVariable.UserDeimalPrcNetPosition);
