@@ -308,12 +308,22 @@ namespace EvtaNo.BNCSUI
                         validateRemoteModifyResp = false;
 
                         clsMain.gobjFrmMdi.SendDataToOrs(bytesToSend);
-                        // This spins on DoEvents until the response handler sets the flag. There
-                        // is no timeout, so with no reply the loop never ends. Other UI events,
-                        // clicks included, are handled while it runs.
-                        while (validateRemoteModifyResp == false)
+                        // This spins on DoEvents until the response handler sets the flag, for
+                        // at most 20 s or until the form closes. Other UI events, clicks
+                        // included, are handled while it runs.
+                        System.DateTime modifyWaitEnd = System.DateTime.Now.AddMilliseconds(20000);
+                        while (validateRemoteModifyResp == false && System.DateTime.Now < modifyWaitEnd && !this.IsDisposed)
                         {
                             Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
+                        }
+                        if (validateRemoteModifyResp == false)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "No reply to the modify check. Try again.";
+                            btnCancel.Enabled = true;
+                            transcodeValidated = false;
+                            orderOrigin = 'N';
+                            return currentTranscode;
                         }
                         // ErrorId 2 is shown as a database problem and ErrorId 5 as record not
                         // found. Both stop the modify. Any other nonzero ErrorId falls through
