@@ -1046,7 +1046,7 @@ namespace TraderWorkstation.Tests
         // The dealer's own instruction (NSE ACME BUY, limit 2400, for C003), confirmed into the order instruction blotter and
         // accepted there (Accept Request: Dealing), with the exchange clock between 09:05 and 14:55 and the slice and algo
         // end times 15:30 whatever the hour; the job runs on the blotter and its row, and what it changes is put back.
-        void OnADealingInstruction(int quantity, Action<frmBlotter, FarPoint.Win.Spread.SheetView, int> job, string product = "M")
+        void OnADealingInstruction(int quantity, Action<frmBlotter, FarPoint.Win.Spread.SheetView, int> job, string product = "M", string exchange = "NSE")
         {
             clsVariables v = clsBALCommon.gobjclsVariable;
             clsVariables.UISettings theme = v.ActiveTheme;
@@ -1080,7 +1080,7 @@ namespace TraderWorkstation.Tests
             {
                 FarPoint.Win.Spread.SheetView sheet = (FarPoint.Win.Spread.SheetView)typeof(frmBlotter).GetField("fpMainSheet", Any).GetValue(blotter);
                 clsOrderInstruction oi = Part011_Queries_Tests.Instruction("C003", "1", quantity, product);
-                oi.Source = "4"; oi.HandleInstruction = "9";
+                oi.Source = "4"; oi.HandleInstruction = "9"; oi.Exchange = oi.OiExchange = exchange;
                 mdi.SendDataToOrs(oi.SendOIRequest());
                 Func<int> row = () => Enumerable.Range(0, sheet.RowCount).Where(r => sheet.Cells[r, sheet.Columns["OIB_QUANTITY"].Index].Text == quantity.ToString()).DefaultIfEmpty(-1).First();
                 Pump(() => row() >= 0);
@@ -1274,6 +1274,30 @@ namespace TraderWorkstation.Tests
                 clsBALCommon.gobjclsVariable.ApplicationSettingsXMLPath = settings;
                 clsBALCommon.gobjclsLogin.EntityId = entity;
             }
+        }
+
+        // Generate Multiple Orders on a BSE instruction, Price-Time tab at MKT: the market protection is open, at 10 %.
+        [Fact]
+        public void ASliceAtMarketOnBseTakesAMarketProtection()
+        {
+            OnADealingInstruction(200, (blotter, sheet, row) =>
+            {
+                sheet.SetActiveCell(row, 0);
+                typeof(frmBlotter).GetMethod("mnuGenMulOrders_Click", Any).Invoke(blotter, new object[] { null, EventArgs.Empty });
+                frmMultiOrdCreate slicer = mdi.gobjfmMultiOrdCreate;
+                Pump(() => slicer != null && slicer.Visible);
+                try
+                {
+                    Find<TabControl>(slicer, "tbMultiOrd").SelectedIndex = 2;
+                    Find<ComboBox>(slicer, "cboPTPrice").SelectedItem = "MKT";
+                    TextBox protection = Find<TextBox>(slicer, "txtPTMProt");
+                    Assert.Equal("BSE True 10", Find<ComboBox>(slicer, "cboExchange").Text + " " + protection.Enabled + " " + protection.Text);
+                }
+                finally
+                {
+                    mdi.gobjfmMultiOrdCreate?.Close();
+                }
+            }, exchange: "BSE");
         }
 
         // The equity ticket switched to BSE (its Exch list): the Book list is refilled with BSE's books and RL chosen, as on

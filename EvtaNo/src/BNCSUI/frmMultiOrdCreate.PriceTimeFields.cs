@@ -132,8 +132,8 @@ namespace EvtaNo.BNCSUI
             }
         }
         /// <summary>
-        /// MKT disables both price fields. Any other choice reloads the limit price from the
-        /// blotter for this order.
+        /// MKT disables both price fields; outside NSE it enables the market protection, 10 by
+        /// default. Any other choice reloads the limit price from the blotter for this order.
         /// </summary>
         private void cboPTPrice_SelectedIndexChanged(System.Object sender, System.EventArgs e)
         {
@@ -143,6 +143,8 @@ namespace EvtaNo.BNCSUI
                 txtPTPrice.Text = "MKT";
                 txtPTLmtPrice.Text = string.Empty;
                 txtPTLmtPrice.Enabled = false;
+                txtPTMProt.Enabled = cboExchange.Text != "NSE";
+                txtPTMProt.Text = txtPTMProt.Enabled ? "10" : "";
                 return;
             }
             txtPTPrice.Text = string.Empty;
