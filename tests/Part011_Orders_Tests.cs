@@ -1014,6 +1014,70 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // Orders > Simultaneous Order Entry > Across Exch (AFI, a market watch active): the job runs on the window, with
+        // the first leg for C001 and the second for C003.
+        void OnTheSimultaneousWindow(Action<frmSimultaneousOrderEntry> job)
+        {
+            Action putBack = Keep();
+            List<string> servers = clsVariables.loginParameters.Keys.ToList();
+            clsVariables.gstrAFI = true;
+            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" };
+            mdi.Show();
+            frmMarketWatch watch = new frmMarketWatch { MdiParent = mdi, Text = "Simultaneous" };
+            clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[watch.Text] = watch;
+            watch.Show();
+            Pump(() => mdi.ActiveMdiChild == watch);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
+            try
+            {
+                typeof(frmMDI).GetMethod("mnuSimultaneousAcrossExch_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
+                frmSimultaneousOrderEntry form = mdi.gobjfrmSimultaneousOrderEntry;
+                foreach (string leg in new[] { "", "1" })
+                {
+                    Find<ComboBox>(form, "cboInstrument" + leg).Text = "EQUITY";
+                    Find<ComboBox>(form, "cboBuySell" + leg).Text = "BUY";
+                    Type(form, "txtSecId" + leg, "ACME");
+                    Type(form, "txtQty" + leg, "5");
+                    Type(form, "txtPrice" + leg, "2460");
+                    Type(form, "txtClientId" + leg, leg == "" ? "C001" : "C003");
+                }
+                job(form);
+            }
+            finally
+            {
+                mdi.gobjfrmSimultaneousOrderEntry?.Dispose();
+                mdi.gobjfrmSimultaneousOrderEntry = null;
+                clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.Remove(watch.Text);
+                watch.Dispose();
+                object rows = typeof(RaldeVia.DrataVex.MarketWatch.MWControl).GetField("mwThread", Any).GetValue(null);
+                while (Monitor.IsEntered(rows)) Monitor.Exit(rows);
+                mdi.Hide();
+                clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
+                foreach (string server in clsVariables.loginParameters.Keys.Except(servers).ToList()) clsVariables.loginParameters.Remove(server);
+                putBack();
+            }
+        }
+
+        // A simultaneous order's second leg at market on BSE ('/' in its price) with a protection of 2.555 % goes out with
+        // 256 (hundredths, rounded) beside its first leg (the fraction threw and neither leg was sent).
+        [Fact]
+        public void ASimultaneousBseMarketLegWithAFractionalProtectionIsSent()
+        {
+            OnTheSimultaneousWindow(form =>
+            {
+                int checks = 0;
+                layer.TC_INT_SIMUL_ORDER_VALID_RESP += bytes => checks++;
+                typeof(Control).GetMethod("OnKeyPress", Any).Invoke(Find<TextBox>(form, "txtPrice1"), new object[] { new KeyPressEventArgs('/') });
+                Type(form, "txtMProt1", "2.555");
+                Click(Find<Button>(form, "btnOk"));
+                Pump(() => checks == 1 && Find<Label>(form, "lblErrMsg").Text == " PRESS CONTROL TO CONFIRM THE ORDER");
+                typeof(Control).GetMethod("OnKeyDown", Any).Invoke(form, new object[] { new KeyEventArgs(Keys.ControlKey | Keys.Control) });
+                // the second leg's reply hides the window; the trades' confirmations follow
+                Pump(() => !form.Visible && Query("select distinct ORD_ORDER_NO from ORDERS where ORD_STATUS = 'T'").Rows.Count == 2);
+                Assert.Equal((short)256, ((OE_REQUEST)standIn.Server.Orders.Single(o => o.Exchange == "BSE").Request).MktProtectPer);
+            });
+        }
+
         // Portfolio Order Entry's Cal View lists the portfolio's orders that are saved offline (an uploaded order file's
         // rows flagged P, whose reverse leg is flagged R) for its exchange and side in the Portfolio Bulk Order Entry.
         [Fact]

@@ -511,11 +511,11 @@ namespace EvtaNo.BNCSUI
                        // branches only matter if this line is removed.
                        Dual_OE_STRUCT.EquRequest.OrderSessionType = "N".PadRight(1).ToCharArray();
                        Dual_OE_STRUCT.EquRequest.CAClientType = (short)RaldeVia.MiraVex.clsBALCommon.gobjclsValidation.GetCAClientType(RaldeVia.MiraVex.clsBALCommon.gobjclsFunction.getString(Dual_OE_STRUCT.EquRequest.ClientId));
-                       // Int16.Parse of the double's string form throws for a fractional result or
-                       // a value beyond short range, e.g. a protection text of 2.555 gives 255.5
-                       // and lands in the catch, which passes it on so the caller does not send
-                       // the partly filled struct.
-                       Dual_OE_STRUCT.EquRequest.MktProtectPer = Int16.Parse(marketProt1.ToString());
+                       // The scaled percent is rounded to the nearest whole number, e.g. a
+                       // protection text of 2.555 gives 255.5 and goes out as 256. A value beyond
+                       // short range throws and lands in the catch, which passes it on so the
+                       // caller does not send the partly filled struct.
+                       Dual_OE_STRUCT.EquRequest.MktProtectPer = Convert.ToInt16(marketProt1);
                        Int16.TryParse(settlementType.ToString(), out Dual_OE_STRUCT.EquRequest.ClientSettlemenType);
                        // IOC clears DiscQty last, after AON and the PreOpen rules, but
                        // DiscQtyRemaining and DQFlag keep their earlier values.

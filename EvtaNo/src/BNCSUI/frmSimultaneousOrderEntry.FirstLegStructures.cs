@@ -479,9 +479,10 @@ namespace EvtaNo.BNCSUI
         Dual_OE_STRUCT.DrvRequest.OrderSessionType = "N".PadRight(1).ToCharArray();
 
         Dual_OE_STRUCT.DrvRequest.CAClientType = (short)clsBALCommon.gobjclsValidation.GetCAClientType(clsBALCommon.gobjclsFunction.getString(Dual_OE_STRUCT.DrvRequest.ClientId));
-        // short.Parse throws on a fractional or out-of-range value (e.g. 2.5 or 40000). The catch
-        // then logs it and passes it on, so the caller does not send the partly filled order.
-        Dual_OE_STRUCT.DrvRequest.MktProtectPer = short.Parse(marketProt1.ToString());
+        // The scaled percent is rounded to the nearest whole number (e.g. 255.5 goes out as 256).
+        // An out-of-range value (e.g. 40000) throws; the catch then logs it and passes it on, so
+        // the caller does not send the partly filled order.
+        Dual_OE_STRUCT.DrvRequest.MktProtectPer = Convert.ToInt16(marketProt1);
         //For Settlement Type
         short.TryParse(settlementType.ToString(), out Dual_OE_STRUCT.DrvRequest.ClientSettlemenType);
         // The IOC checkbox runs last and clears any disclosed quantity set earlier, including the
