@@ -1078,6 +1078,21 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // A simultaneous order whose first leg is ACME's January future for 5 (its lot is 500) is stopped by Ok with the
+        // lot's message (the lot was looked up by the exchange's name, never found, and the quantity passed).
+        [Fact]
+        public void ASimultaneousFuturesLegOutsideItsLotIsRefused()
+        {
+            OnTheSimultaneousWindow(form =>
+            {
+                Find<ComboBox>(form, "cboInstrument").Text = "FUTSTK";
+                Find<MaskedTextBox>(form, "mtxtExpDate").Text = "28-Jan-2027";
+                Type(form, "txtSecId", "ACME");
+                Click(Find<Button>(form, "btnOk"));
+                Assert.Equal("Order Qty: 5 is not Regular Lot(RL), RL is 500", Find<Label>(form, "lblErrMsg").Text);
+            });
+        }
+
         // Portfolio Order Entry's Cal View lists the portfolio's orders that are saved offline (an uploaded order file's
         // rows flagged P, whose reverse leg is flagged R) for its exchange and side in the Portfolio Bulk Order Entry.
         [Fact]

@@ -409,8 +409,8 @@ namespace EvtaNo.BNCSUI
                 _NoofOrdsSameExchSent = 0;
                 _NoofPriceWarningRequestSent = 0;
 
-                // Both securities are checked before anything else. The expiry-date error text is
-                // collected but not shown here.
+                // Both securities are checked before anything else. Each check leaves its leg's
+                // exchange security id in the ref argument, for the lot checks.
                 if (!clsBALCommon.gobjclsFunction.ValidateSecurity(txtSecId.Text ,cboInstrument.Text,mtxtExpDate.Text , cboOptType.Text , txtStkPrc.Text , cboExchange.Text , ref l_sExpDateError))
                 {
                     lblErrMsg.Text = "Invalid Security";
@@ -421,7 +421,7 @@ namespace EvtaNo.BNCSUI
                     lblErrMsg.Text = "Invalid Security";
                     return;
                 }  
-                if (!ValidateSimultaneousOrder())
+                if (!ValidateSimultaneousOrder(l_sExpDateError, l_sExpDateError1))
                 {     
                     return;
                 }

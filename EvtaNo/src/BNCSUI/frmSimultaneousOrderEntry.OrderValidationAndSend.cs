@@ -31,8 +31,9 @@ namespace EvtaNo.BNCSUI
         /// tables. It stops at the first failure, shows that failure in lblErrMsg and usually
         /// focuses the offending box. It returns true only when every check passes. Any exception
         /// is logged and the result is false, so an order is never treated as valid after an error.
+        /// securityId and securityId1 are the legs' exchange security ids, for the lot checks.
         /// </summary>
-        private bool ValidateSimultaneousOrder()
+        private bool ValidateSimultaneousOrder(string securityId, string securityId1)
         {
             bool functionReturnValue = false;
             DataTable rs;
@@ -73,12 +74,13 @@ namespace EvtaNo.BNCSUI
                     lblErrMsg.Text = "Product ID cannot be empty.";
                     return functionReturnValue;
                 }
-                // Lot-size rules apply only to non-equity instruments. When the lookup returns no
-                // row, no lot check is made and the quantity passes.
+                // Lot-size rules apply only to non-equity instruments. The lot is looked up by the
+                // leg's exchange security id; when no row is found, the quantity passes.
                 if (cboInstrument.Text != "EQUITY")
                 {
-                    strSQL = "Select mkt_lot from SECURITY_EXCH_MAP where SEM_EXCH_SECURITY_ID= '" + EscapeSqlLiteral(cboExchange.Text) + " ' ";
-                    rs = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(strSQL);
+                    strSQL = "Select mkt_lot from SECURITY_EXCH_MAP where SEM_EXCH_SECURITY_ID = @SecurityId and SEM_EXM_EXCH_ID = @Exchange";
+                    object[] lotParameters = { securityId, cboExchange.Text };
+                    rs = clsBALCommon.gobjclsFunction.ExecuteReaderMasters("SimultaneousMktLot", strSQL, ref lotParameters);
                     if ((rs != null && rs.Rows.Count > 0))
                     {
                         _Qty = txtQty.Text == "" ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(txtQty.Text);
@@ -129,8 +131,9 @@ namespace EvtaNo.BNCSUI
                 // exchange and quantity boxes.
                 if (cboInstrument1.Text != "EQUITY")
                 {
-                    strSQL = "Select mkt_lot from SECURITY_EXCH_MAP where SEM_EXCH_SECURITY_ID= '" + EscapeSqlLiteral(cboExchange1.Text) + " ' ";
-                    rs = clsBALCommon.gobjclsFunction.ExecuteReaderMasters(strSQL);
+                    strSQL = "Select mkt_lot from SECURITY_EXCH_MAP where SEM_EXCH_SECURITY_ID = @SecurityId and SEM_EXM_EXCH_ID = @Exchange";
+                    object[] lotParameters = { securityId1, cboExchange1.Text };
+                    rs = clsBALCommon.gobjclsFunction.ExecuteReaderMasters("SimultaneousMktLot", strSQL, ref lotParameters);
                     if ((rs != null && rs.Rows.Count > 0))
                     {
                         _Qty = txtQty1.Text == "" ? 0 : clsBALCommon.gobjclsFunction.ConvertToDouble(txtQty1.Text);
