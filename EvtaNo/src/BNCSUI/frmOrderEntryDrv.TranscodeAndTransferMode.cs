@@ -203,14 +203,24 @@ namespace EvtaNo.BNCSUI
 
                         byte[] DRVModifyData = clsBALCommon.RawSerialize(drvOrdersModify);
                         // The flag is cleared just before sending, so the wait below lasts until
-                        // the reply to this request sets it again elsewhere.
+                        // the reply to this request sets it again elsewhere, for at most 20 s or
+                        // until the form closes.
                         validateRemoteModifyResp = false;
                         // Application.DoEvents keeps the UI message loop running while waiting, so
                         // the reply handler can run on the same thread and set
                         // validateRemoteModifyResp.
                         clsMain.gobjFrmMdi.SendDataToOrs(DRVModifyData);
 
-                        while (!validateRemoteModifyResp) Application.DoEvents();
+                        System.DateTime modifyWaitEnd = System.DateTime.Now.AddMilliseconds(20000);
+                        while (!validateRemoteModifyResp && System.DateTime.Now < modifyWaitEnd && !this.IsDisposed) { Application.DoEvents(); System.Threading.Thread.Sleep(1); }
+                        if (!validateRemoteModifyResp)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "No reply to the modify check. Try again.";
+                            btnCancel.Enabled = true;
+                            transcodeValidated = false;
+                            orderOrigin = 'N';
+                            return transcode;
+                        }
                         // The reply is read only after the flag is set. ErrorId 2 and 5 return
                         // early with validation off. Only 0 marks the transcode valid. Any other
                         // id skips every branch and leaves the entry default with validation off.
