@@ -948,20 +948,10 @@ namespace TraderWorkstation.Tests
         [Fact]
         public void ASimultaneousOrderSendsBothLegsAndTheReopenedWindowChecksAndSendsAgain()
         {
-            Action putBack = Keep();
-            List<string> servers = clsVariables.loginParameters.Keys.ToList();
-            clsVariables.gstrAFI = true;
-            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" }; // the watch's menus take its colour
-            mdi.Show();
-            frmMarketWatch watch = new frmMarketWatch { MdiParent = mdi, Text = "Simultaneous" };
-            clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[watch.Text] = watch;
-            watch.Show();
-            Pump(() => mdi.ActiveMdiChild == watch);
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
-            int checks = 0;
-            layer.TC_INT_SIMUL_ORDER_VALID_RESP += bytes => checks++;
-            try
+            OnTheSimultaneousWatch(() =>
             {
+                int checks = 0;
+                layer.TC_INT_SIMUL_ORDER_VALID_RESP += bytes => checks++;
                 for (int pair = 1; pair <= 2; pair++)
                 {
                     typeof(frmMDI).GetMethod("mnuSimultaneousAcrossExch_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
@@ -996,6 +986,26 @@ namespace TraderWorkstation.Tests
                 Assert.Equal("BSE ACME 5 T C003, BSE ACME 5 T C003, NSE ACME 5 T C001, NSE ACME 5 T C001", string.Join(", ", standIn.Server.Orders.Select(o => $"{o.Exchange} {o.Security} {o.Quantity} {o.Status} {o.Client}").OrderBy(o => o)));
                 // the trades' confirmations reach the orders after the orders themselves
                 Pump(() => string.Join(", ", Query("select ORD_EXCH_ID || ' ' || count(distinct ORD_ORDER_NO) from ORDERS where ORD_STATUS = 'T' group by ORD_EXCH_ID order by 1").Rows.Cast<DataRow>().Select(r => r[0])) == "BSE 2, NSE 2");
+            });
+        }
+
+        // A market watch active in the shown main window (the simultaneous windows need one), AFI: the job runs there, and
+        // what it changes is put back.
+        void OnTheSimultaneousWatch(Action job)
+        {
+            Action putBack = Keep();
+            List<string> servers = clsVariables.loginParameters.Keys.ToList();
+            clsVariables.gstrAFI = true;
+            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" }; // the watch's menus take its colour
+            mdi.Show();
+            frmMarketWatch watch = new frmMarketWatch { MdiParent = mdi, Text = "Simultaneous" };
+            clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[watch.Text] = watch;
+            watch.Show();
+            Pump(() => mdi.ActiveMdiChild == watch);
+            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer); // the window's first showing made a layer of its own
+            try
+            {
+                job();
             }
             finally
             {
@@ -1014,21 +1024,11 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        // Orders > Simultaneous Order Entry > Across Exch (AFI, a market watch active): the job runs on the window, with
-        // the first leg for C001 and the second for C003.
+        // Orders > Simultaneous Order Entry > Across Exch: the job runs on the window, with the first leg for C001 and the
+        // second for C003.
         void OnTheSimultaneousWindow(Action<frmSimultaneousOrderEntry> job)
         {
-            Action putBack = Keep();
-            List<string> servers = clsVariables.loginParameters.Keys.ToList();
-            clsVariables.gstrAFI = true;
-            clsBALCommon.gobjclsVariable.ActiveTheme = new clsVariables.UISettings { SpreadAlternateColor = "White" };
-            mdi.Show();
-            frmMarketWatch watch = new frmMarketWatch { MdiParent = mdi, Text = "Simultaneous" };
-            clsBALCommon.gobjclsVariable.gobjMarketWatchCollection[watch.Text] = watch;
-            watch.Show();
-            Pump(() => mdi.ActiveMdiChild == watch);
-            typeof(frmMDI).GetField("mobjSocketLayer", Any).SetValue(mdi, layer);
-            try
+            OnTheSimultaneousWatch(() =>
             {
                 typeof(frmMDI).GetMethod("mnuSimultaneousAcrossExch_Click", Any).Invoke(mdi, new object[] { mdi, EventArgs.Empty });
                 frmSimultaneousOrderEntry form = mdi.gobjfrmSimultaneousOrderEntry;
@@ -1042,20 +1042,7 @@ namespace TraderWorkstation.Tests
                     Type(form, "txtClientId" + leg, leg == "" ? "C001" : "C003");
                 }
                 job(form);
-            }
-            finally
-            {
-                mdi.gobjfrmSimultaneousOrderEntry?.Dispose();
-                mdi.gobjfrmSimultaneousOrderEntry = null;
-                clsBALCommon.gobjclsVariable.gobjMarketWatchCollection.Remove(watch.Text);
-                watch.Dispose();
-                object rows = typeof(RaldeVia.DrataVex.MarketWatch.MWControl).GetField("mwThread", Any).GetValue(null);
-                while (Monitor.IsEntered(rows)) Monitor.Exit(rows);
-                mdi.Hide();
-                clsBALCommon.gobjclsFunction.StopTmrAutoReLogon();
-                foreach (string server in clsVariables.loginParameters.Keys.Except(servers).ToList()) clsVariables.loginParameters.Remove(server);
-                putBack();
-            }
+            });
         }
 
         // A simultaneous order's second leg at market on BSE ('/' in its price) with a protection of 2.555 % goes out with
