@@ -43,6 +43,15 @@ namespace TraderWorkstation.Tests
             Assert.Equal(1L, other.ExecuteScalar("", "select count(*) from CLIENT_MASTER"));
             db.CommitTranscat();
             Assert.Equal(2L, other.ExecuteScalar("", "select count(*) from CLIENT_MASTER"));
+            // A second commit of a finished transaction throws, and releases its lock: another thread's reads go on.
+            db.StartTranscationsSlice();
+            db.CommitTranscatSlice();
+            db.StartTranscationsSysMsg();
+            db.CommitTranscationsSysMsg();
+            Assert.ThrowsAny<Exception>(() => db.CommitTranscat());
+            Assert.ThrowsAny<Exception>(() => db.CommitTranscatSlice());
+            Assert.ThrowsAny<Exception>(() => db.CommitTranscationsSysMsg());
+            Assert.True(System.Threading.Tasks.Task.Run(() => { db.ExecuteScalar("", "select 1"); db.ExecuteScalarSlice("select 1"); db.ExecuteScalarSysMsg("select 1"); }).Wait(10000));
 
             db.ExecuteNonQuerySlice("insert into ORDER_SLICING values(7)");
             Assert.Equal(7L, db.ExecuteReaderSlice("select OS_ID from ORDER_SLICING").Rows[0][0]);

@@ -1205,6 +1205,7 @@ namespace RaldeVia.FenreNor
             }
             catch (Exception Ex)
             {
+                Monitor.Exit(dbLock);
                 throw Ex;
             }
         }
@@ -1311,10 +1312,18 @@ namespace RaldeVia.FenreNor
         }
         public void CommitTranscatSlice()
         {
-            Monitor.Enter(dbLockSlice);
-            // Same precondition as above: StartTranscationsSlice must have run.
-            transRunTimeSqlLiteSlice.Commit();
-            Monitor.Exit(dbLockSlice);
+            try
+            {
+                Monitor.Enter(dbLockSlice);
+                // Same precondition as above: StartTranscationsSlice must have run.
+                transRunTimeSqlLiteSlice.Commit();
+                Monitor.Exit(dbLockSlice);
+            }
+            catch
+            {
+                Monitor.Exit(dbLockSlice);
+                throw;
+            }
         }
         public void PrepareCommandSlice(string cmdTxt, CommandType cmdType)
         {
@@ -1455,9 +1464,15 @@ namespace RaldeVia.FenreNor
         }
         public void CommitTranscationsSysMsg()
         {
-            Monitor.Enter(dbLockSysMsg);
-            transRunTimeSqlLiteSysMsg.Commit();
-            Monitor.Exit(dbLockSysMsg);
+            try
+            {
+                Monitor.Enter(dbLockSysMsg);
+                transRunTimeSqlLiteSysMsg.Commit();
+            }
+            finally
+            {
+                Monitor.Exit(dbLockSysMsg);
+            }
         }
 
         public void PrepareCommandSysMsg(string cmdTxt, CommandType cmdType)
