@@ -1,3 +1,5 @@
+using System;
+using System.Runtime.InteropServices;
 using RaldeVia.DrataVex.BcastLib;
 using RaldeVia.DrataVex.BcastLib.BroadcastStructures;
 using Xunit;
@@ -82,6 +84,22 @@ namespace TraderWorkstation.Tests
                 byte[] data = MbpPacket(true);
                 Assert.Equal(BroadcastTranscodes.TC_MBP_BCAST, new mapBroadcastStructures().mapStructures(ref data, false));
                 AssertMapped(BcastStructureFactory<INT_MBP_BCAST>.GetStructure(data));
+
+                // The market-by-price broadcast record in network order: its records' numbers are swapped too.
+                data = new byte[Marshal.SizeOf(typeof(MS_MBP_BCAST))];
+                int record = Marshal.OffsetOf(typeof(MS_MBP_BCAST), "MbpInfo").ToInt32();
+                int depth = record + Marshal.OffsetOf(typeof(SUB_MBO_MBP_BCAST), "MBPRecords").ToInt32();
+                Put(data, Marshal.OffsetOf(typeof(MS_MBP_BCAST), "NoOfRecords").ToInt32(), 1, 4, true);
+                Put(data, record, 2885, 4, true);
+                Put(data, depth, 100, 4, true);
+                byte[] price = BitConverter.GetBytes(2451.5);
+                Array.Reverse(price);
+                price.CopyTo(data, record + Marshal.OffsetOf(typeof(SUB_MBO_MBP_BCAST), "LastTradedPrice").ToInt32());
+                MS_MBP_BCAST mbp = BcastStructureFactory<MS_MBP_BCAST>.GetStructure(data).Twiddle();
+                Assert.Equal(1, mbp.NoOfRecords);
+                Assert.Equal(2885, mbp.MbpInfo[0].Token_Id);
+                Assert.Equal(2451.5, mbp.MbpInfo[0].LastTradedPrice);
+                Assert.Equal(100, mbp.MbpInfo[0].MBPRecords[0].BuyQty);
             }
             finally
             {

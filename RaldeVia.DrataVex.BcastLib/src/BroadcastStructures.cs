@@ -38,6 +38,8 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
 
 			IntRespHeader.Twiddle();
 			NoOfRecords = IPAddress.HostToNetworkOrder(NoOfRecords);
+			for (int cnt = 0; cnt < MbpInfo.Length; cnt++)
+				MbpInfo[cnt].Twiddle();
 			return this;
 		}
 	}

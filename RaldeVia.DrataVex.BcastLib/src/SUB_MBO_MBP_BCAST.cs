@@ -1,11 +1,12 @@
 using System;
+using System.Net;
 using System.Runtime.InteropServices;
 
 namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
 {
     /// <summary>
-    /// This struct has no Twiddle, so its numbers are used in the order they were read. Pack = 4
-    /// inserts padding after the 2-char mktType before HighPrice.
+    /// Only MS_MBP_BCAST twiddles this record; INT_MBP_BCAST and MS_MBO_MBP_BCAST carry it in host
+    /// order. Pack = 4 inserts padding after the 2-char mktType before HighPrice.
     /// </summary>
     [Serializable]
     [StructLayout(LayoutKind.Sequential, Pack = 4)]
@@ -109,5 +110,26 @@ namespace RaldeVia.DrataVex.BcastLib.BroadcastStructures
         /// </summary>
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 5)]
         public SUB_MBP_DATA[] MBPRecords;
+
+        public SUB_MBO_MBP_BCAST Twiddle()
+        {
+            if (!BroadCastConstantVariables.BCastTwiddle)
+                return this;
+
+            Token_Id = IPAddress.HostToNetworkOrder(Token_Id);
+            HighPrice = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(HighPrice)));
+            LowPrice = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(LowPrice)));
+            LastTradedQty = IPAddress.HostToNetworkOrder(LastTradedQty);
+            LastTradedPrice = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(LastTradedPrice)));
+            LastTradedTime = IPAddress.HostToNetworkOrder(LastTradedTime);
+            NetPriceChange = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(NetPriceChange)));
+            AverageTradePrice = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(AverageTradePrice)));
+            TotalBuyQty = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(TotalBuyQty)));
+            TotalSellQty = BitConverter.Int64BitsToDouble(IPAddress.HostToNetworkOrder(BitConverter.DoubleToInt64Bits(TotalSellQty)));
+            VolTradedToday = IPAddress.HostToNetworkOrder(VolTradedToday);
+            for (int i = 0; i < MBPRecords.Length; i++)
+                MBPRecords[i].Twiddle();
+            return this;
+        }
     }
 }
