@@ -399,6 +399,34 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The spread window's Brok Details on a security in no market watch: the brokerage window takes the last price the
+        // order server answers (the price was read as the request went out, before its reply: 0 on a first click).
+        [Fact]
+        public void TheSpreadWindowsBrokerageTakesTheLastPriceTheServerAnswers()
+        {
+            frmSpreadOrderEntry form = new frmSpreadOrderEntry(layer) { Owner = mdi, OrderSide = clsConstantsEnums.EnumOrderSide.BOTH };
+            mdi.gobjfrmSpreadOrderEntry = form;
+            try
+            {
+                form.Show(mdi);
+                form.LoadEvents();
+                Find<ComboBox>(form, "cboInstrument").Text = "OPTSTK";
+                Type(form, "txtSecId", "ACME");
+                Type(form, "txtStkPrc", "2400");
+                Type(form, "txtQty1", "500");
+                typeof(frmSpreadOrderEntry).GetMethod("lnklblBrokDetails_LinkClicked", Any).Invoke(form, new object[] { null, null });
+                Assert.NotNull(mdi.gobjfrmBrokerageDetails);
+                Assert.Equal(standIn.Server.LastPrice("NSE", "ACME"), mdi.gobjfrmBrokerageDetails.OrderPrice);
+                Assert.NotEqual(0, mdi.gobjfrmBrokerageDetails.OrderPrice);
+            }
+            finally
+            {
+                mdi.gobjfrmBrokerageDetails?.Close();
+                mdi.gobjfrmBrokerageDetails = null;
+                mdi.gobjfrmSpreadOrderEntry = null;
+            }
+        }
+
         // The dealer blotter's Apply Filter applies what Set Filter saved: C003's instructions shown (the filter window's Show
         // and Save Filter), the blotter then unfiltered, Apply Filter hides C001's row and says so (the menu asked for a kind of
         // its own, which the filter window only reads, not applies).

@@ -22,6 +22,7 @@ namespace EvtaNo.BNCSUI
                     objMultiLatestTradeResp.Twiddle();
                     double res = objMultiLatestTradeResp.SecResponseInfo[0].LastTradedPrice;
                     LTP = res;
+                    ltpRecieved = true;
                 }
             }
             catch (System.Exception x)

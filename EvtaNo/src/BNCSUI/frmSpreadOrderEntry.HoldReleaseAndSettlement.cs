@@ -478,7 +478,21 @@ namespace EvtaNo.BNCSUI
                     lltLTP = GetLptFromMktwatch();
                     if (lltLTP == 0)
                     {
+                        // The reply's handler sets LTP and ltpRecieved; the wait keeps the message
+                        // pump running and also ends after 20 s or when the form closes.
+                        ltpRecieved = false;
                         GetLTP(lExchange, lSecurity, strOrdType);
+                        DateTime ltpWaitEnd = DateTime.Now.AddMilliseconds(20000);
+                        while (!ltpRecieved && DateTime.Now < ltpWaitEnd && !this.IsDisposed)
+                        {
+                            Application.DoEvents();
+                            System.Threading.Thread.Sleep(1);
+                        }
+                        if (!ltpRecieved)
+                        {
+                            if (!this.IsDisposed) lblErrMsg.Text = "There is some problem in fetching LTP. Contact System Admin.";
+                            return;
+                        }
                         lOrdPrice = lsLTP;
                     }
                     else

@@ -41,6 +41,7 @@ namespace EvtaNo.BNCSUI
         bool isHoldAlreadyPlaced = false;
         private long RandomTokenGen;
         private bool tokenRecieved;
+        private bool ltpRecieved;
         private short OrderSequenceNo;
         private double fundsorQuantity;
         private ComboBox cboOptType;
