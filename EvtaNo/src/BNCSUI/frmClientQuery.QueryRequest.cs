@@ -17,9 +17,8 @@ namespace EvtaNo.BNCSUI
 
         /// <summary>
         /// Validates the screen's filters, sends the order and client-detail queries, and sets the
-        /// window title for the chosen order status. Returns false only on a validation failure
-        /// shown in lblError; any exception is logged and the method still returns true, so callers
-        /// cannot tell a crash from success.
+        /// window title for the chosen order status. Returns false on a validation failure or an
+        /// exception, with its message shown in lblError.
         /// </summary>
         public bool SendD2C1Request()
         {
@@ -478,8 +477,10 @@ namespace EvtaNo.BNCSUI
             {
                 // The log names "frmClientQuery_ShowClientList", not this method.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.CLIENT, "frmClientQuery", "frmClientQuery_ShowClientList", exp, string.Empty, clsConstantsEnums.EnumCriticality.Normal, clsConstantsEnums.EnumRespOutputColor.GREEN, string.Empty, clsConstantsEnums.EnumRequestType.OTHERS);
+                lblError.Text = "Some error has occurred. Please contact system administrator";
+                btnOk.Enabled = true;
             }
-            return true;
+            return false;
         }
         #endregion
 

@@ -2344,11 +2344,11 @@ namespace EvtaNo.BNCSUI
         /// </summary>
         public bool SendD2C1Request()
         {
-            // This builds the remote request. It returns false only when a validation fails, and
-            // every false path re-enables btnOk, which btnOk_Click disabled. It returns true
-            // otherwise, including when nothing is sent because the client type is Local and the
-            // organisation net-position condition does not hold. It also returns true when an
-            // exception is caught and logged.
+            // This builds the remote request. It returns false when a validation fails or an
+            // exception is caught and logged, and every false path re-enables btnOk, which
+            // btnOk_Click disabled. It returns true otherwise, including when nothing is sent
+            // because the client type is Local and the organisation net-position condition does
+            // not hold.
             try
             {
                 // The no-records marker is reset before each remote request.
@@ -2752,6 +2752,9 @@ namespace EvtaNo.BNCSUI
             catch (Exception exp)
             {
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.BRAVEREL_BLL, "frmClientQuery", "frmClientQuery_ShowClientList", exp);
+                lblErrorMsg.Text = "Some error has occurred. Please contact system administrator";
+                btnOk.Enabled = true;
+                return false;
             }
             return true;
         }
