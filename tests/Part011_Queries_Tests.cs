@@ -700,6 +700,20 @@ namespace TraderWorkstation.Tests
             DataSet book = mdi.PopulateTableForGTDOrders(mdi.GetRemoteGTDTOrderTableStructure(), new List<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_GTDT_ORD_BOOK_RESP> { order });
             Assert.Equal(new DateTime(2024, 3, 15).ToString("dd MMM yyyy"), book.Tables["GTDOrders"].Rows[0]["EMARGIN_DATE"]);
         }
+        // A GTD book whose second order's basket number is no date (1001): the first order still comes back under GTDOrders
+        // (the record that failed dropped the table, so the book showed no order at all).
+        [Fact]
+        public void TheGtdOrderBookKeepsTheOrdersReadBeforeOneThatFails()
+        {
+            var first = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_GTDT_ORD_BOOK_RESP();
+            first.SubRespRecords.IntOrderNo = 1100000000001;
+            var second = new RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_GTDT_ORD_BOOK_RESP();
+            second.SubRespRecords.IntOrderNo = 1100000000002;
+            second.SubRespRecords.BobBasketOrdNo = 1001;
+            DataSet book = mdi.PopulateTableForGTDOrders(mdi.GetRemoteGTDTOrderTableStructure(), new List<RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure.INT_GTDT_ORD_BOOK_RESP> { first, second });
+            Assert.NotNull(book.Tables["GTDOrders"]);
+            Assert.Equal("1100000000001", string.Join(",", book.Tables["GTDOrders"].Rows.Cast<DataRow>().Select(r => r["ORD_ORDER_NO"])));
+        }
         // The OI blotter's order tools on Dealing instructions (AFI): Generate Multiple Orders on two selected ones opens
         // the bulk slicer, whose result grid (BULKORDCREATE1) lists each instruction's slices; once sent, the multi-order
         // send (OIMULTIORDSEND) shows the slices that are due and Modify/Cancel Sliced Orders (MODCANCELSLICEORDER) lists

@@ -32,9 +32,8 @@ namespace EvtaNo.BNCSUI
         /// <summary>
         /// Builds the GTD order table from server order-book records and returns it in a new
         /// DataSet under the name "GTDOrders". The list parameter hides the field of the same name,
-        /// so every lookup below reads the argument, not the field. If any record throws, the rows
-        /// added so far stay in dtRemoteTbl, the exception is only logged, and the returned DataSet
-        /// is empty because the table is attached after the loop.
+        /// so every lookup below reads the argument, not the field. If any record throws, the
+        /// exception is logged and the rows added before it are still returned under that name.
         /// </summary>
         public DataSet PopulateTableForGTDOrders(DataTable dtRemoteTbl, List<INT_GTDT_ORD_BOOK_RESP> mlstModCanRespData)
         {
@@ -195,7 +194,7 @@ namespace EvtaNo.BNCSUI
                     // BobBasketOrdNo carries a yyyyMMdd date as a number; for example, 20240315
                     // splits into year "2024", month "03" and day "15", and displays as "15 Mar
                     // 2024". A value with fewer than eight digits makes Substring throw, and that
-                    // ends the whole load through the catch below.
+                    // ends the load through the catch below, which keeps the rows added so far.
                     if (mlstModCanRespData[i - 1].SubRespRecords.BobBasketOrdNo > 0)
                     {
                         string strDate = mlstModCanRespData[i - 1].SubRespRecords.BobBasketOrdNo.ToString();
@@ -224,6 +223,8 @@ namespace EvtaNo.BNCSUI
                 // The log entry names "PopulateTableForOrders", not this method's name, so search
                 // the logs under that name.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.LOG_FOR_CATCH, "PopulateTableForOrders", string.Empty, ex, string.Empty, clsConstantsEnums.EnumCriticality.HIGH);
+                dtRemoteTbl.TableName = OrderTableName;
+                ds.Tables.Add(dtRemoteTbl);
             }
             return ds;
         }
