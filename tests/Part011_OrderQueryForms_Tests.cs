@@ -466,6 +466,22 @@ namespace TraderWorkstation.Tests
             });
         }
 
+        // Basket orders (BO) sent as is while 60 of the second order's trades are in transit: the first order's client takes
+        // the 40 left, less than its 50, at its order's price (nothing saved yet; in the preferences' decimals), not at a price
+        // never worked out.
+        [Fact]
+        public void TradeAllocationSendsBasketOrdersAsIsAtTheOrdersPriceWhenTheClientTakesLessThanItsTrades()
+        {
+            InTradeAllocationOfAnInstructionsTrades(form =>
+            {
+                Sql("insert into TRD_ALLOC (TRD_ALLOC_ORDER_NO, TRD_ALLOC_SERIAL_NO, TRD_ALLOC_OLD_CLIENT_ID, TRD_ALLOC_BS_IND, TRD_ALLOC_QTY, TRD_ALLOC_WAP, TRD_ALLOC_STATUS) values (1100000000002, 1, 'C003', 'B', 60, 2451.5, 'E')");
+                Find<ComboBox>(form, "cboOms").Text = "BO";
+                Click(Find<Button>(form, "btnAllocate"));
+                Click(Find<Button>(mdi.gobjfrmClientWiseAllocation, "btnSendAsIs"));
+                Assert.Equal("1100000000001,C003,40,2452", string.Join("|", clsBALCommon.gobjSqlLiteDB.ExecuteReader("select TRD_ALLOC_ORDER_NO, TRD_ALLOC_NEW_CLIENT_ID, TRD_ALLOC_QTY, TRD_ALLOC_WAP from TRD_ALLOC where TRD_ALLOC_STATUS = 'S'").Rows.Cast<DataRow>().Select(r => string.Join(",", r.ItemArray))));
+            });
+        }
+
         [Fact]
         public void EtfBuyCallsEquityOrderEntryForTheChosenFund()
         {

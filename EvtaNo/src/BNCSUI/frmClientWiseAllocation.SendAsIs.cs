@@ -173,7 +173,10 @@ namespace EvtaNo.BNCSUI
 							}
 							if (clsMain.gobjFrmMdi.gobjfrmTradeAllocation.OMS == "BO")
 							{
-
+								// The incremental price of this client's order, from what it has saved
+								// so far, as the other two cases work it out from the copied row.
+								st = clsMain.gobjFrmMdi.gobjfrmTradeAllocation.LaAlloc[iCLientRow];
+								sOriPrice = Convert.ToString(GetIncWAPWarning(st.TRD_ALLOC_ORDER_NO, st.TRD_ALLOC_ATP, st.TRD_ALLOC_TRD_QTY, st.TRD_ALLOC_ALLOC_QTY, st.TRD_ALLOC_SAVED_WAP * st.TRD_ALLOC_ALLOC_QTY));
 								fpsUpperAlloc_Sheet1.Cells[iRow,CLW_ALLOC_WAP].Text = clsBALCommon.gobjclsFunction.Moneyformat(sOriPrice,clsBALCommon.gobjclsVariable.UserDeimalPrcNetPosition);
 							}
 							else if (clsBALCommon.gobjclsVariable.giAllocationMode == (int)AllocType.CONTRACT_DISTRIBUTION_INTRADAY)
