@@ -512,7 +512,7 @@ namespace EvtaNo.BNCSUI
                             _errmsg = "";
                             // For VT, the full instruction quantity is used as the outstanding
                             // amount, with no subtraction of quantity already out.
-                            txtOutQuantity.Text = clsMain.gobjFrmMdi.gobjfrmBlotter.listOfOis[x].Quantity.ToString();
+                            AssignOutQty(clsMain.gobjFrmMdi.gobjfrmBlotter.listOfOis[x].Quantity);
                             VT_SLICE_SAVE(x);
                             dtSliceData.Rows.Add();
                             dtSliceData.Rows[x][col_OINUMBER] = clsMain.gobjFrmMdi.gobjfrmBlotter.listOfOis[x].OIB_ID.ToString();
