@@ -223,15 +223,15 @@ namespace EvtaNo.BNCSUI
                         // breaks the fill at run time.
                         fpOpenCover_Sheet1.Cells[i, fpOpenCover_Sheet1.Columns["ORD_CLIENT_ID"].Index].Value = clsBALCommon.gobjclsFunction.getString(lstOpenPosition[i].ClientId);
 
-                        // The P&L is an absolute amount and is not a percentage despite the column
-                        // name. For example, qty 10, ATP 100, CMP 95 gives |10 * (95 - 100)| = 50,
-                        // so a loss also shows as 50. A short position of -10 with ATP 100 and CMP
-                        // 95 gives |-10 * (100 - 95)| = 50 as well. Zero quantity gives 0.
+                        // The P&L is a signed amount and is not a percentage despite the column
+                        // name. For example, qty 10, ATP 100, CMP 95 gives 10 * (95 - 100) = -50,
+                        // a loss. A short position of -10 with ATP 100 and CMP 95 gives
+                        // 10 * (100 - 95) = 50, a profit. Zero quantity gives 0.
                         temp = 0;
                         if (lstOpenPosition[i].TradedQty > 0)
-                            temp = Math.Abs(lstOpenPosition[i].TradedQty * (lstOpenPosition[i].CMP - lstOpenPosition[i].TradedATP));
+                            temp = Math.Abs(lstOpenPosition[i].TradedQty) * (lstOpenPosition[i].CMP - lstOpenPosition[i].TradedATP);
                         else if (lstOpenPosition[i].TradedQty < 0)
-                            temp = Math.Abs(lstOpenPosition[i].TradedQty * (lstOpenPosition[i].TradedATP - lstOpenPosition[i].CMP));
+                            temp = Math.Abs(lstOpenPosition[i].TradedQty) * (lstOpenPosition[i].TradedATP - lstOpenPosition[i].CMP);
                         fpOpenCover_Sheet1.Cells[i, dbStrikePrice].Value = lstOpenPosition[i].StrikePrice;
                         fpOpenCover_Sheet1.Cells[i, dbPorLpercentage].Value = temp;
                         fpOpenCover_Sheet1.Cells[i, dbBookType].Value = clsBALCommon.gobjclsFunction.getString(lstOpenPosition[i].BookType);
