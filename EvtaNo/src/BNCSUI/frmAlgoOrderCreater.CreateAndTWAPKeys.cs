@@ -148,9 +148,10 @@ namespace EvtaNo.BNCSUI
             }
             catch (Exception ex)
             {
-                // Every failure in this handler is logged at debug level and not shown to the
-                // user. A partial send, such as NSE sent but BSE not, is left as it is.
+                // Every failure in this handler is logged at debug level and shown to the user in a
+                // box, so a partial send, such as NSE sent but BSE not, is noticed; it is not undone.
                 clsBALCommon.gobjclsFunction.LogInformation(clsConstantsEnums.EnumLogFOR.Debug, this.Name + "btnCreate_Click", this.Name + "btnCreate_Click", ex, "");
+                clsBALCommon.gobjclsFunction.MessageBoxShow("Algo order could not be sent completely: " + ex.Message, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
