@@ -68,10 +68,10 @@ namespace TraderWorkstation.Tests
             }
         }
 
-        // A class correction reply and a portfolio price reply as a server in network order sends them: every
-        // number, the header's too, is read back in host order.
+        // A class correction reply, a portfolio price reply and a client master reply as a server in network order
+        // sends them: every number, the header's and the embedded record's too, is read back in host order.
         [Fact]
-        public void ClassCorrectionAndPortfolioReplies_AreTwiddledToHostOrder()
+        public void ClassCorrectionPortfolioAndClientMasterReplies_AreTwiddledToHostOrder()
         {
             bool twiddle = ConstantVariables.InteractiveTwiddle;
             ConstantVariables.InteractiveTwiddle = true;
@@ -92,6 +92,16 @@ namespace TraderWorkstation.Tests
                 portfolioReply.Twiddle();
                 Assert.Equal(-6612, portfolioReply.IntRespHeader.MsgCode);
                 Assert.Equal(1, portfolioReply.NoofRecs);
+
+                wire = new byte[System.Runtime.InteropServices.Marshal.SizeOf(typeof(INT_CLIENT_MASTER_RESP))];
+                PutNetworkOrder(wire, typeof(INT_CLIENT_MASTER_RESP), "NumOfRecords", System.BitConverter.GetBytes((short)1));
+                byte[] discQty = System.BitConverter.GetBytes(25);
+                System.Array.Reverse(discQty);
+                discQty.CopyTo(wire, System.Runtime.InteropServices.Marshal.OffsetOf(typeof(INT_CLIENT_MASTER_RESP), "CLientMaster").ToInt32()
+                    + System.Runtime.InteropServices.Marshal.OffsetOf(typeof(SUB_CLIENT_MASTER), "iDiscQty").ToInt32());
+                INT_CLIENT_MASTER_RESP clientReply = StructureFactory<INT_CLIENT_MASTER_RESP>.GetStructure(wire).twiddle();
+                Assert.Equal(1, clientReply.NumOfRecords);
+                Assert.Equal(25, clientReply.CLientMaster.iDiscQty);
             }
             finally
             {

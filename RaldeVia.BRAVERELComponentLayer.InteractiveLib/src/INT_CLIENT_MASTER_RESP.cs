@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Runtime.InteropServices;
 using RaldeVia.BRAVERELComponentLayer.InteractiveLib.ConstantVariable;
 
@@ -23,8 +24,7 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
         public SUB_CLIENT_MASTER CLientMaster;
 
         /// <summary>
-        /// Only the header is swapped here. NumOfRecords and CLientMaster are left in the byte
-        /// order they arrived in.
+        /// Swaps the header, NumOfRecords and the embedded record's numbers.
         /// </summary>
         public INT_CLIENT_MASTER_RESP twiddle()
             {
@@ -33,6 +33,8 @@ namespace RaldeVia.BRAVERELComponentLayer.InteractiveLib.InteractiveStructure
                 return this;
                 }
             IntRespHeader.Twiddle();
+            NumOfRecords = IPAddress.NetworkToHostOrder(NumOfRecords);
+            CLientMaster.twiddle();
             return this;
             }
 
