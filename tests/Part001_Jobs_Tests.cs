@@ -676,6 +676,31 @@ namespace TraderWorkstation.Tests
             Assert.Equal(75L, row["EX_REQUESTED_QTY"]);
         }
 
+        // A net position reply (INT_NET_POSITIONS_RESP) of one position: the position lands in MLB_POSITIONS, each field in its column.
+        [Fact]
+        public void NetPositionDownload_StoresEachPositionInItsColumns()
+        {
+            NewDatabase();
+            INT_NET_POSITIONS_RESP reply = (INT_NET_POSITIONS_RESP)Blank(typeof(INT_NET_POSITIONS_RESP));
+            reply.NumOfRecords = 1;
+            reply.SubNetPos = new SUB_NET_POSITIONS_RESP[8];
+            reply.SubNetPos[0] = (SUB_NET_POSITIONS_RESP)Blank(typeof(SUB_NET_POSITIONS_RESP));
+            reply.SubNetPos[0].EntityId = Text("C1", 12);
+            reply.SubNetPos[0].ContractId = Text("ACME", 30);
+            reply.SubNetPos[0].ExchId = Text("NSE", 4);
+            reply.SubNetPos[0].CumBuyQty = 10;
+            reply.SubNetPos[0].CumSellQty = 4;
+            reply.SubNetPos[0].CumBuyAmt = 24515.5;
+            reply.SubNetPos[0].CumSellAmt = 9806;
+            reply.SubNetPos[0].iAccType = 1;
+            System.Collections.Generic.List<INT_NET_POSITIONS_RESP> replies = new System.Collections.Generic.List<INT_NET_POSITIONS_RESP> { reply };
+
+            clsBALCommon.gobjclsDownloads.TcpUpdateMlbPosition(ref replies);
+
+            DataRow row = clsBALCommon.gobjSqlLiteDB.ExecuteReader("select * from MLB_POSITIONS").Rows.Cast<DataRow>().Single();
+            Assert.Equal("C1 ACME NSE 10 4 24515.5 9806 1", string.Join(" ", row["POS_ENTITY_ID"], row["POS_SEM_SMT_SECURITY_ID"], row["POS_EXCH_ID"], row["POS_CUM_BUY_QTY"], row["POS_CUM_SELL_QTY"], row["POS_CUM_BUY_VALUE"], row["POS_CUM_SELL_VALUE"], row["POS_ACC_TYPE"]));
+        }
+
         // The pending derivative orders the order instructions' blotter lists (with and without its price filter)
         // carry the option's strike price and its expiry date, each under its own name.
         [Fact]

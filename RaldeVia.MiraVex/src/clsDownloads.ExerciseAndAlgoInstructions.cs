@@ -49,14 +49,14 @@ namespace RaldeVia.MiraVex
             {
                 for (int indxOIRes = 0; indxOIRes <= lstNetPos.Count - 1; indxOIRes++)
                 {
-                    for (int iCnt = 0; iCnt < lstNetPos[indxOIRes].NumOfRecords - 1; iCnt++)
+                    for (int iCnt = 0; iCnt <= lstNetPos[indxOIRes].NumOfRecords - 1; iCnt++)
                     {
-                        object[] QueryArgs = new object[] { lstNetPos[indxOIRes].MsgType.ToString(), lstNetPos[indxOIRes].NumOfRecords, lstNetPos[indxOIRes].SubNetPos[iCnt].ExchId.ToString(), lstNetPos[indxOIRes].SubNetPos[iCnt].ContractId.ToString(), lstNetPos[indxOIRes].SubNetPos[iCnt].EntityId.ToString(), lstNetPos[indxOIRes].SubNetPos[iCnt].CumBuyQty.ToString(), lstNetPos[indxOIRes].SubNetPos[iCnt].CumSellQty.ToString(), lstNetPos[indxOIRes].SubNetPos[iCnt].CumBuyAmt.ToString(), lstNetPos[indxOIRes].SubNetPos[iCnt].CumSellAmt.ToString() };
+                        object[] QueryArgs = new object[] { clsBALCommon.gobjclsFunction.getString(lstNetPos[indxOIRes].SubNetPos[iCnt].EntityId).Trim(), clsBALCommon.gobjclsFunction.getString(lstNetPos[indxOIRes].SubNetPos[iCnt].ContractId).Trim(), clsBALCommon.gobjclsFunction.getString(lstNetPos[indxOIRes].SubNetPos[iCnt].ExchId).Trim(), lstNetPos[indxOIRes].SubNetPos[iCnt].CumBuyQty, lstNetPos[indxOIRes].SubNetPos[iCnt].CumSellQty, lstNetPos[indxOIRes].SubNetPos[iCnt].CumBuyAmt, lstNetPos[indxOIRes].SubNetPos[iCnt].CumSellAmt, lstNetPos[indxOIRes].SubNetPos[iCnt].iAccType };
                         try
                         {
                             // Each position row is inserted on its own, so a failed row is logged
                             // with its whole parent response and the loop keeps going.
-                            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("mstrTcpDnMlbNetPos", "insert into MLB_POSITIONS ( POS_ENTITY_ID , POS_SEM_SMT_SECURITY_ID , POS_EXCH_ID , POS_CUM_BUY_QTY , POS_CUM_SELL_QTY , POS_CUM_BUY_VALUE , POS_CUM_SELL_VALUE , POS_ACC_TYPE ) values ( @POS_ENTITY_ID ,  @POS_SEM_SMT_SECURITY_ID ,  @POS_EXCH_ID ,  @POS_CUM_BUY_QTY ,  @POS_CUM_SELL_QTY ,  @POS_CUM_BUY_VALUE ,  @POS_CUM_SELL_VALUE ,  @POS_ACC_TYPE , ) ", ref QueryArgs);
+                            clsBALCommon.gobjSqlLiteDB.ExecuteNonQuery("mstrTcpDnMlbNetPos", "insert into MLB_POSITIONS ( POS_ENTITY_ID , POS_SEM_SMT_SECURITY_ID , POS_EXCH_ID , POS_CUM_BUY_QTY , POS_CUM_SELL_QTY , POS_CUM_BUY_VALUE , POS_CUM_SELL_VALUE , POS_ACC_TYPE ) values ( @POS_ENTITY_ID ,  @POS_SEM_SMT_SECURITY_ID ,  @POS_EXCH_ID ,  @POS_CUM_BUY_QTY ,  @POS_CUM_SELL_QTY ,  @POS_CUM_BUY_VALUE ,  @POS_CUM_SELL_VALUE ,  @POS_ACC_TYPE ) ", ref QueryArgs);
                         }
                         catch (Exception ex)
                         {
