@@ -723,6 +723,27 @@ namespace TraderWorkstation.Tests
             }
         }
 
+        // The blotter's orders of every instruction being dealt (the TCSID(OMSID) mode with no instruction number), with and
+        // without its price filter: an order of a dealing instruction is listed.
+        [Fact]
+        public void TreeOrders_InTheOmsIdModeWithNoInstruction_ListsOrdersOfDealingInstructions()
+        {
+            NewDatabase();
+            Sql("insert into CLIENT_MASTER (CM_ENTITY_ID, CM_NAME, CM_CLIENT_TYPE) values ('C1', 'First Client', 'NC')");
+            Sql("insert into SECURITY_EXCH_MAP (SEM_SMST_SECURITY_ID, SEM_EXM_EXCH_ID, INSTRUMENT_NAME, SYMBOL, OPTION_TYPE, EXPIRY_DATE, STRIKE_PRICE) values ('NIFTY24000CE', 'NSE', 'OPTIDX', 'NIFTY', 'CE', '26-Dec-2026', 24000)");
+            Sql("insert into ORDER_INSTRUCTION (OIB_INT_ORDINSTRUCT_ID, OIB_SL_NO, OIB_STATUS) values (5, 1, 'Dealing')");
+            Sql("insert into PENDING_DRV_ORDERS (ORD_ORDER_NO, ORD_SERIAL_NO, ORD_EXCH_ID, ORD_SEM_SMST_SECURITY_ID, ORD_CLIENT_ID, ORD_BUY_SELL_IND, ORD_STATUS, ORD_TRANS_CODE, ORD_QTY_ORIGINAL, ORD_QTY_REMAINING, ORD_ORDER_TYPE, ORD_RESERVED, ORD_INTERNALREFID, ORD_BTM_BOOK_TYPE, ORD_PRODUCTID, ORD_AT_ORDER_TYPE) values (1, 1, 'NSE', 'NIFTY24000CE', 'C1', 'B', 'C', 2073, 50, 50, '1L', '0', 5, 'RL', 'M', 0)");
+            clsBALCommon.gobjclsVariable.Queries = clsConstantsEnums.EnumQueries.PENDING;
+            clsVariables.isBlotterMultiselected = false;
+
+            foreach (DataTable orders in new[] {
+                clsBALCommon.gobjclsorderBlotter.Get_rs_TreeOrders("", "", "", "", "", "", "TCSID(OMSID)", 0, true, "", "DERIVATIVE", "", "NL", "B", false, false, false),
+                clsBALCommon.gobjclsorderBlotter.Get_rs_TreeOrders("", "", "", "", "", "", "TCSID(OMSID)", 0, true, "", "DERIVATIVE", "", "NL", "B", false, false, false, "0", "1") })
+            {
+                Assert.Equal(5L, orders.Rows.Cast<DataRow>().Single()["ORD_INTERNALREFID"]);
+            }
+        }
+
         // A research call broadcast (TC_INT_RESEARCH_CALL_DATA): its ISIN and the exchange's security id in their columns.
         [Fact]
         public void ResearchCallBroadcast_StoresItsIsinAndExchangeSecurityId()

@@ -125,7 +125,7 @@ namespace RaldeVia.MiraVex
                     }
                     else if ((CLI_SEC.ToUpper() == "TCSID(OMSID)"))
                     {
-                        str_cp_cond += " and (a.ORD_InternalRefId <> 0 and a.ORD_InternalRefId <> NULL) ";
+                        str_cp_cond += " and (a.ORD_InternalRefId <> 0 and a.ORD_InternalRefId is not NULL) ";
                         strInternalRefCond1 += " and a.ORD_InternalRefId = (select OI.OIB_INT_ORDINSTRUCT_ID from ORDER_INSTRUCTION OI ";
                         strInternalRefCond1 += " where  OI.OIB_INT_ORDINSTRUCT_ID = a.ORD_InternalRefId and ";
                         strInternalRefCond1 += " OI.OIB_SL_NO = (select max(OI2.OIB_SL_NO) from ORDER_INSTRUCTION OI2 ";

@@ -144,7 +144,7 @@ namespace RaldeVia.MiraVex
                     }
                     else if (CLI_SEC.ToUpper() == "TCSID(OMSID)")
                     {
-                        strOIExcCom1 += " and (a.ORD_InternalRefId <> 0 and a.ORD_InternalRefId <> NULL) ";
+                        strOIExcCom1 += " and (a.ORD_InternalRefId <> 0 and a.ORD_InternalRefId is not NULL) ";
                         strOIExcCom1 += " and a.ORD_InternalRefId = (select OI.OIB_INT_ORDINSTRUCT_ID from ORDER_INSTRUCTION OI ";
                         strOIExcCom1 += " where  OI.OIB_INT_ORDINSTRUCT_ID = a.ORD_InternalRefId and ";
                         strOIExcCom1 += " OI.OIB_SL_NO = (select max(OI2.OIB_SL_NO) from ORDER_INSTRUCTION OI2 ";
