@@ -1101,5 +1101,12 @@ namespace TraderWorkstation.Tests
             Assert.Equal("41|10|20|100|106", string.Join("|", rows.Rows[0].ItemArray));
             Assert.Equal("42|0|0|0|0", string.Join("|", rows.Rows[1].ItemArray));
         }
+
+        // A corporate action record's date in the yyyyMMdd layout reads as day, month name and year.
+        [Fact]
+        public void CorporateActionDate_OfEightDigits_ReadsAsDayMonthYear()
+        {
+            Assert.Equal("15-MAR-2024", new clsCARecord().readMonth("20240315"));
+        }
     }
 }

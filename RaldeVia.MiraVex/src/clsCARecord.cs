@@ -1061,8 +1061,9 @@ namespace RaldeVia.MiraVex
         {
             try
             {
-                // Substring only fails here when the input is null or shorter than six characters,
-                // so an eight-character value is also handled by this branch.
+                // This branch reads the six-character ddMMyy layout; an eight-character value
+                // goes to the yyyyMMdd branch below.
+                if (input.Length == 8) throw new FormatException();
                 string day = input.Substring(0, 2);
                 string month = input.Substring(2, 2);
                 string year = input.Substring(4, 2);
@@ -1074,7 +1075,7 @@ namespace RaldeVia.MiraVex
             catch
             {
                 // This branch reads the yyyyMMdd layout and joins the parts with hyphens, e.g.
-                // "20240315" would read as "15-MAR-2024".
+                // "20240315" reads as "15-MAR-2024".
                 string day = input.Substring(6, 2);
                 string month = input.Substring(4, 2);
                 string year = input.Substring(0, 4);
